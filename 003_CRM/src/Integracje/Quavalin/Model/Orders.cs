@@ -1,0 +1,9 @@
+namespace CRM.Integracje.Quavalin.Model
+{
+    /// <summary>
+    /// Has no members and is internal, so other assemblies cannot use it.
+    /// </summary>
+    class Orders
+    {
+    }
+}

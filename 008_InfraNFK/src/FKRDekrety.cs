@@ -1,0 +1,356 @@
+using System;
+using System.Data;
+using System.Linq;
+using Infra.Bazy;
+using Infra.Formy;
+using Infra.Bezpieczenstwo;
+using Infra.Standardy;
+using Infra.NFK.Pomocnicze;
+using System.Collections.Generic;
+
+namespace Infra.NFK
+{
+[InitDb]
+[InitUpr]
+public partial class FKRDekrety : IKlasaDziedzinowa
+{
+public Nullable<int> okresO;
+public Nullable<int> rok;
+public Nullable<int> mies;
+public String dowodNr;
+public Nullable<int> nrPozycjiKs;
+public Nullable<int> nrDekretu;
+public String zStrony;
+public Nullable<int> nrPozycjiRozr;
+public String rodzOperRozr;
+public Nullable<Char> statusR;
+public Nullable<decimal> saldoRozlWN;
+public Nullable<decimal> saldoRozlMA;
+public Nullable<decimal> saldoRozlWalWN;
+public Nullable<decimal> saldoRozlWalMA;
+public Nullable<Char> statusWalR;
+public String syWalRozl;
+public Nullable<decimal> kursRozl;
+public Nullable<int> kursJednPrzelRozl;
+public Nullable<DateTime> dataKursuRozl;
+public Nullable<int> tKursuOkresO;
+public String tKursuBank;
+public String tKursuNz;
+public String syRozrachTran;
+public String nrPary;
+public Nullable<int> nrParyArchiwum;
+public Nullable<Boolean> rozlZatwierdzone;
+public Nullable<DateTime> dekretTermZapl;
+public Nullable<int> dekretIloscDniZapl;
+public Nullable<DateTime> dekretDtZaplaty;
+public Nullable<Char> rKursowa;
+public Nullable<Boolean> wskNotyOds;
+public String nrNoty;
+public Nullable<Boolean> wskPrzelewu;
+public String nrPrzelewu;
+public Nullable<Boolean> archiwum;
+public String ostatnieKonto;
+public Nullable<DateTime> archiwumDataOd;
+public Nullable<int> ostatniOkresO;
+public Nullable<DateTime> kontoDataDo;
+public String operZaloz;
+public Nullable<DateTime> dataCzasZaloz;
+public String oper;
+public Nullable<DateTime> dataCzas;
+private static Infra.Bazy.DostepBd baza;
+private static Infra.Bezpieczenstwo.Uprawnienia upr;
+
+/// <summary>
+/// Returns settlement entries not yet fully settled in base or foreign currency, meaning StatusR or
+/// StatusWalR is not 'R'. Each entry is tagged with its account group and that group's settlement
+/// settings. It returns an empty array, not null, when no rows match.
+/// </summary>
+public static RDekretyDoRozliczen[] PobierzRDekretyDoRozliczen(int okresO, GrupaKontDoRozliczenia[] grupyKont, String[] waluty, DateTime maxDataSporzadzenia)
+{
+  List<RDekretyDoRozliczen> listaRDekretyDoRozliczenia = new List<RDekretyDoRozliczen>();
+  // Currency codes are inlined into the IN list rather than bound as parameters, so each embedded
+  // quote is doubled to keep the literal closed. A null entry passes through unchanged and
+  // String.Join renders it as an empty string, giving ''. An empty array yields IN (''), which
+  // matches no currency code other than an empty one, so the result is then normally empty.
+  var walutyZLp = "'" + String.Join("','", waluty.Select(w => w == null ? w : w.Replace("'", "''"))) + "'";
+string zapytanie = @"SELECT 
+Konta.Grupa AS GrupaKont
+,Grupa.AlgRoz
+,Grupa.MetRoz
+--,Konto as GrupaKonto
+,dekFk1.SyWalRozl
+,dekFK1.ostatnieKonto
+,dnFK1.TrybEdycji
+,dekFK1.OkresO as OkresO
+,dekFK1.Rok as Rok
+,dekFK1.Mies as Mies
+,dekFK1.DowodNr as DowodNr
+,dekFK1.NrPozycjiKs as NrPozycjiKs
+,dekFK1.NrDekretu as NrDekretu
+,dekFK1.ZStrony as ZStrony
+,dekFK1.NrPozycjiRozr as NrPozycjiRozr
+,dekFK1.SaldoRozlWN
+,dekFK1.SaldoRozlMA
+,dekFK1.SaldoRozlWalWN
+,dekFK1.SaldoRozlWalMA
+,rtFK1.RozrachTran
+,dnFK1.DowodDtSporzadzenia
+,dnFK1.DowodDtOperacji
+,dekFK1.KursRozl
+,dekFK1.KursJednPrzelRozl
+,UPPER(dekFK1.NrPary) NrPary
+,dekFK1.OstatniOkresO
+,dokFK1.DokKorOkresO
+,dokFK1.DokKorRok
+,dokFK1.DokKorMies
+,dokFK1.DokKorDowodNr
+,dokFK1.DokKorDokLp
+,dekFK1.DekretTermZapl
+,dekFK1.DekretDtZaplaty
+,dokFK1.DokLp
+,dekFK1.DataCzasZaloz
+,dekFK1.RKursowa
+FROM	#KontaWGrupieDoRozr Konta
+INNER JOIN #GrupyKontDoRozr Grupa
+    ON  Grupa.Grupa = Konta.Grupa
+INNER JOIN 
+fkrdekrety dekFK1
+ON		Konta.Konto = dekFK1.OstatnieKonto
+--LEFT OUTER JOIN FKOkresyWarstwyRoz WarstwaRozBiez
+--	ON	WarstwaRozBiez.OkresO = @0
+--OUTER APPLY 
+--( 
+--	SELECT	TOP(1) WarstwaRoz 
+--	FROM	FKOkresyWarstwyRoz WarstwaRozNastWew
+--	WHERE	WarstwaRozNastWew.OkresO > @0
+--		AND	WarstwaRozNastWew.WarstwaRoz <> WarstwaRozBiez.WarstwaRoz
+--) WarstwaRozNast
+--LEFT OUTER JOIN FKDekretyKonwersja
+--	ON	FKDekretyKonwersja.WarstwaRoz = WarstwaRozBiez.WarstwaRoz
+--	AND	FKDekretyKonwersja.OkresO = dekFK1.OkresO
+--	AND FKDekretyKonwersja.Rok = dekFK1.Rok
+--	AND FKDekretyKonwersja.Mies = dekFK1.Mies
+--	AND FKDekretyKonwersja.DowodNr = dekFK1.DowodNr
+--	AND FKDekretyKonwersja.NrPozycjiKs = dekFK1.NrPozycjiKs
+--	AND FKDekretyKonwersja.NrDekretu = dekFK1.NrDekretu
+--	AND FKDekretyKonwersja.ZStrony = dekFK1.ZStrony
+INNER JOIN FKDowNag dnFK1 on 
+	dekFK1.OkresO=dnFK1.OkresO 
+	and dekFK1.Rok=dnFK1.Rok 
+	and dekFK1.Mies=dnFK1.Mies 
+	and dekFK1.DowodNr=dnFK1.DowodNr
+INNER JOIN FKDekrety d1
+	ON	dekFK1.OkresO = d1.OkresO
+	AND	dekFK1.Rok = d1.Rok
+	AND	dekFK1.Mies = d1.Mies
+	AND dekFK1.DowodNr = d1.DowodNr
+	AND dekFK1.NrPozycjiKs = d1.NrPozycjiKs
+	AND dekFK1.NrDekretu = d1.NrDekretu
+LEFT OUTER JOIN FKDokNag dokFK1 
+	ON	dekFK1.OkresO=dokFK1.OkresO 
+	and dekFK1.Rok=dokFK1.Rok 
+	and dekFK1.Mies=dokFK1.Mies 
+	and dekFK1.DowodNr=dokFK1.DowodNr 
+	and dokFK1.DokLp = d1.DokLp
+--UWAGA: Poniższy LEFT OUTER JOIN mógłby być INNER JOIN, ale taki działa szybciej. DANE I TAK ZAWSZE SĄ
+LEFT OUTER JOIN FKRozrachTran rtFK1 
+	ON	dekFK1.SyRozrachTran=rtFK1.SyRozrachTran 
+	AND dekFK1.OkresO=rtFK1.OkresO
+WHERE  dnFK1.DowodDtSporzadzenia <= @1
+		AND	(dekFK1.StatusR <> 'R'
+            OR dekFK1.StatusWalR <> 'R')
+		AND dekFK1.SyWalRozl IN (" + walutyZLp + @")
+ORDER BY Konta.Grupa";
+
+// Remember whether the caller already had the connection open, so that only a connection opened
+// here is closed again. The temporary tables live only as long as the connection.
+var tmpConBylaOtwarta = baza.CzyOtwarta();
+if(!tmpConBylaOtwarta)
+    baza.OtworzPolaczenie();
+try
+{
+  // The query reads #KontaWGrupieDoRozr and #GrupyKontDoRozr, so these temporary tables must exist
+  // on this same connection before the reader runs. That is why the connection is opened first and
+  // kept open.
+  PobierzDoRozliczenStworzTabeleTymczasowe(okresO, grupyKont);
+  // Only @0 and @1 are bound here, in that order: @1 is the upper bound on the document date,
+  // inclusive. @0 appears only in commented-out SQL, so okresO affects the result only through the
+  // temporary tables built just before.
+  using (IDataReader dataReaderR = baza.PolDajDataReader(zapytanie, okresO, DbType.Int32, 4,
+        maxDataSporzadzenia, DbType.DateTime, 4))
+  {
+    // Columns are read by ordinal, so their order must match the SELECT list exactly. The query's
+    // ORDER BY Konta.Grupa keeps entries of one account group together.
+    while (dataReaderR.Read())
+    {
+      RDekretyDoRozliczen rDdr = new RDekretyDoRozliczen();
+      listaRDekretyDoRozliczenia.Add(rDdr);
+      // Columns read without an IsDBNull check must be non-null in the database, or the typed
+      // getter throws. Column 0 comes from the temporary account table, and column 18 comes from a
+      // LEFT JOIN that the SQL comment says always finds a row.
+      rDdr.GrupaKont = dataReaderR.GetString(0);
+      rDdr.GrupaAlgRoz = dataReaderR.GetString(1);
+      rDdr.GrupaMetRoz = dataReaderR.GetString(2);
+      rDdr.SyWalRozl = dataReaderR.GetString(3);
+      rDdr.OstatnieKonto = dataReaderR.GetString(4);
+      rDdr.TrybEdycji = dataReaderR.GetBoolean(5);
+      // GetInt16 assumes these key columns are smallint in the database. A wider column type makes
+      // the reader throw an InvalidCastException.
+      rDdr.OkresO = dataReaderR.GetInt16(6);
+      rDdr.Rok = dataReaderR.GetInt16(7);
+      rDdr.Mies = dataReaderR.GetInt16(8);
+      rDdr.DowodNr = dataReaderR.GetString(9);
+      rDdr.NrPozycjiKs = dataReaderR.GetInt16(10);
+      rDdr.NrDekretu = dataReaderR.GetInt16(11);
+      rDdr.ZStrony = dataReaderR.GetString(12);
+      rDdr.NrPozycjiRozr = dataReaderR.GetInt16(13);
+      rDdr.SaldoRozlWN = dataReaderR.GetDecimal(14);
+      rDdr.SaldoRozlMA = dataReaderR.GetDecimal(15);
+      rDdr.SaldoRozlWalWN = dataReaderR.GetDecimal(16);
+      rDdr.SaldoRozlWalMA = dataReaderR.GetDecimal(17);
+      rDdr.RozrachTran = dataReaderR.GetString(18);
+      rDdr.DowodDtSporzadzenia = dataReaderR.GetDateTime(19);
+      rDdr.DowodDtOperacji = dataReaderR.GetDateTime(20);
+      rDdr.KursRozl = dataReaderR.GetDecimal(21);
+      rDdr.KursJednPrzelRozl = dataReaderR.GetInt16(22);
+      rDdr.NrPary = dataReaderR.GetString(23);
+      rDdr.OstatniOkresO = dataReaderR.GetInt16(24);
+      // Columns 25 to 29 and 32 come from the LEFT JOIN to FKDokNag and are null when no document
+      // header matches. The corresponding properties then keep their default values.
+      if(!dataReaderR.IsDBNull(25))
+          rDdr.DokKorOkresO = dataReaderR.GetInt16(25);
+      if(!dataReaderR.IsDBNull(26))
+          rDdr.DokKorRok = dataReaderR.GetInt16(26);
+      if(!dataReaderR.IsDBNull(27))
+          rDdr.DokKorMies = dataReaderR.GetInt16(27);
+      if(!dataReaderR.IsDBNull(28))
+          rDdr.DokKorDowodNr = dataReaderR.GetString(28);
+      if(!dataReaderR.IsDBNull(29))
+          rDdr.DokKorDokLp = dataReaderR.GetInt16(29);
+      if(!dataReaderR.IsDBNull(30))
+        rDdr.DekretTerminZapl = dataReaderR.GetDateTime(30);
+      if(!dataReaderR.IsDBNull(31))
+        rDdr.DekretDataZapl = dataReaderR.GetDateTime(31);
+      if(!dataReaderR.IsDBNull(32))
+        rDdr.DokLp = dataReaderR.GetInt16(32);
+      rDdr.DataCzasZaloz = dataReaderR.GetDateTime(33);
+      rDdr.RKursowa = dataReaderR.GetString(34);
+    }
+  }
+}
+finally
+{
+  // The temporary tables are dropped even when the query or a column read throws. This lets a
+  // later call on the same open connection create them again.
+  PobierzDoRozliczenSkasujTabeleTymczasowe();
+    if(!tmpConBylaOtwarta)
+        baza.ZamknijPolaczenie();
+}
+  return listaRDekretyDoRozliczenia.ToArray();
+}
+
+/// <summary>
+/// SetBaza must be called before any static query method, because all of them use this shared
+/// static connection object.
+/// </summary>
+public static void SetBaza(Infra.Bazy.DostepBd baza1)
+{ baza = baza1; }
+
+public static void SetUprawnienia(Infra.Bezpieczenstwo.Uprawnienia upr1)
+{ upr = upr1; }
+
+/// <summary>
+/// Assigns every column one to one, with no validation or defaults.
+/// </summary>
+public FKRDekrety(Nullable<int> okresO, Nullable<int> rok, Nullable<int> mies, String dowodNr, Nullable<int> nrPozycjiKs, Nullable<int> nrDekretu, String zStrony, Nullable<int> nrPozycjiRozr, String rodzOperRozr, Nullable<Char> statusR, Nullable<decimal> saldoRozlWN, Nullable<decimal> saldoRozlMA, Nullable<decimal> saldoRozlWalWN, Nullable<decimal> saldoRozlWalMA, Nullable<Char> statusWalR, String syWalRozl, Nullable<decimal> kursRozl, Nullable<int> kursJednPrzelRozl, Nullable<DateTime> dataKursuRozl, Nullable<int> tKursuOkresO, String tKursuBank, String tKursuNz, String syRozrachTran, String nrPary, Nullable<int> nrParyArchiwum, Nullable<Boolean> rozlZatwierdzone, Nullable<DateTime> dekretTermZapl, Nullable<int> dekretIloscDniZapl, Nullable<DateTime> dekretDtZaplaty, Nullable<Char> rKursowa, Nullable<Boolean> wskNotyOds, String nrNoty, Nullable<Boolean> wskPrzelewu, String nrPrzelewu, Nullable<Boolean> archiwum, String ostatnieKonto, Nullable<DateTime> archiwumDataOd, Nullable<int> ostatniOkresO, Nullable<DateTime> kontoDataDo, String operZaloz, Nullable<DateTime> dataCzasZaloz, String oper, Nullable<DateTime> dataCzas)
+{
+this.okresO = okresO;
+this.rok = rok;
+this.mies = mies;
+this.dowodNr = dowodNr;
+this.nrPozycjiKs = nrPozycjiKs;
+this.nrDekretu = nrDekretu;
+this.zStrony = zStrony;
+this.nrPozycjiRozr = nrPozycjiRozr;
+this.rodzOperRozr = rodzOperRozr;
+this.statusR = statusR;
+this.saldoRozlWN = saldoRozlWN;
+this.saldoRozlMA = saldoRozlMA;
+this.saldoRozlWalWN = saldoRozlWalWN;
+this.saldoRozlWalMA = saldoRozlWalMA;
+this.statusWalR = statusWalR;
+this.syWalRozl = syWalRozl;
+this.kursRozl = kursRozl;
+this.kursJednPrzelRozl = kursJednPrzelRozl;
+this.dataKursuRozl = dataKursuRozl;
+this.tKursuOkresO = tKursuOkresO;
+this.tKursuBank = tKursuBank;
+this.tKursuNz = tKursuNz;
+this.syRozrachTran = syRozrachTran;
+this.nrPary = nrPary;
+this.nrParyArchiwum = nrParyArchiwum;
+this.rozlZatwierdzone = rozlZatwierdzone;
+this.dekretTermZapl = dekretTermZapl;
+this.dekretIloscDniZapl = dekretIloscDniZapl;
+this.dekretDtZaplaty = dekretDtZaplaty;
+this.rKursowa = rKursowa;
+this.wskNotyOds = wskNotyOds;
+this.nrNoty = nrNoty;
+this.wskPrzelewu = wskPrzelewu;
+this.nrPrzelewu = nrPrzelewu;
+this.archiwum = archiwum;
+this.ostatnieKonto = ostatnieKonto;
+this.archiwumDataOd = archiwumDataOd;
+this.ostatniOkresO = ostatniOkresO;
+this.kontoDataDo = kontoDataDo;
+this.operZaloz = operZaloz;
+this.dataCzasZaloz = dataCzasZaloz;
+this.oper = oper;
+this.dataCzas = dataCzas;
+}
+public FKRDekrety()
+{}
+
+/// <summary>
+/// Fills the supplied DataSet with every row of FKRDekrety in table "FKRDekrety" and returns the
+/// same DataSet instance.
+/// </summary>
+public static DataSet DajWszystko (DataSet ds)
+{
+  baza.PolDajDS_DA ("select okresO, rok, mies, dowodNr, nrPozycjiKs, nrDekretu, zStrony, nrPozycjiRozr, rodzOperRozr, statusR, saldoRozlWN, saldoRozlMA, saldoRozlWalWN, saldoRozlWalMA, statusWalR, syWalRozl, kursRozl, kursJednPrzelRozl, dataKursuRozl, tKursuOkresO, tKursuBank, tKursuNz, syRozrachTran, nrPary, nrParyArchiwum, rozlZatwierdzone, dekretTermZapl, dekretIloscDniZapl, dekretDtZaplaty, rKursowa, wskNotyOds, nrNoty, wskPrzelewu, nrPrzelewu, archiwum, ostatnieKonto, archiwumDataOd, ostatniOkresO, kontoDataDo, operZaloz, dataCzasZaloz, oper, dataCzas from FKRDekrety", "FKRDekrety", ds);
+  // The key is set on the loaded table so that rows can be found by the eight-column key. It is
+  // the same eight columns that DajObiekt and CzyIstnieje filter on.
+  ds.Tables["FKRDekrety"].PrimaryKey = new DataColumn[] {ds.Tables["FKRDekrety"].Columns["OkresO"], ds.Tables["FKRDekrety"].Columns["Rok"], ds.Tables["FKRDekrety"].Columns["Mies"], ds.Tables["FKRDekrety"].Columns["DowodNr"], ds.Tables["FKRDekrety"].Columns["NrPozycjiKs"], ds.Tables["FKRDekrety"].Columns["NrDekretu"], ds.Tables["FKRDekrety"].Columns["ZStrony"], ds.Tables["FKRDekrety"].Columns["NrPozycjiRozr"]};
+  return ds;
+}
+
+public static FKRDekrety DajObiekt (Nullable<int> okresO, Nullable<int> rok, Nullable<int> mies, String dowodNr, Nullable<int> nrPozycjiKs, Nullable<int> nrDekretu, String zStrony, Nullable<int> nrPozycjiRozr)
+{
+  DostepBd b = baza;
+  string zapytanie = "select okresO, rok, mies, dowodNr, nrPozycjiKs, nrDekretu, zStrony, nrPozycjiRozr, rodzOperRozr, statusR, saldoRozlWN, saldoRozlMA, saldoRozlWalWN, saldoRozlWalMA, statusWalR, syWalRozl, kursRozl, kursJednPrzelRozl, dataKursuRozl, tKursuOkresO, tKursuBank, tKursuNz, syRozrachTran, nrPary, nrParyArchiwum, rozlZatwierdzone, dekretTermZapl, dekretIloscDniZapl, dekretDtZaplaty, rKursowa, wskNotyOds, nrNoty, wskPrzelewu, nrPrzelewu, archiwum, ostatnieKonto, archiwumDataOd, ostatniOkresO, kontoDataDo, operZaloz, dataCzasZaloz, oper, dataCzas from FKRDekrety where OkresO=@0 AND Rok=@1 AND Mies=@2 AND DowodNr=@3 AND NrPozycjiKs=@4 AND NrDekretu=@5 AND ZStrony=@6 AND NrPozycjiRozr=@7";
+  // Each key value is passed as value, type and size. A null value is sent as DBNull with size 1.
+  // Because the WHERE clause uses '=', a null key part never matches, and the method then returns
+  // null.
+  System.Data.DataTable tabela = b.PolDajDT_DA (zapytanie, okresO.HasValue?(object)okresO:DBNull.Value, DbType.Int16, !okresO.HasValue?1:2, rok.HasValue?(object)rok:DBNull.Value, DbType.Int16, !rok.HasValue?1:2, mies.HasValue?(object)mies:DBNull.Value, DbType.Int16, !mies.HasValue?1:2, dowodNr!=null?(object)dowodNr:DBNull.Value, DbType.AnsiString, dowodNr==null?1:dowodNr.Length, nrPozycjiKs.HasValue?(object)nrPozycjiKs:DBNull.Value, DbType.Int16, !nrPozycjiKs.HasValue?1:2, nrDekretu.HasValue?(object)nrDekretu:DBNull.Value, DbType.Int16, !nrDekretu.HasValue?1:2, zStrony!=null?(object)zStrony:DBNull.Value, DbType.AnsiString, zStrony==null?1:zStrony.Length, nrPozycjiRozr.HasValue?(object)nrPozycjiRozr:DBNull.Value, DbType.Int16, !nrPozycjiRozr.HasValue?1:2);
+  FKRDekrety reczy = null;
+  // If several rows matched, only the first would be used.
+  if (tabela.Rows.Count > 0)
+  {
+    reczy = FKRDekrety.DataRow2FKRDekrety (tabela.Rows[0]);
+  }
+  return reczy;
+}
+
+/// <summary>
+/// The check uses the same key and the same null handling as DajObiekt, so a null key part always
+/// gives false.
+/// </summary>
+public static bool CzyIstnieje (Nullable<int> okresO, Nullable<int> rok, Nullable<int> mies, String dowodNr, Nullable<int> nrPozycjiKs, Nullable<int> nrDekretu, String zStrony, Nullable<int> nrPozycjiRozr)
+{
+  DostepBd b = baza;
+  string zapytanie = "select count(*) from FKRDekrety where OkresO=@0 AND Rok=@1 AND Mies=@2 AND DowodNr=@3 AND NrPozycjiKs=@4 AND NrDekretu=@5 AND ZStrony=@6 AND NrPozycjiRozr=@7";
+  return (int)b.PolDajInt (zapytanie, okresO.HasValue?(object)okresO:DBNull.Value, DbType.Int16, !okresO.HasValue?1:2, rok.HasValue?(object)rok:DBNull.Value, DbType.Int16, !rok.HasValue?1:2, mies.HasValue?(object)mies:DBNull.Value, DbType.Int16, !mies.HasValue?1:2, dowodNr!=null?(object)dowodNr:DBNull.Value, DbType.AnsiString, dowodNr==null?1:dowodNr.Length, nrPozycjiKs.HasValue?(object)nrPozycjiKs:DBNull.Value, DbType.Int16, !nrPozycjiKs.HasValue?1:2, nrDekretu.HasValue?(object)nrDekretu:DBNull.Value, DbType.Int16, !nrDekretu.HasValue?1:2, zStrony!=null?(object)zStrony:DBNull.Value, DbType.AnsiString, zStrony==null?1:zStrony.Length, nrPozycjiRozr.HasValue?(object)nrPozycjiRozr:DBNull.Value, DbType.Int16, !nrPozycjiRozr.HasValue?1:2)>0;
+}
+
+}// end of class FKRDekrety
+}// end of namespace NFK

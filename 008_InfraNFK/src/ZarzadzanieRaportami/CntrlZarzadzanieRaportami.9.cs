@@ -1,0 +1,6 @@
+namespace Infra.NFK.ZarzadzanieRaportami
+{
+    public partial class CntrlZarzadzanieRaportami
+    {
+    }
+}

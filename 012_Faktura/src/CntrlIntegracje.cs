@@ -1,0 +1,397 @@
+namespace Faktura
+{
+    using Infra;
+    using Infra.XInfra;
+    using System;
+    using System.ServiceModel;
+    using System.Windows.Forms;
+    using Faktura.Integracje;
+    using Infra.Formy;
+
+    [InfraExecutable("Infra", "FAKTURA"), DbVersion(5, 0x4f)]
+    internal class CntrlIntegracje
+    {
+        private Infra.Bezpieczenstwo.Uprawnienia upr;
+        private XOkresy okres;
+        private MDF.WebAPISoapClient mdf;
+        public string kthOd = "";
+        public string kthDo = "";
+
+        public CntrlIntegracje(Infra.Bezpieczenstwo.Uprawnienia pUpr, XOkresy okres)
+        {
+            this.upr = pUpr;
+            this.okres = okres;
+        }
+
+        public static CntrlIntegracje DajUchwyt(Infra.Bezpieczenstwo.Uprawnienia pUpr, XOkresy okres)
+        {
+            return new CntrlIntegracje(pUpr, okres);
+        }
+
+        [InfraExecutable("FAKT", "FAKTURA: Export kontrahentów do MDF"), InfraPerm("FAKT", "FAKTURY", "KSIEGOWANIE")]
+        public void KontraheciDoMDF()
+        {
+            using (FrmKontrahenciDoMDF frmKontrahenciDoMDF = new FrmKontrahenciDoMDF(this))
+            {
+                frmKontrahenciDoMDF.ShowDialog();
+            }
+        }
+
+        [InfraExecutable("FAKT", "Pobranie faktur z MDF"), InfraPerm("FAKT", "FAKTURY", "KSIEGOWANIE")]
+        public void FakturyZMDFDoERP()
+        {
+            using (FrmWczytajFakturyMDF frmWczytajFakturyMDF = new FrmWczytajFakturyMDF(this))
+            {
+                frmWczytajFakturyMDF.ShowDialog();
+            }
+        }
+
+        public string KontrahentDoMDF(string MDFUser, string MDFUserPassword, string MDFAPIUser, string MDFAPIUserPassword, XSlKth kontrah)
+        {
+            try
+            {
+                // Transport security requires the HTTPS endpoint; a new client is created on every
+                // call.
+                BasicHttpBinding basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
+                EndpointAddress endpointAddress = new EndpointAddress("https://www.mojadobrafirma.pl/WebAPI.asmx");
+                this.mdf = new MDF.WebAPISoapClient(basicHttpBinding, endpointAddress);
+                // The flat number is appended only when present, e.g. "Polna 5 3" or "Polna 5".
+                string pUlica = kontrah.ulica + " " + kontrah.nrDomu + ((!string.IsNullOrWhiteSpace(kontrah.nrLokalu)) ? (" " + kontrah.nrLokalu) : "");
+                string nMiasta = XSlMiast.DajObiekt(kontrah.idPocztaMiejsc).nMiasta;
+                string nMiasta2 = XSlMiast.DajObiekt(kontrah.idMiejscowosc).nMiasta;
+                // When the locality differs from the post-office town, the locality is put in
+                // front of the street, because the postal line carries only the post-office town.
+                if (nMiasta != nMiasta2)
+                {
+                    pUlica = nMiasta2 + " " + pUlica;
+                }
+                MDF.MDFKontrahent kontrah2 = new MDF.MDFKontrahent
+                {
+                    Identyfikator = kontrah.DajNazweSkr(),
+                    NazwaPelna = kontrah.DajNazwePelna(),
+                    Ulica_NrDomu = pUlica,
+                    Kod_Miejscowosc = kontrah.kodPoczt + " " + nMiasta,
+                    NIP = kontrah.nIP,
+                    NIPKlucz = kontrah.syKth,
+                    Email = ""
+                };
+                string text = this.mdf.MDFDopiszModyfikujKontrahenta(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, kontrah2);
+                // Only "ZMODYFIKOWANO" or "DOPISANO", in any letter case, count as success; any
+                // other reply is shown to the user but still returns an empty string, so the
+                // caller sees no error.
+                if (text.ToUpper() != "ZMODYFIKOWANO" && text.ToUpper() != "DOPISANO")
+                {
+                    MessageBox.Show("Błąd podczas eksportu kontrahenta " + kontrah.syKth + ": " + text);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Exceptions are returned as their message instead of being thrown; an empty
+                // string means no exception occurred.
+                return ex.Message;
+            }
+            return "";
+        }
+
+        public MDF.MDFFaktura[] DajFakturyMDF(string MDFUser, string MDFUserPassword, string MDFAPIUser, string MDFAPIUserPassword, string rejestr, int mies, int rok)
+        {
+            MDF.MDFFaktura[] array = null;
+            try
+            {
+                BasicHttpBinding binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
+                EndpointAddress remoteAddress = new EndpointAddress("https://www.mojadobrafirma.pl/WebAPI.asmx");
+                this.mdf = new MDF.WebAPISoapClient(binding, remoteAddress);
+                // Every downloaded invoice is posted before the array is returned; a failure in
+                // one posting is handled inside KsiegujFakture and does not stop the loop, but an
+                // exception from the service call yields null instead of the array.
+                array = this.mdf.MDFDajFakturyWystawioneWMiesiacu(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, mies, rok, rejestr);
+                MDF.MDFFaktura[] array2 = array;
+                for (int i = 0; i < array2.Length; i++)
+                {
+                    MDF.MDFFaktura f = array2[i];
+                    this.KsiegujFakture(f);
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            return array;
+        }
+
+        private bool KsiegujFakture(MDF.MDFFaktura f)
+        {
+            int num = 1;
+            int num2 = 0;
+            FARejFakt fARejFakt = FARejFakt.DajObiekt(f.rejestr);
+            decimal value = fARejFakt.rejWalut.Value;
+            FAFaktNag fAFaktNag = new FAFaktNag
+            {
+                nrFaktury = f.nrFaktury.Value,
+                rejestrFaktur = f.rejestr,
+                miesiacSprzedazy = f.miesSprzedazy.Value,
+                rokSprzedazy = f.rokSprzedazy.Value,
+                znakRozdzielajacy = fARejFakt.znakRozdzielenia,
+                formatNumeruFaktury = fARejFakt.formatNumeruFaktury
+            };
+            string dajNrDokum = fAFaktNag.DajNrDokum();
+            string text = fAFaktNag.DajNrFaktText();
+            string nrPary = fAFaktNag.DajNrFaktText();
+            num2 = 1;
+            FARejNrSyst fARejNrSyst = FARejNrSyst.DajObiekt(f.rejestr);
+            // Without a system number the existing-document lookup cannot be built, so the invoice
+            // is reported and skipped.
+            if (fARejNrSyst == null)
+            {
+                MessageBox.Show("Brak definicji numeru systemu dla rejestru faktur " + f.rejestr, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            char nrSystemu = fARejNrSyst.nrSystemu.Value;
+            XIDokDoD xIDokDoD = XIDokDoD.DajObiekt(f.rokSprzedazy.Value, 'S', nrSystemu, text);
+            // An existing document counts as already posted only when both gross totals are
+            // non-zero; a zero-total leftover is deleted below and rebuilt, so an import
+            // interrupted before any line was summed can be rerun.
+            if (xIDokDoD == null || (xIDokDoD.kwotaBrutto.Value == 0m && xIDokDoD.kwotaBruttoWal == 0))
+            {
+                xIDokDoD?.Usun();
+                MDF.MDFPozycjaFaktury[] pozycje = f.pozycje;
+                // An invoice without lines is not posted; returning before the header is written
+                // keeps an empty document out of the ledger.
+                if (pozycje.Length == 0)
+                {
+                    return false;
+                }
+                string uwagi = "";
+                string vAT = "VAT";
+                string rejestr = f.rejestr;
+                try
+                {
+                    xIDokDoD = new XIDokDoD();
+                    num2 = 2;
+                    xIDokDoD.analityka = f.platnikNazwaSkrIdentyfikator;
+                    xIDokDoD.bankKursu = "";
+                    xIDokDoD.czyZaksFK = false;
+                    xIDokDoD.dataSprzedazyWplywu = f.dataSprzedazy.Value;
+                    xIDokDoD.dataWystawienia = f.dataWystawienia.Value;
+                    xIDokDoD.info1 = uwagi;
+                    xIDokDoD.info2 = vAT;
+                    xIDokDoD.info3 = rejestr;
+                    xIDokDoD.info4 = "";
+                    xIDokDoD.info5 = "";
+                    // The document number is cut to its first 15 characters for this field, e.g. a
+                    // 20-character number keeps only 15.
+                    xIDokDoD.info6 = ((dajNrDokum.Length > 15) ? dajNrDokum.Substring(0, 15) : dajNrDokum);
+                    // Spaces and hyphens are stripped so the tax number is stored as digits only,
+                    // e.g. "123-456-78-90" becomes "1234567890".
+                    xIDokDoD.kluczGlowny = f.platnikNIP.Replace(" ", "").Replace("-", "");
+                    xIDokDoD.kontoMA = "";
+                    xIDokDoD.kontoWN = "";
+                    xIDokDoD.kurs = num;
+                    xIDokDoD.kwota1 = 0m;
+                    xIDokDoD.kwota2 = 0m;
+                    xIDokDoD.kwota3 = 0m;
+                    xIDokDoD.kwota4 = 0m;
+                    xIDokDoD.kwota5 = 0m;
+                    xIDokDoD.kwota6 = 0m;
+                    xIDokDoD.kwota7 = 0m;
+                    xIDokDoD.kwota8 = 0m;
+                    xIDokDoD.kwota9 = 0m;
+                    xIDokDoD.kwotaBrutto = 0m;
+                    xIDokDoD.kwotaBruttoWal = 0m;
+                    xIDokDoD.netto1 = 0m;
+                    xIDokDoD.netto2 = 0m;
+                    xIDokDoD.netto3 = 0m;
+                    xIDokDoD.netto4 = 0m;
+                    xIDokDoD.netto5 = 0m;
+                    xIDokDoD.netto6 = 0m;
+                    xIDokDoD.netto7 = 0m;
+                    xIDokDoD.netto8 = 0m;
+                    xIDokDoD.netto9 = 0m;
+                    xIDokDoD.nrDokumentu = text;
+                    xIDokDoD.nrDowodu = dajNrDokum;
+                    xIDokDoD.nrPartiiFK = 0;
+                    xIDokDoD.nrPary = nrPary;
+                    xIDokDoD.nrSystemu = fARejNrSyst.nrSystemu.Value;
+                    xIDokDoD.procVAT1 = 0;
+                    xIDokDoD.procVAT2 = 0;
+                    xIDokDoD.procVAT3 = 0;
+                    xIDokDoD.procVAT4 = 0;
+                    xIDokDoD.procVAT5 = 0;
+                    xIDokDoD.procVAT6 = 0;
+                    xIDokDoD.procVAT7 = 0;
+                    xIDokDoD.procVAT8 = 0;
+                    xIDokDoD.procVAT9 = 0;
+                    xIDokDoD.vat1 = 0m;
+                    xIDokDoD.vat2 = 0m;
+                    xIDokDoD.vat3 = 0m;
+                    xIDokDoD.vat4 = 0m;
+                    xIDokDoD.vat5 = 0m;
+                    xIDokDoD.vat6 = 0m;
+                    xIDokDoD.vat7 = 0m;
+                    xIDokDoD.vat8 = 0m;
+                    xIDokDoD.vat9 = 0m;
+                    num2 = 3;
+                    xIDokDoD.przelicznikKursu = 0;
+                    xIDokDoD.rodzajDokumentow = 'S';
+                    xIDokDoD.rok = f.rokSprzedazy.Value;
+                    xIDokDoD.syRejestru = f.rejestr;
+                    num2 = 4;
+                    if (f.terminZaplaty.HasValue)
+                    {
+                        xIDokDoD.terminZaplaty = f.terminZaplaty.Value;
+                    }
+                    string wartoscParam = FAParGlob.DajObiekt("FKDOKTRESC").wartoscParam;
+                    xIDokDoD.tresc = "Faktura";
+                    xIDokDoD.wyekspDoTekstu = 0;
+                    xIDokDoD.trescDod = "";
+                    xIDokDoD.syFunKwVAT = "";
+                    xIDokDoD.typDokumentuVat = "VAT";
+                    xIDokDoD.nrKsef = "";
+                    xIDokDoD.syWal = "PLN";
+                    // The header is written with all amounts at zero before any line exists; Sumuj
+                    // fills in the totals as lines are added.
+                    xIDokDoD.Dopisz();
+                    num2 = 5;
+                    num2 = 6;
+                    int okresO = this.okres.okresO;
+                    int num3 = 0;
+                    MDF.MDFPozycjaFaktury[] array = pozycje;
+                    foreach (MDF.MDFPozycjaFaktury mDFPozycjaFaktury in array)
+                    {
+                        num3++;
+                        // The VAT table entry is looked up for the current period's okresO and the
+                        // line's rate; the rate is converted through its string form to float.
+                        XTabVat xTabVat = XTabVat.DajObiekt(okresO, float.Parse(mDFPozycjaFaktury.procentVAT.ToString()));
+                        XIPozDoD xIPozDoD = new XIPozDoD();
+                        xIPozDoD.czyZaksFK = false;
+                        xIPozDoD.dataCzas = DateTime.Now;
+                        xIPozDoD.dataDostawy = f.dataSprzedazy.Value;
+                        xIPozDoD.indeks = "";
+                        num2 = 7;
+                        xIPozDoD.info1 = xIDokDoD.info1;
+                        xIPozDoD.info2 = xIDokDoD.info2;
+                        xIPozDoD.info3 = xIDokDoD.info3;
+                        xIPozDoD.kontoMA = "";
+                        xIPozDoD.kontoWN = "";
+                        xIPozDoD.kurs = num;
+                        decimal value2 = mDFPozycjaFaktury.wartNetto.Value;
+                        decimal value3 = mDFPozycjaFaktury.wartVAT.Value;
+                        xIPozDoD.kwota1 = value2;
+                        xIPozDoD.kwota2 = value3;
+                        xIPozDoD.kwota3 = 0m;
+                        xIPozDoD.kwota4 = 0m;
+                        xIPozDoD.kwota5 = 0m;
+                        xIPozDoD.kwota6 = 0m;
+                        xIPozDoD.kwota7 = 0m;
+                        xIPozDoD.kwota8 = 0m;
+                        xIPozDoD.kwota9 = 0m;
+                        xIPozDoD.kwota10 = 0m;
+                        xIPozDoD.kwota11 = 0m;
+                        xIPozDoD.kwotaPozNettoWal = mDFPozycjaFaktury.wartNetto.Value;
+                        // Line numbers start at 1 and follow the order of the lines in the
+                        // downloaded invoice.
+                        xIPozDoD.lpPozDok = num3;
+                        xIPozDoD.nrDokumentu = xIDokDoD.nrDokumentu;
+                        xIPozDoD.nrPartii = 0;
+                        xIPozDoD.nrPary = xIDokDoD.nrPary;
+                        xIPozDoD.nrSystemu = xIDokDoD.nrSystemu.Value;
+                        xIPozDoD.oper = xIDokDoD.oper;
+                        xIPozDoD.pozVat = xTabVat.pozVat;
+                        xIPozDoD.procVat = double.Parse(mDFPozycjaFaktury.procentVAT.Value.ToString());
+                        xIPozDoD.rodzajDokumentow = xIDokDoD.rodzajDokumentow;
+                        xIPozDoD.rok = xIDokDoD.rok.Value;
+                        xIPozDoD.syRejestru = xIDokDoD.syRejestru;
+                        xIPozDoD.syFunKwVAT = "";
+                        xIPozDoD.tresc1 = "";
+                        num2 = 9;
+                        // The content is always set empty just above, so every line gets
+                        // "Faktura"; the 40-character cut only matters if the source of tresc1
+                        // changes.
+                        if (xIPozDoD.tresc1 == "")
+                        {
+                            xIPozDoD.tresc1 = "Faktura";
+                        }
+                        if (xIPozDoD.tresc1.Length > 40)
+                        {
+                            xIPozDoD.tresc1 = xIPozDoD.tresc1.Substring(0, 40);
+                        }
+                        xIPozDoD.tresc2 = "";
+                        xIPozDoD.kluczGlowny = xIDokDoD.kluczGlowny;
+                        xIPozDoD.analityka = xIDokDoD.analityka;
+                        xIPozDoD.Dopisz();
+                        this.Sumuj(xIDokDoD, xIPozDoD, f, mDFPozycjaFaktury);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // num2 records the last step reached, so the message shows roughly where
+                    // posting failed; lines already written remain in place.
+                    MessageBox.Show("Księgowanie faktur: " + ex.Message + Environment.NewLine + "Linia bledu=" + num2);
+                    return false;
+                }
+                return true;
+            }
+            // Reached only when a document with a non-zero total already exists for this year,
+            // type 'S', system number and invoice number.
+            MessageBox.Show("Dokument " + dajNrDokum + " już był zaksięgowany!", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
+        private void Sumuj(XIDokDoD iDokDoD, XIPozDoD iPozDoD, MDF.MDFFaktura fNag, MDF.MDFPozycjaFaktury fp)
+        {
+            // Totals are accumulated line by line and the header is rewritten after every line, so
+            // a failure midway leaves a header whose totals match the lines written so far; such a
+            // header with zero totals is reposted on the next run.
+            iDokDoD.kwotaBrutto += fp.wartBrutto.Value;
+            iDokDoD.kwotaBruttoWal += fp.wartBrutto.Value;
+            decimal value = fp.wartNetto.Value;
+            decimal value2 = fp.wartVAT.Value;
+            // Each rate maps to a fixed slot pair: 23 to slot 1, 8 to 2, 5 to 3, 0 to 4, -1 to 5,
+            // -2 to 6, and any other rate to slot 7 with code -3. Lines of the same rate add up,
+            // e.g. two 23% lines of 100.00 and 50.00 net give netto1 = 150.00.
+            if (fp.procentVAT.Value == 23.0)
+            {
+                iDokDoD.netto1 += value;
+                iDokDoD.procVAT1 = 23;
+                iDokDoD.vat1 += value2;
+            }
+            else if (fp.procentVAT.Value == 8.0)
+            {
+                iDokDoD.netto2 += value;
+                iDokDoD.procVAT2 = 8;
+                iDokDoD.vat2 += value2;
+            }
+            else if (fp.procentVAT.Value == 5.0)
+            {
+                iDokDoD.netto3 += value;
+                iDokDoD.procVAT3 = 5;
+                iDokDoD.vat3 += value2;
+            }
+            else if (fp.procentVAT.Value == 0.0)
+            {
+                iDokDoD.netto4 += value;
+                iDokDoD.procVAT4 = 0;
+                iDokDoD.vat4 += value2;
+            }
+            else if (fp.procentVAT.Value == -1.0)
+            {
+                iDokDoD.netto5 += value;
+                iDokDoD.procVAT5 = -1;
+                iDokDoD.vat5 += value2;
+            }
+            else if (fp.procentVAT.Value == -2.0)
+            {
+                iDokDoD.netto6 += value;
+                iDokDoD.procVAT6 = -2;
+                iDokDoD.vat6 += value2;
+            }
+            else
+            {
+                iDokDoD.netto7 += value;
+                iDokDoD.procVAT7 = -3;
+                iDokDoD.vat7 += value2;
+            }
+            iDokDoD.Modyfikuj();
+        }
+    }
+}
