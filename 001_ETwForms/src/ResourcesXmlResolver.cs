@@ -11,7 +11,7 @@ namespace ETw.Forms
 	/// Opens schema files from disk when they exist. Otherwise it reads embedded resources named by
 	/// the given type's namespace plus the file name.
 	/// </summary>
-	internal class ResourcesXmlResolver : XmlResolver
+	public class ResourcesXmlResolver : XmlResolver
 	{
 		private Type type;
 		private Assembly assembly;

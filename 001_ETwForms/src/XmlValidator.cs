@@ -16,6 +16,20 @@ namespace ETw.Forms
 	{
 		private List<string> xmlValidationErrorList = new List<string>();
 
+		private XmlResolver resolver;
+
+		public XmlValidator() : this(null)
+		{
+		}
+
+		/// <summary>
+		/// resolver wskazuje, skąd czytać schematy; null - schematy osadzone w tym zespole (ETw.Forms.XSD).
+		/// </summary>
+		public XmlValidator(XmlResolver resolver)
+		{
+			this.resolver = resolver;
+		}
+
 		public string[] Validate(XmlDocument xml, string schemaFile)
 		{
 			xmlValidationErrorList.Clear();
@@ -23,7 +37,7 @@ namespace ETw.Forms
 			XmlSchemaSet schemaSet = new XmlSchemaSet();
 
 			// Musi być
-			schemaSet.XmlResolver = new ResourcesXmlResolver(typeof(XSD.XSD));
+			schemaSet.XmlResolver = this.resolver ?? new ResourcesXmlResolver(typeof(XSD.XSD));
 
 			XmlReaderSettings settings = new XmlReaderSettings();
 
