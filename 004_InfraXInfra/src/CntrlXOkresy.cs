@@ -357,7 +357,7 @@ namespace Infra.XInfra
         {
             // An existing extender on the form is reused, so calling this more than once adds no
             // second component.
-            InfraFormExtender infComponent = Narzedzia.ZnajdzKontrolkeOTypie<InfraFormExtender>(f);
+            InfraFormExtender infComponent = Formy.Narzedzia.ZnajdzKontrolkeOTypie<InfraFormExtender>(f);
             if (infComponent == null)
             {
                 infComponent = new InfraFormExtender();

@@ -1,0 +1,56 @@
+using System;
+
+namespace Infra.Formy
+{
+    /// <summary>Funkcja (lub kontroler) dostępna w menu programu: moduł i nazwa</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = true)]
+    public class InfraExecutableAttribute : Attribute
+    {
+        public InfraExecutableAttribute(string modul, string nazwa)
+        {
+            Modul = modul;
+            Nazwa = nazwa;
+        }
+
+        public string Modul { get; }
+        public string Nazwa { get; }
+    }
+
+    /// <summary>Uprawnienie wymagane do uruchomienia funkcji, np. ("XX", "ADMIN", "XOKRESO")</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method)]
+    public class InfraPermAttribute : Attribute
+    {
+        public InfraPermAttribute(params string[] uprawnienie)
+        {
+            Uprawnienie = uprawnienie;
+        }
+
+        public string[] Uprawnienie { get; }
+    }
+
+    /// <summary>Klasa, której statyczne SetBaza(DostepBd) start programu wywołuje po zalogowaniu</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class InitDbAttribute : Attribute
+    {
+    }
+
+    /// <summary>Klasa, której statyczne SetUprawnienia(Uprawnienia) start programu wywołuje po zalogowaniu</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class InitUprAttribute : Attribute
+    {
+    }
+
+    /// <summary>Wersja struktury bazy danych, której wymaga klasa</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class DbVersionAttribute : Attribute
+    {
+        public DbVersionAttribute(int wersja, int podwersja)
+        {
+            Wersja = wersja;
+            Podwersja = podwersja;
+        }
+
+        public int Wersja { get; }
+        public int Podwersja { get; }
+    }
+}
