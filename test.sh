@@ -1,17 +1,18 @@
 #!/usr/bin/env bash
 # Builds everything, creates the test database anew and runs all tests under Mono in a virtual X display.
-# Extra arguments go to the xunit console runner (e.g. -class Infra.Tests.P004.OkresyTests).
+# BAZA names the database (default infra). Extra arguments go to the xunit console runner (e.g. -class Infra.Tests.P004.OkresyTests).
 # Prints the xunit summary and a last line "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-wynik=/tmp/xunit-infra.xml
+wynik=/tmp/xunit-${BAZA:-infra}.xml
 rm -f "$wynik"
 dotnet build Infra.slnx -nologo -v q 2>&1 | grep -E " error |rror\(s\)" | sort -u
 [ "${PIPESTATUS[0]}" = 0 ] || { echo "0 passed, 1 failed"; exit 1; }
-BAZA=infra InfraStart/baza.sh --nowa || { echo "0 passed, 1 failed"; exit 1; }
+export INFRA_BAZA=${BAZA:-infra}
+BAZA=$INFRA_BAZA InfraStart/baza.sh --nowa || { echo "0 passed, 1 failed"; exit 1; }
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Infra.Tests.dll -noappdomain -parallel none -xml "$wynik" "$@" | tail -40
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Infra.Tests.dll -noshadow -parallel none -xml "$wynik" "$@" | tail -40
 [ -s "$wynik" ] || { echo "0 passed, 1 failed"; exit 1; }
 python3 - "$wynik" <<'PY'
 import sys, xml.etree.ElementTree as E

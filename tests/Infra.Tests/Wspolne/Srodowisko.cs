@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bazy;
+using Infra.Bezpieczenstwo;
+using Infra.XInfra;
+using InfraStart;
+
+namespace Infra.Tests
+{
+    /// <summary>
+    /// Program uruchomiony jak przez start: ADMIN zalogowany w bazie testowej (test.sh zakłada ją od nowa),
+    /// klasy [InitDb]/[InitUpr] zainicjowane, okres firmy ustawiony
+    /// </summary>
+    public static class Srodowisko
+    {
+        static Start start;
+        static Uprawnienia upr;
+
+        public static Uprawnienia Upr { get { Inicjuj(); return upr; } }
+        public static Start Start { get { Inicjuj(); return start; } }
+
+        static void Inicjuj()
+        {
+            if (upr != null) return;
+            upr = new Logowanie("Infra", false, "ADMIN", "admin") { Baza = Baza() }.Loguj();
+            if (upr.error < 0) throw new InvalidOperationException("ADMIN nie zalogowany");
+            start = new Start(upr);
+            start.InicjujKlasy();
+            CntrlXOkresy.UstawOkresStartowy();
+        }
+
+        /// <summary>Baza z ustawień; zmienna INFRA_BAZA (test.sh) podaje inną nazwę bazy</summary>
+        public static DostepBd Baza()
+        {
+            string polaczenie = ConfigurationManager.ConnectionStrings[FabrykaDostepu.NazwaPolaczenia].ConnectionString;
+            string nazwa = Environment.GetEnvironmentVariable("INFRA_BAZA");
+            if (!string.IsNullOrEmpty(nazwa)) polaczenie = polaczenie.Replace("Database=infra;", "Database=" + nazwa + ";");
+            return FabrykaDostepu.DajDostepBd(polaczenie);
+        }
+
+        /// <summary>Funkcja menu o podanej nazwie</summary>
+        public static Funkcja Funkcja(string nazwa) => Start.DajFunkcje().Single(f => f.Nazwa == nazwa);
+
+        /// <summary>
+        /// Uruchamia funkcję menu tak jak okno główne; kolejne okna, które otworzy, dostają kolejne kroki
+        /// (krok obsługuje okno i je zamyka). Zwraca false, gdy funkcja odmówiła z braku uprawnień.
+        /// </summary>
+        public static bool Uruchom(string nazwa, params Action<Form>[] kroki) => Okna.Obsluz(() => Start.Uruchom(Funkcja(nazwa)), kroki);
+    }
+
+    /// <summary>Obsługa okien modalnych w testach: każde nowe okno dostaje kolejny krok</summary>
+    public static class Okna
+    {
+        public static T Obsluz<T>(Func<T> akcja, params Action<Form>[] kroki)
+        {
+            var kolejka = new Queue<Action<Form>>(kroki);
+            var obsluzone = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Exception blad = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x));
+                if (f == null) return;
+                obsluzone.Add(f);
+                if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }
+                Action<Form> krok = kolejka.Dequeue();
+                // krok po powrocie z Tick: może otwierać kolejne okna modalne
+                f.BeginInvoke((Action)(() =>
+                {
+                    try { krok(f); }
+                    catch (Exception ex) { blad = blad ?? ex; f.Close(); }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                T wynik = akcja();
+                if (blad != null) throw blad;
+                if (kolejka.Count > 0) throw new InvalidOperationException("Nie otwarto oczekiwanego okna");
+                return wynik;
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>Teksty etykiet okna (np. komunikatu)</summary>
+        public static string Tekst(Control c) => string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x))).Trim();
+
+        /// <summary>Kontrolka okna o nazwie</summary>
+        public static T K<T>(Form f, string nazwa) where T : Control => (T)f.Controls.Find(nazwa, true).Single();
+
+        /// <summary>Zamyka okno komunikatu odpowiedzią</summary>
+        public static Action<Form> Odpowiedz(DialogResult odpowiedz, Action<string> sprawdz = null) => f =>
+        {
+            sprawdz?.Invoke(Tekst(f));
+            f.DialogResult = odpowiedz;
+            f.Close();
+        };
+    }
+}
