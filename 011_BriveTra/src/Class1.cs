@@ -160,6 +160,9 @@ namespace BriveTra
 
                 // wstawienie alternatywnego widoku do właściwości AlternateView
                 eMail.AlternateViews.Add(alternatywnyWidok);
+                // Mono wysyła jedyny widok wiadomości bez treści (Body == null) bez jego obrazków
+                // (LinkedResources); pusta treść - jak domyślnie w .NET Framework - wysyła widok z obrazkiem.
+                eMail.Body = "";
             }
 
             if (potwierdzac == true)
