@@ -1,4 +1,6 @@
+using System;
 using System.Configuration;
+using System.Data.Common;
 
 namespace Infra.Bazy
 {
@@ -16,9 +18,15 @@ namespace Infra.Bazy
             return DajDostepBd(ConfigurationManager.ConnectionStrings[NazwaPolaczenia].ConnectionString);
         }
 
-        /// <summary>Dostęp do bazy SQL Server dla podanego tekstu połączenia</summary>
+        /// <summary>
+        /// Dostęp do bazy dla podanego tekstu połączenia: SQL Server, chyba że tekst wskazuje innego
+        /// dostawcę OLE DB (Provider=…), którego fabryka nie rozpoznaje
+        /// </summary>
         public static DostepBd DajDostepBd(string polaczenie)
         {
+            DbConnectionStringBuilder b = new DbConnectionStringBuilder { ConnectionString = polaczenie };
+            if (b.TryGetValue("Provider", out object dostawca) && !dostawca.ToString().StartsWith("SQL", StringComparison.OrdinalIgnoreCase))
+                throw new NieRozpoznanoBazyException("Nie rozpoznano bazy danych dostawcy " + dostawca);
             return new SqlServSQL(polaczenie);
         }
     }
