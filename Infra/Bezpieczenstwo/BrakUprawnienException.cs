@@ -1,0 +1,12 @@
+using System;
+
+namespace Infra.Bezpieczenstwo
+{
+    /// <summary>Odmowa wykonania funkcji z braku uprawnień</summary>
+    public class BrakUprawnienException : Exception
+    {
+        public BrakUprawnienException(string komunikat) : base(komunikat)
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace Infra.Typy
+{
+    /// <summary>Para kod - opis (pozycja listy wyboru)</summary>
+    public class KodOpis
+    {
+        public KodOpis()
+        {
+        }
+
+        public KodOpis(string kod, string opis)
+        {
+            Kod = kod;
+            Opis = opis;
+        }
+
+        public string Kod { get; set; }
+        public string Opis { get; set; }
+
+        /// <summary>Kod i opis razem, do pokazania na liście</summary>
+        public string KodIOpis
+        {
+            get { return Kod + " - " + Opis; }
+        }
+
+        public override string ToString()
+        {
+            return KodIOpis;
+        }
+    }
+}
