@@ -1,0 +1,153 @@
+// Stand-in for the ComponentOne C1List controls (C1.Win.C1List): C1Combo over a Windows Forms ComboBox bound
+// through DataSource, DisplayMember and ValueMember; its many look settings are kept as given.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace C1.Win.C1List
+{
+    public enum LineStyleEnum { None, Single, Raised, Inset, Double }
+    public enum ComboStyleEnum { DropdownCombo, SimpleCombo, DropdownList }
+    public enum CellTipEnum { NoCellTips, Anchored, Floating }
+    public enum DropdownPositionEnum
+    {
+        Default, DropdownBelow, DropDownBelow, BelowAndAbove, UpAutomatic, Left, LeftDown, Right, RightDown, RightUp,
+        RightAndUnder, AboveLeft, AbsoluteBottom, BottomRight, BoxRight, DropdownControlBottomLeft
+    }
+
+    /// <summary>A look (colours, font) given to parts of the list; kept, not drawn.</summary>
+    public class Style
+    {
+        public Color BackColor { get; set; } = Color.Empty;
+        public Color ForeColor { get; set; } = Color.Empty;
+        public Font Font { get; set; }
+    }
+
+    public class GridLines
+    {
+        public Color Color { get; set; } = Color.DarkGray;
+        public LineStyleEnum Style { get; set; }
+    }
+
+    public class C1Combo : ComboBox, ISupportInitialize
+    {
+        private bool readOnly;
+        private Color? tloPrzedReadOnly;
+
+        public C1Combo()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+        }
+
+        public ComboStyleEnum ComboStyle
+        {
+            get => DropDownStyle == ComboBoxStyle.DropDownList ? ComboStyleEnum.DropdownList : DropDownStyle == ComboBoxStyle.Simple ? ComboStyleEnum.SimpleCombo : ComboStyleEnum.DropdownCombo;
+            set => DropDownStyle = value == ComboStyleEnum.DropdownList ? ComboBoxStyle.DropDownList : value == ComboStyleEnum.SimpleCombo ? ComboBoxStyle.Simple : ComboBoxStyle.DropDown;
+        }
+
+        /// <summary>A read-only combo shows its value and lets nobody change it.</summary>
+        public bool ReadOnly
+        {
+            get => readOnly;
+            set
+            {
+                if (readOnly == value) return;
+                readOnly = value;
+                if (value) { tloPrzedReadOnly = BackColor; BackColor = ReadOnlyBackColor; }
+                else if (tloPrzedReadOnly.HasValue) BackColor = tloPrzedReadOnly.Value;
+            }
+        }
+
+        public Color ReadOnlyBackColor { get; set; } = SystemColors.Control;
+        public Color ReadOnlyForeColor { get; set; } = SystemColors.WindowText;
+        public CharacterCasing CharacterCasing { get; set; }
+        public string NullText { get; set; }
+        public char AddItemSeparator { get; set; } = ';';
+        public string Caption { get; set; }
+        public int CaptionHeight { get; set; }
+        public int ColumnCaptionHeight { get; set; }
+        public int ColumnFooterHeight { get; set; }
+        public int ColumnWidth { get; set; }
+        public int ContentHeight { get; set; }
+        public int EditorHeight { get; set; }
+        public Color DeadAreaBackColor { get; set; }
+        public Color EditorBackColor { get; set; }
+        public Color EditorForeColor { get; set; }
+        public Font EditorFont { get; set; }
+        public bool ExtendRightColumn { get; set; }
+        public long MatchEntryTimeout { get; set; }
+        public Cursor MouseCursor { get; set; }
+        public GridLines RowDivider { get; } = new GridLines();
+        public Color RowSubDividerColor { get; set; }
+        public string PropBag { get; set; }
+        public List<Image> Images { get; } = new List<Image>();
+        public Style Style { get; set; }
+        public Style CaptionStyle { get; set; }
+        public Style EvenRowStyle { get; set; }
+        public Style OddRowStyle { get; set; }
+        public Style FooterStyle { get; set; }
+        public Style HeadingStyle { get; set; }
+        public Style HighLightRowStyle { get; set; }
+        public Style SelectedStyle { get; set; }
+        public DropdownPositionEnum DropdownPosition { get; set; }
+        public CellTipEnum CellTips { get; set; }
+        public bool AllowColMove { get; set; }
+        public bool AllowSort { get; set; }
+        public bool AutoCompletion { get; set; }
+        public bool AutoDropDown { get; set; }
+        public bool AutoSelect { get; set; }
+        public bool LimitToList { get; set; }
+        public bool SuperBack { get; set; }
+
+        /// <summary>Raised when the chosen row changes.</summary>
+        public event EventHandler RowChange;
+
+        /// <summary>Reads the bound list again.</summary>
+        public void Rebind()
+        {
+            object ds = DataSource;
+            if (ds == null) return;
+            object v = SelectedValue;
+            if (ds is BindingSource bs) bs.ResetBindings(false);
+            else RefreshItems();
+            if (v != null && !string.IsNullOrEmpty(ValueMember)) SelectedValue = v;
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            RowChange?.Invoke(this, e);
+        }
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            base.OnDropDown(e);
+            if (readOnly) BeginInvoke((Action)(() => DroppedDown = false));
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (readOnly && e.KeyCode != Keys.Tab) { e.Handled = true; e.SuppressKeyPress = true; }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (readOnly) e.Handled = true;
+            else if (CharacterCasing == CharacterCasing.Upper) e.KeyChar = char.ToUpper(e.KeyChar);
+            else if (CharacterCasing == CharacterCasing.Lower) e.KeyChar = char.ToLower(e.KeyChar);
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            if (readOnly && e is HandledMouseEventArgs h) { h.Handled = true; return; }
+            base.OnMouseWheel(e);
+        }
+    }
+}
