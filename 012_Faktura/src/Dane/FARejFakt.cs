@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using Infra.Bazy;
+using Infra.Bezpieczenstwo;
+using Infra.Formy;
+
+namespace Faktura
+{
+    /// <summary>
+    /// Rejestr faktur (tabela FARejFakt): format numeracji, waluta, rodzaj rejestru
+    /// </summary>
+    [InitDb]
+    [InitUpr]
+    public class FARejFakt
+    {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
+        public string rejestrFaktur = "";
+        public string nazwa = "";
+        public string formatNumeruFaktury = "";
+        public string znakRozdzielenia = "";
+        public string sposobNumeracji = "";
+        public bool? rejWalut = false;
+        public bool? rejKorekt = false;
+        public bool? rejSprzedazy = true;
+        public string oper = "";
+        public DateTime? dataCzas;
+        public static FARejFakt DajObiekt(string rejestrFaktur)
+        {
+            return RekordFA.Pierwszy<FARejFakt>(baza.PolDajDT_DA("select * from FARejFakt where RejestrFaktur=@0",
+                rejestrFaktur, DbType.AnsiString, rejestrFaktur == null ? 1 : rejestrFaktur.Length));
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            RekordFA.Dopisz(baza, "FARejFakt", this);
+            return true;
+        }
+    }
+}
