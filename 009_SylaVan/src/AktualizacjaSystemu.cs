@@ -87,7 +87,8 @@ namespace SylaVan
                 {
 
                 }
-                String apiUrl = "http://webapi.vendor.example/api/DiagSerweryKlienckie/";
+                // The diagnostics address comes from the host program's settings when it sets one.
+                String apiUrl = System.Configuration.ConfigurationManager.AppSettings["DiagnostykaSerwerowUrl"] ?? "http://webapi.vendor.example/api/DiagSerweryKlienckie/";
                 using (var wc = new WebClient())
                 {
                     var values = new NameValueCollection();

@@ -6,8 +6,9 @@ using Infra.Bazy;
 namespace Infra.Narzedzia
 {
     /// <summary>
-    /// Dane instalacyjne modułów: wpisy, które program dopisuje do każdego okresu obrachunkowego
-    /// (skrypty sql/instalacyjne*.sql części, z numerem okresu jako parametrem @0)
+    /// Dane instalacyjne: dane startowe części (skrypty sql/dane*.sql: użytkownik, firma, moduły, pierwszy
+    /// okres) i wpisy, które program dopisuje do każdego okresu obrachunkowego (sql/instalacyjne*.sql części,
+    /// z numerem okresu jako parametrem @0); wpisy już obecne zostają bez zmian
     /// </summary>
     public static class DaneInstalacyjne
     {
@@ -36,13 +37,17 @@ namespace Infra.Narzedzia
             }
         }
 
-        /// <summary>Dopisuje brakujące dane instalacyjne do wszystkich okresów obrachunkowych</summary>
+        /// <summary>Dopisuje brakujące dane startowe części i dane instalacyjne wszystkich okresów obrachunkowych</summary>
         public static void WpiszDaneInstalacyjneWszyskieOkresy(DostepBd baza)
         {
             try
             {
+                foreach (string skrypt in Skrypty.Nazwy(@"/sql/dane[^/]*\.sql$"))
+                    Skrypty.Wykonaj(skrypt, baza);
                 foreach (DataRow r in baza.PolDajDT_DA("select OkresO from XOkresy order by OkresO").Rows)
                     DopiszDaneNFKOkresO(Convert.ToInt32(r["OkresO"]), baza);
+                ostatniKomunikat = "Zapisano dane instalacyjne: " + baza.PolDajInt("select count(*) from XOkresy") + " okres(y), "
+                    + baza.PolDajInt("select count(*) from XUzytkownicy") + " użytkownik(ów)";
             }
             catch (Exception ex)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using Infra.Bazy;
 
@@ -20,17 +21,28 @@ namespace Infra.Narzedzia
             return typeof(Skrypty).Assembly.GetManifestResourceNames().Where(n => r.IsMatch(n)).OrderBy(n => n, StringComparer.Ordinal);
         }
 
-        /// <summary>Wykonuje polecenia skryptu (rozdzielone średnikiem na końcu wiersza) z parametrami</summary>
+        /// <summary>
+        /// Wykonuje polecenia skryptu z parametrami: polecenie kończy wiersz zakończony średnikiem poza treścią
+        /// ujętą w $$ (ciała funkcji)
+        /// </summary>
         public static void Wykonaj(string nazwa, DostepBd baza, params object[] parametry)
         {
             string tekst;
             using (Stream s = typeof(Skrypty).Assembly.GetManifestResourceStream(nazwa))
             using (StreamReader r = new StreamReader(s))
                 tekst = r.ReadToEnd();
-            foreach (string polecenie in Regex.Split(tekst, @";[ \t]*\r?\n"))
+            StringBuilder polecenie = new StringBuilder();
+            bool wCiele = false;
+            foreach (string wiersz in tekst.Split('\n'))
             {
-                string bezKomentarzy = Regex.Replace(polecenie, @"^\s*--.*$", "", RegexOptions.Multiline).Trim().TrimEnd(';');
-                if (bezKomentarzy.Length > 0) baza.PolBezW(bezKomentarzy, parametry);
+                string kod = wiersz.StartsWith("--") || wCiele ? wiersz : Regex.Replace(wiersz, @"\s--.*$", "");
+                if (kod.TrimStart().StartsWith("--")) continue;
+                polecenie.AppendLine(kod);
+                if (Regex.Matches(kod, @"\$\$").Count % 2 == 1) wCiele = !wCiele;
+                if (wCiele || !kod.TrimEnd().EndsWith(";")) continue;
+                string p = polecenie.ToString().Trim().TrimEnd(';');
+                polecenie.Clear();
+                if (p.Length > 0) baza.PolBezW(p, parametry);
             }
         }
     }

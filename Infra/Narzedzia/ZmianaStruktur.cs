@@ -30,9 +30,10 @@ namespace Infra.Narzedzia
                 ostatniKomunikat = "Struktura bazy w wersji " + wBazie;
                 return true;
             }
-            bool trans = baza.OtworzTransakcje();
+            bool trans = false;
             try
             {
+                trans = baza.OtworzTransakcje();
                 baza.PolBezW("create table if not exists XWersjaBazy (L1 int not null, L2 int not null, L3 int not null, DataCzas timestamp null)");
                 foreach (string skrypt in Skrypty.Nazwy(@"/sql/(?!dane)[^/]*\.sql$"))
                     Skrypty.Wykonaj(skrypt, baza);

@@ -151,6 +151,13 @@ namespace Stubs.SqlServer
                     j = KoniecCytatu(s, p, '\'');
                     t.Add(new Token(Rodzaj.Tekst, s.Substring(p, j - p)));
                 }
+                else if (c == '$' && j < s.Length && s[j] == '$')
+                {
+                    // $$…$$: a PostgreSQL function body in the schema scripts, passed on untouched
+                    int k = s.IndexOf("$$", j + 1, StringComparison.Ordinal);
+                    j = k < 0 ? s.Length : k + 2;
+                    t.Add(new Token(Rodzaj.Tekst, s.Substring(i, j - i)));
+                }
                 else if (c == '"')
                 {
                     j = KoniecCytatu(s, i, '"');
@@ -656,7 +663,7 @@ namespace Stubs.SqlServer
                         nowa = true;
                         break;
                     case "select":
-                        if (Slowo(t, p, "union") || Slowo(t, p, "all") || Slowo(t, p, "except") || Slowo(t, p, "intersect"))
+                        if (Slowo(t, p, "union") || Slowo(t, p, "all") || Slowo(t, p, "except") || Slowo(t, p, "intersect") || Slowo(t, p, "as"))
                             break;
                         nowa = glowny;
                         glowny = true;
