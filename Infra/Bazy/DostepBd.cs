@@ -264,7 +264,13 @@ namespace Infra.Bazy
                     if (rozmiar > 0 && (p.DbType == DbType.AnsiString || p.DbType == DbType.String
                         || p.DbType == DbType.AnsiStringFixedLength || p.DbType == DbType.StringFixedLength))
                         p.Size = rozmiar;
-                    p.Value = parametry[i] ?? DBNull.Value;
+                    Paczka paczka = parametry[i] as Paczka;
+                    if (paczka != null)
+                    {
+                        p.Precision = paczka.precyzja;
+                        p.Scale = paczka.skala;
+                    }
+                    p.Value = (paczka != null ? paczka.wartosc : parametry[i]) ?? DBNull.Value;
                     k.Parameters.Add(p);
                 }
             }

@@ -45,6 +45,7 @@ namespace Infra.Standardy
             Pokaz(okno, tekst, tytul, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
+        public static DialogResult QuestionSzablon(string tekst) => QuestionSzablon(tekst, "Pytanie", null);
         public static DialogResult QuestionSzablon(string tekst, string tytul) => QuestionSzablon(tekst, tytul, null);
         public static DialogResult QuestionSzablon(string tekst, string tytul, IWin32Window okno)
         {
@@ -56,6 +57,11 @@ namespace Infra.Standardy
         public static DialogResult Usunac(IWin32Window okno)
         {
             return QuestionSzablon("Czy usunąć wskazaną pozycję?", "Usuwanie", okno);
+        }
+
+        public static DialogResult Usunac(IWin32Window okno, string tytul, string tekst)
+        {
+            return QuestionSzablon(tekst, tytul, okno);
         }
 
         public static void BrakUprawnieniaDoFunkcji()
