@@ -31,6 +31,7 @@ namespace InfraStart
                 TreeNode wezel = drzewo.Nodes.Add(modul.Key);
                 foreach (Funkcja f in modul) wezel.Nodes.Add(new TreeNode(f.Nazwa) { Tag = f });
             }
+            drzewo.ExpandAll();
             drzewo.NodeMouseDoubleClick += (s, e) => Uruchom(e.Node);
             drzewo.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Uruchom(drzewo.SelectedNode); };
             PokazOkres();
