@@ -53,4 +53,10 @@ namespace Infra.Formy
         public int Wersja { get; }
         public int Podwersja { get; }
     }
+
+    /// <summary>Klasa, której statyczne Alert() sprawdza stan danych (akcje okresowe, naprawy)</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class InfraAlertAttribute : Attribute
+    {
+    }
 }
