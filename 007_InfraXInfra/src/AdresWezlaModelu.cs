@@ -4,7 +4,6 @@ using System.Linq;
 using Infra.Konwersje;
 using Infra.Bazy;
 using Infra.Standardy;
-using Infra.ObT;
 using Infra.Formy;
 
 

@@ -1,6 +1,3 @@
-using Infra.MAdministracja.PodsystemAdresowy.MiejscowosciPoczty.DAO;
-using Infra.MAdministracja.PodsystemAdresowy.Miejscowosci.DAO;
-using Infra.MAdministracja.PodsystemAdresowy.Ulice.DAO;
 
 namespace Infra.XInfra
 {

@@ -7,7 +7,6 @@ using Infra.Bazy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.ObT;
 
 namespace Infra.XInfra
 {

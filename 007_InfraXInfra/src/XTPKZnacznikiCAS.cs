@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.Info;
 using Infra.Bezpieczenstwo;
 
 namespace Infra.XInfra

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using C1.Win.C1List;
 using IO = System.IO;
 
 namespace Infra.XInfra

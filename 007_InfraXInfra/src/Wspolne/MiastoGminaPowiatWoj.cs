@@ -1,5 +1,3 @@
-using ObiektyBindowalne;
-using Wydruki;
 using System.Windows.Forms;
 
 namespace Infra.XInfra.Wspolne

@@ -1,6 +1,5 @@
 using System;
 using Infra.XInfra.XKP.StrukturyDanychKP;
-using Infra.XInfra.XKP.Kalendarze.KPSlKalendarze;
 
 namespace Infra.XInfra.XKP
 {
