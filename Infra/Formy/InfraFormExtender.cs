@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -15,6 +16,15 @@ namespace Infra.Formy
             ForeColor = Color.DarkRed;
             Visible = false;
         }
+
+        /// <summary>Pasek jako składnik formularza (zwalniany razem z kontenerem składników)</summary>
+        public InfraFormExtender(IContainer container) : this()
+        {
+            container?.Add(this);
+        }
+
+        /// <summary>Czy pasek ma pomijać zdarzenia klawiatury formularza</summary>
+        public bool SupressKeyEvents { get; set; }
 
         /// <summary>Pokazuje ostrzeżenie na formularzu; null: brak ostrzeżenia</summary>
         public void ExtendForm(Form f, string toolTip)
