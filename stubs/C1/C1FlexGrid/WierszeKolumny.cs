@@ -23,16 +23,19 @@ namespace C1.Win.C1FlexGrid
         public CellStyle StyleDisplay => style ?? Siatka?.Styles.Normal;
         public bool Visible { get => visible; set { visible = value; Siatka?.ZmienionoUklad(); } }
         public object UserData { get; set; }
-        public bool AllowEditing { get; set; } = true;
+        private bool allowEditing = true;
+        private Type dataType;
+        private TextAlignEnum textAlign = TextAlignEnum.GeneralCenter;
+        public bool AllowEditing { get => allowEditing; set { allowEditing = value; Siatka?.ZmienionoUklad(); } }
         public bool AllowMerging { get; set; }
         public bool AllowResizing { get; set; } = true;
         public bool AllowDragging { get; set; } = true;
-        public Type DataType { get; set; }
+        public Type DataType { get => dataType; set { dataType = value; Siatka?.ZmienionoUklad(); } }
         public string Format { get; set; }
         public string EditMask { get; set; }
         public string ComboList { get; set; }
         public IDictionary DataMap { get; set; }
-        public TextAlignEnum TextAlign { get; set; } = TextAlignEnum.GeneralCenter;
+        public TextAlignEnum TextAlign { get => textAlign; set { textAlign = value; Siatka?.ZmienionoUklad(); } }
         public ImageAlignEnum ImageAlign { get; set; }
         public object Editor { get; set; }
         public bool Selected

@@ -129,7 +129,6 @@ namespace C1.Win.C1Input
             DataType = typeof(decimal);
             FormatType = FormatTypeEnum.NumericEdit;
             VisibleButtons = DropDownControlButtonFlags.UpDown;
-            TextAlign = HorizontalAlignment.Right;
             Value = 0m;
         }
 
