@@ -115,6 +115,8 @@ namespace C1.Win.C1FlexGrid
         internal RowColCollection(C1FlexGrid siatka) { Siatka = siatka; }
 
         internal abstract T Nowy();
+        /// <summary>True for a row or column that comes from the bound data (Count and Fixed keep those).</summary>
+        internal abstract bool Dane(T x);
 
         public T this[int index] => Lista[index];
 
@@ -124,7 +126,7 @@ namespace C1.Win.C1FlexGrid
             set
             {
                 if (value < 0) value = 0;
-                while (Lista.Count > value) Lista.RemoveAt(Lista.Count - 1);
+                while (Lista.Count > value && !Dane(Lista[Lista.Count - 1])) Lista.RemoveAt(Lista.Count - 1);
                 while (Lista.Count < value) Lista.Add(Przypisz(Nowy()));
                 Siatka.ZmienionoUklad();
             }
@@ -137,6 +139,10 @@ namespace C1.Win.C1FlexGrid
             set
             {
                 fixedCount = Math.Max(0, value);
+                int wiodace = Lista.TakeWhile(x => !Dane(x)).Count();
+                bool zwiazane = Lista.Any(Dane);
+                if (zwiazane && wiodace > fixedCount) Lista.RemoveRange(fixedCount, wiodace - fixedCount);
+                for (; wiodace < fixedCount && zwiazane; wiodace++) Lista.Insert(wiodace, Przypisz(Nowy()));
                 if (Lista.Count < fixedCount) Count = fixedCount;
                 Siatka.ZmienionoUklad();
             }
@@ -202,6 +208,7 @@ namespace C1.Win.C1FlexGrid
     {
         internal RowCollection(C1FlexGrid siatka) : base(siatka) { DefaultSize = 17; }
         internal override Row Nowy() => new Row();
+        internal override bool Dane(Row x) => x.Element != null;
 
         /// <summary>Inserts a node (group) row at index with the given outline level.</summary>
         public Node InsertNode(int index, int level)
@@ -226,6 +233,7 @@ namespace C1.Win.C1FlexGrid
     {
         internal ColumnCollection(C1FlexGrid siatka) : base(siatka) { DefaultSize = 75; }
         internal override Column Nowy() => new Column();
+        internal override bool Dane(Column x) => x.Wlasciwosc != null;
 
         public Column this[string name] => Lista.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
 
