@@ -1,0 +1,102 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+
+namespace Infra.Formy
+{
+    /// <summary>
+    /// Siatka programu: C1FlexGrid z filtrem tekstowym nad siatką (wiersz filtra, zawężający wiersze związanej listy
+    /// do tych, które w którejś kolumnie zawierają wpisany tekst) i ustawianiem kursora na wierszu o danej wartości.
+    /// </summary>
+    public class InfraFlexGrid : C1FlexGrid
+    {
+        private readonly TextBox txtFiltr = new TextBox { Name = "txtFiltr", Dock = DockStyle.Top, Visible = false };
+
+        public InfraFlexGrid()
+        {
+            Controls.Add(txtFiltr);
+            txtFiltr.TextChanged += (s, e) => Filtruj();
+        }
+
+        /// <summary>Filtr listy (BindingSource/DataView) obowiązujący zawsze; filtr z wiersza filtra jest do niego dokładany.</summary>
+        public string OriginalFilter { get; set; } = "";
+
+        /// <summary>Kolumny (rozdzielone ';' lub ','), których wiersz filtra nie przeszukuje.</summary>
+        public string FiltrIgnorujKolumne { get; set; } = "";
+
+        public bool _EdycjaPoWejsciu { get; set; }
+        public bool _TabTylkoPoEdytowalnych { get; set; }
+        public bool _ZmieniajWysokosc { get; set; }
+
+        /// <summary>Zmiana filtra z wiersza filtra.</summary>
+        public event EventHandler FiltrChanged;
+
+        /// <summary>Widoczność wiersza filtra (ukrycie zdejmuje filtr).</summary>
+        public bool _WidocznyWierszFiltra
+        {
+            get { return txtFiltr.Visible; }
+            set
+            {
+                txtFiltr.Visible = value;
+                if (!value) txtFiltr.Text = "";
+                if (value) txtFiltr.Focus();
+            }
+        }
+
+        /// <summary>Ustawia kursor na pierwszym wierszu, w którym kolumna ma podaną wartość (porównanie tekstowe).</summary>
+        public void _UstawNaWierszu(string kolumna, object wartosc)
+        {
+            string szukana = Convert.ToString(wartosc);
+            for (int i = Rows.Fixed; i < Rows.Count; i++)
+            {
+                if (string.Equals(Convert.ToString(this[i, kolumna]), szukana, StringComparison.OrdinalIgnoreCase))
+                {
+                    Row = i;
+                    return;
+                }
+            }
+        }
+
+        private void Filtruj()
+        {
+            IBindingListView widok = DataSource as BindingSource ?? (IBindingListView)(DataSource as DataView);
+            DataTable tabela = TabelaDanych();
+            if (widok == null || tabela == null) return;
+            string tekst = txtFiltr.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            string[] pomijane = (FiltrIgnorujKolumne ?? "").Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string filtr = tekst == "" ? "" : "(" + string.Join(" OR ", tabela.Columns.Cast<DataColumn>()
+                .Where(c => !pomijane.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase))
+                .Select(c => "Convert([" + c.ColumnName + "], 'System.String') LIKE '%" + tekst + "%'")) + ")";
+            if (!string.IsNullOrEmpty(OriginalFilter))
+                filtr = filtr == "" ? OriginalFilter : "(" + OriginalFilter + ") AND " + filtr;
+            widok.Filter = filtr;
+            FiltrChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private DataTable TabelaDanych()
+        {
+            if (DataSource is DataView dv) return dv.Table;
+            if (DataSource is BindingSource bs)
+            {
+                if (bs.List is DataView v) return v.Table;
+            }
+            return null;
+        }
+    }
+
+    /// <summary>Pole "Filtr": włącza i wyłącza wiersz filtra siatki.</summary>
+    public class FilterCheckBox : CheckBox
+    {
+        public InfraFlexGrid Grid { get; set; }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            if (Grid != null) Grid._WidocznyWierszFiltra = Checked;
+        }
+    }
+}
