@@ -1,0 +1,28 @@
+using System;
+
+namespace Infra.Typy
+{
+    /// <summary>
+    /// Miesiąc kalendarzowy danego roku; porównywany najpierw po roku, potem po miesiącu
+    /// </summary>
+    public struct RokMiesiac : IEquatable<RokMiesiac>, IComparable<RokMiesiac>
+    {
+        public RokMiesiac(int rok, int miesiac)
+        {
+            if (miesiac < 1 || miesiac > 12) throw new ArgumentOutOfRangeException(nameof(miesiac));
+            Rok = rok;
+            Miesiac = miesiac;
+        }
+
+        public int Rok { get; }
+        public int Miesiac { get; }
+
+        public int CompareTo(RokMiesiac inny) => Rok != inny.Rok ? Rok.CompareTo(inny.Rok) : Miesiac.CompareTo(inny.Miesiac);
+        public bool Equals(RokMiesiac inny) => Rok == inny.Rok && Miesiac == inny.Miesiac;
+        public override bool Equals(object obj) => obj is RokMiesiac r && Equals(r);
+        public override int GetHashCode() => Rok * 12 + Miesiac;
+
+        public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
+        public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
+    }
+}
