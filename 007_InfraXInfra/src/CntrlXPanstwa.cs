@@ -1,10 +1,8 @@
-using System;
+﻿using System;
 using System.Windows.Forms;
 using Infra.Formy;
-using XOkresy;
 using Infra.Bezpieczenstwo;
 using Infra.Narzedzia;
-using Infra.Wydruki;
 
 namespace Infra.XInfra
 	{
@@ -14,17 +12,17 @@ namespace Infra.XInfra
 		{
 		private FrmXPanstwa frmMain;
         private Uprawnienia upr;
-        private XOkresy.XOkresy okres;
+        private XOkresy okres;
 
 		#region konstruktory
 
-        public CntrlXPanstwa(Uprawnienia upr, XOkresy.XOkresy okres)
+        public CntrlXPanstwa(Uprawnienia upr, XOkresy okres)
 			{
 			this.upr = upr;
 			this.okres = okres;
 			}
 
-        public static CntrlXPanstwa Create(Uprawnienia upr, XOkresy.XOkresy okres)
+        public static CntrlXPanstwa Create(Uprawnienia upr, XOkresy okres)
 			{
             return new CntrlXPanstwa(upr, okres);
 			}
@@ -61,7 +59,7 @@ namespace Infra.XInfra
              ds.XPanstwa.Clear();
              ds.XWykazWalut.Clear();
 			
-            CurrencyList.DajWszystko(ds);
+            XWykazWalut.DajWszystko(ds);
 			XPanstwa.DajWszystko(ds);
 			return ds;
 			}

@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using Infra.Bazy;
+using Infra.Formy;
+
+namespace Infra.XInfra
+{
+    /// <summary>
+    /// Wykaz walut (tabela XWykazWalut)
+    /// </summary>
+    [InitDb]
+    public class XWykazWalut
+    {
+        static DostepBd baza;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        public string syWaluty;
+        public string naWaluty;
+        public bool? aktywna;
+        public string oper;
+        public DateTime? dataCzas;
+
+        const string Kolumny = "select SyWaluty, NaWaluty, Aktywna, Oper, DataCzas from XWykazWalut";
+
+        public static DataSet DajWszystko(DataSet ds)
+        {
+            baza.PolDajDS_DA(Kolumny + " order by SyWaluty", "XWykazWalut", ds);
+            return ds;
+        }
+
+        public static DataSet DajWszystkoAktywne(DataSet ds)
+        {
+            baza.PolDajDS_DA(Kolumny + " where Aktywna = @0 order by SyWaluty", "XWykazWalut", ds, Par.B(true));
+            return ds;
+        }
+
+        public static XWykazWalut DajObiekt(string syWaluty)
+        {
+            DataTable dt = baza.PolDajDT_DA(Kolumny + " where SyWaluty = @0", Par.T(syWaluty));
+            return dt.Rows.Count > 0 ? DataRow2XWykazWalut(dt.Rows[0]) : null;
+        }
+
+        public static XWykazWalut DataRow2XWykazWalut(DataRow dr)
+        {
+            return new XWykazWalut
+            {
+                syWaluty = Kol.T(dr, "SyWaluty"), naWaluty = Kol.T(dr, "NaWaluty"), aktywna = Kol.B(dr, "Aktywna"),
+                oper = Kol.T(dr, "Oper"), dataCzas = Kol.Dt(dr, "DataCzas")
+            };
+        }
+    }
+}

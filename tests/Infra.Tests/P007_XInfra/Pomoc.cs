@@ -1,0 +1,29 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bazy;
+
+namespace Infra.Tests.P007_XInfra
+{
+    /// <summary>Obsługa okien słowników 007 w testach</summary>
+    static class P
+    {
+        public static DostepBd Db => Srodowisko.Upr.DajDostepBd();
+        public static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        public static void Wpisz(Form f, string pole, string tekst) => Okna.K<Control>(f, pole).Text = tekst;
+        public static void Zaznacz(Form f, bool wartosc, string pole) => Okna.K<CheckBox>(f, pole).Checked = wartosc;
+        public static DataTable Tabela(Form f, string siatka = "grid") => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
+
+        /// <summary>Ustawia siatkę na wierszu, w którym kolumna ma podaną wartość</summary>
+        public static void Wiersz(Form f, string kolumna, object wartosc, string siatka = "grid")
+        {
+            DataGridView g = Okna.K<DataGridView>(f, siatka);
+            DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Equals(((DataRowView)x.DataBoundItem)[kolumna].ToString(), wartosc.ToString()));
+            g.CurrentCell = r.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        public static int Ile(string sql, params object[] p) => Db.PolDajInt(sql, p);
+        public static string Str(string sql, params object[] p) => Db.PolDajStr(sql, p);
+        public static object[] T(string s) => new object[] { s, DbType.AnsiString, s.Length };
+    }
+}
