@@ -254,3 +254,109 @@ create table if not exists FAPodstZwVAT (
     Oper varchar(10) null,
     DataCzas timestamp null
 );
+
+-- Tabele Infra.XInfra, które czyta i pisze Faktura (klasy w 012_Faktura/src/XInfra, dopóki nie ma ich
+-- Infra.XInfra): tworzone, gdy ich brak, i uzupełniane o kolumny, których używa Faktura.
+create table if not exists XTabVat (OkresO int not null, PozVat int not null, primary key (OkresO, PozVat));
+alter table XTabVat add column if not exists SyStawki varchar(10) null, add column if not exists ProcVat double precision null;
+
+create table if not exists XFirmaCechy (OkresO int not null, SyCechy varchar(10) not null, Nazwa varchar(200) null,
+    Ulica varchar(100) null, NrDomu varchar(10) null, NrLokalu varchar(10) null, KodPoczt varchar(10) null,
+    IdMiejscowosc int null, Aktywna boolean null);
+alter table XFirmaCechy add column if not exists NaSkrFirmy varchar(50) null, add column if not exists NaFirmy1 varchar(100) null,
+    add column if not exists NaFirmy2 varchar(100) null, add column if not exists NaFirmy3 varchar(100) null,
+    add column if not exists NaFirmy4 varchar(100) null, add column if not exists NIP varchar(20) null,
+    add column if not exists OpisFirmy2 varchar(100) null;
+
+create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
+alter table XSlMiast add column if not exists LpGmina int null;
+create table if not exists XSlGmin (LpGmina int not null primary key, NGmina varchar(60) null, LpPow int null);
+create table if not exists XSlPow (LpPow int not null primary key, NPowiat varchar(60) null, SyWoj varchar(5) null);
+create table if not exists XSlWoj (SyWoj varchar(5) not null primary key, NWojew varchar(60) null);
+create table if not exists XSlUS (SyUS varchar(10) not null primary key, NazwaSkr varchar(60) null, KodEUS varchar(4) null);
+
+create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, TekstParam varchar(2000) null,
+    Oper varchar(10) null, DataCzas timestamp null, primary key (OkresO, SyParam));
+alter table XParGlob add column if not exists Aktywna boolean null;
+
+create table if not exists XNagObEw (SySlow varchar(10) not null primary key, NzSlow varchar(60) null);
+alter table XNagObEw add column if not exists Kategoria varchar(1) null;
+
+create table if not exists XSlKth (SySlow varchar(10) not null, SyKth varchar(20) not null, primary key (SySlow, SyKth));
+alter table XSlKth add column if not exists TypKth varchar(1) null, add column if not exists SyKraj varchar(3) null,
+    add column if not exists NaSkrKth varchar(50) null, add column if not exists NaKth1 varchar(100) null,
+    add column if not exists NaKth2 varchar(100) null, add column if not exists NaKth3 varchar(100) null,
+    add column if not exists NaKth4 varchar(100) null, add column if not exists NaKth5 varchar(100) null,
+    add column if not exists NaKth6 varchar(100) null, add column if not exists KodPoczt varchar(10) null,
+    add column if not exists Ulica varchar(50) null, add column if not exists NrDomu varchar(10) null,
+    add column if not exists NrLokalu varchar(10) null, add column if not exists NIP varchar(20) null,
+    add column if not exists IdPocztaMiejsc int null, add column if not exists IdMiejscowosc int null;
+
+create table if not exists XSlKthExtId (IdZewn varchar(30) not null, System int not null, SySlow varchar(10) null,
+    SyKth varchar(20) null, primary key (IdZewn, System));
+create table if not exists XSposobyZaplaty (SymbolZaplaty varchar(10) not null primary key, Nazwa varchar(50) null,
+    CzyTermin boolean null);
+create table if not exists XSlKthObcy (RdAnalityk varchar(10) not null, AnalitykaKlucz varchar(30) not null,
+    NazwaSkr varchar(50) null, Nazwa1 varchar(35) null, Nazwa2 varchar(35) null, Nazwa3 varchar(35) null,
+    Nazwa4 varchar(35) null, NIP varchar(20) null, Pesel varchar(11) null, Regon varchar(14) null, SyKraj varchar(3) null,
+    KodPocztowy varchar(10) null, Miejscowosc varchar(50) null, Ulica varchar(50) null, Telefon varchar(30) null,
+    Email varchar(50) null, Bank1 varchar(50) null, Bank2 varchar(50) null, KontoBankowe varchar(40) null,
+    GrupaNumeracjiKth varchar(10) null, Oper varchar(10) null, DataCzas timestamp null,
+    primary key (RdAnalityk, AnalitykaKlucz));
+
+create table if not exists XIDokDoD (Rok int not null, RodzajDokumentow varchar(1) not null, NrSystemu varchar(1) not null,
+    NrDokumentu varchar(30) not null, primary key (Rok, RodzajDokumentow, NrSystemu, NrDokumentu));
+alter table XIDokDoD add column if not exists Analityka varchar(30) null, add column if not exists BankKursu varchar(30) null,
+    add column if not exists CzyZaksFK boolean null, add column if not exists DataSprzedazyWplywu timestamp null,
+    add column if not exists DataWystawienia timestamp null, add column if not exists TerminZaplaty timestamp null,
+    add column if not exists DataKursu timestamp null,
+    add column if not exists Info1 varchar(100) null, add column if not exists Info2 varchar(100) null,
+    add column if not exists Info3 varchar(100) null, add column if not exists Info4 varchar(100) null,
+    add column if not exists Info5 varchar(100) null, add column if not exists Info6 varchar(100) null,
+    add column if not exists KluczGlowny varchar(30) null, add column if not exists KontoMA varchar(30) null,
+    add column if not exists KontoWN varchar(30) null, add column if not exists Kurs numeric(19,6) null,
+    add column if not exists Kwota1 numeric(19,4) null, add column if not exists Kwota2 numeric(19,4) null,
+    add column if not exists Kwota3 numeric(19,4) null, add column if not exists Kwota4 numeric(19,4) null,
+    add column if not exists Kwota5 numeric(19,4) null, add column if not exists Kwota6 numeric(19,4) null,
+    add column if not exists Kwota7 numeric(19,4) null, add column if not exists Kwota8 numeric(19,4) null,
+    add column if not exists Kwota9 numeric(19,4) null, add column if not exists KwotaBrutto numeric(19,4) null,
+    add column if not exists KwotaBruttoWal numeric(19,4) null,
+    add column if not exists Netto1 numeric(19,4) null, add column if not exists Netto2 numeric(19,4) null,
+    add column if not exists Netto3 numeric(19,4) null, add column if not exists Netto4 numeric(19,4) null,
+    add column if not exists Netto5 numeric(19,4) null, add column if not exists Netto6 numeric(19,4) null,
+    add column if not exists Netto7 numeric(19,4) null, add column if not exists Netto8 numeric(19,4) null,
+    add column if not exists Netto9 numeric(19,4) null, add column if not exists NrDowodu varchar(30) null,
+    add column if not exists NrPartiiFK int null, add column if not exists NrPary varchar(30) null,
+    add column if not exists ProcVAT1 int null, add column if not exists ProcVAT2 int null, add column if not exists ProcVAT3 int null,
+    add column if not exists ProcVAT4 int null, add column if not exists ProcVAT5 int null, add column if not exists ProcVAT6 int null,
+    add column if not exists ProcVAT7 int null, add column if not exists ProcVAT8 int null, add column if not exists ProcVAT9 int null,
+    add column if not exists Vat1 numeric(19,4) null, add column if not exists Vat2 numeric(19,4) null,
+    add column if not exists Vat3 numeric(19,4) null, add column if not exists Vat4 numeric(19,4) null,
+    add column if not exists Vat5 numeric(19,4) null, add column if not exists Vat6 numeric(19,4) null,
+    add column if not exists Vat7 numeric(19,4) null, add column if not exists Vat8 numeric(19,4) null,
+    add column if not exists Vat9 numeric(19,4) null, add column if not exists PrzelicznikKursu int null,
+    add column if not exists SyRejestru varchar(10) null, add column if not exists Tresc varchar(100) null,
+    add column if not exists WyekspDoTekstu int null, add column if not exists TrescDod varchar(100) null,
+    add column if not exists SyFunKwVAT varchar(10) null, add column if not exists TypDokumentuVat varchar(10) null,
+    add column if not exists NrKsef varchar(50) null, add column if not exists SyWal varchar(3) null,
+    add column if not exists Oper varchar(10) null, add column if not exists DataCzas timestamp null;
+
+create table if not exists XIPozDoD (Rok int not null, RodzajDokumentow varchar(1) not null, NrSystemu varchar(1) not null,
+    NrDokumentu varchar(30) not null, LpPozDok int not null, primary key (Rok, RodzajDokumentow, NrSystemu, NrDokumentu, LpPozDok));
+alter table XIPozDoD add column if not exists CzyZaksFK boolean null, add column if not exists DataCzas timestamp null,
+    add column if not exists DataDostawy timestamp null, add column if not exists Indeks varchar(30) null,
+    add column if not exists Info1 varchar(100) null, add column if not exists Info2 varchar(100) null,
+    add column if not exists Info3 varchar(100) null, add column if not exists KontoMA varchar(30) null,
+    add column if not exists KontoWN varchar(30) null, add column if not exists Kurs numeric(19,6) null,
+    add column if not exists Kwota1 numeric(19,4) null, add column if not exists Kwota2 numeric(19,4) null,
+    add column if not exists Kwota3 numeric(19,4) null, add column if not exists Kwota4 numeric(19,4) null,
+    add column if not exists Kwota5 numeric(19,4) null, add column if not exists Kwota6 numeric(19,4) null,
+    add column if not exists Kwota7 numeric(19,4) null, add column if not exists Kwota8 numeric(19,4) null,
+    add column if not exists Kwota9 numeric(19,4) null, add column if not exists Kwota10 numeric(19,4) null,
+    add column if not exists Kwota11 numeric(19,4) null, add column if not exists KwotaPozNettoWal numeric(19,4) null,
+    add column if not exists NrPartii int null, add column if not exists NrPary varchar(30) null,
+    add column if not exists Oper varchar(10) null, add column if not exists PozVat int null,
+    add column if not exists ProcVat double precision null, add column if not exists SyRejestru varchar(10) null,
+    add column if not exists SyFunKwVAT varchar(10) null, add column if not exists Tresc1 varchar(40) null,
+    add column if not exists Tresc2 varchar(40) null, add column if not exists KluczGlowny varchar(30) null,
+    add column if not exists Analityka varchar(30) null;

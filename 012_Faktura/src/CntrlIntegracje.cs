@@ -46,14 +46,27 @@ namespace Faktura
             }
         }
 
+        /// <summary>Adres usługi MDF: parametr MDFADRES modułu, a bez niego adres usługi produkcyjnej</summary>
+        private static string AdresMDF()
+        {
+            string adres = FAParGlob.DajObiekt("MDFADRES")?.wartoscParam;
+            return string.IsNullOrWhiteSpace(adres) ? "https://www.mojadobrafirma.pl/WebAPI.asmx" : adres.Trim();
+        }
+
+        /// <summary>Zabezpieczenie transportu dla adresu https, bez zabezpieczenia dla http</summary>
+        private static BasicHttpSecurityMode BezpieczenstwoMDF(EndpointAddress adres)
+        {
+            return adres.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
+        }
+
         public string KontrahentDoMDF(string MDFUser, string MDFUserPassword, string MDFAPIUser, string MDFAPIUserPassword, XSlKth kontrah)
         {
             try
             {
                 // Transport security requires the HTTPS endpoint; a new client is created on every
                 // call.
-                BasicHttpBinding basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
-                EndpointAddress endpointAddress = new EndpointAddress("https://www.mojadobrafirma.pl/WebAPI.asmx");
+                EndpointAddress endpointAddress = new EndpointAddress(AdresMDF());
+                BasicHttpBinding basicHttpBinding = new BasicHttpBinding(BezpieczenstwoMDF(endpointAddress));
                 this.mdf = new MDF.WebAPISoapClient(basicHttpBinding, endpointAddress);
                 // The flat number is appended only when present, e.g. "Polna 5 3" or "Polna 5".
                 string pUlica = kontrah.ulica + " " + kontrah.nrDomu + ((!string.IsNullOrWhiteSpace(kontrah.nrLokalu)) ? (" " + kontrah.nrLokalu) : "");
@@ -98,8 +111,8 @@ namespace Faktura
             MDF.MDFFaktura[] array = null;
             try
             {
-                BasicHttpBinding binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
-                EndpointAddress remoteAddress = new EndpointAddress("https://www.mojadobrafirma.pl/WebAPI.asmx");
+                EndpointAddress remoteAddress = new EndpointAddress(AdresMDF());
+                BasicHttpBinding binding = new BasicHttpBinding(BezpieczenstwoMDF(remoteAddress));
                 this.mdf = new MDF.WebAPISoapClient(binding, remoteAddress);
                 // Every downloaded invoice is posted before the array is returned; a failure in
                 // one posting is handled inside KsiegujFakture and does not stop the loop, but an

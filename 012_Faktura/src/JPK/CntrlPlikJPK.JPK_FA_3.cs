@@ -414,28 +414,28 @@ namespace Faktura.JPK
                 }
                 if(stawki[3] != 0)
                 {
-                    jpkfaktura.P_13_3 = stawki[2];
-                    jpkfaktura.P_13_3Specified = true;
-                    jpkfaktura.P_14_3 = podatek[2];
-                    jpkfaktura.P_14_3Specified = true;
+                    jpkfaktura.P_13_4 = stawki[3];
+                    jpkfaktura.P_13_4Specified = true;
+                    jpkfaktura.P_14_4 = podatek[3];
+                    jpkfaktura.P_14_4Specified = true;
                     if(naglowek.walutaPrzelwZl.Value != 1
                         && naglowek.walutaPrzelwZl.Value > 0)
                     {
-                        jpkfaktura.P_14_3W = Math.Round(podatek[2] *
+                        jpkfaktura.P_14_4W = Math.Round(podatek[3] *
                                              naglowek.walutaPrzelwZl.Value, 2,
                                              MidpointRounding.AwayFromZero);
-                        jpkfaktura.P_14_3WSpecified = true;
+                        jpkfaktura.P_14_4WSpecified = true;
                     }
                     else
                     {
-                        jpkfaktura.P_14_3WSpecified = false;
+                        jpkfaktura.P_14_4WSpecified = false;
                     }
                 }
                 else
                 {
-                    jpkfaktura.P_13_3Specified = false;
-                    jpkfaktura.P_14_3Specified = false;
-                    jpkfaktura.P_14_3WSpecified = false;
+                    jpkfaktura.P_13_4Specified = false;
+                    jpkfaktura.P_14_4Specified = false;
+                    jpkfaktura.P_14_4WSpecified = false;
                 }
                 // ---------------------------
                 jpkFaktura.Add(jpkfaktura);
@@ -713,28 +713,28 @@ namespace Faktura.JPK
                 }
                 if(stawki[3] != 0)
                 {
-                    jpkfaktura.P_13_3 = stawki[2];
-                    jpkfaktura.P_13_3Specified = true;
-                    jpkfaktura.P_14_3 = podatek[2];
-                    jpkfaktura.P_14_3Specified = true;
+                    jpkfaktura.P_13_4 = stawki[3];
+                    jpkfaktura.P_13_4Specified = true;
+                    jpkfaktura.P_14_4 = podatek[3];
+                    jpkfaktura.P_14_4Specified = true;
                     if(fnag.walutaPrzelwZl.Value != 1
                         && fnag.walutaPrzelwZl.Value > 0)
                     {
-                        jpkfaktura.P_14_3W = Math.Round(podatek[2] *
+                        jpkfaktura.P_14_4W = Math.Round(podatek[3] *
                                              fnag.walutaPrzelwZl.Value, 2,
                                              MidpointRounding.AwayFromZero);
-                        jpkfaktura.P_14_3WSpecified = true;
+                        jpkfaktura.P_14_4WSpecified = true;
                     }
                     else
                     {
-                        jpkfaktura.P_14_3WSpecified = false;
+                        jpkfaktura.P_14_4WSpecified = false;
                     }
                 }
                 else
                 {
-                    jpkfaktura.P_13_3Specified = false;
-                    jpkfaktura.P_14_3Specified = false;
-                    jpkfaktura.P_14_3WSpecified = false;
+                    jpkfaktura.P_13_4Specified = false;
+                    jpkfaktura.P_14_4Specified = false;
+                    jpkfaktura.P_14_4WSpecified = false;
                 }
                 // ---------------------------
                 jpkFaktura.Add(jpkfaktura);

@@ -109,7 +109,7 @@ namespace Faktura.JPK
             // dialog closes without saving anything.
             if(konstrukcjaJPK.CzyUtworzonoJPK==false)
             {
-                MessageBox.Show(konstrukcjaJPK.BledyIUwagi.ToString(), "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Join(Environment.NewLine, konstrukcjaJPK.BledyIUwagi), "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
                 return;
             }
