@@ -61,7 +61,7 @@ namespace Infra.XInfra
 		internal VoivodeshipDataSet GetDataModyfikacja(VoivodeshipDataSet ds)
 		{
 			ds.XSlWoj.Clear();
-			Voivodeship.DajWszystkoNazwaSymbol(ds);
+			XSlWoj.DajWszystkoNazwaSymbol(ds);
 			return ds;
 		}
 

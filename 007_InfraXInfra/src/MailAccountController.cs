@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using Infra.Bezpieczenstwo;
-using XOkresy;
 using Infra.Formy;
 using System.Windows.Forms;
 
@@ -12,20 +11,20 @@ namespace Infra.XInfra
     [InfraExecutable("Infra", "Słownik naszych kont pocztowych")]
 	public class MailAccountController
 	{
-        public MailAccount Account;
+        public XNaszaPoczta Account;
         public int AccountId;
 
         private MailAccountForm frmMain;
         private Uprawnienia upr;
-        private XOkresy.XOkresy okres;
+        private XOkresy okres;
 
-        public MailAccountController(Uprawnienia pUpr, XOkresy.XOkresy okres)
+        public MailAccountController(Uprawnienia pUpr, XOkresy okres)
         {
             upr = pUpr;
             this.okres = okres;
         }
         
-        public static MailAccountController Create(Uprawnienia pUpr, XOkresy.XOkresy okres)
+        public static MailAccountController Create(Uprawnienia pUpr, XOkresy okres)
         {
             return new MailAccountController(pUpr, okres);
         }
@@ -50,12 +49,12 @@ namespace Infra.XInfra
             // The table is emptied first so the returned set holds only the rows loaded by this
             // call, not those left from an earlier one.
             dsXNaszaPoczta.XNaszaPoczta.Clear();
-            MailAccount.DajWszystko(dsXNaszaPoczta);
+            XNaszaPoczta.DajWszystko(dsXNaszaPoczta);
 
             return dsXNaszaPoczta;
         }
 
-        public MailAccount Dodaj(IWin32Window oknoRodzica)
+        public XNaszaPoczta Dodaj(IWin32Window oknoRodzica)
         {
             // Each call builds a fresh edit form with this controller's permissions and period.
             MailAccountEditForm dm = new MailAccountEditForm(upr, this, okres);
@@ -63,7 +62,7 @@ namespace Infra.XInfra
             return dm.Dodaj(oknoRodzica);
         }
 
-        public MailAccount Modyfikuj(MailAccount ent, IWin32Window oknoRodzica)
+        public XNaszaPoczta Modyfikuj(XNaszaPoczta ent, IWin32Window oknoRodzica)
         {
             MailAccountEditForm dm = new MailAccountEditForm(upr, this, okres);
 

@@ -1,7 +1,5 @@
-using Infra.Bledy;
 using Infra.Bezpieczenstwo;
 using Infra.Narzedzia;
-using Infra.XOkresy;
 using Infra.Formy;
 
 namespace Infra.XInfra
@@ -68,7 +66,7 @@ namespace Infra.XInfra
 			// offices are then loaded before accounts so each account finds its office.
 			ds.XSlUSKontaB.Clear();
 			ds.XSlUS.Clear();
-			TaxOffice.DajWszystkoMiasto(ds);
+			XSlUS.DajWszystkoMiasto(ds);
 			XSlUSKontaB.DajWszystko(ds);
 			return ds;
 		}
@@ -76,7 +74,7 @@ namespace Infra.XInfra
 		/// <summary>
 		/// modyfikuj
 		/// </summary>
-		internal void ModifyInternal(TaxOffice ent)
+		internal void ModifyInternal(XSlUS ent)
 		{
 			ent.Modyfikuj(okres);
 		}
@@ -84,7 +82,7 @@ namespace Infra.XInfra
 		/// <summary>
 		/// dodaj
 		/// </summary>
-		internal void IntDodaj(TaxOffice ent)
+		internal void IntDodaj(XSlUS ent)
 		{
 			ent.Dopisz();
 		}
@@ -94,45 +92,45 @@ namespace Infra.XInfra
 		/// </summary>
 		internal bool CzyIstnieje(string symbol)
 		{
-			return TaxOffice.CzyIstnieje(symbol);
+			return XSlUS.CzyIstnieje(symbol);
 		}
 
 		/// <summary>
 		/// Daj obiekt
 		/// </summary>
-		internal TaxOffice FindBySymbol(string symbol)
+		internal XSlUS FindBySymbol(string symbol)
 		{
-			return TaxOffice.DajObiekt(symbol);
+			return XSlUS.DajObiekt(symbol);
 		}
 
 		/// <summary>
 		/// Usun
 		/// </summary>
-		internal void Usun(TaxOffice ent)
+		internal void Usun(XSlUS ent)
 		{
 			ent.Usun(okres);
 		}
 
-		public TaxOffice Dodaj(System.Windows.Forms.IWin32Window oknoRodzica)
+		public XSlUS Dodaj(System.Windows.Forms.IWin32Window oknoRodzica)
 		{
 			TaxOfficeEditForm frm = new TaxOfficeEditForm(upr, this, okres);
 			return frm.Dodaj(oknoRodzica);
 		}
 
-		public TaxOffice Modify(TaxOffice ent, System.Windows.Forms.IWin32Window oknoRodzica)
+		public XSlUS Modify(XSlUS ent, System.Windows.Forms.IWin32Window oknoRodzica)
 		{
 			TaxOfficeEditForm frm = new TaxOfficeEditForm(upr, this, okres);
 			return frm.Modyfikuj(ent, oknoRodzica);
 		}
 
-		public TaxOffice Search(string nrUsWybrany, System.Windows.Forms.IWin32Window oknoRodzica)
+		public XSlUS Search(string nrUsWybrany, System.Windows.Forms.IWin32Window oknoRodzica)
 		{
 			// Search uses its own form instance and leaves frmMain unchanged.
 			TaxOfficeForm frm = new TaxOfficeForm(upr, this, okres);
 			return frm.Szukaj(nrUsWybrany, oknoRodzica);
 		}
 
-		public TaxOffice Search(System.Windows.Forms.IWin32Window oknoRodzica)
+		public XSlUS Search(System.Windows.Forms.IWin32Window oknoRodzica)
 		{
 			// A null preselected office number means nothing is chosen in advance.
 			return Search(null, oknoRodzica);

@@ -69,7 +69,7 @@ namespace Infra.XInfra {
       // Clearing first means a repeated call refills the table instead of appending duplicate
       // rows.
       ds.XSlWoj.Clear();
-      Voivodeship.DajWszystko(ds);
+      XSlWoj.DajWszystko(ds);
       return ds;
     }
 
@@ -80,7 +80,7 @@ namespace Infra.XInfra {
     /// municipalities, so all three updates commit or roll back together. staryGus must be the code
     /// from before the edit.
     /// </summary>
-    internal void UpdateInTransaction(Voivodeship ent, string staryGus) {
+    internal void UpdateInTransaction(XSlWoj ent, string staryGus) {
       baza.OtworzPolaczenie();
       baza.OtworzTransakcje();
       try {
@@ -99,19 +99,19 @@ namespace Infra.XInfra {
       }
     }
 
-    internal void IntDodaj(Voivodeship ent) {
+    internal void IntDodaj(XSlWoj ent) {
       ent.Dopisz();
     }
 
     internal bool CzyIstnieje(string symbol) {
-      return Voivodeship.CzyIstnieje(symbol);
+      return XSlWoj.CzyIstnieje(symbol);
     }
 
-    internal Voivodeship FindBySymbol(string syWoj) {
-      return Voivodeship.DajObiekt(syWoj);
+    internal XSlWoj FindBySymbol(string syWoj) {
+      return XSlWoj.DajObiekt(syWoj);
     }
 
-    internal void Usun(Voivodeship ent) {
+    internal void Usun(XSlWoj ent) {
       ent.Usun();
     }
 
@@ -122,7 +122,7 @@ namespace Infra.XInfra {
     /// </summary>
     /// <param name="oknoRodzica">Okno rodzica, potrzebne do parawid³owego wyœwietlania modalnego dialogu</param>
     /// <returns>Dodane województwo</returns>
-    public Voivodeship Dodaj(IWin32Window oknoRodzica) {
+    public XSlWoj Dodaj(IWin32Window oknoRodzica) {
       VoivodeshipEditForm frmDm = new VoivodeshipEditForm(upr, this, okres);
       return frmDm.Dodaj(oknoRodzica);
     }
@@ -133,7 +133,7 @@ namespace Infra.XInfra {
     /// <param name="ent">Modyfikowane województwo</param>
     /// <param name="oknoRodzica">Okno rodzica, potrzebne do parawid³owego wyœwietlania modalnego dialogu</param>
     /// <returns>Zmodyfikowane województwo</returns>
-    public Voivodeship Edit(Voivodeship ent, IWin32Window oknoRodzica) {
+    public XSlWoj Edit(XSlWoj ent, IWin32Window oknoRodzica) {
       VoivodeshipEditForm frmDm = new VoivodeshipEditForm(upr, this, okres);
       return frmDm.Modyfikuj(ent, oknoRodzica);
     }
@@ -143,7 +143,7 @@ namespace Infra.XInfra {
     /// </summary>
     /// <param name="oknoRodzica">Okno rodzica, potrzebnte do parawid³owe showmodala</param>
     /// <returns>Wybrane województwo</returns>
-    public Voivodeship Search(IWin32Window oknoRodzica) {
+    public XSlWoj Search(IWin32Window oknoRodzica) {
       VoivodeshipForm form = new VoivodeshipForm(upr, this, okres);
       return form.Szukaj(oknoRodzica);
     }

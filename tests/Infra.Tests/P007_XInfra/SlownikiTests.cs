@@ -26,5 +26,96 @@ namespace Infra.Tests.P007_XInfra
             d => { Assert.False(Okna.K<Control>(d, "syKraj").Enabled); Wpisz(d, "syWaluty", "EUR"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
+
+        [Fact]
+        public void Slownik_wojewodztw_zmiana_kodu_GUS_przechodzi_na_powiaty_i_gminy()
+        {
+            Srodowisko.Uruchom("Saper - Słownik województw", f =>
+            {
+                Assert.NotNull(Tabela(f).Rows.Find("14"));
+                Klik(f, "btnDodaj");
+                Db.PolBezW("insert into XSlPow (LpPow, NPowiat, SyWoj, KodGus) values (9901, 'P', 'XX', '9901')");
+                Db.PolBezW("insert into XSlGmin (LpGmina, NGmina, LpPow, KodGus) values (990101, 'G', 9901, '9901011')");
+                Wiersz(f, "SyWoj", "XX");
+                Klik(f, "btnZmien");
+                Assert.Equal("9801", Str("select KodGus from XSlPow where LpPow = 9901"));
+                Assert.Equal("9801011", Str("select KodGus from XSlGmin where LpGmina = 990101"));
+                Db.PolBezW("delete from XSlGmin where LpGmina = 990101; delete from XSlPow where LpPow = 9901");
+                Wiersz(f, "SyWoj", "XX");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSlWoj where SyWoj = 'XX'"));
+                f.Close();
+            },
+            d => { Wpisz(d, "syWoj", "XX"); Wpisz(d, "nWojew", "testowe"); Wpisz(d, "kodGus", "99"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "kodGus", "98"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Slownik_powiatow_nadaje_kolejny_numer()
+        {
+            Srodowisko.Uruchom("Saper - Słownik powiatów", f =>
+            {
+                Assert.Equal("mazowieckie", Tabela(f).Rows.Find(1465)["NWojew"]);
+                Klik(f, "btnDodaj");
+                Assert.Equal("Pruszków", Str("select NPowiat from XSlPow where LpPow = 1466"));
+                Wiersz(f, "LpPow", 1466);
+                Klik(f, "btnZmien");
+                Assert.Equal("1421", Str("select KodGus from XSlPow where LpPow = 1466"));
+                Wiersz(f, "LpPow", 1466);
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSlPow where LpPow = 1466"));
+                f.Close();
+            },
+            d => { Wpisz(d, "lpPow", "0"); Wpisz(d, "nPowiat", "Pruszków"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "kodGus", "1421"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Slownik_urzedow_skarbowych()
+        {
+            Srodowisko.Uruchom("Saper - Słownik Urzędów Skarbowych", f =>
+            {
+                Assert.Equal("Warszawa", Tabela(f).Rows.Find("1471")["NMiasta"]);
+                Klik(f, "btnDodaj");
+                Wiersz(f, "NrUS", "1472");
+                Klik(f, "btnZmien");
+                Assert.Equal("1472", Str("select KodEUS from XSlUS where NrUS = '1472'"));
+                Wiersz(f, "NrUS", "1472");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSlUS where NrUS = '1472'"));
+                f.Close();
+            },
+            d => { Wpisz(d, "nrUS", "1472"); Wpisz(d, "nazwaSkr", "US Warszawa-Bielany"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "kodEUS", "1472"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Slownik_kont_pocztowych_wymaga_adresu()
+        {
+            Srodowisko.Uruchom("Słownik naszych kont pocztowych", f =>
+            {
+                Assert.Equal(1, Tabela(f).Rows.Count);
+                Klik(f, "btnDodaj");
+                Assert.Equal(1, Ile("select count(*) from XNaszaPoczta where AdresEmail = 'kadry@firma.example'"));
+                Wiersz(f, "Nazwa", "Kadry");
+                Klik(f, "btnZmien");
+                Assert.Equal("smtp.firma.example", Str("select SerwerSMTP from XNaszaPoczta where Nazwa = 'Kadry'"));
+                Wiersz(f, "Nazwa", "Kadry");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XNaszaPoczta where Nazwa = 'Kadry'"));
+                f.Close();
+            },
+            d =>
+            {
+                Wpisz(d, "nazwa", "Kadry"); Wpisz(d, "adresEmail", "zle"); Klik(d, "btnOK");
+                Wpisz(d, "adresEmail", "kadry@firma.example"); Klik(d, "btnOK");
+            },
+            Okna.Odpowiedz(DialogResult.OK),
+            d => { Wpisz(d, "serwerSMTP", "smtp.firma.example"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
     }
 }
