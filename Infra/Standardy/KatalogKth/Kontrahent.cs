@@ -1,0 +1,13 @@
+namespace Infra.Standardy.KatalogKth
+{
+    /// <summary>
+    /// Kontrahent z katalogu kontrahentów: słownik (grupa kontrahentów) i symbol kontrahenta w nim
+    /// </summary>
+    public class Kontrahent
+    {
+        public string SySlow { get; set; }
+        public string SyKth { get; set; }
+
+        public override string ToString() => SyKth;
+    }
+}
