@@ -3,7 +3,6 @@ using Infra;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Bazy;
-using Infra.Komunikaty;
 using Infra.Formy;
 using Infra.XInfra;
 

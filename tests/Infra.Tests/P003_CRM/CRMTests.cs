@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using CRM;
+using Infra.Formy;
+using Xunit;
+
+namespace Infra.Tests.P003
+{
+    /// <summary>Funkcje menu modułu CRM (003)</summary>
+    public class CRMTests
+    {
+        public CRMTests() => Assert.Equal("ADMIN", Srodowisko.Upr.Login);
+
+        static string Str(string sql, params object[] p) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql, p);
+        static InfraForm5Buttons Przyciski(Form f) => Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1");
+
+        [Fact]
+        public void GrupyKolorowDopisujeZmieniaKoloryIUsuwa()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            Srodowisko.Uruchom("CRM: Słownik grup kolorów", f =>
+            {
+                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                przed = dg.Rows.Count;
+                Przyciski(f).BtnDopisz.PerformClick();
+                po = dg.Rows.Count;
+                Okna.K<Button>(f, "btnKolory").PerformClick();
+                Przyciski(f).BtnZmien.PerformClick();
+                Przyciski(f).BtnUsun.PerformClick();
+                poUsunieciu = dg.Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtKod").Text = "TKOL";
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Testowa";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, kolory =>
+            {
+                DataTable t = (DataTable)Okna.K<DataGridView>(kolory, "grid").DataSource;
+                t.Rows.Add("TKOL", "RED", "Czerwony");
+                Okna.K<Button>(kolory, "btnZapisz").PerformClick();
+                kolory.Close();
+            }, zmiana =>
+            {
+                Assert.True(Okna.K<TextBox>(zmiana, "txtKod").ReadOnly);
+                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Zmieniona";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal("Zmieniona", CRMGrupyKolorow.DajObiekt("TKOL").nazwa);
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(przed, poUsunieciu);
+            Assert.Equal("Czerwony", Str("select Nazwa from CRMKolory where KodGrupy='TKOL' and Kod='RED'"));
+            Assert.Null(CRMGrupyKolorow.DajObiekt("TKOL"));
+        }
+    }
+}
