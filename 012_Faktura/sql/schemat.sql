@@ -268,12 +268,6 @@ alter table XFirmaCechy add column if not exists NaSkrFirmy varchar(50) null, ad
     add column if not exists NaFirmy4 varchar(100) null, add column if not exists NIP varchar(20) null,
     add column if not exists OpisFirmy2 varchar(100) null;
 
-create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
-alter table XSlMiast add column if not exists LpGmina int null;
-create table if not exists XSlGmin (LpGmina int not null primary key, NGmina varchar(60) null, LpPow int null);
-create table if not exists XSlPow (LpPow int not null primary key, NPowiat varchar(60) null, SyWoj varchar(5) null);
-create table if not exists XSlWoj (SyWoj varchar(5) not null primary key, NWojew varchar(60) null);
-create table if not exists XSlUS (SyUS varchar(10) not null primary key, NazwaSkr varchar(60) null, KodEUS varchar(4) null);
 
 create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, TekstParam varchar(2000) null,
     Oper varchar(10) null, DataCzas timestamp null, primary key (OkresO, SyParam));

@@ -137,7 +137,7 @@ namespace Faktura
             int num = 1;
             int num2 = 0;
             FARejFakt fARejFakt = FARejFakt.DajObiekt(f.rejestr);
-            decimal value = fARejFakt.rejWalut.Value;
+            bool value = fARejFakt.rejWalut.Value;
             FAFaktNag fAFaktNag = new FAFaktNag
             {
                 nrFaktury = f.nrFaktury.Value,

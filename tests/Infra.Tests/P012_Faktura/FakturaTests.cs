@@ -1,8 +1,12 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Linq;
 using Infra.Formy;
+using Stubs.MDF;
 using Xunit;
 
 namespace Infra.Tests.P012
@@ -46,6 +50,73 @@ namespace Infra.Tests.P012
             Assert.Equal("4", W("//j:FakturaWierszCtrl/j:LiczbaWierszyFaktur"));
             Assert.Equal("1471", W("//j:Naglowek/j:KodUrzedu"));
             Assert.Equal("KOREKTA", W("//j:Faktura[j:P_2A='1/01/" + Rok + "' and j:RodzajFaktury='KOREKTA']/j:RodzajFaktury"));
+        }
+    
+        /// <summary>Stand-in usługi MDF z loginem z parametru MDFLOGIN; parametr MDFADRES wskazuje na niego</summary>
+        static SerwerMDF UruchomMDF()
+        {
+            SerwerMDF mdf = new SerwerMDF(Path.Combine(Path.GetTempPath(), "p012_mdf_" + Guid.NewGuid().ToString("N")), 0,
+                new[] { "firma", "haslo", "api", "apihaslo" });
+            mdf.Start();
+            Srodowisko.Baza().PolBezW("update FAParGlob set WartoscParam=@0 where SyParam='MDFADRES'", mdf.Adres, DbType.AnsiString, mdf.Adres.Length);
+            return mdf;
+        }
+
+        [Fact]
+        public void EksportKontrahentowGrupyDoMDF()
+        {
+            using (SerwerMDF mdf = UruchomMDF())
+            {
+                Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f =>
+                {
+                    Assert.Equal("KA", Okna.K<ComboBox>(f, "cbSySlow").SelectedValue);
+                    Okna.K<Button>(f, "btnOk").PerformClick();
+                });
+                XElement[] k = mdf.Kontrahenci();
+                XNamespace n = SerwerMDF.Ns;
+                Assert.Equal(new[] { "0000001", "0000002" }, k.Select(e => (string)e.Element(n + "NIPKlucz")).ToArray());
+                XElement beta = k[1];
+                Assert.Equal("Beta", (string)beta.Element(n + "Identyfikator"));
+                Assert.Equal("Beta Handel Sp. z o.o.", (string)beta.Element(n + "NazwaPelna"));
+                // miejscowość inna niż poczta idzie przed ulicę
+                Assert.Equal("Piaseczno Leśna 7", (string)beta.Element(n + "Ulica_NrDomu"));
+                Assert.Equal("05-500 Warszawa", (string)beta.Element(n + "Kod_Miejscowosc"));
+            }
+        }
+
+        [Fact]
+        public void PobranieFakturZMDFKsiegujeRazIOdmawiaPowtorki()
+        {
+            using (SerwerMDF mdf = UruchomMDF())
+            {
+                XNamespace n = SerwerMDF.Ns;
+                XElement Poz(int proc, decimal netto, decimal vat) => new XElement(n + "MDFPozycjaFaktury", new XElement(n + "procentVAT", proc),
+                    new XElement(n + "wartNetto", netto), new XElement(n + "wartVAT", vat), new XElement(n + "wartBrutto", netto + vat));
+                string data = new DateTime(Rok, 2, 10).ToString("s");
+                mdf.DodajFakture(new XElement(n + "MDFFaktura", new XElement(n + "rejestr", "SADM"), new XElement(n + "nrFaktury", 7),
+                    new XElement(n + "miesSprzedazy", 2), new XElement(n + "rokSprzedazy", Rok), new XElement(n + "dataSprzedazy", data),
+                    new XElement(n + "dataWystawienia", data), new XElement(n + "terminZaplaty", data),
+                    new XElement(n + "platnikNazwaSkrIdentyfikator", "Beta"), new XElement(n + "platnikNIP", "526-000-12-46"),
+                    new XElement(n + "pozycje", Poz(23, 100m, 23m), Poz(8, 50m, 4m), Poz(23, 10m, 2.3m))));
+                Action<Form> pobierz = f =>
+                {
+                    Okna.K<TextBox>(f, "tbxMies").Text = "2";
+                    Okna.K<TextBox>(f, "tbxRok").Text = Rok.ToString();
+                    Okna.K<Button>(f, "btnOk").PerformClick();
+                };
+                Srodowisko.Uruchom("Pobranie faktur z MDF", pobierz);
+                DataTable dok = Srodowisko.Baza().PolDajDT_DA("select * from XIDokDoD where Rok=@0 and NrDokumentu=@1",
+                    Rok, DbType.Int32, 4, "7/02/" + Rok, DbType.AnsiString, 10);
+                Assert.Equal(1, dok.Rows.Count);
+                DataRow d = dok.Rows[0];
+                Assert.Equal(new[] { 189.3m, 110m, 25.3m, 50m, 4m }, new[] { "KwotaBrutto", "Netto1", "Vat1", "Netto2", "Vat2" }.Select(c => Convert.ToDecimal(d[c])).ToArray());
+                Assert.Equal("5260001246", d["KluczGlowny"]);
+                Assert.Equal(3, Srodowisko.Baza().PolDajInt("select count(*) from XIPozDoD where Rok=@0 and NrDokumentu=@1",
+                    Rok, DbType.Int32, 4, "7/02/" + Rok, DbType.AnsiString, 10));
+                string komunikat = null;
+                Srodowisko.Uruchom("Pobranie faktur z MDF", pobierz, m => { komunikat = Komunikat(m); m.Close(); });
+                Assert.Equal("Błąd: Dokument SADM 7/02/" + Rok + " już był zaksięgowany!", komunikat);
+            }
         }
     }
 }
