@@ -18,6 +18,8 @@ namespace Infra.Amor.KartotekaSrodkowTrwalych
         readonly CntrlKartotekaSrTr cntrl;
         readonly Uprawnienia upr;
         readonly DSAmor ds = new DSAmor();
+        /// <summary>Trwa wczytywanie środków: zmiany wiersza w tym czasie nie wczytują części</summary>
+        bool wczytywanie;
 
         internal readonly NumericUpDown nudRok = new NumericUpDown { Name = "nudRok", Minimum = 1900, Maximum = 2999, Width = 60 };
         internal readonly NumericUpDown nudMies = new NumericUpDown { Name = "nudMies", Minimum = 1, Maximum = 12, Width = 45 };
@@ -60,7 +62,7 @@ namespace Infra.Amor.KartotekaSrodkowTrwalych
             btnUsun.Click += (s, e) => Usun();
             btnOK.Click += (s, e) => Wybierz();
             grid.CellDoubleClick += (s, e) => { if (btnOK.Visible) Wybierz(); };
-            grid.SelectionChanged += (s, e) => PokazCzesci();
+            grid.SelectionChanged += (s, e) => { if (!wczytywanie) PokazCzesci(); };
             Load += (s, e) =>
             {
                 RokMiesiac rm = cntrl.WyznaczRokMiesiacDlaKaSTra(new RokMiesiac(DateTime.Today.Year, DateTime.Today.Month));
@@ -97,6 +99,7 @@ namespace Infra.Amor.KartotekaSrodkowTrwalych
         /// <summary>Wczytuje środki miesiąca i ustawia się na wskazanym</summary>
         void Odswiez(AMNKaSTra naObiekcie)
         {
+            wczytywanie = true;
             ds.AMNKaSTra.Clear();
             try
             {
@@ -106,6 +109,7 @@ namespace Infra.Amor.KartotekaSrodkowTrwalych
             {
                 OknaDialogowe.PobranieDanychNiePowiodloSie(this, ex);
             }
+            wczytywanie = false;
             if (naObiekcie != null)
                 foreach (DataGridViewRow r in grid.Rows)
                     if (Equals(r.Cells["KRST"].Value, naObiekcie.krst) && Equals(r.Cells["NrInw"].Value, naObiekcie.nrInw))
