@@ -244,7 +244,8 @@ namespace Infra.Bazy
         }
 
         /// <summary>
-        /// Polecenie z parametrami: trójki (wartość, DbType, rozmiar) dają kolejno @0, @1, …
+        /// Polecenie z parametrami: trójki (wartość, DbType, rozmiar) dają kolejno @0, @1, …; wartość,
+        /// po której nie stoi DbType, jest parametrem bez typu i rozmiaru (typ wynika z wartości)
         /// </summary>
         DbCommand UtworzPolecenie(string sql, object[] parametry)
         {
@@ -255,22 +256,26 @@ namespace Infra.Bazy
             k.CommandTimeout = 0;
             if (parametry != null)
             {
-                for (int i = 0; i + 2 < parametry.Length; i += 3)
+                for (int i = 0, n = 0; i < parametry.Length; n++)
                 {
                     DbParameter p = fabryka.CreateParameter();
-                    p.ParameterName = "@" + (i / 3);
-                    p.DbType = (DbType)parametry[i + 1];
-                    int rozmiar = Convert.ToInt32(parametry[i + 2]);
-                    if (rozmiar > 0 && (p.DbType == DbType.AnsiString || p.DbType == DbType.String
-                        || p.DbType == DbType.AnsiStringFixedLength || p.DbType == DbType.StringFixedLength))
-                        p.Size = rozmiar;
-                    Paczka paczka = parametry[i] as Paczka;
+                    p.ParameterName = "@" + n;
+                    object wartosc = parametry[i++];
+                    if (i < parametry.Length && parametry[i] is DbType)
+                    {
+                        p.DbType = (DbType)parametry[i++];
+                        int rozmiar = i < parametry.Length ? Convert.ToInt32(parametry[i++]) : 0;
+                        if (rozmiar > 0 && (p.DbType == DbType.AnsiString || p.DbType == DbType.String
+                            || p.DbType == DbType.AnsiStringFixedLength || p.DbType == DbType.StringFixedLength))
+                            p.Size = rozmiar;
+                    }
+                    Paczka paczka = wartosc as Paczka;
                     if (paczka != null)
                     {
                         p.Precision = paczka.precyzja;
                         p.Scale = paczka.skala;
                     }
-                    p.Value = (paczka != null ? paczka.wartosc : parametry[i]) ?? DBNull.Value;
+                    p.Value = (paczka != null ? paczka.wartosc : wartosc) ?? DBNull.Value;
                     k.Parameters.Add(p);
                 }
             }
