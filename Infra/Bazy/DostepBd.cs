@@ -66,12 +66,12 @@ namespace Infra.Bazy
         }
 
         /// <summary>Zatwierdza lub wycofuje bieżącą transakcję</summary>
-        public void ZamknijTransakcje(bool zatwierdzic)
+        public void ZamknijTransakcje(bool t)
         {
             if (transakcja == null) return;
             try
             {
-                if (zatwierdzic) transakcja.Commit(); else transakcja.Rollback();
+                if (t) transakcja.Commit(); else transakcja.Rollback();
             }
             finally
             {
