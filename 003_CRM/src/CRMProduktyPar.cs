@@ -153,15 +153,14 @@ namespace CRM
 					"P%:BOK", System.Data.DbType.AnsiString, 6,
 					"D%:BOK", System.Data.DbType.AnsiString, 6);
 
-				// The first found row is added to a temporary DataSet and cast to the typed
-				// product row to clear the automatic price flag; this changes only the in-memory
-				// row and issues no database write.
+				// The first found row is added to a temporary DataSet; only a typed product row
+				// gets its automatic price flag cleared, in memory, with no database write.
 				if (dt.Rows.Count > 0)
 				{
 					DataSet ds = new DataSet();
 					ds.Tables.Add(dt);
-					DSCRMProduktyPar.CRMProduktyRow mEnt = (DSCRMProduktyPar.CRMProduktyRow)(dt.Rows[0]);
-					mEnt.WyliczCene = false;
+					DSCRMProduktyPar.CRMProduktyRow mEnt = dt.Rows[0] as DSCRMProduktyPar.CRMProduktyRow;
+					if (mEnt != null) mEnt.WyliczCene = false;
 				}
 
 				// When the product has no parameters left at all, the price flag is cleared on its
@@ -175,8 +174,8 @@ namespace CRM
 					{
 						DataSet ds2 = new DataSet();
 						ds2.Tables.Add(dt2);
-						DSCRMProduktyPar.CRMProduktyRow mEnt2 = (DSCRMProduktyPar.CRMProduktyRow)(dt2.Rows[0]);
-						mEnt2.WyliczCene = false;
+						DSCRMProduktyPar.CRMProduktyRow mEnt2 = dt2.Rows[0] as DSCRMProduktyPar.CRMProduktyRow;
+						if (mEnt2 != null) mEnt2.WyliczCene = false;
 					}
 				}
 			}

@@ -54,5 +54,44 @@ namespace Infra.Tests.P003
             Assert.Equal("Czerwony", Str("select Nazwa from CRMKolory where KodGrupy='TKOL' and Kod='RED'"));
             Assert.Null(CRMGrupyKolorow.DajObiekt("TKOL"));
         }
+
+        [Fact]
+        public void ParametryProduktowDopisujeZmieniaJezykIUsuwa()
+        {
+            string grupy = null;
+            Srodowisko.Uruchom("CRM: Parametry produktów", f =>
+            {
+                grupy = string.Join(",", ((DataTable)((BindingSource)Okna.K<InfraFlexGrid>(f, "dgGrupy").DataSource).DataSource).Rows.Cast<DataRow>().Select(r => r["Kod"]));
+                Przyciski(f).BtnDopisz.PerformClick();
+                Przyciski(f).BtnZmien.PerformClick();
+                Okna.K<Button>(f, "btnJezDopisz").PerformClick();
+                Przyciski(f).BtnUsun.PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtKod").Text = "WYS";
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wysokość";
+                Okna.K<ComboBox>(dm, "cmbTypWartosci").SelectedIndex = 1;
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, zmiana =>
+            {
+                Assert.Equal("WYS", Okna.K<TextBox>(zmiana, "txtKod").Text);
+                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Wysokość rolety";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal("Wysokość rolety", CRMProduktyPar.DajObiekt("ROLETY", "R1", "WYS").nazwa);
+            }, jez =>
+            {
+                Okna.K<TextBox>(jez, "txtJezyk").Text = "EN";
+                Okna.K<TextBox>(jez, "txtNazwa").Text = "Height";
+                Okna.K<Button>(jez, "btnOK").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            // grupa bez produktów pominięta; produkt z ceną wyliczaną dostaje parametry ceny i waluty
+            Assert.Equal("ROLETY", grupy);
+            Assert.True(CRMProduktyPar.CzyIstnieje("ROLETY", "R2", "ZZZ_CENA"));
+            Assert.Equal("PLN", CRMProduktyPar.DajObiekt("ROLETY", "R2", "ZZZ_WALUTA").wyrazenie);
+            Assert.Equal("Height", CRMProduktyParJez.DajObiekt("ROLETY", "R1", "WYS", "EN").nazwa);
+            Assert.Null(CRMProduktyPar.DajObiekt("ROLETY", "R1", "WYS"));
+            Assert.True(CRMProduktyPar.CzyIstnieje("ROLETY", "R1", "KOLOR"));
+        }
     }
 }

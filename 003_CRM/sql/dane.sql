@@ -1,0 +1,16 @@
+-- 003 CRM: rows the CRM jobs need to start with.
+-- Product groups (MARKIZY has no products, so the parameter window leaves it out), products and parameters.
+insert into CRMGrupyProduktow (Kod, Nazwa, LpPrezentacji, Oper, DataCzas) values
+  ('ROLETY', 'Rolety', 1, 'ADMIN', now()), ('MARKIZY', 'Markizy', 2, 'ADMIN', now())
+on conflict do nothing;
+insert into CRMProdukty (KodGrupy, KodProduktu, Nazwa, JednMiary, OkresOVat, PozVat, NzPozVat, SWW, WyliczCene, Oper, DataCzas) values
+  ('ROLETY', 'R1', 'Roleta dzień-noc', 'szt', -1, '23%', 'Stawka 23%', '', false, 'ADMIN', now()),
+  ('ROLETY', 'R2', 'Roleta z ceną wyliczaną', 'szt', -1, '23%', 'Stawka 23%', '', true, 'ADMIN', now())
+on conflict do nothing;
+insert into CRMProduktyPar (KodGrupy, KodProduktu, Kod, Nazwa, Typ, LpPrezentacji, NazwaJezyk, Precyzja, TypWartosci, Wyrazenie, KodSlownika, DoFaktury, Oper, DataCzas) values
+  ('ROLETY', 'R1', 'SZER', 'Szerokość', 'W', 1, '', 0, 'N', '', null, true, 'ADMIN', now()),
+  ('ROLETY', 'R1', 'KOLOR', 'Kolor', 'S', 2, '', 0, 'A', '', 'KOLORY', true, 'ADMIN', now())
+on conflict do nothing;
+insert into CRMProduktyParJez (KodGrupy, KodProduktu, Kod, Jezyk, Nazwa, Oper, DataCzas) values
+  ('ROLETY', 'R1', 'SZER', 'EN', 'Width', 'ADMIN', now())
+on conflict do nothing;
