@@ -1,5 +1,4 @@
 using System;
-using Infra.Bufory;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 using System.Globalization;

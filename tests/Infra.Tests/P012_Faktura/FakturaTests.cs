@@ -53,10 +53,10 @@ namespace Infra.Tests.P012
         }
     
         /// <summary>Stand-in usługi MDF z loginem z parametru MDFLOGIN; parametr MDFADRES wskazuje na niego</summary>
-        static SerwerMDF UruchomMDF()
+        static SerwerMDF UruchomMDF(string haslo = "haslo")
         {
             SerwerMDF mdf = new SerwerMDF(Path.Combine(Path.GetTempPath(), "p012_mdf_" + Guid.NewGuid().ToString("N")), 0,
-                new[] { "firma", "haslo", "api", "apihaslo" });
+                new[] { "firma", haslo, "api", "apihaslo" });
             mdf.Start();
             Srodowisko.Baza().PolBezW("update FAParGlob set WartoscParam=@0 where SyParam='MDFADRES'", mdf.Adres, DbType.AnsiString, mdf.Adres.Length);
             return mdf;
@@ -81,6 +81,20 @@ namespace Infra.Tests.P012
                 // miejscowość inna niż poczta idzie przed ulicę
                 Assert.Equal("Piaseczno Leśna 7", (string)beta.Element(n + "Ulica_NrDomu"));
                 Assert.Equal("05-500 Warszawa", (string)beta.Element(n + "Kod_Miejscowosc"));
+            }
+        }
+
+        [Fact]
+        public void EksportZOdrzuconymLoginemPokazujeBladKazdegoKontrahenta()
+        {
+            using (SerwerMDF mdf = UruchomMDF("inne"))
+            {
+                string[] bledy = new string[2];
+                Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f => Okna.K<Button>(f, "btnOk").PerformClick(),
+                    m => { bledy[0] = Komunikat(m); m.Close(); }, m => { bledy[1] = Komunikat(m); m.Close(); });
+                Assert.Equal(new[] { ": Błąd podczas eksportu kontrahenta 0000001: Błędny login lub hasło",
+                    ": Błąd podczas eksportu kontrahenta 0000002: Błędny login lub hasło" }, bledy);
+                Assert.Empty(mdf.Kontrahenci());
             }
         }
 
