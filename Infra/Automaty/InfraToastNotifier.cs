@@ -1,15 +1,15 @@
 using System;
-using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Infra.Automaty
 {
     /// <summary>
-    /// Krótkie powiadomienia bez przerywania pracy (dymek w obszarze powiadomień), które znikają same.
+    /// Krótkie powiadomienia bez przerywania pracy: dymek nad bieżącym oknem programu, który znika sam.
     /// </summary>
     public static class InfraToastNotifier
     {
-        static NotifyIcon ikona;
+        const int CzasPokazu = 4000;
 
         public static void Informacja(string tresc, string tytul = "") { Pokaz(tresc, tytul, ToolTipIcon.Info); }
         public static void Ostrzezenie(string tresc, string tytul = "") { Pokaz(tresc, tytul, ToolTipIcon.Warning); }
@@ -18,17 +18,14 @@ namespace Infra.Automaty
 
         static void Pokaz(string tresc, string tytul, ToolTipIcon rodzaj)
         {
-            try
-            {
-                if (ikona == null)
-                    ikona = new NotifyIcon { Icon = SystemIcons.Information, Text = "Infra" };
-                ikona.Visible = true;
-                ikona.ShowBalloonTip(4000, string.IsNullOrEmpty(tytul) ? "Infra" : tytul, string.IsNullOrEmpty(tresc) ? " " : tresc, rodzaj);
-            }
-            catch (Exception)
-            {
-                // bez obszaru powiadomień (np. brak pulpitu) powiadomienie przepada, jak dymek, którego nikt nie zobaczył
-            }
+            Form okno = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            if (okno == null || okno.IsDisposed)
+                return;
+            ToolTip dymek = new ToolTip { ToolTipTitle = tytul ?? "", ToolTipIcon = rodzaj };
+            dymek.Show(string.IsNullOrEmpty(tresc) ? " " : tresc, okno, 16, 16, CzasPokazu);
+            Timer zegar = new Timer { Interval = CzasPokazu + 500 };
+            zegar.Tick += (s, e) => { zegar.Dispose(); dymek.Dispose(); };
+            zegar.Start();
         }
     }
 }
