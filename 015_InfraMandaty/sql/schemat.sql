@@ -52,40 +52,21 @@ create table if not exists MDTParGlob (
     DataCzas timestamp null
 );
 
--- Tables of Infra.XInfra that 015 reads (created here only where that part has not).
-create table if not exists XParGlob (
-    OkresO int not null,
-    SyParam varchar(20) not null,
-    TekstParam varchar(2000) null,
-    Oper varchar(10) null,
-    DataCzas timestamp null,
-    primary key (OkresO, SyParam)
-);
+-- Tables of Infra.XInfra that 015 reads (created here only where that part has not; the columns 015 uses added).
+create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, primary key (OkresO, SyParam));
+alter table XParGlob add column if not exists TekstParam varchar(2000) null, add column if not exists Oper varchar(10) null,
+    add column if not exists DataCzas timestamp null;
 
-create table if not exists XSlMiast (
-    NrMiasta int not null primary key,
-    NMiasta varchar(60) null,
-    SyKraj varchar(3) null
-);
+create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
 
-create table if not exists XSlOdsetek (
-    RodzajStawek char(1) not null,
-    DataOd timestamp not null,
-    Stawka numeric(10,2) null,
-    primary key (RodzajStawek, DataOd)
-);
+create table if not exists XSlOdsetek (RodzajStawek char(1) not null, DataOd timestamp not null, primary key (RodzajStawek, DataOd));
+alter table XSlOdsetek add column if not exists Stawka numeric(10,2) null;
 
-create table if not exists XFirmaCechy (
-    OkresO int not null,
-    SyCechy varchar(10) not null,
-    Nazwa varchar(200) null,
-    Ulica varchar(100) null,
-    NrDomu varchar(10) null,
-    NrLokalu varchar(10) null,
-    KodPoczt varchar(10) null,
-    IdMiejscowosc int null,
-    Aktywna boolean null
-);
+create table if not exists XFirmaCechy (OkresO int not null, SyCechy varchar(10) not null);
+alter table XFirmaCechy add column if not exists Nazwa varchar(200) null, add column if not exists Ulica varchar(100) null,
+    add column if not exists NrDomu varchar(10) null, add column if not exists NrLokalu varchar(10) null,
+    add column if not exists KodPoczt varchar(10) null, add column if not exists IdMiejscowosc int null,
+    add column if not exists Aktywna boolean null;
 
 -- Decyzje: fines' decisions and what follows them (appeal to GITD, court, instalments, enforcement title).
 create table if not exists MDTDecyzje (

@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Formy;
+using Infra.Mandaty;
+using Xunit;
+
+namespace Infra.Tests.P015
+{
+    /// <summary>Funkcje menu modułu mandatów (015): kaucje, słowniki upomnień, wzorce upomnień</summary>
+    public class MandatyTests
+    {
+        public MandatyTests() => Assert.Equal("ADMIN", Srodowisko.Upr.Login);
+
+        static string Str(string sql, params object[] p) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql, p);
+
+        [Fact]
+        public void KaucjeListujeDopisujeZmieniaIUsuwa()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            string saldo = null, poZmianie = null;
+            Srodowisko.Uruchom("Kaucje", f =>
+            {
+                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                przed = grid.Rows.Count;
+                Okna.K<Button>(f, "btnDopisz").PerformClick();
+                po = grid.Rows.Count;
+                saldo = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["NumerProtokolu"].Value.ToString() == "P/T/1").Cells["Saldo"].Value.ToString();
+                Okna.K<Button>(f, "btnZmien").PerformClick();
+                poZmianie = MDTKaucje.DajObiekt("P/T/1").kwota.Value.ToString("0.00");
+                Okna.K<Button>(f, "btnUsun").PerformClick();
+                poUsunieciu = grid.Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNumerProtokolu").Text = "P/T/1";
+                Okna.K<TextBox>(dm, "txtKwota").Text = "300,00";
+                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowania").Text = "100";
+                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowaniaZ").Text = "50";
+                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowaniaN").Text = "0";
+                Okna.K<TextBox>(dm, "txtDluznik").Text = "1";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, zmiana =>
+            {
+                Assert.Equal("P/T/1", Okna.K<TextBox>(zmiana, "txtNumerProtokolu").Text);
+                Okna.K<TextBox>(zmiana, "txtKwota").Text = "350";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal("150.00", saldo);
+            Assert.Equal(350m.ToString("0.00"), poZmianie);
+            Assert.Equal(przed, poUsunieciu);
+            Assert.Null(MDTKaucje.DajObiekt("P/T/1"));
+        }
+
+        [Fact]
+        public void EdycjaWzorcaUpomnienWazeniaZapisujeIWczytujeWzorzec()
+        {
+            Srodowisko.Uruchom("Edycja wzorca upomnień - Ważenie", f =>
+            {
+                Okna.K<TextBox>(f, "txtTresc").Text = "Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>";
+                Okna.K<Button>(f, "btnZapisz").PerformClick();
+            });
+            Assert.Equal("Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>", Str("select Tresc from DOKWzorce where Kategoria='MDT' and Typ='UPOM' and Kod='UPW'"));
+            string wczytany = null;
+            Srodowisko.Uruchom("Edycja wzorca upomnień - Ważenie", f =>
+            {
+                wczytany = Okna.K<TextBox>(f, "txtTresc").Text;
+                Okna.K<Button>(f, "btnAnuluj").PerformClick();
+            });
+            Assert.Equal("Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>", wczytany);
+        }
+
+        [Fact]
+        public void EdycjaWzorcaUpomnienWITDZapisujeWzorzec()
+        {
+            Srodowisko.Uruchom("Edycja wzorca upomnień WITD", f =>
+            {
+                Assert.Equal("Upomnienie WITD", Okna.K<TextBox>(f, "txtNazwa").Text);
+                Okna.K<TextBox>(f, "txtTresc").Text = "WITD <<NRUPOM>>";
+                Okna.K<Button>(f, "btnZapisz").PerformClick();
+            });
+            Assert.Equal("WITD <<NRUPOM>>", Str("select Tresc from DOKWzorce where Kategoria='MDT' and Typ='UPOM' and Kod='UPWITD'"));
+        }
+
+        [Fact]
+        public void SlownikUpomnienWITDDopisujeZmieniaDrukujeIUsuwa()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            string dokument = null;
+            Srodowisko.Upr.DajDostepBd().PolBezW("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('MDT', 'UPOM', 'UPWITD', 'Upomnienie WITD', 'Upomnienie <<NRUPOM>>, koszt <<KOSZTUP>>')");
+            Srodowisko.Uruchom("Słownik upomnień WITD", f =>
+            {
+                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                przed = grid.Rows.Count;
+                Okna.K<Button>(f, "btnDopisz").PerformClick();
+                po = grid.Rows.Count;
+                Okna.K<Button>(f, "btnZmien").PerformClick();
+                grid.CurrentRow.Cells["Druk"].Value = true;
+                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.K<Button>(f, "btnUsun").PerformClick();
+                poUsunieciu = grid.Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UWITD/T/1";
+                Okna.K<TextBox>(dm, "txtNrDec").Text = "WITD/1/2026";
+                Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                Okna.K<TextBox>(dm, "txtKoszt").Text = "11.60";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, zmiana =>
+            {
+                Okna.K<TextBox>(zmiana, "txtKoszt").Text = "12";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+            }, druk =>
+            {
+                dokument = Okna.K<TextBox>(druk, "txtDokument").Text;
+                Okna.K<Button>(druk, "btnBezZapamietania").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal("Upomnienie UWITD/T/1, koszt 12.00".Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), dokument);
+            Assert.Equal(przed, poUsunieciu);
+            Assert.Null(MDTUpomnieniaWITD.DajObiekt("UWITD/T/1"));
+        }
+    }
+}
