@@ -3,6 +3,9 @@ create table if not exists XModuly (
     SymbolModulu varchar(10) not null primary key,
     Nazwa varchar(100) null
 );
+alter table XModuly add column if not exists Priorytet int null, add column if not exists PriorytetOkres int null,
+    add column if not exists ZamykajAuto int null, add column if not exists NrWydruku int null,
+    add column if not exists Podkatalog varchar(1) null, add column if not exists Data timestamp null;
 
 create table if not exists XOkresy (
     OkresO int not null primary key,

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1Report;
+using Infra.Bezpieczenstwo;
+
+namespace Wydruki.Prezentacja
+{
+    /// <summary>
+    /// Okno wydruku programu: pokazuje raport wyboru (teksty jego pól: warunki wydruku) i wiersze raportu
+    /// (źródło bsRaport), a "Drukuj" drukuje raport szczegółów (rptDetale) na wybranej drukarce.
+    /// Anuluj mówi, że okno zrezygnowało z pokazania wydruku już przy tworzeniu (wtedy się go nie pokazuje).
+    /// </summary>
+    public class FrmWydruk : Form
+    {
+        private readonly C1Report rptDetale;
+        private readonly TextBox txtRaportWyboru = new TextBox { Name = "txtRaportWyboru", Dock = DockStyle.Top, Height = 48, Multiline = true, ReadOnly = true };
+        private readonly DataGridView grid = new DataGridView { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+        private readonly Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "&Drukuj" };
+        private readonly Button btnZamknij = new Button { Name = "btnZamknij", Text = "Zamknij", DialogResult = DialogResult.Cancel };
+
+        /// <summary>Okno zrezygnowało z wydruku przy tworzeniu</summary>
+        public bool Anuluj { get; private set; }
+
+        /// <summary>Moduł i identyfikator operatu, do którego należy wydruk</summary>
+        public string Modul { get; }
+        public string IdOperatu { get; }
+
+        /// <summary>Parametry raportu (nazwa, wartość)</summary>
+        public Dictionary<string, string> Parametry { get; }
+
+        /// <param name="okres">okres obrachunkowy (Infra.XInfra.XOkresy), za który się drukuje</param>
+        public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,
+            C1Report rptRaportWyboru, C1Report rptLegenda, C1Report rptTabelaNaglowkow, C1Report rptTabelaNumerow,
+            C1Report rptDetale, C1Report rptTabelaFiltra, C1Report rptSumaStrony, bool poziomo, Delegate parametrySkalowania,
+            BindingSource bsRaport, Dictionary<string, string> parametry, object okres, params string[] kolumny)
+        {
+            this.rptDetale = rptDetale;
+            Modul = modul;
+            IdOperatu = idOperatu;
+            Parametry = parametry ?? new Dictionary<string, string>();
+            Text = (rptDetale == null || string.IsNullOrEmpty(rptDetale.ReportName) ? idOperatu : rptDetale.ReportName) + " (" + idOperatu + ")";
+            Size = new Size(900, 550);
+            StartPosition = FormStartPosition.CenterParent;
+            if (rptRaportWyboru != null)
+                txtRaportWyboru.Text = string.Join(Environment.NewLine, rptRaportWyboru.Fields
+                    .Where(f => f.Visible && !string.IsNullOrEmpty(f.Text) && !f.Text.StartsWith("=")).Select(f => f.Text));
+            FlowLayoutPanel przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            przyciski.Controls.AddRange(new Control[] { btnZamknij, btnDrukuj });
+            Controls.Add(grid);
+            Controls.Add(txtRaportWyboru);
+            Controls.Add(przyciski);
+            CancelButton = btnZamknij;
+            grid.DataSource = bsRaport;
+            btnDrukuj.Enabled = rptDetale != null;
+            btnDrukuj.Click += btnDrukuj_Click;
+        }
+
+        private void btnDrukuj_Click(object sender, EventArgs e)
+        {
+            using (PrintDocument dok = rptDetale.Document)
+            using (PrintDialog dlg = new PrintDialog { Document = dok, UseEXDialog = true })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    dok.Print();
+            }
+        }
+    }
+}
