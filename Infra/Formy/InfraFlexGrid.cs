@@ -61,6 +61,28 @@ namespace Infra.Formy
             }
         }
 
+        /// <summary>
+        /// Eksport do Excela: widoczne kolumny siatki (nagłówki, potem wiersze danych) w nowym arkuszu .xlsx
+        /// w folderze tymczasowym; zwraca ścieżkę zapisanego pliku.
+        /// </summary>
+        public string Excel()
+        {
+            C1.C1Excel.C1XLBook arkusz = new C1.C1Excel.C1XLBook();
+            C1.C1Excel.XLSheet karta = arkusz.Sheets[0];
+            int k = 0;
+            for (int c = Cols.Fixed; c < Cols.Count; c++)
+            {
+                if (!Cols[c].Visible) continue;
+                karta[0, k].Value = Cols[c].Caption;
+                for (int r = Rows.Fixed; r < Rows.Count; r++)
+                    karta[r - Rows.Fixed + 1, k].Value = this[r, c];
+                k++;
+            }
+            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Eksport_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".xlsx");
+            arkusz.Save(plik);
+            return plik;
+        }
+
         private void Filtruj()
         {
             IBindingListView widok = DataSource as BindingSource ?? (IBindingListView)(DataSource as DataView);
