@@ -62,7 +62,8 @@ namespace Infra.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x));
+                // okno postępu zamyka się samo, gdy praca się skończy: nie dostaje kroku
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog));
                 if (f == null) return;
                 obsluzone.Add(f);
                 if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }
