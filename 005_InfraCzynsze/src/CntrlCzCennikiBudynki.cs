@@ -1,10 +1,8 @@
 using System;
-using Infra.Teksty;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Wydruki;
 using C1.Win.C1Input;
-using Infra.Utils;
 using Infra.Formy;
 using System.Windows.Forms;
 using Infra.XInfra;

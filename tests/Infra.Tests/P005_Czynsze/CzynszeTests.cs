@@ -82,5 +82,63 @@ namespace Infra.Tests.P005
             Assert.Equal("TST", Str("select GrupaOplatDoKosztow from CZSkladniki where KodSkladnika='SM'"));
             Assert.Equal("Wywóz", CZGrupySkladnikow.DajObiekt('K', "TST").nzGrupy);
         }
+
+        [Fact]
+        public void CennikiBudynkowDopisujeZmieniaIUsuwaCene()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            Srodowisko.Uruchom("Czynsze: Cenniki - budynki", f =>
+            {
+                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                Klik(f, "btnDopisz");
+                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                Klik(f, "btnZmien");
+                Klik(f, "btnUsun");
+                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<ComboBox>(dm, "cmbSkladnik").SelectedValue = "CO";
+                Okna.K<DateTimePicker>(dm, "dtpDataCeny").Value = new DateTime(2030, 1, 1);
+                Wpisz(dm, "txtCena", "3,25");
+                Klik(dm, "btnOK");
+            }, zm =>
+            {
+                Wpisz(zm, "txtCena", "3.40");
+                Klik(zm, "btnOK");
+                Assert.Equal("3.4000", Str("select cast(Cena as varchar) from CZCennikiBudynki where KodSkladnika='CO' and DataCeny='2030-01-01'"));
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(2, przed);
+            Assert.Equal(3, po);
+            Assert.Equal(2, poUsunieciu);
+        }
+
+        [Fact]
+        public void PrzeliczenieOplatBierzeNowaCeneCennikaPodstawowego()
+        {
+            int rok = DateTime.Today.Year;
+            Srodowisko.Upr.DajDostepBd().PolBezW("insert into CZCennikiBudynki (NrCennika, KodBudynku, KodSkladnika, DataCeny, Cena) values (1, '', 'CZ', @0, 5.5)",
+                new DateTime(rok, 1, 1), System.Data.DbType.DateTime, 8);
+            try
+            {
+                Srodowisko.Uruchom("Czynsze: Przeliczenie opłat po zmianie w cenniku", f =>
+                {
+                    Okna.K<ComboBox>(f, "cmbCennik").SelectedValue = 1;
+                    Wpisz(f, "txtRok", rok.ToString());
+                    Wpisz(f, "txtMc", "1");
+                    Klik(f, "btnOK");
+                }, Okna.Odpowiedz(DialogResult.OK));
+                // B01: 50 m² po 5,50 (cennik podstawowy); B02 ma własną cenę 6,00
+                Assert.Equal("275.0000 297.0000", Str("select cast(WartoscNetto as varchar) + ' ' + cast(WartoscBrutto as varchar) from CZNaliczeniaMc where KodBudynku='B01' and NrLokalu='1' and KodSkladnika='CZ' and Mc=1"));
+                Assert.Equal("360.0000", Str("select cast(WartoscNetto as varchar) from CZNaliczeniaMc where KodBudynku='B02' and KodSkladnika='CZ' and Mc=1"));
+            }
+            finally
+            {
+                Srodowisko.Upr.DajDostepBd().PolBezW("delete from CZCennikiBudynki where NrCennika=1 and KodBudynku='' and KodSkladnika='CZ' and DataCeny=@0",
+                    new DateTime(rok, 1, 1), System.Data.DbType.DateTime, 8);
+                CZNaliczeniaMc.PrzeliczWgCennika(1, rok, 1);
+            }
+            Assert.Equal("250.0000", Str("select cast(WartoscNetto as varchar) from CZNaliczeniaMc where KodBudynku='B01' and NrLokalu='1' and KodSkladnika='CZ' and Mc=1"));
+        }
     }
 }

@@ -1,0 +1,129 @@
+using System;
+using System.Data;
+using Infra.Bazy;
+using Infra.Bezpieczenstwo;
+using Infra.Formy;
+
+namespace Infra.Czynsze
+{
+    /// <summary>
+    /// Naliczenie miesięczne składnika opłat lokatora (tabela CZNaliczeniaMc), klucz: rok, miesiąc, lokal
+    /// (budynek, dom, lokal), lp lokatora, składnik i numer dowodu. Naliczenia bieżące mają rodzaj dokumentu "N"
+    /// i pusty numer dowodu; korekty - rodzaj "K" i numer faktury korygującej.
+    /// </summary>
+    [InitDb]
+    [InitUpr]
+    public partial class CZNaliczeniaMc
+    {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
+        public int? rok;
+        public int? mc;
+        public string kodBudynku = "";
+        public string nrDomu = "";
+        public string nrLokalu = "";
+        public int? lpLokatora;
+        public string kodSkladnika = "";
+        public string nrDowodu = "";
+        public string rodzajDokumentu = "N";
+        public bool? czyDokumentKorekty = false;
+        public bool? czyPozKorygowana = false;
+        public DateTime? dataWystawienia;
+        public DateTime? terminZap;
+        public DateTime? odDnia;
+        public DateTime? doDnia;
+        public decimal? ilosc = 0m;
+        public decimal? cenaNetto = 0m;
+        public decimal? cenaBrutto = 0m;
+        public decimal? wartoscNetto = 0m;
+        public decimal? wartoscVat = 0m;
+        public decimal? wartoscBrutto = 0m;
+        public int? procVat = 0;
+        public int? pozVat = 0;
+        public char? kodObliczen;
+        public int? mcKorygowany = 0;
+        public int? rokKorygowany = 0;
+        public string nrDowKoryg = "";
+        public string rodzajNaleznosci = "";
+        public string rodzajPoboru = "";
+        public string sySlowPlatnika = "";
+        public string syKthPlatnika = "";
+        public string syRejestru = "";
+        public string oper = "";
+        public DateTime? dataCzas;
+
+        public void Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            baza.PolBezW("insert into CZNaliczeniaMc (Rok, Mc, KodBudynku, NrDomu, NrLokalu, LpLokatora, KodSkladnika, NrDowodu, RodzajDokumentu, CzyDokumentKorekty, CzyPozKorygowana, DataWystawienia, TerminZap, OdDnia, DoDnia, Ilosc, CenaNetto, CenaBrutto, WartoscNetto, WartoscVat, WartoscBrutto, ProcVat, PozVat, KodObliczen, McKorygowany, RokKorygowany, NrDowKoryg, RodzajNaleznosci, RodzajPoboru, SySlowPlatnika, SyKthPlatnika, SyRejestru, Oper, DataCzas)"
+                + " values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, @22, @23, @24, @25, @26, @27, @28, @29, @30, @31, @32, @33)",
+                CZPola.Par(rok, mc, kodBudynku, nrDomu, nrLokalu, lpLokatora, kodSkladnika, nrDowodu, rodzajDokumentu, czyDokumentKorekty, czyPozKorygowana,
+                    dataWystawienia, terminZap, odDnia, doDnia, ilosc, cenaNetto, cenaBrutto, wartoscNetto, wartoscVat, wartoscBrutto, procVat, pozVat,
+                    kodObliczen, mcKorygowany, rokKorygowany, nrDowKoryg, rodzajNaleznosci, rodzajPoboru, sySlowPlatnika, syKthPlatnika, syRejestru,
+                    oper, dataCzas));
+        }
+
+        /// <summary>Usuwa naliczenia dokumentów korekt wystawionych w dniu, o numerze dowodu</summary>
+        public static void UsunNaliczeniaKorektZDnia(DateTime dataWystawienia, string nrDowodu)
+        {
+            baza.PolBezW("delete from CZNaliczeniaMc where CzyDokumentKorekty=@0 and DataWystawienia=@1 and NrDowodu=@2",
+                CZPola.Par(true, dataWystawienia, nrDowodu));
+        }
+
+        /// <summary>Zmienia numer dowodu naliczeń lokatora za miesiąc (wszystkich jego składników o starym numerze)</summary>
+        public static void ZmienNrDowodu(int rok, int mc, string kodBudynku, string nrDomu, string nrLokalu, int lpLokatora, string nrDowodu, string nowyNrDowodu)
+        {
+            baza.PolBezW("update CZNaliczeniaMc set NrDowodu=@7, Oper=@8, DataCzas=@9 where Rok=@0 and Mc=@1 and KodBudynku=@2 and NrDomu=@3 and NrLokalu=@4 and LpLokatora=@5 and NrDowodu=@6",
+                CZPola.Par(rok, mc, kodBudynku, nrDomu, nrLokalu, lpLokatora, nrDowodu, nowyNrDowodu, upr.Login, DateTime.Now));
+        }
+
+        /// <summary>
+        /// Przelicza bieżące naliczenia (rodzaj "N", bez korekt) miesiąca ze składników wycenianych cennikiem: cena
+        /// netto to cena obowiązująca w budynku na pierwszy dzień miesiąca (CZCennikiBudynki.DajCene), wartość netto to
+        /// cena razy ilość, VAT według stawki naliczenia, brutto to netto plus VAT (kwoty zaokrąglone do groszy).
+        /// Naliczenia bez ceny w cenniku zostają. Zwraca liczbę przeliczonych naliczeń.
+        /// </summary>
+        public static int PrzeliczWgCennika(int nrCennika, int rok, int mc)
+        {
+            DateTime dzien = new DateTime(rok, mc, 1);
+            DataTable dt = baza.PolDajDT_DA("select n.KodBudynku, n.NrDomu, n.NrLokalu, n.LpLokatora, n.KodSkladnika, n.NrDowodu, n.Ilosc, n.ProcVat"
+                + " from CZNaliczeniaMc n join CZSkladniki s on s.KodSkladnika = n.KodSkladnika"
+                + " where n.Rok=@0 and n.Mc=@1 and s.NrCennika=@2 and n.RodzajDokumentu='N' and n.CzyDokumentKorekty=@3",
+                CZPola.Par(rok, mc, nrCennika, false));
+            int przeliczone = 0;
+            bool trans = baza.OtworzTransakcje();
+            try
+            {
+                foreach (DataRow r in dt.Rows)
+                {
+                    decimal? cena = CZCennikiBudynki.DajCene(nrCennika, CZPola.Str(r, "KodBudynku"), CZPola.Str(r, "KodSkladnika"), dzien);
+                    if (cena == null)
+                        continue;
+                    decimal procent = (CZPola.Int(r, "ProcVat") ?? 0) / 100m;
+                    decimal netto = Grosze(cena.Value * (CZPola.Dec(r, "Ilosc") ?? 0m));
+                    decimal vat = Grosze(netto * procent);
+                    baza.PolBezW("update CZNaliczeniaMc set CenaNetto=@8, CenaBrutto=@9, WartoscNetto=@10, WartoscVat=@11, WartoscBrutto=@12, Oper=@13, DataCzas=@14"
+                        + " where Rok=@0 and Mc=@1 and KodBudynku=@2 and NrDomu=@3 and NrLokalu=@4 and LpLokatora=@5 and KodSkladnika=@6 and NrDowodu=@7",
+                        CZPola.Par(rok, mc, CZPola.Str(r, "KodBudynku"), CZPola.Str(r, "NrDomu"), CZPola.Str(r, "NrLokalu"), CZPola.Int(r, "LpLokatora"),
+                            CZPola.Str(r, "KodSkladnika"), CZPola.Str(r, "NrDowodu"), cena.Value, Grosze(cena.Value * (1 + procent)), netto, vat, netto + vat,
+                            upr.Login, DateTime.Now));
+                    przeliczone++;
+                }
+                if (trans) { baza.ZamknijTransakcje(true); baza.ZamknijPolaczenie(); }
+            }
+            catch
+            {
+                if (trans) { baza.ZamknijTransakcje(false); baza.ZamknijPolaczenie(); }
+                throw;
+            }
+            return przeliczone;
+        }
+
+        static decimal Grosze(decimal kwota) { return Math.Round(kwota, 2, MidpointRounding.AwayFromZero); }
+    }
+}
