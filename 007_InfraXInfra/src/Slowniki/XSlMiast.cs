@@ -30,5 +30,11 @@ namespace Infra.XInfra
             DataRow dr = dt.Rows[0];
             return new XSlMiast { nrMiasta = Kol.I(dr, "NrMiasta") ?? 0, nMiasta = Kol.T(dr, "NMiasta"), syKraj = Kol.T(dr, "SyKraj"), lpGmina = Kol.I(dr, "LpGmina"), kodPoczt = Kol.T(dr, "KodPoczt"), oper = Kol.T(dr, "Oper"), dataCzas = Kol.Dt(dr, "DataCzas") };
         }
+
+        /// <summary>Miejscowości kraju dla modułu czynszów (NrMiasta, NMiasta, SyKraj) w tabeli XSlMiast zbioru, po nazwie</summary>
+        public static DataSet DajWszystkoDlaCzynsze(DataSet ds, string syKraj)
+        {
+            return baza.PolDajDS_DA("select NrMiasta, NMiasta, SyKraj from XSlMiast where SyKraj = @0 order by NMiasta", "XSlMiast", ds, Par.T(syKraj));
+        }
     }
 }
