@@ -1,7 +1,7 @@
 -- 015 Mandaty: seed rows its jobs need.
 insert into XSlMiast (NrMiasta, NMiasta, SyKraj) select 1, 'Warszawa', 'PL' where not exists (select 1 from XSlMiast where NrMiasta = 1);
-insert into MDTDluznicy (Symbol, NzSkr, Nz1, Nz2, Nz3, Ulica, NrDomu, NrLokalu, Kod, Poczta, NrMiasta, NIP)
-values (1, 'Kowalski Jan', 'Kowalski Jan', '', '', 'Polna', '1', '2', '00-001', 'Warszawa', 1, '12345678901')
+insert into MDTDluznicy (Symbol, NzSkr, Nz1, Nz2, Nz3, Ulica, NrDomu, NrLokalu, Kod, Poczta, NrMiasta, NIP, SyAnal, RodzPlat)
+values (1, 'Kowalski Jan', 'Kowalski Jan', '', '', 'Polna', '1', '2', '00-001', 'Warszawa', 1, '12345678901', '0001', '0')
 on conflict do nothing;
 insert into MDTKaucje (Decyzja, DecyzjaZ, DataWplaty, DokumentWplaty, WB, NumerProtokolu, Kwota, KwotaPrzeksiegowania, KwotaPrzeksiegowaniaZ, KwotaPrzeksiegowaniaN, Dluznik, Uwagi, Oper, DataCzas)
 values ('1/2026', '', '2026-01-10', 'KP 1/2026', '', 'P/1/2026', 500, 200, 100, 0, 1, '', 'ADMIN', now())

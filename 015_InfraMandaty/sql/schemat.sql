@@ -12,7 +12,9 @@ create table if not exists MDTDluznicy (
     Kod varchar(10) null,
     Poczta varchar(60) null,
     NrMiasta int null,
-    NIP varchar(20) null
+    NIP varchar(20) null,
+    SyAnal varchar(20) null,
+    RodzPlat char(1) null
 );
 
 -- Dłużnicy decyzji WITD: the one debtor list, seen under the name the WITD queries use.

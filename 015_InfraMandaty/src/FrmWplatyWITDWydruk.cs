@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 using Wydruki.Prezentacja;
-using NFK.DBDisconnected;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Infra.Mandaty {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 
-using Infra.AdoNet;
 using Infra.Obliczenia;
 using Infra.Standardy;
 using Infra.Bazy;

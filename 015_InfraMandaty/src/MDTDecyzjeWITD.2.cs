@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using Infra.Bazy;
-using Infra.Linq;
 namespace Infra.Mandaty
 {
     public partial class MDTDecyzjeWITD : Standardy.IKlasaDziedzinowa

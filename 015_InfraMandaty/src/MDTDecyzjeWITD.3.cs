@@ -1,13 +1,10 @@
 using System;
 using System.Data;
 using Infra.Standardy;
-using Infra.Instempx;
 using Infra.Bazy;
 using Infra.Formy;
-using Infra.Wydruki;
 using System.Windows.Forms;
 using Infra.Obliczenia;
-using Infra.Parametry;
 
 namespace Infra.Mandaty {
     public partial class MDTDecyzjeWITD: IKlasaDziedzinowa {

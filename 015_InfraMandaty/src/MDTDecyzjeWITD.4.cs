@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Infra.Bazy;
 using Infra.Standardy;
-using Infra.Obliczenia;using Infra.Wydruki;
+using Infra.Obliczenia;
 
 namespace Infra.Mandaty
 {

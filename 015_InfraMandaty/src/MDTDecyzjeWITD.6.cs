@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
-using Infra.Dane;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
-using Infra.Okna;
-using Infra.WprDane;
 using System.Data;
  
 namespace Infra.Mandaty

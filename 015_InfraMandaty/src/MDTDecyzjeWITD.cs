@@ -2,20 +2,11 @@ using System;
 using System.Data;
 
 using Infra;
-using Infra.Dane;
 using Infra.Bazy;
-using Infra.NExpress;
 using Infra.Obliczenia;
-using Infra.Obliczenia.Liczby;
-using Infra.DataSety;
+using Infra.Standardy;
 
-using Standardy;
-using Formy;
-using Enumeratory;
-using Obiekty;
 using Wydruki;
-using ObiektyRozne;
-using NExpress;
 
 using Infra.Mandaty;
 using Mdt = Infra.Mandaty;

@@ -6,16 +6,13 @@ using System.Windows.Forms;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Dane;
 using Infra.Automaty;
-using Infra.Mandaty.Wydruki;
 using Infra.XInfra;
 using Microsoft.Win32;
 using C1.Win.C1FlexGrid;
 using System.Data;
 using C1.Win.C1Report;
 using C1.C1Preview;
-using Infra.Mandaty.Raporty;
 using Infra.Formy.Wydruk;
 
 namespace Infra.Mandaty.Decyzje

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Infra.Baza;
 using Infra.Standardy;
-using Infra.Oknidlg;
 using Infra.Formy;
 using Infra.Automaty;
 

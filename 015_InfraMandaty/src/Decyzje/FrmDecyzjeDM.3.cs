@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Infra.Formy;
-using Infra.Mandaty.Specjalne;
 
 namespace Infra.Mandaty.Decyzje
 {

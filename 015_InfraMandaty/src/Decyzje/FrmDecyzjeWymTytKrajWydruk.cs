@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Infra.Automaty;
 using Infra.Bezpieczenstwo;
-using Infra.Parametr;
 using Infra.XInfra;
 using C1.Win.C1Report;
 using Wydruki.Prezentacja;

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
-using Infra.Mandaty.Specjalne;
 using Infra.Formy;
-using MdtSKP.DecyzjeW.Controllers;
 
 namespace Infra.Mandaty.DecyzjeW {
   public partial class FrmDecyzjeWDM : Form {

@@ -4,15 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1Input;
 using Infra.Formy;
-using Infra.Decyzje;
 using Infra.Mandaty.Decyzje;
-using Infra.Specjalne.Hasla;
 using Infra.Mandaty;
-using Infra.Mandaty.Specjalne;
 using Infra.Mandaty.Odsetki;
-using Infra.Generyczni;
-using Infra.Mandaty.Wezwania;
-using Syncfusion.Pdf;
 namespace Infra.Mandaty.DecyzjeW
 {
     public partial class FrmDecyzjeWDM : Form

@@ -4,14 +4,10 @@ using System.Collections.Generic;
 using Infra.Formy;
 using System.Data;
 using Infra.Standardy;
-using Infra.Formy.Standardy;
 
 using Infra.XInfra;
 using Infra.Bezpieczenstwo;
-using Infra.Blokady;
 
-using XOkresy;
-using ObInf;
 
 using Infra.Automaty;
 

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.Zewn;
 using Infra.Automaty;
 using Infra.XInfra;
-using Infra.Slowniki;
 
 namespace Infra.Mandaty.DecyzjeWITD {
     public partial class FrmDecyzjeWITDWymagalneKrajWydruk : Form {

@@ -158,6 +158,16 @@ namespace Infra.Mandaty
         return 0m;
       } }
 
+    /// <summary>
+    /// Warunek dłużników dopisywany do zapytań list: 1 - krajowi, 2 - zagraniczni (Poczta 'ZAGRANICA'), inaczej bez warunku.
+    /// </summary>
+    private static string KlauzulaDluznicy(int dluzRodzaj) {
+      switch (dluzRodzaj) {
+        case 1: return " AND l.Poczta<>'ZAGRANICA'";
+        case 2: return " AND l.Poczta='ZAGRANICA'";
+        default: return "";
+      } }
+
     public IKlasaDziedzinowa I_PobierzObiekt(string klucz) { return DajObiekt(klucz); }
     public bool I_SprawdzPoprawnosc(string klucz) { return DajObiekt(klucz) != null; }
     public string I_PobierzOpis(string klucz) { return klucz; }
