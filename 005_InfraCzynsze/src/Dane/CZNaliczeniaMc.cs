@@ -124,6 +124,20 @@ namespace Infra.Czynsze
             return przeliczone;
         }
 
+        /// <summary>
+        /// Wymiar opłat lokatorów w miesiącu: bieżące naliczenia (rodzaj "N") składników z ilością, ceną i wartościami,
+        /// z najemcą, w tabeli WymiaryOplat zbioru, po lokalu i składniku
+        /// </summary>
+        public static DataSet DajWymiaryOplat(int rok, int mc, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select n.KodBudynku, n.NrDomu, n.NrLokalu, k.NaSkrKth as Najemca, n.KodSkladnika, s.NazwaSkladnika, n.Ilosc, n.CenaNetto,"
+                + " n.WartoscNetto, n.WartoscVat, n.WartoscBrutto from CZNaliczeniaMc n"
+                + " left join CZSkladniki s on s.KodSkladnika = n.KodSkladnika"
+                + " left join XSlKth k on k.SySlow = n.SySlowPlatnika and k.SyKth = n.SyKthPlatnika"
+                + " where n.Rok=@0 and n.Mc=@1 and n.RodzajDokumentu='N' order by n.KodBudynku, n.NrDomu, n.NrLokalu, n.LpLokatora, n.KodSkladnika",
+                "WymiaryOplat", ds, CZPola.Par(rok, mc));
+        }
+
         static decimal Grosze(decimal kwota) { return Math.Round(kwota, 2, MidpointRounding.AwayFromZero); }
     }
 }

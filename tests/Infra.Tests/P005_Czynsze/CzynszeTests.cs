@@ -140,5 +140,80 @@ namespace Infra.Tests.P005
             }
             Assert.Equal("250.0000", Str("select cast(WartoscNetto as varchar) from CZNaliczeniaMc where KodBudynku='B01' and NrLokalu='1' and KodSkladnika='CZ' and Mc=1"));
         }
+
+        [Fact]
+        public void LokatorzyDopisujeZmieniaIUsuwaLokatora()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            Srodowisko.Uruchom("Czynsze: Lokatorzy", f =>
+            {
+                Assert.Equal("B01", Okna.K<ComboBox>(f, "cmbBudynek").SelectedValue);
+                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                Klik(f, "btnDopisz");
+                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                Klik(f, "btnZmien");
+                Klik(f, "btnUsun");
+                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<ComboBox>(dm, "cmbLokal").SelectedValue = "2";
+                Okna.K<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
+                Okna.K<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L003";
+                Wpisz(dm, "txtNrUmowy", "U/4");
+                Klik(dm, "btnOK");
+            }, zm =>
+            {
+                Assert.Equal("Zając Ewa", Okna.K<ComboBox>(zm, "cmbKontrahent").Text);
+                Wpisz(zm, "txtNrUmowy", "U/4a");
+                Klik(zm, "btnOK");
+                Assert.Equal("U/4a", Str("select NrUmowy from CZLokatorzy where KodBudynku='B01' and NrLokalu='2' and LpLokatora=2"));
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(2, przed);
+            Assert.Equal(3, po);
+            Assert.Equal(2, poUsunieciu);
+        }
+
+        [Fact]
+        public void LokatoraZNaliczeniamiNieUsuwaSie()
+        {
+            Assert.Throws<InvalidOperationException>(() => CZLokatorzy.DajObiekt("B01", "1", "1", 1).Usun());
+            Assert.Equal("U/3", CZLokatorzy.DajDlaNajemcy("CZL", "L003").nrUmowy);
+        }
+
+        /// <summary>Okno wydruku: wiersze raportu i tekst warunków</summary>
+        static Action<Form> Wydruk(Action<DataGridView, string> sprawdz) => f =>
+        {
+            sprawdz(Okna.K<DataGridView>(f, "grid"), Okna.K<TextBox>(f, "txtRaportWyboru").Text);
+            f.Close();
+        };
+
+        [Fact]
+        public void ZestawienieWymiarowOplatPokazujeNaliczeniaMiesiaca()
+        {
+            string rok = DateTime.Today.Year.ToString();
+            Srodowisko.Uruchom("Czynsze: Lokatorzy: Zestawienie bieżących wymiarów opłat czynszu",
+                w => { Wpisz(w, "txtRok", rok); Wpisz(w, "txtMc", "1"); Klik(w, "btnOK"); },
+                Wydruk((g, warunki) =>
+                {
+                    Assert.Equal(12, g.Rows.Count);
+                    Assert.Equal("Miesiąc (mc/rok): 1/" + rok, warunki);
+                    DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells["KodBudynku"].Value.ToString() == "B02" && x.Cells["KodSkladnika"].Value.ToString() == "CZ");
+                    Assert.Equal("Zając Ewa", r.Cells["Najemca"].Value);
+                    Assert.Equal(388.8m, Convert.ToDecimal(r.Cells["WartoscBrutto"].Value));
+                }));
+        }
+
+        [Fact]
+        public void ListaNajemcowWybranejFormyWlasnosci()
+        {
+            Srodowisko.Uruchom("Czynsze: Lokatorzy: Lista najemców / właścicieli lokali",
+                w => { Okna.K<ComboBox>(w, "cmbForma").SelectedValue = "N"; Klik(w, "btnOK"); },
+                Wydruk((g, warunki) =>
+                {
+                    Assert.Equal(new[] { "Nowak Anna", "Zając Ewa" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Najemca"].Value.ToString()));
+                    Assert.Equal("Forma własności: Najem, tylko zajmujący lokal dziś", warunki);
+                }));
+        }
     }
 }
