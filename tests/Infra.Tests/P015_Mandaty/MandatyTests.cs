@@ -85,6 +85,38 @@ namespace Infra.Tests.P015
         }
 
         [Fact]
+        public void SlownikUpomnienWazeniaDopisujeZmieniaIUsuwa()
+        {
+            int przed = 0, po = 0, poUsunieciu = 0;
+            Srodowisko.Uruchom("Słownik upomnień - Ważenie", f =>
+            {
+                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                przed = dg.Rows.Count;
+                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                po = dg.Rows.Count;
+                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnUsun.PerformClick();
+                poUsunieciu = dg.Rows.Count;
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UW/T/1";
+                Okna.K<TextBox>(dm, "txtNrDec").Text = "W/1/2026";
+                Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                Okna.K<TextBox>(dm, "txtKoszt").Text = "11.60";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, zmiana =>
+            {
+                Assert.Equal("UW/T/1", Okna.K<TextBox>(zmiana, "txtNrUpomnienia").Text);
+                Okna.K<TextBox>(zmiana, "txtKoszt").Text = "12";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal(12m, MDTUpomnieniaW.DajObiekt("UW/T/1").koszt);
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(przed, poUsunieciu);
+            Assert.Null(MDTUpomnieniaW.DajObiekt("UW/T/1"));
+        }
+            [Fact]
         public void SlownikUpomnienWITDDopisujeZmieniaDrukujeIUsuwa()
         {
             int przed = 0, po = 0, poUsunieciu = 0;
