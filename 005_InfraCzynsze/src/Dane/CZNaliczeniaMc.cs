@@ -138,6 +138,19 @@ namespace Infra.Czynsze
                 "WymiaryOplat", ds, CZPola.Par(rok, mc));
         }
 
+        /// <summary>
+        /// Salda lokatorów na dzień: suma brutto naliczeń (bieżących i korekt) wystawionych do tego dnia, na lokatora
+        /// lokalu, z umową i najemcą, w tabeli Salda zbioru
+        /// </summary>
+        public static DataSet DajSaldaLokatorow(DateTime naDzien, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select l.NrUmowy, k.NaSkrKth as Najemca, l.KodBudynku, l.NrDomu, l.NrLokalu, sum(n.WartoscBrutto) as Saldo"
+                + " from CZNaliczeniaMc n join CZLokatorzy l on l.KodBudynku = n.KodBudynku and l.NrDomu = n.NrDomu and l.NrLokalu = n.NrLokalu and l.LpLokatora = n.LpLokatora"
+                + " left join XSlKth k on k.SySlow = l.NajemcaSySlow and k.SyKth = l.NajemcaSyKth"
+                + " where n.DataWystawienia<@0 group by l.NrUmowy, k.NaSkrKth, l.KodBudynku, l.NrDomu, l.NrLokalu order by l.KodBudynku, l.NrDomu, l.NrLokalu, l.NrUmowy",
+                "Salda", ds, CZPola.Par(naDzien.Date.AddDays(1)));
+        }
+
         static decimal Grosze(decimal kwota) { return Math.Round(kwota, 2, MidpointRounding.AwayFromZero); }
     }
 }
