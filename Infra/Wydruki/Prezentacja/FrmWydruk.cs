@@ -17,6 +17,7 @@ namespace Wydruki.Prezentacja
     public class FrmWydruk : Form
     {
         private readonly C1Report rptDetale;
+        private readonly IWin32Window oknoRodzica;
         private readonly TextBox txtRaportWyboru = new TextBox { Name = "txtRaportWyboru", Dock = DockStyle.Top, Height = 48, Multiline = true, ReadOnly = true };
         private readonly DataGridView grid = new DataGridView { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
         private readonly Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "&Drukuj" };
@@ -39,6 +40,7 @@ namespace Wydruki.Prezentacja
             BindingSource bsRaport, Dictionary<string, string> parametry, object okres, params string[] kolumny)
         {
             this.rptDetale = rptDetale;
+            this.oknoRodzica = oknoRodzica;
             Modul = modul;
             IdOperatu = idOperatu;
             Parametry = parametry ?? new Dictionary<string, string>();
@@ -57,6 +59,35 @@ namespace Wydruki.Prezentacja
             grid.DataSource = bsRaport;
             btnDrukuj.Enabled = rptDetale != null;
             btnDrukuj.Click += btnDrukuj_Click;
+        }
+
+        /// <summary>Okno bez raportu sumy strony, pionowo, bez parametrów skalowania</summary>
+        public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,
+            C1Report rptRaportWyboru, C1Report rptLegenda, C1Report rptTabelaNaglowkow, C1Report rptTabelaNumerow,
+            C1Report rptDetale, C1Report rptTabelaFiltra, BindingSource bsRaport, Dictionary<string, string> parametry,
+            object okres, params string[] kolumny)
+            : this(oknoRodzica, upr, modul, idOperatu, rptRaportWyboru, rptLegenda, rptTabelaNaglowkow, rptTabelaNumerow,
+                  rptDetale, rptTabelaFiltra, null, false, null, bsRaport, parametry, okres, kolumny)
+        {
+        }
+
+        /// <summary>Raport, który okno drukuje (raport szczegółów)</summary>
+        public C1Report RaportGlowny => rptDetale;
+
+        /// <summary>Pokazuje okno wydruku modalnie nad oknem rodzica</summary>
+        public void PokazSlownik()
+        {
+            ShowDialog(oknoRodzica);
+        }
+
+        /// <summary>Wydruk bez raportu sumy strony, w układzie pionowym.</summary>
+        public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,
+            C1Report rptRaportWyboru, C1Report rptLegenda, C1Report rptTabelaNaglowkow, C1Report rptTabelaNumerow,
+            C1Report rptDetale, C1Report rptTabelaFiltra, BindingSource bsRaport, Dictionary<string, string> parametry,
+            object okres, params string[] kolumny)
+            : this(oknoRodzica, upr, modul, idOperatu, rptRaportWyboru, rptLegenda, rptTabelaNaglowkow, rptTabelaNumerow,
+                  rptDetale, rptTabelaFiltra, null, false, null, bsRaport, parametry, okres, kolumny)
+        {
         }
 
         private void btnDrukuj_Click(object sender, EventArgs e)
