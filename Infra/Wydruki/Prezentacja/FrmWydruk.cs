@@ -80,16 +80,6 @@ namespace Wydruki.Prezentacja
             ShowDialog(oknoRodzica);
         }
 
-        /// <summary>Wydruk bez raportu sumy strony, w układzie pionowym.</summary>
-        public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,
-            C1Report rptRaportWyboru, C1Report rptLegenda, C1Report rptTabelaNaglowkow, C1Report rptTabelaNumerow,
-            C1Report rptDetale, C1Report rptTabelaFiltra, BindingSource bsRaport, Dictionary<string, string> parametry,
-            object okres, params string[] kolumny)
-            : this(oknoRodzica, upr, modul, idOperatu, rptRaportWyboru, rptLegenda, rptTabelaNaglowkow, rptTabelaNumerow,
-                  rptDetale, rptTabelaFiltra, null, false, null, bsRaport, parametry, okres, kolumny)
-        {
-        }
-
         private void btnDrukuj_Click(object sender, EventArgs e)
         {
             using (PrintDocument dok = rptDetale.Document)
