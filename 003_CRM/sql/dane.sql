@@ -14,3 +14,8 @@ on conflict do nothing;
 insert into CRMProduktyParJez (KodGrupy, KodProduktu, Kod, Jezyk, Nazwa, Oper, DataCzas) values
   ('ROLETY', 'R1', 'SZER', 'EN', 'Width', 'ADMIN', now())
 on conflict do nothing;
+-- Auxiliary dictionaries: the colours of parameter KOLOR.
+insert into CRMWykazSlownikow (KodSlownika, Nazwa, Oper, DataCzas) values ('KOLORY', 'Kolory tkanin', 'ADMIN', now()) on conflict do nothing;
+insert into CRMSlowniki (KodSlownika, Kod, Nazwa, Oper, DataCzas) values
+  ('KOLORY', 'BIA', 'Biały', 'ADMIN', now()), ('KOLORY', 'SZA', 'Szary', 'ADMIN', now())
+on conflict do nothing;

@@ -3,18 +3,11 @@ using System.Drawing.Drawing2D;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Standardy;
-using don = Infra.DaneSys;
 using Infra.XInfra;
-using CRM.BazaClass;
-using CRM.Formularze;
-using CRM.FormStatic;
-using Infra.Help;
 using System.Windows.Forms;
 using CRM.Integracje.Quavalin;
 using Infra;
 using Microsoft.Win32;
-using Infra.Wydruki;
-using Infra.Login;
 
 namespace CRM
 {

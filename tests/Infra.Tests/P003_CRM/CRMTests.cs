@@ -1,9 +1,12 @@
 using System;
+using System.Configuration;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CRM;
 using Infra.Formy;
+using Stubs.Quavalin;
 using Xunit;
 
 namespace Infra.Tests.P003
@@ -92,6 +95,68 @@ namespace Infra.Tests.P003
             Assert.Equal("Height", CRMProduktyParJez.DajObiekt("ROLETY", "R1", "WYS", "EN").nazwa);
             Assert.Null(CRMProduktyPar.DajObiekt("ROLETY", "R1", "WYS"));
             Assert.True(CRMProduktyPar.CzyIstnieje("ROLETY", "R1", "KOLOR"));
+        }
+
+        /// <summary>Stand-in API sklepu pod adresem z ustawienia QuavalinAdres, z tokenem T0K</summary>
+        static SerwerQuavalin UruchomSklep()
+        {
+            var sklep = new SerwerQuavalin(Path.Combine(Path.GetTempPath(), "p003_q_" + Guid.NewGuid().ToString("N")), new Uri(ConfigurationManager.AppSettings["QuavalinAdres"]).Port, "T0K");
+            sklep.ZapiszZamowienia(new DateTime(2024, 3, 5), "[{\"order_id\":7,\"number\":\"ZAM/7\",\"status\":1,\"total_brutto\":123.45,\"create_date\":\"2024-03-05T10:00:00\",\"items\":[{\"item_id\":1,\"name\":\"Roleta\",\"quantity\":2}]}]");
+            sklep.Start();
+            return sklep;
+        }
+
+        static Action<Form> PobierzZamowienia(string token, Action<string> sprawdz) => f =>
+        {
+            Assert.Equal(ConfigurationManager.AppSettings["QuavalinAdres"], Okna.K<TextBox>(f, "txtAdresBazowy").Text);
+            Okna.K<TextBox>(f, "txtToken").Text = token;
+            Okna.K<InfraDateEdit>(f, "ideDzienZamowien").Value = new DateTime(2024, 3, 5);
+            Okna.K<Button>(f, "btnZamowieniaZDnia").PerformClick();
+            sprawdz(Okna.K<TextBox>(f, "txtWynik").Text);
+            f.Close();
+        };
+
+        [Fact]
+        public void IntegracjaPobieraZamowieniaZDnia()
+        {
+            using (UruchomSklep())
+                Srodowisko.Uruchom("CRM: Integracja", PobierzZamowienia("T0K", wynik =>
+                {
+                    Assert.Contains("\"number\": \"ZAM/7\"", wynik);
+                    Assert.Contains("GetOrdersResponse", wynik);
+                }));
+        }
+
+        [Fact]
+        public void IntegracjaZlyTokenPokazujeBlad()
+        {
+            using (UruchomSklep())
+                Srodowisko.Uruchom("CRM: Integracja", PobierzZamowienia("zly", wynik => Assert.DoesNotContain("ZAM/7", wynik)),
+                    Okna.Odpowiedz(DialogResult.OK));
+        }
+
+        [Fact]
+        public void IntegracjaExcelPokazujeTabeleIZapisujeArkusz()
+        {
+            string plik = null, kody = null;
+            int slowniki = 0;
+            Srodowisko.Uruchom("CRM: Integracja - Exel", f =>
+            {
+                InfraFlexGrid grid = Okna.K<InfraFlexGrid>(f, "grid");
+                Okna.K<Button>(f, "btnProduktyPar").PerformClick();
+                Assert.False(grid.Cols["Wyrazenie"].Visible);
+                kody = string.Join(",", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Select(r => grid[r, "Kod"]));
+                plik = grid.Excel();
+                Okna.K<Button>(f, "btnSlowniki").PerformClick();
+                slowniki = grid.Rows.Count - grid.Rows.Fixed;
+                foreach (string b in new[] { "btnGrupy", "btnProdukty", "btnWykazSlowmikow" })
+                    Okna.K<Button>(f, b).PerformClick();
+                f.Close();
+            });
+            Assert.Contains("SZER", kody);
+            Assert.Contains("KOLOR", kody);
+            Assert.True(new FileInfo(plik).Length > 0);
+            Assert.Equal(2, slowniki);
         }
     }
 }

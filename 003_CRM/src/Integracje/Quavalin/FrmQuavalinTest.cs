@@ -9,6 +9,9 @@ namespace CRM.Integracje.Quavalin
         public FrmQuavalinTest()
         {
             InitializeComponent();
+            // The API address comes from the setting QuavalinAdres when it is given.
+            string adres = System.Configuration.ConfigurationManager.AppSettings["QuavalinAdres"];
+            if (!String.IsNullOrEmpty(adres)) txtAdresBazowy.Text = adres;
         }
 
         /// <summary>
