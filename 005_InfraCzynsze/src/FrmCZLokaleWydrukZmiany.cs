@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1Report;
 
-using Infra.DialogFirma;
 using Infra.Automaty;
-using Infra.Drukowanie;
-using Infra.Komunikaty;
 using Infra.Formy;
-using Infra.XUstawienia;
 using Infra.XInfra;
-using Infra.XWalidacja;
-using Infra.XSQL;
-using Infra.Ogolne;
 
 namespace Infra.Czynsze
 {

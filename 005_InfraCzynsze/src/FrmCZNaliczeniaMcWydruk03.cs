@@ -1,8 +1,6 @@
 using C1.Win.C1Report;
 using Infra.Automaty;
 using Infra.Bezpieczenstwo;
-using Infra.DataSets;
-using Infra.Drukowanie;
 using Infra.Formy;
 using Infra.XInfra;
 using System.Collections.Generic;

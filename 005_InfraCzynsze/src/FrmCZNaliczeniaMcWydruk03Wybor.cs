@@ -74,9 +74,9 @@ namespace Infra.Czynsze
 
                 try
                 {
-                    // Index 0 and 1 both yield an empty string, so only entries from index 2 on
+                    // Index 0 ("Wszystkie") yields an empty string, so entries from index 1 on
                     // pass a building code; no selection (-1) also yields an empty string.
-                    if ((this.cmbBudynek.SelectedIndex <= 1))
+                    if ((this.cmbBudynek.SelectedIndex <= 0))
                     {
                         numerBudynku = "";
                     }

@@ -30,11 +30,17 @@ namespace Infra.Czynsze
             return baza.PolDajDS_DA(Pola + " where KodBudynku=@0 and NrDomu=@1 order by NrLokalu", "CZLokale", ds, CZPola.Par(kodBudynku, nrDomu));
         }
 
-        /// <summary>Zmiany lokali z okresu (tabela CZLokaleZmiany zbioru), po dacie</summary>
+        /// <summary>
+        /// Zmiany lokali z okresu (tabela CZLokaleZmiany zbioru, po dacie) i zmienione lokale z ich bieżącymi danymi
+        /// (tabela CZLokale zbioru)
+        /// </summary>
         public static DataSet DajDaneWydrukZmiany(DataSet ds, DateTime dataOd, DateTime dataDo)
         {
-            return baza.PolDajDS_DA("select KodBudynku, NrDomu, NrLokalu, DataZmiany, OpisZmiany, Oper from CZLokaleZmiany where DataZmiany>=@0 and DataZmiany<@1 order by DataZmiany, KodBudynku, NrDomu, NrLokalu",
-                "CZLokaleZmiany", ds, CZPola.Par(dataOd.Date, dataDo.Date.AddDays(1)));
+            object[] okres = CZPola.Par(dataOd.Date, dataDo.Date.AddDays(1));
+            baza.PolDajDS_DA("select KodBudynku, NrDomu, NrLokalu, DataZmiany, OpisZmiany, Oper from CZLokaleZmiany where DataZmiany>=@0 and DataZmiany<@1 order by DataZmiany, KodBudynku, NrDomu, NrLokalu",
+                "CZLokaleZmiany", ds, okres);
+            return baza.PolDajDS_DA(Pola + " l where exists (select 1 from CZLokaleZmiany z where z.KodBudynku = l.KodBudynku and z.NrDomu = l.NrDomu"
+                + " and z.NrLokalu = l.NrLokalu and z.DataZmiany>=@0 and z.DataZmiany<@1) order by KodBudynku, NrDomu, NrLokalu", "CZLokale", ds, okres);
         }
     }
 }

@@ -151,6 +151,51 @@ namespace Infra.Czynsze
                 "Salda", ds, CZPola.Par(naDzien.Date.AddDays(1)));
         }
 
+        /// <summary>
+        /// Naliczenia lokatorów z okresu (od miesiąca do miesiąca) dla składników grupy kosztów, w lokalach budynków
+        /// miejscowości (numer &lt; 0: wszystkich), ulicy (kod &lt; 0: wszystkich) i budynku (pusty: wszystkich), w tabeli
+        /// o podanej nazwie: na lokatora wiersz sumy grupy (bez kodu składnika), a przy skladniki przed nim wiersze
+        /// składników. Sumy na budynki zestawia wydruk z tych wierszy.
+        /// </summary>
+        public static DataSet DajDaneWydruk03(DataSet ds, string tabela, int nrMiasta, int kodUlicy, string budynek, bool skladniki,
+            int odRok, int odMc, int doRok, int doMc, bool sumyNaBudynki, string grupaSkladnikow)
+        {
+            string zrodlo = " from CZNaliczeniaMc n join CZSkladniki s on s.KodSkladnika = n.KodSkladnika"
+                + " join CZBudynki b on b.KodBudynku = n.KodBudynku"
+                + " left join XSlKth k on k.SySlow = n.SySlowPlatnika and k.SyKth = n.SyKthPlatnika"
+                + " where s.GrupaOplatDoKosztow=@0 and n.Rok * 100 + n.Mc between @1 and @2"
+                + " and (@3 < 0 or b.KodMiasta=@3) and (@4 < 0 or b.KodUlicy=@4) and (@5 = '' or n.KodBudynku=@5)";
+            string lokator = "n.KodBudynku, n.NrDomu, n.NrLokalu, n.LpLokatora, k.NaSkrKth";
+            string sql = "select " + lokator + " as Najemca, n.KodSkladnika, s.NazwaSkladnika, sum(n.WartoscBrutto) as WartoscBrutto, '' as TypZasobu, 0 as Suma"
+                + zrodlo + " group by " + lokator + ", n.KodSkladnika, s.NazwaSkladnika"
+                + " union all select " + lokator + ", null, null, sum(n.WartoscBrutto), '', 1" + zrodlo + " group by " + lokator;
+            if (!skladniki)
+                sql = "select " + lokator + " as Najemca, null as KodSkladnika, null as NazwaSkladnika, sum(n.WartoscBrutto) as WartoscBrutto, '' as TypZasobu, 1 as Suma"
+                    + zrodlo + " group by " + lokator;
+            DataTable dt = baza.PolDajDT_DA("select * from (" + sql + ") w order by KodBudynku, NrDomu, NrLokalu, LpLokatora, Suma, KodSkladnika",
+                CZPola.Par(grupaSkladnikow ?? "", odRok * 100 + odMc, doRok * 100 + doMc, nrMiasta, kodUlicy, budynek ?? ""));
+            DataTable cel = ds.Tables[tabela];
+            cel.Clear();
+            foreach (DataRow r in dt.Rows)
+            {
+                DataRow w = cel.NewRow();
+                foreach (DataColumn c in cel.Columns)
+                    if (dt.Columns.Contains(c.ColumnName)) w[c] = r[c.ColumnName];
+                cel.Rows.Add(w);
+            }
+            return ds;
+        }
+
+        /// <summary>Naliczenia miesiąca (bieżące i korekty) zsumowane na lokal i najemcę, w tabeli NaliczeniaMc zbioru</summary>
+        public static DataSet DajNaliczeniaMiesiaca(int rok, int mc, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select n.KodBudynku, n.NrDomu, n.NrLokalu, k.NaSkrKth as Najemca, sum(n.WartoscNetto) as WartoscNetto,"
+                + " sum(n.WartoscVat) as WartoscVat, sum(n.WartoscBrutto) as WartoscBrutto from CZNaliczeniaMc n"
+                + " left join XSlKth k on k.SySlow = n.SySlowPlatnika and k.SyKth = n.SyKthPlatnika"
+                + " where n.Rok=@0 and n.Mc=@1 group by n.KodBudynku, n.NrDomu, n.NrLokalu, k.NaSkrKth order by n.KodBudynku, n.NrDomu, n.NrLokalu",
+                "NaliczeniaMc", ds, CZPola.Par(rok, mc));
+        }
+
         static decimal Grosze(decimal kwota) { return Math.Round(kwota, 2, MidpointRounding.AwayFromZero); }
     }
 }

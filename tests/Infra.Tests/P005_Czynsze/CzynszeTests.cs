@@ -229,5 +229,27 @@ namespace Infra.Tests.P005
             Assert.Equal("U/1;Nowak Anna;B01;1;1;540.00", wiersze[1]);
             Assert.Equal(4, wiersze.Length);
         }
+
+        [Fact]
+        public void WydrukNaliczenGrupySkladnikowZaOkres()
+        {
+            int rok = DateTime.Today.Year;
+            Okna.Obsluz(() => { new FrmCZNaliczeniaMcWydruk03(Srodowisko.Upr, Infra.XInfra.XOkresy.DajXOkres(1)).PokazWydruk(null); return 0; }, w =>
+            {
+                Okna.K<Infra.Formy.InfraC1Combo>(w, "cmbGrupaSkladnikow").SelectedValue = "MED";
+                Okna.K<RadioButton>(w, "rbnSkladniki").Checked = true;
+                Okna.K<CheckBox>(w, "chkSumyNaBudynki").Checked = true;
+                foreach (string n in new[] { "nudRokOd", "nudRokDo" }) Okna.K<Infra.Formy.InfraNumericEdit>(w, n).Value = rok;
+                foreach (string n in new[] { "nudMcOd", "nudMcDo" }) Okna.K<Infra.Formy.InfraNumericEdit>(w, n).Value = 1;
+                Klik(w, "btnOK");
+            }, Wydruk((g, warunki) =>
+            {
+                // na lokatora: c.o. i woda (grupa Media) oraz suma grupy
+                Assert.Equal(9, g.Rows.Count);
+                Assert.Equal("Grupa: Media", g.Rows[2].Cells["NazwaSkladnika"].Value);
+                Assert.Equal(205.2m, Convert.ToDecimal(g.Rows[2].Cells["WartoscBrutto"].Value));
+                Assert.Equal("Grupa składników: Media Miejscowość: Wszystkie, Ulica: Wszystkie, Budynek: Wszystkie, Okres od(mc/rok): 1/" + rok + ", Okres do(mc/rok): 1/" + rok, warunki);
+            }));
+        }
     }
 }
