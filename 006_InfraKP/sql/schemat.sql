@@ -61,3 +61,43 @@ create table if not exists XKOP (
 alter table XKOP add column if not exists Nazwisko varchar(40) null, add column if not exists Imie1 varchar(30) null,
     add column if not exists PESEL varchar(11) null, add column if not exists DataUrodz timestamp null,
     add column if not exists Plec varchar(1) null, add column if not exists NIP varchar(20) null;
+
+-- Zmiany (historia) umów: TypZmiany 'U' umowa, 'A' aneks, 'P' zmiana płacowa
+create table if not exists KPKHP (
+    NrEwid int not null,
+    TypUmowy varchar(1) not null,
+    NrUmowy varchar(20) not null,
+    DataZmiany timestamp not null,
+    TypZmiany varchar(1),
+    DataUmowy timestamp,
+    KodUmowy varchar(10),
+    Zaklad varchar(10),
+    Komorka varchar(10),
+    StanowPr varchar(10),
+    SysWynagr varchar(10),
+    MiejsceWypl varchar(10),
+    MiejscePracy varchar(10),
+    Kalendarz int,
+    Etat varchar(10),
+    DataWazn timestamp,
+    NzSysWynagr varchar(40),
+    NzMiejsceWypl varchar(40),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany)
+);
+
+-- Przydział umowy do kosztów od dnia
+create table if not exists KPKUPiCStKosz (
+    NrEwid int not null,
+    TypUmowy varchar(1) not null,
+    NrUmowy varchar(20) not null,
+    DataZmiany timestamp not null,
+    SyZak varchar(10),
+    SyStan varchar(10),
+    KontoKosztow varchar(30),
+    SyZlec varchar(20),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany)
+);

@@ -90,6 +90,13 @@ namespace Infra.KP.Dziedzinowa
                 kodAbsencji ?? "", DbType.AnsiString, Math.Max((kodAbsencji ?? "").Length, 1)) > 0;
         }
 
+        /// <summary>Kody absencji (KodSkl, NazwaSkr) słownika 'A' danego typu</summary>
+        public static DataTable DajKodyAbsencji(string typSkPl)
+        {
+            return baza.PolDajDT_DA("select KodSkl, NazwaSkr from XSlSkPl where SySlowSkPl='A' and TypSkPl=@0 order by KodSkl",
+                typSkPl, DbType.AnsiString, Math.Max(typSkPl.Length, 1));
+        }
+
         /// <summary>Wnioski e-usługi czekające na akceptację (tabela "KPAbsenc" z nazwiskiem i imieniem osoby)</summary>
         public static DataSet DajWnioskiDoAkceptacji(DataSet ds)
         {

@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
+using Infra.KP.Wspolne.Model;
+using Infra.Typy;
+using Infra.XInfra.XKP.StrukturyDanychKP;
 
 namespace Infra.KP.Dziedzinowa
 {
@@ -43,6 +46,35 @@ namespace Infra.KP.Dziedzinowa
             DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKUPiC where TypUmowy=@0 and NrEwid=@1 and NrUmowy=@2",
                 typUmowy, DbType.AnsiStringFixedLength, 1, nrEwid, DbType.Int32, 4, nrUmowy ?? "", DbType.AnsiString, Math.Max((nrUmowy ?? "").Length, 1));
             return dt.Rows.Count > 0 ? DataRow2KPKUPiC(dt.Rows[0]) : null;
+        }
+
+        /// <summary>
+        /// Umowa domyślna osoby w typie umowy (i grupie, gdy podana), trwająca choć jeden dzień okresu: najpierw
+        /// podstawowa, potem zawarta najpóźniej; null, gdy takiej nie ma
+        /// </summary>
+        public static KrotkieDaneUmowy DajDomyslnaUmowe(int nrEwid, TypUmowyEnum typUmowy, TypUmowyOPraceEnum? podstDodat, PrzedzialCzasu okres)
+        {
+            string kod = typUmowy.DajKod();
+            string grupa = podstDodat.HasValue ? podstDodat.Value.DajKod() : "";
+            DateTime od = okres.DataOd ?? DateTime.MinValue.AddYears(1900), @do = okres.DataDo ?? DateTime.MaxValue.AddYears(-1000);
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKUPiC where NrEwid=@0 and TypUmowy=@1 and (@2='' or PodstDodat=@2) " +
+                "and DataUmowyOd<=@4 and (isnull(DataZakoncz, DataUmowyDo) is null or isnull(DataZakoncz, DataUmowyDo)>=@3) " +
+                "order by case when PodstDodat='P' then 0 else 1 end, DataUmowyOd desc",
+                nrEwid, DbType.Int32, 4, kod, DbType.AnsiString, kod.Length, grupa, DbType.AnsiString, Math.Max(grupa.Length, 1),
+                od, DbType.DateTime, 8, @do, DbType.DateTime, 8);
+            if (dt.Rows.Count == 0)
+                return null;
+            KPKUPiC k = DataRow2KPKUPiC(dt.Rows[0]);
+            return new KrotkieDaneUmowy
+            {
+                NrEwid = k.nrEwid.Value,
+                TypUmowy = k.typUmowy.Value,
+                NrUmowy = k.nrUmowy,
+                PodstDodat = k.podstDodat ?? 'P',
+                DataUmowyOd = k.dataUmowyOd.Value,
+                DataUmowyDo = k.dataUmowyDo,
+                DataZakoncz = k.dataZakoncz
+            };
         }
 
         public static KPKUPiC DataRow2KPKUPiC(DataRow r)
