@@ -29,6 +29,13 @@ namespace Faktura
         public bool? rejSprzedazy = true;
         public string oper = "";
         public DateTime? dataCzas;
+        /// <summary>Rejestry sprzedaży (faktur i korekt) według symbolu, w tabeli FARejFakt zbioru ds</summary>
+        public static DataSet DajWszystkoSprzedaz(DataSet ds)
+        {
+            return baza.PolDajDS_DA("select RejestrFaktur, Nazwa from FARejFakt where RejSprzedazy=@0 order by RejestrFaktur",
+                "FARejFakt", ds, true, DbType.Boolean, 1);
+        }
+
         public static FARejFakt DajObiekt(string rejestrFaktur)
         {
             return RekordFA.Pierwszy<FARejFakt>(baza.PolDajDT_DA("select * from FARejFakt where RejestrFaktur=@0",
