@@ -1,11 +1,8 @@
 namespace Infra.NFK
 {
         using Infra.Standardy;
-        using Infra.NFK.Obiekty;
         using System.Windows.Forms;
-        using Infra.Standardy.WyborKodOpis;
         using System.Transactions;
-        using Infra.Administracja;
         using Infra.Bezpieczenstwo;
         using Infra.Formy;
         using Infra.Typy;

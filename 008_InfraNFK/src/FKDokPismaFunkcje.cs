@@ -4,7 +4,6 @@ using System.Data;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
-using Infra.Asercje;
 using Infra.Formy;
 
 namespace Infra.NFK

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using Infra.Formy;
 using S = System.Windows.Forms.Control;
-using Narzedzia;
 using Infra.Bezpieczenstwo;
 
 namespace Infra.NFK

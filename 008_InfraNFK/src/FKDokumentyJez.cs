@@ -5,7 +5,6 @@ namespace Infra.NFK
     using Infra.Bazy;
     using Infra.Bezpieczenstwo;
     using Infra.Standardy;
-    using Infra.XOkresy;
     
     #pragma warning disable 108, 114
     

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Infra.Uzycia;
 using Infra.Standardy;
 using Infra.Bazy;
 using Infra.Formy;

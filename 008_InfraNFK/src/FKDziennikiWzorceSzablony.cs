@@ -9,7 +9,6 @@ using Infra.Formy;
 using System.Linq;
 using Infra.Narzedzia;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.GT.Wydruki;
 
 namespace Infra.NFK
 {

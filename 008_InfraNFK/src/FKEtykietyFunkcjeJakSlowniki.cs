@@ -4,10 +4,7 @@ using Infra.Bazy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Wyjatki;
-using Narzedzia;
 using Guid = System.Guid;
-using Infra.Konfig;
 
 namespace Infra.NFK
 {

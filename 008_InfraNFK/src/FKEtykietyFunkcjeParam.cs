@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using Infra.Bazy;
-using Dalnerix.GPK.Narzedzia;
 using Infra.Bezpieczenstwo;
-using Infra.Lokalizacja;
 using Infra.Standardy;
 using Infra.Formy;
 

@@ -4,10 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using Infra.Bazy;
-using Infra.Tekst;
-using Infra.Katalogi;
 using Infra.Bezpieczenstwo;
-using Infra.Kontrolki;
 using Infra.Narzedzia;
 using Infra.Standardy;
 using Infra.Formy ;

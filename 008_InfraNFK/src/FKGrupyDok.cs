@@ -224,7 +224,7 @@ namespace Infra.NFK
     {
       return "";
     }
-    public string GetKey()
+    public string I_DajKlucz()
     {
       return "";
     }

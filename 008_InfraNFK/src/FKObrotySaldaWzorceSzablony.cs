@@ -15,7 +15,6 @@ using System.Drawing.Design;
 using Infra.Bezpieczenstwo;
 using Infra.Narzedzia;
 using Infra.NFK.ZarzadzanieRaportami;
-using Dokumenty;
 
 namespace Infra.NFK
 {

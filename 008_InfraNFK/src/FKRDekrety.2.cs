@@ -4,13 +4,10 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using Infra.Bazy;
-using Infra.Struktury;
 using Infra.Standardy;
 
 using Infra.Bezpieczenstwo;
-using Infra.Bufory;
 
-using Infra.Pomocne;
 using Infra.Formy;
 
 namespace Infra.NFK

@@ -2,13 +2,9 @@ using System.Data;
 using System.Linq;
 using Infra.Standardy;
 using Infra.Bazy;
-using Infra.Sql;
 using System;
 using Infra.Formy;
 using Infra.Typy;
-using Infra.Import;
-using Infra.Konwertery;
-using Infra.Importer;
 using Infra.XInfra;
 using Infra.NFK.Rozrachunki.Kartoteki;
 

@@ -4,9 +4,6 @@ using System.Data;
 using Infra.Formy;
 using Infra.Bazy;
 using Infra.Standardy;
-using Infra.Uprawnienia;
-using Infra.Konf;
-using Infra.WinContr;
 using Infra.Typy;
 
 

@@ -6,16 +6,10 @@ namespace Infra.NFK {
  using C1.Win.C1FlexGrid;
  using C1.Win.C1TrueDBGrid;
  using Infra.Bazy;
- using Infra.Okna;
- using Infra.OknaAll;
- using Infra.ObiektyPomocnicze;
  using Infra.Bezpieczenstwo;
  using Infra.Formy;
  using Infra.Narzedzia;
  using Wydruki.Formatki;
- using Okresy;
- using Infra.Nbp;
- using Infra.GUS;
  using Infra.Standardy;
  
  [InitDb]

@@ -4,7 +4,6 @@ using System.Data;
 using Infra.Formy;
 using Infra.Bazy;
 using Infra.NFK.Rozrachunki;
-using Infra.NFK.Rozrachunki.DSUzgadnianieRozrachunkow;
 
 namespace Infra.NFK
 {

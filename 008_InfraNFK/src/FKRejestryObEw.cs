@@ -113,7 +113,7 @@ namespace Infra.NFK
         /// <summary>
         /// Zwraca to co GetAll() z filtrami
         /// </summary>
-        public static FKRejestryObEw GetByKey(int okresO, String syRejestru, String sySlow)
+        public static FKRejestryObEw DajObiekt(int okresO, String syRejestru, String sySlow)
         {
             // The key strings must not be null, because their Length sets the parameter size.
             // Returns null when no row matches.
@@ -281,7 +281,7 @@ namespace Infra.NFK
             return "";
         }
 
-        public string GetKey()
+        public string I_DajKlucz()
         {
             return "";
         }
@@ -289,13 +289,13 @@ namespace Infra.NFK
         #endregion
 
         //metody związane z formularzami
-        public static System.Data.DataSet GetAllByPeriod(int okres, System.Data.DataSet ds)
+        public static System.Data.DataSet DajWszystko(int okres, System.Data.DataSet ds)
         {
             baza.PolDajDS_DA("select okresO, syRejestru, sySlow, czyWpisInstalacyjny, blokada, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryObEw where OkresO=@0", "FKRejestryObEw", ds, okres, DbType.Int32, 4);
             ds.Tables["FKRejestryObEw"].PrimaryKey = new DataColumn[] { ds.Tables["FKRejestryObEw"].Columns["OkresO"], ds.Tables["FKRejestryObEw"].Columns["SyRejestru"], ds.Tables["FKRejestryObEw"].Columns["SySlow"] };
             return ds;
         }
-        public static System.Data.DataSet GetDetailsForObjects(System.Data.DataTable dt, Infra.XInfra.XOkresy okres)
+        public static System.Data.DataSet DajWszystkoFrmFKRejestryObi(System.Data.DataTable dt, Infra.XInfra.XOkresy okres)
         {
             // Results go into dt's own DataSet under dt.TableName, so dt must already belong to a
             // DataSet. Its rows are not used as a filter. The inner joins drop assignments whose
@@ -369,14 +369,14 @@ parametry.ToArray());
             return ds;
         }
         #region obiekty dowodu
-        public static System.Data.DataSet GetObjectListForRegister(System.Data.DataSet ds, string syRejestru, Infra.XInfra.XOkresy okres)
+        public static System.Data.DataSet DajWszystkoFrmFKRejestryObiDM(System.Data.DataSet ds, string syRejestru, Infra.XInfra.XOkresy okres)
         {
             // NzSlow is the display text "symbol - name", so "A1" and "Cash" give "A1 - Cash",
             // while SySlow stays the value.
             baza.PolDajDS_DA(@"SELECT ro.SySlow, ro.SySlow+' - '+x.NzSlow AS NzSlow FROM FKRejestryObEw ro, XNagObEw x WHERE ro.OkresO=@0 AND ro.SyRejestru=@1 AND ro.SySlow=x.SySlow", "FKObiekty", ds, okres.okresO, System.Data.DbType.Int16, 2, syRejestru, DbType.String, syRejestru.Length);
             return ds;
         }
-        public static System.Data.DataSet GetObjectsForVoucher(System.Data.DataSet ds, int okresO, string syRejestru)
+        public static System.Data.DataSet DajWszystkoFrmFKObiektyDowodu(System.Data.DataSet ds, int okresO, string syRejestru)
         {
             // Symbol and Nazwa come back as empty strings in every row; only sySlow and NzSlow are
             // read from the tables.

@@ -264,7 +264,7 @@ namespace Infra.NFK
             return "";
         }
 
-        public string GetKey()
+        public string I_DajKlucz()
         {
             return "";
         }

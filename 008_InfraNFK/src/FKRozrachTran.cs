@@ -8,8 +8,6 @@ using Infra.Typy;
 using Infra.Formy;
 using Infra.Bezpieczenstwo;
 using Infra.Narzedzia;
-using Infra.Tablice;
-using Infra.Logi;
 using Infra.Standardy;
 
 namespace Infra.NFK

@@ -6,8 +6,6 @@ using Infra.XInfra;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using Infra.Bezpieczenstwo;
-using Infra.Wyjatki;
-using Infra.Bzdury;
 
 
 using Infra.Formy;

@@ -4,7 +4,6 @@ using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Infra.Formy;
-using Infra.Multi;
 using Infra.NFK.ZarzadzanieRaportami;
 
 namespace Infra.NFK

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Infra.Bazy;
-using Infra.Struktury;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Standardy;

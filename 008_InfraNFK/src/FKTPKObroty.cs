@@ -3,9 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using Infra.Formy;
 using Infra.Bazy;
-using Infra.Definicje;
 using Infra.Bezpieczenstwo;
-using Infra.Okresy;
 using Infra.NFK;
 using Infra.Standardy;
 

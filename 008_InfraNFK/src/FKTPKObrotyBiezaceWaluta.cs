@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Infra.Bazy;
 using Infra.Standardy;
-using Infra.Slowniki;
 using Infra.Narzedzia;
 using Infra.Bezpieczenstwo;
 

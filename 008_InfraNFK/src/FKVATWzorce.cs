@@ -7,8 +7,6 @@ namespace Infra.NFK
     using Infra.Bazy;
     using Infra.Bezpieczenstwo;
     using Infra.Formy;
-    using Infra.Pomocnik;
-    using Infra.XTypy;
 
     [InitDb]
     [InitUpr]

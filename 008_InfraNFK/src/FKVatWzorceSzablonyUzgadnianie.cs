@@ -4,12 +4,9 @@ using System.Data.SqlClient;
 using System.Data;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.Struktury;
 using Infra.Bazy;
 using Infra.Wydruki;
 using Infra.Bezpieczenstwo;
-using Infra.FK;
-using Narzedzia;
 using Wydruki.FK;
 using Wydruki.FK.Raporty.Utilities;
 

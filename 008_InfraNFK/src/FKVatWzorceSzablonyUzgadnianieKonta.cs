@@ -5,7 +5,6 @@ using System.Data;
 using Infra.Formy;
 using Infra.Bazy;
 using Infra.Standardy;
-using Infra.Debug;
 using Infra.Bezpieczenstwo;
 
 namespace Infra.NFK

@@ -1,7 +1,6 @@
 using Infra.Typy;
 using System;
 using System.Collections.Generic;
-using Infra.Wyjatki;
 using System.Data;
 
 namespace Infra.NFK

@@ -6,7 +6,6 @@ using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.Transfer;
 using Infra.Typy;
 namespace Infra.NFK {
     [InitDb]

@@ -282,7 +282,7 @@ public class FKZarzadzanieDowGrupy : IKlasaDziedzinowa
 	{
 		return "";
 	}
-	public string GetKey()
+	public string I_DajKlucz()
 	{
 		return "";
 	}

@@ -5,7 +5,6 @@ using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.XInfra;
-using Narzedzia;
 
 namespace Infra.NFK
 {

@@ -3,15 +3,11 @@ using System.Data;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
-using Infra.Listy;
 using Infra.Formy;
-using Infra.Drukowanie;
 using C1.Win.C1List;
 using System.Windows.Forms;
-using Infra.XInfra.OkresyObrachunkowe;
 using Infra.XInfra;
 
-using Infra.UstawieniaDomniemane;
 
 namespace Infra.NFK
 {

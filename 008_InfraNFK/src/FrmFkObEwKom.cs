@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Infra.Bezpieczenstwo;
-using Infra.Ogolne;
 using C1.Win.C1Report;
 using Wydruki.Generic;
 using Wydruki.Prezentacja;
@@ -14,7 +13,6 @@ using System.Data.Common;
 using Infra.Formy;
 using Infra.XInfra;
 using C1.Win.C1Input;
-using Infra.ParseFunction;
 using Wydruki;
 using Wydruki.Konfig;
 

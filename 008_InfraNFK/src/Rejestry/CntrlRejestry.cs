@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
-using Infra.Okresy;
-using Infra.Wyjatki;
 using Infra.Standardy;
-using Infra.Slowniki;
 using Infra.XInfra;
 using Infra.Formy;
 

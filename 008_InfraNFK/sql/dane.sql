@@ -1,0 +1,21 @@
+-- NFK: dane startowe pierwszego okresu obrachunkowego (okres 1 z 004_InfraXInfra/sql/dane.sql)
+insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok, Komentarz512, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'DOW', 1, 'Dowody księgowe', '', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'PIS', 2, 'Pisma, wezwania, noty', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKFormatyNumDok (OkresO, GrupaDok, SyFormatuNum, NzFormatuNum, DlFormatuNum, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'DOW', 'XXXX-99999', 'Symbol rejestru i numer', 15, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKEtykietyGrupy (GrupaEtykiet, TypGrEtykiet, NzGrupy, OpisGrupy, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values ('KOSZTY', 'P', 'Koszty', '', 'ADMIN', now(), 'ADMIN', now()),
+       ('CASDOCH', 'C', 'Dochody (CAS)', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKWykazWzorceTPK (SymbolWzorca, NzWzorca, Opis512, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'Wzorzec podstawowy', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKWykazProjektyTPK (SymbolProjektu, NzProjektu, Opis512, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'Projekt planu kont', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKOpisyDekrety (SyRejestru, OpisTresc, OpisDowod, OpisDekret, OpisDokument, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values ('KA', 'Wypłata z kasy', true, true, false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;

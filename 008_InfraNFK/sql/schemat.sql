@@ -1,0 +1,131 @@
+-- NFK (księgowość): słowniki i tabele, które czytają i zapisują funkcje części 008
+
+create table if not exists FKGrupyDok (
+    OkresO int not null,
+    GrupaDok varchar(10) not null,
+    LpPrezentacji int null,
+    NzGrupyDok varchar(100) null,
+    Komentarz512 varchar(512) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaDok)
+);
+
+-- kolejność kolumn jak w poleceniach "insert into FKFormatyNumDok values (...)"
+create table if not exists FKFormatyNumDok (
+    OkresO int not null,
+    GrupaDok varchar(10) not null,
+    SyFormatuNum varchar(20) not null,
+    NzFormatuNum varchar(50) null,
+    DlFormatuNum smallint null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaDok, SyFormatuNum)
+);
+
+create table if not exists FKEtykietyGrupy (
+    GrupaEtykiet varchar(20) not null primary key,
+    TypGrEtykiet char(1) null,
+    NzGrupy varchar(150) null,
+    OpisGrupy text null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null
+);
+
+create table if not exists FKWykazWzorceTPK (
+    SymbolWzorca smallint not null primary key,
+    NzWzorca varchar(100) null,
+    Opis512 varchar(512) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null
+);
+
+create table if not exists FKTPKDefinicjaKontaWzorce (
+    SymbolWzorca smallint not null,
+    Konto varchar(40) not null,
+    Poziom smallint null,
+    RodzDefAnal char(1) null,
+    RodzAktWgListy char(1) null,
+    SySlow varchar(20) null,
+    TypSymb char(1) null,
+    DlSymb smallint null,
+    Obraz varchar(100) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (SymbolWzorca, Konto)
+);
+
+create table if not exists FKWykazProjektyTPK (
+    SymbolProjektu smallint not null primary key,
+    NzProjektu varchar(100) null,
+    Opis512 varchar(512) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null
+);
+
+create table if not exists FKTPKDefinicjaKontaProjekty (
+    SymbolProjektu smallint not null,
+    Konto varchar(40) not null,
+    Poziom smallint null,
+    RodzDefAnal char(1) null,
+    RodzAktWgListy char(1) null,
+    SySlow varchar(20) null,
+    TypSymb char(1) null,
+    DlSymb smallint null,
+    Obraz varchar(100) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (SymbolProjektu, Konto)
+);
+
+-- konta planu kont przygotowywane w projektach TPK
+create table if not exists XTPKProjekty (
+    SymbolProjektu smallint not null,
+    Konto varchar(40) not null,
+    NzKonta varchar(150) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (SymbolProjektu, Konto)
+);
+
+create table if not exists FKRozrachTran (
+    OkresO int not null,
+    SyRozrachTran varchar(2) not null,
+    NzRozrachTran varchar(33) null,
+    RozrachTran char(1) null,
+    RozrachZaplata boolean null,
+    DniDoZaplaty smallint null,
+    CzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyRozrachTran)
+);
+
+create table if not exists FKOpisyDekrety (
+    SyRejestru varchar(10) not null,
+    OpisTresc varchar(200) not null,
+    OpisDowod boolean null,
+    OpisDekret boolean null,
+    OpisDokument boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (SyRejestru, OpisTresc)
+);

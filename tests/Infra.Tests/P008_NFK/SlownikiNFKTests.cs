@@ -1,0 +1,116 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>Słowniki NFK z menu: lista, dopisanie, zmiana i usunięcie pozycji</summary>
+    public class SlownikiNFKTests
+    {
+        static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
+
+        static DataGridView Siatka(Form f) => Okna.K<DataGridView>(f, "grid");
+
+        /// <summary>Ustawia siatkę na wierszu, którego kolumna ma podaną wartość</summary>
+        static void Wskaz(Form f, string kolumna, object wartosc)
+        {
+            DataGridView g = Siatka(f);
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[kolumna].Value.ToString() == wartosc.ToString()).Cells[kolumna];
+        }
+
+        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+
+        [Fact]
+        public void WykazWzorcowTPK()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Wykaz wzorców TPK", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "NzWzorca", "Wzorzec testowy");
+                Klik(f, "btnZmien");
+                Wskaz(f, "NzWzorca", "Wzorzec zmieniony");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wzorzec testowy";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wzorzec zmieniony";
+                Klik(dm, "btnOk");
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.True(przed >= 1);
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKWykazWzorceTPK where NzWzorca in ('Wzorzec testowy', 'Wzorzec zmieniony')"));
+        }
+
+        [Fact]
+        public void FormatyNumerowDokumentow()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Formaty numerów dokumentów", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "SyFormatuNum", "XXXXM-999");
+                Klik(f, "btnZmien");
+                Wskaz(f, "SyFormatuNum", "XXXXM-999");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<ComboBox>(dm, "cmbGrupaDok").SelectedValue = "DOW";
+                Okna.K<TextBox>(dm, "txtSymbol").Text = "XXXXM-999";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Assert.False(Okna.K<ComboBox>(dm, "cmbGrupaDok").Enabled);
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr, miesiąc, numer";
+                Klik(dm, "btnOk");
+                Assert.Equal(1, Ile("select count(*) from FKFormatyNumDok where SyFormatuNum='XXXXM-999' and NzFormatuNum='Rejestr, miesiąc, numer'"));
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKFormatyNumDok where SyFormatuNum='XXXXM-999'"));
+        }
+
+        /// <summary>Grupy etykiet jednego typu (albo wszystkie): dopisana grupa dostaje typ słownika</summary>
+        [Theory]
+        [InlineData("Generator poleceń księgowań - grupy kwot (PK)", "P", 1)]
+        [InlineData("Grupy etykiet (CAS)", "C", 1)]
+        [InlineData("Grupy etykiet (wszystkie)", "P", 2)]
+        public void GrupyEtykiet(string funkcja, string typ, int grupWBazie)
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom(funkcja, f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Assert.Equal(1, Ile("select count(*) from FKEtykietyGrupy where GrupaEtykiet='TEST' and TypGrEtykiet='" + typ + "'"));
+                Wskaz(f, "GrupaEtykiet", "TEST");
+                Klik(f, "btnZmien");
+                Assert.Equal(1, Ile("select count(*) from FKEtykietyGrupy where GrupaEtykiet='TEST' and NzGrupy='Grupa zmieniona'"));
+                Wskaz(f, "GrupaEtykiet", "TEST");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtGrupa").Text = "TEST";
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Grupa testowa";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Grupa zmieniona";
+                Klik(dm, "btnOk");
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(grupWBazie, przed);
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKEtykietyGrupy where GrupaEtykiet='TEST'"));
+        }
+    }
+}
