@@ -11,7 +11,7 @@ namespace Infra.Mandaty
   /// </summary>
   [Infra.Formy.InitDb]
   [Infra.Formy.InitUpr]
-  public class MDTDecyzjeW : IKlasaDziedzinowa
+  public partial class MDTDecyzjeW : IKlasaDziedzinowa
   {
     public string nrDec = "";
     public string nrPorz = "";

@@ -25,6 +25,12 @@ namespace Infra.Mandaty.OdsetkiWITD
       return bezPrzesuniecia ? termin : NaliczanieOdsetek.DzienRoboczy(termin);
     }
 
+    /// <summary>Odsetki od kwoty między dwiema datami, pomniejszone o już naliczone (NaliczanieOdsetek.NaliczOdsetki).</summary>
+    public decimal NaliczOdsetki(decimal odsetkiNaliczone, decimal kwota, DateTime data1, DateTime data2, string rodzaj, bool niePrzesuwaj, bool pominProg)
+    {
+      return NaliczanieOdsetek.NaliczOdsetki(odsetkiNaliczone, kwota, data1, data2, rodzaj, niePrzesuwaj, pominProg);
+    }
+
     public decimal DajNaliczoneOdsetki(MDTDecyzjeWITD decyzja, bool naliczajOdZaplaconych, bool odejmijZaplaconeOdsetki, DateTime naDzien)
     {
       return DajNaliczoneOdsetki(decyzja, naliczajOdZaplaconych, odejmijZaplaconeOdsetki, naDzien, null, false, false);

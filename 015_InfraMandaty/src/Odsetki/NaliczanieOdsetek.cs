@@ -109,6 +109,23 @@ namespace Infra.Mandaty
         odsetki = 0m;
       return odsetki; }
 
+    /// <summary>
+    /// Odsetki od kwoty za czas między dwiema datami (od wcześniejszej - przesuniętej na dzień roboczy, gdy nie
+    /// niePrzesuwaj - do późniejszej), pomniejszone o odsetki już naliczone; poniżej progu nie pobiera się ich, chyba że
+    /// pominProg. Rodzaj "N": naliczanie zwykłe, stawkami z parametru '100Odsetki'.
+    /// </summary>
+    public static decimal NaliczOdsetki(decimal odsetkiNaliczone, decimal kwota, DateTime data1, DateTime data2, string rodzaj, bool niePrzesuwaj, bool pominProg) {
+      DateTime od = data1 < data2 ? data1 : data2;
+      DateTime doDnia = data1 < data2 ? data2 : data1;
+      if (!niePrzesuwaj)
+        od = DzienRoboczy(od);
+      decimal odsetki = Odsetki(kwota, od, doDnia, RodzajStawek()) - odsetkiNaliczone;
+      if (odsetki < 0)
+        odsetki = 0m;
+      if (!pominProg && odsetki <= ProgOdsetek)
+        odsetki = 0m;
+      return odsetki; }
+
     /// <summary>Wpłaty należności (G, R) decyzji w kolejności dat: kolumny Data, Kwota.</summary>
     public static DataTable Wplaty(string tabelaWplat, string tabelaSzczegolow, string nrDec) {
       return baza.PolDajDT_DA("select w.Data, sum(ws.Naleznosc) Kwota from " + tabelaSzczegolow + " ws join " + tabelaWplat + " w on w.NrDec=ws.NrDec and w.NrKol=ws.NrWplaty " +

@@ -11,7 +11,7 @@ namespace Infra.Mandaty
   /// </summary>
   [Infra.Formy.InitDb]
   [Infra.Formy.InitUpr]
-  public class MDTUpomnieniaW
+  public partial class MDTUpomnieniaW
   {
     public string nrUpomnienia;
     public string nrDec;
@@ -165,6 +165,7 @@ namespace Infra.Mandaty
     public int lp;
     public decimal? naleznosc;
     public decimal? odsetki;
+    public DateTime? dataOd;
 
     private static DostepBd baza;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }
@@ -179,21 +180,25 @@ namespace Infra.Mandaty
     public static bool CzySa(MDTUpomnieniaW upom) {
       return baza.PolDajInt("select count(*) from MDTUpomnieniaOdsetkiW where NrUpomnienia=@0", upom.nrUpomnienia, DbType.AnsiString, upom.nrUpomnienia.Length) > 0; }
 
-    /// <summary>Należność upomnienia (suma należności jego wierszy).</summary>
+    /// <summary>Należność upomnienia: sumy należności i odsetek jego wierszy, data od - najwcześniejsza; null bez wierszy.</summary>
     public static MDTUpomnieniaOdsetkiW DajObiektNaleznosc(string nrDec, string nrUpomnienia) {
-      return Suma(nrDec, nrUpomnienia, "Naleznosc"); }
+      return Suma(nrDec, nrUpomnienia, ""); }
 
-    /// <summary>Odsetki upomnienia (suma odsetek jego wierszy).</summary>
+    /// <summary>Odsetki upomnienia: sumy należności i odsetek jego wierszy, data od - najwcześniejsza z wierszy odsetek; null bez wierszy.</summary>
     public static MDTUpomnieniaOdsetkiW DajObiektOdsetki(string nrDec, string nrUpomnienia) {
-      return Suma(nrDec, nrUpomnienia, "Odsetki"); }
+      return Suma(nrDec, nrUpomnienia, "Odsetki>0"); }
 
-    private static MDTUpomnieniaOdsetkiW Suma(string nrDec, string nrUpomnienia, string kolumna) {
-      DataTable dt = baza.PolDajDT_DA("select sum(" + kolumna + ") from MDTUpomnieniaOdsetkiW where NrDec=@0 and NrUpomnienia=@1",
+    private static MDTUpomnieniaOdsetkiW Suma(string nrDec, string nrUpomnienia, string warunekDaty) {
+      DataTable dt = baza.PolDajDT_DA("select sum(Naleznosc) Naleznosc, sum(Odsetki) Odsetki, min(" + (warunekDaty == "" ? "DataOd" : "case when " + warunekDaty + " then DataOd end") + ") DataOd, count(*) Ile " +
+        "from MDTUpomnieniaOdsetkiW where NrDec=@0 and NrUpomnienia=@1",
         nrDec, DbType.AnsiString, nrDec.Length, nrUpomnienia, DbType.AnsiString, nrUpomnienia.Length);
-      if (dt.Rows.Count == 0 || dt.Rows[0].IsNull(0))
+      if (dt.Rows.Count == 0 || Convert.ToInt32(dt.Rows[0]["Ile"]) == 0)
         return null;
-      decimal s = Convert.ToDecimal(dt.Rows[0][0]);
-      return new MDTUpomnieniaOdsetkiW { nrDec = nrDec, nrUpomnienia = nrUpomnienia, naleznosc = kolumna == "Naleznosc" ? s : (decimal?)null, odsetki = kolumna == "Odsetki" ? s : (decimal?)null }; }
+      DataRow r = dt.Rows[0];
+      return new MDTUpomnieniaOdsetkiW { nrDec = nrDec, nrUpomnienia = nrUpomnienia,
+        naleznosc = r.IsNull("Naleznosc") ? (decimal?)null : Convert.ToDecimal(r["Naleznosc"]),
+        odsetki = r.IsNull("Odsetki") ? (decimal?)null : Convert.ToDecimal(r["Odsetki"]),
+        dataOd = r.IsNull("DataOd") ? (DateTime?)null : Convert.ToDateTime(r["DataOd"]) }; }
 
     /// <summary>Zapisuje wiersze upomnienia z tabeli MDTUpomnieniaOdsetkiW zbioru (poprzednie usuwa).</summary>
     public static void Zapisz(MDTUpomnieniaW upom, DataTable wiersze) {

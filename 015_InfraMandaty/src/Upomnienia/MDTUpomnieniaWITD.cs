@@ -7,11 +7,11 @@ using Infra.XInfra;
 namespace Infra.Mandaty
 {
   /// <summary>
-  /// Upomnienie do decyzji WITDITD (tabela MDTUpomnieniaWITD): numer, decyzja, daty wystawienia, doręczenia i płatności, koszt.
+  /// Upomnienie do decyzji WITD (tabela MDTUpomnieniaWITD): numer, decyzja, daty wystawienia, doręczenia i płatności, koszt.
   /// </summary>
   [Infra.Formy.InitDb]
   [Infra.Formy.InitUpr]
-  public class MDTUpomnieniaWITD
+  public partial class MDTUpomnieniaWITD
   {
     public string nrUpomnienia;
     public string nrDec;
@@ -65,17 +65,6 @@ namespace Infra.Mandaty
       DataTable dt = baza.PolDajDT_DA("select " + Kolumny + Zrodlo + "where u.NrDec=@0 and u.Aktywne=1 order by u.DataWyst desc",
         (object)nrDec ?? DBNull.Value, DbType.AnsiString, (nrDec == null ? 1 : nrDec.Length));
       return dt.Rows.Count > 0 ? DataRow2MDTUpomnieniaWITD(dt.Rows[0]) : null; }
-
-    /// <summary>Upomnienia decyzji aktywne na dzień (wystawione nie później) - tabela MDTUpomnieniaWITD zbioru.</summary>
-    public static DataSet DajWszystkoAktywne(MDTDecyzjeWITD decyzja, DateTime naDzien, DataSet ds) {
-      baza.PolDajDS_DA("select " + Kolumny + Zrodlo + "where u.NrDec=@0 and u.Aktywne=1 and u.DataWyst<=@1 order by u.DataWyst", "MDTUpomnieniaWITD", ds,
-        decyzja.nrDec, DbType.AnsiString, decyzja.nrDec.Length, naDzien, DbType.DateTime, 4);
-      return ds; }
-
-    /// <summary>Suma kosztów wszystkich upomnień decyzji (0, gdy nie ma upomnień).</summary>
-    public static decimal DajSumeKosztowUpomnienia(string nrDec) {
-      DataTable dt = baza.PolDajDT_DA("select sum(Koszt) from MDTUpomnieniaWITD where NrDec=@0", nrDec, DbType.AnsiString, nrDec.Length);
-      return dt.Rows.Count == 0 || dt.Rows[0].IsNull(0) ? 0m : Convert.ToDecimal(dt.Rows[0][0]); }
 
     public static bool CzyIstnieje(string nrUpomnienia) {
       return baza.PolDajInt("select count(*) from MDTUpomnieniaWITD where NrUpomnienia=@0", nrUpomnienia, DbType.AnsiString, nrUpomnienia.Length) > 0; }
@@ -176,6 +165,7 @@ namespace Infra.Mandaty
     public int lp;
     public decimal? naleznosc;
     public decimal? odsetki;
+    public DateTime? dataOd;
 
     private static DostepBd baza;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }
@@ -190,21 +180,25 @@ namespace Infra.Mandaty
     public static bool CzySa(MDTUpomnieniaWITD upom) {
       return baza.PolDajInt("select count(*) from MDTUpomnieniaOdsetkiWITD where NrUpomnienia=@0", upom.nrUpomnienia, DbType.AnsiString, upom.nrUpomnienia.Length) > 0; }
 
-    /// <summary>Należność upomnienia (suma należności jego wierszy).</summary>
+    /// <summary>Należność upomnienia: sumy należności i odsetek jego wierszy, data od - najwcześniejsza; null bez wierszy.</summary>
     public static MDTUpomnieniaOdsetkiWITD DajObiektNaleznosc(string nrDec, string nrUpomnienia) {
-      return Suma(nrDec, nrUpomnienia, "Naleznosc"); }
+      return Suma(nrDec, nrUpomnienia, ""); }
 
-    /// <summary>Odsetki upomnienia (suma odsetek jego wierszy).</summary>
+    /// <summary>Odsetki upomnienia: sumy należności i odsetek jego wierszy, data od - najwcześniejsza z wierszy odsetek; null bez wierszy.</summary>
     public static MDTUpomnieniaOdsetkiWITD DajObiektOdsetki(string nrDec, string nrUpomnienia) {
-      return Suma(nrDec, nrUpomnienia, "Odsetki"); }
+      return Suma(nrDec, nrUpomnienia, "Odsetki>0"); }
 
-    private static MDTUpomnieniaOdsetkiWITD Suma(string nrDec, string nrUpomnienia, string kolumna) {
-      DataTable dt = baza.PolDajDT_DA("select sum(" + kolumna + ") from MDTUpomnieniaOdsetkiWITD where NrDec=@0 and NrUpomnienia=@1",
+    private static MDTUpomnieniaOdsetkiWITD Suma(string nrDec, string nrUpomnienia, string warunekDaty) {
+      DataTable dt = baza.PolDajDT_DA("select sum(Naleznosc) Naleznosc, sum(Odsetki) Odsetki, min(" + (warunekDaty == "" ? "DataOd" : "case when " + warunekDaty + " then DataOd end") + ") DataOd, count(*) Ile " +
+        "from MDTUpomnieniaOdsetkiWITD where NrDec=@0 and NrUpomnienia=@1",
         nrDec, DbType.AnsiString, nrDec.Length, nrUpomnienia, DbType.AnsiString, nrUpomnienia.Length);
-      if (dt.Rows.Count == 0 || dt.Rows[0].IsNull(0))
+      if (dt.Rows.Count == 0 || Convert.ToInt32(dt.Rows[0]["Ile"]) == 0)
         return null;
-      decimal s = Convert.ToDecimal(dt.Rows[0][0]);
-      return new MDTUpomnieniaOdsetkiWITD { nrDec = nrDec, nrUpomnienia = nrUpomnienia, naleznosc = kolumna == "Naleznosc" ? s : (decimal?)null, odsetki = kolumna == "Odsetki" ? s : (decimal?)null }; }
+      DataRow r = dt.Rows[0];
+      return new MDTUpomnieniaOdsetkiWITD { nrDec = nrDec, nrUpomnienia = nrUpomnienia,
+        naleznosc = r.IsNull("Naleznosc") ? (decimal?)null : Convert.ToDecimal(r["Naleznosc"]),
+        odsetki = r.IsNull("Odsetki") ? (decimal?)null : Convert.ToDecimal(r["Odsetki"]),
+        dataOd = r.IsNull("DataOd") ? (DateTime?)null : Convert.ToDateTime(r["DataOd"]) }; }
 
     /// <summary>Zapisuje wiersze upomnienia z tabeli MDTUpomnieniaOdsetkiWITD zbioru (poprzednie usuwa).</summary>
     public static void Zapisz(MDTUpomnieniaWITD upom, DataTable wiersze) {

@@ -22,7 +22,7 @@ namespace Infra.Mandaty
   /// O odsetki, N nadpłata, 1/2/3 opłata komornicza od decyzji/odsetek/upomnienia).
   /// </summary>
   [Infra.Formy.InitDb]
-  public class MDTWplatySzczegolyW
+  public partial class MDTWplatySzczegolyW
   {
     public string nrDec;
     public int nrWplaty;
