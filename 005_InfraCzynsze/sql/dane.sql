@@ -43,6 +43,20 @@ insert into XNagObEw (SySlow, NzSlow, Kategoria) values ('CZL', 'Lokatorzy', 'K'
 insert into XSlKth (SySlow, SyKth, TypKth, NaSkrKth) values
     ('CZL', 'L001', 'F', 'Nowak Anna'), ('CZL', 'L002', 'F', 'Wiśniewski Piotr'), ('CZL', 'L003', 'F', 'Zając Ewa')
 on conflict do nothing;
+-- płatnik zbiorczy faktur korekt naliczeń
+insert into XSlKth (SySlow, SyKth, TypKth, NaSkrKth) values ('CZL', 'L000', 'P', 'Wspólnota Mieszkaniowa Lipowa') on conflict do nothing;
+insert into CZParGlob (SyParam, NaParam, WartoscParam) values
+    ('FAREJNIEFIRMA', 'Rejestr faktur korekt naliczeń', 'CZK'), ('FASPOSZAPFAK', 'Sposób zapłaty faktur korekt', 'P'),
+    ('CZSYSLOWKTH', 'Słownik kontrahentów płatnika zbiorczego', 'CZL'), ('CZSYKTHZBIORCZY', 'Symbol płatnika zbiorczego', 'L000')
+on conflict do nothing;
+insert into FARejFakt (RejestrFaktur, Nazwa, FormatNumeruFaktury, ZnakRozdzielenia, SposobNumeracji, RejWalut, RejKorekt, RejSprzedazy, Oper, DataCzas)
+values ('CZK', 'Czynsze - korekty naliczeń', 'NMR', '/', 'M', false, false, true, 'ADMIN', now())
+on conflict do nothing;
+-- z modułu faktur: miejsce wystawienia, sposób zapłaty, stawki VAT okresu 1 (te same wiersze, gdy już są)
+insert into FAParGlob (SyParam, NaParam, WartoscParam, LpPrezentacji, Oper, DataCzas)
+values ('MIEJSCEFAK', 'Miejsce wystawienia faktury', 'Warszawa', 4, 'ADMIN', now()) on conflict do nothing;
+insert into XSposobyZaplaty (SymbolZaplaty, Nazwa, CzyTermin) values ('P', 'Przelew', true) on conflict do nothing;
+insert into XTabVat (OkresO, PozVat, SyStawki, ProcVat) values (1, 1, '23%', 23), (1, 2, '8%', 8) on conflict do nothing;
 insert into CZLokatorzy (KodBudynku, NrDomu, NrLokalu, LpLokatora, NajemcaSySlow, NajemcaSyKth, NrUmowy, KodFormy, DataOd, Oper, DataCzas) values
     ('B01', '1', '1', 1, 'CZL', 'L001', 'U/1', 'N', '2020-01-01', 'ADMIN', now()),
     ('B01', '1', '2', 1, 'CZL', 'L002', 'U/2', 'W', '2020-01-01', 'ADMIN', now()),
