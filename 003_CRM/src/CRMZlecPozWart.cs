@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Infra;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
-using Infra.Debug;
 using Infra.Formy;
-using Infra.Komunikaty;
 using Infra.Standardy;
 
 
