@@ -101,3 +101,42 @@ create table if not exists KPKUPiCStKosz (
     DataCzas timestamp,
     primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany)
 );
+
+-- Parametry globalne kadr i płac (OkresO 0: wszystkie okresy)
+create table if not exists KPParGlob (
+    OkresO int not null,
+    SyParam varchar(30) not null,
+    primary key (OkresO, SyParam)
+);
+alter table KPParGlob add column if not exists TekstParam varchar(2000) null, add column if not exists Oper varchar(10) null,
+    add column if not exists DataCzas timestamp null;
+
+-- Zaświadczenia lekarskie e-ZLA pobrane z plików ZUS i umowy, do których je przypisano (NrAbsencji: zarejestrowana absencja)
+create table if not exists KPImportZLA (
+    Seria varchar(5) not null,
+    Numer varchar(20) not null,
+    Pesel varchar(11) not null,
+    Imie varchar(30), Nazwisko varchar(60), Ubezpieczony varchar(100), Paszport varchar(20), DataUrodz timestamp,
+    KodPoczt varchar(10), Miejscowosc varchar(60), Ulica varchar(60), NrDomu varchar(10), NrLokalu varchar(10),
+    OdDnia timestamp, DoDnia timestamp, SzpiOdDnia timestamp, SzpiDoDnia timestamp,
+    Wskazanie varchar(1), Kodch1 varchar(1), Kodch2 varchar(1), Kodch3 varchar(1), Kodch4 varchar(1), NrStatCh varchar(10),
+    Pokrew varchar(2), DataUrodzCzR timestamp, RodzIdPlatnika varchar(10), IdPlatnika varchar(20),
+    PrzychNazwa varchar(200), PrzychKodPoczt varchar(10), PrzychMiasto varchar(60), PrzychUlica varchar(60), PrzychNrDomu varchar(10), PrzychNrLokalu varchar(10),
+    NrLekarza int, ImieLekarza varchar(30), NazwiskoLekarza varchar(60), DataWystawienia timestamp,
+    OperPobiera varchar(10), DataPobrania timestamp, NrEwid int, NrBledu int, TrescBledu varchar(200),
+    primary key (Seria, Numer, Pesel)
+);
+
+create table if not exists KPImportZLAUmowy (
+    Seria varchar(5) not null,
+    Numer varchar(20) not null,
+    Pesel varchar(11) not null,
+    NrUmowy varchar(20) not null,
+    TypUmowy varchar(1),
+    PodstDodat varchar(1),
+    Zakonczona boolean,
+    DataRejestracji timestamp,
+    OperRejestruje varchar(10),
+    NrAbsencji int,
+    primary key (Seria, Numer, Pesel, NrUmowy)
+);

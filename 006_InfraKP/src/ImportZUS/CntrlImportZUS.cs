@@ -4,26 +4,19 @@ using System.Linq;
 using System.Text;
 using System.IO;
 
-using Infralib;
 
 using Infra.Typy;
 
 using Infra.Narzedzia;
-using Infra.Wydruki;
-using Infra.Bessy;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.Bezpieczenstwo;
 using Infra.NFK;
 using Infra.XInfra;
-using Infra.Wspolne;
 using Infra.KP;
 
 using CsvHelper.Configuration;
-using Infra.Wspolne.NavboxTypes;
 using System.Windows.Forms;
-using Infra.OB;
-using System.Runtime.Caching;
 using Infra.XInfra.XKP;
 
 
@@ -363,7 +356,7 @@ namespace Infra.KP.ImportZUS
                         #region Identyfikacja umowy
                         var umowa = Infra.KP.Dziedzinowa.KPKUPiC.DajDomyslnaUmowe(
                             zlarow.NrEwid, 
-                            StrukturyDanychKP.TypUmowyEnum.B, 
+                            XInfra.XKP.StrukturyDanychKP.TypUmowyEnum.UmowaOPrace, 
                             null,
                             new PrzedzialCzasu(zlarow.OdDnia, zlarow.DoDnia));
                         if (umowa != null)
@@ -383,7 +376,7 @@ namespace Infra.KP.ImportZUS
                             // nothing for the leave period.
                             umowa = Infra.KP.Dziedzinowa.KPKUPiC.DajDomyslnaUmowe(
                                 zlarow.NrEwid, 
-                                StrukturyDanychKP.TypUmowyEnum.Z, 
+                                XInfra.XKP.StrukturyDanychKP.TypUmowyEnum.UmowaZlecenie, 
                                 null,
                                 new PrzedzialCzasu(zlarow.OdDnia, zlarow.DoDnia));
                             if (umowa != null)
