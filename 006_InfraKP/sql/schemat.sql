@@ -109,7 +109,11 @@ create table if not exists KPParGlob (
     primary key (OkresO, SyParam)
 );
 alter table KPParGlob add column if not exists TekstParam varchar(2000) null, add column if not exists Oper varchar(10) null,
-    add column if not exists DataCzas timestamp null;
+    add column if not exists DataCzas timestamp null, add column if not exists TypParam varchar(1) null,
+    add column if not exists OpisParam varchar(200) null, add column if not exists SyGrupy varchar(20) null,
+    add column if not exists OpisGrupy varchar(200) null, add column if not exists OpisWartosci varchar(500) null,
+    add column if not exists WartosciDozwolone varchar(200) null, add column if not exists WartoscDomyslna varchar(200) null,
+    add column if not exists Aktywny boolean null;
 
 -- Zaświadczenia lekarskie e-ZLA pobrane z plików ZUS i umowy, do których je przypisano (NrAbsencji: zarejestrowana absencja)
 create table if not exists KPImportZLA (
