@@ -159,6 +159,12 @@ namespace Infra.Mandaty
       } }
 
     /// <summary>
+    /// Czy decyzja jest wymagalna: doręczona, niewstrzymana, bez odwołania ani sprawy w sądzie czekających na rozstrzygnięcie.
+    /// </summary>
+    public bool CzyWymagalna() {
+      return wskWstrzymaj != true && dataOtrzymania.HasValue && !(wskGITD == true && dataRozstGITD == null) && !(wskSad == true && dataRozstSad == null); }
+
+    /// <summary>
     /// Warunek dłużników dopisywany do zapytań list: 1 - krajowi, 2 - zagraniczni (Poczta 'ZAGRANICA'), inaczej bez warunku.
     /// </summary>
     private static string KlauzulaDluznicy(int dluzRodzaj) {

@@ -7,7 +7,7 @@ namespace Infra.Mandaty
   /// <summary>
   /// Wpłata do decyzji W (tabela MDTWplatyW): numer kolejny w decyzji, data, kwota, opłata komornicza, prowizja banku.
   /// </summary>
-  public class MDTWplatyW
+  public partial class MDTWplatyW
   {
     public string nrDec;
     public int? nrKol;

@@ -7,7 +7,7 @@ namespace Infra.Mandaty
   /// <summary>
   /// Wpłata do decyzji WITD (tabela MDTWplatyWITD): numer kolejny w decyzji, data, kwota, opłata komornicza, prowizja banku.
   /// </summary>
-  public class MDTWplatyWITD
+  public partial class MDTWplatyWITD
   {
     public string nrDec;
     public int? nrKol;
