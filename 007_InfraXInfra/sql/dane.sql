@@ -18,3 +18,21 @@ on conflict do nothing;
 insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, Login, PolaczenieSSL, Domyslny, Oper, DataCzas)
 select 'Biuro', 'biuro@firma.example', '127.0.0.1', 25, 'biuro', false, true, 'ADMIN', now()
 where not exists (select 1 from XNaszaPoczta);
+-- Słowniki (obiekty ewidencyjne), na których działają ograniczenia operatorów, dane firmy i zlecenia
+insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Klasa, TypSymb, DlSymbUzyt, Oper, DataCzas) values
+    ('XFC', 'Dane firmy', 'XFirmaCechy', 'F', 'Infra.XInfra.XFirmaCechy', 'A', 10, 'ADMIN', now()),
+    ('XZL', 'Słownik zleceń', 'XSZlec', 'Z', 'Infra.XInfra.XSZlec', 'A', 20, 'ADMIN', now()),
+    ('XSZ', 'Zakłady', 'XSZakl', null, null, 'A', 10, 'ADMIN', now()),
+    ('XST', 'Stanowiska kosztów', 'XStanKosz', null, null, 'A', 10, 'ADMIN', now()),
+    ('XSK', 'Komórki organizacyjne', 'XSKomorki', null, null, 'A', 10, 'ADMIN', now()),
+    ('XSS', 'Stanowiska pracy', 'XSStanPracy', null, null, 'A', 10, 'ADMIN', now()),
+    ('XSW', 'Systemy wynagradzania', 'XSSysWyn', null, null, 'A', 10, 'ADMIN', now()),
+    ('KTH', 'Kontrahenci', 'XSlKth', 'K', null, 'A', 20, 'ADMIN', now()),
+    ('OSO', 'Listy osobowe', 'XListyOsob', 'O', null, 'N', 10, 'ADMIN', now()),
+    ('SSG', 'Segmenty struktury organizacyjnej', 'XSlowSO', 'S', 'Infra.XInfra.XSlowSO', 'A', 10, 'ADMIN', now()),
+    ('XKP', 'Kartoteka osobowa', 'XKOP', null, null, 'N', 10, 'ADMIN', now())
+on conflict do nothing;
+-- Drugi operator (hasło: operator), dla którego definiuje się ograniczenia
+insert into XUzytkownicy (Login, Opis, Haslo, Aktywny)
+values ('OPERATOR', 'Operator księgowy', encode(sha256(convert_to('OPERATOR:operator', 'UTF8')), 'hex'), true)
+on conflict do nothing;

@@ -116,3 +116,47 @@ create table if not exists XNaszaPoczta (
     DataCzas timestamp,
     primary key (IdPoczty)
 );
+
+-- Nagłówki obiektów ewidencyjnych (słowników): tabela i klasa dziedzinowa, kategoria, symbol
+create table if not exists XNagObEw (
+    SySlow varchar(10) not null,
+    NzSlow varchar(100),
+    Tabela varchar(50),
+    Kategoria char(1),
+    Klasa varchar(100),
+    TypSymb char(1),
+    DlSymbUzyt int,
+    Obraz varchar(30),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SySlow)
+);
+
+-- Nazwy słowników w innych językach
+create table if not exists XNagObEwJez (
+    SyJezyka varchar(3) not null,
+    SySlow varchar(10) not null,
+    NzSlowJez varchar(100),
+    primary key (SyJezyka, SySlow)
+);
+
+-- Ograniczenia operatorów do obszarów danych: reguły (kod, zakres albo maska) dla działania, w kolejności priorytetu
+create table if not exists XSlowOperator (
+    Tabela varchar(50) not null,
+    SySlow varchar(10) not null,
+    Operator varchar(10) not null,
+    Dzialanie varchar(20) not null,
+    Lp int not null,
+    OkresO int,
+    Priorytet int,
+    Kod32 varchar(32) not null,
+    ZakresOd32 varchar(32) not null,
+    ZakresDo32 varchar(32) not null,
+    KodToMaska boolean not null,
+    Dozwolone boolean not null,
+    DataOd timestamp,
+    DataDo timestamp,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Tabela, SySlow, Operator, Dzialanie, Lp)
+);

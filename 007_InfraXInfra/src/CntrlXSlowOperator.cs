@@ -7,7 +7,6 @@ using Infra.Formy;
 using Infra.Standardy;
 using Infra.XInfra.Refleksja;
 using Infra.Bezpieczenstwo;
-using Infra.Dane;
 using Infra.XInfra.XKP;
 using Infra.Konwersje;
 
