@@ -18,6 +18,8 @@ namespace ObInfDOK
         public static bool PozwolNaWyjscieBezZapamietania = true;
         public static bool TylkoOdczyt;
         public static string ZapamietajDokumentJako = "";
+        /// <summary>Liczba egzemplarzy i drukarka wydruku bez edycji</summary>
+        public static UstawieniaDrukowaniaWorda UstawieniaDrukowania = new UstawieniaDrukowaniaWorda();
 
         readonly string wzorzec;
         readonly Dictionary<string, string> znaczniki = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -59,6 +61,20 @@ namespace ObInfDOK
 
         /// <summary>Plik z dokumentem do zapamiętania (po zamknięciu okna)</summary>
         public string NazwaDokumentyDoZapisuNaDysk { get; private set; } = "";
+
+        /// <summary>
+        /// Wydruk bez pokazania dokumentu: wypełniony dokument, tyle razy, ile egzemplarzy, trafia do pliku
+        /// wydruku modułu (w miejsce drukarki); zwraca jego ścieżkę.
+        /// </summary>
+        public string DrukujBezEdycji()
+        {
+            int ile = UstawieniaDrukowania == null || UstawieniaDrukowania.NumCopies < 1 ? 1 : UstawieniaDrukowania.NumCopies;
+            string drukarka = UstawieniaDrukowania == null || string.IsNullOrEmpty(UstawieniaDrukowania.Printer) ? "domyslna" : UstawieniaDrukowania.Printer;
+            var sb = new StringBuilder();
+            for (int i = 0; i < ile; i++)
+                sb.Append(i > 0 ? "\f" : "").Append(Tresc);
+            return Pliki.Zapisz("wydruk_" + drukarka, sb.ToString());
+        }
 
         protected override void OnLoad(EventArgs e)
         {

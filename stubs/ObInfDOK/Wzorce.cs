@@ -12,6 +12,9 @@ namespace ObInfDOK
         static string kategoria = "";
         static string typ = "";
 
+        /// <summary>Bez prawa do edycji wzorców: okno wyboru wzorca pozwala tylko wybrać</summary>
+        public static bool BezPrawaDoEdycji;
+
         public static void SetKategoria(string kat) { kategoria = kat ?? ""; }
         public static void SetTyp(string t) { typ = t ?? ""; }
 
