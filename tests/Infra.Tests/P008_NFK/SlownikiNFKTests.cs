@@ -112,5 +112,65 @@ namespace Infra.Tests.P008
             Assert.Equal(przed + 1, po);
             Assert.Equal(0, Ile("select count(*) from FKEtykietyGrupy where GrupaEtykiet='TEST'"));
         }
+
+        [Fact]
+        public void RodzajeTransakcjiRozrachunkowych()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Rodzaje transakcji rozrachunkowych", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "SyRozrachTran", "TT");
+                Klik(f, "btnZmien");
+                Wskaz(f, "SyRozrachTran", "TT");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").Text = "TT";
+                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtNazwa").Text = "Nota testowa";
+                Okna.K<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 0;
+                Okna.K<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "14";
+                Klik(dm, "btnOK");
+            }, dm =>
+            {
+                Assert.True(Okna.K<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").ReadOnly);
+                Okna.K<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 2;
+                Okna.K<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "30";
+                Klik(dm, "btnOK");
+                Assert.Equal(1, Ile("select count(*) from FKRozrachTran where SyRozrachTran='TT' and RozrachTran='R' and RozrachZaplata and DniDoZaplaty=30"));
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKRozrachTran where SyRozrachTran='TT'"));
+        }
+
+        [Fact]
+        public void WykazProjektowTPK()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Wykaz projektów TPK", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "NzProjektu", "Projekt testowy");
+                Klik(f, "btnZmien");
+                Wskaz(f, "NzProjektu", "Projekt zmieniony");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt testowy";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt zmieniony";
+                Klik(dm, "btnOk");
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKWykazProjektyTPK where NzProjektu in ('Projekt testowy', 'Projekt zmieniony')"));
+        }
     }
 }
