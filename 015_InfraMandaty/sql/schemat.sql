@@ -576,3 +576,22 @@ create or replace function dbo.MDTDecZaplaconoNaDzienWITD(nr varchar, dzien time
 -- Zapłacono: every payment to the decision so far.
 create or replace function dbo.MDTDecZaplaconoWITD(nr varchar) returns numeric
   language sql stable as $$ select dbo.MDTDecZaplaconoNaDzienWITD(nr, 'infinity'::timestamp) $$;
+
+-- Dane dodatkowe dłużnika (nazwa - wartość) i kolejne tytuły wykonawcze decyzji WITD.
+create table if not exists MDTDaneDodatkowe (
+    Dluznik int not null,
+    Lp int not null,
+    Nazwa varchar(100) null,
+    Wartosc varchar(500) null,
+    primary key (Dluznik, Lp)
+);
+
+create table if not exists MDTKolejneTytulyWITD (
+    NrDec varchar(30) not null,
+    Lp int not null,
+    NrTyt varchar(40) null,
+    DataTytul timestamp null,
+    KwotaTytul numeric(10,2) null,
+    Uwagi varchar(500) null,
+    primary key (NrDec, Lp)
+);
