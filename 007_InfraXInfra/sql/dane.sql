@@ -36,3 +36,13 @@ on conflict do nothing;
 insert into XUzytkownicy (Login, Opis, Haslo, Aktywny)
 values ('OPERATOR', 'Operator księgowy', encode(sha256(convert_to('OPERATOR:operator', 'UTF8')), 'hex'), true)
 on conflict do nothing;
+-- Jedna firma: aktywny podmiot słownika XFC w każdym okresie
+insert into XFirmaCechy (OkresO, SySlow, SyPodm, Aktywny, NaSkrFirmy, NaFirmy1, NIP, REGON, SyFormyPraw, OpisFirmy2, Ulica, NrDomu, KodPoczt, IdMiejscowosc, Oper, DataCzas)
+select o.OkresO, 'XFC', '01', true, 'Firma Sp. z o.o.', 'Firma Spółka z ograniczoną odpowiedzialnością', '5261040828', '012345678', 'SPZOO', '1471',
+       'Prosta', '1', '00-001', 1, 'ADMIN', now()
+from XOkresy o
+on conflict do nothing;
+insert into XFirmaCechyKoresp (OkresO, SySlow, SyPodm, NrKol, Domyslny, NaAdresata, Ulica, NrDomu, KodPoczt, Miejscowosc, Oper, DataCzas)
+select o.OkresO, 'XFC', '01', 1, true, 'Firma Sp. z o.o.', 'Prosta', '1', '00-001', 'Warszawa', 'ADMIN', now()
+from XOkresy o
+on conflict do nothing;

@@ -160,3 +160,65 @@ create table if not exists XSlowOperator (
     DataCzas timestamp,
     primary key (Tabela, SySlow, Operator, Dzialanie, Lp)
 );
+
+-- Dane firmy (podmiotu) w okresie; jeden podmiot słownika jest aktywny
+create table if not exists XFirmaCechy (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    SyPodm varchar(10) not null,
+    Aktywny boolean not null,
+    NaSkrFirmy varchar(50),
+    NaFirmy1 varchar(100),
+    NaFirmy2 varchar(100),
+    NaFirmy3 varchar(100),
+    NaFirmy4 varchar(100),
+    NIP varchar(20),
+    NIPUE varchar(20),
+    REGON varchar(14),
+    REGON2 varchar(14),
+    REGON3 varchar(14),
+    PESEL varchar(11),
+    SyFormyPraw varchar(10),
+    DataRozpDzial timestamp,
+    OpisFirmy1 varchar(100),
+    OpisFirmy2 varchar(100),
+    Ulica varchar(60),
+    NrDomu varchar(10),
+    NrLokalu varchar(10),
+    KodPoczt varchar(10),
+    IdMiejscowosc int,
+    IdPocztaMiejsc int,
+    DokRejestr varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyPodm)
+);
+
+-- Adresy korespondencyjne firmy; jeden z nich domyślny
+create table if not exists XFirmaCechyKoresp (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    SyPodm varchar(10) not null,
+    NrKol int not null,
+    Domyslny boolean not null,
+    NaAdresata varchar(100),
+    Ulica varchar(60),
+    NrDomu varchar(10),
+    NrLokalu varchar(10),
+    KodPoczt varchar(10),
+    Miejscowosc varchar(60),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyPodm, NrKol)
+);
+
+-- Logo firmy
+create table if not exists XFirmaCechyLogo (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    SyPodm varchar(10) not null,
+    Logo bytea,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyPodm)
+);
