@@ -20,7 +20,7 @@ baza_psql() { psql -v ON_ERROR_STOP=1 -q -h 127.0.0.1 -U infra -d "$BAZA" "$@"; 
 baza_psql -f stubs/SqlServer/tsql.sql
 if [ "${1:-}" = "--pusta" ]; then echo "baza $BAZA gotowa (pusta)"; exit 0; fi
 for f in Infra/sql/*.sql stubs/*/sql/*.sql 0*/sql/*.sql; do
-  case "$(basename "$f")" in dane*) ;; *) baza_psql -f "$f" ;; esac
+  case "$(basename "$f")" in dane*|instalacyjne*) ;; *) baza_psql -f "$f" ;; esac
 done
 for f in Infra/sql/dane*.sql 0*/sql/dane*.sql; do
   [ -e "$f" ] && baza_psql -f "$f"

@@ -35,7 +35,7 @@ namespace Infra.Narzedzia
             {
                 trans = baza.OtworzTransakcje();
                 baza.PolBezW("create table if not exists XWersjaBazy (L1 int not null, L2 int not null, L3 int not null, DataCzas timestamp null)");
-                foreach (string skrypt in Skrypty.Nazwy(@"/sql/(?!dane)[^/]*\.sql$"))
+                foreach (string skrypt in Skrypty.Nazwy(@"/sql/(?!dane|instalacyjne)[^/]*\.sql$"))
                     Skrypty.Wykonaj(skrypt, baza);
                 baza.PolBezW("delete from XWersjaBazy");
                 baza.PolBezW("insert into XWersjaBazy (L1, L2, L3, DataCzas) values (@0, @1, @2, getdate())",
