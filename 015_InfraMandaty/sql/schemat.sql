@@ -60,6 +60,8 @@ alter table XParGlob add column if not exists TekstParam varchar(2000) null, add
     add column if not exists DataCzas timestamp null;
 
 create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
+alter table XSlMiast add column if not exists LpGmina int null, add column if not exists KodPoczt varchar(10) null,
+    add column if not exists Oper varchar(10) null, add column if not exists DataCzas timestamp null;
 
 create table if not exists XSlOdsetek (RodzajStawek char(1) not null, DataOd timestamp not null, primary key (RodzajStawek, DataOd));
 alter table XSlOdsetek add column if not exists Stawka numeric(10,2) null;

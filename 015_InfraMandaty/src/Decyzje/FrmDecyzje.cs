@@ -13,7 +13,6 @@ using C1.Win.C1FlexGrid;
 using System.Data;
 using C1.Win.C1Report;
 using C1.C1Preview;
-using Infra.Formy.Wydruk;
 
 namespace Infra.Mandaty.Decyzje
     {

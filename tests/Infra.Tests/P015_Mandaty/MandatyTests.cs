@@ -121,6 +121,7 @@ namespace Infra.Tests.P015
         {
             int przed = 0, po = 0, poUsunieciu = 0;
             string dokument = null;
+            MDTUpomnieniaOdsetkiWITD odsetki = null;
             Srodowisko.Upr.DajDostepBd().PolBezW("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('MDT', 'UPOM', 'UPWITD', 'Upomnienie WITD', 'Upomnienie <<NRUPOM>>, koszt <<KOSZTUP>>')");
             Srodowisko.Uruchom("Słownik upomnień WITD", f =>
             {
@@ -128,6 +129,7 @@ namespace Infra.Tests.P015
                 przed = grid.Rows.Count;
                 Okna.K<Button>(f, "btnDopisz").PerformClick();
                 po = grid.Rows.Count;
+                odsetki = MDTUpomnieniaOdsetkiWITD.DajObiektOdsetki("WITD/1/2026", "UWITD/T/1");
                 Okna.K<Button>(f, "btnZmien").PerformClick();
                 grid.CurrentRow.Cells["Druk"].Value = true;
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
@@ -151,6 +153,9 @@ namespace Infra.Tests.P015
                 Okna.K<Button>(druk, "btnBezZapamietania").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
+            // 1000 zł due on 26.01.2026, reminder of 02.03.2026: 35 days at 10.25% = 9.83 (above the 8.70 threshold)
+            Assert.Equal(1000m, odsetki.naleznosc);
+            Assert.Equal(9.83m, odsetki.odsetki);
             Assert.Equal("Upomnienie UWITD/T/1, koszt 12.00".Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), dokument);
             Assert.Equal(przed, poUsunieciu);
             Assert.Null(MDTUpomnieniaWITD.DajObiekt("UWITD/T/1"));
