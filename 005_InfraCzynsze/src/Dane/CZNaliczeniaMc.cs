@@ -196,6 +196,14 @@ namespace Infra.Czynsze
                 "NaliczeniaMc", ds, CZPola.Par(rok, mc));
         }
 
+        /// <summary>Dokumenty korekt naliczeń miesiąca (numer, data, rejestr, liczba pozycji, sumy) w tabeli Korekty zbioru</summary>
+        public static DataSet DajKorektyMiesiaca(int rok, int mc, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select NrDowodu, DataWystawienia, SyRejestru, count(*) as Pozycje, sum(WartoscNetto) as WartoscNetto, sum(WartoscBrutto) as WartoscBrutto"
+                + " from CZNaliczeniaMc where Rok=@0 and Mc=@1 and RodzajDokumentu='K' group by NrDowodu, DataWystawienia, SyRejestru order by DataWystawienia, NrDowodu",
+                "Korekty", ds, CZPola.Par(rok, mc));
+        }
+
         static decimal Grosze(decimal kwota) { return Math.Round(kwota, 2, MidpointRounding.AwayFromZero); }
     }
 }

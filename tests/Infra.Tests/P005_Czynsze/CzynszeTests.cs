@@ -251,5 +251,15 @@ namespace Infra.Tests.P005
                 Assert.Equal("Grupa składników: Media Miejscowość: Wszystkie, Ulica: Wszystkie, Budynek: Wszystkie, Okres od(mc/rok): 1/" + rok + ", Okres do(mc/rok): 1/" + rok, warunki);
             }));
         }
+
+        [Fact]
+        public void WydrukZmianLokaliPokazujeZmienioneLokale()
+        {
+            Srodowisko.Upr.DajDostepBd().PolBezW("insert into CZLokaleZmiany (KodBudynku, NrDomu, NrLokalu, DataZmiany, OpisZmiany) values ('B02', '5', '1', @0, 'Zmiana liczby osób')",
+                DateTime.Today, System.Data.DbType.DateTime, 8);
+            Okna.Obsluz(() => { new FrmCZLokaleWydrukZmiany(Srodowisko.Upr, new CntrlCZLokale(Srodowisko.Upr, null), null).PokazWydruk(null); return 0; },
+                w => Klik(w, "btnOK"),
+                Wydruk((g, warunki) => Assert.Equal("B02", g.Rows.Cast<DataGridViewRow>().Single().Cells["KodBudynku"].Value)));
+        }
     }
 }
