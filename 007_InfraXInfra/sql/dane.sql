@@ -46,3 +46,8 @@ insert into XFirmaCechyKoresp (OkresO, SySlow, SyPodm, NrKol, Domyslny, NaAdresa
 select o.OkresO, 'XFC', '01', 1, true, 'Firma Sp. z o.o.', 'Prosta', '1', '00-001', 'Warszawa', 'ADMIN', now()
 from XOkresy o
 on conflict do nothing;
+-- Słownik pomocniczy modułu fakturowania
+insert into XSlowPom (Modul, Kod, Nazwa, Oper, DataCzas) values ('FAKT', 'JM', 'Jednostki miary', 'ADMIN', now()) on conflict do nothing;
+insert into XSlowPomPozycje (Modul, KodSlownika, Kod, Nazwa, Oper, DataCzas) values
+    ('FAKT', 'JM', 'szt', 'sztuka', 'ADMIN', now()), ('FAKT', 'JM', 'kg', 'kilogram', 'ADMIN', now())
+on conflict do nothing;

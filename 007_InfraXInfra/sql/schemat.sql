@@ -222,3 +222,24 @@ create table if not exists XFirmaCechyLogo (
     DataCzas timestamp,
     primary key (OkresO, SySlow, SyPodm)
 );
+
+-- Słowniki pomocnicze modułów
+create table if not exists XSlowPom (
+    Modul varchar(10) not null,
+    Kod varchar(10) not null,
+    Nazwa varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Modul, Kod)
+);
+
+-- Pozycje słowników pomocniczych
+create table if not exists XSlowPomPozycje (
+    Modul varchar(10) not null,
+    KodSlownika varchar(10) not null,
+    Kod varchar(20) not null,
+    Nazwa varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Modul, KodSlownika, Kod)
+);

@@ -3,7 +3,6 @@ using Infra.Bezpieczenstwo;
 using System.Windows.Forms;
 using Infra.Narzedzia;
 using Infra.Formy;
-using Infra.Raporty;
 
 namespace Infra.XInfra
 {

@@ -117,5 +117,47 @@ namespace Infra.Tests.P007_XInfra
             d => { Wpisz(d, "serwerSMTP", "smtp.firma.example"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
+
+        [Fact]
+        public void Slowniki_pomocnicze_FAKT()
+        {
+            Srodowisko.Uruchom("FAKT: Wykaz słowników pomocniczych", f =>
+            {
+                Assert.Equal("Jednostki miary", Tabela(f).Rows[0]["Nazwa"]);
+                Klik(f, "btnDodaj");
+                Wiersz(f, "Kod", "SP");
+                Klik(f, "btnZmien");
+                Assert.Equal("Sposoby płatności", Str("select Nazwa from XSlowPom where Modul = 'FAKT' and Kod = 'SP'"));
+                Wiersz(f, "Kod", "SP");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSlowPom where Kod = 'SP'"));
+                f.Close();
+            },
+            d => { Wpisz(d, "kod", "SP"); Wpisz(d, "nazwa", "Sposoby"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "nazwa", "Sposoby płatności"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Pozycje_slownikow_pomocniczych_FAKT()
+        {
+            Srodowisko.Uruchom("FAKT: Pozycje słowników pomocniczych", f =>
+            {
+                Assert.Equal("JM", Okna.K<ComboBox>(f, "cbSlownik").SelectedValue);
+                Assert.Equal(2, Okna.K<DataGridView>(f, "grid").Rows.Count);
+                Klik(f, "btnDodaj");
+                Assert.Equal("metr", Str("select Nazwa from XSlowPomPozycje where Modul = 'FAKT' and KodSlownika = 'JM' and Kod = 'm'"));
+                Wiersz(f, "Kod", "m");
+                Klik(f, "btnZmien");
+                Assert.Equal("metr bieżący", Str("select Nazwa from XSlowPomPozycje where Kod = 'm'"));
+                Wiersz(f, "Kod", "m");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSlowPomPozycje where Kod = 'm'"));
+                f.Close();
+            },
+            d => { Wpisz(d, "kod", "m"); Wpisz(d, "nazwa", "metr"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "nazwa", "metr bieżący"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
     }
 }
