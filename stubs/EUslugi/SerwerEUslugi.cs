@@ -7,6 +7,7 @@
 //   POST wnioski-urlopowe/{id}/odrzucony   -> the request was refused, body: the reason (Status "B"); the portal
 //                                              e-mails the employee: kept here in poczta.xml
 //   POST wnioski-urlopowe/{id}/decyzja     -> body "T" accepted (Status "A") or "N" refused (Status "O")
+//   POST poczta/{nrEwid}?temat=…           -> the portal e-mails the employee the body (kept in poczta.xml)
 using System;
 using System.IO;
 using System.Linq;
@@ -74,6 +75,12 @@ namespace Stubs.EUslugi
 				tresc = r.ReadToEnd();
 			lock (blokada)
 			{
+				if (czesci[0] == "poczta" && czesci.Length == 2 && k.Request.HttpMethod == "POST")
+				{
+					Poczta(czesci[1], k.Request.QueryString["temat"] ?? "", tresc);
+					Wyslij(k, 200, "OK");
+					return;
+				}
 				if (czesci[0] != "wnioski-urlopowe") { Wyslij(k, 404, "Nieznany adres"); return; }
 				XDocument d = Wnioski();
 				if (czesci.Length == 1 && k.Request.HttpMethod == "GET")
