@@ -24,10 +24,6 @@ on conflict do nothing;
 insert into MDTDecyzjeWITD (NrDec, NrPorz, Dluznik, DataWystawienia, DataOtrzymania, TerminPlatnosci, KwotaDecyzji, NrKonta, WskOdsetki, Oper, DataCzas)
 values ('WITD/1/2026', '1', 1, '2026-01-05', '2026-01-12', '2026-01-26', 1000, '11 2222 3333 4444 5555 6666 7777', true, 'ADMIN', now())
 on conflict do nothing;
--- The creditor (the company) as reminders print it.
-insert into XFirmaCechy (OkresO, SyCechy, Nazwa, Ulica, NrDomu, NrLokalu, KodPoczt, IdMiejscowosc, Aktywna)
-select 1, 'XFC', 'Inspektorat', 'Długa', '5', '', '00-002', 1, true
-where not exists (select 1 from XFirmaCechy where OkresO = 1 and SyCechy = 'XFC');
 -- Reminder parameters (W: no suffix, WITD: suffix _), as their printouts read them.
 insert into MDTParGlob (SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstParam, Status, Aktywna, Oper, DataCzas)
 select k || case i when 2 then '_' else '' end, 'T', n, '200Upom', 'Upomnienie', t, '', true, 'ADMIN', now()

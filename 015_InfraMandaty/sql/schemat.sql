@@ -66,11 +66,6 @@ alter table XSlMiast add column if not exists LpGmina int null, add column if no
 create table if not exists XSlOdsetek (RodzajStawek char(1) not null, DataOd timestamp not null, primary key (RodzajStawek, DataOd));
 alter table XSlOdsetek add column if not exists Stawka numeric(10,2) null;
 
-create table if not exists XFirmaCechy (OkresO int not null, SyCechy varchar(10) not null);
-alter table XFirmaCechy add column if not exists Nazwa varchar(200) null, add column if not exists Ulica varchar(100) null,
-    add column if not exists NrDomu varchar(10) null, add column if not exists NrLokalu varchar(10) null,
-    add column if not exists KodPoczt varchar(10) null, add column if not exists IdMiejscowosc int null,
-    add column if not exists Aktywna boolean null;
 
 -- Decyzje: fines' decisions and what follows them (appeal to GITD, court, instalments, enforcement title).
 create table if not exists MDTDecyzje (
