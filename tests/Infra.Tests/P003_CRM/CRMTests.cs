@@ -18,6 +18,7 @@ namespace Infra.Tests.P003
 
         static string Str(string sql, params object[] p) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql, p);
         static InfraForm5Buttons Przyciski(Form f) => Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1");
+        static void Ostrzezenie(Form f) { Assert.Equal("Uwaga", f.Text); Okna.Odpowiedz(DialogResult.OK)(f); }
 
         [Fact]
         public void GrupyKolorowDopisujeZmieniaKoloryIUsuwa()
@@ -157,6 +158,40 @@ namespace Infra.Tests.P003
             Assert.Contains("KOLOR", kody);
             Assert.True(new FileInfo(plik).Length > 0);
             Assert.Equal(2, slowniki);
+        }
+
+        [Fact]
+        public void GrupaKolorowOIstniejacymKodzieNieJestDopisywana()
+        {
+            new CRMGrupyKolorow("TDUP", "Pierwsza", null, null).Dopisz();
+            Srodowisko.Uruchom("CRM: Słownik grup kolorów", f =>
+            {
+                Przyciski(f).BtnDopisz.PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtKod").Text = "TDUP";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.K<Button>(dm, "btnAnuluj").PerformClick();
+            }, Ostrzezenie);
+            Assert.Equal("Pierwsza", CRMGrupyKolorow.DajObiekt("TDUP").nazwa);
+        }
+
+        [Fact]
+        public void ParametrZNieliczbowaPrecyzjaNieJestZapisywany()
+        {
+            Srodowisko.Uruchom("CRM: Parametry produktów", f =>
+            {
+                Przyciski(f).BtnDopisz.PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtKod").Text = "ZLY";
+                Okna.K<TextBox>(dm, "txtPrecyzja").Text = "dwa";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.K<Button>(dm, "btnAnuluj").PerformClick();
+            }, Ostrzezenie);
+            Assert.False(CRMProduktyPar.CzyIstnieje("ROLETY", "R1", "ZLY"));
         }
     }
 }
