@@ -52,6 +52,12 @@ namespace Infra.XInfra
             return ds;
         }
 
+        /// <summary>Nagłówki słowników kategorii w tabeli XNagObEw zbioru (tylko ta tabela), po symbolu</summary>
+        public static DataSet DajWszystkoSingleTableKategoria(DataSet ds, char kategoria)
+        {
+            return DajWszystko(ds, kategoria);
+        }
+
         /// <summary>Pierwszy (wg symbolu) nagłówek słownika kategorii albo null</summary>
         public static XNagObEw DajPierwszyDlaKategorii(char kategoria)
         {
