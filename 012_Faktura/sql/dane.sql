@@ -1,4 +1,4 @@
--- Faktura (012): rejestry, parametry modułu, dane firmy (miasto 1 i urząd 1471 z danych 007), stawki VAT okresu 1, kontrahenci i trzy dokumenty
+-- Faktura (012): rejestry, parametry modułu (dane firmy, miasto 1 i urząd 1471 z danych 007), stawki VAT okresu 1, kontrahenci i trzy dokumenty
 -- sprzedaży ze stycznia bieżącego roku (dwie faktury i korekta), dla pliku JPK_FA i integracji MDF
 insert into FARejFakt (RejestrFaktur, Nazwa, FormatNumeruFaktury, ZnakRozdzielenia, SposobNumeracji, RejWalut, RejKorekt, RejSprzedazy, Oper, DataCzas) values
     ('SADM', 'Sprzedaż - administracja', 'NMR', '/', 'M', false, false, true, 'ADMIN', now()),
@@ -15,15 +15,6 @@ on conflict do nothing;
 
 insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (2, 'Piaseczno', 'PL', 146501, '05-500', 'ADMIN', now())
 on conflict do nothing;
-insert into XFirmaCechy (OkresO, SyCechy, Nazwa, Ulica, NrDomu, NrLokalu, KodPoczt, IdMiejscowosc, Aktywna,
-    NaSkrFirmy, NaFirmy1, NaFirmy2, NaFirmy3, NaFirmy4, NIP, OpisFirmy2)
-select 1, 'XFC', 'Wodociągi Miejskie Sp. z o.o.', 'Polna', '5', '', '00-950', 1, true,
-    'Wodociągi', 'Wodociągi Miejskie', 'Sp. z o.o.', '', '', '123-456-32-18', '1471'
-where not exists (select 1 from XFirmaCechy where OkresO = 1 and SyCechy = 'XFC');
-update XFirmaCechy set NaSkrFirmy = coalesce(NaSkrFirmy, 'Wodociągi'), NaFirmy1 = coalesce(NaFirmy1, 'Wodociągi Miejskie'),
-    NaFirmy2 = coalesce(NaFirmy2, 'Sp. z o.o.'), NIP = coalesce(NIP, '123-456-32-18'), OpisFirmy2 = coalesce(OpisFirmy2, '1471'),
-    IdMiejscowosc = coalesce(IdMiejscowosc, 1)
-where OkresO = 1 and SyCechy = 'XFC';
 insert into XTabVat (OkresO, PozVat, SyStawki, ProcVat) values
     (1, 1, '23%', 23), (1, 2, '8%', 8), (1, 3, '5%', 5), (1, 4, '4%', 4), (1, 5, '0%', 0), (1, 6, 'ZW', -1), (1, 7, 'NO-S', -2)
 on conflict do nothing;

@@ -260,15 +260,6 @@ create table if not exists FAPodstZwVAT (
 create table if not exists XTabVat (OkresO int not null, PozVat int not null, primary key (OkresO, PozVat));
 alter table XTabVat add column if not exists SyStawki varchar(10) null, add column if not exists ProcVat double precision null;
 
-create table if not exists XFirmaCechy (OkresO int not null, SyCechy varchar(10) not null, Nazwa varchar(200) null,
-    Ulica varchar(100) null, NrDomu varchar(10) null, NrLokalu varchar(10) null, KodPoczt varchar(10) null,
-    IdMiejscowosc int null, Aktywna boolean null);
-alter table XFirmaCechy add column if not exists NaSkrFirmy varchar(50) null, add column if not exists NaFirmy1 varchar(100) null,
-    add column if not exists NaFirmy2 varchar(100) null, add column if not exists NaFirmy3 varchar(100) null,
-    add column if not exists NaFirmy4 varchar(100) null, add column if not exists NIP varchar(20) null,
-    add column if not exists OpisFirmy2 varchar(100) null;
-
-
 create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, TekstParam varchar(2000) null,
     Oper varchar(10) null, DataCzas timestamp null, primary key (OkresO, SyParam));
 alter table XParGlob add column if not exists Aktywna boolean null;

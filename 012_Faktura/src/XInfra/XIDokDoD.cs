@@ -10,11 +10,12 @@ namespace Infra.XInfra
     /// <summary>
     /// Dokument przekazany do księgowania (tabela XIDokDoD): nagłówek z kwotami według stawek VAT, klucz: rok,
     /// rodzaj dokumentów ('S' sprzedaż), numer systemu i numer dokumentu; jego pozycje są w XIPozDoD.
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XIDokDoD
+    internal class XIDokDoD
     {
         static DostepBd baza;
         static Uprawnienia upr;
@@ -148,11 +149,12 @@ namespace Infra.XInfra
 
     /// <summary>
     /// Pozycja dokumentu przekazanego do księgowania (tabela XIPozDoD): klucz dokumentu i lpPozDok.
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XIPozDoD
+    internal class XIPozDoD
     {
         static DostepBd baza;
         static Uprawnienia upr;

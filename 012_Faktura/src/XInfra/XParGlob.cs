@@ -9,11 +9,12 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Parametr globalny okresu (tabela XParGlob); okres -1: parametr wszystkich okresów
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XParGlob
+    internal class XParGlob
     {
         static DostepBd baza;
         static Uprawnienia upr;

@@ -9,11 +9,12 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Kontrahent (tabela XSlKth), klucz: słownik (grupa kontrahentów) i symbol kontrahenta.
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XSlKth
+    internal class XSlKth
     {
         static DostepBd baza;
         static Uprawnienia upr;
@@ -75,10 +76,11 @@ namespace Infra.XInfra
 
     /// <summary>
     /// Nagłówek słownika obiektów ewidencji (tabela XNagObEw), np. grupy kontrahentów (kategoria 'K').
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
-    public class XNagObEw
+    internal class XNagObEw
     {
         static DostepBd baza;
 

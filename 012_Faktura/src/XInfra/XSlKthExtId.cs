@@ -9,11 +9,12 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Powiązanie kontrahenta z jego identyfikatorem w systemie zewnętrznym (tabela XSlKthExtId)
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XSlKthExtId
+    internal class XSlKthExtId
     {
         static DostepBd baza;
         static Uprawnienia upr;

@@ -9,11 +9,12 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Kontrahent spoza kartoteki (tabela XSlKthObcy), klucz: symbol słownika (rdAnalityk) i klucz analityki.
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XSlKthObcy
+    internal class XSlKthObcy
     {
         static DostepBd baza;
         static Uprawnienia upr;

@@ -9,11 +9,12 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Stawka VAT okresu (tabela XTabVat): pozycja w tabeli stawek, symbol ("23%", "ZW", "NO-S") i procent
-    /// Napisana tu dla 012 (Faktura); jej miejsce jest w Infra.XInfra, gdy ta część będzie ją mieć.
+    /// Napisana tu dla 012 (Faktura), wewnętrzna, by nie zasłaniać innym częściom klasy Infra.XInfra o tej nazwie; jej miejsce
+    /// jest w Infra.XInfra, gdy ta część będzie ją mieć.
     /// </summary>
     [InitDb]
     [InitUpr]
-    public class XTabVat
+    internal class XTabVat
     {
         static DostepBd baza;
         static Uprawnienia upr;

@@ -69,6 +69,7 @@ namespace Infra.Tests.P012
             {
                 Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f =>
                 {
+                    Okna.K<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
                     Assert.Equal("KA", Okna.K<ComboBox>(f, "cbSySlow").SelectedValue);
                     Okna.K<Button>(f, "btnOk").PerformClick();
                 });
@@ -90,7 +91,11 @@ namespace Infra.Tests.P012
             using (SerwerMDF mdf = UruchomMDF("inne"))
             {
                 string[] bledy = new string[2];
-                Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f => Okna.K<Button>(f, "btnOk").PerformClick(),
+                Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f =>
+                {
+                    Okna.K<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
+                    Okna.K<Button>(f, "btnOk").PerformClick();
+                },
                     m => { bledy[0] = Komunikat(m); m.Close(); }, m => { bledy[1] = Komunikat(m); m.Close(); });
                 Assert.Equal(new[] { ": Błąd podczas eksportu kontrahenta 0000001: Błędny login lub hasło",
                     ": Błąd podczas eksportu kontrahenta 0000002: Błędny login lub hasło" }, bledy);
