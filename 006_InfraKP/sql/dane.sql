@@ -10,3 +10,6 @@ on conflict do nothing;
 insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl)
 values ('A', 'UW', 'Urlop wypoczynkowy', 'W'), ('A', 'UZ', 'Urlop na żądanie', 'W'), ('A', 'ZC', 'Zwolnienie chorobowe', 'C')
 on conflict do nothing;
+insert into KPSlUmowy (TypUmowy, Kod, Nazwa, LimitIlosc)
+values ('1', '01', 'Umowa na czas nieokreślony', 0), ('1', '02', 'Umowa na czas określony', 3)
+on conflict do nothing;

@@ -68,20 +68,20 @@ create table if not exists KPKHP (
     TypUmowy varchar(1) not null,
     NrUmowy varchar(20) not null,
     DataZmiany timestamp not null,
-    TypZmiany varchar(1),
+    TypZmiany varchar(1) not null default '',
     DataUmowy timestamp,
-    KodUmowy varchar(10),
-    Zaklad varchar(10),
-    Komorka varchar(10),
-    StanowPr varchar(10),
-    SysWynagr varchar(10),
-    MiejsceWypl varchar(10),
-    MiejscePracy varchar(10),
-    Kalendarz int,
-    Etat varchar(10),
+    KodUmowy varchar(10) not null default '',
+    Zaklad varchar(10) not null default '',
+    Komorka varchar(10) not null default '',
+    StanowPr varchar(10) not null default '',
+    SysWynagr varchar(10) not null default '',
+    MiejsceWypl varchar(10) not null default '',
+    MiejscePracy varchar(10) not null default '',
+    Kalendarz int not null default 0,
+    Etat varchar(10) not null default '',
     DataWazn timestamp,
-    NzSysWynagr varchar(40),
-    NzMiejsceWypl varchar(40),
+    NzSysWynagr varchar(40) not null default '',
+    NzMiejsceWypl varchar(40) not null default '',
     Oper varchar(10),
     DataCzas timestamp,
     primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany)
@@ -144,3 +144,42 @@ create table if not exists KPImportZLAUmowy (
     NrAbsencji int,
     primary key (Seria, Numer, Pesel, NrUmowy)
 );
+
+-- Raport weryfikacji danych kadrowych (alerty KP) i dane, które sprawdza
+create table if not exists KPKUPiCKontrola (
+    DataZapisu timestamp not null,
+    NrEwid int not null,
+    TypUmowy varchar(1) not null,
+    NrUmowy varchar(20) not null,
+    NrProcedury int not null,
+    PodstDodat varchar(1),
+    Komentarz256 varchar(256),
+    IloscDni int,
+    Oper varchar(10), OperKadr varchar(10), OperPlac varchar(10),
+    DataCzas timestamp
+);
+create table if not exists KPLimityAbsPrac (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, KodSkl varchar(10) not null, DataUprawn timestamp not null,
+    primary key (NrEwid, TypUmowy, NrUmowy, KodSkl, DataUprawn));
+create table if not exists KPKOPBadania (NrEwid int not null, TypUmowy varchar(1) not null default '1', NrUmowy varchar(20) not null default '', KodBadania varchar(10) not null,
+    DataBadania timestamp not null, KodNastBad varchar(10) not null default '', DataNastBad timestamp, primary key (NrEwid, KodBadania, DataBadania));
+create table if not exists KPKOPKursBHP (NrEwid int not null, TypUmowy varchar(1) not null default '1', NrUmowy varchar(20) not null default '', KodKursu varchar(10) not null,
+    DataKursu timestamp not null, DataNastKursu timestamp, primary key (NrEwid, KodKursu, DataKursu));
+create table if not exists KPKOPUprZawod (NrEwid int not null, KodUprZawod varchar(10) not null, DataNabycia timestamp not null, DataWaznosci timestamp,
+    primary key (NrEwid, KodUprZawod, DataNabycia));
+create table if not exists KPUPStaz (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, RodzStazu int not null, NrTablicySt int not null default 0,
+    DataCiagl timestamp, primary key (NrEwid, TypUmowy, NrUmowy, RodzStazu));
+create table if not exists KPKUPlace (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, DataZmiany timestamp not null, KodSkladn varchar(10) not null,
+    DataWazn timestamp, primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany, KodSkladn));
+create table if not exists KPKUPiCUZUS (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, OkresOd timestamp not null, KodUbZUS varchar(6),
+    primary key (NrEwid, TypUmowy, NrUmowy, OkresOd));
+create table if not exists KPSlUmowy (TypUmowy varchar(1) not null, Kod varchar(10) not null, Nazwa varchar(60), LimitIlosc int not null default 0, primary key (TypUmowy, Kod));
+create table if not exists KPParOper (SyParam varchar(30) not null, Oper varchar(10) not null, TekstParam varchar(200), primary key (SyParam, Oper));
+
+-- Tabele Infra.XInfra, które czyta raport weryfikacji
+create table if not exists KPStazTWymiary (RodzStazu int not null, NrTablicySt int not null, DataZmiany timestamp not null, StazMin numeric(6,2) not null,
+    primary key (RodzStazu, NrTablicySt, DataZmiany, StazMin));
+create table if not exists XWersjaDb (Symbol varchar(20) not null, primary key (Symbol));
+alter table XWersjaDb add column if not exists WersjaA int null, add column if not exists WersjaB int null, add column if not exists Oper varchar(10) null,
+    add column if not exists DataAktual timestamp null;
+create table if not exists KPKOP (SySlow varchar(3) not null, NrEwid int not null, primary key (SySlow, NrEwid));
+alter table KPKOP add column if not exists OperKadr varchar(10) null, add column if not exists OperPlac varchar(10) null;

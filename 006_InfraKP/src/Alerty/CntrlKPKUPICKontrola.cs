@@ -8,7 +8,6 @@ using Infra.KP.Dziedzinowa;
 using static Infra.Standardy.OknaDialogowe;
 using Infra.XInfra.EInfra;
 
-using Infra.Standardy.Nadruk;
 using Wydruki.Generic;
 using Infra.Bezpieczenstwo;
 using Infra.KP.Slowniki;
@@ -16,9 +15,7 @@ using Infra.Konwersje;
 
 using C1.Win.C1FlexGrid;
 using Infra.Formy;
-using Infra.KP.Kadry.KPKOP;
 using Infra.XInfra.EInfra.Uzytkowe;
-using Infra.XInfra.Obsadanie;
 using Infra.KP.Kadry.KPZATR;
 using Infra.KP.Kadry.KPEWOS;
 using Infra.XInfra.XKP.StrukturyDanychKP;
@@ -895,7 +892,7 @@ namespace Infra.KP.Alerty
             var u = new UmowaIdentyfikator();
             u.NrEwid = drKPKKV.NrEwid;
             u.NrUmowy = drKPKKV.NrUmowy;
-            u.TypUmowy = TypUmowyEnum.Podstawowa;
+            u.TypUmowy = TypUmowyEnum.UmowaOPrace;
 
             var cntrlKPEWOS = CtrlKPEWOS.DajUchwyt(upr, okres);
             cntrlKPEWOS.WybierzOsoby(new int[] { drKPKKV.NrEwid });

@@ -97,6 +97,19 @@ namespace Infra.KP.Dziedzinowa
                 typSkPl, DbType.AnsiString, Math.Max(typSkPl.Length, 1));
         }
 
+        /// <summary>
+        /// Trwające lub przyszłe, nieanulowane absencje umowy, do których trzeba dopisać dodatkowe ubezpieczenie ZUS:
+        /// urlopy wychowawcze (typ 'Y') i macierzyńskie (typ 'M') słownika absencji
+        /// </summary>
+        public static DataSet KPKUPIC_Kontrola_NrEwid(int nrEwid, char typUmowy, string nrUmowy)
+        {
+            DataSet ds = new DataSet();
+            baza.PolDajDS_DA("select A." + Kolumny.Replace(", ", ", A.") + " from KPAbsenc A join XSlSkPl S on S.SySlowSkPl='A' and S.KodSkl=A.KodAbsencji " +
+                "where A.NrEwid=@0 and A.TypUmowy=@1 and A.NrUmowy=@2 and S.TypSkPl in ('Y', 'M') and A.DataDo>=@3 and isnull(A.Anulowanie, 'N')<>'T' order by A.DataOd", "KPAbsenc", ds,
+                nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1), DateTime.Today, DbType.DateTime, 8);
+            return ds;
+        }
+
         /// <summary>Wnioski e-usługi czekające na akceptację (tabela "KPAbsenc" z nazwiskiem i imieniem osoby)</summary>
         public static DataSet DajWnioskiDoAkceptacji(DataSet ds)
         {

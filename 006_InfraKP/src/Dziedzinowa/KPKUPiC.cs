@@ -77,6 +77,19 @@ namespace Infra.KP.Dziedzinowa
             };
         }
 
+        public static DataSet DajWszystko(DataSet ds)
+        {
+            baza.PolDajDS_DA("select " + Kolumny + " from KPKUPiC order by NrEwid, TypUmowy, DataUmowyOd", "KPKUPiC", ds);
+            return ds;
+        }
+
+        /// <summary>Umowy osoby w typie i grupie (PodstDodat) zawarte do dnia, w kolejności dat zawarcia (DataUmowyOd, DataUmowyDo)</summary>
+        public static DataTable DajWykazUmowOPraceWOkresie(char podstDodat, int nrEwid, char typUmowy, DateTime doDnia)
+        {
+            return baza.PolDajDT_DA("select NrUmowy, DataUmowyOd, isnull(DataZakoncz, DataUmowyDo) DataUmowyDo from KPKUPiC where NrEwid=@0 and TypUmowy=@1 and PodstDodat=@2 and DataUmowyOd<=@3 order by DataUmowyOd",
+                nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, podstDodat, DbType.AnsiStringFixedLength, 1, doDnia, DbType.DateTime, 8);
+        }
+
         public static KPKUPiC DataRow2KPKUPiC(DataRow r)
         {
             KPKUPiC k = new KPKUPiC();

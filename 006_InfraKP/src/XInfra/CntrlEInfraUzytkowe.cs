@@ -1,0 +1,25 @@
+using System.Configuration;
+using System.Net;
+using System.Text;
+
+namespace Infra.XInfra.EInfra.Uzytkowe
+{
+    /// <summary>
+    /// Czynności użytkowe e-usługi: e-mail do pracownika wysyłany przez serwer e-usługi (adres: ustawienie EUslugiAdres),
+    /// który zna adres pracownika. Written here for 006; belongs in Infra.XInfra once that part has it.
+    /// </summary>
+    public class CntrlEInfraUzytkowe
+    {
+        public void KPWyslijEMail(int nrEwid, string temat, string tresc)
+        {
+            string adres = ConfigurationManager.AppSettings["EUslugiAdres"];
+            if (string.IsNullOrEmpty(adres))
+                throw new ConfigurationErrorsException("Brak adresu serwera e-usługi (ustawienie EUslugiAdres)");
+            using (WebClient klient = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                klient.QueryString.Add("temat", temat);
+                klient.UploadString(adres.TrimEnd('/') + "/poczta/" + nrEwid, "POST", tresc ?? "");
+            }
+        }
+    }
+}

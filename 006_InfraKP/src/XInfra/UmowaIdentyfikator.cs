@@ -1,0 +1,13 @@
+namespace Infra.XInfra.XKP.StrukturyDanychKP
+{
+    /// <summary>
+    /// Klucz umowy osoby: numer ewidencyjny, rodzaj umowy, numer umowy.
+    /// Written here for 006; belongs in Infra.XInfra once that part has it.
+    /// </summary>
+    public class UmowaIdentyfikator
+    {
+        public int NrEwid { get; set; }
+        public TypUmowyEnum TypUmowy { get; set; }
+        public string NrUmowy { get; set; }
+    }
+}
