@@ -222,10 +222,15 @@ namespace Infra.Tests.P005
             string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rsaqua_p005.csv");
             System.IO.File.Delete(plik);
             Srodowisko.Uruchom("Czynsze: Eksport sald do RSAqua",
-                f => { Wpisz(f, "txtPlik", plik); Klik(f, "btnEksportuj"); }, Okna.Odpowiedz(DialogResult.OK));
+                f =>
+                {
+                    Okna.K<DateTimePicker>(f, "dtpNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 1);
+                    Wpisz(f, "txtPlik", plik);
+                    Klik(f, "btnEksportuj");
+                }, Okna.Odpowiedz(DialogResult.OK));
             string[] wiersze = System.IO.File.ReadAllLines(plik);
             Assert.Equal("NrUmowy;Najemca;KodBudynku;NrDomu;NrLokalu;Saldo", wiersze[0]);
-            // B01/1/1: czynsz 270,00 + c.o. 162,00 + nieczystości 64,80 + woda 43,20
+            // naliczenia styczniowe B01/1/1: czynsz 270,00 + c.o. 162,00 + nieczystości 64,80 + woda 43,20
             Assert.Equal("U/1;Nowak Anna;B01;1;1;540.00", wiersze[1]);
             Assert.Equal(4, wiersze.Length);
         }
