@@ -35,3 +35,10 @@ from (values ('05NumDec', 'Numeracja decyzji WITD', 'False'), ('10Wierz1', 'Wier
              ('50TermPlatUp', 'Termin płatności upomnienia', '7 dni')) p(k, n, t)
 cross join (values (1), (2)) x(i)
 where not exists (select 1 from MDTParGlob g where g.SyParam = k || case i when 2 then '_' else '' end);
+-- Payment terms in days: decision, foreign debtor, after the GITD ruling (domestic/foreign), after the court ruling (domestic/foreign).
+insert into MDTParGlob (SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstParam, Status, Aktywna, Oper, DataCzas)
+select k, 'N', n, '100Dec', 'Decyzje', t, '', true, 'ADMIN', now()
+from (values ('10TermPlatDec', 'Termin płatności decyzji', '14'), ('20TermPlatZagr', 'Termin płatności - dłużnik zagraniczny', '30'),
+             ('30TermPlatGITD', 'Termin płatności po rozstrzygnięciu GITD', '14'), ('60TermPlatGZ', 'Termin płatności po rozstrzygnięciu GITD - zagraniczny', '30'),
+             ('40TermPlatSad', 'Termin płatności po wyroku sądu', '14'), ('70TermPlatSZ', 'Termin płatności po wyroku sądu - zagraniczny', '30')) p(k, n, t)
+where not exists (select 1 from MDTParGlob g where g.SyParam = p.k);

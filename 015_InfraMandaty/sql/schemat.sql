@@ -592,3 +592,29 @@ create table if not exists MDTKolejneTytulyWITD (
     Uwagi varchar(500) null,
     primary key (NrDec, Lp)
 );
+
+-- Korespondencja decyzji, kolejne tytuły wykonawcze i tytuł wykonawczy decyzji.
+create table if not exists MDTKorespondencja (
+    NrDec varchar(30) not null,
+    Lp int not null,
+    Data timestamp null,
+    Opis varchar(500) null,
+    primary key (NrDec, Lp)
+);
+
+create table if not exists MDTKolejneTytuly (
+    NrDec varchar(30) not null,
+    Lp int not null,
+    NrTyt varchar(40) null,
+    DataTytul timestamp null,
+    KwotaTytul numeric(10,2) null,
+    Uwagi varchar(500) null,
+    primary key (NrDec, Lp)
+);
+
+create table if not exists MDTTytuly (
+    NrDec varchar(30) not null primary key,
+    NrTyt varchar(40) null,
+    DataTytul timestamp null,
+    KwotaTytul numeric(10,2) null
+);

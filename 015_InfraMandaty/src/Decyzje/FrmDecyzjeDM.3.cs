@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Infra.Formy;
+using Infra.Mandaty.Specjalne;
 
 namespace Infra.Mandaty.Decyzje
 {

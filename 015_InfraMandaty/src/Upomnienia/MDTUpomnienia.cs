@@ -219,7 +219,7 @@ namespace Infra.Mandaty
   /// Raty decyzji (tabela MDTRaty).
   /// </summary>
   [Infra.Formy.InitDb]
-  public class MDTRaty
+  public partial class MDTRaty
   {
     private static DostepBd baza;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }

@@ -219,7 +219,7 @@ namespace Infra.Mandaty
   /// Raty decyzji (tabela MDTRatyW).
   /// </summary>
   [Infra.Formy.InitDb]
-  public class MDTRatyW
+  public partial class MDTRatyW
   {
     private static DostepBd baza;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }

@@ -219,7 +219,7 @@ namespace Infra.Mandaty
   /// Raty decyzji (tabela MDTRatyWITD).
   /// </summary>
   [Infra.Formy.InitDb]
-  public class MDTRatyWITD
+  public partial class MDTRatyWITD
   {
     private static DostepBd baza;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }
