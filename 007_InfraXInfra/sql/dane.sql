@@ -51,3 +51,8 @@ insert into XSlowPom (Modul, Kod, Nazwa, Oper, DataCzas) values ('FAKT', 'JM', '
 insert into XSlowPomPozycje (Modul, KodSlownika, Kod, Nazwa, Oper, DataCzas) values
     ('FAKT', 'JM', 'szt', 'sztuka', 'ADMIN', now()), ('FAKT', 'JM', 'kg', 'kilogram', 'ADMIN', now())
 on conflict do nothing;
+-- Grupy dokumentów obcych okresu 1: słowniki kontrahentów zakupu (system 1) i sprzedaży (system 2)
+insert into XIDokObceGrupy (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, SySlowKth, Opis, Oper, DataCzas) values
+    (1, 'K', '1', '2000-01-01', 'KTH', 'Faktury zakupu', 'ADMIN', now()),
+    (1, 'K', '2', '2000-01-01', 'KTH', 'Faktury sprzedaży', 'ADMIN', now())
+on conflict do nothing;

@@ -243,3 +243,24 @@ create table if not exists XSlowPomPozycje (
     DataCzas timestamp,
     primary key (Modul, KodSlownika, Kod)
 );
+
+-- Grupy dokumentów obcych: słownik kontrahentów dla rodzaju i podgrupy (numeru systemu) od dnia
+create table if not exists XIDokObceGrupy (
+    OkresO int not null,
+    GrupaDokRodzSystemu char(1) not null,
+    PodgrupaNrSystemu char(1) not null,
+    OdDnia timestamp not null,
+    SySlowKth varchar(10),
+    Opis varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia)
+);
+
+-- Parametry integracji zapisane dla loginu (np. symbol słownika kontrahentów integracji)
+create table if not exists UtilParams (
+    Login varchar(20) not null,
+    Parametr varchar(30) not null,
+    Wartosc varchar(200),
+    primary key (Login, Parametr)
+);

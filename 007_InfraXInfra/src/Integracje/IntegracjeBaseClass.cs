@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using Infra.Dane;
 using Infra.Bezpieczenstwo;
-using System.ServiceModel;
 using System.Data;
 using Infra.Kryptografia;
 

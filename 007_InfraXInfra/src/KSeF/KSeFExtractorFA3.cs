@@ -1,5 +1,3 @@
-using Infra.ObInfDOK;
-using Infra.Infra;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using Infra.Kryptografia;
+using Infra.XInfra.Integracje;
+using Infra.XInfra.KSeF;
+using Infra.XInfra.Wspolne;
+using Infra.XInfra.XKP;
+using Infra.XInfra.XKP.StrukturyDanychKP;
+using Xunit;
+
+namespace Infra.Tests.P007_XInfra
+{
+    public class CzesciWspolneTests
+    {
+        const string Faktura = @"<Faktura xmlns='http://crd.gov.pl/wzor/2025/06/25/13775/'>
+ <Podmiot1><DaneIdentyfikacyjne><NIP>111-111-11-11</NIP><Nazwa>Dostawca SA</Nazwa></DaneIdentyfikacyjne>
+  <Adres><KodKraju>DE</KodKraju><AdresL1>Lange 1</AdresL1><AdresL2>Berlin</AdresL2></Adres></Podmiot1>
+ <Podmiot2><DaneIdentyfikacyjne><NIP>5261040828</NIP><Nazwa>Firma</Nazwa></DaneIdentyfikacyjne></Podmiot2>
+ <Fa><KodWaluty>EUR</KodWaluty><P_1>2025-03-01</P_1><P_2>FV/1</P_2><KursWalutyZ>4.30</KursWalutyZ>
+  <P_13_1>100.00</P_13_1><P_14_1>23.00</P_14_1><P_15>123.00</P_15>
+  <FaWiersz><NrWierszaFa>1</NrWierszaFa><Indeks>T1</Indeks><P_7>Towar</P_7><P_11>100.00</P_11><P_12>23</P_12></FaWiersz></Fa>
+</Faktura>";
+
+        [Fact]
+        public void Faktura_KSeF_zakupu_w_walucie_przeliczona_na_PLN()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            var w = KSeFExtractorFA3.ExtractFromXml(Faktura, "KSEF-1", "526-104-08-28", 1);
+            Assert.Equal("NABYWCA", w.MojaRolaPodmiotu);
+            Assert.Equal('1', w.DokDoD.nrSystemu);
+            Assert.Equal(528.90m, w.DokDoD.kwotaBrutto);
+            Assert.Equal(430.00m, w.DokDoD.netto1);
+            Assert.Equal(0, w.DokDoD.procVAT2);
+            Assert.Equal("", w.PozDoD[0].indeks);
+            Assert.Equal("Dostawca SA", w.KthObcy.nazwaSkr);
+            Assert.Equal("DE", w.KthObcy.syKraj);
+            Assert.Equal("KTH", w.KthObcy.rdAnalityk);
+            Assert.Null(KSeFExtractorFA3.ExtractFromXml(Faktura, "KSEF-1", "9999999999", 1));
+        }
+
+        [Fact]
+        public void Integracja_laczy_sie_z_baza_z_pliku_ustawien_i_bierze_slownik_z_parametrow()
+        {
+            string katalog = Path.Combine(Path.GetTempPath(), "p007-ini");
+            string stary = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Directory.CreateDirectory(katalog);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", katalog);
+            try
+            {
+                string ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorreVio.dll.ini");
+                File.WriteAllLines(ini, new[] { "KTH", CryptoStringHelper.Encrypt(Srodowisko.Baza().ConnectionString, "<encryption-key-placeholder>") });
+                P.Db.PolBezW("delete from UtilParams; insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', 'KA')");
+                var u = new IntegracjeBaseClass().DajUprawnieniaTestowe();
+                Assert.Equal("RSAINSTALA", u.Login);
+                Assert.True(u.CzyUprawniony("FK", "SLOW", "REJESTRY"));
+                Assert.Equal("KA", IntegracjeBaseClass.sySlow);
+                P.Db.PolBezW("delete from UtilParams");
+                new IntegracjeBaseClass().DajUprawnieniaTestowe();
+                Assert.Equal("KTH", IntegracjeBaseClass.sySlow);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", stary);
+            }
+        }
+
+        [Fact]
+        public void Kody_wyliczen_czytane_z_powrotem()
+        {
+            Assert.Equal(TypUmowyEnum.UmowaZlecenie, KPEnumParser.DajTypUmowy(TypUmowyEnum.UmowaZlecenie.DajKod()));
+            Assert.Equal(TypUmowyEnum.UmowaCywilnoprawna, KPEnumParser.DajTypUmowy("?"));
+            Assert.Equal(DzienTygodniaNiedzieliEnum.Sobota, KPEnumParser.DajDzienTygodniaNiedzieli("6"));
+            Assert.Throws<FormatException>(() => KPEnumParser.DajRodzajGodzinPracy(null));
+            Assert.Equal(MiesiacKwartalEnum.Kwartal, MiesiacKwartalEnumParser.Parse("K"));
+            Assert.Throws<ArgumentException>(() => MiesiacKwartalEnumParser.Parse("k"));
+            Assert.Equal(new TimeSpan(7, 30, 0), (TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(7.30m));
+        }
+    }
+}
