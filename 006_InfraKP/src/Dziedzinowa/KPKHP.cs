@@ -67,6 +67,14 @@ namespace Infra.KP.Dziedzinowa
                 nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiString, Math.Max(typUmowy.Length, 1), nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1));
         }
 
+        /// <summary>Zmiany 'U', 'A' i 'P' umowy w kolejności dat, jako pierwsza tabela zbioru</summary>
+        public static DataSet ZapisyHistoriaUmowyUAP(int nrEwid, char typUmowy, string nrUmowy, DataSet ds)
+        {
+            baza.PolDajDS_DA("select " + Kolumny + " from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and TypZmiany in ('U', 'A', 'P') order by DataZmiany", "KPKHP", ds,
+                nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1));
+            return ds;
+        }
+
         /// <summary>Ostatnia zmiana 'P', 'U' albo 'A' umowy przed dniem; null, gdy takiej nie ma</summary>
         public static KPKHP DajObiektOstatniPrzedDataTylkoPUA(int nrEwid, char typUmowy, string nrUmowy, DateTime data)
         {

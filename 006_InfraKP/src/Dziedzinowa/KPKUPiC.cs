@@ -90,6 +90,24 @@ namespace Infra.KP.Dziedzinowa
                 nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, podstDodat, DbType.AnsiStringFixedLength, 1, doDnia, DbType.DateTime, 8);
         }
 
+        /// <summary>Krótkie dane umowy o kluczu; null, gdy jej nie ma</summary>
+        public static KrotkieDaneUmowy DajKrotkieDaneUmowy(UmowaIdentyfikator umowaId)
+        {
+            KPKUPiC k = DajObiekt(umowaId.TypUmowy.DajKod()[0], umowaId.NrEwid, umowaId.NrUmowy);
+            if (k == null || !k.dataUmowyOd.HasValue)
+                return null;
+            return new KrotkieDaneUmowy
+            {
+                NrEwid = k.nrEwid.Value,
+                TypUmowy = k.typUmowy.Value,
+                NrUmowy = k.nrUmowy,
+                PodstDodat = k.podstDodat ?? 'P',
+                DataUmowyOd = k.dataUmowyOd.Value,
+                DataUmowyDo = k.dataUmowyDo,
+                DataZakoncz = k.dataZakoncz
+            };
+        }
+
         public static KPKUPiC DataRow2KPKUPiC(DataRow r)
         {
             KPKUPiC k = new KPKUPiC();
