@@ -618,3 +618,28 @@ create table if not exists MDTTytuly (
     DataTytul timestamp null,
     KwotaTytul numeric(10,2) null
 );
+
+-- Zarządcy dróg (decyzje ważenia), korespondencja i kolejne tytuły decyzji ważenia.
+create table if not exists MDTZarzDrog (
+    IDPodm int not null primary key,
+    Nazwa varchar(200) null
+);
+alter table MDTDecyzjeW add column if not exists ZarzDrogi int null;
+
+create table if not exists MDTKorespondencjaW (
+    NrDec varchar(30) not null,
+    Lp int not null,
+    Data timestamp null,
+    Opis varchar(500) null,
+    primary key (NrDec, Lp)
+);
+
+create table if not exists MDTKolejneTytulyW (
+    NrDec varchar(30) not null,
+    Lp int not null,
+    NrTyt varchar(40) null,
+    DataTytul timestamp null,
+    KwotaTytul numeric(10,2) null,
+    Uwagi varchar(500) null,
+    primary key (NrDec, Lp)
+);

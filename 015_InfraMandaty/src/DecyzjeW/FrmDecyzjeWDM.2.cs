@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 using Infra.Formy;
+using Infra.Mandaty.Specjalne;
 
 namespace Infra.Mandaty.DecyzjeW {
   public partial class FrmDecyzjeWDM : Form {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1Input;
 using Infra.Formy;
+using Infra.Mandaty.Specjalne;
 using Infra.Mandaty.Decyzje;
 using Infra.Mandaty;
 using Infra.Mandaty.Odsetki;

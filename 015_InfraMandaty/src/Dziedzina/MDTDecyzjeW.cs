@@ -60,13 +60,14 @@ namespace Infra.Mandaty
     public string uwagiTytul = "";
     public string oper = "";
     public DateTime? dataCzas;
+    public int? zarzDrogi;
 
     private static DostepBd baza;
     private static Uprawnienia upr;
     public static void SetBaza(DostepBd baza1) { baza = baza1; }
     public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
-    private const string KolumnyDecyzji = "NrDec, NrPorz, Dluznik, DataWystawienia, DataOtrzymania, DataWprowadzenia, TerminPlatnosci, KwotaDecyzji, NrPary, NrKonta, WskOdsetki, WskGITD, DataWplGITD, DataRozstGITD, DataGITD, DataOtrzGITD, WynikGITD, NrDecGITD, KwotaGITD, WskSad, DataSad, DataRozstSad, WynikSad, KwotaSad, NrPostSad, WskWstrzymaj, WskRaty, DataWplywuRaty, DataRozstRaty, WynikRaty, KwotaRaty, WskTytul, KwotaTytul, DataTytul, NrTyt, DataKoniecOdsetek, DataPrzedawnienia, DataUmorzenia, DataSkutCzyn, Uwagi, UwagiUpom, UwagiGITD, UwagiSad, UwagiUlga, UwagiTytul, Oper, DataCzas";
+    private const string KolumnyDecyzji = "NrDec, NrPorz, Dluznik, DataWystawienia, DataOtrzymania, DataWprowadzenia, TerminPlatnosci, KwotaDecyzji, NrPary, NrKonta, WskOdsetki, WskGITD, DataWplGITD, DataRozstGITD, DataGITD, DataOtrzGITD, WynikGITD, NrDecGITD, KwotaGITD, WskSad, DataSad, DataRozstSad, WynikSad, KwotaSad, NrPostSad, WskWstrzymaj, WskRaty, DataWplywuRaty, DataRozstRaty, WynikRaty, KwotaRaty, WskTytul, KwotaTytul, DataTytul, NrTyt, DataKoniecOdsetek, DataPrzedawnienia, DataUmorzenia, DataSkutCzyn, Uwagi, UwagiUpom, UwagiGITD, UwagiSad, UwagiUlga, UwagiTytul, Oper, DataCzas, ZarzDrogi";
 
     /// <summary>Decyzja o numerze; null, gdy jej nie ma.</summary>
     public static MDTDecyzjeW DajObiekt(string nrDec) {
@@ -122,6 +123,7 @@ namespace Infra.Mandaty
       if (dr.Table.Columns.Contains("UwagiUlga")) ob.uwagiUlga = dr.IsNull("UwagiUlga") ? "" : dr["UwagiUlga"].ToString();
       if (dr.Table.Columns.Contains("UwagiTytul")) ob.uwagiTytul = dr.IsNull("UwagiTytul") ? "" : dr["UwagiTytul"].ToString();
       if (dr.Table.Columns.Contains("Oper")) ob.oper = dr.IsNull("Oper") ? "" : dr["Oper"].ToString();
+      if (dr.Table.Columns.Contains("ZarzDrogi")) ob.zarzDrogi = dr.IsNull("ZarzDrogi") ? (int?)null : Convert.ToInt32(dr["ZarzDrogi"]);
       if (dr.Table.Columns.Contains("DataCzas")) ob.dataCzas = dr.IsNull("DataCzas") ? (DateTime?)null : Convert.ToDateTime(dr["DataCzas"]);
       return ob; }
 
@@ -157,6 +159,9 @@ namespace Infra.Mandaty
       catch {
         return 0m;
       } }
+
+    public static bool CzyIstnieje(string nrDec) {
+      return baza.PolDajInt("select count(*) from MDTDecyzjeW where NrDec=@0", (object)nrDec ?? DBNull.Value, DbType.AnsiString, (nrDec == null ? 1 : nrDec.Length)) > 0; }
 
     public IKlasaDziedzinowa I_PobierzObiekt(string klucz) { return DajObiekt(klucz); }
     public bool I_SprawdzPoprawnosc(string klucz) { return DajObiekt(klucz) != null; }
