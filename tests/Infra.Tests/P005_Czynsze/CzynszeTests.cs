@@ -50,6 +50,17 @@ namespace Infra.Tests.P005
         }
 
         [Fact]
+        public void FormaWlasnosciOIstniejacymKodzieNieDopisujeSie()
+        {
+            string ostrzezenie = null;
+            Srodowisko.Uruchom("Czynsze: Formy własności", f => { Klik(f, "btnDopisz"); f.Close(); },
+                dm => { Wpisz(dm, "txtKodFormy", "N"); Klik(dm, "btnOK"); Klik(dm, "btnAnuluj"); },
+                w => { ostrzezenie = w.Text; w.Close(); });
+            Assert.Equal("Uwaga", ostrzezenie);
+            Assert.Equal("Najem", CZFormyWlasnosci.DajObiekt("N").nazwaFormy);
+        }
+
+        [Fact]
         public void FormaWlasnosciLokatorowNieDajeSieUsunac()
         {
             Assert.Throws<InvalidOperationException>(() => CZFormyWlasnosci.DajObiekt("N").Usun());
