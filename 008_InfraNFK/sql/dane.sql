@@ -19,3 +19,9 @@ on conflict do nothing;
 insert into FKOpisyDekrety (SyRejestru, OpisTresc, OpisDowod, OpisDekret, OpisDokument, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values ('KA', 'Wypłata z kasy', true, true, false, 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
+insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'KA', 'Raporty kasowe', 3, 'K', true, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into XJezyki (SyJezyka, NzJezyka, Oper, DataCzas)
+values ('PL', 'polski', 'ADMIN', now()), ('EN', 'angielski', 'ADMIN', now())
+on conflict do nothing;

@@ -129,3 +129,38 @@ create table if not exists FKOpisyDekrety (
     DataCzas timestamp null,
     primary key (SyRejestru, OpisTresc)
 );
+
+create table if not exists FKRejestryRodzaje (
+    OkresO int not null,
+    RdRejestru varchar(2) not null,
+    NzRodzRej varchar(50) null,
+    LpPrezentacji int null,
+    RdDziennika char(1) null,
+    ObrazBin bytea null,
+    CzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, RdRejestru)
+);
+
+create table if not exists FKRejestryRodzajeJez (
+    OkresO int not null,
+    SyJezyka varchar(3) not null,
+    RdRejestru varchar(2) not null,
+    NazwaJez varchar(50) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyJezyka, RdRejestru)
+);
+
+-- języki wersji językowych (Infra.XInfra.XJezyki)
+create table if not exists XJezyki (
+    SyJezyka varchar(3) not null primary key,
+    NzJezyka varchar(50) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null
+);

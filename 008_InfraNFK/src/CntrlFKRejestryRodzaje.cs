@@ -6,7 +6,6 @@ using Infra.Formy;
 using Infra.Narzedzia;
 
 using System.Windows.Forms;
-using Infra.Wydruki;
 
 using System;
 

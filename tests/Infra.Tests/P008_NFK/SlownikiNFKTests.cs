@@ -172,5 +172,51 @@ namespace Infra.Tests.P008
             Assert.Equal(przed + 1, po);
             Assert.Equal(0, Ile("select count(*) from FKWykazProjektyTPK where NzProjektu in ('Projekt testowy', 'Projekt zmieniony')"));
         }
+
+        [Fact]
+        public void RodzajeRejestrow()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Rodzaje rejestrów", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "RdRejestru", "XX");
+                Klik(f, "btnZmien");
+                Wskaz(f, "RdRejestru", "XX");
+                Klik(f, "btnUsun");
+                Wskaz(f, "RdRejestru", "KA");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtRdRejestru").Text = "XX";
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr testowy";
+                Okna.K<ComboBox>(dm, "cmbRdDziennika").SelectedValue = "Z";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Assert.True(Okna.K<TextBox>(dm, "txtRdRejestru").ReadOnly);
+                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr zmieniony";
+                Klik(dm, "btnOk");
+                // zapis po zamknięciu okna danych
+            }, Okna.Odpowiedz(DialogResult.Yes),
+            // wpisu instalacyjnego nie można usunąć
+            Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK));
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKRejestryRodzaje where RdRejestru='XX'"));
+            Assert.Equal(1, Ile("select count(*) from FKRejestryRodzaje where RdRejestru='KA'"));
+        }
+
+        [Fact]
+        public void ZapiszWartosciInstalacyjne()
+        {
+            for (int i = 0; i < 2; i++)
+                Srodowisko.Uruchom("Zapisz wartości instalacyjne", Okna.Odpowiedz(DialogResult.OK));
+            Assert.Equal(6, Ile("select count(*) from FKRejestryRodzaje where OkresO=1 and CzyWpisInstalacyjny"));
+            Assert.Equal(3, Ile("select count(*) from FKRozrachTran where OkresO=1 and CzyWpisInstalacyjny"));
+            Assert.Equal(1, Ile("select count(*) from FKGrupyDok where OkresO=1 and GrupaDok='DOW'"));
+        }
     }
 }
