@@ -5,7 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
+using System.Reflection;
+using Faktura.Integracje;
 using Infra.Formy;
+using Infra.Kryptografia;
+using Infra.XInfra.Integracje;
 using Stubs.MDF;
 using Xunit;
 
@@ -135,6 +139,44 @@ namespace Infra.Tests.P012
                 string komunikat = null;
                 Srodowisko.Uruchom("Pobranie faktur z MDF", pobierz, m => { komunikat = Komunikat(m); m.Close(); });
                 Assert.Equal("Błąd: Dokument SADM 7/02/" + Rok + " już był zaksięgowany!", komunikat);
+            }
+        }
+    
+        [Fact]
+        public void IntegracjaDopisujeNaglowekFakturyIPozycje()
+        {
+            // integracja łączy się z bazą z pliku ustawień (jak w 007) i zapamiętuje uprawnienia na cały proces
+            string stary = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string katalog = Path.Combine(Path.GetTempPath(), "p012-ini");
+            Directory.CreateDirectory(katalog);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", katalog);
+            try
+            {
+                File.WriteAllLines(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorreVio.dll.ini"),
+                    new[] { "KA", CryptoStringHelper.Encrypt(Srodowisko.Baza().ConnectionString, "<encryption-key-placeholder>") });
+                FakturaIntegration fi = new FakturaIntegration();
+                string d = "10-03-" + Rok;
+                Assert.Equal(-4, fi.DopiszFakturaNaglowek(5002, "BRAK", 32, Rok, 3, d, d, d, 100, 102, 101, "ADM", "", "", 0, ""));
+                Assert.Equal(0, fi.DopiszFakturaNaglowek(5001, "SADM", 31, Rok, 3, d, d, "24-03-" + Rok, 24600, 102, 101, "ADM", "Woda", "", 7, "Hydrant%K01%Woda z hydrantu"));
+                Assert.Equal(0, fi.DopiszFakturaPozycja(5001, 6001, 4600, 10000, 20000, 200000, "m3", "Woda z hydrantu", 23, "ADM", 7, "Hydrant%K01%Woda z hydrantu"));
+                DataTable nag = Srodowisko.Baza().PolDajDT_DA("select n.*, i.CzynszKlucz, i.CzynszAdres from FAFaktNag n join FAFaktNagDodInfo i " +
+                    "on i.RejestrFaktur=n.RejestrFaktur and i.NrFaktury=n.NrFaktury and i.RokSprzedazy=n.RokSprzedazy and i.MiesiacSprzedazy=n.MiesiacSprzedazy " +
+                    "where n.RejestrFaktur='SADM' and n.NrFaktury=31");
+                Assert.Equal(new object[] { "0000002", "0000001", 246m, "5001", "Woda|Ujecie 7|Hydrant", "Warszawa" },
+                    new[] { "PlatnikSyKth", "OdbiorcaSyKth", "WalutaKwota", "CzynszKlucz", "CzynszAdres", "MiejsceWystawienia" }.Select(c => nag.Rows[0][c]).ToArray());
+                DataTable poz = Srodowisko.Baza().PolDajDT_DA("select p.*, i.KluczInfo from FAFaktPoz p join FAFaktPozDodInfo i on i.NrFaktury=p.NrFaktury and i.Lp=p.Lp " +
+                    "where p.RejestrFaktur='SADM' and p.NrFaktury=31");
+                Assert.Equal(new object[] { 1, "Woda z hydrantu", 2m, 100m, 200m, 23m, 46m, "K01", "6001|Ujecie 7|Hydrant" },
+                    new[] { "Lp", "NazwaPozycji1", "Ilosc", "CenaJednostkowa", "NettoWartosc", "VatProcent", "VatWartosc", "KodPozycjiCennikowej", "KluczInfo" }
+                    .Select(c => poz.Rows[0][c]).ToArray());
+                Assert.Equal("Woda z hydrantu", Srodowisko.Baza().PolDajStr("select NazwaPozycji1 from FAPozCen where KodCennika='SADM' and KodPozycjiCennikowej='K01'"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", stary);
+                // uprawnienia zapamiętane przez integrację i klasy związane z jej bazą wracają do programu
+                typeof(IntegracjeBaseClass).GetField("uprUtworzone", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Srodowisko.Start.InicjujKlasy();
             }
         }
     }
