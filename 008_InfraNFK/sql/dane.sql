@@ -25,3 +25,7 @@ on conflict do nothing;
 insert into XJezyki (SyJezyka, NzJezyka, Oper, DataCzas)
 values ('PL', 'polski', 'ADMIN', now()), ('EN', 'angielski', 'ADMIN', now())
 on conflict do nothing;
+insert into FKFunKwVat (RokObOd, McObOd, SyFunKwVat, JakiVat, NzFunkcji1, NzFunkcji2, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (extract(year from now()), 1, 'SPK', 'A', 'Sprzedaż krajowa', '', 'ADMIN', now(), 'ADMIN', now()),
+       (extract(year from now()), 1, 'ZKS', 'B', 'Zakupy pozostałe', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;

@@ -164,3 +164,32 @@ create table if not exists XJezyki (
     Oper varchar(40) null,
     DataCzas timestamp null
 );
+
+create table if not exists FKFunKwVat (
+    RokObOd smallint not null,
+    McObOd smallint not null,
+    SyFunKwVat varchar(10) not null,
+    JakiVat char(1) null,
+    NzFunkcji1 varchar(100) null,
+    NzFunkcji2 varchar(100) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (RokObOd, McObOd, SyFunKwVat)
+);
+
+create table if not exists FKFunKwVatJez (
+    RokObOd smallint not null,
+    McObOd smallint not null,
+    SyJezyka varchar(3) not null,
+    JakiVat char(1) null,
+    SyFunKwVat varchar(10) not null,
+    NzFunkcjiJez1 varchar(100) null,
+    NzFunkcjiJez2 varchar(100) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (SyJezyka, SyFunKwVat)
+);

@@ -218,5 +218,35 @@ namespace Infra.Tests.P008
             Assert.Equal(3, Ile("select count(*) from FKRozrachTran where OkresO=1 and CzyWpisInstalacyjny"));
             Assert.Equal(1, Ile("select count(*) from FKGrupyDok where OkresO=1 and GrupaDok='DOW'"));
         }
+
+        [Fact]
+        public void FunkcjeKwalifikacjiVAT()
+        {
+            int przed = 0, po = 0;
+            Srodowisko.Uruchom("Funkcje kwalifikacji podatku VAT", f =>
+            {
+                przed = Siatka(f).Rows.Count;
+                Klik(f, "btnDodaj");
+                po = Siatka(f).Rows.Count;
+                Wskaz(f, "SyFunKwVat", "TST");
+                Klik(f, "btnZmien");
+                Assert.Equal(1, Ile("select count(*) from FKFunKwVat where SyFunKwVat='TST' and JakiVat='B'"));
+                Wskaz(f, "SyFunKwVat", "TST");
+                Klik(f, "btnUsun");
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "txtSymbol").Text = "TST";
+                Okna.K<TextBox>(dm, "txtNazwa1").Text = "Funkcja testowa";
+                Klik(dm, "btnOk");
+            }, dm =>
+            {
+                Okna.K<ComboBox>(dm, "cmbJakiVat").SelectedValue = "B";
+                Klik(dm, "btnOk");
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(2, przed);
+            Assert.Equal(przed + 1, po);
+            Assert.Equal(0, Ile("select count(*) from FKFunKwVat where SyFunKwVat='TST'"));
+        }
     }
 }
