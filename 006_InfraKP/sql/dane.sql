@@ -13,3 +13,6 @@ on conflict do nothing;
 insert into KPSlUmowy (TypUmowy, Kod, Nazwa, LimitIlosc)
 values ('1', '01', 'Umowa na czas nieokreślony', 0), ('1', '02', 'Umowa na czas określony', 3)
 on conflict do nothing;
+-- adres serwera e-usługi (wnioski urlopowe, poczta do pracowników): stand-in stubs/EUslugi na domyślnym porcie
+insert into KPParGlob (OkresO, SyParam, TekstParam, Oper, DataCzas) values (0, 'EUSLUGI_ADRES', 'http://127.0.0.1:8766/', 'ADMIN', now())
+on conflict do nothing;

@@ -105,10 +105,12 @@ namespace Infra.KP.Dziedzinowa
 
         public bool Dopisz()
         {
-            object[] wartosci = { seria, numer, pesel, imie, nazwisko, ubezpieczony, paszport, dataUrodz, kodPoczt, miejscowosc, ulica, nrDomu, nrLokalu,
-                odDnia, doDnia, szpiOdDnia, szpiDoDnia, wskazanie, kodch1, kodch2, kodch3, kodch4, nrStatCh, pokrew, dataUrodzCzR, rodzIdPlatnika,
-                idPlatnika, przychNazwa, przychKodPoczt, przychMiasto, przychUlica, przychNrDomu, przychNrLokalu, nrLekarza, imieLekarza,
-                nazwiskoLekarza, dataWystawienia, upr.Login, dataPobrania ?? DateTime.Now, nrEwid, nrBledu, trescBledu };
+            // kolumny tekstowe i numer lekarza są w bazie wymagane: brak wartości to "" i 0
+            object[] wartosci = { seria, numer, pesel, imie ?? "", nazwisko ?? "", ubezpieczony ?? "", paszport ?? "", dataUrodz, kodPoczt ?? "", miejscowosc ?? "",
+                ulica ?? "", nrDomu ?? "", nrLokalu ?? "", odDnia, doDnia, szpiOdDnia, szpiDoDnia, (object)wskazanie ?? "", kodch1 ?? "", kodch2 ?? "", kodch3 ?? "",
+                kodch4 ?? "", nrStatCh ?? "", pokrew ?? "", dataUrodzCzR, rodzIdPlatnika ?? "", idPlatnika ?? "", przychNazwa ?? "", przychKodPoczt ?? "",
+                przychMiasto ?? "", przychUlica ?? "", przychNrDomu ?? "", przychNrLokalu ?? "", nrLekarza ?? 0, imieLekarza ?? "", nazwiskoLekarza ?? "",
+                dataWystawienia, upr.Login, dataPobrania ?? DateTime.Now, nrEwid, nrBledu, trescBledu };
             baza.PolBezW("insert into KPImportZLA (" + Kolumny + ") values (" + string.Join(", ", wartosci.Select((w, i) => "@" + i)) + ")", Parametry(wartosci));
             return true;
         }

@@ -5,16 +5,16 @@ using System.Text;
 namespace Infra.XInfra.EInfra.Uzytkowe
 {
     /// <summary>
-    /// Czynności użytkowe e-usługi: e-mail do pracownika wysyłany przez serwer e-usługi (adres: ustawienie EUslugiAdres),
+    /// Czynności użytkowe e-usługi: e-mail do pracownika wysyłany przez serwer e-usługi (adres: parametr EUSLUGI_ADRES),
     /// który zna adres pracownika. Written here for 006; belongs in Infra.XInfra once that part has it.
     /// </summary>
     public class CntrlEInfraUzytkowe
     {
         public void KPWyslijEMail(int nrEwid, string temat, string tresc)
         {
-            string adres = ConfigurationManager.AppSettings["EUslugiAdres"];
+            string adres = XKP.Dziedzinowa.KPParGlob.DajWartosc(0, "EUSLUGI_ADRES");
             if (string.IsNullOrEmpty(adres))
-                throw new ConfigurationErrorsException("Brak adresu serwera e-usługi (ustawienie EUslugiAdres)");
+                throw new ConfigurationErrorsException("Brak adresu serwera e-usługi (parametr EUSLUGI_ADRES)");
             using (WebClient klient = new WebClient { Encoding = Encoding.UTF8 })
             {
                 klient.QueryString.Add("temat", temat);

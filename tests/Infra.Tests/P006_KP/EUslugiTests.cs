@@ -12,10 +12,12 @@ namespace Infra.Tests.P006
     public class EUslugiTests
     {
         // jeden serwer dla wszystkich testów: numery wniosków nie powtarzają się w bazie
+        // na wolnym porcie (testy mogą iść równolegle w kilku procesach); parametr EUSLUGI_ADRES wskazuje na niego
         static readonly Lazy<SerwerEUslugi> jedenSerwer = new Lazy<SerwerEUslugi>(() =>
         {
-            SerwerEUslugi s = new SerwerEUslugi(Path.Combine(Path.GetTempPath(), "euslugi-" + Guid.NewGuid().ToString("N")), 8766);
+            SerwerEUslugi s = new SerwerEUslugi(Path.Combine(Path.GetTempPath(), "euslugi-" + Guid.NewGuid().ToString("N")), 0);
             s.Start();
+            Srodowisko.Upr.DajDostepBd().PolBezW("update KPParGlob set TekstParam=@0 where OkresO=0 and SyParam='EUSLUGI_ADRES'", s.Adres, System.Data.DbType.AnsiString, s.Adres.Length);
             return s;
         });
         readonly SerwerEUslugi serwer = jedenSerwer.Value;

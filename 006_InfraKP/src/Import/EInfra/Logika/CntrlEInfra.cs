@@ -13,7 +13,7 @@ using Infra.XInfra.XKP.StrukturyDanychKP;
 namespace Infra.KP.Import.EInfra.Logika
 {
     /// <summary>
-    /// Wymiana wniosków urlopowych z serwerem e-usługi (adres: ustawienie EUslugiAdres). Pobrany wniosek jest
+    /// Wymiana wniosków urlopowych z serwerem e-usługi (adres: parametr EUSLUGI_ADRES). Pobrany wniosek jest
     /// sprawdzany: poprawny zapisuje się jako absencja czekająca na akceptację, błędny jest odrzucany, a serwer
     /// wysyła pracownikowi e-mail z powodem.
     /// </summary>
@@ -29,12 +29,12 @@ namespace Infra.KP.Import.EInfra.Logika
             this.upr = upr;
         }
 
-        /// <summary>Adres serwera e-usługi z ustawień programu</summary>
+        /// <summary>Adres serwera e-usługi: parametr globalny kadr i płac EUSLUGI_ADRES</summary>
         public static string AdresSerwera()
         {
-            string adres = ConfigurationManager.AppSettings["EUslugiAdres"];
+            string adres = XInfra.XKP.Dziedzinowa.KPParGlob.DajWartosc(0, "EUSLUGI_ADRES");
             if (string.IsNullOrEmpty(adres))
-                throw new ConfigurationErrorsException("Brak adresu serwera e-usługi (ustawienie EUslugiAdres)");
+                throw new ConfigurationErrorsException("Brak adresu serwera e-usługi (parametr EUSLUGI_ADRES)");
             return adres.EndsWith("/") ? adres : adres + "/";
         }
 
