@@ -1,5 +1,5 @@
 // Stand-in for the e-service portal where employees file leave requests, as the payroll part's CntrlEInfra
-// (006, Infra.KP.Import.EInfra.Logika) calls it: a small HTTP server on 127.0.0.1 keeping the requests in
+// (006, Infra.KP.Import.EInfra.Logika) calls it (address: KP parameter EUSLUGI_ADRES): a small HTTP server on 127.0.0.1 keeping the requests in
 // wnioski.xml of its folder.
 //   GET  wnioski-urlopowe                  -> <Wnioski><Wniosek Id NrEwid TypUmowy NrUmowy KodAbsencji DataOd DataDo
 //                                              DataWniosku Opis/>…</Wnioski>, the requests not fetched yet (Status "N")
