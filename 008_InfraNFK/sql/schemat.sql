@@ -193,3 +193,30 @@ create table if not exists FKFunKwVatJez (
     DataCzas timestamp null,
     primary key (SyJezyka, SyFunKwVat)
 );
+
+create table if not exists FKDowUstawieniaOperator (
+    OkresO int not null,
+    Login varchar(40) not null,
+    GrupaKth varchar(20) null,
+    CzyGrupaKth boolean null,
+    SyDokumentu varchar(20) null,
+    CzySyDokumentu boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Login)
+);
+
+create table if not exists FKTresciDekrety (
+    GrupaTresci char(1) not null,
+    Tresc varchar(200) not null,
+    Opis255 varchar(255) null,
+    TrescDowod boolean null,
+    TrescDekret boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (GrupaTresci, Tresc)
+);

@@ -248,5 +248,20 @@ namespace Infra.Tests.P008
             Assert.Equal(przed + 1, po);
             Assert.Equal(0, Ile("select count(*) from FKFunKwVat where SyFunKwVat='TST'"));
         }
+
+        /// <summary>Parametry operatora: pierwszy zapis dopisuje ustawienia, następny je zmienia</summary>
+        [Fact]
+        public void ParametryOperatora()
+        {
+            foreach (string grupa in new[] { "ODB", "DOST" })
+                Srodowisko.Uruchom("FK - Parametry operatora (wprowadzanie dokumentów)", f =>
+                {
+                    Okna.K<CheckBox>(f, "chkGrupaKth").Checked = true;
+                    Okna.K<TextBox>(f, "txtGrupaKth").Text = grupa;
+                    Klik(f, "btnOk");
+                });
+            Assert.Equal(1, Ile("select count(*) from FKDowUstawieniaOperator where Login='ADMIN' and OkresO=1"));
+            Assert.Equal(1, Ile("select count(*) from FKDowUstawieniaOperator where Login='ADMIN' and CzyGrupaKth and GrupaKth='DOST'"));
+        }
     }
 }
