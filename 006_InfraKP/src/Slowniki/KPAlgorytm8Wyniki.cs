@@ -1,6 +1,5 @@
 using Infra;
 using Infra.DBSQLServer;
-using Narzedzia;
 using Infra.Typy;
 
 
