@@ -1,12 +1,6 @@
 using System;
-using Infra.KP.Kadry.Definicje;
-using Infra.KP.Kadry.Mgr;
 using Infra.XInfra;
 using Infra.XInfra.XKP.StrukturyDanychKP;
-using Infra.KP.Kredki.Srv;
-using Infra.KP.Kadry.Model.Obslugi;
-using XServices;
-using XServices.Helpers;
 
 namespace Infra.KP.Kadry.KPEKP.Model
 {
