@@ -78,5 +78,22 @@ namespace Infra.Tests.P006
             Assert.Equal(new object[] { 'N', 'T' }, new object[] { a2.wniosekAkceptacja, a2.anulowanie });
             Assert.Equal(new[] { "A", "O" }, new[] { serwer.Status(w1), serwer.Status(w2) });
         }
+
+        [Fact]
+        public void BrakSerweraKonczyImportKomunikatemBledu()
+        {
+            Bazy.DostepBd baza = Srodowisko.Upr.DajDostepBd();
+            string adres = serwer.Adres;
+            baza.PolBezW("update KPParGlob set TekstParam='http://127.0.0.1:9/' where OkresO=0 and SyParam='EUSLUGI_ADRES'");
+            try
+            {
+                Srodowisko.Uruchom("Pobieranie wniosków urlopowych z serwera e-usługi", Okna.Odpowiedz(DialogResult.Yes),
+                    f => { Assert.Equal("Błąd", f.Text); Assert.Contains("Wystąpił błąd podczas importu wniosków o urlop", EZLATests.Komunikat(f)); f.Close(); });
+            }
+            finally
+            {
+                baza.PolBezW("update KPParGlob set TekstParam=@0 where OkresO=0 and SyParam='EUSLUGI_ADRES'", adres, System.Data.DbType.AnsiString, adres.Length);
+            }
+        }
     }
 }
