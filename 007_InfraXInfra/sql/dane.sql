@@ -56,3 +56,13 @@ insert into XIDokObceGrupy (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDn
     (1, 'K', '1', '2000-01-01', 'KTH', 'Faktury zakupu', 'ADMIN', now()),
     (1, 'K', '2', '2000-01-01', 'KTH', 'Faktury sprzedaży', 'ADMIN', now())
 on conflict do nothing;
+-- Stanowiska kosztów i zlecenie z wykonawcą w każdym okresie
+insert into XStanKosz (OkresO, SyStan, NzStan, Oper, DataCzas)
+select o.OkresO, s.SyStan, s.NzStan, 'ADMIN', now() from XOkresy o cross join (values ('K01', 'Wydział produkcji'), ('K02', 'Magazyn')) s(SyStan, NzStan)
+on conflict do nothing;
+insert into XSZlec (OkresO, SyZlec, NzZlec, Opis, DzOtw, Oper, DataCzas)
+select o.OkresO, 'Z/1', 'Remont hali', '', o.DataOd, 'ADMIN', now() from XOkresy o
+on conflict do nothing;
+insert into XSZlecWyk (OkresO, SyZlec, SyStan, DzOtw, Oper, DataCzas)
+select o.OkresO, 'Z/1', 'K01', o.DataOd, 'ADMIN', now() from XOkresy o
+on conflict do nothing;

@@ -264,3 +264,94 @@ create table if not exists UtilParams (
     Wartosc varchar(200),
     primary key (Login, Parametr)
 );
+
+-- Struktury symboli obiektów ewidencyjnych (EMKAIM.SyMat, XSZlec.SyZlec): długość i liczba członów
+create table if not exists XStruSymb (
+    OkresO smallint not null,
+    Tablica varchar(30) not null,
+    Kolumna varchar(30) not null,
+    NaKolumny varchar(100),
+    DlugKol smallint,
+    IloCzl smallint,
+    OpisDef varchar(200),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, Tablica, Kolumna)
+);
+
+-- Człony struktur symboli
+create table if not exists XStruSymbCzl (
+    OkresO smallint not null,
+    Tablica varchar(30) not null,
+    Kolumna varchar(30) not null,
+    NrCzl smallint not null,
+    DlCzl smallint,
+    Funkcja varchar(20),
+    TablicaCzl varchar(30),
+    KolumnaCzl varchar(30),
+    OdZnaku smallint,
+    ZnakRozdz varchar(1),
+    ObrazCzl varchar(1),
+    DefKontr boolean,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, Tablica, Kolumna, NrCzl)
+);
+
+-- Słownik wartości członów symboli
+create table if not exists XStruSymbSlow (
+    OkresO smallint not null,
+    Symbol varchar(30) not null,
+    Opis varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, Symbol)
+);
+
+-- Stanowiska kosztów (wykonawcy zleceń)
+create table if not exists XStanKosz (
+    OkresO int not null,
+    SyStan varchar(20) not null,
+    NzStan varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SyStan)
+);
+
+-- Słownik zleceń (obiektów ewidencyjnych)
+create table if not exists XSZlec (
+    OkresO int not null,
+    SyZlec varchar(20) not null,
+    NzZlec varchar(100),
+    Opis varchar(200),
+    DzOtw timestamp,
+    DzZam timestamp,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SyZlec)
+);
+
+-- Wykonawcy zleceń (stanowiska kosztów) z datami otwarcia i zamknięcia
+create table if not exists XSZlecWyk (
+    OkresO int not null,
+    SyZlec varchar(20) not null,
+    SyStan varchar(20) not null,
+    DzOtw timestamp,
+    DzZam timestamp,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SyZlec, SyStan)
+);
+
+-- Materiały zleceń
+create table if not exists XSZlecMat (
+    OkresO int not null,
+    SyZlec varchar(20) not null,
+    Lp int not null,
+    SyMat varchar(30),
+    Ilosc numeric(15,3),
+    Jm varchar(10),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SyZlec, Lp)
+);

@@ -5,10 +5,8 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.XInfra;
 using Infra.XInfra.Refleksja;
-using Infra.Uzupelnienia;
 using Infra.Standardy;
 using Infra.Narzedzia;
-using Infra.Wydruki;
 
 namespace Infra.XInfra
 {

@@ -8,7 +8,6 @@ using Infra.Formy;
 using Infra.Standardy;
 using Infra.Narzedzia;
 using Infra.XInfra.Refleksja;
-using Infra.Uzupelnienia;
 
 namespace Infra.XInfra
 {

@@ -62,8 +62,7 @@ namespace Infra.XInfra
         /// <summary>Pole wyboru z listy (wartość z kolumny kolWartosc, widoczna kolOpis)</summary>
         protected void DodajPoleWyboru(string opis, string pole, DataTable lista, string kolWartosc, string kolOpis, bool klucz = false)
         {
-            ComboBox cb = new ComboBox { Name = pole, DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
-            cb.DataSource = lista;
+            ComboBox cb = new ComboBox { Name = pole, DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill, Tag = lista };
             cb.ValueMember = kolWartosc;
             cb.DisplayMember = kolOpis;
             opisy.Add(Tuple.Create(opis, pole));
@@ -107,7 +106,11 @@ namespace Infra.XInfra
             {
                 object w = p.Info.GetValue(obiekt);
                 if (p.Kontrolka is CheckBox ch) ch.Checked = w is bool b && b;
-                else if (p.Kontrolka is ComboBox cb) { if (w != null) cb.SelectedValue = w.ToString(); }
+                else if (p.Kontrolka is ComboBox cb)
+                {
+                    cb.DataSource = cb.Tag;
+                    if (w != null) cb.SelectedValue = w.ToString();
+                }
                 else p.Kontrolka.Text = w is DateTime d ? d.ToString("yyyy-MM-dd") : Convert.ToString(w, CultureInfo.CurrentCulture);
             }
         }

@@ -1,0 +1,88 @@
+using System.Windows.Forms;
+using Xunit;
+using static Infra.Tests.P007_XInfra.P;
+
+namespace Infra.Tests.P007_XInfra
+{
+    public class ZleceniaTests
+    {
+        static void Wybierz(Form f, string pole, string wartosc) => Okna.K<ComboBox>(f, pole).SelectedValue = wartosc;
+
+        [Fact]
+        public void Struktura_symbolu_z_czlonami()
+        {
+            Srodowisko.Uruchom("Definicja struktur symobli", f =>
+            {
+                Klik(f, "btnDodaj");
+                Assert.Equal(2, Ile("select count(*) from XStruSymbCzl where Tablica = 'EMKAIM'"));
+                Wiersz(f, "Tablica", "EMKAIM");
+                Klik(f, "btnZmien");
+                Assert.Equal("Indeksy", Str("select OpisDef from XStruSymb where Tablica = 'EMKAIM'"));
+                Wiersz(f, "Tablica", "EMKAIM");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XStruSymbCzl where Tablica = 'EMKAIM'"));
+                f.Close();
+            },
+            d =>
+            {
+                Wybierz(d, "tablica", "EMKAIM"); Wpisz(d, "dlugKol", "7"); Wpisz(d, "iloCzl", "2");
+                Klik(d, "btnCzlonDodaj"); Klik(d, "btnCzlonDodaj"); Klik(d, "btnOK");
+            },
+            c => { Assert.Equal("5", Okna.K<Control>(c, "dlCzl").Text); Wpisz(c, "dlCzl", "3"); Wpisz(c, "znakRozdz", "/"); Klik(c, "btnOK"); },
+            c => { Assert.Equal("3", Okna.K<Control>(c, "dlCzl").Text); Klik(c, "btnOK"); },
+            d => { Wpisz(d, "opisDef", "Indeksy"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Slownik_zlecen_usuwa_zlecenie_z_wykonawca()
+        {
+            Srodowisko.Uruchom("Słownik zleceń", f =>
+            {
+                Assert.Equal("Remont hali", Tabela(f).Rows.Find(new object[] { 1, "Z/1" })["NzZlec"]);
+                Klik(f, "btnDodaj");
+                Wiersz(f, "SyZlec", "Z/2");
+                Klik(f, "btnZmien");
+                Assert.Equal("Malowanie biura", Str("select NzZlec from XSZlec where SyZlec = 'Z/2'"));
+                Wiersz(f, "SyZlec", "Z/2");
+                Klik(f, "btnUsun");
+                Assert.Equal(1, Ile("select count(*) from XSZlec where SyZlec = 'Z/2'"));
+                Wiersz(f, "SyZlec", "Z/2");
+                Klik(f, "btnWykonawca");
+                Wiersz(f, "SyZlec", "Z/2");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSZlecWyk where SyZlec = 'Z/2'") + Ile("select count(*) from XSZlec where SyZlec = 'Z/2'"));
+                f.Close();
+            },
+            d => { Wpisz(d, "syZlec", "Z/2"); Wpisz(d, "nzZlec", "Malowanie"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "nzZlec", "Malowanie biura"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes),
+            Okna.Odpowiedz(DialogResult.OK),
+            d => { Assert.False(Okna.K<Control>(d, "syZlec").Enabled); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+
+        [Fact]
+        public void Wykonawcy_zlecen_zamykaja_zlecenie_najpozniejsza_data()
+        {
+            Srodowisko.Uruchom("Wykonawcy zleceń produkcyjnych", f =>
+            {
+                Klik(f, "btnDodaj");
+                Wiersz(f, "SyStan", "K02");
+                Klik(f, "btnZmien");
+                Assert.Null(Str("select DzZam from XSZlec where SyZlec = 'Z/1'"));
+                Wiersz(f, "SyStan", "K01");
+                Klik(f, "btnZmien");
+                Assert.Equal(1, Ile("select count(*) from XSZlec where SyZlec = 'Z/1' and DzZam = '2030-06-20'"));
+                Wiersz(f, "SyStan", "K02");
+                Klik(f, "btnUsun");
+                Assert.Equal(1, Ile("select count(*) from XSZlec where SyZlec = 'Z/1' and DzZam = '2030-06-10'"));
+                f.Close();
+            },
+            d => { Wybierz(d, "syZlec", "Z/1"); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "dzZam", "2030-06-20"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "dzZam", "2030-06-10"); Klik(d, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
+    }
+}
