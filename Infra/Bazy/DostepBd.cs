@@ -140,6 +140,14 @@ namespace Infra.Bazy
             return ds;
         }
 
+        /// <summary>Polecenie (zapytanie albo zmiana danych), którego wynik trafia do nowego zbioru danych</summary>
+        public DataSet PolDajDS_DA(string sql, params object[] parametry)
+        {
+            DataSet ds = new DataSet();
+            Wykonaj(sql, parametry, k => Wypelnij(k, a => a.Fill(ds)));
+            return ds;
+        }
+
         /// <summary>Procedura składowana dopisująca wiersze do tabeli o podanej nazwie</summary>
         public DataSet ProcDajDS(string procedura, string tabela, DataSet ds, params object[] parametry)
         {
