@@ -3,9 +3,6 @@ using Infra.Formy;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using System.Data;
-using Narzedzia;
-using Narzedzia.Win;
-using Infra.Formularze;
 using Infra.Standardy;
 
 namespace Infra.KP.Dziedzinowa
