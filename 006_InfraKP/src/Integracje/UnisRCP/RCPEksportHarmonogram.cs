@@ -3,16 +3,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using Infralib.Narzedzia;
-
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
-using Infra.Wyjatki;
-using Infra.Wydruki;
-using Infra.Obrazki;
 using Infra.Formy;
-using Infra.Slowniki;
 
 namespace Infra.KP.Integracje.UnisRCP
 {
