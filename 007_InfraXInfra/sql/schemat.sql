@@ -140,6 +140,25 @@ create table if not exists XNagObEwJez (
     primary key (SyJezyka, SySlow)
 );
 
+-- Parametry globalne systemu w okresie (OkresO -1: parametr wszystkich okresów)
+create table if not exists XParGlob (
+    OkresO int not null,
+    SyParam varchar(20) not null,
+    TekstParam varchar(2000),
+    Aktywna boolean,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, SyParam)
+);
+
+-- Słownik stawek odsetek: stawka rodzaju (P, O, U, M, W, H) od dnia
+create table if not exists XSlOdsetek (
+    RodzajStawek char(1) not null,
+    DataOd timestamp not null,
+    Stawka numeric(10,2),
+    primary key (RodzajStawek, DataOd)
+);
+
 -- Ograniczenia operatorów do obszarów danych: reguły (kod, zakres albo maska) dla działania, w kolejności priorytetu
 create table if not exists XSlowOperator (
     Tabela varchar(50) not null,
@@ -354,4 +373,50 @@ create table if not exists XSZlecMat (
     Oper varchar(10),
     DataCzas timestamp,
     primary key (OkresO, SyZlec, Lp)
+);
+
+-- Modele (definicje) struktur organizacyjnych okresu
+create table if not exists XSOWykaz (
+    NrDef int not null,
+    OkresO int not null,
+    Nazwa varchar(100),
+    Opis varchar(200),
+    Status char(1),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (NrDef, OkresO)
+);
+
+-- Moduły używające modelu struktury organizacyjnej
+create table if not exists XSOUser (
+    NrDef int not null,
+    OkresO int not null,
+    SymbolModulu varchar(10) not null,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (NrDef, OkresO, SymbolModulu)
+);
+
+-- Segmenty (słowniki XSlowSO) modelu struktury organizacyjnej, w kolejności poziomów
+create table if not exists XSODef (
+    NrDef int not null,
+    OkresO int not null,
+    Lp int not null,
+    SySlow varchar(10),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (NrDef, OkresO, Lp)
+);
+
+-- Elementy segmentów struktury organizacyjnej
+create table if not exists XSlowSO (
+    SySlow varchar(10) not null,
+    OkresO smallint not null,
+    Kod varchar(20) not null,
+    NazwaSkr varchar(100),
+    Opis varchar(200),
+    Wirtualny boolean,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SySlow, OkresO, Kod)
 );

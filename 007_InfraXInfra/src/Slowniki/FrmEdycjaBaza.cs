@@ -81,6 +81,13 @@ namespace Infra.XInfra
         /// <summary>Pokazuje okno dla obiektu; zwraca obiekt po zapisaniu albo null po rezygnacji</summary>
         protected object Edytuj(object obiekt, bool nowy, IWin32Window oknoRodzica)
         {
+            Przygotuj(obiekt, nowy);
+            return ShowDialog(oknoRodzica) == DialogResult.OK ? obiekt : null;
+        }
+
+        /// <summary>Pola okna dla obiektu (okno pokaże ten, kto je utworzył)</summary>
+        protected void Przygotuj(object obiekt, bool nowy)
+        {
             this.obiekt = obiekt;
             this.nowy = nowy;
             Text += nowy ? " - dopisanie" : " - modyfikacja";
@@ -97,7 +104,6 @@ namespace Infra.XInfra
                 p.Kontrolka.Enabled = nowy || !p.Klucz;
             }
             Load += (s, e) => Wypelnij();
-            return ShowDialog(oknoRodzica) == DialogResult.OK ? obiekt : null;
         }
 
         void Wypelnij()

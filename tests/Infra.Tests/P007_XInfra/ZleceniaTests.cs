@@ -84,5 +84,30 @@ namespace Infra.Tests.P007_XInfra
             d => { Wpisz(d, "dzZam", "2030-06-10"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
+    
+
+        [Fact]
+        public void Modele_struktur_organizacyjnych()
+        {
+            Srodowisko.Uruchom("Wykaz wszystkich struktur organizacyjnych", f =>
+            {
+                Assert.Contains("Firma", f.Text);
+                Klik(f, "btnDodaj");
+                Assert.Equal(1, Ile("select count(*) from XSOWykaz w join XSOUser u on u.NrDef = w.NrDef join XSODef d on d.NrDef = w.NrDef where u.SymbolModulu = 'NKP' and d.SySlow = 'SSG'"));
+                Assert.Equal(new[] { 1 }, new Infra.XInfra.CntrlXSOWykaz(Srodowisko.Upr, Infra.XInfra.CntrlXOkresy.DajOkresFirmy()).DajNumeryDefinicjiDlaModeliZSegmentami("NKP", 1, "SSG"));
+                Wiersz(f, "NrDef", 1);
+                Klik(f, "btnZmien");
+                Assert.Equal("Struktura płacowa", Str("select Nazwa from XSOWykaz where NrDef = 1"));
+                Wiersz(f, "NrDef", 1);
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSOWykaz") + Ile("select count(*) from XSOUser") + Ile("select count(*) from XSODef"));
+                f.Close();
+            },
+            d => { Wpisz(d, "nazwa", "Struktura kadrowa"); Wybierz(d, "symbolModulu", "NKP"); Klik(d, "btnOK"); },
+            s => { Klik(s, "btnDodaj"); Assert.Equal(1, Tabela(s).Rows.Count); s.Close(); },
+            s => { Wybierz(s, "sySlow", "SSG"); Klik(s, "btnOK"); },
+            m => { Wpisz(m, "nazwa", "Struktura płacowa"); Klik(m, "btnOK"); },
+            Okna.Odpowiedz(DialogResult.Yes));
+        }
     }
 }
