@@ -260,10 +260,6 @@ create table if not exists FAPodstZwVAT (
 create table if not exists XTabVat (OkresO int not null, PozVat int not null, primary key (OkresO, PozVat));
 alter table XTabVat add column if not exists SyStawki varchar(10) null, add column if not exists ProcVat double precision null;
 
-create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, TekstParam varchar(2000) null,
-    Oper varchar(10) null, DataCzas timestamp null, primary key (OkresO, SyParam));
-alter table XParGlob add column if not exists Aktywna boolean null;
-
 create table if not exists XNagObEw (SySlow varchar(10) not null primary key, NzSlow varchar(60) null);
 alter table XNagObEw add column if not exists Kategoria varchar(1) null;
 

@@ -54,19 +54,6 @@ create table if not exists MDTParGlob (
     DataCzas timestamp null
 );
 
--- Tables of Infra.XInfra that 015 reads (created here only where that part has not; the columns 015 uses added).
-create table if not exists XParGlob (OkresO int not null, SyParam varchar(20) not null, primary key (OkresO, SyParam));
-alter table XParGlob add column if not exists TekstParam varchar(2000) null, add column if not exists Oper varchar(10) null,
-    add column if not exists DataCzas timestamp null;
-
-create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
-alter table XSlMiast add column if not exists LpGmina int null, add column if not exists KodPoczt varchar(10) null,
-    add column if not exists Oper varchar(10) null, add column if not exists DataCzas timestamp null;
-
-create table if not exists XSlOdsetek (RodzajStawek char(1) not null, DataOd timestamp not null, primary key (RodzajStawek, DataOd));
-alter table XSlOdsetek add column if not exists Stawka numeric(10,2) null;
-
-
 -- Decyzje: fines' decisions and what follows them (appeal to GITD, court, instalments, enforcement title).
 create table if not exists MDTDecyzje (
     NrDec varchar(30) not null primary key,
