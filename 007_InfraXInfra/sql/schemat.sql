@@ -159,6 +159,14 @@ create table if not exists XSlOdsetek (
     primary key (RodzajStawek, DataOd)
 );
 
+-- Sposoby zapłaty (CzyTermin: z terminem zapłaty, np. przelew)
+create table if not exists XSposobyZaplaty (
+    SymbolZaplaty varchar(10) not null,
+    Nazwa varchar(50),
+    CzyTermin boolean,
+    primary key (SymbolZaplaty)
+);
+
 -- Ograniczenia operatorów do obszarów danych: reguły (kod, zakres albo maska) dla działania, w kolejności priorytetu
 create table if not exists XSlowOperator (
     Tabela varchar(50) not null,
@@ -419,4 +427,57 @@ create table if not exists XSlowSO (
     Oper varchar(10),
     DataCzas timestamp,
     primary key (SySlow, OkresO, Kod)
+);
+
+-- Słownik znaczników CAS (pozycji sprawozdań) okresu
+create table if not exists XSlZnacznikiCAS (
+    OkresO int not null,
+    PoziomZnaczCAS int,
+    ZnacznikCAS varchar(20) not null,
+    NazwaZnacznika varchar(200),
+    NazwaOstPoziom varchar(200),
+    ZnacznikCASParent varchar(20),
+    CzyOstatniPoziom boolean,
+    StronaSalda varchar(2),
+    RdZnaczCAS varchar(5),
+    NrZOiS int,
+    ZnacznikCIT varchar(20),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, ZnacznikCAS)
+);
+
+-- Znaczniki CAS kont planu kont (numer znacznika 1..3)
+create table if not exists XTPKZnacznikiCAS (
+    OkresO int not null,
+    Konto varchar(30) not null,
+    NrZnacznika char(1) not null,
+    ZnacznikCAS varchar(20),
+    JakieSaldo char(1),
+    OperZaloz varchar(10),
+    DataCzasZaloz timestamp,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, Konto, NrZnacznika)
+);
+
+-- Akcje okresowe: kod, co ile dni, kiedy ostatnio uruchomiona
+create table if not exists UtilAkcjeOkresowe (
+    Kod varchar(20) not null,
+    Nazwa varchar(200),
+    DniPomiedzy int not null,
+    OstatnieUruchomienie timestamp,
+    Aktywna boolean not null,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Kod)
+);
+
+-- Słownik świąt (dni ustawowo wolnych od pracy)
+create table if not exists XSwieta (
+    Data timestamp not null,
+    Nazwa varchar(60),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Data)
 );

@@ -6,9 +6,7 @@ using Infra.Standardy;
 using System.Data;
 using Infra.Bazy;
 using Infra.XInfra.Refleksja;
-using Infra.Bufor;
 using Infra.XInfra;
-using Infra.Funkcje;
 
 namespace Infra.XInfra
 {

@@ -7,9 +7,7 @@ using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using Infra;
 using Infra.Bezpieczenstwo;
-using Infra.Interface;
 using Infra.Formy;
-using Infra.XOkresy;
 using Infra.XInfra.AkcjeOkresowe.Akcje;
 
 namespace Infra.XInfra.AkcjeOkresowe

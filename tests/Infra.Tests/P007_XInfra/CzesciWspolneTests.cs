@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Infra.Kryptografia;
 using Infra.XInfra.Integracje;
 using Infra.XInfra.KSeF;
@@ -74,6 +75,24 @@ namespace Infra.Tests.P007_XInfra
             Assert.Equal(MiesiacKwartalEnum.Kwartal, MiesiacKwartalEnumParser.Parse("K"));
             Assert.Throws<ArgumentException>(() => MiesiacKwartalEnumParser.Parse("k"));
             Assert.Equal(new TimeSpan(7, 30, 0), (TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(7.30m));
+        }
+    
+
+        [Fact]
+        public void Akcja_okresowa_dopisuje_swieta_raz_w_okresie()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            Assert.Equal(new DateTime(2024, 3, 31), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2024).Keys.ElementAt(2));
+            Assert.DoesNotContain(new DateTime(2024, 12, 24), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2024).Keys);
+            Assert.Contains(new DateTime(2025, 12, 24), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2025).Keys);
+            P.Db.PolBezW("delete from UtilAkcjeOkresowe; delete from XSwieta");
+            Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
+            int rok = DateTime.Today.Year;
+            Assert.Equal(1, P.Ile("select count(*) from XSwieta where Data = @0", new DateTime(rok, 11, 11), System.Data.DbType.DateTime, 8));
+            Assert.Equal(1, P.Ile("select count(*) from UtilAkcjeOkresowe where Kod = 'SWIETA' and OstatnieUruchomienie = @0", DateTime.Today, System.Data.DbType.DateTime, 8));
+            P.Db.PolBezW("delete from XSwieta");
+            Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
+            Assert.Equal(0, P.Ile("select count(*) from XSwieta"));
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra;
-using Infra.Konfiguracje;
+using Infra.XInfra;
 
 namespace Infra.GarmeTor
 {
@@ -66,7 +66,7 @@ namespace Infra.GarmeTor
         /// <param name="konto">Konto syntetyczne</param>
         internal void DajDane(CasTagDataSet ds, int nrZnacznika, XTPKOpis konto)
         {
-            Refleksja.CntrlRefleksja CntrlRefleksja = new Refleksja.CntrlRefleksja(upr, okres);
+            XInfra.Refleksja.CntrlRefleksja CntrlRefleksja = new XInfra.Refleksja.CntrlRefleksja(upr, okres);
             // Parameter "20RZiS" picks the income-statement variant; only the exact value "K"
             // switches the sets below, and any other value, including an empty one, takes the
             // non-"K" branch.

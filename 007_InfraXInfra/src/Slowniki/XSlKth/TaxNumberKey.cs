@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 
 using Infra.XInfra.Infrastruktura;
-using Infra.XInfra.XSQL;
 
 namespace Infra.XInfra.Slowniki.XSlKth
 {
