@@ -275,8 +275,6 @@ alter table XSlKth add column if not exists TypKth varchar(1) null, add column i
 
 create table if not exists XSlKthExtId (IdZewn varchar(30) not null, System int not null, SySlow varchar(10) null,
     SyKth varchar(20) null, primary key (IdZewn, System));
-create table if not exists XSposobyZaplaty (SymbolZaplaty varchar(10) not null primary key, Nazwa varchar(50) null,
-    CzyTermin boolean null);
 create table if not exists XSlKthObcy (RdAnalityk varchar(10) not null, AnalitykaKlucz varchar(30) not null,
     NazwaSkr varchar(50) null, Nazwa1 varchar(35) null, Nazwa2 varchar(35) null, Nazwa3 varchar(35) null,
     Nazwa4 varchar(35) null, NIP varchar(20) null, Pesel varchar(11) null, Regon varchar(14) null, SyKraj varchar(3) null,
