@@ -167,6 +167,19 @@ create table if not exists XSposobyZaplaty (
     primary key (SymbolZaplaty)
 );
 
+-- Identyfikatory kontrahentów w systemach zewnętrznych (ExtId1 … ExtId4: po jednym na system)
+create table if not exists XSlKthExtId (
+    SySlow varchar(10) not null,
+    SyKth varchar(20) not null,
+    ExtId1 varchar(50),
+    ExtId2 varchar(50),
+    ExtId3 varchar(50),
+    ExtId4 varchar(50),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SySlow, SyKth)
+);
+
 -- Ograniczenia operatorów do obszarów danych: reguły (kod, zakres albo maska) dla działania, w kolejności priorytetu
 create table if not exists XSlowOperator (
     Tabela varchar(50) not null,

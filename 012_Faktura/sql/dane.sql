@@ -26,7 +26,7 @@ insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, NaKth2, NaK
     ('KA', '0000001', 'F', 'PL', 'Kowalski Jan', 'Jan Kowalski', '', '', '', '', '', '00-001', 'Lipowa', '1', '2', '', 1, 1),
     ('KA', '0000002', 'P', 'PL', 'Beta', 'Beta Handel', ' Sp. z o.o.', '', '', '', '', '05-500', 'Leśna', '7', '', '526-000-12-46', 1, 2)
 on conflict do nothing;
-insert into XSlKthExtId (IdZewn, System, SySlow, SyKth) values ('101', 1, 'KA', '0000001'), ('102', 1, 'KA', '0000002')
+insert into XSlKthExtId (SySlow, SyKth, ExtId1) values ('KA', '0000001', '101'), ('KA', '0000002', '102')
 on conflict do nothing;
 
 insert into FAFaktNag (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy, FormatNumeruFaktury, ZnakRozdzielajacy,

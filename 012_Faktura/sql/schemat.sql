@@ -273,8 +273,6 @@ alter table XSlKth add column if not exists TypKth varchar(1) null, add column i
     add column if not exists NrLokalu varchar(10) null, add column if not exists NIP varchar(20) null,
     add column if not exists IdPocztaMiejsc int null, add column if not exists IdMiejscowosc int null;
 
-create table if not exists XSlKthExtId (IdZewn varchar(30) not null, System int not null, SySlow varchar(10) null,
-    SyKth varchar(20) null, primary key (IdZewn, System));
 create table if not exists XSlKthObcy (RdAnalityk varchar(10) not null, AnalitykaKlucz varchar(30) not null,
     NazwaSkr varchar(50) null, Nazwa1 varchar(35) null, Nazwa2 varchar(35) null, Nazwa3 varchar(35) null,
     Nazwa4 varchar(35) null, NIP varchar(20) null, Pesel varchar(11) null, Regon varchar(14) null, SyKraj varchar(3) null,
