@@ -66,6 +66,10 @@ create table if not exists XSlMiast (
     SyKraj varchar(3),
     LpGmina int,
     KodPoczt varchar(10),
+    NazwaKlucz varchar(50),
+    KomentarzKodPoczt varchar(60),
+    KomentarzSyWoj varchar(60),
+    MiastoWies char(1),
     Oper varchar(10),
     DataCzas timestamp,
     primary key (NrMiasta)
@@ -493,4 +497,44 @@ create table if not exists XSwieta (
     Oper varchar(10),
     DataCzas timestamp,
     primary key (Data)
+);
+
+-- Grupy mediów (kanałów kontaktu) instalacji: e-mail, telefon, faks
+create table if not exists XMediaInstal (
+    GrMedia varchar(10) not null,
+    NzGrMedia varchar(60),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (GrMedia)
+);
+
+-- Słownik mediów (rodzajów kontaktu) w grupach instalacji
+create table if not exists XSlMedia (
+    SyMedia varchar(10) not null,
+    NzMedia varchar(60),
+    GrMedia varchar(10),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SyMedia)
+);
+
+-- Działy Polskiej Klasyfikacji Działalności (wersja od roku)
+create table if not exists XPKDDzialy (
+    Rok int not null,
+    SyDzialu varchar(5) not null,
+    NzDzialu varchar(300),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Rok, SyDzialu)
+);
+
+-- Klasy Polskiej Klasyfikacji Działalności (wersja od roku)
+create table if not exists XPKD (
+    Rok int not null,
+    SyPKD varchar(10) not null,
+    NzPKD varchar(300),
+    SyDzialu varchar(5),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Rok, SyPKD)
 );

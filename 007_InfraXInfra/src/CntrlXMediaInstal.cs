@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 using Base::Infra;
 using Infra.Bezpieczenstwo;
-using Infra.Windows;
-using Infra.Wydruki;
-using Infra.ObiektyDomenowe;
 
 namespace Infra.XInfra
 {

@@ -39,7 +39,7 @@ namespace Infra.XInfra
                 ev.Show(oknoRodzica);
         }
 
-        public  Dictionary2 Search(IWin32Window  oknoRodzica)
+        public  XPKD Search(IWin32Window  oknoRodzica)
         {
             DictionaryForm ev = new DictionaryForm(upr,this, okres);
            return ev.Szukaj(oknoRodzica);
@@ -50,7 +50,7 @@ namespace Infra.XInfra
             // Clearing the entry table first keeps a reused dataset from holding rows of an
             // earlier load next to this year's entries.
             ds.XPKD.Clear();
-            Dictionary2.DajWszystkoRok(ds, modul);
+            XPKD.DajWszystkoRok(ds, modul);
             return ds;
         }
 

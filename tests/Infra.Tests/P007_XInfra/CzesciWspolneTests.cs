@@ -94,5 +94,15 @@ namespace Infra.Tests.P007_XInfra
             Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
             Assert.Equal(0, P.Ile("select count(*) from XSwieta"));
         }
+    
+
+        [Fact]
+        public void PKD_w_wersji_obowiazujacej_w_roku_modulu()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            P.Db.PolBezW("delete from XPKD; insert into XPKD (Rok, SyPKD, NzPKD) values (2007, '01.11.Z', 'stara'), (2025, '01.11.Z', 'nowa'), (2099, '01.11.Z', 'przyszła')");
+            var dt = Infra.XInfra.XPKD.DajWszystkoRok(new System.Data.DataSet(), "FAKT").Tables["XPKD"];
+            Assert.Equal("nowa", Assert.Single(dt.Rows.Cast<System.Data.DataRow>())["NzPKD"]);
+        }
     }
 }
