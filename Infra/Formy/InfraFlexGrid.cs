@@ -61,6 +61,35 @@ namespace Infra.Formy
             }
         }
 
+        /// <summary>Zapamiętuje pozycję kursora: wartości kolumn klucza bieżącego wiersza (do odszukania po odświeżeniu danych)</summary>
+        public PozycjaSiatki _DajPozycjeSiatki(params string[] kolumnyKlucza) => _DajPozycjeSiatki(true, true, kolumnyKlucza);
+
+        /// <summary>Zapamiętuje pozycję kursora: wiersz (po wartościach kolumn klucza) i/lub kolumnę</summary>
+        public PozycjaSiatki _DajPozycjeSiatki(bool zapamietajWiersz, bool zapamietajKolumne, params string[] kolumnyKlucza)
+        {
+            PozycjaSiatki p = new PozycjaSiatki { Kolumna = zapamietajKolumne ? Col : -1, KolumnyKlucza = kolumnyKlucza };
+            if (zapamietajWiersz && Row >= Rows.Fixed && Row < Rows.Count)
+            {
+                p.WartosciKlucza = new object[kolumnyKlucza.Length];
+                for (int i = 0; i < kolumnyKlucza.Length; i++) p.WartosciKlucza[i] = this[Row, kolumnyKlucza[i]];
+            }
+            return p;
+        }
+
+        /// <summary>Ustawia kursor na zapamiętanym wierszu (po wartościach klucza) i kolumnie</summary>
+        public void _PrzywrocPozycjeSiatki(PozycjaSiatki p)
+        {
+            if (p == null) return;
+            if (p.WartosciKlucza != null)
+                for (int r = Rows.Fixed; r < Rows.Count; r++)
+                {
+                    bool zgodny = true;
+                    for (int i = 0; i < p.KolumnyKlucza.Length && zgodny; i++) zgodny = Equals(this[r, p.KolumnyKlucza[i]], p.WartosciKlucza[i]);
+                    if (zgodny) { Row = r; break; }
+                }
+            if (p.Kolumna >= 0 && p.Kolumna < Cols.Count) Col = p.Kolumna;
+        }
+
         /// <summary>
         /// Eksport do Excela: widoczne kolumny siatki (nagłówki, potem wiersze danych) w nowym arkuszu .xlsx
         /// w folderze tymczasowym; zwraca ścieżkę zapisanego pliku.
@@ -120,5 +149,13 @@ namespace Infra.Formy
             base.OnCheckedChanged(e);
             if (Grid != null) Grid._WidocznyWierszFiltra = Checked;
         }
+    }
+
+    /// <summary>Pozycja kursora siatki: wartości kolumn klucza wiersza i numer kolumny</summary>
+    public class PozycjaSiatki
+    {
+        public string[] KolumnyKlucza;
+        public object[] WartosciKlucza;
+        public int Kolumna = -1;
     }
 }
