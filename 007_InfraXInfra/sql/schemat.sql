@@ -66,10 +66,6 @@ create table if not exists XSlMiast (
     SyKraj varchar(3),
     LpGmina int,
     KodPoczt varchar(10),
-    NazwaKlucz varchar(50),
-    KomentarzKodPoczt varchar(60),
-    KomentarzSyWoj varchar(60),
-    MiastoWies char(1),
     Oper varchar(10),
     DataCzas timestamp,
     primary key (NrMiasta)
@@ -142,46 +138,6 @@ create table if not exists XNagObEwJez (
     SySlow varchar(10) not null,
     NzSlowJez varchar(100),
     primary key (SyJezyka, SySlow)
-);
-
--- Parametry globalne systemu w okresie (OkresO -1: parametr wszystkich okresów)
-create table if not exists XParGlob (
-    OkresO int not null,
-    SyParam varchar(20) not null,
-    TekstParam varchar(2000),
-    Aktywna boolean,
-    Oper varchar(10),
-    DataCzas timestamp,
-    primary key (OkresO, SyParam)
-);
-
--- Słownik stawek odsetek: stawka rodzaju (P, O, U, M, W, H) od dnia
-create table if not exists XSlOdsetek (
-    RodzajStawek char(1) not null,
-    DataOd timestamp not null,
-    Stawka numeric(10,2),
-    primary key (RodzajStawek, DataOd)
-);
-
--- Sposoby zapłaty (CzyTermin: z terminem zapłaty, np. przelew)
-create table if not exists XSposobyZaplaty (
-    SymbolZaplaty varchar(10) not null,
-    Nazwa varchar(50),
-    CzyTermin boolean,
-    primary key (SymbolZaplaty)
-);
-
--- Identyfikatory kontrahentów w systemach zewnętrznych (ExtId1 … ExtId4: po jednym na system)
-create table if not exists XSlKthExtId (
-    SySlow varchar(10) not null,
-    SyKth varchar(20) not null,
-    ExtId1 varchar(50),
-    ExtId2 varchar(50),
-    ExtId3 varchar(50),
-    ExtId4 varchar(50),
-    Oper varchar(10),
-    DataCzas timestamp,
-    primary key (SySlow, SyKth)
 );
 
 -- Ograniczenia operatorów do obszarów danych: reguły (kod, zakres albo maska) dla działania, w kolejności priorytetu

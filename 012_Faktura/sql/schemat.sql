@@ -273,14 +273,6 @@ alter table XSlKth add column if not exists TypKth varchar(1) null, add column i
     add column if not exists NrLokalu varchar(10) null, add column if not exists NIP varchar(20) null,
     add column if not exists IdPocztaMiejsc int null, add column if not exists IdMiejscowosc int null;
 
-create table if not exists XSlKthObcy (RdAnalityk varchar(10) not null, AnalitykaKlucz varchar(30) not null,
-    NazwaSkr varchar(50) null, Nazwa1 varchar(35) null, Nazwa2 varchar(35) null, Nazwa3 varchar(35) null,
-    Nazwa4 varchar(35) null, NIP varchar(20) null, Pesel varchar(11) null, Regon varchar(14) null, SyKraj varchar(3) null,
-    KodPocztowy varchar(10) null, Miejscowosc varchar(50) null, Ulica varchar(50) null, Telefon varchar(30) null,
-    Email varchar(50) null, Bank1 varchar(50) null, Bank2 varchar(50) null, KontoBankowe varchar(40) null,
-    GrupaNumeracjiKth varchar(10) null, Oper varchar(10) null, DataCzas timestamp null,
-    primary key (RdAnalityk, AnalitykaKlucz));
-
 create table if not exists XIDokDoD (Rok int not null, RodzajDokumentow varchar(1) not null, NrSystemu varchar(1) not null,
     NrDokumentu varchar(30) not null, primary key (Rok, RodzajDokumentow, NrSystemu, NrDokumentu));
 alter table XIDokDoD add column if not exists Analityka varchar(30) null, add column if not exists BankKursu varchar(30) null,

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Infra.Bazy;
+using Infra.Bezpieczenstwo;
 using Infra.Formy;
 
 namespace Infra.XInfra
@@ -132,9 +133,19 @@ namespace Infra.XInfra
         public string analityka;
     }
 
-    /// <summary>Kontrahent z dokumentu obcego (spoza słownika kontrahentów): nazwy, adres, rachunek, identyfikatory</summary>
+    /// <summary>
+    /// Kontrahent z dokumentu obcego (spoza słownika kontrahentów, tabela XSlKthObcy): nazwy, adres, rachunek, identyfikatory;
+    /// klucz: rodzaj analityki (symbol słownika) i klucz analityki
+    /// </summary>
+    [InitDb, InitUpr]
     public class XSlKthObcy
     {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
         public string rdAnalityk;
         public string analitykaKlucz;
         public string nazwaSkr;
@@ -155,6 +166,26 @@ namespace Infra.XInfra
         public string email;
         public string syKraj;
         public string grupaNumeracjiKth;
+        public string oper;
+        public DateTime? dataCzas;
+
+        public static bool CzyIstnieje(string rdAnalityk, string analitykaKlucz)
+        {
+            return baza.PolDajInt("select count(*) from XSlKthObcy where RdAnalityk = @0 and AnalitykaKlucz = @1", Par.L(Par.T(rdAnalityk), Par.T(analitykaKlucz))) > 0;
+        }
+
+        public static XSlKthObcy DataRow2XSlKthObcy(DataRow dr)
+        {
+            return Rekord.ZWiersza<XSlKthObcy>(dr);
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Dopisz(baza, "XSlKthObcy", this);
+            return true;
+        }
     }
 
     /// <summary>
