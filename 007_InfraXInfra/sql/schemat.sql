@@ -494,3 +494,14 @@ create table if not exists XPKD (
     DataCzas timestamp,
     primary key (Rok, SyPKD)
 );
+
+-- Parametry doby niedzielnej od dnia: dzień (6 sobota, 7 niedziela) i godzina początku, liczba godzin
+create table if not exists KPParNiedziela (
+    OdDnia timestamp not null,
+    DtPoczN smallint,
+    GodzPoczN numeric(6,2),
+    IloscGodzin numeric(6,2),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OdDnia)
+);

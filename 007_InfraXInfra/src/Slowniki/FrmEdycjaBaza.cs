@@ -103,7 +103,15 @@ namespace Infra.XInfra
                 tabela.Controls.Add(p.Kontrolka);
                 p.Kontrolka.Enabled = nowy || !p.Klucz;
             }
-            Load += (s, e) => Wypelnij();
+            przygotowane = true;
+        }
+
+        bool przygotowane;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (przygotowane) Wypelnij();
+            base.OnLoad(e);
         }
 
         void Wypelnij()

@@ -104,5 +104,26 @@ namespace Infra.Tests.P007_XInfra
             var dt = Infra.XInfra.XPKD.DajWszystkoRok(new System.Data.DataSet(), "FAKT").Tables["XPKD"];
             Assert.Equal("nowa", Assert.Single(dt.Rows.Cast<System.Data.DataRow>())["NzPKD"]);
         }
+    
+
+        [Fact]
+        public void Doba_niedzielna_od_soboty_konczy_sie_w_niedziele()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            P.Db.PolBezW("delete from KPParNiedziela");
+            var v = new Infra.XInfra.XKP.Kalendarze.KPSlKalendarze.KPParNiedzielaView { Name = "widok" };
+            Okna.Obsluz(() => { using (var f = new System.Windows.Forms.Form()) { f.Controls.Add(v); f.ShowDialog(); } return 0; },
+                f =>
+                {
+                    v.OdswiezDane();
+                    Okna.K<System.Windows.Forms.BindingNavigator>(f, "bindingNavigator").Items["toolStripButtonDopisz"].PerformClick();
+                    Assert.Equal("Niedziela", v.WybranyWiersz.CustDzienTygZak);
+                    Assert.Equal(1, P.Ile("select count(*) from KPParNiedziela where DtPoczN = 6 and GodzPoczN = 22"));
+                    f.Close();
+                },
+                d => { P.Wpisz(d, "odDnia", "2025-01-01"); P.Klik(d, "btnOK"); });
+            Assert.Equal(6, Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(2025, 3, 1)).dtPoczN);
+            Assert.Null(Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(2024, 12, 31)));
+        }
     }
 }
