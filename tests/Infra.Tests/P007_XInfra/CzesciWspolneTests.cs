@@ -50,14 +50,16 @@ namespace Infra.Tests.P007_XInfra
             {
                 string ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorreVio.dll.ini");
                 File.WriteAllLines(ini, new[] { "KTH", CryptoStringHelper.Encrypt(Srodowisko.Baza().ConnectionString, "<encryption-key-placeholder>") });
-                P.Db.PolBezW("delete from UtilParams; insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', 'KA')");
+                string bylo = P.Str("select Wartosc from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
+                P.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'; insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', 'KA')");
                 var u = new IntegracjeBaseClass().DajUprawnieniaTestowe();
                 Assert.Equal("RSAINSTALA", u.Login);
                 Assert.True(u.CzyUprawniony("FK", "SLOW", "REJESTRY"));
                 Assert.Equal("KA", IntegracjeBaseClass.sySlow);
-                P.Db.PolBezW("delete from UtilParams");
+                P.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
                 new IntegracjeBaseClass().DajUprawnieniaTestowe();
                 Assert.Equal("KTH", IntegracjeBaseClass.sySlow);
+                if (bylo != null) P.Db.PolBezW("insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', @0)", P.T(bylo));
             }
             finally
             {
@@ -93,6 +95,7 @@ namespace Infra.Tests.P007_XInfra
             P.Db.PolBezW("delete from XSwieta");
             Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
             Assert.Equal(0, P.Ile("select count(*) from XSwieta"));
+            Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.RUN(null, Srodowisko.Upr);
         }
     
 
@@ -100,9 +103,10 @@ namespace Infra.Tests.P007_XInfra
         public void PKD_w_wersji_obowiazujacej_w_roku_modulu()
         {
             Assert.NotNull(Srodowisko.Upr);
-            P.Db.PolBezW("delete from XPKD; insert into XPKD (Rok, SyPKD, NzPKD) values (2007, '01.11.Z', 'stara'), (2025, '01.11.Z', 'nowa'), (2099, '01.11.Z', 'przyszła')");
+            P.Db.PolBezW("insert into XPKD (Rok, SyPKD, NzPKD) values (2007, '99.99.Z', 'stara'), (2025, '99.99.Z', 'nowa'), (2099, '99.99.Z', 'przyszła')");
             var dt = Infra.XInfra.XPKD.DajWszystkoRok(new System.Data.DataSet(), "FAKT").Tables["XPKD"];
-            Assert.Equal("nowa", Assert.Single(dt.Rows.Cast<System.Data.DataRow>())["NzPKD"]);
+            Assert.Equal("nowa", Assert.Single(dt.Rows.Cast<System.Data.DataRow>(), r => r["SyPKD"].Equals("99.99.Z"))["NzPKD"]);
+            P.Db.PolBezW("delete from XPKD where SyPKD = '99.99.Z'");
         }
     
 
@@ -110,7 +114,6 @@ namespace Infra.Tests.P007_XInfra
         public void Doba_niedzielna_od_soboty_konczy_sie_w_niedziele()
         {
             Assert.NotNull(Srodowisko.Upr);
-            P.Db.PolBezW("delete from KPParNiedziela");
             var v = new Infra.XInfra.XKP.Kalendarze.KPSlKalendarze.KPParNiedzielaView { Name = "widok" };
             Okna.Obsluz(() => { using (var f = new System.Windows.Forms.Form()) { f.Controls.Add(v); f.ShowDialog(); } return 0; },
                 f =>
@@ -123,7 +126,8 @@ namespace Infra.Tests.P007_XInfra
                 },
                 d => { P.Wpisz(d, "odDnia", "2025-01-01"); P.Klik(d, "btnOK"); });
             Assert.Equal(6, Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(2025, 3, 1)).dtPoczN);
-            Assert.Null(Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(2024, 12, 31)));
+            Assert.Null(Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(1900, 1, 1)));
+            P.Db.PolBezW("delete from KPParNiedziela where OdDnia = '2025-01-01'");
         }
     }
 }

@@ -13,12 +13,12 @@ namespace Infra.Tests.P007_XInfra
         {
             Srodowisko.Uruchom("Dane firmy", f =>
             {
-                Assert.Equal("5261040828", Tabela(f).Rows[0]["NIP"]);
+                Assert.Equal("5261040828", Tabela(f).Rows.Find(new object[] { 1, "XFC", "01" })["NIP"]);
                 Klik(f, "btnZmien");
                 Assert.Equal("Firma SA", CntrlDaneFirmy.DajDomyslneXFirmaCechy(CntrlXOkresy.DajOkresFirmy()).naSkrFirmy);
                 Klik(f, "btnDodaj");
                 Assert.Equal("02", CntrlDaneFirmy.DajDomyslneXFirmaCechy(CntrlXOkresy.DajOkresFirmy()).syPodm);
-                Assert.Equal(1, Ile("select count(*) from XFirmaCechy where Aktywny and OkresO = 1"));
+                Assert.Equal(1, Ile("select count(*) from XFirmaCechy where Aktywny and OkresO = 1 and SySlow = 'XFC'"));
                 Wiersz(f, "SyPodm", "02");
                 Klik(f, "btnUsun");
                 Assert.Equal("01", CntrlDaneFirmy.DajDomyslneXFirmaCechy(CntrlXOkresy.DajOkresFirmy()).syPodm);

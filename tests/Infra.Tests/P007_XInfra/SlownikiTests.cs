@@ -97,7 +97,7 @@ namespace Infra.Tests.P007_XInfra
         {
             Srodowisko.Uruchom("Słownik naszych kont pocztowych", f =>
             {
-                Assert.Equal(1, Tabela(f).Rows.Count);
+                Assert.Contains(Tabela(f).Select(), r => r["AdresEmail"].Equals("biuro@firma.example"));
                 Klik(f, "btnDodaj");
                 Assert.Equal(1, Ile("select count(*) from XNaszaPoczta where AdresEmail = 'kadry@firma.example'"));
                 Wiersz(f, "Nazwa", "Kadry");
@@ -123,7 +123,7 @@ namespace Infra.Tests.P007_XInfra
         {
             Srodowisko.Uruchom("FAKT: Wykaz słowników pomocniczych", f =>
             {
-                Assert.Equal("Jednostki miary", Tabela(f).Rows[0]["Nazwa"]);
+                Assert.Equal("Jednostki miary", Tabela(f).Rows.Find(new object[] { "FAKT", "JM" })["Nazwa"]);
                 Klik(f, "btnDodaj");
                 Wiersz(f, "Kod", "SP");
                 Klik(f, "btnZmien");
@@ -144,7 +144,7 @@ namespace Infra.Tests.P007_XInfra
             Srodowisko.Uruchom("FAKT: Pozycje słowników pomocniczych", f =>
             {
                 Assert.Equal("JM", Okna.K<ComboBox>(f, "cbSlownik").SelectedValue);
-                Assert.Equal(2, Okna.K<DataGridView>(f, "grid").Rows.Count);
+                Assert.NotNull(Tabela(f).Rows.Find(new object[] { "FAKT", "JM", "szt" }));
                 Klik(f, "btnDodaj");
                 Assert.Equal("metr", Str("select Nazwa from XSlowPomPozycje where Modul = 'FAKT' and KodSlownika = 'JM' and Kod = 'm'"));
                 Wiersz(f, "Kod", "m");

@@ -93,14 +93,15 @@ namespace Infra.Tests.P007_XInfra
             {
                 Assert.Contains("Firma", f.Text);
                 Klik(f, "btnDodaj");
-                Assert.Equal(1, Ile("select count(*) from XSOWykaz w join XSOUser u on u.NrDef = w.NrDef join XSODef d on d.NrDef = w.NrDef where u.SymbolModulu = 'NKP' and d.SySlow = 'SSG'"));
-                Assert.Equal(new[] { 1 }, new Infra.XInfra.CntrlXSOWykaz(Srodowisko.Upr, Infra.XInfra.CntrlXOkresy.DajOkresFirmy()).DajNumeryDefinicjiDlaModeliZSegmentami("NKP", 1, "SSG"));
-                Wiersz(f, "NrDef", 1);
+                Assert.Equal(1, Ile("select count(*) from XSOWykaz w join XSOUser u on u.NrDef = w.NrDef join XSODef d on d.NrDef = w.NrDef where w.Nazwa = 'Struktura kadrowa' and u.SymbolModulu = 'NKP' and d.SySlow = 'SSG'"));
+                Assert.Contains(Ile("select NrDef from XSOWykaz where Nazwa = 'Struktura kadrowa'"), new Infra.XInfra.CntrlXSOWykaz(Srodowisko.Upr, Infra.XInfra.CntrlXOkresy.DajOkresFirmy()).DajNumeryDefinicjiDlaModeliZSegmentami("NKP", 1, "SSG"));
+                int nr = Ile("select NrDef from XSOWykaz where Nazwa = 'Struktura kadrowa'");
+                Wiersz(f, "NrDef", nr);
                 Klik(f, "btnZmien");
-                Assert.Equal("Struktura płacowa", Str("select Nazwa from XSOWykaz where NrDef = 1"));
-                Wiersz(f, "NrDef", 1);
+                Assert.Equal("Struktura płacowa", Str("select Nazwa from XSOWykaz where NrDef = " + nr));
+                Wiersz(f, "NrDef", nr);
                 Klik(f, "btnUsun");
-                Assert.Equal(0, Ile("select count(*) from XSOWykaz") + Ile("select count(*) from XSOUser") + Ile("select count(*) from XSODef"));
+                Assert.Equal(0, Ile("select count(*) from XSOWykaz where NrDef = " + nr) + Ile("select count(*) from XSOUser where NrDef = " + nr) + Ile("select count(*) from XSODef where NrDef = " + nr));
                 f.Close();
             },
             d => { Wpisz(d, "nazwa", "Struktura kadrowa"); Wybierz(d, "symbolModulu", "NKP"); Klik(d, "btnOK"); },
