@@ -72,3 +72,36 @@ create table if not exists XSlKthObcy (
     DataCzas timestamp,
     primary key (RdAnalityk, AnalitykaKlucz)
 );
+
+-- Kontrahenci słowników kontrahentów (TypKth: O odbiorca, D dostawca, W obaj)
+create table if not exists XSlKth (
+    SySlow varchar(10) not null,
+    SyKth varchar(20) not null,
+    TypKth char(1),
+    SyKraj varchar(3),
+    NaSkrKth varchar(50),
+    NaKth1 varchar(35),
+    NaKth2 varchar(35),
+    NaKth3 varchar(35),
+    NaKth4 varchar(35),
+    NaKth5 varchar(35),
+    NaKth6 varchar(35),
+    KodPoczt varchar(10),
+    IdPocztaMiejsc int,
+    IdMiejscowosc int,
+    Ulica varchar(50),
+    NrDomu varchar(10),
+    NrLokalu varchar(10),
+    SyFormyPraw varchar(10),
+    PlaciVAT boolean,
+    NIP varchar(20),
+    NIPKlucz varchar(20),
+    NIPUE varchar(20),
+    Pesel varchar(11),
+    Regon varchar(14),
+    OperOtw varchar(10),
+    DataOtw timestamp,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SySlow, SyKth)
+);

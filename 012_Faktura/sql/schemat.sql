@@ -260,19 +260,6 @@ create table if not exists FAPodstZwVAT (
 create table if not exists XTabVat (OkresO int not null, PozVat int not null, primary key (OkresO, PozVat));
 alter table XTabVat add column if not exists SyStawki varchar(10) null, add column if not exists ProcVat double precision null;
 
-create table if not exists XNagObEw (SySlow varchar(10) not null primary key, NzSlow varchar(60) null);
-alter table XNagObEw add column if not exists Kategoria varchar(1) null;
-
-create table if not exists XSlKth (SySlow varchar(10) not null, SyKth varchar(20) not null, primary key (SySlow, SyKth));
-alter table XSlKth add column if not exists TypKth varchar(1) null, add column if not exists SyKraj varchar(3) null,
-    add column if not exists NaSkrKth varchar(50) null, add column if not exists NaKth1 varchar(100) null,
-    add column if not exists NaKth2 varchar(100) null, add column if not exists NaKth3 varchar(100) null,
-    add column if not exists NaKth4 varchar(100) null, add column if not exists NaKth5 varchar(100) null,
-    add column if not exists NaKth6 varchar(100) null, add column if not exists KodPoczt varchar(10) null,
-    add column if not exists Ulica varchar(50) null, add column if not exists NrDomu varchar(10) null,
-    add column if not exists NrLokalu varchar(10) null, add column if not exists NIP varchar(20) null,
-    add column if not exists IdPocztaMiejsc int null, add column if not exists IdMiejscowosc int null;
-
 create table if not exists XIDokDoD (Rok int not null, RodzajDokumentow varchar(1) not null, NrSystemu varchar(1) not null,
     NrDokumentu varchar(30) not null, primary key (Rok, RodzajDokumentow, NrSystemu, NrDokumentu));
 alter table XIDokDoD add column if not exists Analityka varchar(30) null, add column if not exists BankKursu varchar(30) null,

@@ -48,7 +48,7 @@ namespace Faktura
         public bool? przetranDoFK = false;
         public string platnikSySlow = "";
         public string platnikSyKth = "";
-        public string platnikTypKth = "";
+        public char platnikTypKth = ' ';
         public string platnikSyKraj = "";
         public string platnikNaSkrKth = "";
         public string platnikNaKth1 = "";
@@ -66,7 +66,7 @@ namespace Faktura
         public string platnikNIP = "";
         public string odbiorcaSySlow = "";
         public string odbiorcaSyKth = "";
-        public string odbiorcaTypKth = "";
+        public char odbiorcaTypKth = ' ';
         public string odbiorcaSyKraj = "";
         public string odbiorcaNaSkrKth = "";
         public string odbiorcaNaKth1 = "";

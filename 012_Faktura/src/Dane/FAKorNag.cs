@@ -41,7 +41,7 @@ namespace Faktura
         public bool? przetranDoFK = false;
         public string platnikSySlow = "";
         public string platnikSyKth = "";
-        public string platnikTypKth = "";
+        public char platnikTypKth = ' ';
         public string platnikSyKraj = "";
         public string platnikNaSkrKth = "";
         public string platnikNaKth1 = "";
