@@ -29,7 +29,7 @@ namespace Infra.Tests.P007_XInfra
                 Assert.True((bool)Tabela(f).Rows.Find("OPERATOR")["Wybor"]);
                 f.Close();
             },
-            o => { Klik(o, "btnDodaj"); Assert.Equal(1, Tabela(o).Rows.Count); o.Close(); },
+            o => { Klik(o, "btnDodaj"); Assert.Contains(Tabela(o).Select(), r => r["Kod32"].Equals("7")); o.Close(); },
             d => { Okna.K<ComboBox>(d, "dzialanie").SelectedValue = "Wybor"; Wpisz(d, "kod32", "7"); Klik(d, "btnOK"); });
         }
 
@@ -59,6 +59,7 @@ namespace Infra.Tests.P007_XInfra
             Assert.False(c.CzyUprawniony("XSK", "OPERATOR", "Edycja", "K21"));
             Assert.Equal(new[] { "K02", "K20" }, c.DajUprawnioneSymboleOperatora("XSK", "OPERATOR", "Edycja", new[] { "K01", "K02", "K20", "X" }));
             Assert.True(c.CzyUprawniony("XSK", "OPERATOR", "Wybor", "K01"));
+            Db.PolBezW("delete from XSlowOperator where SySlow = 'XSK' and Dzialanie = 'Edycja'");
         }
     }
 }
