@@ -3,7 +3,6 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.XInfra;
 using Infra.Czynsze;
-using Infra.Wydruki;
 using Faktura;
 
 namespace Infra.Czynsze
@@ -285,7 +284,7 @@ namespace Infra.Czynsze
                             czyPozKorygowana = false,
                             dataCzas = DateTime.Now,
                             dataWystawienia = pDataWystawienia,
-                            doDnia = new DateTime(pRok, pMies, 1),
+                            odDnia = new DateTime(pRok, pMies, 1),
                             ilosc = walutaPrzelw,
                             kodBudynku = cz.kodBudynku,
                             kodSkladnika = poz.Skladnik,
@@ -297,7 +296,7 @@ namespace Infra.Czynsze
                             nrDowKoryg = "",
                             nrDowodu = fn.nrFaktury.Value.ToString(),
                             nrLokalu = cz.nrLokalu,
-                            odDnia = new DateTime(pRok, pMies, 1).AddMonths(1).AddDays(-1),
+                            doDnia = new DateTime(pRok, pMies, 1).AddMonths(1).AddDays(-1),
                             oper = "",
                             pozVat = XTabVat.DajObiekt(okres.okresO, float.Parse(poz.ProcVAT.ToString())).pozVat,
                             procVat = int.Parse(poz.ProcVAT.ToString()),

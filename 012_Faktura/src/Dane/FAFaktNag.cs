@@ -152,6 +152,25 @@ namespace Faktura
             return true;
         }
 
+        /// <summary>Zmienia nagłówek o jego kluczu (rejestr, numer, rok i miesiąc sprzedaży)</summary>
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            RekordFA.Modyfikuj(baza, "FAFaktNag", this, "rejestrFaktur", "nrFaktury", "rokSprzedazy", "miesiacSprzedazy");
+            return true;
+        }
+
+        /// <summary>
+        /// Następny numer faktury w rejestrze: największy numer roku (i miesiąca przy numeracji miesięcznej) + 1
+        /// </summary>
+        public static int DajKolejnyNrFakt(string rejestrFaktur, bool numeracjaMiesieczna, int mies, int rok)
+        {
+            return baza.PolDajInt("select isnull(max(NrFaktury), 0) + 1 from FAFaktNag where RejestrFaktur=@0 and RokSprzedazy=@1" +
+                (numeracjaMiesieczna ? " and MiesiacSprzedazy=@2" : ""), rejestrFaktur, DbType.AnsiString, rejestrFaktur == null ? 1 : rejestrFaktur.Length,
+                rok, DbType.Int32, 4, mies, DbType.Int32, 4);
+        }
+
         /// <summary>
         /// Usuwa nagłówek z jego informacjami dodatkowymi; z pozycjami (i ich informacjami dodatkowymi),
         /// gdy zPozycjami

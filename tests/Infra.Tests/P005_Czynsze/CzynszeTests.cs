@@ -250,7 +250,7 @@ namespace Infra.Tests.P005
         public void WydrukNaliczenGrupySkladnikowZaOkres()
         {
             int rok = DateTime.Today.Year;
-            Okna.Obsluz(() => { new FrmCZNaliczeniaMcWydruk03(Srodowisko.Upr, Infra.XInfra.XOkresy.DajXOkres(1)).PokazWydruk(null); return 0; }, w =>
+            Srodowisko.Uruchom("Czynsze: Zestawienie wybranych naliczeń czynszów za okres", w =>
             {
                 Okna.K<Infra.Formy.InfraC1Combo>(w, "cmbGrupaSkladnikow").SelectedValue = "MED";
                 Okna.K<RadioButton>(w, "rbnSkladniki").Checked = true;

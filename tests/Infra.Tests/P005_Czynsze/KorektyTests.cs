@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Infra.Tests.P005
+{
+    /// <summary>Korekty naliczeń czynszów: faktura korekt z pozycjami na składnik i naliczenia korekt lokatorów</summary>
+    public class KorektyTests
+    {
+        static string Str(string sql) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql);
+        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+
+        [Fact]
+        public void KorektyTworzaFaktureINaliczeniaLokatorow()
+        {
+            int korekty = 0;
+            Srodowisko.Uruchom("Czynsze: Wprowadzanie korekt, wyrównań, rozliczeń", f =>
+            {
+                Okna.K<TextBox>(f, "txtRok").Text = DateTime.Today.Year.ToString();
+                Okna.K<TextBox>(f, "txtMc").Text = "2";
+                Okna.K<DateTimePicker>(f, "dtpDataWystawienia").Value = new DateTime(DateTime.Today.Year, 2, 1);
+                Okna.K<ComboBox>(f, "cmbSlownik").SelectedValue = "CZL";
+                foreach (var (kth, skl, netto) in new[] { ("L001", "CZ", "100"), ("L003", "WO", "50") })
+                {
+                    Okna.K<ComboBox>(f, "cmbKontrahent").SelectedValue = kth;
+                    Klik(f, "btnDodajLokatora");
+                    DataGridView n = Okna.K<DataGridView>(f, "gridNaglowki");
+                    n.CurrentCell = n.Rows[n.Rows.Count - 1].Cells[0];
+                    Okna.K<ComboBox>(f, "cmbSkladnik").SelectedValue = skl;
+                    Okna.K<TextBox>(f, "txtNetto").Text = netto;
+                    Klik(f, "btnDodajPozycje");
+                }
+                Klik(f, "btnZapisz");
+                korekty = Okna.K<DataGridView>(f, "gridKorekty").Rows.Count;
+                f.Close();
+            });
+            Assert.Equal(1, korekty);
+            Assert.Equal("2", Str("select cast(count(*) as varchar) from CZNaliczeniaMc where RodzajDokumentu='K' and Mc=2"));
+            // 100 + 50 netto, VAT 8%: 162,00 brutto
+            Assert.Equal("162.00", Str("select cast(cast(WalutaKwota as numeric(10,2)) as varchar) from FAFaktNag where RejestrFaktur='CZK'"));
+            Assert.Equal("CZ,WO", Str("select string_agg(KodPozycjiCennikowej, ',' order by Lp) from FAFaktPoz where RejestrFaktur='CZK'"));
+            Assert.Equal("Wspólnota Mieszkaniowa Lipowa", Str("select PlatnikNaSkrKth from FAFaktNag where RejestrFaktur='CZK'"));
+            // naliczenia korekt za luty: od pierwszego do ostatniego dnia miesiąca
+            Assert.Equal("02-01 02-" + DateTime.DaysInMonth(DateTime.Today.Year, 2), Str("select distinct to_char(OdDnia, 'MM-DD') + ' ' + to_char(DoDnia, 'MM-DD') from CZNaliczeniaMc where RodzajDokumentu='K'"));
+            // rejestr CZK numeruje w miesiącu: luty ma już fakturę 1, marzec żadnej; w roku następny numer to 2
+            int rok = DateTime.Today.Year;
+            Assert.Equal(new[] { 2, 1, 2 }, new[] { Faktura.FAFaktNag.DajKolejnyNrFakt("CZK", true, 2, rok), Faktura.FAFaktNag.DajKolejnyNrFakt("CZK", true, 3, rok), Faktura.FAFaktNag.DajKolejnyNrFakt("CZK", false, 3, rok) });
+        }
+
+        [Fact]
+        public void ZestawienieNaliczenZaMiesiacPokazujeLokale()
+        {
+            Srodowisko.Uruchom("Czynsze: Zestawienie naliczeń czynszów za mc", w =>
+            {
+                Okna.K<TextBox>(w, "txtRok").Text = DateTime.Today.Year.ToString();
+                Okna.K<TextBox>(w, "txtMc").Text = "1";
+                Klik(w, "btnOK");
+            }, f =>
+            {
+                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                Assert.Equal(3, g.Rows.Count);
+                Assert.Equal(540m, Convert.ToDecimal(g.Rows[0].Cells["WartoscBrutto"].Value));
+                f.Close();
+            });
+        }
+    }
+}
