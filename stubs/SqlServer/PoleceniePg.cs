@@ -73,7 +73,7 @@ namespace Stubs.SqlServer
         {
             using (NpgsqlCommand c = Przygotuj(out _))
             {
-                int n = c.ExecuteNonQuery();
+                int n = WTransakcji(c, c.ExecuteNonQuery);
                 OddajWyjscia(c);
                 return n;
             }
@@ -83,9 +83,32 @@ namespace Stubs.SqlServer
         {
             using (NpgsqlCommand c = Przygotuj(out _))
             {
-                object wynik = c.ExecuteScalar();
+                object wynik = WTransakcji(c, c.ExecuteScalar);
                 OddajWyjscia(c);
                 return wynik;
+            }
+        }
+
+        /// <summary>
+        /// In a transaction SQL Server ends only the statement that fails (e.g. on a duplicate key)
+        /// and the transaction goes on, so the program may insert, catch the error and update;
+        /// PostgreSQL would abort the whole transaction. A savepoint around the statement keeps
+        /// SQL Server's behaviour.
+        /// </summary>
+        private static T WTransakcji<T>(NpgsqlCommand c, Func<T> wykonaj)
+        {
+            if (c.Transaction == null) return wykonaj();
+            c.Transaction.Save("polecenie");
+            try
+            {
+                T wynik = wykonaj();
+                c.Transaction.Release("polecenie");
+                return wynik;
+            }
+            catch (PostgresException)
+            {
+                c.Transaction.Rollback("polecenie");
+                throw;
             }
         }
 
