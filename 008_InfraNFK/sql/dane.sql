@@ -29,3 +29,19 @@ insert into FKFunKwVat (RokObOd, McObOd, SyFunKwVat, JakiVat, NzFunkcji1, NzFunk
 values (extract(year from now()), 1, 'SPK', 'A', 'Sprzedaż krajowa', '', 'ADMIN', now(), 'ADMIN', now()),
        (extract(year from now()), 1, 'ZKS', 'B', 'Zakupy pozostałe', '', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
+insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, JakKsDokument,
+    JakNumeracja, JakOkresNum, SyFormatuNum, GrupaDok, Opis, CzyAktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'KA', 'KA01', 'K', 'Kasa główna', 1, 'N', false, 'A', 'A', 'R', 'XXXX-99999', 'DOW', '', true, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKDokumenty (OkresO, SyDokumentu, NzDokumentu, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'KP', 'Kasa przyjmie', 'ADMIN', now(), 'ADMIN', now()), (1, 'KW', 'Kasa wyda', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'FV', 'Faktura VAT', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRejestryDokumenty (OkresO, SyRejestru, SyDokumentu, CzyWpisInstalacyjny, Blokada, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'KA01', 'KP', false, false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into XNagObEw (SySlow, NzSlow) values ('KONTR', 'Kontrahenci') on conflict do nothing;
+insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KONTR', 'ADMIN', now()) on conflict do nothing;
+insert into FKParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstParam, DodOpisParam, Status, Aktywna, Oper, DataCzas)
+values (1, 'VATDATAOBOW', 'T', 'Data obowiązku VAT', '500VAT', 'Parametry VAT', 'D', '', '', true, 'ADMIN', now())
+on conflict do nothing;

@@ -220,3 +220,148 @@ create table if not exists FKTresciDekrety (
     DataCzas timestamp null,
     primary key (GrupaTresci, Tresc)
 );
+
+-- rejestry księgowe; kolejność kolumn jak w poleceniach "insert into FKRejestry values (...)"
+create table if not exists FKRejestry (
+    OkresO int not null,
+    RdRejestru varchar(2) null,
+    SyRejestru varchar(10) not null,
+    RdDziennika char(1) null,
+    NzRejestru varchar(60) null,
+    LpRejestru int null,
+    SySlow varchar(10) null,
+    JakWaluta char(1) null,
+    SyWaluty varchar(3) null,
+    JakDataVat varchar(20) null,
+    TKursuBank smallint null,
+    CzyDokVat boolean null,
+    JakKsDokument char(1) null,
+    SyAutoDekret varchar(20) null,
+    JakNumeracja char(1) null,
+    JakOkresNum char(1) null,
+    SyFormatuNum varchar(20) null,
+    Obraz bytea null,
+    GrupaDok varchar(10) null,
+    Opis varchar(512) null,
+    CzyAktywny boolean null,
+    RdVat char(1) null,
+    SyRejestruVat varchar(10) null,
+    SyFunKwVat varchar(10) null,
+    SyStawkiVat varchar(10) null,
+    DekretTermZapl varchar(20) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyRejestru)
+);
+
+create table if not exists FKStosNumDok (
+    OkresO int not null,
+    GrupaDok varchar(10) not null,
+    Rok smallint not null,
+    Mies smallint not null,
+    KluczNumeracji varchar(20) not null,
+    Numer int null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaDok, Rok, Mies, KluczNumeracji)
+);
+
+create table if not exists FKDokumenty (
+    OkresO int not null,
+    SyDokumentu varchar(10) not null,
+    NzDokumentu varchar(60) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyDokumentu)
+);
+
+create table if not exists FKRejestryDokumenty (
+    OkresO int not null,
+    SyRejestru varchar(10) not null,
+    SyDokumentu varchar(10) not null,
+    CzyWpisInstalacyjny boolean null,
+    Blokada boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyRejestru, SyDokumentu)
+);
+
+-- obiekty ewidencyjne FK okresu (nazwy w XNagObEw)
+create table if not exists FKObEw (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SySlow)
+);
+
+create table if not exists FKRejestryObEw (
+    OkresO int not null,
+    SyRejestru varchar(10) not null,
+    SySlow varchar(10) not null,
+    CzyWpisInstalacyjny boolean null,
+    Blokada boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyRejestru, SySlow)
+);
+
+create table if not exists FKRejestryJez (
+    OkresO int not null,
+    SyJezyka varchar(3) not null,
+    SyRejestru varchar(10) not null,
+    NzRejestruJez varchar(60) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyJezyka, SyRejestru)
+);
+
+create table if not exists FKRejestryKonta (
+    OkresO int not null,
+    SyRejestru varchar(10) not null,
+    Konto varchar(40) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyRejestru)
+);
+
+create table if not exists FKZrodloDanych (
+    OkresO int not null,
+    SyDanych varchar(10) not null,
+    NzZrodlaDanych varchar(60) null,
+    Komentarz512 varchar(512) null,
+    Infra boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyDanych)
+);
+
+create table if not exists FKParGlob (
+    OkresO int not null,
+    SyParam varchar(30) not null,
+    Typ char(1) null,
+    NaParam varchar(200) null,
+    SyGrupy varchar(20) null,
+    NaGrupy varchar(100) null,
+    TekstParam varchar(512) null,
+    DodOpisParam varchar(512) null,
+    Status varchar(10) null,
+    Aktywna boolean null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyParam)
+);

@@ -43,6 +43,21 @@ namespace Infra.NFK
             Load += (s, e) => Odswiez();
         }
 
+        /// <summary>
+        /// Okno osadzone w innym (TopLevel = false) nie jest wyłączane na czas okna modalnego:
+        /// Mono wyłącza wszystkie otwarte formularze, także osadzone, a o dostępie do osadzonego
+        /// decyduje okno, w którym leży
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            if (!Enabled && !TopLevel)
+            {
+                Enabled = true;
+                return;
+            }
+            base.OnEnabledChanged(e);
+        }
+
         /// <summary>Wczytuje wiersze słownika do siatki</summary>
         protected virtual void Wczytaj()
         {
@@ -110,6 +125,12 @@ namespace Infra.NFK
         {
             wybrany = Biezacy();
             if (wybrany == null) return;
+            Wybrano();
+        }
+
+        /// <summary>Po wyborze wiersza w trybie szukania: zamyka okno z wynikiem OK</summary>
+        protected virtual void Wybrano()
+        {
             DialogResult = DialogResult.OK;
         }
 

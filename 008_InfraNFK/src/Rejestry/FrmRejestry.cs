@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Wydruki;
 using Infra.XInfra;
 
 namespace Infra.NFK.Rejestry

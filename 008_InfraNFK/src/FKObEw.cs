@@ -1,0 +1,36 @@
+using System.Data;
+
+using Infra.Bazy;
+using Infra.Formy;
+using Infra.XInfra;
+
+namespace Infra.NFK
+{
+    /// <summary>Obiekt ewidencyjny FK okresu (słownik analityk, np. kontrahenci, kasy); nazwa w XNagObEw</summary>
+    [InitDb]
+    public class FKObEw
+    {
+        private static DostepBd baza;
+
+        public static void SetBaza(DostepBd baza1)
+        {
+            baza = baza1;
+        }
+
+        /// <summary>Obiekty okresu z nazwami (tabela FKObiekty: SySlow, NzSlow "symbol - nazwa")</summary>
+        public static DataSet DajWszystkoFrmFKRejestryObiDM(DataSet ds, XOkresy okres)
+        {
+            baza.PolDajDS_DA("select o.SySlow, o.SySlow+' - '+isnull(x.NzSlow, '') AS NzSlow from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow" +
+                " where o.OkresO=@0 order by o.SySlow", "FKObiekty", ds, okres.okresO, DbType.Int16, 2);
+            return ds;
+        }
+
+        /// <summary>Obiekty ewidencyjne okresu (tabela FKObEw: SySlow, NzSlow, Oper, DataCzas)</summary>
+        public static DataSet DajWszystko(DataSet ds, XOkresy okres)
+        {
+            baza.PolDajDS_DA("select o.SySlow, x.NzSlow, o.Oper, o.DataCzas from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0 order by o.SySlow",
+                "FKObEw", ds, okres.okresO, DbType.Int16, 2);
+            return ds;
+        }
+    }
+}
