@@ -56,7 +56,7 @@ on conflict do nothing;
 insert into FAParGlob (SyParam, NaParam, WartoscParam, LpPrezentacji, Oper, DataCzas)
 values ('MIEJSCEFAK', 'Miejsce wystawienia faktury', 'Warszawa', 4, 'ADMIN', now()) on conflict do nothing;
 insert into XSposobyZaplaty (SymbolZaplaty, Nazwa, CzyTermin) values ('P', 'Przelew', true) on conflict do nothing;
-insert into XTabVat (OkresO, PozVat, SyStawki, ProcVat) values (1, 1, '23%', 23), (1, 2, '8%', 8) on conflict do nothing;
+insert into XTabVat (OkresO, PozVat, ProcVat) values (1, '23%', 23), (1, '8%', 8) on conflict do nothing;
 insert into CZLokatorzy (KodBudynku, NrDomu, NrLokalu, LpLokatora, NajemcaSySlow, NajemcaSyKth, NrUmowy, KodFormy, DataOd, Oper, DataCzas) values
     ('B01', '1', '1', 1, 'CZL', 'L001', 'U/1', 'N', '2020-01-01', 'ADMIN', now()),
     ('B01', '1', '2', 1, 'CZL', 'L002', 'U/2', 'W', '2020-01-01', 'ADMIN', now()),
@@ -71,7 +71,7 @@ insert into CZNaliczeniaMc (Rok, Mc, KodBudynku, NrDomu, NrLokalu, LpLokatora, K
 select r.Rok, 1, l.KodBudynku, l.NrDomu, l.NrLokalu, l.LpLokatora, s.KodSkladnika, '', 'N', false, false,
     make_date(r.Rok, 1, 1), make_date(r.Rok, 1, 10), make_date(r.Rok, 1, 1), make_date(r.Rok, 1, 31),
     q.Ilosc, c.Cena, round(c.Cena * 1.08, 2), round(c.Cena * q.Ilosc, 2), round(round(c.Cena * q.Ilosc, 2) * 0.08, 2),
-    round(c.Cena * q.Ilosc, 2) + round(round(c.Cena * q.Ilosc, 2) * 0.08, 2), s.ProcVat, 2, 'A', 0, 0, '', '', '',
+    round(c.Cena * q.Ilosc, 2) + round(round(c.Cena * q.Ilosc, 2) * 0.08, 2), s.ProcVat, '8%', 'A', 0, 0, '', '', '',
     l.NajemcaSySlow, l.NajemcaSyKth, '', 'ADMIN', now()
 from CZLokatorzy l
 join CZLokale k on k.KodBudynku = l.KodBudynku and k.NrDomu = l.NrDomu and k.NrLokalu = l.NrLokalu

@@ -118,7 +118,7 @@ create table if not exists CZNaliczeniaMc (
     WartoscVat numeric(19,4) null,
     WartoscBrutto numeric(19,4) null,
     ProcVat int null,
-    PozVat int null,
+    PozVat varchar(10) null,
     KodObliczen varchar(1) null,
     McKorygowany int null,
     RokKorygowany int null,

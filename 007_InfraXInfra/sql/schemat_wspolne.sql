@@ -215,3 +215,13 @@ create table if not exists XWzoryMaile (
     DataCzas timestamp,
     primary key (IdWzoru)
 );
+
+-- Tabela stawek VAT okresu: pozycja ("23%", "ZW", "NO-S"), procent (ZW -1, NO-S -2), czynna w sprzedaży / zakupie
+create table if not exists XTabVat (
+    OkresO smallint not null,
+    PozVat varchar(10) not null,
+    ProcVat double precision,
+    PozAktywnaSprzedaz boolean default true,
+    PozAktywnaZakup boolean default true,
+    primary key (OkresO, PozVat)
+);

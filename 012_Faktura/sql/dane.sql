@@ -15,8 +15,8 @@ on conflict do nothing;
 
 insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (2, 'Piaseczno', 'PL', 146501, '05-500', 'ADMIN', now())
 on conflict do nothing;
-insert into XTabVat (OkresO, PozVat, SyStawki, ProcVat) values
-    (1, 1, '23%', 23), (1, 2, '8%', 8), (1, 3, '5%', 5), (1, 4, '4%', 4), (1, 5, '0%', 0), (1, 6, 'ZW', -1), (1, 7, 'NO-S', -2)
+insert into XTabVat (OkresO, PozVat, ProcVat) values
+    (1, '23%', 23), (1, '8%', 8), (1, '5%', 5), (1, '4%', 4), (1, '0%', 0), (1, 'ZW', -1), (1, 'NO-S', -2)
 on conflict do nothing;
 insert into XSposobyZaplaty (SymbolZaplaty, Nazwa, CzyTermin) values ('P', 'Przelew', true), ('G', 'Gotówka', false) on conflict do nothing;
 
@@ -47,9 +47,9 @@ insert into FAFaktPoz (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy,
     VatProcent, VatWartosc, NrLinii, Oper, DataCzas)
 select 'SADM', p.Nr, extract(year from now())::int, 1, p.Lp, 'SADM', p.Nazwa, '', '', '', '', p.Jm, p.Ilosc, p.Cena, p.Cena,
     p.Netto, p.PozVat, p.Proc, p.Vat, p.Lp, 'ADMIN', now()
-from (values (1, 1, 'Woda', 'm3', 10.0, 5.00, 50.00, 2, 8.00, 4.00),
-             (1, 2, 'Wymiana wodomierza', 'szt', 1.0, 100.00, 100.00, 1, 23.00, 23.00),
-             (2, 1, 'Przyłącze', 'szt', 1.0, 200.00, 200.00, 1, 23.00, 46.00))
+from (values (1, 1, 'Woda', 'm3', 10.0, 5.00, 50.00, '8%', 8.00, 4.00),
+             (1, 2, 'Wymiana wodomierza', 'szt', 1.0, 100.00, 100.00, '23%', 23.00, 23.00),
+             (2, 1, 'Przyłącze', 'szt', 1.0, 200.00, 200.00, '23%', 23.00, 46.00))
     as p(Nr, Lp, Nazwa, Jm, Ilosc, Cena, Netto, PozVat, Proc, Vat)
 on conflict do nothing;
 insert into FAKorNag (RejestrKorekt, NrKorekty, RokKorekty, MiesiacKorekty, FormatNumeruKorekty, ZnakRozdzielajacy,
@@ -61,5 +61,5 @@ values ('KSAD', 1, extract(year from now())::int, 1, 'NMR', '/', 'SADM', 2, extr
 on conflict do nothing;
 insert into FAKorPoz (RejestrKorekt, NrKorekty, RokKorekty, MiesiacKorekty, Lp, KodCennika, NazwaPozycji1, NazwaPozycji2,
     NazwaPozycji3, NazwaPozycji4, NazwaPozycji5, JednostkaMiary, Ilosc, Cena, NettoWartosc, PozVat, VatProcent, VatWartosc, Oper, DataCzas)
-values ('KSAD', 1, extract(year from now())::int, 1, 1, 'SADM', 'Przyłącze', '', '', '', '', 'szt', 0.0, -20.00, -20.00, 1, 23.00, -4.60, 'ADMIN', now())
+values ('KSAD', 1, extract(year from now())::int, 1, 1, 'SADM', 'Przyłącze', '', '', '', '', 'szt', 0.0, -20.00, -20.00, '23%', 23.00, -4.60, 'ADMIN', now())
 on conflict do nothing;

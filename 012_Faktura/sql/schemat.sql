@@ -93,7 +93,7 @@ create table if not exists FAFaktPoz (
     UpustWartosc numeric(19,4) null,
     CenaPoUpuscie numeric(19,4) null,
     NettoWartosc numeric(19,4) null,
-    PozVat int null,
+    PozVat varchar(10) null,
     VatProcent numeric(9,2) null,
     VatWartosc numeric(19,4) null,
     SWW varchar(20) null,
@@ -190,7 +190,7 @@ create table if not exists FAKorPoz (
     Ilosc numeric(19,5) null,
     Cena numeric(19,4) null,
     NettoWartosc numeric(19,4) null,
-    PozVat int null,
+    PozVat varchar(10) null,
     VatProcent numeric(9,2) null,
     VatWartosc numeric(19,4) null,
     SWW varchar(20) null,
@@ -257,9 +257,6 @@ create table if not exists FAPodstZwVAT (
 
 -- Tabele Infra.XInfra, które czyta i pisze Faktura (klasy w 012_Faktura/src/XInfra, dopóki nie ma ich
 -- Infra.XInfra): tworzone, gdy ich brak, i uzupełniane o kolumny, których używa Faktura.
-create table if not exists XTabVat (OkresO int not null, PozVat int not null, primary key (OkresO, PozVat));
-alter table XTabVat add column if not exists SyStawki varchar(10) null, add column if not exists ProcVat double precision null;
-
 create table if not exists XIDokDoD (Rok int not null, RodzajDokumentow varchar(1) not null, NrSystemu varchar(1) not null,
     NrDokumentu varchar(30) not null, primary key (Rok, RodzajDokumentow, NrSystemu, NrDokumentu));
 alter table XIDokDoD add column if not exists Analityka varchar(30) null, add column if not exists BankKursu varchar(30) null,
@@ -311,7 +308,7 @@ alter table XIPozDoD add column if not exists CzyZaksFK boolean null, add column
     add column if not exists Kwota9 numeric(19,4) null, add column if not exists Kwota10 numeric(19,4) null,
     add column if not exists Kwota11 numeric(19,4) null, add column if not exists KwotaPozNettoWal numeric(19,4) null,
     add column if not exists NrPartii int null, add column if not exists NrPary varchar(30) null,
-    add column if not exists Oper varchar(10) null, add column if not exists PozVat int null,
+    add column if not exists Oper varchar(10) null, add column if not exists PozVat varchar(10) null,
     add column if not exists ProcVat double precision null, add column if not exists SyRejestru varchar(10) null,
     add column if not exists SyFunKwVAT varchar(10) null, add column if not exists Tresc1 varchar(40) null,
     add column if not exists Tresc2 varchar(40) null, add column if not exists KluczGlowny varchar(30) null,

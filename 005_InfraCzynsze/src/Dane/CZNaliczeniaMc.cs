@@ -43,7 +43,7 @@ namespace Infra.Czynsze
         public decimal? wartoscVat = 0m;
         public decimal? wartoscBrutto = 0m;
         public int? procVat = 0;
-        public int? pozVat = 0;
+        public string pozVat;
         public char? kodObliczen;
         public int? mcKorygowany = 0;
         public int? rokKorygowany = 0;

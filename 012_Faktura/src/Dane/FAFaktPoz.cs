@@ -39,7 +39,7 @@ namespace Faktura
         public decimal? upustWartosc = 0m;
         public decimal? cenaPoUpuscie = 0m;
         public decimal? nettoWartosc = 0m;
-        public int? pozVat = 0;
+        public string pozVat;
         public decimal? vatProcent = 0m;
         public decimal? vatWartosc = 0m;
         public string sWW = "";

@@ -190,7 +190,7 @@ namespace Infra.XInfra
         public string nrPary;
         public char nrSystemu;
         public string oper;
-        public int? pozVat;
+        public string pozVat;
         public double procVat;
         public char rodzajDokumentow;
         public int rok;
