@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
@@ -7,11 +9,19 @@ using Infra.Formy;
 namespace Infra.XInfra
 {
     /// <summary>
-    /// Dokument obcy do przekazania (dekretacji) w FK: nagłówek z kwotami netto/VAT wg stawek, waluta, kontrahent
-    /// (kluczGlowny) — tak go wypełnia m.in. odczyt faktury KSeF
+    /// Dokument obcy do przekazania (dekretacji) w FK (tabela XIDokDoD): nagłówek z kwotami netto/VAT wg stawek, waluta, kontrahent
+    /// (kluczGlowny) — tak go wypełnia m.in. odczyt faktury KSeF; klucz: rok, rodzaj dokumentów ('S' sprzedaż), numer systemu,
+    /// numer dokumentu; pozycje w XIPozDoD
     /// </summary>
+    [InitDb, InitUpr]
     public class XIDokDoD
     {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
         public int? rok;
         public char? rodzajDokumentow;
         public char? nrSystemu;
@@ -87,11 +97,108 @@ namespace Infra.XInfra
         public DateTime? dataObVATNaliczony;
         public string syFunKwVAT;
         public string typDokumentuVat;
+        public string nrKsef;
+        public string rodzajKsef;
+        public string oper;
+        public DateTime? dataCzas;
+
+        const string Klucz = " where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and NrDokumentu = @3";
+
+        static object[] ParKlucza(int? rok, char? rodzajDokumentow, char? nrSystemu, string nrDokumentu)
+        {
+            return Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu), Par.T(nrDokumentu));
+        }
+
+        public static XIDokDoD DataRow2XIDokDoD(DataRow dr)
+        {
+            return Rekord.ZWiersza<XIDokDoD>(dr);
+        }
+
+        /// <summary>Dokument o kluczu (rok, rodzaj, numer systemu, numer dokumentu) albo null</summary>
+        public static XIDokDoD DajObiekt(int rok, char rodzajDokumentow, char nrSystemu, string nrDokumentu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD" + Klucz, ParKlucza(rok, rodzajDokumentow, nrSystemu, nrDokumentu));
+            return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Dokumenty roku o numerze (różnych rodzajów i systemów)</summary>
+        public static List<XIDokDoD> DajWszystkoRokNrDokumentu(int rok, string nrDokumentu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD where Rok = @0 and NrDokumentu = @1 order by RodzajDokumentow, NrSystemu", Par.L(Par.I(rok), Par.T(nrDokumentu)));
+            return dt.Rows.Cast<DataRow>().Select(DataRow2XIDokDoD).ToList();
+        }
+
+        /// <summary>Czy jest dokument o numerze KSeF</summary>
+        public static bool CzyIstniejeNrKsef(string nrKsef)
+        {
+            return baza.PolDajInt("select count(*) from XIDokDoD where NrKsef = @0", Par.T(nrKsef)) > 0;
+        }
+
+        /// <summary>Największy numer partii FK dokumentów roku (0 gdy brak)</summary>
+        public static int DajMaxNrPartii(int rok)
+        {
+            return baza.PolDajInt("select coalesce(max(NrPartiiFK), 0) from XIDokDoD where Rok = @0", Par.I(rok));
+        }
+
+        /// <summary>Największy liczbowy Info6 dokumentów roku, rodzaju, Info1 i systemu (0 gdy brak)</summary>
+        public static int DajMaxNumerInfo6(int rok, string rodzajDokumentow, string info1, string nrSystemu)
+        {
+            int max = 0;
+            foreach (DataRow r in baza.PolDajDT_DA("select Info6 from XIDokDoD where Rok = @0 and RodzajDokumentow = @1 and Info1 = @2 and NrSystemu = @3",
+                Par.L(Par.I(rok), Par.T(rodzajDokumentow), Par.T(info1), Par.T(nrSystemu))).Rows)
+            {
+                int n;
+                if (int.TryParse(r["Info6"].ToString(), out n) && n > max) max = n;
+            }
+            return max;
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Dopisz(baza, "XIDokDoD", this);
+            return true;
+        }
+
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Modyfikuj(baza, "XIDokDoD", this, "rok", "rodzajDokumentow", "nrSystemu", "nrDokumentu");
+            return true;
+        }
+
+        /// <summary>Usuwa dokument z jego pozycjami</summary>
+        public bool Usun()
+        {
+            bool czyTranLok = baza.OtworzTransakcje();
+            try
+            {
+                object[] p = ParKlucza(rok, rodzajDokumentow, nrSystemu, nrDokumentu);
+                baza.PolBezW("delete from XIPozDoD" + Klucz, p);
+                baza.PolBezW("delete from XIDokDoD" + Klucz, p);
+                if (czyTranLok) { baza.ZamknijTransakcje(true); baza.ZamknijPolaczenie(); }
+            }
+            catch
+            {
+                if (czyTranLok) { baza.ZamknijTransakcje(false); baza.ZamknijPolaczenie(); }
+                throw;
+            }
+            return true;
+        }
     }
 
-    /// <summary>Pozycja dokumentu obcego do przekazania w FK</summary>
+    /// <summary>Pozycja dokumentu obcego do przekazania w FK (tabela XIPozDoD): klucz dokumentu i lpPozDok</summary>
+    [InitDb, InitUpr]
     public class XIPozDoD
     {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
         public int? rok;
         public char? rodzajDokumentow;
         public char? nrSystemu;
@@ -131,6 +238,29 @@ namespace Infra.XInfra
         public string syFunKwVAT;
         public string kluczGlowny;
         public string analityka;
+        public string oper;
+        public DateTime? dataCzas;
+
+        public static XIPozDoD DataRow2XIPozDoD(DataRow dr)
+        {
+            return Rekord.ZWiersza<XIPozDoD>(dr);
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Dopisz(baza, "XIPozDoD", this);
+            return true;
+        }
+
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Modyfikuj(baza, "XIPozDoD", this, "rok", "rodzajDokumentow", "nrSystemu", "nrDokumentu", "lpPozDok");
+            return true;
+        }
     }
 
     /// <summary>
