@@ -1,13 +1,5 @@
 -- Czynsze (005): dane startowe modułu: formy własności, grupy składników, składniki z cennikami, miasto z ulicami,
 -- dwa budynki z trzema lokalami i ich lokatorami, naliczenia styczniowe bieżącego roku
--- Słowniki ogólne (Infra.XInfra) zakładają ich części; po wszystkich schematach upewniamy się tylko, że są
--- i mają kolumny, z których korzystają czynsze
-create table if not exists XSlMiast (NrMiasta int not null primary key, NMiasta varchar(60) null, SyKraj varchar(3) null);
-alter table XSlMiast add column if not exists SyKraj varchar(3) null;
-create table if not exists XNagObEw (SySlow varchar(10) not null primary key, NzSlow varchar(60) null);
-alter table XNagObEw add column if not exists Kategoria varchar(1) null;
-create table if not exists XSlKth (SySlow varchar(10) not null, SyKth varchar(20) not null, primary key (SySlow, SyKth));
-alter table XSlKth add column if not exists TypKth varchar(1) null, add column if not exists NaSkrKth varchar(50) null;
 insert into CZFormyWlasnosci (KodFormy, NazwaFormy, Oper, DataCzas) values
     ('N', 'Najem', 'ADMIN', now()), ('W', 'Własność', 'ADMIN', now()), ('S', 'Spółdzielcze', 'ADMIN', now())
 on conflict do nothing;
