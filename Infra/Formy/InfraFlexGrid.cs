@@ -47,6 +47,12 @@ namespace Infra.Formy
             }
         }
 
+        /// <summary>Numer bieżącego wiersza danych (od 0), -1 gdy kursor nie stoi na wierszu danych</summary>
+        public int _BiezacyRekordIndeks => Row >= Rows.Fixed && Row < Rows.Count ? Row - Rows.Fixed : -1;
+
+        /// <summary>Wiersz danych (DataRow) bieżącego wiersza siatki albo null</summary>
+        public DataRow _BiezacyRekord => _BiezacyRekordIndeks < 0 ? null : (Rows[Row].DataSource as DataRowView)?.Row ?? Rows[Row].DataSource as DataRow;
+
         /// <summary>Ustawia kursor na pierwszym wierszu, w którym kolumna ma podaną wartość (porównanie tekstowe).</summary>
         public void _UstawNaWierszu(string kolumna, object wartosc)
         {

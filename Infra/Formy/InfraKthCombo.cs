@@ -1,18 +1,77 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using C1.Win.C1Input;
+using Infra.Bazy;
 using Infra.Standardy.KatalogKth;
 
 namespace Infra.Formy
 {
     /// <summary>
     /// Pole wyboru kontrahenta: tekst to symbol kontrahenta w słowniku _FiltrSySlow, wartość to Kontrahent
-    /// (słownik i symbol); pole wymagane (_Wymagane) puste po opuszczeniu pokazuje wykrzyknik z nazwą pola
+    /// (słownik i symbol); pole wymagane (_Wymagane) puste po opuszczeniu pokazuje wykrzyknik z nazwą pola. Lista rozwijana
+    /// (InfraKthComboForm) pokazuje kontrahentów słownika z bazy programu; przycisk szukania zgłasza BtnSzukajClick
     /// </summary>
     public class InfraKthCombo : C1DropDownControl
     {
         readonly ErrorProvider wykrzyknik = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+        readonly Button btnSzukaj = new Button { Name = "btnSzukaj", Text = "...", Width = 20, Dock = DockStyle.Right, TabStop = false, Visible = false };
+        EventHandler btnSzukajClick;
+        DataTable lista;
+
+        public InfraKthCombo()
+        {
+            Controls.Add(btnSzukaj);
+            btnSzukaj.Click += (s, e) => { if (Enabled && !ReadOnly) btnSzukajClick?.Invoke(this, EventArgs.Empty); };
+        }
+
+        /// <summary>Przycisk szukania kontrahenta (widoczny, gdy ktoś go obsługuje)</summary>
+        public event EventHandler BtnSzukajClick
+        {
+            add { btnSzukajClick += value; btnSzukaj.Visible = btnSzukajClick != null; }
+            remove { btnSzukajClick -= value; btnSzukaj.Visible = btnSzukajClick != null; }
+        }
+
+        /// <summary>Czy lista pokazuje kolumnę słownika</summary>
+        public bool _PokazKolumneSySlow { get; set; }
+
+        /// <summary>Czy lista pokazuje kolumnę e-maila kontrahenta</summary>
+        public bool _PokazKolumneEMail { get; set; }
+
+        /// <summary>Wybrany kontrahent (null: brak wyboru)</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Kontrahent _WybranyKontrahent
+        {
+            get { return Value as Kontrahent; }
+            set { if (value == null) { Value = DBNull.Value; Text = ""; } else WybierzKth(value.SySlow, value.SyKth); }
+        }
+
+        /// <summary>Ustawia w polu kontrahenta słownika</summary>
+        public void WybierzKth(string sySlow, string syKth)
+        {
+            _FiltrSySlow = sySlow;
+            Value = new Kontrahent { SySlow = sySlow, SyKth = syKth };
+            Text = syKth;
+        }
+
+        /// <summary>Lista kontrahentów zostanie wczytana z bazy na nowo (przy najbliższym rozwinięciu)</summary>
+        public void PobierzDane()
+        {
+            lista = null;
+        }
+
+        /// <summary>Kontrahenci słownika pola (SySlow, SyKth, NaSkrKth, NIP, z _PokazKolumneEMail także EMail), po symbolu</summary>
+        public DataTable DajListe()
+        {
+            if (lista != null && Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow)) return lista;
+            DostepBd baza = FabrykaDostepu.DajDostepBd();
+            lista = baza.PolDajDT_DA("select k.SySlow, k.SyKth, k.NaSkrKth, k.NIP" +
+                (_PokazKolumneEMail ? ", (select min(m.Zawartosc) from XMedia m where m.SySlow = k.SySlow and m.SyKlucz = k.SyKth and m.GrMedia = '40EMAIL') EMail" : "") +
+                " from XSlKth k where k.SySlow = @0 order by k.SyKth", _FiltrSySlow ?? "", DbType.AnsiString, Math.Max((_FiltrSySlow ?? "").Length, 1));
+            lista.ExtendedProperties["SySlow"] = _FiltrSySlow;
+            return lista;
+        }
 
         /// <summary>Szerokość listy rozwijanej</summary>
         public int _DropDownWidth { get; set; }
@@ -46,7 +105,7 @@ namespace Infra.Formy
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) wykrzyknik.Dispose();
+            if (disposing) { wykrzyknik.Dispose(); lista?.Dispose(); }
             base.Dispose(disposing);
         }
     }

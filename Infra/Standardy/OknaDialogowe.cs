@@ -70,7 +70,7 @@ namespace Infra.Standardy
         }
 
         public static void DodawanieNiePowiodloSie(IWin32Window okno, Exception ex) => ErrorSzablon("Dodawanie nie powiodło się", "Błąd", okno, ex);
-        public static void ModyfikacjaNiePowiodlaSie(IWin32Window okno, Exception ex) => ErrorSzablon("Modyfikacja nie powiodła się", "Błąd", okno, ex);
+        public static void ModyfikacjaNiePowiodlaSie(IWin32Window okno, Exception ex = null) => ErrorSzablon("Modyfikacja nie powiodła się", "Błąd", okno, ex);
         public static void UsuniecieNiePowiodloSie(IWin32Window okno, Exception ex = null) => ErrorSzablon("Usunięcie nie powiodło się", "Błąd", okno, ex);
         public static void PobranieDanychNiePowiodloSie(IWin32Window okno, Exception ex) => ErrorSzablon("Pobranie danych nie powiodło się", "Błąd", okno, ex);
         public static void ErrorWLoad(Exception ex, IWin32Window okno = null) => ErrorSzablon("Błąd podczas otwierania okna", "Błąd", okno, ex);
