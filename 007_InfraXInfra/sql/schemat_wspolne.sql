@@ -6,6 +6,9 @@
 alter table XSlMiast add column if not exists NazwaKlucz varchar(50), add column if not exists KomentarzKodPoczt varchar(60),
     add column if not exists KomentarzSyWoj varchar(60), add column if not exists MiastoWies char(1);
 
+-- Wykaz walut (CREATE w schemat.sql): liczba jednostek waluty, za które podaje się kurs
+alter table XWykazWalut add column if not exists JePrzelicz int default 1;
+
 -- Parametry globalne systemu w okresie (OkresO -1: parametr wszystkich okresów)
 create table if not exists XParGlob (
     OkresO int not null,

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
+using Infra.Standardy;
 
 namespace Infra.XInfra
 {
@@ -46,6 +47,17 @@ namespace Infra.XInfra
                 DataRow r = frm.Wybierz(oknoRodzica);
                 return r == null ? null : XSlKth.DataRow2XSlKth(r);
             }
+        }
+
+        /// <summary>
+        /// Dane podmiotu z rejestru BIR (GUS) wg NIP, REGON albo KRS. Rejestr jest serwerem zewnętrznym, którego tu nie ma: nie ma danych
+        /// (null); bez trybu cichego operator dostaje o tym komunikat
+        /// </summary>
+        public BIRKontrahent SzukajBIR(string nip, string regon, string krs, IWin32Window oknoRodzica, bool bezKomunikatow)
+        {
+            if (!bezKomunikatow)
+                OknaDialogowe.AsteriskSzablon("Rejestr BIR (GUS) jest niedostępny - nie pobrano danych podmiotu " + (nip ?? regon ?? krs), "Uwaga!");
+            return null;
         }
 
         /// <summary>Pełna nazwa kontrahenta: niepuste części naKth1 … naKth6 rozdzielone separatorem</summary>

@@ -18,10 +18,12 @@ namespace Infra.XInfra
         public string syWaluty;
         public string naWaluty;
         public bool? aktywna;
+        /// <summary>Liczba jednostek waluty, za które podaje się kurs (np. 100 JPY)</summary>
+        public int jePrzelicz = 1;
         public string oper;
         public DateTime? dataCzas;
 
-        const string Kolumny = "select SyWaluty, NaWaluty, Aktywna, Oper, DataCzas from XWykazWalut";
+        const string Kolumny = "select SyWaluty, NaWaluty, Aktywna, Oper, DataCzas, JePrzelicz from XWykazWalut";
 
         public static DataSet DajWszystko(DataSet ds)
         {
@@ -41,12 +43,19 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XWykazWalut(dt.Rows[0]) : null;
         }
 
+        /// <summary>Państwa waluty (tabela XPanstwa zbioru: symbol, nazwa, waluta, czy w UE), po symbolu</summary>
+        public static DataSet DajWszystkoDlaWaluty(string syWaluty, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select p.SyKraj, p.NaPL, p.SyWaluty, p.CzyUE from XWykazWalut w join XPanstwa p on p.SyWaluty = w.SyWaluty where w.SyWaluty = @0 order by p.SyKraj",
+                "XPanstwa", ds, Par.T(syWaluty));
+        }
+
         public static XWykazWalut DataRow2XWykazWalut(DataRow dr)
         {
             return new XWykazWalut
             {
                 syWaluty = Kol.T(dr, "SyWaluty"), naWaluty = Kol.T(dr, "NaWaluty"), aktywna = Kol.B(dr, "Aktywna"),
-                oper = Kol.T(dr, "Oper"), dataCzas = Kol.Dt(dr, "DataCzas")
+                oper = Kol.T(dr, "Oper"), dataCzas = Kol.Dt(dr, "DataCzas"), jePrzelicz = Kol.I(dr, "JePrzelicz") ?? 1
             };
         }
     }
