@@ -10,8 +10,6 @@ using System.Collections.Generic;
 
 namespace Infra.NFK
 {
-[InitDb]
-[InitUpr]
 public partial class FKRDekrety : IKlasaDziedzinowa
 {
 public Nullable<int> okresO;

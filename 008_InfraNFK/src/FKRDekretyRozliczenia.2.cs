@@ -8,29 +8,8 @@ using Infra.NFK.ZarzadzanieRaportami;
 
 namespace Infra.NFK
 {
-    [Formy.InitDb]
-    [Formy.InitUpr]
-    public class FKRDekretyRozliczenia : IKlasaDziedzinowa
+    public partial class FKRDekretyRozliczenia : IKlasaDziedzinowa
     {
-        #region definicja pól przekazywanych z bazy danych
-
-        /// <summary>
-        /// Period key; the loader itself takes the period as a parameter instead of this field.
-        /// </summary>
-        public int? okresO;
-        public bool? archiwum;
-
-        #endregion
-
-        #region Referencja do Spolki i Obslugi poszczególnych Tabel
-
-        /// <summary>
-        /// Shared by every call of the static method; it must be assigned before
-        /// DajRozliczeniaDoKalkulatoraOdsetek runs.
-        /// </summary>
-        private static DostepBd baza;
-
-        #endregion
 
         #region Metody wyluskujace rozliczenia
 
