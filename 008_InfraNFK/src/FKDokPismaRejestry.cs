@@ -5,7 +5,6 @@ using System.Data;
 using Infra.Formy;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
-using Infra.Utils;
 using Infra.Standardy;
 
 namespace Infra.NFK

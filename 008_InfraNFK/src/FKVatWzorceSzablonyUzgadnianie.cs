@@ -5,10 +5,7 @@ using System.Data;
 using Infra.Formy;
 using Infra.Standardy;
 using Infra.Bazy;
-using Infra.Wydruki;
 using Infra.Bezpieczenstwo;
-using Wydruki.FK;
-using Wydruki.FK.Raporty.Utilities;
 
 namespace Infra.NFK
 {

@@ -9,7 +9,6 @@ using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Infra.Formy;
 using Infra.Typy;
-using Infra.Wydruki;
 
 namespace Infra.NFK
 {
