@@ -32,12 +32,28 @@ namespace Infra.Formy
     [AttributeUsage(AttributeTargets.Class)]
     public class InitDbAttribute : Attribute
     {
+        public InitDbAttribute()
+        {
+        }
+
+        /// <summary>Postać z nazwą inicjowanej składowej i klasą, która ją ma (start i tak woła SetBaza)</summary>
+        public InitDbAttribute(string skladowa, Type klasa)
+        {
+        }
     }
 
     /// <summary>Klasa, której statyczne SetUprawnienia(Uprawnienia) start programu wywołuje po zalogowaniu</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public class InitUprAttribute : Attribute
     {
+        public InitUprAttribute()
+        {
+        }
+
+        /// <summary>Postać z nazwą inicjowanej składowej i klasą, która ją ma (start i tak woła SetUprawnienia)</summary>
+        public InitUprAttribute(string skladowa, Type klasa)
+        {
+        }
     }
 
     /// <summary>Wersja struktury bazy danych, której wymaga klasa</summary>
