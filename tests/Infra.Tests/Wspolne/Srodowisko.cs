@@ -79,7 +79,7 @@ namespace Infra.Tests
             try
             {
                 T wynik = akcja();
-                if (blad != null) throw blad;
+                if (blad != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(blad).Throw();
                 if (kolejka.Count > 0) throw new InvalidOperationException("Nie otwarto oczekiwanego okna");
                 return wynik;
             }
