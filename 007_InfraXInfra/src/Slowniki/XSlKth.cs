@@ -36,8 +36,10 @@ namespace Infra.XInfra
         public string naKth5 = "";
         public string naKth6 = "";
         public string kodPoczt = "";
-        public int? idPocztaMiejsc;
-        public int? idMiejscowosc;
+        /// <summary>Miejscowość poczty (0: brak, jak sprawdzają wywołujący)</summary>
+        public int idPocztaMiejsc;
+        /// <summary>Miejscowość (0: brak)</summary>
+        public int idMiejscowosc;
         public string ulica = "";
         public string nrDomu = "";
         public string nrLokalu = "";
@@ -62,7 +64,7 @@ namespace Infra.XInfra
         {
             this.sySlow = sySlow; this.syKth = syKth; this.typKth = typKth; this.syKraj = syKraj; this.naSkrKth = naSkrKth;
             this.naKth1 = naKth1; this.naKth2 = naKth2; this.naKth3 = naKth3; this.naKth4 = naKth4; this.naKth5 = naKth5; this.naKth6 = naKth6;
-            this.kodPoczt = kodPoczt; this.idPocztaMiejsc = idPocztaMiejsc; this.idMiejscowosc = idMiejscowosc; this.ulica = ulica;
+            this.kodPoczt = kodPoczt; this.idPocztaMiejsc = idPocztaMiejsc ?? 0; this.idMiejscowosc = idMiejscowosc ?? 0; this.ulica = ulica;
             this.nrDomu = nrDomu; this.nrLokalu = nrLokalu; this.syFormyPraw = syFormyPraw; this.placiVAT = placiVAT; this.nIP = nIP;
             this.nIPKlucz = nIPKlucz; this.nIPUE = nIPUE; this.pesel = pesel; this.regon = regon; this.operOtw = operOtw; this.dataOtw = dataOtw;
             this.oper = oper; this.dataCzas = dataCzas;

@@ -55,7 +55,7 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         {
             switch (w)
             {
-                case TypUmowyEnum.UmowaOPrace: return "P";
+                case TypUmowyEnum.UmowaOPrace: return "1";
                 case TypUmowyEnum.UmowaZlecenie: return "Z";
                 case TypUmowyEnum.UmowaODzielo: return "D";
                 case TypUmowyEnum.Inne: return "I";
