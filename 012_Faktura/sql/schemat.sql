@@ -9,6 +9,8 @@ create table if not exists FARejFakt (
     RejWalut boolean null,
     RejKorekt boolean null,
     RejSprzedazy boolean null,
+    RejFiskal boolean null,
+    OdBrutto boolean null,
     Oper varchar(10) null,
     DataCzas timestamp null
 );
@@ -118,6 +120,14 @@ create table if not exists FAFaktNagDodInfo (
     RozliczonaZaliczka boolean null,
     CzynszKlucz varchar(30) null,
     CzynszAdres varchar(100) null,
+    BankNasz varchar(100) null,
+    KontoNasze varchar(40) null,
+    PrzedpZaliczkaData timestamp null,
+    PrzedpZaliczkaKwota numeric(19,4) null,
+    Sporzadzil varchar(50) null,
+    Sprzedawca varchar(50) null,
+    TypDokumentuVat varchar(10) null,
+    UzytyWzorzec varchar(50) null,
     Oper varchar(10) null,
     DataCzas timestamp null,
     primary key (RejestrFaktur, NrFaktury, RokSprzedazy, MiesiacSprzedazy)

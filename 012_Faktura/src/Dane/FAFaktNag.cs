@@ -113,6 +113,18 @@ namespace Faktura
         }
 
         /// <summary>Numer faktury jako tekst według formatu rejestru</summary>
+        /// <summary>Wypełnia puste pola nowej faktury: teksty pustym tekstem, znaczniki fałszem, kwoty zerem (klucz i daty bez zmian)</summary>
+        public void WpiszPuste()
+        {
+            foreach (System.Reflection.FieldInfo p in GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (p.GetValue(this) != null) continue;
+                if (p.FieldType == typeof(string)) p.SetValue(this, "");
+                else if (p.FieldType == typeof(bool?)) p.SetValue(this, false);
+                else if (p.FieldType == typeof(decimal?)) p.SetValue(this, 0m);
+            }
+        }
+
         public string DajNrFaktText()
         {
             return FormatujNumer(formatNumeruFaktury, znakRozdzielajacy, rejestrFaktur, nrFaktury, miesiacSprzedazy, rokSprzedazy);

@@ -26,6 +26,14 @@ namespace Faktura
         public bool? rozliczonaZaliczka = false;
         public string czynszKlucz = "";
         public string czynszAdres = "";
+        public string bankNasz = "";
+        public string kontoNasze = "";
+        public DateTime? przedpZaliczkaData;
+        public decimal? przedpZaliczkaKwota;
+        public string sporzadzil = "";
+        public string sprzedawca = "";
+        public string typDokumentuVat = "";
+        public string uzytyWzorzec = "";
         public string oper = "";
         public DateTime? dataCzas;
         /// <summary>Informacje faktury o podanym kluczu systemu zewnętrznego</summary>

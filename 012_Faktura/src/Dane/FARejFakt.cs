@@ -27,6 +27,10 @@ namespace Faktura
         public bool? rejWalut = false;
         public bool? rejKorekt = false;
         public bool? rejSprzedazy = true;
+        /// <summary>Czy rejestr faktur fiskalnych (sprzedaż przez kasę)</summary>
+        public bool? rejFiskal = false;
+        /// <summary>Czy ceny pozycji rejestru liczone od brutto</summary>
+        public bool? odBrutto = false;
         public string oper = "";
         public DateTime? dataCzas;
         /// <summary>Rejestry sprzedaży (faktur i korekt) według symbolu, w tabeli FARejFakt zbioru ds</summary>
