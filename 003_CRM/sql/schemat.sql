@@ -169,7 +169,7 @@ create table if not exists CRMZlecNag (
     MiesiacSprzedazy int null,
     OdbiorcaSySlow varchar(100) null,
     OdbiorcaSyKth varchar(100) null,
-    OdbiorcaTypKth varchar(100) null,
+    OdbiorcaTypKth varchar(1) null,
     OdbiorcaSyKraj varchar(100) null,
     OdbiorcaNaSkrKth varchar(100) null,
     OdbiorcaNaKth1 varchar(100) null,
@@ -248,6 +248,8 @@ create table if not exists CRMZlecPozDodatki (
     PozVat varchar(100) null,
     Oper varchar(10) null,
     DataCzas timestamp null,
+    KodSlownika varchar(20) null,
+    KodWgSlow varchar(20) null,
     primary key (NrZlec, Lp, NrKol)
 );
 

@@ -2,21 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Data.Common;
 using Infra.Bazy;
-using Infra.Fakty;
-using Infra.Akcj;
 using Infra.Bezpieczenstwo;
-using Infra.Ustawienia;
-using Infra.ObsEksp;
-using Infra.Eksp;
 using Infra.Formy;
-using Infra.Raporty;
 using Infra.Standardy;
-using Infra.Slowniki;
-using Infra.Slowniki.Adaptery;
 using Infra.XInfra;
-using Infra.Konfigurator;
-using Faktury;
-using Infra.Slowniki.Ogolny;
 
 
 namespace CRM

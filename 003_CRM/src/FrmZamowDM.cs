@@ -52,6 +52,7 @@ namespace CRM
             cmbKraj.SelectedValue = "PL";
 
             ds.XNagObEw.Clear(); XNagObEw.DajWszystkoSingleTableKategoria(ds, 'K');
+            if (cbSySlow.SelectedIndex < 0 && cbSySlow.Items.Count > 0) cbSySlow.SelectedIndex = 0; // Mono: a combo bound before its rows came selects none
             // The customer combo is filtered by the selected dictionary. The filter has to be set
             // again after the dictionary list is loaded.
             cbxSyKth._FiltrSySlow = cbSySlow.SelectedValue.ToString();
