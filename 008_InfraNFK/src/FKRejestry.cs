@@ -114,6 +114,13 @@ namespace Infra.NFK
         // wykaz rejestrów (tabela FKRejestry)
         const string Wyk = kolumny + " where r.OkresO=@0";
 
+        /// <summary>Wszystkie rejestry okresu do tabeli FKRejestry podanego DataSet</summary>
+        public static DataSet DajWszystko(int okresO, DataSet ds)
+        {
+            baza.PolDajDS_DA(Wyk + " order by r.LpRejestru, r.SyRejestru", "FKRejestry", ds, okresO, DbType.Int16, 2);
+            return ds;
+        }
+
         public static DataSet DajWszystkoFrmFKRejestry(DataSet ds, XOkresy okres) => Daj(Wyk, "FKRejestry", ds, okres, null, null);
         public static DataSet DajWszystkoFrmFKRejestryRdDziennika(DataSet ds, string rdDziennika, XOkresy okres) => Daj(Wyk, "FKRejestry", ds, okres, rdDziennika, null);
         public static DataSet DajWszystkoFrmFKRejestryRdRejestru(DataSet ds, string[] rdRejestru, XOkresy okres) => Daj(Wyk, "FKRejestry", ds, okres, null, rdRejestru);

@@ -76,6 +76,13 @@ namespace C1.Win.C1FlexGrid
             Narysowana = true;
             Handled = true;
         }
+
+        /// <summary>Draws only the given parts: without Content, background and border with no text or image.</summary>
+        public void DrawCell(DrawCellFlags flags)
+        {
+            if ((flags & DrawCellFlags.Content) == 0) { Text = null; Image = null; }
+            DrawCell();
+        }
     }
     public delegate void OwnerDrawCellEventHandler(object sender, OwnerDrawCellEventArgs e);
 }
