@@ -45,23 +45,6 @@ create table if not exists KPAbsenc (
     primary key (TypUmowy, NrEwid, NrAbsencji)
 );
 
--- Tabele Infra.XInfra, które czyta 006 (zakłada je ta część, która pierwsza ich potrzebuje; kolumny dopisuje każda)
-create table if not exists XSlSkPl (
-    SySlowSkPl varchar(3) not null,
-    KodSkl varchar(10) not null,
-    primary key (SySlowSkPl, KodSkl)
-);
-alter table XSlSkPl add column if not exists NazwaSkr varchar(40) null, add column if not exists TypSkPl varchar(1) null;
-
-create table if not exists XKOP (
-    SySlow varchar(3) not null,
-    NrEwid int not null,
-    primary key (SySlow, NrEwid)
-);
-alter table XKOP add column if not exists Nazwisko varchar(40) null, add column if not exists Imie1 varchar(30) null,
-    add column if not exists PESEL varchar(11) null, add column if not exists DataUrodz timestamp null,
-    add column if not exists Plec varchar(1) null, add column if not exists NIP varchar(20) null;
-
 -- Zmiany (historia) umów: TypZmiany 'U' umowa, 'A' aneks, 'P' zmiana płacowa
 create table if not exists KPKHP (
     NrEwid int not null,
@@ -101,19 +84,6 @@ create table if not exists KPKUPiCStKosz (
     DataCzas timestamp,
     primary key (NrEwid, TypUmowy, NrUmowy, DataZmiany)
 );
-
--- Parametry globalne kadr i płac (OkresO 0: wszystkie okresy)
-create table if not exists KPParGlob (
-    OkresO int not null,
-    SyParam varchar(30) not null,
-    primary key (OkresO, SyParam)
-);
-alter table KPParGlob add column if not exists TekstParam varchar(2000) null, add column if not exists Oper varchar(10) null,
-    add column if not exists DataCzas timestamp null, add column if not exists TypParam varchar(1) null,
-    add column if not exists OpisParam varchar(200) null, add column if not exists SyGrupy varchar(20) null,
-    add column if not exists OpisGrupy varchar(200) null, add column if not exists OpisWartosci varchar(500) null,
-    add column if not exists WartosciDozwolone varchar(200) null, add column if not exists WartoscDomyslna varchar(200) null,
-    add column if not exists Aktywny boolean null;
 
 -- Zaświadczenia lekarskie e-ZLA pobrane z plików ZUS i umowy, do których je przypisano (NrAbsencji: zarejestrowana absencja)
 create table if not exists KPImportZLA (
@@ -178,12 +148,3 @@ create table if not exists KPKUPiCUZUS (NrEwid int not null, TypUmowy varchar(1)
     primary key (NrEwid, TypUmowy, NrUmowy, OkresOd));
 create table if not exists KPSlUmowy (TypUmowy varchar(1) not null, Kod varchar(10) not null, Nazwa varchar(60), LimitIlosc int not null default 0, primary key (TypUmowy, Kod));
 create table if not exists KPParOper (SyParam varchar(30) not null, Oper varchar(10) not null, TekstParam varchar(200), primary key (SyParam, Oper));
-
--- Tabele Infra.XInfra, które czyta raport weryfikacji
-create table if not exists KPStazTWymiary (RodzStazu int not null, NrTablicySt int not null, DataZmiany timestamp not null, StazMin numeric(6,2) not null,
-    primary key (RodzStazu, NrTablicySt, DataZmiany, StazMin));
-create table if not exists XWersjaDb (Symbol varchar(20) not null, primary key (Symbol));
-alter table XWersjaDb add column if not exists WersjaA int null, add column if not exists WersjaB int null, add column if not exists Oper varchar(10) null,
-    add column if not exists DataAktual timestamp null;
-create table if not exists KPKOP (SySlow varchar(3) not null, NrEwid int not null, primary key (SySlow, NrEwid));
-alter table KPKOP add column if not exists OperKadr varchar(10) null, add column if not exists OperPlac varchar(10) null;

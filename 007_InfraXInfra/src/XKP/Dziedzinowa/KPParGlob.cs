@@ -7,7 +7,6 @@ namespace Infra.XInfra.XKP.Dziedzinowa
 {
     /// <summary>
     /// Parametr globalny kadr i płac (tabela KPParGlob): symbol, okres (0 - wszystkie okresy) i wartość tekstowa.
-    /// Written here for 006; belongs in Infra.XInfra once that part has it.
     /// </summary>
     [Infra.Formy.InitDb()]
     [Infra.Formy.InitUpr()]

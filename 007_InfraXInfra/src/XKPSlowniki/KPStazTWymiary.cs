@@ -5,7 +5,7 @@ namespace Infra.XInfra.XKPSlowniki
 {
     /// <summary>
     /// Tablice stażowe (tabela KPStazTWymiary): rodzaj stażu, numer tablicy, data zmiany tablicy i progi stażu StazMin
-    /// (lata.miesiące). Written here for 006; belongs in Infra.XInfra once that part has it.
+    /// (lata.miesiące).
     /// </summary>
     [Infra.Formy.InitDb()]
     public class KPStazTWymiary

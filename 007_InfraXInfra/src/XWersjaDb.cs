@@ -7,7 +7,7 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Wersja i data aktualizacji obiektu bazy (tabela XWersjaDb), klucz Symbol; np. "KPALERT" - dzień ostatniej
-    /// weryfikacji danych kadrowych. Written here for 006; belongs in Infra.XInfra once that part has it.
+    /// weryfikacji danych kadrowych.
     /// </summary>
     public class XWersjaDb
     {

@@ -5,7 +5,6 @@ namespace Infra.XInfra.XKP
 {
     /// <summary>
     /// Kartoteka osobowa pracowników (tabela XKOP, kartoteka "XKP").
-    /// Written here for 006; belongs in Infra.XInfra once that part has it.
     /// </summary>
     [Infra.Formy.InitDb()]
     public class XKOPBase

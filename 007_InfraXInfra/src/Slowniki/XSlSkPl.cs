@@ -6,9 +6,9 @@ namespace Infra.XInfra
 {
     /// <summary>
     /// Słownik składników płacowych i absencji (tabela XSlSkPl): SySlowSkPl ('A' absencje), KodSkl, TypSkPl, NazwaSkr.
-    /// Written here for 006; belongs in Infra.XInfra once that part has it.
     /// </summary>
     [Infra.Formy.InitDb()]
+    [Infra.Formy.InitUpr()]
     public class XSlSkPl
     {
         public string sySlowSkPl;
@@ -17,6 +17,13 @@ namespace Infra.XInfra
         public string nazwaSkr;
 
         private static DostepBd baza;
+
+        private static Infra.Bezpieczenstwo.Uprawnienia upr;
+
+        public static void SetUprawnienia(Infra.Bezpieczenstwo.Uprawnienia upr1)
+        {
+            upr = upr1;
+        }
 
         public static void SetBaza(DostepBd baza1)
         {

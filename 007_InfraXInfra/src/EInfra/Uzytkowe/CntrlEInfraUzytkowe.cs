@@ -6,7 +6,7 @@ namespace Infra.XInfra.EInfra.Uzytkowe
 {
     /// <summary>
     /// Czynności użytkowe e-usługi: e-mail do pracownika wysyłany przez serwer e-usługi (adres: parametr EUSLUGI_ADRES),
-    /// który zna adres pracownika. Written here for 006; belongs in Infra.XInfra once that part has it.
+    /// który zna adres pracownika.
     /// </summary>
     public class CntrlEInfraUzytkowe
     {

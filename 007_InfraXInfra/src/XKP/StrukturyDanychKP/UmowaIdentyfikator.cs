@@ -2,7 +2,6 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
 {
     /// <summary>
     /// Klucz umowy osoby: numer ewidencyjny, rodzaj umowy, numer umowy.
-    /// Written here for 006; belongs in Infra.XInfra once that part has it.
     /// </summary>
     public class UmowaIdentyfikator
     {

@@ -1,0 +1,55 @@
+-- Infra.XInfra (007): tabele klas Infra.XInfra, które czytają kadry i płace (006) i inne części: kartoteka osobowa,
+-- dane kadrowe osoby, parametry globalne KP, słownik składników płacowych, tablice stażowe, wersje obiektów bazy.
+
+-- Kartoteka osobowa: SySlow (kartoteka, 'XKP' pracownicy), NrEwid; adresy stały (AdSt…), tymczasowy (AdT…), do korespondencji (AdK…)
+create table if not exists XKOP (
+    SySlow varchar(3) not null,
+    NrEwid int not null,
+    Nazwisko varchar(40), Imie1 varchar(30), Imie2 varchar(30) not null default '', NazwaSkr varchar(40) not null default '',
+    PESEL varchar(11), NIP varchar(20), DataUrodz timestamp, Plec varchar(1), NrAkt varchar(20) not null default '',
+    NrUS varchar(10) not null default '', Status varchar(1) not null default 'P',
+    AdStKraj varchar(3) not null default 'PL', AdStNrMiasta int not null default 0, AdStNrPoczta int not null default 0, AdStKod varchar(10) not null default '',
+    AdStUlica varchar(60) not null default '', AdStNrDomu varchar(10) not null default '', AdStNrMiesz varchar(10) not null default '',
+    AdTKraj varchar(3) not null default '', AdTNrMiasta int not null default 0, AdTNrPoczta int not null default 0, AdTKod varchar(10) not null default '',
+    AdTUlica varchar(60) not null default '', AdTNrDomu varchar(10) not null default '', AdTNrMiesz varchar(10) not null default '',
+    AdKKraj varchar(3) not null default '', AdKNrMiasta int not null default 0, AdNrKPoczta int not null default 0, AdKKod varchar(10) not null default '',
+    AdKUlica varchar(60) not null default '', AdKNrDomu varchar(10) not null default '', AdKNrMiesz varchar(10) not null default '',
+    Oper varchar(10), DataCzas timestamp,
+    primary key (SySlow, NrEwid)
+);
+
+-- Dane kadrowe osoby: operatorzy kadr i płac, nazwisko rodowe, obywatelstwo, kody słowników KPSlRozne
+create table if not exists KPKOP (
+    SySlow varchar(3) not null,
+    NrEwid int not null,
+    OperKadr varchar(10), OperPlac varchar(10),
+    NazRodowe varchar(40) not null default '', ObywKraj varchar(3) not null default '', Narodowosc varchar(10) not null default '',
+    StanCyw varchar(1) not null default '', TytulNauk varchar(20) not null default '', KodWykszt varchar(10) not null default '',
+    KodZawoduWyucz varchar(10) not null default '', KodZawoduWykon varchar(10) not null default '',
+    primary key (SySlow, NrEwid)
+);
+
+-- Słownik składników płacowych i absencji: SySlowSkPl ('A' absencje), KodSkl
+create table if not exists XSlSkPl (
+    SySlowSkPl varchar(3) not null,
+    KodSkl varchar(10) not null,
+    NazwaSkr varchar(40),
+    TypSkPl varchar(1),
+    primary key (SySlowSkPl, KodSkl)
+);
+
+-- Parametry globalne kadr i płac (OkresO 0: wszystkie okresy)
+create table if not exists KPParGlob (
+    OkresO int not null,
+    SyParam varchar(30) not null,
+    TekstParam varchar(2000), Oper varchar(10), DataCzas timestamp, TypParam varchar(1), OpisParam varchar(200), SyGrupy varchar(20),
+    OpisGrupy varchar(200), OpisWartosci varchar(500), WartosciDozwolone varchar(200), WartoscDomyslna varchar(200), Aktywny boolean,
+    primary key (OkresO, SyParam)
+);
+
+-- Tablice stażowe: progi stażu StazMin (lata.miesiące) tablicy od dnia zmiany
+create table if not exists KPStazTWymiary (RodzStazu int not null, NrTablicySt int not null, DataZmiany timestamp not null, StazMin numeric(6,2) not null,
+    primary key (RodzStazu, NrTablicySt, DataZmiany, StazMin));
+
+-- Wersja i data aktualizacji obiektu bazy ('KPALERT': dzień ostatniej weryfikacji danych kadrowych)
+create table if not exists XWersjaDb (Symbol varchar(20) not null, WersjaA int, WersjaB int, Oper varchar(10), DataAktual timestamp, primary key (Symbol));
