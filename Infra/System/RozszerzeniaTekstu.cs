@@ -5,6 +5,12 @@ namespace System
     /// </summary>
     public static class RozszerzeniaTekstu
     {
+        /// <summary>Tekst pusty, null albo same białe znaki (string.IsNullOrWhiteSpace)</summary>
+        public static bool IsNullOrWhiteSpace(this string tekst)
+        {
+            return string.IsNullOrWhiteSpace(tekst);
+        }
+
         /// <summary>Pierwsze znaki tekstu, najwyżej dlugosc (null zostaje null)</summary>
         public static string Left(this string tekst, int dlugosc)
         {
