@@ -118,6 +118,9 @@ namespace Infra.Formy
             return plik;
         }
 
+        /// <summary>Stosuje na nowo filtr listy (OriginalFilter z filtrem z wiersza filtra).</summary>
+        public void UpdateFilter() => Filtruj();
+
         private void Filtruj()
         {
             IBindingListView widok = DataSource as BindingSource ?? (IBindingListView)(DataSource as DataView);

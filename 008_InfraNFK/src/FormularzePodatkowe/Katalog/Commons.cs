@@ -3,7 +3,6 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog
     #region usings
     using System.Xml;
 
-    using Infrastruktura.Dokumenty.ObiegDokumentow.Formularze.FormularzePodatkowe;
     #endregion
 
     /// <summary>
