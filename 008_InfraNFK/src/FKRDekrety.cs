@@ -350,5 +350,192 @@ public static bool CzyIstnieje (Nullable<int> okresO, Nullable<int> rok, Nullabl
   return (int)b.PolDajInt (zapytanie, okresO.HasValue?(object)okresO:DBNull.Value, DbType.Int16, !okresO.HasValue?1:2, rok.HasValue?(object)rok:DBNull.Value, DbType.Int16, !rok.HasValue?1:2, mies.HasValue?(object)mies:DBNull.Value, DbType.Int16, !mies.HasValue?1:2, dowodNr!=null?(object)dowodNr:DBNull.Value, DbType.AnsiString, dowodNr==null?1:dowodNr.Length, nrPozycjiKs.HasValue?(object)nrPozycjiKs:DBNull.Value, DbType.Int16, !nrPozycjiKs.HasValue?1:2, nrDekretu.HasValue?(object)nrDekretu:DBNull.Value, DbType.Int16, !nrDekretu.HasValue?1:2, zStrony!=null?(object)zStrony:DBNull.Value, DbType.AnsiString, zStrony==null?1:zStrony.Length, nrPozycjiRozr.HasValue?(object)nrPozycjiRozr:DBNull.Value, DbType.Int16, !nrPozycjiRozr.HasValue?1:2)>0;
 }
 
+
+/// <summary>
+/// Parametry (wartość, typ, rozmiar) wszystkich kolumn w kolejności kolumn tabeli; kwoty jako Paczka(15,2), kurs (12,6).
+/// </summary>
+private object[] DajParametryKolumn()
+{
+  return new object[] {
+    okresO.HasValue?(object)okresO:DBNull.Value, DbType.Int16, 2, rok.HasValue?(object)rok:DBNull.Value, DbType.Int16, 2,
+    mies.HasValue?(object)mies:DBNull.Value, DbType.Int16, 2, dowodNr??(object)DBNull.Value, DbType.AnsiString, dowodNr==null?1:dowodNr.Length,
+    nrPozycjiKs.HasValue?(object)nrPozycjiKs:DBNull.Value, DbType.Int16, 2, nrDekretu.HasValue?(object)nrDekretu:DBNull.Value, DbType.Int16, 2,
+    zStrony??(object)DBNull.Value, DbType.AnsiString, zStrony==null?1:zStrony.Length, nrPozycjiRozr.HasValue?(object)nrPozycjiRozr:DBNull.Value, DbType.Int16, 2,
+    rodzOperRozr??"", DbType.AnsiString, rodzOperRozr==null?1:Math.Max(rodzOperRozr.Length,1),
+    statusR.HasValue?(object)statusR.Value.ToString():DBNull.Value, DbType.AnsiString, 1,
+    new Paczka(saldoRozlWN.HasValue?(object)saldoRozlWN:DBNull.Value, 15, 2), DbType.Decimal, 5,
+    new Paczka(saldoRozlMA.HasValue?(object)saldoRozlMA:DBNull.Value, 15, 2), DbType.Decimal, 5,
+    new Paczka(saldoRozlWalWN.HasValue?(object)saldoRozlWalWN:DBNull.Value, 15, 2), DbType.Decimal, 5,
+    new Paczka(saldoRozlWalMA.HasValue?(object)saldoRozlWalMA:DBNull.Value, 15, 2), DbType.Decimal, 5,
+    statusWalR.HasValue?(object)statusWalR.Value.ToString():DBNull.Value, DbType.AnsiString, 1,
+    syWalRozl??(object)DBNull.Value, DbType.AnsiString, syWalRozl==null?1:syWalRozl.Length,
+    new Paczka(kursRozl.HasValue?(object)kursRozl:DBNull.Value, 12, 6), DbType.Decimal, 5,
+    kursJednPrzelRozl.HasValue?(object)kursJednPrzelRozl:DBNull.Value, DbType.Int16, 2,
+    dataKursuRozl.HasValue?(object)dataKursuRozl:DBNull.Value, DbType.DateTime, 4,
+    tKursuOkresO.HasValue?(object)tKursuOkresO:DBNull.Value, DbType.Int16, 2,
+    tKursuBank??(object)DBNull.Value, DbType.AnsiString, tKursuBank==null?1:Math.Max(tKursuBank.Length,1),
+    tKursuNz??(object)DBNull.Value, DbType.AnsiString, tKursuNz==null?1:Math.Max(tKursuNz.Length,1),
+    syRozrachTran??(object)DBNull.Value, DbType.AnsiString, syRozrachTran==null?1:syRozrachTran.Length,
+    nrPary??(object)DBNull.Value, DbType.AnsiString, nrPary==null?1:Math.Max(nrPary.Length,1),
+    nrParyArchiwum.HasValue?(object)nrParyArchiwum:DBNull.Value, DbType.Int32, 4,
+    rozlZatwierdzone.HasValue?(object)rozlZatwierdzone:DBNull.Value, DbType.Boolean, 1,
+    dekretTermZapl.HasValue?(object)dekretTermZapl:DBNull.Value, DbType.DateTime, 4,
+    dekretIloscDniZapl.HasValue?(object)dekretIloscDniZapl:DBNull.Value, DbType.Int16, 2,
+    dekretDtZaplaty.HasValue?(object)dekretDtZaplaty:DBNull.Value, DbType.DateTime, 4,
+    rKursowa.HasValue?(object)rKursowa.Value.ToString():DBNull.Value, DbType.AnsiString, 1,
+    wskNotyOds.HasValue?(object)wskNotyOds:DBNull.Value, DbType.Boolean, 1,
+    nrNoty??(object)DBNull.Value, DbType.AnsiString, nrNoty==null?1:Math.Max(nrNoty.Length,1),
+    wskPrzelewu.HasValue?(object)wskPrzelewu:DBNull.Value, DbType.Boolean, 1,
+    nrPrzelewu??(object)DBNull.Value, DbType.AnsiString, nrPrzelewu==null?1:Math.Max(nrPrzelewu.Length,1),
+    archiwum.HasValue?(object)archiwum:DBNull.Value, DbType.Boolean, 1,
+    ostatnieKonto??(object)DBNull.Value, DbType.AnsiString, ostatnieKonto==null?1:ostatnieKonto.Length,
+    archiwumDataOd.HasValue?(object)archiwumDataOd:DBNull.Value, DbType.DateTime, 4,
+    ostatniOkresO.HasValue?(object)ostatniOkresO:DBNull.Value, DbType.Int16, 2,
+    kontoDataDo.HasValue?(object)kontoDataDo:DBNull.Value, DbType.DateTime, 4 };
+}
+
+/// <summary>
+/// Dopisuje rozrachunek dekretu. Operator i czas założenia zostają z obiektu (zapis dowodu dopisuje na nowo dekrety
+/// już istniejące), a gdy ich brak, to bieżący operator i czas; Oper i DataCzas to zawsze bieżący operator i czas serwera.
+/// </summary>
+public Boolean Dopisz()
+{
+  string zaloz = operZaloz ?? upr.Login;
+  object[] p = DajParametryKolumn().Concat(new object[] {
+    zaloz, DbType.AnsiString, zaloz.Length,
+    dataCzasZaloz.HasValue?(object)dataCzasZaloz:DateTime.Now, DbType.DateTime, 4,
+    upr.Login, DbType.AnsiString, upr.Login.Length }).ToArray();
+  baza.PolBezW("insert into FKRDekrety(OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr, RodzOperRozr, StatusR, SaldoRozlWN, SaldoRozlMA, SaldoRozlWalWN, SaldoRozlWalMA, StatusWalR, SyWalRozl, KursRozl, KursJednPrzelRozl, DataKursuRozl, TKursuOkresO, TKursuBank, TKursuNz, SyRozrachTran, NrPary, NrParyArchiwum, RozlZatwierdzone, DekretTermZapl, DekretIloscDniZapl, DekretDtZaplaty, RKursowa, WskNotyOds, NrNoty, WskPrzelewu, NrPrzelewu, Archiwum, OstatnieKonto, ArchiwumDataOd, OstatniOkresO, KontoDataDo, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, @22, @23, @24, @25, @26, @27, @28, @29, @30, @31, @32, @33, @34, @35, @36, @37, @38, @39, @40, @41, GetDate())", p);
+  return true;
+}
+
+/// <summary>
+/// Zapisuje wszystkie kolumny poza kluczem (salda, statusy, para, kurs, konto ostatniego okresu) wiersza o kluczu obiektu.
+/// </summary>
+public Boolean Modyfikuj()
+{
+  object[] p = DajParametryKolumn().Concat(new object[] { upr.Login, DbType.AnsiString, upr.Login.Length }).ToArray();
+  baza.PolBezW("update FKRDekrety set RodzOperRozr=@8, StatusR=@9, SaldoRozlWN=@10, SaldoRozlMA=@11, SaldoRozlWalWN=@12, SaldoRozlWalMA=@13, StatusWalR=@14, SyWalRozl=@15, KursRozl=@16, KursJednPrzelRozl=@17, DataKursuRozl=@18, TKursuOkresO=@19, TKursuBank=@20, TKursuNz=@21, SyRozrachTran=@22, NrPary=@23, NrParyArchiwum=@24, RozlZatwierdzone=@25, DekretTermZapl=@26, DekretIloscDniZapl=@27, DekretDtZaplaty=@28, RKursowa=@29, WskNotyOds=@30, NrNoty=@31, WskPrzelewu=@32, NrPrzelewu=@33, Archiwum=@34, OstatnieKonto=@35, ArchiwumDataOd=@36, OstatniOkresO=@37, KontoDataDo=@38, Oper=@39, DataCzas=GetDate() where OkresO=@0 AND Rok=@1 AND Mies=@2 AND DowodNr=@3 AND NrPozycjiKs=@4 AND NrDekretu=@5 AND ZStrony=@6 AND NrPozycjiRozr=@7", p);
+  return true;
+}
+
+public static FKRDekrety DataRow2FKRDekrety(DataRow dr)
+{
+  FKRDekrety x = new FKRDekrety();
+  // Każde pole czytane osobno: brak kolumny w wierszu (zapytania zwracają różne zestawy kolumn) zostawia pole puste.
+  Func<string, bool> jest = k => dr.Table.Columns.Contains(k) && !dr.IsNull(k);
+  Func<string, int?> calk = k => jest(k) ? Convert.ToInt32(dr[k]) : (int?)null;
+  Func<string, decimal?> kwota = k => jest(k) ? Convert.ToDecimal(dr[k]) : (decimal?)null;
+  Func<string, DateTime?> data = k => jest(k) ? Convert.ToDateTime(dr[k]) : (DateTime?)null;
+  Func<string, bool?> logiczna = k => jest(k) ? (dr[k] is bool ? (bool)dr[k] : Convert.ToInt32(dr[k]) != 0) : (bool?)null;
+  Func<string, string> tekst = k => jest(k) ? dr[k].ToString() : null;
+  Func<string, char?> znak = k => jest(k) && dr[k].ToString().Length > 0 ? dr[k].ToString()[0] : (char?)null;
+  x.okresO = calk("OkresO"); x.rok = calk("Rok"); x.mies = calk("Mies"); x.dowodNr = tekst("DowodNr");
+  x.nrPozycjiKs = calk("NrPozycjiKs"); x.nrDekretu = calk("NrDekretu"); x.zStrony = tekst("ZStrony"); x.nrPozycjiRozr = calk("NrPozycjiRozr");
+  x.rodzOperRozr = tekst("RodzOperRozr"); x.statusR = znak("StatusR");
+  x.saldoRozlWN = kwota("SaldoRozlWN"); x.saldoRozlMA = kwota("SaldoRozlMA"); x.saldoRozlWalWN = kwota("SaldoRozlWalWN"); x.saldoRozlWalMA = kwota("SaldoRozlWalMA");
+  x.statusWalR = znak("StatusWalR"); x.syWalRozl = tekst("SyWalRozl"); x.kursRozl = kwota("KursRozl"); x.kursJednPrzelRozl = calk("KursJednPrzelRozl");
+  x.dataKursuRozl = data("DataKursuRozl"); x.tKursuOkresO = calk("TKursuOkresO"); x.tKursuBank = tekst("TKursuBank"); x.tKursuNz = tekst("TKursuNz");
+  x.syRozrachTran = tekst("SyRozrachTran"); x.nrPary = tekst("NrPary"); x.nrParyArchiwum = calk("NrParyArchiwum"); x.rozlZatwierdzone = logiczna("RozlZatwierdzone");
+  x.dekretTermZapl = data("DekretTermZapl"); x.dekretIloscDniZapl = calk("DekretIloscDniZapl"); x.dekretDtZaplaty = data("DekretDtZaplaty"); x.rKursowa = znak("RKursowa");
+  x.wskNotyOds = logiczna("WskNotyOds"); x.nrNoty = tekst("NrNoty"); x.wskPrzelewu = logiczna("WskPrzelewu"); x.nrPrzelewu = tekst("NrPrzelewu");
+  x.archiwum = logiczna("Archiwum"); x.ostatnieKonto = tekst("OstatnieKonto"); x.archiwumDataOd = data("ArchiwumDataOd"); x.ostatniOkresO = calk("OstatniOkresO");
+  x.kontoDataDo = data("KontoDataDo"); x.operZaloz = tekst("OperZaloz"); x.dataCzasZaloz = data("DataCzasZaloz"); x.oper = tekst("Oper"); x.dataCzas = data("DataCzas");
+  return x;
+}
+
+/// <summary>
+/// Rozrachunki dekretów dowodu (wszystkie kolumny) do tabeli "FKRDekrety" zbioru danych dowodu w edycji.
+/// </summary>
+public static void DajWszystkoModyfikacja(DataSet ds, FKDowNag dow)
+{
+  baza.PolDajDS_DA("select okresO, rok, mies, dowodNr, nrPozycjiKs, nrDekretu, zStrony, nrPozycjiRozr, rodzOperRozr, statusR, saldoRozlWN, saldoRozlMA, saldoRozlWalWN, saldoRozlWalMA, statusWalR, syWalRozl, kursRozl, kursJednPrzelRozl, dataKursuRozl, tKursuOkresO, tKursuBank, tKursuNz, syRozrachTran, nrPary, nrParyArchiwum, rozlZatwierdzone, dekretTermZapl, dekretIloscDniZapl, dekretDtZaplaty, rKursowa, wskNotyOds, nrNoty, wskPrzelewu, nrPrzelewu, archiwum, ostatnieKonto, archiwumDataOd, ostatniOkresO, kontoDataDo, operZaloz, dataCzasZaloz, oper, dataCzas from FKRDekrety where OkresO=@0 AND Rok=@1 AND Mies=@2 AND DowodNr=@3 order by NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr", "FKRDekrety", ds,
+    dow.okresO, DbType.Int16, 2, dow.rok, DbType.Int16, 2, dow.mies, DbType.Int16, 2, dow.dowodNr, DbType.AnsiString, dow.dowodNr.Length);
+}
+
+/// <summary>
+/// Rozrachunek dekretu wskazanego kluczem dekretu (FKDekretyKlucz), stroną i numerem pozycji rozrachunku; null gdy brak.
+/// </summary>
+public static FKRDekrety DajObiektDlaFKDekretKlucz(string fKDekretKlucz, string zStrony, int nrPozycjiRozr)
+{
+  DataTable dt = baza.PolDajDT_DA(@"select rd.* from FKRDekrety rd
+inner join FKDekretyKlucz k on k.OkresO = rd.OkresO and k.Rok = rd.Rok and k.Mies = rd.Mies and k.DowodNr = rd.DowodNr
+    and k.NrPozycjiKs = rd.NrPozycjiKs and k.NrDekretu = rd.NrDekretu
+where k.FKDekretKlucz = @0 and rd.ZStrony = @1 and rd.NrPozycjiRozr = @2",
+    fKDekretKlucz, DbType.AnsiString, fKDekretKlucz.Length, zStrony, DbType.AnsiString, zStrony.Length, nrPozycjiRozr, DbType.Int16, 2);
+  return dt.Rows.Count > 0 ? DataRow2FKRDekrety(dt.Rows[0]) : null;
+}
+
+/// <summary>
+/// Konto rozrachunku dekretu w jego ostatnim okresie: konto z konwersji (FKDekretyKonwersja) warstwy rozrachunków
+/// tego okresu, gdy istnieje następna warstwa, inaczej OstatnieKonto; null gdy brak rozrachunku.
+/// </summary>
+public static string DajKontoRDekretuWgWarstyRoz(int okresO, int rok, int mies, string dowodNr, int nrPozycjiKs, int nrDekretu, string zStrony, int nrPozycjiRozr)
+{
+  return baza.PolDajStr(@"SELECT CASE WHEN WarstwaRozNast.WarstwaRoz IS NOT NULL AND FKDekretyKonwersja.Konto IS NOT NULL
+		THEN FKDekretyKonwersja.Konto ELSE rd.OstatnieKonto END
+FROM FKRDekrety rd
+LEFT OUTER JOIN FKOkresyWarstwyRoz WarstwaRozBiez ON WarstwaRozBiez.OkresO = rd.OstatniOkresO
+LEFT OUTER JOIN FKOkresyWarstwyRoz WarstwaRozNast ON WarstwaRozNast.OkresO = (SELECT MIN(w.OkresO) FROM FKOkresyWarstwyRoz w
+		WHERE w.OkresO > rd.OstatniOkresO AND w.WarstwaRoz <> WarstwaRozBiez.WarstwaRoz)
+LEFT OUTER JOIN FKDekretyKonwersja ON FKDekretyKonwersja.WarstwaRoz = WarstwaRozBiez.WarstwaRoz
+	AND FKDekretyKonwersja.OkresO = rd.OkresO AND FKDekretyKonwersja.Rok = rd.Rok AND FKDekretyKonwersja.Mies = rd.Mies
+	AND FKDekretyKonwersja.DowodNr = rd.DowodNr AND FKDekretyKonwersja.NrPozycjiKs = rd.NrPozycjiKs
+	AND FKDekretyKonwersja.NrDekretu = rd.NrDekretu AND FKDekretyKonwersja.ZStrony = rd.ZStrony
+WHERE rd.OkresO=@0 AND rd.Rok=@1 AND rd.Mies=@2 AND rd.DowodNr=@3 AND rd.NrPozycjiKs=@4 AND rd.NrDekretu=@5 AND rd.ZStrony=@6 AND rd.NrPozycjiRozr=@7",
+    okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr, DbType.AnsiString, dowodNr.Length,
+    nrPozycjiKs, DbType.Int16, 2, nrDekretu, DbType.Int16, 2, zStrony, DbType.AnsiString, zStrony.Length, nrPozycjiRozr, DbType.Int16, 2);
+}
+
+/// <summary>
+/// Kwoty dekretu rozrachunku (kolumny DekretWN, DekretMA) z korektami: saldo powiększone o rozliczenia z innymi
+/// dokumentami niż korekty dowodu (rozliczenia z dokumentami korygującymi zmniejszają kwotę dekretu, nie są zapłatą).
+/// </summary>
+public static DataSet DajKwotyDekretuZKorektami(int okresO, int rok, int mies, string dowodNr, int nrPozycjiKs, int nrDekretu, string zStrony, int nrPozycjiRozr, DataSet ds, string tabela)
+{
+  if (ds.Tables.Contains(tabela))
+    ds.Tables.Remove(tabela);
+  baza.PolDajDS_DA(@"SELECT rd.SaldoRozlWN + COALESCE(SUM(CASE WHEN Korekta.DowodNr IS NULL THEN r.KwotaWN ELSE 0 END), 0) AS DekretWN,
+	rd.SaldoRozlMA + COALESCE(SUM(CASE WHEN Korekta.DowodNr IS NULL THEN r.KwotaMA ELSE 0 END), 0) AS DekretMA
+FROM FKRDekrety rd
+LEFT OUTER JOIN (
+	SELECT OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr,
+		OkresORozl DrugiOkresO, RokRozl DrugiRok, MiesRozl DrugiMies, DowodNrRozl DrugiDowodNr, KwotaRozlWN KwotaWN, KwotaRozlMA KwotaMA
+	FROM FKRDekretyRozliczenia
+	UNION ALL
+	SELECT OkresORozl, RokRozl, MiesRozl, DowodNrRozl, NrPozycjiKsRozl, NrDekretuRozl, ZStronyRozl, NrPozycjiRozrRozl,
+		OkresO, Rok, Mies, DowodNr, KwotaRozlMA, KwotaRozlWN
+	FROM FKRDekretyRozliczenia) r
+	ON r.OkresO = rd.OkresO AND r.Rok = rd.Rok AND r.Mies = rd.Mies AND r.DowodNr = rd.DowodNr AND r.NrPozycjiKs = rd.NrPozycjiKs
+	AND r.NrDekretu = rd.NrDekretu AND r.ZStrony = rd.ZStrony AND r.NrPozycjiRozr = rd.NrPozycjiRozr
+LEFT OUTER JOIN (SELECT DISTINCT OkresO, Rok, Mies, DowodNr, DokKorOkresO, DokKorRok, DokKorMies, DokKorDowodNr FROM FKDokNag) Korekta
+	ON Korekta.OkresO = r.DrugiOkresO AND Korekta.Rok = r.DrugiRok AND Korekta.Mies = r.DrugiMies AND Korekta.DowodNr = r.DrugiDowodNr
+	AND Korekta.DokKorOkresO = rd.OkresO AND Korekta.DokKorRok = rd.Rok AND Korekta.DokKorMies = rd.Mies AND Korekta.DokKorDowodNr = rd.DowodNr
+WHERE rd.OkresO=@0 AND rd.Rok=@1 AND rd.Mies=@2 AND rd.DowodNr=@3 AND rd.NrPozycjiKs=@4 AND rd.NrDekretu=@5 AND rd.ZStrony=@6 AND rd.NrPozycjiRozr=@7
+GROUP BY rd.SaldoRozlWN, rd.SaldoRozlMA", tabela, ds,
+    okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr, DbType.AnsiString, dowodNr.Length,
+    nrPozycjiKs, DbType.Int16, 2, nrDekretu, DbType.Int16, 2, zStrony, DbType.AnsiString, zStrony.Length, nrPozycjiRozr, DbType.Int16, 2);
+  return ds;
+}
+
+#region I_Metody
+public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
+{
+  return null;
+}
+public bool I_SprawdzPoprawnosc(string klucz)
+{
+  return false;
+}
+public string I_PobierzOpis(string klucz)
+{
+  return "";
+}
+public string I_DajKlucz()
+{
+  return "";
+}
+#endregion
+
 }// end of class FKRDekrety
 }// end of namespace NFK

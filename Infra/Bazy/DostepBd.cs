@@ -26,6 +26,9 @@ namespace Infra.Bazy
         /// <summary>Tekst połączenia z bazą</summary>
         public string ConnectionString => polaczenieTekst;
 
+        /// <summary>Limit czasu wykonania polecenia w sekundach (0: bez limitu)</summary>
+        public int nSekundNaWykonanie;
+
         /// <summary>Czy połączenie z bazą jest otwarte</summary>
         public bool CzyOtwarta() => polaczenie != null && polaczenie.State == ConnectionState.Open;
 
@@ -261,7 +264,7 @@ namespace Infra.Bazy
             k.Connection = polaczenie;
             k.Transaction = transakcja;
             k.CommandText = sql;
-            k.CommandTimeout = 0;
+            k.CommandTimeout = nSekundNaWykonanie;
             if (parametry != null)
             {
                 for (int i = 0, n = 0; i < parametry.Length; n++)
