@@ -15,3 +15,18 @@ insert into XSlFormularzePodatkowe (SymbDeklaracji, Rok, NumerWzoru, NzFormularz
     ('VAT-UE', 2017, 4, 'Informacja podsumowująca o dokonanych wewnątrzwspólnotowych transakcjach'),
     ('VAT-UE', 2020, 5, 'Informacja podsumowująca o dokonanych wewnątrzwspólnotowych transakcjach')
 on conflict do nothing;
+
+-- funkcje uzgadniania rejestrów VAT ze zbiorówką (kwoty rejestru porównywane z obrotami kont);
+-- 165 i 170 liczy się dla stawki VAT wybranej we wzorcu
+insert into FKVatFunkcje (WzrVatRodz, NrFunkcji, VatFunFunkcjaNz, IloscZnakow, LpPrezentacji, CzyDoWyboru, CzyDoUporzadkowania, CzyDoSumowania) values
+    ('KontaRej', 150, 'Wartość brutto', 15, 1, true, false, true),
+    ('KontaRej', 155, 'Wartość netto', 15, 2, true, false, true),
+    ('KontaRej', 156, 'Kwota VAT', 15, 3, true, false, true),
+    ('KontaRej', 165, 'Wartość netto wg stawki VAT', 15, 4, true, false, true),
+    ('KontaRej', 170, 'Kwota VAT wg stawki VAT', 15, 5, true, false, true),
+    ('KontaFak', 150, 'Wartość brutto', 15, 1, true, false, true),
+    ('KontaFak', 155, 'Wartość netto', 15, 2, true, false, true),
+    ('KontaFak', 156, 'Kwota VAT', 15, 3, true, false, true),
+    ('KontaFak', 165, 'Wartość netto wg stawki VAT', 15, 4, true, false, true),
+    ('KontaFak', 170, 'Kwota VAT wg stawki VAT', 15, 5, true, false, true)
+on conflict do nothing;

@@ -161,3 +161,16 @@ create table if not exists FKFormularzePodatkowePozDef (
     DataCzas timestamp null,
     primary key (OkresO, SymbDeklaracji, Rok, NumerWzoru, NazwaPola)
 );
+
+-- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku
+create table if not exists FKVatFunkcje (
+    WzrVatRodz varchar(20) not null,
+    NrFunkcji smallint not null,
+    VatFunFunkcjaNz varchar(100) null,
+    IloscZnakow int null,
+    LpPrezentacji int null,
+    CzyDoWyboru boolean null,
+    CzyDoUporzadkowania boolean null,
+    CzyDoSumowania boolean null,
+    primary key (WzrVatRodz, NrFunkcji)
+);
