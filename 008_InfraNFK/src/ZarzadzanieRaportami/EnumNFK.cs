@@ -18,8 +18,6 @@ namespace Infra.NFK.ZarzadzanieRaportami
     public enum OkresVATOkresEnum { Miesiac, Kwartal};
     /// <summary>Rodzaj VAT - należny/naliczony</summary>
     public enum JakiVATEnum { VatNalezny, VatNaliczony };
-    /// <summary>Jak podsumować wg stawek - wszystkie/wybrane/bez sum</summary>
-    public enum JakSumyWgStawekVATEnum { SumujWszystkie, SumujWybrane, BrakSum };
     /// <summary>Rodzaj dat rozrachunkowych - wg. daty księgowej / wg. daty operacji </summary>
     public enum RodzajDatRozrEnum { WgDatyKsiegowej, WgDatyOperacji, RokMiesiac };
     /// <summary>Jakie konta - Zestawy kont</summary>
@@ -58,18 +56,14 @@ namespace Infra.NFK.ZarzadzanieRaportami
     public enum WyborObEwMetodaEnum { Wprowadzany, WgDefinicji};
     /// <summary>działanie na obiektach ewidencji: dodanie / odjęcie</summary>
     public enum WybObEwDzialanieEnum { Plus, Minus};
-    /// <summary>działanie wyboru dokumentów: dodanie / odjęcie</summary>
-    public enum WybDokDzialanieEnum { Plus, Minus };
     /// <summary>działanie wyboru kont: dodanie / odjęcie</summary>
     public enum WybKontDzialanieEnum { Plus, Minus };
-    /// <summary>z listy/z wymaganiwg. definicji/wg numeru: rejestr, RDK, Nr dowodu</summary>
-    public enum WybDokWgEnum { RodzajuRejestrow, WykazuRejestrow, RodzajuDokumentow, NumerowDowodowKsiegowych };
-    /// <summary>wg rodzaju rejestrów, wykazu rejestrów, pozycji ewidencji VAT lub stawek VAT</summary>
-    public enum WybDokPozDokVatWgEnum { RodzajuRejestrow, WykazuRejestrow, PozycjeEwidencjiVAT, StawkiVAT};
     /// <summary>Sposób uporządkowania: wprowadzany lub wg definicji</summary>
     public enum UporzadkowanieMetodaEnum { Wprowadzany, WgDefinicji };
     /// <summary>Wzorzec selekcji rozrachunków: z okresu, z saldem w okresie, z saldem na koniec</summary>
     public enum WzorzecSelekcjiRozrEnum { RozrachunkiZOkresu, RozrachunkiZSaldemWOkresie, RozrachunkiZSaldemNaKoniec };
     /// <summary>Faktury do paragonu: nie uwzględniaj / tylko faktury do paragonu</summary>
     public enum FakturyDoParagonuEnum { NieUwzgledniaj, TylkoFakturyDoParagonu };
+    /// <summary>Raport obrotów i sald dla kont / dla obiektów ewidencyjnych</summary>
+    public enum RaportDlaEnum { Konta, Obiekty };
 }

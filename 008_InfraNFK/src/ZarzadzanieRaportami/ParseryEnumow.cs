@@ -1,4 +1,3 @@
-using Instrukcje.WspolneTypy;
 using System;
 
 namespace Infra.NFK.ZarzadzanieRaportami
