@@ -5,7 +5,6 @@ using System.Data.Common;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
-using Infra.Utils;
 
 /* WZORZEC EWIDENCJONOWANIA VAT - SZABLONY*/
 namespace Infra.NFK
