@@ -30,5 +30,30 @@ namespace Infra.Formy
             }
             raport.Layout.Width = strona;
         }
+
+        /// <summary>Skaluje pola i sekcje raportu według parametrów</summary>
+        public void SkalujRaport(C1Report raport, ParametrySkalowania parametry)
+        {
+            foreach (Field f in raport.Fields)
+            {
+                if (parametry.SkalujWPionie)
+                {
+                    f.Top *= parametry.WspolczynnikSkalowania;
+                    f.Height *= parametry.WspolczynnikSkalowania;
+                }
+                if (parametry.SkalujWPoziomie)
+                {
+                    f.Left *= parametry.WspolczynnikSkalowaniaPoziom;
+                    f.Width *= parametry.WspolczynnikSkalowaniaPoziom;
+                }
+                if (parametry.SkalujCzcionke && f.Font != null)
+                    f.Font = new System.Drawing.Font(f.Font.FontFamily, (float)(f.Font.Size * parametry.WspolczynnikSkalowania), f.Font.Style);
+            }
+            if (parametry.SkalujWPionie)
+                foreach (Section s in raport.Sections)
+                    s.Height *= parametry.WspolczynnikSkalowania;
+            if (parametry.SkalujWPoziomie)
+                raport.Layout.Width *= parametry.WspolczynnikSkalowaniaPoziom;
+        }
     }
 }
