@@ -518,6 +518,56 @@ GROUP BY rd.SaldoRozlWN, rd.SaldoRozlMA", tabela, ds,
   return ds;
 }
 
+
+/// <summary>
+/// Rozrachunki dekretów dowodów okresu do dzienników (tabela "FKRDekrety"), z tymi samymi filtrami co nagłówki i dekrety
+/// dowodów: miesiące, daty wystawienia i księgowania, statusy, operatorzy, a gdy wyborKont – konto strony dekretu
+/// w #WybraneKonta (tabela tymczasowa na tym samym połączeniu).
+/// </summary>
+public static void DajRDekretyKontaDoDziennikow(int okresO, Infra.Typy.RokMiesiac? rokMiesiacOd, Infra.Typy.RokMiesiac? rokMiesiacDo,
+    bool wyborKont, string[] statusyDowodow, DateTime? dataWystawieniaOd, DateTime? dataWystawieniaDo,
+    DateTime? dataKsiegowaniaOd, DateTime? dataKsiegowaniaDo, string[] operatorzy, DataSet ds)
+{
+  List<object> parametryFiltrow = new List<object>();
+  Func<string[], string> listaParametrow = wartosci => string.Join(", ", wartosci.Select(w =>
+  {
+    string nazwa = "@" + (7 + parametryFiltrow.Count / 3);
+    parametryFiltrow.Add(w ?? (object)DBNull.Value); parametryFiltrow.Add(DbType.AnsiString); parametryFiltrow.Add(w == null ? 1 : w.Length);
+    return nazwa;
+  }).ToArray());
+  string sql = @"SELECT RDek.*
+FROM FKRDekrety RDek
+INNER JOIN FKDowNag Dowody
+    ON  Dowody.OkresO = RDek.OkresO AND Dowody.Rok = RDek.Rok AND Dowody.Mies = RDek.Mies AND Dowody.DowodNr = RDek.DowodNr
+WHERE Dowody.OkresO = @0
+    AND Dowody.Rok * 100 + Dowody.Mies BETWEEN @1 AND @2
+    AND ((@3 IS NULL AND @4 IS NULL)
+        OR Dowody.DowodDtSporzadzenia BETWEEN COALESCE(@3, CONVERT(datetime, '1753-01-01', 120)) AND COALESCE(@4, CONVERT(datetime, '9999-01-01', 120)))
+    AND ((@5 IS NULL AND @6 IS NULL)
+        OR Dowody.DowodDtKsiegowania BETWEEN COALESCE(@5, CONVERT(datetime, '1753-01-01', 120)) AND COALESCE(@6, CONVERT(datetime, '9999-01-01', 120)))";
+  if (wyborKont)
+  {
+    sql += @"
+    AND EXISTS (SELECT 1 FROM FKDekrety Dek
+        INNER JOIN #WybraneKonta Konta ON Konta.KontoTPK = CASE RDek.ZStrony WHEN 'WN' THEN Dek.KontoWN ELSE Dek.KontoMA END
+        WHERE Dek.OkresO = RDek.OkresO AND Dek.Rok = RDek.Rok AND Dek.Mies = RDek.Mies AND Dek.DowodNr = RDek.DowodNr
+            AND Dek.NrPozycjiKs = RDek.NrPozycjiKs AND Dek.NrDekretu = RDek.NrDekretu)";
+  }
+  if (statusyDowodow != null && statusyDowodow.Length > 0)
+    sql += " AND Dowody.DowodStatus IN (" + listaParametrow(statusyDowodow) + ")";
+  if (operatorzy != null && operatorzy.Length > 0)
+    sql += " AND Dowody.OperRejestrujacy IN (" + listaParametrow(operatorzy) + ")";
+  int okresOd = rokMiesiacOd != null ? (rokMiesiacOd.Value.Rok * 100 + rokMiesiacOd.Value.Miesiac) : 190001;
+  int okresDo = rokMiesiacDo != null ? (rokMiesiacDo.Value.Rok * 100 + rokMiesiacDo.Value.Miesiac) : 999901;
+  object[] parametry = new object[] {
+    okresO, DbType.Int32, 4, okresOd, DbType.Int32, 4, okresDo, DbType.Int32, 4,
+    dataWystawieniaOd.HasValue ? (object)dataWystawieniaOd.Value : DBNull.Value, DbType.DateTime, 4,
+    dataWystawieniaDo.HasValue ? (object)dataWystawieniaDo.Value : DBNull.Value, DbType.DateTime, 4,
+    dataKsiegowaniaOd.HasValue ? (object)dataKsiegowaniaOd.Value : DBNull.Value, DbType.DateTime, 4,
+    dataKsiegowaniaDo.HasValue ? (object)dataKsiegowaniaDo.Value : DBNull.Value, DbType.DateTime, 4 };
+  baza.PolDajDS_DA(sql, "FKRDekrety", ds, parametry.Concat(parametryFiltrow).ToArray());
+}
+
 #region I_Metody
 public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
 {

@@ -10,7 +10,6 @@ using Infra.Standardy;
 using Infra.Formy;
 using Infra.XInfra;
 using Infra.NFK.Kompensaty.Generowanie;
-using Infra.Drukowanie;
 using Infra.NFK.Pomocnicze;
 #endregion
 

@@ -8,7 +8,6 @@ using Infra.XInfra;
 using Infra.XInfra.Wspolne;
 using Infra.Standardy;
 using Infra.NFK.Pomocnicze;
-using Infra.NFK.Rozrachunki.UzgadnianieWieluKth;
 using Infra.Typy;
 using Infra.Automaty;
 using Infra.NFK.Integracje;

@@ -1,34 +1,14 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Infra.Decorators;
 using Infra.Formy;
-using Infra.Kurs;
 using Infra.Narzedzia;
-using Infra.Standardy.Const;
-using Infra.Standardy.Dziennik;
-using Infra.Standardy.Dziennik.FXW;
-using Infra.Standardy.Dziennik.Rozrachunki;
-using Infra.Standardy.Dziennik.Web;
-using Infra.Standardy.Dziennik.Zadania;
-using Infra.Standardy.IziNFK;
-using Infra.Standardy.InfInt;
-using Infra.Standardy.Katalogi;
-using Infra.Standardy.Katalogi.Dokumenty;
-using Infra.Standardy.Katalogi.Online;
-using Infra.Standardy.Okresy;
-using Infra.Standardy.Wydruki;
-using Infra.Standardy.Xtp;
 using Infra.XInfra;
 using Infra.XOkresy;
 using Infra.XOkresy.Wydruki;
 using Infra.XOkresy.Wydruki.DataSources;
-using InfraLib.Narzedzia;
-using Infra.Narzedzia.PDF;
 using Infra.NFK.Properties;
 using System.Windows.Forms;
-using Infra.Narzedzia.Forms;
-using Infra.Standardy.Dziennik.Kompensaty;
 namespace Infra.NFK.Rozrachunki
 {
     partial class FrmUzgadnianieRozrachunkow 

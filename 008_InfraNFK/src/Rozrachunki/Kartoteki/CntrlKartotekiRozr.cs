@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Infra.Bezpieczenstwo;
-using Infra.Bledy;
-using Infra.Excel;
 using Infra.Formy;
 using Infra.NFK.PlanKont.ObrotySalda;
 using Infra.NFK.ZarzadzanieRaportami;
@@ -13,17 +11,12 @@ using Infra.XInfra;
 using Infra.Standardy;
 using Infra.Wydruki;
 using Infra.Testy;
-using Infra.XInfra.KontaSyntetyczne;
-using Infra.NFK.Dekretacja.Operacje.OperacjeGen;
-using Infra.XInfra.Parametry;
-using Infra.XInfra.ParametryOpis;
 using Infra.Typy;
 using System.Data;
 using Infra.Obliczenia;
 using System.Windows.Forms;
 using Infra.XInfra.Wspolne;
 using C1.C1Excel;
-using Infra.Analizy;
 using System.Globalization;
 
 namespace Infra.NFK.Rozrachunki.Kartoteki

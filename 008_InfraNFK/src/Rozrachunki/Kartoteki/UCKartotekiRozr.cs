@@ -5,7 +5,6 @@ using Infra.NFK.Pomocnicze;
 using Infra.NFK.PlanKont;
 using Infra.NFK.PlanKont.ObrotySalda;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.Rozrachunki.KartotekiSelekcja;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
@@ -18,8 +17,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Infra.NFK.Dec;
-using Infra.NFK.FormatDokumentu;
 using Infra.Testy;
 
 namespace Infra.NFK.Rozrachunki.Kartoteki

@@ -4,25 +4,19 @@ using System.Data;
 using System.Linq;
 using Infra.NFK.Rozrachunki.Kartoteki;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.ZarzadzanieRaportami.RozrachWplywyWydatki;
 using Infra.Standardy;
 using Infra.Typy;
-using Infra.WFormatki;
 using Infra.XInfra;
 using Wydruki;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.NFK.PlanKont.ObrotySalda;
 using Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa;
-using Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.WplywyWydatki;
 using System.Collections.Generic;
-using Infra.NFK.Rozrachunki.Akceptacja;
 using C1.C1Excel;
 using Infra.NFK.Pisma;
-using Infra.NFK.ZarzadzanieRaportami.WiekowanieRozrach;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Infra.Narzedzia;
-using Infra.NFK.Rozrachunki.OperacjeNaRozrach;
 
 #endregion
 

@@ -15,10 +15,7 @@ using Infra.Formy;
 using Infra.Narzedzia;
 using Infra.Standardy;
 using Infra.Typy;
-using Infra.Typy.DOK;
 using Infra.XInfra;
-using Infra.FormyLista;
-using Infra.Ustawienia;
 
 namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
 {

@@ -1,13 +1,11 @@
 using C1.Win.C1TrueDBGrid;
 using Infra.Formy;
-using Infra.Formy.Elementy;
 using Infra.NFK.Pisma;
 using Infra.NFK.Rozrachunki.Kartoteki;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.XWydruki;
 using Syncfusion.PdfViewer.Windows;
 using System;
 using System.Collections.Generic;

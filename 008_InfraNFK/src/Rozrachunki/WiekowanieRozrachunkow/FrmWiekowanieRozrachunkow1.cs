@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Infra.Data;
 using Infra.Typy;
 using Infra.Bezpieczenstwo;
-using Infra.SqlInfra;
-using Infra.SqlInfra.Rozne;
 using Infra.Narzedzia;
 using Infra.Windows;
 using Infra.XInfra;
