@@ -138,3 +138,70 @@ language sql stable as $$
       and (p_NrPozycjiKs is null or rd.NrPozycjiKs = p_NrPozycjiKs) and (p_NrDekretu is null or rd.NrDekretu = p_NrDekretu)
       and (p_ZStrony is null or rd.ZStrony = p_ZStrony) and (p_NrPozycjiRozr is null or rd.NrPozycjiRozr = p_NrPozycjiRozr)
 $$;
+
+-- cechy rozrachunków kont (reguły: NrWyjatku 0 – domyślna, wyższe – dla konta / analityki) i grupy rozliczeniowe
+create table if not exists FKRozrachunkiCechy (
+    OkresO smallint not null,
+    NrWyjatku smallint not null,
+    Konto varchar(50) null,
+    AlgRoz varchar(10) null,
+    MetRoz varchar(5) null,
+    AutoRoz boolean not null default false,
+    AutoRozJak varchar(10) null,
+    SySlow varchar(20) null,
+    Analityka varchar(30) null,
+    GrupaRoz smallint null,
+    SyAnal varchar(30) null,
+    SyKth varchar(30) null,
+    NrEwid smallint null,
+    NrUs varchar(10) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, NrWyjatku)
+);
+
+create table if not exists FKRozrachunkiGrupy (
+    OkresO smallint not null,
+    GrupaRoz smallint not null,
+    NzGrupy varchar(100) null,
+    AlgRoz varchar(10) null,
+    MetRoz varchar(5) null,
+    AutoRoz boolean not null default false,
+    AutoRozJak varchar(10) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaRoz)
+);
+
+-- reguła (NrWyjatku) konta: najdłuższe konto reguły, od którego zaczyna się konto (z analityką konta, gdy reguła ją
+-- podaje); brak – reguła domyślna 0
+create or replace function dbo.NrWyjatkuKonta(p_OkresO int, p_Konto varchar) returns int
+language plpgsql stable as $$
+declare wynik int;
+begin
+    select c.NrWyjatku into wynik
+    from FKRozrachunkiCechy c
+    where c.OkresO = p_OkresO and c.NrWyjatku > 0
+      and (coalesce(c.Konto, '') = '' or p_Konto like c.Konto || '%')
+      and (coalesce(c.Analityka, '') = '' or c.Analityka = (select t.Analityka from XTPKOpis t where t.OkresO = p_OkresO and t.Konto = p_Konto))
+    order by length(coalesce(c.Konto, '')) desc, case when coalesce(c.Analityka, '') = '' then 1 else 0 end, c.NrWyjatku
+    limit 1;
+    return coalesce(wynik, 0);
+end $$;
+
+-- scenariusze automatycznego uzgadniania (kolejno wg NrScenariusza; Scenariusz: dekret, pozks, korDok, korPara, rkurs, …;
+-- RozrachTranFK1/FK2: rodzaj transakcji N, Z, R lub W – dowolny; ZnakRozl: ZMNIEJSZ, ZWIEKSZ, NIEDOTYCZY)
+create table if not exists FKRozrachunkiScenariusze (
+    OkresO smallint not null,
+    NrScenariusza int not null,
+    Scenariusz varchar(20) not null,
+    RozrachTranFK1 varchar(1) not null,
+    RozrachTranFK2 varchar(1) not null,
+    ZnakRozl varchar(10) not null,
+    Opis varchar(200) null,
+    primary key (OkresO, NrScenariusza)
+);

@@ -1,0 +1,20 @@
+-- NFK rozrachunki: dane startowe okresu 1 – rodzaje transakcji rozrachunkowych (jak dane instalacyjne),
+-- domyślna reguła rozrachunków kont (NrWyjatku 0) i scenariusze automatycznego uzgadniania
+insert into FKRozrachTran (OkresO, SyRozrachTran, NzRozrachTran, RozrachTran, RozrachZaplata, DniDoZaplaty, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'NA', 'Należność', 'N', false, 14, true, 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'ZO', 'Zobowiązanie', 'Z', false, 14, true, 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'ZR', 'Zapłata rachunku', 'R', true, 0, true, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRozrachunkiCechy (OkresO, NrWyjatku, Konto, AlgRoz, MetRoz, AutoRoz, AutoRozJak, Analityka, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 0, '', 'Termin', 'FIFO', true, 'Auto', '', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRozrachunkiScenariusze (OkresO, NrScenariusza, Scenariusz, RozrachTranFK1, RozrachTranFK2, ZnakRozl, Opis)
+values (1, 1, 'dekret', 'W', 'W', 'NIEDOTYCZY', 'Rozliczenie w ramach dekretu'),
+       (1, 2, 'pozks', 'W', 'W', 'NIEDOTYCZY', 'Rozliczenie w ramach pozycji księgowej'),
+       (1, 3, 'korDok', 'N', 'N', 'ZMNIEJSZ', 'Korekta należności'),
+       (1, 4, 'korDok', 'Z', 'Z', 'ZMNIEJSZ', 'Korekta zobowiązania'),
+       (1, 5, 'zaplata', 'N', 'R', 'NIEDOTYCZY', 'Zapłata należności'),
+       (1, 6, 'zaplata', 'Z', 'R', 'NIEDOTYCZY', 'Zapłata zobowiązania'),
+       (1, 7, 'kompensata', 'N', 'Z', 'NIEDOTYCZY', 'Należność z zobowiązaniem'),
+       (1, 8, 'rkurs', 'W', 'W', 'NIEDOTYCZY', 'Różnice kursowe')
+on conflict do nothing;
