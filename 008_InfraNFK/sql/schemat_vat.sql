@@ -162,7 +162,8 @@ create table if not exists FKFormularzePodatkowePozDef (
     primary key (OkresO, SymbDeklaracji, Rok, NumerWzoru, NazwaPola)
 );
 
--- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku
+-- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku; TypWartosci: 'L' liczba porządkowa, 'T' tekst, 'D' data, 'K' kwota
+-- (RodzajKwoty 'N' netto, 'V' VAT, 'B' brutto; PozVat: tylko pozycje tej stawki)
 create table if not exists FKVatFunkcje (
     WzrVatRodz varchar(20) not null,
     NrFunkcji smallint not null,
@@ -172,5 +173,8 @@ create table if not exists FKVatFunkcje (
     CzyDoWyboru boolean null,
     CzyDoUporzadkowania boolean null,
     CzyDoSumowania boolean null,
+    TypWartosci char(1) null,
+    RodzajKwoty char(1) null,
+    PozVat varchar(10) null,
     primary key (WzrVatRodz, NrFunkcji)
 );

@@ -26,6 +26,16 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>
+        /// Funkcje rodzaju z tym, co liczą: TypWartosci ('L' liczba porządkowa, 'T' tekst, 'D' data, 'K' kwota),
+        /// RodzajKwoty ('N' netto, 'V' VAT, 'B' brutto) i stawka VAT kwoty (PozVat; pusta - wszystkie stawki)
+        /// </summary>
+        public static DataTable DajDefinicjeRodzaju(string wzrVatRodz)
+        {
+            return baza.PolDajDT_DA("select NrFunkcji, VatFunFunkcjaNz, TypWartosci, RodzajKwoty, PozVat from FKVatFunkcje where WzrVatRodz=@0 order by LpPrezentacji, NrFunkcji",
+                wzrVatRodz, DbType.AnsiString, wzrVatRodz.Length);
+        }
+
         /// <summary>Wszystkie funkcje rodzaju do tabeli FKVatFunkcje</summary>
         public static DataSet DajWszystkoRodzaj(string wzrVatRodz, DataSet ds)
         {
