@@ -4,6 +4,7 @@ namespace Faktura
     using Infra.XInfra;
     using System;
     using System.ServiceModel;
+    using System.Threading;
     using System.Windows.Forms;
     using Faktura.Integracje;
     using Infra.Formy;
@@ -59,6 +60,18 @@ namespace Faktura
             return adres.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
         }
 
+        /// <summary>
+        /// Wywołanie usługi MDF bez kontekstu synchronizacji okna: pod Mono klient WCF wywołany w wątku okna
+        /// odsyła część swojej pracy do tego kontekstu, który sam blokuje, i czeka wtedy cały limit czasu
+        /// </summary>
+        private static T BezKontekstuOkna<T>(Func<T> wywolanie)
+        {
+            SynchronizationContext kontekst = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { return wywolanie(); }
+            finally { SynchronizationContext.SetSynchronizationContext(kontekst); }
+        }
+
         public string KontrahentDoMDF(string MDFUser, string MDFUserPassword, string MDFAPIUser, string MDFAPIUserPassword, XSlKth kontrah)
         {
             try
@@ -88,7 +101,7 @@ namespace Faktura
                     NIPKlucz = kontrah.syKth,
                     Email = ""
                 };
-                string text = this.mdf.MDFDopiszModyfikujKontrahenta(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, kontrah2);
+                string text = BezKontekstuOkna(() => this.mdf.MDFDopiszModyfikujKontrahenta(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, kontrah2));
                 // Only "ZMODYFIKOWANO" or "DOPISANO", in any letter case, count as success; any
                 // other reply is shown to the user but still returns an empty string, so the
                 // caller sees no error.
@@ -117,7 +130,7 @@ namespace Faktura
                 // Every downloaded invoice is posted before the array is returned; a failure in
                 // one posting is handled inside KsiegujFakture and does not stop the loop, but an
                 // exception from the service call yields null instead of the array.
-                array = this.mdf.MDFDajFakturyWystawioneWMiesiacu(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, mies, rok, rejestr);
+                array = BezKontekstuOkna(() => this.mdf.MDFDajFakturyWystawioneWMiesiacu(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, mies, rok, rejestr));
                 MDF.MDFFaktura[] array2 = array;
                 for (int i = 0; i < array2.Length; i++)
                 {
