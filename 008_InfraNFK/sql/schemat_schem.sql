@@ -114,3 +114,119 @@ create table if not exists FKSchematyDefDU (
     DataCzas timestamp null,
     constraint PK_FKSchematyDefDU primary key (OkresO, SySchematu, NrPozycjiKs, NrDekretu, LpDUSymbol) deferrable initially immediate
 );
+
+-- kwoty dokumentów, które dekretuje schemat (kod kwoty: numer, rodzaj rejestru i rodzaj kwoty, np. 10KA(KD))
+create table if not exists FKKwotyDoDekretacji (
+    OkresO int not null,
+    KwotaKod varchar(20) not null,
+    RdRejestru varchar(2) null,
+    NzKwoty varchar(60) null,
+    NzKwotySkrot varchar(20) null,
+    CzyPozVat boolean null,
+    Blokada boolean null,
+    DataObowOd timestamp null,
+    Opis255 varchar(255) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, KwotaKod)
+);
+
+create table if not exists FKKlasyfikatoryPozDok (
+    OkresO int not null,
+    RdRejestru varchar(2) not null,
+    SyKlasyfPoz varchar(20) not null,
+    NaPozDok varchar(35) null,
+    Opis255 varchar(255) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, RdRejestru, SyKlasyfPoz)
+);
+
+-- kolejność kolumn jak w "insert into FKTPKDefinicjaKonta values (...)"
+create table if not exists FKTPKDefinicjaKonta (
+    OkresO int not null,
+    Konto varchar(40) not null,
+    Poziom smallint null,
+    RodzDefAnal char(1) null,
+    RodzAktWgListy char(1) null,
+    SySlow varchar(20) null,
+    TypSymb char(1) null,
+    DlSymb smallint null,
+    Obraz varchar(100) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Konto)
+);
+
+create table if not exists FKKontaDU (
+    OkresO int not null,
+    Konto varchar(40) not null,
+    SySlow varchar(10) not null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Konto, SySlow)
+);
+
+-- kolory części okien FK (ARGB)
+create table if not exists FKParKolory (
+    OkresO int not null,
+    SyParam varchar(20) not null,
+    NaParam varchar(100) null,
+    KolorDomyslny int null,
+    KolorStosowany int null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyParam)
+);
+
+-- funkcje etykiet (kwoty grup etykiet generatora PK i CAS) z parametrami
+create table if not exists FKEtykietyFunkcjeWyk (
+    OkresO int not null,
+    GrupaEtykiet varchar(20) not null,
+    KodFunkcjiEtykiet varchar(20) not null,
+    NzFunkcjiEtykiet varchar(150) null,
+    TypFunkcji char(1) null,
+    Precyzja smallint null,
+    WyborKontSymbDef varchar(40) null,
+    WyborKontOperator varchar(40) null,
+    WyborDokSymbDef varchar(40) null,
+    WyborDokOperator varchar(40) null,
+    WyborObEwSymbDef varchar(40) null,
+    WyborObEwOperator varchar(40) null,
+    FunkcjaObrotySalda varchar(40) null,
+    WzrRozrRodz varchar(40) null,
+    NrFunkcjiRozrach int null,
+    WzrVatRodz varchar(40) null,
+    NrFunkcjiVat int null,
+    WzrPismRodz varchar(40) null,
+    NrFunkcjiPism int null,
+    Wyrazenie varchar(2000) null,
+    ProcKwoty numeric(9,4) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet)
+);
+
+create table if not exists FKEtykietyFunkcjeParam (
+    OkresO int not null,
+    GrupaEtykiet varchar(20) not null,
+    KodFunkcjiEtykiet varchar(20) not null,
+    TypFunkcji char(1) not null,
+    SymbParam varchar(20) not null,
+    WartParam varchar(2000) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, TypFunkcji, SymbParam)
+);

@@ -29,6 +29,20 @@ namespace Infra.NFK
             if (modal) f.ShowDialog(oknoRodzica);
             else f.Show(oknoRodzica);
         }
+
+        /// <summary>Wybór obiektu ewidencyjnego okresu (bieżący - zaznaczony na starcie); null, gdy nie wybrano</summary>
+        public FKObEw Szukaj(IWin32Window oknoRodzica, FKObEw biezacy)
+        {
+            using (FrmFKObEw f = new FrmFKObEw(okres))
+                return f.Szukaj(oknoRodzica, null, biezacy == null ? null : biezacy.sySlow);
+        }
+
+        /// <summary>Wybór obiektu ewidencyjnego okresu ze słowników podanych kategorii (XNagObEw.Kategoria)</summary>
+        public FKObEw Szukaj(IWin32Window oknoRodzica, string[] kategorie, bool tylkoKategorie = true)
+        {
+            using (FrmFKObEw f = new FrmFKObEw(okres))
+                return f.Szukaj(oknoRodzica, kategorie, null);
+        }
     }
 
     /// <summary>Wykaz obiektów ewidencyjnych okresu z nazwami</summary>
@@ -45,11 +59,27 @@ namespace Infra.NFK
             CntrlXOkresy.ExtendForm(this, okres, false);
         }
 
+        string[] kategorie;
+
         protected override void Wczytaj()
         {
             if (ds.Tables.Contains("FKObEw")) ds.Tables["FKObEw"].Clear();
-            FKObEw.DajWszystko(ds, okres);
+            FKObEw.DajWszystko(ds, okres, kategorie);
             grid.DataSource = ds.Tables["FKObEw"];
+        }
+
+        /// <summary>Pokazuje wykaz w trybie szukania (obiekty słowników podanych kategorii, null - wszystkie)</summary>
+        internal FKObEw Szukaj(IWin32Window oknoRodzica, string[] kategorie, string sySlow)
+        {
+            this.kategorie = kategorie;
+            if (sySlow != null)
+                Shown += (s, e) =>
+                {
+                    foreach (DataGridViewRow r in grid.Rows)
+                        if (r.Cells["SySlow"].Value.ToString() == sySlow) grid.CurrentCell = r.Cells["SySlow"];
+                };
+            DataRow w = SzukajWiersza(oknoRodzica);
+            return w == null ? null : FKObEw.DataRow2FKObEw(w);
         }
     }
 }

@@ -10,6 +10,12 @@ namespace Infra.NFK
     [InitDb]
     public class FKObEw
     {
+        public int? okresO;
+        public string sySlow;
+        public string nzSlow;
+        public string oper;
+        public System.DateTime? dataCzas;
+
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1)
@@ -31,6 +37,33 @@ namespace Infra.NFK
             baza.PolDajDS_DA("select o.SySlow, x.NzSlow, o.Oper, o.DataCzas from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0 order by o.SySlow",
                 "FKObEw", ds, okres.okresO, DbType.Int16, 2);
             return ds;
+        }
+
+        /// <summary>Obiekty ewidencyjne okresu ze słowników podanych kategorii (null - wszystkie)</summary>
+        internal static DataSet DajWszystko(DataSet ds, XOkresy okres, string[] kategorie)
+        {
+            if (kategorie == null) return DajWszystko(ds, okres);
+            System.Collections.Generic.List<object> p = new System.Collections.Generic.List<object> { okres.okresO, DbType.Int16, 2 };
+            baza.PolDajDS_DA("select o.SySlow, x.NzSlow, o.Oper, o.DataCzas from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0" +
+                " and x.Kategoria in (" + PolaFK.ListaRodzajow(string.Join(",", kategorie), p) + ") order by o.SySlow", "FKObEw", ds, p.ToArray());
+            return ds;
+        }
+
+        /// <summary>Symbole i nazwy obiektów okresu (tabela o podanej nazwie: SySlow, NzSlow)</summary>
+        public static DataSet DajSySlowNzSlow(DataSet ds, int okresO, string tabela)
+        {
+            baza.PolDajDS_DA("select o.SySlow, x.NzSlow from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0 order by o.SySlow",
+                tabela, ds, okresO, DbType.Int16, 2);
+            return ds;
+        }
+
+        public static FKObEw DataRow2FKObEw(DataRow dr)
+        {
+            return new FKObEw
+            {
+                okresO = PolaFK.I(dr, "OkresO"), sySlow = PolaFK.T(dr, "SySlow"), nzSlow = PolaFK.T(dr, "NzSlow"),
+                oper = PolaFK.T(dr, "Oper"), dataCzas = PolaFK.D(dr, "DataCzas")
+            };
         }
     }
 }

@@ -94,6 +94,20 @@ namespace Infra.NFK
             " f.operZaloz, f.dataCzasZaloz, f.oper, f.dataCzas from FKRejestryRodzaje f left outer join FKRejestryRodzajeJez j" +
             " on j.OkresO=f.OkresO and j.RdRejestru=f.RdRejestru and j.SyJezyka=@1";
 
+        /// <summary>Rodzaj rejestru okresu albo null</summary>
+        public static FKRejestryRodzaje DajObiekt(int okresO, string rdRejestru)
+        {
+            DataTable dt = baza.PolDajDT_DA(kolumny + " where OkresO=@0 and RdRejestru=@1", okresO, DbType.Int16, 2, rdRejestru ?? "", DbType.AnsiString, 0);
+            return dt.Rows.Count > 0 ? DataRow2FKRejestryRodzaje(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Rodzaje rejestrów okresu bez bilansu otwarcia (BO)</summary>
+        public static DataSet DajWszystkoOkresOBezBO(DataSet ds, XOkresy okres)
+        {
+            baza.PolDajDS_DA(kolumny + " where OkresO=@0 and RdRejestru<>'BO' order by LpPrezentacji, RdRejestru", "FKRejestryRodzaje", ds, okres.okresO, DbType.Int16, 2);
+            return ds;
+        }
+
         public static bool CzyIstnieje(int okresO, string rdRejestru)
         {
             return baza.PolDajInt("select count(*) from FKRejestryRodzaje where OkresO=@0 and RdRejestru=@1",

@@ -19,13 +19,16 @@ namespace Infra.NFK
         /// <summary>Znak jako tekst parametru (brak i '\0' dają null)</summary>
         public static string Znak(char? z) => z == null || z == '\0' ? null : z.ToString();
 
-        /// <summary>Parametry kolejnych rodzajów rejestrów z listy "KA, BA" (dopisane do p); zwraca ich nazwy rozdzielone przecinkami</summary>
+        /// <summary>
+        /// Parametry kolejnych rodzajów rejestrów z listy "KA, BA" (dopisane do p; symbole także w apostrofach, "'KA', 'BA'"); zwraca ich nazwy
+        /// rozdzielone przecinkami
+        /// </summary>
         public static string ListaRodzajow(string rdRejestru, System.Collections.Generic.List<object> p)
         {
             var nazwy = new System.Collections.Generic.List<string>();
             foreach (string rd in (rdRejestru ?? "").Split(','))
             {
-                string r = rd.Trim();
+                string r = rd.Trim().Trim('\'');
                 if (r == "") continue;
                 nazwy.Add("@" + p.Count / 3);
                 p.Add(r);

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using Infra.Bezpieczenstwo;
+using Infra.NFK;
 using Infra.XInfra;
 
 using Infra.Formy;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Infra.XInfra;
-using Infra.Archiwum;
 using Infra.XInfra.Refleksja;
 using Infra.Formy;
 using Infra.NFK.SchematyDekretacji;

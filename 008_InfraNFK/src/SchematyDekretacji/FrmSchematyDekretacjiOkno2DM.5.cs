@@ -6,15 +6,11 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.DokDoEw;
 using Infra.Formy;
-using Infra.Ksiegowe;
-using Infra.Slowniki;
 using Infra.Standardy;
 using Infra.XInfra;
 using Infra.XInfra.KontrolkaKonto;
 using Infra.XInfra.Refleksja;
-using Infra.XOkresy;
 
 #endregion
 

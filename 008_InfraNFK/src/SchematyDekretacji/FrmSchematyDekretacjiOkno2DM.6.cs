@@ -8,7 +8,6 @@ namespace Infra.NFK.SchematyDekretacji
     using Infra.Formy;
     using Wydruki;
     using Infra.Wydruki;
-    using Infra.XInfra.KontrolkaKartoteka;
     using Infra.XInfra.KontrolkaKonto;
 
     public partial class FrmSchematyDekretacjiOkno2DM : Form

@@ -8,9 +8,6 @@ using C1.Win.C1List;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra.TabKonwObKonto;
 using Infra.XInfra.KontrolkaKonto;
-using Ksiegowosc.CRD;
-using Ksiegowosc;
-using Infra.XInfra.FKKwoty;
 
 
 namespace Infra.NFK.SchematyDekretacji

@@ -6,11 +6,6 @@ using System.Windows.Forms;
 using Infra;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Kontrolki;
-using Infra.Programy;
-using Infra.Archiwum;
-using Infra.Lib;
-using Infra.Dane.Skorowidze;
 using Infra.XInfra;
 using Infra.NFK;
 
@@ -22,7 +17,8 @@ namespace Infra.NFK.SchematyDekretacji
     public enum Tryb
     {
       WPROWADZANIE, PRZEGLADANIE,
-      DOPISYWANIE, MODYFIKACJA
+      DOPISYWANIE, MODYFIKACJA,
+      Pozycja, Dekret
     }
     private Tryb tryb;
     private int nrPozycji;
