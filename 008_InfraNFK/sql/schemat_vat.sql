@@ -93,8 +93,8 @@ create table if not exists FKVatSumy (
     JakiVat char(1) null,
     LpSumyKolPrezent int null,
     NzSumy varchar(200) null,
-    WyborDokWgJakie varchar(20) null,
-    JakSumyWgStawekVat char(1) null,
+    WyborDokWgJakie varchar(40) null,
+    JakSumyWgStawekVat varchar(10) null,
     CzyWpisInstalacyjny boolean null,
     OperZaloz varchar(40) null,
     DataCzasZaloz timestamp null,
@@ -111,7 +111,7 @@ create table if not exists FKRejVatSumy (
     WzorzecSumyVat varchar(20) not null,
     SySumyVat varchar(20) not null,
     LpWyborDok int not null,
-    WyborDokWg varchar(2) null,
+    WyborDokWg varchar(10) null,
     WyborDokRodzDef varchar(1) null,
     WyborDokKlucz varchar(200) null,
     WyborDokKluczOd varchar(40) null,
@@ -160,4 +160,17 @@ create table if not exists FKFormularzePodatkowePozDef (
     Oper varchar(40) null,
     DataCzas timestamp null,
     primary key (OkresO, SymbDeklaracji, Rok, NumerWzoru, NazwaPola)
+);
+
+-- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku
+create table if not exists FKVatFunkcje (
+    WzrVatRodz varchar(20) not null,
+    NrFunkcji smallint not null,
+    VatFunFunkcjaNz varchar(100) null,
+    IloscZnakow int null,
+    LpPrezentacji int null,
+    CzyDoWyboru boolean null,
+    CzyDoUporzadkowania boolean null,
+    CzyDoSumowania boolean null,
+    primary key (WzrVatRodz, NrFunkcji)
 );
