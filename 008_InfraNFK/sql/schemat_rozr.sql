@@ -205,3 +205,19 @@ create table if not exists FKRozrachunkiScenariusze (
     Opis varchar(200) null,
     primary key (OkresO, NrScenariusza)
 );
+
+-- szablony wzorców wydruków rozrachunków: funkcja (NrFunkcji) w kolumnie i wierszu wydruku wzorca operatora
+create table if not exists FKRozrachunkiWzorceSzablony (
+    OkresO smallint not null,
+    Operat varchar(40) not null,
+    WzrRozrSymb varchar(30) not null,
+    WzrRozrRodz varchar(10) not null,
+    NrKolWyd smallint not null,
+    NrWierszaWyd smallint not null,
+    NrFunkcji smallint null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operat, WzrRozrSymb, WzrRozrRodz, NrKolWyd, NrWierszaWyd)
+);

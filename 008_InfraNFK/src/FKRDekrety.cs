@@ -454,6 +454,35 @@ public static void DajWszystkoModyfikacja(DataSet ds, FKDowNag dow)
 }
 
 /// <summary>
+/// Rozrachunki dekretów dowodów spełniających warunek klauzulaIN (na aliasie n – nagłówek dowodu), w postaci jak
+/// FrmFKDowOperWyborDokumentow: dowody trafiają do #WybraneDokumenty na tym samym połączeniu.
+/// </summary>
+public static void FrmFKDowOper(DataSet ds, string klauzulaIN, string tabela, Infra.XInfra.XOkresy okres)
+{
+  bool otwarta = baza.CzyOtwarta();
+  if (!otwarta)
+    baza.OtworzPolaczenie();
+  try
+  {
+    baza.PolBezW("CREATE TABLE #WybraneDokumenty (OkresO INT NOT NULL, Rok INT NOT NULL, Mies INT NOT NULL, DowodNr VARCHAR(50) NOT NULL)");
+    try
+    {
+      baza.PolBezW("INSERT INTO #WybraneDokumenty (OkresO, Rok, Mies, DowodNr) SELECT n.OkresO, n.Rok, n.Mies, n.DowodNr FROM FKDowNag n WHERE " + klauzulaIN);
+      FrmFKDowOperWyborDokumentow(ds, tabela, okres);
+    }
+    finally
+    {
+      baza.PolBezW("DROP TABLE #WybraneDokumenty");
+    }
+  }
+  finally
+  {
+    if (!otwarta)
+      baza.ZamknijPolaczenie();
+  }
+}
+
+/// <summary>
 /// Rozrachunek dekretu wskazanego kluczem dekretu (FKDekretyKlucz), stroną i numerem pozycji rozrachunku; null gdy brak.
 /// </summary>
 public static FKRDekrety DajObiektDlaFKDekretKlucz(string fKDekretKlucz, string zStrony, int nrPozycjiRozr)

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Infra.Standardy;
 using Infra.Bazy;
-using Infra.Utils;
 using System.Windows.Forms;
 using Infra.NFK.ZarzadzanieRaportami;
 

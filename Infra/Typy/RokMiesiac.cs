@@ -17,6 +17,12 @@ namespace Infra.Typy
         public int Rok { get; }
         public int Miesiac { get; }
 
+        /// <summary>Pierwszy dzień miesiąca (miesiąc spoza 1–12, np. 0 – bilans otwarcia: najbliższy z nich)</summary>
+        public DateTime PoczatekMiesiaca => new DateTime(Rok, Math.Min(Math.Max(Miesiac, 1), 12), 1);
+
+        /// <summary>Ostatni dzień miesiąca (miesiąc spoza 1–12: najbliższy z nich)</summary>
+        public DateTime KoniecMiesiaca => PoczatekMiesiaca.AddMonths(1).AddDays(-1);
+
         public int CompareTo(RokMiesiac inny) => Rok != inny.Rok ? Rok.CompareTo(inny.Rok) : Miesiac.CompareTo(inny.Miesiac);
         public bool Equals(RokMiesiac inny) => Rok == inny.Rok && Miesiac == inny.Miesiac;
         public override bool Equals(object obj) => obj is RokMiesiac r && Equals(r);
