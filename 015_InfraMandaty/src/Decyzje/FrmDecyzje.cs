@@ -18,6 +18,77 @@ namespace Infra.Mandaty.Decyzje
     {
     public partial class FrmDecyzje : Form
         {
+        CntrlDecyzje cntrl;
+        Uprawnienia upr;
+        XOkresy okres;
+        /// <summary>Decyzja, na której okno staje po otwarciu (albo null)</summary>
+        MDTDecyzje decyzja;
+        /// <summary>Decyzja wybrana przyciskiem OK</summary>
+        public MDTDecyzje wartosc;
+        bool init;
+        bool loaded;
+
+        /// <summary>
+        /// Lista decyzji: tryb (wszystkie, niedostarczone, przeterminowane do upomnienia / tytułu, wstrzymane, odwołania
+        /// GITD, sądowe, raty, tytuły), dłużnicy krajowi / zagraniczni, okres wystawienia; zmiana decyzji, wpłaty,
+        /// upomnienie, harmonogram rat, uwagi, wydruki i specyfikacje. Z decyzją okno staje na niej po otwarciu.
+        /// </summary>
+        public FrmDecyzje(CntrlDecyzje cntrl, Uprawnienia upr, XOkresy okres, MDTDecyzje decyzja = null)
+            {
+            this.cntrl = cntrl;
+            this.upr = upr;
+            this.okres = okres;
+            this.decyzja = decyzja;
+            InitializeComponent();
+            infraForm5Buttons1.BtnDopisz.Visible = false;
+            infraForm5Buttons1.BtnUsun.Visible = false;
+            }
+
+        /// <summary>Szczegóły bieżącej decyzji pod listą; bez niej pola są puste</summary>
+        private void bds_CurrentChanged(object sender, EventArgs e)
+            {
+            if (!loaded)
+                return;
+            DataRowView w = bds.Current as DataRowView;
+            DSDecyzje.MDTDecyzjeRow r = w == null ? null : (DSDecyzje.MDTDecyzjeRow)w.Row;
+            PokazSzczegoly(r, r == null || r.IsKosztUpomnienNull() ? 0 : r.KosztUpomnien);
+            }
+
+        /// <summary>Staje na decyzji w liście i pokazuje jej szczegóły z kosztem upomnień</summary>
+        private void UstawDecyzje(MDTDecyzje d, decimal kosztUpomnien)
+            {
+            dg._UstawNaWierszu("NrDec", d.nrDec);
+            PokazSzczegoly(ds.MDTDecyzje.FindByNrDec(d.nrDec), kosztUpomnien);
+            }
+
+        private void PokazSzczegoly(DSDecyzje.MDTDecyzjeRow r, decimal kosztUpomnien)
+            {
+            btnRatyHarmonogram.Enabled = r != null && !r.IsWskRatyNull() && r.WskRaty;
+            btnWplata.Enabled = r != null;
+            txtNrDec.Text = r == null ? "" : r.NrDec;
+            txtKwotaAkt.Text = r == null || r.IsKwotaDecyzjiAktNull() ? "" : r.KwotaDecyzjiAkt.ToString("N2");
+            txtZaplacono.Text = r == null || r.IsZaplaconoNull() ? "" : r.Zaplacono.ToString("N2");
+            txtKosztUpomnien.Text = r == null ? "" : kosztUpomnien.ToString("N2");
+            txtDoZaplaty.Text = r == null || r.IsDoZaplatyNull() ? "" : r.DoZaplaty.ToString("N2");
+            txtTermin.Text = r == null || r.IsTerminPlatnosciNull() ? "" : r.TerminPlatnosci.ToShortDateString();
+            }
+
+        /// <summary>Sumy kolumn kwot listy w wierszu pod nią</summary>
+        private void bds_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+            {
+            decimal kwota = 0, zaplacono = 0, doZaplaty = 0;
+            foreach (DSDecyzje.MDTDecyzjeRow r in ds.MDTDecyzje.Rows)
+                {
+                if (r.RowState == DataRowState.Deleted) continue;
+                kwota += r.IsKwotaDecyzjiNull() ? 0 : r.KwotaDecyzji;
+                zaplacono += r.IsZaplaconoNull() ? 0 : r.Zaplacono;
+                doZaplaty += r.IsDoZaplatyNull() ? 0 : r.DoZaplaty;
+                }
+            dgTotal[1, "KwotaDecyzji"] = kwota;
+            dgTotal[1, "Zaplacono"] = zaplacono;
+            dgTotal[1, "DoZaplaty"] = doZaplaty;
+            }
+
         private void LoadData()
             {
             // init only turns true in FrmDecyzje_Shown, after the combos and dtpDo get their

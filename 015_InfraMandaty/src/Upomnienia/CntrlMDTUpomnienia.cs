@@ -21,6 +21,19 @@ namespace Infra.Mandaty
         }
 
         /// <summary>
+        /// Dopisuje upomnienie do decyzji (okno upomnienia).
+        /// </summary>
+        /// <param name="decyzja">Decyzja, na którą nalicza się upomnienie.</param>
+        /// <param name="parent">Formularz macierzysty.</param>
+        public void DodajUpomnienie(MDTDecyzje decyzja, System.Windows.Forms.Form parent)
+        {
+            using (FrmMDTUpomnieniaDM frm = new FrmMDTUpomnieniaDM(this, upr, okres))
+            {
+                frm.Dopisz(decyzja, parent);
+            }
+        }
+
+        /// <summary>
         /// Liczy odsetki do upomnienia.
         /// </summary>
         /// <param name="upom">Upomnienie.</param>

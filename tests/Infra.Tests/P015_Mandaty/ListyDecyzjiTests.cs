@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1Input;
+using Infra.Bazy;
+using Infra.Formy;
+using Infra.Mandaty;
+using Infra.Mandaty.Decyzje;
+using Infra.Mandaty.DecyzjeWITD;
+using Infra.XInfra;
+using Xunit;
+
+namespace Infra.Tests.P015
+{
+    /// <summary>
+    /// Listy decyzji (FrmDecyzje, FrmDecyzjeWITD), których nic w programie nie otwiera: otwarte jak przez ich
+    /// wywołującego, listują decyzje i otwierają zaznaczoną do zmiany
+    /// </summary>
+    public class ListyDecyzjiTests : IDisposable
+    {
+        const string Nr = "DEC/OKNA/1", NrWITD = "WITD/OKNA/1";
+        readonly DostepBd baza = Srodowisko.Upr.DajDostepBd();
+        readonly XOkresy okres = CntrlXOkresy.DajOkresFirmy();
+
+        public ListyDecyzjiTests()
+        {
+            Dispose();
+            foreach (string t in new[] { "MDTDecyzje", "MDTDecyzjeWITD" })
+                baza.PolBezW("insert into " + t + " (NrDec, NrPorz, Dluznik, NrKonta, DataWystawienia, TerminPlatnosci, KwotaDecyzji, WskOdsetki, WskGITD, WskSad, WskWstrzymaj, WskRaty, WskTytul) " +
+                    "values (@0, '901', 1, '11222233334444555566667777', @1, @2, 500, 0, 0, 0, 0, 0, 0)", t == "MDTDecyzje" ? Nr : NrWITD, DbType.AnsiString, 20, DateTime.Today.AddDays(-30), DbType.DateTime, 8,
+                    DateTime.Today.AddDays(-9), DbType.DateTime, 8);
+        }
+
+        public void Dispose()
+        {
+            baza.PolBezW("delete from MDTDecyzje where NrDec=@0", Nr, DbType.AnsiString, Nr.Length);
+            baza.PolBezW("delete from MDTDecyzjeWITD where NrDec=@0", NrWITD, DbType.AnsiString, NrWITD.Length);
+        }
+
+        static string[] Numery(InfraFlexGrid dg) => Enumerable.Range(dg.Rows.Fixed, dg.Rows.Count - dg.Rows.Fixed).Select(i => dg[i, "NrDec"].ToString()).ToArray();
+
+        [Fact]
+        public void DecyzjeListujeINiedostarczoneIZmieniaKwoteWOknieDecyzji()
+        {
+            string[] wszystkie = null, niedostarczone = null;
+            Okna.Obsluz(() =>
+            {
+                using (FrmDecyzje f = new FrmDecyzje(new CntrlDecyzje(Srodowisko.Upr, okres), Srodowisko.Upr, okres))
+                    return f.ShowDialog();
+            }, f =>
+            {
+                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                wszystkie = Numery(dg);
+                Okna.K<ComboBox>(f, "cmbTryb").SelectedIndex = 1;
+                niedostarczone = Numery(dg);
+                dg._UstawNaWierszu("NrDec", Nr);
+                Application.DoEvents();
+                Assert.Equal(Nr, Okna.K<TextBox>(f, "txtNrDec").Text);
+                Assert.Equal(500m.ToString("N2"), Okna.K<TextBox>(f, "txtDoZaplaty").Text);
+                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<C1NumericEdit>(dm, "nudKwotaDec").Value = 650m;
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            });
+            Assert.Contains(Nr, wszystkie);
+            Assert.Contains(Nr, niedostarczone);
+            Assert.Equal(650m, MDTDecyzje.DajObiekt(Nr).kwotaDecyzji);
+        }
+
+        [Fact]
+        public void DecyzjeWITDListujeIZmieniaDecyzjeAleNieNaNieznanegoDluznika()
+        {
+            string[] wszystkie = null;
+            Okna.Obsluz(() =>
+            {
+                using (FrmDecyzjeWITD f = new FrmDecyzjeWITD(new CntrlDecyzjeWITD(Srodowisko.Upr, okres), Srodowisko.Upr, okres))
+                    return f.ShowDialog();
+            }, f =>
+            {
+                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                wszystkie = Numery(dg);
+                dg._UstawNaWierszu("NrDec", NrWITD);
+                Application.DoEvents();
+
+                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Assert.Equal(NrWITD, Okna.K<TextBox>(dm, "txtNrDec").Text);
+                Okna.K<TextBox>(dm, "txtKwotaDecyzji").Text = "720,50";
+                Okna.K<TextBox>(dm, "txtDluznik").Text = "99999";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Assert.True(dm.Visible);
+                Assert.Equal(500m, MDTDecyzjeWITD.DajObiekt(NrWITD).kwotaDecyzji);
+                Okna.K<TextBox>(dm, "txtDluznik").Text = "1";
+                Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.OK));
+            Assert.Contains(NrWITD, wszystkie);
+            Assert.Equal(720.50m, MDTDecyzjeWITD.DajObiekt(NrWITD).kwotaDecyzji);
+        }
+    }
+}
