@@ -230,3 +230,34 @@ create table if not exists FKEtykietyFunkcjeParam (
     DataCzas timestamp null,
     primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, TypFunkcji, SymbParam)
 );
+
+-- kręgi kosztowe i ich definicje (grupy kont z akcją)
+create table if not exists FKKragKosztowyWyk (
+    OkresO int not null,
+    SyKregu varchar(20) not null,
+    NzKregu varchar(100) null,
+    KontoAnalR varchar(1) null,
+    Opis255 varchar(255) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyKregu)
+);
+
+create table if not exists FKKragKosztowyDef (
+    OkresO int not null,
+    SyKregu varchar(20) not null,
+    KragAlg char(1) null,
+    KragGrupa varchar(10) not null,
+    KragNzGrupy varchar(100) null,
+    KragAkcja char(1) not null,
+    KontoMaska varchar(60) not null,
+    KontoOpis varchar(100) null,
+    Konto varchar(60) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, SyKregu, KragGrupa, KragAkcja, KontoMaska)
+);

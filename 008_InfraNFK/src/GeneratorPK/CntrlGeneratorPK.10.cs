@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using Infra.Bazy.DaneDB;
-using Infra.XOkresy;
 using Infra.Bazy;
 using Infra.Formy;
-using Infra.Formy.Helper;
 using Infra.XInfra;
 using Infra.Wydruki;
 using Infra.NFK;
-using Infra.Bazy.Narzedzia;
 using System.Data;
 using Infra.Typy;
 using System.Collections.Generic;

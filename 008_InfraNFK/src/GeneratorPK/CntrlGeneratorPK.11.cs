@@ -1,15 +1,6 @@
-using ADO;
-using ADOHan;
-using ADOHan.XW;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
-using CommonUtils;
-using CommonUtils.Extensions;
-using CommonUtils.Rozszerzenia.CommonTypes;
-using DBCommon;
-using GenTxtUtils.Dwukierunkowy;
 using Infra.Formy;
-using Infra.NFK.Eksport;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.XInfra;
 using System;
@@ -17,11 +8,8 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Infra.NFK.Wydruki.Izolacja;
-using Infra.NFK.Wydruki;
 using Wydruki;
 using C1.Win.C1Report;
-using CfgUstUmNet;
 
 namespace Infra.NFK.GeneratorPK
 {

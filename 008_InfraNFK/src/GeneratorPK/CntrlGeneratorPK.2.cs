@@ -1,18 +1,9 @@
 using System;
 using Infra.XInfra;
 using System.Linq;
-using Infra.OB;
 using System.Data;
-using Infra.XOkresy;
 using Infra.Bezpieczenstwo;
-using Infra.XSlowniki;
 using System.Collections.Generic;
-using Infra.XDokument;
-using Infra.XTabele;
-using Infra.NFK.FKWydruki;
-using Infra.XUzytkownik;
-using Infra.OBProgressForm;
-using Infra.Potencjal;
 using System.Windows.Forms;
 
 using PKAlgParam = System.Collections.Generic.Dictionary<Infra.NFK.GeneratorPK.AlgorytmPKEnum, string>;

@@ -3,18 +3,12 @@ using System.Data;
 using Infra.Obliczenia;
 using System.Collections.Generic;
 using Infra.Standardy;
-using Infra.Okresy;
 using System.Linq;
 using System.Runtime.Caching;
 using Infra.Formy;
 using Infra.Wydruki;
 using Infra.XInfra;
-using Infra.Runtime;
-using Infra.NFK.Walidatory;
 using Infra.NFK.Pomocnicze;
-using Infra.NFK.Definicja;
-using Infra.NFK.Drukowanie;
-using Infra.Wnd;
 
 namespace Infra.NFK.GeneratorPK
 {

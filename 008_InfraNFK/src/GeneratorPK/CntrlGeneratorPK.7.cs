@@ -4,16 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Formy;
-using Infra.Generator;
-using Infra.Interfejsy;
 using Infra.NFK.GeneratorPK;
-using Infra.NFK.GeneratorPK.Forms;
 using Infra.NFK.Rejestry;
-using Infra.Obieg;
 using Infra.XInfra;
-using NarzedziaLokalneLib;
-using NarzedziaLokalneLib.Excel.OpenXml;
-using NarzedziaLokalneLib.Wersja;
 
 namespace Infra.NFK.GeneratorPK
 {

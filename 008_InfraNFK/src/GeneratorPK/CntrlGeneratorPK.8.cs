@@ -5,13 +5,10 @@ using System.Text;
 
 using Infra.XInfra;
 
-using ObInfDOK;
 using Infra.Typy;
 using Infra.Bezpieczenstwo;
 using Infra.NFK.PlanKont.ObrotySalda;
-using Infra.NFK.PlanKont.Rozrachunki;
 using Infra.Formy;
-using Infra.NFK.OperatDekretow;
 using System.Runtime.Caching;
 
 namespace Infra.NFK.GeneratorPK {

@@ -1,4 +1,3 @@
-using Infra.FS.Wydruki;
 using System;
 
 namespace Infra.NFK.GeneratorPK

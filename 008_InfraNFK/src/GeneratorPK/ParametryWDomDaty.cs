@@ -1,4 +1,3 @@
-using Infra.FS.Wydruki;
 
 namespace Infra.NFK.GeneratorPK
 {

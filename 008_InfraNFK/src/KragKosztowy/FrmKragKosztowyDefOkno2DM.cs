@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Okna;
 using Infra.Standardy;
 using Infra.XInfra;
 using Infra.XInfra.KontrolkaKonto;
