@@ -64,13 +64,34 @@ namespace Infra.Formy
         /// <summary>Kontrahenci słownika pola (SySlow, SyKth, NaSkrKth, NIP, z _PokazKolumneEMail także EMail), po symbolu</summary>
         public DataTable DajListe()
         {
-            if (lista != null && Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow)) return lista;
+            if (lista != null && (!_AutomatyczniePobierajDane || Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow))) return lista;
             DostepBd baza = FabrykaDostepu.DajDostepBd();
             lista = baza.PolDajDT_DA("select k.SySlow, k.SyKth, k.NaSkrKth, k.NIP" +
                 (_PokazKolumneEMail ? ", (select min(m.Zawartosc) from XMedia m where m.SySlow = k.SySlow and m.SyKlucz = k.SyKth and m.GrMedia = '40EMAIL') EMail" : "") +
                 " from XSlKth k where k.SySlow = @0 order by k.SyKth", _FiltrSySlow ?? "", DbType.AnsiString, Math.Max((_FiltrSySlow ?? "").Length, 1));
             lista.ExtendedProperties["SySlow"] = _FiltrSySlow;
             return lista;
+        }
+
+        /// <summary>Czy lista kontrahentów jest czytana z bazy (false: lista podana przez UstawDane)</summary>
+        public bool _AutomatyczniePobierajDane { get; set; } = true;
+
+        /// <summary>Lista rozwijana pokazuje podanych kontrahentów (z nazwą skróconą i NIP-em z bazy, gdy są w niej)</summary>
+        public void UstawDane(Kontrahent[] kontrahenci)
+        {
+            DataTable dt = new DataTable();
+            foreach (string k in new[] { "SySlow", "SyKth", "NaSkrKth", "NIP" }) dt.Columns.Add(k, typeof(string));
+            DostepBd baza = FabrykaDostepu.DajDostepBd();
+            foreach (Kontrahent k in kontrahenci)
+            {
+                DataTable opis = baza.PolDajDT_DA("select NaSkrKth, NIP from XSlKth where SySlow = @0 and SyKth = @1",
+                    k.SySlow ?? "", DbType.AnsiString, Math.Max((k.SySlow ?? "").Length, 1), k.SyKth ?? "", DbType.AnsiString, Math.Max((k.SyKth ?? "").Length, 1));
+                dt.Rows.Add(k.SySlow, k.SyKth, opis.Rows.Count > 0 ? opis.Rows[0][0] : null, opis.Rows.Count > 0 ? opis.Rows[0][1] : null);
+            }
+            if (kontrahenci.Length > 0) _FiltrSySlow = kontrahenci[0].SySlow;
+            dt.ExtendedProperties["SySlow"] = _FiltrSySlow;
+            lista?.Dispose();
+            lista = dt;
         }
 
         /// <summary>Szerokość listy rozwijanej</summary>

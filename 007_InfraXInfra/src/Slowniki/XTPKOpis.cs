@@ -49,5 +49,46 @@ namespace Infra.XInfra
             baza.PolBezW("update XTPKOpis set NzKonta = @3 where OkresO = @0 and SySlow = @1 and SyAnal = @2",
                 Par.L(Par.I(okresO), Par.T(sySlow), Par.T(kod), Par.T(string.IsNullOrEmpty(nazwaPelna) ? nazwaSkr : nazwaPelna)));
         }
+
+        /// <summary>
+        /// Uzgadnianie rozrachunków: słowniki (SySlow, NzSlow), do których okres ma konta analityczne, do tabeli dt
+        /// </summary>
+        public static void DajSySlowUzgadnianieRozrach(int okresO, DataTable dt)
+        {
+            baza.PolDajDS_DA("select distinct n.SySlow, n.NzSlow from XTPKOpis t inner join XNagObEw n on n.SySlow = t.SySlow " +
+                "where t.OkresO = @0 and coalesce(t.Analityka, '') <> '' order by n.SySlow", dt.TableName, dt.DataSet, Par.L(Par.I(okresO)));
+        }
+
+        /// <summary>Uzgadnianie rozrachunków: analityki słownika na kontach okresu (SySlow, SyAnal, NzAnal) do tabeli dt</summary>
+        public static void DajAnalitykiUzgadnianieRozrach(int okresO, string sySlow, DataTable dt)
+        {
+            baza.PolDajDS_DA("select t.SySlow, t.Analityka as SyAnal, min(t.NzKonta) as NzAnal from XTPKOpis t where t.OkresO = @0 and t.SySlow = @1 " +
+                "and coalesce(t.Analityka, '') <> '' group by t.SySlow, t.Analityka order by t.Analityka", dt.TableName, dt.DataSet, Par.L(Par.I(okresO), Par.T(sySlow)));
+        }
+
+        /// <summary>Uzgadnianie rozrachunków: analityki słownika na kontach okresu jako kontrahenci</summary>
+        public static Infra.Standardy.KatalogKth.Kontrahent[] DajAnalitykiUzgadnianieRozrachJakoKontrahent(int okresO, string sySlow)
+        {
+            DataTable dt = baza.PolDajDT_DA("select distinct t.Analityka from XTPKOpis t where t.OkresO = @0 and t.SySlow = @1 and coalesce(t.Analityka, '') <> '' order by t.Analityka",
+                Par.L(Par.I(okresO), Par.T(sySlow)));
+            Infra.Standardy.KatalogKth.Kontrahent[] wynik = new Infra.Standardy.KatalogKth.Kontrahent[dt.Rows.Count];
+            for (int i = 0; i < wynik.Length; i++)
+                wynik[i] = new Infra.Standardy.KatalogKth.Kontrahent { SySlow = sySlow, SyKth = dt.Rows[i][0].ToString() };
+            return wynik;
+        }
+
+        /// <summary>
+        /// Uzgadnianie rozrachunków: konta analityki kontrahenta (OkresO, Konto, NzKonta, SySlow, SyAnal) z algorytmem i metodą rozliczania
+        /// z reguły rozrachunków konta (lub jej grupy), wszystkie wybrane (CustWybor), do tabeli dt
+        /// </summary>
+        public static void DajKontaAnalitykiUzgadnianieRozrach(int okresO, string sySlow, string analityka, DataTable dt)
+        {
+            baza.PolDajDS_DA(@"select t.OkresO, t.Konto, t.NzKonta, t.SySlow, t.Analityka as SyAnal,
+    coalesce(g.MetRoz, c.MetRoz) as Metoda, coalesce(g.AlgRoz, c.AlgRoz) as Algorytm, cast(1 as bit) as CustWybor
+from XTPKOpis t
+left outer join FKRozrachunkiCechy c on c.OkresO = t.OkresO and c.NrWyjatku = dbo.NrWyjatkuKonta(t.OkresO, t.Konto)
+left outer join FKRozrachunkiGrupy g on g.OkresO = c.OkresO and g.GrupaRoz = c.GrupaRoz
+where t.OkresO = @0 and t.SySlow = @1 and t.Analityka = @2 order by t.Konto", dt.TableName, dt.DataSet, Par.L(Par.I(okresO), Par.T(sySlow), Par.T(analityka)));
+        }
     }
 }
