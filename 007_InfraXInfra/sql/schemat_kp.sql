@@ -5,8 +5,8 @@
 create table if not exists XKOP (
     SySlow varchar(3) not null,
     NrEwid int not null,
-    Nazwisko varchar(40), Imie1 varchar(30), Imie2 varchar(30) not null default '', NazwaSkr varchar(40) not null default '',
-    PESEL varchar(11), NIP varchar(20), DataUrodz timestamp, Plec varchar(1), NrAkt varchar(20) not null default '',
+    Nazwisko varchar(40) not null default '', Imie1 varchar(30) not null default '', Imie2 varchar(30) not null default '', NazwaSkr varchar(40) not null default '',
+    PESEL varchar(11) not null default '', NIP varchar(20) not null default '', DataUrodz timestamp, Plec varchar(1) not null default '', NrAkt varchar(20) not null default '',
     NrUS varchar(10) not null default '', Status varchar(1) not null default 'P',
     AdStKraj varchar(3) not null default 'PL', AdStNrMiasta int not null default 0, AdStNrPoczta int not null default 0, AdStKod varchar(10) not null default '',
     AdStUlica varchar(60) not null default '', AdStNrDomu varchar(10) not null default '', AdStNrMiesz varchar(10) not null default '',

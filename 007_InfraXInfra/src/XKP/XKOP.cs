@@ -93,7 +93,7 @@ namespace Infra.XInfra.XKP
         /// <summary>Osoby kartoteki do tabeli "XKOP" zbioru</summary>
         public static DataSet DajWszystko(DataSet ds, string sySlow)
         {
-            baza.PolDajDS_DA("select SySlow, NrEwid, Nazwisko, Imie1, Imie2, NazwaSkr, PESEL, DataUrodz, Plec, NIP from XKOP where SySlow=@0 order by Nazwisko, Imie1, NrEwid", "XKOP", ds,
+            baza.PolDajDS_DA("select SySlow, NrEwid, Nazwisko, Imie1, PESEL, DataUrodz, Plec, NIP from XKOP where SySlow=@0 order by Nazwisko, Imie1, NrEwid", "XKOP", ds,
                 Par.T(sySlow));
             return ds;
         }

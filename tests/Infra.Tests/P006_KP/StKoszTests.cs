@@ -59,10 +59,12 @@ namespace Infra.Tests.P006
         [Fact]
         public void WydrukPokazujePodgladPrzydzialu()
         {
-            int wierszy = 0;
+            int wierszy = 0, umow = 0;
             Srodowisko.Uruchom("Przydział osób do kont i stanowisk kosztów - wydruk", f =>
             {
-                Assert.False(Okna.K<InfraFlexGrid>(f, "grid").AllowEditing);
+                InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+                Assert.False(g.AllowEditing);
+                umow = g.Rows.Count - g.Rows.Fixed;
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
             }, podglad =>
@@ -71,7 +73,8 @@ namespace Infra.Tests.P006
                 Assert.Contains("Przydział osób do kont i stanowisk kosztów", Okna.K<Label>(podglad, "lblNaglowek").Text);
                 podglad.Close();
             });
-            Assert.Equal(2, wierszy);
+            Assert.True(umow >= 2);
+            Assert.Equal(umow, wierszy);
         }
     }
 }
