@@ -162,8 +162,8 @@ create table if not exists FKFormularzePodatkowePozDef (
     primary key (OkresO, SymbDeklaracji, Rok, NumerWzoru, NazwaPola)
 );
 
--- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku; TypWartosci: 'L' liczba porządkowa, 'T' tekst, 'D' data, 'K' kwota
--- (RodzajKwoty 'N' netto, 'V' VAT, 'B' brutto; PozVat: tylko pozycje tej stawki)
+-- funkcje (kolumny) ewidencji VAT wg rodzaju wydruku: nazwa i nagłówek wydruku w dwóch wierszach; TypKol 'N' liczba, 'D' data,
+-- 'T' tekst; kwoty: RodzajKwoty 'N' netto, 'V' VAT, 'B' brutto, PozVat - tylko pozycje tej stawki
 create table if not exists FKVatFunkcje (
     WzrVatRodz varchar(20) not null,
     NrFunkcji smallint not null,
@@ -173,7 +173,9 @@ create table if not exists FKVatFunkcje (
     CzyDoWyboru boolean null,
     CzyDoUporzadkowania boolean null,
     CzyDoSumowania boolean null,
-    TypWartosci char(1) null,
+    VatFunNzRaport1 varchar(60) null,
+    VatFunNzRaport2 varchar(60) null,
+    TypKol char(1) null,
     RodzajKwoty char(1) null,
     PozVat varchar(10) null,
     primary key (WzrVatRodz, NrFunkcji)

@@ -27,12 +27,12 @@ namespace Infra.NFK
         }
 
         /// <summary>
-        /// Funkcje rodzaju z tym, co liczą: TypWartosci ('L' liczba porządkowa, 'T' tekst, 'D' data, 'K' kwota),
-        /// RodzajKwoty ('N' netto, 'V' VAT, 'B' brutto) i stawka VAT kwoty (PozVat; pusta - wszystkie stawki)
+        /// Funkcje rodzaju z tym, co liczą: TypKol ('N' liczba, 'D' data, 'T' tekst),
+        /// RodzajKwoty kwot ('N' netto, 'V' VAT, 'B' brutto) i stawka VAT kwoty (PozVat; pusta - wszystkie stawki)
         /// </summary>
         public static DataTable DajDefinicjeRodzaju(string wzrVatRodz)
         {
-            return baza.PolDajDT_DA("select NrFunkcji, VatFunFunkcjaNz, TypWartosci, RodzajKwoty, PozVat from FKVatFunkcje where WzrVatRodz=@0 order by LpPrezentacji, NrFunkcji",
+            return baza.PolDajDT_DA("select NrFunkcji, VatFunFunkcjaNz, TypKol, RodzajKwoty, PozVat from FKVatFunkcje where WzrVatRodz=@0 order by LpPrezentacji, NrFunkcji",
                 wzrVatRodz, DbType.AnsiString, wzrVatRodz.Length);
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
+using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Typy;
 
@@ -51,8 +53,9 @@ namespace Infra.NFK.EwidencjaVAT
                     string nazwa = Convert.ToInt32(f["NrFunkcji"]).ToString();
                     if (tabela.Columns.Contains(nazwa))
                         continue;
-                    string typ = f["TypWartosci"].ToString();
-                    DataColumn c = tabela.Columns.Add(nazwa, typ == "K" ? typeof(decimal) : typ == "D" ? typeof(DateTime) : typ == "L" ? typeof(int) : typeof(string));
+                    string typ = f["TypKol"].ToString();
+                    Type typDanych = typ == "D" ? typeof(DateTime) : typ != "N" ? typeof(string) : f["RodzajKwoty"] == DBNull.Value ? typeof(int) : typeof(decimal);
+                    DataColumn c = tabela.Columns.Add(nazwa, typDanych);
                     c.Caption = f["VatFunFunkcjaNz"].ToString();
                 }
             }
@@ -163,9 +166,8 @@ namespace Infra.NFK.EwidencjaVAT
                     {
                         short nr = Convert.ToInt16(f["NrFunkcji"]);
                         string kolumna = nr.ToString();
-                        string typ = f["TypWartosci"].ToString();
                         object wartosc;
-                        if (typ == "K")
+                        if (f["RodzajKwoty"] != DBNull.Value)
                         {
                             string rodzajKwoty = f["RodzajKwoty"].ToString(), stawka = f["PozVat"] == DBNull.Value ? null : f["PozVat"].ToString();
                             wartosc = pozycje.Where(p => stawka == null || (!p.IsPozVatNull() && p.PozVat == stawka))
@@ -206,5 +208,130 @@ namespace Infra.NFK.EwidencjaVAT
             }
             return null;
         }
+        #region Kolumny wzorca wydruku
+
+        /// <summary>Symbol wzorca prezentacji rodzaju z parametrów i operator wzorca ("" - wzorzec wspólny)</summary>
+        private void DajWzorzecPrezentacji(ParametryEwVAT parametry, string rodzajEwVAT, out string symbol, out string operat)
+        {
+            bool prywatny;
+            switch (rodzajEwVAT)
+            {
+                case "VatFaktury": symbol = parametry.WzorzecPrezentacjiFaktury; prywatny = parametry.WzorzecPrezentacjiFakturyPrywatny; break;
+                case "VatRej": symbol = parametry.WzorzecPrezentacjiRejestry; prywatny = parametry.WzorzecPrezentacjiRejestryPrywatny; break;
+                default: symbol = parametry.WzorzecPrezentacjiRdRejestru; prywatny = parametry.WzorzecPrezentacjiRdRejestruPrywatny; break;
+            }
+            operat = prywatny ? upr.Login : "";
+        }
+
+        /// <summary>Kolumny wzorca wydruku rodzaju: numer kolumny i funkcje jej wierszy z nazwami</summary>
+        private List<Tuple<int, short[], string>> DajKolumnyWzorca(ParametryEwVAT parametry, string rodzajEwVAT)
+        {
+            DajWzorzecPrezentacji(parametry, rodzajEwVAT, out string symbol, out string operat);
+            var wynik = new List<Tuple<int, short[], string>>();
+            if (string.IsNullOrEmpty(symbol))
+                return wynik;
+            var dsWzorca = new DSWzorceWydrukowEwVAT();
+            FKVatWzorceSzablony.DajWszystkoOkresOWzorzec(okres.okresO, symbol, operat, rodzajEwVAT, dsWzorca);
+            foreach (var kolumna in dsWzorca.FKVatWzorceSzablony.Cast<DataRow>().GroupBy(r => Convert.ToInt32(r["NrKolWyd"])).OrderBy(g => g.Key))
+            {
+                var wiersze = kolumna.OrderBy(r => Convert.ToInt32(r["NrWierszaWyd"])).ToList();
+                wynik.Add(Tuple.Create(kolumna.Key, wiersze.Select(r => Convert.ToInt16(r["NrFunkcji"])).ToArray(),
+                    string.Join(" / ", wiersze.Select(r => r.Table.Columns.Contains("VatFunFunkcjaNz") ? r["VatFunFunkcjaNz"].ToString() : r["NrFunkcji"].ToString()))));
+            }
+            return wynik;
+        }
+
+        /// <summary>
+        /// Kolumny wzorca wydruku w tabeli rodzaju (nazwa "W" i numer kolumny): funkcje wierszy kolumny (KluczFunkcje),
+        /// tytuł (KluczKolumnaNazwa); kolumna jednej funkcji ma jej typ, kolumna kilku funkcji - tekst z wartością
+        /// każdej funkcji w osobnym wierszu. Wartości: PrzepiszWartosciDoKolumnZWzorca.
+        /// </summary>
+        public void UtworzKolumnyEwVATWgWzorca(ParametryEwVAT parametry, DSEwidencjaVAT ds, string rodzajEwVAT)
+        {
+            UtworzKolumnyFunkcji(ds);
+            DataTable tabela = ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT);
+            foreach (DataColumn c in tabela.Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna)).ToList())
+                tabela.Columns.Remove(c);
+            foreach (var kolumna in DajKolumnyWzorca(parametry, rodzajEwVAT))
+            {
+                short[] funkcje = kolumna.Item2.Where(f => tabela.Columns.Contains(f.ToString())).ToArray();
+                if (funkcje.Length == 0)
+                    continue;
+                Type typ = funkcje.Length == 1 ? tabela.Columns[funkcje[0].ToString()].DataType : typeof(string);
+                DataColumn c = tabela.Columns.Add("W" + kolumna.Item1, typ);
+                c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaDymaniczna] = true;
+                c.ExtendedProperties[DSEwidencjaVAT.KluczFunkcje] = funkcje;
+                c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaNazwa] = kolumna.Item3;
+                if (funkcje.Length > 1 && funkcje.All(f => tabela.Columns[f.ToString()].DataType == typeof(decimal)))
+                    c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaWyrowanieDoPrawej] = true;
+            }
+            foreach (DataRow w in tabela.Rows)
+                PrzepiszWartosciDoKolumnZWzorca(w, null);
+            tabela.AcceptChanges();
+        }
+
+        /// <summary>Wartości kolumn wzorca wiersza z kolumn ich funkcji (kolumny: tylko te kolumny wzorca; null - wszystkie)</summary>
+        public void PrzepiszWartosciDoKolumnZWzorca(DataRow wiersz, string[] kolumny)
+        {
+            if (wiersz.RowState == DataRowState.Deleted)
+                return;
+            foreach (DataColumn c in wiersz.Table.Columns)
+            {
+                if (!c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczFunkcje) || (kolumny != null && !kolumny.Contains(c.ColumnName)))
+                    continue;
+                short[] funkcje = (short[])c.ExtendedProperties[DSEwidencjaVAT.KluczFunkcje];
+                if (funkcje.Length == 1)
+                    wiersz[c] = wiersz[funkcje[0].ToString()];
+                else
+                    wiersz[c] = string.Join("\n", funkcje.Select(f => wiersz[f.ToString()]).Select(v => v is decimal d ? d.ToString("N2") : v is DateTime t ? t.ToString("yyyy-MM-dd") : v.ToString()));
+            }
+        }
+
+        /// <summary>Kolumny wzorca prezentacji rodzaju do sortowania: numer pierwszej funkcji kolumny i jej tytuł</summary>
+        public KolumnaSortowania[] DajKolumnyWzorcaJakoKolumnySort(ParametryEwVAT parametry, string rodzajEwVAT)
+        {
+            return DajKolumnyWzorca(parametry, rodzajEwVAT)
+                .Select(k => new KolumnaSortowania { Nazwa = k.Item2[0].ToString(), WyswietlanaNazwa = k.Item3, KierunekSortowania = SortOrder.None })
+                .ToArray();
+        }
+
+        #endregion
+
+        #region Sumy na wydrukach
+
+        /// <summary>Kolumny kwot tabeli rodzaju, które sumuje się w wierszach sum</summary>
+        public string[] DajKolumnyKtoreMoznaSumowacDodatkoweSumy(DSEwidencjaVAT ds, string rodzajEwVAT)
+        {
+            return ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT).Columns.Cast<DataColumn>().Where(c => c.DataType == typeof(decimal)).Select(c => c.ColumnName).ToArray();
+        }
+
+        /// <summary>Wiersz sumy poziomu (CustPoziomSumy) z nazwą i zerowymi kwotami; dodaj - wiersz jest dodawany do tabeli</summary>
+        public DataRow StworzWierszSumy(DSEwidencjaVAT ds, string rodzajEwVAT, int poziom, string nazwa, bool dodaj)
+        {
+            DataTable tabela = ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT);
+            DataRow w = tabela.NewRow();
+            w["CustPoziomSumy"] = poziom;
+            w["CustNazwaSumy"] = nazwa;
+            w["ExprSumaCalkowita"] = nazwa;
+            foreach (string k in DajKolumnyKtoreMoznaSumowacDodatkoweSumy(ds, rodzajEwVAT))
+                w[k] = 0m;
+            if (dodaj)
+                tabela.Rows.Add(w);
+            return w;
+        }
+
+        /// <summary>Wiersz sumy (dodany do tabeli) kwot wierszy danych widocznych w źródle (bez wierszy sum)</summary>
+        public DataRow WyliczSumeCalkowita(DSEwidencjaVAT ds, BindingSource zrodlo, string rodzajEwVAT, int poziom, string nazwa)
+        {
+            var wiersze = zrodlo.Cast<DataRowView>().Select(v => v.Row)
+                .Where(r => r.IsNull("CustPoziomSumy") || (int)r["CustPoziomSumy"] == 0).ToList();
+            DataRow suma = StworzWierszSumy(ds, rodzajEwVAT, poziom, nazwa, true);
+            foreach (string k in DajKolumnyKtoreMoznaSumowacDodatkoweSumy(ds, rodzajEwVAT))
+                suma[k] = wiersze.Sum(r => r.IsNull(k) ? 0m : (decimal)r[k]);
+            PrzepiszWartosciDoKolumnZWzorca(suma, null);
+            return suma;
+        }
+
+        #endregion
     }
 }
