@@ -134,3 +134,236 @@ create table if not exists XRaportySort (
     DataCzas timestamp null,
     primary key (OkresO, WDomSymbFun, LpZestawu, Operator)
 );
+
+-- wzorce wydruków obrotów i sald (WzrObrSaldaDla: K konta, O obiekty; RodzRap: K kolumny, W wiersze;
+-- JakOkres: R okres raportu, K okres każdej kolumny) i ich kolumny (funkcje)
+create table if not exists FKObrotySaldaWzorce (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaDla char(1) null,
+    WzrObrSaldaRodzRap char(1) null,
+    WzrObrSaldaJakOkres char(1) null,
+    WzrObrSaldaNz varchar(100) null,
+    WzrObrSaldaOpis varchar(512) null,
+    CzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, WzrObrSaldaSymb)
+);
+
+create table if not exists FKObrotySaldaWzorceSzablony (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaNrKolWiersza smallint not null,
+    FunObrSaldaSymb varchar(40) not null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, WzrObrSaldaSymb, WzrObrSaldaNrKolWiersza)
+);
+
+-- funkcje kolumn obrotów i sald (słownik programu) i ich tłumaczenia
+create table if not exists FKObrotySaldaFunkcje (
+    FunObrSaldaSymb varchar(40) not null,
+    FunObrSaldaNz varchar(100) null,
+    FunObrSaldaNzRaport1 varchar(60) null,
+    FunObrSaldaNzRaport2 varchar(60) null,
+    FunObrSaldaRodzRap char(1) null,
+    FunObrSaldaJakOkres char(1) null,
+    FunObrSaldaLp smallint null,
+    primary key (FunObrSaldaSymb)
+);
+
+create table if not exists FKObrotySaldaFunkcjeJez (
+    FunObrSaldaSymb varchar(40) not null,
+    SyJezyka varchar(10) not null,
+    FunObrSaldaNzRaport1 varchar(60) null,
+    FunObrSaldaNzRaport2 varchar(60) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (FunObrSaldaSymb, SyJezyka)
+);
+
+-- wzorce selekcji (zapisane zestawy parametrów funkcji raportu)
+create table if not exists FKObrotySaldaSelekcjaWyk (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    SelekcjaSymbFun varchar(40) not null,
+    SelekcjaObrSaldaSymb varchar(20) not null,
+    SelekcjaNzDef varchar(100) null,
+    SelekcjaObrSaldaOpis varchar(512) null,
+    CzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, SelekcjaSymbFun, SelekcjaObrSaldaSymb)
+);
+
+create table if not exists FKObrotySaldaSelekcjaDef (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    SelekcjaSymbFun varchar(40) not null,
+    SelekcjaObrSaldaSymb varchar(20) not null,
+    SelekcjaObrSymbPar varchar(20) not null,
+    SelekcjaObrWartPar varchar(4000) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, SelekcjaSymbFun, SelekcjaObrSaldaSymb, SelekcjaObrSymbPar)
+);
+
+-- funkcje raportów z wartościami domyślnymi parametrów (globalnymi: WDomOperator '', operatora: login)
+create table if not exists FKWartDomyslneFun (
+    OkresO smallint not null,
+    WDomSymbFun varchar(40) not null,
+    WDomNzFun varchar(100) null,
+    UprawnienieFun varchar(40) null,
+    WDomGrupa varchar(40) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, WDomSymbFun)
+);
+
+create table if not exists FKWartDomyslnePar (
+    OkresO smallint not null,
+    WDomSymbFun varchar(40) not null,
+    WDomOperator varchar(40) not null,
+    WDomSymbPar varchar(20) not null,
+    WDomWartPar varchar(4000) null,
+    WDomNzPar varchar(100) null,
+    WDomOpisPar varchar(512) null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar)
+);
+
+-- okresy kolumn wzorca obrotów i sald definiowane dla każdej kolumny
+create table if not exists FKWartDomObrotyOkresy (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaNrKolWiersza smallint not null,
+    FunObrSaldaSymb varchar(40) null,
+    WzrObrSaldaOkresDomRokOd smallint null,
+    WzrObrSaldaOkresDomMcOd smallint null,
+    WzrObrSaldaOkresDomRokDo smallint null,
+    WzrObrSaldaOkresDomMcDo smallint null,
+    WzrObrSaldaDomDataDo timestamp null,
+    WzrObrSaldaDomDataOd timestamp null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, WzrObrSaldaSymb, WzrObrSaldaNrKolWiersza)
+);
+
+-- wzorce wydruków dzienników (WzrDzRodz: DEKRETY, DOWODY, REJESTRY, RDREJESTRU), ich kolumny i funkcje
+create table if not exists FKDziennikiWzorce (
+    OkresO smallint not null,
+    Operat varchar(40) not null,
+    WzrDzSymb varchar(20) not null,
+    WzrDzRodz varchar(20) not null,
+    WzrDzNz varchar(100) null,
+    WzrDzOpis varchar(512) null,
+    CzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operat, WzrDzSymb, WzrDzRodz)
+);
+
+create table if not exists FKDziennikiWzorceSzablony (
+    OkresO smallint not null,
+    Operat varchar(40) not null,
+    WzrDzSymb varchar(20) not null,
+    WzrDzRodz varchar(20) not null,
+    NrKolWyd smallint not null,
+    NrWierszaWyd smallint not null,
+    NrFunkcji smallint not null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operat, WzrDzSymb, WzrDzRodz, NrKolWyd, NrWierszaWyd)
+);
+
+create table if not exists FKDziennikiFunkcje (
+    WzrDzRodz varchar(20) not null,
+    NrFunkcji smallint not null,
+    DzFunFunkcjaNz varchar(100) null,
+    DzFunNzRaport1 varchar(60) null,
+    DzFunNzRaport2 varchar(60) null,
+    TypKol char(1) null,
+    primary key (WzrDzRodz, NrFunkcji)
+);
+
+create table if not exists FKDziennikiFunkcjeJez (
+    WzrDzRodz varchar(20) not null,
+    NrFunkcji smallint not null,
+    SyJezyka varchar(10) not null,
+    DzFunNzRaport1 varchar(60) null,
+    DzFunNzRaport2 varchar(60) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (WzrDzRodz, NrFunkcji, SyJezyka)
+);
+
+-- wzorce wydruków kartotek kont, ich kolumny i funkcje kolumn (KartKol, KartWiersz)
+create table if not exists FKKartotekiWzorce (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    WzrKartSymb varchar(20) not null,
+    WzrKartNazwa varchar(100) null,
+    WzrKartOpis varchar(512) null,
+    WzrKartIlZnakow smallint null,
+    WzrCzyWpisInstalacyjny boolean null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, WzrKartSymb)
+);
+
+create table if not exists FKKartotekiWzorceSzablony (
+    OkresO smallint not null,
+    Operator varchar(40) not null,
+    WzrKartSymb varchar(20) not null,
+    KartKol smallint not null,
+    KartWiersz smallint not null,
+    NrKolWyd smallint not null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Operator, WzrKartSymb, KartKol, KartWiersz)
+);
+
+create table if not exists FKKartotekiFunkcje (
+    KartKol smallint not null,
+    KartWiersz smallint not null,
+    KartKolNz varchar(100) null,
+    KartKolNzRaport1 varchar(60) null,
+    KartKolNzRaport2 varchar(60) null,
+    KartKolNzRaport3 varchar(60) null,
+    primary key (KartKol, KartWiersz)
+);
+
+-- pytania wyboru obiektów ewidencyjnych (kontrahentów) wg kolumny słownika XSlKth
+create table if not exists FKWyborObEwPytania (
+    NrPytania smallint not null,
+    WyborWg1 varchar(100) null,
+    WyborWg2 varchar(100) null,
+    Grupa1Pytania varchar(100) null,
+    KolumnaPytania varchar(40) null,
+    primary key (NrPytania)
+);

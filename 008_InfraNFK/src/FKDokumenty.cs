@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Data;
 
@@ -92,5 +93,12 @@ namespace Infra.NFK
             if (dr["DataCzas"] != DBNull.Value) x.dataCzas = (DateTime)dr["DataCzas"];
             return x;
         }
-    }
+    
+        /// <summary>Nazwa rodzaju dokumentu okresu; pusta, gdy go nie ma.</summary>
+        public static string DajNazweDokumentu(int okresO, string syDokumentu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select NzDokumentu from FKDokumenty where OkresO=@0 and SyDokumentu=@1", okresO, DbType.Int16, 2, syDokumentu, DbType.AnsiString, syDokumentu.Length);
+            return dt.Rows.Count == 0 || dt.Rows[0].IsNull(0) ? "" : (string)dt.Rows[0][0];
+        }
+}
 }

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Infra.Standardy;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
-using Infra.Utils;
 using Infra.Formy;
 using System.Linq;
 using Infra.Narzedzia;

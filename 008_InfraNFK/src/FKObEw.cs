@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Data;
 
 using Infra.Bazy;
@@ -32,5 +33,12 @@ namespace Infra.NFK
                 "FKObEw", ds, okres.okresO, DbType.Int16, 2);
             return ds;
         }
-    }
+    
+        /// <summary>Obiekty ewidencyjne okresu: symbol słownika i jego nazwa.</summary>
+        public static Infra.Typy.KodOpis[] DajWszystkoSkrot(int okresO)
+        {
+            DataTable dt = baza.PolDajDT_DA("select o.SySlow, x.NzSlow from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0 order by o.SySlow", okresO, DbType.Int16, 2);
+            return dt.Rows.Cast<DataRow>().Select(r => new Infra.Typy.KodOpis((string)r[0], r.IsNull(1) ? "" : (string)r[1])).ToArray();
+        }
+}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -258,5 +259,18 @@ namespace Infra.NFK
         {
             return syRejestru;
         }
-    }
+    
+        /// <summary>Nazwa rejestru okresu; pusta, gdy rejestru nie ma.</summary>
+        public static string DajNazweRejestru(int okresO, string syRejestru)
+        {
+            DataTable dt = baza.PolDajDT_DA("select NzRejestru from FKRejestry where OkresO=@0 and SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length);
+            return dt.Rows.Count == 0 || dt.Rows[0].IsNull(0) ? "" : (string)dt.Rows[0][0];
+        }
+
+        /// <summary>Rejestry okresu do dzienników (tabela "FKRejestry").</summary>
+        public static void DajRejestryKontaDoDziennikow(int okresO, DataSet ds)
+        {
+            baza.PolDajDS_DA("select OkresO, SyRejestru, RdRejestru, NzRejestru from FKRejestry where OkresO=@0", "FKRejestry", ds, okresO, DbType.Int16, 2);
+        }
+}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -153,5 +154,37 @@ namespace Infra.NFK
             if (dr["DataCzas"] != DBNull.Value) x.dataCzas = (DateTime)dr["DataCzas"];
             return x;
         }
-    }
+    
+        /// <summary>Rodzaj rejestru okresu albo null.</summary>
+        public static FKRejestryRodzaje DajObiekt(int okresO, string rdRejestru)
+        {
+            DataTable dt = baza.PolDajDT_DA(kolumny + " where OkresO=@0 and RdRejestru=@1", okresO, DbType.Int16, 2, rdRejestru, DbType.AnsiString, rdRejestru.Length);
+            return dt.Rows.Count == 0 ? null : DataRow2FKRejestryRodzaje(dt.Rows[0]);
+        }
+
+        /// <summary>Rodzaje rejestrów okresu: symbol i nazwa, wg kolejności prezentacji.</summary>
+        public static Infra.Typy.KodOpis[] DajWszystkoSkrotOkresO(int okresO)
+        {
+            DataTable dt = baza.PolDajDT_DA("select RdRejestru, NzRodzRej from FKRejestryRodzaje where OkresO=@0 order by LpPrezentacji, RdRejestru", okresO, DbType.Int16, 2);
+            return dt.Rows.Cast<DataRow>().Select(r => new Infra.Typy.KodOpis((string)r[0], r.IsNull(1) ? "" : (string)r[1])).ToArray();
+        }
+
+        /// <summary>
+        /// Rodzaje rejestrów okresu wg strony VAT ich dziennika: '1' VAT należny (dziennik sprzedaży S), '2' VAT naliczony
+        /// (dziennik zakupów Z), '3' obie strony (dziennik VAT wewnętrznego W).
+        /// </summary>
+        public static Infra.Typy.KodOpis[] DajWszystkoSkrotOkresOJakVat(int okresO, char jakVat)
+        {
+            string rdDziennika = jakVat == '1' ? "S" : jakVat == '2' ? "Z" : "W";
+            DataTable dt = baza.PolDajDT_DA("select RdRejestru, NzRodzRej from FKRejestryRodzaje where OkresO=@0 and RdDziennika=@1 order by LpPrezentacji, RdRejestru",
+                okresO, DbType.Int16, 2, rdDziennika, DbType.AnsiString, 1);
+            return dt.Rows.Cast<DataRow>().Select(r => new Infra.Typy.KodOpis((string)r[0], r.IsNull(1) ? "" : (string)r[1])).ToArray();
+        }
+
+        /// <summary>Rodzaje rejestrów okresu do dzienników (tabela "FKRejestryRodzaje").</summary>
+        public static void DajRodzajeRejestrowDoDziennikow(int okresO, DataSet ds)
+        {
+            baza.PolDajDS_DA("select OkresO, RdRejestru, NzRodzRej from FKRejestryRodzaje where OkresO=@0", "FKRejestryRodzaje", ds, okresO, DbType.Int16, 2);
+        }
+}
 }

@@ -33,6 +33,16 @@ namespace Infra.XInfra
             return baza.PolDajDS_DA(Kolumny + " where OkresO = @0 order by ProcVat desc, PozVat", "XTabVat", ds, Par.I(okresO));
         }
 
+        /// <summary>
+        /// Stawki okresu od najwyższej, czynne w sprzedaży (sprzedaz = true) i/lub w zakupach (zakup = true); null nie
+        /// zawęża. Stawki nie mają znacznika przychodowej, więc przychodowa nie zawęża wyboru.
+        /// </summary>
+        public static DataSet DajWszystkoOkresO(bool? sprzedaz, bool? zakup, bool? przychodowa, DataSet ds, int okresO)
+        {
+            return baza.PolDajDS_DA(Kolumny + " where OkresO = @0 and (@1 is null or PozAktywnaSprzedaz = @1) and (@2 is null or PozAktywnaZakup = @2) order by ProcVat desc, PozVat",
+                "XTabVat", ds, Par.I(okresO), sprzedaz ?? (object)DBNull.Value, DbType.Boolean, 1, zakup ?? (object)DBNull.Value, DbType.Boolean, 1);
+        }
+
         /// <summary>Stawki okresu czynne w sprzedaży (tabela XTabVat zbioru), od najwyższej</summary>
         public static DataSet DajWszystkoOkresSprzedaz(DataSet ds, int okresO)
         {

@@ -37,6 +37,13 @@ namespace Infra.XInfra
             return ds;
         }
 
+        /// <summary>Aktywne waluty obce (bez PLN).</summary>
+        public static DataSet DajWszystkoAktywneBezPLN(DataSet ds)
+        {
+            baza.PolDajDS_DA(Kolumny + " where Aktywna = @0 and SyWaluty <> @1 order by SyWaluty", "XWykazWalut", ds, Par.B(true), Par.T("PLN"));
+            return ds;
+        }
+
         public static XWykazWalut DajObiekt(string syWaluty)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SyWaluty = @0", Par.T(syWaluty));

@@ -521,7 +521,7 @@ namespace Infra.NFK.Dzienniki
 
                 // Accounts are filtered only for a saved definition, or for an entered list that
                 // is not empty. An empty entered list means all accounts.
-                bool wyborKont = (parametry.WyborKontMetoda.HasValue && (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji || (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.ListaKont && parametry.WyborKontWprowadzanyDefinicja != null && parametry.WyborKontWprowadzanyDefinicja.Length > 0)));
+                bool wyborKont = (parametry.WyborKontMetoda.HasValue && (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji || (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany && parametry.WyborKontWprowadzanyDefinicja != null && parametry.WyborKontWprowadzanyDefinicja.Length > 0)));
                 CntrlZarzadzanieRaportami cntrlZarzadRap = new CntrlZarzadzanieRaportami(upr, okres);
                 if (wyborKont)
                 {
@@ -3087,7 +3087,7 @@ namespace Infra.NFK.Dzienniki
             prgrm.WyborKontWprowadzanyDefinicja = parametryDziennikow.WyborKontWprowadzanyDefinicja;
 
             //Brak wprowadzonej definicji - wszystkie konta.
-            if (prgrm.WyborKontMetoda.HasValue && prgrm.WyborKontMetoda.Value == WyborKontMetodaEnum.ListaKont)
+            if (prgrm.WyborKontMetoda.HasValue && prgrm.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany)
             {
                 if (prgrm.WyborKontWprowadzanyDefinicja == null || prgrm.WyborKontWprowadzanyDefinicja.Length == 0)
                 {

@@ -5,14 +5,10 @@ using Infra.Bezpieczenstwo;
 using System.Windows.Forms;
 using Infra.Formy;
 using Infra.Typy;
-using Infra.Walidacja;
 using Infra.XInfra;
 using Infra.XInfra.Wspolne;
 using Infra.Testy;
-using Wydruki.Wspolne;
-using Infra.Raporty;
 using Wydruki;
-using Infra.Wydruki;
 
 namespace Infra.NFK.ZarzadzanieRaportami
 {

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Formy.Narzedzia;
-using Infra.NFK.XWspolne;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.XKonfiguracje;
 
 namespace Infra.NFK.ZarzadzanieRaportami
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using Infra.Bezpieczenstwo;
-using Infra.NFK.ZarzadzanieRaportami.Symulacja;
 using Infra.Formy;
 using Infra.Typy;
-using Infra.NFK.ZarzadzanieRaportami.Moduly;
 using System.Windows.Forms;
 using Infra.XInfra;
 

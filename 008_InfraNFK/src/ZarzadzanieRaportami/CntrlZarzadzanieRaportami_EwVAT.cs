@@ -10,7 +10,6 @@ using Infra.Testy;
 using Infra.Typy;
 using Infra.XInfra;
 using Infra.XInfra.Wspolne;
-using Infra.XOkresy;
 
 namespace Infra.NFK.ZarzadzanieRaportami
 {
@@ -341,7 +340,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         // Free range has the form kind|x|monthFrom|yearFrom|monthTo|yearTo. Each
                         // bound is set only when it parses and falls in range; a bad bound leaves
                         // that property unset.
-                        if (okresRodzaj == OkresVATRodzajEnum.OkresDowolny && okresy.Length == 6)
+                        if (okresRodzaj == OkresVATRodzajEnum.OkresObrachunkowy && okresy.Length == 6)
                         {
                             if (int.TryParse(okresy[2], out m) && int.TryParse(okresy[3], out r) && r >= 1 && r <= 9999 && m >= 1 && m <= 12)
                             {
@@ -648,7 +647,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         
                         string rokMies = "";
 
-                        if(okresRodzaj == OkresVATRodzajEnum.OkresDowolny && wyniki.Length == 6)
+                        if(okresRodzaj == OkresVATRodzajEnum.OkresObrachunkowy && wyniki.Length == 6)
                         {
                             int m, r;
                             // Here the month is parsed into r and the year into m, the reverse of

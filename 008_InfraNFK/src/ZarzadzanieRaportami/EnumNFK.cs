@@ -33,7 +33,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
     /// <summary>Status VAT: bez/bez kwalifikowanych/bez kwalifikowanych w okresie/kwalifikowane/VAT</summary>
     public enum StatusVATEnum { Bez, BezKwalif, BezKwalifW, KCalosc, KCzesc, KDoZmian, KKorCalosc, KKorCzesc, VatCalosc, VatCzesc, VatZmiana, VatKorektaCalosc, VatKorektaCzesc };
     /// <summary>Waluta: PLN/PLN i inne/tylko konta walutowe/tylko konta walutowe w walucie</summary>
-    public enum WalutaEnum { PLN, PLNIInne, TylkoKontaWalutowe, TylkoKontaWalutoweWWalucie };
+    public enum WalutaEnum { PLN, PLNIInne, TylkoKontaWalutowe, TylkoKontaWalutoweWWalucie, Wszystkie };
     /// <summary>Poziom prezentacji waluty: na najniższej wybranej analityce/na wszystkich poziomach konta </summary>
     public enum WalutaPozionPrezentacjiEnum { NaNajnizszejWybranejAnalityce, NaWszystkichPoziomachKonta };
     /// <summary>Prezentacja wartości: w wierszach lub w kolumnach</summary>

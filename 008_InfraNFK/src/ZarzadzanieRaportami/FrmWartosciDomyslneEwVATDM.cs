@@ -2,21 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.Komunikaty;
 using Infra.Standardy;
 using Infra.XInfra;
 using Infra.Formy;
 using Infra.Typy;
 using Infra.Bezpieczenstwo;
-using Infra.Zmienne;
 using Infra.Narzedzia;
-using Infra.BazaDanychInterfejsy;
-using Drukowanie.Eksport;
-using Infra.Moduly;
 using System.Data.Common;
 using System.Data;
-using Infra.Wydruki;
-using Infra.EdytoryDokumentow;
 using C1.Win.C1List;
 
 namespace Infra.NFK.ZarzadzanieRaportami

@@ -9,7 +9,6 @@ using Infra.XInfra;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using System.Globalization;
-using Infra.Biznes;
 using System.Data;
 
 namespace Infra.NFK.ZarzadzanieRaportami

@@ -5,10 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Standardy;
-using Infra.Standardy.Helpers;
 using Infra.XInfra;
-using Infra.XOkresy;
-using HELPERS = Infra.Standardy.Helpers;
 using OKDIALOGS = Infra.Standardy.OknaDialogowe;
 using Infra.Formy;
 

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using Infra.Typy;
 using Infra.XInfra;
 using Infra.Standardy;
-using Infra.NFK.Prezentacja.Ustawienia;
 
 namespace Infra.NFK.ZarzadzanieRaportami
 {

@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using Infra.NFK.Dzienniki;
 
 using Infra.Bezpieczenstwo;
-using Infra.Kontrolki;
-using Infra.Wydruki;
 using Infra.XInfra;
-using Infra.Rozszerzenia;
-using Infra.Wydruki.InfraPrint;
 
 using Infra.NFK.PlanKont;
 

@@ -9,9 +9,6 @@ using C1.Win.C1List;
 using C1.Win.C1Report;
 using Infra.Formy;
 using Infra.Narzedzia;
-using Infra.NFK.Dzienniki.Dekrety;
-using ObslugaDokBudzet;
-using ObsługaCel;
 using C1.Win.C1Report.Export;
 
 
@@ -284,7 +281,7 @@ namespace Infra.NFK.Dzienniki.Wydruk
             }
 
             // With no line requested, the header section is hidden as well, so it adds no height.
-            if (wyswietlanieLiniiPrzed == WyswietlanieLiniiEnum.BezLinii)
+            if (wyswietlanieLiniiPrzed == WyswietlanieLiniiEnum.NiePokazuj)
             {
                 PoleLiniaPodkresleniaPrzed.Visible = false;
                 this.rptSumy.Sections[SectionTypeEnum.Header].Visible = false;

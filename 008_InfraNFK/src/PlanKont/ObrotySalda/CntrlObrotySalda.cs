@@ -6,15 +6,11 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.NFK.GeneratorPK;
 using Infra.NFK.OkresySprawozdawcze;
-using Infra.NFK.PlanKont.Parametry;
-using Infra.NFK.Reklamacje;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.ZestawieniaOpisowe;
 using Infra.Standardy;
 using Infra.Testy;
 using Infra.Typy;
-using Infra.Typy.Wyjatki;
 using Infra.XInfra;
 using Infra.XInfra.Wspolne;
 
@@ -1110,7 +1106,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 		public KolumnyOkresy[] DajOkresyDlaKolumnZestawienia(int okresO, ParametryRaportu parametry, OkresRaportuEnum wzorzecOkresRaportu, DSObrotySalda ds) {
 			KolumnyOkresy[] kolumnyOkresy = null;
 			//w zależności od typu okresu do sumowania tabelki okresów dla kolumn
-			if (wzorzecOkresRaportu == OkresRaportuEnum.Rozliczeniowy) {
+			if (wzorzecOkresRaportu == OkresRaportuEnum.DlaRaportu) {
 				if (parametry.OkresRodzaj == OkresRodzajEnum.Miesiac) {
 					kolumnyOkresy = DajOkresyDlaKolumnZestawieniaOkresRMc(okresO, parametry, ds);
 				} else {
@@ -1217,7 +1213,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 			//filtrowanie na podstawie rozrachunkowych
 			switch (parametry.Rozrachunkowe) {
-				case RozrachunkoweEnum.Wszystkie:
+				case RozrachunkoweEnum.NiezdefiniowanyWybor:
 					break;
 				case RozrachunkoweEnum.WszystkieRozrachunkowe:
 					// Virtual '$' rows and negative-level rows always pass the settlement and
@@ -1410,7 +1406,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			short[] numeryKolumnDoAnalizy;
 			// With NieWyswietlajZerowychKont the same array instance is returned, without
 			// filtering.
-			if (parametry.BezZerowychKont == BezZerowychKontEnum.NieWyswietlajZerowychKont) {
+			if (parametry.BezZerowychKont == BezZerowychKontEnum.NiezdefiniowanyWybor) {
 				//nie ma filtrowania - zwróć takie same dane
 				return konta;
 			}
@@ -2389,7 +2385,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			bool czyWybor = false;
 			if (parametry.WyborKontMetoda.HasValue) {
 				if ((parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji && !string.IsNullOrEmpty(parametry.WyborKontSymbol))
-					|| (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WgWprowadzonejDefinicji && parametry.WyborKontWprowadzanyDefinicja != null && parametry.WyborKontWprowadzanyDefinicja.Length > 0)) {
+					|| (parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany && parametry.WyborKontWprowadzanyDefinicja != null && parametry.WyborKontWprowadzanyDefinicja.Length > 0)) {
 					czyWybor = true;
 				}
 			}
@@ -2405,7 +2401,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			bool czyWybor = false;
 			if (parametry.WyborDokMetoda.HasValue) {
 				if ((parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji && !string.IsNullOrEmpty(parametry.WyborDokSymbol))
-					|| (parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgWprowadzonejDefinicji && parametry.WyborDokWprowadzanyDefinicja != null && parametry.WyborDokWprowadzanyDefinicja.Length > 0)) {
+					|| (parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.Wprowadzany && parametry.WyborDokWprowadzanyDefinicja != null && parametry.WyborDokWprowadzanyDefinicja.Length > 0)) {
 					czyWybor = true;
 				}
 			}
@@ -2754,7 +2750,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 					DSObrotySalda.FKObrotySaldaWzorceSzablonyRow sablon = dsObrotySalda.FKObrotySaldaWzorceSzablony[i];
 					// With balances by account, debit-marked accounts add their two-sided balance
 					// to the first sum. Every other case adds KwotaZest1.
-					bool dodajSaldaDebetowe = parametry.Salda == SaldaEnum.WgKont && konto.DaneKonta.JakieSaldo == "D" && CzyFunkcjaSald(sablon.FunObrSaldaSymb);
+					bool dodajSaldaDebetowe = parametry.Salda == SaldaEnum.TPK && konto.DaneKonta.JakieSaldo == "D" && CzyFunkcjaSald(sablon.FunObrSaldaSymb);
 					bool dodajSaldaTPK = parametry.Salda == SaldaEnum.TPKi && CzyFunkcjaSald(sablon.FunObrSaldaSymb);//j.w. tutaj wykazuj efekt przy nieujemnych
 					// With TPK balances, the second sum takes KwotaZest1 for non-debit accounts
 					// and the two-sided balance for debit accounts.

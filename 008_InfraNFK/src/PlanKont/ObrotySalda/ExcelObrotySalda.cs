@@ -497,7 +497,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                 int iloscWierszyDanych = this.CzyWyswietlacPoDwaWierszeWartosci(konto) ? 2 : 1;
                 // Home-currency rows are written only in these currency modes. In the other modes,
                 // the account gets only its foreign-currency rows.
-                if (parametry.Waluta == WalutaEnum.TylkoPLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
+                if (parametry.Waluta == WalutaEnum.PLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
                 {
                     for (int i = 0; i < iloscWierszyDanych; ++i)
                     {
@@ -813,7 +813,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             {
                 DateTime min, max;
 
-                if (this.parametry.OkresRaportu == OkresRaportuEnum.OkresMiesieczny)
+                if (this.parametry.OkresRaportu == OkresRaportuEnum.DlaRaportu)
                 {
                     // In monthly mode, the start is the first day of the month that holds
                     // OkresDzien. The value must not be null.

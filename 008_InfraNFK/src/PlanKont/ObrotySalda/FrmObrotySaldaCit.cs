@@ -514,7 +514,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 		{
 			KontaDoZestObrotySalda[] danePrzefiltrowaneBezAgregacji;
 			// dla tego rodzaju poziomu znacznika dane filtrowane są tymczasowo z poziomem 99
-			if (parametry.PoziomZnacznikaRodzaj == PoziomZnacznikaEnum.NrZnacznika)
+			if (parametry.PoziomZnacznikaRodzaj == PoziomZnacznikaEnum.ZnacznikiTylkoZPoziomu)
 			{
 				// The NrZnacznika marker level is filtered at level 99 and then aggregated. The
 				// saved level is restored in finally, so an exception in filtering does not leave

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Infra.Ogolnie;
-using Infra.Forms;
 
 namespace Infra.NFK.PlanKont.ObrotySalda
 {

@@ -168,13 +168,13 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                 if (parametry.WzorzecPrezentacji != noweParametry.WzorzecPrezentacji) czyOdswiezycCalyGrid = true;
                 else if (parametry.OkresRaportu != noweParametry.OkresRaportu) czyOdswiezycCalyGrid = true;
                 else if (parametry.OkresRodzaj != noweParametry.OkresRodzaj) czyOdswiezycCalyGrid = true;
-                else if (parametry.OkresRaportu == OkresRaportuEnum.Wedlug && parametry.OkresRodzaj == OkresRodzajEnum.Dzien)
+                else if (parametry.OkresRaportu == OkresRaportuEnum.DlaRaportu && parametry.OkresRodzaj == OkresRodzajEnum.Dzien)
                 {
                     // If the old day is null, the condition is true and the grid is always
                     // rebuilt, even when the new day is also null.
                     if (!(parametry.OkresDzien.HasValue && parametry.OkresDzien.Equals(noweParametry.OkresDzien))) czyOdswiezycCalyGrid = true;
                 }
-                else if (parametry.OkresRaportu == OkresRaportuEnum.Wedlug && parametry.OkresRodzaj == OkresRodzajEnum.Miesiac)
+                else if (parametry.OkresRaportu == OkresRaportuEnum.DlaRaportu && parametry.OkresRodzaj == OkresRodzajEnum.Miesiac)
                 {
                     if (!(parametry.OkresMc.HasValue && parametry.OkresMc.Equals(noweParametry.OkresMc))) czyOdswiezycCalyGrid = true;
                 }
@@ -231,7 +231,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             int wiekszyOWiersz;
             // Currency lines count only for rows whose currencies are expanded and that have at
             // least one symbol. Otherwise the row has a single line.
-            if ( parametry.Waluta != WalutaEnum.PLNWPLN &&
+            if ( parametry.Waluta != WalutaEnum.PLN &&
                 prezentacjaKonta.WalutaRozwiniete != null 
                 && prezentacjaKonta.WalutaRozwiniete.Value 
                 && prezentacjaKonta.WalutySymbole != null 
@@ -301,7 +301,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                         }
                     }
                     //wyliczenie symboli w kolumnie z walutami
-                    if (parametry.Waluta == WalutaEnum.PLNWPLN ||
+                    if (parametry.Waluta == WalutaEnum.PLN ||
                         !dane1.DaneKonta.Walutowe ||
                         parametry.Waluta == WalutaEnum.TylkoKontaWalutoweWWalucie ||
                         dane1.Kwoty.SelectMany(k => k.KwotyWaluta).FirstOrDefault() == null)
@@ -366,7 +366,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                                     // is collapsed. The same happens from the marker depth
                                     // downward when the marker is not the last level.
                                     bool czyZwinactPoziomKontaSyntetycznegoOstatni = (j < dane.Length - 1) && (dane[j + 1].DaneKonta.Ksiegowalny);
-                                    bool? czyZwinactPoziomPrefiksu = (parametry.PoziomZnacznikaRodzaj == PoziomKontEnum.KontaDoPoziomu) && (parametry.CzyPoziomZnacznikaOstatni == false) && (dane1.PoziomWDrzewie >= parametry.PoziomZnacznikaWDrzewie);
+                                    bool? czyZwinactPoziomPrefiksu = (parametry.PoziomZnacznikaRodzaj == PoziomZnacznikaEnum.ZnacznikiDoPoziomu) && (parametry.CzyPoziomZnacznikaOstatni == false) && (dane1.PoziomWDrzewie >= parametry.PoziomZnacznikaWDrzewie);
 
                                     if (czyZwinactPoziomPrefiksu == true) czyZwinactPoziomKontaSyntetycznegoOstatni = true;
 
@@ -713,7 +713,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                 else
                 {
                     DateTime dataOd, dataDo;
-                    if (parametry.OkresRaportu == OkresRaportuEnum.Wedlug)
+                    if (parametry.OkresRaportu == OkresRaportuEnum.DlaRaportu)
                     {
                         // Only the month start of the chosen day is used. OkresDzien must have a
                         // value here, or .Value throws.
@@ -818,7 +818,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 
                 var kolumny = cntrl.DajOkresyDlaKolumnZestawienia(okresO, parametry, okresRaportu, dsObrotySalda);
 
-                if (rodzajRaportu == RodzajRaportuEnum.NaKolumnachWiersze)
+                if (rodzajRaportu == RodzajRaportuEnum.Kolumny)
                 {
                     dg.Cols.Count = liczbaStalychKolumn + liczbaKolumWierszyRaportu;
                     foreach (DSObrotySalda.FKObrotySaldaWzorceSzablonyRow rowWzorzec in dsObrotySalda.FKObrotySaldaWzorceSzablony)
@@ -855,7 +855,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         {
             bool czyPokazacKolumnyWalutyWWalucie;
             int szerokoscKolumnyWaluty;
-            if (parametry.Waluta == WalutaEnum.PLNWPLN)
+            if (parametry.Waluta == WalutaEnum.PLN)
             {
                 czyPokazacKolumnyWalutyWWalucie = false;
                 // PLN-only mode keeps a 1-pixel margin; other modes reserve the "WWW" width plus 2
@@ -945,7 +945,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             bool czyWyswietlacPoDwaWierszeWartosci = CzyWyswietlacPoDwaWierszeWartosci(konto);
             bool czyWyswietlacSaldoPrzed = rowWzorzec == null || rowWzorzec.FunObrSaldaSymb.Contains("Saldo");
             bool czyCosZostaloWyswietlonePLN = false;
-            if (parametry.Waluta == WalutaEnum.PLNWPLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
+            if (parametry.Waluta == WalutaEnum.PLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
             {
                 sbWal.Append("");
                 czyCosZostaloWyswietlonePLN = true;
@@ -994,10 +994,10 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             PrezentacjaKonta prezentacjaWiersza = (PrezentacjaKonta)dg.Rows[wiersz].UserData;
             DSObrotySalda.FKObrotySaldaWzorceSzablonyRow rowWzorzec = (DSObrotySalda.FKObrotySaldaWzorceSzablonyRow)dg.Cols[kolumna].UserData;
             // In Wyliczone mode, a "D" account shows only the second amount in balance columns.
-            bool czySaldoPrzedWWierszu2 = (parametry.Salda == SaldaEnum.Wyliczone && konto.DaneKonta.JakieSaldo == "D" && rowWzorzec.FunObrSaldaSymb.Contains("Saldo"));
+            bool czySaldoPrzedWWierszu2 = (parametry.Salda == SaldaEnum.TPK && konto.DaneKonta.JakieSaldo == "D" && rowWzorzec.FunObrSaldaSymb.Contains("Saldo"));
             bool czyWyswietlacPoDwaWierszeWartosci = CzyWyswietlacPoDwaWierszeWartosci(konto);
             bool czyWyswietlacSaldoPrzed = czyWyswietlacPoDwaWierszeWartosci && rowWzorzec.FunObrSaldaSymb.Contains("Saldo");
-            if (parametry.Waluta == WalutaEnum.PLNWPLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
+            if (parametry.Waluta == WalutaEnum.PLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
             {
                 if (kwoty != null)
                 {
@@ -1097,7 +1097,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         {
             if (prezentacjaKonta.WalutySymbole != null && prezentacjaKonta.WalutySymbole.Length > 0)
             {
-                if (parametry.Waluta == WalutaEnum.PLNWPLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
+                if (parametry.Waluta == WalutaEnum.PLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
                 {
                     int lenNewLine = System.Environment.NewLine.Length;
                     int idx = wartoscKomorki.IndexOf(System.Environment.NewLine, 0);
@@ -1402,7 +1402,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                             }
                         }
                     }
-                    else if (e.Col >= liczbaStalychKolumn && parametry.Waluta != WalutaEnum.PLNWPLN)
+                    else if (e.Col >= liczbaStalychKolumn && parametry.Waluta != WalutaEnum.PLN)
                     {
                         if (prezentacja.WalutaRozwiniete != null)
                         {

@@ -6,8 +6,6 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.XInfra;
 using Infra.XInfra.Wspolne;
-using Infra.NFK.Wspolne;
-using Infra.NFK.Wspolne.DMTlumaczDokumentow;
 using Infra.NFK.PlanKont.ObrotySalda;
 
 namespace Infra.NFK.PlanKont.ObrotySalda.TlumaczWydruku

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using Infra.Formy;
-using Infra.DSWydruki;
-using eDokumenty.DSReports;
-using Bilansowe;
 using Infra.NFK.ZarzadzanieRaportami;
 
 namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk

@@ -1,10 +1,7 @@
 using System;
 using Infra.Formy;
-using Infra.DSWydruki;
 using System.Linq;
-using eDokumenty.DSReports;
 using System.Windows.Forms;
-using Infra.DBComponents;
 using Infra.NFK.ZarzadzanieRaportami;
 
 namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk

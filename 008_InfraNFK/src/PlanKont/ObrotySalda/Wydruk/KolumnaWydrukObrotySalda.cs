@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.DBComponents;
-using Infra.DSWydruki;
 using Infra.Formy;
-using eDokumenty.DSReports;
-using Bilansowe;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.Dostep;
 using Infra.Narzedzia;
 
 namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
@@ -96,7 +91,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
 
             // For opening balance BO Ma/Dt on a "D" account, line 1 of a "Saldo" function shows
             // the second amount instead of the first.
-            bool czyTylkoSaldoKonta = (parametry.Salda == SaldaEnum.PoczatkowyBOMaDt && dane.Konto.DaneKonta.JakieSaldo == "D" 
+            bool czyTylkoSaldoKonta = (parametry.Salda == SaldaEnum.TPK && dane.Konto.DaneKonta.JakieSaldo == "D" 
                 && funkcja.FunObrSaldaSymb.Contains("Saldo"));
 
             //czy wyswietlic dwa wiersze dla danego rozliczenia
@@ -107,7 +102,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
             if (k != null)
             {
                 //wartosci wyswietlane w walucie krajowej (nie walutowe)
-                if (parametry.Waluta == WalutaEnum.Nieokreslona || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
+                if (parametry.Waluta == WalutaEnum.PLN || parametry.Waluta == WalutaEnum.PLNIInne || parametry.Waluta == WalutaEnum.TylkoKontaWalutowe)
                 {
                     // Amounts show only in these three currency modes; in any other mode an
                     // existing amount leaves the cell empty.

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.DBComponents;
-using Infra.DSWydruki;
 using Infra.Formy;
-using eDokumenty.DSReports;
-using Bilansowe;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.Dostep;
 using Infra.Narzedzia;
 
 namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
@@ -90,7 +85,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
 
             // In undetermined currency mode the currency column stays empty before any lookup is
             // made.
-            if (parametry.Waluta == WalutaEnum.Nieokreslona)
+            if (parametry.Waluta == WalutaEnum.PLN)
                 return wartosc;
             
             KwotyDoZestObrotySalda k = dane.Konto.Kwoty.FirstOrDefault(m => m.NrKolWiersza == (indexKolumny + 1));
@@ -101,7 +96,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
             if (k != null)
                 kw = k.KwotyWaluta.FirstOrDefault(m => m.SyWaluty == dane.SyWaluty);
 
-            bool czyTylkoSaldoKonta = (parametry.Salda == SaldaEnum.PoczatkowyBOMaDt && dane.Konto.DaneKonta.JakieSaldo == "D"
+            bool czyTylkoSaldoKonta = (parametry.Salda == SaldaEnum.TPK && dane.Konto.DaneKonta.JakieSaldo == "D"
                 && funkcja.FunObrSaldaSymb.Contains("Saldo"));
 
             //czy wyswietlic dwa wiersze dla danego rozliczenia
