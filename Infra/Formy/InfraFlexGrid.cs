@@ -12,7 +12,7 @@ namespace Infra.Formy
     /// Siatka programu: C1FlexGrid z filtrem tekstowym nad siatką (wiersz filtra, zawężający wiersze związanej listy
     /// do tych, które w którejś kolumnie zawierają wpisany tekst) i ustawianiem kursora na wierszu o danej wartości.
     /// </summary>
-    public class InfraFlexGrid : C1FlexGrid
+    public partial class InfraFlexGrid : C1FlexGrid
     {
         private readonly TextBox txtFiltr = new TextBox { Name = "txtFiltr", Dock = DockStyle.Top, Visible = false };
 
@@ -124,17 +124,37 @@ namespace Infra.Formy
         private void Filtruj()
         {
             IBindingListView widok = DataSource as BindingSource ?? (IBindingListView)(DataSource as DataView);
+            if (widok == null || TabelaDanych() == null) return;
+            widok.Filter = FiltrPelny();
+            FiltrChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Filtr z tekstu wpisanego w wierszu filtra (bez OriginalFilter); pusty, gdy nic nie wpisano</summary>
+        internal string FiltrWpisany()
+        {
             DataTable tabela = TabelaDanych();
-            if (widok == null || tabela == null) return;
+            if (tabela == null) return "";
             string tekst = txtFiltr.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
             string[] pomijane = (FiltrIgnorujKolumne ?? "").Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
-            string filtr = tekst == "" ? "" : "(" + string.Join(" OR ", tabela.Columns.Cast<DataColumn>()
+            return tekst == "" ? "" : "(" + string.Join(" OR ", tabela.Columns.Cast<DataColumn>()
                 .Where(c => !pomijane.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase))
                 .Select(c => "Convert([" + c.ColumnName + "], 'System.String') LIKE '%" + tekst + "%'")) + ")";
+        }
+
+        /// <summary>Filtr listy: OriginalFilter i filtr z wiersza filtra</summary>
+        internal string FiltrPelny()
+        {
+            string filtr = FiltrWpisany();
             if (!string.IsNullOrEmpty(OriginalFilter))
                 filtr = filtr == "" ? OriginalFilter : "(" + OriginalFilter + ") AND " + filtr;
-            widok.Filter = filtr;
-            FiltrChanged?.Invoke(this, EventArgs.Empty);
+            return filtr;
+        }
+
+        /// <summary>Tekst wpisany w wierszu filtra</summary>
+        internal string TekstFiltra
+        {
+            get { return txtFiltr.Text; }
+            set { txtFiltr.Text = value ?? ""; }
         }
 
         private DataTable TabelaDanych()

@@ -28,7 +28,7 @@ namespace Infra.Formy
 
         /// <summary>
         /// Sprawdza pola formularza (wymagane i własne sprawdzenia pól InfraTextBox, InfraCombo,
-        /// NumbersTextBox); przy pierwszym błędzie pokazuje komunikat, ustawia się na polu i zwraca false
+        /// NumbersTextBox i innych pól Infra.Formy, potem komponentów KomponentDoWalidacji); przy pierwszym błędzie pokazuje komunikat, ustawia się na polu i zwraca false
         /// </summary>
         public static bool Validate(Form f)
         {
@@ -38,9 +38,18 @@ namespace Infra.Formy
                 if (c is InfraTextBox t) blad = t.Sprawdz();
                 else if (c is InfraCombo k) blad = k.Sprawdz();
                 else if (c is NumbersTextBox n) blad = n.Sprawdz();
+                else if (c is IPoleSprawdzane p) blad = p.Sprawdz();
                 if (blad == null) continue;
                 Infra.Standardy.OknaDialogowe.WarningSzablon(blad, "Błędne dane", f);
                 c.Select();
+                return false;
+            }
+            foreach (KomponentDoWalidacji k in KomponentDoWalidacji.DlaFormularza(f))
+            {
+                string blad = k.Sprawdz();
+                if (blad == null) continue;
+                Infra.Standardy.OknaDialogowe.WarningSzablon(blad, "Błędne dane", f);
+                if (k._Kontrolka.CanSelect) k._Kontrolka.Select();
                 return false;
             }
             return true;
