@@ -14,7 +14,7 @@ namespace Stubs.SqlServer
     /// T-SQL → PostgreSQL: TOP n → LIMIT n, [nazwa] → nazwa, N'…' → '…', #tymczasowa → temp table,
     /// the unit word of DATEPART/DATEADD/DATEDIFF → a string, CONVERT(typ, w[, styl]) → CAST or
     /// to_char, CAST types, OUTER/CROSS APPLY → LATERAL joins, COUNT → int, @@IDENTITY /
-    /// SCOPE_IDENTITY() → lastval(), "…; SELECT @@ROWCOUNT", EXEC proc → select * from proc(…),
+    /// SCOPE_IDENTITY() → lastval(), "…; SELECT @@ROWCOUNT", EXEC proc → select * from proc(…), UPDATE STATISTICS → ANALYZE,
     /// DELETE/UPDATE with an alias and FROM, WITH (NOLOCK), statements not split by ';',
     /// and parameters @0, @1, … → @p0, @p1, ….
     /// </summary>
@@ -102,6 +102,7 @@ namespace Stubs.SqlServer
                 Domyslne(t);
                 Identity(t);
                 Exec(t);
+                Statystyki(t);
                 Delete(t);
                 Update(t);
                 Convert(t);
@@ -598,6 +599,18 @@ namespace Stubs.SqlServer
                 }
                 if (po < t.Count)
                     t.Insert(po + 1, new Token(Rodzaj.Nazwa, " ON true"));
+            }
+        }
+
+        // UPDATE STATISTICS tabela → ANALYZE tabela.
+        private static void Statystyki(List<Token> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (!Slowo(t, i, "update")) continue;
+                int n = Nast(t, i);
+                if (!Slowo(t, n, "statistics")) continue;
+                Zamien(t, i, n + 1, Nowe("analyze"));
             }
         }
 

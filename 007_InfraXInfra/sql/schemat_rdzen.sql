@@ -1,0 +1,34 @@
+-- Tables of Infra.XInfra classes written for several parts of 008 (rdzen).
+
+-- Chart of accounts of a period (XTPKOpis, XTPKOpisSkrot). Column order as the programme's positional
+-- inserts give it (KSeF set-up of its accounts).
+create table if not exists XTPKOpis (
+    OkresO int not null,
+    Poziom smallint,
+    SySlow varchar(10),
+    Konto varchar(100) not null,
+    NzKonta varchar(255),
+    NzPelnaKonta varchar(512),
+    KontoParent varchar(100),
+    Analityka varchar(100),
+    StatusDopisaniaInt int default 0,
+    Ksiegowalny boolean default false,
+    JakieSaldo varchar(2),
+    RdKonta varchar(2),
+    StronaSalda varchar(2),
+    TpKonta varchar(2),
+    Znacznik varchar(2),
+    Walutowe boolean default false,
+    Komentarz512 varchar(512),
+    Rozrachunkowe boolean default false,
+    RodzRozrach char(1),
+    KartotekaRozr boolean default false,
+    SyWaluty varchar(10),
+    OperZaloz varchar(30),
+    DataCzasZaloz timestamp,
+    Info varchar(255),
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, Konto)
+);
+create index if not exists XTPKOpis_Parent on XTPKOpis (OkresO, KontoParent);
