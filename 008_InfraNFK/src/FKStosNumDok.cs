@@ -138,5 +138,26 @@ namespace Infra.NFK
                 dr["OperZaloz"].ToString(), dr["DataCzasZaloz"] == DBNull.Value ? DateTime.Now : (DateTime)dr["DataCzasZaloz"],
                 dr["Oper"].ToString(), dr["DataCzas"] == DBNull.Value ? DateTime.Now : (DateTime)dr["DataCzas"]);
         }
+
+        /// <summary>Stos numerów klucza numeracji w grupie dokumentów, roku i miesiącu (0 - numeracja roczna) albo null</summary>
+        public static FKStosNumDok DajObiekt(int okresO, string grupaDok, int rok, int mies, string kluczNumeracji)
+        {
+            DataTable dt = baza.PolDajDT_DA("select OkresO, GrupaDok, Rok, Mies, KluczNumeracji, Numer, OperZaloz, DataCzasZaloz, Oper, DataCzas from FKStosNumDok " +
+                "where OkresO=@0 and GrupaDok=@1 and Rok=@2 and Mies=@3 and KluczNumeracji=@4",
+                okresO, DbType.Int16, 2, grupaDok, DbType.AnsiString, Math.Max(1, grupaDok.Length), rok, DbType.Int16, 2, mies, DbType.Int16, 2,
+                kluczNumeracji, DbType.AnsiString, Math.Max(1, kluczNumeracji.Length));
+            return dt.Rows.Count > 0 ? DataRow2FKStosNumDok(dt.Rows[0]) : null;
+        }
+
+        /// <summary>
+        /// Zwraca numer do stosu: gdy jest on ostatnim nadanym numerem, stos cofa się o jeden (następny pobrany
+        /// numer będzie znów tym numerem); numer wcześniejszy zostaje wolny, bez zmiany stosu.
+        /// </summary>
+        public void ZwrocNumer()
+        {
+            baza.PolBezW("update FKStosNumDok set Numer=Numer-1, DataCzas=GetDate() where OkresO=@0 and GrupaDok=@1 and Rok=@2 and Mies=@3 and KluczNumeracji=@4 and Numer=@5",
+                okresO, DbType.Int16, 2, grupaDok, DbType.AnsiString, Math.Max(1, grupaDok.Length), rok, DbType.Int16, 2, mies, DbType.Int16, 2,
+                kluczNumeracji, DbType.AnsiString, Math.Max(1, kluczNumeracji.Length), numer, DbType.Int32, 4);
+        }
     }
 }

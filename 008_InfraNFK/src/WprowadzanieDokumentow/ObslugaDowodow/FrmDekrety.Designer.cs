@@ -21,7 +21,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             this.pskNrParyMA = new Infra.Formy.ProstySlownikKontrolka();
             this.cmbRozrachMA = new Infra.Formy.InfraC1Combo();
             this.bdsRozrachTran = new System.Windows.Forms.BindingSource();
-            this.dsDekrety = new Infra.NFK.DSDekrety();
+            this.dsDekrety = new Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSDekrety();
             this.btnWplatyMA = new System.Windows.Forms.Button();
             this.pskKursGridMA = new Infra.Formy.ProstySlownikKontrolka();
             this.cmbWalRDekretyMA = new Infra.Formy.InfraC1Combo();

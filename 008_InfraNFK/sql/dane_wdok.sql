@@ -1,0 +1,35 @@
+-- Dowody księgowe: plan kont okresu 1 (kasa, bank, rozrachunki z odbiorcami i dostawcami, pozostałe rozrachunki,
+-- koszty, przychody), otwarte okresy sprawozdawcze (bilans otwarcia i miesiące roku okresu 1), rejestr poleceń
+-- księgowania PK01 (numeracja miesięczna PK01-00001), rejestry, do których ADMIN wprowadza dowody.
+insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Status, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '100', null, 'Kasa', 1, 'A', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '130', null, 'Rachunek bankowy', 1, 'A', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '201', null, 'Rozrachunki z odbiorcami', 1, 'AP', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '202', null, 'Rozrachunki z dostawcami', 1, 'AP', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '240', null, 'Pozostałe rozrachunki', 1, 'AP', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '401', null, 'Zużycie materiałów i energii', 1, 'W', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '402', null, 'Usługi obce', 1, 'W', true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '700', null, 'Przychody ze sprzedaży', 1, 'W', true, 0, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKOkresySprawozdawcze (OkresO, Rok, Mies, SymbolModulu, Status, CzyPonowneOtwarcie, Blokada, OperOtw, DataOtw, Oper, DataCzas)
+select o.OkresO, extract(year from o.DataOd), m, 'NFK', 'O', false, false, 'ADMIN', now(), 'ADMIN', now()
+from XOkresy o cross join generate_series(0, 12) m
+where o.OkresO = 1
+on conflict do nothing;
+insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'PK', 'Polecenia księgowania', 9, 'O', false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, JakKsDokument,
+    JakNumeracja, JakOkresNum, SyFormatuNum, GrupaDok, Opis, CzyAktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'PK', 'PK01', 'O', 'Polecenia księgowania', 2, 'N', false, 'A', 'A', 'M', 'XXXX-99999', 'DOW', '', true, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKDokumenty (OkresO, SyDokumentu, NzDokumentu, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'PK', 'Polecenie księgowania', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRejestryDokumenty (OkresO, SyRejestru, SyDokumentu, CzyWpisInstalacyjny, Blokada, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'PK01', 'PK', false, false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKZarzadzanieDowOperKlucze (OkresO, OperDef, SymbolAkcji, SyRejestru, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'ADMIN', '20ZDOW(WPRD)', 'PK01', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'ADMIN', '20ZDOW(WPRD)', 'KA01', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
