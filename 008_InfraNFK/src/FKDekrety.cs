@@ -7,6 +7,7 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Typy;
 using System.Linq;
+using System.Text;
 
 namespace Infra.NFK
 {
@@ -458,5 +459,74 @@ namespace Infra.NFK
         }
 
         #endregion
+
+        /// <summary>
+        /// Warunek kwot dekretów: miesiące od-do (bilans otwarcia - miesiąc 0 - pominięty, gdy pominMiesiacBO), daty dowodu
+        /// w przedziale (data sporządzenia - według daty księgowej, data operacji - według daty operacji; według roku i
+        /// miesiąca - przedział dotyczy miesiąca dowodu), konto (z kontami podrzędnymi) i waluta
+        /// </summary>
+        static string WarunekKwot(List<object> p, RokMiesiac? od, RokMiesiac? doMies, bool pominMiesiacBO, PrzedzialCzasu przedzial,
+            ZarzadzanieRaportami.RodzajDatRozrEnum? rodzajDat, string konto, string syWaluty, string[] statusy)
+        {
+            Func<object, DbType, int, string> par = (w, t, r) => { p.AddRange(new object[] { w, t, r }); return "@" + (p.Count / 3 - 1); };
+            StringBuilder w2 = new StringBuilder(" where d.OkresO=@0");
+            if (od.HasValue)
+                w2.Append(" and (d.Rok>" + par(od.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(od.Value.Rok, DbType.Int16, 2) + " and d.Mies>=" + par(od.Value.Miesiac, DbType.Int16, 2) + "))");
+            if (doMies.HasValue)
+                w2.Append(" and (d.Rok<" + par(doMies.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(doMies.Value.Rok, DbType.Int16, 2) + " and d.Mies<=" + par(doMies.Value.Miesiac, DbType.Int16, 2) + "))");
+            if (pominMiesiacBO)
+                w2.Append(" and d.Mies<>0");
+            if (przedzial != null)
+            {
+                string data = rodzajDat == ZarzadzanieRaportami.RodzajDatRozrEnum.WgDatyOperacji ? "n.DowodDtOperacji" : "n.DowodDtSporzadzenia";
+                if (rodzajDat == ZarzadzanieRaportami.RodzajDatRozrEnum.RokMiesiac)
+                {
+                    if (przedzial.DataOd.HasValue) w2.Append(" and d.Rok*100+d.Mies>=" + par(przedzial.DataOd.Value.Year * 100 + przedzial.DataOd.Value.Month, DbType.Int32, 4));
+                    if (przedzial.DataDo.HasValue) w2.Append(" and d.Rok*100+d.Mies<=" + par(przedzial.DataDo.Value.Year * 100 + przedzial.DataDo.Value.Month, DbType.Int32, 4));
+                }
+                else
+                {
+                    if (przedzial.DataOd.HasValue) w2.Append(" and " + data + ">=" + par(przedzial.DataOd.Value.Date, DbType.DateTime, 8));
+                    if (przedzial.DataDo.HasValue) w2.Append(" and " + data + "<" + par(przedzial.DataDo.Value.Date.AddDays(1), DbType.DateTime, 8));
+                }
+            }
+            if (konto != null)
+            {
+                string k = par(konto, DbType.AnsiString, Math.Max(1, konto.Length)), kp = par(konto + "-%", DbType.AnsiString, konto.Length + 2);
+                w2.Append(" and (d.KontoWN=" + k + " or d.KontoWN like " + kp + " or d.KontoMA=" + k + " or d.KontoMA like " + kp + ")");
+            }
+            if (syWaluty != null)
+            {
+                string s = par(syWaluty, DbType.AnsiString, Math.Max(1, syWaluty.Length));
+                w2.Append(" and (w.SyWalWN=" + s + " or w.SyWalMA=" + s + ")");
+            }
+            return w2 + WarunekStatusow(statusy, p);
+        }
+
+        /// <summary>Kwoty dekretów okresu (FKDekrety_Kwoty) według miesięcy, dat, konta i waluty (warunki jak w WarunekKwot)</summary>
+        public static void DajKwotyDekretow(int okresO, RokMiesiac? rokMiesiacOd, RokMiesiac? rokMiesiacDo, bool pominMiesiacBO, PrzedzialCzasu przedzial,
+            ZarzadzanieRaportami.RodzajDatRozrEnum? rodzajDat, string konto, string syWaluty, DSFKDekrety.FKDekrety_KwotyDataTable dt, string[] statusy)
+        {
+            List<object> p = new List<object> { okresO, DbType.Int16, 2 };
+            string sql = kolumnyKwot + WarunekKwot(p, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, przedzial, rodzajDat, konto, syWaluty, statusy);
+            baza.PolDajDS_DA(sql, dt.TableName, dt.DataSet, p.ToArray());
+        }
+
+        /// <summary>Kwoty dekretów okresu w miesiącu (albo wszystkich miesięcy - null)</summary>
+        public static void DajKwotyDekretow(int okresO, RokMiesiac? rokMiesiac, bool pominMiesiacBO, PrzedzialCzasu przedzial,
+            ZarzadzanieRaportami.RodzajDatRozrEnum? rodzajDat, string konto, string syWaluty, DSFKDekrety.FKDekrety_KwotyDataTable dt, string[] statusy)
+        {
+            DajKwotyDekretow(okresO, rokMiesiac, rokMiesiac, pominMiesiacBO, przedzial, rodzajDat, konto, syWaluty, dt, statusy);
+        }
+
+        /// <summary>Kwoty dekretów okresu na kontach z tabeli tymczasowej #WybraneKonta</summary>
+        public static void DajKwotyDekretowWyborKont(int okresO, RokMiesiac? rokMiesiacOd, RokMiesiac? rokMiesiacDo, bool pominMiesiacBO, PrzedzialCzasu przedzial,
+            ZarzadzanieRaportami.RodzajDatRozrEnum? rodzajDat, string syWaluty, DSFKDekrety.FKDekrety_KwotyDataTable dt, string[] statusy)
+        {
+            List<object> p = new List<object> { okresO, DbType.Int16, 2 };
+            string sql = kolumnyKwot + WarunekKwot(p, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, przedzial, rodzajDat, null, syWaluty, statusy) +
+                " and (d.KontoWN in (select KontoTPK from #WybraneKonta) or d.KontoMA in (select KontoTPK from #WybraneKonta))";
+            baza.PolDajDS_DA(sql, dt.TableName, dt.DataSet, p.ToArray());
+        }
     }
 }
