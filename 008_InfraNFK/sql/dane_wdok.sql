@@ -18,7 +18,7 @@ from XOkresy o cross join generate_series(0, 12) m
 where o.OkresO = 1
 on conflict do nothing;
 insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
-values (1, 'PK', 'Polecenia księgowania', 9, 'O', false, 'ADMIN', now(), 'ADMIN', now())
+values (1, 'PK', 'Polecenia księgowania', 2, 'O', true, 'INFRA', now(), 'INFRA', now())
 on conflict do nothing;
 insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, JakKsDokument,
     JakNumeracja, JakOkresNum, SyFormatuNum, GrupaDok, Opis, CzyAktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
