@@ -1,12 +1,12 @@
 -- Dowody księgowe: plan kont okresu 1 (kasa, bank, rozrachunki z odbiorcami i dostawcami, pozostałe rozrachunki,
 -- koszty, przychody), otwarte okresy sprawozdawcze (bilans otwarcia i miesiące roku okresu 1), rejestr poleceń
 -- księgowania PK01 (numeracja miesięczna PK01-00001), rejestry, do których ADMIN wprowadza dowody.
-insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, Status, OperZaloz, DataCzasZaloz, Oper, DataCzas)
-values (1, '100', null, 'Kasa', 1, 'A', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '130', null, 'Rachunek bankowy', 1, 'A', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '201', null, 'Rozrachunki z odbiorcami', 1, 'AP', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '202', null, 'Rozrachunki z dostawcami', 1, 'AP', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '240', null, 'Pozostałe rozrachunki', 1, 'AP', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '100', null, 'Kasa', 1, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '130', null, 'Rachunek bankowy', 1, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '201', null, 'Rozrachunki z odbiorcami', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '202', null, 'Rozrachunki z dostawcami', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '240', null, 'Pozostałe rozrachunki', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '401', null, 'Zużycie materiałów i energii', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '402', null, 'Usługi obce', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '700', null, 'Przychody ze sprzedaży', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now())

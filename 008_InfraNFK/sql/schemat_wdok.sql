@@ -541,32 +541,3 @@ create table if not exists FKTPKObrotyBiezaceWaluta (
     DataCzas timestamp,
     primary key (OkresO, Rok, Mies, Konto, SyWaluty)
 );
-
--- Plan kont okresu obrachunkowego (konta syntetyczne i analityczne; analityka: słownik SySlow, symbol SyAnal/Analityka;
--- konta rozrachunkowe: Rozrachunkowe, RodzRozrach 'R')
-create table if not exists XTPKOpis (
-    OkresO int not null,
-    Konto varchar(50) not null,
-    KontoParent varchar(50),
-    NzKonta varchar(255),
-    NzPelnaKonta varchar(255),
-    Poziom smallint,
-    SySlow varchar(20),
-    SyAnal varchar(40),
-    Analityka varchar(40),
-    TpKonta varchar(10),
-    RdKonta varchar(10),
-    StronaSalda varchar(2),
-    JakieSaldo varchar(10),
-    Ksiegowalny boolean,
-    Rozrachunkowe boolean,
-    RodzRozrach varchar(1),
-    Walutowe boolean,
-    Status smallint,
-    StatusDopisaniaInt int,
-    OperZaloz varchar(40),
-    DataCzasZaloz timestamp,
-    Oper varchar(40),
-    DataCzas timestamp,
-    primary key (OkresO, Konto)
-);

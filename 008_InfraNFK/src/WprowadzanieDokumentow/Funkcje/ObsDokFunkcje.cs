@@ -499,9 +499,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         {
             if (string.IsNullOrEmpty(konto) || okres == null) return null;
             XTPKOpis opis = XTPKOpis.DajObiekt(okres.okresO.Value, konto);
-            if (opis == null || string.IsNullOrEmpty(opis.sySlow) || string.IsNullOrEmpty(opis.syAnal)) return null;
+            if (opis == null || string.IsNullOrEmpty(opis.sySlow) || string.IsNullOrEmpty(opis.Analityka)) return null;
             DataTable dt = baza.PolDajDT_DA("select SySlow, SyKth, NaSkrKth from XSlKth where SySlow=@0 and SyKth=@1",
-                opis.sySlow, DbType.AnsiString, opis.sySlow.Length, opis.syAnal, DbType.AnsiString, opis.syAnal.Length);
+                opis.sySlow, DbType.AnsiString, opis.sySlow.Length, opis.Analityka, DbType.AnsiString, opis.Analityka.Length);
             if (dt.Rows.Count == 0) return null;
             return new KthKonta { sySlow = dt.Rows[0]["SySlow"].ToString(), syKth = dt.Rows[0]["SyKth"].ToString(), nazwa = dt.Rows[0]["NaSkrKth"].ToString() };
         }
