@@ -541,3 +541,22 @@ create table if not exists FKTPKObrotyBiezaceWaluta (
     DataCzas timestamp,
     primary key (OkresO, Rok, Mies, Konto, SyWaluty)
 );
+-- Dane uzupełniające strony dekretu (obiekt ewidencyjny: słownik i analityka strony Wn albo Ma)
+create table if not exists FKDekretyDU (
+    OkresO smallint not null,
+    Rok smallint not null,
+    Mies smallint not null,
+    DowodNr varchar(60) not null,
+    NrPozycjiKs smallint not null,
+    NrDekretu smallint not null,
+    ZStrony varchar(255) not null,
+    SySlow varchar(40) not null,
+    Analityka varchar(255),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, SySlow)
+);
+
+
+-- Rejestr: jakie dokumenty VAT przyjmuje (S - sprzedaż, Z - zakup, R - oba); czytane z rejestrami operatora
+alter table FKRejestry add column if not exists JakieDokVat varchar(1);

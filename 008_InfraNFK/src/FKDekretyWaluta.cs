@@ -22,24 +22,24 @@ namespace Infra.NFK
         public decimal? dekretKwotaWalWN;
         public string syWalWN;
         public DateTime? dekretDataKursuWN;
-        public float? kursWN;
+        public double? kursWN;
         public int? kursJednPrzelWN;
         public string tKursuBankWN;
         public string tKursuNzWN;
         public decimal? dekretKwotaWalMA;
         public string syWalMA;
         public DateTime? dekretDataKursuMA;
-        public float? kursMA;
+        public double? kursMA;
         public int? kursJednPrzelMA;
         public string tKursuBankMA;
         public string tKursuNzMA;
         public decimal? dekretKwotaWalRozlWN;
         public string syWalRozlWN;
-        public float? kursRozlWN;
+        public double? kursRozlWN;
         public int? kursJednPrzelRozlWN;
         public decimal? dekretKwotaWalRozlMA;
         public string syWalRozlMA;
-        public float? kursRozlMA;
+        public double? kursRozlMA;
         public int? kursJednPrzelRozlMA;
         public string operZaloz;
         public DateTime? dataCzasZaloz;
@@ -58,7 +58,7 @@ namespace Infra.NFK
         {
         }
 
-        public FKDekretyWaluta(int? okresO, int? rok, int? mies, string dowodNr, int? nrPozycjiKs, int? nrDekretu, decimal? dekretKwotaWalWN, string syWalWN, DateTime? dekretDataKursuWN, float? kursWN, int? kursJednPrzelWN, string tKursuBankWN, string tKursuNzWN, decimal? dekretKwotaWalMA, string syWalMA, DateTime? dekretDataKursuMA, float? kursMA, int? kursJednPrzelMA, string tKursuBankMA, string tKursuNzMA, decimal? dekretKwotaWalRozlWN, string syWalRozlWN, float? kursRozlWN, int? kursJednPrzelRozlWN, decimal? dekretKwotaWalRozlMA, string syWalRozlMA, float? kursRozlMA, int? kursJednPrzelRozlMA, string operZaloz, DateTime? dataCzasZaloz, string oper, DateTime? dataCzas)
+        public FKDekretyWaluta(int? okresO, int? rok, int? mies, string dowodNr, int? nrPozycjiKs, int? nrDekretu, decimal? dekretKwotaWalWN, string syWalWN, DateTime? dekretDataKursuWN, double? kursWN, int? kursJednPrzelWN, string tKursuBankWN, string tKursuNzWN, decimal? dekretKwotaWalMA, string syWalMA, DateTime? dekretDataKursuMA, double? kursMA, int? kursJednPrzelMA, string tKursuBankMA, string tKursuNzMA, decimal? dekretKwotaWalRozlWN, string syWalRozlWN, double? kursRozlWN, int? kursJednPrzelRozlWN, decimal? dekretKwotaWalRozlMA, string syWalRozlMA, double? kursRozlMA, int? kursJednPrzelRozlMA, string operZaloz, DateTime? dataCzasZaloz, string oper, DateTime? dataCzas)
         {
             this.okresO = okresO;
             this.rok = rok;
@@ -117,24 +117,24 @@ namespace Infra.NFK
                 dekretKwotaWalWN ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalWN ?? (object)DBNull.Value, DbType.AnsiString, syWalWN == null ? 1 : Math.Max(1, syWalWN.Length),
                 dekretDataKursuWN ?? (object)DBNull.Value, DbType.DateTime, 8,
-                kursWN ?? (object)DBNull.Value, DbType.Single, 4,
+                kursWN ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelWN ?? (object)DBNull.Value, DbType.Int16, 2,
                 tKursuBankWN ?? (object)DBNull.Value, DbType.AnsiString, tKursuBankWN == null ? 1 : Math.Max(1, tKursuBankWN.Length),
                 tKursuNzWN ?? (object)DBNull.Value, DbType.AnsiString, tKursuNzWN == null ? 1 : Math.Max(1, tKursuNzWN.Length),
                 dekretKwotaWalMA ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalMA ?? (object)DBNull.Value, DbType.AnsiString, syWalMA == null ? 1 : Math.Max(1, syWalMA.Length),
                 dekretDataKursuMA ?? (object)DBNull.Value, DbType.DateTime, 8,
-                kursMA ?? (object)DBNull.Value, DbType.Single, 4,
+                kursMA ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelMA ?? (object)DBNull.Value, DbType.Int16, 2,
                 tKursuBankMA ?? (object)DBNull.Value, DbType.AnsiString, tKursuBankMA == null ? 1 : Math.Max(1, tKursuBankMA.Length),
                 tKursuNzMA ?? (object)DBNull.Value, DbType.AnsiString, tKursuNzMA == null ? 1 : Math.Max(1, tKursuNzMA.Length),
                 dekretKwotaWalRozlWN ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalRozlWN ?? (object)DBNull.Value, DbType.AnsiString, syWalRozlWN == null ? 1 : Math.Max(1, syWalRozlWN.Length),
-                kursRozlWN ?? (object)DBNull.Value, DbType.Single, 4,
+                kursRozlWN ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelRozlWN ?? (object)DBNull.Value, DbType.Int16, 2,
                 dekretKwotaWalRozlMA ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalRozlMA ?? (object)DBNull.Value, DbType.AnsiString, syWalRozlMA == null ? 1 : Math.Max(1, syWalRozlMA.Length),
-                kursRozlMA ?? (object)DBNull.Value, DbType.Single, 4,
+                kursRozlMA ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelRozlMA ?? (object)DBNull.Value, DbType.Int16, 2,
                 operZaloz ?? upr.Login, DbType.AnsiString, (operZaloz ?? upr.Login).Length,
                 dataCzasZaloz ?? (object)DBNull.Value, DbType.DateTime, 8,
@@ -154,24 +154,24 @@ namespace Infra.NFK
                 dekretKwotaWalWN ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalWN ?? (object)DBNull.Value, DbType.AnsiString, syWalWN == null ? 1 : Math.Max(1, syWalWN.Length),
                 dekretDataKursuWN ?? (object)DBNull.Value, DbType.DateTime, 8,
-                kursWN ?? (object)DBNull.Value, DbType.Single, 4,
+                kursWN ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelWN ?? (object)DBNull.Value, DbType.Int16, 2,
                 tKursuBankWN ?? (object)DBNull.Value, DbType.AnsiString, tKursuBankWN == null ? 1 : Math.Max(1, tKursuBankWN.Length),
                 tKursuNzWN ?? (object)DBNull.Value, DbType.AnsiString, tKursuNzWN == null ? 1 : Math.Max(1, tKursuNzWN.Length),
                 dekretKwotaWalMA ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalMA ?? (object)DBNull.Value, DbType.AnsiString, syWalMA == null ? 1 : Math.Max(1, syWalMA.Length),
                 dekretDataKursuMA ?? (object)DBNull.Value, DbType.DateTime, 8,
-                kursMA ?? (object)DBNull.Value, DbType.Single, 4,
+                kursMA ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelMA ?? (object)DBNull.Value, DbType.Int16, 2,
                 tKursuBankMA ?? (object)DBNull.Value, DbType.AnsiString, tKursuBankMA == null ? 1 : Math.Max(1, tKursuBankMA.Length),
                 tKursuNzMA ?? (object)DBNull.Value, DbType.AnsiString, tKursuNzMA == null ? 1 : Math.Max(1, tKursuNzMA.Length),
                 dekretKwotaWalRozlWN ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalRozlWN ?? (object)DBNull.Value, DbType.AnsiString, syWalRozlWN == null ? 1 : Math.Max(1, syWalRozlWN.Length),
-                kursRozlWN ?? (object)DBNull.Value, DbType.Single, 4,
+                kursRozlWN ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelRozlWN ?? (object)DBNull.Value, DbType.Int16, 2,
                 dekretKwotaWalRozlMA ?? (object)DBNull.Value, DbType.Decimal, 17,
                 syWalRozlMA ?? (object)DBNull.Value, DbType.AnsiString, syWalRozlMA == null ? 1 : Math.Max(1, syWalRozlMA.Length),
-                kursRozlMA ?? (object)DBNull.Value, DbType.Single, 4,
+                kursRozlMA ?? (object)DBNull.Value, DbType.Double, 8,
                 kursJednPrzelRozlMA ?? (object)DBNull.Value, DbType.Int16, 2,
                 operZaloz ?? (object)DBNull.Value, DbType.AnsiString, operZaloz == null ? 1 : Math.Max(1, operZaloz.Length),
                 dataCzasZaloz ?? (object)DBNull.Value, DbType.DateTime, 8,
@@ -203,24 +203,24 @@ namespace Infra.NFK
             if (dr.Table.Columns.Contains("DekretKwotaWalWN") && !dr.IsNull("DekretKwotaWalWN")) ob.dekretKwotaWalWN = Convert.ToDecimal(dr["DekretKwotaWalWN"]);
             if (dr.Table.Columns.Contains("SyWalWN") && !dr.IsNull("SyWalWN")) ob.syWalWN = dr["SyWalWN"].ToString();
             if (dr.Table.Columns.Contains("DekretDataKursuWN") && !dr.IsNull("DekretDataKursuWN")) ob.dekretDataKursuWN = Convert.ToDateTime(dr["DekretDataKursuWN"]);
-            if (dr.Table.Columns.Contains("KursWN") && !dr.IsNull("KursWN")) ob.kursWN = Convert.ToSingle(dr["KursWN"]);
+            if (dr.Table.Columns.Contains("KursWN") && !dr.IsNull("KursWN")) ob.kursWN = Convert.ToDouble(dr["KursWN"]);
             if (dr.Table.Columns.Contains("KursJednPrzelWN") && !dr.IsNull("KursJednPrzelWN")) ob.kursJednPrzelWN = Convert.ToInt32(dr["KursJednPrzelWN"]);
             if (dr.Table.Columns.Contains("TKursuBankWN") && !dr.IsNull("TKursuBankWN")) ob.tKursuBankWN = dr["TKursuBankWN"].ToString();
             if (dr.Table.Columns.Contains("TKursuNzWN") && !dr.IsNull("TKursuNzWN")) ob.tKursuNzWN = dr["TKursuNzWN"].ToString();
             if (dr.Table.Columns.Contains("DekretKwotaWalMA") && !dr.IsNull("DekretKwotaWalMA")) ob.dekretKwotaWalMA = Convert.ToDecimal(dr["DekretKwotaWalMA"]);
             if (dr.Table.Columns.Contains("SyWalMA") && !dr.IsNull("SyWalMA")) ob.syWalMA = dr["SyWalMA"].ToString();
             if (dr.Table.Columns.Contains("DekretDataKursuMA") && !dr.IsNull("DekretDataKursuMA")) ob.dekretDataKursuMA = Convert.ToDateTime(dr["DekretDataKursuMA"]);
-            if (dr.Table.Columns.Contains("KursMA") && !dr.IsNull("KursMA")) ob.kursMA = Convert.ToSingle(dr["KursMA"]);
+            if (dr.Table.Columns.Contains("KursMA") && !dr.IsNull("KursMA")) ob.kursMA = Convert.ToDouble(dr["KursMA"]);
             if (dr.Table.Columns.Contains("KursJednPrzelMA") && !dr.IsNull("KursJednPrzelMA")) ob.kursJednPrzelMA = Convert.ToInt32(dr["KursJednPrzelMA"]);
             if (dr.Table.Columns.Contains("TKursuBankMA") && !dr.IsNull("TKursuBankMA")) ob.tKursuBankMA = dr["TKursuBankMA"].ToString();
             if (dr.Table.Columns.Contains("TKursuNzMA") && !dr.IsNull("TKursuNzMA")) ob.tKursuNzMA = dr["TKursuNzMA"].ToString();
             if (dr.Table.Columns.Contains("DekretKwotaWalRozlWN") && !dr.IsNull("DekretKwotaWalRozlWN")) ob.dekretKwotaWalRozlWN = Convert.ToDecimal(dr["DekretKwotaWalRozlWN"]);
             if (dr.Table.Columns.Contains("SyWalRozlWN") && !dr.IsNull("SyWalRozlWN")) ob.syWalRozlWN = dr["SyWalRozlWN"].ToString();
-            if (dr.Table.Columns.Contains("KursRozlWN") && !dr.IsNull("KursRozlWN")) ob.kursRozlWN = Convert.ToSingle(dr["KursRozlWN"]);
+            if (dr.Table.Columns.Contains("KursRozlWN") && !dr.IsNull("KursRozlWN")) ob.kursRozlWN = Convert.ToDouble(dr["KursRozlWN"]);
             if (dr.Table.Columns.Contains("KursJednPrzelRozlWN") && !dr.IsNull("KursJednPrzelRozlWN")) ob.kursJednPrzelRozlWN = Convert.ToInt32(dr["KursJednPrzelRozlWN"]);
             if (dr.Table.Columns.Contains("DekretKwotaWalRozlMA") && !dr.IsNull("DekretKwotaWalRozlMA")) ob.dekretKwotaWalRozlMA = Convert.ToDecimal(dr["DekretKwotaWalRozlMA"]);
             if (dr.Table.Columns.Contains("SyWalRozlMA") && !dr.IsNull("SyWalRozlMA")) ob.syWalRozlMA = dr["SyWalRozlMA"].ToString();
-            if (dr.Table.Columns.Contains("KursRozlMA") && !dr.IsNull("KursRozlMA")) ob.kursRozlMA = Convert.ToSingle(dr["KursRozlMA"]);
+            if (dr.Table.Columns.Contains("KursRozlMA") && !dr.IsNull("KursRozlMA")) ob.kursRozlMA = Convert.ToDouble(dr["KursRozlMA"]);
             if (dr.Table.Columns.Contains("KursJednPrzelRozlMA") && !dr.IsNull("KursJednPrzelRozlMA")) ob.kursJednPrzelRozlMA = Convert.ToInt32(dr["KursJednPrzelRozlMA"]);
             if (dr.Table.Columns.Contains("OperZaloz") && !dr.IsNull("OperZaloz")) ob.operZaloz = dr["OperZaloz"].ToString();
             if (dr.Table.Columns.Contains("DataCzasZaloz") && !dr.IsNull("DataCzasZaloz")) ob.dataCzasZaloz = Convert.ToDateTime(dr["DataCzasZaloz"]);

@@ -23,7 +23,7 @@ namespace Infra.NFK
         public int? okresO;
         public string rdRejestru = "";
         public string syRejestru = "";
-        public char rdDziennika = 'O';
+        public char? rdDziennika = 'O';
         public string nzRejestru = "";
         public int lpRejestru;
         public string sySlow;
@@ -32,10 +32,12 @@ namespace Infra.NFK
         public string jakDataVat;
         public int tkursuBank;
         public bool czyDokVat;
-        public char jakKsDokument = 'A';
+        public char? jakKsDokument = 'A';
+        /// <summary>Jakie dokumenty VAT rejestr przyjmuje: S - sprzedaż, Z - zakup, R - oba</summary>
+        public char? jakieDokVat;
         public string syAutoDekret;
-        public char jakNumeracja = 'A';
-        public char jakOkresNum = 'M';
+        public char? jakNumeracja = 'A';
+        public char? jakOkresNum = 'M';
         public string syFormatuNum;
         public string grupaDok = "DOW";
         public string opis = "";
@@ -57,7 +59,7 @@ namespace Infra.NFK
 
         const string kolumny = "select r.okresO, r.rdRejestru, r.syRejestru, r.rdDziennika, r.nzRejestru, r.lpRejestru, r.sySlow, r.jakWaluta, r.syWaluty," +
             " r.jakDataVat, r.tkursuBank, r.czyDokVat, r.jakKsDokument, r.syAutoDekret, r.jakNumeracja, r.jakOkresNum, r.syFormatuNum, r.grupaDok, r.opis," +
-            " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
+            " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.jakieDokVat, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
 
         /// <summary>Rejestr okresu albo null</summary>
         public static FKRejestry DajObiekt(int okresO, string syRejestru)
@@ -232,6 +234,7 @@ namespace Infra.NFK
             x.syRejestruVat = Tekst(dr, "SyRejestruVat");
             x.syFunKwVat = Tekst(dr, "SyFunKwVat");
             x.syStawkiVat = Tekst(dr, "SyStawkiVat");
+            if (dr.Table.Columns.Contains("JakieDokVat") && Tekst(dr, "JakieDokVat") != null) x.jakieDokVat = Znak(dr, "JakieDokVat", 'R');
             x.operZaloz = Tekst(dr, "OperZaloz") ?? "";
             if (dr["DataCzasZaloz"] != DBNull.Value) x.dataCzasZaloz = (DateTime)dr["DataCzasZaloz"];
             x.oper = Tekst(dr, "Oper") ?? "";

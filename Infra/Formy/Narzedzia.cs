@@ -18,5 +18,19 @@ namespace Infra.Formy
             }
             return null;
         }
+
+        /// <summary>Czy kod działa w projektancie formularzy (nie w programie)</summary>
+        public static bool DesignMode
+        {
+            get { return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime; }
+        }
+
+        /// <summary>Zamienia wartości dwóch kolumn wiersza (np. strony Wn i Ma dekretu)</summary>
+        public static void ZamienWartosciWKolumnach(System.Data.DataRow wiersz, string kolumna1, string kolumna2)
+        {
+            object w = wiersz[kolumna1];
+            wiersz[kolumna1] = wiersz[kolumna2];
+            wiersz[kolumna2] = w;
+        }
     }
 }

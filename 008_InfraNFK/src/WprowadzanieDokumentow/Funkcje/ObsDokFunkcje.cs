@@ -178,6 +178,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             return FKZarzadzanieDowOperKlucze.DajWszystkoFUNRejestryOperatora(ds, oper, okres);
         }
 
+        /// <summary>Rejestry operatora rodzajów dziennika z listy rdDziennika, np. "('K','B')"</summary>
+        public static DataSet FUNRejestryOperatora(string oper, DataSet ds, string rdDziennika, XOkresy okres)
+        {
+            return FKZarzadzanieDowOperKlucze.DajWszystkoFUNRejestryOperatora(ds, oper, rdDziennika, okres);
+        }
+
         /// <summary>Rejestry operatora i rejestr modyfikowanego dowodu</summary>
         public static DataSet FUNRejestryOperatoraPlusModyfikowany(string oper, DataSet ds, string syRejestru, XOkresy okres)
         {
@@ -581,5 +587,6 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         public int? RokVatNaliczony;
         public int? MiesiacVatNaliczony;
         public DateTime? DataGranicznaVatNaliczony;
+
     }
 }

@@ -24,7 +24,9 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
-{    
+{
+    using Narzedzia = Infra.Formy.Narzedzia;
+
     [InfraExecutable("Infra", "FK Obsługa dowodów")]
     [DbVersion(3, 24)]
     public class CntrlObslugaDowodow
