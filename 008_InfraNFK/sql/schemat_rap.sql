@@ -367,3 +367,84 @@ create table if not exists FKWyborObEwPytania (
     KolumnaPytania varchar(40) null,
     primary key (NrPytania)
 );
+
+-- Konta planu kont (XTPKOpis) wybrane wg definicji wyboru kont (FKWyborKontDef) w kolejności LpDef: '+' dodaje,
+-- '-' odejmuje konta spełniające warunek: M maska (* dowolne znaki, ? jeden znak, @ dowolny segment analityki,
+-- $ segment analityki agregowany: klucz prezentacji ma w jego miejscu '$'), P przedział od-do (z analityką konta
+-- końcowego), L konto z listy (z jego analityką). Do wybranych dochodzą konta nadrzędne (Dopisane).
+-- Separator segmentów konta: parametr FK 10ZnakR.
+create or replace function FKDajKontaWgDefWyboru(p_okreso int, p_sydef varchar, p_operator varchar, p_informacje varchar)
+returns table (KontoTPK varchar, KontoPrezentacja varchar, ZDefinicji boolean, Dopisane boolean, Ksiegowalny boolean)
+language plpgsql as $$
+declare
+    d record;
+    sep varchar;
+    wzor varchar;
+    wzorPrez varchar;
+    seg text;
+    segmenty text[];
+    i int;
+begin
+    select coalesce(left(TekstParam, 1), '-') into sep from FKParGlob where OkresO = p_okreso and SyParam = '10ZnakR';
+    sep := coalesce(sep, '-');
+    create temp table if not exists fkwk_wybor (konto varchar primary key, prezentacja varchar) on commit drop;
+    delete from fkwk_wybor;
+    for d in select * from FKWyborKontDef w where w.OkresO = p_okreso and w.WyborKontSymbDef = p_sydef and w.Operator = coalesce(p_operator, '')
+             order by w.WyborKontLpDef loop
+        if d.WyborKontRodzDef = 'M' then
+            -- maska na wyrażenie regularne, segment po segmencie ('$' zapamiętany dla prezentacji)
+            segmenty := string_to_array(coalesce(d.WyborKontKluczMaska, ''), sep);
+            wzor := '';
+            for i in 1 .. coalesce(array_length(segmenty, 1), 0) loop
+                seg := segmenty[i];
+                if i > 1 then wzor := wzor || regexp_replace(sep, '([^A-Za-z0-9])', '\\\1', 'g'); end if;
+                if seg = '@' or seg = '$' then
+                    wzor := wzor || '[^' || regexp_replace(sep, '([^A-Za-z0-9])', '\\\1', 'g') || ']+';
+                else
+                    wzor := wzor || replace(replace(regexp_replace(seg, '([^A-Za-z0-9*?])', '\\\1', 'g'), '*', '.*'), '?', '.');
+                end if;
+            end loop;
+            if d.WyborKontDzialanie = '-' then
+                delete from fkwk_wybor w where w.konto ~ ('^' || wzor || '$');
+            else
+                insert into fkwk_wybor
+                select t.Konto,
+                       (select string_agg(case when m.s = '$' then '$' else k.s end, sep order by k.n)
+                          from unnest(string_to_array(t.Konto, sep)) with ordinality k(s, n)
+                          left join unnest(segmenty) with ordinality m(s, n) on m.n = k.n)
+                from XTPKOpis t where t.OkresO = p_okreso and t.Konto ~ ('^' || wzor || '$')
+                on conflict do nothing;
+            end if;
+        elsif d.WyborKontRodzDef = 'P' then
+            if d.WyborKontDzialanie = '-' then
+                delete from fkwk_wybor w where w.konto >= d.WyborKontPrzedzOd and (w.konto <= d.WyborKontPrzedzDo or w.konto like d.WyborKontPrzedzDo || sep || '%');
+            else
+                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso
+                    and t.Konto >= d.WyborKontPrzedzOd and (t.Konto <= d.WyborKontPrzedzDo or t.Konto like d.WyborKontPrzedzDo || sep || '%')
+                on conflict do nothing;
+            end if;
+        else
+            if d.WyborKontDzialanie = '-' then
+                delete from fkwk_wybor w where w.konto = d.WyborKontKontoZTpk or w.konto like d.WyborKontKontoZTpk || sep || '%';
+            else
+                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso
+                    and (t.Konto = d.WyborKontKontoZTpk or t.Konto like d.WyborKontKontoZTpk || sep || '%')
+                on conflict do nothing;
+            end if;
+        end if;
+    end loop;
+    return query
+    with recursive wybrane as (
+        select w.konto::varchar as konto, w.prezentacja::varchar as prezentacja, true as zdef from fkwk_wybor w
+    ), nadrzedne as (
+        select t.KontoParent::varchar as konto from wybrane w join XTPKOpis t on t.OkresO = p_okreso and t.Konto = w.konto where t.KontoParent is not null
+        union
+        select t.KontoParent::varchar from nadrzedne n join XTPKOpis t on t.OkresO = p_okreso and t.Konto = n.konto where t.KontoParent is not null
+    )
+    select w.konto, w.prezentacja, true, false, coalesce(t.Ksiegowalny, false)
+    from wybrane w left join XTPKOpis t on t.OkresO = p_okreso and t.Konto = w.konto
+    union all
+    select n.konto, n.konto, false, true, coalesce(t.Ksiegowalny, false)
+    from (select distinct konto from nadrzedne) n left join XTPKOpis t on t.OkresO = p_okreso and t.Konto = n.konto
+    where not exists (select 1 from wybrane w where w.konto = n.konto);
+end $$;

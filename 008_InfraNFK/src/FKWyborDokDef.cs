@@ -127,7 +127,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Definicje jednego wykazu</summary>
-        public static void DajWszystkoSymbolDefOkresO(int okresO, string operator_, string wyborDokSymbDef, DataSet ds)
+        public static void DajWszystkoSymbolDefOkresO(int okresO, string wyborDokSymbDef, string operator_, DataSet ds)
         {
             operator_ = operator_ ?? String.Empty;
             baza.PolDajDS_DA("select " + Kolumny + " from FKWyborDokDef where OkresO=@0 AND Operator=@1 AND WyborDokSymbDef=@2 order by WyborDokLpDef", "FKWyborDokDef", ds,

@@ -8,5 +8,9 @@ namespace Infra.Bezpieczenstwo
         public BrakUprawnienException(string komunikat) : base(komunikat)
         {
         }
+
+        public BrakUprawnienException() : base("Brak uprawnień do funkcji")
+        {
+        }
     }
 }
