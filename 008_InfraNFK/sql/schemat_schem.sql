@@ -261,3 +261,63 @@ create table if not exists FKKragKosztowyDef (
     DataCzas timestamp null,
     primary key (OkresO, SyKregu, KragGrupa, KragAkcja, KontoMaska)
 );
+
+-- schematy generatora poleceń księgowań (PK) i ich definicje
+create table if not exists FKGeneratorPKWykaz (
+    OkresO int not null,
+    PKSymbol varchar(20) not null,
+    Nazwa varchar(100) null,
+    Kolejnosc smallint null,
+    OkresOEtykiet int null,
+    GrupaEtykiet varchar(20) null,
+    Algorytm varchar(20) null,
+    CzyOkresWazn boolean null,
+    JakiOkresWazn varchar(1) null,
+    DataWaznOd timestamp null,
+    DataWaznDo timestamp null,
+    Opis255 varchar(255) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, PKSymbol)
+);
+
+create table if not exists FKGeneratorPKDef (
+    OkresO int not null,
+    PKSymbol varchar(20) not null,
+    NrPozycjiKs smallint not null,
+    NrDekretu smallint not null,
+    Kolejnosc smallint null,
+    OkresOEtykiety int null,
+    GrupaEtykiet varchar(20) null,
+    KodFunkcjiEtykiet varchar(20) null,
+    KwotaAlg varchar(20) null,
+    KwotaStala numeric(18,2) null,
+    ZnakWN char(1) null,
+    PKPozycjaWN varchar(20) null,
+    PKKontoWN varchar(60) null,
+    PKPodatekWN varchar(20) null,
+    PKPodatekAlgWN varchar(20) null,
+    PKDataZobPodWN timestamp null,
+    ZnakMA char(1) null,
+    PKPozycjaMA varchar(20) null,
+    PKKontoMA varchar(60) null,
+    PKPodatekMA varchar(20) null,
+    PKPodatekAlgMA varchar(20) null,
+    PKDataZobPodMA timestamp null,
+    PKAlgTrescdekret varchar(20) null,
+    PKTrescDekret varchar(255) null,
+    PKAlgOpisDekret varchar(20) null,
+    PKOpisDekret varchar(255) null,
+    PKAlgDokNr varchar(20) null,
+    PKAlgDokDtWys varchar(20) null,
+    CzySumaKonto boolean null,
+    DataWaznOd timestamp null,
+    DataWaznDo timestamp null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, PKSymbol, NrPozycjiKs, NrDekretu)
+);

@@ -13,7 +13,7 @@ using Infra.NFK.ZarzadzanieRaportami;
 namespace Infra.NFK.GeneratorPK
 {
     [Infra.Formy.InfraExecutable("Infra", "Generator PK")]
-    public class CntrlGeneratorPK
+    public partial class CntrlGeneratorPK
     {
         private Uprawnienia upr;
         private XOkresy okres;
