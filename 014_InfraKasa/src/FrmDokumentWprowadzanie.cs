@@ -9,6 +9,7 @@ using Infra.XInfra;
 using Infra.Standardy.KatalogKth;
 using Infra.Bezpieczenstwo;
 using Infra.Bazy;
+using XKP = Infra.XInfra.XKP;
 
 namespace Infra.Kasa
 {

@@ -61,10 +61,26 @@ namespace Infra.Formy
             lista = null;
         }
 
+        /// <summary>
+        /// Pozycje listy podane przez wywołującego (np. osoby kartoteki): lista pokazuje odtąd tylko je (słownik i symbol),
+        /// a nie kontrahentów słownika z bazy
+        /// </summary>
+        public void UstawDane(Kontrahent[] kontrahenci)
+        {
+            lista = new DataTable();
+            lista.Columns.Add("SySlow");
+            lista.Columns.Add("SyKth");
+            lista.Columns.Add("NaSkrKth");
+            lista.Columns.Add("NIP");
+            foreach (Kontrahent k in kontrahenci)
+                lista.Rows.Add(k.SySlow, k.SyKth, "", "");
+            lista.ExtendedProperties["Podane"] = true;
+        }
+
         /// <summary>Kontrahenci słownika pola (SySlow, SyKth, NaSkrKth, NIP, z _PokazKolumneEMail także EMail), po symbolu</summary>
         public DataTable DajListe()
         {
-            if (lista != null && Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow)) return lista;
+            if (lista != null && (lista.ExtendedProperties.ContainsKey("Podane") || Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow))) return lista;
             DostepBd baza = FabrykaDostepu.DajDostepBd();
             lista = baza.PolDajDT_DA("select k.SySlow, k.SyKth, k.NaSkrKth, k.NIP" +
                 (_PokazKolumneEMail ? ", (select min(m.Zawartosc) from XMedia m where m.SySlow = k.SySlow and m.SyKlucz = k.SyKth and m.GrMedia = '40EMAIL') EMail" : "") +
@@ -72,6 +88,9 @@ namespace Infra.Formy
             lista.ExtendedProperties["SySlow"] = _FiltrSySlow;
             return lista;
         }
+
+        /// <summary>Czy lista wczytuje kontrahentów słownika z bazy sama (false: listę podaje UstawDane)</summary>
+        public bool _AutomatyczniePobierajDane { get; set; } = true;
 
         /// <summary>Szerokość listy rozwijanej</summary>
         public int _DropDownWidth { get; set; }

@@ -101,6 +101,17 @@ namespace Infra.XInfra
             return baza.PolDajDS_DA(Kolumny + " order by SySlow, SyKth", "XSlKth", ds);
         }
 
+        /// <summary>
+        /// Kontrahenci jako pozycje katalogu (słownik i symbol), po słowniku i symbolu: słownika sySlow (wszystkich, gdy null),
+        /// a z syKth tylko kontrahent o tym symbolu
+        /// </summary>
+        public static Infra.Standardy.KatalogKth.Kontrahent[] DajWszystkoJakoKontrahent(string sySlow, string syKth = null)
+        {
+            return baza.PolDajDT_DA("select SySlow, SyKth from XSlKth where (@0 is null or SySlow = @0) and (@1 is null or SyKth = @1) order by SySlow, SyKth",
+                Par.L(Par.T(sySlow), Par.T(syKth))).AsEnumerable()
+                .Select(r => new Infra.Standardy.KatalogKth.Kontrahent { SySlow = r["SySlow"].ToString().Trim(), SyKth = r["SyKth"].ToString().Trim() }).ToArray();
+        }
+
         /// <summary>Kontrahenci słownika (tabela XSlKth zbioru), po symbolu</summary>
         public static DataSet DajWszystkoDlaSlownika(DataSet ds, string sySlow)
         {
