@@ -61,26 +61,10 @@ namespace Infra.Formy
             lista = null;
         }
 
-        /// <summary>
-        /// Pozycje listy podane przez wywołującego (np. osoby kartoteki): lista pokazuje odtąd tylko je (słownik i symbol),
-        /// a nie kontrahentów słownika z bazy
-        /// </summary>
-        public void UstawDane(Kontrahent[] kontrahenci)
-        {
-            lista = new DataTable();
-            lista.Columns.Add("SySlow");
-            lista.Columns.Add("SyKth");
-            lista.Columns.Add("NaSkrKth");
-            lista.Columns.Add("NIP");
-            foreach (Kontrahent k in kontrahenci)
-                lista.Rows.Add(k.SySlow, k.SyKth, "", "");
-            lista.ExtendedProperties["Podane"] = true;
-        }
-
         /// <summary>Kontrahenci słownika pola (SySlow, SyKth, NaSkrKth, NIP, z _PokazKolumneEMail także EMail), po symbolu</summary>
         public DataTable DajListe()
         {
-            if (lista != null && (lista.ExtendedProperties.ContainsKey("Podane") || Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow))) return lista;
+            if (lista != null && (!_AutomatyczniePobierajDane || Equals(lista.ExtendedProperties["SySlow"], _FiltrSySlow))) return lista;
             DostepBd baza = FabrykaDostepu.DajDostepBd();
             lista = baza.PolDajDT_DA("select k.SySlow, k.SyKth, k.NaSkrKth, k.NIP" +
                 (_PokazKolumneEMail ? ", (select min(m.Zawartosc) from XMedia m where m.SySlow = k.SySlow and m.SyKlucz = k.SyKth and m.GrMedia = '40EMAIL') EMail" : "") +
@@ -89,8 +73,26 @@ namespace Infra.Formy
             return lista;
         }
 
-        /// <summary>Czy lista wczytuje kontrahentów słownika z bazy sama (false: listę podaje UstawDane)</summary>
+        /// <summary>Czy lista kontrahentów jest czytana z bazy (false: lista podana przez UstawDane)</summary>
         public bool _AutomatyczniePobierajDane { get; set; } = true;
+
+        /// <summary>Lista rozwijana pokazuje podanych kontrahentów (z nazwą skróconą i NIP-em z bazy, gdy są w niej)</summary>
+        public void UstawDane(Kontrahent[] kontrahenci)
+        {
+            DataTable dt = new DataTable();
+            foreach (string k in new[] { "SySlow", "SyKth", "NaSkrKth", "NIP" }) dt.Columns.Add(k, typeof(string));
+            DostepBd baza = FabrykaDostepu.DajDostepBd();
+            foreach (Kontrahent k in kontrahenci)
+            {
+                DataTable opis = baza.PolDajDT_DA("select NaSkrKth, NIP from XSlKth where SySlow = @0 and SyKth = @1",
+                    k.SySlow ?? "", DbType.AnsiString, Math.Max((k.SySlow ?? "").Length, 1), k.SyKth ?? "", DbType.AnsiString, Math.Max((k.SyKth ?? "").Length, 1));
+                dt.Rows.Add(k.SySlow, k.SyKth, opis.Rows.Count > 0 ? opis.Rows[0][0] : null, opis.Rows.Count > 0 ? opis.Rows[0][1] : null);
+            }
+            if (kontrahenci.Length > 0) _FiltrSySlow = kontrahenci[0].SySlow;
+            dt.ExtendedProperties["SySlow"] = _FiltrSySlow;
+            lista?.Dispose();
+            lista = dt;
+        }
 
         /// <summary>Szerokość listy rozwijanej</summary>
         public int _DropDownWidth { get; set; }
