@@ -235,5 +235,27 @@ namespace Infra.NFK
                 dokument.dokLp, DbType.Int16, 2);
             return new List<FKDokPoz>(dt.DataTable2Obiekt(DataRow2FKDokPoz));
         }
+
+        /// <summary>
+        /// Pozycje VAT dokumentów rejestrów VAT (FKDokVat.SyRejestruVat) z miesiącem VAT należnego albo naliczonego
+        /// dokumentu równym rok/mies - do uzgadniania rejestrów VAT ze zbiorówką (tabela FKDokPoz z SyRejestruVAT)
+        /// </summary>
+        public static void DajWszystkoUzgadnianieRejestrowVAT(int okresO, int rok, int mies, string[] rejestryVat, DataSet ds)
+        {
+            if (rejestryVat == null || rejestryVat.Length == 0)
+                return;
+            List<object> p = new List<object> { okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2 };
+            List<string> nazwy = new List<string>();
+            foreach (string r in rejestryVat)
+            {
+                nazwy.Add("@" + p.Count / 3);
+                p.AddRange(new object[] { r, DbType.AnsiString, Math.Max(1, r.Length) });
+            }
+            baza.PolDajDS_DA("select p.OkresO, p.Rok, p.Mies, p.DowodNr, p.DokLp, p.DokLpPoz, v.SyRejestruVat SyRejestruVAT, p.PozVat, p.KwotaPozNetto, p.KwotaPozVat, p.KwotaPozBrutto" +
+                " from FKDokPoz p join FKDokVat v on v.OkresO = p.OkresO and v.Rok = p.Rok and v.Mies = p.Mies and v.DowodNr = p.DowodNr and v.DokLp = p.DokLp" +
+                " where p.OkresO = @0 and v.SyRejestruVat in (" + string.Join(", ", nazwy) + ")" +
+                " and ((v.RokVatNalezny = @1 and v.MiesiacVatNalezny = @2) or (v.RokVatNaliczony = @1 and v.MiesiacVatNaliczony = @2))" +
+                " order by p.Rok, p.Mies, p.DowodNr, p.DokLp, p.DokLpPoz", "FKDokPoz", ds, p.ToArray());
+        }
     }
 }

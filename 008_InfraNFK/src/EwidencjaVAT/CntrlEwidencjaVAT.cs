@@ -81,10 +81,10 @@ namespace Infra.NFK.EwidencjaVAT
 
         #region Dane z bazy
 
-        /// <summary>Pozycje VAT dokumentów: dokument, dowód, rejestr, kontrahent, stawka, kwoty, okresy VAT</summary>
+        /// <summary>Pozycje VAT dokumentów: dokument, dowód, rejestr VAT dokumentu (FKDokVat; bez niego rejestr VAT rejestru dowodu), kontrahent, stawka, kwoty, okresy VAT</summary>
         const string PozycjeSql =
-            "select p.OkresO, p.Rok, p.Mies, p.DowodNr, p.DokLp, p.DokLpPoz, d.SyRejestru, isnull(r.SyRejestruVat, d.SyRejestru) SyRejestruVat," +
-            " r.RdRejestru RdRejestruVat, d.DowodStatus, n.SyDokumentu, n.DokNr, n.NrKsef, n.RodzajKsef, n.RodzajFaktury, n.DokDtWys, n.DokDtSp," +
+            "select p.OkresO, p.Rok, p.Mies, p.DowodNr, p.DokLp, p.DokLpPoz, d.SyRejestru, isnull(v.SyRejestruVat, isnull(r.SyRejestruVat, d.SyRejestru)) SyRejestruVat," +
+            " isnull(rv.RdRejestru, r.RdRejestru) RdRejestruVat, d.DowodStatus, n.SyDokumentu, n.DokNr, n.NrKsef, n.RodzajKsef, n.RodzajFaktury, n.DokDtWys, n.DokDtSp," +
             " n.DokDtWp, n.DokTermZapl, n.JakKth, n.SySlow, n.Analityka, k.NaKth1 NazwaKth, k.NIP, n.DokTresc, p.PozVat, p.PozEwVat, p.SyFunKwVat," +
             " p.KwotaPozNetto, p.KwotaPozVat, p.KwotaPozBrutto, p.CzyVatNalezny, p.RokVatNalezny, p.MiesiacVatNalezny, p.DataObVatNalezny," +
             " p.CzyVatNaliczony, p.RokVatNaliczony, p.MiesiacVatNaliczony, p.DataObVatNaliczony, p.TrescPozycji, d.OperRejestrujacy" +
@@ -92,6 +92,8 @@ namespace Infra.NFK.EwidencjaVAT
             " join FKDokNag n on n.OkresO = p.OkresO and n.Rok = p.Rok and n.Mies = p.Mies and n.DowodNr = p.DowodNr and n.DokLp = p.DokLp" +
             " join FKDowNag d on d.OkresO = p.OkresO and d.Rok = p.Rok and d.Mies = p.Mies and d.DowodNr = p.DowodNr" +
             " left outer join FKRejestry r on r.OkresO = d.OkresO and r.SyRejestru = d.SyRejestru" +
+            " left outer join FKDokVat v on v.OkresO = n.OkresO and v.Rok = n.Rok and v.Mies = n.Mies and v.DowodNr = n.DowodNr and v.DokLp = n.DokLp" +
+            " left outer join FKRejestry rv on rv.OkresO = p.OkresO and rv.SyRejestru = v.SyRejestruVat" +
             " left outer join FKDokKontrahenci k on k.OkresO = n.OkresO and k.Rok = n.Rok and k.Mies = n.Mies and k.DowodNr = n.DowodNr and k.DokLp = n.DokLp" +
             " where p.OkresO = @0";
 
@@ -398,6 +400,8 @@ namespace Infra.NFK.EwidencjaVAT
             r.CzyWpisInstalacyjny = suma.czyWpisInstalacyjny ?? false;
             if (pozVat == null)
             {
+                // wiersz sumy ma pustą stawkę: czytający sprawdzają ją przez string.IsNullOrEmpty(CustPozVat)
+                r.CustPozVat = "";
                 r.CustPrezLp = suma.lpSumyKolPrezent?.ToString();
                 r.CustPrezSymbol = suma.sySumyVat;
                 r.CustPrezNazwa = suma.nzSumy;

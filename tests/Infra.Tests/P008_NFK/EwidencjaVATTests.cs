@@ -1,6 +1,10 @@
 using System;
+using System.Data;
 using System.Linq;
 using Infra.NFK;
+using Infra.NFK.EwidencjaVAT;
+using Infra.NFK.EwidencjaVAT.Uzgadnianie;
+using Infra.Typy;
 using Infra.NFK.FormularzePodatkowe;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.XInfra;
@@ -98,6 +102,151 @@ namespace Infra.Tests.P008
 
             Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "'");
             Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='" + symbol + "'");
+        }
+        /// <summary>
+        /// Dwie faktury sprzedaży rejestru VAT TVAT w listopadzie (jedna z pozycjami 23% i 8%, druga 23%) i jedna
+        /// w grudniu: dane w kształcie tabel dowodów (FKDowNag, FKDokNag, FKDokVat, FKDokPoz)
+        /// </summary>
+        static int WprowadzFakturyTestowe()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            int rok = XOkresy.DajXOkres(1).dataOd.Year;
+            UsunFakturyTestowe();
+            Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
+                " values (1, 'TV', 'TVAT', 'O', 'Sprzedaż VAT - test', 90, 'N', true, true, 'DOW', '')");
+            foreach (var f in new[] { new { Mies = 11, Nr = "TVAT/1", Poz = new[] { Tuple.Create("23%", 100m, 23m), Tuple.Create("8%", 50m, 4m) } },
+                                      new { Mies = 11, Nr = "TVAT/2", Poz = new[] { Tuple.Create("23%", 200m, 46m) } },
+                                      new { Mies = 12, Nr = "TVAT/3", Poz = new[] { Tuple.Create("23%", 1000m, 230m) } } })
+            {
+                string klucz = "1, " + rok + ", " + f.Mies + ", '" + f.Nr + "'";
+                Sql("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyRejestru, SyDokumentu, DowodStatus) values (" + klucz + ", 'TVAT', 'FV', 'BK')");
+                Sql("insert into FKDokNag (OkresO, Rok, Mies, DowodNr, DokLp, SyDokumentu, DokNr, DokDtWys, DokDtSp, JakKth, DokTresc) values (" + klucz + ", 1, 'FV', 'F " + f.Nr + "', '" +
+                    rok + "-" + f.Mies + "-05', '" + rok + "-" + f.Mies + "-05', 'D', 'Sprzedaż')");
+                Sql("insert into FKDokVat (OkresO, Rok, Mies, DowodNr, DokLp, SyRejestru, SyRejestruVat, CzyVatNalezny, RokVatNalezny, MiesiacVatNalezny, CzyVatNaliczony)" +
+                    " values (" + klucz + ", 1, 'TVAT', 'TVAT', true, " + rok + ", " + f.Mies + ", false)");
+                int lp = 0;
+                foreach (var p in f.Poz)
+                    Sql("insert into FKDokPoz (OkresO, Rok, Mies, DowodNr, DokLp, DokLpPoz, PozVat, SyFunKwVat, KwotaPozNetto, KwotaPozVat, KwotaPozBrutto, CzyVatNalezny," +
+                        " RokVatNalezny, MiesiacVatNalezny, CzyVatNaliczony) values (" + klucz + ", 1, " + (++lp) + ", '" + p.Item1 + "', 'SPK', " + p.Item2 + ", " + p.Item3 + ", " +
+                        (p.Item2 + p.Item3) + ", true, " + rok + ", " + f.Mies + ", false)");
+            }
+            return rok;
+        }
+
+        static void UsunFakturyTestowe()
+        {
+            foreach (string t in new[] { "FKDokPoz", "FKDokVat", "FKDokNag", "FKDowNag" })
+                Sql("delete from " + t + " where DowodNr like 'TVAT/%'");
+            Sql("delete from FKRejestry where SyRejestru = 'TVAT'");
+        }
+
+        /// <summary>
+        /// Rejestr sprzedaży VAT miesiąca: każda faktura z netto, VAT i brutto razem i wg stawek; suma rejestru równa
+        /// sumie jego faktur; faktura innego miesiąca poza rejestrem.
+        /// </summary>
+        [Fact]
+        public void RejestrVATMiesiaca()
+        {
+            int rok = WprowadzFakturyTestowe();
+            try
+            {
+                var cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                var parametry = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 11),
+                    RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany, StatusDokumentowEnum.ZaksiegowanyMcZamkniety }
+                };
+                var ds = new DSEwidencjaVAT();
+                cntrl.UtworzKolumnyFunkcji(ds);
+                cntrl.DajDaneEwidencjaVAT(parametry, ds, true);
+                cntrl.OdswiezWartosciZDanych(parametry, ds);
+
+                var faktury = ds.VatFaktury.Where(f => f.SyRejestruVat == "TVAT").OrderBy(f => f.DowodNr).ToList();
+                Assert.Equal(new[] { "TVAT/1", "TVAT/2" }, faktury.Select(f => f.DowodNr).ToArray());
+                DSEwidencjaVAT.VatFakturyRow f1 = faktury[0];
+                Assert.Equal(150m, (decimal)f1["155"]);
+                Assert.Equal(27m, (decimal)f1["156"]);
+                Assert.Equal(177m, (decimal)f1["150"]);
+                Assert.Equal(100m, (decimal)f1["201"]);
+                Assert.Equal(23m, (decimal)f1["202"]);
+                Assert.Equal(50m, (decimal)f1["211"]);
+                Assert.Equal(4m, (decimal)f1["212"]);
+                Assert.Equal("F TVAT/1", f1["11"]);
+                Assert.Equal(rok + "/11", f1["5"]);
+
+                DSEwidencjaVAT.VatRejRow rej = ds.VatRej.Single(r => r.SyRejestruVat == "TVAT");
+                Assert.Equal(350m, (decimal)rej["155"]);
+                Assert.Equal(73m, (decimal)rej["156"]);
+                Assert.Equal(300m, (decimal)rej["201"]);
+                Assert.Equal(2, rej.GetVatFakturyRows().Length);
+                Assert.Equal("TV", ds.VatRdRej.Single(r => r.RdRejestruVat == "TV")["3"]);
+            }
+            finally
+            {
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
+        /// Suma zbiorcza rejestru TVAT w listopadzie i grudniu: kwoty każdego miesiąca w jego kolumnach, podsumowania
+        /// wg stawek, dokumenty składające się na kolumnę; pozycje VAT do uzgadniania rejestru w miesiącu.
+        /// </summary>
+        [Fact]
+        public void SumyZbiorczeZRejestru()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTZB";
+            try
+            {
+                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                var w = new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null);
+                w.Dopisz();
+                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+
+                var ps = new ParametrySumyZbiorczeVAT
+                {
+                    WzorzecSumyVAT = w, OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+                };
+                var cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                var dsEw = new DSEwidencjaVAT();
+                var dsSumy = new DSSumyZbiorczeVAT();
+                cntrl.DajDaneSumyZbiorczeVAT(ps, dsEw);
+                cntrl.UtworzKolumnyWartosciSumyZbiorczeVAT(ps, dsSumy);
+                cntrl.OdswiezWartosciZDanychSumyZbiorczeVAT(ps, dsEw, dsSumy, true, false);
+
+                var listopad = new RokMiesiac(rok, 11);
+                DataColumn vatListopad = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 11, 1), new DateTime(rok, 11, 30)), DSSumyZbiorczeVAT.WartoscVat);
+                DataColumn nettoGrudzien = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 12, 1), new DateTime(rok, 12, 31)), DSSumyZbiorczeVAT.WartoscNetto);
+                var suma = dsSumy.FKVatSumy.FindByOkresOCustLpPrezentacjiSySumyVatWzorzecSumyVatMcObOdRokObOd(1, 0, "SPRZ", wzorzec, 1, (short)rok);
+                Assert.Equal(73m, (decimal)suma[vatListopad]);
+                Assert.Equal(1000m, (decimal)suma[nettoGrudzien]);
+                var stawka8 = dsSumy.FKVatSumy.Single(r => r.CustPozVat == "8%");
+                Assert.Equal(4m, (decimal)stawka8[vatListopad]);
+                Assert.Equal(0m, (decimal)stawka8[nettoGrudzien]);
+                var zrodla = dsSumy.ZrodlaDanych.Where(z => z.CustLpPrezentacji == 0 && z.CustNazwaKolumnyWartosciDtFKVatSumy == vatListopad.ColumnName).ToList();
+                Assert.Equal(new[] { "TVAT/1", "TVAT/2" }, zrodla.Select(z => z.DaneDokumentyRow.DowodNr).OrderBy(n => n).ToArray());
+                Assert.Equal(27m, zrodla.Single(z => z.DowodNr == "TVAT/1").WartoscDoSumy);
+
+                var dsUzg = new DSUzgadnianie();
+                FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
+                Assert.Equal(3, dsUzg.FKDokPoz.Count);
+                Assert.Equal(423m, dsUzg.FKDokPoz.Sum(p => p.KwotaPozBrutto));
+            }
+            finally
+            {
+                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
         }
     }
 }
