@@ -32,3 +32,26 @@ create table if not exists XTPKOpis (
     primary key (OkresO, Konto)
 );
 create index if not exists XTPKOpis_Parent on XTPKOpis (OkresO, KontoParent);
+
+-- Own analytics of the dictionaries of category I (XSlAnal), per period.
+create table if not exists XSlAnal (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    SyAnal varchar(50) not null,
+    NazwaSkr varchar(100),
+    NzPelna varchar(255),
+    StatusDopisaniaInt int default 0,
+    SyKth varchar(20),
+    RodzRozrach char(1),
+    Komentarz512 varchar(512),
+    Zablokowany boolean default false,
+    OperZaloz varchar(30),
+    DataCzasZaloz timestamp,
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyAnal)
+);
+
+-- Dictionary headers: automatic numbering of the objects' symbols, construction of the list (P: from the chart of accounts).
+alter table XNagObEw add column if not exists NrAuto boolean default false;
+alter table XNagObEw add column if not exists KonstrukcjaWykazu char(1);

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 
 namespace Infra.Formy
 {
-    /// <summary>Pole formularza, które sprawdza InfraFormExtender.Validate: komunikat błędu albo null</summary>
-    internal interface IPoleSprawdzane
+    /// <summary>Pole formularza (także z innych części), które sprawdza InfraFormExtender.Validate: komunikat błędu albo null</summary>
+    public interface IPoleSprawdzane
     {
         string Sprawdz();
     }

@@ -37,6 +37,8 @@ namespace Infra.XInfra
         public string kontoParent;
         /// <summary>Symbol obiektu słownika (SySlow), którego analityką jest konto</summary>
         public string Analityka;
+        /// <summary>Symbol analityki (Analityka)</summary>
+        public string syAnal { get => Analityka; set => Analityka = value; }
         public string tpKonta;
         public string rdKonta;
         public string jakieSaldo;
@@ -72,6 +74,38 @@ namespace Infra.XInfra
         {
             DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from XTPKOpis where OkresO = @0 and Konto = @1", Par.L(Par.I(okresO), Par.T(konto)));
             return dt.Rows.Count == 0 ? null : DataRow2XTPKOpis(dt.Rows[0]);
+        }
+
+        /// <summary>Konta okresu, których kontem nadrzędnym jest podane (bez niego samego)</summary>
+        public static XTPKOpis[] DajPodrzedne(int okresO, string kontoParent)
+        {
+            return baza.PolDajDT_DA("select " + Kolumny + " from XTPKOpis where OkresO = @0 and KontoParent = @1 and Konto <> @1 order by Konto",
+                Par.L(Par.I(okresO), Par.T(kontoParent))).Rows.Cast<DataRow>().Select(DataRow2XTPKOpis).ToArray();
+        }
+
+        /// <summary>
+        /// Znaki budowy numeru konta okresu z parametrów FK (10ZnakR, 20ZnakSOtw, 30ZnakSZam); bez parametru: '-', '(' i ')'
+        /// </summary>
+        public static ZnakiSpecjalneKonta DajZnakiKonta(int okresO)
+        {
+            char Znak(string syParam, char domyslny)
+            {
+                string t = baza.PolDajStr("select TekstParam from FKParGlob where OkresO = @0 and SyParam = @1", Par.L(Par.I(okresO), Par.T(syParam)));
+                return string.IsNullOrEmpty(t) ? domyslny : t[0];
+            }
+            return new ZnakiSpecjalneKonta(Znak("10ZnakR", '-'), Znak("20ZnakSOtw", '('), Znak("30ZnakSZam", ')'));
+        }
+
+        /// <summary>Dopisuje konto do planu kont (operator zakładający i zmieniający: oper)</summary>
+        public static void Dopisz(XTPKOpis o, string oper)
+        {
+            DateTime teraz = DateTime.Now;
+            baza.PolBezW("insert into XTPKOpis (" + Kolumny + ") values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, @22, @23, @24, @25)",
+                Par.L(Par.I(o.okresO), Par.S(o.poziom), Par.T(o.sySlow), Par.T(o.konto), Par.T(o.nzKonta), Par.T(o.nzPelnaKonta), Par.T(o.kontoParent),
+                    Par.T(o.Analityka), Par.I(o.statusDopisaniaInt), Par.B(o.ksiegowalny), Par.T(o.jakieSaldo), Par.T(o.rdKonta), Par.T(o.stronaSalda),
+                    Par.T(o.tpKonta), Par.T(null), Par.B(o.walutowe), Par.T(o.komentarz512), Par.B(o.rozrachunkowe),
+                    Par.C(o.rodzRozrach == '\0' || o.rodzRozrach == ' ' ? (char?)null : o.rodzRozrach), Par.B(o.kartotekaRozr), Par.T(null),
+                    Par.T(oper), Par.Dt(teraz), Par.T(null), Par.T(oper), Par.Dt(teraz)));
         }
 
         /// <summary>Czy konto jest w planie kont okresu</summary>
