@@ -97,7 +97,9 @@ alter table FKRDekretyRozliczeniaTemp add column if not exists OperTemp varchar(
 -- warstwy rozrachunków okresów i konta rozrachunków dekretów po zmianie planu kont (konwersja)
 create table if not exists FKOkresyWarstwyRoz (
     OkresO int not null primary key,
-    WarstwaRoz int not null
+    WarstwaRoz int not null,
+    Oper varchar(40) null,
+    DataCzas timestamp null
 );
 
 create table if not exists FKDekretyKonwersja (

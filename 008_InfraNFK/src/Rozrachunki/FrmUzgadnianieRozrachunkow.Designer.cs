@@ -4,9 +4,6 @@ using System.Drawing;
 using Infra.Formy;
 using Infra.Narzedzia;
 using Infra.XInfra;
-using Infra.XOkresy;
-using Infra.XOkresy.Wydruki;
-using Infra.XOkresy.Wydruki.DataSources;
 using Infra.NFK.Properties;
 using System.Windows.Forms;
 namespace Infra.NFK.Rozrachunki
