@@ -15,8 +15,8 @@ namespace Infra.NFK
 	[InitUpr]
 	public class FKOkresyWarstwyRoz : IKlasaDziedzinowa
 	{
-		public int? okresO;
-		public int? warstwaRoz;
+		public int okresO;
+		public int warstwaRoz;
 		public string oper;
 		public DateTime? dataCzas;
 		private static DostepBd baza;
@@ -67,8 +67,8 @@ order by w.OkresO desc", okresO, DbType.Int32, 4);
 			Func<string, bool> jest = k => dr.Table.Columns.Contains(k) && !dr.IsNull(k);
 			return new FKOkresyWarstwyRoz
 			{
-				okresO = jest("OkresO") ? Convert.ToInt32(dr["OkresO"]) : (int?)null,
-				warstwaRoz = jest("WarstwaRoz") ? Convert.ToInt32(dr["WarstwaRoz"]) : (int?)null,
+				okresO = jest("OkresO") ? Convert.ToInt32(dr["OkresO"]) : 0,
+				warstwaRoz = jest("WarstwaRoz") ? Convert.ToInt32(dr["WarstwaRoz"]) : 0,
 				oper = jest("Oper") ? dr["Oper"].ToString() : null,
 				dataCzas = jest("DataCzas") ? Convert.ToDateTime(dr["DataCzas"]) : (DateTime?)null
 			};

@@ -236,11 +236,11 @@ namespace Infra.XInfra
         /// <summary>Uzgadnianie rozrachunków: analityki słownika na kontach okresu jako kontrahenci</summary>
         public static Infra.Standardy.KatalogKth.Kontrahent[] DajAnalitykiUzgadnianieRozrachJakoKontrahent(int okresO, string sySlow)
         {
-            DataTable dt = baza.PolDajDT_DA("select distinct t.Analityka from XTPKOpis t where t.OkresO = @0 and t.SySlow = @1 and coalesce(t.Analityka, '') <> '' order by t.Analityka",
-                Par.L(Par.I(okresO), Par.T(sySlow)));
+            DataTable dt = baza.PolDajDT_DA("select t.Analityka, min(k.NaSkrKth) from XTPKOpis t left outer join XSlKth k on k.SySlow = t.SySlow and k.SyKth = t.Analityka " +
+                "where t.OkresO = @0 and t.SySlow = @1 and coalesce(t.Analityka, '') <> '' group by t.Analityka order by t.Analityka", Par.L(Par.I(okresO), Par.T(sySlow)));
             Infra.Standardy.KatalogKth.Kontrahent[] wynik = new Infra.Standardy.KatalogKth.Kontrahent[dt.Rows.Count];
             for (int i = 0; i < wynik.Length; i++)
-                wynik[i] = new Infra.Standardy.KatalogKth.Kontrahent { SySlow = sySlow, SyKth = dt.Rows[i][0].ToString() };
+                wynik[i] = new Infra.Standardy.KatalogKth.Kontrahent { SySlow = sySlow, SyKth = dt.Rows[i][0].ToString(), NazwaSkr = dt.Rows[i][1] as string };
             return wynik;
         }
 

@@ -1471,6 +1471,17 @@ namespace Infra.NFK.Rozrachunki
 
         }
 
+        /// <summary>
+        /// Salda i statusy rozrachunków obu stron rozliczenia (dowód w edycji wskazany kluczem; null – żaden)
+        /// </summary>
+        public void AktualizujRDekretyWgRozliczenia(FKRDekretyRozliczenia rozliczenie, bool czyRozliczenieUsuwane
+            , Pomocnicze.KluczDowodu dowodEdytowany, DSFKObslugaDowodu dsObslugaDowodu, List<PrzenumerowanieDekretu> przenumerowanieWDataSet)
+        {
+            AktualizujRDekretyWgRozliczenia(rozliczenie, czyRozliczenieUsuwane, dowodEdytowany != null ? (int?)dowodEdytowany.OkresO : null,
+                dowodEdytowany != null ? (int?)dowodEdytowany.Rok : null, dowodEdytowany != null ? (int?)dowodEdytowany.Mies : null,
+                dowodEdytowany != null ? dowodEdytowany.DowodNr : null, dsObslugaDowodu, przenumerowanieWDataSet);
+        }
+
         public void AktualizujRDekretyWgRozliczenia(FKRDekretyRozliczenia rozliczenie, bool czyRozliczenieUsuwane
             , int? dowodEdytowanyOkresO, int? dowodEdytowanyRok, int? dowodEdytowanyMies, string dowodEdytowanyNr
             , DSFKObslugaDowodu dsObslugaDowodu, List<PrzenumerowanieDekretu> przenumerowanieWDataSet

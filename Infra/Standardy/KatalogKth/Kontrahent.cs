@@ -7,6 +7,8 @@ namespace Infra.Standardy.KatalogKth
     {
         public string SySlow { get; set; }
         public string SyKth { get; set; }
+        /// <summary>Nazwa skrócona kontrahenta (gdy ją podano)</summary>
+        public string NazwaSkr { get; set; }
 
         public override string ToString() => SyKth;
     }
