@@ -54,8 +54,8 @@ namespace Infra.Formy
         /// <summary>Nagłówek siatki podrzędnej (nazwa tabeli podrzędnej)</summary>
         public Label _GridHeader => naglowek;
 
-        /// <summary>Czy nagłówki kolumn mają wygląd systemowy</summary>
-        public bool ShowThemedHeadersEx { get; set; }
+        /// <summary>Które nagłówki mają wygląd systemowy (jak ShowThemedHeaders siatki)</summary>
+        public C1.Win.C1FlexGrid.ShowThemedHeadersEnum ShowThemedHeadersEx { get; set; }
 
         /// <summary>Czy ostatnia kolumna wypełnia szerokość siatki</summary>
         public bool ExtendLastColEx
