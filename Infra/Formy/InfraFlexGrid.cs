@@ -22,6 +22,9 @@ namespace Infra.Formy
             txtFiltr.TextChanged += (s, e) => Filtruj();
         }
 
+        /// <summary>Notatki komórek siatki (CellNoteManager tworzony dla tej siatki); null - bez notatek.</summary>
+        public CellNoteManager CellNoteManager { get; set; }
+
         /// <summary>Filtr listy (BindingSource/DataView) obowiązujący zawsze; filtr z wiersza filtra jest do niego dokładany.</summary>
         public string OriginalFilter { get; set; } = "";
 

@@ -11,8 +11,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Infra.Slowniki;
-using Infra.Wydruki;
 using Infra.Formy;
 
 namespace Infra.NFK.EwidencjaVAT

@@ -99,6 +99,8 @@ namespace C1.Win.C1FlexGrid
 
         public CellStyle this[string name] => name != null && style.TryGetValue(name, out var s) ? s : null;
 
+        public CellStyle this[CellStyleEnum styl] => this[styl.ToString()];
+
         public int Count => style.Count;
 
         public CellStyle Add(string name) => Add(name, Normal);

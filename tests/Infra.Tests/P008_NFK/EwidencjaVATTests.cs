@@ -235,6 +235,15 @@ namespace Infra.Tests.P008
                 Assert.Equal(new[] { "TVAT/1", "TVAT/2" }, zrodla.Select(z => z.DaneDokumentyRow.DowodNr).OrderBy(n => n).ToArray());
                 Assert.Equal(27m, zrodla.Single(z => z.DowodNr == "TVAT/1").WartoscDoSumy);
 
+                // zakładka sum zbiorczych rejestru: wzorzec, pod nim jego sumy z kolumnami kwot miesięcy
+                using (var uc = new UCGridSumyZbiorczeVAT())
+                {
+                    uc.UstawDane(dsSumy);
+                    Assert.Same(dsSumy, uc.DataSet);
+                    var grid = (Infra.Formy.C1FlexDataTree)uc.Controls.Find("dgtreeSumy", true).Single();
+                    Assert.Equal(wzorzec, grid[grid.Rows.Fixed, "WzorzecSumyVat"]);
+                }
+
                 var dsUzg = new DSUzgadnianie();
                 FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
                 Assert.Equal(3, dsUzg.FKDokPoz.Count);
