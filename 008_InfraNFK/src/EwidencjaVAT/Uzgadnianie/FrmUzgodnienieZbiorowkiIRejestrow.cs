@@ -103,7 +103,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
                         // A new dataset is built inside the dialog's work delegate and handed back
                         // through Wynik. The form's own dsUzgadnianie is never filled here.
                         DSUzgadnianie ds = new DSUzgadnianie();
-                        cntrl.DajDaneUzgadnianieRejestrow(miesiac, rejestry, wzorzec, ds, wyrownajDoOstatniejDaty: true, reporter: reporter);
+                        cntrl.DajDaneUzgadnianieRejestrow(miesiac, rejestry, wzorzec, ds, liczycDowodyDlaNiezgodnychRejestrow: true, reporter: reporter);
                         return ds;
                     });
 
