@@ -13,9 +13,9 @@ namespace Infra.NFK
     [InitUpr]
     public partial class FKOkresySprawozdawcze
     {
-        public int? okresO;
-        public int? rok;
-        public int? mies;
+        public int okresO;
+        public int rok;
+        public int mies;
         public string symbolModulu;
         public string status;
         public bool? czyPonowneOtwarcie;
@@ -44,7 +44,7 @@ namespace Infra.NFK
         {
         }
 
-        public FKOkresySprawozdawcze(int? okresO, int? rok, int? mies, string symbolModulu, string status, bool? czyPonowneOtwarcie, bool? blokada, string operOtw, DateTime? dataOtw, DateTime? dataOstOper, string operZamkn, DateTime? dataZamkn, string operPonowneOtw, DateTime? dataPonowneOtw, string operBlokada, DateTime? dataBlokada, string oper, DateTime? dataCzas)
+        public FKOkresySprawozdawcze(int okresO, int rok, int mies, string symbolModulu, string status, bool? czyPonowneOtwarcie, bool? blokada, string operOtw, DateTime? dataOtw, DateTime? dataOstOper, string operZamkn, DateTime? dataZamkn, string operPonowneOtw, DateTime? dataPonowneOtw, string operBlokada, DateTime? dataBlokada, string oper, DateTime? dataCzas)
         {
             this.okresO = okresO;
             this.rok = rok;
@@ -80,9 +80,9 @@ namespace Infra.NFK
         public bool Dopisz()
         {
             baza.PolBezW("insert into FKOkresySprawozdawcze(OkresO, Rok, Mies, SymbolModulu, Status, CzyPonowneOtwarcie, Blokada, OperOtw, DataOtw, DataOstOper, OperZamkn, DataZamkn, OperPonowneOtw, DataPonowneOtw, OperBlokada, DataBlokada, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, GetDate())",
-                okresO ?? (object)DBNull.Value, DbType.Int16, 2,
-                rok ?? (object)DBNull.Value, DbType.Int16, 2,
-                mies ?? (object)DBNull.Value, DbType.Int16, 2,
+                okresO, DbType.Int16, 2,
+                rok, DbType.Int16, 2,
+                mies, DbType.Int16, 2,
                 symbolModulu ?? (object)DBNull.Value, DbType.AnsiString, symbolModulu == null ? 1 : Math.Max(1, symbolModulu.Length),
                 status ?? (object)DBNull.Value, DbType.AnsiString, status == null ? 1 : Math.Max(1, status.Length),
                 czyPonowneOtwarcie ?? (object)DBNull.Value, DbType.Boolean, 1,
@@ -103,9 +103,9 @@ namespace Infra.NFK
         public bool Modyfikuj()
         {
             baza.PolBezW("update FKOkresySprawozdawcze set OkresO=@0, Rok=@1, Mies=@2, SymbolModulu=@3, Status=@4, CzyPonowneOtwarcie=@5, Blokada=@6, OperOtw=@7, DataOtw=@8, DataOstOper=@9, OperZamkn=@10, DataZamkn=@11, OperPonowneOtw=@12, DataPonowneOtw=@13, OperBlokada=@14, DataBlokada=@15, Oper=@16, DataCzas=GetDate() where OkresO=@17 and Rok=@18 and Mies=@19",
-                okresO ?? (object)DBNull.Value, DbType.Int16, 2,
-                rok ?? (object)DBNull.Value, DbType.Int16, 2,
-                mies ?? (object)DBNull.Value, DbType.Int16, 2,
+                okresO, DbType.Int16, 2,
+                rok, DbType.Int16, 2,
+                mies, DbType.Int16, 2,
                 symbolModulu ?? (object)DBNull.Value, DbType.AnsiString, symbolModulu == null ? 1 : Math.Max(1, symbolModulu.Length),
                 status ?? (object)DBNull.Value, DbType.AnsiString, status == null ? 1 : Math.Max(1, status.Length),
                 czyPonowneOtwarcie ?? (object)DBNull.Value, DbType.Boolean, 1,
@@ -120,9 +120,9 @@ namespace Infra.NFK
                 operBlokada ?? (object)DBNull.Value, DbType.AnsiString, operBlokada == null ? 1 : Math.Max(1, operBlokada.Length),
                 dataBlokada ?? (object)DBNull.Value, DbType.DateTime, 8,
                 upr.Login, DbType.AnsiString, upr.Login.Length,
-                okresO ?? (object)DBNull.Value, DbType.Int16, 2,
-                rok ?? (object)DBNull.Value, DbType.Int16, 2,
-                mies ?? (object)DBNull.Value, DbType.Int16, 2);
+                okresO, DbType.Int16, 2,
+                rok, DbType.Int16, 2,
+                mies, DbType.Int16, 2);
             return true;
         }
 

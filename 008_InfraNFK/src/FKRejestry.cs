@@ -68,6 +68,8 @@ namespace Infra.NFK
             return dt.Rows.Count > 0 ? DataRow2FKRejestry(dt.Rows[0]) : null;
         }
 
+        public static FKRejestry DajObiekt(int? okresO, string syRejestru) => DajObiekt(okresO.Value, syRejestru);
+
         public static bool CzyIstnieje(int okresO, string syRejestru)
         {
             return baza.PolDajInt("select count(*) from FKRejestry where OkresO=@0 and SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length) > 0;

@@ -85,7 +85,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
 
         public static string FUNFormatujOkres(FKOkresySprawozdawcze okres)
         {
-            return okres == null ? "" : DajOpisRokMiesiac(okres.rok.Value, okres.mies.Value);
+            return okres == null ? "" : DajOpisRokMiesiac(okres.rok, okres.mies);
         }
 
         /// <summary>
@@ -268,14 +268,14 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         /// </summary>
         public static FKStosNumDok DajNumerDowod(string syRejestru, FKOkresySprawozdawcze okres, FKStosNumDok zarezerwowany = null, bool pobierzNowy = true, bool mimoRecznejNumeracji = false)
         {
-            FKRejestry rejestr = FKRejestry.DajObiekt(okres.okresO.Value, syRejestru);
+            FKRejestry rejestr = FKRejestry.DajObiekt(okres.okresO, syRejestru);
             if (rejestr == null || (rejestr.jakNumeracja != 'A' && !mimoRecznejNumeracji))
                 return null;
-            int mies = MiesiacStosu(rejestr, okres.mies.Value);
-            FKStosNumDok stos = FKStosNumDok.DajObiekt(okres.okresO.Value, grupaDowodow, okres.rok.Value, mies, syRejestru);
+            int mies = MiesiacStosu(rejestr, okres.mies);
+            FKStosNumDok stos = FKStosNumDok.DajObiekt(okres.okresO, grupaDowodow, okres.rok, mies, syRejestru);
             if (stos == null)
             {
-                stos = new FKStosNumDok(okres.okresO.Value, grupaDowodow, okres.rok.Value, mies, syRejestru, 0, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
+                stos = new FKStosNumDok(okres.okresO, grupaDowodow, okres.rok, mies, syRejestru, 0, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                 if (pobierzNowy) stos.Dopisz();
             }
             if (!pobierzNowy)
@@ -294,10 +294,31 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             return stos;
         }
 
+        /// <summary>
+        /// Numer ze stosu jak wyżej. Zarezerwowany numer pobrany ze stosu (zarezerwowanyZeStosu), który należy do innego
+        /// rejestru albo miesiąca, wraca do stosu (zwolnionoNumer); pobranoZeStosu - wynik jest nowym numerem ze stosu.
+        /// </summary>
+        public static FKStosNumDok DajNumerDowod(string syRejestru, FKOkresySprawozdawcze okres, out bool pobranoZeStosu, out bool zwolnionoNumer,
+            FKStosNumDok zarezerwowany, bool pobierzNowy, bool zarezerwowanyZeStosu)
+        {
+            zwolnionoNumer = false;
+            FKRejestry rejestr = FKRejestry.DajObiekt(okres.okresO, syRejestru);
+            if (zarezerwowany != null && zarezerwowanyZeStosu && (rejestr == null || zarezerwowany.kluczNumeracji != syRejestru
+                || zarezerwowany.rok != okres.rok || zarezerwowany.mies != MiesiacStosu(rejestr, okres.mies)))
+            {
+                zarezerwowany.ZwrocNumer();
+                zwolnionoNumer = true;
+                zarezerwowany = null;
+            }
+            FKStosNumDok wynik = DajNumerDowod(syRejestru, okres, zarezerwowany, pobierzNowy, false);
+            pobranoZeStosu = wynik != null && pobierzNowy && !ReferenceEquals(wynik, zarezerwowany);
+            return wynik;
+        }
+
         /// <summary>Numer dowodu w formacie numeracji rejestru dla numeru kolejnego</summary>
         public static string DajNrDowodu_FK(string syRejestru, FKOkresySprawozdawcze okres, int numer)
         {
-            return DajNrDowodu_FK(okres.okresO.Value, syRejestru, syRejestru, okres.rok.Value, okres.mies.Value, numer);
+            return DajNrDowodu_FK(okres.okresO, syRejestru, syRejestru, okres.rok, okres.mies, numer);
         }
 
         /// <summary>
@@ -340,7 +361,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         /// <summary>Wzorzec (wyrażenie regularne) numerów formatu numeracji rejestru; grupa "numer" to numer kolejny</summary>
         static string Wzorzec(string syRejestru, FKOkresySprawozdawcze okres, out bool maNumer)
         {
-            FKRejestry rejestr = FKRejestry.DajObiekt(okres.okresO.Value, syRejestru);
+            FKRejestry rejestr = FKRejestry.DajObiekt(okres.okresO, syRejestru);
             string format = rejestr?.syFormatuNum;
             maNumer = false;
             if (string.IsNullOrEmpty(format))
@@ -352,8 +373,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
                 {
                     case 'X': sb.Append(System.Text.RegularExpressions.Regex.Escape(syRejestru)); break;
                     case '9': sb.Append(maNumer ? "[0-9]{" + dlugosc + "}" : "(?<numer>[0-9]{1," + dlugosc + "})"); maNumer = true; break;
-                    case 'R': sb.Append(System.Text.RegularExpressions.Regex.Escape(okres.rok.Value.ToString().PadLeft(4, '0').Substring(4 - Math.Min(dlugosc, 4)))); break;
-                    case 'M': sb.Append(System.Text.RegularExpressions.Regex.Escape(okres.mies.Value.ToString().PadLeft(dlugosc, '0'))); break;
+                    case 'R': sb.Append(System.Text.RegularExpressions.Regex.Escape(okres.rok.ToString().PadLeft(4, '0').Substring(4 - Math.Min(dlugosc, 4)))); break;
+                    case 'M': sb.Append(System.Text.RegularExpressions.Regex.Escape(okres.mies.ToString().PadLeft(dlugosc, '0'))); break;
                     default: sb.Append(System.Text.RegularExpressions.Regex.Escape(new string(znak, dlugosc))); break;
                 }
             }
@@ -428,7 +449,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         public static decimal FUNUstalKursKsiegi(string rdRejestru, string syWaluty, DateTime data, FKOkresySprawozdawcze okres)
         {
             DateTime? d;
-            return FUNUstalKursVAT(syWaluty, data, okres.okresO.Value, out d);
+            return FUNUstalKursVAT(syWaluty, data, okres.okresO, out d);
         }
 
         /// <summary>Kurs średni waluty (za jednostkę) na dzień i data tabeli, z której pochodzi; złoty i brak kursu: 1</summary>
@@ -473,7 +494,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             if (!string.IsNullOrEmpty(syFunKwVat) && okres != null)
             {
                 DataTable dt = baza.PolDajDT_DA("select top 1 JakiVat from FKFunKwVat where SyFunKwVat=@0 and (RokObOd<@1 or (RokObOd=@1 and McObOd<=@2)) order by RokObOd desc, McObOd desc",
-                    syFunKwVat, DbType.AnsiString, syFunKwVat.Length, okres.rok, DbType.Int16, 2, Math.Max(1, okres.mies.Value), DbType.Int16, 2);
+                    syFunKwVat, DbType.AnsiString, syFunKwVat.Length, okres.rok, DbType.Int16, 2, Math.Max(1, okres.mies), DbType.Int16, 2);
                 if (dt.Rows.Count > 0 && dt.Rows[0]["JakiVat"].ToString().Length > 0)
                     jakiVat = dt.Rows[0]["JakiVat"].ToString()[0];
             }
@@ -504,7 +525,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
         public static KthKonta FUNUstalKontrahentaDlaKonta(string konto, FKOkresySprawozdawcze okres)
         {
             if (string.IsNullOrEmpty(konto) || okres == null) return null;
-            XTPKOpis opis = XTPKOpis.DajObiekt(okres.okresO.Value, konto);
+            XTPKOpis opis = XTPKOpis.DajObiekt(okres.okresO, konto);
             if (opis == null || string.IsNullOrEmpty(opis.sySlow) || string.IsNullOrEmpty(opis.Analityka)) return null;
             DataTable dt = baza.PolDajDT_DA("select SySlow, SyKth, NaSkrKth from XSlKth where SySlow=@0 and SyKth=@1",
                 opis.sySlow, DbType.AnsiString, opis.sySlow.Length, opis.Analityka, DbType.AnsiString, opis.Analityka.Length);

@@ -2357,15 +2357,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             IOrderedEnumerable<DSFKDowNagDoLpDziennika.FKDowNagRow> enm;
             if (wartParametru04JakieLpDz == 'C')
             {
-                enm = resDs.FKDowNag.OrderBy(d => d.OkresO);
+                enm = Enumerable.OrderBy(resDs.FKDowNag, d => d.OkresO);
             }
             else if (wartParametru04JakieLpDz == 'M')
             {
-                enm = resDs.FKDowNag.OrderBy(d => d.OkresO).ThenBy(d => d.Rok).ThenBy(d => d.Mies);
+                enm = Enumerable.OrderBy(resDs.FKDowNag, d => d.OkresO).ThenBy(d => d.Rok).ThenBy(d => d.Mies);
             }
             else
             {
-                enm = resDs.FKDowNag.OrderBy(d => d.OkresO);
+                enm = Enumerable.OrderBy(resDs.FKDowNag, d => d.OkresO);
             }
 
             switch (wartParametru02KiedyLpDz)
