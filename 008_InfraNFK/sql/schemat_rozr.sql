@@ -223,3 +223,18 @@ create table if not exists FKRozrachunkiWzorceSzablony (
     DataCzas timestamp null,
     primary key (OkresO, Operat, WzrRozrSymb, WzrRozrRodz, NrKolWyd, NrWierszaWyd)
 );
+
+-- funkcje (kolumny) wzorców wydruków rozrachunków wg rodzaju raportu (RAP_FAKTUR, RAP_ZAPLAT, RAPORT, KSIEGOWO, WIEKOWANIE, …):
+-- nazwa, typ kolumny (K: kwota, T: tekst, D: data, …), szerokość; czy sumowana, czy do uporządkowania, czy do wyboru
+create table if not exists FKRozrachunkiFunkcje (
+    WzrRozrRodz varchar(20) not null,
+    NrFunkcji smallint not null,
+    RozrFunFunkcjaNz varchar(100) null,
+    TypKol char(1) null,
+    IloscZnakow int null,
+    CzyKluczSumy boolean not null default false,
+    CzySumowana boolean not null default false,
+    CzyUporzadkowanie boolean not null default false,
+    CzyWybor boolean not null default true,
+    primary key (WzrRozrRodz, NrFunkcji)
+);
