@@ -89,6 +89,9 @@ namespace Infra.Tests.P008
             cntrl.ZapiszDefinicjePozycjiFormularza(wzor2, new[] { pole });
             Assert.Equal('V', FKFormularzePodatkowePozDef.DajObiekt(1, symbol, 2024, 2, "P_10").rdWartosci);
             Assert.Equal(1, Ile("select count(*) from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "'"));
+            var dsPola = new DSFKFormularzePodatkowePozDef();
+            cntrl.DajDanePolaFormularza(1, symbol, 2024, 2, dsPola);
+            Assert.Equal("V", dsPola.FKFormularzePodatkowePozDef.Single().RdWartosci);
             Assert.Throws<ArgumentException>(() => cntrl.ZapiszDefinicjePozycjiFormularza(XSlFormularzePodatkowe.DajObiekt(symbol, 2020, 1), new[] { pole }));
 
             var ds = new DSXSlFormularzePodatkoweFK();
