@@ -12,18 +12,6 @@ namespace Infra.Formy
     {
         OriginalFilterRow wierszFiltra;
         SizeF? wspolczynnik;
-        CellNoteManager notatki;
-
-        /// <summary>Notatki komórek siatki (poprzednie są zwalniane przy zmianie)</summary>
-        public CellNoteManager CellNoteManager
-        {
-            get { return notatki; }
-            set
-            {
-                if (notatki == value) return;
-                notatki?.Dispose();
-                notatki = value;
-            }
         }
 
         /// <summary>Wiersz filtra siatki</summary>
