@@ -12,7 +12,6 @@ namespace Infra.Formy
     {
         OriginalFilterRow wierszFiltra;
         SizeF? wspolczynnik;
-        }
 
         /// <summary>Wiersz filtra siatki</summary>
         public OriginalFilterRow filterRow => wierszFiltra ?? (wierszFiltra = new OriginalFilterRow(this));
