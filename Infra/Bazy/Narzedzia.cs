@@ -18,5 +18,16 @@ namespace Infra.Bazy
         {
             return ds.Tables.Count == 0 ? new T[0] : DataTable2Obiekt(ds.Tables[0], konwersja);
         }
+
+        /// <summary>Przepisuje do wiersza cel wartości kolumn o tych samych nazwach z wiersza zrodlo (poza kolumnami tylko do odczytu)</summary>
+        public static void KopiujWiersz(DataRow zrodlo, DataRow cel)
+        {
+            foreach (DataColumn k in zrodlo.Table.Columns)
+            {
+                DataColumn c = cel.Table.Columns[k.ColumnName];
+                if (c == null || c.ReadOnly || c.Expression.Length > 0) continue;
+                cel[c] = zrodlo[k];
+            }
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace Infra.Formy
     /// przy zmianie wyboru wpisuje do KontrolkaOpisu wartość kolumny KolumnaOpisu wybranej pozycji; _NazwaPola
     /// i _Wymagane opisują pole w komunikatach.
     /// </summary>
-    public class InfraC1Combo : C1Combo
+    public partial class InfraC1Combo : C1Combo
     {
         public string _NazwaPola { get; set; } = "";
         public bool _Wymagane { get; set; }

@@ -7,7 +7,7 @@ namespace Infra.Formy
     /// Pole daty programu: C1DateEdit, którego wartość kod czyta jako DateTime (DateTime.MinValue, gdy pole
     /// jest puste) albo jako DateTime? (ValueNullable); _NazwaPola i _Wymagane opisują pole w komunikatach.
     /// </summary>
-    public class InfraDateEdit : C1DateEdit
+    public partial class InfraDateEdit : C1DateEdit
     {
         public string _NazwaPola { get; set; } = "";
         public bool _Wymagane { get; set; }

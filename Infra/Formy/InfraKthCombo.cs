@@ -13,7 +13,7 @@ namespace Infra.Formy
     /// (słownik i symbol); pole wymagane (_Wymagane) puste po opuszczeniu pokazuje wykrzyknik z nazwą pola. Lista rozwijana
     /// (InfraKthComboForm) pokazuje kontrahentów słownika z bazy programu; przycisk szukania zgłasza BtnSzukajClick
     /// </summary>
-    public class InfraKthCombo : C1DropDownControl
+    public partial class InfraKthCombo : C1DropDownControl
     {
         readonly ErrorProvider wykrzyknik = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         readonly Button btnSzukaj = new Button { Name = "btnSzukaj", Text = "...", Width = 20, Dock = DockStyle.Right, TabStop = false, Visible = false };

@@ -7,6 +7,9 @@ namespace Infra.Formy
     /// </summary>
     public static class Narzedzia
     {
+        /// <summary>Czy kod działa w projektancie okien</summary>
+        public static bool DesignMode => System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
+
         /// <summary>Pierwsza kontrolka danego typu wśród kontrolek (i ich dzieci) podanej kontrolki, albo null</summary>
         public static T ZnajdzKontrolkeOTypie<T>(Control rodzic) where T : Control
         {
@@ -17,6 +20,29 @@ namespace Infra.Formy
                 if (w != null) return w;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Układa paski narzędzi panelu kontenera jeden za drugim od lewej w kolejności ich dodania
+        /// (paski rozmieszczone przez projektanta mogą nachodzić na siebie albo zostawiać przerwy)
+        /// </summary>
+        public static void PoprawUlozenieToolStrip(ToolStripPanel panel)
+        {
+            if (panel == null) return;
+            ToolStrip[] paski = new ToolStrip[panel.Controls.Count];
+            panel.Controls.CopyTo(paski, 0);
+            panel.SuspendLayout();
+            try
+            {
+                int x = 0;
+                foreach (ToolStrip t in paski)
+                {
+                    if (t == null || !t.Visible) continue;
+                    panel.Join(t, new System.Drawing.Point(x, 0));
+                    x += t.Width;
+                }
+            }
+            finally { panel.ResumeLayout(true); }
         }
     }
 }

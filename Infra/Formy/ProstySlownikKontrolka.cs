@@ -31,7 +31,7 @@ namespace Infra.Formy
     /// klasa dziedzinowa o nazwie KlasaDziedzinowa (IKlasaDziedzinowa, z pliku PlikDLL programu, gdy nie jest wczytana),
     /// która daje pozycję (Wartosc) i jej opis; Sprawdz zwraca błąd pola (wymagane, tylko poprawne, własna walidacja).
     /// </summary>
-    public class ProstySlownikKontrolka : UserControl
+    public partial class ProstySlownikKontrolka : UserControl
     {
         private readonly TextBox txtKlucz = new TextBox { Name = "txtKlucz" };
         private readonly Button btnSzukaj = new Button { Name = "btnSzukaj", Text = "...", Width = 24 };

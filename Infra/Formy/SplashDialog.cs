@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Infra.Formy
 {
     /// <summary>Okno "proszę czekać" pokazywane (Show) na czas długiej czynności i zamykane (Close) po niej</summary>
-    public class SplashDialog : Form
+    public partial class SplashDialog : Form
     {
         public SplashDialog(string tytul, string tekst)
         {

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 namespace Infra.Konwersje
 {
     /// <summary>Operacje na tekstach</summary>
-    public static class Strings
+    public static partial class Strings
     {
         /// <summary>Tekst pocięty na kawałki o podanej długości (ostatni może być krótszy)</summary>
         public static string[] SplitLength(string tekst, int dlugosc)

@@ -3,7 +3,7 @@ namespace System
     /// <summary>
     /// Rozszerzenia tekstu używane w całym programie
     /// </summary>
-    public static class RozszerzeniaTekstu
+    public static partial class RozszerzeniaTekstu
     {
         /// <summary>Tekst pusty, null albo same białe znaki (string.IsNullOrWhiteSpace)</summary>
         public static bool IsNullOrWhiteSpace(this string tekst)
