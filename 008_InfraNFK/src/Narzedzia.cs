@@ -26,11 +26,6 @@ namespace Infra.NFK
         public static void PoprawUlozenieToolStrip(ToolStripPanel panel) => Formy.Narzedzia.PoprawUlozenieToolStrip(panel);
 
         /// <summary>Zamienia miejscami wartości dwóch kolumn wiersza (np. strony WN i MA przy stornie)</summary>
-        public static void ZamienWartosciWKolumnach(DataRow wiersz, string kolumna1, string kolumna2)
-        {
-            object w = wiersz[kolumna1];
-            wiersz[kolumna1] = wiersz[kolumna2];
-            wiersz[kolumna2] = w;
-        }
+        public static void ZamienWartosciWKolumnach(DataRow wiersz, string kolumna1, string kolumna2) => Formy.Narzedzia.ZamienWartosciWKolumnach(wiersz, kolumna1, kolumna2);
     }
 }

@@ -7,8 +7,6 @@ namespace Infra.Formy
     /// </summary>
     public static class Narzedzia
     {
-        /// <summary>Czy kod działa w projektancie okien</summary>
-        public static bool DesignMode => System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
 
         /// <summary>Pierwsza kontrolka danego typu wśród kontrolek (i ich dzieci) podanej kontrolki, albo null</summary>
         public static T ZnajdzKontrolkeOTypie<T>(Control rodzic) where T : Control
@@ -43,6 +41,20 @@ namespace Infra.Formy
                 }
             }
             finally { panel.ResumeLayout(true); }
+        }
+
+        /// <summary>Czy kod działa w projektancie formularzy (nie w programie)</summary>
+        public static bool DesignMode
+        {
+            get { return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime; }
+        }
+
+        /// <summary>Zamienia wartości dwóch kolumn wiersza (np. strony Wn i Ma dekretu)</summary>
+        public static void ZamienWartosciWKolumnach(System.Data.DataRow wiersz, string kolumna1, string kolumna2)
+        {
+            object w = wiersz[kolumna1];
+            wiersz[kolumna1] = wiersz[kolumna2];
+            wiersz[kolumna2] = w;
         }
     }
 }
