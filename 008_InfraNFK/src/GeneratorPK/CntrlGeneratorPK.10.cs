@@ -3,7 +3,6 @@ using System.Linq;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.XInfra;
-using Infra.Wydruki;
 using Infra.NFK;
 using System.Data;
 using Infra.Typy;

@@ -6,7 +6,6 @@ using Infra.Standardy;
 using System.Linq;
 using System.Runtime.Caching;
 using Infra.Formy;
-using Infra.Wydruki;
 using Infra.XInfra;
 using Infra.NFK.Pomocnicze;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.Wydruki;
 using Infra.Standardy;
 using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;

@@ -7,7 +7,6 @@ namespace Infra.NFK.SchematyDekretacji
     using Infra.Bezpieczenstwo;
     using Infra.Formy;
     using Wydruki;
-    using Infra.Wydruki;
     using Infra.XInfra.KontrolkaKonto;
 
     public partial class FrmSchematyDekretacjiOkno2DM : Form
