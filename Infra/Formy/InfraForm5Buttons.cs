@@ -36,6 +36,12 @@ namespace Infra.Formy
             get { return BtnOk.Visible; }
             set { BtnOk.Visible = value; }
         }
+
+        /// <summary>Pokazuje przycisk OK (okno w trybie wyboru).</summary>
+        public void _PokazOK()
+        {
+            BtnOk.Visible = true;
+        }
     }
 
     /// <summary>Nawigator rekordów listy okna.</summary>

@@ -69,6 +69,12 @@ namespace Infra.Formy
             return blad;
         }
 
+        /// <summary>Czy pole jest poprawne (oznacza błąd pola)</summary>
+        public bool _IsOk()
+        {
+            return Sprawdz() == null;
+        }
+
         /// <summary>Usuwa oznaczenie błędu pola</summary>
         public void _ClearErrors()
         {

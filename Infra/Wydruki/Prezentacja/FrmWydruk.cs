@@ -74,6 +74,23 @@ namespace Wydruki.Prezentacja
         /// <summary>Raport, który okno drukuje (raport szczegółów)</summary>
         public C1Report RaportGlowny => rptDetale;
 
+        /// <summary>Teksty wydruku według numeru (nagłówki raportu wyboru); wypełnia je ten, kto tworzy okno</summary>
+        public Dictionary<int, string> Teksty { get; } = new Dictionary<int, string>();
+
+        /// <summary>Tekst wydruku o numerze nr; pusty, gdy okno go nie zna</summary>
+        public string DajTekst(int nr)
+        {
+            string tekst;
+            return Teksty.TryGetValue(nr, out tekst) ? tekst : "";
+        }
+
+        /// <summary>Wartość parametru wydruku o symbolu symbol (z Parametry); null, gdy parametru nie ma</summary>
+        public string DajWartoscParametru(string symbol)
+        {
+            string wartosc;
+            return Parametry.TryGetValue(symbol, out wartosc) ? wartosc : null;
+        }
+
         /// <summary>Pokazuje okno wydruku modalnie nad oknem rodzica</summary>
         public void PokazSlownik()
         {
