@@ -89,6 +89,9 @@ namespace Infra.Tests.P008
             cntrl.ZapiszDefinicjePozycjiFormularza(wzor2, new[] { pole });
             Assert.Equal('V', FKFormularzePodatkowePozDef.DajObiekt(1, symbol, 2024, 2, "P_10").rdWartosci);
             Assert.Equal(1, Ile("select count(*) from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "'"));
+            var dsPola = new DSFKFormularzePodatkowePozDef();
+            cntrl.DajDanePolaFormularza(1, symbol, 2024, 2, dsPola);
+            Assert.Equal("V", dsPola.FKFormularzePodatkowePozDef.Single().RdWartosci);
             Assert.Throws<ArgumentException>(() => cntrl.ZapiszDefinicjePozycjiFormularza(XSlFormularzePodatkowe.DajObiekt(symbol, 2020, 1), new[] { pole }));
 
             var ds = new DSXSlFormularzePodatkoweFK();
@@ -234,6 +237,15 @@ namespace Infra.Tests.P008
                 var zrodla = dsSumy.ZrodlaDanych.Where(z => z.CustLpPrezentacji == 0 && z.CustNazwaKolumnyWartosciDtFKVatSumy == vatListopad.ColumnName).ToList();
                 Assert.Equal(new[] { "TVAT/1", "TVAT/2" }, zrodla.Select(z => z.DaneDokumentyRow.DowodNr).OrderBy(n => n).ToArray());
                 Assert.Equal(27m, zrodla.Single(z => z.DowodNr == "TVAT/1").WartoscDoSumy);
+
+                // zakładka sum zbiorczych rejestru: wzorzec, pod nim jego sumy z kolumnami kwot miesięcy
+                using (var uc = new UCGridSumyZbiorczeVAT())
+                {
+                    uc.UstawDane(dsSumy);
+                    Assert.Same(dsSumy, uc.DataSet);
+                    var grid = (Infra.Formy.C1FlexDataTree)uc.Controls.Find("dgtreeSumy", true).Single();
+                    Assert.Equal(wzorzec, grid[grid.Rows.Fixed, "WzorzecSumyVat"]);
+                }
 
                 var dsUzg = new DSUzgadnianie();
                 FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
