@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 
@@ -38,6 +39,33 @@ namespace Faktura
                 czyFaktury ? 1 : 0, DbType.Int32, 4, czyKorekty ? 1 : 0, DbType.Int32, 4, rok, DbType.Int32, 4,
                 miesOd, DbType.Int32, 4, miesDo, DbType.Int32, 4,
                 rejestrOd, DbType.AnsiString, rejestrOd.Length, rejestrDo, DbType.AnsiString, rejestrDo.Length);
+        }
+
+        /// <summary>Korekta do wydruku (DrukujKorekte)</summary>
+        public FAKorNag faKorNag;
+
+        /// <summary>
+        /// Wydruk korekty faktury: numer, data i przyczyna korekty, faktura korygowana i płatnik nad pozycjami korekty
+        /// (zmiany ilości, cen i wartości); potem korekta jest oznaczona jako wydrukowana
+        /// </summary>
+        public void DrukujKorekte(IWin32Window okno)
+        {
+            FAFaktNag faktura = FAFaktNag.DajObiekt(faKorNag.rejestrFaktur, faKorNag.nrFaktury, faKorNag.rokSprzedazy, faKorNag.miesiacSprzedazy);
+            DataTable pozycje = FAKorPoz.DajPozycjeKorekty(faKorNag.rejestrKorekt, faKorNag.nrKorekty.Value, faKorNag.rokKorekty.Value, faKorNag.miesiacKorekty.Value, new DataSet()).Tables["FAKorPoz"];
+            BindingSource dane = new BindingSource(pozycje, "");
+            using (C1.Win.C1FlexGrid.C1FlexGrid grid = new C1.Win.C1FlexGrid.C1FlexGrid { DataSource = dane })
+            {
+                foreach (C1.Win.C1FlexGrid.Column k in grid.Cols)
+                    k.Visible = Array.IndexOf(new[] { "Lp", "NazwaPozycji1", "JednostkaMiary", "Ilosc", "Cena", "NettoWartosc", "PozVat", "VatWartosc" }, k.Name) >= 0;
+                new Wydruki.Generic.DrukowanieGrida(grid, dane)
+                {
+                    Tytul = "Faktura korygująca nr " + faKorNag.DajNrKorText() + " z dnia " + faKorNag.dataKorekty?.ToShortDateString(),
+                    Podtytul = "Do faktury " + (faktura == null ? faKorNag.rejestrFaktur + " " + faKorNag.nrFaktury : faktura.DajNrDokum()) + "; nabywca: " + faKorNag.platnikNaSkrKth +
+                        (string.IsNullOrEmpty(faKorNag.platnikNIP) ? "" : ", NIP " + faKorNag.platnikNIP) + "; przyczyna: " + faKorNag.przyczynaKorekty
+                }.PokazPodgladWydruku(okno);
+            }
+            faKorNag.wydrukowano = true;
+            faKorNag.Modyfikuj();
         }
     }
 }

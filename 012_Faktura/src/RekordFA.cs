@@ -58,7 +58,8 @@ namespace Faktura
             foreach (FieldInfo f in pola)
             {
                 object w = f.GetValue(x);
-                object v = w is char c ? c.ToString() : w;
+                // a char field read from NULL holds '\0': it is written back as NULL
+                object v = w is char c ? (c == '\0' ? null : c.ToString()) : w;
                 p.Add(v ?? DBNull.Value);
                 p.Add(Typ(Nullable.GetUnderlyingType(f.FieldType) ?? f.FieldType));
                 p.Add(v is string s ? Math.Max(s.Length, 1) : 0);

@@ -67,6 +67,22 @@ namespace Infra.Formy
             }
         }
 
+        /// <summary>
+        /// Pierwszy wiersz danych, którego kolumny mają podane wartości (pary kolumna, wartość: { "Wybor", "True" }),
+        /// porównane jako tekst bez względu na wielkość liter; -1, gdy takiego nie ma
+        /// </summary>
+        public int _SzukajWiersza(string[] kolumnyIWartosci)
+        {
+            for (int i = Rows.Fixed; i < Rows.Count; i++)
+            {
+                bool pasuje = true;
+                for (int k = 0; k + 1 < kolumnyIWartosci.Length && pasuje; k += 2)
+                    pasuje = string.Equals(Convert.ToString(this[i, kolumnyIWartosci[k]]), kolumnyIWartosci[k + 1], StringComparison.OrdinalIgnoreCase);
+                if (pasuje) return i;
+            }
+            return -1;
+        }
+
         /// <summary>Zapamiętuje pozycję kursora: wartości kolumn klucza bieżącego wiersza (do odszukania po odświeżeniu danych)</summary>
         public PozycjaSiatki _DajPozycjeSiatki(params string[] kolumnyKlucza) => _DajPozycjeSiatki(true, true, kolumnyKlucza);
 

@@ -17,6 +17,11 @@ namespace Infra.Formy
 
         public event EventHandler OkClick, DopiszClick, ZmienClick, UsunClick, DrukujClick;
 
+        /// <summary>Przyciski pod nazwami kontrolek (jak je wołają okna)</summary>
+        public Button btnDopisz => BtnDopisz;
+        public Button btnZmien => BtnZmien;
+        public Button btnUsun => BtnUsun;
+
         public InfraForm5Buttons()
         {
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0) };

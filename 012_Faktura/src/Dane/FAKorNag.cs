@@ -104,6 +104,30 @@ namespace Faktura
         }
 
         /// <summary>Usuwa korektę: pozycje, informacje dodatkowe i nagłówek</summary>
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            RekordFA.Modyfikuj(baza, "FAKorNag", this, "rejestrKorekt", "nrKorekty", "rokKorekty", "miesiacKorekty");
+            return true;
+        }
+
+        /// <summary>Kolejny numer korekty w rejestrze: w roku, a przy numeracji miesięcznej w miesiącu</summary>
+        public static int DajKolejnyNrKorekty(string rejestrKorekt, bool numeracjaMiesieczna, int mies, int rok)
+        {
+            return baza.PolDajInt("select isnull(max(NrKorekty), 0) + 1 from FAKorNag where RejestrKorekt=@0 and RokKorekty=@1" +
+                (numeracjaMiesieczna ? " and MiesiacKorekty=@2" : ""), rejestrKorekt, DbType.AnsiString, rejestrKorekt == null ? 1 : rejestrKorekt.Length,
+                rok, DbType.Int32, 4, mies, DbType.Int32, 4);
+        }
+
+        /// <summary>Usuwa pozycje korekty (z ich informacjami dodatkowymi)</summary>
+        public void UsunPozycje()
+        {
+            object[] p = ParKlucza(rejestrKorekt, nrKorekty, rokKorekty, miesiacKorekty);
+            baza.PolBezW("delete from FAKorPozDodInfo" + Klucz, p);
+            baza.PolBezW("delete from FAKorPoz" + Klucz, p);
+        }
+
         public bool Usun()
         {
             bool czyTranLok = baza.OtworzTransakcje();

@@ -48,5 +48,13 @@ namespace Faktura
             RekordFA.Dopisz(baza, "FAKorNagDodInfo", this);
             return true;
         }
+
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            RekordFA.Modyfikuj(baza, "FAKorNagDodInfo", this, "rejestrKorekt", "nrKorekty", "rokKorekty", "miesiacKorekty");
+            return true;
+        }
     }
 }

@@ -33,5 +33,29 @@ namespace Faktura.Properties {
         internal static System.Drawing.Bitmap button_OK {
             get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("button_OK", resourceCulture))); }
         }
+        
+        internal static System.Drawing.Bitmap button_Edycja {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("button_Edycja", resourceCulture))); }
+        }
+        
+        internal static System.Drawing.Bitmap Web_Download {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Web_Download", resourceCulture))); }
+        }
+        
+        internal static System.Drawing.Bitmap Dopisywanie {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Dopisywanie", resourceCulture))); }
+        }
+        
+        internal static System.Drawing.Bitmap Drukowanie {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Drukowanie", resourceCulture))); }
+        }
+        
+        internal static System.Drawing.Bitmap Usuwanie {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Usuwanie", resourceCulture))); }
+        }
+        
+        internal static System.Drawing.Bitmap Modyfikacja {
+            get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Modyfikacja", resourceCulture))); }
+        }
     }
 }
