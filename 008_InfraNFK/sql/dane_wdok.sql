@@ -2,14 +2,14 @@
 -- koszty, przychody), otwarte okresy sprawozdawcze (bilans otwarcia i miesiące roku okresu 1), rejestr poleceń
 -- księgowania PK01 (numeracja miesięczna PK01-00001), rejestry, do których ADMIN wprowadza dowody.
 insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, OperZaloz, DataCzasZaloz, Oper, DataCzas)
-values (1, '100', null, 'Kasa', 1, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '130', null, 'Rachunek bankowy', 1, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '201', null, 'Rozrachunki z odbiorcami', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '202', null, 'Rozrachunki z dostawcami', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '240', null, 'Pozostałe rozrachunki', 1, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '401', null, 'Zużycie materiałów i energii', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '402', null, 'Usługi obce', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '700', null, 'Przychody ze sprzedaży', 1, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now())
+values (1, '100', null, 'Kasa', 0, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '130', null, 'Rachunek bankowy', 0, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '201', null, 'Rozrachunki z odbiorcami', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '202', null, 'Rozrachunki z dostawcami', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '240', null, 'Pozostałe rozrachunki', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '401', null, 'Zużycie materiałów i energii', 0, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '402', null, 'Usługi obce', 0, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '700', null, 'Przychody ze sprzedaży', 0, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
 update XTPKOpis set RodzRozrach = 'R' where OkresO = 1 and Rozrachunkowe;
 insert into FKOkresySprawozdawcze (OkresO, Rok, Mies, SymbolModulu, Status, CzyPonowneOtwarcie, Blokada, OperOtw, DataOtw, Oper, DataCzas)

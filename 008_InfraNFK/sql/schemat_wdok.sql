@@ -560,3 +560,17 @@ create table if not exists FKDekretyDU (
 
 -- Rejestr: jakie dokumenty VAT przyjmuje (S - sprzedaż, Z - zakup, R - oba); czytane z rejestrami operatora
 alter table FKRejestry add column if not exists JakieDokVat varchar(1);
+
+-- Pozycje ewidencji VAT okresu (rodzaj S - sprzedaż, Z - zakup; OpiNie - zakup do sprzedaży opodatkowanej i nieopodatkowanej)
+create table if not exists FKPozEwidencjiVat (
+    OkresO smallint not null,
+    PozEwVat varchar(20) not null,
+    PozEwVatSkrot varchar(40),
+    NzPozEwVat varchar(255),
+    RdPozEwVat varchar(1),
+    OpiNie boolean not null default false,
+    DataObowOd timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, PozEwVat)
+);
