@@ -277,5 +277,28 @@ namespace Infra.NFK
         {
             baza.PolDajDS_DA("select OkresO, SyRejestru, RdRejestru, NzRejestru from FKRejestry where OkresO=@0", "FKRejestry", ds, okresO, DbType.Int16, 2);
         }
+        /// <summary>
+        /// Rejestry dowodów okresu (tabela RejestryDoZaks: SyRejestru, NzRejestru) zarejestrowanych przez operatora albo (innych)
+        /// przez pozostałych, o statusach z listy klauzulaStatus (np. "('B', 'BZ')") - okno dowodów do księgowania
+        /// </summary>
+        public static void DajRejestryFrmFKDowDoZaksOper(DataSet ds, string oper, string klauzulaStatus, bool innych, XInfra.XOkresy okres)
+        {
+            DajRejestryDowodowOperatora(ds, "RejestryDoZaks", oper, klauzulaStatus, innych, okres);
+        }
+
+        /// <summary>Jak DajRejestryFrmFKDowDoZaksOper, do tabeli RejestryDoZatw - okno dowodów do zatwierdzenia</summary>
+        public static void DajRejestryFrmFKDowDoZatwOper(DataSet ds, string oper, string klauzulaStatus, bool innych, XInfra.XOkresy okres)
+        {
+            DajRejestryDowodowOperatora(ds, "RejestryDoZatw", oper, klauzulaStatus, innych, okres);
+        }
+
+        static void DajRejestryDowodowOperatora(DataSet ds, string tabela, string oper, string klauzulaStatus, bool innych, XInfra.XOkresy okres)
+        {
+            if (ds.Tables.Contains(tabela))
+                ds.Tables[tabela].Rows.Clear();
+            baza.PolDajDS_DA("select distinct r.SyRejestru, r.NzRejestru from FKDowNag n, FKRejestry r where r.OkresO=n.OkresO and r.SyRejestru=n.SyRejestru" +
+                " and n.OkresO=@0 and n.DowodStatus in " + klauzulaStatus + " and n.OperRejestrujacy" + (innych ? "<>" : "=") + "@1 order by r.SyRejestru",
+                tabela, ds, okres.okresO, DbType.Int16, 2, oper, DbType.AnsiString, oper.Length);
+        }
 }
 }

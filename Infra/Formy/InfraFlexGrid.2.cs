@@ -69,7 +69,7 @@ namespace Infra.Formy
         /// Ustawia kursor na pierwszym wierszu, w którym kolumny mają podane wartości (pary nazwa kolumny,
         /// wartość; porównanie tekstowe); zwraca, czy taki wiersz jest
         /// </summary>
-        public bool _UstawNaWierszu(string[] kolumnyIWartosci)
+        public bool _UstawNaWierszu(params string[] kolumnyIWartosci)
         {
             for (int r = Rows.Fixed; r < Rows.Count; r++)
             {

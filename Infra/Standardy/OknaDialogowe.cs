@@ -20,11 +20,14 @@ namespace Infra.Standardy
             return ex == null ? tekst : tekst + Environment.NewLine + Environment.NewLine + ex.Message;
         }
 
-        public static void ErrorSzablon(string tekst) => ErrorSzablon(tekst, "Błąd", null, null);
-        public static void ErrorSzablon(string tekst, string tytul) => ErrorSzablon(tekst, tytul, null, null);
-        public static void ErrorSzablon(string tekst, Exception ex) => ErrorSzablon(tekst, "Błąd", null, ex);
+        public static void ErrorSzablon(string tekst) => ErrorSzablon(tekst, "Błąd", (IWin32Window)null, null);
+        public static void ErrorSzablon(string tekst, string tytul) => ErrorSzablon(tekst, tytul, (IWin32Window)null, null);
+        public static void ErrorSzablon(string tekst, Exception ex) => ErrorSzablon(tekst, "Błąd", (IWin32Window)null, ex);
         public static void ErrorSzablon(IWin32Window okno, Exception ex) => ErrorSzablon(ex.Message, "Błąd", okno, ex.InnerException);
-        public static void ErrorSzablon(string tekst, string tytul, Exception ex) => ErrorSzablon(tekst, tytul, null, ex);
+        public static void ErrorSzablon(string tekst, string tytul, Exception ex) => ErrorSzablon(tekst, tytul, (IWin32Window)null, ex);
+        /// <summary>Błąd z podpowiedzią, co zrobić (wskazowka pod treścią)</summary>
+        public static void ErrorSzablon(string tekst, string tytul, string wskazowka, Exception ex)
+            => ErrorSzablon(string.IsNullOrEmpty(wskazowka) ? tekst : tekst + Environment.NewLine + Environment.NewLine + wskazowka, tytul, (IWin32Window)null, ex);
         public static void ErrorSzablon(string tekst, string tytul, IWin32Window okno) => ErrorSzablon(tekst, tytul, okno, null);
         public static void ErrorSzablon(string tekst, string tytul, IWin32Window okno, Exception ex)
         {

@@ -5,27 +5,13 @@ using System.Windows.Forms;
 using Infra.XInfra;
 using C1.Win.C1List;
 using System.Data.OleDb;
-using Infra.Funkcje;
 using Infra.Standardy;
 using Infra;
-using Infra.NFK.SluzbyNarzedziowe.Firma;
 using Infra.Formy;
-using Infra.Atrybuty;
-using Infra.Formatki;
-using Infra.Obteksty;
 using Infra.Bezpieczenstwo;
-using Infra.Logowanie;
-using Infra.Wydruki;
-using Infra.NFK.Funkcje;
 using C1.Win.C1Report;
-using Infra.NFK.Wydruki;
-using WindowsFormsApplication1;
-using Infra.NFK.Wydruki.Funkcje;
-using Infra.NFK.Slowniki;
 using C1.Win.C1Input;
-using Infra.NFK.Formatki;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
-using Infra.WynikiSQL;
 using Infra.XInfra.KontrolkaKonto;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow {

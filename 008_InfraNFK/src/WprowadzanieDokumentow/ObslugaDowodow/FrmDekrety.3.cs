@@ -8,20 +8,9 @@ using C1.C1Excel;
 using System.Linq;
 
 using Infra;
-using Infra.Delegaty;
-using Infra.Baza;
-using Infra.Konfiguracja;
 using Infra.Formy;
-using Narzedzia;
-using Infra.NFK.KadryPlace;
-using Infra.NFK.NFK_Siec;
-using Infra.Klienci;
-using Infra.Logowanie;
 
-using Infra.NFK.DefinicjeFormularzy.IntegracjaCRM;
-using Infra.NFK.DefinicjeFormularzy.IntegracjaWFirma;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
-using Infra.NFK.WprowadzanieDokumentow.Edycje.Dokumenty;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 {

@@ -9,10 +9,7 @@ using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.BD;
-using Infra.Digger;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
-using Infra.XOkresy;
 using Infra.NFK.Rozrachunki;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using NFK;
 using Infra.XInfra;
 using Infra.Standardy;
 using System.Linq;
-using Syncfusion.PdfViewer.Windows;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
 using Infra.NFK.WprowadzanieDokumentow.WyborDokumentow;
 using Infra.NFK.Pomocnicze;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.XInfra;
-using Infra.XInfra.RozrachPlat;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.XOkresy;
-using Infra.NFK.Dane;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 {

@@ -493,7 +493,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             this.txtNumerDowodu.BeginInit();
             this.panel6.SuspendLayout();
             this.cmbOkres.BeginInit();
-            this.bdsOkresy.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.bdsOkresy).BeginInit();
             this.ds.BeginInit();
             this.groupBox1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -797,7 +797,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             this.panel6.ResumeLayout(false);
             this.panel6.PerformLayout();
             this.cmbOkres.EndInit();
-            this.bdsOkresy.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.bdsOkresy).EndInit();
             this.ds.EndInit();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

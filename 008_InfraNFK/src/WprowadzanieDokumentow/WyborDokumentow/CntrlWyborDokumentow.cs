@@ -5,7 +5,6 @@ namespace Infra.NFK.WprowadzanieDokumentow.WyborDokumentow
 	using System.Windows.Forms;
 
 	using System.Linq;
-	using System.Linq.CustomExtensions;
 
 	using Infra.Bezpieczenstwo;
 	using Infra.Formy;

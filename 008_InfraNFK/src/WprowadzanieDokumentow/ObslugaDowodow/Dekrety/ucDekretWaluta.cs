@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using XOkresy;
 using Infra.XInfra;
-using ObInfDOK;
 using Infra.Standardy;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.Pomocnicze;

@@ -6,18 +6,10 @@ using System.Windows.Forms;
 using System.Transactions;
 using System.ComponentModel;
 using Infra.Formy;
-using Infra.Raport2;
 using Infra.Narzedzia;
 using Infra.Bezpieczenstwo;
-using Infra.Importy.SyfonEFaktura;
-using Infra.Sql;
-using Infra.Raport2.Akcje;
 using Infra.XInfra;
-using Infra.NFK.ZarzadzanieUprawnieniami;
 using System.Linq.Expressions;
-using Infra.Wydruki.FormyWydrukow;
-using Infra.NFK.Juvenes;
-using Infra.NFK.Znaczniki;
 using Infra.Typy;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow

@@ -2,17 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.NFK.AccesLayer;
 
 using C1.Win.C1FlexGrid;
-using Infralib.Formy;
 using Infra.Formy;
-using Infralib.Zgoda;
 using C1.Win.C1Input;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.Pomocnicze;
-using ConvFmt;
-using FormContenerNFK;
 using C1.Win.C1TrueDBGrid;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow

@@ -5,21 +5,11 @@ using Infra.Standardy;
 using Infra.XInfra;
 using Infra.Formy;
 using System.Collections.Generic;
-using Infra.Standardy.CustomSerwis;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using Infra.XInfra.Pola;
 using Infra.XInfra.Refleksja;
-using Infra.XUczestnicyDok;
-using Infra.XStandardy;
 using Infra.Narzedzia;
-using Infra.Narzedzia.Extensions;
 using Infra.Bezpieczenstwo;
-using Infra.NFK.WprowadzanieDokumentow.PomocnikiNFK;
-using Infra.NFK.LogikaNFK;
-using Infra.XOkresy;
-using Infra.ObswigWal;
-using Infra.ObslugaDowodow;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using System.Data;
 using C1.Win.C1FlexGrid;
-using Narzedzia;
-using Infra.NFK.WprowadzanieDokumentow.DostepDoDanych.DatasetDokumentow.ZakupWalutaVAT;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 {
