@@ -40,6 +40,7 @@ create table if not exists KPAbsenc (
     WniosekDataAkcept timestamp,
     WniosekData timestamp,
     WniosekOperAkcept varchar(10),
+    DCiagAbsencji timestamp,
     Oper varchar(10),
     DataCzas timestamp,
     primary key (TypUmowy, NrEwid, NrAbsencji)

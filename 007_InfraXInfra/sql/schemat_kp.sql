@@ -29,12 +29,16 @@ create table if not exists KPKOP (
     primary key (SySlow, NrEwid)
 );
 
--- Słownik składników płacowych i absencji: SySlowSkPl ('A' absencje), KodSkl
+-- Słownik składników płacowych i absencji: SySlowSkPl ('A' absencje, 'Z' zasiłki, 'S' składki), KodSkl; miara (RodzMiEw 'W' kwota,
+-- 'G' godziny, 'D' dni), kody świadczenia/przerwy ZUS, rodzaj przychodu, zaokrąglenie, kolejność obliczania, numer tablicy
 create table if not exists XSlSkPl (
     SySlowSkPl varchar(3) not null,
     KodSkl varchar(10) not null,
     NazwaSkr varchar(40),
-    TypSkPl varchar(1),
+    TypSkPl varchar(3),
+    RodzMiEw varchar(1) not null default 'W',
+    KodZusP varchar(3) not null default '', KodZusPKorekta varchar(3) not null default '', KodPrzych varchar(5) not null default '',
+    Dokladnosc numeric(9,4), MetodaZaokr varchar(1), KolejnoscOblicz int not null default 0, NrTablicy int not null default 0,
     primary key (SySlowSkPl, KodSkl)
 );
 
@@ -53,3 +57,21 @@ create table if not exists KPStazTWymiary (RodzStazu int not null, NrTablicySt i
 
 -- Wersja i data aktualizacji obiektu bazy ('KPALERT': dzień ostatniej weryfikacji danych kadrowych)
 create table if not exists XWersjaDb (Symbol varchar(20) not null, WersjaA int, WersjaB int, Oper varchar(10), DataAktual timestamp, primary key (Symbol));
+
+-- Dokumenty tożsamości osoby: rodzaj ('1' dowód osobisty, '2' paszport), numer, data wydania
+create table if not exists XKOPDokId (SySlow varchar(3) not null, NrEwid int not null, TypDokum varchar(1) not null, NrDokum varchar(20) not null,
+    DataWyd timestamp, primary key (SySlow, NrEwid, TypDokum, NrDokum));
+
+-- Członkowie rodziny osoby: dane, pokrewieństwo, utrzymanie i wspólne gospodarstwo ('T'/'N'), niepełnosprawność, okres ubezpieczenia przy osobie
+create table if not exists XKOPRodzina (SySlow varchar(3) not null, NrEwid int not null, LpCzR int not null, Pesel varchar(11) not null default '',
+    NIP varchar(10) not null default '', Nazwisko varchar(40) not null default '', Imie1 varchar(30) not null default '', DataUrodz timestamp,
+    KodPokrew varchar(2) not null default '', CzyUtrzymOsUbezp varchar(1) not null default 'N', CzyWspGospDom varchar(1) not null default 'N',
+    KodStNiepelnospr varchar(1) not null default '0', DataUbezpOd timestamp, DataUbezpDo timestamp, primary key (SySlow, NrEwid, LpCzR));
+
+-- Zakłady firmy w okresie (słownik "XSZ")
+create table if not exists XSZakl (OkresO int not null, SySlow varchar(3) not null default 'XSZ', SyZak varchar(10) not null, NaZak varchar(60),
+    primary key (OkresO, SySlow, SyZak));
+
+-- Limity miesięczne kadr i płac od dnia (pozycja 12: składka minimalna na Fundusz Pracy, 13: na FGŚP)
+create table if not exists KPLimityMc (LposL int not null, DataOd timestamp not null, MinMc numeric(14,2) not null default 0, MaxMc numeric(14,2) not null default 0,
+    primary key (LposL, DataOd));

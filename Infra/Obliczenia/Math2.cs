@@ -6,7 +6,7 @@ namespace Infra.Obliczenia
     /// Większa i mniejsza z dwóch wartości (daty, kwoty, liczby); dla wartości opcjonalnych brak wartości
     /// nie ogranicza (wynikiem jest druga wartość).
     /// </summary>
-    public static class Math2
+    public static partial class Math2
     {
         public static T Max<T>(T a, T b) where T : IComparable<T> => a.CompareTo(b) >= 0 ? a : b;
 

@@ -1,7 +1,7 @@
 namespace Infra.Typy
 {
-    /// <summary>Para kod - opis (pozycja listy wyboru)</summary>
-    public class KodOpis
+    /// <summary>Para kod - opis (pozycja listy wyboru); pary porządkuje kod</summary>
+    public class KodOpis : System.IComparable
     {
         public KodOpis()
         {
@@ -20,6 +20,11 @@ namespace Infra.Typy
         public string KodIOpis
         {
             get { return Kod + " - " + Opis; }
+        }
+
+        public int CompareTo(object obj)
+        {
+            return string.Compare(Kod, (obj as KodOpis)?.Kod);
         }
 
         public override string ToString()

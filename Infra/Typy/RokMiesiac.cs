@@ -14,6 +14,11 @@ namespace Infra.Typy
             Miesiac = miesiac;
         }
 
+        /// <summary>Miesiąc, w którym jest dzień</summary>
+        public RokMiesiac(DateTime data) : this(data.Year, data.Month)
+        {
+        }
+
         public int Rok { get; }
         public int Miesiac { get; }
 

@@ -3,7 +3,6 @@ using Infra.Bazy;
 using Infra.Formy;
 using System.Linq;
 using Infra.XInfra;
-using Infra.NKP.Modul_Kadry;
 using Infra.KP.Dziedzinowa;
 using Infra.Bezpieczenstwo;
 using System;
@@ -55,7 +54,7 @@ namespace Infra.KP.Alerty
                   // Picks statements whose relief start falls in the processed year or later and
                   // which are not yet marked; a null flag counts as unmarked, so reruns skip rows
                   // already set.
-                  foreach (var o in Narzedzia.DataTable2Obiekt(KPPodatkiOswiadczRok.DajWszystkoRok(rok, new DataSet()), KPPodatkiOswiadczRok.DataRow2KPPodatkiOswiadczRok)
+                  foreach (var o in Infra.Bazy.Narzedzia.DataTable2Obiekt(KPPodatkiOswiadczRok.DajWszystkoRok(rok, new DataSet()), KPPodatkiOswiadczRok.DataRow2KPPodatkiOswiadczRok)
                      .Where(o => o.dataOdZaniechaniaPodatku is not null
                         && o.dataOdZaniechaniaPodatku.Value.Year >= rok
                         && !o.pIT0Senior.GetValueOrDefault(false)

@@ -2,7 +2,6 @@ using Infra.Automaty;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.XInfra;
-using Infra.NKP.Modul_Kadry;
 using Infra.KP.Dziedzinowa;
 using Infra.Bezpieczenstwo;
 using System;

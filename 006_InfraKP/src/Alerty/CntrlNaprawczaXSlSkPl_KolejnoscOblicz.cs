@@ -52,7 +52,7 @@ namespace Infra.KP.Alerty
             try
             {
                CntrlKPAlgorytmy cntrlKPAlgorytmy = new CntrlKPAlgorytmy(upr, okres);
-               var kPAlgorytmyTable = Narzedzia.DataTable2Obiekt(KPAlgorytmy.DajWszystko(new DataSet()), KPAlgorytmy.DataRow2KPAlgorytmy);
+               var kPAlgorytmyTable = Infra.Bazy.Narzedzia.DataTable2Obiekt(KPAlgorytmy.DajWszystko(new DataSet()), KPAlgorytmy.DataRow2KPAlgorytmy);
                // Only algorithms numbered 3 are rechecked; each pair below is a component code and
                // the base component it is calculated from.
                int nrAlgorytmu = 3;

@@ -12,7 +12,7 @@ namespace Infra.KP.Dziedzinowa
     /// </summary>
     [Infra.Formy.InitDb()]
     [Infra.Formy.InitUpr()]
-    public class KPAbsenc
+    public partial class KPAbsenc
     {
         public char? typUmowy;
         public int? nrEwid;
@@ -27,7 +27,7 @@ namespace Infra.KP.Dziedzinowa
         public string trybUdzielenia;
         public string opis10;
         public char? zawiesza;
-        public char? anulowanie;
+        public bool? anulowanie;
         public DateTime? dataAnul;
         public string nrDokumentu;
         public string syDokumentu;
@@ -37,6 +37,8 @@ namespace Infra.KP.Dziedzinowa
         public string wniosekOperAkcept;
         public string oper;
         public DateTime? dataCzas;
+        /// <summary>Początek ciągu absencji (pierwszy dzień nieprzerwanej niezdolności, do której należy)</summary>
+        public DateTime? dCiagAbsencji;
 
         private static DostepBd baza;
         private static Uprawnienia upr;
@@ -55,7 +57,7 @@ namespace Infra.KP.Dziedzinowa
 
         public static KPAbsenc DajObiekt(char typUmowy, int nrEwid, int nrAbsencji)
         {
-            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPAbsenc where TypUmowy=@0 and NrEwid=@1 and NrAbsencji=@2",
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + ", DCiagAbsencji from KPAbsenc where TypUmowy=@0 and NrEwid=@1 and NrAbsencji=@2",
                 typUmowy, DbType.AnsiStringFixedLength, 1, nrEwid, DbType.Int32, 4, nrAbsencji, DbType.Int32, 4);
             return dt.Rows.Count > 0 ? DataRow2KPAbsenc(dt.Rows[0]) : null;
         }
@@ -135,7 +137,8 @@ namespace Infra.KP.Dziedzinowa
             a.trybUdzielenia = Tekst(r, "TrybUdzielenia");
             a.opis10 = Tekst(r, "Opis10");
             a.zawiesza = Znak(r, "Zawiesza");
-            a.anulowanie = Znak(r, "Anulowanie");
+            a.anulowanie = Znak(r, "Anulowanie") == null ? (bool?)null : Znak(r, "Anulowanie") == 'T';
+            a.dCiagAbsencji = Data(r, "DCiagAbsencji") ?? a.dataOd;
             a.dataAnul = Data(r, "DataAnul");
             a.nrDokumentu = Tekst(r, "NrDokumentu");
             a.syDokumentu = Tekst(r, "SyDokumentu");
@@ -170,7 +173,7 @@ namespace Infra.KP.Dziedzinowa
                 (object)trybUdzielenia ?? DBNull.Value, DbType.AnsiString, trybUdzielenia == null ? 1 : trybUdzielenia.Length,
                 (object)opis10 ?? DBNull.Value, DbType.AnsiString, opis10 == null ? 1 : opis10.Length,
                 (object)zawiesza ?? DBNull.Value, DbType.AnsiStringFixedLength, 1,
-                (object)anulowanie ?? DBNull.Value, DbType.AnsiStringFixedLength, 1,
+                anulowanie == null ? DBNull.Value : (object)(anulowanie.Value ? "T" : "N"), DbType.AnsiStringFixedLength, 1,
                 (object)dataAnul ?? DBNull.Value, DbType.DateTime, 8,
                 (object)nrDokumentu ?? DBNull.Value, DbType.AnsiString, nrDokumentu == null ? 1 : nrDokumentu.Length,
                 (object)syDokumentu ?? DBNull.Value, DbType.AnsiString, syDokumentu == null ? 1 : syDokumentu.Length,

@@ -12,7 +12,7 @@ namespace Infra.KP.Dziedzinowa
     /// </summary>
     [Infra.Formy.InitDb()]
     [Infra.Formy.InitUpr()]
-    public class KPKHP
+    public partial class KPKHP
     {
         public int nrEwid;
         public char typUmowy;

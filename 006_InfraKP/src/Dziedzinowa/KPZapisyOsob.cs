@@ -98,7 +98,7 @@ WHERE NOT EXISTS (SELECT 1 FROM KPKHP H WHERE H.NrEwid = P.NrEwid AND H.TypUmowy
 
     /// <summary>Kody ubezpieczenia ZUS umowy od okresu (tabela KPKUPiCUZUS)</summary>
     [Infra.Formy.InitDb()]
-    public class KPKUPiCUZUS
+    public partial class KPKUPiCUZUS
     {
         private static DostepBd baza;
         public static void SetBaza(DostepBd baza1) { baza = baza1; }

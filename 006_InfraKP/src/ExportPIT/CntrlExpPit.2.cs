@@ -1,6 +1,5 @@
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Slowniki;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,10 +9,6 @@ using Infra.XInfra;
 using System.Runtime.Caching;
 using Infra.KP.Slowniki;
 using Infra.XInfra.XKP;
-using LiczenieSkladnikowEksp;
-using Infra.KP.WynagrodNSkladniki;
-using Infra.KP.Awans;
-using Infra.KP.KodySWD;
 
 namespace Infra.KP.ExportPIT
 {

@@ -5,7 +5,6 @@ using System.Xml;
 
 using CsvHelper;
 using CsvHelper.Configuration;
-using CsvHelper.TypeConversion;
 
 using C1.C1Excel;
 

@@ -6,11 +6,9 @@ using System.Linq;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra.XKP;
 using Infra.Formy;
-using Infra.OgolneTypy;
 using C1.Win.C1List;
 using Infra.KP.Slowniki;
 using Infra.XInfra;
-using Infra.Wydruki;
 
 
 namespace Infra.KP.ExportPIT

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.Funkcje;
 using Infra.KP.Dziedzinowa;
 using Infra.XInfra;
 using C1.Win.C1FlexGrid;

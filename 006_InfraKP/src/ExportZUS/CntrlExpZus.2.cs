@@ -1,23 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infra.Strings;
 using Infra.Formy;
 using Infra.XInfra;
-using Infra.XInfra.Dokumenty;
 using Infra.KP.Dziedzinowa;
-using Infra.XInfra.Daty;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using System.Windows.Forms;
 using Infra.XInfra.XKP;
 using Infra.XInfra.XKP.Dziedzinowa;
-using Infra.Daty;
-using Infra.FK.Dziedzinowa.Wydruki;
 using Infra.KP.FormularzeZUS_2_1;
-using Infra.KP.PraceRozne.ZUSstosunkiP;
-using Infra.Utils;
-using Wydruki.XLS;
 
 namespace Infra.KP.ExportZUS
 {

@@ -5,47 +5,25 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Infra.Bezpieczenstwo;
-using Infra.DostepDane;
-using Infra.Peselec;
-using Infra.Slowniki;
 using Infra.Typy;
 using Infra.Formy;
-using Infra.Dialogi;
-using Infra.Pliki;
-using Infra.KlasyBazowe;
-using Infra.Errory;
 using Infra.Narzedzia;
-using Infra.Rejestr;
 using Infra.XInfra;
-using Infra.DS;
 using Infra.XInfra.XKP;
+using StrukturyDanychKP = Infra.XInfra.XKP.StrukturyDanychKP;
 
-using Infra.Wydruki;
 using C1.Win.C1Preview;
 using C1.C1Preview;
 using C1.C1Report;
 
-using Infra.KP.FormularzeZUS;
-using Infra.KP.FormularzeZUS_1_0;
-using Infra.KP.FormularzeZUS_1_1;
-using Infra.KP.FormularzeZUS_1_2;
 using Infra.KP.FormularzeZUS_2_1;
 using Infra.KP.FormularzeZUS_2_2;
-using Infra.KP.FormularzeZUS_2_3;
 using Infra.KP.FormularzeZUS_2_10;
-using Infra.KP.FormularzeZUS_KUP1;
-using Infra.KP.FormularzeZUS_KUB1;
-using Infra.KP.Handel;
 using Infra.KP.ListaPlac;
-using Infra.KP.OkresyObrachunkowe;
-using Infra.KP.OplatyCzasZUS;
-using Infra.KP.PlikiZUS;
-using Infra.KP.Pracownicy;
-using Infra.KP.Progresy;
 using Infra.KP.Slowniki;
 using Infra.KP.Dziedzinowa;
+using Infra.KP.OkresyObrachunkowe;
 
-using NFK;
 
 namespace Infra.KP.ExportZUS
 {

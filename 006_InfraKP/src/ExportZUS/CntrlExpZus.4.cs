@@ -1,12 +1,9 @@
-using Infra.Baza;
-using Infra.Baza.Dziedzinowa;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.KP.Dziedzinowa;
 using Infra.KP.FormularzeZUS_2_1;
 using Infra.KP.Slowniki;
 using Infra.Typy;
-using Infra.Wydruki;
 using Infra.XInfra;
 using Infra.XInfra.XKP;
 using Infra.XInfra.XKP.Dziedzinowa;
@@ -31,7 +28,7 @@ namespace Infra.KP.ExportZUS
                 wartoscIdentyfikatora = xkop.pESEL;
                 return;
             }
-            XKOPDokId[] dcd = Narzedzia.DataTable2Obiekt(XKOPDokId.DajWszystkoNrEwid(xkop.nrEwid, xkop.sySlow), XKOPDokId.DataRow2XKOPDokId);
+            XKOPDokId[] dcd = Infra.Bazy.Narzedzia.DataTable2Obiekt(XKOPDokId.DajWszystkoNrEwid(xkop.nrEwid, xkop.sySlow), XKOPDokId.DataRow2XKOPDokId);
             if (dcd != null && dcd.Length > 0)
             {
                 // Documents with no issue date never satisfy the <= comparison, so they are

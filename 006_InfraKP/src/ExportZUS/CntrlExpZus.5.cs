@@ -14,21 +14,11 @@ using Infra.Typy;
 using Infra.KP.ListaPlac;
 using Infra.XInfra;
 using Infra.XInfra.XKP.Dziedzinowa;
-using Infra.XInfra.XKP.Dziedzinowa.Ks;
-using Infra.XInfra.XKP.Dziedzinowa.Rcza;
 using Infra.XInfra.XKPSlowniki;
 using Infra.Bezpieczenstwo;
-using Infra.Obsluga;
-using Infra.Administracja;
 using Infra.KP.Slowniki;
 using Infra.KP.Dziedzinowa;
-using Infra.KP.RCZA.NKP;
-using Infra.KP.DRA;
-using Infra.NFK.Dziedzinowa.THComp;
-using Infra.NFK.Dziedzinowa.THComp.Mag;
 using Infra.XInfra.XKP;
-using NKPSRaporty;
-using Infra.XInfra.XKP.Dziedzinowa.Cs;
 
 namespace Infra.KP.ExportZUS
 {
@@ -522,7 +512,7 @@ namespace Infra.KP.ExportZUS
 						switch (frm.Wariant)
 						{
 							case '1':
-								bs.Sort = "Zaklad,  Nazwisko, Imie1, KodUbZus";
+								bs.Sort = "Zaklad,  Nazwisko, Imie1, KodUbZUS";
 								break;
 							case '2':
 								bs.Sort = "Zaklad, RejestrLP, RokObrach, McObrach, NrListy, Nazwisko, Imie1";

@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Infra.Pasek;
 using System.Data;
 using System.Data.SqlClient;
-using Infra.Ikony;
 using Infra.Formy;
 using System.Drawing.Drawing2D;
-using Infra.KP.Eksport_ZUS;
-using Infra.Help;
 using System.Linq;
 using Infra.XInfra.XKP;
-using Infra.KPWyplatySkladniki;
-using Infra.KP.Eksport_ZUS.XSD;
 using Infra.KP.Dziedzinowa;
 using Infra.XInfra.XKP.Dziedzinowa;
-using Infra.Excel;
 using Infra.KP.Slowniki;
 
 namespace Infra.KP.ExportZUS

@@ -488,7 +488,7 @@ namespace Infra.KP.ExportZUS
         {
             try
             {
-                ZUS_ZZA_Item zus_ZZAItem = null;
+                FormularzeZUS_2_10.ZUS_ZZA_Item zus_ZZAItem = null;
                 Infra.XInfra.XKP.XKOP objXKOP = null;
                 Infra.XInfra.XKP.Dziedzinowa.XKOPDokId objXKOPDokId = null;
                 Infra.XInfra.XKP.KPKOP objKPKOP = null;
@@ -541,7 +541,7 @@ namespace Infra.KP.ExportZUS
 
 						ZUS_ZZA zus_ZZA = new ZUS_ZZA(this.okres);
 
-						zus_ZZAItem = new ZUS_ZZA_Item(objXKOP.pESEL, objXKOP.nIP,
+						zus_ZZAItem = new FormularzeZUS_2_10.ZUS_ZZA_Item(objXKOP.pESEL, objXKOP.nIP,
                             objXKOPDokId.typDokum, objXKOPDokId.nrDokum,
                             objXKOP.nazwisko.ToUpper(), objXKOP.imie1.ToUpper(), objXKOP.dataUrodz,
                             objXKOP.imie2.ToUpper(), objKPKOP.nazRodowe, strObywat, objXKOP.plec,

@@ -1,5 +1,4 @@
 using System.Web;
-using Narzedzia;
 
 namespace Infra.KP.FormularzeZUS_2_2
 {

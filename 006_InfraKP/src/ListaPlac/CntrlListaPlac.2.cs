@@ -3,13 +3,9 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.KP.Dziedzinowa;
-using Infra.KP.ListaPlac.Rejestr;
-using Infra.KP.ListaPlac.Rejestr.Skladniki;
-using Infra.KP.ListaPlac.Rejestr.Zbiorczy;
 using Infra.Testy;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.XInfra.Dziedzinowa;
 using Infra.XInfra.Wspolne;
 using Infra.XInfra.XKP.Dziedzinowa;
 

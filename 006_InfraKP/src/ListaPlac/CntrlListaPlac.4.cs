@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Infra.Array;
-using Infra.Grid;
-using Infra.Raporty;
-using Narzedzia;
-using NarzedziaInterfejsGraficzny;
-using Infra.AccessSQL;
 using System.Data;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;

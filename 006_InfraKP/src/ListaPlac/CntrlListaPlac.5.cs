@@ -12,66 +12,35 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 
 using Infra.Obliczenia;
-using Infra.Okresy.Dziedzinowa;
 
 using Infra.KP.Dziedzinowa;
 
 using Infra.KP.Kadry.KPEKP.Logika;
 
 
-using Infra.KP.Wyplaty.Dziedzinowa;
 
-using Infra.KP.Wyplaty.Okna;
 
-using Infra.KP.Wyplaty.Ogolne;
-using Infra.DBBaza.MenadzerKwerend;
 
-using Infra.StrukturyDanych;
 using Infra.Standardy;
 
 using Infra.Typy;
-using Infra.Bank;
-using Infra.Ustawienia;
-using Infra.KP.Wyplaty.Logika.KPLPEksport;
-using Infra.DBBaza;
 
-using Infra.Narzedzia.Windows.OknaRaportujace;
-using Infra.KP.Dziedzinowa.Funkcjonalnosc;
-using Infra.KP.Dziedzinowa.Listy;
-using Infra.Narzedzia.Helpery.Konfiguracja;
 using System.Linq;
 
-using Infra.KP.Wyplaty.Logika.KPLPObslugaListyPlac;
-using Infra.Narzedzia.Ogolne.Wydajnosc.KPRMC;
-using Infra.Narzedzia.Funkcjonalnosc.Listy.Druki;
-using Infra.Narzedzia.Helpery.TBD;
 using Infra.XInfra;
 using Infra.XInfra.XKP.Dziedzinowa;
-using Infra.XInfra.XKP.Listy;
 
 using Infra.XInfra.XKP.StrukturyDanychKP;
-using Infra.KP.Dziedzinowa.Dziecko;
-using Infra.Okresy.Funkcjonalnosc;
-using Infra.XInfra.Obliczenia;
-using Infra.Okresy.Funkcjonalnosc.Edytory.Filtry;
-using Infra.XInfra.XTransactionScopes;
 using Acc = Infra.KP.Dziedzinowa.Funkcjonalnosc.CntrlKsiegowania;
-using Infra.KP.XWyplaty;
-using Infra.KP.Dziedzinowa.Eksport;
-using Infra.KP.Wyplaty.Ogolne.StalePlatnikaKP;
 using static Infra.XInfra.Obliczenia.trkListaPlac;
 using Dziedzinowa = Infra.KP.Dziedzinowa;
 using XDziedzinowa = Infra.KP.XWyplaty.Dziedzinowa;
 
 using Listy = Infra.Narzedzia.Funkcjonalnosc.Listy;
 using FK = Infra.KP.Dziedzinowa.Integracje.FK;
-using Infra.KP.Wyplaty.Dziedzinowa.Struktury;
 using static Infra.XInfra.XKP.Funkcjonalnosc_KP.Listy.KPLPRejestr;
 using static Infra.XInfra.XKP.XKPConst;
 using Obrazy = Infra.Narzedzia.Grafika.STimages;
-using Infra.KP.Kadry.KPEKP.Enumy;
-using XInfraCommon;
-using XInfraCommon.model;
 using static Infra.Funkcjonalnosc.Transakcje;
 using System.Data.Common;
 

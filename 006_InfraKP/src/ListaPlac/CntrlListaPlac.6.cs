@@ -10,7 +10,6 @@ using Infra.XInfra;
 using Infra.XInfra.XKP.StrukturyDanychKP;
 using System.Collections.Generic;
 using System.Data;
-using Infra.Logika;
 using Infra.Narzedzia;
 
 namespace Infra.KP.ListaPlac

@@ -6,10 +6,8 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using C1.Win.C1FlexGrid;
 using Infra.XInfra;
-using Infra.Dokumenty;
 using Infra.Narzedzia;
 using Infra.Formy;
-using Wydruki;
 
 namespace Infra.KP.ListaPlac
 {

@@ -1,9 +1,6 @@
 using Infra.Formy;
 using Infra.KP.Dziedzinowa;
 using Infra.KP.Slowniki;
-using Infra.KP.Narzedzia;
-using Infra.Obiekty.KP;
-using Infra.Tekstowe;
 using Infra.Typy;
 using Infra.XInfra;
 using Infra.XInfra.XKP;

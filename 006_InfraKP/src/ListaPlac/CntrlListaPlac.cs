@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
 using System.Windows.Forms;
-using Infra.Utils;
 using Infra.Standardy;
-using Infra.ADO;
 using System.Data;
-using Infra.Formularze;
 using Infra.Testy;
 using Infra.Typy;
 using Infra.XInfra.Wspolne;
-using Infra.Wspolne;
 using System.IO;
 using CsvHelper;
 

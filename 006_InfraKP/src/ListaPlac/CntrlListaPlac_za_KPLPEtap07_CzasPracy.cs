@@ -7,25 +7,15 @@ using Infra.Formy;
 namespace Infra.KP.ListaPlac
 {
     using Infra.KP.Dziedzinowa;
-    using Infra.Mapowanie;
     using Infra.Standardy;
-    using Infra.KP.DziedzinowePS;
     using Infra.KP.Kadry.KPEKP.Model;
     using Infra.KP.Kadry.KPEKP.Logika;
     using Infra.Typy;
     using Infra.XInfra.XKP.StrukturyDanychKP;
     using Infra.XInfra.XKP;
-    using Infra.KP.Dziedzinowa.XKP.StrukturyDanychKP;
-    using Infra.Definicje;
-    using Infra.Sluzby;
     using Infra.XInfra;
     using Infra.Narzedzia;
-    using Infra.Wydruki;
-    using Infra.XInfra.XRaporty;
     using C1.C1Report;
-    using Infra.KP.Dziedzinowa.OutSource.FunkcjonalnoscDlaPrzedsiebiorstwSpecjalistycznych;
-    using Infra.KP.Dziedzinowa.KPAsystent;
-    using InfraObDok;
 
     using KPEnumStatusAktywnosci = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumStatusAktywnosci;
     using KPEnumRozszerzenia = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia;

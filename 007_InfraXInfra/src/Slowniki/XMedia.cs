@@ -150,6 +150,11 @@ namespace Infra.XInfra
         }
 
         /// <summary>Pierwszy telefon stacjonarny (domowy) obiektu ("" gdy brak)</summary>
+        /// <summary>Jak niżej, dla osoby kartoteki (klucz - numer ewidencyjny)</summary>
+        public static string DajNumerTelefonuDom(string sySlow, int nrEwid) => DajNumerTelefonuDom(sySlow, nrEwid.ToString());
+
+        public static string DajAdresEmail(string sySlow, int nrEwid) => DajAdresEmail(sySlow, nrEwid.ToString());
+
         public static string DajNumerTelefonuDom(string sySlow, string syKlucz)
         {
             return baza.PolDajStr("select Zawartosc from XMedia where SySlow = @0 and SyKlucz = @1 and GrMedia = @2" + Kolejnosc,

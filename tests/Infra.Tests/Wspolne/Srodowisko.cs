@@ -57,11 +57,14 @@ namespace Infra.Tests
         public static T Obsluz<T>(Func<T> akcja, params Action<Form>[] kroki)
         {
             var kolejka = new Queue<Action<Form>>(kroki);
-            var obsluzone = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var poprzednie = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var obsluzone = new HashSet<Form>(poprzednie);
             Exception blad = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
+                // okno zamknięte (ukryte) i pokazane ponownie (dialog otwierany w pętli) dostaje kolejny krok
+                obsluzone.RemoveWhere(x => !x.Visible && !poprzednie.Contains(x));
                 // okno postępu zamyka się samo, gdy praca się skończy: nie dostaje kroku
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog));
                 if (f == null) return;

@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using NFK.Baza.Dane;
-using NFK.NarzDane.Daty;
-using NFK.NarzDane.Konwersja;
-using NFK.NarzDane.Walidacja;
 using Infra.XInfra.XKP;
-using NFK.NarzDane.Zbiorcze;
 
-using NFK.Windows.Kontrolki;
 
 namespace Infra.KP.Kadry.KPEKP
 {

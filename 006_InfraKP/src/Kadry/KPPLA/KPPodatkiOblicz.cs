@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using Infra.Bazy;
 using Infra.Typy;
 using Infra.KP.Dziedzinowa;
-using Infra.KP.Kadry.KPPLA_PODATKI;
 using Infra.KP.ListaPlac;
 using Infra.KP.Slowniki;
 

@@ -66,7 +66,7 @@ namespace Infra.KP.Import.EInfra.Widok
             absencja.wniosekOperAkcept = upr.Login;
             if (decyzja == 'N')
             {
-                absencja.anulowanie = 'T';
+                absencja.anulowanie = true;
                 absencja.dataAnul = DateTime.Today;
             }
             try

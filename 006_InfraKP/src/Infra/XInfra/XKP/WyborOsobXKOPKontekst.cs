@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Infra.Typy;
-using Infra.Kody;
 using Infra.XInfra.XKP;
 
 namespace Infra.XInfra.XKP

@@ -5,7 +5,6 @@ using System.Data;
 using Infra.Typy;
 using Infra.Testy;
 using Infra.KP.Kadry.KPEKP.DostepDoDanych;
-using Infra.KP.Wspolne;
 using Infra.KP.Kadry.KPZATR.Logika;
 using Infra.Obliczenia;
 using Infra.KP.Kadry.KPEKP.Model;
@@ -15,9 +14,7 @@ using Infra.XInfra.XKP.StrukturyDanychKP;
 using Infra.XInfra.XKPSlowniki;
 using Infra.KP.Dziedzinowa;
 using Infra.Bazy;
-using Infra.KP.Kadry.KPEKP.Model.DSAbsencje;
 using Infra.KP.Wspolne.Model;
-using Infra.Tlumaczenia;
 
 namespace Infra.KP.Kadry.KPEKP.Logika
 {

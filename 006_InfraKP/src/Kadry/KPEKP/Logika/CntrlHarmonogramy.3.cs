@@ -1,13 +1,10 @@
 using System.Linq;
-using Infra.Logika;
 using Infra.Typy;
 using Infra.XInfra;
 using Infra.KP.Kadry.KPEKP.DostepDoDanych;
 using Infra.KP.Kadry.KPEKP.Model;
 using Infra.KP.Dziedzinowa;
 using Infra.KP.Slowniki;
-using Infra.KP.Statystyki;
-using Infra.KP.Statystyki.DataSety;
 using Infra.KP.Wspolne.Model;
 using Infra.XInfra.XKP.StrukturyDanychKP;
 using System;

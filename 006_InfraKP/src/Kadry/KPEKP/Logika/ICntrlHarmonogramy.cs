@@ -4,7 +4,6 @@ using Infra.XInfra;
 using Infra.XInfra.XKP.StrukturyDanychKP;
 using Infra.XInfra.XKPSlowniki;
 using Infra.KP.Dziedzinowa;
-using Infra.KP.Wspolne.Dziedzinowa;
 using Infra.KP.Kadry.KPEKP.DostepDoDanych;
 using Infra.KP.Wspolne.Model;
 using Infra.KP.Kadry.KPEKP.Model;

@@ -1,13 +1,10 @@
 using System;
 using System.Data;
 using Infra.KP.Dziedzinowa;
-using Infra.KP.Kadry.KPZATR.Parametry;
 using Infra.KP.Wspolne.Model;
 using Infra.Typy;
-using Infra.XInfra.XKadry;
 using Infra.XInfra.XKP;
 using Infra.XInfra.XKP.StrukturyDanychKP;
-using Infra.XInfra.XNarzedzia;
 using Infra.Bazy;
 
 namespace Infra.KP.Kadry.KPZATR.DostepDoDanych

@@ -1,6 +1,5 @@
 using System;
 using Infra.Typy;
-using Infra.XKadr.Wspolne;
 using Infra.XInfra.XKP;
 using Infra.XInfra.XKP.StrukturyDanychKP;
 using Infra.XInfra.XKPSlowniki;

@@ -1,0 +1,88 @@
+-- Tabele list płac i ubezpieczeń ZUS, które czytają i zapisują funkcje 006 (eksport dokumentów i raportów ZUS, zestawienie DRA,
+-- listy płac); typy jak je czyta kod
+
+-- Tytuły ubezpieczenia umów: status ubezpieczonego, okres do, tytuł podstawowy/dodatkowy, kod przerwy, NFZ, zgłoszenie, wyrejestrowanie
+alter table KPKUPiCUZUS add column if not exists OkresDo timestamp, add column if not exists StatusUb varchar(1) not null default '0',
+    add column if not exists UbPodstDodat varchar(1) not null default 'P', add column if not exists KodZUSPrzerwy varchar(3) not null default '',
+    add column if not exists KodNFZ varchar(3) not null default '', add column if not exists DataDokZglosz timestamp,
+    add column if not exists KodWyrej varchar(3) not null default '';
+
+-- Listy płac: rejestr 'P' (umowy o pracę) / 'C' (cywilnoprawne), rok i miesiąc obrachunkowy, numer (0 - robocza), data wypłaty, należny
+create table if not exists KPWyplatyRejestr (
+    OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,
+    TytulListy varchar(100) not null default '', DataWyplaty timestamp, WalutaLP varchar(3) not null default 'PLN', RokNalezny int, McNalezny int,
+    Oper varchar(10), DataCzas timestamp,
+    primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy)
+);
+
+-- Osoby na liście płac (umowa wypłaty, podstawowa/dodatkowa, etap obliczeń, data wypłaty osoby)
+create table if not exists KPWyplatyOsoby (
+    OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,
+    NrEwid int not null, NrUmowyWyplaty varchar(20) not null, TypUmowy varchar(1) not null default '1', PodsDodat varchar(1) not null default 'P',
+    DataWyplaty timestamp, Etap varchar(2) not null default '',
+    primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty)
+);
+
+-- Składniki wypłat: kod (XSlSkPl), wartości (w mierze składnika, bilansowa, w walucie listy), godziny absencji, absencja i jej okres
+create table if not exists KPWyplatySkladniki (
+    OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,
+    NrEwid int not null, NrUmowyWyplaty varchar(20) not null, KodSkPl varchar(10) not null, Lp int not null default 1,
+    TypUmowy varchar(1) not null default '1', NrUmowy varchar(20) not null default '', PodstDodat varchar(1) not null default 'P', IndeksK int not null default 0,
+    WartoscLP numeric(14,2) not null default 0, WartoscBilansowa numeric(14,2) not null default 0, WartoscWalutyLP numeric(14,2) not null default 0,
+    GodzRobAbsencji numeric(9,2) not null default 0, NrAbsencji int, OkresAbsOd timestamp, OkresAbsDo timestamp,
+    OpisPozycji varchar(100) not null default '', PochodzenieEtap varchar(2) not null default '',
+    primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, Lp)
+);
+
+-- Klucze podliczenia list płac: składniki klucza
+create table if not exists KPOpisKlZal (KodKlucza varchar(10) not null, KodSkl varchar(10) not null, primary key (KodKlucza, KodSkl));
+
+-- Rodzaje przychodu: rejestr list i typ podatku ('Z' - skala)
+create table if not exists KPSlRodzPrzy (KodPrzych varchar(5) not null, RejestrLP varchar(1) not null, TypPodatku varchar(1) not null default 'Z',
+    primary key (KodPrzych, RejestrLP));
+
+-- Słownik składek ZUS: kod tytułu ("300000" - wspólny), status ubezpieczonego, rodzaj składki, od dnia; obowiązek ubezpieczonego i płatnika
+create table if not exists KPSlSklZUS (KodUbZUS varchar(6) not null, StatusUb varchar(1) not null, TypSkladki varchar(2) not null, DataZmiany timestamp not null,
+    ObowUbezp varchar(1) not null default 'N', ObowPlatnik varchar(1) not null default 'N', primary key (KodUbZUS, StatusUb, TypSkladki, DataZmiany));
+
+-- Definicje składek tytułu: klucz podstawy i składniki składki ubezpieczonego i płatnika
+create table if not exists KPSlTytUZUSDef (KodUbZUS varchar(6) not null, TypSkladki varchar(2) not null, DataOd timestamp not null,
+    KluczPodstawy varchar(10) not null default '', KodSklUbezp varchar(10) not null default '', KodSklPlatnik varchar(10) not null default '',
+    primary key (KodUbZUS, TypSkladki, DataOd));
+
+-- Składki ZUS ustawione w umowie (wyjątki od słownika)
+create table if not exists KPKUPiCSklZUS (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, KodUbZUS varchar(6) not null,
+    OkresOd timestamp not null, TypSkladki varchar(2) not null, DataOd timestamp not null, ObowUbezp varchar(1) not null default 'N',
+    ObowPlatnik varchar(1) not null default 'N', primary key (NrEwid, TypUmowy, NrUmowy, KodUbZUS, OkresOd, TypSkladki, DataOd));
+
+-- Dokumenty zgłoszeniowe ZUS wysłane za osobę (i członków rodziny)
+create table if not exists KPZUSDokZglosz (SyForm varchar(5) not null, DataDok timestamp not null, NrEwid int not null, LpCzR int not null default 0,
+    Pesel varchar(11) not null default '', NIPZUS varchar(10) not null default '', DokumentZUS varchar(20) not null default '',
+    NazwiskoZUS varchar(40) not null default '', Imie1ZUS varchar(30) not null default '', DataUrodz timestamp, KodPokrewZUS varchar(2) not null default '',
+    CzyUtrzymOsUbezp varchar(1) not null default 'N', CzyWspolneGospDom varchar(1) not null default 'N', KodStNiepelnospr varchar(1) not null default '0',
+    Oper varchar(10), DataCzas timestamp, primary key (SyForm, DataDok, NrEwid, LpCzR));
+
+-- Praca w szczególnych warunkach lub o szczególnym charakterze: okres i kod pracy
+create table if not exists KPKOPWarunkiSzczegolne (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, OdDnia timestamp not null,
+    DoDnia timestamp, KodZUS varchar(10) not null default '', primary key (NrEwid, TypUmowy, NrUmowy, OdDnia));
+
+-- Oświadczenia roczne osoby (rodzaj '2': kod przekroczenia rocznej podstawy do RCA)
+create table if not exists KPKOPOswiadczRok (NrEwid int not null, Rodzaj varchar(1) not null, Rok int not null, Lp int not null, Tekst varchar(100) not null default '',
+    primary key (NrEwid, Rodzaj, Rok, Lp));
+
+-- Limity zatrudnienia niepełnosprawnych w miesiącu (100 * rok + miesiąc)
+create table if not exists KPLimityZUSNiepelnosp (RokMc int not null primary key, StanZatrAllEtatyMcReal numeric(9,2) not null default 0,
+    StanZatrAllEtatyMcLimit numeric(9,2) not null default 0, WskZatrInwalMcReal numeric(9,2) not null default 0, WskZatrInwalMcLimit numeric(9,2) not null default 0);
+
+-- Oświadczenia podatkowe na rok: zaniechanie poboru, ulga dla seniorów (PIT-0)
+create table if not exists KPPodatkiOswiadczRok (NrEwid int not null, Rok int not null, DataOdZaniechaniaPodatku timestamp, DataDoZaniechaniaPodatku timestamp,
+    PIT0Senior boolean, PIT0SeniorOdDnia timestamp, PIT0SeniorDoDnia timestamp, primary key (NrEwid, Rok));
+
+-- Słowniki różne kadr (101 obywatelstwo, 102 wykształcenie, 103 zawody)
+create table if not exists KPSlRozne (SymbSlow varchar(5) not null, Kod varchar(10) not null, Nazwa varchar(100) not null default '', KodGUS varchar(10) not null default '',
+    primary key (SymbSlow, Kod));
+
+-- Algorytmy list płac: składnik wyniku i podstawy, kontrola wyniku
+create table if not exists KPAlgorytmy (NrAlgorytmu int not null, KodSkladn varchar(10) not null, KodSklPodstawy varchar(10) not null default '',
+    KontrolujWynik boolean not null default false, OkresKontrolny varchar(1), SklZakresuWyniku varchar(10), WagaWyrazenie varchar(200),
+    primary key (NrAlgorytmu, KodSkladn, KodSklPodstawy));
