@@ -1,0 +1,57 @@
+-- Tables of Infra.XInfra classes written for several parts of 008 (rdzen).
+
+-- Chart of accounts of a period (XTPKOpis, XTPKOpisSkrot). Column order as the programme's positional
+-- inserts give it (KSeF set-up of its accounts).
+create table if not exists XTPKOpis (
+    OkresO int not null,
+    Poziom smallint,
+    SySlow varchar(10),
+    Konto varchar(100) not null,
+    NzKonta varchar(255),
+    NzPelnaKonta varchar(512),
+    KontoParent varchar(100),
+    Analityka varchar(100),
+    StatusDopisaniaInt int default 0,
+    Ksiegowalny boolean default false,
+    JakieSaldo varchar(2),
+    RdKonta varchar(2),
+    StronaSalda varchar(2),
+    TpKonta varchar(2),
+    Znacznik varchar(2),
+    Walutowe boolean default false,
+    Komentarz512 varchar(512),
+    Rozrachunkowe boolean default false,
+    RodzRozrach char(1),
+    KartotekaRozr boolean default false,
+    SyWaluty varchar(10),
+    OperZaloz varchar(30),
+    DataCzasZaloz timestamp,
+    Info varchar(255),
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, Konto)
+);
+create index if not exists XTPKOpis_Parent on XTPKOpis (OkresO, KontoParent);
+
+-- Own analytics of the dictionaries of category I (XSlAnal), per period.
+create table if not exists XSlAnal (
+    OkresO int not null,
+    SySlow varchar(10) not null,
+    SyAnal varchar(50) not null,
+    NazwaSkr varchar(100),
+    NzPelna varchar(255),
+    StatusDopisaniaInt int default 0,
+    SyKth varchar(20),
+    RodzRozrach char(1),
+    Komentarz512 varchar(512),
+    Zablokowany boolean default false,
+    OperZaloz varchar(30),
+    DataCzasZaloz timestamp,
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyAnal)
+);
+
+-- Dictionary headers: automatic numbering of the objects' symbols, construction of the list (P: from the chart of accounts).
+alter table XNagObEw add column if not exists NrAuto boolean default false;
+alter table XNagObEw add column if not exists KonstrukcjaWykazu char(1);
