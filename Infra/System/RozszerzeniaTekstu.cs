@@ -17,12 +17,6 @@ namespace System
             return tekst == null || tekst.Length <= dlugosc ? tekst : tekst.Substring(0, dlugosc);
         }
 
-        /// <summary>Tekst przycięty do najwyżej dlugosc znaków (jak Left)</summary>
-        public static string LimitLength(this string tekst, int dlugosc)
-        {
-            return tekst.Left(dlugosc);
-        }
-
         /// <summary>Tekst od znaku start do końca; start poza tekstem daje ""</summary>
         public static string Substr(this string tekst, int start)
         {
