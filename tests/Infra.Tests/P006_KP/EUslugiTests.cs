@@ -75,7 +75,7 @@ namespace Infra.Tests.P006
             });
             KPAbsenc a1 = KPAbsenc.DajObiektDokumentu("EU", w1), a2 = KPAbsenc.DajObiektDokumentu("EU", w2);
             Assert.Equal(new object[] { 'T', "ADMIN", null }, new object[] { a1.wniosekAkceptacja, a1.wniosekOperAkcept, a1.anulowanie });
-            Assert.Equal(new object[] { 'N', 'T' }, new object[] { a2.wniosekAkceptacja, a2.anulowanie });
+            Assert.Equal(new object[] { 'N', true }, new object[] { a2.wniosekAkceptacja, a2.anulowanie });
             Assert.Equal(new[] { "A", "O" }, new[] { serwer.Status(w1), serwer.Status(w2) });
         }
 
