@@ -38,7 +38,7 @@ namespace Infra.Tests.P006
             Sql("insert into KPKOP (SySlow, NrEwid, ObywKraj, KodZawoduWykon) values ('XKP', @0, 'PL', '1')", nrEwid, DbType.Int32, 4);
             Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', @1, 'P', '01', @2)",
                 nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
-            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, Etat) values (@0, '1', @1, @2, 'U', '01L01M')",
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat) values (@0, '1', @1, @2, 'U', @2, '01L01M')",
                 nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
             Sql("insert into KPKUPiCUZUS (NrEwid, TypUmowy, NrUmowy, OkresOd, KodUbZUS, KodNFZ) values (@0, '1', @1, @2, '011000', '07')",
                 nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
