@@ -238,3 +238,29 @@ create table if not exists FKRozrachunkiFunkcje (
     CzyWybor boolean not null default true,
     primary key (WzrRozrRodz, NrFunkcji)
 );
+
+-- Zapłaty dla systemu RSAqua (Integracje/RSAquaIntegration): kolejka do przekazania i historia przekazanych
+create table if not exists FKRSAquaZaplaty (
+    FKDekretKlucz varchar(255) not null,
+    NrPozycjiRozr int not null,
+    LpZap bigint not null primary key,
+    OkresORozliczenia int null,
+    RokRozliczenia int null,
+    MiesRozliczenia int null,
+    NrRozliczenia varchar(100) null,
+    Status varchar(1) not null,
+    Opis varchar(255) null,
+    KwotaZap numeric(15,2) not null default 0,
+    KwotaOds numeric(15,2) not null default 0,
+    DataZap timestamp null,
+    IdFaktury varchar(100) null,
+    Numeracja_id bigint not null default -99,
+    Numer_raportu_id bigint not null default -99,
+    IdKth bigint not null default -99,
+    Przekazano boolean not null default false,
+    SySlowERP varchar(40) null,
+    SyKthERP varchar(255) null,
+    Oper varchar(30) null,
+    DataCzas timestamp null
+);
+create index if not exists FKRSAquaZaplaty_Pozycja on FKRSAquaZaplaty (FKDekretKlucz, NrPozycjiRozr);

@@ -140,7 +140,7 @@ namespace Faktura
         /// Numer dokumentu według formatu: litery N (numer), M (miesiąc, dwie cyfry), R (rok), S (symbol rejestru)
         /// w podanej kolejności, rozdzielone znakiem rozdzielającym; pusty format to "NMR", np. 12/03/2026
         /// </summary>
-        internal static string FormatujNumer(string format, string znak, string rejestr, int? nr, int? mies, int? rok)
+        public static string FormatujNumer(string format, string znak, string rejestr, int? nr, int? mies, int? rok)
         {
             List<string> czesci = new List<string>();
             foreach (char z in string.IsNullOrWhiteSpace(format) ? "NMR" : format.Trim().ToUpper())
@@ -154,6 +154,52 @@ namespace Faktura
                 }
             }
             return string.Join(znak ?? "", czesci);
+        }
+
+        /// <summary>
+        /// Odczytuje numer dokumentu zapisany według formatu rejestru (odwrotność DajNrFaktText; z symbolem
+        /// rejestru i spacją na początku jak w DajNrDokum albo bez nich): rok, miesiąc i numer faktury.
+        /// fARejFakt to rejestr (null, gdy go nie ma); czyOdkodowano, gdy tekst ma wszystkie części formatu
+        /// i są liczbami (rok dwucyfrowy to 20xx); inaczej rok, miesiąc i numer są 0.
+        /// </summary>
+        public static void OdkodujNrFaktTekst(string nrFaktTekst, string rejestrFaktur, out int rok, out int mies, out int nr,
+            out bool czyOdkodowano, out FARejFakt fARejFakt)
+        {
+            rok = 0; mies = 0; nr = 0; czyOdkodowano = false;
+            fARejFakt = string.IsNullOrWhiteSpace(rejestrFaktur) ? null : FARejFakt.DajObiekt(rejestrFaktur);
+            if (fARejFakt == null || string.IsNullOrWhiteSpace(nrFaktTekst)) return;
+            string tekst = nrFaktTekst.Trim();
+            string symbol = rejestrFaktur.Trim();
+            if (tekst.StartsWith(symbol + " ", StringComparison.OrdinalIgnoreCase))
+            {
+                tekst = tekst.Substring(symbol.Length).Trim();
+            }
+            string format = string.IsNullOrWhiteSpace(fARejFakt.formatNumeruFaktury) ? "NMR" : fARejFakt.formatNumeruFaktury.Trim().ToUpper();
+            string znak = fARejFakt.znakRozdzielenia ?? "";
+            List<char> litery = new List<char>();
+            foreach (char z in format) if ("NMRS".IndexOf(z) >= 0) litery.Add(z);
+            string[] czesci = znak.Length == 0 ? new[] { tekst } : tekst.Split(new[] { znak }, StringSplitOptions.None);
+            if (czesci.Length != litery.Count) return;
+            int r = 0, m = 0, n = 0;
+            for (int i = 0; i < litery.Count; i++)
+            {
+                string c = czesci[i].Trim();
+                int w;
+                if (litery[i] == 'S')
+                {
+                    if (!string.Equals(c, symbol, StringComparison.OrdinalIgnoreCase)) return;
+                    continue;
+                }
+                if (!int.TryParse(c, out w)) return;
+                switch (litery[i])
+                {
+                    case 'N': n = w; break;
+                    case 'M': m = w; break;
+                    case 'R': r = w < 100 ? 2000 + w : w; break;
+                }
+            }
+            rok = r; mies = m; nr = n;
+            czyOdkodowano = true;
         }
 
         public bool Dopisz()

@@ -43,6 +43,14 @@ namespace Faktura
                 czynszKlucz, DbType.AnsiString, czynszKlucz == null ? 1 : czynszKlucz.Length));
         }
 
+        /// <summary>Informacje faktury o kluczu: rejestr, numer, rok i miesiąc sprzedaży (null, gdy ich nie ma)</summary>
+        public static FAFaktNagDodInfo DajObiekt(string rejestrFaktur, int? nrFaktury, int? rokSprzedazy, int? miesiacSprzedazy)
+        {
+            return RekordFA.Pierwszy<FAFaktNagDodInfo>(baza.PolDajDT_DA("select * from FAFaktNagDodInfo where RejestrFaktur=@0 and NrFaktury=@1 and RokSprzedazy=@2 and MiesiacSprzedazy=@3",
+                rejestrFaktur, DbType.AnsiString, rejestrFaktur == null ? 1 : rejestrFaktur.Length,
+                nrFaktury, DbType.Int32, 4, rokSprzedazy, DbType.Int32, 4, miesiacSprzedazy, DbType.Int32, 4));
+        }
+
         public bool Dopisz()
         {
             oper = upr.Login;

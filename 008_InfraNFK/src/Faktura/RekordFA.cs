@@ -11,7 +11,7 @@ namespace Faktura
     /// Wspólny zapis i odczyt klas dziedzinowych modułu Faktura: publiczne pola obiektu to kolumny tabeli
     /// o tej samej nazwie (pole rejestrFaktur - kolumna RejestrFaktur); wartości idą jako parametry @0, @1, …
     /// </summary>
-    internal static class RekordFA
+    public static class RekordFA
     {
         static IEnumerable<FieldInfo> Pola(Type t) => t.GetFields(BindingFlags.Public | BindingFlags.Instance);
 
