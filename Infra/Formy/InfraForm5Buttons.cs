@@ -17,6 +17,11 @@ namespace Infra.Formy
 
         public event EventHandler OkClick, DopiszClick, ZmienClick, UsunClick, DrukujClick;
 
+        /// <summary>Przyciski pod nazwami kontrolek (jak je wołają okna)</summary>
+        public Button btnDopisz => BtnDopisz;
+        public Button btnZmien => BtnZmien;
+        public Button btnUsun => BtnUsun;
+
         public InfraForm5Buttons()
         {
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Margin = new Padding(0) };
@@ -35,6 +40,12 @@ namespace Infra.Formy
         {
             get { return BtnOk.Visible; }
             set { BtnOk.Visible = value; }
+        }
+
+        /// <summary>Pokazuje przycisk OK (okno w trybie wyboru).</summary>
+        public void _PokazOK()
+        {
+            BtnOk.Visible = true;
         }
     }
 
