@@ -55,3 +55,47 @@ create table if not exists XSlAnal (
 -- Dictionary headers: automatic numbering of the objects' symbols, construction of the list (P: from the chart of accounts).
 alter table XNagObEw add column if not exists NrAuto boolean default false;
 alter table XNagObEw add column if not exists KonstrukcjaWykazu char(1);
+
+-- Banks (XSlBank), titles of bank accounts (XTytulKonta) and bank accounts of dictionary objects (XKontaBankowe):
+-- the company (SySlow XFC), contractors and persons.
+create table if not exists XSlBank (
+    NrBanku varchar(20) not null primary key,
+    SyKraj varchar(3),
+    NzBank1 varchar(100),
+    NzBank2 varchar(100),
+    NazwaSkr varchar(50),
+    WzorKonta varchar(40),
+    KodSwift varchar(20),
+    KodPoczt varchar(10),
+    NrMiasta int,
+    Ulica varchar(100),
+    NrDomu varchar(20),
+    Oper varchar(30),
+    DataCzas timestamp
+);
+create table if not exists XTytulKonta (
+    KodTytuluKonta varchar(10) not null primary key,
+    Opis varchar(100),
+    Oper varchar(30),
+    DataCzas timestamp
+);
+create table if not exists XKontaBankowe (
+    SySlow varchar(10) not null,
+    SyKlucz varchar(30) not null,
+    SyKraj varchar(3) not null,
+    NrBanku varchar(20) not null,
+    NrKonta varchar(40) not null,
+    KodTytuluKonta varchar(10),
+    KontoIBAN boolean default true,
+    SyWaluty varchar(3),
+    CzyGlowne boolean default false,
+    HBProgram varchar(20),
+    Aktywny boolean default true,
+    SyKth varchar(30),
+    SyPodm varchar(30),
+    DoDnia timestamp,
+    WBFormat varchar(20),
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta)
+);
