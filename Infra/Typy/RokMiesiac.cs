@@ -14,7 +14,7 @@ namespace Infra.Typy
             Miesiac = miesiac;
         }
 
-        /// <summary>Miesiąc daty</summary>
+        /// <summary>Miesiąc, w którym jest dzień</summary>
         public RokMiesiac(DateTime data) : this(data.Year, data.Month)
         {
         }
