@@ -45,6 +45,8 @@ namespace Infra.NFK
         public string syRejestruVat;
         public string syFunKwVat;
         public string syStawkiVat;
+        /// <summary>Konto rejestru (FKRejestryKonta); null, gdy rejestr go nie ma</summary>
+        public string konto;
         public string operZaloz = "";
         public DateTime dataCzasZaloz = Convert.ToDateTime("1-1-1753");
         public string oper = "";
@@ -61,11 +63,14 @@ namespace Infra.NFK
             " r.jakDataVat, r.tkursuBank, r.czyDokVat, r.jakKsDokument, r.syAutoDekret, r.jakNumeracja, r.jakOkresNum, r.syFormatuNum, r.grupaDok, r.opis," +
             " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.jakieDokVat, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
 
-        /// <summary>Rejestr okresu albo null</summary>
-        public static FKRejestry DajObiekt(int okresO, string syRejestru)
+        /// <summary>Rejestr okresu (z kontem rejestru z FKRejestryKonta) albo null</summary>
+        public static FKRejestry DajObiekt(int? okresO, string syRejestru)
         {
             DataTable dt = baza.PolDajDT_DA(kolumny + " where r.OkresO=@0 and r.SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length);
-            return dt.Rows.Count > 0 ? DataRow2FKRejestry(dt.Rows[0]) : null;
+            if (dt.Rows.Count == 0) return null;
+            FKRejestry x = DataRow2FKRejestry(dt.Rows[0]);
+            x.konto = baza.PolDajStr("select Konto from FKRejestryKonta where OkresO=@0 and SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length);
+            return x;
         }
 
         public static bool CzyIstnieje(int okresO, string syRejestru)

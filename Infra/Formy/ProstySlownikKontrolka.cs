@@ -85,7 +85,7 @@ namespace Infra.Formy
         public override string Text { get => txtKlucz.Text; set => txtKlucz.Text = value ?? ""; }
 
         /// <summary>Pozycja słownika o kluczu z pola (null, gdy jej nie ma); ustawienie pozycji wpisuje jej klucz</summary>
-        public object Wartosc
+        public IKlasaDziedzinowa Wartosc
         {
             get
             {
@@ -94,7 +94,7 @@ namespace Infra.Formy
             }
             set
             {
-                Text = value is IKlasaDziedzinowa d ? d.I_DajKlucz() : "";
+                Text = value != null ? value.I_DajKlucz() : "";
             }
         }
 

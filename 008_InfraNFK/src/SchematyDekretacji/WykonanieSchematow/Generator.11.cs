@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infra.NFK.SchematyDekretacji.Tabele;
-using Solvidex.SolviDex.DatabaseENT;
-using Solvidex.SolviDex.Classes;
-using Solvidex.Wydruki.Classes.OpaklejKlas;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {

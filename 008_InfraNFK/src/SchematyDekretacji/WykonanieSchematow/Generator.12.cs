@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Caching;
-using Infra.NFK.SchematyDekretacjiTa;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infra.NFK.ObiektyDanych;
 using Infra.NFK.WprowadzanieDokumentow;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow

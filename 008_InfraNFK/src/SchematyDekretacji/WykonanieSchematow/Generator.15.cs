@@ -170,7 +170,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             return kwota;
         }
 
-        private decimal DajSumaKwotVat(string filtrPozEwVat)
+        private decimal DajSumaKwotVat(string filtrPozEwVat = null)
         {
             decimal kwota = 0;
 
@@ -278,7 +278,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         /// <summary>
         /// Sums net over all lines, or only over lines of the given register item.
         /// </summary>
-        private decimal DajSumaKwotNetto(string filtrPozEwVat)
+        private decimal DajSumaKwotNetto(string filtrPozEwVat = null)
         {
             decimal kwota = 0;
 
@@ -340,7 +340,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             return kwota;
         }
 
-        private decimal DajSumaKwotNettoDlaPozVat(string pozVat, string filtrPozEwVat)
+        private decimal DajSumaKwotNettoDlaPozVat(string pozVat, string filtrPozEwVat = null)
         {
             decimal kwota = 0;
 

@@ -1,14 +1,9 @@
 using System;
 using System.Data.SqlClient;
 
-using CommonLib;
-using CommonLib.Extensions;
-using CommonLib.Helpers;
 
 using Infra.XInfra;
-using Infra.XOkresy;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
-using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.PrCell;
 
 
 

@@ -3,11 +3,8 @@ using System.Data;
 using System.Linq;
 using Infra.Narzedzia;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
-using Infra.NFK.WprowadzanieRelacji.OperacjeNaRelacjach;
-using Infra.Okresy;
 using Infra.Standardy;
 using Infra.XInfra;
-using Infra.Dokumenty;
 using Infra.XInfra.KontrolkaKonto;
 using Infra.XInfra.Refleksja;
 
@@ -22,7 +19,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         /// ApplicationException thrown here is raised only after DodajBladWykonania has recorded
         /// the reason against this entry.
         /// </summary>
-        private void GenerujDekret(VDekretKwota vDekretKwota, FKSchematyDef definicja, FKDokPoz pozycja)
+        private void GenerujDekret(VDekretKwota vDekretKwota, FKSchematyDef definicja, FKDokPoz pozycja = null)
         {
             DSFKObslugaDowodu.FKDekretyRow dekret = this.dsDowod.FKDekrety.NewFKDekretyRow();
 
@@ -195,7 +192,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     // table. For example, "7" with a length of 3 becomes "007".
                                     if (nagObEw.typSymb == 'N' && analAfterKonw.Length < nagObEw.dlSymbUzyt)
                                     {
-                                        analAfterKonw = analAfterKonw.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                        analAfterKonw = analAfterKonw.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                     }
                                     break;
                                 }
@@ -317,7 +314,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                     XNagObEw nagObEw = XNagObEw.DajXNagObEw(defList[iposlev].poziomKontoWN);
                                                     if (nagObEw.typSymb == 'N' && analAfterSyslow.Length < nagObEw.dlSymbUzyt)
                                                     {
-                                                        analAfterSyslow = analAfterSyslow.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                                        analAfterSyslow = analAfterSyslow.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                                     }
                                                     break;
                                                 }
@@ -419,7 +416,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                     XNagObEw nagObEw = XNagObEw.DajXNagObEw(tabKonWykWN.sySlow);
                                                     if (nagObEw.typSymb == 'N' && analAfterKonwWN.Length < nagObEw.dlSymbUzyt)
                                                     {
-                                                        analAfterKonwWN = analAfterKonwWN.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                                        analAfterKonwWN = analAfterKonwWN.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                                     }
                                                     break;
                                                 }
@@ -594,7 +591,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     XNagObEw nagObEw = XNagObEw.DajXNagObEw(konwWyk.sySlow);
                                     if (nagObEw.typSymb == 'N' && analAfterKonw.Length < nagObEw.dlSymbUzyt)
                                     {
-                                        analAfterKonw = analAfterKonw.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                        analAfterKonw = analAfterKonw.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                     }
                                     break;
                                 }
@@ -708,7 +705,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                     XNagObEw nagObEw = XNagObEw.DajXNagObEw(defList[iposlev].poziomKontoMA);
                                                     if (nagObEw.typSymb == 'N' && analAfterSyslow.Length < nagObEw.dlSymbUzyt)
                                                     {
-                                                        analAfterSyslow = analAfterSyslow.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                                        analAfterSyslow = analAfterSyslow.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                                     }
                                                     break;
                                                 }
@@ -801,7 +798,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                     XNagObEw nagObEw = XNagObEw.DajXNagObEw(tabKonWykMA.sySlow);
                                                     if (nagObEw.typSymb == 'N' && analAfterKonCA.Length < nagObEw.dlSymbUzyt)
                                                     {
-                                                        analAfterKonCA = analAfterKonCA.PadLeft(nagObEw.dlSymbUzyt, '0');
+                                                        analAfterKonCA = analAfterKonCA.PadLeft(nagObEw.dlSymbUzyt.Value, '0');
                                                     }
                                                     break;
                                                 }
@@ -908,7 +905,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             }
             else
             {
-                okres = this.okresSchemat.okresO;
+                okres = this.okresSchemat.okresO.Value;
                 dataDokumentu = dsDowod.FKDowNag.FindByOkresORokMiesDowodNr((short)this.okresSchemat.okresO, (short)this.okresSchemat.rok,
                     (short)this.okresSchemat.mies, this.dsDowod.FKDowNag[0].DowodNr).DowodDtSporzadzenia;
             }

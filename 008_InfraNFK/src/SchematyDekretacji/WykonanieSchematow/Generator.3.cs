@@ -5,7 +5,6 @@ using Infra;
 using Infra.XInfra;
 using Infra.NFK.WprowadzanieDokumentow;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
-using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Formularze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using System.Xml.Serialization;
 
@@ -293,7 +292,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             }
             else
             {
-                FKOkresyWarstwyRoz.DajObiekt(this.okresSchemat.okresO);
+                FKOkresyWarstwyRoz.DajObiekt(this.okresSchemat.okresO.Value);
             }
             if (this.oknoDokument == true)
             {

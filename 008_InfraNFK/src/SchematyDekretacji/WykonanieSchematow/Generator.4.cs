@@ -1,28 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Infra.NFK.SchematyDekretacji.Definicyjne;
 using System.Data.SqlClient;
-using Infra.NFK.KSH;
-using Infra.NFK.Common;
-using Infra.Okresy;
-using Infra.NFK.Kontrolery;
-using Infra.NFK.Objekty;
-using Infra.NFK.Objekty.EFaktura;
-using Inf = Infra.NFK.Objekty.Inf;
-using Infra.Słownik.Vat;
-using Infra.NFK.SchematyDekretacji.ZestawienieNastawien;
-using Infra.NFK.EksporterImporterNFK;
-using Infra.NFK.Objekty.WgTabel;
 using Infra.NFK.SchematyDekretacji;
-using Infra.FKConfigWdroz;
-using Infra.Słownik.Vat.NowyOkres.Objekty;
-using Narzędzia;
-using Infra.NFK.SchematyDekretacji.KonfiguracjaKolumnDekretow;
-using Infra.Konfiguracja;
-using Infra.NFK.SchematyDekretacji.WykonanieSchematow.Helper;
-using Infra.NFK.SchematyDekretacji.WykonanieSchematow.JPK;
-using Infra.NFK.SchematyDekretacji.WykonanieSchematow.JPK.Objekty;
-using Infra.NFK.SchematyDekretacji.WykonanieSchematow.Kontrolery;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {

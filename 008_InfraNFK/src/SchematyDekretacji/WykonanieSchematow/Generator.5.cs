@@ -1,28 +1,8 @@
 using System;
-using OperacjeFKBase.Rozrachunki;
-using Infra.NFK.Definicje;
-using Infra.NFK.FK;
-using Infra.NFK.Wniosek;
-using Infra.NFK.WydrukMT660;
-using Infra.NFK.DeklaracjeVat;
-using Infra.NFK.SrodkiTrw;
 using Infra;
-using Infra.NFK.BankAPI;
-using OperacjeFK.Bank;
-using Infra.FKCom.Definicje.Const;
-using Infra.NFK.Raporty;
 using System.Windows.Forms;
-using Inv.Excel.Export;
 using System.Diagnostics.CodeAnalysis;
-using EOP_Zdarrzenie = Inv.Excel.Export.EOP_Zdarrzenie;
 using C1.Win.C1FlexGrid;
-using Infra.NFK.BankAPI.Przelewy;
-using Infra.FKCom.DaneDoWydrukow;
-using OperacjeFKBase.Schematy;
-using Infra.FKCom.Dekrety;
-using NFK = Infra.OdczytZapisBazyDanych.NFK;
-using ZOB2 = Infra.OdczytZapisBazyDanych.ZOB2;
-using KSI = Infra.OdczytZapisBazyDanych.KSI;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {

@@ -3,17 +3,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using Infra;
-using Infra.INUM;
-using Infra.INUM.NUMkoncowki;
-using Infra.INUM.Klient;
-using Infra.INUM.SYM;
 using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
-using Infra.NFK.Okresy;
-using Infra.NFK.WalutyTabele;
-using Infra.NFK.WalutyTabele.Uzycia;
-using Infra.NFK.Naglowki.Numeracja;
-using Infra.NFK.Naglowki.Numeracja.Rej;
-using Infra.NFK.NFKpar;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {

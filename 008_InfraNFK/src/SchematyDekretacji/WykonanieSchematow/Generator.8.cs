@@ -2,23 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Infra.SqlData;
-using Infralib.SqlData;
-using Infralib.Okna;
-using Infralib.Tekst;
-using Infralib.Wyjatki;
 
-using XkaML;
-using XInfra;
-using Infra.XOkr.DzialyParametrow;
-using Infralib.FKData;
-using Infralib.FKTypy;
-using Infralib.InfSystem;
-using Infralib.Wydruki;
-using Infralib.Wydruki.PodgladDrukiD;
-using Infra.NFK.SB.ObslugaWyliczania;
-using Infra.NFK.SB.Dekrety;
-using Infralib.Wersje; 
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {
@@ -35,7 +19,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             // A fresh amount holder is used on each call, so values from an earlier item never
             // carry over. Amounts that a branch does not assign keep their default.
             VDekretKwota dekretKwota = new VDekretKwota();
-            FKEwidencjaVatDef definicjaEwidencjiVat = definicja.pozEwVat;
+            string definicjaEwidencjiVat = definicja.pozEwVat;
             // Reused for each currency in turn. Every step assigns it before it is read, so no
             // value leaks from the PLN step into a currency step.
             decimal wartosc = 0;

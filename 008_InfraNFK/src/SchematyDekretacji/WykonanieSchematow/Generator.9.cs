@@ -1,13 +1,8 @@
 using System;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Infra.XOkresy.Klasy;
-using Infra.Ogolne;
-using Infra.Common;
-using Infra.XInfra.Silnik;
 using System.Runtime.Caching;
 using Infra.Narzedzia;
-using Infra.NFK.Konfiguracja.ProcesGlowny.Ksiegowanie;
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 {   

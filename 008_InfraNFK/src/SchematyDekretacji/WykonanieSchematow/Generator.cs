@@ -1,7 +1,5 @@
 using System;
 using Infra.Narzedzia;
-using Infra.NFK.SchematyPlanyKont;
-using Infra.NFK.WprowadzanieDokumentow.Okno;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

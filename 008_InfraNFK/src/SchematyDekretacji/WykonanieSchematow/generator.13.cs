@@ -2,31 +2,16 @@ using System;
 using System.Collections.Generic;
 using Infra.Narzedzia;
 
-using Infra.Exes;
-using Infra.Provider;
-using Infra.Kadry.Zest.Ksiegowania;
-using ObjectBrowserPlace;
 
 using Wydruki;
-using Infra.FK;
-using Infra.CallPager;
 
 
-using Infra.WPK.InstrukcjaDekretowPlaceRaport;
-using Infra.Utils.MessageDialog;
 
-using Infra.WPK.InstrukcjaDekretowArt;
 
-using Infra.WPK.InstrukcjaDekretowPlace;
 
-using Infra.Kadry;
-using Infra.Extensions;
-using Infra.WPK.InstrukcjaDekretowDok;
 
 using Infra.NFK.SchematyDekretacji;
 
-using Infra.Narzedzia.Precompiled;
-using Infra.NFK.Deklaracje;
 
 
 namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
