@@ -64,7 +64,7 @@ namespace Infra.NFK
             " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.jakieDokVat, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
 
         /// <summary>Rejestr okresu (z kontem rejestru z FKRejestryKonta) albo null</summary>
-        public static FKRejestry DajObiekt(int? okresO, string syRejestru)
+        public static FKRejestry DajObiekt(int okresO, string syRejestru)
         {
             DataTable dt = baza.PolDajDT_DA(kolumny + " where r.OkresO=@0 and r.SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length);
             if (dt.Rows.Count == 0) return null;

@@ -67,7 +67,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             pskAnalityka.CzlonPo = okres.okresO.ToString();
 
             this.Text = "Dowód: " + dowodNr + " Data wystawienia: " + dtSp.ToShortDateString() + " Okres: " +
-                ObsDokFunkcje.FUNOkresyOperatoraOkres(okrSpr.rok.Value, okrSpr.mies.Value) + " " + ObsDokFunkcje.FUNOkresyOperatoraOpis(okrSpr.mies.Value);
+                ObsDokFunkcje.FUNOkresyOperatoraOkres(okrSpr.rok, okrSpr.mies) + " " + ObsDokFunkcje.FUNOkresyOperatoraOpis(okrSpr.mies);
 
             // Templates are filtered by register kind and by the date the document was prepared.
             cntrl.GetDataKontrolkaSchematy(ds, DajRdRejestru(), okres.okresO, dtSp);

@@ -905,7 +905,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             }
             else
             {
-                okres = this.okresSchemat.okresO.Value;
+                okres = this.okresSchemat.okresO;
                 dataDokumentu = dsDowod.FKDowNag.FindByOkresORokMiesDowodNr((short)this.okresSchemat.okresO, (short)this.okresSchemat.rok,
                     (short)this.okresSchemat.mies, this.dsDowod.FKDowNag[0].DowodNr).DowodDtSporzadzenia;
             }

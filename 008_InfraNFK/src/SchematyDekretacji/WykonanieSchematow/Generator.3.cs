@@ -292,7 +292,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             }
             else
             {
-                FKOkresyWarstwyRoz.DajObiekt(this.okresSchemat.okresO.Value);
+                FKOkresyWarstwyRoz.DajObiekt(this.okresSchemat.okresO);
             }
             if (this.oknoDokument == true)
             {
