@@ -19,7 +19,7 @@ namespace Infra.NFK
         public int okresO;
         public string login = "";
         public string grupaKth = "";
-        public bool czyGrupaKth;
+        public bool? czyGrupaKth;
         public string syDokumentu = "";
         public bool czySyDokumentu;
         public string operZaloz = "";
@@ -61,7 +61,7 @@ namespace Infra.NFK
         {
             baza.PolBezW("insert into FKDowUstawieniaOperator(OkresO, Login, GrupaKth, CzyGrupaKth, SyDokumentu, CzySyDokumentu, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +
                 " values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9)",
-                okresO, DbType.Int16, 2, login, DbType.AnsiString, login.Length, grupaKth, DbType.AnsiString, grupaKth.Length, czyGrupaKth, DbType.Boolean, 1,
+                okresO, DbType.Int16, 2, login, DbType.AnsiString, login.Length, grupaKth, DbType.AnsiString, grupaKth.Length, czyGrupaKth ?? (object)DBNull.Value, DbType.Boolean, 1,
                 syDokumentu, DbType.AnsiString, syDokumentu.Length, czySyDokumentu, DbType.Boolean, 1,
                 operZaloz, DbType.AnsiString, operZaloz.Length, dataCzasZaloz, DbType.DateTime, 4, oper, DbType.AnsiString, oper.Length, dataCzas, DbType.DateTime, 4);
             return true;
@@ -71,7 +71,7 @@ namespace Infra.NFK
         {
             int zmienione = baza.PolBezW("update FKDowUstawieniaOperator set GrupaKth=@2, CzyGrupaKth=@3, SyDokumentu=@4, CzySyDokumentu=@5, Oper=@6, DataCzas=@7" +
                 " where OkresO=@0 and Login=@1",
-                okresO, DbType.Int16, 2, login, DbType.AnsiString, login.Length, grupaKth, DbType.AnsiString, grupaKth.Length, czyGrupaKth, DbType.Boolean, 1,
+                okresO, DbType.Int16, 2, login, DbType.AnsiString, login.Length, grupaKth, DbType.AnsiString, grupaKth.Length, czyGrupaKth ?? (object)DBNull.Value, DbType.Boolean, 1,
                 syDokumentu, DbType.AnsiString, syDokumentu.Length, czySyDokumentu, DbType.Boolean, 1,
                 oper, DbType.AnsiString, oper.Length, dataCzas, DbType.DateTime, 4);
             return zmienione > 0;
@@ -83,7 +83,7 @@ namespace Infra.NFK
             x.okresO = Convert.ToInt32(dr["OkresO"]);
             x.login = dr["Login"].ToString();
             x.grupaKth = dr["GrupaKth"].ToString();
-            x.czyGrupaKth = dr["CzyGrupaKth"] != DBNull.Value && Convert.ToBoolean(dr["CzyGrupaKth"]);
+            x.czyGrupaKth = dr["CzyGrupaKth"] == DBNull.Value ? (bool?)null : Convert.ToBoolean(dr["CzyGrupaKth"]);
             x.syDokumentu = dr["SyDokumentu"].ToString();
             x.czySyDokumentu = dr["CzySyDokumentu"] != DBNull.Value && Convert.ToBoolean(dr["CzySyDokumentu"]);
             x.operZaloz = dr["OperZaloz"].ToString();

@@ -43,9 +43,9 @@ namespace Infra.NFK
             cntrl.GetData(ds);
             DSFKDowUstawieniaOperatora.FKDowUstawieniaOperatorRow r = ds.FKDowUstawieniaOperator.Count > 0 ? ds.FKDowUstawieniaOperator[0] : null;
             FKDowUstawieniaOperator x = r == null ? new FKDowUstawieniaOperator() : FKDowUstawieniaOperator.DataRow2FKDowUstawieniaOperator(r);
-            chkGrupaKth.Checked = x.czyGrupaKth;
+            chkGrupaKth.Checked = x.czyGrupaKth == true;
             txtGrupaKth.Text = x.grupaKth;
-            txtGrupaKth.Enabled = x.czyGrupaKth;
+            txtGrupaKth.Enabled = x.czyGrupaKth == true;
             chkSyDokumentu.Checked = x.czySyDokumentu;
             txtSyDokumentu.Text = x.syDokumentu;
             txtSyDokumentu.Enabled = x.czySyDokumentu;

@@ -85,7 +85,7 @@ namespace Infra.XInfra.Refleksja
         /// Obiekt wybrany przez operatora z listy obiektów słownika (klasa dziedzinowa z IDajWszystko i DataRow2…);
         /// null: rezygnacja albo słownik bez listy
         /// </summary>
-        public IKlasaDziedzinowa DajObiektSzukanie(string sySlow, IWin32Window oknoRodzica, string klucz)
+        public IKlasaDziedzinowa DajObiektSzukanie(string sySlow, IWin32Window oknoRodzica, string klucz = null)
         {
             IKlasaDziedzinowa wzorzec = DajKlaseDziedzinowa(sySlow);
             IDajWszystko lista = wzorzec as IDajWszystko;

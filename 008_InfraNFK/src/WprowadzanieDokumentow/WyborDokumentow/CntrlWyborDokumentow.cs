@@ -183,7 +183,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.WyborDokumentow
 			// positive balance go on to the account and object filters.
 			dSWyborDokumentowRD.FKRDekrety.AcceptChanges();
 			string[] kontaWybrane = null;
-			if (wyborKontParam != null && wyborKontParam.WyborKontMetoda != null && (wyborKontParam.WyborKontMetoda == WyborKontMetodaEnum.WgDefinicji || (wyborKontParam.WyborKontMetoda == WyborKontMetodaEnum.WprowadzKonta && wyborKontParam.WyborKontWprowadzanyDefinicja != null && wyborKontParam.WyborKontWprowadzanyDefinicja.Length != 0)))
+			if (wyborKontParam != null && wyborKontParam.WyborKontMetoda != null && (wyborKontParam.WyborKontMetoda == WyborKontMetodaEnum.WgDefinicji || (wyborKontParam.WyborKontMetoda == WyborKontMetodaEnum.Wprowadzany && wyborKontParam.WyborKontWprowadzanyDefinicja != null && wyborKontParam.WyborKontWprowadzanyDefinicja.Length != 0)))
 			{
 				CntrlZarzadzanieRaportami cntrlZarzadzanieRaportami = new CntrlZarzadzanieRaportami(upr, okres);
 				DSWybKont dSWybKont = new DSWybKont();
@@ -203,7 +203,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.WyborDokumentow
 				Array.Sort(kontaWybrane);
 			}
 			DSWyborObEw dSWyborObEw = null;
-			if (wyborObEwParam != null && wyborObEwParam.WyborObEwMetoda != null && (wyborObEwParam.WyborObEwMetoda == WyborObEwMetodaEnum.WgDefinicji || (wyborObEwParam.WyborObEwMetoda == WyborObEwMetodaEnum.WgWprowadzanej && wyborObEwParam.WyborObEwWprowadzanyDefinicja != null && wyborObEwParam.WyborObEwWprowadzanyDefinicja.Length != 0)))
+			if (wyborObEwParam != null && wyborObEwParam.WyborObEwMetoda != null && (wyborObEwParam.WyborObEwMetoda == WyborObEwMetodaEnum.WgDefinicji || (wyborObEwParam.WyborObEwMetoda == WyborObEwMetodaEnum.Wprowadzany && wyborObEwParam.WyborObEwWprowadzanyDefinicja != null && wyborObEwParam.WyborObEwWprowadzanyDefinicja.Length != 0)))
 			{
 				dSWyborObEw = new DSWyborObEw();
 				CntrlZarzadzanieRaportami cntrlRaportyObEw = new CntrlZarzadzanieRaportami(upr, okres);

@@ -277,7 +277,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 
         private void OdswiezSlowniki()
         {
-            KodOpis[] kody = FKObEw.DajWszystkoKodOpis(okres.okresO);
+            KodOpis[] kody = FKObEw.DajWszystkoSkrot(okres.okresO);
             bdsFKObEw.DataSource = new ObjectBindingList<KodOpis>(kody);
         }
         #endregion
