@@ -22,7 +22,7 @@ create table if not exists XTPKOpis (
     Komentarz512 varchar(512),
     Rozrachunkowe boolean default false,
     RodzRozrach char(1),
-    KartotekaRozr boolean default false,
+    KartotekaRozr varchar(1),
     SyWaluty varchar(10),
     OperZaloz varchar(30),
     DataCzasZaloz timestamp,
@@ -31,6 +31,13 @@ create table if not exists XTPKOpis (
     DataCzas timestamp,
     primary key (OkresO, Konto)
 );
+-- KartotekaRozr is a one-letter code (P, N, G …); an older database had it boolean.
+do $$ begin
+  if exists (select 1 from information_schema.columns where table_name = 'xtpkopis' and column_name = 'kartotekarozr' and data_type = 'boolean') then
+    alter table XTPKOpis alter column KartotekaRozr drop default;
+    alter table XTPKOpis alter column KartotekaRozr type varchar(1) using null;
+  end if;
+end $$;
 create index if not exists XTPKOpis_Parent on XTPKOpis (OkresO, KontoParent);
 
 -- Own analytics of the dictionaries of category I (XSlAnal), per period.
@@ -99,3 +106,50 @@ create table if not exists XKontaBankowe (
     DataCzas timestamp,
     primary key (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta)
 );
+
+-- Banks of the exchange-rate tables of a period (XTabKursowBanki): symbol as in XTabKursowWalut.TKursuBank, name, rate kind (2: average).
+create table if not exists XTabKursowBanki (
+    OkresO int not null,
+    TKursuBank varchar(10) not null,
+    RodzajKursu char(1),
+    SyKth varchar(20),
+    BankNazwa varchar(100),
+    Kolejnosc int,
+    AdresInternetowy varchar(255),
+    SposobPobierania char(1),
+    Komentarz varchar(512),
+    OperZaloz varchar(30),
+    DataCzasZaloz timestamp,
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, TKursuBank)
+);
+
+-- Headers of imported bank statements (HBWBImpNag): year, account key (number without dashes and spaces), statement number;
+-- the voucher the statement was posted in (FKRok, FKMc, FKNrDowodu of period OkresO; FKStatus 0 not posted, 1 posted).
+create table if not exists HBWBImpNag (
+    Rok smallint not null,
+    KontoKlucz varchar(50) not null,
+    ImpNrWb bigint not null,
+    OkresO smallint,
+    ImpWaluta varchar(3),
+    ImpDataWB timestamp,
+    ImpSaldoOtwDebet numeric(19,2) default 0,
+    ImpSaldoOtwCredit numeric(19,2) default 0,
+    ImpSaldoZamDebet numeric(19,2) default 0,
+    ImpSaldoZamCredit numeric(19,2) default 0,
+    ImpPrzychodyWB numeric(19,2) default 0,
+    ImpRozchodyWB numeric(19,2) default 0,
+    ImpIlTran int default 0,
+    FKStatus char(1) default '0',
+    FKRok smallint,
+    FKMc smallint,
+    FKNrDowodu varchar(30),
+    FKRejestr varchar(10),
+    FKData timestamp,
+    FKOperator varchar(30),
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (Rok, KontoKlucz, ImpNrWb)
+);
+create index if not exists HBWBImpNag_Dowod on HBWBImpNag (OkresO, FKRok, FKMc, FKNrDowodu);

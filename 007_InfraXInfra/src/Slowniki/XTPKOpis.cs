@@ -48,7 +48,8 @@ namespace Infra.XInfra
         public bool walutowe;
         public bool rozrachunkowe;
         public char rodzRozrach;
-        public bool kartotekaRozr;
+        /// <summary>Kod kartoteki rozrachunków konta (np. P, N, G; spacja: brak)</summary>
+        public char kartotekaRozr;
         public string komentarz512;
         public string oper;
         public DateTime? dataCzas;
@@ -64,7 +65,7 @@ namespace Infra.XInfra
                 jakieSaldo = Kol.T(dr, "JakieSaldo"), stronaSalda = Kol.T(dr, "StronaSalda"),
                 statusDopisaniaInt = Kol.I(dr, "StatusDopisaniaInt") ?? 0, ksiegowalny = Kol.B(dr, "Ksiegowalny") ?? false,
                 walutowe = Kol.B(dr, "Walutowe") ?? false, rozrachunkowe = Kol.B(dr, "Rozrachunkowe") ?? false,
-                rodzRozrach = Kol.C(dr, "RodzRozrach") ?? ' ', kartotekaRozr = Kol.B(dr, "KartotekaRozr") ?? false,
+                rodzRozrach = Kol.C(dr, "RodzRozrach") ?? ' ', kartotekaRozr = Kol.C(dr, "KartotekaRozr") ?? ' ',
                 komentarz512 = Kol.T(dr, "Komentarz512"), oper = Kol.T(dr, "Oper"), dataCzas = Kol.Dt(dr, "DataCzas")
             };
         }
@@ -104,7 +105,7 @@ namespace Infra.XInfra
                 Par.L(Par.I(o.okresO), Par.S(o.poziom), Par.T(o.sySlow), Par.T(o.konto), Par.T(o.nzKonta), Par.T(o.nzPelnaKonta), Par.T(o.kontoParent),
                     Par.T(o.Analityka), Par.I(o.statusDopisaniaInt), Par.B(o.ksiegowalny), Par.T(o.jakieSaldo), Par.T(o.rdKonta), Par.T(o.stronaSalda),
                     Par.T(o.tpKonta), Par.T(null), Par.B(o.walutowe), Par.T(o.komentarz512), Par.B(o.rozrachunkowe),
-                    Par.C(o.rodzRozrach == '\0' || o.rodzRozrach == ' ' ? (char?)null : o.rodzRozrach), Par.B(o.kartotekaRozr), Par.T(null),
+                    Par.C(o.rodzRozrach == '\0' || o.rodzRozrach == ' ' ? (char?)null : o.rodzRozrach), Par.C(o.kartotekaRozr == '\0' || o.kartotekaRozr == ' ' ? (char?)null : o.kartotekaRozr), Par.T(null),
                     Par.T(oper), Par.Dt(teraz), Par.T(null), Par.T(oper), Par.Dt(teraz)));
         }
 
@@ -211,11 +212,11 @@ namespace Infra.XInfra
             return string.Join(rozdzielajacy.ToString(), czlony.Take(poziom + 1));
         }
 
-        /// <summary>Konto nadrzędne (bez ostatniego członu); dla syntetyki ona sama</summary>
+        /// <summary>Konto nadrzędne (bez ostatniego członu); dla syntetyki null</summary>
         public static string DajKontoNadrzedne(string konto, ZnakiSpecjalneKonta znaki)
         {
             string[] czlony = Split(konto, znaki, false);
-            return czlony.Length <= 1 ? konto : KontoDoPoziomu(czlony, czlony.Length - 2, znaki.ZnakRozdzielajacy);
+            return czlony.Length <= 1 ? null : KontoDoPoziomu(czlony, czlony.Length - 2, znaki.ZnakRozdzielajacy);
         }
 
         /// <summary>Syntetyka konta (pierwszy człon)</summary>
