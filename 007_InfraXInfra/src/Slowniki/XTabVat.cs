@@ -55,6 +55,16 @@ namespace Infra.XInfra
             return DajWszystkoOkresO(okresO, ds);
         }
 
+        /// <summary>
+        /// Stawki okresu do okien pozycji VAT (tabela XTabVat zbioru), od najwyższej: pozAktywnaSprzedaz / pozAktywnaZakup
+        /// true - tylko czynne w sprzedaży / w zakupach (false nie zawęża). Stawki XTabVat nie mają blokady, więc blokada
+        /// niczego nie zmienia.
+        /// </summary>
+        public static DataSet DajWszystkoFrmXTabVatOkresOPozAktywnaSprzedazBlokada(DataSet ds, bool pozAktywnaSprzedaz, bool blokada, int okresO, bool pozAktywnaZakup)
+        {
+            return DajWszystkoOkresO(pozAktywnaSprzedaz ? true : (bool?)null, pozAktywnaZakup ? true : (bool?)null, null, ds, okresO);
+        }
+
         public static XTabVat DataRow2XTabVat(DataRow dr)
         {
             return new XTabVat
