@@ -28,7 +28,7 @@ namespace Infra.XInfra
             "JakieSaldo, RdKonta, StronaSalda, TpKonta, Znacznik, Walutowe, Komentarz512, Rozrachunkowe, RodzRozrach, KartotekaRozr, SyWaluty, " +
             "OperZaloz, DataCzasZaloz, Info, Oper, DataCzas";
 
-        public int? okresO;
+        public int okresO;
         public int? poziom;
         public string sySlow;
         public string konto;
@@ -59,7 +59,7 @@ namespace Infra.XInfra
         {
             return new XTPKOpis
             {
-                okresO = Kol.I(dr, "OkresO"), poziom = Kol.I(dr, "Poziom"), sySlow = Kol.T(dr, "SySlow"), konto = Kol.T(dr, "Konto"),
+                okresO = Kol.I(dr, "OkresO") ?? 0, poziom = Kol.I(dr, "Poziom"), sySlow = Kol.T(dr, "SySlow"), konto = Kol.T(dr, "Konto"),
                 nzKonta = Kol.T(dr, "NzKonta"), nzPelnaKonta = Kol.T(dr, "NzPelnaKonta"), kontoParent = Kol.T(dr, "KontoParent"),
                 Analityka = Kol.T(dr, "Analityka"), tpKonta = Kol.T(dr, "TpKonta"), rdKonta = Kol.T(dr, "RdKonta"),
                 jakieSaldo = Kol.T(dr, "JakieSaldo"), stronaSalda = Kol.T(dr, "StronaSalda"),
