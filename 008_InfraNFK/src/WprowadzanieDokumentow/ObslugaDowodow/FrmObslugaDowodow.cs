@@ -1,0 +1,97 @@
+using System;
+using System.Windows.Forms;
+using Infra.Bezpieczenstwo;
+using Infra.XInfra;
+
+namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
+{
+    /// <summary>
+    /// Okno funkcji "FK Obsługa dowodów": zakładki z oknami dowodów własnych i innych operatorów (FrmFKDowOper),
+    /// dowodów do zaksięgowania (FrmFKDowDoZaksOper) i do zatwierdzenia (FrmFKDowDoZatwOper), osadzonymi w zakładkach.
+    /// </summary>
+    public partial class FrmObslugaDowodow : Form
+    {
+        private Uprawnienia upr;
+        private CntrlObslugaDowodow cntrl;
+        private XOkresy okres;
+        private FrmFKDowOper frmWlasne;
+        private FrmFKDowOper frmInnych;
+        private FrmFKDowDoZaksOper frmDoZaks;
+        private FrmFKDowDoZatwOper frmDoZatw;
+
+        public FrmObslugaDowodow(Uprawnienia upr, CntrlObslugaDowodow cntrl, XOkresy okres)
+        {
+            this.upr = upr;
+            this.cntrl = cntrl;
+            this.okres = okres;
+            InitializeComponent();
+            frmWlasne = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
+            Osadz(frmWlasne, tbpWlasne);
+            frmInnych = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Innych, this, okres);
+            Osadz(frmInnych, tbpInnych);
+            frmDoZaks = new FrmFKDowDoZaksOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
+            Osadz(frmDoZaks, tbpDoZaks);
+            frmDoZatw = new FrmFKDowDoZatwOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
+            Osadz(frmDoZatw, tbpDoZatw);
+            CntrlXOkresy.ExtendForm(this, okres, false);
+        }
+
+        private static void Osadz(Form frm, TabPage zakladka)
+        {
+            frm.TopLevel = false;
+            frm.FormBorderStyle = FormBorderStyle.None;
+            frm.Dock = DockStyle.Fill;
+            zakladka.Controls.Add(frm);
+            frm.Show();
+        }
+
+        /// <summary>Przejście na zakładkę dowodów własnych operatora</summary>
+        public void WybierzZakladkeWlasne()
+        {
+            tbcDowody.SelectedTab = tbpWlasne;
+        }
+
+        public void OdswiezDowodyWlasne()
+        {
+            frmWlasne.OdswiezDowody();
+        }
+
+        public void ZaznaczDowodWlasny(int okresO, int rok, int mies, string dowodNr)
+        {
+            frmWlasne.ZaznaczDowod(okresO, rok, mies, dowodNr);
+        }
+
+        private void FrmObslugaDowodow_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                cntrl.OdblokujEdycje();
+            }
+            catch
+            {
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            tbcDowody = new TabControl { Name = "tbcDowody", Dock = DockStyle.Fill };
+            tbpWlasne = new TabPage { Name = "tbpWlasne", Text = "Dowody własne" };
+            tbpInnych = new TabPage { Name = "tbpInnych", Text = "Dowody innych operatorów" };
+            tbpDoZaks = new TabPage { Name = "tbpDoZaks", Text = "Do zaksięgowania" };
+            tbpDoZatw = new TabPage { Name = "tbpDoZatw", Text = "Do zatwierdzenia" };
+            tbcDowody.TabPages.AddRange(new[] { tbpWlasne, tbpInnych, tbpDoZaks, tbpDoZatw });
+            Controls.Add(tbcDowody);
+            FormClosing += FrmObslugaDowodow_FormClosing;
+            ClientSize = new System.Drawing.Size(1000, 650);
+            Name = "FrmObslugaDowodow";
+            Text = "Obsługa dowodów";
+            StartPosition = FormStartPosition.CenterParent;
+        }
+
+        private TabControl tbcDowody;
+        private TabPage tbpWlasne;
+        private TabPage tbpInnych;
+        private TabPage tbpDoZaks;
+        private TabPage tbpDoZatw;
+    }
+}

@@ -1,0 +1,235 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bezpieczenstwo;
+using Infra.XInfra;
+
+namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
+{
+    /// <summary>
+    /// Wspólna część okien dokumentów VAT dowodu (CntrlObslugaDowodow.PokazOknoFaktury wybiera okno wg rodzaju rejestru VAT
+    /// i waluty): nagłówek dokumentu dokLp (FKDokNag) i jego pozycje VAT (FKDokPoz) z DataSetu dowodu; przy edycji pola
+    /// nagłówka i pozycji zmienia się w siatkach, OK zostawia zmiany w DataSecie (zapis z dowodem), Anuluj je wycofuje.
+    /// </summary>
+    public class FrmOknoDokumentu : Form
+    {
+        protected DSFKObslugaDowodu ds;
+        protected Uprawnienia upr;
+        protected CntrlObslugaDowodow cntrl;
+        protected FKRejestry rejestr;
+        protected FKRejestry rejestrVAT;
+        protected FKSchematyWykaz schemat;
+        protected FKOkresySprawozdawcze okress;
+        protected string dowodNr;
+        protected int dokLp;
+        protected bool modyfikacja;
+        protected bool edycja;
+        protected XOkresy okres;
+        private DataSet kopia;
+
+        public UsunDekret UsunDekretDelegat { get; set; }
+
+        /// <summary>Czy okno zapisało dokument razem z wygenerowanymi dekretami (tu nie generuje dekretów)</summary>
+        public bool CzyBylZapisZDekretacja { get; protected set; }
+
+        protected FrmOknoDokumentu()
+        {
+        }
+
+        protected FrmOknoDokumentu(string tytul, DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT,
+            FKSchematyWykaz schemat, FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+        {
+            this.ds = ds;
+            this.upr = upr;
+            this.cntrl = cntrl;
+            this.rejestr = rejestr;
+            this.rejestrVAT = rejestrVAT;
+            this.schemat = schemat;
+            this.okress = okress;
+            this.dowodNr = dowodNr;
+            this.dokLp = dokLp;
+            this.modyfikacja = modyfikacja;
+            this.edycja = edycja;
+            this.okres = okres;
+            kopia = ds.Copy();
+            InitializeComponent();
+            Text = tytul + " - dokument " + dokLp + " dowodu " + dowodNr;
+            string filtr = "DowodNr='" + dowodNr.Replace("'", "''") + "' and DokLp=" + dokLp;
+            dgNaglowek.DataSource = new DataView(ds.FKDokNag, filtr, "", DataViewRowState.CurrentRows);
+            dgPozycje.DataSource = new DataView(ds.FKDokPoz, filtr, "DokLpPoz", DataViewRowState.CurrentRows);
+            dgNaglowek.ReadOnly = dgPozycje.ReadOnly = !edycja;
+            btnOk.Enabled = edycja;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            dgNaglowek.EndEdit();
+            dgPozycje.EndEdit();
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void btnAnuluj_Click(object sender, EventArgs e)
+        {
+            if (edycja)
+            {
+                ds.FKDokNag.RejectChanges();
+                ds.FKDokPoz.RejectChanges();
+                ds.Merge(kopia.Tables[ds.FKDokNag.TableName]);
+                ds.Merge(kopia.Tables[ds.FKDokPoz.TableName]);
+            }
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            dgNaglowek = new DataGridView { Name = "dgNaglowek", Left = 10, Top = 10, Width = 760, Height = 90, AllowUserToAddRows = false };
+            dgPozycje = new DataGridView { Name = "dgPozycje", Left = 10, Top = 110, Width = 760, Height = 250, AllowUserToAddRows = false };
+            btnOk = new Button { Name = "btnOk", Text = "OK", Left = 600, Top = 370, Width = 80 };
+            btnAnuluj = new Button { Name = "btnAnuluj", Text = "Anuluj", Left = 690, Top = 370, Width = 80 };
+            btnOk.Click += btnOk_Click;
+            btnAnuluj.Click += btnAnuluj_Click;
+            Controls.AddRange(new Control[] { dgNaglowek, dgPozycje, btnOk, btnAnuluj });
+            CancelButton = btnAnuluj;
+            ClientSize = new System.Drawing.Size(780, 405);
+            StartPosition = FormStartPosition.CenterParent;
+        }
+
+        private DataGridView dgNaglowek;
+        private DataGridView dgPozycje;
+        private Button btnOk;
+        private Button btnAnuluj;
+    }
+
+    /// <summary>Okno dokumentu: Sprzedaż krajowa</summary>
+    public class FrmSprzedazKraj : FrmOknoDokumentu
+    {
+        public FrmSprzedazKraj(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Sprzedaż krajowa", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Zakup krajowy</summary>
+    public class FrmZakupKraj : FrmOknoDokumentu
+    {
+        public FrmZakupKraj(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja)
+            : base("Zakup krajowy", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, XOkresy.DajXOkres(okress.okresO))
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Sprzedaż walutowa</summary>
+    public class FrmSprzedazWaluta : FrmOknoDokumentu
+    {
+        public FrmSprzedazWaluta(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Sprzedaż walutowa", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Zakup walutowy</summary>
+    public class FrmZakupWaluta : FrmOknoDokumentu
+    {
+        public FrmZakupWaluta(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Zakup walutowy", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Dokument WD</summary>
+    public class FrmWD : FrmOknoDokumentu
+    {
+        public FrmWD(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Dokument WD", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Dokument ET</summary>
+    public class FrmET : FrmOknoDokumentu
+    {
+        public FrmET(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Dokument ET", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Wewnątrzwspólnotowe nabycie</summary>
+    public class FrmWN : FrmOknoDokumentu
+    {
+        public FrmWN(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Wewnątrzwspólnotowe nabycie", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Dokument DN</summary>
+    public class FrmDNPln : FrmOknoDokumentu
+    {
+        public FrmDNPln(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Dokument DN", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Dokument DN walutowy</summary>
+    public class FrmDNWaluta : FrmOknoDokumentu
+    {
+        public FrmDNWaluta(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Dokument DN walutowy", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Import usług</summary>
+    public class FrmIU : FrmOknoDokumentu
+    {
+        public FrmIU(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Import usług", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Import towarów</summary>
+    public class FrmIT : FrmOknoDokumentu
+    {
+        public FrmIT(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Import towarów", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Nabycie usług</summary>
+    public class FrmNU : FrmOknoDokumentu
+    {
+        public FrmNU(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Nabycie usług", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+
+    /// <summary>Okno dokumentu: Świadczenie usług</summary>
+    public class FrmSU : FrmOknoDokumentu
+    {
+        public FrmSU(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
+            FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
+            : base("Świadczenie usług", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
+        {
+        }
+    }
+}
