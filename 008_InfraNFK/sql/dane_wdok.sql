@@ -34,3 +34,10 @@ insert into FKZarzadzanieDowOperKlucze (OkresO, OperDef, SymbolAkcji, SyRejestru
 values (1, 'ADMIN', '20ZDOW(WPRD)', 'PK01', 'ADMIN', now(), 'ADMIN', now()),
        (1, 'ADMIN', '20ZDOW(WPRD)', 'KA01', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
+-- Wartości domyślne wprowadzania dekretów okresu 1 (okno dekretu czyta je bez sprawdzenia, czy są): data dokumentu z daty
+-- operacji (100) albo sporządzenia (101) dowodu, treść dekretu z treści dowodu (102) - wyłączone.
+insert into FKZarzadzanieDowGlob (OkresO, SymbolAkcji, SyGrupa, SyFunkcja, OpisAkcja1, EdycjaGlob, EdycjaIndyw, Aktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '100WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data operacji dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '101WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data sporządzenia dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '102WDOM(D)', 'WDOM', 'D', 'Treść dekretu = treść dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;

@@ -74,7 +74,8 @@ namespace Infra.Formy
         public string Sprawdz()
         {
             string blad = null;
-            if (_Wymagane && Enabled && SelectedIndex < 0)
+            // w polu edycyjnym (bez LimitToList) wartością jest też wpisany tekst
+            if (_Wymagane && Enabled && SelectedIndex < 0 && (ComboStyle == C1.Win.C1List.ComboStyleEnum.DropdownList || LimitToList || Text.Trim().Length == 0))
                 blad = (_NazwaPola.Length > 0 ? _NazwaPola + ": " : "") + "Proszę wybrać wartość.";
             else if (_CustomValidation != null)
             {

@@ -38,7 +38,8 @@ namespace C1.Win.C1List
 
         public C1Combo()
         {
-            DropDownStyle = ComboBoxStyle.DropDownList;
+            // ComboStyle's default is DropdownCombo (the designers set DropdownList where they want a closed list)
+            DropDownStyle = ComboBoxStyle.DropDown;
         }
 
         public ComboStyleEnum ComboStyle

@@ -26,23 +26,29 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             this.okres = okres;
             InitializeComponent();
             frmWlasne = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
-            Osadz(frmWlasne, tbpWlasne);
             frmInnych = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Innych, this, okres);
-            Osadz(frmInnych, tbpInnych);
             frmDoZaks = new FrmFKDowDoZaksOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
-            Osadz(frmDoZaks, tbpDoZaks);
             frmDoZatw = new FrmFKDowDoZatwOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
-            Osadz(frmDoZatw, tbpDoZatw);
             CntrlXOkresy.ExtendForm(this, okres, false);
+        }
+
+        private void FrmObslugaDowodow_Load(object sender, EventArgs e)
+        {
+            Osadz(frmWlasne, tbpWlasne);
+            Osadz(frmInnych, tbpInnych);
+            Osadz(frmDoZaks, tbpDoZaks);
+            Osadz(frmDoZatw, tbpDoZatw);
         }
 
         private static void Osadz(Form frm, TabPage zakladka)
         {
+            // okno zachowuje własny kontekst wiązań danych (jak okno samodzielne)
+            frm.BindingContext = frm.BindingContext;
             frm.TopLevel = false;
             frm.FormBorderStyle = FormBorderStyle.None;
             frm.Dock = DockStyle.Fill;
             zakladka.Controls.Add(frm);
-            frm.Show();
+            frm.Visible = true;
         }
 
         /// <summary>Przejście na zakładkę dowodów własnych operatora</summary>
@@ -82,6 +88,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             tbcDowody.TabPages.AddRange(new[] { tbpWlasne, tbpInnych, tbpDoZaks, tbpDoZatw });
             Controls.Add(tbcDowody);
             FormClosing += FrmObslugaDowodow_FormClosing;
+            Load += FrmObslugaDowodow_Load;
             ClientSize = new System.Drawing.Size(1000, 650);
             Name = "FrmObslugaDowodow";
             Text = "Obsługa dowodów";
