@@ -448,3 +448,35 @@ begin
     from (select distinct konto from nadrzedne) n left join XTPKOpis t on t.OkresO = p_okreso and t.Konto = n.konto
     where not exists (select 1 from wybrane w where w.konto = n.konto);
 end $$;
+
+-- obroty kont zamkniętych miesięcy (naliczane przy zamknięciu miesiąca) i ich części walutowe
+create table if not exists FKTPKObroty (
+    OkresO smallint not null,
+    Rok smallint not null,
+    Mies smallint not null,
+    Konto varchar(50) not null,
+    ObrotyWN numeric(19,4) not null default 0,
+    ObrotyMA numeric(19,4) not null default 0,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Rok, Mies, Konto)
+);
+
+create table if not exists FKTPKObrotyWaluta (
+    OkresO smallint not null,
+    Rok smallint not null,
+    Mies smallint not null,
+    Konto varchar(50) not null,
+    SyWaluty varchar(3) not null,
+    ObrotyWN numeric(19,4) not null default 0,
+    ObrotyMA numeric(19,4) not null default 0,
+    ObrotyWalWN numeric(19,4) not null default 0,
+    ObrotyWalMA numeric(19,4) not null default 0,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, Rok, Mies, Konto, SyWaluty)
+);

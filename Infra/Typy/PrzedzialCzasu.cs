@@ -13,5 +13,11 @@ namespace Infra.Typy
 
         public DateTime? DataOd { get; }
         public DateTime? DataDo { get; }
+
+        /// <summary>Czy data mieści się w przedziale (brak granicy nie ogranicza; brak daty - nie)</summary>
+        public bool Zawiera(DateTime? data)
+        {
+            return data.HasValue && (!DataOd.HasValue || data.Value >= DataOd.Value) && (!DataDo.HasValue || data.Value <= DataDo.Value);
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace Infra.Typy
             Miesiac = miesiac;
         }
 
+        /// <summary>Rok i miesiąc daty</summary>
+        public RokMiesiac(DateTime data) : this(data.Year, data.Month)
+        {
+        }
+
         public int Rok { get; }
         public int Miesiac { get; }
 
@@ -30,5 +35,9 @@ namespace Infra.Typy
 
         public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
         public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
+        public static bool operator <=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) <= 0;
+        public static bool operator >=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) >= 0;
+        public static bool operator ==(RokMiesiac a, RokMiesiac b) => a.Equals(b);
+        public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
     }
 }

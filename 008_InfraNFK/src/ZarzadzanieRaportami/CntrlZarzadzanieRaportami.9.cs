@@ -195,7 +195,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             foreach (DSWybKont.FKWyborKontRozwiniecieRow r in dt)
             {
                 string konto = r.IsKontoTPKNull() ? "" : r.KontoTPK;
-                r.Poziom = konto.Count(c => c == znaki.ZnakRozdzielajacy);
+                r.Poziom = (short)konto.Count(c => c == znaki.ZnakRozdzielajacy);
                 string nazwa;
                 r.NzKonta = nazwy.TryGetValue(konto, out nazwa) ? nazwa : "";
             }

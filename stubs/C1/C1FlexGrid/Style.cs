@@ -51,6 +51,9 @@ namespace C1.Win.C1FlexGrid
         internal bool MaWyrownanie => textAlign.HasValue;
     }
 
+    /// <summary>Style wbudowane siatki</summary>
+    public enum CellStyleEnum { Normal, Alternate, Fixed, Highlight, Focus, EmptyArea, Frozen, Subtotal0, Subtotal1, Subtotal2, Subtotal3 }
+
     public class CellStyleCollection : IEnumerable<CellStyle>
     {
         private readonly Dictionary<string, CellStyle> style = new Dictionary<string, CellStyle>(StringComparer.OrdinalIgnoreCase);
@@ -98,6 +101,9 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Frozen { get; }
 
         public CellStyle this[string name] => name != null && style.TryGetValue(name, out var s) ? s : null;
+
+        /// <summary>Styl wbudowany o nazwie elementu wyliczenia</summary>
+        public CellStyle this[CellStyleEnum styl] => this[styl.ToString()];
 
         public int Count => style.Count;
 
