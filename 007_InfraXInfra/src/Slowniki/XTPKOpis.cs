@@ -37,6 +37,8 @@ namespace Infra.XInfra
         public string kontoParent;
         /// <summary>Symbol obiektu słownika (SySlow), którego analityką jest konto</summary>
         public string Analityka;
+        /// <summary>Symbol analityki (Analityka)</summary>
+        public string syAnal { get => Analityka; set => Analityka = value; }
         public string tpKonta;
         public string rdKonta;
         public string jakieSaldo;
@@ -72,6 +74,38 @@ namespace Infra.XInfra
         {
             DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from XTPKOpis where OkresO = @0 and Konto = @1", Par.L(Par.I(okresO), Par.T(konto)));
             return dt.Rows.Count == 0 ? null : DataRow2XTPKOpis(dt.Rows[0]);
+        }
+
+        /// <summary>Konta okresu, których kontem nadrzędnym jest podane (bez niego samego)</summary>
+        public static XTPKOpis[] DajPodrzedne(int okresO, string kontoParent)
+        {
+            return baza.PolDajDT_DA("select " + Kolumny + " from XTPKOpis where OkresO = @0 and KontoParent = @1 and Konto <> @1 order by Konto",
+                Par.L(Par.I(okresO), Par.T(kontoParent))).Rows.Cast<DataRow>().Select(DataRow2XTPKOpis).ToArray();
+        }
+
+        /// <summary>
+        /// Znaki budowy numeru konta okresu z parametrów FK (10ZnakR, 20ZnakSOtw, 30ZnakSZam); bez parametru: '-', '(' i ')'
+        /// </summary>
+        public static ZnakiSpecjalneKonta DajZnakiKonta(int okresO)
+        {
+            char Znak(string syParam, char domyslny)
+            {
+                string t = baza.PolDajStr("select TekstParam from FKParGlob where OkresO = @0 and SyParam = @1", Par.L(Par.I(okresO), Par.T(syParam)));
+                return string.IsNullOrEmpty(t) ? domyslny : t[0];
+            }
+            return new ZnakiSpecjalneKonta(Znak("10ZnakR", '-'), Znak("20ZnakSOtw", '('), Znak("30ZnakSZam", ')'));
+        }
+
+        /// <summary>Dopisuje konto do planu kont (operator zakładający i zmieniający: oper)</summary>
+        public static void Dopisz(XTPKOpis o, string oper)
+        {
+            DateTime teraz = DateTime.Now;
+            baza.PolBezW("insert into XTPKOpis (" + Kolumny + ") values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, @22, @23, @24, @25)",
+                Par.L(Par.I(o.okresO), Par.S(o.poziom), Par.T(o.sySlow), Par.T(o.konto), Par.T(o.nzKonta), Par.T(o.nzPelnaKonta), Par.T(o.kontoParent),
+                    Par.T(o.Analityka), Par.I(o.statusDopisaniaInt), Par.B(o.ksiegowalny), Par.T(o.jakieSaldo), Par.T(o.rdKonta), Par.T(o.stronaSalda),
+                    Par.T(o.tpKonta), Par.T(null), Par.B(o.walutowe), Par.T(o.komentarz512), Par.B(o.rozrachunkowe),
+                    Par.C(o.rodzRozrach == '\0' || o.rodzRozrach == ' ' ? (char?)null : o.rodzRozrach), Par.B(o.kartotekaRozr), Par.T(null),
+                    Par.T(oper), Par.Dt(teraz), Par.T(null), Par.T(oper), Par.Dt(teraz)));
         }
 
         /// <summary>Czy konto jest w planie kont okresu</summary>
@@ -236,11 +270,11 @@ namespace Infra.XInfra
         /// <summary>Uzgadnianie rozrachunków: analityki słownika na kontach okresu jako kontrahenci</summary>
         public static Infra.Standardy.KatalogKth.Kontrahent[] DajAnalitykiUzgadnianieRozrachJakoKontrahent(int okresO, string sySlow)
         {
-            DataTable dt = baza.PolDajDT_DA("select distinct t.Analityka from XTPKOpis t where t.OkresO = @0 and t.SySlow = @1 and coalesce(t.Analityka, '') <> '' order by t.Analityka",
-                Par.L(Par.I(okresO), Par.T(sySlow)));
+            DataTable dt = baza.PolDajDT_DA("select t.Analityka, min(k.NaSkrKth) from XTPKOpis t left outer join XSlKth k on k.SySlow = t.SySlow and k.SyKth = t.Analityka " +
+                "where t.OkresO = @0 and t.SySlow = @1 and coalesce(t.Analityka, '') <> '' group by t.Analityka order by t.Analityka", Par.L(Par.I(okresO), Par.T(sySlow)));
             Infra.Standardy.KatalogKth.Kontrahent[] wynik = new Infra.Standardy.KatalogKth.Kontrahent[dt.Rows.Count];
             for (int i = 0; i < wynik.Length; i++)
-                wynik[i] = new Infra.Standardy.KatalogKth.Kontrahent { SySlow = sySlow, SyKth = dt.Rows[i][0].ToString() };
+                wynik[i] = new Infra.Standardy.KatalogKth.Kontrahent { SySlow = sySlow, SyKth = dt.Rows[i][0].ToString(), NazwaSkr = dt.Rows[i][1] as string };
             return wynik;
         }
 
