@@ -2,17 +2,14 @@ using System;
 
 namespace Infra.Excel
 {
-    /// <summary>
-    /// Narzędzia arkuszy Excel
-    /// </summary>
+    /// <summary>Narzędzia arkusza kalkulacyjnego</summary>
     public static class Narzedzia
     {
-        /// <summary>Czy jest zainstalowany Excel (zarejestrowany serwer Excel.Application; tylko Windows)</summary>
+        /// <summary>Czy na komputerze jest zarejestrowany program Excel (obiekt Excel.Application)</summary>
         public static bool CzyExcelZainstalowany()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                return false;
-            return Type.GetTypeFromProgID("Excel.Application") != null;
+            try { return Type.GetTypeFromProgID("Excel.Application") != null; }
+            catch (Exception) { return false; }
         }
     }
 }
