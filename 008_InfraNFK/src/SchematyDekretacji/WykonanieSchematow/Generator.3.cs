@@ -5,7 +5,6 @@ using Infra;
 using Infra.XInfra;
 using Infra.NFK.WprowadzanieDokumentow;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
-using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Formularze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using System.Xml.Serialization;
 
