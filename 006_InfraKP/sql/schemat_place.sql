@@ -86,3 +86,18 @@ create table if not exists KPSlRozne (SymbSlow varchar(5) not null, Kod varchar(
 create table if not exists KPAlgorytmy (NrAlgorytmu int not null, KodSkladn varchar(10) not null, KodSklPodstawy varchar(10) not null default '',
     KontrolujWynik boolean not null default false, OkresKontrolny varchar(1), SklZakresuWyniku varchar(10), WagaWyrazenie varchar(200),
     primary key (NrAlgorytmu, KodSkladn, KodSklPodstawy));
+
+-- Zapisy podatkowe osób (z list płac)
+create table if not exists KPPodatki (NrEwid int not null, LpZapisu int not null, RejestrLp varchar(1), RokObrach int, McObrach int, NrListy int, TypPodatku varchar(1),
+    DataPrzychodu timestamp, KodPrzych varchar(5), KosztyKategoria varchar(2), UlgaKategoria varchar(2), SyZak varchar(10), TypZapisu varchar(1),
+    Przychod numeric(14,2), KosztyUzyskania numeric(14,2), KosztyKorekta numeric(14,2), SkladkiZUS numeric(14,2), SkladkiUZ numeric(14,2), SkladkiUZOdlicz numeric(14,2),
+    StopaPodatku numeric(9,4), SumaOdliczOdPrzych numeric(14,2), SumaOdliczOdPodat numeric(14,2), PodatekPobrany numeric(14,2), PodatekRozliczenie numeric(14,2),
+    PodatekZaniechany numeric(14,2), Ulga numeric(14,2), UlgaKorekta numeric(14,2), primary key (NrEwid, LpZapisu));
+alter table KPPodatkiOswiadczRok add column if not exists KwotaZaniechaniaPodatku numeric(14,2), add column if not exists RodzajOdliczOdPrzych varchar(5) not null default '',
+    add column if not exists KwotaOdliczOdPrzych numeric(14,2), add column if not exists RodzajOdliczOdPodatk varchar(5) not null default '',
+    add column if not exists KwotaOdliczOdPodat numeric(14,2);
+alter table KPSlRodzPrzy add column if not exists Nazwa varchar(100) not null default '', add column if not exists DrukujKoszty boolean not null default true;
+
+-- Pola przychodów formularzy PIT w roku: kod przychodu → numer pola
+create table if not exists KPTPrzychPIT (SymbDeklaracji varchar(20) not null, Rok int not null, KodPrzych varchar(5) not null, NrPolaPrzych int not null default 0,
+    primary key (SymbDeklaracji, Rok, KodPrzych));

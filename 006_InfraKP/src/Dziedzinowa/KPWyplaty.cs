@@ -90,6 +90,15 @@ namespace Infra.KP.Dziedzinowa
             return ds;
         }
 
+        /// <summary>Składniki o kodzie z list wypłaconych w roku (data wypłaty listy), do tabeli "KPWyplatySkladniki" zbioru</summary>
+        public static DataSet DajWszystkoRokWyplatyKodSkl(DataSet ds, int rokWyplaty, string kodSkl)
+        {
+            baza.PolDajDS_DA("select " + Kolumny + " from KPWyplatySkladniki S join KPWyplatyRejestr R on R.OkresO=S.OkresO and R.RejestrLP=S.RejestrLP and R.RokObrach=S.RokObrach " +
+                "and R.McObrach=S.McObrach and R.NrListy=S.NrListy where year(R.DataWyplaty)=@0 and S.KodSkPl=@1 order by S.NrEwid", "KPWyplatySkladniki", ds,
+                Par.L(Par.I(rokWyplaty), Par.T(kodSkl ?? "")));
+            return ds;
+        }
+
         /// <summary>Składniki absencji (z numerem absencji) listy do tabeli "KpWyplatySkladniki" zbioru: te, których kod ma kod świadczenia ZUS</summary>
         public static DataSet DajWierszeDlaAbsencji_ExportZusRaportRSA5(DataSet ds, int okresO, char rejestrLP, int rokObrach, int mcObrach, int nrListy)
         {
@@ -472,6 +481,14 @@ namespace Infra.KP.Dziedzinowa
                 nrListy = Kol.I(r, "NrListy"), tytulListy = Kol.T(r, "TytulListy"), dataWyplaty = Kol.Dt(r, "DataWyplaty"), walutaLP = Kol.T(r, "WalutaLP"),
                 rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny")
             };
+        }
+
+        /// <summary>Lista płac o kluczu; null, gdy jej nie ma</summary>
+        public static KPWyplatyRejestr DajObiekt(int? okresO, char? rejestrLP, int? rokObrach, int? mcObrach, int? nrListy)
+        {
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPWyplatyRejestr where OkresO=@0 and RejestrLP=@1 and RokObrach=@2 and McObrach=@3 and NrListy=@4",
+                Par.L(Par.I(okresO), Par.C(rejestrLP), Par.I(rokObrach), Par.I(mcObrach), Par.I(nrListy)));
+            return dt.Rows.Count == 0 ? null : DataRow2KPWyplatyRejestr(dt.Rows[0]);
         }
 
         private static void Daj(DataTable dt, string warunek, params object[][] parametry)

@@ -252,12 +252,16 @@ namespace Infra.KP.Dziedzinowa
         public bool? pIT0Senior;
         public DateTime? pIT0SeniorOdDnia;
         public DateTime? pIT0SeniorDoDnia;
+        public decimal? kwotaZaniechaniaPodatku;
+        public string rodzajOdliczOdPrzych = "", rodzajOdliczOdPodatk = "";
+        public decimal? kwotaOdliczOdPrzych, kwotaOdliczOdPodat;
 
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
 
-        private const string Kolumny = "select NrEwid, Rok, DataOdZaniechaniaPodatku, DataDoZaniechaniaPodatku, PIT0Senior, PIT0SeniorOdDnia, PIT0SeniorDoDnia from KPPodatkiOswiadczRok";
+        private const string Kolumny = "select NrEwid, Rok, DataOdZaniechaniaPodatku, DataDoZaniechaniaPodatku, KwotaZaniechaniaPodatku, PIT0Senior, PIT0SeniorOdDnia, " +
+            "PIT0SeniorDoDnia, RodzajOdliczOdPrzych, KwotaOdliczOdPrzych, RodzajOdliczOdPodatk, KwotaOdliczOdPodat from KPPodatkiOswiadczRok";
 
         public static DataSet DajWszystkoRok(int rok, DataSet ds)
         {
@@ -271,7 +275,9 @@ namespace Infra.KP.Dziedzinowa
             {
                 nrEwid = Kol.I(r, "NrEwid"), rok = Kol.I(r, "Rok"), dataOdZaniechaniaPodatku = Kol.Dt(r, "DataOdZaniechaniaPodatku"),
                 dataDoZaniechaniaPodatku = Kol.Dt(r, "DataDoZaniechaniaPodatku"), pIT0Senior = Kol.B(r, "PIT0Senior"), pIT0SeniorOdDnia = Kol.Dt(r, "PIT0SeniorOdDnia"),
-                pIT0SeniorDoDnia = Kol.Dt(r, "PIT0SeniorDoDnia")
+                pIT0SeniorDoDnia = Kol.Dt(r, "PIT0SeniorDoDnia"), kwotaZaniechaniaPodatku = Kol.D(r, "KwotaZaniechaniaPodatku"),
+                rodzajOdliczOdPrzych = Kol.T(r, "RodzajOdliczOdPrzych") ?? "", kwotaOdliczOdPrzych = Kol.D(r, "KwotaOdliczOdPrzych"),
+                rodzajOdliczOdPodatk = Kol.T(r, "RodzajOdliczOdPodatk") ?? "", kwotaOdliczOdPodat = Kol.D(r, "KwotaOdliczOdPodat")
             };
         }
 
@@ -284,9 +290,9 @@ namespace Infra.KP.Dziedzinowa
 
         public bool Modyfikuj()
         {
-            baza.PolBezW("update KPPodatkiOswiadczRok set DataOdZaniechaniaPodatku=@2, DataDoZaniechaniaPodatku=@3, PIT0Senior=@4, PIT0SeniorOdDnia=@5, PIT0SeniorDoDnia=@6 " +
-                "where NrEwid=@0 and Rok=@1", Par.L(Par.I(nrEwid), Par.I(rok), Par.Dt(dataOdZaniechaniaPodatku), Par.Dt(dataDoZaniechaniaPodatku), Par.B(pIT0Senior),
-                Par.Dt(pIT0SeniorOdDnia), Par.Dt(pIT0SeniorDoDnia)));
+            baza.PolBezW("update KPPodatkiOswiadczRok set DataOdZaniechaniaPodatku=@2, DataDoZaniechaniaPodatku=@3, PIT0Senior=@4, PIT0SeniorOdDnia=@5, PIT0SeniorDoDnia=@6, " +
+                "KwotaZaniechaniaPodatku=@7 where NrEwid=@0 and Rok=@1", Par.L(Par.I(nrEwid), Par.I(rok), Par.Dt(dataOdZaniechaniaPodatku), Par.Dt(dataDoZaniechaniaPodatku),
+                Par.B(pIT0Senior), Par.Dt(pIT0SeniorOdDnia), Par.Dt(pIT0SeniorDoDnia), Par.D(kwotaZaniechaniaPodatku)));
             return true;
         }
     }

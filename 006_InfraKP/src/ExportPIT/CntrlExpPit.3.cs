@@ -13,6 +13,7 @@ using Infra.Bezpieczenstwo;
 using System.Security.Cryptography;
 using Infra.KP.Kadry.KPPLA;
 
+using XKP = Infra.XInfra.XKP;
 
 namespace Infra.KP.ExportPIT
 {

@@ -132,6 +132,17 @@ namespace Infra.KP.Slowniki
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
 
+        /// <summary>Definicje rodzaju składki (wszystkich kodów i dat)</summary>
+        public static KPSlTytUZUSDef[] DajObiektyDlaTypuSkladki(string typSkladki)
+        {
+            return baza.PolDajDT_DA("select KodUbZUS, TypSkladki, DataOd, KluczPodstawy, KodSklUbezp, KodSklPlatnik from KPSlTytUZUSDef where TypSkladki=@0 order by KodUbZUS, DataOd",
+                Par.T(typSkladki)).AsEnumerable().Select(r => new KPSlTytUZUSDef
+                {
+                    kodUbZUS = Kol.T(r, "KodUbZUS"), typSkladki = Kol.T(r, "TypSkladki"), dataOd = Kol.Dt(r, "DataOd").Value, kluczPodstawy = Kol.T(r, "KluczPodstawy") ?? "",
+                    kodSklUbezp = Kol.T(r, "KodSklUbezp") ?? "", kodSklPlatnik = Kol.T(r, "KodSklPlatnik") ?? ""
+                }).ToArray();
+        }
+
         /// <summary>Definicja obowiązująca w dniu; null, gdy jej nie ma</summary>
         public static KPSlTytUZUSDef DajObiektDoDaty(string kodUbZUS, string typSkladki, DateTime data)
         {
@@ -280,6 +291,7 @@ namespace Infra.KP.Slowniki
         public string kodPrzych;
         public char? rejestrLP;
         public char? typPodatku;
+        public string nazwa = "";
 
         private static DostepBd baza;
 
@@ -293,7 +305,14 @@ namespace Infra.KP.Slowniki
 
         public static KPSlRodzPrzy DataRow2KPSlRodzPrzy(DataRow r)
         {
-            return new KPSlRodzPrzy { kodPrzych = Kol.T(r, "KodPrzych"), rejestrLP = Kol.C(r, "RejestrLP"), typPodatku = Kol.C(r, "TypPodatku") };
+            return new KPSlRodzPrzy { kodPrzych = Kol.T(r, "KodPrzych"), rejestrLP = Kol.C(r, "RejestrLP"), typPodatku = Kol.C(r, "TypPodatku"), nazwa = Kol.T(r, "Nazwa") ?? "" };
+        }
+
+        /// <summary>Rodzaj przychodu o kodzie (pierwszy rejestr); null, gdy go nie ma</summary>
+        public static KPSlRodzPrzy DajObiekt(string kodPrzych)
+        {
+            DataTable dt = baza.PolDajDT_DA("select KodPrzych, RejestrLP, TypPodatku, Nazwa from KPSlRodzPrzy where KodPrzych=@0 order by RejestrLP", Par.T(kodPrzych ?? ""));
+            return dt.Rows.Count == 0 ? null : DataRow2KPSlRodzPrzy(dt.Rows[0]);
         }
     }
 }
