@@ -7,9 +7,13 @@
 //   GET  faktury[?nip=&od=&do=]        the list of invoices (the seller's, issued between the dates): <Faktury> of
 //                                      <Faktura NrKSeF NIP NIPNabywcy NrFaktury DataWystawienia RodzajFaktury/>
 //   GET  faktury/<KSeF number>         the invoice's XML, 404 when none
+//   GET  faktury?nabywca=&nieodebrane= the buyer's invoices; nieodebrane=<receiver>: only those not yet marked taken by it
+//   POST faktury/<KSeF number>/odebrana?przez=<receiver>   marks the invoice taken by the receiver (file odebrane.txt)
+//   GET  faktury/<KSeF number>/pdf     a PDF visualisation of the invoice (number, dates, parties, amount)
 // Invoices put in the folder by hand (e.g. received ones) are listed and served the same way. A KSeF number is
 // <seller's NIP>-<issue date yyyyMMdd>-<12 hex digits>-<2 hex digits of the CRC-8 of what precedes>.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -92,15 +96,33 @@ namespace Stubs.KSeF
             }
             else if (metoda == "GET" && sciezka == "faktury")
             {
-                string nip = k.Request.QueryString["nip"];
+                string nip = k.Request.QueryString["nip"], nabywca = k.Request.QueryString["nabywca"], odbiorca = k.Request.QueryString["nieodebrane"];
+                string[] odebrane = string.IsNullOrEmpty(odbiorca) ? new string[0] : Odebrane().Where(o => o.StartsWith(odbiorca + " ")).Select(o => o.Substring(odbiorca.Length + 1)).ToArray();
                 DateTime od = Data(k.Request.QueryString["od"]) ?? DateTime.MinValue, doDnia = Data(k.Request.QueryString["do"]) ?? DateTime.MaxValue;
                 XElement lista = new XElement("Faktury", Faktury()
-                    .Where(o => (string.IsNullOrEmpty(nip) || o.NIP == nip) && (o.DataWystawienia ?? DateTime.MinValue) >= od && (o.DataWystawienia ?? DateTime.MinValue) <= doDnia)
+                    .Where(o => (string.IsNullOrEmpty(nip) || o.NIP == nip) && (string.IsNullOrEmpty(nabywca) || o.NIPNabywcy == nabywca) && !odebrane.Contains(o.NrKSeF) && (o.DataWystawienia ?? DateTime.MinValue) >= od && (o.DataWystawienia ?? DateTime.MinValue) <= doDnia)
                     .OrderBy(o => o.DataWystawienia).ThenBy(o => o.NrKSeF)
                     .Select(o => new XElement("Faktura", new XAttribute("NrKSeF", o.NrKSeF), new XAttribute("NIP", o.NIP ?? ""), new XAttribute("NIPNabywcy", o.NIPNabywcy ?? ""),
                         new XAttribute("NrFaktury", o.NrFaktury ?? ""), new XAttribute("DataWystawienia", o.DataWystawienia?.ToString("yyyy-MM-dd") ?? ""),
                         new XAttribute("RodzajFaktury", o.RodzajFaktury ?? ""))));
                 Odpowiedz(k, 200, "application/xml", lista.ToString());
+            }
+            else if (metoda == "POST" && sciezka.StartsWith("faktury/") && sciezka.EndsWith("/odebrana"))
+            {
+                string nr = sciezka.Substring(8, sciezka.Length - 8 - 9), przez = k.Request.QueryString["przez"];
+                if (!File.Exists(Path.Combine(Folder, Path.GetFileName(nr) + ".xml")) || string.IsNullOrEmpty(przez)) Odpowiedz(k, 404, "text/plain", "Brak faktury");
+                else
+                {
+                    lock (blokada)
+                        if (!Odebrane().Contains(przez + " " + nr)) File.AppendAllText(Path.Combine(Folder, "odebrane.txt"), przez + " " + nr + "\n");
+                    Odpowiedz(k, 200, "text/plain", nr);
+                }
+            }
+            else if (metoda == "GET" && sciezka.StartsWith("faktury/") && sciezka.EndsWith("/pdf"))
+            {
+                string plik = Path.Combine(Folder, Path.GetFileName(sciezka.Substring(8, sciezka.Length - 8 - 4)) + ".xml");
+                if (!File.Exists(plik)) Odpowiedz(k, 404, "text/plain", "Brak faktury");
+                else Odpowiedz(k, 200, "application/pdf", Pdf(Path.GetFileNameWithoutExtension(plik), XDocument.Load(plik)));
             }
             else if (metoda == "GET" && sciezka.StartsWith("faktury/"))
             {
@@ -151,6 +173,39 @@ namespace Stubs.KSeF
             return rdzen + "-" + crc.ToString("X2");
         }
 
+        string[] Odebrane()
+        {
+            string plik = Path.Combine(Folder, "odebrane.txt");
+            return File.Exists(plik) ? File.ReadAllLines(plik) : new string[0];
+        }
+
+        /// <summary>Jednostronicowy PDF z danymi faktury (Helvetica, tekst bez polskich znaków)</summary>
+        static byte[] Pdf(string nrKSeF, XDocument d)
+        {
+            Opis o = Opisz(d);
+            XElement fa = d.Root.Element(ns + "Fa");
+            string[] linie = { "Faktura " + o.NrFaktury + " (" + o.RodzajFaktury + ")", "Numer KSeF: " + nrKSeF,
+                "Data wystawienia: " + o.DataWystawienia?.ToString("yyyy-MM-dd"), "Sprzedawca NIP: " + o.NIP, "Nabywca NIP: " + o.NIPNabywcy,
+                "Kwota brutto: " + (string)fa?.Element(ns + "P_15") + " " + (string)fa?.Element(ns + "KodWaluty") };
+            string znaki = string.Join("", linie.Select((l, i) => "BT /F1 12 Tf 50 " + (780 - 20 * i) + " Td (" +
+                new string(l.Normalize(NormalizationForm.FormD).Where(c => c < 128).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj ET\n"));
+            string[] obiekty = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>", "<< /Length " + znaki.Length + " >>\nstream\n" + znaki + "endstream" };
+            StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+            List<int> przesuniecia = new List<int>();
+            for (int i = 0; i < obiekty.Length; i++)
+            {
+                przesuniecia.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(obiekty[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(obiekty.Length + 1).Append("\n0000000000 65535 f \n");
+            foreach (int p in przesuniecia) pdf.Append(p.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(obiekty.Length + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString());
+        }
+
         class Opis
         {
             public string NrKSeF, NIP, NIPNabywcy, NrFaktury, RodzajFaktury;
@@ -193,11 +248,12 @@ namespace Stubs.KSeF
             return DateTime.TryParseExact(tekst ?? "", "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : (DateTime?)null;
         }
 
-        static void Odpowiedz(HttpListenerContext k, int status, string typ, string tresc)
+        static void Odpowiedz(HttpListenerContext k, int status, string typ, string tresc) => Odpowiedz(k, status, typ + "; charset=utf-8", Encoding.UTF8.GetBytes(tresc));
+
+        static void Odpowiedz(HttpListenerContext k, int status, string typ, byte[] b)
         {
-            byte[] b = Encoding.UTF8.GetBytes(tresc);
             k.Response.StatusCode = status;
-            k.Response.ContentType = typ + "; charset=utf-8";
+            k.Response.ContentType = typ;
             k.Response.ContentLength64 = b.Length;
             k.Response.OutputStream.Write(b, 0, b.Length);
             k.Response.OutputStream.Close();

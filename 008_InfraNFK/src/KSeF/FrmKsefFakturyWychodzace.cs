@@ -10,7 +10,6 @@ using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.Windows;
 using Infra.XInfra;
 using Infra.Automaty;
 

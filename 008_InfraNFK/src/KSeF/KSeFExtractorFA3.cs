@@ -1,5 +1,4 @@
 using Infra.Bezpieczenstwo;
-using Infra.Waluty;
 using Infra.XInfra;
 using System;
 using System.Collections.Generic;

@@ -1,19 +1,14 @@
 using System;
 using System.Data;
-using Infra.Wyjatki;
 using Infra.XInfra;
 using System.Collections.Generic;
 using Infra;
 using Infra.Bezpieczenstwo;
-using Infra.XInfra.XNfk;
 using System.Linq;
-using Infra.Wykonawca;
-using Infra.Komunikaty;
 using Infra.Typy;
 using System.Globalization;
 using Infra.Xml;
 using System.Xml;
-using Infra.Narzedzia.Logs;
 using Infra.NFK.CAS.Trezor.Trezor3.RB28;
 
 namespace Infra.NFK.CAS.Trezor.Trezor3.RB28
