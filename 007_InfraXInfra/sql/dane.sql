@@ -7,8 +7,8 @@ insert into XPanstwa (SyKraj, NaPL, ISO, SyWaluty, CzyUE, Kontynent, WTO, LDC, E
 on conflict do nothing;
 insert into XSlWoj (SyWoj, NWojew, KodGus, Oper, DataCzas) values ('14', 'mazowieckie', '14', 'ADMIN', now()) on conflict do nothing;
 insert into XSlPow (LpPow, NPowiat, SyWoj, KodGus, Oper, DataCzas) values (1465, 'Warszawa', '14', '1465', 'ADMIN', now()) on conflict do nothing;
-insert into XSlGmin (LpGmina, NGmina, LpPow, KodGus, Oper, DataCzas) values (146501, 'Warszawa', 1465, '1465011', 'ADMIN', now()) on conflict do nothing;
-insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (1, 'Warszawa', 'PL', 146501, '00-001', 'ADMIN', now()) on conflict do nothing;
+insert into XSlGmin (LpGmina, NGmina, LpPow, KodGus, Oper, DataCzas) values (14651, 'Warszawa', 1465, '1465011', 'ADMIN', now()) on conflict do nothing;
+insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (1, 'Warszawa', 'PL', 14651, '00-001', 'ADMIN', now()) on conflict do nothing;
 insert into XSlUS (NrUS, NazwaSkr, NzUS1, NzUS2, KodEUS, Ulica, NrDomu, KodPoczt, NrMiasta, Oper, DataCzas) values
     ('1471', 'US Warszawa-Śródmieście', 'Urząd Skarbowy Warszawa-Śródmieście', '', '1471', 'Lindleya', '14', '02-013', 1, 'ADMIN', now())
 on conflict do nothing;

@@ -13,7 +13,7 @@ insert into FAParGlob (SyParam, NaParam, WartoscParam, LpPrezentacji, Oper, Data
     ('SPOSZAPSTART', 'Sposób zapłaty na nowej fakturze', 'P', 5, 'ADMIN', now())
 on conflict do nothing;
 
-insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (2, 'Piaseczno', 'PL', 146501, '05-500', 'ADMIN', now())
+insert into XSlMiast (NrMiasta, NMiasta, SyKraj, LpGmina, KodPoczt, Oper, DataCzas) values (2, 'Piaseczno', 'PL', 14651, '05-500', 'ADMIN', now())
 on conflict do nothing;
 insert into XTabVat (OkresO, PozVat, ProcVat) values
     (1, '23%', 23), (1, '8%', 8), (1, '5%', 5), (1, '4%', 4), (1, '0%', 0), (1, 'ZW', -1), (1, 'NO-S', -2)

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
@@ -48,6 +49,9 @@ namespace Infra.XInfra
         public string dokRejestr;
         public string oper;
         public DateTime? dataCzas;
+
+        /// <summary>NIP firmy bez separatorów (same cyfry)</summary>
+        public string NipKlucz => new string((nIP ?? "").Where(char.IsDigit).ToArray());
 
         const string Pola = "OkresO, SySlow, SyPodm, Aktywny, NaSkrFirmy, NaFirmy1, NaFirmy2, NaFirmy3, NaFirmy4, NIP, NIPUE, REGON, REGON2, REGON3, PESEL, SyFormyPraw, DataRozpDzial, OpisFirmy1, OpisFirmy2, Ulica, NrDomu, NrLokalu, KodPoczt, IdMiejscowosc, IdPocztaMiejsc, DokRejestr, Oper, DataCzas";
         const string Klucz = " where OkresO = @0 and SySlow = @1 and SyPodm = @2";
