@@ -7,3 +7,13 @@ create table if not exists XSlFormularzePodatkowe (
     OpisFormularza varchar(512) null,
     primary key (SymbDeklaracji, Rok, NumerWzoru)
 );
+
+-- Formy prawne (Infra.XInfra.XFormyPrawne): osoba prawna albo fizyczna (JPK: podmiot osoba fizyczna/niefizyczna)
+create table if not exists XFormyPrawne (
+    SyFormyPraw varchar(10) not null,
+    Nazwa varchar(100) null,
+    OsobaPrawna boolean not null default true,
+    Oper varchar(10) null,
+    DataCzas timestamp null,
+    primary key (SyFormyPraw)
+);

@@ -32,5 +32,12 @@ namespace Infra.XInfra
             DataRow dr = dt.Rows[0];
             return new XParGlob { okresO = Kol.I(dr, "OkresO") ?? 0, syParam = Kol.T(dr, "SyParam"), tekstParam = Kol.T(dr, "TekstParam") ?? "", aktywna = Kol.B(dr, "Aktywna") ?? false };
         }
+
+        /// <summary>Zapisuje tekst i aktywność parametru (jego okresu)</summary>
+        public void Modyfikuj()
+        {
+            baza.PolBezW("update XParGlob set TekstParam = @0, Aktywna = @1, Oper = @2, DataCzas = @3 where OkresO = @4 and SyParam = @5",
+                Par.L(Par.T(tekstParam), Par.B(aktywna), Par.T(upr?.Login), Par.Dt(DateTime.Now), Par.I(okresO), Par.T(syParam)));
+        }
     }
 }

@@ -180,3 +180,6 @@ create table if not exists FKVatFunkcje (
     PozVat varchar(10) null,
     primary key (WzrVatRodz, NrFunkcji)
 );
+
+-- nazwa stawki VAT (zestawienia ewidencji VAT i uzgadnianie pokazują stawkę jej nazwą)
+alter table XTabVat add column if not exists NzPozVat varchar(60) generated always as (PozVat) stored;

@@ -13,5 +13,16 @@ namespace Infra.Typy
 
         public DateTime? DataOd { get; }
         public DateTime? DataDo { get; }
+
+        /// <summary>
+        /// Część wspólna z innym przedziałem (brak daty - przedział otwarty z tej strony); gdy przedziały się nie
+        /// pokrywają, początek przypada po końcu.
+        /// </summary>
+        public PrzedzialCzasu CzescWspolna(PrzedzialCzasu inny)
+        {
+            DateTime? od = DataOd == null ? inny.DataOd : inny.DataOd == null || DataOd > inny.DataOd ? DataOd : inny.DataOd;
+            DateTime? @do = DataDo == null ? inny.DataDo : inny.DataDo == null || DataDo < inny.DataDo ? DataDo : inny.DataDo;
+            return new PrzedzialCzasu(od, @do);
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace Infra.Typy
             Miesiac = miesiac;
         }
 
+        /// <summary>Miesiąc, w którym leży dzień</summary>
+        public RokMiesiac(DateTime dzien) : this(dzien.Year, dzien.Month)
+        {
+        }
+
         public int Rok { get; }
         public int Miesiac { get; }
 
@@ -23,11 +28,22 @@ namespace Infra.Typy
         /// <summary>Ostatni dzień miesiąca (miesiąc spoza 1–12: najbliższy z nich)</summary>
         public DateTime KoniecMiesiaca => PoczatekMiesiaca.AddMonths(1).AddDays(-1);
 
+        /// <summary>Miesiąc przesunięty o ile miesięcy (ujemne - wstecz)</summary>
+        public RokMiesiac DodajMiesiace(int ile) => new RokMiesiac(PoczatekMiesiaca.AddMonths(ile));
+
+        /// <summary>Miesiąc jako przedział dni (od pierwszego do ostatniego dnia)</summary>
+        public PrzedzialCzasu JakoPrzedzialCzasu() => new PrzedzialCzasu(PoczatekMiesiaca, KoniecMiesiaca);
+
+        /// <summary>Miesiąc jako "rrrr-mm", np. "2024-03"</summary>
+        public override string ToString() => string.Format("{0:0000}-{1:00}", Rok, Miesiac);
+
         public int CompareTo(RokMiesiac inny) => Rok != inny.Rok ? Rok.CompareTo(inny.Rok) : Miesiac.CompareTo(inny.Miesiac);
         public bool Equals(RokMiesiac inny) => Rok == inny.Rok && Miesiac == inny.Miesiac;
         public override bool Equals(object obj) => obj is RokMiesiac r && Equals(r);
         public override int GetHashCode() => Rok * 12 + Miesiac;
 
+        public static bool operator ==(RokMiesiac a, RokMiesiac b) => a.Equals(b);
+        public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
         public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
         public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
     }

@@ -25,7 +25,7 @@ namespace Infra.XInfra
         public bool? pozAktywnaSprzedaz;
         public bool? pozAktywnaZakup;
 
-        const string Kolumny = "select OkresO, PozVat, ProcVat, PozAktywnaSprzedaz, PozAktywnaZakup from XTabVat";
+        const string Kolumny = "select OkresO, PozVat, ProcVat, PozAktywnaSprzedaz, PozAktywnaZakup, NzPozVat from XTabVat";
 
         /// <summary>Stawki okresu od najwyższej (tabela XTabVat zbioru): 23%, 8%, 5%, 4%, 0%, ZW, NO-S</summary>
         public static DataSet DajWszystkoOkresO(int okresO, DataSet ds)

@@ -10,7 +10,6 @@ using Infra.Formy;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.Exceptions;
 using Infra.NFK.ZarzadzanieRaportami;
 
 namespace Infra.NFK.EwidencjaVAT

@@ -6,32 +6,15 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Infra.Formy;
-using Infra.FraDokument;
-using Infra.FraDokument.Formy;
-using Infra.FraWzorceDokumentu.Formularze;
-using Infra.FraWydruki;
-using Infra.FraWzorceDokumentu;
-using Infra.NFK.CRMLacznosci;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Typy;
-using Infra.Utils;
 using Infra.XInfra;
 using Infra.NFK;
-using Infra.NFK.Wydruki;
-using Infra.NFK.Slowniki.PopUpy;
-using Infra.Tezaurus.NFK;
-using Infra.Tezaurus;
-using Infra.NFK.ObslugaDok;
 using Infra.NFK.PlanKont.ObrotySalda;
 using Infra.Narzedzia;
-using Infra.Narzedzia.TPPrezentacji;
-using Infra.Narzedzia.MKRozrachunkow;
 
-using Infra.NFK.Oznaczenia;
-using Infra.FraLog;
 
 using C1.Win.C1FlexGrid;
-using Infra.NFK.Podatki;
 using Infra.Bezpieczenstwo;
 
 namespace Infra.NFK.EwidencjaVAT {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.DiagnozowanieWydajnosci;
 using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
@@ -14,7 +13,6 @@ using Infra.XInfra;
 using System.Diagnostics;
 using Infra.Typy;
 using System.Text;
-using Infra.Numerator;
 using C1.Win.C1FlexGrid;
 
 namespace Infra.NFK.EwidencjaVAT

@@ -11,7 +11,6 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.XInfra;
-using Narzedzia;
 using Infra.Standardy;
 
 namespace Infra.NFK.FormularzePodatkowe
@@ -226,7 +225,7 @@ namespace Infra.NFK.FormularzePodatkowe
 
                 // Only VAT register summary fields can be edited through a picker. Every other
                 // type, including unknown codes, gets a message.
-                if ((typ != null) && (TypWartosciPozDefEnum.SumyRejestrowzVAT == typ))
+                if ((typ != null) && (TypWartosciPozDefEnum.SumaZbiorcza == typ))
                 {
                     using (FrmSumyZbiorczeVATWybor frm = new FrmSumyZbiorczeVATWybor(upr, cZarzadzanie, okres))
                     {
@@ -367,7 +366,7 @@ namespace Infra.NFK.FormularzePodatkowe
                 }
                 catch { }
 
-                if ((typ != null) && (TypWartosciPozDefEnum.SumyRejestrowzVAT == typ)
+                if ((typ != null) && (TypWartosciPozDefEnum.SumaZbiorcza == typ)
                      && !(rw.IsWzorzecSumyVatNull() || rw.IsRokObOdNull() || rw.IsMcObOdNull()))
                 {
                     DSSumyZbiorczeVATWybor.FKVatSumyWzorzecRow wz =
@@ -400,7 +399,7 @@ namespace Infra.NFK.FormularzePodatkowe
 
                 // Only fields of the VAT register summary type are reset. Fields of any other type
                 // keep their values.
-                if ((typ != null) && (TypWartosciPozDefEnum.SumyRejestrowzVAT == typ))
+                if ((typ != null) && (TypWartosciPozDefEnum.SumaZbiorcza == typ))
                 {
                     rw.SetRokObOdNull();
                     rw.SetMcObOdNull();
@@ -489,7 +488,7 @@ namespace Infra.NFK.FormularzePodatkowe
                     }
                     else if (nazwaKolumny == KolumnaUnbWartosc)
                     {
-                        if ((typ != null) && (TypWartosciPozDefEnum.SumyRejestrowzVAT == typ))
+                        if ((typ != null) && (TypWartosciPozDefEnum.SumaZbiorcza == typ))
                         {
                             // A usable mapping needs the template, year, month and sum symbol. If
                             // any is missing, the cell invites the user to set it.

@@ -6,6 +6,7 @@ using System.Xml;
 using Infra.Standardy;
 using Infra.XInfra;
 using Infra.NFK.FormularzePodatkowe.Katalog;
+using Infra.NFK.FormularzePodatkowe.EPodatnik;
 
 namespace Infra.NFK.FormularzePodatkowe
 {
@@ -22,6 +23,7 @@ namespace Infra.NFK.FormularzePodatkowe
         private ListBox lstBledy;
         private TextBox txtTresc;
         private Button btnZapisz;
+        private Button btnEPodatnik;
         private Button btnZamknij;
         private SaveFileDialog dlgZapisz;
 
@@ -68,6 +70,7 @@ namespace Infra.NFK.FormularzePodatkowe
             else
                 txtTresc.Text = TrescFormularza;
             btnZapisz.Enabled = dane != null && dane.CzyUtworzono;
+            btnEPodatnik.Enabled = dane != null && dane.CzyUtworzono;
         }
 
         /// <summary>Zapisuje treść formularza do pliku</summary>
@@ -93,18 +96,40 @@ namespace Infra.NFK.FormularzePodatkowe
             }
         }
 
+        /// <summary>Przekazuje formularz do programu ePodatnik i pokazuje jego okno główne</summary>
+        private void btnEPodatnik_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                new CntrlEPodatnik().PrzekazFormularzDoEPodatnikaOtworzOknoGlowne(dane, this, okres);
+            }
+            catch (Exception ex)
+            {
+                OknaDialogowe.ErrorSzablon("Nie udało się przekazać formularza do programu ePodatnik", "Błąd", ex);
+            }
+        }
+
+        /// <summary>Okno ePodatnika odwołuje się do tego okna przez cały czas jego pracy (CntrlEPodatnik)</summary>
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         private void InitializeComponent()
         {
             lblNazwa = new Label { Dock = DockStyle.Top, Height = 24, Name = "lblNazwa" };
             lstBledy = new ListBox { Dock = DockStyle.Top, Height = 120, Name = "lstBledy", HorizontalScrollbar = true };
             txtTresc = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Name = "txtTresc" };
             btnZapisz = new Button { Text = "Zapisz do pliku", Width = 120, Name = "btnZapisz" };
+            btnEPodatnik = new Button { Text = "Przekaż do ePodatnika", Width = 150, Name = "btnEPodatnik" };
             btnZamknij = new Button { Text = "Zamknij", Width = 90, Name = "btnZamknij", DialogResult = DialogResult.Cancel };
             dlgZapisz = new SaveFileDialog { Filter = "Pliki XML (*.xml)|*.xml|Wszystkie pliki (*.*)|*.*" };
             var przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             przyciski.Controls.Add(btnZamknij);
             przyciski.Controls.Add(btnZapisz);
+            przyciski.Controls.Add(btnEPodatnik);
             btnZapisz.Click += btnZapisz_Click;
+            btnEPodatnik.Click += btnEPodatnik_Click;
             Controls.Add(txtTresc);
             Controls.Add(lstBledy);
             Controls.Add(lblNazwa);

@@ -115,6 +115,9 @@ namespace C1.Win.C1List
             if (v != null && !string.IsNullOrEmpty(ValueMember)) SelectedValue = v;
         }
 
+        /// <summary>Reads the bound list again (the column layout is kept in either case).</summary>
+        public void Rebind(bool holdFields) => Rebind();
+
         public void BeginInit() { }
         public void EndInit() { }
 

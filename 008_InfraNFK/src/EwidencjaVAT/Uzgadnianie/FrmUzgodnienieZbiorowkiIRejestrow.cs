@@ -6,13 +6,8 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.NFK.ZarzadzaniePodmiotami.DSPodatnikTableAdapters;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.ZarzadzanieRaportami.DSWartosciDomyslneTableAdapters;
-using Infra.NFK.ZarzadzanieRaportami.DSWzorceWydrukowEwVATUzgadnianieTableAdapters;
 using Infra.Standardy;
-using Infra.Standardy.Ustawienia;
-using Infra.Standardy.ZSIMessages;
 using Infra.Typy;
 using Infra.XInfra;
 

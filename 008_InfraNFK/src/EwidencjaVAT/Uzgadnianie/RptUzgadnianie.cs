@@ -2,7 +2,6 @@ using C1.Win.C1Report;
 
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.NFK.EwidencjaVAT.Dokumenty;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.Typy;
 using Infra.XInfra;

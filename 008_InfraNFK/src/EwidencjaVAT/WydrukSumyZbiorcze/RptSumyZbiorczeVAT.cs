@@ -9,7 +9,6 @@ using C1.Win.C1Report;
 using System.Linq;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.NFK.OkresySprawozdawcze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Typy;

@@ -33,6 +33,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog
         public string SymbolWzoru { get; private set; }
         public int NumerWzoru { get; private set; }
 
+        /// <summary>Numer wersji wzoru, gdy wzór ma wersje (e-Podatnik: pole "Wersja"); null - bez wersji</summary>
+        public int? NumerWersjiGet { get; private set; }
+
         public KonstruktorFormularzaAttr(string symbolWzoru, int numerWzoru)
         {
             SymbolWzoru = symbolWzoru;

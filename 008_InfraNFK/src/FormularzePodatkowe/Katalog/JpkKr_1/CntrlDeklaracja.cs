@@ -11,7 +11,6 @@ using Infra.Obliczenia;
 using Infra.Standardy;
 using Infra.Testy;
 using Infra.Typy;
-using Infra.Uzytkowe;
 using Infra.Xml;
 using Infra.XInfra;
 using Infra.XInfra.Slowniki.XFormyPrawne;

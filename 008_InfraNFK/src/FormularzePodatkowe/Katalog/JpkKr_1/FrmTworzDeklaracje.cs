@@ -8,7 +8,6 @@ using Infra.NFK.Properties;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;
-using Infra.Utils;
 using Infra.XInfra;
 
 namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1

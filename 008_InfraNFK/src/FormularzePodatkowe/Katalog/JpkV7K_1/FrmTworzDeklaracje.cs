@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.NFK.FormularzePodatkowe.ModelXGen;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;

@@ -115,11 +115,11 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
             dsFormyPrawne = new Infra.XInfra.Slowniki.XFormyPrawne.DSXFormyPrawne();
             // All dictionaries and marker groups are loaded in full once per TworzFormularz call.
             // The row builders then search them in memory.
-            Infra.NFK.Slowniki.FKDokKontrahenci.FKDokKontrahenci.DajWszystko(dsDokKth);
-            Infra.NFK.Slowniki.FKDokZnaczniki.FKDokZnaczniki.DajWszystkoGrupa("GTU_S", dsDokZnacznikiGTUSprzedaz);
-            Infra.NFK.Slowniki.FKDokZnaczniki.FKDokZnaczniki.DajWszystkoGrupa("PROC_S", dsDokZnacznikiProcedurySprzedaz);
-            Infra.NFK.Slowniki.FKDokZnaczniki.FKDokZnaczniki.DajWszystkoGrupa("OPIS_S", dsDokZnacznikiOpisSprzedaz);
-            Infra.NFK.Slowniki.FKDokZnaczniki.FKDokZnaczniki.DajWszystkoGrupa("PROC_Z", dsDokZnacznikiProceduryZakup);
+            Infra.NFK.FKDokKontrahenci.DajWszystko(dsDokKth);
+            Infra.NFK.FKDokZnaczniki.DajWszystkoGrupa("GTU_S", dsDokZnacznikiGTUSprzedaz);
+            Infra.NFK.FKDokZnaczniki.DajWszystkoGrupa("PROC_S", dsDokZnacznikiProcedurySprzedaz);
+            Infra.NFK.FKDokZnaczniki.DajWszystkoGrupa("OPIS_S", dsDokZnacznikiOpisSprzedaz);
+            Infra.NFK.FKDokZnaczniki.DajWszystkoGrupa("PROC_Z", dsDokZnacznikiProceduryZakup);
             Infra.XInfra.XSlKth.DajWszystko(dsXSlKth);
             Infra.XInfra.XSlMiast.DajWszystko(dsMiasta);
             Infra.XInfra.XPanstwa.DajWszystko(dsPanstwa);
@@ -528,7 +528,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
             {
 
                 //uwzględnienie tylko pól o typie wartości Pusta
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.Pusta)
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     //pominięcie komórek nie zawierających filtrów do sum zbiorczych
                     if (defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
@@ -916,7 +916,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
             foreach (var defPola in definicjaPol)
             {
                 //uwzględnienie tylko pól o typie wartości Pusta
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.Pusta)
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     if (defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                     {
@@ -1218,11 +1218,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                 PropertyInfo pi = wiersz.GetType().GetProperty(nzPola);
                 PropertyInfo piSpecified = wiersz.GetType().GetProperty(specPole);
 
-                // The value added into the K_ column is the document's WartoscDokumentu, while the
-                // amount returned for the tax total (line 1146) is WartoscDoSumy, so the row
-                // contents and the returned sum come from two different source fields. In the
-                // purchase path, both come from WartoscDoSumy.
-                decimal wartoscPola = ((decimal)pi.GetValue(wiersz, null)) + zrodloDanychRow.WartoscDokumentu;
+                // The value added into the K_ column is the document's share (WartoscDoSumy), the
+                // same amount returned for the tax total (line 1146), as in the purchase path.
+                decimal wartoscPola = ((decimal)pi.GetValue(wiersz, null)) + zrodloDanychRow.WartoscDoSumy;
 
                 pi.SetValue(wiersz, wartoscPola, null);
 
@@ -1670,7 +1668,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                 // Unlike the value loops, this check does not require sySumyVat, so a definition
                 // with a template but no total symbol still counts toward the single-template
                 // rule.
-                if (typPola.HasValue && typPola.Value == TypWartosciPozDefEnum.Pusta && k.wzorzecSumyVat != null && k.rokObOd.HasValue && k.mcObOd.HasValue)
+                if (typPola.HasValue && typPola.Value == TypWartosciPozDefEnum.SumaZbiorcza && k.wzorzecSumyVat != null && k.rokObOd.HasValue && k.mcObOd.HasValue)
                 {
 
                     // Tuple equality compares by value, so each combination of period, year, month

@@ -495,7 +495,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
 
             foreach (var defPola in definicjaPol)
             {
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.WartoscZSumZbiorczej) // typWartosci 0 - sumy zbiorczej dla okresu miarodajnego (pełnego miesiąca, pełnego kwartału itd.)
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza) // typWartosci 0 - sumy zbiorczej dla okresu miarodajnego (pełnego miesiąca, pełnego kwartału itd.)
                 {
                     if (defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                     {
@@ -836,7 +836,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
 
             foreach( var defPola in definicjaPol)
             {
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.WartoscZSumZbiorczej) // typWartosci 0 - sumy zbiorczej dla okresu miarodajnego (pełnego miesiąca, pełnego kwartału itd.)
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza) // typWartosci 0 - sumy zbiorczej dla okresu miarodajnego (pełnego miesiąca, pełnego kwartału itd.)
                 {
                     if (defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                     {
@@ -1135,10 +1135,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                 var propertyWartosc = wiersz.GetType().GetProperty(pozK);
                 var propertySpecified = wiersz.GetType().GetProperty(pozKSpecified);
 
-                // Sales rows accumulate WartoscDokumentu, while the returned VAT total accumulates
-                // WartoscDoSumy. Purchase rows use WartoscDoSumy for both. The cast assumes the
+                // Sales rows accumulate the document's share (WartoscDoSumy) into the row and the
+                // returned VAT total, as purchase rows do. The cast assumes the
                 // K_n property is a decimal, so a K_n of another type would throw here.
-                var wartoscBierzaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDokumentu;
+                var wartoscBierzaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDoSumy;
                 
                 propertyWartosc.SetValue(wiersz, wartoscBierzaca, null);
                 if (propertySpecified != null)
@@ -1498,7 +1498,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                 }
                 catch { }
 
-                if (typWartosci.HasValue && typWartosci.Value == TypWartosciPozDefEnum.WartoscZSumZbiorczej)
+                if (typWartosci.HasValue && typWartosci.Value == TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     if( pole.wzorzecSumyVat != null && pole.rokObOd != null && pole.mcObOd != null)
                     {

@@ -6,12 +6,10 @@ using C1.Win.C1List;
 
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Helper;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
-using Infra.Wydruki;
 
 
 namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3 {

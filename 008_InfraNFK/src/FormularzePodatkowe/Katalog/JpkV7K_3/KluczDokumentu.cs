@@ -1,6 +1,6 @@
 using System;
 
-namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
+namespace Infra.NFK.FormularzePodatkowe.Katalog
 {
     /// <summary>
     /// Equality and hashing come from Tuple, so two keys match only when all five parts match,

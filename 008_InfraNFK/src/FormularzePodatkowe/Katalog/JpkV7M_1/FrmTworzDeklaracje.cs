@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Infra.NFK.FormularzePodatkowe.XInfra;
 using Infra.XInfra;
 using Infra.Bezpieczenstwo;
 using Infra.NFK.ZarzadzanieRaportami;
@@ -248,7 +247,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_1
                 {
                     bool zaokraglaj = cmbKwotyVat7.SelectedIndex == 0;
 
-                    FKParGlob okPodZaokragKwoty = FKParGlob.DajObiekt(okres.okresO, "30RdVat7");
+                    FKParGlob okPodZaokragKwoty = FKParGlob.DajObiekt(this.okres.okresO, "30RdVat7");
 
                     if(okPodZaokragKwoty != null)
                     {

@@ -1,6 +1,4 @@
 using Infra.Xml;
-using Infra.NFK.Endpoints.JPK_Komunikacja.Logika.JPKVAT;
-using Infra.NFK.Endpoints.JPK_Komunikacja.Request9.Logika.JPKVAT;
 
 namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_1
 {

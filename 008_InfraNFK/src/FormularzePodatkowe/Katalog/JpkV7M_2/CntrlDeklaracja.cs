@@ -8,8 +8,6 @@ using System.Reflection;
 using Infra.Bezpieczenstwo;
 using Infra.Konwersje;
 using Infra.NFK.EwidencjaVAT;
-using Infra.NFK.Eksport;
-using Infra.NFK.Formularze;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.NFK.Slowniki.FKDokZnaczniki;
 using Infra.Typy;
@@ -450,7 +448,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
             foreach (var defPola in definicjaPol)
             {
                 //wartość na podstawie typu sumy zbiorczej (bez definicji w Excelu)
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.NaPodstawieSumZbiorczychVAT && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                 {
                     DSSumyZbiorczeVAT.FKVatSumyRow wartoscSumyZbiorczej = null;
                     if (!defPola.lpSumyWgStawek.HasValue)
@@ -767,7 +765,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
             foreach (var defPola in definicjaPol)
             {
                 //wartość na podstawie typu sumy zbiorczej (bez definicji w Excelu)
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.NaPodstawieSumZbiorczychVAT && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                 {
                     DSSumyZbiorczeVAT.FKVatSumyRow wartoscSumyZbiorczej = null;
                     if (!defPola.lpSumyWgStawek.HasValue)
@@ -1035,9 +1033,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                 var nazwaPolaWartosciSpecified = nazwaPolaWartosci + "Specified";
                 PropertyInfo wlasciw = sprzedazWiersz.GetType().GetProperty(nazwaPolaWartosci);
                 PropertyInfo wlasciwSpecified = sprzedazWiersz.GetType().GetProperty(nazwaPolaWartosciSpecified);
-                // Sales rows add WartoscDokumentu to the column, but the control total at line 956
-                // adds WartoscDoSumy.
-                decimal wartoscPola = (decimal)wlasciw.GetValue(sprzedazWiersz, null) + suma.WartoscDokumentu;
+                // Sales rows add the document's share (WartoscDoSumy) to the column, as the control
+                // total at line 956 does.
+                decimal wartoscPola = (decimal)wlasciw.GetValue(sprzedazWiersz, null) + suma.WartoscDoSumy;
                 wlasciw.SetValue(sprzedazWiersz, wartoscPola, null);
                 if (wlasciwSpecified != null)
                 {
@@ -1389,7 +1387,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                 catch
                 {
                 }
-                if (typDef.HasValue && typDef.Value == TypWartosciPozDefEnum.NaPodstawieSumZbiorczychVAT && defPola.wzorzecSumyVat != null && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue)
+                if (typDef.HasValue && typDef.Value == TypWartosciPozDefEnum.SumaZbiorcza && defPola.wzorzecSumyVat != null && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue)
                 {
                     // Each period, year, month and template is loaded only once. Callers treat
                     // more than one result as a definition error.

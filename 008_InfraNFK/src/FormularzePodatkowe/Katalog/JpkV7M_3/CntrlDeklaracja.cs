@@ -1076,9 +1076,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                 PropertyInfo propertyKSpecified = jpkSprzedazWiersz.GetType().GetProperty(propertyTextKSpecified);
 
                 // Several source entries for the same document and column add up in one K_
-                // property rather than overwriting it. A sales row takes the document value, while
-                // the declaration control sum below takes WartoscDoSumy.
-                decimal wartoscPobranego = (decimal)propertyK.GetValue(jpkSprzedazWiersz, null) + zd.WartoscDokumentu;
+                // property rather than overwriting it. The row and the declaration control sum below
+                // both take the document's share (WartoscDoSumy).
+                decimal wartoscPobranego = (decimal)propertyK.GetValue(jpkSprzedazWiersz, null) + zd.WartoscDoSumy;
                 propertyK.SetValue(jpkSprzedazWiersz, wartoscPobranego, null);
 
                 if (propertyKSpecified!=null) propertyKSpecified.SetValue(jpkSprzedazWiersz, true, null);
@@ -1312,9 +1312,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                 PropertyInfo propertyK = jpkZakupWiersz.GetType().GetProperty(propertyTextK);
                 PropertyInfo propertyKSpecified = jpkZakupWiersz.GetType().GetProperty(propertyTextKSpecified);
 
-                // A purchase row adds WartoscDoSumy, unlike a sales row, which adds
-                // WartoscDokumentu. The same amount goes into the row and into the control sum
-                // returned by this method.
+                // A purchase row adds WartoscDoSumy, as a sales row does. The same amount goes
+                // into the row and into the control sum returned by this method.
                 decimal wartoscPobranego = (decimal)propertyK.GetValue(jpkZakupWiersz, null) + zd.WartoscDoSumy;
                 propertyK.SetValue(jpkZakupWiersz, wartoscPobranego, null);
 

@@ -416,7 +416,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1
             {
                 // Only Sum-type fields that name a period, a template and a summary symbol can be
                 // resolved. All other fields are skipped without a warning.
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) != TypWartosciPozDefEnum.Suma)
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) != TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     continue;
                 }
@@ -906,7 +906,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1
 
                 // Field definitions whose value type cannot be parsed are treated as non-Sum
                 // fields and ignored here.
-                if (typWart != TypWartosciPozDefEnum.Suma || defPola.wzorzecSumyVat == null || !defPola.rokObOd.HasValue || !defPola.mcObOd.HasValue)
+                if (typWart != TypWartosciPozDefEnum.SumaZbiorcza || defPola.wzorzecSumyVat == null || !defPola.rokObOd.HasValue || !defPola.mcObOd.HasValue)
                 {
                     continue;
                 }

@@ -1,11 +1,8 @@
 using Infra.Bezpieczenstwo;
 using Infra.Konwersje;
-using Infra.Logger;
 using Infra.NFK.EwidencjaVAT;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Typy;
-using Infra.Wydruki;
-using Infra.Wydruki.JPK_VAT_2;
 using Infra.XInfra;
 using Infra.XInfra.Slowniki.XFormyPrawne;
 using Infra.Xml;
@@ -423,7 +420,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
                 // Here a typWartosci value that cannot be parsed throws and fails the whole form.
                 // The pattern scan below swallows the same error.
                 TypWartosciPozDefEnum typWartosciPozycji = TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString());
-                if (typWartosciPozycji != TypWartosciPozDefEnum.PozycjaFormularza)
+                if (typWartosciPozycji != TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     continue;
                 }
@@ -877,7 +874,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
                     typWartosciPozycji = TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString());
                 }
                 catch { }
-                if (!typWartosciPozycji.HasValue || typWartosciPozycji.Value != TypWartosciPozDefEnum.PozycjaFormularza)
+                if (!typWartosciPozycji.HasValue || typWartosciPozycji.Value != TypWartosciPozDefEnum.SumaZbiorcza)
                 {
                     continue;
                 }

@@ -254,7 +254,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3
 
             foreach (FKFormularzePodatkowePozDef defPola in definicjaPol)
             {
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.Wartosc &&
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza &&
                     defPola.rokObOd.HasValue && defPola.mcObOd.HasValue && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                 {
                     // znajdź wartość sumy zbiorczej dla pola
@@ -727,7 +727,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3
                 catch { }
 
                 if (typWartosci.HasValue && 
-                    typWartosci.Value == TypWartosciPozDefEnum.Wartosc &&
+                    typWartosci.Value == TypWartosciPozDefEnum.SumaZbiorcza &&
                     defPola.wzorzecSumyVat != null && defPola.rokObOd.HasValue && defPola.mcObOd.HasValue)
                 {
                     Tuple<int, int, int, string> wzorzecSklejony = new Tuple<int, int, int, string>(defPola.okresO.Value, defPola.rokObOd.Value, defPola.mcObOd.Value, defPola.wzorzecSumyVat);

@@ -362,7 +362,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
             var czSZ = new Infra.NFK.ZarzadzanieRaportami.CntrlZarzadzanieRaportami(upr, okres);
             // The rate selections are loaded for the template's own okresO, not for the active
             // period. They are used only for fields that set lpSumyWgStawek.
-            czSZ.DajVatSumyDSWybor(okresO: wzorzecSumyZbiorcze.okresO.Value, dsWybor: dsSumyZbiorczeWybor);
+            czSZ.DajVatSumyDSWybor(okresO: wzorzecSumyZbiorcze.okresO.Value, ds: dsSumyZbiorczeWybor);
 
             var paramSumyZbiorczeVat = new ZarzadzanieRaportami.ParametrySumyZbiorczeVAT();
             paramSumyZbiorczeVat.WzorzecSumyVAT = wzorzecSumyZbiorcze;
@@ -400,7 +400,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                 // Only summary-type fields with rokObOd, mcObOd, template and symbol all set are
                 // filled; all others are skipped without a note. This Parse has no local catch, so
                 // if it throws, the whole form ends in TworzFormularz's catch.
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorczaVAT &&
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza &&
                     defPola.rokObOd != null && defPola.mcObOd != null && !String.IsNullOrEmpty(defPola.wzorzecSumyVat) 
                     && !String.IsNullOrEmpty(defPola.sySumyVat))
                 {
@@ -413,19 +413,19 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                         // jeśli nie definiujemy lp Sumy wg stawek (plik stawek), to wybieramy po każdej stawce osobno - czyli bez tego elementu
                         sumaZbiorczaRowWybrane = dsSumyZbiorcze.FKVatSumy
                         .FindByOkresOCustLpPrezentacjiSySumyVatWzorzecSumyVatMcObOdRokObOd(
-                            okresO: (short)defPola.okresO.Value, custLpPrezentacji: 0,
-                            sySumyVat: defPola.sySumyVat, wzorzecSumyVat: defPola.wzorzecSumyVat,
-                            mcObOd: (short)defPola.mcObOd.Value, rokObOd: (short)defPola.rokObOd.Value);                        
+                            OkresO: (short)defPola.okresO.Value, CustLpPrezentacji: 0,
+                            SySumyVat: defPola.sySumyVat, WzorzecSumyVat: defPola.wzorzecSumyVat,
+                            McObOd: (short)defPola.mcObOd.Value, RokObOd: (short)defPola.rokObOd.Value);                        
                     }
                     else
                     {
                         // jeśli wypełniamy pole, to znaczy, ze musimy pogrupować wg stawek składających się na to pole
                         var stawkiSZRow = dsSumyZbiorczeWybor.FKRejVatSumyStawki
                             .FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek(
-                                okresO: (short)defPola.okresO.Value,
-                            rokObOd: (short)defPola.rokObOd.Value, mcObOd: (short)defPola.mcObOd.Value, 
-                            wzorzecSumyVat: defPola.wzorzecSumyVat, sySumyVat: defPola.sySumyVat,
-                            lpSumyWgStawek: (short)defPola.lpSumyWgStawek.Value);
+                                OkresO: (short)defPola.okresO.Value,
+                            RokObOd: (short)defPola.rokObOd.Value, McObOd: (short)defPola.mcObOd.Value, 
+                            WzorzecSumyVat: defPola.wzorzecSumyVat, SySumyVat: defPola.sySumyVat,
+                            LpSumyWgStawek: (short)defPola.lpSumyWgStawek.Value);
 
                         // Rates are separated by '|', the same separator used when splitting
                         // CustPozVat below.
@@ -526,7 +526,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                 // nie trzeba tu nic robić
                 catch { }
 
-                if (typWartosciE != null && typWartosciE == TypWartosciPozDefEnum.SumaZbiorczaVAT
+                if (typWartosciE != null && typWartosciE == TypWartosciPozDefEnum.SumaZbiorcza
                     && pole.wzorzecSumyVat != null && pole.rokObOd != null && pole.mcObOd != null)
                 {
                     // Tuple equality is structural, so each period, date and template combination

@@ -463,7 +463,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                 // Parse may throw on an unknown type here, unlike
                 // DajUzyteWzorceSumZbiorczychWPozycjach, which swallows the error. A throw ends
                 // form construction.
-                if ( TypWartosciPozDefEnumParser.Parse( defPola.typWartosci.ToString() ) == TypWartosciPozDefEnum.Wyliczanie ) {
+                if ( TypWartosciPozDefEnumParser.Parse( defPola.typWartosci.ToString() ) == TypWartosciPozDefEnum.SumaZbiorcza ) {
                     // Fields lacking a period, template or sum symbol are skipped silently, with
                     // no note.
                     if ( defPola.rokObOd != null && defPola.mcObOd != null && !String.IsNullOrEmpty( defPola.wzorzecSumyVat ) && !String.IsNullOrEmpty( defPola.sySumyVat ) ) {
@@ -582,7 +582,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                 }
                 catch {}
 
-                if ( typWartosci != null && typWartosci == TypWartosciPozDefEnum.Wyliczanie ) {
+                if ( typWartosci != null && typWartosci == TypWartosciPozDefEnum.SumaZbiorcza ) {
                     // The key is (okresO, rokObOd, mcObOd, template), so the same template in two
                     // periods counts twice and triggers the "different templates" error. Tuple
                     // compares by value, so Contains detects duplicates.

@@ -299,7 +299,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                 // This parse has no guard. A failure ends in the catch of TworzFormularz, and the
                 // detail rows are not written.
                 TypWartosciPozDefEnum typWartosci = TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString());
-                if (typWartosci != TypWartosciPozDefEnum.WartoscComboPozDef_SumaZVatWkKsiegi)
+                if (typWartosci != TypWartosciPozDefEnum.SumaZbiorcza)
                     continue;
                 // Fields without a starting year, month, template or sum symbol are skipped
                 // without a warning.
@@ -533,7 +533,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                 }
                 catch
                 { }
-                if (typWartosci.HasValue && typWartosci.Value == TypWartosciPozDefEnum.WartoscComboPozDef_SumaZVatWkKsiegi && item.wzorzecSumyVat != null &&
+                if (typWartosci.HasValue && typWartosci.Value == TypWartosciPozDefEnum.SumaZbiorcza && item.wzorzecSumyVat != null &&
                     item.rokObOd.HasValue && item.mcObOd.HasValue)
                 {
                     Tuple<int, int, int, string> wzSumyTuple = new Tuple<int, int, int, string>(item.okresO.Value, item.rokObOd.Value, item.mcObOd.Value, item.wzorzecSumyVat);

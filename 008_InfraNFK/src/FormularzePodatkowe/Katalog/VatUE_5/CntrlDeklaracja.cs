@@ -7,6 +7,7 @@ using Infra.XInfra;
 using Infra.Typy;
 using Infra.NFK.EwidencjaVAT;
 using Infra.NFK.ZarzadzanieRaportami;
+using Infra.NFK.FormularzePodatkowe.DaneDeklaracja;
 
 namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
 {
@@ -269,7 +270,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
             {
                 // Fields lacking a summary template, a summary symbol or a start month and year
                 // are skipped without a warning.
-                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.PoleZFormularzaSumyZbiorczeVAT
+                if (TypWartosciPozDefEnumParser.Parse(defPola.typWartosci.ToString()) == TypWartosciPozDefEnum.SumaZbiorcza
                     && defPola.rokObOd != null && defPola.mcObOd != null && !string.IsNullOrEmpty(defPola.wzorzecSumyVat) && !string.IsNullOrEmpty(defPola.sySumyVat))
                 {
                     DSSumyZbiorczeVAT.FKVatSumyRow wartoscSumyZbiorczej;
@@ -522,7 +523,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
                 catch
                 {
                 }
-                if (typWartosci != null && typWartosci == TypWartosciPozDefEnum.PoleZFormularzaSumyZbiorczeVAT
+                if (typWartosci != null && typWartosci == TypWartosciPozDefEnum.SumaZbiorcza
                     && defPola.wzorzecSumyVat != null && defPola.rokObOd != null && defPola.mcObOd != null)
                 {
                     Tuple<int, int, int, string> nrPolaRokObRokMcObWzorzec = new Tuple<int, int, int, string>(defPola.okresO.Value, defPola.rokObOd.Value, defPola.mcObOd.Value, defPola.wzorzecSumyVat);
