@@ -14,8 +14,8 @@ namespace Infra.Typy
             Miesiac = miesiac;
         }
 
-        /// <summary>Miesiąc, w którym leży dzień</summary>
-        public RokMiesiac(DateTime dzien) : this(dzien.Year, dzien.Month)
+        /// <summary>Miesiąc, w którym jest dzień</summary>
+        public RokMiesiac(DateTime data) : this(data.Year, data.Month)
         {
         }
 
