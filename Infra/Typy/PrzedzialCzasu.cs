@@ -24,5 +24,11 @@ namespace Infra.Typy
             DateTime? @do = DataDo == null ? inny.DataDo : inny.DataDo == null || DataDo < inny.DataDo ? DataDo : inny.DataDo;
             return new PrzedzialCzasu(od, @do);
         }
+
+        /// <summary>Czy data mieści się w przedziale (brak granicy nie ogranicza; brak daty - nie)</summary>
+        public bool Zawiera(DateTime? data)
+        {
+            return data.HasValue && (!DataOd.HasValue || data.Value >= DataOd.Value) && (!DataDo.HasValue || data.Value <= DataDo.Value);
+        }
     }
 }

@@ -46,5 +46,9 @@ namespace Infra.Typy
         public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
         public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
         public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
+        public static bool operator <=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) <= 0;
+        public static bool operator >=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) >= 0;
+        public static bool operator ==(RokMiesiac a, RokMiesiac b) => a.Equals(b);
+        public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
     }
 }
