@@ -42,8 +42,6 @@ namespace Infra.Typy
         public override bool Equals(object obj) => obj is RokMiesiac r && Equals(r);
         public override int GetHashCode() => Rok * 12 + Miesiac;
 
-        public static bool operator ==(RokMiesiac a, RokMiesiac b) => a.Equals(b);
-        public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
         public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
         public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
         public static bool operator <=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) <= 0;
