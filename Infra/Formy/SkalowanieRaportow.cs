@@ -31,6 +31,15 @@ namespace Infra.Formy
             raport.Layout.Width = strona;
         }
 
+        /// <summary>Marginesy strony raportu nie większe niż podane (twipy)</summary>
+        public void MinimalizujMarginesy(C1Report raport, int margines)
+        {
+            raport.Layout.MarginLeft = System.Math.Min(raport.Layout.MarginLeft, margines);
+            raport.Layout.MarginRight = System.Math.Min(raport.Layout.MarginRight, margines);
+            raport.Layout.MarginTop = System.Math.Min(raport.Layout.MarginTop, margines);
+            raport.Layout.MarginBottom = System.Math.Min(raport.Layout.MarginBottom, margines);
+        }
+
         /// <summary>Skaluje pola i sekcje raportu według parametrów</summary>
         public void SkalujRaport(C1Report raport, ParametrySkalowania parametry)
         {

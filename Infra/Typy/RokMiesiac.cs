@@ -19,6 +19,9 @@ namespace Infra.Typy
         {
         }
 
+        /// <summary>Miesiąc dzisiejszego dnia</summary>
+        public static RokMiesiac Biezacy => new RokMiesiac(DateTime.Today);
+
         public int Rok { get; }
         public int Miesiac { get; }
 

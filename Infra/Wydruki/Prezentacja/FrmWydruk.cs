@@ -71,6 +71,9 @@ namespace Wydruki.Prezentacja
         {
         }
 
+        /// <summary>Czy stopka wydruku opisuje filtr danych (wyłączają ją raporty, które opisują filtr w raporcie wyboru)</summary>
+        public bool PokazInformacjeOFiltrzeWStopce { get; set; } = true;
+
         /// <summary>Raport, który okno drukuje (raport szczegółów)</summary>
         public C1Report RaportGlowny => rptDetale;
 

@@ -10,6 +10,7 @@ using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
+using RaportPostepuBGW = Infra.Formy.RaportPostepuBGW;
 
 namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
 {

@@ -1,0 +1,33 @@
+using System;
+using Infra.Bezpieczenstwo;
+
+namespace Infra.NFK.PlanKont.ObrotySalda
+{
+    /// <summary>
+    /// Wzorzec prezentacji obrotów i sald tworzony na czas jednego naliczenia: prywatny wzorzec operatora z podanymi
+    /// funkcjami w kolejnych kolumnach (okres dla raportu); usuwany przy Dispose
+    /// </summary>
+    public class TymczasowyWzorzecObrotySalda : IDisposable
+    {
+        private readonly FKObrotySaldaWzorce wzorzec;
+
+        public TymczasowyWzorzecObrotySalda(int okres3, Uprawnienia upr, string opis, string[] kolumnyWzorca)
+        {
+            wzorzec = new FKObrotySaldaWzorce(okres3, upr.Login, "TMP" + Guid.NewGuid().ToString("N").Substring(0, 16), 'K', 'K', 'R',
+                opis, opis, false, null, null, null, null);
+            wzorzec.Dopisz();
+            for (int i = 0; i < kolumnyWzorca.Length; i++)
+                new FKObrotySaldaWzorceSzablony(okres3, upr.Login, wzorzec.wzrObrSaldaSymb, i + 1, kolumnyWzorca[i], null, null, null, null).Dopisz();
+        }
+
+        public string Symbol => wzorzec.wzrObrSaldaSymb;
+
+        public bool CzyWzorzecPrywatny => true;
+
+        public void Dispose()
+        {
+            FKObrotySaldaWzorceSzablony.UsunSzablonyDlaWzorca(wzorzec.okresO.Value, wzorzec.wzrObrSaldaSymb, wzorzec.operator_);
+            wzorzec.Usun();
+        }
+    }
+}
