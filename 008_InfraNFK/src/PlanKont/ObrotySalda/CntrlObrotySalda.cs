@@ -146,9 +146,9 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			out Dictionary<KontaDoZestObrotySalda, KontaDoZestObrotySalda> mapaRodzicow
 		) {
 			var znakiKonta = FKParGlob.DajZnakiSpecjalneKonta(okresO);
-			var dsZnaczniki = new DSXSlZnacznikiCAS();
-			XSlZnacznikiCAS.DajWszystkoDlaOkresu(okresO, dsZnaczniki.XSlZnacznikiCAS);
-			var slownikZnacznikow = dsZnaczniki.XSlZnacznikiCAS.Cast<DSXSlZnacznikiCAS.XSlZnacznikiCASRow>().ToDictionary(r => r.ZnacznikCAS, r => r);
+			var dsZnaczniki = new CasTagDataSet();
+			CasTag.DajWszystkoDlaOkresu(okresO, dsZnaczniki.XSlZnacznikiCAS);
+			var slownikZnacznikow = dsZnaczniki.XSlZnacznikiCAS.Cast<CasTagDataSet.XSlZnacznikiCASRow>().ToDictionary(r => r.ZnacznikCAS, r => r);
 			var znacznikiKont = new DSXTPKZnacznikiCAS();
 			XTPKZnacznikiCAS.DajZnacznikiKontDlaNrZnacznika(okresO, parametry.NrZnacznikaCIT, znacznikiKont.XTPKZnacznikiCAS);
 			var znacznikKonta = znacznikiKont.XTPKZnacznikiCAS.Cast<DSXTPKZnacznikiCAS.XTPKZnacznikiCASRow>().ToDictionary(r => r.Konto, r => r);
@@ -163,7 +163,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 			foreach (var konto in kontaKsiegowalne) {
 				znacznikKonta.TryGetValue(konto.KontoTPK, out var znacznikKonta_);
-				DSXSlZnacznikiCAS.XSlZnacznikiCASRow znacznikOstatniPoziom = null;
+				CasTagDataSet.XSlZnacznikiCASRow znacznikOstatniPoziom = null;
 				if (znacznikKonta_ != null) {
 					slownikZnacznikow.TryGetValue(znacznikKonta_.ZnacznikCAS, out znacznikOstatniPoziom);
 				}
@@ -260,7 +260,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 		private ZnacznikCitWezel PobierzLubUtworzWezelZnacznikaCit(
 			string znacznik,
-			Dictionary<string, DSXSlZnacznikiCAS.XSlZnacznikiCASRow> slownikZnacznikow,
+			Dictionary<string, CasTagDataSet.XSlZnacznikiCASRow> slownikZnacznikow,
 			int przesunieciePoziomu,
 			Dictionary<string, ZnacznikCitWezel> wezlyZnacznikow,
 			List<ZnacznikCitWezel> wszystkieWezly

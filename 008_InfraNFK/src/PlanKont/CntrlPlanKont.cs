@@ -1,0 +1,96 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bezpieczenstwo;
+using Infra.NFK.ZarzadzanieRaportami;
+using Infra.Typy;
+using Infra.XInfra;
+
+namespace Infra.NFK.PlanKont
+{
+    /// <summary>
+    /// Plan kont okresu dla okien raportów i schematów dekretacji: plan kont do zbioru danych, wyszukanie konta
+    /// (okno wykazu kont wg wzorca i poziomu), słownik planu kont i pełna nazwa konta.
+    /// </summary>
+    public class CntrlPlanKont
+    {
+        private readonly Uprawnienia upr;
+        private readonly XOkresy okres;
+        private ZnakiSpecjalneKonta znaki;
+
+        public CntrlPlanKont(Uprawnienia upr, XOkresy okres)
+        {
+            this.upr = upr;
+            this.okres = okres;
+        }
+
+        public static CntrlPlanKont DajUchwyt(Uprawnienia upr, XOkresy okres)
+        {
+            return new CntrlPlanKont(upr, okres);
+        }
+
+        /// <summary>Przygotowanie do pracy na planie kont okresu: znaki specjalne kont.</summary>
+        public void UstawXTPKOpis()
+        {
+            znaki = XTPKOpis.DajZnakiKonta(okres.okresO);
+        }
+
+        /// <summary>Plan kont okresu do tabeli XTPKOpis.</summary>
+        public void GetData(DSPlanKont ds)
+        {
+            ds.XTPKOpis.Clear();
+            XTPKOpis.DajWszystkoOkresO(ds, okres.okresO);
+        }
+
+        /// <summary>
+        /// Okno wyboru konta: konta zaczynające się od wzorca (z "%" na końcu: od prefiksu, pusty: wszystkie)
+        /// i o nazwie zawierającej nazwęWzorzec, na poziomie poziom (0: syntetyki); null, gdy operator zrezygnował.
+        /// </summary>
+        public XTPKOpis SzukajXTPKOpis(string kontoWzorzec, string nazwaWzorzec, int poziom, IWin32Window oknoRodzica)
+        {
+            return SzukajXTPKOpis(kontoWzorzec, nazwaWzorzec, poziom, false, oknoRodzica);
+        }
+
+        /// <param name="tylkoKsiegowalne">tylko konta księgowalne</param>
+        public XTPKOpis SzukajXTPKOpis(string kontoWzorzec, string nazwaWzorzec, int poziom, bool tylkoKsiegowalne, IWin32Window oknoRodzica)
+        {
+            string prefiks = (kontoWzorzec ?? string.Empty).TrimEnd('%');
+            bool dokladne = !string.IsNullOrEmpty(kontoWzorzec) && !kontoWzorzec.EndsWith("%");
+            DSPlanKont ds = new DSPlanKont();
+            GetData(ds);
+            KodOpis[] konta = ds.XTPKOpis
+                .Where(r => dokladne ? r.Konto == prefiks : r.Konto.StartsWith(prefiks))
+                .Where(r => !r.IsPoziomNull() && r.Poziom == poziom)
+                .Where(r => !tylkoKsiegowalne || (!r.IsKsiegowalnyNull() && r.Ksiegowalny))
+                .Where(r => string.IsNullOrEmpty(nazwaWzorzec) || (!r.IsNzKontaNull() && r.NzKonta.IndexOf(nazwaWzorzec, StringComparison.CurrentCultureIgnoreCase) >= 0))
+                .Select(r => new KodOpis(r.Konto, r.IsNzKontaNull() ? "" : r.NzKonta)).ToArray();
+            string wybrane = FrmWyborDefinicji.Wybierz(oknoRodzica, "Plan kont - wybór konta", konta, null);
+            return wybrane == null ? null : XTPKOpis.DajObiekt(okres.okresO, wybrane);
+        }
+
+        /// <summary>Słownik planu kont okresu (wszystkie konta); wybór konta zamyka okno.</summary>
+        public XTPKOpis PokazSlownikXTPKOpis(bool tylkoKsiegowalne, IWin32Window oknoRodzica)
+        {
+            DSPlanKont ds = new DSPlanKont();
+            GetData(ds);
+            KodOpis[] konta = ds.XTPKOpis
+                .Where(r => !tylkoKsiegowalne || (!r.IsKsiegowalnyNull() && r.Ksiegowalny))
+                .Select(r => new KodOpis(r.Konto, r.IsNzKontaNull() ? "" : r.NzKonta)).ToArray();
+            string wybrane = FrmWyborDefinicji.Wybierz(oknoRodzica, "Plan kont", konta, null);
+            return wybrane == null ? null : XTPKOpis.DajObiekt(okres.okresO, wybrane);
+        }
+
+        /// <summary>Pełna nazwa konta (nazwy członów od syntetyki); konta nie ma w planie kont: wyjątek.</summary>
+        public void PelnaNazwaKonta(string konto, IWin32Window oknoRodzica)
+        {
+            if (!XTPKOpis.CzyIstnieje(okres.okresO, konto))
+                throw new ArgumentException("Brak konta " + konto + " w planie kont.");
+            if (znaki == null)
+                UstawXTPKOpis();
+            DataTable nazwy = XTPKOpis.NazwaZlozonaKonta(konto, znaki, okres.okresO);
+            string tekst = string.Join(Environment.NewLine, nazwy.Rows.Cast<DataRow>().Select(r => r["Konto"] + "  " + r["Nazwa"]));
+            MessageBox.Show(oknoRodzica, tekst, "Pełna nazwa konta " + konto, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+    }
+}
