@@ -51,9 +51,9 @@ create table if not exists KPParGlob (
     primary key (OkresO, SyParam)
 );
 
--- Tablice stażowe: progi stażu StazMin (lata.miesiące) tablicy od dnia zmiany
+-- Tablice stażowe: przedziały stażu od StazMin do StazMax (lata.miesiące) tablicy od dnia zmiany i wymiar za staż w przedziale
 create table if not exists KPStazTWymiary (RodzStazu int not null, NrTablicySt int not null, DataZmiany timestamp not null, StazMin numeric(6,2) not null,
-    primary key (RodzStazu, NrTablicySt, DataZmiany, StazMin));
+    StazMax numeric(6,2) not null default 99, Wymiar numeric(8,2) not null default 0, primary key (RodzStazu, NrTablicySt, DataZmiany, StazMin));
 
 -- Wersja i data aktualizacji obiektu bazy ('KPALERT': dzień ostatniej weryfikacji danych kadrowych)
 create table if not exists XWersjaDb (Symbol varchar(20) not null, WersjaA int, WersjaB int, Oper varchar(10), DataAktual timestamp, primary key (Symbol));

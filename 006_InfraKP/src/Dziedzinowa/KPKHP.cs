@@ -122,5 +122,37 @@ namespace Infra.KP.Dziedzinowa
                 nzMiejsceWypl ?? "", DbType.AnsiString, 40, oper ?? upr.Login, DbType.AnsiString, 10, dataCzas ?? DateTime.Now, DbType.DateTime, 8);
             return true;
         }
+
+        /// <summary>Zmiana umowy z dnia; null, gdy jej nie ma</summary>
+        public static KPKHP DajObiekt(int nrEwid, char typUmowy, string nrUmowy, DateTime dataZmiany)
+        {
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and DataZmiany=@3",
+                nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1), dataZmiany, DbType.DateTime, 8);
+            return dt.Rows.Count > 0 ? DataRow2KPKHP(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Zapisuje zmianę w miejsce zapisanej z dnia dataZmianyZapisana (dzień zmiany może być nowy)</summary>
+        public bool Modyfikuj(DateTime dataZmianyZapisana)
+        {
+            using (Infra.XInfra.Wspolne.ITransakcjaBD t = Infra.Testy.IoC.DajObiekt<Infra.XInfra.Wspolne.ITransakcjaBD>())
+            {
+                UsunZDnia(dataZmianyZapisana);
+                Dopisz();
+                t.ZatwierdzPrzyDispose();
+            }
+            return true;
+        }
+
+        public bool Usun()
+        {
+            UsunZDnia(dataZmiany);
+            return true;
+        }
+
+        private void UsunZDnia(DateTime dzien)
+        {
+            baza.PolBezW("delete from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and DataZmiany=@3",
+                nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1), dzien, DbType.DateTime, 8);
+        }
     }
 }

@@ -64,8 +64,34 @@ namespace Infra.KP.Dziedzinowa
     [Infra.Formy.InitDb()]
     public class KPUPStaz
     {
+        public int? nrEwid;
+        public char? typUmowy;
+        public string nrUmowy;
+        public int? rodzStazu;
+        public int? nrTablicySt;
+        public DateTime? dataCiagl;
+
         private static DostepBd baza;
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        /// <summary>Staż od daty ciągłości (DataCiagl) do dnia, jako liczba lata.miesiące (pełne miesiące)</summary>
+        public static decimal LICZSTAZ(KPUPStaz staz, DateTime dzien)
+        {
+            DateTime od = staz.dataCiagl.Value.Date;
+            int miesiace = (dzien.Year - od.Year) * 12 + dzien.Month - od.Month - (dzien.Day < od.Day ? 1 : 0);
+            if (miesiace < 0)
+                miesiace = 0;
+            return new Infra.XInfra.XKP.StrukturyDanychKP.WymiarCzasuLMD { Lata = miesiace / 12, Miesiace = miesiace % 12 }.WymiarLM;
+        }
+
+        /// <summary>Przedział tablicy stażowej stażu osoby, w którym mieści się staż; wyjątek, gdy tablica go nie obejmuje</summary>
+        public static Infra.XInfra.XKPSlowniki.KPStazTWymiary LICZWYMIARST(KPUPStaz staz, decimal robStaz)
+        {
+            Infra.XInfra.XKPSlowniki.KPStazTWymiary w = Infra.XInfra.XKPSlowniki.KPStazTWymiary.DajObiektDlaStazu(staz.rodzStazu.Value, staz.nrTablicySt.Value, robStaz, DateTime.Today);
+            if (w == null)
+                throw new InvalidOperationException(string.Format("Tablica stażowa {0} (rodzaj stażu {1}) nie obejmuje stażu {2:0.00}", staz.nrTablicySt, staz.rodzStazu, robStaz));
+            return w;
+        }
 
         public static DataSet DajWszystko(DataSet ds)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Infra.XInfra.XKP;
+using StrukturyDanychKP = Infra.XInfra.XKP.StrukturyDanychKP;
 
 
 namespace Infra.KP.Kadry.KPEKP
