@@ -3,13 +3,14 @@ using System;
 namespace Infra.Typy
 {
     /// <summary>
-    /// Miesiąc kalendarzowy danego roku; porównywany najpierw po roku, potem po miesiącu
+    /// Miesiąc kalendarzowy danego roku; porównywany najpierw po roku, potem po miesiącu. Miesiące okresów
+    /// sprawozdawczych obejmują też 0 (bilans otwarcia) i 13 (zamknięcie roku).
     /// </summary>
     public struct RokMiesiac : IEquatable<RokMiesiac>, IComparable<RokMiesiac>
     {
         public RokMiesiac(int rok, int miesiac)
         {
-            if (miesiac < 1 || miesiac > 12) throw new ArgumentOutOfRangeException(nameof(miesiac));
+            if (miesiac < 0 || miesiac > 13) throw new ArgumentOutOfRangeException(nameof(miesiac));
             Rok = rok;
             Miesiac = miesiac;
         }

@@ -29,7 +29,7 @@ namespace C1.Win.C1FlexGrid
         public string Name { get; set; }
         public Color BackColor { get => backColor ?? rodzic?.BackColor ?? SystemColors.Window; set => backColor = value; }
         public Color ForeColor { get => foreColor ?? rodzic?.ForeColor ?? SystemColors.WindowText; set => foreColor = value; }
-        public Font Font { get => font ?? rodzic?.Font; set => font = value; }
+        public Font Font { get => font ?? rodzic?.Font ?? System.Windows.Forms.Control.DefaultFont; set => font = value; }
         public TextAlignEnum TextAlign { get => textAlign ?? rodzic?.TextAlign ?? TextAlignEnum.GeneralCenter; set => textAlign = value; }
         public ImageAlignEnum ImageAlign { get; set; }
         public Margins Margins { get; set; } = new Margins(1, 1, 1, 1);
