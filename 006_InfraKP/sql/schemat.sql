@@ -10,6 +10,7 @@ create table if not exists KPKUPiC (
     DataUmowyOd timestamp,
     DataUmowyDo timestamp,
     DataZakoncz timestamp,
+    NrUmSwiadPr varchar(20) not null default '',
     Oper varchar(10),
     DataCzas timestamp,
     primary key (NrEwid, TypUmowy, NrUmowy)
@@ -149,3 +150,14 @@ create table if not exists KPKUPiCUZUS (NrEwid int not null, TypUmowy varchar(1)
     primary key (NrEwid, TypUmowy, NrUmowy, OkresOd));
 create table if not exists KPSlUmowy (TypUmowy varchar(1) not null, Kod varchar(10) not null, Nazwa varchar(60), LimitIlosc int not null default 0, primary key (TypUmowy, Kod));
 create table if not exists KPParOper (SyParam varchar(30) not null, Oper varchar(10) not null, TekstParam varchar(200), primary key (SyParam, Oper));
+
+-- Dokumenty pracownicze umowy (informacja, umowa, aneks, zmiana płac, zakończenie, staż, rachunek) wystawione z wzorca:
+-- numer w dzienniku pism (symbol dziennika, rok, kolejny numer)
+create table if not exists KPDokPrac (NrEwid int not null, TypUmowy varchar(1) not null default '', NrUmowy varchar(20) not null default '',
+    TypDok varchar(2) not null, DataDok timestamp not null, SymbolDok varchar(20) not null default '', SymbolDziennika varchar(7) not null default '',
+    RokDok int not null, NrDok int not null, Kategoria varchar(10) not null default '', Oper varchar(10), DataCzas timestamp,
+    primary key (SymbolDziennika, RokDok, NrDok));
+
+-- Wzorce dokumentów pracowniczych dla rodzaju i kodu umowy (puste: każdy) i typu dokumentu, z systemem wynagradzania (pusty: każdy)
+create table if not exists KPZDokU (TypUmowy varchar(1) not null default '', KodUmowy varchar(10) not null default '', TypDok varchar(2) not null,
+    SymbolDok varchar(20) not null, Opis varchar(100) not null default '', SysWynagr varchar(10) not null default '', primary key (TypUmowy, KodUmowy, TypDok, SymbolDok));

@@ -75,3 +75,6 @@ create table if not exists XSZakl (OkresO int not null, SySlow varchar(3) not nu
 -- Limity miesięczne kadr i płac od dnia (pozycja 12: składka minimalna na Fundusz Pracy, 13: na FGŚP)
 create table if not exists KPLimityMc (LposL int not null, DataOd timestamp not null, MinMc numeric(14,2) not null default 0, MaxMc numeric(14,2) not null default 0,
     primary key (LposL, DataOd));
+
+-- Rodzaje stażu (nagłówki tablic stażowych): numer rodzaju, nazwa skrócona i pełna
+create table if not exists KPStazNaglowki (RodzStazu int not null, NazwaSkr varchar(20) not null default '', Nazwa varchar(60) not null default '', primary key (RodzStazu));

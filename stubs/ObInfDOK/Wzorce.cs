@@ -17,6 +17,16 @@ namespace ObInfDOK
 
         public static void SetKategoria(string kat) { kategoria = kat ?? ""; }
         public static void SetTyp(string t) { typ = t ?? ""; }
+        internal static string Kategoria => kategoria;
+        internal static string Typ => typ;
+
+        /// <summary>Wzorce kategorii i typu do tabeli "Wzorce" zbioru: Symbol (kod wzorca) i Opis (nazwa)</summary>
+        public static void DajWszystkoKategoriaTyp(DataSet ds, string kat, string t)
+        {
+            kat = kat ?? ""; t = t ?? "";
+            Start.Baza().PolDajDS_DA("select Kod as Symbol, Nazwa as Opis from DOKWzorce where Kategoria=@0 and Typ=@1 order by Kod", "Wzorce", ds,
+                kat, DbType.AnsiString, Math.Max(kat.Length, 1), t, DbType.AnsiString, Math.Max(t.Length, 1));
+        }
 
         /// <summary>Plik z treścią wzorca; "" gdy wzorca nie ma</summary>
         public static string DajDokument(string kat, string t, string kod)

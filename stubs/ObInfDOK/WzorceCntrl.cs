@@ -23,6 +23,12 @@ namespace ObInfDOK
                 return true;
             }
         }
+
+        /// <summary>Okno wzorców kategorii i typu ustawionych w Wzorce (SetKategoria, SetTyp); zwraca kod wybranego albo ""</summary>
+        public string Szukaj(IWin32Window wlasciciel)
+        {
+            return Start.WybierzWzorzec(Wzorce.Kategoria, Wzorce.Typ, wlasciciel);
+        }
     }
 
     /// <summary>Okno edycji treści wzorca (znaczniki pisze się &lt;&lt;NAZWA&gt;&gt;)</summary>

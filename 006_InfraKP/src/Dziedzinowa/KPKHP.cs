@@ -154,5 +154,17 @@ namespace Infra.KP.Dziedzinowa
             baza.PolBezW("delete from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and DataZmiany=@3",
                 nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1), dzien, DbType.DateTime, 8);
         }
+
+        /// <summary>System wynagradzania umowy w dniu (z ostatniej zmiany umowy do dnia): symbol i nazwa; null, gdy zmian nie ma</summary>
+        public static Infra.XInfra.XKP.StrukturyDanychKP.SymbolOpis DajSystemWynagrodzeniaPracyPracownika(Infra.XInfra.XKP.StrukturyDanychKP.UmowaIdentyfikator umowaId, DateTime dzien)
+        {
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and DataZmiany<=@3 order by DataZmiany desc",
+                umowaId.NrEwid, DbType.Int32, 4, Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia.DajKod(umowaId.TypUmowy)[0], DbType.AnsiStringFixedLength, 1,
+                umowaId.NrUmowy, DbType.AnsiString, Math.Max(umowaId.NrUmowy.Length, 1), dzien, DbType.DateTime, 8);
+            if (dt.Rows.Count == 0)
+                return null;
+            KPKHP k = DataRow2KPKHP(dt.Rows[0]);
+            return new Infra.XInfra.XKP.StrukturyDanychKP.SymbolOpis(k.sysWynagr, k.nzSysWynagr);
+        }
     }
 }

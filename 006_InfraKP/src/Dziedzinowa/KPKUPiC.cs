@@ -24,9 +24,12 @@ namespace Infra.KP.Dziedzinowa
         public string nrUmowy;
         public char? podstDodat;
         public string kodUmowy;
-        public DateTime? dataUmowyOd;
-        public DateTime? dataUmowyDo;
-        public DateTime? dataZakoncz;
+        /// <summary>Daty umowy; brak daty: XKPConst.DataZerowa</summary>
+        public DateTime dataUmowyOd = XKPConst.DataZerowa;
+        public DateTime dataUmowyDo = XKPConst.DataZerowa;
+        public DateTime dataZakoncz = XKPConst.DataZerowa;
+        /// <summary>Numer świadectwa pracy wydanego przy zakończeniu umowy; "" - bez świadectwa</summary>
+        public string nrUmSwiadPr = "";
 
         private static DostepBd baza;
         private static Uprawnienia upr;
@@ -41,7 +44,7 @@ namespace Infra.KP.Dziedzinowa
             upr = upr1;
         }
 
-        private const string Kolumny = "NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd, DataUmowyDo, DataZakoncz";
+        private const string Kolumny = "NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd, DataUmowyDo, DataZakoncz, NrUmSwiadPr";
 
         public static KPKUPiC DajObiekt(char typUmowy, int nrEwid, string nrUmowy)
         {
@@ -86,7 +89,7 @@ namespace Infra.KP.Dziedzinowa
         public static KrotkieDaneUmowy DajKrotkieDaneUmowy(UmowaIdentyfikator umowaId)
         {
             KPKUPiC k = DajObiekt(umowaId.TypUmowy.DajKod()[0], umowaId.NrEwid, umowaId.NrUmowy);
-            if (k == null || !k.dataUmowyOd.HasValue)
+            if (k == null || k.dataUmowyOd <= XKPConst.DataZerowa)
                 return null;
             return k.KrotkieDane();
         }
@@ -100,9 +103,9 @@ namespace Infra.KP.Dziedzinowa
                 TypUmowy = k.typUmowy.Value,
                 NrUmowy = k.nrUmowy,
                 PodstDodat = k.podstDodat ?? 'P',
-                DataUmowyOd = k.dataUmowyOd.Value,
-                DataUmowyDo = k.dataUmowyDo,
-                DataZakoncz = k.dataZakoncz
+                DataUmowyOd = k.dataUmowyOd,
+                DataUmowyDo = k.dataUmowyDo > XKPConst.DataZerowa ? k.dataUmowyDo : (DateTime?)null,
+                DataZakoncz = k.dataZakoncz > XKPConst.DataZerowa ? k.dataZakoncz : (DateTime?)null
             };
         }
 
@@ -114,19 +117,20 @@ namespace Infra.KP.Dziedzinowa
             k.nrUmowy = r.IsNull("NrUmowy") ? null : r["NrUmowy"].ToString().Trim();
             k.podstDodat = r.IsNull("PodstDodat") || r["PodstDodat"].ToString() == "" ? (char?)null : r["PodstDodat"].ToString()[0];
             k.kodUmowy = r.IsNull("KodUmowy") ? null : r["KodUmowy"].ToString().Trim();
-            k.dataUmowyOd = r.IsNull("DataUmowyOd") ? (DateTime?)null : Convert.ToDateTime(r["DataUmowyOd"]);
-            k.dataUmowyDo = r.IsNull("DataUmowyDo") ? (DateTime?)null : Convert.ToDateTime(r["DataUmowyDo"]);
-            k.dataZakoncz = r.IsNull("DataZakoncz") ? (DateTime?)null : Convert.ToDateTime(r["DataZakoncz"]);
+            k.dataUmowyOd = r.IsNull("DataUmowyOd") ? XKPConst.DataZerowa : Convert.ToDateTime(r["DataUmowyOd"]);
+            k.dataUmowyDo = r.IsNull("DataUmowyDo") ? XKPConst.DataZerowa : Convert.ToDateTime(r["DataUmowyDo"]);
+            k.dataZakoncz = r.IsNull("DataZakoncz") ? XKPConst.DataZerowa : Convert.ToDateTime(r["DataZakoncz"]);
+            k.nrUmSwiadPr = r.Table.Columns.Contains("NrUmSwiadPr") && !r.IsNull("NrUmSwiadPr") ? r["NrUmSwiadPr"].ToString().Trim() : "";
             return k;
         }
 
         /// <summary>Ostatni dzień umowy: data zakończenia, a bez niej data "do"; null - na czas nieokreślony</summary>
-        public DateTime? DataKonca => dataZakoncz ?? dataUmowyDo;
+        public DateTime? DataKonca => dataZakoncz > XKPConst.DataZerowa ? dataZakoncz : dataUmowyDo > XKPConst.DataZerowa ? dataUmowyDo : (DateTime?)null;
 
         /// <summary>Czy umowa trwa przez cały okres od-do</summary>
         public bool CzyWaznaWOkresie(DateTime od, DateTime @do)
         {
-            return dataUmowyOd.HasValue && dataUmowyOd.Value.Date <= od.Date && (DataKonca == null || DataKonca.Value.Date >= @do.Date);
+            return dataUmowyOd > XKPConst.DataZerowa && dataUmowyOd.Date <= od.Date && (DataKonca == null || DataKonca.Value.Date >= @do.Date);
         }
 
         /// <summary>Klucz umowy</summary>
@@ -177,8 +181,8 @@ namespace Infra.KP.Dziedzinowa
             KPKUPiC[] umowy = DajUmowyGrupy(umowaWzorcowa, out int i);
             if (i < 0)
                 return null;
-            while (i > 0 && umowy[i - 1].DataKonca.HasValue && umowy[i].dataUmowyOd.HasValue
-                && umowy[i - 1].DataKonca.Value.Date.AddDays(1) == umowy[i].dataUmowyOd.Value.Date)
+            while (i > 0 && umowy[i - 1].DataKonca.HasValue && umowy[i].dataUmowyOd > XKPConst.DataZerowa
+                && umowy[i - 1].DataKonca.Value.Date.AddDays(1) == umowy[i].dataUmowyOd.Date)
                 i--;
             return umowy[i].Identyfikator();
         }
@@ -239,6 +243,12 @@ namespace Infra.KP.Dziedzinowa
             for (int i = 0; i < wynik.Length; i++)
                 wynik[i] = new UmowaIdentyfikator { NrEwid = Convert.ToInt32(dt.Rows[i]["NrEwid"]), TypUmowy = KPEnumParser.DajTypUmowy(dt.Rows[i]["TypUmowy"].ToString()), NrUmowy = dt.Rows[i]["NrUmowy"].ToString().Trim() };
             return wynik;
+        }
+
+        /// <summary>Czy dzień mieści się w okresie umowy (od DataUmowyOd do końca umowy, gdy jest)</summary>
+        public bool SprawdzDateWOkresieUmowy(DateTime dzien)
+        {
+            return dataUmowyOd > XKPConst.DataZerowa && dataUmowyOd.Date <= dzien.Date && (DataKonca == null || DataKonca.Value.Date >= dzien.Date);
         }
     }
 }

@@ -98,6 +98,22 @@ namespace Infra.KP.Dziedzinowa
             baza.PolDajDS_DA("select NrEwid, TypUmowy, NrUmowy, RodzStazu, NrTablicySt, DataCiagl from KPUPStaz order by NrEwid, RodzStazu", "KPUPStaz", ds);
             return ds;
         }
+
+        /// <summary>Staż rodzaju w umowie; null, gdy go nie ma</summary>
+        public static KPUPStaz DajObiekt(int nrEwid, char? typUmowy, string nrUmowy, int rodzStazu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, RodzStazu, NrTablicySt, DataCiagl from KPUPStaz where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and RodzStazu=@3",
+                nrEwid, DbType.Int32, 4, typUmowy ?? '1', DbType.AnsiStringFixedLength, 1, nrUmowy ?? "", DbType.AnsiString, Math.Max((nrUmowy ?? "").Length, 1), rodzStazu, DbType.Int32, 4);
+            if (dt.Rows.Count == 0)
+                return null;
+            DataRow r = dt.Rows[0];
+            return new KPUPStaz
+            {
+                nrEwid = Convert.ToInt32(r["NrEwid"]), typUmowy = r["TypUmowy"].ToString()[0], nrUmowy = r["NrUmowy"].ToString().Trim(),
+                rodzStazu = Convert.ToInt32(r["RodzStazu"]), nrTablicySt = Convert.ToInt32(r["NrTablicySt"]),
+                dataCiagl = r.IsNull("DataCiagl") ? (DateTime?)null : Convert.ToDateTime(r["DataCiagl"])
+            };
+        }
     }
 
     /// <summary>Składniki płacowe umowy od dnia zmiany (tabela KPKUPlace), z datą ważności składnika</summary>
