@@ -59,6 +59,25 @@ namespace Infra.Formy
 
         int indeksPrzedZmiana = -1;
 
+        /// <summary>
+        /// Wybrana pozycja. Lista z DataSource łączy się ze źródłem, gdy odczyta kontekst wiązania okna; pod Mono dzieje się to
+        /// dopiero przy pierwszym odczycie, więc wybór pozycji przed pokazaniem okna najpierw łączy listę ze źródłem.
+        /// </summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                if (DataSource != null && Items.Count == 0)
+                {
+                    BindingSource zrodlo = DataSource as BindingSource;
+                    if (BindingContext != null && zrodlo != null && zrodlo.Count > 0)
+                        RefreshItems();
+                }
+                base.SelectedIndex = value;
+            }
+        }
+
         protected override void OnDropDown(EventArgs e)
         {
             indeksPrzedZmiana = SelectedIndex;
