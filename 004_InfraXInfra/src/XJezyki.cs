@@ -10,6 +10,10 @@ namespace Infra.XInfra
     {
         private static DostepBd baza;
 
+        /// <summary>Symbol języka (np. "PL", "EN")</summary>
+        public string syJezyka;
+        public string nzJezyka;
+
         public static void SetBaza(DostepBd baza1)
         {
             baza = baza1;

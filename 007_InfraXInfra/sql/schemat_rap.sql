@@ -1,0 +1,22 @@
+-- Wykaz wydruków modułów w językach (Wydruki.Podstawy.XWydrukiWykJez): tytuły wydruku w wersji PL i ich tłumaczenia
+create table if not exists XWydrukiWykJez (
+    SyJezyka varchar(3) not null,
+    SymbolModulu varchar(10) not null,
+    SymbolWydruku varchar(50) not null,
+    Tytul1 varchar(200),
+    Tytul2 varchar(200),
+    Tytul3 varchar(200),
+    Tytul4 varchar(200),
+    TytulSkrot varchar(200),
+    WersjaOd varchar(20),
+    Opis512 varchar(512),
+    PlikDLL varchar(200),
+    SciezkaKlasy varchar(200),
+    NazwaMetody varchar(100),
+    CzyWydrukZListy boolean,
+    CzyTlumacz boolean,
+    KluczUprawnienie varchar(100),
+    DataCzasZaloz timestamp,
+    DataCzas timestamp,
+    primary key (SyJezyka, SymbolModulu, SymbolWydruku)
+);
