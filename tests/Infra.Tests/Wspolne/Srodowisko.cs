@@ -96,7 +96,8 @@ namespace Infra.Tests
         public static string Tekst(Control c) => string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x))).Trim();
 
         /// <summary>Kontrolka okna o nazwie</summary>
-        public static T K<T>(Form f, string nazwa) where T : Control => (T)f.Controls.Find(nazwa, true).Single();
+        public static T K<T>(Form f, string nazwa) where T : Control =>
+            (T)f.Controls.Find(nazwa, true).SingleOrDefault() ?? throw new InvalidOperationException("Brak " + nazwa + " w oknie " + f.GetType().Name + ": " + f.Text + " " + Tekst(f));
 
         /// <summary>Zamyka okno komunikatu odpowiedzią</summary>
         public static Action<Form> Odpowiedz(DialogResult odpowiedz, Action<string> sprawdz = null) => f =>
