@@ -20,3 +20,15 @@ create table if not exists XWydrukiWykJez (
     DataCzas timestamp,
     primary key (SyJezyka, SymbolModulu, SymbolWydruku)
 );
+
+-- Nazwy kont planu kont w innych językach (Infra.XInfra.XTPKOpisJez)
+create table if not exists XTPKOpisJez (
+    OkresO int not null,
+    Konto varchar(100) not null,
+    SyJezyka varchar(3) not null,
+    NzKonta varchar(255),
+    NzPelnaKonta varchar(512),
+    Oper varchar(30),
+    DataCzas timestamp,
+    primary key (OkresO, Konto, SyJezyka)
+);

@@ -13,7 +13,6 @@ using Infra.NFK.ObceSystemy.DocumentPrinter;
 using Infra.NFK.Pomocnicze;
 using Infra.Standardy;
 using Infra.Urzadzenia;
-using Infra.Wydruki;
 using Infra.XInfra;
 using Infra.XInfra.FlexCel;
 using Infra.XInfra.XArch;

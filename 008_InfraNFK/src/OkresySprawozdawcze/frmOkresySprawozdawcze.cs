@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Infra.XInfra;
-using Infra.Wydruki;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 

@@ -43,6 +43,28 @@ namespace Infra.NFK.PlanKont
             XTPKOpis.DajWszystkoOkresO(ds, okres.okresO);
         }
 
+        /// <summary>Tłumaczenia nazw kont okresu do tabeli XTPKOpisJez.</summary>
+        public void GetDataJezyki(DSPlanKont ds)
+        {
+            ds.XTPKOpisJez.Clear();
+            XTPKOpisJez.DajWszystko(ds, okres.okresO);
+        }
+
+        /// <summary>Zapis nazwy konta w języku (pusta nazwa: usunięcie tłumaczenia).</summary>
+        public void ZapiszTlumaczenieKonta(string konto, string syJezyka, string nazwa)
+        {
+            XTPKOpisJez t = new XTPKOpisJez { okresO = okres.okresO, konto = konto, syJezyka = syJezyka, nzKonta = nazwa, oper = upr.Login, dataCzas = DateTime.Now };
+            bool jest = XTPKOpisJez.CzyIstnieje(okres.okresO, konto, syJezyka);
+            if (string.IsNullOrEmpty(nazwa))
+            {
+                if (jest) t.Usun();
+            }
+            else if (jest)
+                t.Modyfikuj();
+            else
+                t.Dopisz();
+        }
+
         /// <summary>
         /// Okno wyboru konta: konta zaczynające się od wzorca (z "%" na końcu: od prefiksu, pusty: wszystkie)
         /// i o nazwie zawierającej nazwęWzorzec, na poziomie poziom (0: syntetyki); null, gdy operator zrezygnował.

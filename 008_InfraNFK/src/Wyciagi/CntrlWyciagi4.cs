@@ -9,7 +9,6 @@ using Infra.NFK.DsDysponowanieWyciagow;
 using Infra.NFK.DsDysponowanieWyciagow.DsDysponowanieWyciagowTableAdapters;
 using Infra.Standardy;
 using System.IO.Compression;
-using Infra.Wydruki;
 using Infra.XInfra;
 using System.Globalization;
 using System.Xml.Linq;

@@ -10,7 +10,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
     /// <summary>
     /// Dopisanie albo zmiana wykazu definicji wyboru dokumentów: symbol, nazwa, opis wykazu i jego definicje
     /// (wg czego, działanie, rodzaj definicji, klucz / od-do / maska). Dane: jeden wiersz FKWyborDokWyk z jego
-    /// FKWyborDokDef; bez danych na wejściu okno zakłada nowy wykaz.
+    /// FKWyborDokDef; bez danych na wejściu okno zakłada nowy wykaz. Okno pracuje na kopii podanych danych.
+    /// DefinicjaAdHoc: tylko definicje do bieżącego raportu, bez symbolu i nazwy wykazu (nic nie jest zapisywane).
     /// </summary>
     public class FrmWybDokDM : Form
     {
@@ -54,13 +55,16 @@ namespace Infra.NFK.ZarzadzanieRaportami
             CancelButton = btnAnuluj;
         }
 
+        /// <summary>Definicja tylko do bieżącego raportu: bez symbolu, nazwy i opisu wykazu.</summary>
+        public bool DefinicjaAdHoc { get; set; }
+
         public DSWybDok Dane
         {
             get
             {
-                if (dane == null)
+                if (dane == null || dane.FKWyborDokWyk.Count == 0)
                 {
-                    dane = new DSWybDok();
+                    dane = dane ?? new DSWybDok();
                     DSWybDok.FKWyborDokWykRow w = dane.FKWyborDokWyk.NewFKWyborDokWykRow();
                     w.OkresO = (short)okres.okresO;
                     w.Operator = daneOperatora ? upr.Login : string.Empty;
@@ -71,8 +75,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
             }
             set
             {
-                dane = value;
-                nowy = false;
+                dane = value == null ? null : (DSWybDok)value.Copy();
+                nowy = DefinicjaAdHoc || value == null;
             }
         }
 
@@ -82,6 +86,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             DSWybDok.FKWyborDokWykRow w = Dane.FKWyborDokWyk[0];
             txtSymbol.Text = w.WyborDokSymbDef;
             txtSymbol.ReadOnly = !nowy;
+            txtSymbol.Enabled = txtNazwa.Enabled = txtOpis.Enabled = !DefinicjaAdHoc;
             txtNazwa.Text = w.IsWyborDokNzDefNull() ? "" : w.WyborDokNzDef;
             txtOpis.Text = w.IsWyborDokDefOpisNull() ? "" : w.WyborDokDefOpis;
             grid.DataSource = Dane.FKWyborDokDef;
@@ -94,7 +99,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         private void btnOK_Click(object sender, EventArgs e)
         {
             string symbol = txtSymbol.Text.Trim();
-            if (symbol.Length == 0 || (nowy && cntrl.CzyIstniejeSymbolWykazuDefinicjiWybDok(symbol, daneOperatora)))
+            if (!DefinicjaAdHoc && (symbol.Length == 0 || (nowy && cntrl.CzyIstniejeSymbolWykazuDefinicjiWybDok(symbol, daneOperatora))))
             {
                 MessageBox.Show(this, symbol.Length == 0 ? "Podaj symbol." : "Symbol " + symbol + " już jest.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -9,7 +9,6 @@ using Infra.Typy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
 using Infra.Utils;
-using Infra.Wydruki;
 using Infra.Automaty;
 using Infra.NFK.Integracje.eDeklaracje;
 using eDeklaracje.API.Contracts.Faktury;

@@ -9,7 +9,6 @@ using Infra.NFK.ZarzadzanieRaportami;
 using Infra.NFK.Pomocnicze;
 using Infra.XInfra;
 using Infra.Standardy;
-using Infra.Wydruki;
 using Infra.Testy;
 using Infra.Typy;
 using System.Data;
