@@ -40,6 +40,12 @@ namespace Faktura
                 "FARejFakt", ds, true, DbType.Boolean, 1);
         }
 
+        /// <summary>Wszystkie rejestry faktur, w tabeli FARejFakt zbioru ds</summary>
+        public static DataSet DajWszystko(DataSet ds)
+        {
+            return baza.PolDajDS_DA("select * from FARejFakt order by RejestrFaktur", "FARejFakt", ds);
+        }
+
         public static FARejFakt DajObiekt(string rejestrFaktur)
         {
             return RekordFA.Pierwszy<FARejFakt>(baza.PolDajDT_DA("select * from FARejFakt where RejestrFaktur=@0",
