@@ -176,7 +176,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             cmbPoziomKontRodzaj.Items.AddRange(new object[] { PoziomKontEnum.KontaDoPoziomu, PoziomKontEnum.KontaTylkoZPoziomu });
             List<KodOpis> dane = new List<KodOpis>();
             dane.Add(new KodOpis("0", cntrl.DajOpisPoziomKont(0)));
-            short iOstatniPoziom = cntrl.DajOstatniPoziomAnalityki();
+            short iOstatniPoziom = (short)cntrl.DajOstatniPoziomAnalityki();
             for (int i = 1; i <= iOstatniPoziom; i++)
                 dane.Add(new KodOpis(i.ToString(), cntrl.DajOpisPoziomKont(i)));
             dane.Add(new KodOpis("99", cntrl.DajOpisPoziomKont(99)));

@@ -118,6 +118,19 @@ namespace C1.Win.C1List
         /// <summary>Reads the bound list again (the column layout is kept in either case).</summary>
         public void Rebind(bool holdFields) => Rebind();
 
+        /// <summary>
+        /// Index of the first row from startIndex whose field (a column of the bound list) starts with text; -1 when none.
+        /// </summary>
+        public int FindString(string text, int startIndex, string field)
+        {
+            for (int i = Math.Max(0, startIndex); i < Items.Count; i++)
+            {
+                object w = string.IsNullOrEmpty(field) ? GetItemText(Items[i]) : FilterItemOnProperty(Items[i], field);
+                if (w != null && w.ToString().StartsWith(text ?? "", StringComparison.CurrentCultureIgnoreCase)) return i;
+            }
+            return -1;
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
 
