@@ -1,5 +1,5 @@
 using System;  using System.Collections.Generic;  using System.Text; using System.Data; 
-using Infra.Bazy; using Infra.Bezpieczenstwo; using Infra;  using Infra.Baza;  using Infra.Standardy;  using Infra.Formy;  using System.Windows.Forms;
+using Infra.Bazy; using Infra.Bezpieczenstwo; using Infra;  using Infra.Standardy;  using Infra.Formy;  using System.Windows.Forms;
 
 namespace Faktura
 {

@@ -1,6 +1,6 @@
 using Infra.Bazy;
 using Infra.Formy;
-using Infra.Raporty.Ogolne;
+
 using Infra.Standardy;
 using System;
 using System.Data;
