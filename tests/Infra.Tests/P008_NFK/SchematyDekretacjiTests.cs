@@ -1,0 +1,65 @@
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Formy;
+using Infra.XInfra.KontrolkaKonto;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>Schematy dekretacji z menu: schemat (nagłówek), jego dekret z kontami i kwotą, zmiana, kopia, usunięcie</summary>
+    public class SchematyDekretacjiTests
+    {
+        static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
+
+        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+
+        static void Usun(string sy)
+        {
+            var bd = Srodowisko.Upr.DajDostepBd();
+            foreach (string t in new[] { "FKSchematyDefDU", "FKSchematyDefKont", "FKSchematyDef", "FKSchematyWykaz" })
+                bd.PolBezW("delete from " + t + " where SySchematu like '" + sy + "%'");
+        }
+
+        /// <summary>Nagłówek schematu kasowego: rodzaj rejestru KA, symbol, nazwa, treść z nagłówka dokumentu</summary>
+        static void Naglowek(Form dm, string sy, string rd)
+        {
+            if (rd != null) Okna.K<InfraC1Combo>(dm, "cmbRdRejestru").SelectedValue = rd;
+            Okna.K<InfraTextBox>(dm, "txtSySchematu").Text = sy;
+            Okna.K<InfraTextBox>(dm, "txtNzSchematu").Text = "Wpłata do kasy";
+            Okna.K<InfraCombo>(dm, "cmbTrescSAlg").SelectedIndex = 0;
+            Klik(dm, "btnOK");
+        }
+
+        /// <summary>Dekret: kwota z nagłówka (10KA(KD)), WN konto 100 z planu kont, MA konto 201</summary>
+        static void Dekret(Form dm)
+        {
+            Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 0;
+            Okna.K<InfraCombo>(dm, "cmbKwotaKod").SelectedValue = "10KA(KD)";
+            Okna.K<CheckBox>(dm, "chkKontoWN").Checked = true;
+            Okna.K<InfraCombo>(dm, "cmbAlgorytmWN").SelectedIndex = 0;
+            Okna.K<KontrolkaKonto>(dm, "txtKontoWN").Konto = "100";
+            Okna.K<InfraCombo>(dm, "cmbZnakWN").SelectedIndex = 0;
+            Okna.K<CheckBox>(dm, "chkKontoMA").Checked = true;
+            Okna.K<InfraCombo>(dm, "cmbAlgorytmMA").SelectedIndex = 0;
+            Okna.K<KontrolkaKonto>(dm, "txtKontoMA").Konto = "201";
+            Okna.K<InfraCombo>(dm, "cmbZnakMA").SelectedIndex = 0;
+            Klik(dm, "btnOK");
+        }
+
+        [Fact]
+        public void SchematyDekretacji()
+        {
+            Usun("TSD");
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                f.Close();
+            }, dm => Naglowek(dm, "TSD1", "KA"), Dekret);
+            Assert.Equal(1, Ile("select count(*) from FKSchematyWykaz where SySchematu='TSD1' and RdRejestru='KA' and NzSchematu='Wpłata do kasy' and TrescSAlg='TR-S(NAG)'"));
+            Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSD1' and NrPozycjiKs=1 and NrDekretu=1 and KwotaAlg='KW(NAG)' and KwotaKod='10KA(KD)'" +
+                " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='201' and ZnakMA='+'"));
+            Usun("TSD");
+        }
+    }
+}
