@@ -92,6 +92,8 @@ namespace Infra.Formy
         /// <summary>Zapamiętuje pozycję kursora: wiersz (po wartościach kolumn klucza) i/lub kolumnę</summary>
         public PozycjaSiatki _DajPozycjeSiatki(bool zapamietajWiersz, bool zapamietajKolumne, params string[] kolumnyKlucza)
         {
+            // kolumny klucza, które siatka ma (siatka główna drzewa nie ma kolumn tabel podrzędnych)
+            kolumnyKlucza = Array.FindAll(kolumnyKlucza, k => Cols.Contains(k));
             PozycjaSiatki p = new PozycjaSiatki { Kolumna = zapamietajKolumne ? Col : -1, KolumnyKlucza = kolumnyKlucza };
             if (zapamietajWiersz && Row >= Rows.Fixed && Row < Rows.Count)
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Formy;
@@ -13,6 +14,13 @@ namespace Infra.Tests.P008
 
         static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
 
+        /// <summary>OK okna definicji: okno po zapisie się zamyka (błąd danych zostawia je otwarte)</summary>
+        static void OK(Form f)
+        {
+            Klik(f, "btnOK");
+            if (f.Visible) { f.Close(); throw new InvalidOperationException("Okno nie zamknięte: " + f.Text); }
+        }
+
         static void Usun(string sy)
         {
             var bd = Srodowisko.Upr.DajDostepBd();
@@ -27,7 +35,7 @@ namespace Infra.Tests.P008
             Okna.K<InfraTextBox>(dm, "txtSySchematu").Text = sy;
             Okna.K<InfraTextBox>(dm, "txtNzSchematu").Text = "Wpłata do kasy";
             Okna.K<InfraCombo>(dm, "cmbTrescSAlg").SelectedIndex = 0;
-            Klik(dm, "btnOK");
+            OK(dm);
         }
 
         /// <summary>Dekret: kwota z nagłówka (10KA(KD)), WN konto 100 z planu kont, MA konto 201</summary>
@@ -35,6 +43,7 @@ namespace Infra.Tests.P008
         {
             Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 0;
             Okna.K<InfraCombo>(dm, "cmbKwotaKod").SelectedValue = "10KA(KD)";
+            Okna.K<InfraTextBox>(dm, "txtProcentKwoty").Text = "100";
             Okna.K<CheckBox>(dm, "chkKontoWN").Checked = true;
             Okna.K<InfraCombo>(dm, "cmbAlgorytmWN").SelectedIndex = 0;
             Okna.K<KontrolkaKonto>(dm, "txtKontoWN").Konto = "100";
@@ -43,7 +52,7 @@ namespace Infra.Tests.P008
             Okna.K<InfraCombo>(dm, "cmbAlgorytmMA").SelectedIndex = 0;
             Okna.K<KontrolkaKonto>(dm, "txtKontoMA").Konto = "201";
             Okna.K<InfraCombo>(dm, "cmbZnakMA").SelectedIndex = 0;
-            Klik(dm, "btnOK");
+            OK(dm);
         }
 
         [Fact]
