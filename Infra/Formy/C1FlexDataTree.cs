@@ -210,9 +210,13 @@ namespace Infra.Formy
                     for (int i = 0; i + 1 < kv.Length && zgodny; i += 2)
                         zgodny = Cols[kv[i]] != null && string.Equals(Convert.ToString(this[r, kv[i]]), kv[i + 1], StringComparison.OrdinalIgnoreCase);
                     if (!zgodny) continue;
+                    // siatka aktywna przed zmianą wiersza: obsługa zmiany wiersza czyta już jej wiersz
+                    // (także gdy siatka staje się aktywna na wierszu, na którym już stoi)
+                    bool zmianaSiatki = Korzen.aktywny != this;
+                    Korzen.aktywny = this;
+                    if (zmianaSiatki && Row == r) Row = -1;
                     Row = r;
                     ShowCell(r, Math.Max(Col, Cols.Fixed));
-                    Korzen.aktywny = this;
                     if (ParentGrid != null) Focus();
                     return true;
                 }

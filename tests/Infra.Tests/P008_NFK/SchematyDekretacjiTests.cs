@@ -70,5 +70,32 @@ namespace Infra.Tests.P008
                 " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='201' and ZnakMA='+'"));
             Usun("TSD");
         }
+
+        /// <summary>Schematy kasy: rodzaj rejestru KA z menu, dekret, kopia schematu z dekretami, usunięcie dekretu</summary>
+        [Fact]
+        public void SchematyDekretacjiKasy()
+        {
+            Usun("TSK");
+            Srodowisko.Uruchom("Schematy dekretacji kasy", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                C1FlexDataTree dg = Okna.K<C1FlexDataTree>(f, "dg");
+                Assert.True(dg._UstawNaWierszu(0, "SySchematu", "TSK1"));
+                Klik(f, "btnWykazKopia");
+                Assert.True(dg._UstawNaWierszu(1, "SySchematu", "TSK1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Klik(f, "btnDefinicjaUsun");
+                f.Close();
+            }, dm => Naglowek(dm, "TSK1", null), Dekret, k =>
+            {
+                Okna.K<InfraTextBox>(k, "txtNowySySchematu").Text = "TSK2";
+                Okna.K<InfraTextBox>(k, "txtNowyNzSchematu").Text = "Kopia";
+                Klik(k, "btnOK");
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(2, Ile("select count(*) from FKSchematyWykaz where SySchematu in ('TSK1', 'TSK2') and RdRejestru='KA'"));
+            Assert.Equal(0, Ile("select count(*) from FKSchematyDef where SySchematu='TSK1'"));
+            Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSK2' and KwotaKod='10KA(KD)' and KontoWN='100' and KontoMA='201'"));
+            Usun("TSK");
+        }
     }
 }
