@@ -1,3 +1,22 @@
+-- Znaczniki dokumentów obcych przekazanych do księgowania (XIDokDoDZnaczniki): klucz dokumentu XIDokDoD, grupa i symbol znacznika
+create table if not exists XIDokDoDZnaczniki (
+    Rok int not null,
+    RodzajDokumentow varchar(1) not null,
+    NrSystemu varchar(1) not null,
+    CzyZaksFK boolean not null default false,
+    Info1 varchar(100) not null default '',
+    Info2 varchar(100) not null default '',
+    Info3 varchar(100) not null default '',
+    NrDokumentu varchar(30) not null,
+    Analityka varchar(30) not null default '',
+    KluczGlowny varchar(30) not null default '',
+    ZnacznikiGrupa varchar(10) not null,
+    ZnacznikiSymb varchar(10) not null,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (Rok, RodzajDokumentow, NrSystemu, CzyZaksFK, Info1, Info2, Info3, NrDokumentu, Analityka, KluczGlowny, ZnacznikiGrupa, ZnacznikiSymb)
+);
+
 -- Dziennik zdarzeń programu (XLog: źródło, typ, grupa wpisów, wiadomość, operator), np. wpisy alertów naprawczych NFK. PostgreSQL.
 create table if not exists XLog (
     Id serial primary key,
