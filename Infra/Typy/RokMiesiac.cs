@@ -3,13 +3,14 @@ using System;
 namespace Infra.Typy
 {
     /// <summary>
-    /// Miesiąc kalendarzowy danego roku; porównywany najpierw po roku, potem po miesiącu
+    /// Miesiąc kalendarzowy danego roku; porównywany najpierw po roku, potem po miesiącu. Miesiące okresów
+    /// sprawozdawczych obejmują też 0 (bilans otwarcia) i 13 (zamknięcie roku).
     /// </summary>
     public struct RokMiesiac : IEquatable<RokMiesiac>, IComparable<RokMiesiac>
     {
         public RokMiesiac(int rok, int miesiac)
         {
-            if (miesiac < 1 || miesiac > 12) throw new ArgumentOutOfRangeException(nameof(miesiac));
+            if (miesiac < 0 || miesiac > 13) throw new ArgumentOutOfRangeException(nameof(miesiac));
             Rok = rok;
             Miesiac = miesiac;
         }
@@ -18,6 +19,9 @@ namespace Infra.Typy
         public RokMiesiac(DateTime data) : this(data.Year, data.Month)
         {
         }
+
+        /// <summary>Miesiąc dzisiejszego dnia</summary>
+        public static RokMiesiac Biezacy => new RokMiesiac(DateTime.Today);
 
         public int Rok { get; }
         public int Miesiac { get; }
@@ -28,6 +32,15 @@ namespace Infra.Typy
         /// <summary>Ostatni dzień miesiąca (miesiąc spoza 1–12: najbliższy z nich)</summary>
         public DateTime KoniecMiesiaca => PoczatekMiesiaca.AddMonths(1).AddDays(-1);
 
+        /// <summary>Miesiąc przesunięty o ile miesięcy (ujemne - wstecz)</summary>
+        public RokMiesiac DodajMiesiace(int ile) => new RokMiesiac(PoczatekMiesiaca.AddMonths(ile));
+
+        /// <summary>Miesiąc jako przedział dni (od pierwszego do ostatniego dnia)</summary>
+        public PrzedzialCzasu JakoPrzedzialCzasu() => new PrzedzialCzasu(PoczatekMiesiaca, KoniecMiesiaca);
+
+        /// <summary>Miesiąc jako "rrrr-mm", np. "2024-03"</summary>
+        public override string ToString() => string.Format("{0:0000}-{1:00}", Rok, Miesiac);
+
         public int CompareTo(RokMiesiac inny) => Rok != inny.Rok ? Rok.CompareTo(inny.Rok) : Miesiac.CompareTo(inny.Miesiac);
         public bool Equals(RokMiesiac inny) => Rok == inny.Rok && Miesiac == inny.Miesiac;
         public override bool Equals(object obj) => obj is RokMiesiac r && Equals(r);
@@ -35,5 +48,9 @@ namespace Infra.Typy
 
         public static bool operator <(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) < 0;
         public static bool operator >(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) > 0;
+        public static bool operator <=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) <= 0;
+        public static bool operator >=(RokMiesiac a, RokMiesiac b) => a.CompareTo(b) >= 0;
+        public static bool operator ==(RokMiesiac a, RokMiesiac b) => a.Equals(b);
+        public static bool operator !=(RokMiesiac a, RokMiesiac b) => !a.Equals(b);
     }
 }

@@ -6,15 +6,11 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.NFK.ZarzadzaniePodmiotami.DSPodatnikTableAdapters;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.ZarzadzanieRaportami.DSWartosciDomyslneTableAdapters;
-using Infra.NFK.ZarzadzanieRaportami.DSWzorceWydrukowEwVATUzgadnianieTableAdapters;
 using Infra.Standardy;
-using Infra.Standardy.Ustawienia;
-using Infra.Standardy.ZSIMessages;
 using Infra.Typy;
 using Infra.XInfra;
+using RaportPostepuBGW = Infra.Formy.RaportPostepuBGW;
 
 namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
 {
