@@ -14,8 +14,6 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         private Uprawnienia upr;
         private CntrlObslugaDowodow cntrl;
         private XOkresy okres;
-        private FrmFKDowOper frmWlasne;
-        private FrmFKDowOper frmInnych;
         private FrmFKDowDoZaksOper frmDoZaks;
         private FrmFKDowDoZatwOper frmDoZatw;
 
@@ -25,8 +23,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             this.cntrl = cntrl;
             this.okres = okres;
             InitializeComponent();
-            frmWlasne = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
-            frmInnych = new FrmFKDowOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Innych, this, okres);
+            UtworzListyDowodow();
             frmDoZaks = new FrmFKDowDoZaksOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
             frmDoZatw = new FrmFKDowDoZatwOper(upr, cntrl, CntrlObslugaDowodow.Tryb.Wlasne, this, okres);
             CntrlXOkresy.ExtendForm(this, okres, false);
@@ -34,11 +31,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
         private void FrmObslugaDowodow_Load(object sender, EventArgs e)
         {
-            Osadz(frmWlasne, tbpWlasne);
-            Osadz(frmInnych, tbpInnych);
+            OsadzListyDowodow();
             Osadz(frmDoZaks, tbpDoZaks);
             Osadz(frmDoZatw, tbpDoZatw);
         }
+
+        /// <summary>Listy dowodów własnych i innych operatorów (FrmFKDowOper): FrmObslugaDowodow.Listy.cs</summary>
+        partial void UtworzListyDowodow();
+
+        partial void OsadzListyDowodow();
 
         private static void Osadz(Form frm, TabPage zakladka)
         {
@@ -49,22 +50,6 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             frm.Dock = DockStyle.Fill;
             zakladka.Controls.Add(frm);
             frm.Visible = true;
-        }
-
-        /// <summary>Przejście na zakładkę dowodów własnych operatora</summary>
-        public void WybierzZakladkeWlasne()
-        {
-            tbcDowody.SelectedTab = tbpWlasne;
-        }
-
-        public void OdswiezDowodyWlasne()
-        {
-            frmWlasne.OdswiezDowody();
-        }
-
-        public void ZaznaczDowodWlasny(int okresO, int rok, int mies, string dowodNr)
-        {
-            frmWlasne.ZaznaczDowod(okresO, rok, mies, dowodNr);
         }
 
         private void FrmObslugaDowodow_FormClosing(object sender, FormClosingEventArgs e)
