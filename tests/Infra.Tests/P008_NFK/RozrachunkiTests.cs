@@ -1,0 +1,130 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Infra.Formy;
+using Infra.NFK;
+using Infra.NFK.Rozrachunki;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Rozrachunki: uzgadnianie kontrahenta (rozliczenie faktury zapłatami częściową i pełną, cofanie rozliczeń),
+    /// uzgadnianie wielu kontrahentów. Dekrety rozrachunkowe wprowadzone jako wiersze dowodów w kształcie schematu
+    /// (FKDowNag, FKDekrety, FKRDekrety) na kontach analitycznych kontrahentów słownika KTH.
+    /// </summary>
+    [Collection("Rozrachunki")]
+    public class RozrachunkiTests
+    {
+        static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
+        static decimal Kwota(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
+        static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
+
+        /// <summary>Kontrahent słownika KTH z kontem analitycznym 201-{kth} (okres 1) bez dekretów i rozliczeń</summary>
+        internal static void Kontrahent(string kth, string nazwa, string syntetyka = "201")
+        {
+            string konto = syntetyka + "-" + kth;
+            Sql("delete from FKRDekretyRozliczenia where OstatnieKonto = '" + konto + "'");
+            Sql("delete from FKRDekretyRozliczeniaTemp where OstatnieKonto = '" + konto + "'");
+            foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                Sql("delete from " + t + " where DowodNr like 'T" + kth + "-%'");
+            Sql("delete from XTPKOpis where OkresO = 1 and Konto = '" + konto + "'");
+            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('KTH', '" + kth + "', '" + nazwa + "', '" + nazwa + "') on conflict do nothing");
+            Sql("insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, RodzRozrach, SySlow, Analityka, " +
+                "StatusDopisaniaInt, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, '" + konto + "', '" + syntetyka + "', '" + nazwa + "', 1, 'B', true, true, 'R', " +
+                "'KTH', '" + kth + "', 0, 'ADMIN', now(), 'ADMIN', now())");
+        }
+
+        /// <summary>
+        /// Dowód zaksięgowany z jednym dekretem: konto WN / konto MA na kwotę; rozrachunek na koncie kontrahenta
+        /// (strona, na której jest konto 201-…/202-…) z rodzajem transakcji (NA należność, ZO zobowiązanie, ZR zapłata)
+        /// </summary>
+        internal static void Dowod(string kth, int nr, int mies, int dzien, string kontoWN, string kontoMA, decimal kwota, string syRozrachTran, string dokNr)
+        {
+            string dowodNr = "T" + kth + "-" + nr;
+            string data = "'2026-" + mies.ToString("00") + "-" + dzien.ToString("00") + "'";
+            string k = kwota.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            Sql("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, DowodStatus, SyRejestru, SyDokumentu, DowodDtSporzadzenia, DowodDtOperacji, DowodDtWpisuWKsiegach, " +
+                "DowodTresc, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, TrybEdycji, Korekta, BzBo, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 'BK', 'PK01', 'PK', " +
+                data + ", " + data + ", " + data + ", '" + dokNr + "', " + k + ", " + k + ", 'ADMIN', now(), false, false, false, 'ADMIN', now())");
+            Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretDokNr, DekretDokDtWys, DekretTresc, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA, " +
+                "OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 1, 1, '" + dokNr + "', " + data + ", '" + dokNr + "', '" + kontoWN + "', " + k + ", '" +
+                kontoMA + "', " + k + ", 'ADMIN', now(), 'ADMIN', now())");
+            bool wn = kontoWN.Contains("-");
+            string konto = wn ? kontoWN : kontoMA;
+            Sql("insert into FKRDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr, StatusR, StatusWalR, SaldoRozlWN, SaldoRozlMA, SaldoRozlWalWN, SaldoRozlWalMA, " +
+                "SyWalRozl, SyRozrachTran, NrPary, DekretTermZapl, DekretDtZaplaty, OstatnieKonto, OstatniOkresO, KontoDataDo, OperZaloz, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 1, 1, '" +
+                (wn ? "WN" : "MA") + "', 1, 'N', 'N', " + (wn ? k : "0") + ", " + (wn ? "0" : k) + ", " + (wn ? k : "0") + ", " + (wn ? "0" : k) + ", 'PLN', '" + syRozrachTran + "', '" + dokNr + "', " +
+                data + "::timestamp + interval '14 days', " + data + ", '" + konto + "', 1, '2026-12-31', 'ADMIN', 'ADMIN', now())");
+        }
+
+        internal static decimal Saldo(string kth, int nr, string strona) =>
+            Kwota("select SaldoRozl" + strona + " from FKRDekrety where DowodNr = 'T" + kth + "-" + nr + "'");
+
+        /// <summary>Zaznacza pole wyboru w wierszu siatki tak jak kliknięcie (edycja komórki, AfterEdit)</summary>
+        internal static void Zaznacz(C1FlexGrid g, int wiersz, string kolumna)
+        {
+            var widok = g.Controls.OfType<DataGridView>().Single();
+            int c = g.Cols[kolumna].Index;
+            g.Select(wiersz, c);
+            widok.CurrentCell = widok.Rows[wiersz - g.Rows.Fixed].Cells[c];
+            widok.BeginEdit(true);
+            var komorka = (DataGridViewCheckBoxCell)widok.CurrentCell;
+            komorka.EditingCellFormattedValue = !(komorka.EditingCellFormattedValue is bool b && b);
+            widok.NotifyCurrentCellDirty(true);
+        }
+
+        /// <summary>Wiersz siatki drzewa z rozrachunkiem dowodu (numer T{kth}-{nr})</summary>
+        internal static int Wiersz(C1FlexGrid g, string kth, int nr) =>
+            Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).First(r => (g.Rows[r].DataSource as DataRowView)?.Row is DSUzgadnianieRozrachunkow.FKRdekretyRow d && d.DowodNr == "T" + kth + "-" + nr);
+
+        /// <summary>W oknie uzgadniania wybiera słownik KTH i kontrahenta</summary>
+        internal static void WybierzKontrahenta(Form f, string kth)
+        {
+            var lista = Okna.K<InfraC1Combo>(f, "cmbLista");
+            var bds = (BindingSource)lista.DataSource;
+            lista.SelectedIndex = bds.Find("SySlow", "KTH");
+            Okna.K<InfraKthCombo>(f, "cmbAnalityka").WybierzKth("KTH", kth);
+        }
+
+        [Fact]
+        public void UzgadnianieKontrahentaCzesciowoIWCalosci()
+        {
+            Kontrahent("TR001", "Odbiorca Testowy");
+            Dowod("TR001", 1, 3, 2, "201-TR001", "700", 1000m, "NA", "FV 1/03/2026");
+            Dowod("TR001", 2, 3, 10, "130", "201-TR001", 600m, "ZR", "WB 10/03");
+            Dowod("TR001", 3, 3, 20, "130", "201-TR001", 400m, "ZR", "WB 20/03");
+
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie kontrahenta", f =>
+            {
+                WybierzKontrahenta(f, "TR001");
+                var g = Okna.K<C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
+                var dsd = (DSUzgadnianieRozrachunkow)f.GetType().GetField("ds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+                Console.WriteLine("DBG slow=" + dsd.XNagObEw.Count + " idx=" + Okna.K<InfraC1Combo>(f, "cmbLista").SelectedIndex + " anal=" + Okna.K<InfraKthCombo>(f, "cmbAnalityka").Value + " konta=" + dsd.XTPKOpis.Count + " rdek=" + dsd.FKRdekrety.Count + " rows=" + g.Rows.Count + " wyb=" + (dsd.XTPKOpis.Count > 0 ? dsd.XTPKOpis[0]["CustWybor"].ToString() : "-"));
+                var t = new DSUzgadnianieRozrachunkow();
+                FKRDekrety.DajRDekretyDoUzgadnianiaRozrachunkow(1, "KTH", "TR001", new[] { "201-TR001" }, StanNaDzienEnum.StanAktualny, null, true, t.FKRdekrety);
+                Console.WriteLine("DBG2 " + t.FKRdekrety.Count);
+                Assert.Equal(3, g.Rows.Count - g.Rows.Fixed);
+                // faktura i pierwsza zapłata: rozliczenie częściowe
+                Zaznacz(g, Wiersz(g, "TR001", 1), "CustWybor");
+                Zaznacz(g, Wiersz(g, "TR001", 2), "CustWybor");
+                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Assert.Equal(400m, Saldo("TR001", 1, "WN"));
+                Assert.Equal(0m, Saldo("TR001", 2, "MA"));
+                // nierozrachowane: faktura (pozostało 400) i druga zapłata
+                Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
+                Zaznacz(g, Wiersz(g, "TR001", 1), "CustWybor");
+                Zaznacz(g, Wiersz(g, "TR001", 3), "CustWybor");
+                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Assert.Equal(0, g.Rows.Count - g.Rows.Fixed);
+                f.Close();
+            }));
+            Assert.Equal(0m, Saldo("TR001", 1, "WN"));
+            Assert.Equal(0m, Saldo("TR001", 3, "MA"));
+            Assert.Equal(2, Ile("select count(*) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR001'"));
+            Assert.Equal(1000m, Kwota("select sum(KwotaRozlWN + KwotaRozlMA) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR001'"));
+        }
+    }
+}
