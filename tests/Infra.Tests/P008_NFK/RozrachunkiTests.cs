@@ -44,20 +44,21 @@ namespace Infra.Tests.P008
         internal static void Dowod(string kth, int nr, int mies, int dzien, string kontoWN, string kontoMA, decimal kwota, string syRozrachTran, string dokNr)
         {
             string dowodNr = "T" + kth + "-" + nr;
-            string data = "'2026-" + mies.ToString("00") + "-" + dzien.ToString("00") + "'";
+            int rok = DateTime.Today.Year;
+            string data = "'" + rok + "-" + mies.ToString("00") + "-" + dzien.ToString("00") + "'";
             string k = kwota.ToString(System.Globalization.CultureInfo.InvariantCulture);
             Sql("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, DowodStatus, SyRejestru, SyDokumentu, DowodDtSporzadzenia, DowodDtOperacji, DowodDtWpisuWKsiegach, " +
-                "DowodTresc, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, TrybEdycji, Korekta, BzBo, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 'BK', 'PK01', 'PK', " +
+                "DowodTresc, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, TrybEdycji, Korekta, BzBo, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 'BK', 'PK01', 'PK', " +
                 data + ", " + data + ", " + data + ", '" + dokNr + "', " + k + ", " + k + ", 'ADMIN', now(), false, false, false, 'ADMIN', now())");
             Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretDokNr, DekretDokDtWys, DekretTresc, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA, " +
-                "OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 1, 1, '" + dokNr + "', " + data + ", '" + dokNr + "', '" + kontoWN + "', " + k + ", '" +
+                "OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 1, 1, '" + dokNr + "', " + data + ", '" + dokNr + "', '" + kontoWN + "', " + k + ", '" +
                 kontoMA + "', " + k + ", 'ADMIN', now(), 'ADMIN', now())");
             bool wn = kontoWN.Contains("-");
             string konto = wn ? kontoWN : kontoMA;
             Sql("insert into FKRDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr, StatusR, StatusWalR, SaldoRozlWN, SaldoRozlMA, SaldoRozlWalWN, SaldoRozlWalMA, " +
-                "SyWalRozl, SyRozrachTran, NrPary, DekretTermZapl, DekretDtZaplaty, OstatnieKonto, OstatniOkresO, KontoDataDo, OperZaloz, Oper, DataCzas) values (1, 2026, " + mies + ", '" + dowodNr + "', 1, 1, '" +
+                "SyWalRozl, SyRozrachTran, NrPary, DekretTermZapl, DekretDtZaplaty, OstatnieKonto, OstatniOkresO, KontoDataDo, OperZaloz, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 1, 1, '" +
                 (wn ? "WN" : "MA") + "', 1, 'N', 'N', " + (wn ? k : "0") + ", " + (wn ? "0" : k) + ", " + (wn ? k : "0") + ", " + (wn ? "0" : k) + ", 'PLN', '" + syRozrachTran + "', '" + dokNr + "', " +
-                data + "::timestamp + interval '14 days', " + data + ", '" + konto + "', 1, '2026-12-31', 'ADMIN', 'ADMIN', now())");
+                data + "::timestamp + interval '14 days', " + data + ", '" + konto + "', 1, '" + rok + "-12-31', 'ADMIN', 'ADMIN', now())");
         }
 
         internal static decimal Saldo(string kth, int nr, string strona) =>
@@ -69,11 +70,11 @@ namespace Infra.Tests.P008
             var widok = g.Controls.OfType<DataGridView>().Single();
             int c = g.Cols[kolumna].Index;
             g.Select(wiersz, c);
-            widok.CurrentCell = widok.Rows[wiersz - g.Rows.Fixed].Cells[c];
             widok.BeginEdit(true);
             var komorka = (DataGridViewCheckBoxCell)widok.CurrentCell;
             komorka.EditingCellFormattedValue = !(komorka.EditingCellFormattedValue is bool b && b);
             widok.NotifyCurrentCellDirty(true);
+            widok.EndEdit();
         }
 
         /// <summary>Wiersz siatki drzewa z rozrachunkiem dowodu (numer T{kth}-{nr})</summary>
@@ -101,11 +102,6 @@ namespace Infra.Tests.P008
             {
                 WybierzKontrahenta(f, "TR001");
                 var g = Okna.K<C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
-                var dsd = (DSUzgadnianieRozrachunkow)f.GetType().GetField("ds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
-                Console.WriteLine("DBG slow=" + dsd.XNagObEw.Count + " idx=" + Okna.K<InfraC1Combo>(f, "cmbLista").SelectedIndex + " anal=" + Okna.K<InfraKthCombo>(f, "cmbAnalityka").Value + " konta=" + dsd.XTPKOpis.Count + " rdek=" + dsd.FKRdekrety.Count + " rows=" + g.Rows.Count + " wyb=" + (dsd.XTPKOpis.Count > 0 ? dsd.XTPKOpis[0]["CustWybor"].ToString() : "-"));
-                var t = new DSUzgadnianieRozrachunkow();
-                FKRDekrety.DajRDekretyDoUzgadnianiaRozrachunkow(1, "KTH", "TR001", new[] { "201-TR001" }, StanNaDzienEnum.StanAktualny, null, true, t.FKRdekrety);
-                Console.WriteLine("DBG2 " + t.FKRdekrety.Count);
                 Assert.Equal(3, g.Rows.Count - g.Rows.Fixed);
                 // faktura i pierwsza zapłata: rozliczenie częściowe
                 Zaznacz(g, Wiersz(g, "TR001", 1), "CustWybor");
