@@ -835,7 +835,7 @@ namespace Infra.NFK.Rozrachunki
             }
             FKDowNag dowod = FKDowNag.DajObiekt(rDekret.OkresO, rDekret.Rok, rDekret.Mies, rDekret.DowodNr);
             if (dowod != null)
-                { } // TRY: new CntrlObslugaDowodow(upr, okres).WyswietlDowod(dowod, this);
+                new CntrlObslugaDowodow(upr, okres).WyswietlDowod(dowod, this);
         }
 
         private void UstawKolumnySiatki(C1FlexDataTree tree)
