@@ -61,6 +61,26 @@ namespace Infra.Tests.P008
                 data + "::timestamp + interval '14 days', " + data + ", '" + konto + "', 1, '" + rok + "-12-31', 'ADMIN', 'ADMIN', now())");
         }
 
+        /// <summary>
+        /// Rozliczenie zapisane tak jak zapisuje je uzgadnianie: pierwsza strona to zapłata (MA), druga (Rozl) należność (WN),
+        /// kwota po stronie przeciwnej do należności; salda rozrachunków zmniejszone o kwotę, status R (rozliczony) lub C (częściowo)
+        /// </summary>
+        internal static void Rozliczenie(string kth, int nrZaplaty, int nrNaleznosci, decimal kwota, int mies, int dzien)
+        {
+            int rok = DateTime.Today.Year;
+            string data = "'" + rok + "-" + mies.ToString("00") + "-" + dzien.ToString("00") + "'";
+            string k = kwota.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string zaplata = "T" + kth + "-" + nrZaplaty, naleznosc = "T" + kth + "-" + nrNaleznosci;
+            Sql("insert into FKRDekretyRozliczenia (OkresORozliczenia, RokRozliczenia, MiesRozliczenia, NrRozliczenia, OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr, " +
+                "OkresORozl, RokRozl, MiesRozl, DowodNrRozl, NrPozycjiKsRozl, NrDekretuRozl, ZStronyRozl, NrPozycjiRozrRozl, KwotaRozlWN, KwotaRozlMA, KwotaRozlWalWN, KwotaRozlWalMA, " +
+                "RodzajRozliczenia, RozliczDtSporzadzenia, RozliczDtOperacji, KursWzajemny, Archiwum, KontoDataDo, OstatniOkresO, OstatnieKonto, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, " +
+                rok + ", " + mies + ", '" + zaplata + "/" + naleznosc + "', 1, " + rok + ", 3, '" + zaplata + "', 1, 1, 'MA', 1, 1, " + rok + ", 3, '" + naleznosc + "', 1, 1, 'WN', 1, 0, " + k + ", 0, " + k +
+                ", 'RRN', " + data + ", " + data + ", 1, false, '" + rok + "-01-01', 1, '201-" + kth + "', 'ADMIN', now(), 'ADMIN', now())");
+            foreach (var (dowod, strona) in new[] { (zaplata, "MA"), (naleznosc, "WN") })
+                Sql("update FKRDekrety set SaldoRozl" + strona + " = SaldoRozl" + strona + " - " + k + ", SaldoRozlWal" + strona + " = SaldoRozlWal" + strona + " - " + k +
+                    ", StatusR = case when SaldoRozl" + strona + " = " + k + " then 'R' else 'C' end, StatusWalR = case when SaldoRozl" + strona + " = " + k + " then 'R' else 'C' end where DowodNr = '" + dowod + "'");
+        }
+
         internal static decimal Saldo(string kth, int nr, string strona) =>
             Kwota("select SaldoRozl" + strona + " from FKRDekrety where DowodNr = 'T" + kth + "-" + nr + "'");
 
@@ -121,6 +141,55 @@ namespace Infra.Tests.P008
             Assert.Equal(0m, Saldo("TR001", 3, "MA"));
             Assert.Equal(2, Ile("select count(*) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR001'"));
             Assert.Equal(1000m, Kwota("select sum(KwotaRozlWN + KwotaRozlMA) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR001'"));
+        }
+            [Fact]
+        public void CofanieWieluRozliczenKontrahenta()
+        {
+            Kontrahent("TR002", "Odbiorca Cofanie");
+            Dowod("TR002", 1, 3, 2, "201-TR002", "700", 1000m, "NA", "FV 2/03");
+            Dowod("TR002", 2, 3, 5, "201-TR002", "700", 500m, "NA", "FV 3/03");
+            Dowod("TR002", 3, 3, 10, "130", "201-TR002", 1500m, "ZR", "WB 10/03");
+            Rozliczenie("TR002", 3, 1, 1000m, 3, 10);
+            Rozliczenie("TR002", 3, 2, 500m, 3, 10);
+            Assert.Equal(0m, Saldo("TR002", 3, "MA"));
+
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - cofanie wielu rozliczeń kontrahenta", f =>
+            {
+                WybierzKontrahenta(f, "TR002");
+                Okna.K<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 1, 1);
+                Okna.K<Button>(f, "btnPokazRozliczenia").PerformClick();
+                var g = Okna.K<InfraFlexGrid>(f, "dgRozliczenia");
+                // każde rozliczenie widać przy obu jego rozrachunkach
+                Assert.Equal(4, g.Rows.Count - g.Rows.Fixed);
+                // cofane jest tylko zaznaczone rozliczenie faktury FV 2/03
+                int w = Enumerable.Range(g.Rows.Fixed, 4).First(r => ((DSUzgadnianieRozrachunkow.FKRDekretyRozliczeniaRow)((DataRowView)g.Rows[r].DataSource).Row).NrRozliczenia.EndsWith("TTR002-1"));
+                Zaznacz(g, w, "CustWybor");
+                Okna.K<Button>(f, "btnWycofajRozliczenia").PerformClick();
+                Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.OK)));
+            Assert.Equal(1000m, Saldo("TR002", 1, "WN"));
+            Assert.Equal(0m, Saldo("TR002", 2, "WN"));
+            Assert.Equal(1000m, Saldo("TR002", 3, "MA"));
+            Assert.Equal("N", Srodowisko.Upr.DajDostepBd().PolDajDT_DA("select StatusR from FKRDekrety where DowodNr = 'TTR002-1'").Rows[0][0]);
+            Assert.Equal("C", Srodowisko.Upr.DajDostepBd().PolDajDT_DA("select StatusR from FKRDekrety where DowodNr = 'TTR002-3'").Rows[0][0]);
+            Assert.Equal(1, Ile("select count(*) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR002'"));
+        }
+
+        [Fact]
+        public void WycofanieRozliczenZOkresuObrachunkowego()
+        {
+            Kontrahent("TR003", "Odbiorca Okres");
+            Dowod("TR003", 1, 3, 2, "201-TR003", "700", 800m, "NA", "FV 4/03");
+            Dowod("TR003", 2, 3, 12, "130", "201-TR003", 300m, "ZR", "WB 12/03");
+            Rozliczenie("TR003", 2, 1, 300m, 3, 12);
+            Assert.Equal(500m, Saldo("TR003", 1, "WN"));
+
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - wycofanie rozliczeń z okresu obrachunkowego",
+                Okna.Odpowiedz(DialogResult.OK), Okna.Odpowiedz(DialogResult.OK), Okna.Odpowiedz(DialogResult.OK)));
+            Assert.Equal(800m, Saldo("TR003", 1, "WN"));
+            Assert.Equal(300m, Saldo("TR003", 2, "MA"));
+            Assert.Equal(0, Ile("select count(*) from FKRDekretyRozliczenia where OkresORozliczenia = 1"));
         }
     }
 }
