@@ -191,5 +191,55 @@ namespace Infra.Tests.P008
             Assert.Equal(300m, Saldo("TR003", 2, "MA"));
             Assert.Equal(0, Ile("select count(*) from FKRDekretyRozliczenia where OkresORozliczenia = 1"));
         }
+            [Fact]
+        public void UzgadnianieKontrahentowAutomatyczne()
+        {
+            Kontrahent("TR004", "Odbiorca Auto A");
+            Kontrahent("TR005", "Odbiorca Auto B");
+            Dowod("TR004", 1, 3, 2, "201-TR004", "700", 700m, "NA", "FV 5/03");
+            Dowod("TR004", 2, 3, 9, "130", "201-TR004", 700m, "ZR", "WB 9/03");
+            Dowod("TR005", 1, 3, 3, "201-TR005", "700", 900m, "NA", "FV 6/03");
+            Dowod("TR005", 2, 3, 11, "130", "201-TR005", 400m, "ZR", "WB 11/03");
+
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie kontrahentów", f =>
+            {
+                var g = Okna.K<InfraFlexGrid>(f, "dg");
+                // do uzgodnienia tylko kontrahenci testu
+                Okna.K<CheckBox>(f, "chkRows").Checked = false;
+                int[] wiersze = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
+                    .Where(r => g[r, "SySlow"].ToString().Trim() == "KTH" && new[] { "TR004", "TR005" }.Contains(g[r, "Analityka"].ToString().Trim())).ToArray();
+                Assert.Equal(2, wiersze.Length);
+                foreach (int r in wiersze) g[r, "ph"] = true;
+                Okna.K<Button>(f, "btnAutoRozl").PerformClick();
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.OK)));
+            Assert.Equal(0m, Saldo("TR004", 1, "WN"));
+            Assert.Equal(0m, Saldo("TR004", 2, "MA"));
+            Assert.Equal(500m, Saldo("TR005", 1, "WN"));
+            Assert.Equal(0m, Saldo("TR005", 2, "MA"));
+            Assert.Equal(1, Ile("select count(*) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR005'"));
+        }
+            [Fact]
+        public void UzgadnianieWszystkichKontrahentowMiesiacami()
+        {
+            Kontrahent("TR006", "Odbiorca Marzec");
+            Kontrahent("TR007", "Odbiorca Kwiecien");
+            Dowod("TR006", 1, 3, 4, "201-TR006", "700", 250m, "NA", "FV 7/03");
+            Dowod("TR006", 2, 3, 25, "130", "201-TR006", 250m, "ZR", "WB 25/03");
+            Dowod("TR007", 1, 3, 6, "201-TR007", "700", 600m, "NA", "FV 8/03");
+            Dowod("TR007", 2, 4, 8, "130", "201-TR007", 600m, "ZR", "WB 8/04");
+
+            // do końca marca: zapłata z kwietnia jeszcze nie rozlicza faktury
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie wszystkich kontrahentów miesiącami", f =>
+            {
+                Okna.K<DateTimePicker>(f, "dtpDoMiesiaca").Value = new DateTime(DateTime.Today.Year, 3, 15);
+                Okna.K<Button>(f, "btnUzgadniaj").PerformClick();
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.OK)));
+            Assert.Equal(0m, Saldo("TR006", 1, "WN"));
+            Assert.Equal(0m, Saldo("TR006", 2, "MA"));
+            Assert.Equal(600m, Saldo("TR007", 1, "WN"));
+            Assert.Equal(600m, Saldo("TR007", 2, "MA"));
+        }
     }
 }
