@@ -115,8 +115,11 @@ namespace Infra.NFK.OkresySprawozdawcze
             ZapiszZmiane(o, "Zamknięcie wstępne");
         }
 
+        /// <summary>Zamknięcie końcowe: obroty miesiąca dla celów sprawozdawczości naliczone od nowa (z nich czytają raporty miesięcy zamkniętych)</summary>
         public void ZamknijKoncowo(FKOkresySprawozdawcze o)
         {
+            UsuwanieObrotowTPKiTPKWaluta(o.okresO, o.rok, o.mies);
+            NaliczenieObrotowOkres(o.okresO, o.rok, o.mies, true, true);
             o.status = "ZK";
             o.operZamkn = upr.Login;
             o.dataZamkn = DateTime.Now;

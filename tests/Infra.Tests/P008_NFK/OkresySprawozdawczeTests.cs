@@ -11,7 +11,7 @@ namespace Infra.Tests.P008
 {
     /// <summary>
     /// Okresy sprawozdawcze: wybór miesiąca w oknie okresów (Szukaj, jak okna dowodów), otwarcie miesiąca z okna,
-    /// obroty księgowanego dowodu (bieżące) i obroty miesiąca dla celów sprawozdawczości
+    /// obroty księgowanego dowodu (bieżące) i obroty miesiąca dla celów sprawozdawczości (także przy zamknięciu końcowym)
     /// </summary>
     public class OkresySprawozdawczeTests : IDisposable
     {
@@ -89,6 +89,10 @@ namespace Infra.Tests.P008
             Assert.Equal(40m, Suma("select sum(ObrotyWalMA) from FKTPKObrotyWaluta where OkresO=@0 and Mies=12 and Konto='T903'"));
             cntrl.UsuwanieObrotowTPKiTPKWaluta(okres.okresO, rok, 12);
             Assert.Equal(0m, Suma("select sum(ObrotyWN) from FKTPKObroty where OkresO=@0 and Mies=12 and Konto='T901'"));
+
+            cntrl.ZamknijKoncowo(FKOkresySprawozdawcze.DajObiekt(okres.okresO, rok, 12));
+            Assert.Equal("ZK", FKOkresySprawozdawcze.DajObiekt(okres.okresO, rok, 12).status);
+            Assert.Equal(260m, Suma("select sum(ObrotyMA) from FKTPKObroty where OkresO=@0 and Mies=12 and Konto in ('T902', 'T903')"));
 
             baza.PolBezW("update FKDowNag set DowodStatus='B' where OkresO=@0 and DowodNr=@1", okres.okresO, DbType.Int16, 2, Dowod, DbType.AnsiString, Dowod.Length);
             Assert.Equal(0, cntrl.NaliczenieObrotowOkres(okres.okresO, rok, 12, false, true).FKTPKObroty.Count);
