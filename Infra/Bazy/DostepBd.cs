@@ -189,6 +189,8 @@ namespace Infra.Bazy
                 wartosci += (i > 0 ? ", " : "") + "@" + i;
             }
             string sql = "insert into " + tabela + " (" + kolumny + ") values (" + wartosci + ")";
+            // połączenie zamyka ten, kto je otworzył (otwarte wcześniej trzyma np. tabelę tymczasową)
+            bool otworzono = !CzyOtwarta();
             bool trans = OtworzTransakcje();
             try
             {
@@ -203,11 +205,13 @@ namespace Infra.Bazy
                     }
                     PolBezW(sql, p);
                 }
-                if (trans) { ZamknijTransakcje(true); ZamknijPolaczenie(); }
+                if (trans) ZamknijTransakcje(true);
+                if (otworzono) ZamknijPolaczenie();
             }
             catch
             {
-                if (trans) { ZamknijTransakcje(false); ZamknijPolaczenie(); }
+                if (trans) ZamknijTransakcje(false);
+                if (otworzono) ZamknijPolaczenie();
                 throw;
             }
         }

@@ -375,10 +375,10 @@ namespace Infra.NFK.Rozrachunki
             dekret.CustPozostaloMA = dekret.SaldoRozlMA;
             dekret.CustPozostaloWalWN = dekret.SaldoRozlWalWN;
             dekret.CustPozostaloWalMA = dekret.SaldoRozlWalMA;
-            // For any state other than the book state, settlements not yet counted in the stored
-            // balance (regular and temp, both sides) are added back. Only the posting's own side
-            // stays non-zero. CustPozostalo keeps the value from before this adjustment.
-            if(stan != StanNaDzienEnum.StanNaDzienKsiegowy) //gdy plantanowy rozlicznie to obliczenia
+            // For a state on a day (book or operation date), the settlements the query summed (those
+            // after the day, regular and temp, both sides) are added back to the stored balance. Only
+            // the posting's own side stays non-zero. CustPozostalo keeps the value from before this adjustment.
+            if(stan != StanNaDzienEnum.StanAktualny) //gdy stan na dzień to obliczenia
             {
                 if (dekret.ZStrony == "WN")
                 {
