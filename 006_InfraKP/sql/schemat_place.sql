@@ -31,6 +31,10 @@ create table if not exists KPWyplatySkladniki (
     WartoscLP numeric(14,2) not null default 0, WartoscBilansowa numeric(14,2) not null default 0, WartoscWalutyLP numeric(14,2) not null default 0,
     GodzRobAbsencji numeric(9,2) not null default 0, NrAbsencji int, OkresAbsOd timestamp, OkresAbsDo timestamp,
     OpisPozycji varchar(100) not null default '', PochodzenieEtap varchar(2) not null default '',
+    RokNalezny int, McNalezny int, KwartalNalezny int, KursDoWalutyBilansowej numeric(12,6) not null default 0, KursDoWalutyLP numeric(12,6) not null default 0,
+    KolejnoscObliczania int not null default 0, KolejnoscPotracania int not null default 0, IloscDniPracy numeric(9,2) not null default 0,
+    DniRobAbsencji numeric(9,2) not null default 0, NrDokumZrodlo varchar(30) not null default '', NrZasilku int, SymbDokPlac varchar(10) not null default '',
+    SyWaluty varchar(3) not null default '', IdPozycjiLP int not null default 0, DataCzas timestamp,
     primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, Lp)
 );
 
@@ -101,3 +105,7 @@ alter table KPSlRodzPrzy add column if not exists Nazwa varchar(100) not null de
 -- Pola przychodów formularzy PIT w roku: kod przychodu → numer pola
 create table if not exists KPTPrzychPIT (SymbDeklaracji varchar(20) not null, Rok int not null, KodPrzych varchar(5) not null, NrPolaPrzych int not null default 0,
     primary key (SymbDeklaracji, Rok, KodPrzych));
+
+-- Stałe składniki płacowe umowy (np. własne progi podatkowe): wartość od dnia do dnia (bez końca: bezterminowo)
+create table if not exists KPStaleSkladniki (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, KodSkPl varchar(10) not null,
+    DataOd timestamp not null, DataDo timestamp, Wartosc numeric(14,2), primary key (NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd));

@@ -39,8 +39,23 @@ namespace Infra.KP.Dziedzinowa
         public int? nrAbsencji;
         public DateTime? okresAbsOd;
         public DateTime? okresAbsDo;
-        public string opisPozycji;
+        public string opisPzycji;
         public string pochodzenieEtap;
+        public int? rokNalezny;
+        public int? mcNalezny;
+        public int? kwartalNalezny;
+        public decimal? kursDoWalutyBilansowej;
+        public decimal? kursDoWalutyLP;
+        public int? kolejnoscObliczania;
+        public int? kolejnoscPotracania;
+        public decimal? iloscDniPracy;
+        public decimal? dniRobAbsencji;
+        public string nrDokumZrodlo;
+        public int? nrZasilku;
+        public string symbDokPlac;
+        public string syWaluty;
+        public int? idPozycjiLP;
+        public DateTime? dataCzas;
 
         private static DostepBd baza;
         private static Uprawnienia upr;
@@ -61,8 +76,44 @@ namespace Infra.KP.Dziedzinowa
                 kodSkPl = Kol.T(r, "KodSkPl"), lp = Kol.I(r, "Lp"), indeksK = Kol.I(r, "IndeksK"), nrUmowy = Kol.T(r, "NrUmowy"), podstDodat = Kol.C(r, "PodstDodat"),
                 wartoscLP = Kol.D(r, "WartoscLP"), wartoscBilansowa = Kol.D(r, "WartoscBilansowa"), wartoscWalutyLP = Kol.D(r, "WartoscWalutyLP"),
                 godzRobAbsencji = Kol.D(r, "GodzRobAbsencji"), nrAbsencji = Kol.I(r, "NrAbsencji"), okresAbsOd = Kol.Dt(r, "OkresAbsOd"), okresAbsDo = Kol.Dt(r, "OkresAbsDo"),
-                opisPozycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap")
+                opisPzycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap")
             };
+        }
+
+        /// <summary>Czy na pasku osoby (umowa wypłaty) listy jest składnik o kodzie</summary>
+        public static bool CzyIstnieje(int okresO, char rejestrLP, int rokObrach, int mcObrach, int nrListy, int nrEwid, string nrUmowyWyplaty, string kodSkPl)
+        {
+            return baza.PolDajDT_DA("select S.Lp from KPWyplatySkladniki S where S.OkresO=@0 and S.RejestrLP=@1 and S.RokObrach=@2 and S.McObrach=@3 and S.NrListy=@4 " +
+                "and S.NrEwid=@5 and S.NrUmowyWyplaty=@6 and S.KodSkPl=@7", Par.L(Par.I(okresO), Par.C(rejestrLP), Par.I(rokObrach), Par.I(mcObrach), Par.I(nrListy),
+                Par.I(nrEwid), Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""))).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// Dopisuje składnik z kolejną pozycją (Lp) składnika na pasku; bez numeru pozycji listy (IdPozycjiLP 0) - z kolejnym
+        /// numerem pozycji listy
+        /// </summary>
+        public bool DopiszAutoLP()
+        {
+            object[] klucz = Par.L(Par.I(okresO.Value), Par.C(rejestrLP.Value), Par.I(rokObrach.Value), Par.I(mcObrach.Value), Par.I(nrListy.Value), Par.I(nrEwid.Value),
+                Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""));
+            string lista = "S.OkresO=@0 and S.RejestrLP=@1 and S.RokObrach=@2 and S.McObrach=@3 and S.NrListy=@4";
+            lp = baza.PolDajInt("select isnull(max(S.Lp), 0) + 1 from KPWyplatySkladniki S where " + lista + " and S.NrEwid=@5 and S.NrUmowyWyplaty=@6 and S.KodSkPl=@7", klucz);
+            if ((idPozycjiLP ?? 0) == 0)
+                idPozycjiLP = baza.PolDajInt("select isnull(max(S.IdPozycjiLP), 0) + 1 from KPWyplatySkladniki S where " + lista, klucz);
+            dataCzas = dataCzas ?? DateTime.Now;
+            baza.PolBezW("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, Lp, TypUmowy, NrUmowy, " +
+                "PodstDodat, IndeksK, WartoscLP, WartoscBilansowa, WartoscWalutyLP, GodzRobAbsencji, NrAbsencji, OkresAbsOd, OkresAbsDo, OpisPozycji, PochodzenieEtap, " +
+                "RokNalezny, McNalezny, KwartalNalezny, KursDoWalutyBilansowej, KursDoWalutyLP, KolejnoscObliczania, KolejnoscPotracania, IloscDniPracy, DniRobAbsencji, " +
+                "NrDokumZrodlo, NrZasilku, SymbDokPlac, SyWaluty, IdPozycjiLP, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, " +
+                "@17, @18, @19, @20, @21, @22, @23, @24, @25, @26, @27, @28, @29, @30, @31, @32, @33, @34, @35, @36)",
+                Par.L(Par.I(okresO.Value), Par.C(rejestrLP.Value), Par.I(rokObrach.Value), Par.I(mcObrach.Value), Par.I(nrListy.Value), Par.I(nrEwid.Value),
+                    Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""), Par.I(lp.Value), Par.C(typUmowy ?? '1'), Par.T(nrUmowy ?? ""), Par.C(podstDodat ?? 'P'),
+                    Par.I(indeksK ?? 0), Par.D(wartoscLP ?? 0), Par.D(wartoscBilansowa ?? 0), Par.D(wartoscWalutyLP ?? 0), Par.D(godzRobAbsencji ?? 0),
+                    Par.I(nrAbsencji), Par.Dt(okresAbsOd), Par.Dt(okresAbsDo), Par.T(opisPzycji ?? ""), Par.T(pochodzenieEtap ?? ""),
+                    Par.I(rokNalezny), Par.I(mcNalezny), Par.I(kwartalNalezny), Par.D(kursDoWalutyBilansowej ?? 0), Par.D(kursDoWalutyLP ?? 0),
+                    Par.I(kolejnoscObliczania ?? 0), Par.I(kolejnoscPotracania ?? 0), Par.D(iloscDniPracy ?? 0), Par.D(dniRobAbsencji ?? 0),
+                    Par.T(nrDokumZrodlo ?? ""), Par.I(nrZasilku), Par.T(symbDokPlac ?? ""), Par.T(syWaluty ?? ""), Par.I(idPozycjiLP.Value), Par.Dt(dataCzas.Value)));
+            return true;
         }
 
         /// <summary>Składniki list okresu, roku i miesiąca obrachunkowego, rejestru i numeru o kodach z listy kodów (rozdzielonych przecinkami), do tabeli "KpWyplatySkladniki" zbioru</summary>

@@ -8,6 +8,7 @@ using C1.Win.C1FlexGrid;
 using Infra.XInfra;
 using Infra.Narzedzia;
 using Infra.Formy;
+using XKPSlowniki = Infra.XInfra.XKPSlowniki;
 
 namespace Infra.KP.ListaPlac
 {
