@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using Infra.NFK;
 using Infra.NFK.EwidencjaVAT;
 using Infra.NFK.EwidencjaVAT.Uzgadnianie;
@@ -257,6 +258,77 @@ namespace Infra.Tests.P008
                 Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
                 Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
                 Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
+        static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+
+        static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota) =>
+            Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretDokNr, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (1, " +
+                rok + ", 11, '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
+
+        /// <summary>
+        /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca (brutto - obroty Wn 201, netto - obroty Ma 700) nie zgadza się
+        /// na netto, bo przychód faktury TVAT/2 zaksięgowano o 10 za mało: widać rejestr i tylko fakturę TVAT/2; pusty rejestr
+        /// TVA2 się zgadza i go nie widać; wydruk pokazuje te same wiersze.
+        /// </summary>
+        [Fact(Skip = "the job is still out of the build: it waits for CntrlObrotySalda (PlanKont/ObrotySalda) of the reports area")]
+        public void UzgadnianieRejestrowVATIZbiorowki()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTUZG";
+            try
+            {
+                Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
+                    " values (1, 'TV', 'TVA2', 'O', 'Sprzedaż VAT - test 2', 91, 'N', true, true, 'DOW', '')");
+                Dekret(rok, "TVAT/1", 1, "201", "700", 150);
+                Dekret(rok, "TVAT/1", 2, "201", "240", 27);
+                Dekret(rok, "TVAT/2", 1, "201", "700", 190);
+                Dekret(rok, "TVAT/2", 2, "201", "240", 56);
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'KontaRej', 'Uzgadnianie testowe')");
+                Sql("insert into FKVatWzorceSzablonyUzgadnianie (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'KontaRej', 1, 150), (1, '', '" +
+                    wzorzec + "', 'KontaRej', 2, 155)");
+                Sql("insert into FKVatWzorceSzablonyUzgadnianieKonta (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, Konto, ZStrony) values (1, '', '" + wzorzec + "', 'KontaRej', 1, '201', 'WN'), (1, '', '" +
+                    wzorzec + "', 'KontaRej', 2, '700', 'MA')");
+
+                string[] naEkranie = null, naWydruku = null;
+                Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
+                {
+                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
+                    var bdsMiesiac = (BindingSource)miesiace.DataSource;
+                    miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 11);
+                    Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|" + wzorzec;
+                    foreach (DataRowView r in (BindingSource)Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry").DataSource)
+                        r["CustWybor"] = (string)r["SyRejestru"] == "TVAT" || (string)r["SyRejestru"] == "TVA2";
+                    Okna.K<Button>(f, "btnPokaz").PerformClick();
+
+                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgDane");
+                    naEkranie = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed).Where(i => !siatka.Rows[i].IsNode)
+                        .Select(i => siatka[i, "SyRejestruVat"] + "|" + siatka[i, "NumerDowodu"] + "|" + siatka[i, "KontoOpis"] + "|" + Kwota(siatka[i, "KwotaRejVat"]) + "|" +
+                            Kwota(siatka[i, "Obroty"])).ToArray();
+                    Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                    f.Close();
+                }, wydruk =>
+                {
+                    var g = Okna.K<DataGridView>(wydruk, "grid");
+                    naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                        .Select(r => r["SyRejestruVat"] + "|" + r["NumerDowodu"] + "|" + r["KontoOpis"] + "|" + Kwota(r["KwotaRejVat"]) + "|" + Kwota(r["Obroty"])).ToArray();
+                    wydruk.Close();
+                });
+
+                var oczekiwane = new[] {
+                    "TVAT||Razem konta|423.00|423.00", "TVAT||201|423.00|423.00", "TVAT||Razem konta|350.00|340.00", "TVAT||700|350.00|340.00",
+                    "TVAT|TVAT/2|Razem konta|246.00|246.00", "TVAT|TVAT/2|201|246.00|246.00", "TVAT|TVAT/2|Razem konta|200.00|190.00", "TVAT|TVAT/2|700|200.00|190.00" };
+                Assert.Equal(oczekiwane.OrderBy(x => x), naEkranie.OrderBy(x => x));
+                Assert.Equal(oczekiwane.OrderBy(x => x), naWydruku.OrderBy(x => x));
+            }
+            finally
+            {
+                Sql("delete from FKDekrety where DowodNr like 'TVAT/%'");
+                Sql("delete from FKRejestry where SyRejestru = 'TVA2'");
+                foreach (string t in new[] { "FKVatWzorceSzablonyUzgadnianieKonta", "FKVatWzorceSzablonyUzgadnianie", "FKVATWzorce" })
+                    Sql("delete from " + t + " where WzrVatSymb = '" + wzorzec + "'");
                 UsunFakturyTestowe();
             }
         }
