@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using Infra.Bazy;
 using Infra.XInfra;
 using Infra.Formy;
-using Infra.Integracje;
 using Infra.Typy;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
-using Infra.Utils;
 using Infra.Automaty;
-using Infra.NFK.Integracje.eDeklaracje;
-using eDeklaracje.API.Contracts.Faktury;
 
 namespace Infra.NFK.Integracje.RSAqua
 {
@@ -81,7 +77,7 @@ namespace Infra.NFK.Integracje.RSAqua
                                 var ROZrok = fkzap.rokRozliczenia;
                                 var ROZmiesiac = fkzap.miesRozliczenia;
                                 var ROZnumer = fkzap.nrRozliczenia;
-                                var zdek = Infra.NFK.Księga.FKRDekretyRozliczenia.DajObiekt(ROZseria, ROZrok, ROZmiesiac, ROZnumer);
+                                var zdek = Infra.NFK.FKRDekretyRozliczenia.DajObiekt(ROZseria, ROZrok, ROZmiesiac, ROZnumer);
                                 if (zdek != null)
                                 {
                                     ostatnieKonto = zdek.ostatnieKonto;
