@@ -2,6 +2,10 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Formy;
+using Infra.NFK;
+using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
+using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
+using Infra.XInfra;
 using Infra.XInfra.KontrolkaKonto;
 using Xunit;
 
@@ -68,6 +72,22 @@ namespace Infra.Tests.P008
             Assert.Equal(1, Ile("select count(*) from FKSchematyWykaz where SySchematu='TSD1' and RdRejestru='KA' and NzSchematu='Wpłata do kasy' and TrescSAlg='TR-S(NAG)'"));
             Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSD1' and NrPozycjiKs=1 and NrDekretu=1 and KwotaAlg='KW(NAG)' and KwotaKod='10KA(KD)'" +
                 " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='201' and ZnakMA='+'"));
+
+            // wykonanie schematu na dowodzie kasy KA01: dekret z kwotą dokumentu, WN 100, MA 201
+            XOkresy okres = XOkresy.DajXOkres(1);
+            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+            DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
+            nag.OkresO = 1; nag.Rok = (short)okres.dataOd.Year; nag.Mies = 1; nag.DowodNr = "TSD/1"; nag.SyRejestru = "KA01";
+            DateTime dzien = okres.dataOd;
+            nag.DowodDtSporzadzenia = dzien;
+            ds.FKDowNag.AddFKDowNagRow(nag);
+            Generator g = new Generator(Srodowisko.Upr, okres);
+            g.GeneratorBezOkna(ds, new DSWykonanieSchematow(), FKSchematyWykaz.DajObiekt(1, "TSD1"), false, false, "", 0, "", dzien,
+                new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', 123.45m, 123.45m, 123.45m, "");
+            Assert.True(ds.FKDekrety.Count == 1, string.Join("; ", g.BledyWykonaniaSchematu));
+            DSFKObslugaDowodu.FKDekretyRow d = ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Single();
+            Assert.Equal(new object[] { "100", 123.45m, "201", 123.45m, "TSD1", 1 },
+                new object[] { d.KontoWN, d.DekretKwotaWN, d.KontoMA, d.DekretKwotaMA, d.DekretySySchematu, (int)d.NrPozycjiKs });
             Usun("TSD");
         }
 
