@@ -262,6 +262,48 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Deklaracja VAT-7 (20) za listopad z sumy zbiorczej rejestru TVAT: pole netto i pole VAT z kwotami miesiąca
+        /// (zaokrąglonymi do złotych); faktura grudniowa poza deklaracją.
+        /// </summary>
+        [Fact]
+        public void DeklaracjaVAT7ZSumZbiorczychMiesiaca()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTV7";
+            try
+            {
+                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='VAT-7' and NumerWzoru=20");
+                Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='VAT-7' and NumerWzoru=20");
+                Sql("insert into XSlFormularzePodatkowe (SymbDeklaracji, Rok, NumerWzoru, NzFormularza) values ('VAT-7', 2020, 20, 'Deklaracja VAT-7')");
+                new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy VAT-7", false, null, null, null, null).Dopisz();
+                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", 2020, 20);
+                new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)).ZapiszDefinicjePozycjiFormularza(formularz, new[] {
+                    new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = "VAT-7", rok = 2020, numerWzoru = 20, nazwaPola = "P_19", numerPola = "19", opisPola = "Netto",
+                        typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" },
+                    new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = "VAT-7", rok = 2020, numerWzoru = 20, nazwaPola = "P_20", numerPola = "20", opisPola = "VAT",
+                        typWartosci = 'Z', rdWartosci = 'V', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" } });
+
+                var wynik = new Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20.CntrlDeklaracja(Srodowisko.Upr, formularz, "VAT-7", new RokMiesiac(rok, 11), false, "",
+                    XOkresy.DajXOkres(1)).TworzFormularz();
+                var pola = wynik.FormularzPoleWartosc.ToDictionary(w => w.NumerPolaEPodatnik, w => w.WartoscPolaEPodatnik);
+                Assert.Equal("350", pola["P019"]);
+                Assert.Equal("73", pola["P020"]);
+            }
+            finally
+            {
+                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='VAT-7' and NumerWzoru=20");
+                Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='VAT-7' and NumerWzoru=20");
+                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
         static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota) =>
