@@ -43,6 +43,37 @@ namespace Infra.NFK.PlanKont
             XTPKOpis.DajWszystkoOkresO(ds, okres.okresO);
         }
 
+        /// <summary>Konta okresu z ich znacznikami CAS 1-3 (nazwa, jakie saldo, strona salda) do tabeli XTPKZnacznikiCAS.</summary>
+        public void GetDataZnacznikiCAS(DSPlanKont ds)
+        {
+            ds.XTPKZnacznikiCAS.Clear();
+            XTPKZnacznikiCAS.DajWszystkoZakladkaPlanKont(okres.okresO, ds.XTPKZnacznikiCAS);
+        }
+
+        /// <summary>
+        /// Zmiana znacznika CAS nrZnacznika konta i jego kont niższych: wybór ze słownika znaczników okresu
+        /// ("(brak)": usunięcie znacznika); rezygnacja niczego nie zmienia.
+        /// </summary>
+        public void ZmienZnacznikCAS(IWin32Window oknoRodzica, int nrZnacznika, string konto, string aktualnyZnacznik, DSPlanKont ds)
+        {
+            CasTagDataSet dsZnaczniki = new CasTagDataSet();
+            CasTag.DajWszystkoDlaOkresu(okres.okresO, dsZnaczniki.XSlZnacznikiCAS);
+            KodOpis[] znaczniki = new[] { new KodOpis("", "(brak)") }.Concat(dsZnaczniki.XSlZnacznikiCAS
+                .Select(r => new KodOpis(r.ZnacznikCAS, r.IsNazwaZnacznikaNull() ? "" : r.NazwaZnacznika))).ToArray();
+            string wybrany = FrmWyborDefinicji.Wybierz(oknoRodzica, "Znacznik CAS " + nrZnacznika + " konta " + konto, znaczniki, aktualnyZnacznik ?? "");
+            if (wybrany == null || wybrany == (aktualnyZnacznik ?? ""))
+                return;
+            if (wybrany.Length == 0)
+                XTPKZnacznikiCAS.UsunZnacznikDlaNizszychKont(okres.okresO, konto, nrZnacznika);
+            else
+            {
+                if (!string.IsNullOrEmpty(aktualnyZnacznik))
+                    XTPKZnacznikiCAS.ZmienZnacznikDlaNizszychKont(okres.okresO, konto, nrZnacznika, wybrany);
+                XTPKZnacznikiCAS.DodajZnacznikDlaNizszychKont(okres.okresO, konto, nrZnacznika, wybrany, ' ');
+            }
+            GetDataZnacznikiCAS(ds);
+        }
+
         /// <summary>Tłumaczenia nazw kont okresu do tabeli XTPKOpisJez.</summary>
         public void GetDataJezyki(DSPlanKont ds)
         {
