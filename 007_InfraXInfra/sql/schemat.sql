@@ -244,14 +244,31 @@ create table if not exists XSlowPomPozycje (
     primary key (Modul, KodSlownika, Kod)
 );
 
--- Grupy dokumentów obcych: słownik kontrahentów dla rodzaju i podgrupy (numeru systemu) od dnia
+-- Grupy dokumentów obcych: dla rodzaju i podgrupy (numeru systemu) od dnia cechy dekretacji (słownik kontrahentów, dokument, rejestr, poziom, numeracja dowodów)
 create table if not exists XIDokObceGrupy (
     OkresO int not null,
     GrupaDokRodzSystemu char(1) not null,
     PodgrupaNrSystemu char(1) not null,
     OdDnia timestamp not null,
-    SySlowKth varchar(10),
+    NazwaGrupyDokumentow varchar(100),
     Opis varchar(100),
+    SyDokumentuFK varchar(10),
+    SySlowKth varchar(10),
+    CzyDekretacjaWgPozycji boolean,
+    CzyDoJednegoDowodu boolean,
+    FormatNrDowodu varchar(100),
+    NrDokumentuOdZnaku int,
+    NrDokumentuDoZnaku int,
+    PoziomDekretacji char(1),
+    CzyNrDowoduWgNrDokum boolean,
+    PrzedrostekNrDowodu varchar(10),
+    IndeksPozycjiSySlow varchar(10),
+    CzyIndeksPozycjiKlasyfKwoty boolean,
+    RdRejestruFK varchar(10),
+    InfoGrupaNumeracjiKth int,
+    SyRejestru varchar(10),
+    AlgDowodDtSporzadzenia char(1),
+    AlgDowodDtOperacji char(1),
     Oper varchar(10),
     DataCzas timestamp,
     primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia)

@@ -319,20 +319,139 @@ namespace Infra.XInfra
     }
 
     /// <summary>
-    /// Grupy dokumentów obcych (tabela XIDokObceGrupy): dla okresu, rodzaju i podgrupy (numeru systemu)
-    /// słownik kontrahentów, od dnia
+    /// Grupy dokumentów obcych (tabela XIDokObceGrupy): dla okresu, rodzaju i podgrupy (numeru systemu) od dnia
+    /// cechy dekretacji: słownik kontrahentów, dokument i rodzaj rejestru FK, poziom dekretacji (1-3: Info1..Info3 wybierają
+    /// schemat), numeracja dowodów, algorytmy dat dowodu
     /// </summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XIDokObceGrupy
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
+        public int? okresO;
+        public char? grupaDokRodzSystemu;
+        public char? podgrupaNrSystemu;
+        public DateTime? odDnia;
+        public string nazwaGrupyDokumentow;
+        public string opis;
+        public string syDokumentuFK;
+        public string sySlowKth;
+        public bool? czyDekretacjaWgPozycji;
+        public bool? czyDoJednegoDowodu;
+        public string formatNrDowodu;
+        public int? nrDokumentuOdZnaku;
+        public int? nrDokumentuDoZnaku;
+        public char? poziomDekretacji;
+        public bool? czyNrDowoduWgNrDokum;
+        public string przedrostekNrDowodu;
+        public string indeksPozycjiSySlow;
+        public bool? czyIndeksPozycjiKlasyfKwoty;
+        public string rdRejestruFK;
+        public int? infoGrupaNumeracjiKth;
+        public string syRejestru;
+        public char? algDowodDtSporzadzenia;
+        public char? algDowodDtOperacji;
+        public string oper;
+        public DateTime? dataCzas;
+
+        const string Kolumny = "select * from XIDokObceGrupy";
 
         public static DataSet DajWszystko(DataSet ds)
         {
             baza.PolDajDS_DA("select OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, SySlowKth, Opis, Oper, DataCzas from XIDokObceGrupy", "XIDokObceGrupy", ds);
             return ds;
+        }
+
+        /// <summary>Grupy okresu (wszystkie daty zmian)</summary>
+        public static DataSet DajWszystkoOkresO(DataSet ds, int okresO)
+        {
+            baza.PolDajDS_DA(Kolumny + " where OkresO = @0 order by GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia", "XIDokObceGrupy", ds, Par.I(okresO));
+            return ds;
+        }
+
+        /// <summary>Dla każdej grupy i podgrupy okresu jej najnowsza definicja sprzed dnia</summary>
+        public static DataSet DajWszystkoDistinctNajnowszeMNiejszeOd(int okresO, DateTime dzien, DataSet ds)
+        {
+            baza.PolDajDS_DA(Kolumny + " g where OkresO = @0 and OdDnia = (select max(OdDnia) from XIDokObceGrupy m where m.OkresO = g.OkresO " +
+                "and m.GrupaDokRodzSystemu = g.GrupaDokRodzSystemu and m.PodgrupaNrSystemu = g.PodgrupaNrSystemu and m.OdDnia < @1) " +
+                "order by GrupaDokRodzSystemu, PodgrupaNrSystemu", "XIDokObceGrupy", ds, Par.L(Par.I(okresO), Par.Dt(dzien)));
+            return ds;
+        }
+
+        public static XIDokObceGrupy DataRow2XIDokObceGrupy(DataRow dr)
+        {
+            return Rekord.ZWiersza<XIDokObceGrupy>(dr);
+        }
+
+        static XIDokObceGrupy Pierwszy(string sql, object[] p)
+        {
+            DataTable dt = baza.PolDajDT_DA(sql, p);
+            return dt.Rows.Count > 0 ? DataRow2XIDokObceGrupy(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Grupa o kluczu albo null</summary>
+        public static XIDokObceGrupy DajObiekt(int okresO, char grupaDokRodzSystemu, char podgrupaNrSystemu, DateTime odDnia)
+        {
+            return Pierwszy(Kolumny + " where OkresO = @0 and GrupaDokRodzSystemu = @1 and PodgrupaNrSystemu = @2 and OdDnia = @3",
+                Par.L(Par.I(okresO), Par.C(grupaDokRodzSystemu), Par.C(podgrupaNrSystemu), Par.Dt(odDnia)));
+        }
+
+        /// <summary>Najnowsza (największa data zmiany) definicja grupy i podgrupy okresu albo null</summary>
+        public static XIDokObceGrupy DajObiektDataZmianyNajwieksza(int okresO, char grupaDokRodzSystemu, char podgrupaNrSystemu)
+        {
+            return Pierwszy(Kolumny + " where OkresO = @0 and GrupaDokRodzSystemu = @1 and PodgrupaNrSystemu = @2 order by OdDnia desc",
+                Par.L(Par.I(okresO), Par.C(grupaDokRodzSystemu), Par.C(podgrupaNrSystemu)));
+        }
+
+        public static XIDokObceGrupy DajObiektGrupaPodgrupa(int okresO, char grupaDokRodzSystemu, char podgrupaNrSystemu)
+        {
+            return DajObiektDataZmianyNajwieksza(okresO, grupaDokRodzSystemu, podgrupaNrSystemu);
+        }
+
+        /// <summary>Najnowsza definicja pierwszej podgrupy grupy okresu albo null</summary>
+        public static XIDokObceGrupy DajObiektGrupa(int okresO, char grupaDokRodzSystemu)
+        {
+            return Pierwszy(Kolumny + " where OkresO = @0 and GrupaDokRodzSystemu = @1 order by PodgrupaNrSystemu, OdDnia desc",
+                Par.L(Par.I(okresO), Par.C(grupaDokRodzSystemu)));
+        }
+
+        public static bool CzyIstniejeGrupa(int okresO, char grupaDokRodzSystemu)
+        {
+            return DajObiektGrupa(okresO, grupaDokRodzSystemu) != null;
+        }
+
+        public static bool CzyIstniejeGrupaPodgrupa(int okresO, char grupaDokRodzSystemu, char podgrupaNrSystemu)
+        {
+            return DajObiektDataZmianyNajwieksza(okresO, grupaDokRodzSystemu, podgrupaNrSystemu) != null;
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Dopisz(baza, "XIDokObceGrupy", this);
+            return true;
+        }
+
+        public bool Modyfikuj()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Modyfikuj(baza, "XIDokObceGrupy", this, "okresO", "grupaDokRodzSystemu", "podgrupaNrSystemu", "odDnia");
+            return true;
+        }
+
+        /// <summary>Usuwa definicję grupy (od dnia) z jej rejestrami i schematami, kwotami i obiektami</summary>
+        public bool Usun()
+        {
+            object[] p = Par.L(Par.I(okresO), Par.C(grupaDokRodzSystemu), Par.C(podgrupaNrSystemu), Par.Dt(odDnia));
+            foreach (string t in new[] { "XIDokObceRejestrySchematy", "XIDokObceKwoty", "XIDokObceObiekty", "XIDokObceGrupy" })
+                baza.PolBezW("delete from " + t + " where OkresO = @0 and GrupaDokRodzSystemu = @1 and PodgrupaNrSystemu = @2 and OdDnia = @3", p);
+            return true;
         }
     }
 }

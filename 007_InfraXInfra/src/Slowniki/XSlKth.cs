@@ -90,6 +90,13 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XSlKth(dt.Rows[0]) : null;
         }
 
+        /// <summary>Pierwszy kontrahent o NIP (albo kluczu NIP, NIP UE) równym kluczowi albo null</summary>
+        public static XSlKth DajObiekt(string nip)
+        {
+            DataTable dt = DajXSlKthZNIPLubNIPKluczLubNIPUE(nip, null);
+            return dt.Rows.Count > 0 ? DataRow2XSlKth(dt.Rows[0]) : null;
+        }
+
         public static bool CzyIstnieje(string sySlow, string syKth)
         {
             return baza.PolDajInt("select count(*) from XSlKth where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth))) > 0;

@@ -1,0 +1,62 @@
+-- Dokumenty obcych systemów do dekretacji w FK: rejestry i schematy, kwoty i obiekty (pola Info) definicji grup
+-- (XIDokObceGrupy) oraz zadekretowane / czekające dokumenty (XIDokNagDoD)
+create table if not exists XIDokObceRejestrySchematy (
+    OkresO int not null,
+    GrupaDokRodzSystemu char(1) not null,
+    PodgrupaNrSystemu char(1) not null,
+    OdDnia timestamp not null,
+    Info1 varchar(100) not null,
+    Info2 varchar(100) not null,
+    Info3 varchar(100) not null,
+    SyRejestruFK varchar(10),
+    SySchematu varchar(10),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, Info1, Info2, Info3)
+);
+
+create table if not exists XIDokObceKwoty (
+    OkresO int not null,
+    GrupaDokRodzSystemu char(1) not null,
+    PodgrupaNrSystemu char(1) not null,
+    OdDnia timestamp not null,
+    NaglCzyPozycja char(1) not null,
+    NrKwoty int not null,
+    OpisKwoty varchar(100),
+    KwotaDoDekretacjiFK varchar(30),
+    SyKlasyfikacjiKwotyFK varchar(10),
+    PozEwVat varchar(10),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, NaglCzyPozycja, NrKwoty)
+);
+
+create table if not exists XIDokObceObiekty (
+    OkresO int not null,
+    GrupaDokRodzSystemu char(1) not null,
+    PodgrupaNrSystemu char(1) not null,
+    OdDnia timestamp not null,
+    NrPolaInfo int not null,
+    OpisPolaInfo varchar(100),
+    SySlow varchar(10),
+    CzyRejFK boolean,
+    CzyDokFK boolean,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, NrPolaInfo)
+);
+
+create table if not exists XIDokNagDoD (
+    OkresO int not null,
+    Rok int not null,
+    Mies int not null,
+    SyDokumentu varchar(10) not null,
+    SyRejestru varchar(10) not null,
+    DokNr varchar(30) not null,
+    DowodNr varchar(30) not null,
+    SySlow varchar(10) not null,
+    Analityka varchar(30) not null,
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (OkresO, Rok, Mies, SyDokumentu, SyRejestru, DokNr, DowodNr, SySlow, Analityka)
+);
