@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Infra.NFK.DokKsieg;
 using Infra.NFK.Pomocnicze;
 using Infra.Standardy;
 using Infra.XInfra;

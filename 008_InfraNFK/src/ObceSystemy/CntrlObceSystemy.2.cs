@@ -5,12 +5,8 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
-using Infra.NFK.Funkcje;
-using Infra.NFK.Wydruki;
 using eDeklaracje.API.Client;
 using eDeklaracje.API.Contracts;
-using Narzedzia;
-using Infra.Data;
 using Infra.Standardy;
 
 namespace Infra.NFK.ObceSystemy

@@ -14,8 +14,6 @@ using Infra.XInfra;
 using Infra.Konwersje;
 using Infra.Standardy;
 using Infra.Bezpieczenstwo;
-using Infra.Exceptions;
-using Infra.Obiekty;
 
 
 

@@ -1,5 +1,4 @@
 using Infra.Konwersje;
-using Infra.NFK.WykazAnalityk;
 using Infra.XInfra;
 using Infra.Standardy;
 using Infra.Typy;

@@ -1,13 +1,9 @@
-using DSDekretacjaObce_Names;
 using Infra.Bazy;
 using Infra.Formy;
-using Infra.NFK.Funkcje;
 using Infra.NFK.KSeF;
-using Infra.NFK.ObsKsiag;
 using Infra.NFK.Pomocnicze;
 using Infra.NFK.SchematyDekretacji;
 using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
-using Infra.NFK.Uzytkownicy;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
 using Infra.Obliczenia;

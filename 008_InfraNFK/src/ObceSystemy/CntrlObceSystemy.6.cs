@@ -5,16 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
-using Infra.Commons.PrzenoszDane;
 using Infra.Formy;
 using Infra.NFK.Pomocnicze;
 using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
 using Infra.Standardy;
-using Infra.Standardy.WyszukiwarkaSqlKontrolki;
 using Infra.XInfra;
-using Zbiorcze;
-using static Zbiorcze.ZBazDanych;
 
 namespace Infra.NFK.ObceSystemy
 {

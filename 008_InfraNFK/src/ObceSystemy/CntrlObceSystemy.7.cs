@@ -11,7 +11,6 @@ using System.Globalization;
 using Infra.XInfra;
 using Infra.NFK;
 using Infra.NFK.ObceSystemy;
-using Infra.NFK.ObceSystemy.VisionFenleRa;
 using Infra.NFK.Pomocnicze;
 using NettoVatBrutto =  Infra.NFK.Pomocnicze.NettoVatBrutto;
 using Infra.Bezpieczenstwo;

@@ -5,8 +5,6 @@ using Infra.Formy;
 using Infra.Standardy;
 using Infra.NFK.ObceSystemy;
 using System.Xml;
-using Infra.Window;
-using Infra.Komunikaty;
 using Infra.Typy;
 using System.Windows.Forms;
 using System.Xml.Serialization.Advanced;
@@ -16,12 +14,8 @@ using System.IO;
 using System.Resources;
 using Infra.Xml;
 using Infra.XInfra;
-using Infra.Builder.Data;
-using Infra.NFK.ObceSystemy.DSObceSystemyTableAdapters;
-using Infra.NFK.ObceSystemy.APIePlatnosci;
 using Infra.NFK.Pomocnicze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
-using Infra.NFK.ObceSystemy.Reset;
 
 namespace Infra.NFK.ObceSystemy
 {

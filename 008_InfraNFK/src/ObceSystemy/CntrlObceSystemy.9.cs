@@ -9,18 +9,9 @@ using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.Konwersje;
-using Infra.NFK.ObceSystemy.DocumentPrinter;
 using Infra.NFK.Pomocnicze;
 using Infra.Standardy;
-using Infra.Urzadzenia;
 using Infra.XInfra;
-using Infra.XInfra.FlexCel;
-using Infra.XInfra.XArch;
-using Infra.XInfra.Wydruki;
-using Infra.XOkresy;
-using Infra.XRaporty;
-using Infra.Zalecenia;
-using Infra.ksiegowosc_prod.NFK.NFK.ObceSystemy;
 
 namespace Infra.NFK.ObceSystemy
 {

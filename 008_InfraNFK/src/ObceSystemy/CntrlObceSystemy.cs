@@ -1,26 +1,14 @@
 using C1.C1Excel;
-using DGSUCommon;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.Instalacja;
 using Infra.NFK;
 using Infra.NFK.KSeF;
-using Infra.NFK.ObceSystemy.Rejestry.POI;
 using Infra.Standardy;
-using Infra.Standardy.Rejestry;
 using Infra.Testy;
-using Infra.Typista.Formy;
-using Infra.Typista.Formy.ObceSystemy;
 using Infra.Typy;
-using Infra.Typy.Funkcje;
-using Infra.Typy.Interfaces;
-using Infra.Typy.ObceSystemy.JPK;
 using Infra.XInfra;
 using Infra.XInfra.Slowniki.XSlKth;
 using Infra.XInfra.Wspolne;
-using Instalacja.Import.DaneKsiegowe.ObceSystemy.Migracja;
-using Kontroler;
-using ShellExp;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,9 +17,6 @@ using System.Net.Security;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using PomocnikZip = Infra.NFK.JPK.POI.PomocnikZip;
-using ProgressDialog = Infra.NFK.JPK.POI.ProgressDialog;
-using Settings = Infra.NFK.JPK.POI.Settings;
 
 namespace Infra.NFK.ObceSystemy
 {

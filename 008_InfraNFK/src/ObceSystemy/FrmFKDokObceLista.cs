@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.CustomExtensions;
 using System.Windows.Forms;
 using C1.C1Excel;
 using Infra.Bezpieczenstwo;
