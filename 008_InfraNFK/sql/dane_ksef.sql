@@ -13,3 +13,6 @@ insert into FEldaNoFunkcje (FunSerwGrupa, FunSerwSymbol, FunSerwTyt, FunSerwOpis
     ('LPDZ', 'LPDZMIES', 'Lp dziennika - numeracja miesięczna', 'Lp dziennika dekretów wybranych miesięcy', 'ADMIN', now()),
     ('LPDZ', 'LPDZCIAG', 'Lp dziennika - numeracja ciągła', 'Lp dziennika dekretów całego okresu', 'ADMIN', now())
 on conflict do nothing;
+
+insert into XNagKategoriaJez (SyJezyka, Kategoria, NazwaJez) values ('PL', 'K', 'Kontrahenci'), ('PL', 'O', 'Osoby'), ('PL', 'S', 'Segmenty struktury'),
+    ('PL', 'R', 'Analityki z planu kont') on conflict do nothing;

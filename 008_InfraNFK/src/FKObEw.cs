@@ -9,7 +9,7 @@ namespace Infra.NFK
 {
     /// <summary>Obiekt ewidencyjny FK okresu (słownik analityk, np. kontrahenci, kasy); nazwa w XNagObEw</summary>
     [InitDb]
-    public class FKObEw
+    public partial class FKObEw
     {
         public int? okresO;
         public string sySlow;
