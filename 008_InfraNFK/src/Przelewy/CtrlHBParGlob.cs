@@ -8,13 +8,10 @@ using TSListyPlac = System.Data.DataTable;
 using System.Linq.Expressions;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
-using Infra.AsmInfra;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
-using Infra.RaportyPanelowe;
 using Infra.Standardy;
 using Infra.XInfra;
-using Infra.KLN;
 
 namespace Infra.NFK.Przelewy
 {
