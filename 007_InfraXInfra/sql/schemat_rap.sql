@@ -33,14 +33,14 @@ create table if not exists XTPKOpisJez (
     primary key (OkresO, Konto, SyJezyka)
 );
 
--- Konta przeciwstawne kont planu kont (Infra.XInfra.XTPKPrzeciwstawne): dla zestawu SyKPrzec (grupa 110KPrzec
+-- Konta przeciwstawne kont planu kont (Infra.XInfra.XTPKPrzeciwstawne): dla zestawu SyParam (grupa 110KPrzec
 -- parametrów FKParGlob) i konta - konta przeciwstawne, których kwoty kartoteki i dzienniki pokazują przy dekrecie
 create table if not exists XTPKPrzeciwstawne (
     OkresO int not null,
-    SyKPrzec varchar(30) not null,
+    SyParam varchar(30) not null,
     Konto varchar(100) not null,
     KontoPrzeciwstawne varchar(100) not null,
     Oper varchar(30),
     DataCzas timestamp,
-    primary key (OkresO, SyKPrzec, Konto, KontoPrzeciwstawne)
+    primary key (OkresO, SyParam, Konto, KontoPrzeciwstawne)
 );
