@@ -25,7 +25,7 @@ namespace Infra.NFK
         /// <summary>Wykaz obiektów ewidencyjnych okresu</summary>
         public void PokazSlownik(bool modal, IWin32Window oknoRodzica)
         {
-            FrmFKObEw f = new FrmFKObEw(okres);
+            Form f = UtworzOkno();
             if (modal) f.ShowDialog(oknoRodzica);
             else f.Show(oknoRodzica);
         }
@@ -33,8 +33,11 @@ namespace Infra.NFK
         /// <summary>Wybór obiektu ewidencyjnego okresu (bieżący - zaznaczony na starcie); null, gdy nie wybrano</summary>
         public FKObEw Szukaj(IWin32Window oknoRodzica, FKObEw biezacy)
         {
-            using (FrmFKObEw f = new FrmFKObEw(okres))
-                return f.Szukaj(oknoRodzica, null, biezacy == null ? null : biezacy.sySlow);
+            using (FrmFKObEwZakladki f = UtworzOkno())
+            {
+                f.wykaz.ShowOk(biezacy);
+                return f.ShowDialog(oknoRodzica) == DialogResult.OK ? f.Wybrany : null;
+            }
         }
 
         /// <summary>Wybór obiektu ewidencyjnego okresu ze słowników podanych kategorii (XNagObEw.Kategoria)</summary>

@@ -14,7 +14,6 @@ using Infra.Formy;
 using Infra.XInfra;
 using C1.Win.C1Input;
 using Wydruki;
-using Wydruki.Konfig;
 
 namespace Infra.NFK
 {

@@ -125,7 +125,7 @@ namespace Infra.NFK
             {
                 // A header that already has a catalogue object in this period is refused, so a
                 // symbol is not added twice.
-                if (KodOpisCatalog.DajObiekt(okres.okresO, nowy.sySlow) != null)
+                if (FKObEw.DajObiekt(okres.okresO, nowy.sySlow) != null)
                 {
                     OknaDialogowe.AsteriskSzablon("Obiekt ewidencyjny już obecny", "Uwaga", this);
                     return;
@@ -162,7 +162,7 @@ namespace Infra.NFK
 
 
                     Infra.XInfra.XNagObEw objNagObEw = Infra.XInfra.XNagObEw.DajXNagObEw(((DSFKObEw.FKObEwRow)((DataRowView)bdsSource.Current).Row).SySlow);
-                    KodOpisCatalog objSlObEw = KodOpisCatalog.DajObiekt(okres.okresO, ((DSFKObEw.FKObEwRow)((DataRowView)bdsSource.Current).Row).SySlow);
+                    FKObEw objSlObEw = FKObEw.DajObiekt(okres.okresO, ((DSFKObEw.FKObEwRow)((DataRowView)bdsSource.Current).Row).SySlow);
 
                     // Only category 'R' with construction 'P' gets the automatic-analytics text
                     // and an enabled AtrybutyR button. With wgZespolu {"A", "B"}, formatAnal '2',
@@ -258,7 +258,7 @@ namespace Infra.NFK
                 // On cancel, dsWydruk stays empty and the report fields are left as reloaded.
                 if (okno.Anuluj)
                     return;
-                KodOpisCatalog.DajDaneDoWydruku(dsWydruk, okno.SyJezyka, okres);
+                FKObEw.DajDaneDoWydruku(dsWydruk, okno.SyJezyka, okres);
 
                 bdsWydruk.Sort = bdsSource.Sort;
 
@@ -289,7 +289,7 @@ namespace Infra.NFK
             }
             if (OknaDialogowe.Usunac(this) == DialogResult.Yes)
             {
-                KodOpisCatalog objSlObEw = KodOpisCatalog.DajObiekt(okres.okresO, dgMain[dgMain.Row, "SySlow"].ToString());
+                FKObEw objSlObEw = FKObEw.DajObiekt(okres.okresO, dgMain[dgMain.Row, "SySlow"].ToString());
                 try
                 {
                     int lastRow = dgMain.Row;
@@ -392,10 +392,10 @@ namespace Infra.NFK
                     MessageBox.Show("Nie zaznaczono pozycji");
                     return;
                 }
-                cntrl.BtnOKClick(KodOpisCatalog.DajObiekt(okres.okresO, dgMain[dgMain.Row, "SySlow"].ToString()));
+                cntrl.BtnOKClick(FKObEw.DajObiekt(okres.okresO, dgMain[dgMain.Row, "SySlow"].ToString()));
             }
         }
-        internal void ShowOk(KodOpisCatalog doZaznaczenia = null)
+        internal void ShowOk(FKObEw doZaznaczenia = null)
         {
             btnOK.Visible = true;
             // Without an object, the grid stays where it is.

@@ -74,6 +74,9 @@ namespace Wydruki.Prezentacja
         /// <summary>Czy stopka wydruku opisuje filtr danych (wyłączają ją raporty, które opisują filtr w raporcie wyboru)</summary>
         public bool PokazInformacjeOFiltrzeWStopce { get; set; } = true;
 
+        /// <summary>Język wydruku (symbol XJezyki), w którym wywołujący czyta dane do wydruku; polski, gdy go nie wybrano</summary>
+        public string SyJezyka { get; set; } = "PL";
+
         /// <summary>Raport, który okno drukuje (raport szczegółów)</summary>
         public C1Report RaportGlowny => rptDetale;
 

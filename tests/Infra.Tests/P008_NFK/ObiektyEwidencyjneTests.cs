@@ -1,0 +1,86 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bazy;
+using Infra.Formy;
+using Infra.XInfra;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Okno obiektów ewidencyjnych okresu (z okna rejestrów): dołączenie słownika analityk z planu kont do okresu z jego atrybutami,
+    /// konta planu z analityką obiektu, usunięcie obiektu z okresu
+    /// </summary>
+    public class ObiektyEwidencyjneTests : IDisposable
+    {
+        const string Slownik = "TOBEWR";
+        const string Konto = "TOBEW-1";
+        readonly DostepBd baza = Srodowisko.Upr.DajDostepBd();
+        readonly int okresO = CntrlXOkresy.DajOkresFirmy().okresO;
+
+        public ObiektyEwidencyjneTests()
+        {
+            Dispose();
+            baza.PolBezW("insert into XNagObEw (SySlow, NzSlow, Kategoria, KonstrukcjaWykazu) values (@0, 'Analityki testowe', 'R', 'P')", Slownik, DbType.String, 10);
+            baza.PolBezW("insert into XTPKOpis (OkresO, Poziom, SySlow, Konto, NzKonta) values (@0, 1, 'KONTR', @1, 'Konto testowe obiektów')",
+                okresO, DbType.Int32, 4, Konto, DbType.String, 20);
+        }
+
+        public void Dispose()
+        {
+            baza.PolBezW("delete from FKObEw where SySlow=@0", Slownik, DbType.String, 10);
+            baza.PolBezW("delete from XNagObEw where SySlow=@0", Slownik, DbType.String, 10);
+            baza.PolBezW("delete from XTPKOpis where Konto=@0", Konto, DbType.String, 20);
+        }
+
+        int Ile(string warunek) => baza.PolDajInt("select count(*) from FKObEw where OkresO=@0 and SySlow=@1" + warunek, okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
+
+        static System.Collections.Generic.IEnumerable<ToolStripItem> Pozycje(ToolStripItemCollection pozycje) =>
+            pozycje.Cast<ToolStripItem>().SelectMany(p => new[] { p }.Concat(p is ToolStripMenuItem m ? Pozycje(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+        static Form Zakladka(Form okno, string nazwa) => (Form)okno.Controls.Find(nazwa, true).Single(c => c is Form);
+
+        [Fact]
+        public void DolaczenieSlownikaDoOkresuKontaUsuniecie()
+        {
+            Form rejestry = null;
+            int kontaObiektu = -1;
+            bool naLiscie = false;
+            Srodowisko.Uruchom("Wykaz rejestrów", f =>
+            {
+                rejestry = f;
+                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
+            }, z =>
+            {
+                Form wyk = Zakladka(z, "FrmFkObEwWyk");
+                Okna.K<Button>(wyk, "btnAktualizacja").PerformClick();
+                Assert.Equal(1, Ile(" and FormatAnal='2' and Poziom=3 and WgZespolu='A,B' and not CzyZnakiRozdz"));
+                InfraFlexGrid g = Okna.K<InfraFlexGrid>(wyk, "dgMain");
+                g._UstawNaWierszu("SySlow", Slownik);
+                naLiscie = g[g.Row, "SySlow"].ToString() == Slownik;
+                Okna.K<Button>(wyk, "btnUsun").PerformClick();
+
+                InfraFlexGrid konta = Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwKonta"), "dgMain");
+                kontaObiektu = Enumerable.Range(konta.Rows.Fixed, konta.Rows.Count - konta.Rows.Fixed).Count(i => konta[i, "Konta"].ToString() == Konto);
+                z.Close();
+                rejestry.Close();
+            }, wybor =>
+            {
+                DataGridView g = Okna.K<DataGridView>(wybor, "grid");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["SySlow"].Value.ToString() == Slownik).Cells["SySlow"];
+                Okna.K<Button>(wybor, "btnWybierz").PerformClick();
+            }, atrybuty =>
+            {
+                Okna.K<TextBox>(atrybuty, "txtZespoly").Text = "A, B";
+                Okna.K<RadioButton>(atrybuty, "rbDoPoziomu").Checked = true;
+                Okna.K<NumericUpDown>(atrybuty, "numPoziom").Value = 3;
+                Okna.K<Button>(atrybuty, "btnOK").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.True(naLiscie);
+            Assert.Equal(0, Ile(""));
+            Assert.Equal(1, kontaObiektu);
+        }
+    }
+}
