@@ -121,6 +121,14 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
         }
 
+        /// <summary>Dokument opłaty gruntowej (rodzaj 'G') roku dla kontrahenta (analityka) i numeru decyzji (treść) albo null</summary>
+        public static XIDokDoD DajObiektDlaGruntow(int rok, string syKth, string numerDecyzji)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD where Rok = @0 and RodzajDokumentow = 'G' and Analityka = @1 and Tresc = @2",
+                Par.L(Par.I(rok), Par.T(syKth), Par.T(numerDecyzji)));
+            return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
+        }
+
         /// <summary>Dokumenty roku o numerze (różnych rodzajów i systemów)</summary>
         public static List<XIDokDoD> DajWszystkoRokNrDokumentu(int rok, string nrDokumentu)
         {
@@ -333,6 +341,71 @@ namespace Infra.XInfra
         {
             baza.PolDajDS_DA("select OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, SySlowKth, Opis, Oper, DataCzas from XIDokObceGrupy", "XIDokObceGrupy", ds);
             return ds;
+        }
+
+        public int? okresO;
+        public char? grupaDokRodzSystemu;
+        public char? podgrupaNrSystemu;
+        public DateTime? odDnia;
+        public string syRejestru;
+        public string sySlowKth;
+        public string opis;
+
+        /// <summary>Czy okres ma zdefiniowaną grupę dokumentów obcych (dowolną jej podgrupę)</summary>
+        public static bool CzyIstniejeGrupa(int okresO, char grupa)
+        {
+            return baza.PolDajInt("select count(*) from XIDokObceGrupy where OkresO = @0 and GrupaDokRodzSystemu = @1", Par.L(Par.I(okresO), Par.C(grupa))) > 0;
+        }
+
+        /// <summary>Najpóźniejsza definicja grupy w okresie (pierwsza podgrupa) albo null</summary>
+        public static XIDokObceGrupy DajObiektGrupa(int okresO, char grupa)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokObceGrupy where OkresO = @0 and GrupaDokRodzSystemu = @1 order by OdDnia desc, PodgrupaNrSystemu",
+                Par.L(Par.I(okresO), Par.C(grupa)));
+            return dt.Rows.Count > 0 ? Rekord.ZWiersza<XIDokObceGrupy>(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Najpóźniejsza definicja podgrupy grupy w okresie albo null</summary>
+        public static XIDokObceGrupy DajObiektGrupaPodgrupa(int okresO, char grupa, char podgrupa)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokObceGrupy where OkresO = @0 and GrupaDokRodzSystemu = @1 and PodgrupaNrSystemu = @2 order by OdDnia desc",
+                Par.L(Par.I(okresO), Par.C(grupa), Par.C(podgrupa)));
+            return dt.Rows.Count > 0 ? Rekord.ZWiersza<XIDokObceGrupy>(dt.Rows[0]) : null;
+        }
+    }
+
+    /// <summary>
+    /// Schematy dekretacji rejestrów dokumentów obcych (tabela XIDokObceRejestrySchematy): dla grupy, podgrupy, daty
+    /// i symbolu info1 - rejestr FK i schemat.
+    /// </summary>
+    [InitDb]
+    public class XIDokObceRejestrySchematy
+    {
+        static DostepBd baza;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        public int? okresO;
+        public char? grupaDokRodzSystemu;
+        public char? podgrupaNrSystemu;
+        public DateTime? odDnia;
+        public string info1;
+        public string info2;
+        public string info3;
+        public string syRejestruFK;
+        public string sySchematu;
+
+        public static bool CzyIstnieje(int okresO, char grupa, char podgrupa, DateTime odDnia, string info1)
+        {
+            return baza.PolDajInt("select count(*) from XIDokObceRejestrySchematy where OkresO = @0 and GrupaDokRodzSystemu = @1 and PodgrupaNrSystemu = @2 and OdDnia = @3 and Info1 = @4",
+                Par.L(Par.I(okresO), Par.C(grupa), Par.C(podgrupa), Par.Dt(odDnia), Par.T(info1 ?? ""))) > 0;
+        }
+
+        public bool Dopisz()
+        {
+            if (info1 == null) info1 = "";
+            Rekord.Dopisz(baza, "XIDokObceRejestrySchematy", this);
+            return true;
         }
     }
 }

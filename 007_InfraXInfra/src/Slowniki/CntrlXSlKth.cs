@@ -31,6 +31,12 @@ namespace Infra.XInfra
             return Szukaj(sySlow, null, oknoRodzica);
         }
 
+        /// <summary>Kontrahent pierwszego z podanych słowników wybrany w oknie albo null (rezygnacja)</summary>
+        public XSlKth Szukaj(string[] sySlowa, IWin32Window oknoRodzica)
+        {
+            return Szukaj(sySlowa[0], null, oknoRodzica);
+        }
+
         /// <summary>Kontrahent słownika wybrany w oknie (ustawionym na kontrahencie syKth) albo null (rezygnacja)</summary>
         public XSlKth Szukaj(string sySlow, string syKth, IWin32Window oknoRodzica)
         {

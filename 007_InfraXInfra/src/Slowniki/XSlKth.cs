@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 using System.Linq;
@@ -93,6 +94,38 @@ namespace Infra.XInfra
         public static bool CzyIstnieje(string sySlow, string syKth)
         {
             return baza.PolDajInt("select count(*) from XSlKth where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth))) > 0;
+        }
+
+        /// <summary>
+        /// Kontrahenci słowników sySlowa (alias x; wyborKth: dalsze warunki " and x…") do tabeli XSlKth zbioru (SySlow, SyKth,
+        /// NaSkrKth, Nazwa, Adres, NIP), po symbolu. Z tylkoZDecyzjami tylko ci, dla których zapytanie decyzji zapytanieDecyzji
+        /// (parametry @0, @1: daty okresu, @2, @3: dataOd, dataDo) daje wiersz; z tylkoNastOkres - decyzję z opłatą na rok po dataDo.
+        /// </summary>
+        public static DataSet DajDoGridaNazwaAdres(DataSet ds, string[] sySlowa, bool tylkoZDecyzjami, string zapytanieDecyzji,
+            DateTime dataOd, DateTime dataDo, string wyborKth, bool tylkoNastOkres, XOkresy okres)
+        {
+            List<object[]> par = new List<object[]> { Par.Dt(okres.dataOd), Par.Dt(okres.dataDo), Par.Dt(dataOd), Par.Dt(dataDo) };
+            string sql = "select x.SySlow, x.SyKth, x.NaSkrKth, x.NIP from XSlKth x where x.SySlow in (" +
+                string.Join(", ", sySlowa.Select((s, i) => "@" + (4 + i))) + ")" + (wyborKth ?? "");
+            par.AddRange(sySlowa.Select(Par.T));
+            if (tylkoZDecyzjami && !string.IsNullOrEmpty(zapytanieDecyzji))
+                sql += " and exists(select * from (" + zapytanieDecyzji + ") d where d.SySlow = x.SySlow and d.SyKth = x.SyKth" +
+                    (tylkoNastOkres ? " and exists(select * from FKGruntyOplaty o where o.RokOplatyOd > year(@3) and o.SySlow = d.SySlow and o.SyKth = d.SyKth and o.NumerDecyzji = d.NumerDecyzji)" : "") + ")";
+            DataTable dt = baza.PolDajDT_DA(sql + " order by x.SyKth", Par.L(par.ToArray()));
+            DataTable tab = ds.Tables["XSlKth"];
+            foreach (DataRow dr in dt.Rows)
+            {
+                XSlKth kth = DajObiekt(dr["SySlow"].ToString(), dr["SyKth"].ToString());
+                DataRow w = tab.NewRow();
+                w["SySlow"] = kth.sySlow;
+                w["SyKth"] = kth.syKth;
+                w["NaSkrKth"] = (object)kth.naSkrKth ?? DBNull.Value;
+                w["Nazwa"] = kth.DajNazwePelna();
+                w["Adres"] = kth.DajAdres();
+                w["NIP"] = (object)kth.nIP ?? DBNull.Value;
+                tab.Rows.Add(w);
+            }
+            return ds;
         }
 
         /// <summary>Wszyscy kontrahenci (tabela XSlKth zbioru), po słowniku i symbolu</summary>

@@ -8,9 +8,8 @@ using C1.Win.C1List;
 
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
-using Infra.Baza;
 using Infra.Formy;
-using Infra.Kontrolki;
+
 using Infra.Standardy;
 using Infra.NFK;
 using Infra.NFK.Slowniki.FKGruntyOplaty;
