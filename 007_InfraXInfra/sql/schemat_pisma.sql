@@ -1,4 +1,4 @@
--- Opcje wydruków (XWydrukiPar) i schematy rejestrów dokumentów obcych (XIDokObceRejestrySchematy); rejestr FK grupy dokumentów obcych
+-- Opcje wydruków (XWydrukiPar)
 create table if not exists XWydrukiPar (
     SyJezyka varchar(3) not null,
     SymbolModulu varchar(10) not null,
@@ -20,18 +20,3 @@ create table if not exists XWydrukiPar (
     DataCzas timestamp,
     primary key (SyJezyka, SymbolModulu, SymbolWydruku, Operator, SyParam)
 );
-
-create table if not exists XIDokObceRejestrySchematy (
-    OkresO int not null,
-    GrupaDokRodzSystemu char(1) not null,
-    PodgrupaNrSystemu char(1) not null,
-    OdDnia timestamp not null,
-    Info1 varchar(50) not null,
-    Info2 varchar(50),
-    Info3 varchar(50),
-    SyRejestruFK varchar(10),
-    SySchematu varchar(20),
-    primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, Info1)
-);
-
-alter table XIDokObceGrupy add column if not exists SyRejestru varchar(10);
