@@ -184,6 +184,7 @@ namespace Infra.NFK.EwidencjaVAT
                             wartosc = pierwsza == null ? null : WartoscDokumentu(nr, pierwsza, vatNalezny);
                         wiersz[kolumna] = wartosc ?? DBNull.Value;
                     }
+                    PrzepiszWartosciDoKolumnZWzorca(wiersz, null);
                 }
                 tabela.AcceptChanges();
             }
@@ -293,6 +294,97 @@ namespace Infra.NFK.EwidencjaVAT
             return DajKolumnyWzorca(parametry, rodzajEwVAT)
                 .Select(k => new KolumnaSortowania { Nazwa = k.Item2[0].ToString(), WyswietlanaNazwa = k.Item3, KierunekSortowania = SortOrder.None })
                 .ToArray();
+        }
+
+        /// <summary>
+        /// Sortowanie, które nie jest zgodne z kolumnami wzorca prezentacji rodzaju, jest zastępowane
+        /// sortowaniem po kolumnach wzorca (wynik false).
+        /// </summary>
+        public bool SprawdzIPoprawSortStringWgWzorcaPrezentacji(ParametryEwVAT parametry, string rodzajEwVAT, ref string sortString)
+        {
+            KolumnaSortowania[] kolumny = DajKolumnyWzorcaJakoKolumnySort(parametry, rodzajEwVAT);
+            if (SortZlozonyNarzedzia.ZastosujSortowanieZSortStringBindingSource(sortString, kolumny))
+                return true;
+            foreach (KolumnaSortowania k in kolumny)
+                k.KierunekSortowania = SortOrder.Ascending;
+            sortString = SortZlozonyNarzedzia.DajSortStringBindingSource(kolumny);
+            return false;
+        }
+
+        /// <summary>
+        /// Porządek tabeli rodzaju (DefaultView.Sort: suma całkowita na końcu, klucze sortowania, poziom sumy)
+        /// i wiersze dodatkowych sum: przy zmianie wartości klucza wybranego w DodatkoweSumyNrKolumn suma
+        /// kwot wierszy dokumentów grupy (widocznych po filtrze dodatkowyFiltr), wiersz o poziomie liczba
+        /// kluczy - numer klucza, z kluczami ostatniego wiersza grupy (stoi więc zaraz za nią).
+        /// </summary>
+        public void ZastosujUporzadkowanieIDodatkoweSumyEwVAT(ParametryEwVAT parametry, DSEwidencjaVAT ds, string rodzajEwVAT, bool usunPoprzednieSumy, string dodatkowyFiltr)
+        {
+            DataTable tabela = ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT);
+            if (usunPoprzednieSumy)
+                for (int i = tabela.Rows.Count - 1; i >= 0; i--)
+                    if (!tabela.Rows[i].IsNull("CustPoziomSumy") && (int)tabela.Rows[i]["CustPoziomSumy"] > 0)
+                        tabela.Rows.RemoveAt(i);
+
+            string sortString = new CntrlZarzadzanieRaportami(upr, okres).DajStosowaneUporzadkowanieEwVATZParametrow(parametry, rodzajEwVAT);
+            SprawdzIPoprawSortStringWgWzorcaPrezentacji(parametry, rodzajEwVAT, ref sortString);
+            string[] klucze = SortZlozonyNarzedzia.DajKolumnySortowaniaZSortStringa(sortString)
+                .Select(k => k.Nazwa).Where(k => tabela.Columns.Contains(k) && k != "CustPoziomSumy" && k != "ExprSumaCalkowita").ToArray();
+            string sortKlucze = SortZlozonyNarzedzia.DajSortStringBindingSource(SortZlozonyNarzedzia.DajKolumnySortowaniaZSortStringa(sortString)
+                .Where(k => klucze.Contains(k.Nazwa)));
+            tabela.DefaultView.Sort = "ExprSumaCalkowita" + (sortKlucze == "" ? "" : ", " + sortKlucze) + ", CustPoziomSumy";
+
+            string[] wybrane = parametry.DodatkoweSumyNrKolumn(rodzajEwVAT);
+            int[] poziomy = Enumerable.Range(0, klucze.Length).Where(j => wybrane != null && wybrane.Contains(klucze[j])).ToArray();
+            if (poziomy.Length == 0)
+                return;
+
+            string oryginalnyFiltr = tabela.DefaultView.RowFilter;
+            if (!string.IsNullOrEmpty(dodatkowyFiltr))
+                tabela.DefaultView.RowFilter = string.IsNullOrEmpty(oryginalnyFiltr) ? dodatkowyFiltr : "(" + oryginalnyFiltr + ") AND (" + dodatkowyFiltr + ")";
+            List<DataRow> wiersze = tabela.DefaultView.Cast<DataRowView>().Select(v => v.Row)
+                .Where(r => r.IsNull("CustPoziomSumy") || (int)r["CustPoziomSumy"] == 0).ToList();
+            tabela.DefaultView.RowFilter = oryginalnyFiltr;
+
+            string[] kwoty = DajKolumnyKtoreMoznaSumowacDodatkoweSumy(ds, rodzajEwVAT)
+                .Where(k => !tabela.Columns[k].ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna)).ToArray();
+            Dictionary<int, decimal[]> sumy = poziomy.ToDictionary(j => j, j => new decimal[kwoty.Length]);
+            List<DataRow> noweSumy = new List<DataRow>();
+            for (int i = 0; i < wiersze.Count; i++)
+            {
+                DataRow w = wiersze[i];
+                foreach (int j in poziomy)
+                    for (int k = 0; k < kwoty.Length; k++)
+                        sumy[j][k] += w.IsNull(kwoty[k]) ? 0m : (decimal)w[kwoty[k]];
+                // pierwszy klucz, którego wartość zmienia się w następnym wierszu (po ostatnim wierszu: każdy)
+                int zmiana = 0;
+                if (i < wiersze.Count - 1)
+                {
+                    zmiana = klucze.Length;
+                    for (int j = 0; j < klucze.Length; j++)
+                        if (!Equals(w[klucze[j]], wiersze[i + 1][klucze[j]])) { zmiana = j; break; }
+                }
+                foreach (int j in poziomy.Where(j => j >= zmiana).OrderByDescending(j => j))
+                {
+                    DataRow suma = StworzWierszSumy(ds, rodzajEwVAT, klucze.Length - j, "", false);
+                    suma["ExprSumaCalkowita"] = DBNull.Value;
+                    foreach (string klucz in klucze)
+                        suma[klucz] = w[klucz];
+                    for (int k = 0; k < kwoty.Length; k++)
+                    {
+                        suma[kwoty[k]] = sumy[j][k];
+                        sumy[j][k] = 0m;
+                    }
+                    // kolumny wzorca z kluczy do poziomu sumy i z kwot; głębsze klucze zostają puste
+                    HashSet<string> funkcjeSumy = new HashSet<string>(klucze.Take(j + 1).Concat(kwoty));
+                    PrzepiszWartosciDoKolumnZWzorca(suma, tabela.Columns.Cast<DataColumn>()
+                        .Where(c => c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczFunkcje)
+                            && ((short[])c.ExtendedProperties[DSEwidencjaVAT.KluczFunkcje]).All(f => funkcjeSumy.Contains(f.ToString())))
+                        .Select(c => c.ColumnName).ToArray());
+                    noweSumy.Add(suma);
+                }
+            }
+            foreach (DataRow suma in noweSumy)
+                tabela.Rows.Add(suma);
         }
 
         #endregion

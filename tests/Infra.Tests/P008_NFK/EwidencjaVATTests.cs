@@ -194,6 +194,70 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Okno rejestrów VAT (zakładka dokumentów) wg wzorca prezentacji, uporządkowane wg okresu podatkowego i numeru
+        /// dokumentu, z dodatkowymi sumami okresu: suma stoi za dokumentami swojego miesiąca; filtr wpisany w siatce
+        /// liczy sumy tylko z widocznych dokumentów.
+        /// </summary>
+        [Fact]
+        public void RejestryVATWOknieZSumamiOkresu()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTREJ";
+            try
+            {
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'VatFaktury', 'Rejestr testowy')");
+                int kol = 0;
+                foreach (int funkcja in new[] { 5, 11, 155, 156 })
+                    Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'VatFaktury', " +
+                        (++kol) + ", 1, " + funkcja + ")");
+                var parametry = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
+                    RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany, StatusDokumentowEnum.ZaksiegowanyMcZamkniety },
+                    WzorzecPrezentacjiFaktury = wzorzec,
+                    UporzadkowanieFakturyMetoda = UporzadkowanieMetodaEnum.Wprowadzany, UporzadkoawnieFakturyWprowadzanyDefinicja = "[5] ASC, [11] ASC",
+                    DodatkoweSumyNrKolumnVatFaktury = new[] { "5" }
+                };
+                var ewidencja = new UCEwidencjaVAT { Dock = DockStyle.Fill };
+                string[] wszystkie = null, poFiltrze = null;
+                using (var okno = new Form())
+                {
+                    okno.Controls.Add(ewidencja);
+                    ewidencja.Init(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                    ewidencja.Parametry = parametry;
+                    Okna.Obsluz(() => okno.ShowDialog(), f =>
+                    {
+                        ewidencja.OdswiezDaneWgParametrow();
+                        var siatka = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
+                        Func<string[]> wiersze = () => Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
+                            .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row)
+                            .Select(r => r["W1"] + "|" + (!r.IsNull("CustPoziomSumy") && (int)r["CustPoziomSumy"] > 0 ? "suma" : r["W2"]) + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                        siatka._WidocznyWierszFiltra = true;
+                        var filtr = siatka.Controls.Find("txtFiltr", false).Single();
+                        filtr.Text = "TVAT";
+                        Application.DoEvents();
+                        wszystkie = wiersze();
+                        filtr.Text = "TVAT/2";
+                        Application.DoEvents();
+                        poFiltrze = wiersze();
+                        f.Close();
+                    });
+                }
+                Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|350.00|73.00",
+                    rok + "/12|F TVAT/3|1000.00|230.00", rok + "/12|suma|1000.00|230.00" }, wszystkie);
+                Assert.Equal(new[] { rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|200.00|46.00" }, poFiltrze);
+            }
+            finally
+            {
+                Sql("delete from FKVatWzorceSzablony where WzrVatSymb = '" + wzorzec + "'");
+                Sql("delete from FKVATWzorce where WzrVatSymb = '" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
         /// Suma zbiorcza rejestru TVAT w listopadzie i grudniu: kwoty każdego miesiąca w jego kolumnach, podsumowania
         /// wg stawek, dokumenty składające się na kolumnę; pozycje VAT do uzgadniania rejestru w miesiącu.
         /// </summary>
