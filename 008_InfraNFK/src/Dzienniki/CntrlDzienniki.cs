@@ -2989,7 +2989,7 @@ namespace Infra.NFK.Dzienniki
                 KontaDoZestObrotySalda[] accountsArrAfterFilter;
                 // For numeric account levels the level is set to 99 while filtering, so filtering
                 // keeps every level. The finally block restores the real level before grouping.
-                if (prgrm.PoziomKontRodzaj == RodzajPoziomuKontEnum.WgNumerowKontNumerycznych)
+                if (prgrm.PoziomKontRodzaj == PoziomKontEnum.KontaDoPoziomu)
                 {
                     int poziomKontBackup = prgrm.PoziomKontPoziom;
                     prgrm.PoziomKontPoziom = 99;

@@ -752,7 +752,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 
             // For the Okres mode the text uses month names and years. In the other mode it uses
             // short dates.
-            if (this.parametry.OkresRodzaj == OkresFunctionEnum.Okres)
+            if (this.parametry.OkresRodzaj == OkresRodzajEnum.Miesiac)
             {
                 RokMiesiac minOkres = okresyDla.Min(kolOkres => kolOkres.RokMiesiac);
                 RokMiesiac maxOkres = okresyDla.Max(kolOkres => kolOkres.RokMiesiac);
