@@ -25,6 +25,13 @@ namespace Infra.NFK
             if (modal) f.ShowDialog(oknoRodzica);
             else f.Show(oknoRodzica);
         }
+
+        /// <summary>Wybór rodzaju dokumentu ze słownika; null, gdy nie wybrano</summary>
+        public FKDokumenty Szukaj(IWin32Window oknoRodzica)
+        {
+            using (FrmFKDokumenty f = new FrmFKDokumenty(upr, okres))
+                return f.Szukaj(oknoRodzica);
+        }
     }
 
     /// <summary>Rodzaje dokumentów okresu: przegląd, dopisanie, zmiana nazwy, usunięcie</summary>
@@ -47,6 +54,12 @@ namespace Infra.NFK
             if (ds.Tables.Contains("FKDokumenty")) ds.Tables["FKDokumenty"].Clear();
             FKDokumenty.DajWszystko(ds, okres);
             grid.DataSource = ds.Tables["FKDokumenty"];
+        }
+
+        public FKDokumenty Szukaj(IWin32Window oknoRodzica)
+        {
+            DataRow r = SzukajWiersza(oknoRodzica);
+            return r == null ? null : FKDokumenty.DataRow2FKDokumenty(r);
         }
 
         protected override bool Dodaj() => Edytuj(null);

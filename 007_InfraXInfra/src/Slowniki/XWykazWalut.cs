@@ -44,6 +44,16 @@ namespace Infra.XInfra
             return ds;
         }
 
+        /// <summary>Aktywne waluty: symbol (Kod) i nazwa (Opis), po symbolu.</summary>
+        public static Infra.Typy.KodOpis[] DajWszystkoAktywneSkrot()
+        {
+            DataTable dt = baza.PolDajDT_DA("select SyWaluty, NaWaluty from XWykazWalut where Aktywna = @0 order by SyWaluty", Par.B(true));
+            Infra.Typy.KodOpis[] wynik = new Infra.Typy.KodOpis[dt.Rows.Count];
+            for (int i = 0; i < wynik.Length; i++)
+                wynik[i] = new Infra.Typy.KodOpis(Kol.T(dt.Rows[i], "SyWaluty"), Kol.T(dt.Rows[i], "NaWaluty"));
+            return wynik;
+        }
+
         public static XWykazWalut DajObiekt(string syWaluty)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SyWaluty = @0", Par.T(syWaluty));

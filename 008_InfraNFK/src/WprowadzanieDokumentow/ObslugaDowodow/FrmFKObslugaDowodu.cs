@@ -41,6 +41,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             dgDekrety.DataSource = ds.FKDekrety;
         }
 
+        /// <summary>Czy okno zapisało dowód</summary>
+        public bool CzyZapisanoDowod { get; private set; }
+
+        /// <summary>Czy okno rozliczyło rozrachunki dowodu automatycznie (to okno ich nie rozlicza)</summary>
+        public bool CzyRozliczonoAutomatycznie { get; private set; }
+
         /// <summary>Nowy dowód; wynik: numer zapisanego dowodu albo "" (zamknięto bez zapisu)</summary>
         public string Dopisz(IWin32Window oknoRodzica)
         {
@@ -336,6 +342,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             }
             numerZeStosu = false;
             wynik = nag.DowodNr;
+            CzyZapisanoDowod = true;
             DialogResult = DialogResult.OK;
             Close();
         }

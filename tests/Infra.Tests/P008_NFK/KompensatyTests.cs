@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Xunit;
+using static Infra.Tests.P008.RozrachunkiTests;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Kompensaty: należność kontrahenta (201-…) kompensowana z jego zobowiązaniem (202-…) dowodem kompensaty
+    /// rozliczonym automatycznie, i wydruk dokumentu tej kompensaty.
+    /// </summary>
+    [Collection("Rozrachunki")]
+    public class KompensatyTests
+    {
+        static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
+        static DataTable Dt(string sql) => Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql);
+
+        [Fact]
+        public void KompensataKontrahentaIWydrukDokumentu()
+        {
+            Kontrahent("TK001", "Kontrahent Kompensata");
+            Kontrahent("TK001", "Kontrahent Kompensata", "202");
+            Sql("delete from FKRDekretyRozliczenia where OstatnieKonto in ('201-TK001', '202-TK001')");
+            foreach (string t in new[] { "FKRDekrety", "FKDekretyWaluta", "FKDekrety", "FKDowNag" })
+                Sql("delete from " + t + " where DowodNr in (select DowodNr from FKDowNag where DowodTresc = 'Kompensata TK001')");
+            Dowod("TK001", 1, 3, 2, "201-TK001", "700", 1000m, "NA", "FV 11/03");
+            Dowod("TK001", 2, 3, 5, "402", "202-TK001", 700m, "ZO", "FZ 7/03");
+
+            Assert.True(Srodowisko.Uruchom("Kompensaty - uzgadnianie kontrahentów", f =>
+            {
+                var g = Okna.K<C1FlexGrid>(f, "dg");
+                int wiersz = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
+                    .First(r => (g.Rows[r].DataSource as DataRowView)?.Row["Analityka"] as string == "TK001");
+                ((DataRowView)g.Rows[wiersz].DataSource).Row["ph"] = true;
+                Okna.K<Button>(f, "btnAutoRozl").PerformClick();
+                f.Close();
+            }, f =>
+            {
+                Okna.K<TextBox>(f, "txtTresc").Text = "Kompensata TK001";
+                Okna.K<Button>(f, "btnOK").PerformClick();
+            }, Okna.Odpowiedz(DialogResult.No, t => Assert.Contains("Pomyślnie utworzono dowód", t)),
+               Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Automatyczne rozliczanie zakończone", t))));
+
+            // należność 1000 pomniejszona o zobowiązanie 700, zobowiązanie rozliczone w całości
+            Assert.Equal(300m, Saldo("TK001", 1, "WN"));
+            Assert.Equal(0m, Saldo("TK001", 2, "MA"));
+            DataRow dowod = Dt("select Rok, Mies, DowodNr from FKDowNag where DowodTresc = 'Kompensata TK001'").Rows.Cast<DataRow>().Single();
+
+            string[] wiersze = null, naglowek = null;
+            Assert.True(Srodowisko.Uruchom("Kompensaty - wdruk dokumentu", f =>
+            {
+                Okna.K<NumericUpDown>(f, "numRok").Value = Convert.ToInt32(dowod["Rok"]);
+                Okna.K<NumericUpDown>(f, "numMies").Value = Convert.ToInt32(dowod["Mies"]);
+                Okna.K<TextBox>(f, "txtDowodNr").Text = (string)dowod["DowodNr"];
+                Okna.K<Button>(f, "btnOK").PerformClick();
+            }, f =>
+            {
+                naglowek = Okna.K<TextBox>(f, "txtRaportWyboru").Lines;
+                wiersze = Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
+                    .Select(r => ((DataRowView)r.DataBoundItem).Row)
+                    .Select(r => r["NrDokumentuWN"] + "|" + r["KwotaDokumentuWN"] + "|" + r["NrDokumentuMA"] + "|" + r["KwotaDokumentuMA"]).ToArray();
+                f.Close();
+            }));
+            Assert.Contains(naglowek, l => l.Contains("Kontrahent TK001"));
+            Assert.Equal(new[] { "FZ 7/03|700.0000|FV 11/03|700.0000" }, wiersze);
+        }
+    }
+}
