@@ -18,3 +18,9 @@ values (1, 1, 'dekret', 'W', 'W', 'NIEDOTYCZY', 'Rozliczenie w ramach dekretu'),
        (1, 7, 'kompensata', 'N', 'Z', 'NIEDOTYCZY', 'Należność z zobowiązaniem'),
        (1, 8, 'rkurs', 'W', 'W', 'NIEDOTYCZY', 'Różnice kursowe')
 on conflict do nothing;
+
+-- Numeracja dowodów generowanych (dowód kompensaty): numer wg numeracji rejestru (20JakOkN: M - w miesiącu), nadawany od razu (40KiedyNum: A)
+insert into FKParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstParam, DodOpisParam, Status, Aktywna, Oper, DataCzas) values
+    (1, '20JakOkN', 'T', 'Jak okresowo numerować dowody', '200DOW', 'Dowody', 'M', '', '', true, 'INFRA', now()),
+    (1, '40KiedyNum', 'T', 'Kiedy nadawać numer dowodu', '200DOW', 'Dowody', 'A', '', '', true, 'INFRA', now())
+on conflict do nothing;

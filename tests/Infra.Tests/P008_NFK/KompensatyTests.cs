@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using Infra.Formy;
 using Xunit;
 using static Infra.Tests.P008.RozrachunkiTests;
 
@@ -18,9 +19,24 @@ namespace Infra.Tests.P008
         static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
         static DataTable Dt(string sql) => Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql);
 
+        /// <summary>Zamyka okno komunikatu (MessageBox) odpowiedzią, sprawdzając jego tekst</summary>
+        static Action<Form> Komunikat(DialogResult odpowiedz, string oczekiwany) => f =>
+        {
+            string tekst = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) as string ?? Okna.Tekst(f);
+            f.DialogResult = odpowiedz;
+            f.Close();
+            Assert.Contains(oczekiwany, tekst);
+        };
+
+        /// <summary>Wiersze okna wydruku dokumentu kompensaty: dokumenty Wn i Ma z kwotami</summary>
+        static string[] Wiersze(Form f) => Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
+            .Select(r => ((DataRowView)r.DataBoundItem).Row)
+            .Select(r => r["NrDokumentuWN"] + "|" + r["KwotaDokumentuWN"] + "|" + r["NrDokumentuMA"] + "|" + r["KwotaDokumentuMA"]).ToArray();
+
         [Fact]
         public void KompensataKontrahentaIWydrukDokumentu()
         {
+            string[] wiersze = null, naglowek = null;
             Kontrahent("TK001", "Kontrahent Kompensata");
             Kontrahent("TK001", "Kontrahent Kompensata", "202");
             Sql("delete from FKRDekretyRozliczenia where OstatnieKonto in ('201-TK001', '202-TK001')");
@@ -39,17 +55,33 @@ namespace Infra.Tests.P008
                 f.Close();
             }, f =>
             {
-                Okna.K<TextBox>(f, "txtTresc").Text = "Kompensata TK001";
+                Okna.K<InfraC1Combo>(f, "cmbRejestr").SelectedValue = "PK01";
+                var okresy = (BindingSource)Okna.K<InfraC1Combo>(f, "cmbOkres").DataSource;
+                okresy.Position = Enumerable.Range(0, okresy.Count).First(i => Convert.ToInt32(((DataRowView)okresy[i])["Rok"]) == DateTime.Today.Year
+                    && Convert.ToInt32(((DataRowView)okresy[i])["Mies"]) == DateTime.Today.Month);
+                if (Okna.K<Control>(f, "txtNumerDowodu").Text == "")
+                    Okna.K<Control>(f, "txtNumerDowodu").Text = "KTK001";
+                Okna.K<Control>(f, "txtTresc").Text = "Kompensata TK001";
                 Okna.K<Button>(f, "btnOK").PerformClick();
-            }, Okna.Odpowiedz(DialogResult.No, t => Assert.Contains("Pomyślnie utworzono dowód", t)),
-               Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Automatyczne rozliczanie zakończone", t))));
+                if (f.Visible)
+                {
+                    string tekst = Okna.Tekst(f);
+                    f.Close();
+                    throw new InvalidOperationException("Dowód kompensaty nie zapisany: " + tekst);
+                }
+            }, Komunikat(DialogResult.No, "Pomyślnie utworzono dowód i 2 dekrety"),
+               Komunikat(DialogResult.OK, "Automatyczne rozliczanie zakończone"),
+               // dokument kompensaty drukowany od razu po rozliczeniu (dowód podstawiony)
+               f => Okna.K<Button>(f, "btnOK").PerformClick(),
+               f => { wiersze = Wiersze(f); f.Close(); }));
+            Assert.Equal(new[] { "FZ 7/03|700.0000|FV 11/03|700.0000" }, wiersze);
 
             // należność 1000 pomniejszona o zobowiązanie 700, zobowiązanie rozliczone w całości
             Assert.Equal(300m, Saldo("TK001", 1, "WN"));
             Assert.Equal(0m, Saldo("TK001", 2, "MA"));
             DataRow dowod = Dt("select Rok, Mies, DowodNr from FKDowNag where DowodTresc = 'Kompensata TK001'").Rows.Cast<DataRow>().Single();
 
-            string[] wiersze = null, naglowek = null;
+            naglowek = null;
             Assert.True(Srodowisko.Uruchom("Kompensaty - wdruk dokumentu", f =>
             {
                 Okna.K<NumericUpDown>(f, "numRok").Value = Convert.ToInt32(dowod["Rok"]);
@@ -59,9 +91,7 @@ namespace Infra.Tests.P008
             }, f =>
             {
                 naglowek = Okna.K<TextBox>(f, "txtRaportWyboru").Lines;
-                wiersze = Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
-                    .Select(r => ((DataRowView)r.DataBoundItem).Row)
-                    .Select(r => r["NrDokumentuWN"] + "|" + r["KwotaDokumentuWN"] + "|" + r["NrDokumentuMA"] + "|" + r["KwotaDokumentuMA"]).ToArray();
+                wiersze = Wiersze(f);
                 f.Close();
             }));
             Assert.Contains(naglowek, l => l.Contains("Kontrahent TK001"));

@@ -51,8 +51,8 @@ namespace Infra.Tests.P008
                 "DowodTresc, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, TrybEdycji, Korekta, BzBo, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 'BK', 'PK01', 'PK', " +
                 data + ", " + data + ", " + data + ", '" + dokNr + "', " + k + ", " + k + ", 'ADMIN', now(), false, false, false, 'ADMIN', now())");
             Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretDokNr, DekretDokDtWys, DekretTresc, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA, " +
-                "OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 1, 1, '" + dokNr + "', " + data + ", '" + dokNr + "', '" + kontoWN + "', " + k + ", '" +
-                kontoMA + "', " + k + ", 'ADMIN', now(), 'ADMIN', now())");
+                "PodatekWN, PodatekMA, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, " + rok + ", " + mies + ", '" + dowodNr + "', 1, 1, '" + dokNr + "', " + data + ", '" + dokNr + "', '" + kontoWN + "', " + k + ", '" +
+                kontoMA + "', " + k + ", '0', '0', 'ADMIN', now(), 'ADMIN', now())");
             bool wn = kontoWN.Contains("-");
             string konto = wn ? kontoWN : kontoMA;
             Sql("insert into FKRDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, ZStrony, NrPozycjiRozr, StatusR, StatusWalR, SaldoRozlWN, SaldoRozlMA, SaldoRozlWalWN, SaldoRozlWalMA, " +

@@ -56,18 +56,20 @@ namespace Infra.NFK.Kompensaty.Wydruk
         public KompensataDokumentWarunki DaneWprowadzone
         {
             get { return daneWprowadzone; }
-            set
+            set { daneWprowadzone = value; }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            if (daneWprowadzone != null && daneWprowadzone.Dowod != null)
             {
-                daneWprowadzone = value;
-                if (value != null && value.Dowod != null)
-                {
-                    numRok.Value = value.Dowod.Rok;
-                    numMies.Value = value.Dowod.Mies;
-                    txtDowodNr.Text = value.Dowod.DowodNr;
-                }
-                if (value != null)
-                    dtpDataDokumentu.Value = value.DataDokumentu;
+                numRok.Value = daneWprowadzone.Dowod.Rok;
+                numMies.Value = daneWprowadzone.Dowod.Mies;
+                txtDowodNr.Text = daneWprowadzone.Dowod.DowodNr;
             }
+            if (daneWprowadzone != null)
+                dtpDataDokumentu.Value = daneWprowadzone.DataDokumentu;
+            base.OnLoad(e);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
