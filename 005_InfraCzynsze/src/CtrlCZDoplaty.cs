@@ -4,13 +4,10 @@ using Infra.Bezpieczenstwo;
 using Infra.XInfra;
 using Infra.NFK;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
-using Infra.NFK.Wspolne;
 using Infra.Standardy;
 using Infra.Standardy.KatalogKth;
 using Infra.XInfra.KontrolkaKonto;
-using Infra.Standardy.BazaSql;
 using Infra.XInfra.Wspolne;
-using Infra.Faktura.KatalogKontrahentow;
 using Infra.Formy;
 
 

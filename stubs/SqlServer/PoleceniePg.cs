@@ -201,6 +201,9 @@ namespace Stubs.SqlServer
                 if (p.Size > 0 && (docelowy == typeof(string) || p.DbType == DbType.Binary))
                     np.Size = p.Size;
             }
+            // PostgreSQL text cannot hold the NUL character (SQL Server's can: code stores '\0' as an empty one-letter code)
+            if (v is string tekst && tekst.IndexOf('\0') >= 0)
+                v = tekst.Replace("\0", "");
             np.Value = v;
             return np;
         }
