@@ -41,6 +41,7 @@ create table if not exists XIDokObceObiekty (
     SySlow varchar(10),
     CzyRejFK boolean,
     CzyDokFK boolean,
+    CzyJestSlownikiemInnymNiz boolean,
     Oper varchar(10),
     DataCzas timestamp,
     primary key (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, NrPolaInfo)
@@ -54,9 +55,28 @@ create table if not exists XIDokNagDoD (
     SyRejestru varchar(10) not null,
     DokNr varchar(30) not null,
     DowodNr varchar(30) not null,
+    DataDok timestamp,
+    OpisDok varchar(200),
     SySlow varchar(10) not null,
     Analityka varchar(30) not null,
+    OperOtw varchar(10),
+    DataOtw timestamp,
     Oper varchar(10),
     DataCzas timestamp,
     primary key (OkresO, Rok, Mies, SyDokumentu, SyRejestru, DokNr, DowodNr, SySlow, Analityka)
+);
+
+-- Konwersja symbolu słownika obcego systemu na słownik analityk programu
+create table if not exists XTabKonwXNagObEw (
+    SySlowWe varchar(10) not null,
+    NaSlowWe varchar(100),
+    TypSlowWe char(1),
+    OpisWe varchar(100),
+    SySlowWy varchar(10),
+    TypSlowWy char(1),
+    TabelaWy varchar(30),
+    OpisWy varchar(100),
+    Oper varchar(10),
+    DataCzas timestamp,
+    primary key (SySlowWe)
 );

@@ -60,6 +60,16 @@ namespace Infra.XInfra
 
         const string Tabela = "XIDokObceRejestrySchematy";
 
+        public XIDokObceRejestrySchematy() { }
+
+        public XIDokObceRejestrySchematy(int? okresO, char? grupaDokRodzSystemu, char? podgrupaNrSystemu, DateTime? odDnia, string info1, string info2, string info3,
+            string syRejestruFK, string sySchematu, string oper, DateTime? dataCzas)
+        {
+            this.okresO = okresO; this.grupaDokRodzSystemu = grupaDokRodzSystemu; this.podgrupaNrSystemu = podgrupaNrSystemu; this.odDnia = odDnia;
+            this.info1 = info1; this.info2 = info2; this.info3 = info3; this.syRejestruFK = syRejestruFK; this.sySchematu = sySchematu;
+            this.oper = oper; this.dataCzas = dataCzas;
+        }
+
         public static XIDokObceRejestrySchematy DataRow2XIDokObceRejestrySchematy(DataRow dr)
         {
             return Rekord.ZWiersza<XIDokObceRejestrySchematy>(dr);
@@ -230,6 +240,7 @@ namespace Infra.XInfra
         public string sySlow;
         public bool? czyRejFK;
         public bool? czyDokFK;
+        public bool? czyJestSlownikiemInnymNiz;
         public string oper;
         public DateTime? dataCzas;
 
@@ -311,22 +322,36 @@ namespace Infra.XInfra
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
         public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
-        public int okresO;
-        public int rok;
-        public int mies;
+        public int? okresO;
+        public int? rok;
+        public int? mies;
         public string syDokumentu;
         public string syRejestru;
         public string dokNr;
         public string dowodNr;
+        public DateTime? dataDok;
+        public string opisDok;
         public string sySlow;
         public string analityka;
+        public string operOtw;
+        public DateTime? dataOtw;
         public string oper;
         public DateTime? dataCzas;
 
         const string Tabela = "XIDokNagDoD";
+
+        public XIDokNagDoD() { }
+
+        public XIDokNagDoD(int? okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, DateTime? dataDok, string opisDok,
+            string sySlow, string analityka, string operOtw, DateTime? dataOtw, string oper, DateTime? dataCzas)
+        {
+            this.okresO = okresO; this.rok = rok; this.mies = mies; this.syDokumentu = syDokumentu; this.syRejestru = syRejestru ?? ""; this.dokNr = dokNr;
+            this.dowodNr = dowodNr ?? ""; this.dataDok = dataDok; this.opisDok = opisDok; this.sySlow = sySlow ?? ""; this.analityka = analityka ?? "";
+            this.operOtw = operOtw; this.dataOtw = dataOtw; this.oper = oper; this.dataCzas = dataCzas;
+        }
         const string Klucz = " where OkresO = @0 and Rok = @1 and Mies = @2 and SyDokumentu = @3 and SyRejestru = @4 and DokNr = @5 and DowodNr = @6 and SySlow = @7 and Analityka = @8";
 
-        static object[] ParKlucza(int okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow, string analityka)
+        static object[] ParKlucza(int? okresO, int? rok, int? mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow, string analityka)
         {
             return Par.L(Par.I(okresO), Par.I(rok), Par.I(mies), Par.T(syDokumentu ?? ""), Par.T(syRejestru ?? ""), Par.T(dokNr ?? ""), Par.T(dowodNr ?? ""),
                 Par.T(sySlow ?? ""), Par.T(analityka ?? ""));
@@ -338,7 +363,7 @@ namespace Infra.XInfra
         }
 
         /// <summary>Dokumenty miesiąca o symbolu dokumentu; niezadekretowane: tylko bez numeru dowodu</summary>
-        public static DataSet DajWszystkoRokMc(int okresO, int rok, int mies, string syDokumentu, DataSet ds, bool niezadekretowane = false)
+        public static DataSet DajWszystkoRokMc(int? okresO, int rok, int mies, string syDokumentu, DataSet ds, bool niezadekretowane = false)
         {
             baza.PolDajDS_DA("select n.*, substring(n.SyDokumentu, 1, 1) as GrupaDokRodzSystemu, substring(n.SyDokumentu, 2, 1) as PodgrupaNrSystemu, n.DowodNr as Status " +
                 "from XIDokNagDoD n where n.OkresO = @0 and n.Rok = @1 and n.Mies = @2 and n.SyDokumentu = @3" + (niezadekretowane ? " and n.DowodNr = ''" : "") +
@@ -346,13 +371,13 @@ namespace Infra.XInfra
             return ds;
         }
 
-        public static bool CzyIstnieje(int okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow, string analityka)
+        public static bool CzyIstnieje(int? okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow, string analityka)
         {
             return baza.PolDajInt("select count(*) from " + Tabela + Klucz, ParKlucza(okresO, rok, mies, syDokumentu, syRejestru, dokNr, dowodNr, sySlow, analityka)) > 0;
         }
 
         /// <summary>Zmienia analitykę kontrahenta dokumentu</summary>
-        public static void ZmienAnalityke(int okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow,
+        public static void ZmienAnalityke(int? okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow,
             string analityka, string nowaAnalityka)
         {
             object[] p = ParKlucza(okresO, rok, mies, syDokumentu, syRejestru, dokNr, dowodNr, sySlow, analityka);
@@ -390,6 +415,64 @@ namespace Infra.XInfra
         public bool Usun()
         {
             baza.PolBezW("delete from " + Tabela + Klucz, ParKlucza(okresO, rok, mies, syDokumentu, syRejestru, dokNr, dowodNr, sySlow, analityka));
+            return true;
+        }
+    }
+}
+
+namespace Infra.XInfra
+{
+    /// <summary>
+    /// Konwersja symbolu słownika obcego systemu (We) na słownik analityk programu (Wy, np. słownik kontrahentów XSLKTH)
+    /// (tabela XTabKonwXNagObEw)
+    /// </summary>
+    [InitDb, InitUpr]
+    public class XTabKonwXNagObEw
+    {
+        static DostepBd baza;
+        static Uprawnienia upr;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
+
+        public string sySlowWe;
+        public string naSlowWe;
+        public char? typSlowWe;
+        public string opisWe;
+        public string sySlowWy;
+        public char? typSlowWy;
+        public string tabelaWy;
+        public string opisWy;
+        public string oper;
+        public DateTime? dataCzas;
+
+        public XTabKonwXNagObEw() { }
+
+        public XTabKonwXNagObEw(string sySlowWe, string naSlowWe, char typSlowWe, string opisWe, string sySlowWy, char typSlowWy, string tabelaWy, string opisWy)
+        {
+            this.sySlowWe = sySlowWe; this.naSlowWe = naSlowWe; this.typSlowWe = typSlowWe; this.opisWe = opisWe;
+            this.sySlowWy = sySlowWy; this.typSlowWy = typSlowWy; this.tabelaWy = tabelaWy; this.opisWy = opisWy;
+        }
+
+        /// <summary>Wszystkie konwersje, do tabeli XTabKonwXNagObEw zbioru</summary>
+        public static DataSet DajWszystko(DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XTabKonwXNagObEw order by SySlowWe", "XTabKonwXNagObEw", ds);
+            return ds;
+        }
+
+        /// <summary>Konwersja symbolu obcego albo null</summary>
+        public static XTabKonwXNagObEw DajObiekt_SySlowWe(string sySlowWe)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XTabKonwXNagObEw where SySlowWe = @0", Par.T(sySlowWe));
+            return dt.Rows.Count > 0 ? Rekord.ZWiersza<XTabKonwXNagObEw>(dt.Rows[0]) : null;
+        }
+
+        public bool Dopisz()
+        {
+            oper = upr.Login;
+            dataCzas = DateTime.Now;
+            Rekord.Dopisz(baza, "XTabKonwXNagObEw", this);
             return true;
         }
     }

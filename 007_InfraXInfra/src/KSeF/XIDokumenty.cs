@@ -121,6 +121,39 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
         }
 
+        /// <summary>Niezaksięgowane dokumenty rodzaju i systemu wystawione w roku i miesiącu, do tabeli XIDokDoD zbioru</summary>
+        public static DataSet DajWszystkoRokMiesRodzajDokumentowNrSystemuNotZaksiegowane(int rok, int mies, char rodzajDokumentow, char nrSystemu, DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XIDokDoD where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and coalesce(CzyZaksFK, false) = false " +
+                "and extract(month from DataWystawienia) = @3 order by NrDokumentu", "XIDokDoD", ds,
+                Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu), Par.I(mies)));
+            return ds;
+        }
+
+        /// <summary>Dokument o kluczu: rok, symbol dokumentu (rodzaj i numer systemu), rejestr i numer dokumentu napisane razem; albo null</summary>
+        public static XIDokDoD DajObiektKluczRokRdNrSysSyRejNrDok(string klucz)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD where cast(Rok as varchar(4)) + RodzajDokumentow + NrSystemu + isnull(SyRejestru, '') + NrDokumentu = @0",
+                Par.T(klucz));
+            return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Dokumenty roku, rodzaju i systemu jeszcze nieprzekazane do FK (niezaksięgowane)</summary>
+        public static XIDokDoD[] DajObiektyNiePrzekazane(int rok, char rodzajDokumentow, char nrSystemu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and coalesce(CzyZaksFK, false) = false order by NrDokumentu",
+                Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu)));
+            return dt.Rows.Cast<DataRow>().Select(DataRow2XIDokDoD).ToArray();
+        }
+
+        /// <summary>Usuwa (z pozycjami) dokumenty, z których powstał nagłówek: rok, symbol dokumentu (rodzaj i system), numer</summary>
+        public static void UsunDlaNaglowka(XIDokNagDoD nag)
+        {
+            object[] p = ParKlucza(nag.rok, nag.syDokumentu[0], nag.syDokumentu[1], nag.dokNr);
+            baza.PolBezW("delete from XIPozDoD" + Klucz, p);
+            baza.PolBezW("delete from XIDokDoD" + Klucz, p);
+        }
+
         /// <summary>Dokumenty roku o numerze (różnych rodzajów i systemów)</summary>
         public static List<XIDokDoD> DajWszystkoRokNrDokumentu(int rok, string nrDokumentu)
         {
@@ -166,6 +199,18 @@ namespace Infra.XInfra
             oper = upr.Login;
             dataCzas = DateTime.Now;
             Rekord.Modyfikuj(baza, "XIDokDoD", this, "rok", "rodzajDokumentow", "nrSystemu", "nrDokumentu");
+            return true;
+        }
+
+        /// <summary>Zapisuje dokument, którego numer był dotąd nrDokumentuPoprz (Info1 i analityka nie należą do klucza)</summary>
+        public bool Modyfikuj(string nrDokumentuPoprz, string info1Poprz, string analitykaPoprz)
+        {
+            string nowyNr = nrDokumentu;
+            nrDokumentu = nrDokumentuPoprz;
+            Modyfikuj();
+            if (nowyNr != nrDokumentuPoprz)
+                baza.PolBezW("update XIDokDoD set NrDokumentu = @4" + Klucz, Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu), Par.T(nrDokumentuPoprz), Par.T(nowyNr)));
+            nrDokumentu = nowyNr;
             return true;
         }
 
@@ -246,6 +291,45 @@ namespace Infra.XInfra
             return Rekord.ZWiersza<XIPozDoD>(dr);
         }
 
+        const string KluczDok = " where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and NrDokumentu = @3 and Info1 = @4 and Info2 = @5 and Info3 = @6";
+
+        static object[] ParDok(int rok, char rodzajDokumentow, string nrSystemu, string nrDokumentu, string info1, string info2, string info3, params object[][] dalsze)
+        {
+            object[][] p = new object[7 + dalsze.Length][];
+            p[0] = Par.I(rok); p[1] = Par.C(rodzajDokumentow); p[2] = Par.T(nrSystemu); p[3] = Par.T(nrDokumentu);
+            p[4] = Par.T(info1 ?? ""); p[5] = Par.T(info2 ?? ""); p[6] = Par.T(info3 ?? "");
+            Array.Copy(dalsze, 0, p, 7, dalsze.Length);
+            return Par.L(p);
+        }
+
+        /// <summary>Pozycje dokumentu (rok, rodzaj, system, numer, Info1..Info3), do tabeli XIPozDoD zbioru</summary>
+        public static DataSet DajWszystkoRokRodzajDokumentowNrSystemuNrDokumentuInfo1Info2Info3(int rok, char rodzajDokumentow, string nrSystemu, string nrDokumentu,
+            string info1, string info2, string info3, DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XIPozDoD" + KluczDok + " order by LpPozDok", "XIPozDoD", ds, ParDok(rok, rodzajDokumentow, nrSystemu, nrDokumentu, info1, info2, info3));
+            return ds;
+        }
+
+        /// <summary>Pozycje dokumentu zaksięgowane albo nie (czyZaks), do tabeli XIPozDoD zbioru</summary>
+        public static DataSet DajWszystkoRokRodzajDokumentowNrSystemuNrDokumentuInfo1Info2Info3CzyZaks(int rok, char rodzajDokumentow, string nrSystemu, string nrDokumentu,
+            string info1, string info2, string info3, bool czyZaks, DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XIPozDoD" + KluczDok + " and coalesce(CzyZaksFK, false) = @7 order by LpPozDok", "XIPozDoD", ds,
+                ParDok(rok, rodzajDokumentow, nrSystemu, nrDokumentu, info1, info2, info3, Par.B(czyZaks)));
+            return ds;
+        }
+
+        /// <summary>Pozycja o kluczu albo null</summary>
+        public static XIPozDoD DajObiekt(int rok, char rodzajDokumentow, char nrSystemu, bool czyZaksFK, string info1, string info2, string info3, string nrDokumentu,
+            string indeks, int lpPozDok, string kluczGlowny, string analityka)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIPozDoD" + KluczDok + " and coalesce(CzyZaksFK, false) = @7 and Indeks = @8 and LpPozDok = @9 " +
+                "and coalesce(KluczGlowny, '') = @10 and coalesce(Analityka, '') = @11",
+                ParDok(rok, rodzajDokumentow, nrSystemu.ToString(), nrDokumentu, info1, info2, info3, Par.B(czyZaksFK), Par.T(indeks), Par.I(lpPozDok),
+                    Par.T(kluczGlowny ?? ""), Par.T(analityka ?? "")));
+            return dt.Rows.Count > 0 ? DataRow2XIPozDoD(dt.Rows[0]) : null;
+        }
+
         public bool Dopisz()
         {
             oper = upr.Login;
@@ -260,6 +344,12 @@ namespace Infra.XInfra
             dataCzas = DateTime.Now;
             Rekord.Modyfikuj(baza, "XIPozDoD", this, "rok", "rodzajDokumentow", "nrSystemu", "nrDokumentu", "lpPozDok");
             return true;
+        }
+
+        /// <summary>Zapisuje pozycję, której indeks był dotąd indeksPoprzedni (klucz pozycji go nie obejmuje)</summary>
+        public bool Modyfikuj(string indeksPoprzedni)
+        {
+            return Modyfikuj();
         }
     }
 
@@ -298,6 +388,24 @@ namespace Infra.XInfra
         public string grupaNumeracjiKth;
         public string oper;
         public DateTime? dataCzas;
+
+        const string ZDokumentow = "select k.* from XSlKthObcy k where exists (select 1 from XIDokDoD d where d.Rok = @0 and d.RodzajDokumentow = @1 " +
+            "and d.NrSystemu = @2 and coalesce(d.CzyZaksFK, false) = false and d.KluczGlowny = k.AnalitykaKlucz";
+
+        /// <summary>Kontrahenci niezaksięgowanych dokumentów roku, rodzaju i systemu, o słowniku dokumentu (rdAnalityk = Analityka), do tabeli XSlKthObcy</summary>
+        public static DataSet DajWszystkieNowe(int rok, string rodzajDokumentow, string nrSystemu, DataSet ds)
+        {
+            baza.PolDajDS_DA(ZDokumentow + " and coalesce(d.Analityka, '') in ('', k.RdAnalityk)) order by k.RdAnalityk, k.AnalitykaKlucz", "XSlKthObcy", ds,
+                Par.L(Par.I(rok), Par.T(rodzajDokumentow), Par.T(nrSystemu)));
+            return ds;
+        }
+
+        /// <summary>Kontrahenci niezaksięgowanych dokumentów roku, rodzaju i systemu (sam klucz główny), do tabeli XSlKthObcy</summary>
+        public static DataSet DajWszystkieNoweProsto(int rok, string rodzajDokumentow, string nrSystemu, DataSet ds)
+        {
+            baza.PolDajDS_DA(ZDokumentow + ") order by k.RdAnalityk, k.AnalitykaKlucz", "XSlKthObcy", ds, Par.L(Par.I(rok), Par.T(rodzajDokumentow), Par.T(nrSystemu)));
+            return ds;
+        }
 
         public static bool CzyIstnieje(string rdAnalityk, string analitykaKlucz)
         {

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Data;
 using System.Linq;
 using Infra.Bazy;
@@ -88,6 +88,22 @@ namespace Infra.XInfra
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth)));
             return dt.Rows.Count > 0 ? DataRow2XSlKth(dt.Rows[0]) : null;
+        }
+
+        /// <summary>Symbol słownika i kontrahenta z jego NIP</summary>
+        public class KluczKthZNip
+        {
+            public string SySlow;
+            public string SyKth;
+            public string NIP;
+        }
+
+        /// <summary>Kontrahenci mający NIP: słownik, symbol i NIP</summary>
+        public static KluczKthZNip[] DajWszystkoKluczKthZNip()
+        {
+            return baza.PolDajDT_DA("select SySlow, SyKth, NIP from XSlKth where coalesce(NIP, '') <> '' order by SySlow, SyKth").Rows.Cast<DataRow>()
+                .Select(r => new KluczKthZNip { SySlow = r["SySlow"].ToString(), SyKth = r["SyKth"].ToString(), NIP = r["NIP"].ToString() })
+                .ToArray();
         }
 
         /// <summary>Pierwszy kontrahent o NIP (albo kluczu NIP, NIP UE) równym kluczowi albo null</summary>
