@@ -154,6 +154,14 @@ namespace Infra.XInfra
             baza.PolBezW("delete from XIDokDoD" + Klucz, p);
         }
 
+        /// <summary>Dokument opłaty gruntowej (rodzaj 'G') roku dla kontrahenta (analityka) i numeru decyzji (treść) albo null</summary>
+        public static XIDokDoD DajObiektDlaGruntow(int rok, string syKth, string numerDecyzji)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD where Rok = @0 and RodzajDokumentow = 'G' and Analityka = @1 and Tresc = @2",
+                Par.L(Par.I(rok), Par.T(syKth), Par.T(numerDecyzji)));
+            return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
+        }
+
         /// <summary>Dokumenty roku o numerze (różnych rodzajów i systemów)</summary>
         public static List<XIDokDoD> DajWszystkoRokNrDokumentu(int rok, string nrDokumentu)
         {
