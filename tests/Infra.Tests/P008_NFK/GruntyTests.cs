@@ -67,13 +67,15 @@ namespace Infra.Tests.P008
             Assert.Equal(1, Ile("select count(*) from FKParGrunty where OkresO=" + okresO + " and SyParam='60WzorPary' and TekstParam='B'"));
         }
 
-        /// <summary>Rejestr (wszystkie decyzje, tylko płatnicy z decyzjami) pokazuje kontrahenta z decyzją, bez kontrahenta bez decyzji</summary>
+        /// <summary>Rejestr (wszystkie decyzje, tylko płatnicy z decyzjami) pokazuje kontrahenta z decyzją, bez kontrahenta bez decyzji; nowa decyzja kontrahenta z klasyfikacją i statusem AA</summary>
         [Fact]
         public void RejestrGruntow()
         {
             int rok = Okres.dataOd.Year;
             Przygotuj("GR/1/T", rok, 1200m);
             Sql("insert into XSlKth (SySlow, SyKth, TypKth, NaSkrKth) values ('KONTR', 'GRT02', 'P', 'Bez decyzji') on conflict do nothing");
+            Sql("insert into FKGruntyKlasyfikacja (SymbolKlasyfikacji, NazwaKlasyfikacji) values ('GR1', 'Grunty rolne') on conflict do nothing");
+            Sql("delete from FKGruntyStatusy where SyKth='" + Kth + "'");
             bool zDecyzja = false, bezDecyzji = true;
             Srodowisko.Uruchom("Grunty - Rejestr gruntów", f =>
             {
@@ -86,10 +88,20 @@ namespace Infra.Tests.P008
                     if (Equals(kth[r, "SyKth"], Kth)) zDecyzja = true;
                     if (Equals(kth[r, "SyKth"], "GRT02")) bezDecyzji = false;
                 }
+                kth._UstawNaWierszu("SyKth", Kth);
+                Assert.Equal(Kth, kth[kth.RowSel, 2]);
+                Klik(f, "btnNowaDecyzja");
                 f.Close();
+            }, d =>
+            {
+                Okna.K<TextBox>(d, "tbNumerDecyzji").Text = "GR/4/N";
+                Okna.K<ProstySlownikKontrolka>(d, "klasyfikacjaProstaKontrolka").Text = "GR1";
+                Klik(d, "okButton");
             });
             Assert.True(zDecyzja);
             Assert.True(bezDecyzji);
+            Assert.Equal(1, Ile("select count(*) from FKGruntyRejestr where SyKth='" + Kth + "' and NumerDecyzji='GR/4/N' and StatusDecyzji='AA' and SymbolKlasyfikacji='GR1'"));
+            Assert.Equal(1, Ile("select count(*) from FKGruntyStatusy where SyKth='" + Kth + "' and NumerDecyzji='GR/4/N' and StatusDecyzji='AA'"));
         }
 
         /// <summary>Opłata decyzji aktywnej z ostatnią ratą w roku bieżącym przechodzi na rok następny z terminem z parametru; drugie naliczenie nie dubluje</summary>
@@ -107,6 +119,27 @@ namespace Infra.Tests.P008
                 }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Equal(1, Ile("select count(*) from FKGruntyOplaty where SyKth='" + Kth + "' and NumerDecyzji='GR/2/T' and RokOplatyOd=" + (rok + 1) +
                 " and KwotaOplaty=950.50 and TerminZaplaty='" + (rok + 1) + "-03-15'"));
+        }
+
+        /// <summary>Opłaty z terminem w roku otwartego okresu sprawozdawczego idą do FK jako dokumenty grupy G (kwota, kontrahent, decyzja)</summary>
+        [Fact]
+        public void PrzekazanieDoFK()
+        {
+            XOkresy okres = Okres;
+            int rok = Ile("select min(Rok) from FKOkresySprawozdawcze where OkresO=" + okres.okresO + " and Status='O'");
+            Przygotuj("GR/3/T", rok, 480m);
+            Sql("delete from XIDokObceGrupy where OkresO=" + okres.okresO + " and GrupaDokRodzSystemu='G'");
+            Sql("insert into XIDokObceGrupy (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, Opis, SyRejestru) values (" + okres.okresO +
+                ", 'G', '1', '" + okres.dataOd.ToString("yyyy-MM-dd") + "', 'Grunty', 'GR')");
+            Sql("delete from XIDokDoD where RodzajDokumentow='G' and Analityka='" + Kth + "'");
+            Srodowisko.Uruchom("Grunty - Przekazanie opłat do dekretacji w FK", f =>
+            {
+                Assert.Equal(rok, (int)Okna.K<NumBox>(f, "tbxRokTermin").Wartosc);
+                Okna.K<ComboBox>(f, "cbSyKlasyf").SelectedValue = "-";
+                Klik(f, "okButton");
+            }, Okna.Odpowiedz(DialogResult.OK));
+            Assert.Equal(1, Ile("select count(*) from XIDokDoD where RodzajDokumentow='G' and NrSystemu='1' and Analityka='" + Kth +
+                "' and Tresc='GR/3/T' and KwotaBrutto=480 and SyRejestru='GR' and NrDokumentu='" + Kth + "/01'"));
         }
     }
 }
