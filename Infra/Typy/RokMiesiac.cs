@@ -12,7 +12,7 @@ namespace Infra.Typy
         {
             if (miesiac < 0 || miesiac > 13) throw new ArgumentOutOfRangeException(nameof(miesiac));
             Rok = rok;
-            Miesiac = miesiac;
+            Miesiac = (short)miesiac;
         }
 
         /// <summary>Miesiąc, w którym jest dzień</summary>
@@ -24,10 +24,10 @@ namespace Infra.Typy
         public static RokMiesiac Biezacy => new RokMiesiac(DateTime.Today);
 
         public int Rok { get; }
-        public int Miesiac { get; }
+        public short Miesiac { get; }
 
         /// <summary>Pierwszy dzień miesiąca (miesiąc spoza 1–12, np. 0 – bilans otwarcia: najbliższy z nich)</summary>
-        public DateTime PoczatekMiesiaca => new DateTime(Rok, Math.Min(Math.Max(Miesiac, 1), 12), 1);
+        public DateTime PoczatekMiesiaca => new DateTime(Rok, Math.Min(Math.Max((int)Miesiac, 1), 12), 1);
 
         /// <summary>Ostatni dzień miesiąca (miesiąc spoza 1–12: najbliższy z nich)</summary>
         public DateTime KoniecMiesiaca => PoczatekMiesiaca.AddMonths(1).AddDays(-1);

@@ -231,7 +231,7 @@ namespace Infra.NFK.EwidencjaVAT
 			if (this.CzyEwidencja)
 			{
 				// fakturFP
-				if (parametry.FakturyDoParagonu == FakturyDoParagonuEnum.NiePokazuj)
+				if (parametry.FakturyDoParagonu == FakturyDoParagonuEnum.NieUwzgledniaj)
 				{
 					rbNiePokazujFP.Checked = true;
 				}

@@ -42,7 +42,7 @@ namespace Infra.Formy
 
         public string NazwaKolumny { get; }
         /// <summary>Szerokość kolumny (twipy) i jej rodzaj</summary>
-        public ColumnStyle StylKolumny { get; } = new ColumnStyle(SizeType.Absolute, 1000);
+        public ColumnStyle StylKolumny { get; set; } = new ColumnStyle(SizeType.Absolute, 1000);
         /// <summary>Położenie pola kolumny w sekcji po ułożeniu kolumn</summary>
         public RectangleF ObszarKolumny { get; internal set; }
         public CzcionkaKolumny Czcionka { get; } = new CzcionkaKolumny();

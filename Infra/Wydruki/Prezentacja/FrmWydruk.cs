@@ -56,10 +56,56 @@ namespace Wydruki.Prezentacja
             Controls.Add(txtRaportWyboru);
             Controls.Add(przyciski);
             CancelButton = btnZamknij;
+            // lista bez źródła danych niesie tylko filtr: okno pokazuje wtedy wiersze raportu szczegółów
             grid.DataSource = bsRaport;
+            if (bsRaport != null && bsRaport.DataSource == null && rptDetale != null)
+                Shown += (s, e) => { if (rptDetale.DataSource.Recordset != null) grid.DataSource = rptDetale.DataSource.Recordset; };
             btnDrukuj.Enabled = rptDetale != null;
             btnDrukuj.Click += btnDrukuj_Click;
         }
+
+        /// <summary>Okno z ustawieniami wydruku (format wydruku i opcje: FrmWyborUstawien)</summary>
+        public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,
+            C1Report rptRaportWyboru, C1Report rptLegenda, C1Report rptTabelaNaglowkow, C1Report rptTabelaNumerow,
+            C1Report rptDetale, C1Report rptTabelaFiltra, C1Report rptSumaStrony, bool poziomo, Delegate parametrySkalowania,
+            BindingSource bsRaport, Dictionary<string, string> parametry, FrmWyborUstawien wyborUstawien, bool wielostronicowy,
+            object okres, params string[] kolumny)
+            : this(oknoRodzica, upr, modul, idOperatu, rptRaportWyboru, rptLegenda, rptTabelaNaglowkow, rptTabelaNumerow,
+                  rptDetale, rptTabelaFiltra, rptSumaStrony, poziomo, parametrySkalowania, bsRaport, parametry, okres, kolumny)
+        {
+            this.wyborUstawien = wyborUstawien;
+        }
+
+        private readonly FrmWyborUstawien wyborUstawien;
+
+        /// <summary>Czy drukować opisy (nagłówki) kolumn i numery kolumn: na pierwszej stronie, na następnych stronach</summary>
+        public bool ParamDrukOpisKolumnStr1 { get; set; } = true;
+        public bool ParamDrukOpisKolumnStrN { get; set; } = true;
+        public bool ParamDrukNumeryKolumnStr1 { get; set; } = true;
+        public bool ParamDrukNumeryKolumnStrN { get; set; } = true;
+        public bool ParamDrukOpisKolumnStr { get { return ParamDrukOpisKolumnStr1; } set { ParamDrukOpisKolumnStr1 = ParamDrukOpisKolumnStrN = value; } }
+        public bool ParamDrukNumeryKolumnStr { get { return ParamDrukNumeryKolumnStr1; } set { ParamDrukNumeryKolumnStr1 = ParamDrukNumeryKolumnStrN = value; } }
+
+        /// <summary>Szacowana wysokość (twipy) raportu sumy strony drukowanego w stopce każdej strony</summary>
+        public double SzacunkowaWysokoscRaportuStopkaStrony { get; private set; }
+
+        public void UstawSzacunkowaWysokoscRaportuStopkaStrony(double wysokosc)
+        {
+            SzacunkowaWysokoscRaportuStopkaStrony = wysokosc;
+        }
+
+        /// <summary>Wartość opcji wydruku z ustawień wydruku; null, gdy jej nie wybrano</summary>
+        public string DajWartoscOpcji(string symbol) => DajWartoscOpcji(symbol, null);
+
+        /// <summary>Wartość opcji wydruku z ustawień wydruku; wartoscDomyslna, gdy jej nie wybrano</summary>
+        public string DajWartoscOpcji(string symbol, string wartoscDomyslna)
+        {
+            string wartosc;
+            return wyborUstawien != null && wyborUstawien.Opcje.TryGetValue(symbol, out wartosc) ? wartosc : wartoscDomyslna;
+        }
+
+        /// <summary>Format wydruku z ustawień wydruku; null, gdy okno ich nie ma</summary>
+        public Wydruki.Podstawy.XWydrukiFormaty DajFormatWydruku() => wyborUstawien?.DajFormatWydruku();
 
         /// <summary>Okno bez raportu sumy strony, pionowo, bez parametrów skalowania</summary>
         public FrmWydruk(IWin32Window oknoRodzica, Uprawnienia upr, string modul, string idOperatu,

@@ -312,6 +312,36 @@ namespace Infra.Tests.P008
                     Assert.Equal(wzorzec, grid[grid.Rows.Fixed, "WzorzecSumyVat"]);
                 }
 
+                // wydruk sum zbiorczych: wzorzec w oknie wydruku, pod nim (podraport) te same sumy z kwotami miesięcy
+                var parametryEw = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12), RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+                };
+                string[] wzorceWydruku = null, sumyWydruku = null;
+                using (var rpt = new Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze.RptSumyZbiorczeVAT(Srodowisko.Upr, cntrl, XOkresy.DajXOkres(1)))
+                {
+                    Assert.True(rpt.PokazWyborParamtrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
+                    Okna.Obsluz(() => { rpt.PokazWydruk(parametryEw, dsSumy, null, null); return 0; }, wydruk =>
+                    {
+                        var g = Okna.K<DataGridView>(wydruk, "grid");
+                        wzorceWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)["WzorzecSumyVat"]).ToArray();
+                        var glowny = ((Wydruki.Prezentacja.FrmWydruk)wydruk).RaportGlowny;
+                        var podraport = glowny.Fields["rptSumy"].Subreport;
+                        var sumy = new System.Collections.Generic.List<string>();
+                        podraport.StartReport += (s, e) => sumy.AddRange(((BindingSource)podraport.DataSource.Recordset).Cast<DataRowView>()
+                            .Select(r => r["SySumyVat"] + "|" + r["CustPozVat"] + "|" + Kwota(r[vatListopad.ColumnName]) + "|" + Kwota(r[nettoGrudzien.ColumnName])));
+                        glowny.Render();
+                        sumyWydruku = sumy.ToArray();
+                        wydruk.Close();
+                    });
+                }
+                Assert.Equal(new[] { wzorzec }, wzorceWydruku);
+                Assert.Equal(dsSumy.FKVatSumy.Count, sumyWydruku.Length);
+                Assert.Contains("SPRZ||73.00|1000.00", sumyWydruku);
+                Assert.Contains("SPRZ|8%|4.00|0.00", sumyWydruku);
+
                 var dsUzg = new DSUzgadnianie();
                 FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
                 Assert.Equal(3, dsUzg.FKDokPoz.Count);

@@ -105,18 +105,18 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
                 DodajPustaKolumne(menKolumny, odstepMiedzyKolumnami, nazwaKolumnyZNazwaSumy, kolorTla, ref bylaNazwaSumy);
             }
 
-            if (wyswietlanieLiniiPrzed == WyswietlanieLiniiEnum.Nie)
+            if (wyswietlanieLiniiPrzed == WyswietlanieLiniiEnum.NiePokazuj)
             {
                 this.PoleLiniaPodkresleniaPrzed.Visible = false;
                 // Hiding the header section as well removes the space the line would take.
                 this.rptSumy.Sections[SectionTypeEnum.Header].Visible = false;
             }
-            if (wyswietlanieLiniiPo == WyswietlanieLiniiEnum.Nie)
+            if (wyswietlanieLiniiPo == WyswietlanieLiniiEnum.NiePokazuj)
             {
                 this.PoleLiniaPodkresleniaPo.Visible = false;
                 this.rptSumy.Sections[SectionTypeEnum.Footer].Visible = false;
             }
-            if (wyswietlanieLiniiWSrodku == WyswietlanieLiniiEnum.Nie)
+            if (wyswietlanieLiniiWSrodku == WyswietlanieLiniiEnum.NiePokazuj)
             {
                 this.PoleLiniaPodkresleniaSrodek.Visible = false;
             }

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;
+using Infra.NFK.OkresySprawozdawcze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.Typy;
 using Infra.Bezpieczenstwo;
@@ -967,7 +968,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 				txtDokumentyIOpcje.AppendLine();
 			}
 
-			if (parametryRaportu.FakturyDoParagonu == FakturyDoParagonuEnum.bez)
+			if (parametryRaportu.FakturyDoParagonu == FakturyDoParagonuEnum.NieUwzgledniaj)
 			{
 				txtDokumentyIOpcje.AppendLine("Faktury do paragonu: żadna pozycja na wydruku nie jest fakturą do paragonu");
 			}
@@ -1002,7 +1003,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 					{
 						// Extra sum columns are listed in sort order, and only for keys that are
 						// actually sorted.
-						if (k.KierunekSortowania != KierunekSortowaniaEnum.Brak &&
+						if (k.KierunekSortowania != SortOrder.None &&
 							parametryRaportu.DodatkoweSumyNrKolumn(rodzajEwVAT).Contains(k.Nazwa))
 						{
 							cols.Add(k.WyswietlanaNazwa);

@@ -9,6 +9,7 @@ using C1.Win.C1Report;
 using System.Linq;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
+using Infra.NFK.OkresySprawozdawcze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Typy;
@@ -485,7 +486,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             else if (parametryRaportu.OkresRodzaj == OkresVATRodzajEnum.OkresPodatkowy)
             {
                 string napisTypKworOkres;
-                if (parametryRaportu.OkresOkres == OkresPodatkowyEnum.Miesieczny)
+                if (parametryRaportu.OkresOkres == OkresVATOkresEnum.Miesiac)
                 {
                     napisTypKworOkres = cWydruk.DajTekst(18).ToLower();
                 }
@@ -494,7 +495,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
                     napisTypKworOkres = cWydruk.DajTekst(19);
                 }
                 string napisOkresu;
-                if (parametryRaportu.OkresOkres == OkresPodatkowyEnum.Miesieczny)
+                if (parametryRaportu.OkresOkres == OkresVATOkresEnum.Miesiac)
                 {
                     if (parametryRaportu.OkresMiesiacOd != null)
                     {
@@ -541,7 +542,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             }
             if (parametryRaportu.WyborDokMetoda != null)
             {
-                if ((parametryRaportu.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji) || ((parametryRaportu.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgWprowadzania) && (parametryRaportu.WyborDokWprowadzanyDefinicja != null) && parametryRaportu.WyborDokWprowadzanyDefinicja.Length != 0))
+                if ((parametryRaportu.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji) || ((parametryRaportu.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.Wprowadzany) && (parametryRaportu.WyborDokWprowadzanyDefinicja != null) && parametryRaportu.WyborDokWprowadzanyDefinicja.Length != 0))
                 {
                     sbDok.Append(cWydruk.DajTekst(444)).Append(": ");
                     if (parametryRaportu.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji)
