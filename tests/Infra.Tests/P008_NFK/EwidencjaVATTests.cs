@@ -194,6 +194,70 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Okno rejestrów VAT (zakładka dokumentów) wg wzorca prezentacji, uporządkowane wg okresu podatkowego i numeru
+        /// dokumentu, z dodatkowymi sumami okresu: suma stoi za dokumentami swojego miesiąca; filtr wpisany w siatce
+        /// liczy sumy tylko z widocznych dokumentów.
+        /// </summary>
+        [Fact]
+        public void RejestryVATWOknieZSumamiOkresu()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTREJ";
+            try
+            {
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'VatFaktury', 'Rejestr testowy')");
+                int kol = 0;
+                foreach (int funkcja in new[] { 5, 11, 155, 156 })
+                    Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'VatFaktury', " +
+                        (++kol) + ", 1, " + funkcja + ")");
+                var parametry = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
+                    RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany, StatusDokumentowEnum.ZaksiegowanyMcZamkniety },
+                    WzorzecPrezentacjiFaktury = wzorzec,
+                    UporzadkowanieFakturyMetoda = UporzadkowanieMetodaEnum.Wprowadzany, UporzadkoawnieFakturyWprowadzanyDefinicja = "[5] ASC, [11] ASC",
+                    DodatkoweSumyNrKolumnVatFaktury = new[] { "5" }
+                };
+                var ewidencja = new UCEwidencjaVAT { Dock = DockStyle.Fill };
+                string[] wszystkie = null, poFiltrze = null;
+                using (var okno = new Form())
+                {
+                    okno.Controls.Add(ewidencja);
+                    ewidencja.Init(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                    ewidencja.Parametry = parametry;
+                    Okna.Obsluz(() => okno.ShowDialog(), f =>
+                    {
+                        ewidencja.OdswiezDaneWgParametrow();
+                        var siatka = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
+                        Func<string[]> wiersze = () => Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
+                            .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row)
+                            .Select(r => r["W1"] + "|" + (!r.IsNull("CustPoziomSumy") && (int)r["CustPoziomSumy"] > 0 ? "suma" : r["W2"]) + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                        siatka._WidocznyWierszFiltra = true;
+                        var filtr = siatka.Controls.Find("txtFiltr", false).Single();
+                        filtr.Text = "TVAT";
+                        Application.DoEvents();
+                        wszystkie = wiersze();
+                        filtr.Text = "TVAT/2";
+                        Application.DoEvents();
+                        poFiltrze = wiersze();
+                        f.Close();
+                    });
+                }
+                Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|350.00|73.00",
+                    rok + "/12|F TVAT/3|1000.00|230.00", rok + "/12|suma|1000.00|230.00" }, wszystkie);
+                Assert.Equal(new[] { rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|200.00|46.00" }, poFiltrze);
+            }
+            finally
+            {
+                Sql("delete from FKVatWzorceSzablony where WzrVatSymb = '" + wzorzec + "'");
+                Sql("delete from FKVATWzorce where WzrVatSymb = '" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
         /// Suma zbiorcza rejestru TVAT w listopadzie i grudniu: kwoty każdego miesiąca w jego kolumnach, podsumowania
         /// wg stawek, dokumenty składające się na kolumnę; pozycje VAT do uzgadniania rejestru w miesiącu.
         /// </summary>
@@ -247,6 +311,36 @@ namespace Infra.Tests.P008
                     var grid = (Infra.Formy.C1FlexDataTree)uc.Controls.Find("dgtreeSumy", true).Single();
                     Assert.Equal(wzorzec, grid[grid.Rows.Fixed, "WzorzecSumyVat"]);
                 }
+
+                // wydruk sum zbiorczych: wzorzec w oknie wydruku, pod nim (podraport) te same sumy z kwotami miesięcy
+                var parametryEw = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12), RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+                };
+                string[] wzorceWydruku = null, sumyWydruku = null;
+                using (var rpt = new Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze.RptSumyZbiorczeVAT(Srodowisko.Upr, cntrl, XOkresy.DajXOkres(1)))
+                {
+                    Assert.True(rpt.PokazWyborParamtrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
+                    Okna.Obsluz(() => { rpt.PokazWydruk(parametryEw, dsSumy, null, null); return 0; }, wydruk =>
+                    {
+                        var g = Okna.K<DataGridView>(wydruk, "grid");
+                        wzorceWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)["WzorzecSumyVat"]).ToArray();
+                        var glowny = ((Wydruki.Prezentacja.FrmWydruk)wydruk).RaportGlowny;
+                        var podraport = glowny.Fields["rptSumy"].Subreport;
+                        var sumy = new System.Collections.Generic.List<string>();
+                        podraport.StartReport += (s, e) => sumy.AddRange(((BindingSource)podraport.DataSource.Recordset).Cast<DataRowView>()
+                            .Select(r => r["SySumyVat"] + "|" + r["CustPozVat"] + "|" + Kwota(r[vatListopad.ColumnName]) + "|" + Kwota(r[nettoGrudzien.ColumnName])));
+                        glowny.Render();
+                        sumyWydruku = sumy.ToArray();
+                        wydruk.Close();
+                    });
+                }
+                Assert.Equal(new[] { wzorzec }, wzorceWydruku);
+                Assert.Equal(dsSumy.FKVatSumy.Count, sumyWydruku.Length);
+                Assert.Contains("SPRZ||73.00|1000.00", sumyWydruku);
+                Assert.Contains("SPRZ|8%|4.00|0.00", sumyWydruku);
 
                 var dsUzg = new DSUzgadnianie();
                 FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
