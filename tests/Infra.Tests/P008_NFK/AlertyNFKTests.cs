@@ -27,6 +27,9 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from FKDokVat where OkresO=@0 and DowodNr=@1", k);
             baza.PolBezW("delete from UtilParams where Login='MODUL_NFK' and Parametr like 'NAPR_OPINIE_%'");
             baza.PolBezW("delete from XLog where Grupa like 'OpiNie_%'");
+            baza.PolBezW("delete from FKDekrety where OkresO=@0 and DowodNr='TNAPRDOW/1'", k);
+            baza.PolBezW("delete from FKDowNag where OkresO=@0 and DowodNr='TNAPRDOW/1'", k);
+            baza.PolBezW("delete from FKTPKObrotyBiezace where OkresO=@0 and Konto like 'T70%'", k);
             if (File.Exists(Log)) File.Delete(Log);
         }
 
@@ -53,6 +56,20 @@ namespace Infra.Tests.P008
             baza.PolBezW("update FKDokPoz set KwotaPozNettoR=0 where OkresO=@0 and DowodNr=@1", k);
             NFK.Alerty.NaprawaOpiNieAlert.Alert();
             Assert.Equal(0m, Kwota("KwotaPozNettoR"));
+        }
+
+        /// <summary>Dowód zaksięgowany pozostawiony w trybie edycji przez operatora (np. po awarii): alert zdejmuje blokadę i nalicza od nowa obroty bieżące okresu</summary>
+        [Fact]
+        public void NaprawaDowodowOdblokowujeIPrzeliczaObroty()
+        {
+            object[] k = { okresO, DbType.Int16, 2, Srodowisko.Upr.Login, DbType.AnsiString, Srodowisko.Upr.Login.Length };
+            baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, DowodStatus, TrybEdycji, Oper) values (@0, 2026, 3, 'TNAPRDOW/1', 'BK', true, @1)", k);
+            baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (@0, 2026, 3, 'TNAPRDOW/1', 1, 1, 'T701', 55, 'T702', 55)", k);
+
+            NFK.Alerty.NaprawaDowodowAlert.Alert();
+
+            Assert.Equal(0, baza.PolDajInt("select count(*) from FKDowNag where OkresO=@0 and DowodNr='TNAPRDOW/1' and TrybEdycji", k));
+            Assert.Equal(55, baza.PolDajInt("select sum(ObrotyWN) from FKTPKObrotyBiezace where OkresO=@0 and Konto='T701'", k));
         }
     }
 }
