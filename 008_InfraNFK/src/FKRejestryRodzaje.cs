@@ -102,6 +102,13 @@ namespace Infra.NFK
             return dt.Rows.Count > 0 ? DataRow2FKRejestryRodzaje(dt.Rows[0]) : null;
         }
 
+        /// <summary>Nazwa rodzaju rejestru okresu; pusta, gdy rodzaju nie ma</summary>
+        public static string DajNazweRodzajuRejestru(int okresO, string rdRejestru)
+        {
+            FKRejestryRodzaje rodzaj = DajObiekt(okresO, rdRejestru);
+            return rodzaj == null ? "" : rodzaj.nzRodzRej;
+        }
+
         /// <summary>Rodzaje rejestrów okresu bez bilansu otwarcia (BO)</summary>
         public static DataSet DajWszystkoOkresOBezBO(DataSet ds, XOkresy okres)
         {

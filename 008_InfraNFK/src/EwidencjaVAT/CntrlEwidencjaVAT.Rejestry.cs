@@ -297,6 +297,44 @@ namespace Infra.NFK.EwidencjaVAT
         }
 
         /// <summary>
+        /// Uporządkowanie sprawozdawcze rejestru: rejestr VAT (przy rodzajach rejestrów - rodzaj), okres podatkowy
+        /// (warianty obrachunkowe: okres obrachunkowy), przy dokumentach jeszcze numer dowodu
+        /// </summary>
+        public string DajUporzadkowanieSprawozdawcze(string rodzajEwVAT, WariantWydrukuVATEnum? wariant)
+        {
+            bool obrachunkowy = wariant == WariantWydrukuVATEnum.ObrachunkowyWszystkie || wariant == WariantWydrukuVATEnum.ObrachunkowyWszystkieInneMiesiace
+                || wariant == WariantWydrukuVATEnum.ObrachunkowyWybranyStatusVAT || wariant == WariantWydrukuVATEnum.ObrachunkowyWybranaOperacjaVAT;
+            List<short> klucze = new List<short>();
+            klucze.Add(rodzajEwVAT == "VatRdRej" ? FunkcjaRdRejestruVat : FunkcjaSyRejestruVat);
+            klucze.Add(obrachunkowy ? FunkcjaOkresObr : FunkcjaOkresPodatkowy);
+            if (rodzajEwVAT == "VatFaktury")
+                klucze.Add(10);
+            return string.Join(", ", klucze.Select(k => "[" + k + "] ASC"));
+        }
+
+        /// <summary>Sortowanie tabeli rodzaju: suma całkowita na końcu, klucze sortowania, poziom sumy za wierszami grupy</summary>
+        public string DajSortowanieDoZastosowania(string sortString)
+        {
+            var klucze = SortZlozonyNarzedzia.DajKolumnySortowaniaZSortStringa(sortString).Where(k => k.Nazwa != "ExprSumaCalkowita" && k.Nazwa != "CustPoziomSumy");
+            string sort = SortZlozonyNarzedzia.DajSortStringBindingSource(klucze);
+            return "ExprSumaCalkowita" + (sort == "" ? "" : ", " + sort) + ", CustPoziomSumy";
+        }
+
+        /// <summary>
+        /// Kolumny kluczy agregatów wiersza sumy: kolumny funkcji rejestru są addytywne (kwoty netto, VAT, brutto
+        /// razem i wg stawek mają każda swoją kolumnę), więc suma kwot wierszy jest już ich wartością i nie ma
+        /// kolumn kluczy do uzupełnienia.
+        /// </summary>
+        public void WypelnijWartosciKolumnKluczyAgregatowNaPodstawieWartosci(DSEwidencjaVAT ds, string rodzajEwVAT, bool tylkoSumy, bool nadpisz)
+        {
+        }
+
+        /// <summary>Kolumny wyliczane z agregatów: w rejestrze VAT każda kwota jest sumowana wprost (zob. wyżej)</summary>
+        public void WyliczWartosciKolumnAgregatow(DSEwidencjaVAT ds, string rodzajEwVAT, bool tylkoSumy)
+        {
+        }
+
+        /// <summary>
         /// Sortowanie, które nie jest zgodne z kolumnami wzorca prezentacji rodzaju, jest zastępowane
         /// sortowaniem po kolumnach wzorca (wynik false).
         /// </summary>

@@ -39,7 +39,13 @@ namespace Infra.Formy
         public static string DajSortStringBindingSource(IEnumerable<KolumnaSortowania> kolumny)
         {
             return string.Join(", ", kolumny.Where(k => k != null && k.KierunekSortowania != SortOrder.None)
-                .Select(k => "[" + k.Nazwa + "]" + (k.KierunekSortowania == SortOrder.Descending ? " DESC" : " ASC")));
+                .Select(k => NazwaDoSortowania(k.Nazwa) + (k.KierunekSortowania == SortOrder.Descending ? " DESC" : " ASC")));
+        }
+
+        /// <summary>Nazwa kolumny w tekście sortowania: w nawiasach tylko wtedy, gdy ma znaki spoza liter, cyfr i '_'</summary>
+        private static string NazwaDoSortowania(string nazwa)
+        {
+            return nazwa.All(z => char.IsLetterOrDigit(z) || z == '_') ? nazwa : "[" + nazwa + "]";
         }
 
         /// <summary>Opis sortowania dla operatora: nazwy wyświetlane kolumn z kierunkiem</summary>

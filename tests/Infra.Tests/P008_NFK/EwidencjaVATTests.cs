@@ -221,7 +221,11 @@ namespace Infra.Tests.P008
                     DodatkoweSumyNrKolumnVatFaktury = new[] { "5" }
                 };
                 var ewidencja = new UCEwidencjaVAT { Dock = DockStyle.Fill };
-                string[] wszystkie = null, poFiltrze = null;
+                string[] wszystkie = null, poFiltrze = null, naWydruku = null;
+                DSEwidencjaVAT dsRej = null;
+                string filtrSiatki = null;
+                System.Collections.Generic.Dictionary<string, string> tytuly = null;
+                System.Collections.Generic.Dictionary<string, int> szerokosci = null;
                 using (var okno = new Form())
                 {
                     okno.Controls.Add(ewidencja);
@@ -242,9 +246,27 @@ namespace Infra.Tests.P008
                         filtr.Text = "TVAT/2";
                         Application.DoEvents();
                         poFiltrze = wiersze();
+                        // do wydruku rejestru z siatki: dane, filtr, tytuły i szerokości kolumn zakładki
+                        var zakladka = ewidencja.DajGridZakladki("VatFaktury");
+                        dsRej = zakladka.DataSet;
+                        filtrSiatki = zakladka.DodatkowyFiltr;
+                        tytuly = zakladka.DajTabliceTranslacjiDoFiltra();
+                        szerokosci = zakladka.DajSzerokosciKolumn();
                         f.Close();
                     });
                 }
+                // wydruk rejestru: te same dokumenty i sumy co w siatce (filtr siatki przechodzi na wydruk)
+                using (var rpt = new Infra.NFK.EwidencjaVAT.Wydruk.RptEwidencjaVAT(Srodowisko.Upr, new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1)), XOkresy.DajXOkres(1)))
+                {
+                    Assert.True(rpt.PokazWyborParamtrowRejestry01(filtrSiatki, tytuly, null));
+                    Okna.Obsluz(() => { rpt.PokazWydruk(parametry, false, "VatFaktury", dsRej, szerokosci, null); return 0; }, wydruk =>
+                    {
+                        naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                            .Select(r => r["W1"] + "|" + (!r.IsNull("CustPoziomSumy") && (int)r["CustPoziomSumy"] > 0 ? "suma" : r["W2"]) + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                        wydruk.Close();
+                    });
+                }
+                Assert.Equal(poFiltrze, naWydruku);
                 Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|350.00|73.00",
                     rok + "/12|F TVAT/3|1000.00|230.00", rok + "/12|suma|1000.00|230.00" }, wszystkie);
                 Assert.Equal(new[] { rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|200.00|46.00" }, poFiltrze);
