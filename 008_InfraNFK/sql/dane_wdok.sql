@@ -12,6 +12,8 @@ values (1, '100', null, 'Kasa', 0, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN',
        (1, '700', null, 'Przychody ze sprzedaży', 0, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
 update XTPKOpis set RodzRozrach = 'R' where OkresO = 1 and Rozrachunkowe;
+-- strona salda: WM (saldo po stronie Wn albo Ma, jak wychodzi), bilans i obroty pokazują salda kont
+update XTPKOpis set StronaSalda = 'WM' where OkresO = 1 and StronaSalda is null and Konto in ('100', '130', '201', '202', '240', '401', '402', '700');
 insert into FKOkresySprawozdawcze (OkresO, Rok, Mies, SymbolModulu, Status, CzyPonowneOtwarcie, Blokada, OperOtw, DataOtw, Oper, DataCzas)
 select o.OkresO, extract(year from o.DataOd), m, 'NFK', 'O', false, false, 'ADMIN', now(), 'ADMIN', now()
 from XOkresy o cross join generate_series(0, 12) m
