@@ -91,6 +91,22 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XSlKth(dt.Rows[0]) : null;
         }
 
+        /// <summary>Symbol słownika i kontrahenta z jego NIP</summary>
+        public class KluczKthZNip
+        {
+            public string SySlow;
+            public string SyKth;
+            public string NIP;
+        }
+
+        /// <summary>Kontrahenci mający NIP: słownik, symbol i NIP</summary>
+        public static KluczKthZNip[] DajWszystkoKluczKthZNip()
+        {
+            return baza.PolDajDT_DA("select SySlow, SyKth, NIP from XSlKth where coalesce(NIP, '') <> '' order by SySlow, SyKth").Rows.Cast<DataRow>()
+                .Select(r => new KluczKthZNip { SySlow = r["SySlow"].ToString(), SyKth = r["SyKth"].ToString(), NIP = r["NIP"].ToString() })
+                .ToArray();
+        }
+
         /// <summary>Pierwszy kontrahent o NIP (albo kluczu NIP, NIP UE) równym kluczowi albo null</summary>
         public static XSlKth DajObiekt(string nip)
         {

@@ -221,7 +221,11 @@ namespace Infra.Tests.P008
                     DodatkoweSumyNrKolumnVatFaktury = new[] { "5" }
                 };
                 var ewidencja = new UCEwidencjaVAT { Dock = DockStyle.Fill };
-                string[] wszystkie = null, poFiltrze = null;
+                string[] wszystkie = null, poFiltrze = null, naWydruku = null;
+                DSEwidencjaVAT dsRej = null;
+                string filtrSiatki = null;
+                System.Collections.Generic.Dictionary<string, string> tytuly = null;
+                System.Collections.Generic.Dictionary<string, int> szerokosci = null;
                 using (var okno = new Form())
                 {
                     okno.Controls.Add(ewidencja);
@@ -242,9 +246,27 @@ namespace Infra.Tests.P008
                         filtr.Text = "TVAT/2";
                         Application.DoEvents();
                         poFiltrze = wiersze();
+                        // do wydruku rejestru z siatki: dane, filtr, tytuły i szerokości kolumn zakładki
+                        var zakladka = ewidencja.DajGridZakladki("VatFaktury");
+                        dsRej = zakladka.DataSet;
+                        filtrSiatki = zakladka.DodatkowyFiltr;
+                        tytuly = zakladka.DajTabliceTranslacjiDoFiltra();
+                        szerokosci = zakladka.DajSzerokosciKolumn();
                         f.Close();
                     });
                 }
+                // wydruk rejestru: te same dokumenty i sumy co w siatce (filtr siatki przechodzi na wydruk)
+                using (var rpt = new Infra.NFK.EwidencjaVAT.Wydruk.RptEwidencjaVAT(Srodowisko.Upr, new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1)), XOkresy.DajXOkres(1)))
+                {
+                    Assert.True(rpt.PokazWyborParamtrowRejestry01(filtrSiatki, tytuly, null));
+                    Okna.Obsluz(() => { rpt.PokazWydruk(parametry, false, "VatFaktury", dsRej, szerokosci, null); return 0; }, wydruk =>
+                    {
+                        naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                            .Select(r => r["W1"] + "|" + (!r.IsNull("CustPoziomSumy") && (int)r["CustPoziomSumy"] > 0 ? "suma" : r["W2"]) + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                        wydruk.Close();
+                    });
+                }
+                Assert.Equal(poFiltrze, naWydruku);
                 Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|350.00|73.00",
                     rok + "/12|F TVAT/3|1000.00|230.00", rok + "/12|suma|1000.00|230.00" }, wszystkie);
                 Assert.Equal(new[] { rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|200.00|46.00" }, poFiltrze);
@@ -311,6 +333,36 @@ namespace Infra.Tests.P008
                     var grid = (Infra.Formy.C1FlexDataTree)uc.Controls.Find("dgtreeSumy", true).Single();
                     Assert.Equal(wzorzec, grid[grid.Rows.Fixed, "WzorzecSumyVat"]);
                 }
+
+                // wydruk sum zbiorczych: wzorzec w oknie wydruku, pod nim (podraport) te same sumy z kwotami miesięcy
+                var parametryEw = new ParametryEwVAT
+                {
+                    OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12), RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy,
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+                };
+                string[] wzorceWydruku = null, sumyWydruku = null;
+                using (var rpt = new Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze.RptSumyZbiorczeVAT(Srodowisko.Upr, cntrl, XOkresy.DajXOkres(1)))
+                {
+                    Assert.True(rpt.PokazWyborParamtrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
+                    Okna.Obsluz(() => { rpt.PokazWydruk(parametryEw, dsSumy, null, null); return 0; }, wydruk =>
+                    {
+                        var g = Okna.K<DataGridView>(wydruk, "grid");
+                        wzorceWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)["WzorzecSumyVat"]).ToArray();
+                        var glowny = ((Wydruki.Prezentacja.FrmWydruk)wydruk).RaportGlowny;
+                        var podraport = glowny.Fields["rptSumy"].Subreport;
+                        var sumy = new System.Collections.Generic.List<string>();
+                        podraport.StartReport += (s, e) => sumy.AddRange(((BindingSource)podraport.DataSource.Recordset).Cast<DataRowView>()
+                            .Select(r => r["SySumyVat"] + "|" + r["CustPozVat"] + "|" + Kwota(r[vatListopad.ColumnName]) + "|" + Kwota(r[nettoGrudzien.ColumnName])));
+                        glowny.Render();
+                        sumyWydruku = sumy.ToArray();
+                        wydruk.Close();
+                    });
+                }
+                Assert.Equal(new[] { wzorzec }, wzorceWydruku);
+                Assert.Equal(dsSumy.FKVatSumy.Count, sumyWydruku.Length);
+                Assert.Contains("SPRZ||73.00|1000.00", sumyWydruku);
+                Assert.Contains("SPRZ|8%|4.00|0.00", sumyWydruku);
 
                 var dsUzg = new DSUzgadnianie();
                 FKDokPoz.DajWszystkoUzgadnianieRejestrowVAT(1, rok, 11, new[] { "TVAT" }, dsUzg);
