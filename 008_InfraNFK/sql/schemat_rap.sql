@@ -140,7 +140,7 @@ create table if not exists XRaportySort (
 create table if not exists FKObrotySaldaWzorce (
     OkresO smallint not null,
     Operator varchar(40) not null,
-    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaSymb varchar(30) not null,
     WzrObrSaldaDla char(1) null,
     WzrObrSaldaRodzRap char(1) null,
     WzrObrSaldaJakOkres char(1) null,
@@ -157,7 +157,7 @@ create table if not exists FKObrotySaldaWzorce (
 create table if not exists FKObrotySaldaWzorceSzablony (
     OkresO smallint not null,
     Operator varchar(40) not null,
-    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaSymb varchar(30) not null,
     WzrObrSaldaNrKolWiersza smallint not null,
     FunObrSaldaSymb varchar(40) not null,
     OperZaloz varchar(40) null,
@@ -248,7 +248,7 @@ create table if not exists FKWartDomyslnePar (
 create table if not exists FKWartDomObrotyOkresy (
     OkresO smallint not null,
     Operator varchar(40) not null,
-    WzrObrSaldaSymb varchar(20) not null,
+    WzrObrSaldaSymb varchar(30) not null,
     WzrObrSaldaNrKolWiersza smallint not null,
     FunObrSaldaSymb varchar(40) null,
     WzrObrSaldaOkresDomRokOd smallint null,

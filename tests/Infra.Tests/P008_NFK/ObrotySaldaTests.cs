@@ -32,15 +32,21 @@ namespace Infra.Tests.P008
             Dowod(11, "TOBR/11", "T802", "T801", 50m);
         }
 
+        /// <summary>Zaksięgowany dowód rejestru PK01 z jednym dekretem, wypełniony jak dowód wprowadzony w programie</summary>
         void Dowod(int mies, string nr, string wn, string ma, decimal kwota)
         {
-            baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyRejestru, DowodStatus, DowodDtSporzadzenia, DowodDtKsiegowania) values (@0, @1, @2, @3, 'PK01', 'BK', @4, @4)",
-                okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, nr, DbType.AnsiString, nr.Length,
-                new DateTime(rok, Math.Max(mies, 1), 10), DbType.DateTime, 8);
-            baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretTresc, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (@0, @1, @2, @3, 1, 1, 'Test', @4, @6, @5, @6)",
-                okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, nr, DbType.AnsiString, nr.Length,
-                wn, DbType.AnsiString, 4, ma, DbType.AnsiString, 4, kwota, DbType.Decimal, 9);
+            DateTime data = new DateTime(rok, Math.Max(mies, 1), 10);
+            object[] k = { okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, nr, DbType.AnsiString, nr.Length, data, DbType.DateTime, 8,
+                wn, DbType.AnsiString, 4, ma, DbType.AnsiString, 4, kwota, DbType.Decimal, 9, ++lp, DbType.Int32, 4 };
+            baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyDanych, SyRejestru, SyDokumentu, DowodStatus, DowodLpDz, DowodLpDzKolWpr, DowodDtSporzadzenia," +
+                " DowodDtOperacji, DowodDtWpisuWKsiegach, DowodTresc, DowodOpis, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, OperZatwierdzajacy," +
+                " DowodDtZatwierdzenia, OperKsiegujacy, DowodDtKsiegowania, TrybEdycji, OperEdycji, Korekta, BzBo, Oper, DataCzas)" +
+                " values (@0, @1, @2, @3, 'NFK', 'PK01', 'PK', 'BK', @8, @8, @4, @4, @4, 'Dowód testowy', '', @7, @7, 'ADMIN', @4, 'ADMIN', @4, 'ADMIN', @4, false, '', false, false, 'ADMIN', @4)", k);
+            baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretLpDz, DekretDokNr, NrKsef, DekretDokDtWys, DekretTresc, DekretOpis," +
+                " KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (@0, @1, @2, @3, 1, 1, 1, @8, @3, '', @4, 'Dekret testowy', '', @5, @7, @6, @7)", k);
         }
+
+        int lp;
 
         public void Dispose()
         {
@@ -73,6 +79,35 @@ namespace Infra.Tests.P008
             });
             Assert.Equal(new[] { "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00" },
                 dane.Where(k => k.KontoTPK.StartsWith("T80")).OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+        }
+        /// <summary>
+        /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów okresu z dekretami dowodów testowych (kolumny wzorca
+        /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma); wydruk dziennika pokazuje te same dekrety
+        /// </summary>
+        [Fact]
+        public void DziennikDekretowIWydruk()
+        {
+            Infra.NFK.Dzienniki.DSDzienniki ds = null;
+            string[] naWydruku = null;
+            Srodowisko.Uruchom("Dziennik raporty: FKEWDziennik-01", f =>
+            {
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
+                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                f.Close();
+            }, wydruk =>
+            {
+                var g = Okna.K<DataGridView>(wydruk, "grid");
+                naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                    .Where(r => r.Table.Columns.Contains("DowodNr") && r["DowodNr"].ToString().StartsWith("TOBR/")).Select(r => r["DowodNr"].ToString()).ToArray();
+                wydruk.Close();
+            });
+            Func<object, string> pierwszaLinia = w => w.ToString().Split('\n')[0].Trim();
+            var dekrety = ds.Dekrety.Select("CustPoziomSumy = 0 AND DowodNr LIKE 'TOBR/%'", "Mies")
+                .Select(r => r["c2"] + "|" + pierwszaLinia(r["c5"]) + "|" + ((decimal)r["c6"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" +
+                    pierwszaLinia(r["c7"]) + "|" + ((decimal)r["c8"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { "TOBR/BO|T801|1000.00|T802|1000.00", "TOBR/10|T801|200.00|T802|200.00", "TOBR/11|T802|50.00|T801|50.00" }, dekrety);
+            Assert.Equal(new[] { "TOBR/BO", "TOBR/10", "TOBR/11" }, naWydruku);
         }
     }
 }
