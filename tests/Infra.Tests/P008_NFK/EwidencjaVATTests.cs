@@ -431,7 +431,7 @@ namespace Infra.Tests.P008
         /// na netto, bo przychód faktury TVAT/2 zaksięgowano o 10 za mało: widać rejestr i tylko fakturę TVAT/2; pusty rejestr
         /// TVA2 się zgadza i go nie widać; wydruk pokazuje te same wiersze.
         /// </summary>
-        [Fact(Skip = "the job is still out of the build: it waits for CntrlObrotySalda (PlanKont/ObrotySalda) of the reports area")]
+        [Fact]
         public void UzgadnianieRejestrowVATIZbiorowki()
         {
             int rok = WprowadzFakturyTestowe();

@@ -333,7 +333,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 return;
             try
             {
-                cntrl.ZapiszDowod(ds, false, przenumerowania, modyfikowany);
+                cntrl.ZapiszDowod(ds, modyfikowany != null, przenumerowania, modyfikowany);
             }
             catch (Exception err)
             {

@@ -1,0 +1,157 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
+using Infra.XInfra.KontrolkaKonto;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>FK Obsługa dowodów z menu: nowy dowód rejestru PK01 z dekretem, zapis, wykaz dowodów operatora, usunięcie</summary>
+    public class ObslugaDowodowTests
+    {
+        static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
+
+        static void Klik(Control f, string przycisk) => ((Button)f.Controls.Find(przycisk, true).First()).PerformClick();
+
+        static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota)
+        {
+            foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
+            {
+                var k = Okna.K<KontrolkaKonto>(d, nazwa);
+                k.ZdarzenieTextChanged = true;
+                k.Konto = konto;
+            }
+            Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 1";
+            Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+            Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = kwota;
+            Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = kwota;
+            Klik(d, "btnOK");
+            if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
+        }
+
+        /// <summary>
+        /// Okno funkcji osadza listy dowodów (własne widoczne): każde widoczne okno dostaje ten sam krok, który wybiera
+        /// działanie po typie okna
+        /// </summary>
+        [Fact]
+        public void NowyDowodZDekretem()
+        {
+            string nr = null;
+            int oknaDowodu = 0;
+            bool naLiscie = false, glowne = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        // okno funkcji (widoczne razem z listą) dostaje swój krok, zanim lista otworzy kolejne okna
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        naLiscie = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
+                            .Any(w => w.DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr);
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Assert.StartsWith("PK01-", nr);
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Zużycie materiałów";
+                        Klik(d, "btnDekretDopisz");
+                        Assert.Contains("123", Okna.K<Label>(d, "lblObroty").Text);
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "401", "130", 123.45m);
+                        break;
+                    default:
+                        throw new InvalidOperationException("Nieoczekiwane okno " + f.GetType().Name + ": " + Okna.Tekst(f));
+                }
+            };
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 5).ToArray()));
+            Assert.NotNull(nr);
+            Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and SyRejestru='PK01' and DowodObWN=123.45 and DowodObMA=123.45 and DowodStatus<>'N'"));
+            Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='401' and KontoMA='130' and DekretKwotaWN=123.45"));
+            Assert.True(naLiscie, "dowód na liście dowodów operatora");
+        }
+
+        /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
+        static bool Wybierz(FrmFKDowOper lista, string nr)
+        {
+            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody");
+            for (int i = g.Rows.Fixed; i < g.Rows.Count; i++)
+                if (g.Rows[i].DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr) { g.Row = i; return true; }
+            return false;
+        }
+
+        /// <summary>
+        /// Odmowy: zapis dowodu bez dekretów, dekret na konto spoza planu kont; dowód niezbilansowany zapisuje się dopiero
+        /// po potwierdzeniu (status N)
+        /// </summary>
+        [Fact]
+        public void DowodBezDekretowIKontoSpozaPlanuSaOdrzucane()
+        {
+            string nr = null;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            int oknaDowodu = 0;
+            bool glowne = false, kontoOdrzucone = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Niezbilansowany";
+                        Klik(d, "btnZapisz");
+                        Assert.True(d.Visible);
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        Assert.True(d.Visible);
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        var wn = Okna.K<KontrolkaKonto>(d, "txtKontoWN");
+                        wn.ZdarzenieTextChanged = true;
+                        wn.Konto = "401";
+                        Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 2";
+                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 10m;
+                        wn.Konto = "999";
+                        Klik(d, "btnOK");
+                        kontoOdrzucone = d.Visible;
+                        wn.Konto = "401";
+                        Klik(d, "btnOK");
+                        if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret 401 nie zapisany: " + Okna.Tekst(d)); }
+                        break;
+                    default:
+                        komunikaty.Add(f.Text);
+                        // pierwsze pytanie o dowód niezbilansowany: nie zapisywać
+                        Okna.Odpowiedz(komunikaty.Count(t => t == "Dowód niezbilansowany") == 1 && f.Text == "Dowód niezbilansowany" ? DialogResult.No : DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 9).ToArray()));
+            Assert.True(kontoOdrzucone, "dekret na koncie 999 odrzucony");
+            Assert.Equal(new[] { "Uwaga", "Błędne dane", "Dowód niezbilansowany", "Dowód niezbilansowany" }, komunikaty);
+            Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and DowodStatus='N' and DowodObWN=10 and DowodObMA=0"));
+        }
+    }
+}
