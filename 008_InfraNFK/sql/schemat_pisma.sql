@@ -75,3 +75,79 @@ create table if not exists FKGruntyOperacje (
     Oper varchar(18),
     DataCzas timestamp
 );
+
+-- Pisma, wezwania, noty: rejestry (symbole) pism, nagłówki pism i ich pozycje
+create table if not exists FKDokPismaRejestry (
+    TypDok varchar(10) not null,
+    SymbDok varchar(20) not null,
+    RodzSySlow char(1) not null,
+    Opis varchar(200),
+    ObowDo timestamp,
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    StalaNum varchar(20),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (TypDok, SymbDok, RodzSySlow)
+);
+
+create table if not exists FKDokPismaWyk (
+    OkresO int not null,
+    TypDok varchar(10) not null,
+    SymbDok varchar(20) not null,
+    NrDok varchar(30) not null,
+    SySlow varchar(10),
+    SyKth varchar(20),
+    KorespNrKol int,
+    DataDok timestamp,
+    DataUtworz timestamp,
+    StanNaDzien timestamp,
+    OpisDok varchar(200),
+    Komentarz varchar(512),
+    KodWzorca varchar(30),
+    OperAkcept varchar(40),
+    DataAkcept timestamp,
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, TypDok, SymbDok, NrDok)
+);
+
+create table if not exists FKDokPismaPoz (
+    OkresO int not null,
+    GrupaDok varchar(10) not null,
+    SymbDok varchar(20) not null,
+    NrDok varchar(30) not null,
+    NrKol int not null,
+    RodzajInf varchar(10),
+    Opis varchar(200),
+    Algorytm varchar(1),
+    FKDekretKluczPodst varchar(255),
+    ZStronyPodst varchar(2),
+    SyRozrachTranPodst varchar(10),
+    OkresORozlicz int,
+    RokRozlicz int,
+    MiesRozlicz int,
+    NrRozlicz varchar(30),
+    KwotaPodst numeric(18,2),
+    DataDokPodst timestamp,
+    NrDokPodst varchar(60),
+    TerminPlatnosci timestamp,
+    DataNalicz timestamp,
+    CzyZaksieg varchar(1),
+    OkresOKsieg int,
+    RdRejestru varchar(10),
+    KwotaKod varchar(20),
+    SyKlasyfPoz varchar(20),
+    FKDekretKluczKsieg varchar(255),
+    ZStronyKsieg varchar(2),
+    NrPozycjiRozrPodst int,
+    NrPozRozrKsieg int,
+    KwotaDok numeric(18,2),
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, GrupaDok, SymbDok, NrDok, NrKol)
+);

@@ -49,6 +49,13 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Format numeracji grupy dokumentów okresu (pierwszy wg symbolu) albo null</summary>
+        public static FKFormatyNumDok DajObiekt(int okresO, string grupaDok)
+        {
+            DataTable dt = baza.PolDajDT_DA(kolumny + " where OkresO=@0 and GrupaDok=@1 order by SyFormatuNum", okresO, DbType.Int16, 2, grupaDok, DbType.AnsiString, grupaDok.Length);
+            return dt.Rows.Count > 0 ? DataRow2FKFormatyNumDok(dt.Rows[0]) : null;
+        }
+
         public bool Dopisz()
         {
             baza.PolBezW("insert into FKFormatyNumDok(OkresO, GrupaDok, SyFormatuNum, NzFormatuNum, DlFormatuNum, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +

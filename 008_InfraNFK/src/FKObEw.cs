@@ -58,6 +58,20 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Słowniki adresatów pism: obiekty okresu (tabela SySlows: SySlow, NzSlow)</summary>
+        public static DataSet DajWszystkoSymbolNazwaFrmDokumenty(int okresO, DataSet ds)
+        {
+            return DajSySlowNzSlow(ds, okresO, "SySlows");
+        }
+
+        /// <summary>Słowniki adresatów pisma rejestru: obiekty okresu ze słowników kategorii rejestru (tabela SySlows)</summary>
+        public static DataSet DajWszystkoSymbolNazwaFrmDokumentyDopisz(int okresO, string kategSySlow, DataSet ds)
+        {
+            baza.PolDajDS_DA("select o.SySlow, x.NzSlow from FKObEw o left outer join XNagObEw x on x.SySlow=o.SySlow where o.OkresO=@0 and x.Kategoria=@1 order by o.SySlow",
+                "SySlows", ds, okresO, DbType.Int16, 2, kategSySlow ?? "", DbType.AnsiString, System.Math.Max((kategSySlow ?? "").Length, 1));
+            return ds;
+        }
+
         public static FKObEw DataRow2FKObEw(DataRow dr)
         {
             return new FKObEw

@@ -19,6 +19,8 @@ namespace Infra.NFK
         public string grupaDok = "";
         public int rok;
         public int mies;
+        /// <summary>Miesiąc numeracji (mies)</summary>
+        public int miesiac { get { return mies; } set { mies = value; } }
         public string kluczNumeracji = "";
         public int numer;
         public string operZaloz = "";

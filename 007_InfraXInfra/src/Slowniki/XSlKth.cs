@@ -174,6 +174,12 @@ namespace Infra.XInfra
             return baza.PolDajDS_DA(Kolumny + " where SySlow = @0 order by SyKth", "XSlKth", ds, Par.T(sySlow));
         }
 
+        /// <summary>Kontrahenci słownika do tabeli "Analityka" zbioru dokumentów: SySlow, Symbol, Nazwa</summary>
+        public static DataSet DajWszystkoSymbolNazwaFrmDokumenty(int okresO, string sySlow, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select SySlow, SyKth as Symbol, coalesce(NaKth1, NaSkrKth, '') as Nazwa from XSlKth where SySlow = @0 order by SyKth", "Analityka", ds, Par.T(sySlow));
+        }
+
         /// <summary>Kontrahenci podanych słowników (tabela XSlKth zbioru), po słowniku i symbolu</summary>
         public static DataSet DajWszystkoDlaSySlows(DataSet ds, string[] sySlows)
         {

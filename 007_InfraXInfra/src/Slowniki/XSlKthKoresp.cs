@@ -83,6 +83,13 @@ namespace Infra.XInfra
             return baza.PolDajInt("select coalesce(max(NrKol), 0) + 1 from XSlKthKoresp where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth)));
         }
 
+        /// <summary>Adresy korespondencyjne kontrahenta do tabeli "Koresp" zbioru dokumentów: SySlow, SyKth, NrKol, Adres</summary>
+        public static DataSet DajWszystkoSymbolAdresFrmDokumenty(string syKth, string sySlow, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select SySlow, SyKth, NrKol, ltrim(coalesce(NaKth1, '') + ' ' + coalesce(KodPoczt, '') + ' ' + coalesce(Ulica, '') + ' ' + coalesce(NrDomu, '')) as Adres" +
+                " from XSlKthKoresp where SySlow = @0 and SyKth = @1 order by NrKol", "Koresp", ds, Par.L(Par.T(sySlow), Par.T(syKth)));
+        }
+
         object[] Parametry()
         {
             return Par.L(Par.T(sySlow), Par.T(syKth), Par.I(nrKol), Par.T(grupa), Par.B(domyslny), Par.T(naSkrKth), Par.T(naKth1), Par.T(nakth2), Par.T(naKth3),

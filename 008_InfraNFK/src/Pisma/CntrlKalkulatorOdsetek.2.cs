@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using Infra.Bazy;
 using Infra.Konwersje;
-using Infra.Danefunk;
 using Infra.Bezpieczenstwo;
 using System.Data.SqlClient;
 using ObInfDOK;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Infra.Standardy;
-using Infra.Standardy.Parametry;
-using Infra.Defs;
-using Infra.Bufory;
 using System.Data;
 using Infralib;
 using Infra.XInfra;
@@ -15,13 +12,9 @@ using Infra.NFK.ObceSystemy;
 
 namespace Infra.NFK.Pisma
 {
-    [InfraExecutable("Infra", "Pisma")]
-    [DbVersion(2, 57)]
     #region CntrlKalkulatorOdsetek
-    public class CntrlKalkulatorOdsetek
+    public partial class CntrlKalkulatorOdsetek
     {
-        private Bezpieczenstwo.Uprawnienia upr;
-        private XOkresy okres;
 
         public void Ksieguj(string dInfo1, DSWyborRDekret dsRd, DSWyborRozliczenia dsRo, DateTime dataDo)
         {

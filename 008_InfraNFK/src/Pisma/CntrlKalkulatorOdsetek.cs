@@ -14,7 +14,7 @@ namespace Infra.NFK.Pisma
 {
     [InfraExecutable("Infra", "Pisma")]
     [DbVersion(2, 57)]
-    public class CntrlKalkulatorOdsetek
+    public partial class CntrlKalkulatorOdsetek
     {
         private Uprawnienia upr;
         private Infra.XInfra.XOkresy okres;

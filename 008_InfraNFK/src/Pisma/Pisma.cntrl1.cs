@@ -8,7 +8,6 @@ using Infra.Formy;
 using Infra.XInfra;
 using Infra.Konwersje;
 using ObInfDOK;
-using Infra.FK;
 using Infra.XInfra.DaneFirmy;
 
 namespace Infra.NFK.Pisma
