@@ -75,6 +75,11 @@ namespace Infra.NFK.Kompensaty
                 ds.WyborKthPrezentacja.Clear();
 
             FKRDekrety.PobierzDoKompensatKontarh(doDnia, okres.okresO, ds, ds.WyborKth.TableName);
+
+            //usuwamy braki danych (konta rozrachunkowe bez kontrahenta), jak przy uzgadnianiu
+            for (int i = ds.WyborKth.Rows.Count - 1; i >= 0; i--)
+                if (ds.WyborKth[i].IsSySlowNull() || ds.WyborKth[i].IsAnalitykaNull())
+                    ds.WyborKth.Rows.RemoveAt(i);
             string[] wszystkieOpisyKont = XInfra.XTPKOpis.DajWszystkieKonta(okres.okresO);
             Array.Sort(wszystkieOpisyKont);
 

@@ -44,6 +44,8 @@ namespace Infra.Tests.P008
                 Sql("delete from " + t + " where DowodNr in (select DowodNr from FKDowNag where DowodTresc = 'Kompensata TK001')");
             Dowod("TK001", 1, 3, 2, "201-TK001", "700", 1000m, "NA", "FV 11/03");
             Dowod("TK001", 2, 3, 5, "402", "202-TK001", 700m, "ZO", "FZ 7/03");
+            // rozrachunek na koncie syntetycznym 240 (bez kontrahenta): pomijany w wyborze kontrahentów
+            Dowod("TK001", 3, 3, 6, "130", "240", 50m, "ZR", "KP 240");
 
             Assert.True(Srodowisko.Uruchom("Kompensaty - uzgadnianie kontrahentów", f =>
             {
@@ -96,6 +98,8 @@ namespace Infra.Tests.P008
             }));
             Assert.Contains(naglowek, l => l.Contains("Kontrahent TK001"));
             Assert.Equal(new[] { "FZ 7/03|700.0000|FV 11/03|700.0000" }, wiersze);
+            foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                Sql("delete from " + t + " where DowodNr = 'TTK001-3'");
         }
     }
 }
