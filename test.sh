@@ -18,6 +18,10 @@ python3 - "$wynik" <<'PY'
 import sys, xml.etree.ElementTree as E
 a = E.parse(sys.argv[1]).getroot().find('assembly')
 t, f, e, s = (int(a.get(k, 0)) for k in ('total', 'failed', 'errors', 'skipped'))
+for x in a.iter('test'):
+    if x.get('result') == 'Fail':
+        m = x.find('failure/message')
+        print('FAILED:', x.get('name'), '-', ' '.join(((m.text or '') if m is not None else '').strip().splitlines()[:2]))
 print(f"{t - f - s} passed, {f + e} failed")
 sys.exit(1 if f + e or t == 0 else 0)
 PY
