@@ -194,6 +194,24 @@ namespace Infra.XInfra
             return max;
         }
 
+        /// <summary>Do tabeli NoweLubZmienioneKlucze: klucze z XIDokDoDKlucze, których nie ma w XIDokDoD (OutCzyZaksFK pusty),
+        /// a gdy czyZIstniejacymi, także te, które są (OutCzyZaksFK z dokumentu)</summary>
+        public static void DajNoweFakturyPrzezTabeleTymczasowa(DSXIDokDoDKlucze ds, bool czyZIstniejacymi)
+        {
+            foreach (DSXIDokDoDKlucze.XIDokDoDKluczeRow k in ds.XIDokDoDKlucze)
+            {
+                DataTable dt = baza.PolDajDT_DA("select CzyZaksFK from XIDokDoD where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and " +
+                    "coalesce(Info1, '') = @3 and coalesce(Info2, '') = @4 and coalesce(Info3, '') = @5 and NrDokumentu = @6 and coalesce(KluczGlowny, '') = @7",
+                    Par.L(Par.I(k.Rok), Par.T(k.RodzajDokumentow), Par.T(k.NrSystemu), Par.T(k.IsInfo1Null() ? "" : k.Info1), Par.T(k.IsInfo2Null() ? "" : k.Info2),
+                        Par.T(k.IsInfo3Null() ? "" : k.Info3), Par.T(k.NrDokumentu), Par.T(k.IsKluczGlownyNull() ? "" : k.KluczGlowny)));
+                if (dt.Rows.Count > 0 && !czyZIstniejacymi) continue;
+                var n = ds.NoweLubZmienioneKlucze.NewNoweLubZmienioneKluczeRow();
+                foreach (DataColumn c in ds.XIDokDoDKlucze.Columns) n[c.ColumnName] = k[c];
+                if (dt.Rows.Count > 0) n.OutCzyZaksFK = dt.Rows[0]["CzyZaksFK"] != DBNull.Value && Convert.ToBoolean(dt.Rows[0]["CzyZaksFK"]);
+                ds.NoweLubZmienioneKlucze.AddNoweLubZmienioneKluczeRow(n);
+            }
+        }
+
         public bool Dopisz()
         {
             oper = upr.Login;

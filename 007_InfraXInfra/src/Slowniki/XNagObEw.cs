@@ -15,7 +15,7 @@ namespace Infra.XInfra
     /// kategoria (K kontrahenci, O osoby, S segmenty struktury, …), typ, długość i obraz symbolu
     /// </summary>
     [InitDb, InitUpr]
-    public class XNagObEw
+    public class XNagObEw : Infra.Standardy.IKlasaDziedzinowa
     {
         static DostepBd baza;
 
@@ -42,6 +42,14 @@ namespace Infra.XInfra
         const string Kolumny = "select SySlow, NzSlow, Tabela, Kategoria, Klasa, TypSymb, DlSymbUzyt, Obraz, NrAuto, KonstrukcjaWykazu, Oper, DataCzas from XNagObEw";
 
         /// <summary>Nagłówek słownika o podanym symbolu albo null</summary>
+        public Infra.Standardy.IKlasaDziedzinowa I_PobierzObiekt(string klucz) { return DajXNagObEw(klucz); }
+
+        public bool I_SprawdzPoprawnosc(string klucz) { return DajXNagObEw(klucz) != null; }
+
+        public string I_PobierzOpis(string klucz) { XNagObEw x = DajXNagObEw(klucz); return x == null ? "" : x.nzSlow; }
+
+        public string I_DajKlucz() { return sySlow; }
+
         public static XNagObEw DajXNagObEw(string sySlow)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SySlow = @0", Par.T(sySlow));

@@ -4,6 +4,7 @@ using System.Linq;
 using Infra.Formy;
 using Infra.Standardy;
 using Infra.NFK.ObceSystemy;
+using Infra.NFK.ObceSystemy.Reset;
 using System.Xml;
 using Infra.Typy;
 using System.Windows.Forms;

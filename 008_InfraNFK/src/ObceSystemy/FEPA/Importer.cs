@@ -6,12 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 
 using Infra.Bezpieczenstwo;
-using Infra.Komunikaty;
 using Infra.Konwersje;
 using Infra.XInfra;
 using Infra.Standardy;
-using Infra.Database;
-using Infra.NFK.InterfejsSystemy;
 
 namespace Infra.NFK.ObceSystemy.FEPA
 {

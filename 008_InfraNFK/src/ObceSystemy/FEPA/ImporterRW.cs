@@ -1,7 +1,6 @@
 using Infra.NFK.GeneratorPK;
 using Infra.NFK.ObceSystemy.Wspolne;
 using Infra.Standardy;
-using Infra.Typy.SlownikiStatyczne;
 using Infra.XInfra;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using Infra.XOkresy;
 using Infra.Narzedzia;
 
 namespace Infra.NFK.ObceSystemy.KamsoftApteka

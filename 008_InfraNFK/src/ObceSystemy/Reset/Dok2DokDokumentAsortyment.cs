@@ -30,19 +30,19 @@ namespace Infra.NFK.ObceSystemy.Reset
         
         private decimal itemField;
         
-        private ItemChoiceType itemElementNameField;
+        private Dok2DokDokumentAsortymentItemElementName itemElementNameField;
         
         private decimal item1Field;
         
-        private Item1ChoiceType item1ElementNameField;
+        private Dok2DokDokumentAsortymentItem1ElementName item1ElementNameField;
         
         private decimal item2Field;
         
-        private Item2ChoiceType item2ElementNameField;
+        private Dok2DokDokumentAsortymentItem2ElementName item2ElementNameField;
         
         private decimal item3Field;
         
-        private Item3ChoiceType item3ElementNameField;
+        private Dok2DokDokumentAsortymentItem3ElementName item3ElementNameField;
         
         private decimal vatField;
         
@@ -173,7 +173,7 @@ namespace Infra.NFK.ObceSystemy.Reset
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public ItemChoiceType ItemElementName {
+        public Dok2DokDokumentAsortymentItemElementName ItemElementName {
             get {
                 return this.itemElementNameField;
             }
@@ -197,7 +197,7 @@ namespace Infra.NFK.ObceSystemy.Reset
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public Item1ChoiceType Item1ElementName {
+        public Dok2DokDokumentAsortymentItem1ElementName Item1ElementName {
             get {
                 return this.item1ElementNameField;
             }
@@ -221,7 +221,7 @@ namespace Infra.NFK.ObceSystemy.Reset
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public Item2ChoiceType Item2ElementName {
+        public Dok2DokDokumentAsortymentItem2ElementName Item2ElementName {
             get {
                 return this.item2ElementNameField;
             }
@@ -245,7 +245,7 @@ namespace Infra.NFK.ObceSystemy.Reset
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public Item3ChoiceType Item3ElementName {
+        public Dok2DokDokumentAsortymentItem3ElementName Item3ElementName {
             get {
                 return this.item3ElementNameField;
             }

@@ -1,36 +1,44 @@
 namespace Infra.NFK.ObceSystemy.Reset
 {
-    // Nazwy elementów XML, z których pochodzi wartość pola z wyborem (XmlChoiceIdentifier) pozycji asortymentu dokumentu Dok2Dok.
+    // Nazwy elementów XML (Netto: kwota w złotych, Walutowa: w walucie), z których pochodzi wartość pola z wyborem (XmlChoiceIdentifier) pozycji asortymentu dokumentu Dok2Dok.
 
     /// <summary>Cena pozycji: w złotych albo w walucie</summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
-    public enum ItemChoiceType
+    public enum Dok2DokDokumentAsortymentItemElementName
     {
-        Cena,
-        CenaWalutowa,
+        [System.Xml.Serialization.XmlEnumAttribute("Cena")]
+        Netto,
+        [System.Xml.Serialization.XmlEnumAttribute("CenaWalutowa")]
+        Walutowa,
     }
 
     /// <summary>Cena po rabacie: w złotych albo w walucie</summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
-    public enum Item1ChoiceType
+    public enum Dok2DokDokumentAsortymentItem1ElementName
     {
-        CenaPoRabacie,
-        CenaWalutowaPoRabacie,
+        [System.Xml.Serialization.XmlEnumAttribute("CenaPoRabacie")]
+        Netto,
+        [System.Xml.Serialization.XmlEnumAttribute("CenaWalutowaPoRabacie")]
+        Walutowa,
     }
 
     /// <summary>Wartość netto: w złotych albo w walucie</summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
-    public enum Item2ChoiceType
+    public enum Dok2DokDokumentAsortymentItem2ElementName
     {
-        WartoscNetto,
-        WartoscWalutowaNetto,
+        [System.Xml.Serialization.XmlEnumAttribute("WartoscNetto")]
+        Netto,
+        [System.Xml.Serialization.XmlEnumAttribute("WartoscWalutowaNetto")]
+        Walutowa,
     }
 
     /// <summary>Wartość brutto: w złotych albo w walucie</summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
-    public enum Item3ChoiceType
+    public enum Dok2DokDokumentAsortymentItem3ElementName
     {
-        WartoscBrutto,
-        WartoscWalutowaBrutto,
+        [System.Xml.Serialization.XmlEnumAttribute("WartoscBrutto")]
+        Netto,
+        [System.Xml.Serialization.XmlEnumAttribute("WartoscWalutowaBrutto")]
+        Walutowa,
     }
 }
