@@ -137,6 +137,37 @@ namespace Faktura
         }
 
         /// <summary>
+        /// Kwota brutto (netto + VAT pozycji) faktur płatnika sySlow/syKth z rejestrów rejestry, wystawionych do dnia
+        /// dataDo, jeszcze nieprzeniesionych do FK (PrzetranDoFK); null, gdy takich faktur nie ma
+        /// </summary>
+        public static decimal? DajNiezaksiegowanaKwoteFakturDlaKontrahentaDlaWody(string sySlow, string syKth, string[] rejestry, DateTime dataDo, int formatNumeruFK)
+        {
+            return DajNiezaksiegowanaKwote(baza, "FAFaktNag", "FAFaktPoz", "RejestrFaktur", "NrFaktury", "RokSprzedazy", "MiesiacSprzedazy", "DataWystawienia",
+                sySlow, syKth, rejestry, dataDo);
+        }
+
+        /// <summary>Suma netto + VAT pozycji nieprzeniesionych do FK dokumentów płatnika z rejestrów, z datą do dataDo</summary>
+        internal static decimal? DajNiezaksiegowanaKwote(DostepBd baza, string nag, string poz, string rejestr, string nr, string rok, string mies, string data,
+            string sySlow, string syKth, string[] rejestry, DateTime dataDo)
+        {
+            if (rejestry == null || rejestry.Length == 0) return null;
+            var par = new List<object> { sySlow, DbType.AnsiString, sySlow == null ? 1 : sySlow.Length, syKth, DbType.AnsiString, syKth == null ? 1 : syKth.Length,
+                dataDo, DbType.DateTime, 8, false, DbType.Boolean, 1 };
+            var znaczniki = new List<string>();
+            foreach (string r in rejestry)
+            {
+                znaczniki.Add("@" + (par.Count / 3));
+                par.AddRange(new object[] { r, DbType.AnsiString, r == null ? 1 : r.Length });
+            }
+            DataTable dt = baza.PolDajDT_DA("select sum(p.NettoWartosc + p.VatWartosc) as Kwota from " + nag + " n join " + poz +
+                " p on p." + rejestr + "=n." + rejestr + " and p." + nr + "=n." + nr + " and p." + rok + "=n." + rok + " and p." + mies + "=n." + mies +
+                " where n.PlatnikSySlow=@0 and n.PlatnikSyKth=@1 and n." + data + "<=@2 and (n.PrzetranDoFK is null or n.PrzetranDoFK=@3) and n." + rejestr +
+                " in (" + string.Join(",", znaczniki) + ")", par.ToArray());
+            if (dt.Rows.Count == 0 || dt.Rows[0].IsNull("Kwota")) return null;
+            return Convert.ToDecimal(dt.Rows[0]["Kwota"]);
+        }
+
+        /// <summary>
         /// Numer dokumentu według formatu: litery N (numer), M (miesiąc, dwie cyfry), R (rok), S (symbol rejestru)
         /// w podanej kolejności, rozdzielone znakiem rozdzielającym; pusty format to "NMR", np. 12/03/2026
         /// </summary>

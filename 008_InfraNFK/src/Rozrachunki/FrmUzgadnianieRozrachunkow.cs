@@ -737,10 +737,10 @@ namespace Infra.NFK.Rozrachunki
             var rDekrety = dane.FKRdekrety.Where(r => !tylkoZaznaczone || (!r.IsCustWyborNull() && r.CustWybor)).ToArray();
             foreach (var grupa in rDekrety.GroupBy(r => r.SyWalRozl).OrderBy(g => g.Key))
             {
-                dane.Podsumowanie.AddPodsumowanieRow(grupa.Key, grupa.Key + " (PLN)", true,
+                dane.Podsumowanie.AddPodsumowanieRow(grupa.Key, grupa.Key + " (PLN)", 1,
                     grupa.Sum(r => r.IsCustPozostaloWNNull() ? 0m : r.CustPozostaloWN), grupa.Sum(r => r.IsCustPozostaloMANull() ? 0m : r.CustPozostaloMA), false);
                 if (grupa.Key != "PLN")
-                    dane.Podsumowanie.AddPodsumowanieRow(grupa.Key, grupa.Key, false,
+                    dane.Podsumowanie.AddPodsumowanieRow(grupa.Key, grupa.Key, 0,
                         grupa.Sum(r => r.IsCustPozostaloWalWNNull() ? 0m : r.CustPozostaloWalWN), grupa.Sum(r => r.IsCustPozostaloWalMANull() ? 0m : r.CustPozostaloWalMA), false);
             }
         }
@@ -1038,7 +1038,7 @@ namespace Infra.NFK.Rozrachunki
         {
             DataRowView wiersz = e.Row >= grid.Rows.Fixed && e.Row < grid.Rows.Count ? grid.Rows[e.Row].DataSource as DataRowView : null;
             DSUzgadnianieRozrachunkow.PodsumowanieRow suma = wiersz != null ? wiersz.Row as DSUzgadnianieRozrachunkow.PodsumowanieRow : null;
-            if (suma != null && !suma.IsCustWierszPLNNull() && suma.CustWierszPLN && e.Style != null)
+            if (suma != null && suma.CustWierszPLN == 1 && e.Style != null)
                 e.Style = grid.Styles.Add("SumaPLN", e.Style);
         }
 

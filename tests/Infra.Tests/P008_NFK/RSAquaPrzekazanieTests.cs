@@ -11,8 +11,8 @@ using Xunit;
 namespace Infra.Tests.P008
 {
     /// <summary>
-    /// Okno przekazania do RSAqua zapłat o wskazanym statusie (menu RSAqua nie jest jeszcze w budowie): zapłata przyjęta
-    /// przez RSAqua dostaje status "po", odrzucona zostaje ze statusem "przed"
+    /// Przekazanie do RSAqua zapłat o wskazanym statusie (z menu): zapłata przyjęta przez RSAqua dostaje status "po",
+    /// odrzucona zostaje ze statusem "przed"
     /// </summary>
     public class RSAquaPrzekazanieTests
     {
@@ -32,7 +32,7 @@ namespace Infra.Tests.P008
                     new DateTime(2026, 2, 3), "0", 3, -99, 9102, false, "KTH", "K002", upr.Login, DateTime.Now).Dopisz();
 
                 string komunikat = null;
-                Okna.Obsluz(() => { using (var f = new FrmPrzekazanieRozliczen(upr, null)) f.ShowDialog(); return 0; },
+                Srodowisko.Uruchom("Przekazanie rozliczeń do RSAqua",
                     f =>
                     {
                         Okna.K<TextBox>(f, "txtStatusPrzed").Text = status;

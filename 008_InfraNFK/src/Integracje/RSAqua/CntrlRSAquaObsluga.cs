@@ -41,7 +41,7 @@ namespace Infra.NFK.Integracje.RSAqua
                 Infra.XInfra.XTPKOpisSkrot[] kontaKsiegowane = DajWszystkieKontaDoAnalizySald(kontrahenci, dataSalda);
                 string[] kontaDoSalda = kontaKsiegowane.Select(k => k.Konto).ToArray();
 
-                string[] rejestryFakturIKorekt = Infra.NFK.Integracje.RSAqua.RSAquaIntegration.DajParametry().DajWszystkieUzyteRejestry();
+                string[] rejestryFakturIKorekt = Infra.NFK.Integracje.RSAquaIntegration.DajParametry().DajWszystkieUzyteRejestry();
                 // A missing global parameter is treated as format 0; a non-numeric value makes
                 // int.Parse throw.
                 int formatNumeruFK = int.Parse(Faktura.FAParGlob.DajObiekt("FKFORMATNRDOKUM")?.wartoscParam ?? "0");
@@ -374,7 +374,7 @@ namespace Infra.NFK.Integracje.RSAqua
             // default account choice.
             if (kontaDoSalda != null) {
                 parametry.WyborKontMetoda = WyborKontMetodaEnum.Wprowadzany;
-                parametry.UstawWyborKontNaWskazaneKonta(okres3: okresId, konta: kontaDoSalda);
+                parametry.UstawWyborKontNaWskazaneKonta(okresO: okresId, konta: kontaDoSalda);
             }
             // The temporary presentation pattern exists only for this calculation and is disposed
             // on leaving the block, so the result must be computed inside it.
@@ -382,7 +382,7 @@ namespace Infra.NFK.Integracje.RSAqua
                 parametry.WzorzecPrezentacji = wzorzecTymczasowy.Symbol;
                 parametry.WzorzecPrezentacjiPrywatny = wzorzecTymczasowy.CzyWzorzecPrywatny;
                 var cntrlObrotySaldo = new CntrlObrotySalda(upr, okres);
-                var daneDoSaldWFK = cntrlObrotySaldo.NaliczKwotyZestObrotySalda(okres3: okresId, parametry: parametry );
+                var daneDoSaldWFK = cntrlObrotySaldo.NaliczKwotyZestObrotySalda(okresO: okresId, parametry: parametry );
                 return daneDoSaldWFK;
             }
         }

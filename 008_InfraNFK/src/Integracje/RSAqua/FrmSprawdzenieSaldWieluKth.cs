@@ -12,7 +12,6 @@ using Infra.Formy;
 using Infra.Standardy;
 using Infra.Standardy.KatalogKth;
 using Infra.Automaty;
-using Infra.Formy.Wordpad;
 using Infra.XInfra.Refleksja;
 using Infra.NFK.Rozrachunki;
 using Infra.XInfra;

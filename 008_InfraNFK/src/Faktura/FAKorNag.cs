@@ -62,9 +62,9 @@ namespace Faktura
         public string oper = "";
         public DateTime? dataCzas;
 
-        internal const string Klucz = " where RejestrKorekt=@0 and NrKorekty=@1 and RokKorekty=@2 and MiesiacKorekty=@3";
+        public const string Klucz = " where RejestrKorekt=@0 and NrKorekty=@1 and RokKorekty=@2 and MiesiacKorekty=@3";
 
-        internal static object[] ParKlucza(string rejestr, int? nr, int? rok, int? mies)
+        public static object[] ParKlucza(string rejestr, int? nr, int? rok, int? mies)
         {
             return new object[] { rejestr, DbType.AnsiString, rejestr == null ? 1 : rejestr.Length,
                 nr, DbType.Int32, 4, rok, DbType.Int32, 4, mies, DbType.Int32, 4 };
@@ -87,6 +87,16 @@ namespace Faktura
         public static FAKorNag DataRow2FAKorNag(DataRow dr)
         {
             return RekordFA.ZWiersza<FAKorNag>(dr);
+        }
+
+        /// <summary>
+        /// Kwota (netto + VAT różnic pozycji) korekt płatnika sySlow/syKth z rejestrów rejestry, z datą korekty do dataDo,
+        /// jeszcze nieprzeniesionych do FK (PrzetranDoFK); null, gdy takich korekt nie ma
+        /// </summary>
+        public static decimal? DajNiezaksiegowanaKwoteFakturDlaKontrahentaDlaWody(string sySlow, string syKth, string[] rejestry, DateTime dataDo, int formatNumeruFK)
+        {
+            return FAFaktNag.DajNiezaksiegowanaKwote(baza, "FAKorNag", "FAKorPoz", "RejestrKorekt", "NrKorekty", "RokKorekty", "MiesiacKorekty", "DataKorekty",
+                sySlow, syKth, rejestry, dataDo);
         }
 
         /// <summary>Numer korekty jako tekst według formatu rejestru (jak numer faktury)</summary>
