@@ -1,25 +1,167 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
+using Infra.Standardy;
 using Infra.XInfra;
 
 namespace Infra.NFK.Pisma
 {
+    /// <summary>
+    /// Obsługa pism, wezwań i not okresu: wykaz pism z pozycjami, dopisanie, zmiana i usunięcie pisma, pozycje z nierozliczonych
+    /// należności adresata po terminie (z odsetkami na dzień stanu), usunięcie pozycji.
+    /// </summary>
     public partial class FrmDokumenty : Form
     {
         CntrlKalkulatorOdsetek cntrl;
         Uprawnienia upr;
         XOkresy okres;
+        DSDokumenty ds = new DSDokumenty();
+        DataView pozycje;
+
+        DataGridView dgvPisma = new DataGridView { Name = "dgvPisma", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+        DataGridView dgvPozycje = new DataGridView { Name = "dgvPozycje", Dock = DockStyle.Bottom, Height = 180, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+        Button btnDopisz = new Button { Name = "btnDopisz", Text = "&Dopisz", AutoSize = true };
+        Button btnZmien = new Button { Name = "btnZmien", Text = "&Zmień", AutoSize = true };
+        Button btnUsun = new Button { Name = "btnUsun", Text = "&Usuń", AutoSize = true };
+        Button btnNaleznosci = new Button { Name = "btnNaleznosci", Text = "&Należności", AutoSize = true };
+        Button btnUsunPozycje = new Button { Name = "btnUsunPozycje", Text = "Usuń &pozycję", AutoSize = true };
+        Button btnZamknij = new Button { Name = "btnZamknij", Text = "Zam&knij", AutoSize = true, DialogResult = DialogResult.Cancel };
 
         public FrmDokumenty(CntrlKalkulatorOdsetek cntrl, Uprawnienia upr, XOkresy okres)
         {
             this.cntrl = cntrl;
             this.upr = upr;
             this.okres = okres;
+            Text = "Pisma, wezwania, noty";
+            Width = 1000;
+            Height = 600;
+            var dol = new FlowLayoutPanel { Name = "pnlPrzyciski", Dock = DockStyle.Bottom, AutoSize = true };
+            dol.Controls.AddRange(new Control[] { btnDopisz, btnZmien, btnUsun, btnNaleznosci, btnUsunPozycje, btnZamknij });
+            Controls.Add(dgvPisma);
+            Controls.Add(dgvPozycje);
+            Controls.Add(dol);
+            CancelButton = btnZamknij;
+            pozycje = new DataView(ds.FKDokPismaPoz);
+            dgvPisma.DataSource = ds.FKDokPismaWyk;
+            dgvPozycje.DataSource = pozycje;
+            dgvPisma.SelectionChanged += (s, e) => PokazPozycje();
+            btnDopisz.Click += (s, e) => Dopisz();
+            btnZmien.Click += (s, e) => Zmien();
+            btnUsun.Click += (s, e) => Usun();
+            btnNaleznosci.Click += (s, e) => Naleznosci();
+            btnUsunPozycje.Click += (s, e) => UsunPozycje();
+            Odswiez();
         }
 
+        /// <summary>Wykaz tylko pism rodzaju i rejestru utworzonych w dniu</summary>
         public void SetFilter(string typDok, string symbDok, DateTime dataUtworz)
         {
+            ds.FKDokPismaWyk.DefaultView.RowFilter = "TypDok = '" + typDok.Replace("'", "''") + "' and SymbDok = '" + symbDok.Replace("'", "''") +
+                "' and DataUtworz = #" + dataUtworz.Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
+        }
+
+        void Odswiez()
+        {
+            cntrl.GetDataGrid(ds);
+            PokazPozycje();
+        }
+
+        FKDokPismaWyk Biezace()
+        {
+            return dgvPisma.CurrentRow != null && dgvPisma.CurrentRow.DataBoundItem is DataRowView w ? FKDokPismaWyk.DataRow2FKDokPismaWyk(w.Row) : null;
+        }
+
+        void PokazPozycje()
+        {
+            FKDokPismaWyk w = Biezace();
+            pozycje.RowFilter = w == null ? "1 = 0" : "GrupaDok = '" + w.typDok.Replace("'", "''") + "' and SymbDok = '" + w.symbDok.Replace("'", "''") +
+                "' and NrDok = '" + w.nrDok.Replace("'", "''") + "'";
+        }
+
+        void Dopisz()
+        {
+            using (var f = new FrmDopiszDokument(cntrl, upr, okres))
+                if (f.Dopisz(this) != null)
+                    Odswiez();
+        }
+
+        void Zmien()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null)
+                return;
+            using (var f = new FrmDopiszDokument(cntrl, upr, okres))
+                if (f.Zmien(this, w) != null)
+                    Odswiez();
+        }
+
+        void Usun()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null || OknaDialogowe.Usunac(this) != DialogResult.Yes)
+                return;
+            try
+            {
+                w.Usun();
+            }
+            catch (Exception ex)
+            {
+                OknaDialogowe.UsuniecieNiePowiodloSie(this, ex);
+            }
+            Odswiez();
+        }
+
+        void UsunPozycje()
+        {
+            if (dgvPozycje.CurrentRow == null || !(dgvPozycje.CurrentRow.DataBoundItem is DataRowView p) || OknaDialogowe.Usunac(this) != DialogResult.Yes)
+                return;
+            FKDokPismaPoz.DataRow2FKDokPismaPoz(p.Row).Usun();
+            Odswiez();
+        }
+
+        void Naleznosci()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null)
+                return;
+            int n = DopiszPozycjeNaleznosci(w);
+            OknaDialogowe.AsteriskSzablon("Dopisano pozycji: " + n, "Należności", this);
+            Odswiez();
+        }
+
+        /// <summary>
+        /// Pozycje pisma (algorytm N) z nierozliczonych należności adresata z terminem płatności przed dniem stanu pisma:
+        /// saldo, dokument, termin, odsetki na dzień stanu wg rodzaju stawek adresata (informacja 300OdsetkiDomys, inaczej P).
+        /// Należność już będąca pozycją pisma nie jest dopisywana drugi raz. Zwraca liczbę dopisanych pozycji.
+        /// </summary>
+        internal static int DopiszPozycjeNaleznosci(FKDokPismaWyk w)
+        {
+            DateTime naDzien = (w.stanNaDzien ?? DateTime.Today).Date;
+            XSlKthInfo info = XSlKthInfo.DajObiekt(w.sySlow, w.syKth, "300OdsetkiDomys");
+            string rodzaj = info != null && !string.IsNullOrEmpty(info.info1War) ? info.info1War.Substring(0, 1) : "P";
+            var rozr = new DSWyborRDekret();
+            FKRDekrety.DajNierozliczoneDoOdsetek(rozr, w.okresO.Value, "%", w.sySlow, w.syKth);
+            var juz = new DSZnaczniki();
+            FKDokPismaPoz.DajPozWWykDoZnacznikow(w.okresO, w.typDok, w.symbDok, w.nrDok, juz);
+            int nr = FKDokPismaPoz.IlePozWWyk(w.okresO, w.typDok, w.symbDok, w.nrDok), dopisane = 0;
+            foreach (DSWyborRDekret.FKRDekretyRow r in rozr.FKRDekrety.Rows)
+            {
+                if (r.Saldo <= 0 || r.IsTerminPlatnosciNull() || r.TerminPlatnosci.Date >= naDzien)
+                    continue;
+                FKDekretyKlucz klucz = FKDekretyKlucz.DajObiektLubDopisz(r.okresO, r.rok, r.mies, r.DowodNr, r.NrPozycjiKs, r.NrDekretu);
+                if (juz.FKDokPismaPoz.Any(p => !p.IsFKDekretKluczPodstNull() && p.FKDekretKluczPodst == klucz.fKDekretKlucz && p.ZStronyPodst == r.ZStrony
+                    && p.NrPozycjiRozrPodst == r.NrPozycjiRozr))
+                    continue;
+                decimal odsetki = XSlOdsetek.DajOdsetki(r.TerminPlatnosci, naDzien, rodzaj, r.Saldo, "N", w.sySlow, w.syKth, w.okresO.Value);
+                new FKDokPismaPoz(w.okresO, w.typDok, w.symbDok, w.nrDok, ++nr, rodzaj, r.IsNrRDekretuOpisNull() ? "" : r.NrRDekretuOpis, "N",
+                    klucz.fKDekretKlucz, r.ZStrony, r.IsSyRozrachTranNull() ? "" : r.SyRozrachTran, null, null, null, null, r.Saldo, null,
+                    r.IsDekretDokNrNull() ? "" : r.DekretDokNr, r.TerminPlatnosci, naDzien, null, null, null, null, null, null, null, r.NrPozycjiRozr, null,
+                    odsetki, null, null, null, null).Dopisz();
+                dopisane++;
+            }
+            return dopisane;
         }
     }
 }

@@ -79,5 +79,88 @@ namespace Infra.Tests.P008
             Assert.Equal(50, dni);
             Assert.Equal(6.85m, odsetki);
         }
+
+        /// <summary>Rejestr pism WEZ/PSMW: dopisany z okna, zmieniony opis, usunięty</summary>
+        [Fact]
+        public void DefinicjeRejestrowPism()
+        {
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMW'");
+            string opisPoZmianie = null;
+            int poUsunieciu = -1;
+            Srodowisko.Uruchom("Definicje wzorców i rejestrów pism", f =>
+            {
+                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                Okna.K<TextBox>(f, "txtSymbDok").Text = "PSMW";
+                Okna.K<TextBox>(f, "txtRodzSySlow").Text = "K";
+                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania testowe";
+                Klik(f, "btnDopisz");
+                var g = Okna.K<DataGridView>(f, "dgvRejestry");
+                int i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
+                g.CurrentCell = g.Rows[i].Cells[0];
+                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania zmienione";
+                Klik(f, "btnZmien");
+                opisPoZmianie = Baza.PolDajDT_DA("select Opis from FKDokPismaRejestry where TypDok = 'WEZ' and SymbDok = 'PSMW'").Rows[0][0].ToString();
+                i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
+                g.CurrentCell = g.Rows[i].Cells[0];
+                Klik(f, "btnUsun");
+                poUsunieciu = Ile("select count(*) from FKDokPismaRejestry where SymbDok = 'PSMW'");
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal("Wezwania zmienione", opisPoZmianie);
+            Assert.Equal(0, poUsunieciu);
+        }
+
+        /// <summary>
+        /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
+        /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), usunięcie pisma z pozycjami
+        /// </summary>
+        [Fact]
+        public void ObslugaPism()
+        {
+            StawkiH();
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
+            Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMP'");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZ', 'PSMP', 'K', 'Wezwania do zapłaty')");
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMP'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMP'");
+            RozrachunkiTests.Kontrahent("PSM03", "Dłużnik wezwany");
+            RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
+            Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM03'");
+            Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
+            DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
+            int pozycji = -1;
+            decimal odsetki = -1, podstawa = -1;
+            Srodowisko.Uruchom("Obsługa pism, wezwań, not",
+                f =>
+                {
+                    Klik(f, "btnDopisz");
+                    var g = Okna.K<DataGridView>(f, "dgvPisma");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMP").Cells[0];
+                    Klik(f, "btnNaleznosci");
+                    pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'");
+                    var p = (DataRowView)Okna.K<DataGridView>(f, "dgvPozycje").Rows[0].DataBoundItem;
+                    odsetki = (decimal)p["KwotaDok"];
+                    podstawa = (decimal)p["KwotaPodst"];
+                    Klik(f, "btnUsun");
+                    f.Close();
+                },
+                f =>
+                {
+                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
+                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
+                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                    Klik(f, "btnOK");
+                },
+                Okna.Odpowiedz(DialogResult.OK),
+                Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(1, pozycji);
+            Assert.Equal(1000m, podstawa);
+            Assert.Equal(20.00m, odsetki);
+            Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMP'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'"));
+        }
     }
 }
