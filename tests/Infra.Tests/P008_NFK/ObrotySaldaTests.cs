@@ -30,6 +30,9 @@ namespace Infra.Tests.P008
             Dowod(0, "TOBR/BO", "T801", "T802", 1000m);
             Dowod(10, "TOBR/10", "T801", "T802", 200m);
             Dowod(11, "TOBR/11", "T802", "T801", 50m);
+            // plan kont zestawień jest w pamięci procesu przez minutę od ostatniego użycia: bez kont testowych, gdy inny test go wczytał
+            foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
+                System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
         }
 
         /// <summary>Zaksięgowany dowód rejestru PK01 z jednym dekretem, wypełniony jak dowód wprowadzony w programie</summary>
@@ -63,7 +66,7 @@ namespace Infra.Tests.P008
         /// "Plan kont - obroty i salda" za listopad wg wzorca FK-OBR-01: BO Wn/Ma, obroty miesiąca Wn/Ma, obroty narastająco
         /// bez BO Wn/Ma, saldo narastająco z BO Wn/Ma, każda kwota z dowodów testowych
         /// </summary>
-        [Fact(Skip = "in the full run the trial balance comes back empty (passes alone); to be found")]
+        [Fact]
         public void ObrotyISaldaMiesiacaWgWzorca()
         {
             KontaDoZestObrotySalda[] dane = null;
@@ -84,7 +87,7 @@ namespace Infra.Tests.P008
         /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów okresu z dekretami dowodów testowych (kolumny wzorca
         /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma); wydruk dziennika pokazuje te same dekrety
         /// </summary>
-        [Fact(Skip = "in the full run it stops on an error box over the journal window (seen in CI after the shared window handler change); passes alone")]
+        [Fact]
         public void DziennikDekretowIWydruk()
         {
             Infra.NFK.Dzienniki.DSDzienniki ds = null;
