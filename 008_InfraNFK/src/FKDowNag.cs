@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 
@@ -199,9 +199,13 @@ namespace Infra.NFK
             return true;
         }
 
+        /// <summary>Tabele wierszy dowodu (dekrety, dokumenty, obiekty ewidencyjne), usuwane razem z nagłówkiem: ZapiszDowod zapisuje je od nowa</summary>
+        static readonly string[] tabeleDowodu = { "FKRDekrety", "FKDekretyWaluta", "FKDekretyDU", "FKDekrety", "FKDokVat", "FKDokPozObEw", "FKDokPozDodatkowe", "FKDokPozWaluta", "FKDokPoz", "FKDokZnaczniki", "FKDokKontrahenci", "FKDokNagWaluta", "FKDokNag", "FKDowObEw", "FKDowNag" };
+
         public bool Usun()
         {
-            baza.PolBezW("delete from FKDowNag where OkresO=@0 and Rok=@1 and Mies=@2 and DowodNr=@3", okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr ?? (object)DBNull.Value, DbType.AnsiString, dowodNr == null ? 1 : Math.Max(1, dowodNr.Length));
+            foreach (string tabela in tabeleDowodu)
+                baza.PolBezW("delete from " + tabela + " where OkresO=@0 and Rok=@1 and Mies=@2 and DowodNr=@3", okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr ?? (object)DBNull.Value, DbType.AnsiString, dowodNr == null ? 1 : Math.Max(1, dowodNr.Length));
             return true;
         }
 

@@ -90,6 +90,68 @@ namespace Infra.Tests.P008
             return false;
         }
 
+        /// <summary>Dowód dopisany z listy, zmieniony (treść, drugi dekret) i usunięty</summary>
+        [Fact]
+        public void ZmianaIUsuniecieDowodu()
+        {
+            string nr = null, pytanie = null;
+            int oknaDowodu = 0, dekrety = 0;
+            bool glowne = false, poUsunieciuNaLiscie = true;
+            string poZmianie = null;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Assert.True(Wybierz(lista, nr));
+                        Klik(lista, "btnDowodZmien");
+                        poZmianie = Srodowisko.Upr.DajDostepBd().PolDajStr("select DowodTresc + ' ' + cast(cast(DowodObWN as numeric(12,2)) as varchar) from FKDowNag where DowodNr='" + nr + "'");
+                        Assert.True(Wybierz(lista, nr));
+                        Klik(lista, "btnDowodUsun");
+                        poUsunieciuNaLiscie = Wybierz(lista, nr);
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu == 0:
+                        oknaDowodu++;
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 1:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Assert.Equal(nr, Okna.K<TextBox>(d, "txtDowodNr").Text);
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały i usługi";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmDekrety d when dekrety++ == 0:
+                        Dekret(d, "401", "130", 100m);
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "402", "130", 50m);
+                        break;
+                    default:
+                        pytanie = f.Text;
+                        Okna.Odpowiedz(DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 8).ToArray()));
+            Assert.Equal("Materiały i usługi 150.00", poZmianie);
+            Assert.Equal("Usunąć?", pytanie);
+            Assert.False(poUsunieciuNaLiscie, "usunięty dowód zniknął z listy");
+            Assert.Equal(0, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "'") + Ile("select count(*) from FKDekrety where DowodNr='" + nr + "'"));
+        }
+
         /// <summary>
         /// Odmowy: zapis dowodu bez dekretów, dekret na konto spoza planu kont; dowód niezbilansowany zapisuje się dopiero
         /// po potwierdzeniu (status N)
