@@ -162,5 +162,44 @@ namespace Infra.Tests.P008
             Assert.Equal(20.00m, odsetki);
             Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMP'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'"));
         }
+
+        /// <summary>Seria wezwań rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością</summary>
+        [Fact]
+        public void SeryjneGenerowaniePism()
+        {
+            StawkiH();
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
+            Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMS'");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZ', 'PSMS', 'K', 'Wezwania seryjne')");
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMS'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMS'");
+            RozrachunkiTests.Kontrahent("PSS01", "Pierwszy dłużnik");
+            RozrachunkiTests.Kontrahent("PSS02", "Drugi dłużnik");
+            RozrachunkiTests.Dowod("PSS01", 1, 1, 10, "201-PSS01", "700", 300m, "NA", "FV/PSS/1");
+            RozrachunkiTests.Dowod("PSS02", 1, 1, 12, "201-PSS02", "700", 400m, "NA", "FV/PSS/2");
+            int wykazanych = -1;
+            Srodowisko.Uruchom("Seryjne generowanie pism",
+                f =>
+                {
+                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMS";
+                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.K<TextBox>(f, "txtKonto").Text = "201-PSS%";
+                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 1);
+                    Klik(f, "btnGeneruj");
+                    f.Close();
+                },
+                f =>
+                {
+                    wykazanych = Okna.K<DataGridView>(f, "dgvPisma").Rows.Count;
+                    f.Close();
+                });
+            Assert.Equal(2, wykazanych);
+            var pisma = Baza.PolDajDT_DA("select w.SyKth, p.KwotaPodst from FKDokPismaWyk w join FKDokPismaPoz p on p.OkresO = w.OkresO and p.GrupaDok = w.TypDok" +
+                " and p.SymbDok = w.SymbDok and p.NrDok = w.NrDok where w.SymbDok = 'PSMS' order by w.SyKth").Rows.Cast<DataRow>()
+                .Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { "PSS01:300.00", "PSS02:400.00" }, pisma);
+        }
     }
 }
