@@ -34,6 +34,13 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Rodzaje dokumentów okresu (tabela FKDokumenty: okres, symbol i nazwa)</summary>
+        public static DataSet DajWszystkoOkresO(DataSet ds, int okresO)
+        {
+            baza.PolDajDS_DA("select OkresO, SyDokumentu, NzDokumentu from FKDokumenty where OkresO=@0 order by SyDokumentu", "FKDokumenty", ds, okresO, DbType.Int16, 2);
+            return ds;
+        }
+
         /// <summary>Słownik rodzajów dokumentów okresu (tabela FKDokumenty)</summary>
         public static DataSet DajWszystko(DataSet ds, XOkresy okres)
         {

@@ -61,6 +61,9 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Rodzaje rejestrów okresu (tabela FKRejestryRodzaje)</summary>
+        public static DataSet DajWszystko(int okresO, DataSet ds) => DajWszystkoFrmFKRejestryRodzajeWyk(ds, okresO);
+
         /// <summary>Wykaz rodzajów rejestrów okresu</summary>
         public static DataSet DajWszystkoFrmFKRejestryRodzajeWyk(DataSet ds, int okresO)
         {

@@ -495,7 +495,7 @@ namespace Infra.NFK.Dzienniki
             }
         }
 
-        public void DajDaneDzienniki(ParametryDziennikow parametry, DSDzienniki ds, IRaportPostepu reporter)
+        public void DajDaneDzienniki(ParametryDziennikow parametry, DSDzienniki ds, IRaportPostepu reporter = null)
         {
             int okresO = this.okres.okresO;
             // Digit counts for the posting number (function 130). They default to 3 when the

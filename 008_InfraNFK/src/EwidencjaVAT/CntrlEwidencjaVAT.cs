@@ -428,7 +428,8 @@ namespace Infra.NFK.EwidencjaVAT
             d.DowodNr = p.DowodNr;
             d.DokLp = p.DokLp;
             foreach (string k in new[] { "DokNr", "DokDtWys", "DokDtSp", "DokDtWp", "DokTermZapl", "JakKth", "SySlow", "Analityka", "RodzajFaktury", "RodzajKsef", "NrKsef" })
-                d[k] = p[k];
+                // brak tekstu jako pusty tekst: czytający (pliki JPK) sprawdzają go IsNullOrWhiteSpace
+                d[k] = p.IsNull(k) && d.Table.Columns[k].DataType == typeof(string) ? "" : p[k];
             d.NzDokumentu = p.IsDokTrescNull() ? null : p.DokTresc;
             ds.DaneDokumenty.AddDaneDokumentyRow(d);
         }

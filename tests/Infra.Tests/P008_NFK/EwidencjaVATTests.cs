@@ -420,6 +420,73 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Pliki JPK_V7M (1) i JPK_V7K (1) za listopad z okna parametrów formularza: deklaracja (P_19, P_20) i ewidencja sprzedaży
+        /// (wiersz na fakturę: K_19, K_20; podatek należny w sumie kontrolnej) z sumy zbiorczej rejestru TVAT; faktura grudniowa poza ewidencją;
+        /// deklaracja VAT-7K liczy cały kwartał (z nią).
+        /// </summary>
+        [Fact]
+        public void PlikiJPKV7Wersja1ZOknaFormularza()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTJPK";
+            try
+            {
+                new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy JPK", false, null, null, null, null).Dopisz();
+                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+                foreach (string symbol in new[] { "JPK_V7M", "JPK_V7K" })
+                {
+                    Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "' and NumerWzoru=1");
+                    var formularz = XSlFormularzePodatkowe.DajObiekt(symbol, 2020, 1); // ze słownika wzorów
+                    var cntrl = new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                    cntrl.ZapiszDefinicjePozycjiFormularza(formularz, new[] {
+                        new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = symbol, rok = 2020, numerWzoru = 1, nazwaPola = "P_19", numerPola = "19", opisPola = "Netto",
+                            typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" },
+                        new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = symbol, rok = 2020, numerWzoru = 1, nazwaPola = "P_20", numerPola = "20", opisPola = "VAT",
+                            typWartosci = 'Z', rdWartosci = 'V', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" } });
+
+                    var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
+                    Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
+                    {
+                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
+                        var bds = (BindingSource)miesiace.DataSource;
+                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                        if (symbol == "JPK_V7K")
+                            Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
+                        else
+                            Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                        Okna.K<Button>(f, "btnOK").PerformClick();
+                    }));
+                    var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
+                    Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                    string xml = wynik.FormularzXML.OuterXml;
+                    Assert.Contains("kodSystemowy=\"" + symbol + " (1)\"", xml);
+                    var ns = new System.Xml.XmlNamespaceManager(wynik.FormularzXML.NameTable);
+                    ns.AddNamespace("t", wynik.FormularzXML.DocumentElement.NamespaceURI);
+                    Func<string, string[]> wartosci = sciezka => wynik.FormularzXML.SelectNodes(sciezka, ns).Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
+                    // deklaracja VAT-7K za kwartał (z fakturą grudniową), ewidencja za miesiąc
+                    Assert.Equal(new[] { symbol == "JPK_V7K" ? "1350" : "350" }, wartosci("//t:PozycjeSzczegolowe/t:P_19"));
+                    Assert.Equal(new[] { symbol == "JPK_V7K" ? "303" : "73" }, wartosci("//t:PozycjeSzczegolowe/t:P_20"));
+                    Assert.Equal(new[] { "F TVAT/1|150.00|27.00", "F TVAT/2|200.00|46.00" }, wynik.FormularzXML.SelectNodes("//t:SprzedazWiersz", ns).Cast<System.Xml.XmlNode>()
+                        .Select(w => w["DowodSprzedazy", ns.LookupNamespace("t")].InnerText + "|" + KwotaXml(w["K_19", ns.LookupNamespace("t")]) + "|" + KwotaXml(w["K_20", ns.LookupNamespace("t")]))
+                        .OrderBy(w => w).ToArray());
+                    Assert.Equal("73.00", KwotaXml(wynik.FormularzXML.SelectSingleNode("//t:SprzedazCtrl/t:PodatekNalezny", ns)));
+                }
+            }
+            finally
+            {
+                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji in ('JPK_V7M', 'JPK_V7K') and NumerWzoru=1");
+                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
+        static string KwotaXml(System.Xml.XmlNode n) => Kwota(decimal.Parse(n.InnerText, System.Globalization.CultureInfo.InvariantCulture));
+
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
         static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota) =>

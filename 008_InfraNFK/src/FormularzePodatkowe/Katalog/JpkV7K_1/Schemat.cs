@@ -494,4 +494,20 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_1
         VAT_RR,
         WEW,
     }
+
+    /// <summary>Wiersz ewidencji pliku z numerem danych dokumentu i kluczem dokumentu, z którego powstał</summary>
+    internal class JPKSprzedazIdDanych
+    {
+        public int IdDanych { get; set; }
+        public KluczDokumentu KluczDokumentu { get; set; }
+        public JPKEwidencjaSprzedazWiersz SprzedazWiersz { get; set; }
+    }
+
+    /// <summary>Wiersz ewidencji pliku z numerem danych dokumentu i kluczem dokumentu, z którego powstał</summary>
+    internal class JPKZakupIdDanych
+    {
+        public int IdDanych { get; set; }
+        public KluczDokumentu KluczDokumentu { get; set; }
+        public JPKEwidencjaZakupWiersz ZakupWiersz { get; set; }
+    }
 }
