@@ -9,3 +9,7 @@ insert into HBParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstPar
     (1, '010WyborKth', 'L', 'Wybór kontrahenta przy dyspozycji', '02PRZELEWY', 'Przelewy', 'False', '', '', '', true, 'INFRA', now()),
     (1, '001CzyKlasyfBudz', 'L', 'Klasyfikacja budżetowa przelewów', '03KLASYF', 'Klasyfikacja budżetowa', 'False', '', '', '', true, 'INFRA', now())
 on conflict do nothing;
+-- Rachunek bankowy firmy (podmiot 01), z którego dysponuje się przelewami: główny, plik przelewów pain.001 (HBPAIN001)
+insert into XKontaBankowe (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta, KodTytuluKonta, KontoIBAN, SyWaluty, CzyGlowne, HBProgram, Aktywny, SyPodm, Oper, DataCzas)
+values ('XFC', '01', 'PL', '10201026', '12102010260000010200000000', null, true, 'PLN', true, 'HBPAIN001', true, '01', 'INFRA', now())
+on conflict do nothing;

@@ -149,5 +149,14 @@ namespace Infra.XInfra.Refleksja
         {
             return (string)Wywolaj("Infra.NEM.CntrlEMTypyAsort", "WyszukajSymbol", upr, okres, oknoRodzica);
         }
+
+        /// <summary>
+        /// Wycofuje w module płac (KP) wypłaty przekazane przelewem o numerze dyspozycji: statyczna
+        /// Infra.KP.KPWyplatyPrzelewy.WycofajPrzelewy(okresO, nrPrzelewu); brak modułu lub metody: nic do wycofania.
+        /// </summary>
+        public void WycofajKPWyplatyPrzelewy(int okresO, int nrPrzelewu)
+        {
+            Wywolaj("Infra.KP.KPWyplatyPrzelewy", "WycofajPrzelewy", okresO, nrPrzelewu);
+        }
     }
 }

@@ -88,11 +88,11 @@ namespace Infra.XInfra
             return DajWszystko(ds, kategoria);
         }
 
-        /// <summary>Pierwszy (wg symbolu) nagłówek słownika kategorii albo null</summary>
-        public static XNagObEw DajPierwszyDlaKategorii(char kategoria)
+        /// <summary>Symbol pierwszego (wg symbolu) słownika kategorii albo null</summary>
+        public static string DajPierwszyDlaKategorii(char kategoria)
         {
             DataTable dt = DajWszystko(new DataSet(), kategoria).Tables["XNagObEw"];
-            return dt.Rows.Count > 0 ? DataRow2XNagObEw(dt.Rows[0]) : null;
+            return dt.Rows.Count > 0 ? DataRow2XNagObEw(dt.Rows[0]).sySlow : null;
         }
 
         public static XNagObEw DataRow2XNagObEw(DataRow dr)

@@ -12,7 +12,7 @@ namespace Infra.XInfra
     /// miasto/wieś, komentarze (kod pocztowy, województwo)
     /// </summary>
     [InitDb, InitUpr]
-    public class XSlMiast
+    public partial class XSlMiast
     {
         static DostepBd baza;
         static Uprawnienia upr;

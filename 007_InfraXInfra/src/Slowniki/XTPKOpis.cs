@@ -29,7 +29,7 @@ namespace Infra.XInfra
             "OperZaloz, DataCzasZaloz, Info, Oper, DataCzas";
 
         public int okresO;
-        public int? poziom;
+        public int poziom;
         public string sySlow;
         public string konto;
         public string nzKonta;
@@ -59,7 +59,7 @@ namespace Infra.XInfra
         {
             return new XTPKOpis
             {
-                okresO = Kol.I(dr, "OkresO") ?? 0, poziom = Kol.I(dr, "Poziom"), sySlow = Kol.T(dr, "SySlow"), konto = Kol.T(dr, "Konto"),
+                okresO = Kol.I(dr, "OkresO") ?? 0, poziom = Kol.I(dr, "Poziom") ?? 0, sySlow = Kol.T(dr, "SySlow"), konto = Kol.T(dr, "Konto"),
                 nzKonta = Kol.T(dr, "NzKonta"), nzPelnaKonta = Kol.T(dr, "NzPelnaKonta"), kontoParent = Kol.T(dr, "KontoParent"),
                 Analityka = Kol.T(dr, "Analityka"), tpKonta = Kol.T(dr, "TpKonta"), rdKonta = Kol.T(dr, "RdKonta"),
                 jakieSaldo = Kol.T(dr, "JakieSaldo"), stronaSalda = Kol.T(dr, "StronaSalda"),
@@ -314,7 +314,7 @@ where t.OkresO = @0 and t.SySlow = @1 and t.Analityka = @2 order by t.Konto", dt
             NzKonta = o.nzKonta;
             SySlow = o.sySlow;
             Analityka = o.Analityka;
-            Poziom = (short)(o.poziom ?? 0);
+            Poziom = (short)o.poziom;
             TpKonta = o.tpKonta;
             RdKonta = o.rdKonta;
             StronaSalda = o.stronaSalda;

@@ -8,6 +8,7 @@ using Infra.XInfra;
 using Infra.Bezpieczenstwo;
 using Infra.Automaty;
 using Infra.NFK.Properties;
+using RaportPostepuBGW = Infra.Formy.RaportPostepuBGW;
 
 namespace Infra.NFK.BialeKontaBankowe
 {

@@ -438,7 +438,7 @@ namespace Infra.NFK.Przelewy
                             catch { };
                             // Employee symbols are stored zero-padded to the dictionary's symbol
                             // length, so lookups must use the same form.
-                            syKth = syKth.Trim().PadLeft(nagOb.dlSymbUzyt, '0');
+                            syKth = syKth.Trim().PadLeft(nagOb.dlSymbUzyt.Value, '0');
                             rw.SyKth = syKth;
 
                             oKOPBank = XKP.XKOPBank.DajObiektBezSpacji(int.Parse(syKth), syslow, rw.KontoKth.RemoveWhiteSpace());
@@ -832,7 +832,7 @@ namespace Infra.NFK.Przelewy
             hbd.nrPrzelewu = Infra.XInfra.HBDyspozycjePrzelewu.DajNrKolejnyPrzelewu(hbd.okresO.Value, hbd.system);
             hbd.status = false;
             XNagObEw nOb = XNagObEw.DajXNagObEw(hbd.sySlow);
-            hbd.syKth = hbd.syKth.Trim().PadLeft(nOb.dlSymbUzyt, '0');
+            hbd.syKth = hbd.syKth.Trim().PadLeft(nOb.dlSymbUzyt.Value, '0');
             hbd.nrWysylki = 0;
             hbd.wskFK = false;
             hbd.kontoBledne = !CzyKontoPoprawne(hbd.kontoKth);
@@ -1976,7 +1976,7 @@ namespace Infra.NFK.Przelewy
             }
             else
             {
-                var przelewy = dsDane.HBDyspozycjePrzelewu.AsEnumerable().Cast<DSHBPrzegladDyspozycji.HBDyspozycjePrzelewuRow>();
+                IEnumerable<DSHBPrzegladDyspozycji.HBDyspozycjePrzelewuRow> przelewy = dsDane.HBDyspozycjePrzelewu.AsEnumerable().Cast<DSHBPrzegladDyspozycji.HBDyspozycjePrzelewuRow>();
                 if (!string.IsNullOrEmpty(nrKonta))
                 {
                     przelewy = przelewy.Where(w => w.KontoNasze == nrKonta);

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
 using System.IO;
-using Infra.Raporty;
 using System.Data;
 using Infra;
 using Infra.Standardy;

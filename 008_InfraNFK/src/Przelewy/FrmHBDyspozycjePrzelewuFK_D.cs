@@ -517,7 +517,7 @@ namespace Infra.NFK.Przelewy
         {
             var popup = new PopWyborObEw(okres);
             popup.WyborObEw = zastosowanyWyborObEw;
-            popup.PokazPopup(upr, (Control)sender, delegate(object s, Infra.Formy.PopupEventArgs args)
+            popup.PokazPopup(upr, (Control)sender, delegate(object s, PopupEventArgs args)
             {
                 if (!args.CzyAnulowano && args.Blad == null)
                 {

@@ -6,14 +6,9 @@ using Infra.Bezpieczenstwo;
 using Infra.Formy;
 using Infra.NFK.Properties;
 using Infra.Standardy;
-using Infra.Types.XKSH;
-using Infra.Utils.Printing;
 using Infra.XInfra;
 using Infra.XInfra.Refleksja;
 using Infra.XInfra.XKP;
-using Infra.XInfra.XOP;
-using Infra.XInfra.XPZ;
-using Infra.Types;
 
 namespace Infra.NFK.Przelewy
 {

@@ -100,6 +100,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public void ZastosujWyborKont(string symbol, bool prywatny)
         {
             ds = new DSWybKont();
+            WyborKontWykaz = null;
             symbolZastosowany = string.IsNullOrEmpty(symbol) ? null : symbol;
             symbolPrywatny = prywatny;
             if (symbolZastosowany != null && cntrl != null)
@@ -128,7 +129,16 @@ namespace Infra.NFK.ZarzadzanieRaportami
         {
             FKWyborKontWyk wybrany = cntrl.WyszukajWyborKont(null, true, FindForm());
             if (wybrany != null)
+            {
                 ZastosujWyborKont(wybrany.wyborKontSymbDef, !string.IsNullOrEmpty(wybrany.operator_));
+                WyborKontWykaz = wybrany;
+            }
         }
+
+        /// <summary>Czy zastosowano zapisaną definicję wyboru kont (a nie wprowadzoną w panelu).</summary>
+        public bool CzyWyborKontWgDefinicji => symbolZastosowany != null && WyborKontWykaz != null;
+
+        /// <summary>Zastosowana zapisana definicja wyboru kont (Wybierz…).</summary>
+        public FKWyborKontWyk WyborKontWykaz { get; private set; }
     }
 }

@@ -20,7 +20,7 @@ namespace Infra.Tests.P007_XInfra
         public void Ograniczenia_operatora_zapisane_i_pokazane(string funkcja, string sySlow)
         {
             // K, O, S: pierwszy wg symbolu słownik tej kategorii
-            if (sySlow.Length == 1) sySlow = XNagObEw.DajPierwszyDlaKategorii(sySlow[0]).sySlow;
+            if (sySlow.Length == 1) sySlow = XNagObEw.DajPierwszyDlaKategorii(sySlow[0]);
             Srodowisko.Uruchom(funkcja, f =>
             {
                 Wiersz(f, "Operator", "OPERATOR");

@@ -22,7 +22,7 @@ namespace Infra.XInfra.XKP.Dziedzinowa
         public string opisWartosci;
         public string wartosciDozwolone;
         public string wartoscDomyslna;
-        public bool? aktywny;
+        public bool? aktywna;
         public string oper;
         public DateTime? dataCzas;
 
@@ -44,7 +44,7 @@ namespace Infra.XInfra.XKP.Dziedzinowa
             this.opisWartosci = opisWartosci;
             this.wartosciDozwolone = wartosciDozwolone;
             this.wartoscDomyslna = wartoscDomyslna;
-            this.aktywny = aktywny;
+            this.aktywna = aktywny;
             this.oper = oper;
             this.dataCzas = dataCzas;
         }
@@ -65,12 +65,13 @@ namespace Infra.XInfra.XKP.Dziedzinowa
         /// <summary>Parametr okresu (a gdy go tam nie ma - wspólny, okres 0); null, gdy go nie ma</summary>
         public static KPParGlob DajObiekt(int okresO, string syParam)
         {
-            DataTable dt = baza.PolDajDT_DA("select OkresO, SyParam, TekstParam from KPParGlob where SyParam=@0 and (OkresO=@1 or OkresO=0) order by OkresO desc",
+            DataTable dt = baza.PolDajDT_DA("select OkresO, SyParam, TekstParam, Aktywny from KPParGlob where SyParam=@0 and (OkresO=@1 or OkresO=0) order by OkresO desc",
                 syParam, DbType.AnsiString, Math.Max(syParam.Length, 1), okresO, DbType.Int32, 4);
             if (dt.Rows.Count == 0)
                 return null;
             DataRow r = dt.Rows[0];
-            return new KPParGlob { okresO = Convert.ToInt32(r["OkresO"]), syParam = r["SyParam"].ToString(), tekstParam = r.IsNull("TekstParam") ? "" : r["TekstParam"].ToString() };
+            return new KPParGlob { okresO = Convert.ToInt32(r["OkresO"]), syParam = r["SyParam"].ToString(), tekstParam = r.IsNull("TekstParam") ? "" : r["TekstParam"].ToString(),
+                aktywna = r.IsNull("Aktywny") ? (bool?)null : Convert.ToBoolean(r["Aktywny"]) };
         }
 
         public static bool CzyIstnieje(int okresO, string syParam)
@@ -85,7 +86,7 @@ namespace Infra.XInfra.XKP.Dziedzinowa
                 (object)opisParam ?? DBNull.Value, DbType.AnsiString, Math.Max((opisParam ?? "").Length, 1), (object)syGrupy ?? DBNull.Value, DbType.AnsiString, Math.Max((syGrupy ?? "").Length, 1),
                 (object)opisGrupy ?? DBNull.Value, DbType.AnsiString, Math.Max((opisGrupy ?? "").Length, 1), (object)tekstParam ?? DBNull.Value, DbType.AnsiString, Math.Max((tekstParam ?? "").Length, 1),
                 (object)opisWartosci ?? DBNull.Value, DbType.AnsiString, Math.Max((opisWartosci ?? "").Length, 1), (object)wartosciDozwolone ?? DBNull.Value, DbType.AnsiString, Math.Max((wartosciDozwolone ?? "").Length, 1),
-                (object)wartoscDomyslna ?? DBNull.Value, DbType.AnsiString, Math.Max((wartoscDomyslna ?? "").Length, 1), (object)aktywny ?? DBNull.Value, DbType.Boolean, 1,
+                (object)wartoscDomyslna ?? DBNull.Value, DbType.AnsiString, Math.Max((wartoscDomyslna ?? "").Length, 1), (object)aktywna ?? DBNull.Value, DbType.Boolean, 1,
                 oper ?? upr.Login, DbType.AnsiString, Math.Max((oper ?? upr.Login).Length, 1), dataCzas ?? DateTime.Now, DbType.DateTime, 8);
             return true;
         }
