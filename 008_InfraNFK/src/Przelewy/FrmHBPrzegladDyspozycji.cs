@@ -21,7 +21,7 @@ namespace Infra.NFK.Przelewy
         private readonly DSHBPrzegladDyspozycji dsFiltr = new DSHBPrzegladDyspozycji();
         private readonly BindingSource bdsWysylki = new BindingSource();
         private readonly BindingSource bdsPrzelewy = new BindingSource();
-        private readonly TextBox txtKonto = new TextBox(), txtSySlow = new TextBox(), txtSyKth = new TextBox();
+        private readonly TextBox txtKonto = new TextBox { Name = "txtKonto" }, txtSySlow = new TextBox { Name = "txtSySlow" }, txtSyKth = new TextBox { Name = "txtSyKth" };
         private readonly DataGridView gridWysylki = new DataGridView { Name = "gridWysylki", Dock = DockStyle.Top, Height = 180, ReadOnly = true, AllowUserToAddRows = false };
         private readonly DataGridView gridPrzelewy = new DataGridView { Name = "gridPrzelewy", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
 

@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Infra.NFK.Przelewy;
+using Infra.XInfra;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>Dysponowanie przelewów z menu: zaznaczone dyspozycje rachunku firmy do pliku banku i przegląd przekazanych</summary>
+    public class DysponowaniePrzelewowTests
+    {
+        const string Kth = "PRZEL01";
+        static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
+        static void Sql(string sql) => Baza.PolBezW(sql);
+        static int OkresO => CntrlXOkresy.DajOkresFirmy().okresO;
+
+        static string KontoFirmy => XKontaBankowe.DajKontoDomyslne("XFC", XFirmaCechy.DajObiektAktywny(OkresO, "XFC").syPodm).nrKonta;
+
+        /// <summary>Dyspozycja ręczna (NHB) na kontrahenta PRZEL01; numer przelewu</summary>
+        static int DopiszDyspozycje(decimal kwota, string tytul)
+        {
+            int nr = Baza.PolDajInt("select coalesce(max(NrPrzelewu), 0) + 1 from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NHB'");
+            Sql("insert into HBDyspozycjePrzelewu (OkresO, System, NrPrzelewu, SySlow, SyKth, KontoNasze, BankNasz, KontoKth, KthBank, Kwota, KwotaReal, " +
+                "TerminZaplaty, Tytulem, Status, NrWysylki, KodProgWys) values (" + OkresO + ", 'NHB', " + nr + ", 'KTH', '" + Kth + "', '" + KontoFirmy +
+                "', 'Bank firmy', '61109010140000071219812874', 'Bank dostawcy', " + kwota.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
+                kwota.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", current_date + 1, '" + tytul + "', false, 0, 'HBPAIN001')");
+            return nr;
+        }
+
+        static DataRow Dyspozycja(int nr) => Baza.PolDajDT_DA("select Status, NrWysylki, OperWysylki from HBDyspozycjePrzelewu where OkresO = " + OkresO +
+            " and System = 'NHB' and NrPrzelewu = " + nr).Rows[0];
+
+        public DysponowaniePrzelewowTests()
+        {
+            Sql("insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, KodPoczt, IdMiejscowosc, Ulica, NrDomu, NIP) values ('KTH', '" + Kth +
+                "', 'P', 'PL', 'Dostawca przelewu', 'Dostawca przelewu sp. z o.o.', '00-001', 1, 'Długa', '5', '5840000000') on conflict do nothing");
+        }
+
+        /// <summary>
+        /// Zaznaczona dyspozycja trafia do pliku pain.001 w katalogu z parametrów (odbiorca, rachunek, kwota, tytuł), dostaje numer
+        /// wysyłki i znika z listy; niezaznaczona zostaje do dysponowania
+        /// </summary>
+        [Fact]
+        public void ZaznaczonePrzelewyDoPlikuBanku()
+        {
+            int nr = DopiszDyspozycje(150.25m, "FV 10/PRZEL");
+            int nrInny = DopiszDyspozycje(20m, "FV 11/PRZEL");
+            string katalog = Path.Combine(Path.GetTempPath(), "przelewy-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(katalog);
+            Sql("update HBParGlob set TekstParam = '" + katalog + "' where OkresO = " + OkresO + " and SyParam = 'Dir_HB_TXT'");
+            bool naLiscie = false, poEksporcieNaLiscie = true, innyNaLiscie = false;
+            string nazwa = null;
+            Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+            {
+                DSDysponowaniePrzelewow ds = ((FrmDysponowaniePrzelewow)f).DSet;
+                var wiersz = ds.HBDyspozycjePrzelewu.Single(r => r.System == "NHB" && r.NrPrzelewu == nr);
+                naLiscie = true;
+                nazwa = wiersz.NazwaKTH1;
+                wiersz.Zaznaczony = true;
+                Okna.K<Button>(f, "btnEksport").PerformClick();
+                ds = ((FrmDysponowaniePrzelewow)f).DSet;
+                poEksporcieNaLiscie = ds.HBDyspozycjePrzelewu.Any(r => r.System == "NHB" && r.NrPrzelewu == nr);
+                innyNaLiscie = ds.HBDyspozycjePrzelewu.Any(r => r.System == "NHB" && r.NrPrzelewu == nrInny);
+                f.Close();
+            },
+            f => { Assert.Equal("Potwierdź generowanie", f.Text); Okna.Odpowiedz(DialogResult.Yes)(f); },
+            f => Wszystkie(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick(),
+            f => { Assert.Equal("Eksport przelewów", f.Text); Okna.Odpowiedz(DialogResult.OK)(f); });
+            Assert.True(naLiscie);
+            Assert.Equal("Dostawca przelewu sp. z o.o.", nazwa);
+            Assert.False(poEksporcieNaLiscie);
+            Assert.True(innyNaLiscie);
+            DataRow d = Dyspozycja(nr);
+            Assert.True((bool)d["Status"]);
+            Assert.True((int)d["NrWysylki"] > 0);
+            Assert.Equal(Srodowisko.Upr.Login, d["OperWysylki"]);
+            Assert.False((bool)Dyspozycja(nrInny)["Status"]);
+            string plik = Directory.GetFiles(katalog, "*.XML").Single();
+            Assert.EndsWith("_" + KontoFirmy + ".XML", plik);
+            XNamespace n = Pain001Eksporter.NamespacePain001;
+            XElement tx = XDocument.Load(plik).Descendants(n + "CdtTrfTxInf").Single();
+            Assert.Equal("150.25", (string)tx.Element(n + "Amt").Element(n + "InstdAmt"));
+            Assert.Equal("Dostawca przelewu sp. z o.o.", (string)tx.Element(n + "Cdtr").Element(n + "Nm"));
+            Assert.Contains("61109010140000071219812874", tx.Element(n + "CdtrAcct").Value);
+            Assert.Equal("FV 10/PRZEL", (string)tx.Descendants(n + "Ustrd").Single());
+            Directory.Delete(katalog, true);
+        }
+
+        /// <summary>
+        /// Przekazana dyspozycja widnieje w swojej wysyłce (filtr wg kontrahenta); Przywróć oddaje ją do dysponowania
+        /// </summary>
+        [Fact]
+        public void PrzegladPrzekazanychIPrzywrocenie()
+        {
+            int nr = DopiszDyspozycje(75m, "FV 12/PRZEL");
+            int nrWysylki = Baza.PolDajInt("select coalesce(max(NrWysylki), 0) + 1 from HBDyspozycjePrzelewu where OkresO = " + OkresO);
+            Sql("update HBDyspozycjePrzelewu set Status = true, NrWysylki = " + nrWysylki + ", OperWysylki = 'ADMIN', DataCzasWysylki = now() where OkresO = " +
+                OkresO + " and System = 'NHB' and NrPrzelewu = " + nr);
+            int wysylek = 0, przelewow = 0;
+            Srodowisko.Uruchom("Przegląd płatności przekazanych do dyspozycji", f =>
+            {
+                Okna.K<TextBox>(f, "txtSySlow").Text = "KTH";
+                Okna.K<TextBox>(f, "txtSyKth").Text = Kth;
+                Okna.K<Button>(f, "btnFiltruj").PerformClick();
+                DataGridView w = Okna.K<DataGridView>(f, "gridWysylki");
+                DataGridView p = Okna.K<DataGridView>(f, "gridPrzelewy");
+                w.CurrentCell = w.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["NrWysylki"].Value == nrWysylki).Cells["NrWysylki"];
+                wysylek = w.Rows.Count;
+                przelewow = p.Rows.Count;
+                p.CurrentCell = p.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["NrPrzelewu"].Value == nr && (string)r.Cells["System"].Value == "NHB").Cells["NrPrzelewu"];
+                Okna.K<Button>(f, "btnPrzywroc").PerformClick();
+                f.Close();
+            }, f => { Assert.Equal("Przegląd płatności przekazanych do dyspozycji", f.Text); Okna.Odpowiedz(DialogResult.Yes)(f); });
+            Assert.True(wysylek >= 1);
+            Assert.Equal(1, przelewow);
+            DataRow d = Dyspozycja(nr);
+            Assert.False((bool)d["Status"]);
+            Assert.Equal("", d["OperWysylki"]);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Wszystkie(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Wszystkie(x)));
+    }
+}
