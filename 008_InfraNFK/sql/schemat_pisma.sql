@@ -151,3 +151,7 @@ create table if not exists FKDokPismaPoz (
     DataCzas timestamp,
     primary key (OkresO, GrupaDok, SymbDok, NrDok, NrKol)
 );
+
+-- Konta urzędów skarbowych: bank i waluta konta (znaczniki pism)
+alter table XSlUSKontaB add column if not exists NrBanku varchar(10);
+alter table XSlUSKontaB add column if not exists SyWaluty varchar(3);

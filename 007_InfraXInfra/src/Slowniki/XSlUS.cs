@@ -120,5 +120,32 @@ namespace Infra.XInfra
             baza.PolDajDS_DA("select NrUS, KodTytuluKonta, NrKonta, Opis, Oper, DataCzas from XSlUSKontaB order by NrUS, KodTytuluKonta", "XSlUSKontaB", ds);
             return ds;
         }
+
+        public string nrUS;
+        public string kodTytuluKonta;
+        public string nrKonta;
+        public string nrBanku;
+        public string syWaluty;
+        public string opis;
+
+        /// <summary>Tytuły kont urzędu do tabeli "XSlUSKontaB_TytulyKonta" zbioru: KodTytuluKonta</summary>
+        public static DataSet DajKodTytKontaDlaUS(string nrUS, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select KodTytuluKonta from XSlUSKontaB where NrUS = @0 order by KodTytuluKonta", "XSlUSKontaB_TytulyKonta", ds, Par.T(nrUS));
+        }
+
+        /// <summary>Konto urzędu dla tytułu albo null</summary>
+        public static XSlUSKontaB DajObiektDlaTytKonta(string kodTytuluKonta, string nrUS)
+        {
+            DataTable dt = baza.PolDajDT_DA("select NrUS, KodTytuluKonta, NrKonta, NrBanku, SyWaluty, Opis from XSlUSKontaB where KodTytuluKonta = @0 and NrUS = @1",
+                Par.L(Par.T(kodTytuluKonta), Par.T(nrUS)));
+            if (dt.Rows.Count == 0) return null;
+            DataRow dr = dt.Rows[0];
+            return new XSlUSKontaB
+            {
+                nrUS = Kol.T(dr, "NrUS"), kodTytuluKonta = Kol.T(dr, "KodTytuluKonta"), nrKonta = Kol.T(dr, "NrKonta"), nrBanku = Kol.T(dr, "NrBanku"),
+                syWaluty = Kol.T(dr, "SyWaluty"), opis = Kol.T(dr, "Opis")
+            };
+        }
     }
 }

@@ -65,7 +65,12 @@ namespace Infra.NFK.Pisma
             btnDopisz.Click += (s, e) => Zapisz(false);
             btnZmien.Click += (s, e) => Zapisz(true);
             btnUsun.Click += (s, e) => Usun();
-            btnWzorce.Click += (s, e) => ObInfDOK.Start.WybierzWzorzec(KategoriaWzorcow, cmbTypDok.Text, this);
+            btnWzorce.Click += (s, e) =>
+            {
+                // wzorce pism są w bazie programu
+                ObInfDOK.Start.UstawSrodowisko(upr.DajDostepBd().ConnectionString, Application.StartupPath);
+                ObInfDOK.Start.WybierzWzorzec(KategoriaWzorcow, cmbTypDok.Text, this);
+            };
             btnNumeracja.Click += (s, e) => cntrl.GetDataNum(ds);
             Odswiez();
         }

@@ -27,6 +27,7 @@ namespace Infra.NFK.Pisma
         Button btnUsun = new Button { Name = "btnUsun", Text = "&Usuń", AutoSize = true };
         Button btnNaleznosci = new Button { Name = "btnNaleznosci", Text = "&Należności", AutoSize = true };
         Button btnUsunPozycje = new Button { Name = "btnUsunPozycje", Text = "Usuń &pozycję", AutoSize = true };
+        Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "D&rukuj", AutoSize = true };
         Button btnZamknij = new Button { Name = "btnZamknij", Text = "Zam&knij", AutoSize = true, DialogResult = DialogResult.Cancel };
 
         public FrmDokumenty(CntrlKalkulatorOdsetek cntrl, Uprawnienia upr, XOkresy okres)
@@ -38,7 +39,7 @@ namespace Infra.NFK.Pisma
             Width = 1000;
             Height = 600;
             var dol = new FlowLayoutPanel { Name = "pnlPrzyciski", Dock = DockStyle.Bottom, AutoSize = true };
-            dol.Controls.AddRange(new Control[] { btnDopisz, btnZmien, btnUsun, btnNaleznosci, btnUsunPozycje, btnZamknij });
+            dol.Controls.AddRange(new Control[] { btnDopisz, btnZmien, btnUsun, btnNaleznosci, btnUsunPozycje, btnDrukuj, btnZamknij });
             Controls.Add(dgvPisma);
             Controls.Add(dgvPozycje);
             Controls.Add(dol);
@@ -52,6 +53,7 @@ namespace Infra.NFK.Pisma
             btnUsun.Click += (s, e) => Usun();
             btnNaleznosci.Click += (s, e) => Naleznosci();
             btnUsunPozycje.Click += (s, e) => UsunPozycje();
+            btnDrukuj.Click += (s, e) => Drukuj();
             Odswiez();
         }
 
@@ -128,6 +130,37 @@ namespace Infra.NFK.Pisma
                 return;
             int n = DopiszPozycjeNaleznosci(w);
             OknaDialogowe.AsteriskSzablon("Dopisano pozycji: " + n, "Należności", this);
+            Odswiez();
+        }
+
+        /// <summary>
+        /// Wydruk pisma wg wybranego wzorca rodzaju (moduł dokumentów): znaczniki ogólne pisma i należności z odsetkami;
+        /// zapamiętany dokument zostaje w module pod symbolem i numerem pisma, a pismo pamięta kod wzorca.
+        /// </summary>
+        void Drukuj()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null)
+                return;
+            string kategoria = FrmDefinicjeWzorcow.KategoriaWzorcow;
+            // wzorce i dokumenty pism są w bazie programu
+            ObInfDOK.Start.UstawSrodowisko(upr.DajDostepBd().ConnectionString, Application.StartupPath);
+            string kod = ObInfDOK.Start.WybierzWzorzec(kategoria, w.typDok, this);
+            if (kod == "")
+                return;
+            ObInfDOK.Druk.Zapamietaj = true;
+            using (var druk = new ObInfDOK.Druk(ObInfDOK.Wzorce.DajDokument(kategoria, w.typDok, kod)))
+            {
+                cntrl.GenerujZnacznikiROZNE(druk, w.typDok, w.symbDok, w.nrDok, w.okresO.Value);
+                cntrl.GenerujZnacznikiNalNiezapl(druk, w);
+                if (druk.ShowDialog(this) != DialogResult.OK)
+                    return;
+                ObInfDOK.Dokumenty.SetKategoria(kategoria);
+                ObInfDOK.Dokumenty.SetTyp(w.typDok);
+                ObInfDOK.Dokumenty.ZapiszDokument(w.symbDok + "/" + w.nrDok, druk.NazwaDokumentyDoZapisuNaDysk);
+                w.kodWzorca = kod;
+                w.Modyfikuj();
+            }
             Odswiez();
         }
 

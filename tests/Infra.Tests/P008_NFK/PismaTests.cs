@@ -113,7 +113,8 @@ namespace Infra.Tests.P008
 
         /// <summary>
         /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
-        /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), usunięcie pisma z pozycjami
+        /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), wydruk wg wzorca rodzaju
+        /// (numer pisma, należność i odsetki w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
         /// </summary>
         [Fact]
         public void ObslugaPism()
@@ -129,6 +130,10 @@ namespace Infra.Tests.P008
             RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
             Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM03'");
             Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
+            Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZ'");
+            Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id like 'PSMP/%'");
+            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>')");
+            string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             int pozycji = -1;
             decimal odsetki = -1, podstawa = -1;
@@ -143,6 +148,7 @@ namespace Infra.Tests.P008
                     var p = (DataRowView)Okna.K<DataGridView>(f, "dgvPozycje").Rows[0].DataBoundItem;
                     odsetki = (decimal)p["KwotaDok"];
                     podstawa = (decimal)p["KwotaPodst"];
+                    Klik(f, "btnDrukuj");
                     Klik(f, "btnUsun");
                     f.Close();
                 },
@@ -156,7 +162,15 @@ namespace Infra.Tests.P008
                     Klik(f, "btnOK");
                 },
                 Okna.Odpowiedz(DialogResult.OK),
+                f => Klik(f, "btnWybierz"),
+                f =>
+                {
+                    wydruk = Okna.K<TextBox>(f, "txtDokument").Text;
+                    Klik(f, "btnZapamietaj");
+                },
                 Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", wydruk);
+            Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/1'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);
             Assert.Equal(20.00m, odsetki);
