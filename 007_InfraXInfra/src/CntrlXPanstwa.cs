@@ -104,7 +104,7 @@ namespace Infra.XInfra
             FrmXPanstwaDM frm = new FrmXPanstwaDM(upr, this, okres);
             return frm.Modyfikuj(ent, oknoRodzica);
 			}
-        public XPanstwa Search(IWin32Window oknoRodzica)
+        public XPanstwa Szukaj(IWin32Window oknoRodzica)
             {
             // Search opens its own list window and leaves frmMain untouched.
             FrmXPanstwa frm = new FrmXPanstwa(upr, this, okres);

@@ -574,3 +574,15 @@ create table if not exists FKPozEwidencjiVat (
     DataCzas timestamp,
     primary key (OkresO, PozEwVat)
 );
+
+-- Wykaz znaczników dokumentów okresu (grupa, np. PROC_Z - procedury zakupu; symbol, nazwa; archiwalny)
+create table if not exists FKZnacznikiWykaz (
+    OkresO smallint not null,
+    ZnacznikiGrupa varchar(255) not null,
+    ZnacznikiSymb varchar(255) not null,
+    ZnacznikiSymbNz varchar(255),
+    Archiwum boolean not null default false,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, ZnacznikiGrupa, ZnacznikiSymb)
+);

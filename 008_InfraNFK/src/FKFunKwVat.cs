@@ -84,6 +84,26 @@ namespace Infra.NFK
             return ds;
         }
 
+        // ostatnia wersja każdej funkcji obowiązująca w miesiącu @1 (rok*100+miesiąc)
+        const string Obowiazujace = "select f.rokObOd, f.mcObOd, f.syFunKwVat, f.jakiVat, f.nzFunkcji1, f.nzFunkcji2, f.operZaloz, f.dataCzasZaloz, f.oper, f.dataCzas from FKFunKwVat f" +
+            " where f.RokObOd*100+f.McObOd = (select max(g.RokObOd*100+g.McObOd) from FKFunKwVat g where g.SyFunKwVat=f.SyFunKwVat and g.RokObOd*100+g.McObOd <= @1)";
+
+        /// <summary>Funkcje rodzaju VAT ('A' należny, 'B' naliczony) obowiązujące w miesiącu daty, dopisywane do tabeli FKFunKwVat zbioru</summary>
+        public static DataSet DajWszystkoJakiVatDataObOd(DataSet ds, char jakiVat, DateTime dataObOd)
+        {
+            baza.PolDajDS_DA(Obowiazujace + " and f.JakiVat=@0 order by f.SyFunKwVat", "FKFunKwVat", ds,
+                jakiVat.ToString(), DbType.AnsiStringFixedLength, 1, dataObOd.Year * 100 + dataObOd.Month, DbType.Int32, 4);
+            return ds;
+        }
+
+        /// <summary>Najnowsza wersja funkcji o danym symbolu albo null</summary>
+        public static FKFunKwVat DajObiekt(string syFunKwVat)
+        {
+            DataTable dt = baza.PolDajDT_DA("select f.rokObOd, f.mcObOd, f.syFunKwVat, f.jakiVat, f.nzFunkcji1, f.nzFunkcji2, f.operZaloz, f.dataCzasZaloz, f.oper, f.dataCzas from FKFunKwVat f" +
+                " where f.SyFunKwVat=@0 order by f.RokObOd desc, f.McObOd desc", syFunKwVat ?? "", DbType.AnsiString, Math.Max(1, (syFunKwVat ?? "").Length));
+            return dt.Rows.Count > 0 ? DataRow2FKFunKwVat(dt.Rows[0]) : null;
+        }
+
         public static bool CzyIstnieje(int rokObOd, int mcObOd, string syFunKwVat)
         {
             return baza.PolDajInt("select count(*) from FKFunKwVat where RokObOd=@0 and McObOd=@1 and SyFunKwVat=@2",

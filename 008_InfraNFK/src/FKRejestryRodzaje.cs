@@ -21,6 +21,8 @@ namespace Infra.NFK
         public string nzRodzRej = "";
         public int lpPrezentacji;
         public char rdDziennika = 'O';
+        /// <summary>Strona VAT rejestrów rodzaju wg dziennika (jak DajWszystkoSkrotOkresOJakVat): '1' VAT należny (S), '2' naliczony (Z), '3' obie</summary>
+        public char jakVat => rdDziennika == 'S' ? '1' : rdDziennika == 'Z' ? '2' : '3';
         public bool czyWpisInstalacyjny;
         public string operZaloz = "";
         public DateTime dataCzasZaloz = Convert.ToDateTime("1-1-1753");

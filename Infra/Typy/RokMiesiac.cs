@@ -11,7 +11,7 @@ namespace Infra.Typy
         public RokMiesiac(int rok, int miesiac)
         {
             if (miesiac < 0 || miesiac > 13) throw new ArgumentOutOfRangeException(nameof(miesiac));
-            Rok = rok;
+            Rok = (short)rok;
             Miesiac = (short)miesiac;
         }
 
@@ -23,7 +23,7 @@ namespace Infra.Typy
         /// <summary>Miesiąc dzisiejszego dnia</summary>
         public static RokMiesiac Biezacy => new RokMiesiac(DateTime.Today);
 
-        public int Rok { get; }
+        public short Rok { get; }
         public short Miesiac { get; }
 
         /// <summary>Pierwszy dzień miesiąca (miesiąc spoza 1–12, np. 0 – bilans otwarcia: najbliższy z nich)</summary>

@@ -94,11 +94,11 @@ namespace Infra.XInfra
         /// <summary>Konto domyślne obiektu: główne i czynne (wcześniej: dowolne czynne); null, gdy obiekt nie ma konta</summary>
         public static XKontaBankowe DajKontoDomyslne(string sySlow, string syKlucz) => DajKontoDomyslne(sySlow, syKlucz, DateTime.Today);
 
-        /// <summary>Konto domyślne obiektu na dzień (konta czynne, nie zamknięte przed tym dniem; główne najpierw)</summary>
-        public static XKontaBankowe DajKontoDomyslne(string sySlow, string syKlucz, DateTime naDzien)
+        /// <summary>Konto domyślne obiektu na dzień (null: dziś; konta czynne, nie zamknięte przed tym dniem; główne najpierw)</summary>
+        public static XKontaBankowe DajKontoDomyslne(string sySlow, string syKlucz, DateTime? naDzien)
         {
             return Pierwsze("where k.SySlow = @0 and k.SyKlucz = @1 and k.Aktywny = true and (k.DoDnia is null or k.DoDnia >= @2) " +
-                "order by k.CzyGlowne desc, k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz), Par.Dt(naDzien.Date)));
+                "order by k.CzyGlowne desc, k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz), Par.Dt((naDzien ?? DateTime.Today).Date)));
         }
 
         /// <summary>Konta obiektu słownika do zbioru danych (tabela "XKontaBankowe")</summary>

@@ -9,6 +9,7 @@ using Infra.Formy;
 using Infra.Narzedzia;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
+using Infra.NFK.Znaczniki;
 using System.Linq.Expressions;
 using Infra.Typy;
 
