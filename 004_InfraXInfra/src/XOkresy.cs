@@ -22,6 +22,8 @@ namespace Infra.XInfra
         public DateTime dataOd;
         /// <summary>Ostatni dzień okresu</summary>
         public DateTime dataDo;
+        /// <summary>Opis okresu do nagłówków okien: daty od - do</summary>
+        public string opis { get { return dataOd.ToShortDateString() + " - " + dataDo.ToShortDateString(); } }
         public string oper;
         public DateTime dataCzas;
 

@@ -80,3 +80,23 @@ create table if not exists XTabKonwXNagObEw (
     DataCzas timestamp,
     primary key (SySlowWe)
 );
+
+-- Obiekty ewidencyjne (słownik, analityka) pozycji dokumentów obcych systemów (klucz pozycji XIPozDoD)
+create table if not exists XIPozDoDObEw (
+    Rok smallint not null,
+    RodzajDokumentow varchar(1) not null,
+    NrSystemu varchar(1) not null,
+    CzyZaksFK boolean not null,
+    Info1 varchar(40) not null,
+    Info2 varchar(40) not null,
+    Info3 varchar(40) not null,
+    NrDokumentu varchar(60) not null,
+    Indeks varchar(60) not null,
+    LpPozDok int not null,
+    KluczGlowny varchar(60),
+    Analityka varchar(60),
+    SySlow varchar(40) not null,
+    SyAnal varchar(60),
+    Oper varchar(40),
+    DataCzas timestamp
+);

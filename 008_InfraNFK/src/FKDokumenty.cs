@@ -20,6 +20,15 @@ namespace Infra.NFK
         public string oper = "";
         public DateTime dataCzas = Convert.ToDateTime("1-1-1753");
 
+        public FKDokumenty() { }
+
+        /// <summary>Rodzaj dokumentu okresu (import z obcych systemów zakłada go z symbolem grupy dokumentów)</summary>
+        public FKDokumenty(int okresO, string syDokumentu, string nzDokumentu, bool czyInstalacyjny, bool czyBlokada, string operZaloz, DateTime dataCzasZaloz, string oper, DateTime dataCzas)
+        {
+            this.okresO = okresO; this.syDokumentu = syDokumentu; this.nzDokumentu = nzDokumentu;
+            this.operZaloz = operZaloz; this.dataCzasZaloz = dataCzasZaloz; this.oper = oper; this.dataCzas = dataCzas;
+        }
+
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1)

@@ -84,6 +84,12 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Czy funkcja kwalifikacji VAT istnieje (od jakiegokolwiek miesiąca)</summary>
+        public static bool CzyIstnieje(string syFunKwVat)
+        {
+            return baza.PolDajInt("select count(*) from FKFunKwVat where SyFunKwVat=@0", syFunKwVat, DbType.AnsiString, Math.Max(syFunKwVat.Length, 1)) > 0;
+        }
+
         public static bool CzyIstnieje(int rokObOd, int mcObOd, string syFunKwVat)
         {
             return baza.PolDajInt("select count(*) from FKFunKwVat where RokObOd=@0 and McObOd=@1 and SyFunKwVat=@2",

@@ -24,6 +24,14 @@ namespace Infra.NFK
         public string oper;
         public DateTime? dataCzas;
 
+        public FKKlasyfikatoryPozDok() { }
+
+        public FKKlasyfikatoryPozDok(int? okresO, string rdRejestru, string syKlasyfPoz, string naPozDok, string opis255, string operZaloz, DateTime? dataCzasZaloz, string oper, DateTime? dataCzas)
+        {
+            this.okresO = okresO; this.rdRejestru = rdRejestru; this.syKlasyfPoz = syKlasyfPoz; this.naPozDok = naPozDok; this.opis255 = opis255;
+            this.operZaloz = operZaloz; this.dataCzasZaloz = dataCzasZaloz; this.oper = oper; this.dataCzas = dataCzas;
+        }
+
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1)

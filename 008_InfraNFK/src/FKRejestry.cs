@@ -30,8 +30,8 @@ namespace Infra.NFK
         public char jakWaluta = 'N';
         public string syWaluty;
         public string jakDataVat;
-        public int tkursuBank;
-        public bool czyDokVat;
+        public string tkursuBank;
+        public bool? czyDokVat;
         public char? jakKsDokument = 'A';
         /// <summary>Jakie dokumenty VAT rejestr przyjmuje: S - sprzedaż, Z - zakup, R - oba</summary>
         public char? jakieDokVat;
@@ -51,6 +51,29 @@ namespace Infra.NFK
         public DateTime dataCzasZaloz = Convert.ToDateTime("1-1-1753");
         public string oper = "";
         public DateTime dataCzas = Convert.ToDateTime("1-1-1753");
+
+        public FKRejestry() { }
+
+        /// <summary>Rejestr z wartościami pól w kolejności kolumn tabeli (jak go zakłada import z obcych systemów)</summary>
+        public FKRejestry(int? okresO, string rdRejestru, string syRejestru, char? rdDziennika, string nzRejestru, bool czyDokVat, int? lpRejestru,
+            char jakWaluta, string syWaluty, string jakDataVat, bool czyTKursuBank, bool czyAktywny, char? jakKsDokument, string syAutoDekret,
+            char? jakNumeracja, char? jakOkresNum, string syFormatuNum, string sySlow, string grupaDok, string opis, bool czyKonto, char jakieDokVat,
+            string syRejestruVat, string syFunKwVat, string syStawkiVat, string tkursuBank, string operZaloz, DateTime dataCzasZaloz, string oper, DateTime dataCzas)
+        {
+            this.okresO = okresO; this.rdRejestru = rdRejestru; this.syRejestru = syRejestru; this.rdDziennika = rdDziennika; this.nzRejestru = nzRejestru;
+            this.czyDokVat = czyDokVat; this.lpRejestru = lpRejestru ?? 0; this.jakWaluta = jakWaluta; this.syWaluty = syWaluty; this.jakDataVat = jakDataVat;
+            this.tkursuBank = czyTKursuBank ? tkursuBank : null; this.czyAktywny = czyAktywny; this.jakKsDokument = jakKsDokument; this.syAutoDekret = syAutoDekret;
+            this.jakNumeracja = jakNumeracja; this.jakOkresNum = jakOkresNum; this.syFormatuNum = syFormatuNum; this.sySlow = sySlow; this.grupaDok = grupaDok;
+            this.opis = opis; this.jakieDokVat = jakieDokVat == '\0' ? (char?)null : jakieDokVat; this.syRejestruVat = syRejestruVat; this.syFunKwVat = syFunKwVat;
+            this.syStawkiVat = syStawkiVat; this.operZaloz = operZaloz; this.dataCzasZaloz = dataCzasZaloz; this.oper = oper; this.dataCzas = dataCzas;
+        }
+
+        /// <summary>Rodzaj rejestru okresu; pusty, gdy rejestru nie ma</summary>
+        public static string DajRdRejestru(int okresO, string syRejestru)
+        {
+            FKRejestry r = DajObiekt(okresO, syRejestru);
+            return r == null ? "" : r.rdRejestru;
+        }
 
         private static DostepBd baza;
 
@@ -186,7 +209,7 @@ namespace Infra.NFK
                 okresO, DbType.Int16, 2, rdRejestru, DbType.AnsiString, rdRejestru.Length, syRejestru, DbType.AnsiString, syRejestru.Length,
                 rdDziennika.ToString(), DbType.AnsiStringFixedLength, 1, nzRejestru, DbType.AnsiString, nzRejestru.Length, lpRejestru, DbType.Int32, 4,
                 sySlow, DbType.AnsiString, 0, jakWaluta.ToString(), DbType.AnsiStringFixedLength, 1, syWaluty, DbType.AnsiString, 0,
-                jakDataVat, DbType.AnsiString, 0, tkursuBank, DbType.Int16, 2, czyDokVat, DbType.Boolean, 1,
+                jakDataVat, DbType.AnsiString, 0, tkursuBank, DbType.AnsiString, 0, czyDokVat ?? false, DbType.Boolean, 1,
                 jakKsDokument.ToString(), DbType.AnsiStringFixedLength, 1, syAutoDekret, DbType.AnsiString, 0,
                 jakNumeracja.ToString(), DbType.AnsiStringFixedLength, 1, jakOkresNum.ToString(), DbType.AnsiStringFixedLength, 1,
                 syFormatuNum, DbType.AnsiString, 0, grupaDok, DbType.AnsiString, 0, opis ?? "", DbType.AnsiString, 0, czyAktywny, DbType.Boolean, 1,
@@ -228,7 +251,7 @@ namespace Infra.NFK
             x.jakWaluta = Znak(dr, "JakWaluta", 'N');
             x.syWaluty = Tekst(dr, "SyWaluty");
             x.jakDataVat = Tekst(dr, "JakDataVat");
-            if (dr["TKursuBank"] != DBNull.Value) x.tkursuBank = Convert.ToInt32(dr["TKursuBank"]);
+            if (dr["TKursuBank"] != DBNull.Value) x.tkursuBank = dr["TKursuBank"].ToString();
             x.czyDokVat = dr["CzyDokVat"] != DBNull.Value && Convert.ToBoolean(dr["CzyDokVat"]);
             x.jakKsDokument = Znak(dr, "JakKsDokument", 'A');
             x.syAutoDekret = Tekst(dr, "SyAutoDekret");

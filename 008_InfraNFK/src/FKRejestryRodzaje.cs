@@ -22,6 +22,8 @@ namespace Infra.NFK
         public int lpPrezentacji;
         public char rdDziennika = 'O';
         public bool czyWpisInstalacyjny;
+        /// <summary>Jak VAT dokumentów rodzaju: '2' - naliczony, inny - należny</summary>
+        public char jakVat;
         public string operZaloz = "";
         public DateTime dataCzasZaloz = Convert.ToDateTime("1-1-1753");
         public string oper = "";
@@ -34,7 +36,7 @@ namespace Infra.NFK
             baza = baza1;
         }
 
-        const string kolumny = "select okresO, rdRejestru, nzRodzRej, lpPrezentacji, rdDziennika, czyWpisInstalacyjny, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryRodzaje";
+        const string kolumny = "select okresO, rdRejestru, nzRodzRej, lpPrezentacji, rdDziennika, czyWpisInstalacyjny, jakVat, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryRodzaje";
 
         /// <summary>Rodzaje rejestrów okresu (tabela FKRejestryRodzaje)</summary>
         public static DataSet DajWszystkoOkresO(DataSet ds, XOkresy okres)
@@ -169,6 +171,7 @@ namespace Infra.NFK
             string rd = dr["RdDziennika"].ToString();
             if (rd.Length > 0) x.rdDziennika = rd[0];
             if (dr["CzyWpisInstalacyjny"] != DBNull.Value) x.czyWpisInstalacyjny = Convert.ToBoolean(dr["CzyWpisInstalacyjny"]);
+            if (dr.Table.Columns.Contains("JakVat") && dr["JakVat"].ToString().Length > 0) x.jakVat = dr["JakVat"].ToString()[0];
             x.operZaloz = dr["OperZaloz"].ToString();
             if (dr["DataCzasZaloz"] != DBNull.Value) x.dataCzasZaloz = (DateTime)dr["DataCzasZaloz"];
             x.oper = dr["Oper"].ToString();

@@ -121,6 +121,18 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
         }
 
+        public static XIDokDoD DajObiekt(int? rok, char rodzajDokumentow, char nrSystemu, string nrDokumentu)
+        {
+            return DajObiekt(rok.Value, rodzajDokumentow, nrSystemu, nrDokumentu);
+        }
+
+        /// <summary>Wiersze arkusza dokumentów (XIDokDoD$) pliku Excel otwartego przez db, do tabeli XIDokDoDExcel zbioru</summary>
+        public static DataSet DajWszystkoExcel(DataSet ds, DostepBd db)
+        {
+            db.PolDajDS_DA("select * from [XIDokDoD$]", "XIDokDoDExcel", ds);
+            return ds;
+        }
+
         /// <summary>Niezaksięgowane dokumenty rodzaju i systemu wystawione w roku i miesiącu, do tabeli XIDokDoD zbioru</summary>
         public static DataSet DajWszystkoRokMiesRodzajDokumentowNrSystemuNotZaksiegowane(int rok, int mies, char rodzajDokumentow, char nrSystemu, DataSet ds)
         {

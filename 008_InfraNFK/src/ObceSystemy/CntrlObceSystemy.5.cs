@@ -346,7 +346,7 @@ namespace Infra.NFK.ObceSystemy
 
                         //Pobieram informacje o obiekcie rokMiesiac
                         var rokMiesiacDowodu = DajRokMiesiacObrachDlaXIDokDod(doDDodatkowe);
-                        short rokDowodu = rokMiesiacDowodu.Rok;
+                        short rokDowodu = (short)rokMiesiacDowodu.Rok;
                         short miesiacDowodu = rokMiesiacDowodu.Miesiac;
 
                         #region Ustalenie numeru dowodu

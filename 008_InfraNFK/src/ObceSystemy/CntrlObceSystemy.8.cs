@@ -76,7 +76,7 @@ namespace Infra.NFK.ObceSystemy
                             // The account is left-padded with zeros to the configured symbol
                             // width. For example, with a width of 7, "123" becomes "0000123". A
                             // value already at or over the width is not changed.
-                            kontoOdbiorcy = dokFK.KontoOdbiorcy.Trim().PadLeft(xie.dlSymbUzyt, '0');
+                            kontoOdbiorcy = dokFK.KontoOdbiorcy.Trim().PadLeft(xie.dlSymbUzyt.GetValueOrDefault(), '0');
                             czyIstnieje = XSlKth.CzyIstnieje("KA".Trim(), kontoOdbiorcy?.Trim());
                         }
                     }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using C1.C1Excel;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
+using RaportPostepuBGW = Infra.Formy.RaportPostepuBGW;
 using Infra.Konwersje;
 using Infra.NFK.OkresySprawozdawcze;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;

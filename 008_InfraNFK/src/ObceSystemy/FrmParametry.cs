@@ -342,7 +342,7 @@ namespace Infra.NFK.ObceSystemy
             get => 
                 this.wartosc;
             set => 
-                (this.wartosc = value);
+                this.wartosc = value;
         }
     }
 }

@@ -21,6 +21,8 @@ namespace Infra.NFK.ObceSystemy
         public int mies;
         public string dowodNr;
         public string oper;
+        /// <summary>Błąd ostatniej próby zaksięgowania dowodu (kolumna ErrorInfo)</summary>
+        public string errorInfo;
 
         /// <summary>Dowody okresu, do tabeli MagicDowNag zbioru</summary>
         public static DataSet DajWszystko(int okresO, DataSet ds)
@@ -40,8 +42,16 @@ namespace Infra.NFK.ObceSystemy
             return new MagicDowNag
             {
                 okresO = Convert.ToInt32(dr["OkresO"]), rok = Convert.ToInt32(dr["Rok"]), mies = Convert.ToInt32(dr["Mies"]),
-                dowodNr = dr["DowodNr"].ToString(), oper = dr.IsNull("Oper") ? "" : dr["Oper"].ToString()
+                dowodNr = dr["DowodNr"].ToString(), oper = dr.IsNull("Oper") ? "" : dr["Oper"].ToString(),
+                errorInfo = dr.Table.Columns.Contains("ErrorInfo") && !dr.IsNull("ErrorInfo") ? dr["ErrorInfo"].ToString() : null
             };
+        }
+
+        public void Modyfikuj()
+        {
+            baza.PolBezW("update MagicDowNag set ErrorInfo=@4 where OkresO=@0 and Rok=@1 and Mies=@2 and DowodNr=@3",
+                okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr, DbType.AnsiString, Math.Max(dowodNr.Length, 1),
+                (object)errorInfo ?? DBNull.Value, DbType.AnsiString, Math.Max((errorInfo ?? "").Length, 1));
         }
 
         public void Usun()

@@ -117,7 +117,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     // The card symbol is padded with zeros to the register's symbol length. Items
                     // and headers pad their contractor codes the same way, so they can find this
                     // card.
-                    string SyKartAn = wiersz[2].PadLeft(ewidencjaKlienci.dlSymbUzyt, '0');
+                    string SyKartAn = wiersz[2].PadLeft(ewidencjaKlienci.dlSymbUzyt.GetValueOrDefault(), '0');
                     string SkrotKth = wiersz[18];
                     string NazwaKth = wiersz[3] + " " + wiersz[4];
 
@@ -501,7 +501,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         igrow.PrzedrostekNrDowodu = string.Empty;
                         igrow.NrDokumentuOdZnaku = 0;
                         igrow.NrDokumentuDoZnaku = 0;
-                        igrow.IndeksPozycjiOpis = string.Empty;
+                        igrow.IndeksPozycjiSySlow = string.Empty;
                         igrow.CzyIndeksPozycjiKlasyfKwoty = false;
                         igrow.InfoGrupaNumeracjiKth = 0;
                         igrow.FormatNrDowodu = string.Empty;
@@ -539,7 +539,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     // The contractor code is padded with zeros to the register's symbol length.
                     // For example, "123" with length 5 becomes "00123". This has to match the card
                     // symbol written by the contractor import.
-                    dokrw.Analityka = wiersz[13].Trim().PadLeft(ewidencjaKlienci.dlSymbUzyt, '0');
+                    dokrw.Analityka = wiersz[13].Trim().PadLeft(ewidencjaKlienci.dlSymbUzyt.GetValueOrDefault(), '0');
                     dokrw.KluczGlowny = string.Empty;
                     dokrw.NrPary = OznaczenieDok;
                     dokrw.Tresc = (dokrw.RodzajDokumentow == "Z") ? wiersz[3] : wiersz[1];

@@ -141,11 +141,11 @@ namespace Infra.NFK.ObceSystemy.FEPA
 
             try
             {
-                liniePlikuH = Narzedzia.WczytajLiniePliku(plikHead);
+                liniePlikuH = Wspolne.Narzedzia.WczytajLiniePliku(plikHead);
                 var liniePlikuDlist = new List<PlikLinia>();
                 foreach (var p in plikiDetail)
                 {
-                    var l = Narzedzia.WczytajLiniePliku(p);
+                    var l = Wspolne.Narzedzia.WczytajLiniePliku(p);
                     liniePlikuDlist.AddRange(l);
                 }
                 liniePlikuD = liniePlikuDlist.ToArray();
@@ -239,7 +239,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     numeryDokumentow[rok] = num;
 
                     var dok = ds.XIDokDoD.NewXIDokDoDRow();
-                    Narzedzia.WyczyscWierszXIDokDod(dok, koniecMiesiaca, koniecMiesiaca, koniecMiesiaca);
+                    Wspolne.Narzedzia.WyczyscWierszXIDokDod(dok, koniecMiesiaca, koniecMiesiaca, koniecMiesiaca);
                     dok.Rok = (Int16)rok;
                     dok.RodzajDokumentow = rodzajSystemu;
 
@@ -269,7 +269,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         var KontoWN = poz.KontoWN;
 
                         var poz0 = ds.XIPozDoD.NewXIPozDoDRow();
-                        Narzedzia.WyczyscWierszXIPozDod(poz0, dok);
+                        Wspolne.Narzedzia.WyczyscWierszXIPozDod(poz0, dok);
                         poz0.LpPozDok = nrLiniiPoz++;
 
                         poz0.Kwota1 = poz.Dane.Sum(d => d.Detale.Kwota);

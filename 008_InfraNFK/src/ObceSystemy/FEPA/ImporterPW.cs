@@ -35,7 +35,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
 
 			try
 			{
-				wierszeHead = Narzedzia.WczytajLiniePliku(plikHead);
+				wierszeHead = Wspolne.Narzedzia.WczytajLiniePliku(plikHead);
 			}
 			catch (Exception e)
 			{
@@ -128,7 +128,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                             foreach (var poKontoWN in wgKontWN.Select(grupa => new { KontoWN = grupa.Key, Dane = grupa.ToList() }))
                             {
                                 DSObceSystemy.XIPozDoDRow xPWN = ds.XIPozDoD.NewXIPozDoDRow();
-                                Narzedzia.WyczyscWierszXIPozDod(xPWN, xDokument);
+                                Wspolne.Narzedzia.WyczyscWierszXIPozDod(xPWN, xDokument);
 
                                 // Position numbers restart at 1 for each document.
                                 xPWN.LpPozDok = lpDok++;
@@ -175,7 +175,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                             foreach (var poKontoMA in wgKontMA.Select(grupa => new { KontoMA = grupa.Key, Dane = grupa.ToList() }))
                             {
                                 DSObceSystemy.XIPozDoDRow xPMA = ds.XIPozDoD.NewXIPozDoDRow();
-                                Narzedzia.WyczyscWierszXIPozDod(xPMA, xDokumentMA);
+                                Wspolne.Narzedzia.WyczyscWierszXIPozDod(xPMA, xDokumentMA);
 
                                 xPMA.LpPozDok = lpDok++;
                                 xPMA.Kwota2 = poKontoMA.Dane.Sum(h => h.Kwota);

@@ -29,7 +29,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
             var retOk = true;
             PlikLinia[] head;
             try {
-                head = Narzedzia.WczytajLiniePliku(plikHead);
+                head = Wspolne.Narzedzia.WczytajLiniePliku(plikHead);
             }
             catch (Exception ex) {
                 listBledneLinie.Add(ex.Message);

@@ -35,11 +35,11 @@ namespace Infra.NFK.ObceSystemy.FEPA
             PlikLinia[] wzDetail;
             try
             {
-                wzHead = Narzedzia.WczytajLiniePliku(plikHead);
+                wzHead = Wspolne.Narzedzia.WczytajLiniePliku(plikHead);
                 var detale = new List<PlikLinia>();
                 foreach (var item in plikiDetail)
                 {
-                    detale.AddRange(Narzedzia.WczytajLiniePliku(item));
+                    detale.AddRange(Wspolne.Narzedzia.WczytajLiniePliku(item));
                 }
                 wzDetail = detale.ToArray();
             }

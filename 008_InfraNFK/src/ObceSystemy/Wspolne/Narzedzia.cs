@@ -45,7 +45,7 @@ namespace Infra.NFK.ObceSystemy.Wspolne
 		/// Resets every field of an imported header row to its default; the three dates are passed
 		/// in because the date columns are set here rather than cleared.
 		/// </summary>
-		public static void WyczyscWierszXIDokDod(DSObceSystemy.XIDokDoDRow dokrw, DateTime dataWystawienia, DateTime dataSprzedazyWplywu, DateTime terminZaplaty)
+		public static void WyczyscWierszXIDokDod(this DSObceSystemy.XIDokDoDRow dokrw, DateTime dataWystawienia, DateTime dataSprzedazyWplywu, DateTime terminZaplaty)
 		{
 			dokrw.Rok = 0;
 			dokrw.RodzajDokumentow = "";
@@ -132,7 +132,7 @@ namespace Infra.NFK.ObceSystemy.Wspolne
 		/// copied from rowNag, so that row must be filled before this is called; all other item
 		/// fields are reset.
 		/// </summary>
-		public static void WyczyscWierszXIPozDod(DSObceSystemy.XIPozDoDRow pozrw, DSObceSystemy.XIDokDoDRow rowNag)
+		public static void WyczyscWierszXIPozDod(this DSObceSystemy.XIPozDoDRow pozrw, DSObceSystemy.XIDokDoDRow rowNag)
 		{
 			pozrw.Rok = rowNag.Rok;
 			pozrw.RodzajDokumentow = rowNag.RodzajDokumentow;

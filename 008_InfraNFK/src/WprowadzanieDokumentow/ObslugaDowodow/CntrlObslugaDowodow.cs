@@ -1656,7 +1656,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         /// temp and moved back afterwards. All domain objects are built before the connection
         /// opens, so a dialog shown while building them holds no transaction.
         /// </summary>
-        public void ZapiszDowod(DSFKObslugaDowodu ds, bool usunDowod, List<PrzenumerowanieDekretu> przenumerowania, FKDowNag modyfikowany)
+        public void ZapiszDowod(DSFKObslugaDowodu ds, bool usunDowod, List<PrzenumerowanieDekretu> przenumerowania = null, FKDowNag modyfikowany = null)
         {
             DSFKObslugaDowodu.FKDowNagRow dowRow = ds.FKDowNag[0];
             FKDowNag dow = new FKDowNag(dowRow.OkresO, dowRow.Rok, dowRow.Mies, dowRow.DowodNr, dowRow.SyDanych,

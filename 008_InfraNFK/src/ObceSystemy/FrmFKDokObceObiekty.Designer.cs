@@ -1,0 +1,48 @@
+namespace Infra.NFK.ObceSystemy
+{
+    partial class FrmFKDokObceObiekty
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.grid = new System.Windows.Forms.DataGridView();
+            this.panelPrzyciski = new System.Windows.Forms.Panel();
+            this.btnZamknij = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            this.grid.Name = "grid";
+            this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grid.AllowUserToAddRows = false;
+            this.panelPrzyciski.Name = "panelPrzyciski";
+            this.panelPrzyciski.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelPrzyciski.Text = "";
+            this.btnZamknij.Name = "btnZamknij";
+            this.btnZamknij.Location = new System.Drawing.Point(616, 6);
+            this.btnZamknij.Size = new System.Drawing.Size(90, 24);
+            this.btnZamknij.Text = "Zamknij";
+            this.btnZamknij.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.Controls.Add(this.grid);
+            this.Controls.Add(this.panelPrzyciski);
+            this.panelPrzyciski.Controls.Add(this.btnZamknij);
+            this.Name = "FrmFKDokObceObiekty";
+            this.ClientSize = new System.Drawing.Size(720, 420);
+            this.Text = "Obiekty (pola informacyjne) grupy dokumentów";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.DataGridView grid;
+        private System.Windows.Forms.Panel panelPrzyciski;
+        private System.Windows.Forms.Button btnZamknij;
+    }
+}
