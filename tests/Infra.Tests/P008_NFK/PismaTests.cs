@@ -1,0 +1,166 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.NFK.Pisma;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Pisma z menu: symulacja odsetek od nierozliczonych należności i od wpłat po terminie, definicje rejestrów pism,
+    /// pisma (wezwania) z pozycjami należności kontrahenta. Stawki rodzaju H: 10% w skali roku od 2000 r.
+    /// </summary>
+    [Collection("Rozrachunki")]
+    public class PismaTests
+    {
+        static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
+        static int Ile(string sql) => Baza.PolDajInt(sql);
+        static void Sql(string sql) => Baza.PolBezW(sql);
+        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+
+        static void StawkiH()
+        {
+            Sql("delete from XSlOdsetek where RodzajStawek = 'H'");
+            Sql("insert into XSlOdsetek (RodzajStawek, DataOd, Stawka) values ('H', '2000-01-01', 10)");
+        }
+
+        static DataTable Tabela(Form f, string siatka) => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
+
+        /// <summary>Należność 1000 zł z terminem płatności: na 73. dzień po terminie odsetki 1000 × 10% × 73/365 = 20,00 zł</summary>
+        [Fact]
+        public void SymulacjaOdsetek()
+        {
+            StawkiH();
+            RozrachunkiTests.Kontrahent("PSM01", "Dłużnik odsetek");
+            RozrachunkiTests.Dowod("PSM01", 1, 1, 10, "201-PSM01", "700", 1000m, "NA", "FV/PSM/1");
+            DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
+            decimal odsetki = -1;
+            string suma = "";
+            Srodowisko.Uruchom("Symulacja odsetek", f =>
+            {
+                Okna.K<TextBox>(f, "txtKonto").Text = "201-PSM01";
+                Okna.K<DateTimePicker>(f, "dtpDataDo").Value = termin.AddDays(73);
+                Okna.K<ComboBox>(f, "cmbRodzajStawek").Text = "H";
+                Klik(f, "btnPokaz");
+                var t = (DSWyborRDekret.FKRDekretyDataTable)Tabela(f, "dgvRozrachunki");
+                odsetki = t.Single(r => r.DowodNr == "TPSM01-1").Odsetki;
+                suma = Okna.K<Label>(f, "lblSuma").Text;
+                f.Close();
+            });
+            Assert.Equal(20.00m, odsetki);
+            Assert.Contains((20m).ToString("N2"), suma);
+        }
+
+        /// <summary>Wpłata 500 zł rozliczona z należnością 50 dni po terminie: odsetki 500 × 10% × 50/365 = 6,85 zł</summary>
+        [Fact]
+        public void SymulacjaOdsetekWplatNieterminowych()
+        {
+            StawkiH();
+            RozrachunkiTests.Kontrahent("PSM02", "Płatnik spóźniony");
+            RozrachunkiTests.Dowod("PSM02", 1, 3, 1, "201-PSM02", "700", 500m, "NA", "FV/PSM/2");
+            RozrachunkiTests.Dowod("PSM02", 2, 3, 2, "130", "201-PSM02", 500m, "ZR", "WB/PSM/2");
+            RozrachunkiTests.Rozliczenie("PSM02", 2, 1, 500m, 5, 4);
+            int rok = DateTime.Today.Year;
+            decimal odsetki = -1;
+            int dni = -1;
+            Srodowisko.Uruchom("Symulacja odsetek wpłat nieterminowych", f =>
+            {
+                Okna.K<TextBox>(f, "txtKonto").Text = "201-PSM02";
+                Okna.K<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(rok, 1, 1);
+                Okna.K<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(rok, 12, 31);
+                Okna.K<ComboBox>(f, "cmbRodzajStawek").Text = "H";
+                Klik(f, "btnPokaz");
+                var r = ((DSWyborRozliczenia.FKRDekretyRozliczeniaDataTable)Tabela(f, "dgvRozliczenia")).Single();
+                odsetki = r.OdsetkiP;
+                dni = r.DniZwloki;
+                f.Close();
+            });
+            Assert.Equal(50, dni);
+            Assert.Equal(6.85m, odsetki);
+        }
+
+        /// <summary>Rejestr pism WEZ/PSMW: dopisany z okna, zmieniony opis, usunięty</summary>
+        [Fact]
+        public void DefinicjeRejestrowPism()
+        {
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMW'");
+            string opisPoZmianie = null;
+            int poUsunieciu = -1;
+            Srodowisko.Uruchom("Definicje wzorców i rejestrów pism", f =>
+            {
+                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                Okna.K<TextBox>(f, "txtSymbDok").Text = "PSMW";
+                Okna.K<TextBox>(f, "txtRodzSySlow").Text = "K";
+                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania testowe";
+                Klik(f, "btnDopisz");
+                var g = Okna.K<DataGridView>(f, "dgvRejestry");
+                int i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
+                g.CurrentCell = g.Rows[i].Cells[0];
+                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania zmienione";
+                Klik(f, "btnZmien");
+                opisPoZmianie = Baza.PolDajDT_DA("select Opis from FKDokPismaRejestry where TypDok = 'WEZ' and SymbDok = 'PSMW'").Rows[0][0].ToString();
+                i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
+                g.CurrentCell = g.Rows[i].Cells[0];
+                Klik(f, "btnUsun");
+                poUsunieciu = Ile("select count(*) from FKDokPismaRejestry where SymbDok = 'PSMW'");
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal("Wezwania zmienione", opisPoZmianie);
+            Assert.Equal(0, poUsunieciu);
+        }
+
+        /// <summary>
+        /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
+        /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), usunięcie pisma z pozycjami
+        /// </summary>
+        [Fact]
+        public void ObslugaPism()
+        {
+            StawkiH();
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
+            Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMP'");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZ', 'PSMP', 'K', 'Wezwania do zapłaty')");
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMP'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMP'");
+            RozrachunkiTests.Kontrahent("PSM03", "Dłużnik wezwany");
+            RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
+            Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM03'");
+            Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
+            DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
+            int pozycji = -1;
+            decimal odsetki = -1, podstawa = -1;
+            Srodowisko.Uruchom("Obsługa pism, wezwań, not",
+                f =>
+                {
+                    Klik(f, "btnDopisz");
+                    var g = Okna.K<DataGridView>(f, "dgvPisma");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMP").Cells[0];
+                    Klik(f, "btnNaleznosci");
+                    pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'");
+                    var p = (DataRowView)Okna.K<DataGridView>(f, "dgvPozycje").Rows[0].DataBoundItem;
+                    odsetki = (decimal)p["KwotaDok"];
+                    podstawa = (decimal)p["KwotaPodst"];
+                    Klik(f, "btnUsun");
+                    f.Close();
+                },
+                f =>
+                {
+                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
+                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
+                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                    Klik(f, "btnOK");
+                },
+                Okna.Odpowiedz(DialogResult.OK),
+                Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal(1, pozycji);
+            Assert.Equal(1000m, podstawa);
+            Assert.Equal(20.00m, odsetki);
+            Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMP'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'"));
+        }
+    }
+}
