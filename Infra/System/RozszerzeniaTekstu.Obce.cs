@@ -2,12 +2,6 @@ namespace System
 {
     public static partial class RozszerzeniaTekstu
     {
-        /// <summary>Tekst bez białych znaków (spacji, tabulatorów, końców wierszy); null zostaje null</summary>
-        public static string RemoveWhiteSpace(this string tekst)
-        {
-            return tekst == null ? null : new string(Linq.Enumerable.ToArray(Linq.Enumerable.Where(tekst, c => !char.IsWhiteSpace(c))));
-        }
-
         /// <summary>Znaki od start o długości dlugosc; z czyWyjatek poza tekstem wyjątek (jak Substring), bez niego przycięte jak Substr</summary>
         public static string Substr(this string tekst, int start, int dlugosc, bool czyWyjatek)
         {
