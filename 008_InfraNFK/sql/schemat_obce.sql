@@ -72,7 +72,5 @@ create table if not exists MagicDekrety (
 
 -- Błąd ostatniej próby zaksięgowania dowodu MAGIC
 alter table MagicDowNag add column if not exists ErrorInfo varchar(4000);
--- Jak VAT rodzaju rejestru ('2' - naliczony, inny - należny), czytany przy dekretacji dokumentów obcych systemów
-alter table FKRejestryRodzaje add column if not exists JakVat varchar(1);
 -- Bank tabeli kursów rejestru: symbol jak XTabKursowBanki.TKursuBank
 alter table FKRejestry alter column TKursuBank type varchar(10) using TKursuBank::varchar;

@@ -24,8 +24,6 @@ namespace Infra.NFK
         /// <summary>Strona VAT rejestrów rodzaju wg dziennika (jak DajWszystkoSkrotOkresOJakVat): '1' VAT należny (S), '2' naliczony (Z), '3' obie</summary>
         public char jakVat => rdDziennika == 'S' ? '1' : rdDziennika == 'Z' ? '2' : '3';
         public bool czyWpisInstalacyjny;
-        /// <summary>Jak VAT dokumentów rodzaju: '2' - naliczony, inny - należny</summary>
-        public char jakVat;
         public string operZaloz = "";
         public DateTime dataCzasZaloz = Convert.ToDateTime("1-1-1753");
         public string oper = "";
@@ -38,7 +36,7 @@ namespace Infra.NFK
             baza = baza1;
         }
 
-        const string kolumny = "select okresO, rdRejestru, nzRodzRej, lpPrezentacji, rdDziennika, czyWpisInstalacyjny, jakVat, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryRodzaje";
+        const string kolumny = "select okresO, rdRejestru, nzRodzRej, lpPrezentacji, rdDziennika, czyWpisInstalacyjny, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryRodzaje";
 
         /// <summary>Rodzaje rejestrów okresu (tabela FKRejestryRodzaje)</summary>
         public static DataSet DajWszystkoOkresO(DataSet ds, XOkresy okres)
@@ -176,7 +174,6 @@ namespace Infra.NFK
             string rd = dr["RdDziennika"].ToString();
             if (rd.Length > 0) x.rdDziennika = rd[0];
             if (dr["CzyWpisInstalacyjny"] != DBNull.Value) x.czyWpisInstalacyjny = Convert.ToBoolean(dr["CzyWpisInstalacyjny"]);
-            if (dr.Table.Columns.Contains("JakVat") && dr["JakVat"].ToString().Length > 0) x.jakVat = dr["JakVat"].ToString()[0];
             x.operZaloz = dr["OperZaloz"].ToString();
             if (dr["DataCzasZaloz"] != DBNull.Value) x.dataCzasZaloz = (DateTime)dr["DataCzasZaloz"];
             x.oper = dr["Oper"].ToString();
