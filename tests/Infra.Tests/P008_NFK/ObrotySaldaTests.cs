@@ -98,7 +98,7 @@ namespace Infra.Tests.P008
                 ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
-            }, splash => { }, wydruk =>
+            }, wydruk =>
             {
                 var g = Okna.K<DataGridView>(wydruk, "grid");
                 naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
