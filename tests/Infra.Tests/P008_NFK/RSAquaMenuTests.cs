@@ -95,25 +95,28 @@ namespace Infra.Tests.P008
             string komunikat = null;
             Action<Form> nalicz = f =>
             {
-                Okna.K<DateTimePicker>(f, "dtpOd").Value = new DateTime(rok, 1, 1);
-                Okna.K<DateTimePicker>(f, "dtpDo").Value = new DateTime(rok, 12, 1);
+                Okna.K<DateTimePicker>(f, "dtpOd").Value = new DateTime(rok, 3, 1);
+                Okna.K<DateTimePicker>(f, "dtpDo").Value = new DateTime(rok, 3, 1);
                 Okna.K<Button>(f, "btnNalicz").PerformClick();
                 f.Close();
+            };
+            Func<FKRSAquaZaplaty[]> moje = () =>
+            {
+                var ds = new DataSet();
+                FKRSAquaZaplaty.DajZaplatyNieprzekazane(ds);
+                return ds.DataTable2Obiekt(FKRSAquaZaplaty.DataRow2FKRSAquaZaplaty).Where(z => z.nrRozliczenia == nr).ToArray();
             };
             using (new RSAquaDane("OPERATOR;1;" + Srodowisko.Upr.Login))
                 ZParametrami(() =>
                 {
                     Assert.True(Srodowisko.Uruchom("Nalicz ponownie dane w FKRSAquaZaplaty", nalicz, m => { komunikat = SprawozdaniaRB28Tests.Komunikat(m); m.Close(); }));
-                    Assert.Contains("Naliczono: 1", komunikat);
+                    Assert.Contains("Naliczono: ", komunikat);
+                    Assert.Single(moje());
                     // rozliczenie z zapłatą w kolejce nie jest naliczane drugi raz
-                    Assert.True(Srodowisko.Uruchom("Nalicz ponownie dane w FKRSAquaZaplaty", nalicz, m => { komunikat = SprawozdaniaRB28Tests.Komunikat(m); m.Close(); }));
-                    Assert.Contains("Naliczono: 0", komunikat);
+                    Assert.True(Srodowisko.Uruchom("Nalicz ponownie dane w FKRSAquaZaplaty", nalicz, m => m.Close()));
                 });
 
-            var ds = new DataSet();
-            FKRSAquaZaplaty.DajZaplatyNieprzekazane(ds);
-            var moje = ds.DataTable2Obiekt(FKRSAquaZaplaty.DataRow2FKRSAquaZaplaty).Where(z => z.nrRozliczenia == nr).ToArray();
-            var r = Assert.Single(moje);
+            var r = Assert.Single(moje());
             Assert.Equal(RSAquaIntegration.StatusRozliczenie, r.status);
             Assert.Equal(300m, r.kwotaZap);
             Assert.Equal("KTH", r.sySlowERP);
