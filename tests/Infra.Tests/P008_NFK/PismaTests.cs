@@ -25,6 +25,18 @@ namespace Infra.Tests.P008
             Sql("insert into XSlOdsetek (RodzajStawek, DataOd, Stawka) values ('H', '2000-01-01', 10)");
         }
 
+        /// <summary>Usuwa dowody, rozliczenia i klucze dekretów kontrahentów testu (inne raporty okresu ich nie widzą)</summary>
+        static void Sprzatnij(params string[] kontrahenci)
+        {
+            foreach (string k in kontrahenci)
+            {
+                Sql("delete from FKDekretyKlucz where DowodNr like 'T" + k + "-%'");
+                Sql("delete from FKRDekretyRozliczenia where OstatnieKonto = '201-" + k + "'");
+                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                    Sql("delete from " + t + " where DowodNr like 'T" + k + "-%'");
+            }
+        }
+
         static DataTable Tabela(Form f, string siatka) => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
 
         /// <summary>Należność 1000 zł z terminem płatności: na 73. dzień po terminie odsetki 1000 × 10% × 73/365 = 20,00 zł</summary>
@@ -48,6 +60,7 @@ namespace Infra.Tests.P008
                 suma = Okna.K<Label>(f, "lblSuma").Text;
                 f.Close();
             });
+            Sprzatnij("PSM01");
             Assert.Equal(20.00m, odsetki);
             Assert.Contains((20m).ToString("N2"), suma);
         }
@@ -76,6 +89,7 @@ namespace Infra.Tests.P008
                 dni = r.DniZwloki;
                 f.Close();
             });
+            Sprzatnij("PSM02");
             Assert.Equal(50, dni);
             Assert.Equal(6.85m, odsetki);
         }
@@ -169,6 +183,7 @@ namespace Infra.Tests.P008
                     Klik(f, "btnZapamietaj");
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
+            Sprzatnij("PSM03");
             Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", wydruk);
             Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/1'"));
             Assert.Equal(1, pozycji);
@@ -213,6 +228,9 @@ namespace Infra.Tests.P008
             var pisma = Baza.PolDajDT_DA("select w.SyKth, p.KwotaPodst from FKDokPismaWyk w join FKDokPismaPoz p on p.OkresO = w.OkresO and p.GrupaDok = w.TypDok" +
                 " and p.SymbDok = w.SymbDok and p.NrDok = w.NrDok where w.SymbDok = 'PSMS' order by w.SyKth").Rows.Cast<DataRow>()
                 .Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMS'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMS'");
+            Sprzatnij("PSS01", "PSS02");
             Assert.Equal(new[] { "PSS01:300.00", "PSS02:400.00" }, pisma);
         }
     }
