@@ -337,6 +337,8 @@ namespace Infra.NFK
         {
             DSFKDekrety ds = new DSFKDekrety();
             DajDekretyWOkresieWyborKontWyborDok(okresO, rokMiesiac, czyWyborKont, czyWyborDok, ds, statusy);
+            // przy wyborze kont obroty tylko kont wybranych (dekret wchodzi, gdy jedna jego strona jest wybrana)
+            HashSet<string> wybrane = czyWyborKont ? new HashSet<string>(baza.PolDajDT_DA("select KontoTPK from #WybraneKonta").Rows.Cast<DataRow>().Select(w => w[0].ToString().Trim())) : null;
             Dictionary<string, Pomocnicze.ObrotyWalutaKontoOkres> obroty = new Dictionary<string, Pomocnicze.ObrotyWalutaKontoOkres>();
             Func<string, string, Pomocnicze.ObrotyWalutaKontoOkres> daj = (konto, waluta) =>
             {
@@ -348,13 +350,13 @@ namespace Infra.NFK
             };
             foreach (DSFKDekrety.FKDekrety_KwotyRow r in ds.FKDekrety_Kwoty)
             {
-                if (!r.IsKontoWNNull() && r.KontoWN != "")
+                if (!r.IsKontoWNNull() && r.KontoWN != "" && (wybrane == null || wybrane.Contains(r.KontoWN)))
                 {
                     var o = daj(r.KontoWN, r.IsSyWalWNNull() ? null : r.SyWalWN);
                     o.ObrotyWN += r.DekretKwotaWN;
                     if (!r.IsDekretKwotaWalWNNull()) o.ObrotyWalWN += r.DekretKwotaWalWN;
                 }
-                if (!r.IsKontoMANull() && r.KontoMA != "")
+                if (!r.IsKontoMANull() && r.KontoMA != "" && (wybrane == null || wybrane.Contains(r.KontoMA)))
                 {
                     var o = daj(r.KontoMA, r.IsSyWalMANull() ? null : r.SyWalMA);
                     o.ObrotyMA += r.DekretKwotaMA;

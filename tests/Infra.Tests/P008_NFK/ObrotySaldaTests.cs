@@ -36,15 +36,15 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>Zaksięgowany dowód rejestru PK01 z jednym dekretem, wypełniony jak dowód wprowadzony w programie</summary>
-        void Dowod(int mies, string nr, string wn, string ma, decimal kwota)
+        void Dowod(int mies, string nr, string wn, string ma, decimal kwota, string status = "BK")
         {
             DateTime data = new DateTime(rok, Math.Max(mies, 1), 10);
             object[] k = { okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, nr, DbType.AnsiString, nr.Length, data, DbType.DateTime, 8,
-                wn, DbType.AnsiString, 4, ma, DbType.AnsiString, 4, kwota, DbType.Decimal, 9, ++lp, DbType.Int32, 4 };
+                wn, DbType.AnsiString, 4, ma, DbType.AnsiString, 4, kwota, DbType.Decimal, 9, ++lp, DbType.Int32, 4, status, DbType.AnsiString, 2 };
             baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyDanych, SyRejestru, SyDokumentu, DowodStatus, DowodLpDz, DowodLpDzKolWpr, DowodDtSporzadzenia," +
                 " DowodDtOperacji, DowodDtWpisuWKsiegach, DowodTresc, DowodOpis, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, OperZatwierdzajacy," +
                 " DowodDtZatwierdzenia, OperKsiegujacy, DowodDtKsiegowania, TrybEdycji, OperEdycji, Korekta, BzBo, Oper, DataCzas)" +
-                " values (@0, @1, @2, @3, 'NFK', 'PK01', 'PK', 'BK', @8, @8, @4, @4, @4, 'Dowód testowy', '', @7, @7, 'ADMIN', @4, 'ADMIN', @4, 'ADMIN', @4, false, '', false, false, 'ADMIN', @4)", k);
+                " values (@0, @1, @2, @3, 'NFK', 'PK01', 'PK', @9, @8, @8, @4, @4, @4, 'Dowód testowy', '', @7, @7, 'ADMIN', @4, 'ADMIN', @4, 'ADMIN', @4, false, '', false, false, 'ADMIN', @4)", k);
             baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretLpDz, DekretDokNr, NrKsef, DekretDokDtWys, DekretTresc, DekretOpis," +
                 " KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (@0, @1, @2, @3, 1, 1, 1, @8, @3, '', @4, 'Dekret testowy', '', @5, @7, @6, @7)", k);
         }
@@ -69,20 +69,70 @@ namespace Infra.Tests.P008
         [Fact]
         public void ObrotyISaldaMiesiacaWgWzorca()
         {
+            Assert.Equal(new[] { "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00" },
+                ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01").Dane.Where(k => k.KontoTPK.StartsWith("T80")).OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+        }
+
+        /// <summary>
+        /// Zestawienia 02 i 03 otwierają się z wzorcem z wartości domyślnych swojej funkcji (02: FK-OBR-02 - obroty narastająco
+        /// z BO i saldo końcowe; 03: FK-OBR-01) i liczą go za listopad
+        /// </summary>
+        [Theory]
+        [InlineData("Plan kont - obroty i salda 02", "G|FK-OBR-02", "T801:1200.00;50.00;1150.00;0.00")]
+        [InlineData("Plan kont - obroty i salda 03", "G|FK-OBR-01", "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00")]
+        public void ObrotyISaldaWgWzorcaFunkcji(string funkcja, string wzorzec, string t801)
+        {
+            var (dane, wybrany) = ObrotySalda(funkcja, null);
+            Assert.Equal(wzorzec, wybrany);
+            Assert.Equal(t801, Kwoty(dane.Single(k => k.KontoTPK == "T801")));
+        }
+
+        /// <summary>Zestawienie obrotów i sald funkcji za listopad; wzorzec null: ten, z którym okno się otworzyło</summary>
+        (KontaDoZestObrotySalda[] Dane, string Wzorzec) ObrotySalda(string funkcja, string wzorzec)
+        {
             KontaDoZestObrotySalda[] dane = null;
-            Srodowisko.Uruchom("Plan kont - obroty i salda", f =>
+            string wybrany = null;
+            Srodowisko.Uruchom(funkcja, f =>
             {
                 var wzorce = Okna.K<ComboBox>(f, "cmbWzorzecPrezentacji");
-                wzorce.SelectedItem = wzorce.Items.Cast<Infra.Typy.KodOpis>().Single(w => w.Kod == "G|FK-OBR-01");
+                if (wzorzec != null)
+                    wzorce.SelectedItem = wzorce.Items.Cast<Infra.Typy.KodOpis>().Single(w => w.Kod == wzorzec);
+                wybrany = ((Infra.Typy.KodOpis)wzorce.SelectedItem).Kod;
                 var miesiace = Okna.K<ComboBox>(f, "cmbOkresMiesiac");
                 miesiace.SelectedItem = miesiace.Items.Cast<Infra.Typy.RokMiesiac>().Single(m => m.Rok == rok && m.Miesiac == 11);
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 dane = ((FrmObrotySalda)f).Dane;
                 f.Close();
             });
-            Assert.Equal(new[] { "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00" },
-                dane.Where(k => k.KontoTPK.StartsWith("T80")).OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+            return (dane, wybrany);
         }
+
+        /// <summary>
+        /// "Przeglądanie obrotów" konta T801 wybranego w panelu wyboru kont: obroty Wn/Ma miesięcy (BO w wierszu miesiąca 0),
+        /// saldo narastająco i wiersz "Ogółem"
+        /// </summary>
+        [Fact]
+        public void PrzegladanieObrotowKontaMiesiacami()
+        {
+            Infra.NFK.PlanKont.ObrotySalda.PrzegladanieObrotow.DSPrzegladanieObrotow dane = null;
+            Srodowisko.Uruchom("Przeglądanie obrotów", f =>
+            {
+                var wybor = Okna.K<Infra.NFK.ZarzadzanieRaportami.UcWyborKontPanel>(f, "ucWyborKontPanel1").WybraneKonta.FKWyborKontDef;
+                var w = wybor.NewFKWyborKontDefRow();
+                w.WyborKontRodzDef = "L";
+                w.WyborKontKontoZTpk = "T801";
+                wybor.AddFKWyborKontDefRow(w);
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                dane = ((Infra.NFK.PlanKont.ObrotySalda.PrzegladanieObrotow.FrmPrzegladanieObrotow)f).Dane;
+                f.Close();
+            });
+            Func<decimal, string> k = x => x.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            var wiersze = dane.PrzegladanieObrotow.Where(r => r.ObrotyWN != 0 || r.ObrotyMA != 0 || r.CzySuma).ToList();
+            Assert.Equal(new[] { "1000.00;0.00;1000.00", "200.00;0.00;1200.00", "0.00;50.00;1150.00", "1200.00;50.00;1150.00" },
+                wiersze.Select(r => k(r.ObrotyWN) + ";" + k(r.ObrotyMA) + ";" + k(r.SumaZestawienie)).ToArray());
+            Assert.Equal("Ogółem", wiersze.Last().Opis);
+        }
+
         /// <summary>
         /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów okresu z dekretami dowodów testowych (kolumny wzorca
         /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma); wydruk dziennika pokazuje te same dekrety
@@ -90,27 +140,42 @@ namespace Infra.Tests.P008
         [Fact]
         public void DziennikDekretowIWydruk()
         {
-            Infra.NFK.Dzienniki.DSDzienniki ds = null;
             string[] naWydruku = null;
-            Srodowisko.Uruchom("Dziennik raporty: FKEWDziennik-01", f =>
-            {
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
-                ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
-                f.Close();
-            }, splash => { }, wydruk =>
+            var dekrety = Dziennik("Dziennik raporty: FKEWDziennik-01", f => Okna.K<Button>(f, "btnDrukuj").PerformClick(), wydruk =>
             {
                 var g = Okna.K<DataGridView>(wydruk, "grid");
                 naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                     .Where(r => r.Table.Columns.Contains("DowodNr") && r["DowodNr"].ToString().StartsWith("TOBR/")).Select(r => r["DowodNr"].ToString()).ToArray();
                 wydruk.Close();
             });
-            Func<object, string> pierwszaLinia = w => w.ToString().Split('\n')[0].Trim();
-            var dekrety = ds.Dekrety.Select("CustPoziomSumy = 0 AND DowodNr LIKE 'TOBR/%'", "Mies")
-                .Select(r => r["c2"] + "|" + pierwszaLinia(r["c5"]) + "|" + ((decimal)r["c6"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" +
-                    pierwszaLinia(r["c7"]) + "|" + ((decimal)r["c8"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(new[] { "TOBR/BO|T801|1000.00|T802|1000.00", "TOBR/10|T801|200.00|T802|200.00", "TOBR/11|T802|50.00|T801|50.00" }, dekrety);
             Assert.Equal(new[] { "TOBR/BO", "TOBR/10", "TOBR/11" }, naWydruku);
+        }
+
+        /// <summary>"Dziennik raporty: FKEWDziennik-02": dziennik zaksięgowanych - dowód zbilansowany, jeszcze niezaksięgowany, nie wchodzi</summary>
+        [Fact]
+        public void DziennikZaksiegowanychBezDowodowNiezaksiegowanych()
+        {
+            Dowod(11, "TOBR/NZ", "T801", "T802", 7m, "B");
+            Assert.Equal(new[] { "TOBR/BO|T801|1000.00|T802|1000.00", "TOBR/10|T801|200.00|T802|200.00", "TOBR/11|T802|50.00|T801|50.00" },
+                Dziennik("Dziennik raporty: FKEWDziennik-02", f => { }));
+        }
+
+        /// <summary>Dekrety dowodów testowych pokazane przez dziennik funkcji (nr|konto Wn|kwota Wn|konto Ma|kwota Ma), po miesiącach</summary>
+        string[] Dziennik(string funkcja, Action<Form> poPokazaniu, params Action<Form>[] dalej)
+        {
+            Infra.NFK.Dzienniki.DSDzienniki ds = null;
+            Srodowisko.Uruchom(funkcja, new Action<Form>[] { f =>
+            {
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
+                poPokazaniu(f);
+                f.Close();
+            } }.Concat(dalej).ToArray());
+            Func<object, string> pierwszaLinia = w => w.ToString().Split('\n')[0].Trim();
+            return ds.Dekrety.Select("CustPoziomSumy = 0 AND DowodNr LIKE 'TOBR/%'", "Mies")
+                .Select(r => r["c2"] + "|" + pierwszaLinia(r["c5"]) + "|" + ((decimal)r["c6"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" +
+                    pierwszaLinia(r["c7"]) + "|" + ((decimal)r["c8"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
     }
 }

@@ -65,8 +65,9 @@ namespace Infra.Tests
             {
                 // okno zamknięte (ukryte) i pokazane ponownie (dialog otwierany w pętli) dostaje kolejny krok
                 obsluzone.RemoveWhere(x => !x.Visible && !poprzednie.Contains(x));
-                // okno postępu zamyka się samo, gdy praca się skończy: nie dostaje kroku
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog));
+                // okno postępu i okno informacji o pracy (splash) zamykają się same, gdy praca się skończy: nie dostają kroku
+                // (splash bywa widoczny krócej niż jeden takt zegara, więc krok dla niego byłby raz potrzebny, raz nie)
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog));
                 if (f == null) return;
                 obsluzone.Add(f);
                 if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }

@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Tłumaczenia raportów (dzienniki, obroty i salda): nazwa funkcji kolumny raportu wpisana w języku EN w oknie tekstów
+    /// raportu (pierwsza zakładka tłumacza) zostaje zapisana i wraca po odświeżeniu siatki; wyczyszczona - znika
+    /// </summary>
+    public class TlumaczenieRaportowTests : IDisposable
+    {
+        readonly Infra.Bazy.DostepBd baza = Srodowisko.Upr.DajDostepBd();
+
+        public TlumaczenieRaportowTests() => Dispose();
+
+        public void Dispose()
+        {
+            baza.PolBezW("delete from FKDziennikiFunkcjeJez where SyJezyka='EN' and WzrDzRodz='DEKRETY' and NrFunkcji=20");
+            baza.PolBezW("delete from FKObrotySaldaFunkcjeJez where SyJezyka='EN' and FunObrSaldaSymb='BOSaldoWN'");
+        }
+
+        /// <summary>
+        /// Wpisuje tekst w kolumnę wiersza siatki dgFunkcjeJez okna tekstów raportu (okno osadzone w zakładce dostaje ten sam
+        /// krok); zwraca język okna i wartość kolumny po zapisie (siatka wczytana ponownie z bazy)
+        /// </summary>
+        static string Tlumacz(string funkcja, Func<DataRowView, bool> wiersz, string kolumna, string tekst)
+        {
+            string wynik = null;
+            Action<Form> krok = f =>
+            {
+                if (!f.TopLevel) return;
+                var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgFunkcjeJez");
+                Func<int> nr = () => Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Single(r => wiersz((DataRowView)g.Rows[r].DataSource));
+                g.StartEditing(nr(), g.Cols[kolumna].Index);
+                g.Editor.Text = tekst;
+                g.FinishEditing();
+                var jezyk = Potomkowie(f).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripComboBox>()).Single(c => c.Name == "cmbJezyki").Text;
+                wynik = jezyk + "|" + ((DataRowView)g.Rows[nr()].DataSource)[kolumna];
+                f.Close();
+            };
+            Srodowisko.Uruchom(funkcja, krok, krok);
+            return wynik;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Potomkowie(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Potomkowie(x)));
+
+        [Fact]
+        public void TlumaczenieNazwyFunkcjiDziennika()
+        {
+            const string funkcja = "Tłumaczenie raportów - dzienniki - tłumacz";
+            Func<DataRowView, bool> nrDowodu = r => r["WzrDzRodz"].ToString() == "DEKRETY" && Convert.ToInt32(r["NrFunkcji"]) == 20;
+            Assert.Equal("EN|Document no", Tlumacz(funkcja, nrDowodu, "DzFunNzRaport1", "Document no"));
+            Assert.Equal("Document no", baza.PolDajDT_DA("select DzFunNzRaport1 from FKDziennikiFunkcjeJez where SyJezyka='EN' and WzrDzRodz='DEKRETY' and NrFunkcji=20").Rows[0][0]);
+            Assert.Equal("EN|", Tlumacz(funkcja, nrDowodu, "DzFunNzRaport1", ""));
+            Assert.Equal(0, baza.PolDajInt("select count(*) from FKDziennikiFunkcjeJez where SyJezyka='EN' and WzrDzRodz='DEKRETY' and NrFunkcji=20"));
+        }
+
+        [Fact]
+        public void TlumaczenieNazwyFunkcjiObrotowISald()
+        {
+            const string funkcja = "Tłumaczenie raportów - obroty i salda konta - tłumacz";
+            Func<DataRowView, bool> boSaldoWn = r => r["FunObrSaldaSymb"].ToString() == "BOSaldoWN";
+            Assert.Equal("EN|OB balance", Tlumacz(funkcja, boSaldoWn, "FunObrSaldaNzRaport1", "OB balance"));
+            Assert.Equal("OB balance", baza.PolDajDT_DA("select FunObrSaldaNzRaport1 from FKObrotySaldaFunkcjeJez where SyJezyka='EN' and FunObrSaldaSymb='BOSaldoWN'").Rows[0][0]);
+        }
+    }
+}
