@@ -134,7 +134,7 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów okresu z dekretami dowodów testowych (kolumny wzorca
+        /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów października - listopada (z BO) z dekretami dowodów testowych (kolumny wzorca
         /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma); wydruk dziennika pokazuje te same dekrety
         /// </summary>
         [Fact]
@@ -161,12 +161,18 @@ namespace Infra.Tests.P008
                 Dziennik("Dziennik raporty: FKEWDziennik-02", f => { }));
         }
 
-        /// <summary>Dekrety dowodów testowych pokazane przez dziennik funkcji (nr|konto Wn|kwota Wn|konto Ma|kwota Ma), po miesiącach</summary>
+        /// <summary>Dekrety dowodów testowych (BO, październik, listopad) pokazane przez dziennik funkcji (nr|konto Wn|kwota Wn|konto Ma|kwota Ma), po miesiącach</summary>
         string[] Dziennik(string funkcja, Action<Form> poPokazaniu, params Action<Form>[] dalej)
         {
             Infra.NFK.Dzienniki.DSDzienniki ds = null;
             Srodowisko.Uruchom(funkcja, new Action<Form>[] { f =>
             {
+                // październik - listopad (z bilansem otwarcia): tylko miesiące dowodów testowych (inne testy księgują w innych miesiącach)
+                foreach (var (nazwa, mies) in new[] { ("cmbOkresDo", 11), ("cmbOkresOd", 10) })
+                {
+                    var c = Okna.K<ComboBox>(f, nazwa);
+                    c.SelectedIndex = Enumerable.Range(0, c.Items.Count).Single(i => c.Items[i] is DataRowView r && Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == mies);
+                }
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
                 poPokazaniu(f);
