@@ -15,7 +15,8 @@ namespace Infra.NFK.BialeKontaBankowe
         private readonly CntrlBialeKontaBankowe cntrl;
         private readonly XOkresy okres;
         private readonly DSXBialeKontaRaport ds = new DSXBialeKontaRaport();
-        private readonly TextBox txtSySlow = new TextBox(), txtSyKth = new TextBox(), txtNip = new TextBox(), txtKonto = new TextBox();
+        private readonly TextBox txtSySlow = new TextBox { Name = "txtSySlow" }, txtSyKth = new TextBox { Name = "txtSyKth" }, txtNip = new TextBox { Name = "txtNip" },
+            txtKonto = new TextBox { Name = "txtKonto" };
         private readonly DateTimePicker dtpOd = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short };
         private readonly DateTimePicker dtpDo = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short };
         private readonly DataGridView grid = new DataGridView { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };

@@ -122,6 +122,51 @@ namespace Infra.Tests.P008
             Assert.Equal("", d["OperWysylki"]);
         }
 
+        /// <summary>
+        /// Sprawdzenie kont dyspozycji na białej liście (z dysponowania przelewów) loguje się do modułu licencji; bez licencji
+        /// kończy się komunikatem "Brak licencji" i nic nie zapisuje do historii sprawdzeń
+        /// </summary>
+        [Fact]
+        public void BialaListaKontBezLicencji()
+        {
+            DopiszDyspozycje(33m, "FV 13/PRZEL");
+            int historia = Baza.PolDajInt("select count(*) from XBialeKontaRaport");
+            string brakLicencji = null;
+            Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+            {
+                Okna.K<Button>(f, "btnBialeKontaWszystkie").PerformClick();
+                f.Close();
+            }, f =>
+            {
+                Assert.IsType<Infra.NFK.BialeKontaBankowe.FrmBialeKontaWeryfikacja>(f);
+                Okna.K<Button>(f, "dbtnSprawdz").PerformClick();
+                f.Close();
+            },
+            f => { Assert.Equal("Sprawdzanie kont", f.Text); Okna.Odpowiedz(DialogResult.Yes)(f); },
+            f => { brakLicencji = f.Text; Okna.Odpowiedz(DialogResult.OK)(f); });
+            Assert.Equal("Brak licencji", brakLicencji);
+            Assert.Equal(historia, Baza.PolDajInt("select count(*) from XBialeKontaRaport"));
+        }
+
+        /// <summary>Raport sprawdzania białych kont: historia sprawdzeń wg filtra NIP</summary>
+        [Fact]
+        public void RaportSprawdzaniaBialychKont()
+        {
+            string nip = "99" + DateTime.Now.ToString("HHmmssfff").Substring(0, 8);
+            Sql("insert into XBialeKontaRaport (Data, NIP, KontoBankowe, WynikSprawdzenia, DataSprawdzenia, SySlow, SyKth, Oper, DataCzas) values " +
+                "(current_date, '" + nip + "', '61109010140000071219812874', 'ZGODNE', now(), 'KTH', '" + Kth + "', 'ADMIN', now()), " +
+                "(current_date - 1, '" + nip + "', '61109010140000071219812874', 'NIEZNANY', now(), 'KTH', '" + Kth + "', 'ADMIN', now())");
+            string[] wyniki = null;
+            Srodowisko.Uruchom("Raport sprawdzania białych kont", f =>
+            {
+                Okna.K<TextBox>(f, "txtNip").Text = nip;
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                wyniki = Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["WynikSprawdzenia"].Value.ToString()).ToArray();
+                f.Close();
+            });
+            Assert.Equal(new[] { "NIEZNANY", "ZGODNE" }, wyniki);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> Wszystkie(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Wszystkie(x)));
     }
 }
