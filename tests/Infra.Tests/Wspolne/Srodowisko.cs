@@ -92,8 +92,9 @@ namespace Infra.Tests
             }
         }
 
-        /// <summary>Teksty etykiet okna (np. komunikatu)</summary>
-        public static string Tekst(Control c) => string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x))).Trim();
+        /// <summary>Teksty etykiet okna (np. komunikatu; treść okna MessageBox Mono rysuje sama, bez etykiety)</summary>
+        public static string Tekst(Control c) => ((c.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(c) as string)
+            + " " + string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x)))).Trim();
 
         /// <summary>Kontrolka okna o nazwie</summary>
         public static T K<T>(Form f, string nazwa) where T : Control =>
