@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bazy;
+using Infra.NFK.FunkcjeSerwisowe;
 using Infra.XInfra;
 using Xunit;
 
@@ -36,6 +37,8 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from FKTPKObroty where OkresO=@0 and Konto like 'T80%'", k);
             baza.PolBezW("delete from FKTPKObrotyBiezace where OkresO=@0 and Konto like 'T80%'", k);
             baza.PolBezW("delete from XTPKOpis where OkresO=@0 and Konto like 'T8XX%'", k);
+            baza.PolBezW("delete from FKParGlob where OkresO=@0 and SyParam='04JakieLpDz'", k);
+            baza.PolBezW("update FKOkresySprawozdawcze set Status='O' where OkresO=@0 and Mies=11", k);
         }
 
         /// <summary>Zamyka komunikat (MessageBox) odpowiedzią OK; tekst komunikatu trafia do odczyt</summary>
@@ -76,6 +79,65 @@ namespace Infra.Tests.P008
             }, Komunikat(t => Assert.Contains("poprawnie", t)), Komunikat(t => spojnosc = t));
             Assert.Equal(70m, Suma("select sum(ObrotyWN) from FKTPKObrotyBiezace where OkresO=@0 and Mies=11 and Konto='T801'"));
             Assert.Contains("Brak konta: T8XX", spojnosc);
+        }
+
+        /// <summary>W oknie wyboru okresów zaznacza listopad (wybór i kasowanie dotychczasowych danych) i zatwierdza</summary>
+        static void WybierzListopad(Form f)
+        {
+            DataGridView g = Okna.K<DataGridView>(f, "dgOkresy");
+            var wiersz = g.Rows.Cast<DataGridViewRow>().Select(r => (DSWyborOkresu.FKOkresySprawozdawczeRow)((DataRowView)r.DataBoundItem).Row).Single(r => r.Mies == 11);
+            Assert.True(wiersz.CustMoznaWybrac);
+            wiersz.CustWybor = wiersz.CustKasowanie = true;
+            Okna.K<Button>(f, "btnOK").PerformClick();
+        }
+
+        [Fact]
+        public void ObrotyMiesiecyZamknietych()
+        {
+            baza.PolBezW("update FKOkresySprawozdawcze set Status='ZK' where OkresO=@0 and Mies=11", okresO, DbType.Int16, 2);
+            decimal poWybranych = 0;
+            Srodowisko.Uruchom("Funkcje serwisowe", f =>
+            {
+                Wskaz(f, "OBROTYZK");
+                poWybranych = Suma("select sum(ObrotyWN) from FKTPKObroty where OkresO=@0 and Mies=11 and Konto='T801'");
+                baza.PolBezW("delete from FKTPKObroty where OkresO=@0 and Konto like 'T80%'", okresO, DbType.Int16, 2);
+                baza.PolBezW("delete from FKTPKObrotyBiezace where OkresO=@0 and Konto like 'T80%'", okresO, DbType.Int16, 2);
+                Wskaz(f, "OBROTYWSZ");
+                f.Close();
+            }, WybierzListopad, Komunikat(t => Assert.Contains("poprawnie", t)), Komunikat(t => Assert.Contains("poprawnie", t)));
+            Assert.Equal(70m, poWybranych);
+            Assert.Equal(70m, Suma("select sum(ObrotyWN) from FKTPKObroty where OkresO=@0 and Mies=11 and Konto='T801'"));
+            Assert.Equal(70m, Suma("select sum(ObrotyMA) from FKTPKObrotyBiezace where OkresO=@0 and Mies=11 and Konto='T802'"));
+        }
+
+        int LpDziennika() => baza.PolDajInt("select DekretLpDz from FKDekrety where OkresO=@0 and DowodNr=@1", okresO, DbType.Int16, 2, Dowod, DbType.AnsiString, Dowod.Length);
+
+        void ZerujLpDziennika() => baza.PolBezW("update FKDekrety set DekretLpDz=0 where OkresO=@0 and DowodNr=@1", okresO, DbType.Int16, 2, Dowod, DbType.AnsiString, Dowod.Length);
+
+        [Fact]
+        public void LpDziennikaMiesiecznaICiagla()
+        {
+            ZerujLpDziennika();
+            int miesieczna = 0;
+            string ciaglaPrzyMiesiecznej = null;
+            Srodowisko.Uruchom("Funkcje serwisowe", f =>
+            {
+                Wskaz(f, "LPDZMIES");
+                miesieczna = LpDziennika();
+                Wskaz(f, "LPDZCIAG");
+                f.Close();
+            }, WybierzListopad, Komunikat(t => Assert.Contains("poprawnie", t)), Komunikat(t => ciaglaPrzyMiesiecznej = t));
+            Assert.True(miesieczna > 0);
+            Assert.Contains("Ciągła", ciaglaPrzyMiesiecznej);
+
+            ZerujLpDziennika();
+            baza.PolBezW("insert into FKParGlob (OkresO, SyParam, Typ, TekstParam) values (@0, '04JakieLpDz', 'T', 'C')", okresO, DbType.Int32, 4);
+            Srodowisko.Uruchom("Funkcje serwisowe", f =>
+            {
+                Wskaz(f, "LPDZCIAG");
+                f.Close();
+            }, Komunikat(t => Assert.Contains("poprawnie", t)));
+            Assert.True(LpDziennika() > 0);
         }
     }
 }
