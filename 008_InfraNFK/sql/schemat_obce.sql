@@ -69,3 +69,8 @@ create table if not exists MagicDekrety (
     DataCzas timestamp,
     primary key (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu)
 );
+
+-- Błąd ostatniej próby zaksięgowania dowodu MAGIC
+alter table MagicDowNag add column if not exists ErrorInfo varchar(4000);
+-- Bank tabeli kursów rejestru: symbol jak XTabKursowBanki.TKursuBank
+alter table FKRejestry alter column TKursuBank type varchar(10) using TKursuBank::varchar;
