@@ -84,6 +84,12 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Czy funkcja kwalifikacji VAT istnieje (od jakiegokolwiek miesiąca)</summary>
+        public static bool CzyIstnieje(string syFunKwVat)
+        {
+            return baza.PolDajInt("select count(*) from FKFunKwVat where SyFunKwVat=@0", syFunKwVat, DbType.AnsiString, Math.Max(syFunKwVat.Length, 1)) > 0;
+        }
+
         // ostatnia wersja każdej funkcji obowiązująca w miesiącu @1 (rok*100+miesiąc)
         const string Obowiazujace = "select f.rokObOd, f.mcObOd, f.syFunKwVat, f.jakiVat, f.nzFunkcji1, f.nzFunkcji2, f.operZaloz, f.dataCzasZaloz, f.oper, f.dataCzas from FKFunKwVat f" +
             " where f.RokObOd*100+f.McObOd = (select max(g.RokObOd*100+g.McObOd) from FKFunKwVat g where g.SyFunKwVat=f.SyFunKwVat and g.RokObOd*100+g.McObOd <= @1)";
