@@ -321,3 +321,22 @@ create table if not exists FKGeneratorPKDef (
     DataCzas timestamp null,
     primary key (OkresO, PKSymbol, NrPozycjiKs, NrDekretu)
 );
+
+create table if not exists FKEtykietyFunkcjeJakKonta (
+    OkresO int not null,
+    GrupaEtykiet varchar(20) not null,
+    KodFunkcjiEtykiet varchar(20) not null,
+    Lp int not null,
+    KontoPodstawy varchar(40) null,
+    OkresODocelowy int null,
+    KontoDocelowe varchar(40) null,
+    ProcKwoty numeric(9,4) null,
+    Opis varchar(150) null,
+    Wskaznik char(1) null,
+    SyTabWsk varchar(20) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, Lp)
+);
