@@ -92,7 +92,9 @@ namespace InfraStart
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                // z zachowaniem śladu stosu miejsca błędu w funkcji
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
             }
             return true;
         }

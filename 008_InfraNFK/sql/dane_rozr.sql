@@ -24,3 +24,22 @@ insert into FKParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstPar
     (1, '20JakOkN', 'T', 'Jak okresowo numerować dowody', '200DOW', 'Dowody', 'M', '', '', true, 'INFRA', now()),
     (1, '40KiedyNum', 'T', 'Kiedy nadawać numer dowodu', '200DOW', 'Dowody', 'A', '', '', true, 'INFRA', now())
 on conflict do nothing;
+
+-- Funkcja raportów "Kartoteka rozrachunków" (parametry okna i wzorce wydruków są jej przypisane)
+insert into FKWartDomyslneFun (OkresO, WDomSymbFun, WDomNzFun, UprawnienieFun, WDomGrupa, Oper, DataCzas) values
+    (1, 'FK-Rozrachunki-01', 'Kartoteka rozrachunków', '', 'FK-Rozrachunki', 'INFRA', now())
+on conflict do nothing;
+-- jej parametry domyślne: rodzaj dat (pusty: wg daty księgowej), stan na dzień (pusty: dziś), wzorzec selekcji, zakres okresu
+-- (pusty: okres obrachunkowy), statusy dokumentów, wybory (wprowadzane), statusy rozliczenia (puste: wszystkie), poziom kont
+insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, WDomWartPar, WDomNzPar, WDomOpisPar, Oper, DataCzas) values
+    (1, 'FK-Rozrachunki-01', '', '200Rozr01', '', 'Rodzaj dat', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '210Rozr01', '', 'Stan na dzień', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '220Rozr01', '', 'Wzorzec selekcji', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '230Rozr01', '', 'Zakres okresu', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '300Rozr01', 'BK|Z|BZ|B|N', 'Statusy dokumentów', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '310Rozr01', '', 'Wybór dokumentów', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '320Rozr01', '', 'Wybór kont', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '330Rozr01', '', 'Obiekty ewidencyjne', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '400Rozr01', '', 'Statusy rozliczenia', '', 'INFRA', now()),
+    (1, 'FK-Rozrachunki-01', '', '600Rozr01', 'Do|9', 'Poziom kont', '', 'INFRA', now())
+on conflict do nothing;

@@ -264,3 +264,15 @@ create table if not exists FKRSAquaZaplaty (
     DataCzas timestamp null
 );
 create index if not exists FKRSAquaZaplaty_Pozycja on FKRSAquaZaplaty (FKDekretKlucz, NrPozycjiRozr);
+
+-- Obiekty rozrachunkowe okresu (kartoteka rozrachunków): analityki kont planu kont ze słownikiem (SySlow, SyAnal)
+-- z danymi kontrahenta słownika XSlKth (nazwa pełna, NIP, adres)
+create or replace view FKViewObiektyRozrachunkowe as
+select distinct tpk.OkresO, tpk.SySlow, tpk.Analityka as SyAnal,
+       trim(concat_ws(' ', k.NaKth1, k.NaKth2, k.NaKth3)) as NzPelna, k.NIP, m.NMiasta as NzMiejscowosc,
+       p.NMiasta as NzPocztaMiejsc, k.KodPoczt, k.Ulica, k.NrDomu, k.NrLokalu
+from XTPKOpis tpk
+join XSlKth k on k.SySlow = tpk.SySlow and k.SyKth = tpk.Analityka
+left join XSlMiast m on m.NrMiasta = k.IdMiejscowosc
+left join XSlMiast p on p.NrMiasta = k.IdPocztaMiejsc
+where tpk.SySlow is not null and tpk.Analityka is not null;

@@ -24,6 +24,9 @@ create or replace function dbo.isnull(a text, b text) returns text
   language sql immutable as 'select coalesce(a, b)';
 create or replace function dbo.isnull(a boolean, b integer) returns boolean
   language sql immutable as 'select coalesce(a, b <> 0)';
+-- a text column with a number in its place (convert(int, isnull(TekstParam, 3))) stays text, as in T-SQL
+create or replace function dbo.isnull(a character varying, b integer) returns character varying
+  language sql immutable as 'select coalesce(a, b::varchar)';
 
 -- GETDATE(): local date and time of the statement, without time zone (SQL Server datetime).
 create or replace function dbo.getdate() returns timestamp

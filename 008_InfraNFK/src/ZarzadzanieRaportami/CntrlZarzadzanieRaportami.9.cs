@@ -184,6 +184,28 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// Nazwa i poziom każdego wybranego konta z planu kont (konto wirtualne '$': z konta, w którego miejscu stoi),
         /// wiersze ułożone wg prezentacji.
         /// </summary>
+        /// <summary>
+        /// Wszystkie konta planu kont bieżącego okresu (bez wyboru kont) do tabeli dt (FKWyborKontRozwiniecie),
+        /// uzupełnione jak przy wyborze wg definicji.
+        /// </summary>
+        public void DajKontaWszystkie(string informacjeDoPobrania, DSWybKont.FKWyborKontRozwiniecieDataTable dt)
+        {
+            dt.Clear();
+            DataTable plan = upr.DajDostepBd().PolDajDT_DA("SELECT Konto, Ksiegowalny FROM XTPKOpis WHERE OkresO = @0",
+                okres.okresO, DbType.Int16, 2);
+            foreach (DataRow r in plan.Rows)
+            {
+                var w = dt.NewFKWyborKontRozwiniecieRow();
+                w.KontoTPK = (string)r["Konto"];
+                w.KontoPrezentacja = w.KontoTPK;
+                w.ZDefinicji = true;
+                w.Dopisane = false;
+                w.Ksiegowalny = !r.IsNull("Ksiegowalny") && Convert.ToBoolean(r["Ksiegowalny"]);
+                dt.AddFKWyborKontRozwiniecieRow(w);
+            }
+            UzupelnijKontaRozwiniecia(okres.okresO, dt, informacjeDoPobrania);
+        }
+
         private void UzupelnijKontaRozwiniecia(int okresO, DSWybKont.FKWyborKontRozwiniecieDataTable dt, string informacjeDoPobrania)
         {
             ZnakiSpecjalneKonta znaki = FKParGlob.DajZnakiSpecjalneKonta(okresO);

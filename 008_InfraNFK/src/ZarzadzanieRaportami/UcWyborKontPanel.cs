@@ -108,6 +108,27 @@ namespace Infra.NFK.ZarzadzanieRaportami
             ZglosZmiane();
         }
 
+        /// <summary>Wczytuje wprowadzone (niezapisane) definicje wyboru kont.</summary>
+        public void ZastosujWyborKont(FKWyborKontDef[] definicje)
+        {
+            ds = new DSWybKont();
+            symbolZastosowany = null;
+            PodlaczDane();
+            foreach (FKWyborKontDef d in definicje)
+            {
+                var r = ds.FKWyborKontDef.NewFKWyborKontDefRow();
+                r.WyborKontLpDef = (short)(d.wyborKontLpDef ?? ds.FKWyborKontDef.Count + 1);
+                if (d.wyborKontRodzDef.HasValue) r.WyborKontRodzDef = d.wyborKontRodzDef.Value.ToString();
+                if (d.wyborKontDzialanie.HasValue) r.WyborKontDzialanie = d.wyborKontDzialanie.Value.ToString();
+                if (d.wyborKontKluczMaska != null) r.WyborKontKluczMaska = d.wyborKontKluczMaska;
+                if (d.wyborKontPrzedzOd != null) r.WyborKontPrzedzOd = d.wyborKontPrzedzOd;
+                if (d.wyborKontPrzedzDo != null) r.WyborKontPrzedzDo = d.wyborKontPrzedzDo;
+                if (d.wyborKontKontoZTPK != null) r.WyborKontKontoZTpk = d.wyborKontKontoZTPK;
+                ds.FKWyborKontDef.AddFKWyborKontDefRow(r);
+            }
+            ZglosZmiane();
+        }
+
         private void PodlaczDane()
         {
             ds.FKWyborKontDef.OkresOColumn.DefaultValue = (short)(okres == null ? 0 : okres.okresO);

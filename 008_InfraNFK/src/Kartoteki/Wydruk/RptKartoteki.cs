@@ -809,7 +809,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             // Account selection is described only for a named definition, or for an entered
             // definition with at least one entry.
             if ((this.parametryRaportu.WyborKontMetoda == WyborKontMetodaEnum.WgDefinicji ||
-                this.parametryRaportu.WyborKontMetoda == WyborKontMetodaEnum.WgWprowadzanej &&
+                this.parametryRaportu.WyborKontMetoda == WyborKontMetodaEnum.Wprowadzany &&
                 this.parametryRaportu.WyborKontWprowadzanyDefinicja != null && this.parametryRaportu.WyborKontWprowadzanyDefinicja.Length != 0))
             {
                 pozostaleOpcjeSortowanie
@@ -941,7 +941,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                     {
                         // Only columns that are actually sorted are listed as extra-sum columns,
                         // by their display names.
-                        if (kol.KierunekSortowania != SortDirection.None && parametryRaportu.DodatkoweSumyNrKolumn.Contains(kol.Nazwa))
+                        if (kol.KierunekSortowania != SortOrder.None && parametryRaportu.DodatkoweSumyNrKolumn.Contains(kol.Nazwa))
                         {
                             wyswietlaneNazwyKolumnDodatkowychSum.Add(kol.WyswietlanaNazwa);
                         }

@@ -254,7 +254,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 {
                     zostawKonto = true;
                 }
-                else if (parametry.PoziomKontRodzaj == PoziomKontEnum.WszystkieKonta || parametry.PoziomKontPoziom == 99 || (parametry.PoziomKontRodzaj == PoziomKontEnum.KontaTylkoZPoziomu && kontoRow.Poziom > parametry.PoziomKontPoziom))
+                else if (parametry.PoziomKontRodzaj == PoziomKontEnum.KontaDoPoziomu || parametry.PoziomKontPoziom == 99 || (parametry.PoziomKontRodzaj == PoziomKontEnum.KontaTylkoZPoziomu && kontoRow.Poziom > parametry.PoziomKontPoziom))
                 {
                     bool jestPodKonto = false;
                     // Only the first following row with a different presentation symbol is
@@ -1937,7 +1937,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         /// given, only presentation columns that use at least one of the listed function numbers
         /// are rebuilt.
         /// </summary>
-        public void PrzepiszWartosciDoKolumnZWzorca(DataRow row, String[] filtrFunkcjiKtorePrzepisac)
+        public void PrzepiszWartosciDoKolumnZWzorca(DataRow row, params String[] filtrFunkcjiKtorePrzepisac)
         {
             IEnumerable<DataColumn> kolumny = row.Table.Columns.Cast<DataColumn>();
             foreach (DataColumn kolX in kolumny)
@@ -2483,7 +2483,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 
                 // Level 99 is passed for the duration of the call and the previous level is
                 // restored in finally, even when the call throws.
-                if (parametryRaportu.PoziomKontRodzaj == PoziomKontEnum.WszystkieKonta)
+                if (parametryRaportu.PoziomKontRodzaj == PoziomKontEnum.KontaDoPoziomu)
                 {
                     int poziom = parametryRaportu.PoziomKontPoziom;
                     parametryRaportu.PoziomKontPoziom = 99;

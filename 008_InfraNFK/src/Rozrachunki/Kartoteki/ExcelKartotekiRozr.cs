@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using C1.C1Excel;
 using Infra.Bezpieczenstwo;
 using Infra.NFK.ZarzadzanieRaportami;
@@ -5,7 +7,8 @@ using Infra.XInfra;
 
 namespace Infra.NFK.Rozrachunki.Kartoteki
 {
-    /// <summary>Eksport kartotek rozrachunków do Excela: parametry raportu (nazwa i wartość parametru) do arkusza parametrów</summary>
+    /// <summary>Eksport kartotek rozrachunków do Excela: wiersze rodzaju rozrachunków (kolumny wzorca prezentacji) do arkusza danych,
+    /// parametry raportu (nazwa i wartość parametru) do arkusza parametrów</summary>
     public class ExcelKartotekiRozr
     {
         private readonly Uprawnienia upr;
@@ -28,6 +31,28 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 arkusz[i, kolumnaNazwy].Value = string.IsNullOrEmpty(parametryTab[i].wDomNzPar) ? parametryTab[i].wDomSymbPar : parametryTab[i].wDomNzPar;
                 arkusz[i, kolumnaWartosci].Value = parametryTab[i].wDomWartPar;
             }
+        }
+
+        /// <summary>Zapisuje do pliku arkusz danych (kolumny wzorca tabeli rodzaju rozrachunków, z tytułami) i arkusz parametrów</summary>
+        public void ZapiszDoExcela(string nazwaPliku, ParametryRozr parametry, FKWartDomyslnePar[] parametryTab, DSKartotekiRozr ds, string rodzajRozr, Infra.Standardy.IRaportPostepu reporter)
+        {
+            C1XLBook excel = new C1XLBook();
+            XLSheet dane = excel.Sheets[0];
+            dane.Name = "Dane";
+            DataTable tabela = ds.DajTabeleDlaRodzajuRozr(rodzajRozr);
+            int kolumna = 0;
+            foreach (DataColumn c in tabela.Columns)
+            {
+                if (!c.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                    continue;
+                dane[0, kolumna].Value = c.ExtendedProperties[DSKartotekiRozr.KluczKolumnaNazwa] as string ?? c.ColumnName;
+                int wiersz = 1;
+                foreach (DataRowView w in tabela.DefaultView)
+                    dane[wiersz++, kolumna].Value = w.Row.IsNull(c) ? null : w.Row[c];
+                kolumna++;
+            }
+            EksportujParametryRaportuDlaEksportuZewnetrzengo(parametry, parametryTab, excel.Sheets.Add("Parametry"), 0, 1);
+            excel.Save(nazwaPliku);
         }
     }
 }

@@ -21,22 +21,6 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         /// The first tab shown when the window opens, unless the caller sets another one.
         /// </summary>
         public Zakladka StartowaZakladka { get; set; } = Zakladka.DekretyKsiegowo;
-        public enum Zakladka
-        {
-            /// <summary>
-            /// domyślnie ustawiona widoczna jest zakładka Kartoteka rozrachunków
-            /// </summary>
-            KartotekaRozrachunkow = 1,
-
-            DekretyKsiegowo = 2,
-
-            RozliczeniaZNag = 3,
-
-            RozliczeniaZPoz = 4,
-
-            GraficzneStatystyki = 5
-        }
-
         #region pola
 
         private Uprawnienia upr;
@@ -386,7 +370,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             return indexKutWyborPar;
         }
 
-        private void UstawParametr(FKWartDomyslnePar parametr, bool tylkoZmianaUporzadkowaniaLubSumy, bool tylkoZmianaFiltraObrotowISald)
+        private void UstawParametr(FKWartDomyslnePar parametr, bool tylkoZmianaUporzadkowaniaLubSumy = false, bool tylkoZmianaFiltraObrotowISald = false)
         {
             int indexKutWyborPar = ZnajdzIndexParametru(parametr.wDomSymbPar);
 

@@ -491,7 +491,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 if (!this.parametry.WyborKontMetoda.Equals(noweParametry.WyborKontMetoda)
                     || (this.parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji
                         && (this.parametry.WyborKontSymbol != noweParametry.WyborKontSymbol || this.parametry.WyborKontSymbolPrywatny != noweParametry.WyborKontSymbolPrywatny))
-                    || (this.parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.WprowadzanyBezposrednio
+                    || (this.parametry.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany
                         && !ArrayEquals(this.parametry.WyborKontWprowadzanyDefinicja, noweParametry.WyborKontWprowadzanyDefinicja, this.WyborKontCompare)))
                 {
                     odswiezycDane = true;
@@ -515,7 +515,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 if (!this.parametry.WyborDokMetoda.Equals(noweParametry.WyborDokMetoda)
                     || (this.parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji
                         && (this.parametry.WyborDokSymbol != noweParametry.WyborDokSymbol || this.parametry.WyborDokSymbolPrywatny != noweParametry.WyborDokSymbolPrywatny))
-                    || (this.parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WprowadzanyBezposrednio
+                    || (this.parametry.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.Wprowadzany
                         && !ArrayEquals(this.parametry.WyborDokWprowadzanyDefinicja, noweParametry.WyborDokWprowadzanyDefinicja, this.WyborDokCompare)))
                 {
                     odswiezycWartosciZDanych = true;
@@ -525,7 +525,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 if (!this.parametry.WyborObEwMetoda.Equals(noweParametry.WyborObEwMetoda)
                     || (this.parametry.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WgDefinicji
                         && (this.parametry.WyborObEwSymbol != noweParametry.WyborObEwSymbol || this.parametry.WyborObEwSymbolPrywatny != noweParametry.WyborObEwSymbolPrywatny))
-                    || (this.parametry.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WprowadzanyBezposrednio
+                    || (this.parametry.WyborObEwMetoda.Value == WyborObEwMetodaEnum.Wprowadzany
                         && !ArrayEquals(this.parametry.WyborObEwWprowadzanyDefinicja, noweParametry.WyborObEwWprowadzanyDefinicja, this.WyborObEwCompare)))
                 {
                     odswiezycWartosciZDanych = true;
@@ -563,13 +563,13 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                     && this.parametry.UporzadkowanieDekretyRozliczaneMetoda == noweParametry.UporzadkowanieDekretyRozliczaneMetoda
                     && this.parametry.UporzadkowanieDekretyRozliczaneSymbol == noweParametry.UporzadkowanieDekretyRozliczaneSymbol
                     && this.parametry.UporzadkowanieDekretyRozliczaneSymbolPrywatny == noweParametry.UporzadkowanieDekretyRozliczaneSymbolPrywatny
-                    && ((this.parametry.UporzadkowanieDekretyKsiegowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.PoleWyboru
+                    && ((this.parametry.UporzadkowanieDekretyKsiegowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
                         || string.Equals(this.parametry.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja))
-                    && ((this.parametry.UporzadkowanieDekretyRaportowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.PoleWyboru
+                    && ((this.parametry.UporzadkowanieDekretyRaportowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
                         || string.Equals(this.parametry.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja))
-                    && ((this.parametry.UporzadkowanieDekretyRozliczajaceMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.PoleWyboru
+                    && ((this.parametry.UporzadkowanieDekretyRozliczajaceMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
                         || string.Equals(this.parametry.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja))
-                    && ((this.parametry.UporzadkowanieDekretyRozliczaneMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.PoleWyboru
+                    && ((this.parametry.UporzadkowanieDekretyRozliczaneMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
                         || string.Equals(this.parametry.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja))
                     && this.ArrayEquals(this.parametry.DodatkoweSumyNrKolumnDekretyKsiegowo, noweParametry.DodatkoweSumyNrKolumnDekretyKsiegowo)
                     && this.ArrayEquals(this.parametry.DodatkoweSumyNrKolumnDekretyRaportowo, noweParametry.DodatkoweSumyNrKolumnDekretyRaportowo)

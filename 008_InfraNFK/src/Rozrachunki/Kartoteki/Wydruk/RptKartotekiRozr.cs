@@ -1286,7 +1286,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
             //Z którego okresu jest stan na dzień
             tytulowaLinia.Add(
-                (parametryRaportu.RodzajDat == NFK.ZarzadzanieRaportami.RodzajDatRozrEnum.Dzien
+                (parametryRaportu.RodzajDat == NFK.ZarzadzanieRaportami.RodzajDatRozrEnum.WgDatyKsiegowej
                         || parametryRaportu.RodzajDat == NFK.ZarzadzanieRaportami.RodzajDatRozrEnum.RokMiesiac
                         ? cWydruk.DajTekst(1531)
                         : cWydruk.DajTekst(1532))
@@ -1298,7 +1298,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             //Status dokumentów
             StringBuilder linijkaOpcji = new StringBuilder();
             linijkaOpcji.Append(cWydruk.DajTekst(1540)).Append(" ");
-            if (parametryRaportu.RodzajDat == NFK.ZarzadzanieRaportami.RodzajDatRozrEnum.Dzien)
+            if (parametryRaportu.RodzajDat == NFK.ZarzadzanieRaportami.RodzajDatRozrEnum.WgDatyKsiegowej)
             {
                 linijkaOpcji.Append(cWydruk.DajTekst(1541));
             }

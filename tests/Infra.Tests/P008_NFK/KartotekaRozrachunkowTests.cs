@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.NFK.Rozrachunki.Kartoteki;
+using Xunit;
+using static Infra.Tests.P008.RozrachunkiTests;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Kartoteka rozrachunków: rozrachunki kontrahenta (faktura rozliczona częściowo zapłatą) z saldem na dzień
+    /// w zakładce "Dekrety księgowo".
+    /// </summary>
+    [Collection("Rozrachunki")]
+    public class KartotekaRozrachunkowTests
+    {
+        [Fact]
+        public void KartotekaKontrahentaZSaldem()
+        {
+            Kontrahent("TKR01", "Kontrahent Kartoteka");
+            Dowod("TKR01", 1, 3, 2, "201-TKR01", "700", 1000m, "NA", "FV 5/03");
+            Dowod("TKR01", 2, 3, 10, "130", "201-TKR01", 600m, "ZR", "WB 6/03");
+            Rozliczenie("TKR01", 2, 1, 600m, 3, 10);
+
+            DSKartotekiRozr ds = null;
+            Assert.True(Srodowisko.Uruchom("Kartoteka rozrachunków", f =>
+            {
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                var uc = Okna.K<UCKartotekiRozr>(f, "ucKartotekiRozr");
+                ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
+                f.Close();
+            }));
+            var dane = ds.DaneDoKartoteki.Where(r => r.Konto == "201-TKR01").OrderBy(r => r.DowodNr)
+                .Select(r => r.DowodNr + "|" + r.SaldoPlnWN.ToString("0.00") + "|" + r.SaldoPlnMA.ToString("0.00")).ToArray();
+            Assert.Equal(new[] { "TTKR01-1|400.00|0.00", "TTKR01-2|0.00|0.00" }, dane);
+            Assert.Equal(2, ds.KSIEGOWO.Count(r => r.CustKonto == "201-TKR01"));
+        }
+    }
+}
