@@ -15,7 +15,7 @@ namespace Infra.XInfra
     /// kategoria (K kontrahenci, O osoby, S segmenty struktury, …), typ, długość i obraz symbolu
     /// </summary>
     [InitDb, InitUpr]
-    public class XNagObEw
+    public class XNagObEw : Infra.Standardy.IKlasaDziedzinowa
     {
         static DostepBd baza;
 
@@ -42,6 +42,14 @@ namespace Infra.XInfra
         const string Kolumny = "select SySlow, NzSlow, Tabela, Kategoria, Klasa, TypSymb, DlSymbUzyt, Obraz, NrAuto, KonstrukcjaWykazu, Oper, DataCzas from XNagObEw";
 
         /// <summary>Nagłówek słownika o podanym symbolu albo null</summary>
+        public Infra.Standardy.IKlasaDziedzinowa I_PobierzObiekt(string klucz) { return DajXNagObEw(klucz); }
+
+        public bool I_SprawdzPoprawnosc(string klucz) { return DajXNagObEw(klucz) != null; }
+
+        public string I_PobierzOpis(string klucz) { XNagObEw x = DajXNagObEw(klucz); return x == null ? "" : x.nzSlow; }
+
+        public string I_DajKlucz() { return sySlow; }
+
         public static XNagObEw DajXNagObEw(string sySlow)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SySlow = @0", Par.T(sySlow));
@@ -88,11 +96,11 @@ namespace Infra.XInfra
             return DajWszystko(ds, kategoria);
         }
 
-        /// <summary>Pierwszy (wg symbolu) nagłówek słownika kategorii albo null</summary>
-        public static XNagObEw DajPierwszyDlaKategorii(char kategoria)
+        /// <summary>Symbol pierwszego (wg symbolu) słownika kategorii albo null</summary>
+        public static string DajPierwszyDlaKategorii(char kategoria)
         {
             DataTable dt = DajWszystko(new DataSet(), kategoria).Tables["XNagObEw"];
-            return dt.Rows.Count > 0 ? DataRow2XNagObEw(dt.Rows[0]) : null;
+            return dt.Rows.Count > 0 ? DataRow2XNagObEw(dt.Rows[0]).sySlow : null;
         }
 
         public static XNagObEw DataRow2XNagObEw(DataRow dr)
