@@ -24,10 +24,10 @@ create or replace function dbo.isnull(a text, b text) returns text
   language sql immutable as 'select coalesce(a, b)';
 create or replace function dbo.isnull(a boolean, b integer) returns boolean
   language sql immutable as 'select coalesce(a, b <> 0)';
--- a text column with a number in its place (convert(int, isnull(TekstParam, 3))) stays text, as in T-SQL; b is bigint
--- (int converts to it) so that isnull(untyped parameter, 0) keeps resolving as before
-create or replace function dbo.isnull(a character varying, b bigint) returns character varying
-  language sql immutable as 'select coalesce(a, b::varchar)';
+-- a text column with a number in its place (convert(int, isnull(TekstParam, 3))) stays text, as in T-SQL; (text, bigint)
+-- matches no argument exactly, so isnull(varchar_col, 'x') and isnull(untyped parameter, 0) resolve as before
+create or replace function dbo.isnull(a text, b bigint) returns text
+  language sql immutable as 'select coalesce(a, b::text)';
 
 -- GETDATE(): local date and time of the statement, without time zone (SQL Server datetime).
 create or replace function dbo.getdate() returns timestamp
