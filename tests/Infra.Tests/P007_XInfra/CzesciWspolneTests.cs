@@ -26,6 +26,8 @@ namespace Infra.Tests.P007_XInfra
         public void Faktura_KSeF_zakupu_w_walucie_przeliczona_na_PLN()
         {
             Assert.NotNull(Srodowisko.Upr);
+            // okno faktur zakupu KSeF dopisuje przy otwarciu własną, nowszą grupę systemu 1 (słownik KSEF): tu grupa z danych startowych
+            Srodowisko.Upr.DajDostepBd().PolBezW("delete from XIDokObceGrupy where GrupaDokRodzSystemu = 'K' and PodgrupaNrSystemu = '1' and SySlowKth <> 'KTH'");
             var w = KSeFExtractorFA3.ExtractFromXml(Faktura, "KSEF-1", "526-104-08-28", 1);
             Assert.Equal("NABYWCA", w.MojaRolaPodmiotu);
             Assert.Equal('1', w.DokDoD.nrSystemu);
