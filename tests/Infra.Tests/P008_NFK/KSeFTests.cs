@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infra.Bazy;
@@ -12,19 +13,22 @@ using Xunit;
 namespace Infra.Tests.P008
 {
     /// <summary>
-    /// Pobieranie faktur zakupu z KSeF (stand-in stubs/KSeF pod adresem parametru KSEFADRES): faktura, na której firma jest
-    /// nabywcą, trafia do listy, a po przekazaniu - do dokumentów do dekretacji (XIDokDoD); przekazana drugi raz nie jest
+    /// Pobieranie faktur zakupu i sprzedaży z KSeF (stand-in stubs/KSeF pod adresem parametru KSEFADRES): faktura, na której
+    /// firma jest nabywcą (sprzedawcą), trafia do listy, a po przekazaniu - do dokumentów do dekretacji (XIDokDoD); przekazana drugi raz nie jest
     /// dopisywana, a odebrana nie jest pobierana ponownie
     /// </summary>
     public class KSeFTests : IDisposable
     {
-        const string NrFaktury = "TKSEF/P8/1";
-        const string NrKsef = "1111111111-20250301-0000000008A1-00";
-        const string Faktura = @"<Faktura xmlns='http://crd.gov.pl/wzor/2025/06/25/13775/'>
- <Podmiot1><DaneIdentyfikacyjne><NIP>1111111111</NIP><Nazwa>Dostawca KSeF SA</Nazwa></DaneIdentyfikacyjne>
+        const string NrFaktury = "TKSEF/P8/1", NrFakturySprzedazy = "TKSEF/P8/S1";
+        const string NrKsef = "1111111111-20250301-0000000008A1-00", NrKsefSprzedazy = "5261040828-20250301-0000000008B1-00";
+
+        /// <summary>Faktura FA(3) na 100 zł netto i 23 zł VAT od sprzedawcy dla nabywcy</summary>
+        static string Faktura(string sprzedawca, string nabywca, string nr) => @"<Faktura xmlns='http://crd.gov.pl/wzor/2025/06/25/13775/'>
+ <Podmiot1><DaneIdentyfikacyjne><NIP>" + sprzedawca + @"</NIP><Nazwa>Sprzedawca " + sprzedawca + @"</Nazwa></DaneIdentyfikacyjne>
   <Adres><KodKraju>PL</KodKraju><AdresL1>Lange 1</AdresL1><AdresL2>00-001 Warszawa</AdresL2></Adres></Podmiot1>
- <Podmiot2><DaneIdentyfikacyjne><NIP>5261040828</NIP><Nazwa>Firma</Nazwa></DaneIdentyfikacyjne></Podmiot2>
- <Fa><KodWaluty>PLN</KodWaluty><P_1>2025-03-01</P_1><P_2>" + NrFaktury + @"</P_2>
+ <Podmiot2><DaneIdentyfikacyjne><NIP>" + nabywca + @"</NIP><Nazwa>Nabywca " + nabywca + @"</Nazwa></DaneIdentyfikacyjne>
+  <Adres><KodKraju>PL</KodKraju><AdresL1>Krótka 2</AdresL1><AdresL2>00-002 Warszawa</AdresL2></Adres></Podmiot2>
+ <Fa><KodWaluty>PLN</KodWaluty><P_1>2025-03-01</P_1><P_2>" + nr + @"</P_2>
   <P_13_1>100.00</P_13_1><P_14_1>23.00</P_14_1><P_15>123.00</P_15>
   <FaWiersz><NrWierszaFa>1</NrWierszaFa><P_7>Towar</P_7><P_11>100.00</P_11><P_12>23</P_12></FaWiersz></Fa>
 </Faktura>";
@@ -36,44 +40,69 @@ namespace Infra.Tests.P008
         {
             Dispose();
             ksef.Start();
-            File.WriteAllText(Path.Combine(ksef.Folder, NrKsef + ".xml"), Faktura);
+            File.WriteAllText(Path.Combine(ksef.Folder, NrKsef + ".xml"), Faktura("1111111111", "5261040828", NrFaktury));
+            File.WriteAllText(Path.Combine(ksef.Folder, NrKsefSprzedazy + ".xml"), Faktura("5261040828", "1234563218", NrFakturySprzedazy));
             baza.PolBezW("insert into XParGlob (OkresO, SyParam, TekstParam, Aktywna) values (@0, 'KSEFADRES', @1, true)", okresO, DbType.Int32, 4, ksef.Adres, DbType.AnsiString, ksef.Adres.Length);
         }
 
         public void Dispose()
         {
-            object[] k = { NrFaktury, DbType.AnsiString, NrFaktury.Length, okresO, DbType.Int32, 4 };
-            baza.PolBezW("delete from XIPozDoD where NrDokumentu=@0", k);
-            baza.PolBezW("delete from XIDokDoD where NrDokumentu=@0", k);
+            object[] k = { NrFaktury, DbType.AnsiString, NrFaktury.Length, okresO, DbType.Int32, 4, NrFakturySprzedazy, DbType.AnsiString, NrFakturySprzedazy.Length };
+            baza.PolBezW("delete from XIPozDoD where NrDokumentu in (@0, @2)", k);
+            baza.PolBezW("delete from XIDokDoD where NrDokumentu in (@0, @2)", k);
             baza.PolBezW("delete from XParGlob where OkresO=@1 and SyParam='KSEFADRES'", k);
+            // grupa dokumentów KSeF, którą okno dopisuje przy otwarciu, zmieniłaby słownik kontrahentów faktur innych testów
+            baza.PolBezW("delete from XIDokObceGrupy where OkresO=@1 and NazwaGrupyDokumentow='KSEF' and OdDnia='2026-01-01'", k);
             ksef.Dispose();
         }
 
         static DSKSeF Dane(Form f) => (DSKSeF)f.GetType().GetField("dskSeF", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
 
-        [Fact]
-        public void PobieranieFakturZKSeF()
+        /// <summary>Pobiera faktury w oknie (lista: numery dokumentów), przekazuje je dwa razy do dekretacji i pobiera ponownie</summary>
+        string[] PobierzIPrzekaz(string zadanie, out string[] poOdebraniu, bool zaznacz)
         {
-            int pobrane = 0, poOdebraniu = -1;
-            Srodowisko.Uruchom("Pobieranie faktur z KSeF", f =>
+            string[] pobrane = null, ponownie = null;
+            Srodowisko.Uruchom(zadanie, f =>
             {
                 DSKSeF ds = Dane(f);
                 Okna.K<Button>(f, "btnFetch").PerformClick();
-                pobrane = ds.XIDokDoD.Count;
-                ds.XIDokDoD[0].Wybrana = true;
+                pobrane = ds.XIDokDoD.Select(r => r.NrDokumentu).ToArray();
+                foreach (DSKSeF.XIDokDoDRow r in ds.XIDokDoD) r.Wybrana = zaznacz || r.Wybrana;
                 Okna.K<Button>(f, "btnKsieguj").PerformClick();
                 Okna.K<Button>(f, "btnKsieguj").PerformClick();
                 Okna.K<Button>(f, "btnFetch").PerformClick();
-                poOdebraniu = ds.XIDokDoD.Count;
+                ponownie = ds.XIDokDoD.Select(r => r.NrDokumentu).ToArray();
                 f.Close();
             }, Okna.Odpowiedz(DialogResult.No), Okna.Odpowiedz(DialogResult.No));
-            Assert.Equal(1, pobrane);
-            Assert.Equal(0, poOdebraniu);
-            DataTable dok = baza.PolDajDT_DA("select KwotaBrutto, NrKsef from XIDokDoD where NrDokumentu=@0", NrFaktury, DbType.AnsiString, NrFaktury.Length);
+            poOdebraniu = ponownie;
+            return pobrane;
+        }
+
+        void SprawdzPrzekazana(string nr, string nrKsef)
+        {
+            DataTable dok = baza.PolDajDT_DA("select KwotaBrutto, NrKsef from XIDokDoD where NrDokumentu=@0", nr, DbType.AnsiString, nr.Length);
             Assert.Equal(1, dok.Rows.Count);
             Assert.Equal(123m, Convert.ToDecimal(dok.Rows[0]["KwotaBrutto"]));
-            Assert.Equal(NrKsef, dok.Rows[0]["NrKsef"].ToString().Trim());
-            Assert.Equal(1, baza.PolDajInt("select count(*) from XIPozDoD where NrDokumentu=@0", NrFaktury, DbType.AnsiString, NrFaktury.Length));
+            Assert.Equal(nrKsef, dok.Rows[0]["NrKsef"].ToString().Trim());
+            Assert.Equal(1, baza.PolDajInt("select count(*) from XIPozDoD where NrDokumentu=@0", nr, DbType.AnsiString, nr.Length));
+        }
+
+        [Fact]
+        public void PobieranieFakturZKSeF()
+        {
+            string[] poOdebraniu;
+            Assert.Equal(new[] { NrFaktury }, PobierzIPrzekaz("Pobieranie faktur z KSeF", out poOdebraniu, true));
+            Assert.Empty(poOdebraniu);
+            SprawdzPrzekazana(NrFaktury, NrKsef);
+        }
+
+        [Fact]
+        public void PobieranieFakturSprzedazowychZKSeF()
+        {
+            string[] poOdebraniu;
+            Assert.Equal(new[] { NrFakturySprzedazy }, PobierzIPrzekaz("Pobieranie faktur sprzedażowych z KSeF", out poOdebraniu, false));
+            Assert.Empty(poOdebraniu);
+            SprawdzPrzekazana(NrFakturySprzedazy, NrKsefSprzedazy);
         }
     }
 }
