@@ -113,7 +113,7 @@ namespace Faktura
             return true;
         }
 
-        /// <summary>Usuwa korektę: pozycje, informacje dodatkowe i nagłówek</summary>
+        /// <summary>Zmienia nagłówek korekty o jej kluczu (rejestr, numer, rok i miesiąc korekty)</summary>
         public bool Modyfikuj()
         {
             oper = upr.Login;
