@@ -43,3 +43,5 @@ values (1, '100WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data operacji do
        (1, '101WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data sporządzenia dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
        (1, '102WDOM(D)', 'WDOM', 'D', 'Treść dekretu = treść dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
+-- rodzaj konta: wynikowe (W) dla kont kosztów i przychodów (JPK_KR, generator PK czytają RdKonta)
+update XTPKOpis set RdKonta = 'W' where OkresO = 1 and RdKonta is null and Konto in ('401', '402', '700');

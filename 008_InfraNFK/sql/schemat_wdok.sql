@@ -560,6 +560,8 @@ create table if not exists FKDekretyDU (
 
 -- Rejestr: jakie dokumenty VAT przyjmuje (S - sprzedaż, Z - zakup, R - oba); czytane z rejestrami operatora
 alter table FKRejestry add column if not exists JakieDokVat varchar(1);
+-- Rejestr zakupu: czy przyjmuje zakupy do sprzedaży opodatkowanej i nieopodatkowanej (pozycje ewidencji VAT OpiNie)
+alter table FKRejestry add column if not exists CzyZakupOpiNie boolean not null default false;
 
 -- Pozycje ewidencji VAT okresu (rodzaj S - sprzedaż, Z - zakup; OpiNie - zakup do sprzedaży opodatkowanej i nieopodatkowanej)
 create table if not exists FKPozEwidencjiVat (
@@ -585,4 +587,14 @@ create table if not exists FKZnacznikiWykaz (
     Oper varchar(40),
     DataCzas timestamp,
     primary key (OkresO, ZnacznikiGrupa, ZnacznikiSymb)
+);
+
+-- Wskaźniki (proporcje) odliczenia VAT okresu: procent R i jego nazwa (pozycje zakupu do sprzedaży opodatkowanej i nieopodatkowanej)
+create table if not exists FKWskVatOpod (
+    OkresO integer not null,
+    ProcentR double precision not null,
+    NzProcentR varchar(60),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, ProcentR)
 );

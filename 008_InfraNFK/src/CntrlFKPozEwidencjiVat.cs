@@ -31,8 +31,8 @@ namespace Infra.NFK
             return Wybierz(FKPozEwidencjiVat.DajDoWyboru(okres.okresO, null, null, null), oknoRodzica);
         }
 
-        /// <summary>Wybór spośród pozycji o znaczniku opiNie; null: rezygnacja</summary>
-        public FKPozEwidencjiVat Szukaj(bool opiNie, IWin32Window oknoRodzica)
+        /// <summary>Wybór spośród pozycji o znaczniku opiNie (null: wszystkie); null: rezygnacja</summary>
+        public FKPozEwidencjiVat Szukaj(bool? opiNie, IWin32Window oknoRodzica)
         {
             return Wybierz(FKPozEwidencjiVat.DajDoWyboru(okres.okresO, null, opiNie, null), oknoRodzica);
         }

@@ -35,6 +35,8 @@ namespace Infra.NFK
         public char? jakKsDokument = 'A';
         /// <summary>Jakie dokumenty VAT rejestr przyjmuje: S - sprzedaż, Z - zakup, R - oba</summary>
         public char? jakieDokVat;
+        /// <summary>Czy rejestr zakupu przyjmuje zakupy do sprzedaży opodatkowanej i nieopodatkowanej (pozycje ewidencji OpiNie)</summary>
+        public bool? czyZakupOpiNie = false;
         public string syAutoDekret;
         public char? jakNumeracja = 'A';
         public char? jakOkresNum = 'M';
@@ -84,7 +86,7 @@ namespace Infra.NFK
 
         const string kolumny = "select r.okresO, r.rdRejestru, r.syRejestru, r.rdDziennika, r.nzRejestru, r.lpRejestru, r.sySlow, r.jakWaluta, r.syWaluty," +
             " r.jakDataVat, r.tkursuBank, r.czyDokVat, r.jakKsDokument, r.syAutoDekret, r.jakNumeracja, r.jakOkresNum, r.syFormatuNum, r.grupaDok, r.opis," +
-            " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.jakieDokVat, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
+            " r.czyAktywny, r.syRejestruVat, r.syFunKwVat, r.syStawkiVat, r.jakieDokVat, r.czyZakupOpiNie, r.operZaloz, r.dataCzasZaloz, r.oper, r.dataCzas from FKRejestry r";
 
         /// <summary>Rejestr okresu (z kontem rejestru z FKRejestryKonta) albo null</summary>
         public static FKRejestry DajObiekt(int okresO, string syRejestru)
@@ -265,6 +267,7 @@ namespace Infra.NFK
             x.syFunKwVat = Tekst(dr, "SyFunKwVat");
             x.syStawkiVat = Tekst(dr, "SyStawkiVat");
             if (dr.Table.Columns.Contains("JakieDokVat") && Tekst(dr, "JakieDokVat") != null) x.jakieDokVat = Znak(dr, "JakieDokVat", 'R');
+            if (dr.Table.Columns.Contains("CzyZakupOpiNie")) x.czyZakupOpiNie = dr["CzyZakupOpiNie"] != DBNull.Value && Convert.ToBoolean(dr["CzyZakupOpiNie"]);
             x.operZaloz = Tekst(dr, "OperZaloz") ?? "";
             if (dr["DataCzasZaloz"] != DBNull.Value) x.dataCzasZaloz = (DateTime)dr["DataCzasZaloz"];
             x.oper = Tekst(dr, "Oper") ?? "";

@@ -65,6 +65,15 @@ namespace Infra.Formy
             return !e.Cancel;
         }
 
+        /// <summary>Czy komórkę danych (row, col) można edytować: kolumna i siatka edytowalne, a test edycji jej nie odrzuca</summary>
+        public bool CzyKomorkeMoznaEdytowac(int row, int col)
+        {
+            if (row < Rows.Fixed || row >= Rows.Count || col < Cols.Fixed || col >= Cols.Count || !Editable(row, col)) return false;
+            RowColEventArgs e = new RowColEventArgs(row, col);
+            TestujMozliwoscEdycjiDlaTabulacji?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
         /// <summary>
         /// Ustawia kursor na pierwszym wierszu, w którym kolumny mają podane wartości (pary nazwa kolumny,
         /// wartość; porównanie tekstowe); zwraca, czy taki wiersz jest

@@ -452,6 +452,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             return FUNUstalKursVAT(syWaluty, data, okres.okresO, out d);
         }
 
+        /// <summary>Kurs średni waluty (za jednostkę) na dzień; złoty i brak kursu: 1</summary>
+        public static decimal FUNUstalKursVAT(string syWaluty, DateTime data, int okresO)
+        {
+            DateTime? d;
+            return FUNUstalKursVAT(syWaluty, data, okresO, out d);
+        }
+
         /// <summary>Kurs średni waluty (za jednostkę) na dzień i data tabeli, z której pochodzi; złoty i brak kursu: 1</summary>
         public static decimal FUNUstalKursVAT(string syWaluty, DateTime data, int okresO, out DateTime? dataKursu)
         {
