@@ -43,3 +43,14 @@ insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, W
     (1, 'FK-Rozrachunki-01', '', '400Rozr01', '', 'Statusy rozliczenia', '', 'INFRA', now()),
     (1, 'FK-Rozrachunki-01', '', '600Rozr01', 'Do|9', 'Poziom kont', '', 'INFRA', now())
 on conflict do nothing;
+
+-- Różnice kursowe: konta przychodów (750) i kosztów (751) finansowych, na które są księgowane różnice dodatnie i ujemne
+-- (parametry globalne grupy "Rozrachunki"; bez 615/635 bilansowe idą na te same konta)
+insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, StronaSalda, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '750', null, 'Przychody finansowe', 0, 'W', true, false, 0, 'WM', 'ADMIN', now(), 'ADMIN', now()),
+       (1, '751', null, 'Koszty finansowe', 0, 'W', true, false, 0, 'WM', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstParam, DodOpisParam, Status, Aktywna, Oper, DataCzas) values
+    (1, '610|DodatnieRoznKursowe', 'T', 'Konto dodatnich różnic kursowych', '500ROZR', 'Rozrachunki', '750', '', '', true, 'INFRA', now()),
+    (1, '630|UjemneRoznKursowe', 'T', 'Konto ujemnych różnic kursowych', '500ROZR', 'Rozrachunki', '751', '', '', true, 'INFRA', now())
+on conflict do nothing;
