@@ -40,7 +40,7 @@ namespace Infra.XInfra
         public static DataSet DajWszystkoOkresO(bool? sprzedaz, bool? zakup, bool? przychodowa, DataSet ds, int okresO)
         {
             return baza.PolDajDS_DA(Kolumny + " where OkresO = @0 and (@1 is null or PozAktywnaSprzedaz = @1) and (@2 is null or PozAktywnaZakup = @2) order by ProcVat desc, PozVat",
-                "XTabVat", ds, Par.I(okresO), sprzedaz ?? (object)DBNull.Value, DbType.Boolean, 1, zakup ?? (object)DBNull.Value, DbType.Boolean, 1);
+                "XTabVat", ds, Par.L(Par.I(okresO), Par.B(sprzedaz), Par.B(zakup)));
         }
 
         /// <summary>Stawki okresu czynne w sprzedaży (tabela XTabVat zbioru), od najwyższej</summary>

@@ -215,5 +215,94 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { "Uwaga", "Błędne dane", "Dowód niezbilansowany", "Dowód niezbilansowany" }, komunikaty);
             Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and DowodStatus='N' and DowodObWN=10 and DowodObMA=0"));
         }
+
+        /// <summary>Komórka siatki pozycji edytowana jak przez użytkownika: edytor komórki, wartość, koniec edycji</summary>
+        static void Komorka(Infra.Formy.InfraFlexGrid g, int wiersz, string kolumna, Action<Control> ustaw)
+        {
+            g.StartEditing(wiersz, g.Cols[kolumna].Index);
+            Assert.NotNull(g.Editor);
+            ustaw(g.Editor);
+            Assert.True(g.FinishEditing());
+        }
+
+        /// <summary>
+        /// Dowód rejestru zakupu w walucie (ZK, waluta EUR): dokument z pozycją w euro (netto 100 EUR, 23%, kurs 4) w oknie
+        /// zakupu walutowego; bez pozycji okno go nie przyjmuje; zapisany dowód ma pozycję w złotych i jej część walutową
+        /// </summary>
+        [Fact]
+        public void DowodZakupuWWalucie()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            baza.PolBezW("insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, 'ZK', 'Zakupy', 5, 'Z', false, 'ADMIN', now(), 'ADMIN', now()) on conflict do nothing");
+            baza.PolBezW("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, SyWaluty, CzyDokVat, JakKsDokument, " +
+                "JakNumeracja, JakOkresNum, SyFormatuNum, GrupaDok, Opis, CzyAktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, 'ZK', 'ZW91', 'Z', " +
+                "'Zakupy w walucie', 91, 'B', 'EUR', true, 'A', 'A', 'M', 'XXXX-99999', 'DOW', '', true, 'ADMIN', now(), 'ADMIN', now()) on conflict do nothing");
+            baza.PolBezW("insert into FKRejestryDokumenty (OkresO, SyRejestru, SyDokumentu, CzyWpisInstalacyjny, Blokada, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, 'ZW91', 'PK', false, false, 'ADMIN', now(), 'ADMIN', now()) on conflict do nothing");
+            baza.PolBezW("insert into FKZarzadzanieDowOperKlucze (OkresO, OperDef, SymbolAkcji, SyRejestru, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, 'ADMIN', '20ZDOW(WPRD)', 'ZW91', 'ADMIN', now(), 'ADMIN', now()) on conflict do nothing");
+            baza.PolBezW("insert into FKPozEwidencjiVat (OkresO, PozEwVat, PozEwVatSkrot, NzPozEwVat, RdPozEwVat, OpiNie) " +
+                "values (1, 'ZW91', 'Zakup pozostały', 'Zakup pozostały (test)', 'Z', false) on conflict do nothing");
+            string nr = null;
+            int oknaDowodu = 0;
+            bool glowne = false;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "ZW91";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Zakup usług w euro";
+                        Klik(d, "btnDokumenty");
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.FrmZakupWaluta z:
+                        Klik(z, "btnOk");
+                        Assert.True(z.Visible, "dokument bez pozycji przyjęty");
+                        var uc = Okna.K<Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeZakupWaluta>(z, "ucPozycje");
+                        var g = (Infra.Formy.InfraFlexGrid)uc.Controls.Find("dgPozycje", true).Single();
+                        int w = g.Rows.Count;
+                        Komorka(g, w, "PozEwVat", e => ((Infra.Formy.InfraC1Combo)e).SelectedValue = "ZW91");
+                        Komorka(g, w, "PozVat", e => e.Text = "23%");
+                        Komorka(g, w, "KwotaPozNettoWal", e => e.Text = "100");
+                        Komorka(g, w, "KursVAT", e => e.Text = "4");
+                        var poz = (System.Data.DataRowView)g.Rows[w].DataSource;
+                        Assert.Equal("EUR", poz["SyWalVAT"]);
+                        Assert.Equal(123m, poz["KwotaPozBruttoWal"]);
+                        Assert.Equal(400m, poz["KwotaPozNetto"]);
+                        Assert.Equal(492m, poz["KwotaPozBrutto"]);
+                        Klik(z, "btnOk");
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "402", "202", 492m);
+                        break;
+                    default:
+                        komunikaty.Add(f.Text);
+                        Okna.Odpowiedz(DialogResult.OK)(f);
+                        break;
+                }
+            };
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 7).ToArray()));
+            Assert.Equal(new[] { "Błędne dane" }, komunikaty);
+            Assert.StartsWith("ZW91-", nr);
+            Assert.Equal(1, Ile("select count(*) from FKDokNag where DowodNr='" + nr + "' and DokLp=1 and PozWaluta and DokKwotaTranKsiegiPln=492"));
+            Assert.Equal(1, Ile("select count(*) from FKDokPoz where DowodNr='" + nr + "' and PozEwVat='ZW91' and PozVat='23%' and KwotaPozNetto=400 and KwotaPozVat=92 and CzyVatNaliczony"));
+            Assert.Equal(1, Ile("select count(*) from FKDokPozWaluta where DowodNr='" + nr + "' and SyWalVAT='EUR' and KwotaPozNettoWal=100 and KwotaPozBruttoWal=123"));
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
+using Infra.Formy;
 using Infra.XInfra;
 
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
@@ -66,6 +67,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             dgNaglowek.EndEdit();
             dgPozycje.EndEdit();
+            if (!ZapiszDokument())
+                return;
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -83,6 +86,63 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             Close();
         }
 
+        /// <summary>Przy OK: przenosi dane okna do DataSetu dowodu; false zostawia okno otwarte</summary>
+        protected virtual bool ZapiszDokument()
+        {
+            return true;
+        }
+
+        /// <summary>Nagłówek dokumentu dokLp dowodu; utworzenie: nowy dokument z datą i treścią dowodu (null: brak i nie tworzyć)</summary>
+        protected DSFKObslugaDowodu.FKDokNagRow DajNaglowek(bool utworz)
+        {
+            DSFKObslugaDowodu.FKDokNagRow nag = ds.FKDokNag.FirstOrDefault(r => r.RowState != DataRowState.Deleted && r.DowodNr == dowodNr && r.DokLp == dokLp);
+            if (nag != null || !utworz || ds.FKDowNag.Count == 0)
+                return nag;
+            DSFKObslugaDowodu.FKDowNagRow dow = ds.FKDowNag[0];
+            DateTime data = dow.IsDowodDtSporzadzeniaNull() ? DateTime.Today : dow.DowodDtSporzadzenia;
+            DateTime teraz = Funkcje.ObsDokFunkcje.FUNDataSystemowa();
+            nag = ds.FKDokNag.NewFKDokNagRow();
+            nag.OkresO = dow.OkresO;
+            nag.Rok = dow.Rok;
+            nag.Mies = dow.Mies;
+            nag.DowodNr = dowodNr;
+            nag.DokLp = (short)dokLp;
+            nag.DokNr = dowodNr;
+            nag.DokNrFW = "";
+            nag.NrKsef = "";
+            nag.RodzajKsef = "";
+            nag.RodzajFaktury = "";
+            nag.KluczObcy = "";
+            nag.Analityka = "";
+            nag.DokDtWys = data;
+            nag.DokDtSp = data;
+            nag.DokIloscDniZapl = 0;
+            nag.DokTresc = dow.IsDowodTrescNull() ? "" : dow.DowodTresc;
+            nag.DokOpis = "";
+            nag.JakKth = "N";
+            nag.BezFaktKthFW = false;
+            nag.CzyVatWgPozycji = false;
+            nag.JakLiczycVat = "N";
+            nag.PozWaluta = false;
+            nag.DokKwotaTranKsiegiPln = 0;
+            nag.RozrachTran = rejestrVAT != null && rejestrVAT.rdDziennika == 'S' ? "N" : "Z";
+            nag.NrPary = "";
+            nag.DokKorekta = false;
+            nag.DokKorDokNr = "";
+            nag.OperZaloz = nag.Oper = upr.Login;
+            nag.DataCzasZaloz = nag.DataCzas = teraz;
+            ds.FKDokNag.AddFKDokNagRow(nag);
+            return nag;
+        }
+
+        /// <summary>Usuwa z DataSetu dowodu pozycje dokumentu dokLp (przed zapisem pozycji z okna)</summary>
+        protected void UsunPozycjeDokumentu()
+        {
+            foreach (DataTable t in new DataTable[] { ds.FKDokPozObEw, ds.FKDokPozWaluta, ds.FKDokPoz })
+                foreach (DataRow r in t.Select("DowodNr='" + dowodNr.Replace("'", "''") + "' and DokLp=" + dokLp))
+                    r.Delete();
+        }
+
         private void InitializeComponent()
         {
             dgNaglowek = new DataGridView { Name = "dgNaglowek", Left = 10, Top = 10, Width = 760, Height = 90, AllowUserToAddRows = false };
@@ -98,7 +158,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         }
 
         private DataGridView dgNaglowek;
-        private DataGridView dgPozycje;
+        protected DataGridView dgPozycje;
         private Button btnOk;
         private Button btnAnuluj;
     }
@@ -133,13 +193,47 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         }
     }
 
-    /// <summary>Okno dokumentu: Zakup walutowy</summary>
+    /// <summary>
+    /// Okno dokumentu: Zakup walutowy; pozycje w kontrolce UcPozycjeZakupWaluta (waluta VAT: waluta rejestru, kurs średni z dnia
+    /// wystawienia dokumentu)
+    /// </summary>
     public class FrmZakupWaluta : FrmOknoDokumentu
     {
+        private readonly UcPozycjeZakupWaluta ucPozycje = new UcPozycjeZakupWaluta();
+
         public FrmZakupWaluta(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
             FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
             : base("Zakup walutowy", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
         {
+            DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(edycja);
+            ucPozycje.Name = "ucPozycje";
+            ucPozycje.Bounds = dgPozycje.Bounds;
+            ucPozycje.Enabled = edycja;
+            dgPozycje.Visible = false;
+            Controls.Add(ucPozycje);
+            ucPozycje.DaneWprowadzoneFKDokNag = nag;
+            DateTime? dataWys = nag == null ? (DateTime?)null : nag.DokDtWys;
+            DateTime? dataSp = nag == null || nag.IsDokDtSpNull() ? (DateTime?)null : nag.DokDtSp;
+            DateTime? termin = nag == null || nag.IsDokTermZaplNull() ? (DateTime?)null : nag.DokTermZapl;
+            DateTime? dataWp = nag == null || nag.IsDokDtWpNull() ? (DateTime?)null : nag.DokDtWp;
+            string syWal = string.IsNullOrEmpty(rejestrVAT.syWaluty) ? null : rejestrVAT.syWaluty;
+            decimal? kurs = syWal == null || !dataWys.HasValue ? (decimal?)null : Funkcje.ObsDokFunkcje.FUNUstalKursVAT(syWal, dataWys.Value, okress.okresO);
+            ucPozycje._UstawDane(upr, okress, schemat, rejestrVAT, false, false, false, false, null, dataSp ?? dataWys,
+                dataWys.HasValue ? new Infra.Typy.RokMiesiac(dataWys.Value) : (Infra.Typy.RokMiesiac?)null,
+                dataWys, dataSp, termin, dataWp, true, syWal, 1, kurs, dataWys);
+        }
+
+        protected override bool ZapiszDokument()
+        {
+            if (!InfraFormExtender.Validate(this))
+                return false;
+            DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(true);
+            nag.PozWaluta = true;
+            UsunPozycjeDokumentu();
+            ucPozycje._ZapiszDaneDoDSFKObslugaDowodu(ds, ds.FKDowNag[0], (short)dokLp);
+            Pomocnicze.NettoVatBrutto suma = ucPozycje._WyliczSumy()[0];
+            nag.DokKwotaTranKsiegiPln = suma.Brutto;
+            return true;
         }
     }
 

@@ -52,7 +52,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         private String KolumnaRokMcVat = "UnbRokMcVat";
         private CellNoteManager cnmMomentVat;
         private bool blokadaZdarzeniaDaneChanged;
-        private bool automatycznaEdycjaPrzyFocus = true;
+        private bool automatycznaEdycjaPrzyFocus;
 
         private DSFKObslugaDowodu.FKDokNagRow nagRowEdycja;
 
@@ -301,6 +301,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                     wal.KursVAT = pozycja.IsKursVATNull() ? 0 : (float)pozycja.KursVAT;
                     wal.KursJednPrzelVAT = pozycja.IsJePrzeliczWalVATNull() ? (short)1 : pozycja.JePrzeliczWalVAT;
                     if (!pozycja.IsDataKursuTranKsiegiNull()) wal.DataKursVAT = pozycja.DataKursuTranKsiegi;
+                    wal.TKursuBankVAT = rejestr.tkursuBank ?? "";
+                    wal.KursNzVAT = "";
                     wal.KwotaPozNettoWal = pozycja.IsKwotaPozNettoWalNull() ? 0 : pozycja.KwotaPozNettoWal;
                     wal.KwotaPozVATWal = pozycja.IsKwotaPozVatWalNull() ? 0 : pozycja.KwotaPozVatWal;
                     wal.KwotaPozBruttoWal = pozycja.IsKwotaPozBruttoWalNull() ? 0 : pozycja.KwotaPozBruttoWal;
