@@ -121,5 +121,97 @@ namespace Infra.Tests.P008
             Assert.Equal(100m, Convert.ToDecimal(poz.Rows[0]["Kwota1"]));
             Assert.Equal(23m, Convert.ToDecimal(poz.Rows[0]["Kwota2"]));
         }
+            /// <summary>
+        /// Grupa S+system (rejestr PK01, dokument PK, poziom dekretacji 1), kwoty netto i VAT stawki 1, schemat OB+system
+        /// (kwota dokumentu WN 401, MA 700) dla Info1 = FV, i jeden dokument marca zaimportowany plikiem tekstowym
+        /// </summary>
+        static string GrupaZeSchematemIDokument(char system)
+        {
+            int rok = DateTime.Today.Year;
+            string nr = "OB" + system + "/1", sch = "OB" + system, g = "GrupaDokRodzSystemu = 'S' and PodgrupaNrSystemu = '" + system + "'";
+            Sql("delete from XIPozDoD where NrDokumentu = '" + nr + "'");
+            Sql("delete from XIDokDoD where NrDokumentu = '" + nr + "'");
+            Sql("delete from XIDokNagDoD where SyDokumentu = 'S" + system + "'");
+            foreach (string t in new[] { "XIDokObceRejestrySchematy", "XIDokObceKwoty", "XIDokObceGrupy" })
+                Sql("delete from " + t + " where " + g);
+            Sql("delete from FKSchematyDef where SySchematu = '" + sch + "'");
+            Sql("delete from FKSchematyWykaz where SySchematu = '" + sch + "'");
+            Sql("insert into XIDokObceGrupy (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, NazwaGrupyDokumentow, SyDokumentuFK, SySlowKth, PoziomDekretacji, RdRejestruFK, SyRejestru, " +
+                "CzyDekretacjaWgPozycji, CzyDoJednegoDowodu, CzyNrDowoduWgNrDokum, CzyIndeksPozycjiKlasyfKwoty, Oper, DataCzas) " +
+                "values (1, 'S', '" + system + "', '2000-01-01', 'Obce " + system + "', 'PK', 'KTH', '1', 'PK', 'PK01', false, false, false, false, 'ADMIN', now())");
+            Sql("insert into XIDokObceKwoty (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, NaglCzyPozycja, NrKwoty, OpisKwoty, SyKlasyfikacjiKwotyFK, Oper, DataCzas) " +
+                "values (1, 'S', '" + system + "', '2000-01-01', 'N', 101, 'Netto', 'NETTO', 'ADMIN', now()), (1, 'S', '" + system + "', '2000-01-01', 'N', 201, 'VAT', 'VAT', 'ADMIN', now())");
+            Sql("insert into FKSchematyWykaz (OkresO, SySchematu, RdRejestru, NzSchematu, CzyOkresWaz, CzySumaKonto, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, '" + sch + "', 'PK', 'Dokumenty obce', false, false, 'ADMIN', now(), 'ADMIN', now())");
+            Sql("insert into FKSchematyDef (OkresO, SySchematu, NrPozycjiKs, NrDekretu, RdRejestru, KwotaAlg, KwotaKod, ProcKwoty, ZnakWN, KontoAlgWN, KontoWN, KontoObrazWN, " +
+                "ZnakMA, KontoAlgMA, KontoMA, KontoObrazMA, TrescDekretu, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, '" + sch + "', 1, 1, 'PK', 'KW(NAG)', '10PK(KD)', 100, '+', 'K(TPK)', '401', '401', '+', 'K(TPK)', '700', '700', 'Obcy', 'ADMIN', now(), 'ADMIN', now())");
+            Sql("insert into XIDokObceRejestrySchematy (OkresO, GrupaDokRodzSystemu, PodgrupaNrSystemu, OdDnia, Info1, Info2, Info3, SyRejestruFK, SySchematu, Oper, DataCzas) " +
+                "values (1, 'S', '" + system + "', '2000-01-01', 'FV', '', '', 'PK01', '" + sch + "', 'ADMIN', now())");
+            string folder = Path.Combine(Path.GetTempPath(), "obce-dekretacja-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string d = rok + "-03-10";
+            File.WriteAllLines(Path.Combine(folder, "IMPDOK.TXT"), new[] { "S|" + system + "|" + rok + "|" + nr + "|FV|||" + d + "|" + d + "|" + rok + "-03-24|K0001|" + nr + "|Faktura obca|123,00|R01|100,00|23|23,00" });
+            File.WriteAllLines(Path.Combine(folder, "IMPPOZ.TXT"), new[] { "S|" + system + "||" + nr + "|FV|||TOWAR|100,00|23,00|0|0|0|0|0|0|0|0|0|" + rok });
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("Import plików tekstowych z obcych systemów", f =>
+                {
+                    Wpisz(f, "txtFolder", folder);
+                    Klik(f, "btnOK");
+                }, Komunikat(DialogResult.OK, t => { })));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+            return nr;
+        }
+
+        /// <summary>Stan dokumentu po dekretacji: zaksięgowany, numer dowodu i dekrety tego dowodu (konta, kwota)</summary>
+        static string[] Zadekretowany(string nr) => Dt("select d.CzyZaksFK, k.KontoWN, k.KontoMA, k.DekretKwotaWN from XIDokDoD d " +
+            "join FKDekrety k on k.OkresO = 1 and k.Rok = d.Rok and k.Mies = 3 and k.DowodNr = d.NrDowodu where d.NrDokumentu = '" + nr + "'").Rows.Cast<DataRow>()
+            .Select(r => string.Join("|", r.ItemArray.Select(v => v is decimal m ? m.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) : v.ToString()))).ToArray();
+
+        [Fact]
+        public void DokumentyDoDekretacjiDekretujeDokumentWedlugSchematuRazJeden()
+        {
+            string nr = GrupaZeSchematemIDokument('6');
+            Action<Form> parametry = f =>
+            {
+                var cmb = Okna.K<ComboBox>(f, "cmbGrupa");
+                cmb.SelectedIndex = Enumerable.Range(0, cmb.Items.Count).First(i => cmb.Items[i].ToString().StartsWith("S6 "));
+                Okna.K<NumericUpDown>(f, "numRok").Value = DateTime.Today.Year;
+                Okna.K<NumericUpDown>(f, "numMies").Value = 3;
+                Klik(f, "btnOK");
+            };
+            Assert.True(Srodowisko.Uruchom("Dokumenty do dekretacji", parametry, f =>
+            {
+                Klik(f, "btnDekretuj");
+                f.Close();
+            }));
+            Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+
+            // drugie wywołanie: nie ma już czego dekretować, dowód się nie powtarza
+            Assert.True(Srodowisko.Uruchom("Dokumenty do dekretacji", parametry,
+                Komunikat(DialogResult.OK, t => Assert.Contains("Nie znaleziono nowych dokumentów możliwych do dekretacji", t)), f => f.Close()));
+            Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+        }
+        [Fact]
+        public void DekretacjaZInnychSystemowWywolanieDekretujeDokumentyMiesiacaGrupy()
+        {
+            string nr = GrupaZeSchematemIDokument('5');
+            Assert.True(Srodowisko.Uruchom("Dekretacja z innych systemów - wywołanie", f =>
+            {
+                var flagi = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var okresy = (BindingSource)f.GetType().GetField("bdsOkresy", flagi).GetValue(f);
+                okresy.Position = Enumerable.Range(0, okresy.Count).First(i => Convert.ToInt32(((DataRowView)okresy[i])["Mies"]) == 3);
+                var grupy = (BindingSource)f.GetType().GetField("bdsGrupa", flagi).GetValue(f);
+                grupy.Position = Enumerable.Range(0, grupy.Count).First(i => ((DataRowView)grupy[i])["GrupaDokRodzSystemu"].ToString() == "S"
+                    && ((DataRowView)grupy[i])["PodgrupaNrSystemu"].ToString() == "5");
+                Klik(f, "btnOK");
+            }));
+            Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+        }
     }
 }

@@ -122,6 +122,10 @@ namespace Infra.NFK.ObceSystemy.Wspolne
 			dokrw.SetDataObVATNaleznyNull();
 			dokrw.SetDataObVATNaliczonyNull();
 			dokrw.SyFunKwVAT = "";
+			dokrw.WyekspDoTekstu = 0;
+			dokrw.NrKsef = "";
+			dokrw.RodzajKsef = "";
+			dokrw.TypDokumentuVat = "";
 
 		}
 
