@@ -280,6 +280,7 @@ create table if not exists FKGeneratorPKWykaz (
     DataCzasZaloz timestamp null,
     Oper varchar(40) null,
     DataCzas timestamp null,
+    CzySumaKonto boolean not null default false,
     primary key (OkresO, PKSymbol)
 );
 
@@ -339,4 +340,42 @@ create table if not exists FKEtykietyFunkcjeJakKonta (
     Oper varchar(40) null,
     DataCzas timestamp null,
     primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, Lp)
+);
+
+-- tłumaczenie słowników kont podstawy na słowniki kont docelowych funkcji etykiet (generator PK)
+create table if not exists FKEtykietyFunkcjeJakSlowniki (
+    OkresO int not null,
+    GrupaEtykiet varchar(20) not null,
+    KodFunkcjiEtykiet varchar(20) not null,
+    Lp int not null,
+    SySlowPodstawy varchar(20) null,
+    AlgZmian varchar(20) null,
+    OkresODocelowy int null,
+    SySlowDocelowy varchar(20) null,
+    SyTabKonw varchar(20) null,
+    SyTabWsk varchar(20) null,
+    Analityka varchar(40) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, Lp)
+);
+
+-- gdzie funkcja etykiet może księgować: rodzaj informacji R (rodzaj konta B/T/P), S (słownik), K (konto)
+create table if not exists FKEtykietyFunkcjeGdzie (
+    OkresO int not null,
+    GrupaEtykiet varchar(20) not null,
+    KodFunkcjiEtykiet varchar(20) not null,
+    RodzajInf char(1) not null,
+    Lp int not null,
+    OkresODocelowy int null,
+    SySlow varchar(20) null,
+    Konto varchar(40) null,
+    Opcje varchar(20) null,
+    OperZaloz varchar(40) null,
+    DataCzasZaloz timestamp null,
+    Oper varchar(40) null,
+    DataCzas timestamp null,
+    primary key (OkresO, GrupaEtykiet, KodFunkcjiEtykiet, RodzajInf, Lp)
 );

@@ -26,6 +26,8 @@ namespace Infra.NFK
         public DateTime? dataWaznOd;
         public DateTime? dataWaznDo;
         public string opis255;
+        /// <summary>Czy dekrety schematu sumować po kontach (bez numeru pozycji księgowania)</summary>
+        public bool? czySumaKonto;
         public string operZaloz;
         public DateTime? dataCzasZaloz;
         public string oper;
@@ -39,7 +41,7 @@ namespace Infra.NFK
         }
 
         internal const string Kolumny = "OkresO, PKSymbol, Nazwa, Kolejnosc, OkresOEtykiet, GrupaEtykiet, Algorytm, CzyOkresWazn, JakiOkresWazn, DataWaznOd, DataWaznDo," +
-            " Opis255, OperZaloz, DataCzasZaloz, Oper, DataCzas";
+            " Opis255, OperZaloz, DataCzasZaloz, Oper, DataCzas, CzySumaKonto";
         const string Wszystko = "select " + Kolumny + " from FKGeneratorPKWykaz where OkresO=@0";
 
         public static FKGeneratorPKWykaz DajObiekt(int? okresO, string pKSymbol)
@@ -74,7 +76,7 @@ namespace Infra.NFK
         public static DataSet DajWszystkoOkresOGeneratorPKWykaz(int okresO, DataSet ds)
         {
             baza.PolDajDS_DA("select w.OkresO, w.PKSymbol, w.Nazwa, w.Kolejnosc, w.OkresOEtykiet, w.GrupaEtykiet, w.Algorytm, w.CzyOkresWazn, w.JakiOkresWazn," +
-                " w.DataWaznOd, w.DataWaznDo, w.Opis255, w.OperZaloz, w.DataCzasZaloz, w.Oper, w.DataCzas, 'okres ' + cast(w.OkresOEtykiet as varchar(10)) XOkresyOpisOkresOEtykiet" +
+                " w.DataWaznOd, w.DataWaznDo, w.Opis255, w.OperZaloz, w.DataCzasZaloz, w.Oper, w.DataCzas, w.CzySumaKonto, 'okres ' + cast(w.OkresOEtykiet as varchar(10)) XOkresyOpisOkresOEtykiet" +
                 " from FKGeneratorPKWykaz w where w.OkresO=@0 order by w.Kolejnosc", "FKGeneratorPKWykaz", ds, okresO, DbType.Int16, 2);
             return ds;
         }
@@ -87,14 +89,14 @@ namespace Infra.NFK
 
         public bool Dopisz()
         {
-            baza.PolBezW("insert into FKGeneratorPKWykaz (" + Kolumny + ") values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15)", Parametry());
+            baza.PolBezW("insert into FKGeneratorPKWykaz (" + Kolumny + ") values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16)", Parametry());
             return true;
         }
 
         public bool Modyfikuj()
         {
             baza.PolBezW("update FKGeneratorPKWykaz set Nazwa=@2, Kolejnosc=@3, OkresOEtykiet=@4, GrupaEtykiet=@5, Algorytm=@6, CzyOkresWazn=@7, JakiOkresWazn=@8," +
-                " DataWaznOd=@9, DataWaznDo=@10, Opis255=@11, Oper=@14, DataCzas=@15 where OkresO=@0 and PKSymbol=@1", Parametry());
+                " DataWaznOd=@9, DataWaznDo=@10, Opis255=@11, Oper=@14, DataCzas=@15, CzySumaKonto=@16 where OkresO=@0 and PKSymbol=@1", Parametry());
             return true;
         }
 
@@ -109,7 +111,7 @@ namespace Infra.NFK
             return new object[] { okresO, DbType.Int16, 2, pKSymbol, DbType.AnsiString, 0, nazwa, DbType.AnsiString, 0, kolejnosc, DbType.Int16, 2,
                 okresOEtykiet, DbType.Int16, 2, grupaEtykiet, DbType.AnsiString, 0, algorytm, DbType.AnsiString, 0, czyOkresWazn, DbType.Boolean, 1,
                 jakiOkresWazn, DbType.AnsiString, 0, dataWaznOd, DbType.DateTime, 8, dataWaznDo, DbType.DateTime, 8, opis255, DbType.AnsiString, 0,
-                operZaloz, DbType.AnsiString, 0, dataCzasZaloz, DbType.DateTime, 8, oper, DbType.AnsiString, 0, dataCzas, DbType.DateTime, 8 };
+                operZaloz, DbType.AnsiString, 0, dataCzasZaloz, DbType.DateTime, 8, oper, DbType.AnsiString, 0, dataCzas, DbType.DateTime, 8, czySumaKonto ?? false, DbType.Boolean, 1 };
         }
 
         public static FKGeneratorPKWykaz DataRow2FKGeneratorPKWykaz(DataRow dr)
@@ -120,7 +122,8 @@ namespace Infra.NFK
                 okresOEtykiet = PolaFK.I(dr, "OkresOEtykiet"), grupaEtykiet = PolaFK.T(dr, "GrupaEtykiet"), algorytm = PolaFK.T(dr, "Algorytm"),
                 czyOkresWazn = PolaFK.B(dr, "CzyOkresWazn"), jakiOkresWazn = PolaFK.T(dr, "JakiOkresWazn"), dataWaznOd = PolaFK.D(dr, "DataWaznOd"),
                 dataWaznDo = PolaFK.D(dr, "DataWaznDo"), opis255 = PolaFK.T(dr, "Opis255"), operZaloz = PolaFK.T(dr, "OperZaloz"),
-                dataCzasZaloz = PolaFK.D(dr, "DataCzasZaloz"), oper = PolaFK.T(dr, "Oper"), dataCzas = PolaFK.D(dr, "DataCzas")
+                dataCzasZaloz = PolaFK.D(dr, "DataCzasZaloz"), oper = PolaFK.T(dr, "Oper"), dataCzas = PolaFK.D(dr, "DataCzas"),
+                czySumaKonto = dr.Table.Columns.Contains("CzySumaKonto") ? PolaFK.B(dr, "CzySumaKonto") : null
             };
         }
     }

@@ -105,6 +105,21 @@ namespace Infra.XInfra
 
         const string Kolumny = "OkresO, SyTabWsk, LpWartWsk, ObowOd, WartWsk, ProcWsk, OperZaloz, DataCzasZaloz, Oper, DataCzas";
 
+        public XTabWskWart()
+        {
+        }
+
+        /// <summary>
+        /// Wartość wskaźnika w kolejności argumentów generatora PK: okres, wskaźnik, data obowiązywania, liczba porządkowa,
+        /// dwa teksty opisu i rodzaj wartości (tabela ich nie przechowuje), wartość, procent, kto i kiedy założył i zmienił
+        /// </summary>
+        public XTabWskWart(int? okresO, string syTabWsk, DateTime? obowOd, int? lpWartWsk, string opis1, string opis2, string rodzajWart,
+            decimal? wartWsk, decimal? procWsk, string operZaloz, DateTime? dataCzasZaloz, string oper, DateTime? dataCzas)
+        {
+            this.okresO = okresO; this.syTabWsk = syTabWsk; this.obowOd = obowOd; this.lpWartWsk = lpWartWsk; this.wartWsk = wartWsk;
+            this.procWsk = procWsk; this.operZaloz = operZaloz; this.dataCzasZaloz = dataCzasZaloz; this.oper = oper; this.dataCzas = dataCzas;
+        }
+
         /// <summary>Wartości wskaźnika (tabela XTabWskWart, pierwsza w zbiorze)</summary>
         public static DataSet DajWszystkoDlaWskaznika(int okresO, string syTabWsk, DataSet ds)
         {
@@ -169,6 +184,23 @@ namespace Infra.XInfra
         public DateTime? dataCzas;
 
         const string Kolumny = "OkresO, SyTabWsk, LpWartWsk, Lp, ObowOd, RodzajSymb, SySlow, Analityka, Konto, OperZaloz, DataCzasZaloz, Oper, DataCzas";
+
+        public XTabWskSymbole()
+        {
+        }
+
+        /// <summary>
+        /// Symbol wartości w kolejności argumentów generatora PK: okres, wskaźnik, data obowiązywania, liczba porządkowa
+        /// wartości i symbolu, dwa teksty opisu (tabela ich nie przechowuje), rodzaj symbolu, konto, słownik, analityka,
+        /// konto NKUP (rodzaj "KontoNKUP": zapisywane jako konto), kto i kiedy założył i zmienił
+        /// </summary>
+        public XTabWskSymbole(int? okresO, string syTabWsk, DateTime? obowOd, int? lpWartWsk, int? lp, string opis1, string opis2, string rodzajSymb,
+            string konto, string sySlow, string analityka, string kontoNKUP, string operZaloz, DateTime? dataCzasZaloz, string oper, DateTime? dataCzas)
+        {
+            this.okresO = okresO; this.syTabWsk = syTabWsk; this.obowOd = obowOd; this.lpWartWsk = lpWartWsk; this.lp = lp; this.rodzajSymb = rodzajSymb;
+            this.konto = konto ?? kontoNKUP; this.sySlow = sySlow; this.analityka = analityka;
+            this.operZaloz = operZaloz; this.dataCzasZaloz = dataCzasZaloz; this.oper = oper; this.dataCzas = dataCzas;
+        }
 
         /// <summary>Symbole wartości wskaźnika (tabela XTabWskSymbole, pierwsza w zbiorze)</summary>
         public static DataSet DajWszystkoDlaWskaznika(int okresO, string syTabWsk, DataSet ds)

@@ -213,7 +213,7 @@ namespace Infra.NFK.GeneratorPK
 				//Spis funkcji FKEtykietyFunkcjeGdzie gdzieArr, zapamiętujemy je w tablicy stringów
 				string[] wszystkieFunkcje = gdzieArr.Except(gdzieArrJeden).Select(f => f.kodFunkcjiEtykiet).Distinct().ToArray();
 				//Pobieramy wszystkie słowniki rodzaju obrotów i sald
-				string[] slowniki = FKObEw.DajWszystkoKodOpis(nastepnyOkresO).Select(k => k.Kod).ToArray();
+				string[] slowniki = FKObEw.DajWszystkoSkrot(nastepnyOkresO).Select(k => k.Kod).ToArray();
 				//Pobieramy wykaz wszystkich kont i sald
 				XTPKOpisSkrot[] wszystkieKontaSkrot = DefinicjaKwotyDajWszystkieKontaSkrot(nastepnyOkresO);
 				//Pobieramy wykaz wszystkich kont do pierwszego poziomu nieslownikowego

@@ -233,7 +233,7 @@ namespace Infra.NFK.GeneratorPK
                     wykRow.CustGrupaEtykiet = wykRow.GrupaEtykiet;
 
                 //okres waznosci ustawiony na calym schemacie
-                if (wykRow.CzyOkresWazn && OkresWaznosciSchematuPKEnumParser.Parse(wykRow.JakiOkresWazn) == OkresWaznosciSchematuPKEnum.WszystkieSchematy)
+                if (wykRow.CzyOkresWazn && OkresWaznosciSchematuPKEnumParser.Parse(wykRow.JakiOkresWazn) == OkresWaznosciSchematuPKEnum.Schemat)
                     wykRow.CustOkresWaznosci = (wykRow.IsDataWaznOdNull() ? "" : wykRow.DataWaznOd.ToShortDateString()) + " - " + (wykRow.IsDataWaznDoNull() ? "" : wykRow.DataWaznDo.ToShortDateString());
             }
 
@@ -248,14 +248,14 @@ namespace Infra.NFK.GeneratorPK
                     defRow.CustOkresFunkcji = DajOpisOkresuDlaFunkcjiWykazKwot(defRow.OkresOEtykiety, defRow.GrupaEtykiet, defRow.KodFunkcjiEtykiet, defRow.FKEtykietyFunkcjeWykTyp[0]);
 
                 PKKwotaAlgEnum algKwoty = PKKwotaAlgEnumParser.Parse(defRow.KwotaAlg);
-                if (algKwoty == PKKwotaAlgEnum.Bilansowa && !string.IsNullOrEmpty(defRow.PKPozycjaWN))
+                if (algKwoty == PKKwotaAlgEnum.Funkcja && !string.IsNullOrEmpty(defRow.PKPozycjaWN))
                     defRow.CustKwotaWN = defRow.ZnakWN + " " + PKPozycjaWMEnumRozszerzenia.DajOpis(PKPozycjaWMEnumParser.Parse(defRow.PKPozycjaWN));
                 else if (algKwoty == PKKwotaAlgEnum.Stala && !string.IsNullOrEmpty(defRow.PKPozycjaWN))
                     defRow.CustKwotaWN = defRow.ZnakWN + " " + defRow.KwotaStala.ToString("N2");
                 else if (algKwoty == PKKwotaAlgEnum.Bez && !string.IsNullOrEmpty(defRow.PKPozycjaWN))
                     defRow.CustKwotaWN = "Bez definicji kwoty";
 
-                if (algKwoty == PKKwotaAlgEnum.Bilansowa && !string.IsNullOrEmpty(defRow.PKPozycjaMA))
+                if (algKwoty == PKKwotaAlgEnum.Funkcja && !string.IsNullOrEmpty(defRow.PKPozycjaMA))
                     defRow.CustKwotaMA = defRow.ZnakMA + " " + PKPozycjaWMEnumRozszerzenia.DajOpis(PKPozycjaWMEnumParser.Parse(defRow.PKPozycjaMA));
                 else if (algKwoty == PKKwotaAlgEnum.Stala && !string.IsNullOrEmpty(defRow.PKPozycjaMA))
                     defRow.CustKwotaMA = defRow.ZnakMA + " " + defRow.KwotaStala.ToString("N2");

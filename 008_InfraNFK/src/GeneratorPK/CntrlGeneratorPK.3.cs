@@ -341,7 +341,7 @@ namespace Infra.NFK.GeneratorPK
             }
         }
 
-        public void UsunWskaznik(short okresO, string syTabWsk)
+        public void UsunWskaznik(int okresO, string syTabWsk)
         {
             using (ITransakcjaBD transakcja = IoC.DajObiekt<ITransakcjaBD>())
             {

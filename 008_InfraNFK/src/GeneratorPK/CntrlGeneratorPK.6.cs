@@ -671,8 +671,9 @@ namespace Infra.NFK.GeneratorPK
                 KontoKwotaMnozniki[] przydatne;
                 switch (algPk)
                 {
-                    case AlgorytmPKEnum.Przepisz:
-                    case AlgorytmPKEnum.Dodaj:
+                    case AlgorytmPKEnum.Podstawa:
+                    case AlgorytmPKEnum.Konwersja:
+                    case AlgorytmPKEnum.Wskazanie:
                         String analitykaKon = UstalAnalitykeWgTlumaczen(podstawa, jakSlPierwszy);
                         String konDoc = planKontDefOkresODocelowe.DodajCzlonDoKonta(kontoDocelowe.Konto.Konto, analitykaKon);
                         XTPKOpisSkrot kontoWzor = planKontDefOkresODocelowe.DajKontoDefinicyjne(konDoc);

@@ -137,7 +137,7 @@ namespace Infra.NFK.GeneratorPK
             var wynik = new List<KontoMnoznik>();
             foreach (var kontaIWartosci in konta)
             {
-                var wartosciDlaKonta = wartsWsk.Where(w => kontaIWartosci.LpWartosci.Contains(w.lp)).ToArray();
+                var wartosciDlaKonta = wartsWsk.Where(w => kontaIWartosci.LpWartosci.Contains(w.lpWartWsk)).ToArray();
                 decimal mnoznik;
                 if (wskWyk.rodzajWsk.StartsWith("F", StringComparison.CurrentCultureIgnoreCase))
                 {

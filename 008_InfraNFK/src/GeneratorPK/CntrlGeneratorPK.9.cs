@@ -698,7 +698,7 @@ namespace Infra.NFK.GeneratorPK
             // The expected format is "kind|year/month". Only the monthly kind is accepted, and any
             // other kind throws ArgumentException.
             String[] parametryTablicy = wartosc.Split(znakRozdz);
-            if (OkresRodzajEnumParser.Parse(parametryTablicy[0]) != OkresRodzajEnum.Miesieczny)
+            if (OkresRodzajEnumParser.Parse(parametryTablicy[0]) != OkresRodzajEnum.Miesiac)
                 throw new ArgumentException("Błędny okres - tylko okres miesięczny jest obsługiwany w przeksięgowaniach: " + wartosc);
 
             // A missing or empty second part gives null, and the caller then keeps the zeros.

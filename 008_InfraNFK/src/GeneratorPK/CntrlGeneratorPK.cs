@@ -255,7 +255,7 @@ namespace Infra.NFK.GeneratorPK
                         paramDefKwotyDodWarVat.OkresOkres = okresOkres;
                         int rok;
                         int miesiac;
-                        if (okresRodzaj == OkresVATRodzajEnum.JednoMiesiaczny)
+                        if (okresRodzaj == OkresVATRodzajEnum.OkresObrachunkowy)
                         {
                             // A single-month range needs exactly six pieces:
                             // "rodzaj|x|mOd|rOd|mDo|rDo". Each end is set only when the month is
@@ -585,8 +585,8 @@ namespace Infra.NFK.GeneratorPK
                     from konto in konta1
                     where
                         konto.ListaSySlow.Intersect(sySlow1).Any() &&
-                        ((rodzajKont1.Contains(RodzajKontEnum.KontaBilansowe) && konto.DaneKonta.Bilansowe) ||
-                        (rodzajKont1.Contains(RodzajKontEnum.KontaWynikowe) && !konto.DaneKonta.Bilansowe))
+                        ((rodzajKont1.Contains(RodzajKontEnum.Bilansowe) && konto.DaneKonta.Bilansowe) ||
+                        (rodzajKont1.Any(RodzajeKontWynikowych.Contains) && !konto.DaneKonta.Bilansowe))
                     select konto;
 
                 // warunki dla zwykłych kont
@@ -594,8 +594,8 @@ namespace Infra.NFK.GeneratorPK
                     from konto in konta1
                     where
                         konto.ListaSySlow.Count == 0 &&
-                        ((rodzajKont1.Contains(RodzajKontEnum.KontaBilansowe) && konto.DaneKonta.Bilansowe) ||
-                        (rodzajKont1.Contains(RodzajKontEnum.KontaWynikowe) && !konto.DaneKonta.Bilansowe))
+                        ((rodzajKont1.Contains(RodzajKontEnum.Bilansowe) && konto.DaneKonta.Bilansowe) ||
+                        (rodzajKont1.Any(RodzajeKontWynikowych.Contains) && !konto.DaneKonta.Bilansowe))
                     select konto;
 
                 // warunki dla kont z porozdzielanymi słownikami 
@@ -604,16 +604,16 @@ namespace Infra.NFK.GeneratorPK
                     from plg in konto.ListyPodleglychGrup
                     where
                         plg.ListaSySlow.Intersect(sySlow1).Any() &&
-                        ((rodzajKont1.Contains(RodzajKontEnum.KontaBilansowe) && konto.DaneKonta.Bilansowe) ||
-                        (rodzajKont1.Contains(RodzajKontEnum.KontaWynikowe) && !konto.DaneKonta.Bilansowe))
+                        ((rodzajKont1.Contains(RodzajKontEnum.Bilansowe) && konto.DaneKonta.Bilansowe) ||
+                        (rodzajKont1.Any(RodzajeKontWynikowych.Contains) && !konto.DaneKonta.Bilansowe))
                     select plg;
 
                 // warunki dla kont typu Dostępne/Niedostępne
                 var q14 =
                     from konto in konta1
                     where
-                        ((rodzajKont1.Contains(RodzajKontEnum.KontaBilansowe) && konto.DaneKonta.Bilansowe) ||
-                        (rodzajKont1.Contains(RodzajKontEnum.KontaWynikowe) && !konto.DaneKonta.Bilansowe)) &&
+                        ((rodzajKont1.Contains(RodzajKontEnum.Bilansowe) && konto.DaneKonta.Bilansowe) ||
+                        (rodzajKont1.Any(RodzajeKontWynikowych.Contains) && !konto.DaneKonta.Bilansowe)) &&
                         ((konto.ListaSySlow.Intersect(sySlow1).Any() && rodzajKontSlownik1.Contains(RodzajKontSlownikowychEnum.DostepneDlaWydruku)) ||
                         (konto.ListaSySlow.Count == 0 && rodzajKontSlownik1.Contains(RodzajKontSlownikowychEnum.NiedostepneDlaWydruku)))
                     select konto;

@@ -19,8 +19,12 @@ namespace Infra.NFK.GeneratorPK
 
         const int StatusKontaDefinicyjnego = -1;
 
+        /// <summary>Okres obrachunkowy planu kont</summary>
+        public int OkresO { get; }
+
         public DefinicjaPlanuKont(int okresO, ZnakiSpecjalneKonta znaki)
         {
+            OkresO = okresO;
             this.znaki = znaki;
             konta = XTPKOpis.DajWszystkoSkrot(okresO);
             foreach (XTPKOpisSkrot k in konta)

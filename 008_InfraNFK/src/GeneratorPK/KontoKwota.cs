@@ -19,6 +19,10 @@ namespace Infra.NFK.GeneratorPK
         {
         }
 
+        public KontoKwota(XInfra.XTPKOpisSkrot konto, decimal kwota) : this(konto, kwota, null)
+        {
+        }
+
         public KontoKwota(XInfra.XTPKOpisSkrot konto, decimal kwota, decimal? kwotaWaluta)
         {
             Konto = konto;

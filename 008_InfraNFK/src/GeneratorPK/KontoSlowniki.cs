@@ -7,10 +7,13 @@ namespace Infra.NFK.GeneratorPK
     {
         public XTPKOpisSkrot DaneKonta { get; set; }
         public List<string> ListaSySlow { get; set; }
+        /// <summary>Konta podległe (kolejne poziomy), każde z własną listą słowników</summary>
+        public List<KontoSlowniki> ListyPodleglychGrup { get; set; }
 
         public KontoSlowniki()
         {
             ListaSySlow = new List<string>(3); //3 typowa wielkość, żeby uniknąć przealokowywania
+            ListyPodleglychGrup = new List<KontoSlowniki>();
         }
 
         /// <summary>
