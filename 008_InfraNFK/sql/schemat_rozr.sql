@@ -276,3 +276,6 @@ join XSlKth k on k.SySlow = tpk.SySlow and k.SyKth = tpk.Analityka
 left join XSlMiast m on m.NrMiasta = k.IdMiejscowosc
 left join XSlMiast p on p.NrMiasta = k.IdPocztaMiejsc
 where tpk.SySlow is not null and tpk.Analityka is not null;
+
+-- liczba znaków kolumny funkcji kartoteki kont na wydruku (szerokość kolumn kwot i dat, Kartoteki/Wydruk/RptKartoteki)
+alter table FKKartotekiFunkcje add column if not exists IloscZnakow int null;

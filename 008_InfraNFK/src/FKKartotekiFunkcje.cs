@@ -17,10 +17,10 @@ namespace Infra.NFK
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
         public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
-        /// <summary>Funkcje do wyboru w kolumnie wzorca kartoteki.</summary>
+        /// <summary>Funkcje do wyboru w kolumnie wzorca kartoteki (z liczbą znaków kolumny na wydruku).</summary>
         public static void DajFunkcjeDoWyboru(DataTable dt)
         {
-            baza.PolDajDS_DA("SELECT KartKol, KartWiersz, KartKolNz FROM FKKartotekiFunkcje ORDER BY KartKol, KartWiersz", dt.TableName, dt.DataSet);
+            baza.PolDajDS_DA("SELECT KartKol, KartWiersz, KartKolNz, IloscZnakow FROM FKKartotekiFunkcje ORDER BY KartKol, KartWiersz", dt.TableName, dt.DataSet);
         }
 
         /// <summary>Funkcje, wg których można uporządkować kartotekę.</summary>
