@@ -91,7 +91,7 @@ namespace Infra.XInfra
         }
 
         /// <summary>Wczytuje wszystkie okresy do zbioru danych</summary>
-        public static void DajWszystko(DSXOkresy ds)
+        public static void DajWszystko(DataSet ds)
         {
             baza.PolDajDS_DA(Kolumny + " order by OkresO", "XOkresy", ds);
         }

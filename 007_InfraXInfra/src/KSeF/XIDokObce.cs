@@ -371,6 +371,14 @@ namespace Infra.XInfra
             return ds;
         }
 
+        /// <summary>Dokumenty roku o symbolu dokumentu, dniu dokumentu i numerze dowodu (tabela XIDokNagDoD zbioru)</summary>
+        public static DataSet DajWszystkoRokSyDokumentuDokDtWysDowodNr(int rok, string syDokumentu, DateTime dataDok, string dowodNr, DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XIDokNagDoD where Rok = @0 and SyDokumentu = @1 and cast(DataDok as date) = @2 and DowodNr = @3 order by DokNr", Tabela, ds,
+                Par.L(Par.I(rok), Par.T(syDokumentu), Par.Dt(dataDok.Date), Par.T(dowodNr ?? "")));
+            return ds;
+        }
+
         public static bool CzyIstnieje(int? okresO, int rok, int mies, string syDokumentu, string syRejestru, string dokNr, string dowodNr, string sySlow, string analityka)
         {
             return baza.PolDajInt("select count(*) from " + Tabela + Klucz, ParKlucza(okresO, rok, mies, syDokumentu, syRejestru, dokNr, dowodNr, sySlow, analityka)) > 0;

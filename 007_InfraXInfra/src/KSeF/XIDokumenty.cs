@@ -126,6 +126,43 @@ namespace Infra.XInfra
             return DajObiekt(rok.Value, rodzajDokumentow, nrSystemu, nrDokumentu);
         }
 
+        /// <summary>Dokumenty roku, rodzaju i systemu o Info1, Info2 i dniu wystawienia, zaksięgowane albo nie, do tabeli XIDokDoD zbioru</summary>
+        public static DataSet DajWszystkoRokRodzajDokumentowNrSystemuCzyZaksiegowaneInfo1Info2DataWystawienia(int rok, char rodzajDokumentow, char nrSystemu,
+            string info1, string info2, DateTime dataWystawienia, bool czyZaksiegowane, DataSet ds)
+        {
+            baza.PolDajDS_DA("select * from XIDokDoD where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and Info1 = @3 and Info2 = @4 " +
+                "and cast(DataWystawienia as date) = @5 and coalesce(CzyZaksFK, false) = @6 order by NrDokumentu", "XIDokDoD", ds,
+                Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu), Par.T(info1), Par.T(info2), Par.Dt(dataWystawienia.Date), Par.B(czyZaksiegowane)));
+            return ds;
+        }
+
+        const string KluczOpisu = " where Rok = @0 and RodzajDokumentow = @1 and NrSystemu = @2 and coalesce(CzyZaksFK, false) = @3 and coalesce(Info1, '') = @4 " +
+            "and coalesce(Info2, '') = @5 and coalesce(Info3, '') = @6 and NrDokumentu = @7 and coalesce(Analityka, '') = @8 and coalesce(KluczGlowny, '') = @9";
+
+        static object[] ParKluczaOpisu(int? rok, char? rodzajDokumentow, char? nrSystemu, bool? czyZaksFK, string info1, string info2, string info3,
+            string nrDokumentu, string analityka, string kluczGlowny)
+        {
+            return Par.L(Par.I(rok), Par.C(rodzajDokumentow), Par.C(nrSystemu), Par.B(czyZaksFK ?? false), Par.T(info1 ?? ""), Par.T(info2 ?? ""), Par.T(info3 ?? ""),
+                Par.T(nrDokumentu), Par.T(analityka ?? ""), Par.T(kluczGlowny ?? ""));
+        }
+
+        /// <summary>Czy jest dokument o kluczu i tych samych: stanie księgowania, Info1–3, analityce i kluczu głównym</summary>
+        public static bool CzyIstnieje(int? rok, char? rodzajDokumentow, char? nrSystemu, bool? czyZaksFK, string info1, string info2, string info3,
+            string nrDokumentu, string analityka, string kluczGlowny)
+        {
+            return baza.PolDajInt("select count(*) from XIDokDoD" + KluczOpisu,
+                ParKluczaOpisu(rok, rodzajDokumentow, nrSystemu, czyZaksFK, info1, info2, info3, nrDokumentu, analityka, kluczGlowny)) > 0;
+        }
+
+        /// <summary>Dokument o kluczu i tych samych: stanie księgowania, Info1–3, analityce i kluczu głównym; albo null</summary>
+        public static XIDokDoD DajObiekt(int? rok, char? rodzajDokumentow, char? nrSystemu, bool? czyZaksFK, string info1, string info2, string info3,
+            string nrDokumentu, string analityka, string kluczGlowny)
+        {
+            DataTable dt = baza.PolDajDT_DA("select * from XIDokDoD" + KluczOpisu,
+                ParKluczaOpisu(rok, rodzajDokumentow, nrSystemu, czyZaksFK, info1, info2, info3, nrDokumentu, analityka, kluczGlowny));
+            return dt.Rows.Count > 0 ? DataRow2XIDokDoD(dt.Rows[0]) : null;
+        }
+
         /// <summary>Wiersze arkusza dokumentów (XIDokDoD$) pliku Excel otwartego przez db, do tabeli XIDokDoDExcel zbioru</summary>
         public static DataSet DajWszystkoExcel(DataSet ds, DostepBd db)
         {

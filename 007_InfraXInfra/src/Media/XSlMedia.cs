@@ -16,7 +16,7 @@ namespace Infra.XInfra
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
 
         public string grMedia;
-        public string nzGrMedia;
+        public string naGrMedia;
 
         public static DataSet DajWszystko(DataSet ds)
         {
@@ -24,7 +24,13 @@ namespace Infra.XInfra
             return ds;
         }
 
-        public static XMediaInstal DataRow2XMediaInstal(DataRow dr) => new XMediaInstal { grMedia = Kol.T(dr, "GrMedia"), nzGrMedia = Kol.T(dr, "NzGrMedia") };
+        public static XMediaInstal DajObiekt(string grMedia)
+        {
+            DataTable dt = baza.PolDajDT_DA("select GrMedia, NzGrMedia from XMediaInstal where GrMedia = @0", Par.T(grMedia));
+            return dt.Rows.Count > 0 ? DataRow2XMediaInstal(dt.Rows[0]) : null;
+        }
+
+        public static XMediaInstal DataRow2XMediaInstal(DataRow dr) => new XMediaInstal { grMedia = Kol.T(dr, "GrMedia"), naGrMedia = Kol.T(dr, "NzGrMedia") };
     }
 
     /// <summary>Medium (rodzaj kontaktu) w grupie instalacji (tabela XSlMedia)</summary>
@@ -38,7 +44,7 @@ namespace Infra.XInfra
         public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public string syMedia;
-        public string nzMedia;
+        public string naMedia;
         public string grMedia;
 
         public static DataSet DajWszystko(DataSet ds)
@@ -47,9 +53,15 @@ namespace Infra.XInfra
             return ds;
         }
 
+        public static XSlMedia DajObiekt(string syMedia)
+        {
+            DataTable dt = baza.PolDajDT_DA("select SyMedia, NzMedia, GrMedia from XSlMedia where SyMedia = @0", Par.T(syMedia));
+            return dt.Rows.Count > 0 ? DataRow2XSlMedia(dt.Rows[0]) : null;
+        }
+
         public static bool CzyIstnieje(string syMedia) => baza.PolDajInt("select count(*) from XSlMedia where SyMedia = @0", Par.T(syMedia)) > 0;
 
-        object[] Wartosci() => Par.L(Par.T(syMedia), Par.T(nzMedia), Par.T(grMedia), Par.T(upr.Login));
+        object[] Wartosci() => Par.L(Par.T(syMedia), Par.T(naMedia), Par.T(grMedia), Par.T(upr.Login));
 
         public bool Dopisz()
         {
@@ -69,7 +81,7 @@ namespace Infra.XInfra
             return true;
         }
 
-        public static XSlMedia DataRow2XSlMedia(DataRow dr) => new XSlMedia { syMedia = Kol.T(dr, "SyMedia"), nzMedia = Kol.T(dr, "NzMedia"), grMedia = Kol.T(dr, "GrMedia") };
+        public static XSlMedia DataRow2XSlMedia(DataRow dr) => new XSlMedia { syMedia = Kol.T(dr, "SyMedia"), naMedia = Kol.T(dr, "NzMedia"), grMedia = Kol.T(dr, "GrMedia") };
     }
 
     /// <summary>Grupy mediów instalacji: przegląd i wybór</summary>
@@ -130,7 +142,7 @@ namespace Infra.XInfra
         {
             this.cntrl = cntrl;
             DodajPole("Symbol", "syMedia", true);
-            DodajPole("Nazwa", "nzMedia");
+            DodajPole("Nazwa", "naMedia");
             DodajPoleWyboru("Grupa", "grMedia", XMediaInstal.DajWszystko(new DSXMediaInstal()).Tables["XMediaInstal"], "GrMedia", "NzGrMedia");
         }
 

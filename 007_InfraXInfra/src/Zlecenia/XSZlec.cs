@@ -40,6 +40,16 @@ namespace Infra.XInfra
             return dt.Rows.Count > 0 ? DataRow2XSZlec(dt.Rows[0]) : null;
         }
 
+        /// <summary>Zlecenia kontrahenta (zleceniodawcy) ze wszystkich okresów, do tabeli XSZlec zbioru</summary>
+        public static DataSet DajWszystkoSySlowSyKth(DataSet ds, string sySlow, string syKth)
+        {
+            baza.PolDajDS_DA("select OkresO, SyZlec, coalesce(NzZlec, '') as NaZlec, coalesce(SyGrZlec, '') as SyGrZlec, coalesce(Dawca, false) as Dawca, " +
+                "coalesce(Opis, '') as Opis, coalesce(SyZak, '') as SyZak, coalesce(SyStan, '') as SyStan, coalesce(DzOtw, DataCzas) as DzOtw, DzZam, DzTerminWyk, " +
+                "coalesce(Status, '') as Status, coalesce(OperOtw, Oper) as OperOtw, coalesce(DataOtw, DataCzas) as DataOtw from XSZlec where SySlow = @0 and SyKth = @1 " +
+                "order by OkresO, SyZlec", "XSZlec", ds, Par.L(Par.T(sySlow), Par.T(syKth)));
+            return ds;
+        }
+
         public static int IloscWierszy(int okresO)
         {
             return baza.PolDajInt("select count(*) from XSZlec where OkresO = @0", Par.I(okresO));
@@ -250,7 +260,7 @@ namespace Infra.XInfra
 
         public int? okresO;
         public string syStan;
-        public string nzStan;
+        public string naStan;
 
         public static DataSet DajWszystkoOkresO(DataSet ds, int okresO)
         {
@@ -264,7 +274,13 @@ namespace Infra.XInfra
                 Par.L(Par.I(okresO), Par.I(odZnaku), Par.I(fragment.Length), Par.T(fragment))) > 0;
         }
 
-        public static XStanKosz DataRow2XStanKosz(DataRow dr) => new XStanKosz { okresO = Kol.I(dr, "OkresO"), syStan = Kol.T(dr, "SyStan"), nzStan = Kol.T(dr, "NzStan") };
+        public static XStanKosz DajObiekt(int okresO, string syStan)
+        {
+            DataTable dt = baza.PolDajDT_DA("select OkresO, SyStan, NzStan from XStanKosz where OkresO = @0 and SyStan = @1", Par.L(Par.I(okresO), Par.T(syStan)));
+            return dt.Rows.Count > 0 ? DataRow2XStanKosz(dt.Rows[0]) : null;
+        }
+
+        public static XStanKosz DataRow2XStanKosz(DataRow dr) => new XStanKosz { okresO = Kol.I(dr, "OkresO"), syStan = Kol.T(dr, "SyStan"), naStan = Kol.T(dr, "NzStan") };
     }
 
     /// <summary>Kontroler stanowisk kosztów: wybór stanowiska, sprawdzenie fragmentu symbolu</summary>

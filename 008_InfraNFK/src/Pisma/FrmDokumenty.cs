@@ -10,7 +10,7 @@ namespace Infra.NFK.Pisma
 {
     /// <summary>
     /// Obsługa pism, wezwań i not okresu: wykaz pism z pozycjami, dopisanie, zmiana i usunięcie pisma, pozycje z nierozliczonych
-    /// należności adresata po terminie (z odsetkami na dzień stanu), usunięcie pozycji.
+    /// należności adresata po terminie (z odsetkami na dzień stanu), dopisanie i zmiana pozycji w oknie pozycji, usunięcie pozycji.
     /// </summary>
     public partial class FrmDokumenty : Form
     {
@@ -26,6 +26,8 @@ namespace Infra.NFK.Pisma
         Button btnZmien = new Button { Name = "btnZmien", Text = "&Zmień", AutoSize = true };
         Button btnUsun = new Button { Name = "btnUsun", Text = "&Usuń", AutoSize = true };
         Button btnNaleznosci = new Button { Name = "btnNaleznosci", Text = "&Należności", AutoSize = true };
+        Button btnDopiszPozycje = new Button { Name = "btnDopiszPozycje", Text = "Dopisz po&zycję", AutoSize = true };
+        Button btnZmienPozycje = new Button { Name = "btnZmienPozycje", Text = "Zmień poz&ycję", AutoSize = true };
         Button btnUsunPozycje = new Button { Name = "btnUsunPozycje", Text = "Usuń &pozycję", AutoSize = true };
         Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "D&rukuj", AutoSize = true };
         Button btnZamknij = new Button { Name = "btnZamknij", Text = "Zam&knij", AutoSize = true, DialogResult = DialogResult.Cancel };
@@ -39,7 +41,7 @@ namespace Infra.NFK.Pisma
             Width = 1000;
             Height = 600;
             var dol = new FlowLayoutPanel { Name = "pnlPrzyciski", Dock = DockStyle.Bottom, AutoSize = true };
-            dol.Controls.AddRange(new Control[] { btnDopisz, btnZmien, btnUsun, btnNaleznosci, btnUsunPozycje, btnDrukuj, btnZamknij });
+            dol.Controls.AddRange(new Control[] { btnDopisz, btnZmien, btnUsun, btnNaleznosci, btnDopiszPozycje, btnZmienPozycje, btnUsunPozycje, btnDrukuj, btnZamknij });
             Controls.Add(dgvPisma);
             Controls.Add(dgvPozycje);
             Controls.Add(dol);
@@ -52,6 +54,8 @@ namespace Infra.NFK.Pisma
             btnZmien.Click += (s, e) => Zmien();
             btnUsun.Click += (s, e) => Usun();
             btnNaleznosci.Click += (s, e) => Naleznosci();
+            btnDopiszPozycje.Click += (s, e) => DopiszPozycje();
+            btnZmienPozycje.Click += (s, e) => ZmienPozycje();
             btnUsunPozycje.Click += (s, e) => UsunPozycje();
             btnDrukuj.Click += (s, e) => Drukuj();
             Odswiez();
@@ -113,6 +117,26 @@ namespace Infra.NFK.Pisma
                 OknaDialogowe.UsuniecieNiePowiodloSie(this, ex);
             }
             Odswiez();
+        }
+
+        void DopiszPozycje()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null)
+                return;
+            using (var f = new FrmDokumentPozycjaDM(cntrl, upr, w, okres))
+                if (f.Dopisz(this) != null)
+                    Odswiez();
+        }
+
+        void ZmienPozycje()
+        {
+            FKDokPismaWyk w = Biezace();
+            if (w == null || dgvPozycje.CurrentRow == null || !(dgvPozycje.CurrentRow.DataBoundItem is DataRowView p))
+                return;
+            using (var f = new FrmDokumentPozycjaDM(cntrl, upr, w, okres))
+                if (f.Zmien(this, FKDokPismaPoz.DataRow2FKDokPismaPoz(p.Row)) != null)
+                    Odswiez();
         }
 
         void UsunPozycje()

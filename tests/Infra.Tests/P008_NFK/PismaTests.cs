@@ -192,6 +192,94 @@ namespace Infra.Tests.P008
             Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMP'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'"));
         }
 
+        /// <summary>
+        /// Nota odsetkowa: pozycja N dopisana w oknie pozycji z wybranego rozrachunku kontrahenta (należność 1000 zł, termin z dekretu),
+        /// odsetki na dzień naliczenia 73 dni po terminie wg stawek M wskazanych informacją 300OdsetkiDomys (20,00 zł; kalkulator
+        /// pozycji pokazuje to samo), zmiana opisu pozycji, usunięcie noty
+        /// </summary>
+        [Fact]
+        public void PozycjaNotyOdsetkowej()
+        {
+            Sql("delete from XSlOdsetek where RodzajStawek = 'M'");
+            Sql("insert into XSlOdsetek (RodzajStawek, DataOd, Stawka) values ('M', '2000-01-01', 10)");
+            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'NODS', 91, 'Noty odsetkowe') on conflict do nothing");
+            Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
+            Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMN'");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('NODS', 'PSMN', 'K', 'Noty odsetkowe')");
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMN'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMN'");
+            RozrachunkiTests.Kontrahent("PSM04", "Dłużnik noty");
+            RozrachunkiTests.Dowod("PSM04", 1, 1, 10, "201-PSM04", "700", 1000m, "NA", "FV/PSM/4");
+            Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM04'");
+            Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM04', '300OdsetkiDomys', 'M')");
+            DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
+            string kalkulator = null, opis = null;
+            DataTable pozycje = null;
+            Action<Form, int> rodzaj = (f, i) => Okna.K<ComboBox>(f, "cmbRodzajPozycji").SelectedIndex = i;
+            Srodowisko.Uruchom("Obsługa pism, wezwań, not",
+                f =>
+                {
+                    Klik(f, "btnDopisz");
+                    var g = Okna.K<DataGridView>(f, "dgvPisma");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMN").Cells[0];
+                    Klik(f, "btnDopiszPozycje");
+                    pozycje = Baza.PolDajDT_DA("select Algorytm, RodzajInf, KwotaPodst, KwotaDok, TerminPlatnosci, DataNalicz, CzyZaksieg from FKDokPismaPoz where SymbDok = 'PSMN'");
+                    var p = Okna.K<DataGridView>(f, "dgvPozycje");
+                    p.CurrentCell = p.Rows[0].Cells[0];
+                    Klik(f, "btnZmienPozycje");
+                    opis = Baza.PolDajDT_DA("select Opis from FKDokPismaPoz where SymbDok = 'PSMN'").Rows[0][0].ToString();
+                    Klik(f, "btnUsun");
+                    f.Close();
+                },
+                f =>
+                {
+                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
+                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMN";
+                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM04";
+                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                    Klik(f, "btnOK");
+                },
+                f =>
+                {
+                    rodzaj(f, 0);
+                    Klik(f, "btnWybierzZrodlo");
+                    Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataNaliczenia").Value = termin.AddDays(73);
+                    Klik(f, "btnOdsetki");
+                    Okna.K<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
+                    Okna.K<TextBox>(f, "txtOpis").Text = "Odsetki od FV/PSM/4";
+                    Klik(f, "button1");
+                },
+                f =>
+                {
+                    var g = Okna.K<DataGridView>(f, "dgvRozrachunki");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DowodNr"] == "TPSM04-1").Cells[0];
+                    Klik(f, "btnWybierz");
+                },
+                f =>
+                {
+                    kalkulator = Okna.K<Label>(f, "lblOdsetki").Text;
+                    f.Close();
+                },
+                f =>
+                {
+                    Okna.K<TextBox>(f, "txtOpis").Text = "Odsetki zmienione";
+                    Klik(f, "button1");
+                },
+                Okna.Odpowiedz(DialogResult.Yes));
+            Sprzatnij("PSM04");
+            Assert.Equal(20m.ToString("N2"), kalkulator);
+            var w = pozycje.Rows.Cast<DataRow>().Single();
+            Assert.Equal("N", w["Algorytm"]);
+            Assert.Equal("M", w["RodzajInf"]);
+            Assert.Equal(1000m, Convert.ToDecimal(w["KwotaPodst"]));
+            Assert.Equal(20.00m, Convert.ToDecimal(w["KwotaDok"]));
+            Assert.Equal(termin, Convert.ToDateTime(w["TerminPlatnosci"]).Date);
+            Assert.Equal("N", w["CzyZaksieg"]);
+            Assert.Equal("Odsetki zmienione", opis);
+            Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMN'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMN'"));
+        }
+
         /// <summary>Seria wezwań rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością</summary>
         [Fact]
         public void SeryjneGenerowaniePism()
