@@ -52,6 +52,7 @@ create table if not exists KPSlSklZUS (KodUbZUS varchar(6) not null, StatusUb va
 -- Definicje składek tytułu: klucz podstawy i składniki składki ubezpieczonego i płatnika
 create table if not exists KPSlTytUZUSDef (KodUbZUS varchar(6) not null, TypSkladki varchar(2) not null, DataOd timestamp not null,
     KluczPodstawy varchar(10) not null default '', KodSklUbezp varchar(10) not null default '', KodSklPlatnik varchar(10) not null default '',
+    KodProcSklUbezp varchar(10) not null default '', KodProcSklPlatnik varchar(10) not null default '',
     primary key (KodUbZUS, TypSkladki, DataOd));
 
 -- Składki ZUS ustawione w umowie (wyjątki od słownika)
@@ -108,4 +109,13 @@ create table if not exists KPTPrzychPIT (SymbDeklaracji varchar(20) not null, Ro
 
 -- Stałe składniki płacowe umowy (np. własne progi podatkowe): wartość od dnia do dnia (bez końca: bezterminowo)
 create table if not exists KPStaleSkladniki (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, KodSkPl varchar(10) not null,
-    DataOd timestamp not null, DataDo timestamp, Wartosc numeric(14,2), primary key (NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd));
+    DataOd timestamp not null, DataDo timestamp, Wartosc numeric(14,2), Kategor varchar(10) not null default '', primary key (NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd));
+
+-- Kursy walut listy płac: kurs waluty do waluty bilansowej na liście
+create table if not exists KPWyplatyKursyWalut (OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,
+    SyWaluty varchar(3) not null, KursDoWalutyBilansowej numeric(12,6) not null default 0, primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty));
+
+-- Raport listy płac: wpisy etapów obliczeń i ich wycofań (etap, opis, osoba, kwota, operator)
+create table if not exists KPWyplatyRaport (IdRaportu serial primary key, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null,
+    NrListy int not null, DataRaportu timestamp not null, Etap int not null default 0, Opis varchar(500) not null default '', NrEwid int not null default 0,
+    Kwota numeric(14,2) not null default 0, Oper varchar(10), DataCzas timestamp);

@@ -39,6 +39,7 @@ create table if not exists XSlSkPl (
     RodzMiEw varchar(1) not null default 'W',
     KodZusP varchar(3) not null default '', KodZusPKorekta varchar(3) not null default '', KodPrzych varchar(5) not null default '',
     Dokladnosc numeric(9,4), MetodaZaokr varchar(1), KolejnoscOblicz int not null default 0, NrTablicy int not null default 0,
+    SyWaluty varchar(3) not null default '', KolejnoscPotrac int not null default 0,
     primary key (SySlowSkPl, KodSkl)
 );
 
@@ -74,11 +75,17 @@ create table if not exists XSZakl (OkresO int not null, SySlow varchar(3) not nu
 
 -- Limity miesięczne kadr i płac od dnia (pozycja 12: składka minimalna na Fundusz Pracy, 13: na FGŚP)
 create table if not exists KPLimityMc (LposL int not null, DataOd timestamp not null, MinMc numeric(14,2) not null default 0, MaxMc numeric(14,2) not null default 0,
-    primary key (LposL, DataOd));
+    Kategor varchar(10) not null default '', primary key (LposL, DataOd, Kategor));
 
 -- Rodzaje stażu (nagłówki tablic stażowych): numer rodzaju, nazwa skrócona i pełna
 create table if not exists KPStazNaglowki (RodzStazu int not null, NazwaSkr varchar(20) not null default '', Nazwa varchar(60) not null default '', primary key (RodzStazu));
 
 -- Limity roczne kadr i płac od dnia (pozycja LposL, np. 1 - próg podatkowy: kwota progu i stopa podatku)
 create table if not exists KPLimityRok (LposL int not null, DataOd timestamp not null, Kwota numeric(14,2) not null default 0, Stopa numeric(9,4) not null default 0,
-    primary key (LposL, DataOd));
+    Lp int not null default 1, primary key (LposL, DataOd, Lp));
+
+-- Indeksy kosztów: numer nadany zestawowi zakład, stanowisko kosztów, konto kosztów, zlecenie (składniki list płac niosą numer)
+create table if not exists XIndeksKosztow (
+    IndeksK int not null primary key,
+    SyZak varchar(10) not null default '', SyStan varchar(10) not null default '', KontoKosztow varchar(30) not null default '', SyZlec varchar(20) not null default ''
+);

@@ -31,6 +31,12 @@ namespace Infra.Standardy
             raport?.RaportWiadomosc(wiadomosc);
         }
 
+        /// <summary>Zgłasza AnulujException, gdy zażądano anulowania</summary>
+        public static void SprawdzAnulujEx(this IRaportPostepu raport)
+        {
+            SprawdzAnulowanie(raport);
+        }
+
         public static void RaportKoniecPracyEx(this IRaportPostepu raport)
         {
             SprawdzAnulowanie(raport);

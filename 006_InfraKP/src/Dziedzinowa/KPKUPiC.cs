@@ -109,6 +109,18 @@ namespace Infra.KP.Dziedzinowa
             };
         }
 
+        /// <summary>
+        /// Umowa osoby trwająca w dniu (tylkoUmowyOPrace: tylko umowy o pracę, typ '1'), najpierw podstawowa, potem najpóźniej
+        /// zawarta; null, gdy takiej nie ma
+        /// </summary>
+        public static KPKUPiC DajObiektDlaDatyNrEwid(bool tylkoUmowyOPrace, int nrEwid, DateTime data)
+        {
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKUPiC where NrEwid=@0 and (@1=0 or TypUmowy='1') and DataUmowyOd<=@2 " +
+                "and (isnull(DataZakoncz, DataUmowyDo) is null or isnull(DataZakoncz, DataUmowyDo)>=@2) order by case when PodstDodat='P' then 0 else 1 end, DataUmowyOd desc, NrUmowy",
+                nrEwid, DbType.Int32, 4, tylkoUmowyOPrace ? 1 : 0, DbType.Int32, 4, data.Date, DbType.DateTime, 8);
+            return dt.Rows.Count == 0 ? null : DataRow2KPKUPiC(dt.Rows[0]);
+        }
+
         public static KPKUPiC DataRow2KPKUPiC(DataRow r)
         {
             KPKUPiC k = new KPKUPiC();

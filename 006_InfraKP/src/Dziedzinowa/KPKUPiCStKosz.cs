@@ -62,7 +62,18 @@ ORDER BY X.Nazwisko, X.Imie1, K.NrEwid, K.TypUmowy, K.NrUmowy";
 
         public static KPKUPiCStKosz DajObiekt(int nrEwid, char typUmowy, string nrUmowy, DateTime dataZmiany)
         {
-            DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, DataZmiany, SyZak, SyStan, KontoKosztow, SyZlec from KPKUPiCStKosz where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and DataZmiany=@3",
+            return Daj("DataZmiany=@3", nrEwid, typUmowy, nrUmowy, dataZmiany);
+        }
+
+        /// <summary>Przydział umowy do kosztów obowiązujący w dniu (najpóźniej zmieniony do tego dnia); null, gdy go nie ma</summary>
+        public static KPKUPiCStKosz DajObiektNajstarszyDoDaty(int nrEwid, char typUmowy, string nrUmowy, DateTime data)
+        {
+            return Daj("DataZmiany<=@3 order by DataZmiany desc", nrEwid, typUmowy, nrUmowy ?? "", data);
+        }
+
+        private static KPKUPiCStKosz Daj(string warunek, int nrEwid, char typUmowy, string nrUmowy, DateTime dataZmiany)
+        {
+            DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, DataZmiany, SyZak, SyStan, KontoKosztow, SyZlec from KPKUPiCStKosz where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and " + warunek,
                 nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiStringFixedLength, 1, nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1), dataZmiany, DbType.DateTime, 8);
             if (dt.Rows.Count == 0)
                 return null;

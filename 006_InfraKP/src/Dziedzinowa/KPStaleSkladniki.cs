@@ -15,6 +15,7 @@ namespace Infra.KP.Dziedzinowa
         public DateTime? dataOd;
         public DateTime? dataDo;
         public decimal? wartosc;
+        public string kategor;
 
         private static DostepBd baza;
 
@@ -23,7 +24,7 @@ namespace Infra.KP.Dziedzinowa
         /// <summary>Składnik umowy o kodzie ważny w dniu (zmieniony najpóźniej do tego dnia); null, gdy go nie ma</summary>
         public static KPStaleSkladniki DajSkladnikDlaNrEwidTypUmowyNrUmowyData(int nrEwid, char typUmowy, string nrUmowy, string kodSkPl, DateTime dzien)
         {
-            DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd, DataDo, Wartosc from KPStaleSkladniki where NrEwid=@0 and TypUmowy=@1 " +
+            DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd, DataDo, Wartosc, Kategor from KPStaleSkladniki where NrEwid=@0 and TypUmowy=@1 " +
                 "and NrUmowy=@2 and KodSkPl=@3 and DataOd<=@4 and (DataDo is null or DataDo>=@4) order by DataOd desc",
                 Par.L(Par.I(nrEwid), Par.C(typUmowy), Par.T(nrUmowy ?? ""), Par.T(kodSkPl ?? ""), Par.Dt(dzien)));
             if (dt.Rows.Count == 0)
@@ -32,7 +33,7 @@ namespace Infra.KP.Dziedzinowa
             return new KPStaleSkladniki
             {
                 nrEwid = Kol.I(r, "NrEwid"), typUmowy = Kol.C(r, "TypUmowy"), nrUmowy = Kol.T(r, "NrUmowy"), kodSkPl = Kol.T(r, "KodSkPl"),
-                dataOd = Kol.Dt(r, "DataOd"), dataDo = Kol.Dt(r, "DataDo"), wartosc = Kol.D(r, "Wartosc")
+                dataOd = Kol.Dt(r, "DataOd"), dataDo = Kol.Dt(r, "DataDo"), wartosc = Kol.D(r, "Wartosc"), kategor = Kol.T(r, "Kategor") ?? ""
             };
         }
     }

@@ -76,7 +76,11 @@ namespace Infra.KP.Dziedzinowa
                 kodSkPl = Kol.T(r, "KodSkPl"), lp = Kol.I(r, "Lp"), indeksK = Kol.I(r, "IndeksK"), nrUmowy = Kol.T(r, "NrUmowy"), podstDodat = Kol.C(r, "PodstDodat"),
                 wartoscLP = Kol.D(r, "WartoscLP"), wartoscBilansowa = Kol.D(r, "WartoscBilansowa"), wartoscWalutyLP = Kol.D(r, "WartoscWalutyLP"),
                 godzRobAbsencji = Kol.D(r, "GodzRobAbsencji"), nrAbsencji = Kol.I(r, "NrAbsencji"), okresAbsOd = Kol.Dt(r, "OkresAbsOd"), okresAbsDo = Kol.Dt(r, "OkresAbsDo"),
-                opisPzycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap")
+                opisPzycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap"), rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"),
+                kwartalNalezny = Kol.I(r, "KwartalNalezny"), kursDoWalutyBilansowej = Kol.D(r, "KursDoWalutyBilansowej"), kursDoWalutyLP = Kol.D(r, "KursDoWalutyLP"),
+                kolejnoscObliczania = Kol.I(r, "KolejnoscObliczania"), kolejnoscPotracania = Kol.I(r, "KolejnoscPotracania"), iloscDniPracy = Kol.D(r, "IloscDniPracy"),
+                dniRobAbsencji = Kol.D(r, "DniRobAbsencji"), nrDokumZrodlo = Kol.T(r, "NrDokumZrodlo"), nrZasilku = Kol.I(r, "NrZasilku"), symbDokPlac = Kol.T(r, "SymbDokPlac"),
+                syWaluty = Kol.T(r, "SyWaluty"), idPozycjiLP = Kol.I(r, "IdPozycjiLP"), dataCzas = Kol.Dt(r, "DataCzas")
             };
         }
 
@@ -514,7 +518,7 @@ namespace Infra.KP.Dziedzinowa
         public int? nrListy;
         public string tytulListy;
         public DateTime? dataWyplaty;
-        public string walutaLP;
+        public string syWaluty;
         public int? rokNalezny;
         public int? mcNalezny;
 
@@ -529,7 +533,7 @@ namespace Infra.KP.Dziedzinowa
             return new KPWyplatyRejestr
             {
                 okresO = Kol.I(r, "OkresO"), rejestrLP = Kol.C(r, "RejestrLP"), rokObrach = Kol.I(r, "RokObrach"), mcObrach = Kol.I(r, "McObrach"),
-                nrListy = Kol.I(r, "NrListy"), tytulListy = Kol.T(r, "TytulListy"), dataWyplaty = Kol.Dt(r, "DataWyplaty"), walutaLP = Kol.T(r, "WalutaLP"),
+                nrListy = Kol.I(r, "NrListy"), tytulListy = Kol.T(r, "TytulListy"), dataWyplaty = Kol.Dt(r, "DataWyplaty"), syWaluty = Kol.T(r, "WalutaLP"),
                 rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny")
             };
         }

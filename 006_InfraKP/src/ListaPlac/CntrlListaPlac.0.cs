@@ -34,6 +34,51 @@ namespace Infra.KP.ListaPlac
             return new CntrlListaPlac(upr, okres);
         }
 
+        /// <summary>Dopisuje osobę (umowę wypłaty) do listy płac z datą wypłaty listy i etapem</summary>
+        public void KPWyplaty_Osoby_Dopisz(char rejestr, int okresO, int rok, int miesiac, int nrListy, int nrEwid, char typUmowy, string nrUmowy, char podstDodat, string etap)
+        {
+            KPWyplatyRejestr lista = KPWyplatyRejestr.DajObiekt(okresO, rejestr, rok, miesiac, nrListy);
+            new KPWyplatyOsoby
+            {
+                okresO = okresO, rejestrLP = rejestr, rokObrach = rok, mcObrach = miesiac, nrListy = nrListy, nrEwid = nrEwid, nrUmowyWyplaty = nrUmowy,
+                typUmowy = typUmowy, podsDodat = podstDodat, dataWyplaty = lista?.dataWyplaty, etap = etap
+            }.Dopisz();
+        }
+
+        /// <summary>Zapisuje wpis raportu listy płac (etap, opis, osoba, kwota) z operatorem</summary>
+        public void KPLPRaport_Zapisz(char rejestr, int rok, int miesiac, int nrListy, int etap, string opis, int nrEwid, decimal kwota)
+        {
+            new KPWyplatyRaport(rejestr, rok, miesiac, nrListy, DateTime.Now, etap, opis, nrEwid, kwota, upr.Login, DateTime.Now).Dopisz();
+        }
+
+        /// <summary>
+        /// Indeks kosztów umowy: zestawu kosztów (zakład, stanowisko, konto, zlecenie), do którego umowę przydzielono w ostatnim dniu
+        /// miesiąca; 0, gdy przydziału albo indeksu nie ma
+        /// </summary>
+        public int SzukajXIndeksK(int rok, int miesiac, int nrEwid, char typUmowy, string nrUmowy)
+        {
+            KPKUPiCStKosz kupic = KPKUPiCStKosz.DajObiektNajstarszyDoDaty(nrEwid, typUmowy, nrUmowy, new DateTime(rok, miesiac, 1).AddMonths(1).AddDays(-1));
+            XIndeksKosztow indeks = kupic == null ? null : XIndeksKosztow.DajObiekt(kupic.syZak, kupic.syStan, kupic.kontoKosztow, kupic.syZlec);
+            return indeks == null ? 0 : indeks.indeksK;
+        }
+
+        /// <summary>
+        /// Suma składników klucza 0000003 (potrącenia za absencje) z miesiąca kalendarzowego wszystkich list osoby; nrListyDoPominiecia
+        /// różny od 0 - bez tej listy okresu
+        /// </summary>
+        private decimal SK3_MK(char rejestr, int okresO, int rok, int miesiac, int nrEwid, int nrListyDoPominiecia, char walutaSumowania)
+        {
+            KluczPaskaLP pominiecie = nrListyDoPominiecia == 0 ? null
+                : new KluczPaskaLP { OkresO = okresO, RejestrLP = rejestr, RokObrach = rok, McObrach = miesiac, NrListy = nrListyDoPominiecia, NrEwid = nrEwid };
+            return SK_MK(nrEwid, rejestr, new RokMiesiac(rok, miesiac), "0000003", walutaSumowania, pominiecie, false);
+        }
+
+        /// <summary>Usuwa pozycję składnika z paska listy płac</summary>
+        public void KPWyplatyUsunSkl(KPWyplatySkladniki skladnik)
+        {
+            skladnik.Usun();
+        }
+
         /// <summary>
         /// Kontrola wyniku w okresie kontrolnym ('M' miesiąc wypłaty, 'O' miesiąc obrachunkowy, 'R' rok wypłaty): wynik
         /// pomniejszony o to, co ze składnika wypłacono w tym okresie na innych listach, nie mniej niż zero

@@ -277,6 +277,9 @@ namespace Infra.KP.ListaPlac
                 foreach (var r in ds.RobKPWyplatySkladniki)
                 {
                     raporter.RaportPostep(1);
+                    // Rejected lines are only reported back; none of them is written to the list.
+                    if (!r.Poprawny)
+                        continue;
                     Dziedzinowa.KPWyplatySkladniki wyplaty = Dziedzinowa.KPWyplatySkladniki.DataRow2KPWyplatySkladniki((DataRow)r);
 
                     XInfra.XSlSkPl xSl = XInfra.XSlSkPl.DajObiekt(wyplaty.kodSkPl);
@@ -317,7 +320,7 @@ namespace Infra.KP.ListaPlac
                     wyplaty.dniRobAbsencji = 0;
                     wyplaty.godzRobAbsencji = 0;
 
-                    this.KPLPOblicz_WyplatyWaluty(wyplaty.syWaluty, wyplaty, par_wyplatyRejestr);
+                    this.KPLPOblicz_WyplatyWaluty(XInfra.XFirmaCechy.DajWaluteBilansowa(wyplaty.okresO.Value), wyplaty, par_wyplatyRejestr.syWaluty);
 
                     // A component with the same list, person, contract and code is updated in
                     // place, keeping its existing position id. Otherwise a new position is added,

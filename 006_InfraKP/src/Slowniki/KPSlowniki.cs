@@ -127,10 +127,24 @@ namespace Infra.KP.Slowniki
         public string kluczPodstawy;
         public string kodSklUbezp;
         public string kodSklPlatnik;
+        public string kodProcSklUbezp;
+        public string kodProcSklPlatnik;
 
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        /// <summary>Definicje składek tytułu ubezpieczenia (wszystkich rodzajów i dat) ze składnikami stopy procentowej ubezpieczonego i płatnika</summary>
+        public static KPSlTytUZUSDef[] DajObiekty(string kodUbZUS)
+        {
+            return baza.PolDajDT_DA("select KodUbZUS, TypSkladki, DataOd, KluczPodstawy, KodSklUbezp, KodSklPlatnik, KodProcSklUbezp, KodProcSklPlatnik from KPSlTytUZUSDef " +
+                "where KodUbZUS=@0 order by TypSkladki, DataOd", Par.T(kodUbZUS ?? "")).AsEnumerable().Select(r => new KPSlTytUZUSDef
+                {
+                    kodUbZUS = Kol.T(r, "KodUbZUS"), typSkladki = Kol.T(r, "TypSkladki"), dataOd = Kol.Dt(r, "DataOd").Value, kluczPodstawy = Kol.T(r, "KluczPodstawy") ?? "",
+                    kodSklUbezp = Kol.T(r, "KodSklUbezp") ?? "", kodSklPlatnik = Kol.T(r, "KodSklPlatnik") ?? "", kodProcSklUbezp = Kol.T(r, "KodProcSklUbezp") ?? "",
+                    kodProcSklPlatnik = Kol.T(r, "KodProcSklPlatnik") ?? ""
+                }).ToArray();
+        }
 
         /// <summary>Definicje rodzaju składki (wszystkich kodów i dat)</summary>
         public static KPSlTytUZUSDef[] DajObiektyDlaTypuSkladki(string typSkladki)
@@ -275,6 +289,12 @@ namespace Infra.KP.Slowniki
         {
             return baza.PolDajDT_DA("select O.KodSkl, isnull(S.RodzMiEw, 'W') RodzMiEw from KPOpisKlZal O left join XSlSkPl S on S.KodSkl=O.KodSkl where O.KodKlucza=@0",
                 Par.T(kodKlucza)).AsEnumerable().GroupBy(r => r["KodSkl"].ToString().Trim()).ToDictionary(g => g.Key, g => (Kol.C(g.First(), "RodzMiEw") ?? 'W'));
+        }
+
+        /// <summary>Czy składnik należy do klucza</summary>
+        public static bool CzyIstnieje(string kodKlucza, string kodSkl)
+        {
+            return baza.PolDajInt("select count(*) from KPOpisKlZal where KodKlucza=@0 and KodSkl=@1", Par.L(Par.T(kodKlucza ?? ""), Par.T(kodSkl ?? ""))) > 0;
         }
 
         /// <summary>Kody składników klucza</summary>

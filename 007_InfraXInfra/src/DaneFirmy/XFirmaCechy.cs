@@ -57,6 +57,12 @@ namespace Infra.XInfra
         const string Klucz = " where OkresO = @0 and SySlow = @1 and SyPodm = @2";
 
         /// <summary>Podmioty słownika XFC okresu (cechy ogólne), po symbolu</summary>
+        /// <summary>Waluta bilansowa firmy w okresie: księgi firmy krajowej prowadzi się w złotych</summary>
+        public static string DajWaluteBilansowa(int okresO)
+        {
+            return "PLN";
+        }
+
         public static DataSet DajWszystkoDlaCechOgolnych(DataSet ds, int okresO)
         {
             baza.PolDajDS_DA("select " + Pola + " from XFirmaCechy where OkresO = @0 order by SySlow, SyPodm", "XFirmaCechy", ds, Par.I(okresO));

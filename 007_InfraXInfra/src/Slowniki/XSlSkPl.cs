@@ -30,6 +30,11 @@ namespace Infra.XInfra
         public char? metodaZaokr;
         public int kolejnoscOblicz;
         public int nrTablicy;
+        public string syWaluty = "";
+        public int kolejnoscPotrac;
+
+        /// <summary>Numer tablicy składnika jako pozycja limitów kadr i płac (KPLimityMc.LposL)</summary>
+        public int nrTablicyKP => nrTablicy;
 
         private static DostepBd baza;
 
@@ -45,7 +50,7 @@ namespace Infra.XInfra
             baza = baza1;
         }
 
-        private const string Kolumny = "select SySlowSkPl, KodSkl, TypSkPl, NazwaSkr, RodzMiEw, KodZusP, KodZusPKorekta, KodPrzych, Dokladnosc, MetodaZaokr, KolejnoscOblicz, NrTablicy from XSlSkPl";
+        private const string Kolumny = "select SySlowSkPl, KodSkl, TypSkPl, NazwaSkr, RodzMiEw, KodZusP, KodZusPKorekta, KodPrzych, Dokladnosc, MetodaZaokr, KolejnoscOblicz, NrTablicy, SyWaluty, KolejnoscPotrac from XSlSkPl";
 
         public static DataSet DajWszystko(DataSet ds)
         {
@@ -60,7 +65,8 @@ namespace Infra.XInfra
                 sySlowSkPl = Kol.T(r, "SySlowSkPl").Trim(), kodSkl = Kol.T(r, "KodSkl").Trim(), typSkPl = (Kol.T(r, "TypSkPl") ?? "").Trim(),
                 nazwaSkr = (Kol.T(r, "NazwaSkr") ?? "").Trim(), rodzMiEw = Kol.C(r, "RodzMiEw") ?? 'W', kodZusP = (Kol.T(r, "KodZusP") ?? "").Trim(),
                 kodZusPKorekta = (Kol.T(r, "KodZusPKorekta") ?? "").Trim(), kodPrzych = (Kol.T(r, "KodPrzych") ?? "").Trim(), dokladnosc = Kol.D(r, "Dokladnosc"),
-                metodaZaokr = Kol.C(r, "MetodaZaokr"), kolejnoscOblicz = Kol.I(r, "KolejnoscOblicz") ?? 0, nrTablicy = Kol.I(r, "NrTablicy") ?? 0
+                metodaZaokr = Kol.C(r, "MetodaZaokr"), kolejnoscOblicz = Kol.I(r, "KolejnoscOblicz") ?? 0, nrTablicy = Kol.I(r, "NrTablicy") ?? 0,
+                syWaluty = (Kol.T(r, "SyWaluty") ?? "").Trim(), kolejnoscPotrac = Kol.I(r, "KolejnoscPotrac") ?? 0
             };
         }
 

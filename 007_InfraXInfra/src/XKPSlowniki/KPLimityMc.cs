@@ -15,6 +15,7 @@ namespace Infra.XInfra.XKPSlowniki
         public DateTime dataOd;
         public decimal minMc;
         public decimal maxMc;
+        public string kategor = "";
 
         private static DostepBd baza;
 
@@ -26,12 +27,23 @@ namespace Infra.XInfra.XKPSlowniki
         /// <summary>Limit pozycji obowiązujący w dniu (najpóźniej zmieniony do tego dnia); null, gdy go nie ma</summary>
         public static KPLimityMc DajObiektNajstarszyDoDatyMinLp(int lposL, DateTime data)
         {
-            DataTable dt = baza.PolDajDT_DA("select LposL, DataOd, MinMc, MaxMc from KPLimityMc where LposL=@0 and DataOd<=@1 order by DataOd desc",
-                Par.L(Par.I(lposL), Par.Dt(data)));
+            return Daj("DataOd<=@1 order by DataOd desc, Kategor", Par.I(lposL), Par.Dt(data));
+        }
+
+        /// <summary>Limit pozycji dla kategorii obowiązujący w dniu (najpóźniej zmieniony do tego dnia); null, gdy go nie ma</summary>
+        public static KPLimityMc DajObiekt(int lposL, string kategor, DateTime data)
+        {
+            return Daj("Kategor=@2 and DataOd<=@1 order by DataOd desc", Par.I(lposL), Par.Dt(data), Par.T((kategor ?? "").Trim()));
+        }
+
+        private static KPLimityMc Daj(string warunek, params object[][] parametry)
+        {
+            DataTable dt = baza.PolDajDT_DA("select LposL, DataOd, MinMc, MaxMc, Kategor from KPLimityMc where LposL=@0 and " + warunek, Par.L(parametry));
             if (dt.Rows.Count == 0)
                 return null;
             DataRow r = dt.Rows[0];
-            return new KPLimityMc { lposL = Kol.I(r, "LposL").Value, dataOd = Kol.Dt(r, "DataOd").Value, minMc = Kol.D(r, "MinMc") ?? 0, maxMc = Kol.D(r, "MaxMc") ?? 0 };
+            return new KPLimityMc { lposL = Kol.I(r, "LposL").Value, dataOd = Kol.Dt(r, "DataOd").Value, minMc = Kol.D(r, "MinMc") ?? 0, maxMc = Kol.D(r, "MaxMc") ?? 0,
+                kategor = Kol.T(r, "Kategor") ?? "" };
         }
     }
 }

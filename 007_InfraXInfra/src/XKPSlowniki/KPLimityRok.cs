@@ -24,11 +24,21 @@ namespace Infra.XInfra.XKPSlowniki
             baza = baza1;
         }
 
-        /// <summary>Limit pozycji obowiązujący w dniu (najpóźniej zmieniony do tego dnia); null, gdy go nie ma</summary>
+        /// <summary>Limit pozycji obowiązujący w dniu (najpóźniej zmieniony do tego dnia, najniższy numer w pozycji); null, gdy go nie ma</summary>
         public static KPLimityRok DajObiektNajnowszyDoDatyMinLP(int lposL, DateTime data)
         {
-            DataTable dt = baza.PolDajDT_DA("select LposL, DataOd, Kwota, Stopa from KPLimityRok where LposL=@0 and DataOd<=@1 order by DataOd desc",
-                Par.L(Par.I(lposL), Par.Dt(data)));
+            return Daj("DataOd<=@1 order by DataOd desc, Lp", Par.I(lposL), Par.Dt(data));
+        }
+
+        /// <summary>Limit pozycji o numerze lp (np. kolejny próg podatkowy) obowiązujący w dniu; null, gdy go nie ma</summary>
+        public static KPLimityRok DajObiektNajstarszyDoDaty(int lposL, DateTime data, int lp)
+        {
+            return Daj("Lp=@2 and DataOd<=@1 order by DataOd desc", Par.I(lposL), Par.Dt(data), Par.I(lp));
+        }
+
+        private static KPLimityRok Daj(string warunek, params object[][] parametry)
+        {
+            DataTable dt = baza.PolDajDT_DA("select LposL, DataOd, Kwota, Stopa from KPLimityRok where LposL=@0 and " + warunek, Par.L(parametry));
             if (dt.Rows.Count == 0)
                 return null;
             DataRow r = dt.Rows[0];
