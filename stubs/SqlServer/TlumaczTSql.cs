@@ -15,7 +15,7 @@ namespace Stubs.SqlServer
     /// the unit word of DATEPART/DATEADD/DATEDIFF → a string, CONVERT(typ, w[, styl]) → CAST or
     /// to_char, CAST types, OUTER/CROSS APPLY → LATERAL joins, COUNT → int, @@IDENTITY /
     /// SCOPE_IDENTITY() → lastval(), "…; SELECT @@ROWCOUNT", EXEC proc → select * from proc(…), UPDATE STATISTICS → ANALYZE,
-    /// DELETE/UPDATE with an alias and FROM, WITH (NOLOCK), statements not split by ';',
+    /// DELETE/UPDATE with an alias and FROM, WITH (NOLOCK), AS 'alias' → AS "alias", statements not split by ';',
     /// and parameters @0, @1, … → @p0, @p1, ….
     /// </summary>
     internal static class TlumaczTSql
@@ -112,6 +112,7 @@ namespace Stubs.SqlServer
                 Top(t);
                 Apply(t);
                 NoLock(t);
+                AliasTekstem(t);
                 RowCount(t);
                 return new Wynik { Tekst = string.Concat(t.Select(x => x.Tekst)), Nazwy = nazwy };
             });
@@ -623,6 +624,16 @@ namespace Stubs.SqlServer
                 if (!Znak(t[i], "(") || !Slowo(t, n, "nolock") || !Znak(t, Nast(t, n), ")")) continue;
                 int od = Slowo(t, Poprz(t, i), "with") ? Poprz(t, i) : i;
                 Zamien(t, od, Nast(t, n) + 1, Nowe(" "));
+            }
+        }
+
+        // "… AS 'Nazwa'": SQL Server takes a string after AS as a column alias; PostgreSQL needs a quoted name.
+        private static void AliasTekstem(List<Token> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i].Rodzaj != Rodzaj.Tekst || !t[i].Tekst.StartsWith("'") || !Slowo(t, Poprz(t, i), "as")) continue;
+                t[i] = new Token(Rodzaj.Cytowana, "\"" + t[i].Tekst.Substring(1, t[i].Tekst.Length - 2).Replace("''", "'").Replace("\"", "\"\"") + "\"");
             }
         }
 

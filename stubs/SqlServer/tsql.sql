@@ -171,6 +171,9 @@ create or replace function dbo.tsql_smallint_rozne_bool(a smallint, b boolean) r
 -- varchar_col = 401, varchar_col in (401, 402): T-SQL compares the text as a number.
 create or replace function dbo.tsql_tekst_rowne_int(a text, b integer) returns boolean
   language sql immutable as $f$select case when a ~ '^\s*[-+]?[0-9]+\s*$' then a::numeric = b else a = b::text end$f$;
+-- varchar_col > 0: T-SQL compares the text as a number (text that is no number: unknown).
+create or replace function dbo.tsql_tekst_wieksze_int(a text, b integer) returns boolean
+  language sql immutable as $f$select case when a ~ '^\s*[-+]?[0-9]+(\.[0-9]+)?\s*$' then a::numeric > b end$f$;
 create or replace function dbo.tsql_smallint_na_bool(a smallint) returns boolean
   language sql immutable as 'select a <> 0';
 create or replace function dbo.tsql_bigint_na_bool(a bigint) returns boolean
@@ -187,6 +190,7 @@ begin
       ('+', 'text', 'bigint', 'dbo.tsql_tekst_plus_bigint'),
       ('+', 'bigint', 'text', 'dbo.tsql_bigint_plus_tekst'),
       ('=', 'text', 'integer', 'dbo.tsql_tekst_rowne_int'),
+      ('>', 'text', 'integer', 'dbo.tsql_tekst_wieksze_int'),
       ('=', 'boolean', 'integer', 'dbo.tsql_bool_rowne_int'),
       ('=', 'integer', 'boolean', 'dbo.tsql_int_rowne_bool'),
       ('<>', 'boolean', 'integer', 'dbo.tsql_bool_rozne_int'),

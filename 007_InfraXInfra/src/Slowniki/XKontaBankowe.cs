@@ -136,15 +136,24 @@ namespace Infra.XInfra
                     Par.T(oper ?? upr?.Login), Par.Dt(dataCzas ?? DateTime.Now)));
         }
 
-        // Słownik kont bankowych w kontrolkach wyboru: kluczem jest numer konta.
-        public IKlasaDziedzinowa I_PobierzObiekt(string klucz) => DajDlaNrKonta(klucz);
-        public bool I_SprawdzPoprawnosc(string klucz) => DajDlaNrKonta(klucz) != null;
+        // Słownik kont bankowych w kontrolkach wyboru: kontrolka składa klucz z I_DajKlucz() (CzlonPrzed: obiekt, kraj
+        // i bank, "SySlow|SyKlucz|SyKraj|NrBanku|") i numeru konta (tekst pola); sam numer konta też jest kluczem.
+        static XKontaBankowe Znajdz(string klucz)
+        {
+            string[] c = (klucz ?? "").Split('|');
+            if (c.Length != 5) return DajDlaNrKonta(klucz);
+            if (c[4] != "") return DajObiekt(c[0], c[1], c[2], c[3], c[4]);
+            return Pierwsze("where k.SySlow = @0 and k.SyKlucz = @1 and k.SyKraj = @2 and k.NrBanku = @3 order by k.Aktywny desc, k.CzyGlowne desc",
+                Par.L(Par.T(c[0]), Par.T(c[1]), Par.T(c[2]), Par.T(c[3])));
+        }
+        public IKlasaDziedzinowa I_PobierzObiekt(string klucz) => Znajdz(klucz);
+        public bool I_SprawdzPoprawnosc(string klucz) => Znajdz(klucz) != null;
         public string I_PobierzOpis(string klucz)
         {
-            XKontaBankowe k = DajDlaNrKonta(klucz);
+            XKontaBankowe k = Znajdz(klucz);
             return k == null ? "" : (XSlBank.DajObiekt(k.nrBanku)?.nzBank1 ?? k.nrBanku) + (string.IsNullOrEmpty(k.syWaluty) ? "" : " (" + k.syWaluty + ")");
         }
-        public string I_DajKlucz() => nrKonta;
+        public string I_DajKlucz() => sySlow + "|" + syKlucz + "|" + syKraj + "|" + nrBanku + "|";
 
         public override string ToString() => nrKonta;
     }
