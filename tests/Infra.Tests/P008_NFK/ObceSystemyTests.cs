@@ -213,5 +213,90 @@ namespace Infra.Tests.P008
             }));
             Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
         }
-    }
+            [Fact]
+        public void ListaDokumentowNowychIZadekretowanychDekretujeWidoczne()
+        {
+            string nr = GrupaZeSchematemIDokument('4');
+            var flagi = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Func<Form, string[]> lista = f => ((Infra.NFK.ObceSystemy.DSObceSystemy)f.GetType().GetField("dsObceSystemyLista", flagi).GetValue(f))
+                .XIDokNagDoD.Select(r => r.DokNr + "|" + r.DowodNr).ToArray();
+            string[] nowe = null, zadekretowane = null;
+            Assert.True(Srodowisko.Uruchom("Dokumenty do dekretacji i zadekretowane - lista", f =>
+            {
+                var okresy = (BindingSource)f.GetType().GetField("bdsOkresy", flagi).GetValue(f);
+                okresy.Position = Enumerable.Range(0, okresy.Count).First(i => Convert.ToInt32(((DataRowView)okresy[i])["Mies"]) == 3
+                    && Convert.ToInt32(((DataRowView)okresy[i])["Rok"]) == DateTime.Today.Year);
+                var grupy = (BindingSource)f.GetType().GetField("bdsSystemy", flagi).GetValue(f);
+                grupy.Position = Enumerable.Range(0, grupy.Count).First(i => ((DataRowView)grupy[i])["GrupaDokRodzSystemu"].ToString() == "S"
+                    && ((DataRowView)grupy[i])["PodgrupaNrSystemu"].ToString() == "4");
+                Okna.K<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 0;
+                Klik(f, "btnPokazDane");
+                nowe = lista(f);
+                Okna.K<Infra.Formy.DropDownButton>(f, "btnDekretuj").PerformClick();
+                Okna.K<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 1;
+                Klik(f, "btnPokazDane");
+                zadekretowane = lista(f);
+                f.Close();
+            }, Komunikat(DialogResult.OK, t => Assert.Contains("Czy zadekretować wszystkie widoczne dokumenty (liczba dokumentów: 1)", t)),
+               Komunikat(DialogResult.OK, t => Assert.Contains("Nie znaleziono nowych dokumentów możliwych do dekretacji", t))));
+            Assert.Equal(new[] { nr + "|" }, nowe);
+            Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+            Assert.Equal(new[] { nr + "|" + Dt("select NrDowodu from XIDokDoD where NrDokumentu = '" + nr + "'").Rows[0][0] }, zadekretowane);
+        }
+        /// <summary>Dowód w tabelach MAGIC (kwietniowy PK01, WN 401 / MA 700 na 50,00) przygotowany przez operatora; daty sprzed 1900 to brak daty</summary>
+        static string DowodMagic(string oper, bool wyczysc = true)
+        {
+            int rok = DateTime.Today.Year;
+            string nr = "MG/" + Guid.NewGuid().ToString("N").Substring(0, 8), brak = "'1899-12-30'", d = "'" + rok + "-04-30'";
+            if (wyczysc) { Sql("delete from MagicDekrety where OkresO = 1"); Sql("delete from MagicDowNag where OkresO = 1"); }
+            Sql("insert into MagicDowNag (OkresO, Rok, Mies, DowodNr, SyDanych, OkresStatusRej, DowodStatus, SyRejestru, SyDokumentu, DowodLpDz, DowodLpDzKolWpr, " +
+                "DowodDtSporzadzenia, DowodDtOperacji, DowodDtWpisuWKsiegach, DowodTresc, DowodOpis, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, " +
+                "OperZatwierdzajacy, DowodDtZatwierdzenia, OperKsiegujacy, DowodDtKsiegowania, TrybEdycji, OperEdycji, DowodDtEdycji, Korekta, DowKorOkresO, DowKorMies, " +
+                "DowKorRok, DowKorDowodNr, DowodNrStos, BzBo, Oper, DataCzas) values (1, " + rok + ", 4, '" + nr + "', 'MAGIC', 0, 'Z', 'PK01', 'PK', 0, 0, " + d + ", " + d + ", " +
+                brak + ", 'Amortyzacja', '', 50, 50, '" + oper + "', " + d + ", '', " + brak + ", '', " + brak + ", false, '', " + brak + ", false, 0, 0, 0, '', 0, false, '" + oper + "', now())");
+            Sql("insert into MagicDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretLpDz, DekretDokNr, DekretDokDtWys, DekretTresc, DekretOpis, " +
+                "KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA, PodatekWN, DataZobPodWN, PodatekMA, DataZobPodMA, RKursowaWN, RKursowaMA, OperZaloz, DataCzasZaloz, Oper, DataCzas) " +
+                "values (1, " + rok + ", 4, '" + nr + "', 1, 1, 0, 0, '" + nr + "', " + d + ", 'Amortyzacja', '', '401', 50, '700', 50, 'N', " + brak + ", 'N', " + brak + ", 'N', 'N', '" +
+                oper + "', now(), '" + oper + "', now())");
+            return nr;
+        }
+
+        static string[] Dekrety(string nr) => Dt("select KontoWN, KontoMA, DekretKwotaWN from FKDekrety where OkresO = 1 and Mies = 4 and DowodNr = '" + nr + "'").Rows.Cast<DataRow>()
+            .Select(r => r[0] + "|" + r[1] + "|" + Convert.ToDecimal(r[2]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+
+        [Fact]
+        public void DekretacjaZAmoraKsiegujeDowodZTabelWymianyIJeUsuwa()
+        {
+            string nr = DowodMagic("ADMIN");
+            Assert.True(Srodowisko.Uruchom("Dekretacja z AMORa", Komunikat(DialogResult.OK, t => Assert.Contains("Zaksięgowano", t))));
+            Assert.Equal(new[] { "401|700|50.00" }, Dekrety(nr));
+            Assert.Equal(0, Dt("select * from MagicDowNag where DowodNr = '" + nr + "'").Rows.Count);
+        }
+
+        /// <summary>Dekretacja z tabel MAGIC księguje dowody operatora podanego przez program wywołujący; dowód innego operatora zostaje</summary>
+        [Fact]
+        public void DekretacjaZTabelMagicKsiegujeDowodyOperatora()
+        {
+            string inny = DowodMagic("INNY");
+            string nr = DowodMagic("ADMIN", false);
+            Infra.XInfra.CntrlXOkresyRefleksja.poZalogowaniuUruchomArg1 = "ADMIN";
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("Dekretacja z tabel MAGIC"));
+            }
+            finally
+            {
+                Infra.XInfra.CntrlXOkresyRefleksja.poZalogowaniuUruchomArg1 = null;
+            }
+            Assert.Equal(new[] { "401|700|50.00" }, Dekrety(nr));
+            Assert.Empty(Dekrety(inny));
+            Assert.Equal(new[] { inny }, Dt("select DowodNr from MagicDowNag where OkresO = 1").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+        }
+
+        [Fact]
+        public void DekretacjaZObcychSystemowNieDajeSieWywolacWprost()
+        {
+            Assert.True(Srodowisko.Uruchom("Dekretacja z obcych systemów", Komunikat(DialogResult.OK, t => Assert.Contains("Bezpośrednie wywołanie funkcji niedozwolone", t))));
+        }
+}
 }
