@@ -158,7 +158,7 @@ namespace Infra.NFK.Pisma
         }
 
         /// <summary>
-        /// Wydruk pisma wg wybranego wzorca rodzaju (moduł dokumentów): znaczniki ogólne pisma i należności z odsetkami;
+        /// Wydruk pisma wg wybranego wzorca rodzaju (moduł dokumentów): znaczniki ogólne pisma, należności z odsetkami i adresata kontrahenta;
         /// zapamiętany dokument zostaje w module pod symbolem i numerem pisma, a pismo pamięta kod wzorca.
         /// </summary>
         void Drukuj()
@@ -177,6 +177,9 @@ namespace Infra.NFK.Pisma
             {
                 cntrl.GenerujZnacznikiROZNE(druk, w.typDok, w.symbDok, w.nrDok, w.okresO.Value);
                 cntrl.GenerujZnacznikiNalNiezapl(druk, w);
+                XSlKth kth = XSlKth.DajObiekt(w.sySlow, w.syKth);
+                if (kth != null)
+                    cntrl.GenerujZnacznikiXKTH(druk, kth, w);
                 if (druk.ShowDialog(this) != DialogResult.OK)
                     return;
                 ObInfDOK.Dokumenty.SetKategoria(kategoria);

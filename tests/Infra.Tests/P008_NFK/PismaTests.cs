@@ -128,7 +128,7 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
         /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), wydruk wg wzorca rodzaju
-        /// (numer pisma, należność i odsetki w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
+        /// (numer pisma, należność i odsetki, nazwa adresata w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
         /// </summary>
         [Fact]
         public void ObslugaPism()
@@ -146,7 +146,7 @@ namespace Infra.Tests.P008
             Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
             Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZ'");
             Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id like 'PSMP/%'");
-            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>')");
+            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>')");
             string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             int pozycji = -1;
@@ -184,7 +184,10 @@ namespace Infra.Tests.P008
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
             Sprzatnij("PSM03");
-            Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", wydruk);
+            string[] czesci = wydruk.Split('|');
+            Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", czesci[0]);
+            Assert.Equal("Dłużnik wezwany", czesci[1].Trim());
+            Assert.Equal("(brak informacji)", czesci[2]);
             Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/1'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);

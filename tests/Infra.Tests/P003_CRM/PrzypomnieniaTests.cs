@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Tests.P008;
+using Stubs.Smtp;
+using Xunit;
+
+namespace Infra.Tests.P003
+{
+    /// <summary>CRM: wzorce dokumentów (moduł dokumentów, kategoria CRM, typ ZLECENIE) i przypomnienia o zapłacie e-mailem</summary>
+    [Collection("Rozrachunki")]
+    public class PrzypomnieniaTests
+    {
+        static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
+        static int Ile(string sql) => Baza.PolDajInt(sql);
+        static void Sql(string sql) => Baza.PolBezW(sql);
+        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+
+        /// <summary>Wzorzec zlecenia PSMC dopisany w oknie wzorców, z treścią ze znacznikiem kontrahenta, i usunięty</summary>
+        [Fact]
+        public void DefinicjeWzorcowDokumentow()
+        {
+            const string wzorzec = "from DOKWzorce where Kategoria = 'CRM' and Typ = 'ZLECENIE' and Kod = 'PSMC'";
+            Sql("delete " + wzorzec);
+            string tresc = null;
+            int poUsunieciu = -1;
+            Srodowisko.Uruchom("CRM: Definicje wzorców dokumentów",
+                f =>
+                {
+                    Klik(f, "btnDopisz");
+                    tresc = Baza.PolDajDT_DA("select Tresc " + wzorzec).Rows.Cast<DataRow>().Select(r => r[0].ToString()).SingleOrDefault();
+                    var g = Okna.K<DataGridView>(f, "grid");
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Kod"].Value.ToString() == "PSMC").Cells[0];
+                    Klik(f, "btnUsun");
+                    poUsunieciu = Ile("select count(*) " + wzorzec);
+                    f.Close();
+                },
+                f =>
+                {
+                    Okna.K<TextBox>(f, "txtKod").Text = "PSMC";
+                    Okna.K<TextBox>(f, "txtNazwa").Text = "Zlecenie klienta";
+                    Klik(f, "btnOK");
+                },
+                f =>
+                {
+                    Okna.K<TextBox>(f, "txtTresc").Text = "Zlecenie dla <<XKTH1001>>";
+                    Klik(f, "btnZapisz");
+                },
+                Okna.Odpowiedz(DialogResult.Yes));
+            Assert.Equal("Zlecenie dla <<XKTH1001>>", tresc);
+            Assert.Equal(0, poUsunieciu);
+        }
+
+        /// <summary>
+        /// Kontrahent słownika PSK z należnością 900 zł po terminie i adresem e-mail, wybrany z listy: przypomnienie wg wzorca
+        /// (kontrahent i tabela faktur przeterminowanych) dochodzi do serwera pocztowego nadawcy, raport liczy jeden e-mail
+        /// </summary>
+        [Fact]
+        public void PrzypomnienieOZaplacie()
+        {
+            Sql("insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Oper, DataCzas) values ('PSK', 'Kontrahenci przypomnień', 'XSlKth', 'K', 'ADMIN', now()) on conflict do nothing");
+            RozrachunkiTests.Kontrahent("PSM05", "Dluznik PSM");
+            Sql("update XTPKOpis set SySlow = 'PSK' where OkresO = 1 and Konto = '201-PSM05'");
+            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('PSK', 'PSM05', 'Dluznik PSM', 'Dluznik PSM') on conflict do nothing");
+            RozrachunkiTests.Dowod("PSM05", 1, 1, 10, "201-PSM05", "700", 900m, "NA", "FV/PSM/5");
+            Sql("delete from XMedia where SySlow = 'PSK' and SyKlucz = 'PSM05'");
+            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, SyMedia, Zawartosc, SyKth) values ('PSK', 'PSM05', '1', '40EMAIL', 'EMAIL', 'dluznik@odbiorca.example', 'PSM05')");
+            Sql("delete from XWzoryMaile where Nazwa = 'PSM przypomnienie'");
+            Sql("insert into XWzoryMaile (Modul, Funkcja, Nazwa, Tresc) values ('POZ', 'POZ', 'PSM przypomnienie', '<p>Dla |KONTRAHENT|:</p>|TABELA|')");
+            string folder = Path.Combine(Path.GetTempPath(), "smtp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string raport = null;
+            using (var serwer = new SerwerSmtp(folder, 0))
+            {
+                serwer.Start();
+                Sql("delete from XNaszaPoczta where Nazwa = 'PSM poczta'");
+                Sql("insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, PolaczenieSSL, Domyslny) values ('PSM poczta', 'windykacja@firma.example', '127.0.0.1', " +
+                    serwer.Port + ", false, false)");
+                int idWzoru = Ile("select IdWzoru from XWzoryMaile where Nazwa = 'PSM przypomnienie'");
+                int idPoczty = Ile("select IdPoczty from XNaszaPoczta where Nazwa = 'PSM poczta'");
+                Srodowisko.Uruchom("CRM: Przypomnienie o zapłacie",
+                    f =>
+                    {
+                        Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
+                        Okna.K<ComboBox>(f, "cmbWzor").SelectedValue = idWzoru;
+                        Okna.K<ComboBox>(f, "cmbPoczta").SelectedValue = idPoczty;
+                        Okna.K<CheckBox>(f, "chkWyborKth").Checked = true;
+                        Klik(f, "btnWykonaj");
+                        raport = Okna.K<TextBox>(f, "txtRaport").Text;
+                        f.Close();
+                    },
+                    f =>
+                    {
+                        Klik(f, "btnWszystkie");
+                        Klik(f, "btnOK");
+                    });
+                Sql("delete from XNaszaPoczta where Nazwa = 'PSM poczta'");
+                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                    Sql("delete from " + t + " where DowodNr like 'TPSM05-%'");
+                OdebranaWiadomosc w = Assert.Single(serwer.Odebrane, m => m.Odbiorcy.Contains("dluznik@odbiorca.example"));
+                Assert.Contains("<p>Dla PSK PSM05 - Dluznik PSM:</p>", w.Tresc);
+                Assert.Contains("FV/PSM/5", w.Tresc);
+                Assert.Contains("Faktury przeterminowane", w.Tresc);
+            }
+            Assert.Contains("Razem wysłano 1 emaili", raport);
+            Assert.Contains("PSM05", raport);
+        }
+    }
+}
