@@ -485,6 +485,72 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Plik JPK_KR (1) za listopad z okna parametrów formularza: dziennik z dekretami listopadowych faktur (kwota operacji Wn + Ma,
+        /// numer zapisu dziennika, rodzaj dowodu ze słownika dokumentów), zapisy na kontach Wn/Ma, sumy kontrolne; grudzień poza plikiem.
+        /// </summary>
+        [Fact]
+        public void PlikJPKKRZOknaFormularza()
+        {
+            int rok = WprowadzFakturyTestowe();
+            try
+            {
+                Sql("insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny) values (1, 'TV', 'Sprzedaż VAT - test', 90, 'O', false)");
+                foreach (int mies in new[] { 11, 12 })
+                    Sql("update FKDowNag set DowodDtSporzadzenia = '" + rok + "-" + mies + "-05', DowodDtOperacji = '" + rok + "-" + mies + "-05', DowodDtKsiegowania = '" + rok + "-" + mies +
+                        "-06', DowodLpDz = 1, DowodOpis = '', Oper = 'ADMIN' where DowodNr like 'TVAT/%' and Mies = " + mies);
+                Dekret(rok, "TVAT/1", 1, "201", "700", 150);
+                Dekret(rok, "TVAT/1", 2, "201", "240", 27);
+                Dekret(rok, "TVAT/2", 1, "201", "700", 200);
+                Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretDokNr, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (1, " +
+                    rok + ", 12, 'TVAT/3', 1, 1, 1, 'TVAT/3', '201', 1000, '700', 1000)");
+                Sql("update FKDekrety set DekretLpDz = NrDekretu, DekretTresc = 'Sprzedaż', DekretOpis = '' where DowodNr like 'TVAT/%'");
+                // konta wynikowe planu kont (rodzaj W): zestawienie obrotów i sald pliku rozpoznaje je po rodzaju konta
+                Sql("update XTPKOpis set RdKonta = 'W' where OkresO = 1 and TpKonta = 'W' and RdKonta is null");
+                // plan kont się zmienił: zestawienie obrotów trzyma go w MemoryCache.Default (klucz z CntrlObrotySalda)
+                Type pamiec = Type.GetType("System.Runtime.Caching.MemoryCache, System.Runtime.Caching, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
+                pamiec.GetMethod("Remove", new[] { typeof(string), typeof(string) }).Invoke(pamiec.GetProperty("Default").GetValue(null), new object[] { "CntrlObrotySalda|XTPKOpisSkrot|1", null });
+                Sql("update XFirmaCechy set IdPocztaMiejsc = IdMiejscowosc where OkresO = 1 and SySlow = 'XFC' and IdPocztaMiejsc is null");
+
+                var formularz = XSlFormularzePodatkowe.DajObiekt("JPK_KR", 2016, 1); // ze słownika wzorów
+                var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
+                Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)), formularz, null), f =>
+                {
+                    foreach (string nazwa in new[] { "cmbOkresMiesiacOd", "cmbOkresMiesiacDo" })
+                    {
+                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, nazwa);
+                        var bds = (BindingSource)miesiace.DataSource;
+                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                    }
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                }));
+                var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                var xml = wynik.FormularzXML;
+                var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("t", xml.DocumentElement.NamespaceURI);
+                Func<System.Xml.XmlNode, string, string> pole = (w, n) => w[n, ns.LookupNamespace("t")]?.InnerText;
+                Assert.Equal(new[] { "TVAT/1|1|300.00|Faktura VAT", "TVAT/1|2|54.00|Faktura VAT", "TVAT/2|1|400.00|Faktura VAT" },
+                    xml.SelectNodes("//t:Dziennik", ns).Cast<System.Xml.XmlNode>().Where(w => pole(w, "NrDowoduKsiegowego").StartsWith("TVAT/"))
+                        .Select(w => pole(w, "NrDowoduKsiegowego") + "|" + pole(w, "NrZapisuDziennika").Split('/').Last() + "|" +
+                            Kwota(decimal.Parse(pole(w, "DziennikKwotaOperacji"), System.Globalization.CultureInfo.InvariantCulture)) + "|" + pole(w, "RodzajDowodu"))
+                        .OrderBy(w => w).ToArray());
+                var zapisy = xml.SelectNodes("//t:KontoZapis", ns).Cast<System.Xml.XmlNode>().ToArray();
+                Assert.Equal(new[] { "201|700|150.00", "201|240|27.00", "201|700|200.00" }.OrderBy(z => z),
+                    zapisy.Where(z => pole(z, "OpisZapisuWinien") == "Sprzedaż" && (pole(z, "NrZapisu") ?? "").StartsWith(rok + "/11/"))
+                        .Select(z => pole(z, "KodKontaWinien") + "|" + pole(z, "KodKontaMa") + "|" + KwotaXml(z["KwotaWinien", ns.LookupNamespace("t")])).OrderBy(z => z));
+                Assert.Equal(xml.SelectNodes("//t:Dziennik", ns).Count.ToString(), pole(xml.SelectSingleNode("//t:DziennikCtrl", ns), "LiczbaWierszyDziennika"));
+                Assert.Equal(Kwota(zapisy.Sum(z => decimal.Parse(pole(z, "KwotaWinien"), System.Globalization.CultureInfo.InvariantCulture))),
+                    KwotaXml(xml.SelectSingleNode("//t:KontoZapisCtrl/t:SumaWinien", ns)));
+            }
+            finally
+            {
+                Sql("delete from FKDekrety where DowodNr like 'TVAT/%'");
+                Sql("delete from FKRejestryRodzaje where OkresO = 1 and RdRejestru = 'TV'");
+                UsunFakturyTestowe();
+            }
+        }
+
         static string KwotaXml(System.Xml.XmlNode n) => Kwota(decimal.Parse(n.InnerText, System.Globalization.CultureInfo.InvariantCulture));
 
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
