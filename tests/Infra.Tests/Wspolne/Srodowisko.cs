@@ -65,8 +65,8 @@ namespace Infra.Tests
             {
                 // okno zamknięte (ukryte) i pokazane ponownie (dialog otwierany w pętli) dostaje kolejny krok
                 obsluzone.RemoveWhere(x => !x.Visible && !poprzednie.Contains(x));
-                // okno postępu zamyka się samo, gdy praca się skończy: nie dostaje kroku
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog));
+                // okno postępu i okno oczekiwania zamykają się same, gdy praca się skończy: nie dostają kroku
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog));
                 if (f == null) return;
                 obsluzone.Add(f);
                 if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }
@@ -92,8 +92,9 @@ namespace Infra.Tests
             }
         }
 
-        /// <summary>Teksty etykiet okna (np. komunikatu)</summary>
-        public static string Tekst(Control c) => string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x))).Trim();
+        /// <summary>Teksty etykiet okna (np. komunikatu; treść okna MessageBox Mono rysuje sama, bez etykiety)</summary>
+        public static string Tekst(Control c) => ((c.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(c) as string)
+            + " " + string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x)))).Trim();
 
         /// <summary>Kontrolka okna o nazwie</summary>
         public static T K<T>(Form f, string nazwa) where T : Control =>
