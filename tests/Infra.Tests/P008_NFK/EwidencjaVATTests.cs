@@ -111,16 +111,16 @@ namespace Infra.Tests.P008
         /// Dwie faktury sprzedaży rejestru VAT TVAT w listopadzie (jedna z pozycjami 23% i 8%, druga 23%) i jedna
         /// w grudniu: dane w kształcie tabel dowodów (FKDowNag, FKDokNag, FKDokVat, FKDokPoz)
         /// </summary>
-        static int WprowadzFakturyTestowe()
+        static int WprowadzFakturyTestowe(int mies = 11)
         {
             Assert.NotNull(Srodowisko.Upr);
             int rok = XOkresy.DajXOkres(1).dataOd.Year;
             UsunFakturyTestowe();
             Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
                 " values (1, 'TV', 'TVAT', 'O', 'Sprzedaż VAT - test', 90, 'N', true, true, 'DOW', '')");
-            foreach (var f in new[] { new { Mies = 11, Nr = "TVAT/1", Poz = new[] { Tuple.Create("23%", 100m, 23m), Tuple.Create("8%", 50m, 4m) } },
-                                      new { Mies = 11, Nr = "TVAT/2", Poz = new[] { Tuple.Create("23%", 200m, 46m) } },
-                                      new { Mies = 12, Nr = "TVAT/3", Poz = new[] { Tuple.Create("23%", 1000m, 230m) } } })
+            foreach (var f in new[] { new { Mies = mies, Nr = "TVAT/1", Poz = new[] { Tuple.Create("23%", 100m, 23m), Tuple.Create("8%", 50m, 4m) } },
+                                      new { Mies = mies, Nr = "TVAT/2", Poz = new[] { Tuple.Create("23%", 200m, 46m) } },
+                                      new { Mies = mies + 1, Nr = "TVAT/3", Poz = new[] { Tuple.Create("23%", 1000m, 230m) } } })
             {
                 string klucz = "1, " + rok + ", " + f.Mies + ", '" + f.Nr + "'";
                 Sql("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyRejestru, SyDokumentu, DowodStatus) values (" + klucz + ", 'TVAT', 'FV', 'BK')");
@@ -492,18 +492,21 @@ namespace Infra.Tests.P008
         [Fact]
         public void PlikJPKKRZOknaFormularza()
         {
-            int rok = WprowadzFakturyTestowe();
+            // miesiąc bez dowodów innych testów: plik obejmuje cały dziennik miesiąca
+            int rok = XOkresy.DajXOkres(1).dataOd.Year;
+            int miesiac = Enumerable.Range(1, 10).First(m => Ile("select count(*) from FKDowNag where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") +
+                Ile("select count(*) from FKDekrety where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") == 0);
+            WprowadzFakturyTestowe(miesiac);
             try
             {
                 Sql("insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny) values (1, 'TV', 'Sprzedaż VAT - test', 90, 'O', false)");
-                foreach (int mies in new[] { 11, 12 })
+                foreach (int mies in new[] { miesiac, miesiac + 1 })
                     Sql("update FKDowNag set DowodDtSporzadzenia = '" + rok + "-" + mies + "-05', DowodDtOperacji = '" + rok + "-" + mies + "-05', DowodDtKsiegowania = '" + rok + "-" + mies +
                         "-06', DowodLpDz = 1, DowodOpis = '', Oper = 'ADMIN' where DowodNr like 'TVAT/%' and Mies = " + mies);
-                Dekret(rok, "TVAT/1", 1, "201", "700", 150);
-                Dekret(rok, "TVAT/1", 2, "201", "240", 27);
-                Dekret(rok, "TVAT/2", 1, "201", "700", 200);
-                Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretDokNr, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (1, " +
-                    rok + ", 12, 'TVAT/3', 1, 1, 1, 'TVAT/3', '201', 1000, '700', 1000)");
+                Dekret(rok, "TVAT/1", 1, "201", "700", 150, miesiac);
+                Dekret(rok, "TVAT/1", 2, "201", "240", 27, miesiac);
+                Dekret(rok, "TVAT/2", 1, "201", "700", 200, miesiac);
+                Dekret(rok, "TVAT/3", 1, "201", "700", 1000, miesiac + 1);
                 Sql("update FKDekrety set DekretLpDz = NrDekretu, DekretTresc = 'Sprzedaż', DekretOpis = '' where DowodNr like 'TVAT/%'");
                 // konta wynikowe planu kont (rodzaj W): zestawienie obrotów i sald pliku rozpoznaje je po rodzaju konta
                 Sql("update XTPKOpis set RdKonta = 'W' where OkresO = 1 and TpKonta = 'W' and RdKonta is null");
@@ -520,7 +523,7 @@ namespace Infra.Tests.P008
                     {
                         var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, nazwa);
                         var bds = (BindingSource)miesiace.DataSource;
-                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == miesiac);
                     }
                     Okna.K<Button>(f, "btnOK").PerformClick();
                 }));
@@ -537,7 +540,7 @@ namespace Infra.Tests.P008
                         .OrderBy(w => w).ToArray());
                 var zapisy = xml.SelectNodes("//t:KontoZapis", ns).Cast<System.Xml.XmlNode>().ToArray();
                 Assert.Equal(new[] { "201|700|150.00", "201|240|27.00", "201|700|200.00" }.OrderBy(z => z),
-                    zapisy.Where(z => pole(z, "OpisZapisuWinien") == "Sprzedaż" && (pole(z, "NrZapisu") ?? "").StartsWith(rok + "/11/"))
+                    zapisy.Where(z => pole(z, "OpisZapisuWinien") == "Sprzedaż" && (pole(z, "NrZapisu") ?? "").StartsWith(rok + "/" + miesiac + "/"))
                         .Select(z => pole(z, "KodKontaWinien") + "|" + pole(z, "KodKontaMa") + "|" + KwotaXml(z["KwotaWinien", ns.LookupNamespace("t")])).OrderBy(z => z));
                 Assert.Equal(xml.SelectNodes("//t:Dziennik", ns).Count.ToString(), pole(xml.SelectSingleNode("//t:DziennikCtrl", ns), "LiczbaWierszyDziennika"));
                 Assert.Equal(Kwota(zapisy.Sum(z => decimal.Parse(pole(z, "KwotaWinien"), System.Globalization.CultureInfo.InvariantCulture))),
@@ -555,9 +558,9 @@ namespace Infra.Tests.P008
 
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
-        static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota) =>
+        static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota, int mies = 11) =>
             Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretDokNr, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (1, " +
-                rok + ", 11, '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
+                rok + ", " + mies + ", '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
 
         /// <summary>
         /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca (brutto - obroty Wn 201, netto - obroty Ma 700) nie zgadza się
