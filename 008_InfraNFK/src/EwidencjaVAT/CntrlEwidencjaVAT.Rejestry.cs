@@ -463,5 +463,21 @@ namespace Infra.NFK.EwidencjaVAT
         }
 
         #endregion
+
+        #region Eksport do Excela
+
+        /// <summary>Zapisuje rejestr VAT zakładki (rodzajEwVAT) do pliku Excela</summary>
+        public void ZapiszDoExcela(string nazwaPliku, ParametryEwVAT parametry, FKWartDomyslnePar[] parametryTab, DSEwidencjaVAT ds, string rodzajEwVAT, Infra.Standardy.IRaportPostepu reporter)
+        {
+            new ExcelEwidencjaVAT(upr, this, okres).ZapiszDoExcela(nazwaPliku, parametry, parametryTab, ds, rodzajEwVAT, reporter);
+        }
+
+        /// <summary>Zapisuje sumy zbiorcze VAT do pliku Excela</summary>
+        public void ZapiszDoExcelaSumyZbiorcze(string nazwaPliku, ParametrySumyZbiorczeVAT parametry, FKWartDomyslnePar[] parametryTab, DSSumyZbiorczeVAT ds, Infra.Standardy.IRaportPostepu reporter)
+        {
+            new ExcelSumyZbiorczeVAT(upr, this, okres).ZapiszDoExcela(nazwaPliku, parametry, parametryTab, ds, reporter);
+        }
+
+        #endregion
     }
 }

@@ -11,6 +11,7 @@ using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
 using Infra.NFK.ZarzadzanieRaportami;
+using WartosciDomyslne = Infra.NFK.ZarzadzanieRaportami.WartosciDomyslne;
 
 namespace Infra.NFK.EwidencjaVAT
 {
@@ -249,7 +250,7 @@ namespace Infra.NFK.EwidencjaVAT
             // Subtotals can only be grouped on sorted columns, so columns with no sort direction
             // are left out. The exclusion list is empty at the moment.
             popSumy.KolumnySortowania = (from k in kolumny
-                                         where k.KierunekSortowania != XRaportySortTyp.Bez && !kolumnyWykluczone.Contains(k.Nazwa)
+                                         where k.KierunekSortowania != SortOrder.None && !kolumnyWykluczone.Contains(k.Nazwa)
                                          select new KodOpis(k.Nazwa, k.WyswietlanaNazwa)).ToArray();
             popSumy.DaneWprowadzone = this.parametry.DodatkoweSumyNrKolumn(RodzajEwVAT);
             popSumy.PokazPopup(upr, (Control)sender, delegate(Object s, PopupEventArgs args)
@@ -382,10 +383,10 @@ namespace Infra.NFK.EwidencjaVAT
 
         private void chkSumyZbiorcze_CheckedChanged(object sender, EventArgs e)
         {
-            // The parameter template is fetched and stored again with its value unchanged, so the
-            // checkbox change runs through the normal parameter update.
+            // The checkbox change runs through the normal parameter update: "T" shows the collective sums.
             FKWartDomyslnePar par = cZarzadzanie.DajSzablonParametruDoZapisu("400VAT01",
                     funkcja.Kod, true, parametryTab);
+            par.wDomWartPar = chkSumyZbiorcze.Checked ? "T" : "N";
             UstawParametr(par);
         }
 

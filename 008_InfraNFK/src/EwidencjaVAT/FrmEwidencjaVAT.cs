@@ -115,7 +115,7 @@ namespace Infra.NFK.EwidencjaVAT
 				cmbOkresOkres.Visible = false;
 				pnlZakresOdDo.Visible = false;
 			}
-			else if (parametry.OkresRodzaj == OkresVATRodzajEnum.MiesiąceOdDo)
+			else if (parametry.OkresRodzaj == OkresVATRodzajEnum.OkresObrachunkowy)
 			{
 				pnlZakresOdDo.Visible = true;
 				cmbOkresOkres.Visible = false;
@@ -158,7 +158,7 @@ namespace Infra.NFK.EwidencjaVAT
 				cmbOkresOkres.Visible = true;
 				lblOkresOdKomentarz.Visible = false;
 				pnlOkresMcDo.Visible = false;
-				if (parametry.OkresOkres == OkresVATOkresEnum.MiesięcznyOkres)
+				if (parametry.OkresOkres == OkresVATOkresEnum.Miesiac)
 				{
 					bdsOkresyMcOd.Filter = "" + dsWartDomyslne.FKOkresySprawozdawcze.CustMiesiacKwartalColumn.ColumnName + "='M'";
 					if (parametry.OkresMiesiacOd != null)
@@ -318,7 +318,7 @@ namespace Infra.NFK.EwidencjaVAT
 				// określenie kolumn wybranych jako dodatkowa suma
 				foreach (KolumnaSortowania kolumna in dostepneKolumny)
 				{
-					if (kolumna.KierunekSortowania != EnumKierunekWiersza.Podsuma &&
+					if (kolumna.KierunekSortowania != SortOrder.None &&
 						parametry.DodatkoweSumyNrKolumn(RodzajEwVAT).Contains(kolumna.Nazwa))
 					{
 						resultLst.Add(kolumna);
@@ -466,7 +466,7 @@ namespace Infra.NFK.EwidencjaVAT
 				List<string> nowyParametr = new List<string>();
 				nowyParametr.Add(OkresVATRodzajEnumRozszerzenia.DajKod(okresRodzaj));
 				nowyParametr.Add(OkresVATOkresEnumRozszerzenia.DajKod(okresOkres));
-				if (okresRodzaj == OkresVATRodzajEnum.MiesiąceOdDo)
+				if (okresRodzaj == OkresVATRodzajEnum.OkresObrachunkowy)
 				{
 					DSWartosciDomyslneEwVAT.FKOkresySprawozdawczeRow wybranyParamOd = null;
 					DSWartosciDomyslneEwVAT.FKOkresySprawozdawczeRow wybranyParamDo = null;

@@ -554,6 +554,59 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Okno ewidencji VAT funkcji (nic w programie go nie otwiera, więc wprost, z parametrami funkcji zapisanymi
+        /// w FKWartDomyslnePar): rejestr sprzedaży z listopada wg wzorca funkcji - obie faktury TVAT z netto i VAT,
+        /// grudniowej nie ma; "Bez faktur do paragonów" z ustawienia domyślnego.
+        /// </summary>
+        [Fact]
+        public void OknoEwidencjiVATZParametrowFunkcji()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTOKN", funkcja = "TSTEWVAT";
+            var baza = Srodowisko.Upr.DajDostepBd();
+            try
+            {
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'VatFaktury', 'Rejestr testowy')");
+                int kol = 0;
+                foreach (int f in new[] { 5, 11, 155, 156 })
+                    Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'VatFaktury', " + (++kol) + ", 1, " + f + ")");
+                foreach (var p in new[] {
+                    Tuple.Create("100VAT01", "G|" + wzorzec),
+                    Tuple.Create("200VAT01", OkresVATRodzajEnumRozszerzenia.DajKod(OkresVATRodzajEnum.OkresPodatkowy) + "|" + OkresVATOkresEnumRozszerzenia.DajKod(OkresVATOkresEnum.Miesiac) + "|11|" + rok),
+                    Tuple.Create("300VAT01", StatusDokumentowEnum.Zaksiegowany.DajKod() + "|" + StatusDokumentowEnum.ZaksiegowanyMcZamkniety.DajKod()),
+                    Tuple.Create("310VAT01", RejestrSZEnumRozszerzenia.DajKod(RejestrSZEnum.RejestrSprzedazy)),
+                    Tuple.Create("330VAT01", WariantWydrukuVATEnumRozszerzenia.DajKod(WariantWydrukuVATEnum.PodatkowyWszystkie)) })
+                    baza.PolBezW("insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, WDomWartPar, WDomNzPar, WDomOpisPar, Oper, DataCzas)" +
+                        " values (1, @0, '', @1, @2, @1, '', 'ADMIN', now())", new object[] { funkcja, DbType.AnsiString, funkcja.Length, p.Item1, DbType.AnsiString, p.Item1.Length, p.Item2, DbType.AnsiString, p.Item2.Length });
+
+                string[] wiersze = null;
+                string wariant = null, fp = null;
+                Okna.Obsluz(() => new FrmEwidencjaVAT(Srodowisko.Upr, new KodOpis(funkcja, "Ewidencja VAT - test"), XOkresy.DajXOkres(1)).ShowDialog(), f =>
+                {
+                    wariant = Okna.K<ComboBox>(f, "cmbWariantRaportu").Text;
+                    fp = Okna.K<RadioButton>(f, "rbNiePokazujFP").Checked + "|" + Okna.K<RadioButton>(f, "rbPokazTylkoFP").Checked;
+                    Okna.K<Button>(f, "btnPokaz").PerformClick();
+                    var ewidencja = Okna.K<UCEwidencjaVAT>(f, "ucEwidencjaVAT");
+                    var siatka = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
+                    wiersze = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
+                        .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
+                        .Select(r => r["W1"] + "|" + r["W2"] + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                    f.Close();
+                });
+                Assert.Equal(WariantWydrukuVATEnum.PodatkowyWszystkie.DajOpis(), wariant);
+                Assert.Equal("True|False", fp);
+                Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00" }, wiersze.OrderBy(w => w).ToArray());
+            }
+            finally
+            {
+                baza.PolBezW("delete from FKWartDomyslnePar where WDomSymbFun = @0", new object[] { funkcja, DbType.AnsiString, funkcja.Length });
+                Sql("delete from FKVatWzorceSzablony where WzrVatSymb = '" + wzorzec + "'");
+                Sql("delete from FKVATWzorce where WzrVatSymb = '" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
         static string KwotaXml(System.Xml.XmlNode n) => Kwota(decimal.Parse(n.InnerText, System.Globalization.CultureInfo.InvariantCulture));
 
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
