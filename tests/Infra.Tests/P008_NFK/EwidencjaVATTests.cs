@@ -111,16 +111,16 @@ namespace Infra.Tests.P008
         /// Dwie faktury sprzedaży rejestru VAT TVAT w listopadzie (jedna z pozycjami 23% i 8%, druga 23%) i jedna
         /// w grudniu: dane w kształcie tabel dowodów (FKDowNag, FKDokNag, FKDokVat, FKDokPoz)
         /// </summary>
-        static int WprowadzFakturyTestowe()
+        static int WprowadzFakturyTestowe(int mies = 11)
         {
             Assert.NotNull(Srodowisko.Upr);
             int rok = XOkresy.DajXOkres(1).dataOd.Year;
             UsunFakturyTestowe();
             Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
                 " values (1, 'TV', 'TVAT', 'O', 'Sprzedaż VAT - test', 90, 'N', true, true, 'DOW', '')");
-            foreach (var f in new[] { new { Mies = 11, Nr = "TVAT/1", Poz = new[] { Tuple.Create("23%", 100m, 23m), Tuple.Create("8%", 50m, 4m) } },
-                                      new { Mies = 11, Nr = "TVAT/2", Poz = new[] { Tuple.Create("23%", 200m, 46m) } },
-                                      new { Mies = 12, Nr = "TVAT/3", Poz = new[] { Tuple.Create("23%", 1000m, 230m) } } })
+            foreach (var f in new[] { new { Mies = mies, Nr = "TVAT/1", Poz = new[] { Tuple.Create("23%", 100m, 23m), Tuple.Create("8%", 50m, 4m) } },
+                                      new { Mies = mies, Nr = "TVAT/2", Poz = new[] { Tuple.Create("23%", 200m, 46m) } },
+                                      new { Mies = mies + 1, Nr = "TVAT/3", Poz = new[] { Tuple.Create("23%", 1000m, 230m) } } })
             {
                 string klucz = "1, " + rok + ", " + f.Mies + ", '" + f.Nr + "'";
                 Sql("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyRejestru, SyDokumentu, DowodStatus) values (" + klucz + ", 'TVAT', 'FV', 'BK')");
@@ -485,13 +485,135 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Plik JPK_KR (1) za listopad z okna parametrów formularza: dziennik z dekretami listopadowych faktur (kwota operacji Wn + Ma,
+        /// numer zapisu dziennika, rodzaj dowodu ze słownika dokumentów), zapisy na kontach Wn/Ma, sumy kontrolne; grudzień poza plikiem.
+        /// </summary>
+        [Fact]
+        public void PlikJPKKRZOknaFormularza()
+        {
+            // miesiąc bez dowodów innych testów: plik obejmuje cały dziennik miesiąca
+            int rok = XOkresy.DajXOkres(1).dataOd.Year;
+            int miesiac = Enumerable.Range(1, 10).First(m => Ile("select count(*) from FKDowNag where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") +
+                Ile("select count(*) from FKDekrety where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") == 0);
+            WprowadzFakturyTestowe(miesiac);
+            try
+            {
+                Sql("insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny) values (1, 'TV', 'Sprzedaż VAT - test', 90, 'O', false)");
+                foreach (int mies in new[] { miesiac, miesiac + 1 })
+                    Sql("update FKDowNag set DowodDtSporzadzenia = '" + rok + "-" + mies + "-05', DowodDtOperacji = '" + rok + "-" + mies + "-05', DowodDtKsiegowania = '" + rok + "-" + mies +
+                        "-06', DowodLpDz = 1, DowodOpis = '', Oper = 'ADMIN' where DowodNr like 'TVAT/%' and Mies = " + mies);
+                Dekret(rok, "TVAT/1", 1, "201", "700", 150, miesiac);
+                Dekret(rok, "TVAT/1", 2, "201", "240", 27, miesiac);
+                Dekret(rok, "TVAT/2", 1, "201", "700", 200, miesiac);
+                Dekret(rok, "TVAT/3", 1, "201", "700", 1000, miesiac + 1);
+                Sql("update FKDekrety set DekretLpDz = NrDekretu, DekretTresc = 'Sprzedaż', DekretOpis = '' where DowodNr like 'TVAT/%'");
+                // konta wynikowe planu kont (rodzaj W): zestawienie obrotów i sald pliku rozpoznaje je po rodzaju konta
+                Sql("update XTPKOpis set RdKonta = 'W' where OkresO = 1 and TpKonta = 'W' and RdKonta is null");
+                // plan kont się zmienił: zestawienie obrotów trzyma go w MemoryCache.Default (klucz z CntrlObrotySalda)
+                Type pamiec = Type.GetType("System.Runtime.Caching.MemoryCache, System.Runtime.Caching, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
+                pamiec.GetMethod("Remove", new[] { typeof(string), typeof(string) }).Invoke(pamiec.GetProperty("Default").GetValue(null), new object[] { "CntrlObrotySalda|XTPKOpisSkrot|1", null });
+                Sql("update XFirmaCechy set IdPocztaMiejsc = IdMiejscowosc where OkresO = 1 and SySlow = 'XFC' and IdPocztaMiejsc is null");
+
+                var formularz = XSlFormularzePodatkowe.DajObiekt("JPK_KR", 2016, 1); // ze słownika wzorów
+                var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
+                Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)), formularz, null), f =>
+                {
+                    foreach (string nazwa in new[] { "cmbOkresMiesiacOd", "cmbOkresMiesiacDo" })
+                    {
+                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, nazwa);
+                        var bds = (BindingSource)miesiace.DataSource;
+                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == miesiac);
+                    }
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                }));
+                var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                var xml = wynik.FormularzXML;
+                var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("t", xml.DocumentElement.NamespaceURI);
+                Func<System.Xml.XmlNode, string, string> pole = (w, n) => w[n, ns.LookupNamespace("t")]?.InnerText;
+                Assert.Equal(new[] { "TVAT/1|1|300.00|Faktura VAT", "TVAT/1|2|54.00|Faktura VAT", "TVAT/2|1|400.00|Faktura VAT" },
+                    xml.SelectNodes("//t:Dziennik", ns).Cast<System.Xml.XmlNode>().Where(w => pole(w, "NrDowoduKsiegowego").StartsWith("TVAT/"))
+                        .Select(w => pole(w, "NrDowoduKsiegowego") + "|" + pole(w, "NrZapisuDziennika").Split('/').Last() + "|" +
+                            Kwota(decimal.Parse(pole(w, "DziennikKwotaOperacji"), System.Globalization.CultureInfo.InvariantCulture)) + "|" + pole(w, "RodzajDowodu"))
+                        .OrderBy(w => w).ToArray());
+                var zapisy = xml.SelectNodes("//t:KontoZapis", ns).Cast<System.Xml.XmlNode>().ToArray();
+                Assert.Equal(new[] { "201|700|150.00", "201|240|27.00", "201|700|200.00" }.OrderBy(z => z),
+                    zapisy.Where(z => pole(z, "OpisZapisuWinien") == "Sprzedaż" && (pole(z, "NrZapisu") ?? "").StartsWith(rok + "/" + miesiac + "/"))
+                        .Select(z => pole(z, "KodKontaWinien") + "|" + pole(z, "KodKontaMa") + "|" + KwotaXml(z["KwotaWinien", ns.LookupNamespace("t")])).OrderBy(z => z));
+                Assert.Equal(xml.SelectNodes("//t:Dziennik", ns).Count.ToString(), pole(xml.SelectSingleNode("//t:DziennikCtrl", ns), "LiczbaWierszyDziennika"));
+                Assert.Equal(Kwota(zapisy.Sum(z => decimal.Parse(pole(z, "KwotaWinien"), System.Globalization.CultureInfo.InvariantCulture))),
+                    KwotaXml(xml.SelectSingleNode("//t:KontoZapisCtrl/t:SumaWinien", ns)));
+            }
+            finally
+            {
+                Sql("delete from FKDekrety where DowodNr like 'TVAT/%'");
+                Sql("delete from FKRejestryRodzaje where OkresO = 1 and RdRejestru = 'TV'");
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
+        /// Okno ewidencji VAT funkcji (nic w programie go nie otwiera, więc wprost, z parametrami funkcji zapisanymi
+        /// w FKWartDomyslnePar): rejestr sprzedaży z listopada wg wzorca funkcji - obie faktury TVAT z netto i VAT,
+        /// grudniowej nie ma; "Bez faktur do paragonów" z ustawienia domyślnego.
+        /// </summary>
+        [Fact]
+        public void OknoEwidencjiVATZParametrowFunkcji()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTOKN", funkcja = "TSTEWVAT";
+            var baza = Srodowisko.Upr.DajDostepBd();
+            try
+            {
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'VatFaktury', 'Rejestr testowy')");
+                int kol = 0;
+                foreach (int f in new[] { 5, 11, 155, 156 })
+                    Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'VatFaktury', " + (++kol) + ", 1, " + f + ")");
+                foreach (var p in new[] {
+                    Tuple.Create("100VAT01", "G|" + wzorzec),
+                    Tuple.Create("200VAT01", OkresVATRodzajEnumRozszerzenia.DajKod(OkresVATRodzajEnum.OkresPodatkowy) + "|" + OkresVATOkresEnumRozszerzenia.DajKod(OkresVATOkresEnum.Miesiac) + "|11|" + rok),
+                    Tuple.Create("300VAT01", StatusDokumentowEnum.Zaksiegowany.DajKod() + "|" + StatusDokumentowEnum.ZaksiegowanyMcZamkniety.DajKod()),
+                    Tuple.Create("310VAT01", RejestrSZEnumRozszerzenia.DajKod(RejestrSZEnum.RejestrSprzedazy)),
+                    Tuple.Create("330VAT01", WariantWydrukuVATEnumRozszerzenia.DajKod(WariantWydrukuVATEnum.PodatkowyWszystkie)) })
+                    baza.PolBezW("insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, WDomWartPar, WDomNzPar, WDomOpisPar, Oper, DataCzas)" +
+                        " values (1, @0, '', @1, @2, @1, '', 'ADMIN', now())", new object[] { funkcja, DbType.AnsiString, funkcja.Length, p.Item1, DbType.AnsiString, p.Item1.Length, p.Item2, DbType.AnsiString, p.Item2.Length });
+
+                string[] wiersze = null;
+                string wariant = null, fp = null;
+                Okna.Obsluz(() => new FrmEwidencjaVAT(Srodowisko.Upr, new KodOpis(funkcja, "Ewidencja VAT - test"), XOkresy.DajXOkres(1)).ShowDialog(), f =>
+                {
+                    wariant = Okna.K<ComboBox>(f, "cmbWariantRaportu").Text;
+                    fp = Okna.K<RadioButton>(f, "rbNiePokazujFP").Checked + "|" + Okna.K<RadioButton>(f, "rbPokazTylkoFP").Checked;
+                    Okna.K<Button>(f, "btnPokaz").PerformClick();
+                    var ewidencja = Okna.K<UCEwidencjaVAT>(f, "ucEwidencjaVAT");
+                    var siatka = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
+                    wiersze = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
+                        .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
+                        .Select(r => r["W1"] + "|" + r["W2"] + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                    f.Close();
+                });
+                Assert.Equal(WariantWydrukuVATEnum.PodatkowyWszystkie.DajOpis(), wariant);
+                Assert.Equal("True|False", fp);
+                Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00" }, wiersze.OrderBy(w => w).ToArray());
+            }
+            finally
+            {
+                baza.PolBezW("delete from FKWartDomyslnePar where WDomSymbFun = @0", new object[] { funkcja, DbType.AnsiString, funkcja.Length });
+                Sql("delete from FKVatWzorceSzablony where WzrVatSymb = '" + wzorzec + "'");
+                Sql("delete from FKVATWzorce where WzrVatSymb = '" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
         static string KwotaXml(System.Xml.XmlNode n) => Kwota(decimal.Parse(n.InnerText, System.Globalization.CultureInfo.InvariantCulture));
 
         static string Kwota(object k) => Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
-        static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota) =>
+        static void Dekret(int rok, string dowodNr, int nr, string kontoWN, string kontoMA, decimal kwota, int mies = 11) =>
             Sql("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DokLp, DekretDokNr, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) values (1, " +
-                rok + ", 11, '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
+                rok + ", " + mies + ", '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
 
         /// <summary>
         /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca (brutto - obroty Wn 201, netto - obroty Ma 700) nie zgadza się
