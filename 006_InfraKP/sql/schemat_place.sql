@@ -11,7 +11,7 @@ alter table KPKUPiCUZUS add column if not exists OkresDo timestamp, add column i
 create table if not exists KPWyplatyRejestr (
     OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,
     TytulListy varchar(100) not null default '', DataWyplaty timestamp, WalutaLP varchar(3) not null default 'PLN', RokNalezny int, McNalezny int,
-    Oper varchar(10), DataCzas timestamp,
+    Oper varchar(10), DataCzas timestamp, Etap varchar(2) not null default '', DataZamkniecia timestamp,
     primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy)
 );
 
@@ -110,6 +110,15 @@ create table if not exists KPTPrzychPIT (SymbDeklaracji varchar(20) not null, Ro
 -- Stałe składniki płacowe umowy (np. własne progi podatkowe): wartość od dnia do dnia (bez końca: bezterminowo)
 create table if not exists KPStaleSkladniki (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, KodSkPl varchar(10) not null,
     DataOd timestamp not null, DataDo timestamp, Wartosc numeric(14,2), Kategor varchar(10) not null default '', primary key (NrEwid, TypUmowy, NrUmowy, KodSkPl, DataOd));
+
+-- Przelewy wypłat osób z listy płac na ich rachunki (XKOPBank): odbiorca, kwota w walucie listy, dane przelewu, przekazanie do HB
+create table if not exists KPWyplatyPrzelewy (OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null,
+    NrListy int not null, NrEwid int not null, NrUmowyWyplaty varchar(20) not null, TypUmowy varchar(1) not null default '1', Lp int not null,
+    KodSkPl varchar(10) not null default '', RachunekOdbiorcy varchar(40) not null default '', BankOdbiorcy varchar(10) not null default '',
+    NazwaOdbiorcy varchar(100) not null default '', Kwota numeric(14,2) not null default 0, SyWaluty varchar(3) not null default 'PLN', DataPrzelewu timestamp,
+    TytulPrzelewu varchar(140) not null default '', RachunekPlatnika varchar(40) not null default '', BankPlatnika varchar(10) not null default '',
+    KlasyfBudzet varchar(20) not null default '', PrzekazanyDoHB boolean not null default false, Oper varchar(10), DataCzas timestamp,
+    primary key (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, Lp));
 
 -- Kursy walut listy płac: kurs waluty do waluty bilansowej na liście
 create table if not exists KPWyplatyKursyWalut (OkresO int not null, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null, NrListy int not null,

@@ -71,6 +71,12 @@ ORDER BY X.Nazwisko, X.Imie1, K.NrEwid, K.TypUmowy, K.NrUmowy";
             return Daj("DataZmiany<=@3 order by DataZmiany desc", nrEwid, typUmowy, nrUmowy ?? "", data);
         }
 
+        /// <summary>Przydział umowy do kosztów obowiązujący w dniu; null, gdy go nie ma</summary>
+        public static KPKUPiCStKosz DajObiektNajstarszyDoDaty(Infra.XInfra.XKP.StrukturyDanychKP.UmowaIdentyfikator umowa, DateTime data)
+        {
+            return DajObiektNajstarszyDoDaty(umowa.NrEwid, Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia.DajKod(umowa.TypUmowy)[0], umowa.NrUmowy, data);
+        }
+
         private static KPKUPiCStKosz Daj(string warunek, int nrEwid, char typUmowy, string nrUmowy, DateTime dataZmiany)
         {
             DataTable dt = baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, DataZmiany, SyZak, SyStan, KontoKosztow, SyZlec from KPKUPiCStKosz where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and " + warunek,

@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.XInfra.XKP;
 using Infra.Bazy;
 using Infra.Bezpieczenstwo;
 using Infra.Typy;
@@ -59,7 +62,7 @@ namespace Infra.KP.ListaPlac
         {
             KPKUPiCStKosz kupic = KPKUPiCStKosz.DajObiektNajstarszyDoDaty(nrEwid, typUmowy, nrUmowy, new DateTime(rok, miesiac, 1).AddMonths(1).AddDays(-1));
             XIndeksKosztow indeks = kupic == null ? null : XIndeksKosztow.DajObiekt(kupic.syZak, kupic.syStan, kupic.kontoKosztow, kupic.syZlec);
-            return indeks == null ? 0 : indeks.indeksK;
+            return indeks?.indeksK ?? 0;
         }
 
         /// <summary>
@@ -71,6 +74,64 @@ namespace Infra.KP.ListaPlac
             KluczPaskaLP pominiecie = nrListyDoPominiecia == 0 ? null
                 : new KluczPaskaLP { OkresO = okresO, RejestrLP = rejestr, RokObrach = rok, McObrach = miesiac, NrListy = nrListyDoPominiecia, NrEwid = nrEwid };
             return SK_MK(nrEwid, rejestr, new RokMiesiac(rok, miesiac), "0000003", walutaSumowania, pominiecie, false);
+        }
+
+        /// <summary>Odświeża etap osoby (umowy wypłaty) na liście według jej składników i etap listy według osób</summary>
+        public void KPLPRejestr_Osoba(char rejestr, RokMiesiac rokMiesiac, int nrListy, int nrEwid, string nrUmowyWyplaty)
+        {
+            KPWyplatyOsoby.UstawEtapWgSkladnikow(okres.okresO, rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, nrEwid, nrUmowyWyplaty);
+            KPWyplatyRejestr.UstawEtapWgOsob(okres.okresO, rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy);
+        }
+
+        /// <summary>
+        /// Wylicza przelewy osoby z listy płac na jej rachunki (XKOPBank, wg Lp) w walucie listy, czynne w dniu wypłaty listy, z kwotą stałą albo
+        /// procentem: z wypłaty netto (X1N umowy wypłaty) kolejno kwota stała albo procent netto, nie więcej niż zostało; przelewy osoby
+        /// nieprzekazane do HB wylicza się od nowa. Zwraca, czy zapisano choć jeden przelew.
+        /// </summary>
+        public bool KPLP_Przelew_Wylicz(int okresO, char rejestr, int rok, int miesiac, int nrListy, int nrEwid, string typUmowy, string nrUmowyWyplaty,
+            string podsDodat, string rachunekPlatnika, string bankPlatnika, string tytul, DateTime dataPrzelewu, string klasyfBudzet, string waluta,
+            DSKPLpPrzelewy przelewy)
+        {
+            RokMiesiac rokMiesiac = new RokMiesiac(rok, miesiac);
+            KPWyplatySkladniki netto = KPWyplatySkladniki.DajObiektDlaSkladnika(okresO, rejestr, rokMiesiac, nrListy, nrEwid, "X1N", nrUmowyWyplaty);
+            if (netto == null || (netto.wartoscWalutyLP ?? 0) <= 0)
+                return false;
+            DateTime dzien = KPWyplatyRejestr.DajObiekt(okresO, rejestr, rok, miesiac, nrListy)?.dataWyplaty ?? dataPrzelewu;
+            XKOPBank[] rachunki = XKOPBank.DajZapisyOsoby(XKPConst.SymbolXNagObEw, nrEwid).AsEnumerable().Select(XKOPBank.DataRow2XKOPBank)
+                .Where(b => b.syWaluty == waluta && (b.zlStKwota > 0 || b.zlStProc > 0) && (b.odDnia == null || b.odDnia <= dzien) && (b.doDnia == null || b.doDnia >= dzien))
+                .OrderBy(b => b.lp).ToArray();
+            XKOP osoba = XKOP.DajObiekt(XKPConst.SymbolXNagObEw, nrEwid);
+            char typ = string.IsNullOrEmpty(typUmowy) ? '1' : typUmowy[0];
+            KPWyplatyPrzelewy.UsunNieprzekazaneOsoby(okresO, rejestr, nrEwid, rokMiesiac, nrListy, nrUmowyWyplaty, typ);
+            decimal zostalo = netto.wartoscWalutyLP.Value - KPWyplatyPrzelewy.DajSumeKwotPrzelewowDlaListyPlacOsobySkladnik(okresO, rejestr, nrEwid, rokMiesiac,
+                nrListy, nrUmowyWyplaty, typ, "");
+            bool zapisano = false;
+            foreach (XKOPBank rachunek in rachunki)
+            {
+                decimal kwota = Math.Min(rachunek.zlStKwota > 0 ? rachunek.zlStKwota : Math.Round(netto.wartoscWalutyLP.Value * rachunek.zlStProc / 100, 2), zostalo);
+                if (kwota <= 0)
+                    continue;
+                new KPWyplatyPrzelewy
+                {
+                    okresO = okresO, rejestrLP = rejestr, rokObrach = rok, mcObrach = miesiac, nrListy = nrListy, nrEwid = nrEwid, nrUmowyWyplaty = nrUmowyWyplaty,
+                    typUmowy = typ, kodSkPl = "", rachunekOdbiorcy = rachunek.rachunek, bankOdbiorcy = rachunek.nrBanku,
+                    nazwaOdbiorcy = osoba == null ? "" : (osoba.nazwisko + " " + osoba.imie1).Trim(), kwota = kwota, syWaluty = waluta, dataPrzelewu = dataPrzelewu,
+                    tytulPrzelewu = tytul, rachunekPlatnika = rachunekPlatnika, bankPlatnika = bankPlatnika, klasyfBudzet = klasyfBudzet, przekazanyDoHB = false
+                }.Dopisz();
+                zostalo -= kwota;
+                zapisano = true;
+            }
+            return zapisano;
+        }
+
+        /// <summary>Pokazuje przelewy listy płac</summary>
+        public void KPLP_Przelew_View(int okresO, char rejestr, RokMiesiac rokMiesiac, int nrListy, DSKPLpPrzelewy przelewy, string tytul, DateTime dataPrzelewu,
+            string rachunekPlatnika, IWin32Window oknoRodzica)
+        {
+            przelewy.KPWyplatyPrzelewy.Clear();
+            KPWyplatyPrzelewy.DajPrzelewyDlaListyPlac(okresO, rejestr, rokMiesiac, nrListy, przelewy);
+            using (FrmKPLpPrzelewy frm = new FrmKPLpPrzelewy($"Przelewy: {tytul}, {dataPrzelewu:d}, z rachunku {rachunekPlatnika}", przelewy))
+                frm.ShowDialog(oknoRodzica);
         }
 
         /// <summary>Usuwa pozycję składnika z paska listy płac</summary>

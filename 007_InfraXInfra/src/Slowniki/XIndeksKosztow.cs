@@ -10,7 +10,7 @@ namespace Infra.XInfra
     [Infra.Formy.InitDb()]
     public class XIndeksKosztow
     {
-        public int indeksK;
+        public int? indeksK;
         public string syZak;
         public string syStan;
         public string kontoKosztow;
@@ -31,7 +31,7 @@ namespace Infra.XInfra
             if (dt.Rows.Count == 0)
                 return null;
             DataRow r = dt.Rows[0];
-            return new XIndeksKosztow { indeksK = Kol.I(r, "IndeksK").Value, syZak = Kol.T(r, "SyZak"), syStan = Kol.T(r, "SyStan"), kontoKosztow = Kol.T(r, "KontoKosztow"), syZlec = Kol.T(r, "SyZlec") };
+            return new XIndeksKosztow { indeksK = Kol.I(r, "IndeksK"), syZak = Kol.T(r, "SyZak"), syStan = Kol.T(r, "SyStan"), kontoKosztow = Kol.T(r, "KontoKosztow"), syZlec = Kol.T(r, "SyZlec") };
         }
     }
 }

@@ -101,6 +101,12 @@ namespace Infra.XInfra
                 "order by k.CzyGlowne desc, k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz), Par.Dt((naDzien ?? DateTime.Today).Date)));
         }
 
+        /// <summary>Konto główne obiektu słownika (czynne); null, gdy go nie ma</summary>
+        public static XKontaBankowe DajGlowne(string sySlow, string syKlucz)
+        {
+            return Pierwsze("where k.SySlow = @0 and k.SyKlucz = @1 and k.CzyGlowne = true and k.Aktywny = true order by k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz)));
+        }
+
         /// <summary>Konta obiektu słownika do zbioru danych (tabela "XKontaBankowe")</summary>
         public static DataSet DajWszystkoSySlowSyKth(DataSet ds, string sySlow, string syKlucz)
         {
@@ -134,6 +140,16 @@ namespace Infra.XInfra
                 Par.L(Par.T(sySlow), Par.T(syKlucz), Par.T(syKraj), Par.T(nrBanku), Par.T(nrKonta), Par.T(kodTytuluKonta), Par.B(kontoIBAN),
                     Par.T(syWaluty), Par.B(czyGlowne), Par.T(hBProgram), Par.B(aktywny), Par.T(syKth), Par.T(syPodm), Par.Dt(doDnia), Par.T(wBFormat),
                     Par.T(oper ?? upr?.Login), Par.Dt(dataCzas ?? DateTime.Now)));
+        }
+
+        /// <summary>Zapisuje dane konta (klucz: słownik, obiekt, kraj, bank, numer konta)</summary>
+        public void Modyfikuj()
+        {
+            baza.PolBezW("update XKontaBankowe set KodTytuluKonta=@5, KontoIBAN=@6, SyWaluty=@7, CzyGlowne=@8, HBProgram=@9, Aktywny=@10, SyKth=@11, SyPodm=@12, " +
+                "DoDnia=@13, WBFormat=@14, Oper=@15, DataCzas=@16 where SySlow=@0 and SyKlucz=@1 and SyKraj=@2 and NrBanku=@3 and NrKonta=@4",
+                Par.L(Par.T(sySlow), Par.T(syKlucz), Par.T(syKraj), Par.T(nrBanku), Par.T(nrKonta), Par.T(kodTytuluKonta), Par.B(kontoIBAN),
+                    Par.T(syWaluty), Par.B(czyGlowne), Par.T(hBProgram), Par.B(aktywny), Par.T(syKth), Par.T(syPodm), Par.Dt(doDnia), Par.T(wBFormat),
+                    Par.T(upr?.Login ?? oper), Par.Dt(DateTime.Now)));
         }
 
         // Słownik kont bankowych w kontrolkach wyboru: kluczem jest numer konta.

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Infra.KP.ListaPlac;
 using Infra.XInfra;
 using Xunit;
@@ -64,6 +65,55 @@ namespace Infra.Tests.P006
             Assert.Equal(new object[] { 30, NrEwid, 240m }, new object[] { Convert.ToInt32(raport.Rows[0]["Etap"]), Convert.ToInt32(raport.Rows[0]["NrEwid"]),
                 Convert.ToDecimal(raport.Rows[0]["Kwota"]) });
             Assert.Contains("kolejności=1", raport.Rows[0]["Opis"].ToString());
+        }
+
+        /// <summary>
+        /// Osoba 6402 na liście za kwiecień 2031 po obliczeniach (etap 30): netto 5000 (X1N) do wypłaty gotówką (X2G), rachunki: kwota
+        /// stała 1500 i 10% netto; przelewy z głównego rachunku firmy
+        /// </summary>
+        [Fact]
+        public void PrzelewyListyPlacNaRachunkiOsoby()
+        {
+            const int nrEwid = 6402, nrListy = 8;
+            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyPrzelewy" })
+                Sql("delete from " + t + " where RokObrach=2031 and McObrach=4 and NrListy=" + nrListy);
+            Sql("delete from XKOPBank where SySlow='XKP' and NrEwid=@0", nrEwid, DbType.Int32, 4);
+            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, '11102010260000010200006402', '10201026', 'PLN', 1500, 0), " +
+                "('XKP', @0, 2, '22102010260000010200006402', '10201026', 'PLN', 0, 10)", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'P', 2031, 4, @0, 'Płace kwiecień', '2031-04-28', '30')",
+                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 4, @0, @1, 'UP/6402', '1', 'P', '30')",
+                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
+            foreach (var s in new[] { ("X1N", 1), ("X2G", 2) })
+                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
+                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, 4, @0, @1, 'UP/6402', @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
+                    nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 3, s.Item2, DbType.Int32, 4);
+            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
+            int wierszy = -1;
+            Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 4, nrListy, null); return true; },
+                f =>
+                {
+                    var rachunek = Okna.K<System.Windows.Forms.ComboBox>(f, "cmbRachunek");
+                    rachunek.SelectedItem = "12102010260000010200000000";
+                    Okna.K<System.Windows.Forms.Button>(f, "btnOK").PerformClick();
+                },
+                f => { wierszy = Okna.K<System.Windows.Forms.DataGridView>(f, "dgvPrzelewy").Rows.Count; f.Close(); });
+
+            Assert.Equal(2, wierszy);
+            DataTable przelewy = Baza.PolDajDT_DA("select RachunekOdbiorcy, Kwota, RachunekPlatnika, TytulPrzelewu from KPWyplatyPrzelewy where NrEwid=@0 order by Lp", nrEwid, DbType.Int32, 4);
+            Assert.Equal(new[] { "11102010260000010200006402:1500", "22102010260000010200006402:500" },
+                przelewy.Rows.Cast<DataRow>().Select(r => r["RachunekOdbiorcy"] + ":" + Convert.ToDecimal(r["Kwota"]).ToString("0")).ToArray());
+            Assert.Equal("12102010260000010200000000", przelewy.Rows[0]["RachunekPlatnika"]);
+            Assert.StartsWith("Lista płac nr P/2031/4/8", przelewy.Rows[0]["TytulPrzelewu"].ToString());
+            Func<string, decimal> skladnik = kod => Convert.ToDecimal(Baza.PolDajDT_DA("select sum(WartoscWalutyLP) from KPWyplatySkladniki where NrEwid=@0 and KodSkPl=@1",
+                nrEwid, DbType.Int32, 4, kod, DbType.AnsiString, 3).Rows[0][0]);
+            Assert.Equal(2000m, skladnik("X3P"));
+            Assert.Equal(3000m, skladnik("X2G"));
+            Assert.Equal("40", Baza.PolDajDT_DA("select Etap from KPWyplatyRejestr where RokObrach=2031 and McObrach=4 and NrListy=" + nrListy).Rows[0][0].ToString().Trim());
+
+            // przelewy obliczone: ponowne generowanie pyta o przeglądanie, "nie" niczego nie zmienia
+            Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 4, nrListy, null); return true; }, Okna.Odpowiedz(System.Windows.Forms.DialogResult.No));
+            Assert.Equal(2000m, skladnik("X3P"));
         }
     }
 }
