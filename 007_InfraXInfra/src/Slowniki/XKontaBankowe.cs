@@ -101,6 +101,12 @@ namespace Infra.XInfra
                 "order by k.CzyGlowne desc, k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz), Par.Dt((naDzien ?? DateTime.Today).Date)));
         }
 
+        /// <summary>Konto główne obiektu słownika (czynne); null, gdy go nie ma</summary>
+        public static XKontaBankowe DajGlowne(string sySlow, string syKlucz)
+        {
+            return Pierwsze("where k.SySlow = @0 and k.SyKlucz = @1 and k.CzyGlowne = true and k.Aktywny = true order by k.NrKonta", Par.L(Par.T(sySlow), Par.T(syKlucz)));
+        }
+
         /// <summary>Konta obiektu słownika do zbioru danych (tabela "XKontaBankowe")</summary>
         public static DataSet DajWszystkoSySlowSyKth(DataSet ds, string sySlow, string syKlucz)
         {
@@ -136,15 +142,34 @@ namespace Infra.XInfra
                     Par.T(oper ?? upr?.Login), Par.Dt(dataCzas ?? DateTime.Now)));
         }
 
-        // Słownik kont bankowych w kontrolkach wyboru: kluczem jest numer konta.
-        public IKlasaDziedzinowa I_PobierzObiekt(string klucz) => DajDlaNrKonta(klucz);
-        public bool I_SprawdzPoprawnosc(string klucz) => DajDlaNrKonta(klucz) != null;
+        /// <summary>Zapisuje dane konta (klucz: słownik, obiekt, kraj, bank, numer konta)</summary>
+        public void Modyfikuj()
+        {
+            baza.PolBezW("update XKontaBankowe set KodTytuluKonta=@5, KontoIBAN=@6, SyWaluty=@7, CzyGlowne=@8, HBProgram=@9, Aktywny=@10, SyKth=@11, SyPodm=@12, " +
+                "DoDnia=@13, WBFormat=@14, Oper=@15, DataCzas=@16 where SySlow=@0 and SyKlucz=@1 and SyKraj=@2 and NrBanku=@3 and NrKonta=@4",
+                Par.L(Par.T(sySlow), Par.T(syKlucz), Par.T(syKraj), Par.T(nrBanku), Par.T(nrKonta), Par.T(kodTytuluKonta), Par.B(kontoIBAN),
+                    Par.T(syWaluty), Par.B(czyGlowne), Par.T(hBProgram), Par.B(aktywny), Par.T(syKth), Par.T(syPodm), Par.Dt(doDnia), Par.T(wBFormat),
+                    Par.T(upr?.Login ?? oper), Par.Dt(DateTime.Now)));
+        }
+
+        // Słownik kont bankowych w kontrolkach wyboru: kontrolka składa klucz z I_DajKlucz() (CzlonPrzed: obiekt, kraj
+        // i bank, "SySlow|SyKlucz|SyKraj|NrBanku|") i numeru konta (tekst pola); sam numer konta też jest kluczem.
+        static XKontaBankowe Znajdz(string klucz)
+        {
+            string[] c = (klucz ?? "").Split('|');
+            if (c.Length != 5) return DajDlaNrKonta(klucz);
+            if (c[4] != "") return DajObiekt(c[0], c[1], c[2], c[3], c[4]);
+            return Pierwsze("where k.SySlow = @0 and k.SyKlucz = @1 and k.SyKraj = @2 and k.NrBanku = @3 order by k.Aktywny desc, k.CzyGlowne desc",
+                Par.L(Par.T(c[0]), Par.T(c[1]), Par.T(c[2]), Par.T(c[3])));
+        }
+        public IKlasaDziedzinowa I_PobierzObiekt(string klucz) => Znajdz(klucz);
+        public bool I_SprawdzPoprawnosc(string klucz) => Znajdz(klucz) != null;
         public string I_PobierzOpis(string klucz)
         {
-            XKontaBankowe k = DajDlaNrKonta(klucz);
+            XKontaBankowe k = Znajdz(klucz);
             return k == null ? "" : (XSlBank.DajObiekt(k.nrBanku)?.nzBank1 ?? k.nrBanku) + (string.IsNullOrEmpty(k.syWaluty) ? "" : " (" + k.syWaluty + ")");
         }
-        public string I_DajKlucz() => nrKonta;
+        public string I_DajKlucz() => sySlow + "|" + syKlucz + "|" + syKraj + "|" + nrBanku + "|";
 
         public override string ToString() => nrKonta;
     }
