@@ -110,7 +110,7 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodDopisz");
                         Assert.True(Wybierz(lista, nr));
                         Klik(lista, "btnDowodZmien");
-                        poZmianie = Srodowisko.Upr.DajDostepBd().PolDajStr("select DowodTresc + ' ' + cast(cast(DowodObWN as numeric(12,2)) as varchar) from FKDowNag where DowodNr='" + nr + "'");
+                        poZmianie = Srodowisko.Upr.DajDostepBd().PolDajStr("select DowodTresc + ' ' + cast(cast(DowodObWN as numeric(12,2)) as varchar) from FKDowNag where DowodNr='" + nr + "' and DowodTresc like 'Materiały%'");
                         Assert.True(Wybierz(lista, nr));
                         Klik(lista, "btnDowodUsun");
                         poUsunieciuNaLiscie = Wybierz(lista, nr);
@@ -149,7 +149,9 @@ namespace Infra.Tests.P008
             Assert.Equal("Materiały i usługi 150.00", poZmianie);
             Assert.Equal("Usunąć?", pytanie);
             Assert.False(poUsunieciuNaLiscie, "usunięty dowód zniknął z listy");
-            Assert.Equal(0, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "'") + Ile("select count(*) from FKDekrety where DowodNr='" + nr + "'"));
+            // numer dowodu jest w miesiącu: inny test może mieć dowód o tym numerze w innym miesiącu
+            Assert.Equal(0, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and DowodTresc like 'Materiały%'") +
+                Ile("select count(*) from FKDekrety d where DowodNr='" + nr + "' and not exists (select 1 from FKDowNag n where n.OkresO=d.OkresO and n.Rok=d.Rok and n.Mies=d.Mies and n.DowodNr=d.DowodNr)"));
         }
 
         /// <summary>
@@ -297,12 +299,26 @@ namespace Infra.Tests.P008
                         break;
                 }
             };
-            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 7).ToArray()));
-            Assert.Equal(new[] { "Błędne dane" }, komunikaty);
-            Assert.StartsWith("ZW91-", nr);
-            Assert.Equal(1, Ile("select count(*) from FKDokNag where DowodNr='" + nr + "' and DokLp=1 and PozWaluta and DokKwotaTranKsiegiPln=492"));
-            Assert.Equal(1, Ile("select count(*) from FKDokPoz where DowodNr='" + nr + "' and PozEwVat='ZW91' and PozVat='23%' and KwotaPozNetto=400 and KwotaPozVat=92 and CzyVatNaliczony"));
-            Assert.Equal(1, Ile("select count(*) from FKDokPozWaluta where DowodNr='" + nr + "' and SyWalVAT='EUR' and KwotaPozNettoWal=100 and KwotaPozBruttoWal=123"));
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 7).ToArray()));
+                Assert.Equal(new[] { "Błędne dane" }, komunikaty);
+                Assert.StartsWith("ZW91-", nr);
+                Assert.Equal(1, Ile("select count(*) from FKDokNag where DowodNr='" + nr + "' and DokLp=1 and PozWaluta and DokKwotaTranKsiegiPln=492"));
+                Assert.Equal(1, Ile("select count(*) from FKDokPoz where DowodNr='" + nr + "' and PozEwVat='ZW91' and PozVat='23%' and KwotaPozNetto=400 and KwotaPozVat=92 and CzyVatNaliczony"));
+                Assert.Equal(1, Ile("select count(*) from FKDokPozWaluta where DowodNr='" + nr + "' and SyWalVAT='EUR' and KwotaPozNettoWal=100 and KwotaPozBruttoWal=123"));
+            }
+            finally
+            {
+                // dowód, rejestr i pozycja ewidencji testu nie zostają dla innych testów (rejestry, dowody i obroty okresu)
+                foreach (string t in new[] { "FKDokPozWaluta", "FKDokPoz", "FKDokNagWaluta", "FKDokNag", "FKDekretyWaluta", "FKDekrety", "FKRDekrety", "FKDowNag" })
+                    baza.PolBezW("delete from " + t + " where DowodNr like 'ZW91-%'");
+                baza.PolBezW("delete from FKZarzadzanieDowOperKlucze where SyRejestru = 'ZW91'");
+                baza.PolBezW("delete from FKRejestryDokumenty where SyRejestru = 'ZW91'");
+                baza.PolBezW("delete from FKRejestry where SyRejestru = 'ZW91'");
+                baza.PolBezW("delete from FKRejestryRodzaje where OkresO = 1 and RdRejestru = 'ZK' and NzRodzRej = 'Zakupy' and not CzyWpisInstalacyjny");
+                baza.PolBezW("delete from FKPozEwidencjiVat where PozEwVat = 'ZW91'");
+            }
         }
     }
 }
