@@ -25,6 +25,12 @@ namespace Infra.Typy
             return new PrzedzialCzasu(od, @do);
         }
 
+        /// <summary>Długość przedziału (od początku do końca; obie granice muszą być podane)</summary>
+        public TimeSpan WyliczDlugosc()
+        {
+            return DataDo.Value - DataOd.Value;
+        }
+
         /// <summary>Czy data mieści się w przedziale (brak granicy nie ogranicza; brak daty - nie)</summary>
         public bool Zawiera(DateTime? data)
         {

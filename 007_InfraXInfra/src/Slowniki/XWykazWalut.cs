@@ -54,6 +54,17 @@ namespace Infra.XInfra
             return wynik;
         }
 
+        /// <summary>Waluty rozliczeń użyte w rozrachunkach (FKRDekrety.SyWalRozl) z nazwami ze słownika walut, wg symbolu</summary>
+        public static Infra.Typy.KodOpis[] DajWalutyWykorzystaneWRDekretach()
+        {
+            DataTable dt = baza.PolDajDT_DA("select distinct r.SyWalRozl, w.NaWaluty from FKRDekrety r left join XWykazWalut w on w.SyWaluty = r.SyWalRozl " +
+                "where isnull(r.SyWalRozl, '') <> '' order by r.SyWalRozl");
+            Infra.Typy.KodOpis[] wynik = new Infra.Typy.KodOpis[dt.Rows.Count];
+            for (int i = 0; i < wynik.Length; i++)
+                wynik[i] = new Infra.Typy.KodOpis(Kol.T(dt.Rows[i], "SyWalRozl"), Kol.T(dt.Rows[i], "NaWaluty") ?? "");
+            return wynik;
+        }
+
         public static XWykazWalut DajObiekt(string syWaluty)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SyWaluty = @0", Par.T(syWaluty));

@@ -48,7 +48,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "KARTOTEKIR"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                string nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
                 using (FrmWiekowanieRozrachunkow frm = new FrmWiekowanieRozrachunkow(upr, this, nazwaSprawy, okres))
                 {
@@ -70,7 +70,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "ROZRACHWPLYWYWYDATKI"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                string nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
                 using (FrmWplywyIWydatki frm = new FrmWplywyIWydatki(upr, this, nazwaSprawy, okres))
                 {
@@ -91,7 +91,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "ROZRACHWPLYWYWYDATKI"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                string nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
                 using (FrmNierozrachIPrzetermNalWOkresach frm = new FrmNierozrachIPrzetermNalWOkresach(upr, this, nazwaSprawy, okres))
                 {

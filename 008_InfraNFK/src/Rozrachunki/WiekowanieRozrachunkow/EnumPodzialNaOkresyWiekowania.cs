@@ -2,6 +2,12 @@ using System;
 
 namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
 {
+    /// <summary>Jednostka przedziałów wiekowania: dni albo miesiące</summary>
+    public enum PodzialNaOkresyWiekowaniaEnum { Dni, Miesiace }
+
+    /// <summary>Rodzaj przedziałów wiekowania: rozrachunki przed terminem zapłaty albo po terminie</summary>
+    public enum TerminoweNieterminoweEnum { Terminowe, Nieterminowe }
+
     /// <summary>
     /// Podziała danego przedziału czasowego na okresy wiekowania względem jednego dnia lub miesiąca
     /// </summary>

@@ -20,10 +20,8 @@ using Infra.XInfra;
 namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
 {
     using WiekowanieRozrachunkow = Infra.NFK.Rozrachunki.WiekowanieRozrachunkow;
-    using MozliwaZmianaParametruEnum = Infra.NFK.ZarzadzanieRaportami.MozliwaZmianaParametruEnum;
     using WartosciDomyslne = Infra.NFK.ZarzadzanieRaportami.WartosciDomyslne;
-    using PopupEventArgs = Infra.Formy.PopupEventArgs;
-    using PopupControl = Infra.Formy.PopupControl;
+    using PopupEventArgs = Infra.NFK.PopupEventArgs;
     using DS = Infra.NFK.ZarzadzanieRaportami.DSWartosciDomyslneRozr;
     using DSWyborObEw = Infra.NFK.ZarzadzanieRaportami.DSWyborObEw;
     /// <summary>
@@ -251,7 +249,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
         /// </summary>
         private void btnWybObEwUsun_CommandClick(object sender, DropDownClickEventArgs args)
         {            
-            if (args.Akcja == DropDownClickActions.BtnUsun)
+            if (args.Akcja == DropDownClickAkcja.Usun)
             {
                 if (bdsWybObEw.Current != null)
                 {

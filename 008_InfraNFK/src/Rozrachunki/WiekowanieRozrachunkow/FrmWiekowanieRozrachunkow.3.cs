@@ -16,10 +16,6 @@ using C1.Win.C1List;
 using Infra.Formy;
 using Infra.Narzedzia;
 using Infra.NFK.ZarzadzanieRaportami;
-using Infra.NFK.Wydruki;
-using Infra.NFK.Wydruki.LDAPI;
-using Infra.NFK.Slowniki.Kraje.LDAPI;
-using Infra.NFK.ZarzadzanieRaportami.VarInfoObiektowHelpers.Komponenty;
 
 namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
 {
@@ -148,9 +144,9 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.ideWiekowanieNaDzien = new Infra.Formy.InfraDateEdit();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ucPodzialNaOkresyPrzeterminowane = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.PodzialNaOkresy.UcPodzialNaOkresy();
+            this.ucPodzialNaOkresyPrzeterminowane = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.UcPodzialNaOkresy();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.ucPodzialNaOkresyWTerminie = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.PodzialNaOkresy.UcPodzialNaOkresy();
+            this.ucPodzialNaOkresyWTerminie = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.UcPodzialNaOkresy();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.label4 = new System.Windows.Forms.Label();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
@@ -499,7 +495,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             this.cmbWzorzecKartoteki.Size = new System.Drawing.Size(346, 21);
             this.cmbWzorzecKartoteki.Style = style8;
             this.cmbWzorzecKartoteki.TabIndex = 2;
-            this.cmbWzorzecKartoteki.Tag = RodzajRozrUporzadkowanieParametry.Undefined;
+            this.cmbWzorzecKartoteki.Tag = RodzajRozrUporzadkowanieParametry;
             this.cmbWzorzecKartoteki.ValueMember = "ExprKodOperSymb";
             this.cmbWzorzecKartoteki.BtnSzukajClick += new System.EventHandler(this.cmbWzorzecKartoteki_BtnSzukajClick);
             this.cmbWzorzecKartoteki.SelectedValueChanged += new System.EventHandler(this.cmbWzorzecKartoteki_SelectedValueChanged);

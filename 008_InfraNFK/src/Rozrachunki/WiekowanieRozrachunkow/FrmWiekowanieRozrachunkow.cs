@@ -6,7 +6,6 @@ using Infra.NFK.ZarzadzanieRaportami;
 using Infra.Standardy;
 using Infra.Typy;
 using Infra.XInfra;
-using Syncfusion.PdfViewer.Windows;
 using System;
 using System.Collections.Generic;
 using System.Data;

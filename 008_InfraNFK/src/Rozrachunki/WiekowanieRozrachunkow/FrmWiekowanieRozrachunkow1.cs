@@ -5,11 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using Infra.Data;
 using Infra.Typy;
 using Infra.Bezpieczenstwo;
 using Infra.Narzedzia;
-using Infra.Windows;
 using Infra.XInfra;
 using Infra.Formy;
 using Infra.NFK.ZarzadzanieRaportami;

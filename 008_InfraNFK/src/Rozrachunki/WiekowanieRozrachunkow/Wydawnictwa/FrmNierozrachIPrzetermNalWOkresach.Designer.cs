@@ -110,7 +110,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ucPodzialNaOkresyPrzeterminowane = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa.UcPodzialNaOkresy();
+            this.ucPodzialNaOkresyPrzeterminowane = new Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.UcPodzialNaOkresy();
             this.label1 = new System.Windows.Forms.Label();
             this.cmbOkresDo = new Infra.Formy.InfraC1Combo();
             this.bdsOkresyMcDo = new System.Windows.Forms.BindingSource(this.components);
