@@ -20,14 +20,20 @@ namespace Infra.Tests.P008
         static DataTable Dt(string sql) => Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql);
         static string K(decimal d) => d.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
-        /// <summary>Walutowe konto kontrahenta bez dowodów (również wygenerowanych różnic kursowych)</summary>
-        static void KontrahentWalutowy(string kth)
+        /// <summary>Usuwa dowody z dekretami na koncie kontrahenta (wprowadzone i wygenerowane różnice kursowe)</summary>
+        static void UsunDowody(string kth)
         {
             string konto = "201-" + kth;
             foreach (DataRow d in Dt("select distinct OkresO, Rok, Mies, DowodNr from FKDekrety where KontoWN = '" + konto + "' or KontoMA = '" + konto + "'").Rows)
-                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                foreach (string t in new[] { "FKRDekretyRozliczenia", "FKRDekrety", "FKDekretyWaluta", "FKDekrety", "FKDowNag" })
                     Sql("delete from " + t + " where OkresO = " + d[0] + " and Rok = " + d[1] + " and Mies = " + d[2] + " and DowodNr = '" + d[3] + "'");
-            Sql("delete from FKDekretyWaluta where DowodNr like 'T" + kth + "-%'");
+        }
+
+        /// <summary>Walutowe konto kontrahenta bez dowodów</summary>
+        static void KontrahentWalutowy(string kth)
+        {
+            string konto = "201-" + kth;
+            UsunDowody(kth);
             Kontrahent(kth, "Kontrahent " + kth);
             Sql("update XTPKOpis set Walutowe = true where OkresO = 1 and Konto = '" + konto + "'");
         }
@@ -38,8 +44,8 @@ namespace Infra.Tests.P008
             string dowodNr = "T" + kth + "-" + nr, s = strona;
             Sql("update FKRDekrety set SyWalRozl = 'EUR', KursRozl = " + K(kurs) + ", KursJednPrzelRozl = 1, SaldoRozlWal" + s + " = " + K(kwotaWal) + " where DowodNr = '" + dowodNr + "'");
             Sql("insert into FKDekretyWaluta (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretKwotaWal" + s + ", SyWal" + s + ", Kurs" + s + ", KursJednPrzel" + s +
-                ", DekretKwotaWalRozl" + s + ", SyWalRozl" + s + ", KursRozl" + s + ", KursJednPrzelRozl" + s + ") select OkresO, Rok, Mies, DowodNr, 1, 1, " + K(kwotaWal) + ", 'EUR', " +
-                K(kurs) + ", 1, " + K(kwotaWal) + ", 'EUR', " + K(kurs) + ", 1 from FKDowNag where DowodNr = '" + dowodNr + "'");
+                ", DekretKwotaWalRozl" + s + ", SyWalRozl" + s + ", KursRozl" + s + ", KursJednPrzelRozl" + s + ", OperZaloz, DataCzasZaloz, Oper, DataCzas) select OkresO, Rok, Mies, DowodNr, 1, 1, " +
+                K(kwotaWal) + ", 'EUR', " + K(kurs) + ", 1, " + K(kwotaWal) + ", 'EUR', " + K(kurs) + ", 1, 'ADMIN', now(), 'ADMIN', now() from FKDowNag where DowodNr = '" + dowodNr + "'");
         }
 
         /// <summary>
@@ -49,23 +55,34 @@ namespace Infra.Tests.P008
         static (string[] dekrety, string[] rozrachunki) Nalicz(string menu, string kth)
         {
             string komunikat = null;
-            Assert.True(Srodowisko.Uruchom(menu, f =>
+            try
             {
-                var miesiac = Okna.K<ComboBox>(f, "cmbMiesiac");
-                miesiac.SelectedIndex = miesiac.Items.IndexOf(DateTime.Today.Year + "/03");
-                Okna.K<ComboBox>(f, "cmbRejestr").SelectedValue = "PK01";
-                Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-" + kth } });
-                Okna.K<Button>(f, "btnNalicz").PerformClick();
-                f.Close();
-            }, Okna.Odpowiedz(DialogResult.OK, t => komunikat = t)));
-            Assert.Contains("dekretów różnic kursowych 1", komunikat);
-            string konto = "201-" + kth;
-            var dekrety = Dt("select KontoWN, KontoMA, DekretKwotaWN, DekretKwotaMA, DowodNr from FKDekrety where DekretTresc = 'Różnica kursowa' and (KontoWN = '" + konto + "' or KontoMA = '" + konto + "')");
-            string dowodNr = dekrety.Rows.Count == 1 ? (string)dekrety.Rows[0]["DowodNr"] : null;
-            Assert.Equal(Convert.ToDecimal(dekrety.Rows[0]["DekretKwotaWN"]), Convert.ToDecimal(Dt("select DowodObWN from FKDowNag where DowodNr = '" + dowodNr + "'").Rows[0][0]));
-            return (dekrety.Rows.Cast<DataRow>().Select(r => r["KontoWN"] + "|" + r["KontoMA"] + "|" + Convert.ToDecimal(r["DekretKwotaWN"]).ToString("0.00") + "|" + Convert.ToDecimal(r["DekretKwotaMA"]).ToString("0.00")).ToArray(),
-                Dt("select ZStrony, SaldoRozlWN, SaldoRozlMA, RKursowa, SyWalRozl, OstatnieKonto from FKRDekrety where DowodNr = '" + dowodNr + "'").Rows.Cast<DataRow>()
-                    .Select(r => r["ZStrony"] + "|" + Convert.ToDecimal(r["SaldoRozlWN"]).ToString("0.00") + "|" + Convert.ToDecimal(r["SaldoRozlMA"]).ToString("0.00") + "|" + r["RKursowa"] + "|" + r["SyWalRozl"] + "|" + r["OstatnieKonto"]).ToArray());
+                Assert.True(Srodowisko.Uruchom(menu, f =>
+                {
+                    var miesiac = Okna.K<ComboBox>(f, "cmbMiesiac");
+                    miesiac.SelectedIndex = miesiac.Items.IndexOf(DateTime.Today.Year + "/03");
+                    Okna.K<ComboBox>(f, "cmbRejestr").SelectedValue = "PK01";
+                    Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-" + kth } });
+                    Okna.K<Button>(f, "btnNalicz").PerformClick();
+                    f.Close();
+                }, Okna.Odpowiedz(DialogResult.OK, t => komunikat = t)));
+                Assert.Contains("dekretów różnic kursowych 1", komunikat);
+                string konto = "201-" + kth;
+                var dekrety = Dt("select KontoWN, KontoMA, DekretKwotaWN, DekretKwotaMA, Rok, Mies, DowodNr from FKDekrety where DekretTresc = 'Różnica kursowa' and (KontoWN = '" + konto + "' or KontoMA = '" + konto + "')");
+                Assert.Equal(1, dekrety.Rows.Count);
+                DataRow d = dekrety.Rows[0];
+                // numer dowodu jest kolejnym numerem rejestru w miesiącu: dowód wskazują rok, miesiąc i numer
+                string dowod = "OkresO = 1 and Rok = " + d["Rok"] + " and Mies = " + d["Mies"] + " and DowodNr = '" + d["DowodNr"] + "'";
+                Assert.Equal(Convert.ToDecimal(d["DekretKwotaWN"]), Convert.ToDecimal(Dt("select DowodObWN from FKDowNag where " + dowod).Rows[0][0]));
+                return (new[] { d["KontoWN"] + "|" + d["KontoMA"] + "|" + Convert.ToDecimal(d["DekretKwotaWN"]).ToString("0.00") + "|" + Convert.ToDecimal(d["DekretKwotaMA"]).ToString("0.00") },
+                    Dt("select ZStrony, SaldoRozlWN, SaldoRozlMA, RKursowa, SyWalRozl, OstatnieKonto from FKRDekrety where " + dowod).Rows.Cast<DataRow>()
+                        .Select(r => r["ZStrony"] + "|" + Convert.ToDecimal(r["SaldoRozlWN"]).ToString("0.00") + "|" + Convert.ToDecimal(r["SaldoRozlMA"]).ToString("0.00") + "|" + r["RKursowa"] + "|" + r["SyWalRozl"] + "|" + r["OstatnieKonto"]).ToArray());
+            }
+            finally
+            {
+                // dowody testu (także wygenerowany, do zatwierdzenia) nie zostają w bazie dla innych testów
+                UsunDowody(kth);
+            }
         }
 
         /// <summary>
@@ -109,6 +126,7 @@ namespace Infra.Tests.P008
             Sql("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '063/A/NBP')");
 
             var (dekrety, rozrachunki) = Nalicz("Różnice kursowe bilansowe", "TRK02");
+            Sql("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
             Assert.Equal(new[] { "751|201-TRK02|50.00|50.00" }, dekrety);
             Assert.Equal(new[] { "MA|0.00|50.00|B|EUR|201-TRK02" }, rozrachunki);
         }
