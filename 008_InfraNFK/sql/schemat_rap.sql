@@ -389,6 +389,7 @@ begin
     sep := coalesce(sep, '-');
     create temp table if not exists fkwk_wybor (konto varchar primary key, prezentacja varchar) on commit drop;
     delete from fkwk_wybor;
+    -- konta definicyjne planu (StatusDopisaniaInt -1: wzorce analityk ze słowników) nie są kontami do wyboru
     for d in select * from FKWyborKontDef w where w.OkresO = p_okreso and w.WyborKontSymbDef = p_sydef and w.Operator = coalesce(p_operator, '')
              order by w.WyborKontLpDef loop
         if d.WyborKontRodzDef = 'M' then
@@ -412,14 +413,14 @@ begin
                        (select string_agg(case when m.s = '$' then '$' else k.s end, sep order by k.n)
                           from unnest(string_to_array(t.Konto, sep)) with ordinality k(s, n)
                           left join unnest(segmenty) with ordinality m(s, n) on m.n = k.n)
-                from XTPKOpis t where t.OkresO = p_okreso and t.Konto ~ ('^' || wzor || '$')
+                from XTPKOpis t where t.OkresO = p_okreso and t.Konto ~ ('^' || wzor || '$') and coalesce(t.StatusDopisaniaInt, 0) <> -1
                 on conflict do nothing;
             end if;
         elsif d.WyborKontRodzDef = 'P' then
             if d.WyborKontDzialanie = '-' then
                 delete from fkwk_wybor w where w.konto >= d.WyborKontPrzedzOd and (w.konto <= d.WyborKontPrzedzDo or w.konto like d.WyborKontPrzedzDo || sep || '%');
             else
-                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso
+                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso and coalesce(t.StatusDopisaniaInt, 0) <> -1
                     and t.Konto >= d.WyborKontPrzedzOd and (t.Konto <= d.WyborKontPrzedzDo or t.Konto like d.WyborKontPrzedzDo || sep || '%')
                 on conflict do nothing;
             end if;
@@ -427,7 +428,7 @@ begin
             if d.WyborKontDzialanie = '-' then
                 delete from fkwk_wybor w where w.konto = d.WyborKontKontoZTpk or w.konto like d.WyborKontKontoZTpk || sep || '%';
             else
-                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso
+                insert into fkwk_wybor select t.Konto, t.Konto from XTPKOpis t where t.OkresO = p_okreso and coalesce(t.StatusDopisaniaInt, 0) <> -1
                     and (t.Konto = d.WyborKontKontoZTpk or t.Konto like d.WyborKontKontoZTpk || sep || '%')
                 on conflict do nothing;
             end if;

@@ -139,6 +139,27 @@ namespace C1.Win.C1List
         {
             base.OnSelectedIndexChanged(e);
             RowChange?.Invoke(this, e);
+            // a closed list (DropdownList) shows the chosen row's text: C1Combo reports it as TextChanged once its window is
+            // shown (not while the window loads its lists), Mono's ComboBox does not
+            if (DropDownStyle == ComboBoxStyle.DropDownList && FindForm() is Form okno && pokazaneOkna.TryGetValue(okno, out _) && Text != zgloszonyTekst)
+                OnTextChanged(EventArgs.Empty);
+        }
+
+        private string zgloszonyTekst = "";
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Form, object> pokazaneOkna = new System.Runtime.CompilerServices.ConditionalWeakTable<Form, object>();
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Form okno = FindForm();
+            if (okno != null)
+                okno.Shown += (s, a) => pokazaneOkna.GetValue(okno, f => new object());
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            zgloszonyTekst = Text;
+            base.OnTextChanged(e);
         }
 
         protected override void OnDropDown(EventArgs e)
