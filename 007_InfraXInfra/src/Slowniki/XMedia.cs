@@ -136,10 +136,13 @@ namespace Infra.XInfra
             return baza.PolDajDS_DA(Kolumny + " where SySlow = @0 and SyKlucz = @1 and" + Telefony + Kolejnosc, "XMedia", ds, Par.L(Par.T(sySlow), Par.T(syKlucz)));
         }
 
-        /// <summary>Wszystkie media obiektu (tabela XMedia zbioru)</summary>
+        /// <summary>Wszystkie media obiektu (tabela XMedia zbioru), opisy bez wartości jako ""</summary>
         public static DataSet DajWszystkoSySlowSyKth(DataSet ds, string sySlow, string syKlucz)
         {
-            return baza.PolDajDS_DA(Kolumny + " where SySlow = @0 and SyKlucz = @1" + Kolejnosc, "XMedia", ds, Par.L(Par.T(sySlow), Par.T(syKlucz)));
+            return baza.PolDajDS_DA("select SySlow, SyKlucz, IdMedia, coalesce(GrMedia, '') as GrMedia, coalesce(SyMedia, '') as SyMedia, coalesce(Zawartosc, '') as Zawartosc, " +
+                "SyKth, coalesce(Imie, '') as Imie, coalesce(Nazwisko, '') as Nazwisko, coalesce(NaMedia, '') as NaMedia, coalesce(Opis, '') as Opis, " +
+                "coalesce(KategoriaM, '') as KategoriaM, coalesce(Stanowisko, '') as Stanowisko from XMedia where SySlow = @0 and SyKlucz = @1" + Kolejnosc,
+                "XMedia", ds, Par.L(Par.T(sySlow), Par.T(syKlucz)));
         }
 
         /// <summary>Pierwszy e-mail obiektu ("" gdy brak)</summary>

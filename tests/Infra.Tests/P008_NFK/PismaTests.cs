@@ -128,7 +128,7 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
         /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), wydruk wg wzorca rodzaju
-        /// (numer pisma, należność i odsetki, nazwa adresata w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
+        /// (numer pisma, należność i odsetki, nazwa i kontakt adresata w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
         /// </summary>
         [Fact]
         public void ObslugaPism()
@@ -144,9 +144,11 @@ namespace Infra.Tests.P008
             RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
             Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM03'");
             Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
+            Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
+            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, Zawartosc, SyKth) values ('KTH', 'PSM03', '1', '40EMAIL', 'dluznik@odbiorca.example', 'PSM03')");
             Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZ'");
             Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id like 'PSMP/%'");
-            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>')");
+            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>')");
             string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             int pozycji = -1;
@@ -184,10 +186,12 @@ namespace Infra.Tests.P008
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
             Sprzatnij("PSM03");
+            Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
             string[] czesci = wydruk.Split('|');
             Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", czesci[0]);
             Assert.Equal("Dłużnik wezwany", czesci[1].Trim());
             Assert.Equal("(brak informacji)", czesci[2]);
+            Assert.Equal("dluznik@odbiorca.example", czesci[8]);
             Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/1'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);
