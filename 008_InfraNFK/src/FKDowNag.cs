@@ -382,7 +382,7 @@ namespace Infra.NFK
 
         const string kolumnyListy = "select n.OkresO, n.Rok, n.Mies, n.DowodNr, n.SyRejestru, n.SyDokumentu, n.DowodNrStos, n.DowodDtSporzadzenia, n.DowodDtOperacji," +
             " n.DowodTresc, n.DowodOpis, n.DowodObWN, n.DowodObMA, n.DowodStatus, n.DowodLpDz, n.OperRejestrujacy, n.DowodDtrejestracji, n.OperZatwierdzajacy," +
-            " n.DowodDtZatwierdzenia, n.OperKsiegujacy, n.DowodDtKsiegowania, n.TrybEdycji, n.Oper, n.DataCzas from FKDowNag n where n.OkresO=@0";
+            " n.DowodDtZatwierdzenia, n.OperKsiegujacy, n.DowodDtKsiegowania, n.TrybEdycji, n.SyDanych, n.Oper, n.DataCzas from FKDowNag n where n.OkresO=@0";
 
         /// <summary>
         /// Dowody okresu do listy okna obsługi dowodów (tabela DowodyOperatora): zarejestrowane przez operatora albo
