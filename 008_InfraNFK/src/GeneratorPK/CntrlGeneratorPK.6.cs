@@ -107,7 +107,7 @@ namespace Infra.NFK.GeneratorPK
             {
                 //opis i tresc (trans_dekr_tresc i op) - nie uwzględnia przeksięgowań
                 PKAlgTrescOpisTranEnum pkAlgTresc = PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgTrescdekret);
-                if (pkAlgTresc == PKAlgTrescOpisTranEnum.Def)
+                if (pkAlgTresc == PKAlgTrescOpisTranEnum.Nowy)
                 {
                     dekretDoUzup.DekretTresc = pkDef.pKTrescDekret;
                 }
@@ -119,7 +119,7 @@ namespace Infra.NFK.GeneratorPK
             {
                 //opis i tresc (trans_dekr_op i op) - nie uwzględnia przeksięgowań
                 PKAlgTrescOpisTranEnum pkAlgOpis = PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgOpisDekret);
-                if (pkAlgOpis == PKAlgTrescOpisTranEnum.Def)
+                if (pkAlgOpis == PKAlgTrescOpisTranEnum.Nowy)
                 {
                     dekretDoUzup.DekretOpis = pkDef.pKOpisDekret;
                 }

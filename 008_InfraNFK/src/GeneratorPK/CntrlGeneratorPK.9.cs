@@ -255,9 +255,9 @@ namespace Infra.NFK.GeneratorPK
                     Dictionary<string, DSFKDekrety> rozbite = new Dictionary<string, DSFKDekrety>();
                     foreach (DSFKDekrety.FKDekrety_KwotyRow kwota in dsDekrety.FKDekrety_Kwoty)
                     {
-                        // This branch handles a row whose debit account is null. It is grouped by
-                        // the debit currency symbol.
-                        if (kwota.IsKontoWNNull())
+                        // The debit side of a row with a debit account, grouped by the debit
+                        // currency symbol.
+                        if (!kwota.IsKontoWNNull())
                         {
                             string waluta = kwota.IsSyWalWNNull() ? "BRAK_WALUTY":kwota.SyWalWN;
                             DSFKDekrety ds;
@@ -283,7 +283,7 @@ namespace Infra.NFK.GeneratorPK
                             ds.FKDekrety_Kwoty.AddFKDekrety_KwotyRow(kopia);
                         }
 
-                        if (kwota.IsKontoMANull())
+                        if (!kwota.IsKontoMANull())
                         {
                             string waluta = kwota.IsSyWalMANull() ? "BRAK_WALUTY" : kwota.SyWalMA;
                             DSFKDekrety ds;
@@ -304,6 +304,8 @@ namespace Infra.NFK.GeneratorPK
                             kopia.DekretKwotaWN = 0;
                             kopia.SetSyWalWNNull();
                             kopia.SetDekretKwotaWalWNNull();
+
+                            ds.FKDekrety_Kwoty.AddFKDekrety_KwotyRow(kopia);
                         }
                     }
 
@@ -315,7 +317,7 @@ namespace Infra.NFK.GeneratorPK
                         DSFKDekrety ds = rozbite[waluta];
 
                         // nalicz kwoty na podstawie uzyskanych dekretów
-                        KontaDoZestObrotySalda[] konta = cntrlObrotySalda.NaliczKwotyZestObrotySalda(funkcja.okresO.Value, parametry, dsDekrety);
+                        KontaDoZestObrotySalda[] konta = cntrlObrotySalda.NaliczKwotyZestObrotySalda(funkcja.okresO.Value, parametry, ds);
                         // filtruj dane, np. usuń konta zerowe jeżeli użytkownik zaznaczył takie ustawienie - chociaż w tym miejscu raczej nie
                         // powinno być takich kont ale wolimy zostawić ewentualność (pewnie nie przetestowaną) ewentualnego schematu generowania 
                         // wg wskaźnika lub funkcji etykiety, który by domagał się takiego filtrowania - nie należy usuwać

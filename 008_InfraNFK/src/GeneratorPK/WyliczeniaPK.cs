@@ -29,8 +29,8 @@ namespace Infra.NFK.GeneratorPK
     /// <summary>Data wystawienia dokumentu dekretu PK: wg daty operacji, sporządzenia, z dekretu podstawy, bieżąca</summary>
     public enum PKAlgDokDtWysEnum { WgDatyOperacji, WgDatySporzadzenia, Dekret, Aktualny }
 
-    /// <summary>Treść i opis dekretu PK: nowe (z definicji), z definicji, z dekretu podstawy</summary>
-    public enum PKAlgTrescOpisTranEnum { Nowy, Def, Dekret }
+    /// <summary>Treść i opis dekretu PK: nowe (z definicji schematu), z dekretu podstawy</summary>
+    public enum PKAlgTrescOpisTranEnum { Nowy, Dekret }
 
     public static class PKAlgDokNrEnumRozszerzenia
     {
@@ -67,7 +67,6 @@ namespace Infra.NFK.GeneratorPK
             switch (alg)
             {
                 case PKAlgTrescOpisTranEnum.Nowy: return "NOWY";
-                case PKAlgTrescOpisTranEnum.Def: return "DEF";
                 case PKAlgTrescOpisTranEnum.Dekret: return "DEKRET";
                 default: throw new ArgumentException();
             }
