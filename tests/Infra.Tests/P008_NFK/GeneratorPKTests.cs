@@ -49,7 +49,12 @@ namespace Infra.Tests.P008
                 " values (@0, 'TGPK', 1, 1, 1, @0, 'TGPK', 'SALDO851', 'FUNKCJA', 0, '+', 'PRZEKSIEG', 'N', 'NowaData', @1, '+', 'WYKSIEGOW', 'N', 'NowaData', @1," +
                 " 'NOWY', 'Przeksięgowanie salda', 'NOWY', '', 'PKSYMBOL', 'DTOPER', false)", new DateTime(rok, 12, 31));
             Dowod(12, "TGPK/PK", 3);
-            // plan kont zestawień jest w pamięci procesu przez minutę od ostatniego użycia: bez kont testowych, gdy inny test go wczytał
+            ZapomnijPlanKont();
+        }
+
+        /// <summary>Plan kont zestawień jest w pamięci procesu przez minutę od ostatniego użycia: wczytany od nowa z kontami testowymi i bez nich</summary>
+        static void ZapomnijPlanKont()
+        {
             foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
                 System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
         }
@@ -93,6 +98,7 @@ namespace Infra.Tests.P008
                 baza.PolBezW("delete from " + t + " where OkresO=@0 and GrupaEtykiet='TGPK'", k);
             baza.PolBezW("delete from FKEtykietyGrupy where GrupaEtykiet='TGPK'");
             baza.PolBezW("delete from FKWyborKontDef where OkresO=@0 and WyborKontSymbDef='TGPK'", k);
+            ZapomnijPlanKont();
         }
 
         /// <summary>Postęp pracy generatora bez okna</summary>
