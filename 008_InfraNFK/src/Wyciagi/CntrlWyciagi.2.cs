@@ -8,7 +8,6 @@ using System.Data;
 using Infra.Standardy;
 using Infra.XInfra;
 using Infra.XInfra.KontrolkaKonto;
-using Infra.XInfra.Pulpit;
 using Infra.XInfra.XKP;
 using Wydruki;
 using Infra.Bezpieczenstwo;

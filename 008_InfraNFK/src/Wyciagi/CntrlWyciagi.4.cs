@@ -5,18 +5,14 @@ namespace Infra.NFK.Wyciagi
     using System.Windows.Forms;
     using Infra.Formy;
     using Infra.XInfra;
-    using Infra.Obsługa;
-    using Infra.Obsługa.Zapytania.Klasy;
     using System.Xml.Serialization;
     using System.Collections.Generic;
-    using Infra.Typy.Wyjatki;
     using Infra.Typy;
     using System.Linq;
     using Infra.Konwersje;
     using System.Security.Cryptography;
     using System.IO;
     using System.Xml;
-    using Infra.NFK.Wyciagi.JPK_WB;
     using Infra.Xml;
 
     [InfraExecutable("WB", "Dysponowanie wyciągów")]

@@ -4,24 +4,15 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.Formy.Portal;
-using Infra.NFK.FormyNFK;
-using Infra.NFK.Metody.Implementacja;
-using Infra.NFK.SchematyDekretacji.SzablonaSchematu;
-using Infra.NFK.SzablonaSchematu;
 using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 using Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow;
 using Infra.Typy;
-using Infra.Typy.Wyjatki;
-using Infra.WindowsForms;
 using Infra.XInfra;
 using Infra.XInfra.KontrolkaKonto;
 using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
 using Infra.Standardy;
-using Infra.Historia;
 using Infra.NFK.WprowadzanieDokumentow;
 using Infra.Bezpieczenstwo;
-using Infra.DaneWymiany;
 
 namespace Infra.NFK.Wyciagi
 {

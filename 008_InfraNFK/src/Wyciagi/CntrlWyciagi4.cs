@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Infra.Formy;
-using Infra.NFK.DsDysponowanieWyciagow;
-using Infra.NFK.DsDysponowanieWyciagow.DsDysponowanieWyciagowTableAdapters;
 using Infra.Standardy;
 using System.IO.Compression;
 using Infra.XInfra;

@@ -11,7 +11,7 @@ using Infra.Typy;
 using Infra.XInfra;
 using Infra.XInfra.Wspolne;
 
-namespace Infra.DRALATIA.Wyciagi
+namespace Infra.NFK.Wyciagi
 {
     public partial class CntrlWyciagi
     {
