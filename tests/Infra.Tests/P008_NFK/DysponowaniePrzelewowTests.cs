@@ -177,36 +177,48 @@ namespace Infra.Tests.P008
         {
             const string kth = "PRZEL02", kontoKth = "27109010140000071219812875";
             RozrachunkiTests.Kontrahent(kth, "Dostawca FK", "202");
-            RozrachunkiTests.Dowod(kth, 1, DateTime.Today.Month, 1, "400", "202-" + kth, 240.5m, "ZO", "FZ 7/PRZEL");
+            RozrachunkiTests.Dowod(kth, 1, 2, 1, "400", "202-" + kth, 240.5m, "ZO", "FZ 7/PRZEL");
             Sql("insert into XKontaBankowe (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta, KontoIBAN, SyWaluty, CzyGlowne, Aktywny, Oper, DataCzas) values " +
                 "('KTH', '" + kth + "', 'PL', '10901014', '" + kontoKth + "', true, 'PLN', true, true, 'ADMIN', now()) on conflict do nothing");
             Sql("delete from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NFK' and SyKth like '%" + kth + "'");
             string kontoWPolu = null;
-            Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+            try
             {
-                Okna.K<Button>(f, "btnDopiszFK").PerformClick();
-                f.Close();
-            }, f =>
+                Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+                {
+                    Okna.K<Button>(f, "btnDopiszFK").PerformClick();
+                    f.Close();
+                }, f =>
+                {
+                    var sySlow = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSySlow");
+                    sySlow.Text = "KTH";
+                    Assert.Equal("", sySlow.Sprawdz());
+                    var syKth = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSyKth");
+                    syKth.Text = kth;
+                    Assert.Equal("", syKth.Sprawdz());
+                    kontoWPolu = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskXKonto").Text;
+                    Okna.K<Button>(f, "btnRozrach").PerformClick();
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                }, f => Okna.K<Button>(f, "btnOK").PerformClick());
+                Assert.Equal(kontoKth, kontoWPolu);
+                DataRow d = Baza.PolDajDT_DA("select KontoKth, KthBank, Kwota, Tytulem, Status, NrPrzelewu from HBDyspozycjePrzelewu where OkresO = " + OkresO +
+                    " and System = 'NFK' and SyKth like '%" + kth + "'").Rows.Cast<DataRow>().Single();
+                Assert.Equal(kontoKth, d["KontoKth"]);
+                Assert.StartsWith("10901014", (string)d["KthBank"]);
+                Assert.Equal(240.5m, Convert.ToDecimal(d["Kwota"]));
+                Assert.Equal("FZ 7/PRZEL", d["Tytulem"]);
+                Assert.False((bool)d["Status"]);
+                Assert.Equal(d["NrPrzelewu"].ToString(), Baza.PolDajDT_DA("select NrPrzelewu from FKRDekrety where DowodNr = 'T" + kth + "-1'").Rows[0][0].ToString().Trim());
+            }
+            finally
             {
-                var sySlow = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSySlow");
-                sySlow.Text = "KTH";
-                Assert.Equal("", sySlow.Sprawdz());
-                var syKth = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSyKth");
-                syKth.Text = kth;
-                Assert.Equal("", syKth.Sprawdz());
-                kontoWPolu = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskXKonto").Text;
-                Okna.K<Button>(f, "btnRozrach").PerformClick();
-                Okna.K<Button>(f, "btnOK").PerformClick();
-            }, f => Okna.K<Button>(f, "btnOK").PerformClick());
-            Assert.Equal(kontoKth, kontoWPolu);
-            DataRow d = Baza.PolDajDT_DA("select KontoKth, KthBank, Kwota, Tytulem, Status, NrPrzelewu from HBDyspozycjePrzelewu where OkresO = " + OkresO +
-                " and System = 'NFK' and SyKth like '%" + kth + "'").Rows.Cast<DataRow>().Single();
-            Assert.Equal(kontoKth, d["KontoKth"]);
-            Assert.StartsWith("10901014", (string)d["KthBank"]);
-            Assert.Equal(240.5m, Convert.ToDecimal(d["Kwota"]));
-            Assert.Equal("FZ 7/PRZEL", d["Tytulem"]);
-            Assert.False((bool)d["Status"]);
-            Assert.Equal(d["NrPrzelewu"].ToString(), Baza.PolDajDT_DA("select NrPrzelewu from FKRDekrety where DowodNr = 'T" + kth + "-1'").Rows[0][0].ToString().Trim());
+                // dowód, konto i dyspozycje testu nie zostają dla innych testów (obroty, plan kont)
+                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag", "HBPozycjePrzelewu" })
+                    Sql("delete from " + t + " where DowodNr like 'T" + kth + "-%'");
+                Sql("delete from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NFK' and SyKth like '%" + kth + "'");
+                Sql("delete from XKontaBankowe where SySlow = 'KTH' and SyKlucz = '" + kth + "'");
+                Sql("delete from XTPKOpis where OkresO = 1 and Konto = '202-" + kth + "'");
+            }
         }
 
         static System.Collections.Generic.IEnumerable<Control> Wszystkie(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Wszystkie(x)));
