@@ -272,7 +272,7 @@ namespace Infra.NFK
 
         const string kolumnyListy = "select d.OkresO, d.Rok, d.Mies, d.DowodNr, d.NrPozycjiKs, d.NrDekretu, d.DokLp, d.DekretLpDz, d.DekretDokNr, d.DekretDokDtWys, d.DekretTresc," +
             " d.DekretOpis, d.KontoWN, d.DekretKwotaWN, d.KontoMA, d.DekretKwotaMA, n.SyRejestru, n.DowodStatus, n.DowodDtSporzadzenia, n.DowodDtOperacji, n.OperRejestrujacy," +
-            " d.Oper, d.DataCzas from FKDekrety d inner join FKDowNag n on n.OkresO=d.OkresO and n.Rok=d.Rok and n.Mies=d.Mies and n.DowodNr=d.DowodNr";
+            " n.SyDanych, d.Oper, d.DataCzas from FKDekrety d inner join FKDowNag n on n.OkresO=d.OkresO and n.Rok=d.Rok and n.Mies=d.Mies and n.DowodNr=d.DowodNr";
 
         /// <summary>
         /// Dekrety dowodów spełniających warunek (klauzula na kolumnach nagłówka n, np. "(n.okresO=1 AND n.Rok=2024 …)")

@@ -121,7 +121,15 @@ namespace Infra.Tests.P008
             Assert.Equal(100m, Convert.ToDecimal(poz.Rows[0]["Kwota1"]));
             Assert.Equal(23m, Convert.ToDecimal(poz.Rows[0]["Kwota2"]));
         }
-            /// <summary>
+            /// <summary>Usuwa dowody FK zaksięgowane z danego źródła (OBCE, MAGIC): numery dowodów PK01 powtarzają się co miesiąc</summary>
+        static void UsunDowodyZrodla(string syDanych)
+        {
+            foreach (DataRow d in Dt("select OkresO, Rok, Mies, DowodNr from FKDowNag where SyDanych = '" + syDanych + "'").Rows)
+                foreach (string t in new[] { "FKRDekretyRozliczenia", "FKRDekrety", "FKDekretyWaluta", "FKDekrety", "FKDokPozWaluta", "FKDokPozObEw", "FKDokPoz", "FKDokNag", "FKDowObEw", "FKDowNag" })
+                    Sql("delete from " + t + " where OkresO = " + d[0] + " and Rok = " + d[1] + " and Mies = " + d[2] + " and DowodNr = '" + d[3] + "'");
+        }
+
+        /// <summary>
         /// Grupa S+system (rejestr PK01, dokument PK, poziom dekretacji 1), kwoty netto i VAT stawki 1, schemat OB+system
         /// (kwota dokumentu WN 401, MA 700) dla Info1 = FV, i jeden dokument marca zaimportowany plikiem tekstowym
         /// </summary>
@@ -196,6 +204,7 @@ namespace Infra.Tests.P008
             Assert.True(Srodowisko.Uruchom("Dokumenty do dekretacji", parametry,
                 Komunikat(DialogResult.OK, t => Assert.Contains("Nie znaleziono nowych dokumentów możliwych do dekretacji", t)), f => f.Close()));
             Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+            UsunDowodyZrodla("OBCE");
         }
         [Fact]
         public void DekretacjaZInnychSystemowWywolanieDekretujeDokumentyMiesiacaGrupy()
@@ -212,6 +221,7 @@ namespace Infra.Tests.P008
                 Klik(f, "btnOK");
             }));
             Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
+            UsunDowodyZrodla("OBCE");
         }
             [Fact]
         public void ListaDokumentowNowychIZadekretowanychDekretujeWidoczne()
@@ -242,6 +252,7 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { nr + "|" }, nowe);
             Assert.Equal(new[] { "True|401|700|123.00" }, Zadekretowany(nr));
             Assert.Equal(new[] { nr + "|" + Dt("select NrDowodu from XIDokDoD where NrDokumentu = '" + nr + "'").Rows[0][0] }, zadekretowane);
+            UsunDowodyZrodla("OBCE");
         }
         /// <summary>Dowód w tabelach MAGIC (kwietniowy PK01, WN 401 / MA 700 na 50,00) przygotowany przez operatora; daty sprzed 1900 to brak daty</summary>
         static string DowodMagic(string oper, bool wyczysc = true)
@@ -271,6 +282,7 @@ namespace Infra.Tests.P008
             Assert.True(Srodowisko.Uruchom("Dekretacja z AMORa", Komunikat(DialogResult.OK, t => Assert.Contains("Zaksięgowano", t))));
             Assert.Equal(new[] { "401|700|50.00" }, Dekrety(nr));
             Assert.Equal(0, Dt("select * from MagicDowNag where DowodNr = '" + nr + "'").Rows.Count);
+            UsunDowodyZrodla("MAGIC");
         }
 
         /// <summary>Dekretacja z tabel MAGIC księguje dowody operatora podanego przez program wywołujący; dowód innego operatora zostaje</summary>
@@ -291,6 +303,7 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { "401|700|50.00" }, Dekrety(nr));
             Assert.Empty(Dekrety(inny));
             Assert.Equal(new[] { inny }, Dt("select DowodNr from MagicDowNag where OkresO = 1").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+            UsunDowodyZrodla("MAGIC");
         }
 
         [Fact]
