@@ -27,3 +27,31 @@ create table if not exists XLog (
     OperPrac varchar(40),
     DataCzas timestamp
 );
+
+-- Słowniki kopiowane przy otwarciu okresu NFK (008 OkresyObrachunkowe/NFKTabelaDoKopiowania)
+create table if not exists XSlAnalJez (
+    OkresO smallint not null,
+    SySlow varchar(10) not null,
+    SyAnal varchar(40) not null,
+    SyJezyka varchar(3) not null,
+    NazwaJez varchar(255),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, SySlow, SyAnal, SyJezyka)
+);
+create table if not exists XSlObiektyDekretacjiKP (
+    OkresO smallint not null,
+    SyObiektu varchar(20) not null,
+    Konto varchar(40),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, SyObiektu)
+);
+create table if not exists XSlObiektyDekretacjiKP2 (
+    OkresO smallint not null,
+    SyObiektu varchar(20) not null,
+    Konto varchar(40),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, SyObiektu)
+);

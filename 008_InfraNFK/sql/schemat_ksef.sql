@@ -35,3 +35,88 @@ create table if not exists XNagKategoriaJez (
     NazwaJez varchar(100),
     primary key (SyJezyka, Kategoria)
 );
+
+-- Tabele kopiowane przy otwarciu okresu (OkresyObrachunkowe/NFKTabelaDoKopiowania), kolumny wg klas, które je czytają i zapisują
+create table if not exists FKOkresyStatusyRejestracji (
+    OkresO smallint not null,
+    OkresStatusRej smallint not null,
+    OpisStatusRej varchar(100),
+    SymbolModulu varchar(10),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, OkresStatusRej)
+);
+create table if not exists FKDokumentyJez (
+    OkresO smallint not null,
+    SyJezyka varchar(3) not null,
+    SyDokumentu varchar(10) not null,
+    NazwaJez varchar(100),
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, SyJezyka, SyDokumentu)
+);
+create table if not exists FKGeneratorPKRodzaj (
+    OkresO smallint not null,
+    PKRodzaj varchar(20) not null,
+    NzRodzaj varchar(100),
+    OpisRodzaj varchar(255),
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, PKRodzaj)
+);
+create table if not exists FKRozrachunkiWzorceJez (
+    OkresO smallint not null,
+    Operat varchar(40) not null,
+    WzrRozrSymb varchar(20) not null,
+    WzrRozrRodz varchar(10) not null,
+    SyJezyka varchar(3) not null,
+    WzrRozrNazwaJez varchar(100),
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, Operat, WzrRozrSymb, WzrRozrRodz, SyJezyka)
+);
+create table if not exists FKVatSymbOperacji (
+    OkresO smallint not null,
+    VatSymbOperacji varchar(10) not null,
+    NzOperacji varchar(100),
+    CzyWpisInstalacyjny boolean,
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, VatSymbOperacji)
+);
+create table if not exists FKKragKosztowyRejestry (
+    OkresO smallint not null,
+    SyKregu varchar(10) not null,
+    SyRejestru varchar(10) not null,
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, SyKregu, SyRejestru)
+);
+create table if not exists FKGeneratorPKAlgorytmy (
+    OkresO smallint not null,
+    Algorytm varchar(20) not null,
+    NzAlgorytmu varchar(100),
+    OperZaloz varchar(40),
+    DataCzasZaloz timestamp,
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, Algorytm)
+);
+create table if not exists FKZnacznikiGrupa (
+    OkresO smallint not null,
+    ZnacznikiGrupa varchar(20) not null,
+    ZnacznikiGrupaNz varchar(100),
+    Oper varchar(40),
+    DataCzas timestamp,
+    primary key (OkresO, ZnacznikiGrupa)
+);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Infra.XInfra;
+using Infra.NFK.OkresyObrachunkowe;
 
 namespace Infra.NFK
 {

@@ -34,6 +34,12 @@ namespace Infra.NFK
 
         const string kolumny = "select okresO, grupaDok, syFormatuNum, nzFormatuNum, dlFormatuNum, operZaloz, dataCzasZaloz, oper, dataCzas from FKFormatyNumDok";
 
+        /// <summary>Formaty okresu (tabela FKFormatyNumDok)</summary>
+        public static DataSet DajWszystkoOkresO(DataSet ds, int okresO)
+        {
+            return baza.PolDajDS_DA(kolumny + " where OkresO=@0 order by GrupaDok, SyFormatuNum", "FKFormatyNumDok", ds, okresO, DbType.Int16, 2);
+        }
+
         /// <summary>Formaty wszystkich grup dokumentów okresu</summary>
         public static DataSet DajWszystkoFrmFKFormatyNumDok(DataSet ds, XOkresy okres)
         {

@@ -30,7 +30,12 @@ namespace Infra.NFK
                 okresO, DbType.Int32, 4, sySlow, DbType.String, 10);
             if (dt.Rows.Count == 0) return null;
             DataRow r = dt.Rows[0];
-            FKObEw ob = DataRow2FKObEw(r);
+            return DataRow2FKObEw(r);
+        }
+
+        /// <summary>Pola wykazu z wiersza (kolumn, których wiersz nie ma, nie zmienia)</summary>
+        static FKObEw PolaWykazu(FKObEw ob, DataRow r)
+        {
             ob.komentarz512 = PolaFK.T(r, "Komentarz512");
             ob.blokada = PolaFK.B(r, "Blokada") ?? false;
             ob.operZaloz = PolaFK.T(r, "OperZaloz");

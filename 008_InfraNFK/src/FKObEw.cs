@@ -72,13 +72,19 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Obiekty ewidencyjne okresu (tabela FKObEw, wszystkie kolumny) - kopiowanie do nowego okresu</summary>
+        public static DataSet DajWszystko(int okresO, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select * from FKObEw where OkresO=@0 order by SySlow", "FKObEw", ds, okresO, DbType.Int16, 2);
+        }
+
         public static FKObEw DataRow2FKObEw(DataRow dr)
         {
-            return new FKObEw
+            return PolaWykazu(new FKObEw
             {
                 okresO = PolaFK.I(dr, "OkresO"), sySlow = PolaFK.T(dr, "SySlow"), nzSlow = PolaFK.T(dr, "NzSlow"),
                 oper = PolaFK.T(dr, "Oper"), dataCzas = PolaFK.D(dr, "DataCzas")
-            };
+            }, dr);
         }
 
         /// <summary>Obiekty ewidencyjne okresu: symbol słownika i jego nazwa.</summary>

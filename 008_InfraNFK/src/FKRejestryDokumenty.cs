@@ -85,6 +85,21 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Dokumenty rejestrów okresu (tabela FKRejestryDokumenty)</summary>
+        public static DataSet DajWszystko(int okresO, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select okresO, syRejestru, syDokumentu, czyWpisInstalacyjny, blokada, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryDokumenty where OkresO=@0",
+                "FKRejestryDokumenty", ds, okresO, DbType.Int16, 2);
+        }
+
+        public static FKRejestryDokumenty DataRow2FKRejestryDokumenty(DataRow r)
+        {
+            return new FKRejestryDokumenty(Convert.ToInt32(r["OkresO"]), r["SyRejestru"].ToString(), r["SyDokumentu"].ToString(),
+                r["CzyWpisInstalacyjny"] != DBNull.Value && Convert.ToBoolean(r["CzyWpisInstalacyjny"]), r["Blokada"] != DBNull.Value && Convert.ToBoolean(r["Blokada"]),
+                r["OperZaloz"].ToString(), r["DataCzasZaloz"] == DBNull.Value ? Convert.ToDateTime("1-1-1753") : (DateTime)r["DataCzasZaloz"], r["Oper"].ToString(),
+                r["DataCzas"] == DBNull.Value ? Convert.ToDateTime("1-1-1753") : (DateTime)r["DataCzas"]);
+        }
+
         public static FKRejestryDokumenty DajObiekt(int okresO, string syRejestru, string syDokumentu)
         {
             DataTable dt = baza.PolDajDT_DA("select okresO, syRejestru, syDokumentu, czyWpisInstalacyjny, blokada, operZaloz, dataCzasZaloz, oper, dataCzas" +

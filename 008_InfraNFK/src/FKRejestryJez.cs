@@ -48,6 +48,20 @@ namespace Infra.NFK
             return ds;
         }
 
+        /// <summary>Nazwy rejestrów w językach w okresie (tabela FKRejestryJez)</summary>
+        public static DataSet DajWszystko(int okresO, DataSet ds)
+        {
+            return baza.PolDajDS_DA("select okresO, syJezyka, syRejestru, nzRejestruJez, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryJez where OkresO=@0",
+                "FKRejestryJez", ds, okresO, DbType.Int16, 2);
+        }
+
+        public static FKRejestryJez DataRow2FKRejestryJez(DataRow r)
+        {
+            return new FKRejestryJez(Convert.ToInt32(r["OkresO"]), r["SyJezyka"].ToString(), r["SyRejestru"].ToString(), r["NzRejestruJez"].ToString(),
+                r["OperZaloz"].ToString(), r["DataCzasZaloz"] == DBNull.Value ? Convert.ToDateTime("1-1-1753") : (DateTime)r["DataCzasZaloz"], r["Oper"].ToString(),
+                r["DataCzas"] == DBNull.Value ? Convert.ToDateTime("1-1-1753") : (DateTime)r["DataCzas"]);
+        }
+
         public static FKRejestryJez DajObiekt(int okresO, string syJezyka, string syRejestru)
         {
             DataTable dt = baza.PolDajDT_DA("select okresO, syJezyka, syRejestru, nzRejestruJez, operZaloz, dataCzasZaloz, oper, dataCzas from FKRejestryJez" +

@@ -7,6 +7,7 @@ using Infra.Formy;
 using C1.Win.C1List;
 using System.Windows.Forms;
 using Infra.XInfra;
+using Infra.NFK.OkresyObrachunkowe;
 
 
 namespace Infra.NFK

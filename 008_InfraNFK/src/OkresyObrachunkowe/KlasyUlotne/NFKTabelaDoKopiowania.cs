@@ -625,7 +625,7 @@ namespace Infra.NFK.OkresyObrachunkowe.KlasyUlotne
                 case Tabela180FKRejestryRodzajeJez:
                     try
                     {
-                        FKRejestryRodzajeJez.DajWszystko(poprzOkr, dsOtwarcie);
+                        FKRejestryRodzajeJez.GetAllByPeriod(poprzOkr, dsOtwarcie);
                         foreach (DSOtwarciexsd.FKRejestryRodzajeJezRow row in dsOtwarcie.FKRejestryRodzajeJez.Rows)
                         {
                             try
@@ -1028,7 +1028,7 @@ namespace Infra.NFK.OkresyObrachunkowe.KlasyUlotne
                 case Tabela280FKZarzadzanieDowGrupy:
                     try
                     {
-                        FKZarzadzanieDowGrupy.DajWszystko(poprzOkr, dsOtwarcie);
+                        FKZarzadzanieDowGrupy.LoadByPeriod(poprzOkr, dsOtwarcie);
                         foreach (DSOtwarciexsd.FKZarzadzanieDowGrupyRow row in dsOtwarcie.FKZarzadzanieDowGrupy.Rows)
                         {
                             try

@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Bazy;
+using Infra.NFK.OkresyObrachunkowe;
+using Infra.XInfra;
+using Xunit;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Okresy obrachunkowe NFK (CntrlOkresyObrachunkowe, której okna programu nie otwierają: przez klasę, jak ją tworzy program):
+    /// otwarcie okresu (status modułu, miesiące sprawozdawcze, tabele kopiowane z poprzedniego okresu wg NFKTabelaDoKopiowania)
+    /// i odmowa zamknięcia okresu z niezamkniętym miesiącem. Okresy testu (50 i 51, lata 2040-2041) są własne i usuwane.
+    /// </summary>
+    public class OkresyObrachunkoweTests : IDisposable
+    {
+        const int Poprz = 50, Nowy = 51;
+        readonly DostepBd baza = Srodowisko.Upr.DajDostepBd();
+
+        public OkresyObrachunkoweTests()
+        {
+            Dispose();
+            foreach (int o in new[] { Poprz, Nowy })
+                baza.PolBezW("insert into XOkresy (OkresO, DataOd, DataDo, Oper, DataCzas) values (@0, @1, @2, 'TEST', @1)",
+                    o, DbType.Int32, 4, new DateTime(1990 + o, 1, 1), DbType.DateTime, 8, new DateTime(1990 + o, 12, 31), DbType.DateTime, 8);
+            object[] p = { Poprz, DbType.Int32, 4 };
+            baza.PolBezW("insert into XTPKOpis (OkresO, Poziom, SySlow, Konto, NzKonta, Ksiegowalny) values (@0, 0, '', 'T50A', 'Konto testu okresów', true)", p);
+            baza.PolBezW("insert into XTPKOpis (OkresO, Poziom, SySlow, Konto, NzKonta, Ksiegowalny) values (@0, 0, '', 'T50B', 'Drugie konto testu okresów', true)", p);
+            baza.PolBezW("insert into FKParGlob (OkresO, SyParam, Typ, NaParam, TekstParam) values (@0, 'T50PAR', 'T', 'Parametr testu okresów', 'X')", p);
+            baza.PolBezW("insert into FKParGlob (OkresO, SyParam, Typ, NaParam, TekstParam) values (@1, 'T50PAR', 'T', 'Parametr nowego okresu', 'Y')", Poprz, DbType.Int32, 4, Nowy, DbType.Int32, 4);
+            baza.PolBezW("insert into FKRozrachTran (OkresO, SyRozrachTran, NzRozrachTran, RozrachTran, DniDoZaplaty) values (@0, 'T5', 'Transakcja testu okresów', 'N', 21)", p);
+        }
+
+        public void Dispose()
+        {
+            DataTable tabele = baza.PolDajDT_DA("select c.table_name from information_schema.columns c join information_schema.tables t on t.table_name=c.table_name" +
+                " and t.table_schema=c.table_schema where c.table_schema='public' and c.column_name='okreso' and t.table_type='BASE TABLE'");
+            foreach (DataRow r in tabele.Rows)
+                baza.PolBezW("delete from " + r[0] + " where OkresO in (@0, @1)", Poprz, DbType.Int32, 4, Nowy, DbType.Int32, 4);
+        }
+
+        int Ile(string sql) => baza.PolDajInt(sql, Nowy, DbType.Int32, 4);
+
+        [Fact]
+        public void OtwarcieOkresuKopiujeTabeleZPoprzedniego()
+        {
+            string[][] statusy = null;
+            Okna.Obsluz(() =>
+            {
+                CntrlOkresyObrachunkowe.DajUchwyt(Srodowisko.Upr, XOkresy.DajXOkres(Nowy)).OtworzOkres(Nowy, null);
+                return true;
+            },
+            f =>
+            {
+                var dgv = Okna.K<DataGridView>(f, "dgvStatusy");
+                statusy = dgv.Rows.Cast<DataGridViewRow>().Select(w => new[] { w.Cells["Tabela"].Value + "", w.Cells["Status"].Value + "", w.Cells["Opis"].Value + "", w.Cells["Wyjatek"].Value + "" }).ToArray();
+                f.Close();
+            },
+            // okres 49 nie istnieje, więc definicji bilansu otwarcia nie ma skąd wziąć
+            Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("bilansu otwarcia", t)));
+
+            Assert.Equal("O", baza.PolDajStr("select Status from XOkresyModuly where SymbolModulu='NFK' and OkresO=@0", Nowy, DbType.Int32, 4));
+            // miesiąc 0, miesiące roku, 90 i 91
+            Assert.Equal(15, Ile("select count(*) from FKOkresySprawozdawcze where OkresO=@0"));
+            Assert.Equal("N", baza.PolDajStr("select Status from FKOkresySprawozdawcze where OkresO=@0 and Mies=6", Nowy, DbType.Int32, 4));
+            Assert.Equal(2, Ile("select count(*) from XTPKOpis where OkresO=@0 and Konto in ('T50A', 'T50B')"));
+            Assert.Equal(21, Ile("select DniDoZaplaty from FKRozrachTran where OkresO=@0 and SyRozrachTran='T5'"));
+            // parametr, który nowy okres już ma, zostaje
+            Assert.Equal("Y", baza.PolDajStr("select TekstParam from FKParGlob where OkresO=@0 and SyParam='T50PAR'", Nowy, DbType.Int32, 4));
+
+            Assert.Equal(95, statusy.Length);
+            Assert.Equal(new[] { "XTPKOpis", "Skopiowana", "Rekordów: 2", "" }, statusy.Single(s => s[0] == "XTPKOpis"));
+            Assert.Equal(new[] { "FKRozrachTran", "Skopiowana", "Rekordów: 1", "" }, statusy.Single(s => s[0] == "FKRozrachTran"));
+            Assert.All(statusy, s => Assert.True(s[1] == "Skopiowana", string.Join(" | ", s)));
+        }
+
+        [Fact]
+        public void ZamkniecieOkresuZNiezamknietymMiesiacemOdmawia()
+        {
+            for (int m = 0; m <= 12; m++)
+                baza.PolBezW("insert into FKOkresySprawozdawcze (OkresO, Rok, Mies, SymbolModulu, Status) values (@0, 2040, @1, 'NFK', @2)",
+                    Poprz, DbType.Int32, 4, m, DbType.Int32, 4, m == 7 ? "O" : "ZK", DbType.AnsiString, 2);
+            Okna.Obsluz(() =>
+            {
+                CntrlOkresyObrachunkowe.DajUchwyt(Srodowisko.Upr, XOkresy.DajXOkres(Poprz)).ZamknijOkres(Poprz, null);
+                return true;
+            }, Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("niezamknięte", t)));
+            Assert.Equal(0, Ile("select count(*) from FKDowNag where OkresO=@0 and DowodNr='BO'"));
+            Assert.Equal(0, Ile("select count(*) from XTPKOpis where OkresO=@0"));
+        }
+    }
+}
