@@ -25,6 +25,24 @@ namespace Infra.XInfra
             return new CntrlXSlKth(upr, okres);
         }
 
+        /// <summary>Kraj kontrahentów zbioru DajDSXslkth (null: każdy)</summary>
+        public string SyKraj { get; set; }
+
+        /// <summary>Słowniki kontrahentów zbioru DajDSXslkth</summary>
+        public string[] SySlows { get; set; }
+
+        /// <summary>Kontrahenci słowników SySlows (z kraju SyKraj, gdy podano) w tabeli XSlKth zbioru</summary>
+        public DSXSlKth DajDSXslkth()
+        {
+            var ds = new DSXSlKth();
+            XSlKth.DajWszystkoDlaSySlows(ds, SySlows);
+            if (!string.IsNullOrEmpty(SyKraj))
+                foreach (var r in ds.XSlKth.Where(r => !r.IsSyKrajNull() && r.SyKraj != "" && r.SyKraj != SyKraj).ToList())
+                    ds.XSlKth.RemoveXSlKthRow(r);
+            ds.AcceptChanges();
+            return ds;
+        }
+
         /// <summary>Kontrahent słownika wybrany w oknie albo null (rezygnacja)</summary>
         public XSlKth Szukaj(string sySlow, IWin32Window oknoRodzica)
         {

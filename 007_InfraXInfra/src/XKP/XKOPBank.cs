@@ -64,10 +64,13 @@ namespace Infra.XInfra.XKP
         }
 
         /// <summary>Rachunek osoby kartoteki (słownika nagOb) o numerze (spacje pomijane); null, gdy żadna osoba go nie ma</summary>
-        public static XKOPBank DajObiektWgRachunku(XNagObEw nagOb, string rachunek)
+        public static XKOPBank DajObiektWgRachunku(XNagObEw nagOb, string rachunek) => DajObiektWgRachunku(nagOb.sySlow, rachunek);
+
+        /// <summary>Rachunek osoby kartoteki (słownika sySlow) o numerze (spacje pomijane); null, gdy żadna osoba go nie ma</summary>
+        public static XKOPBank DajObiektWgRachunku(string sySlow, string rachunek)
         {
             DataTable dt = baza.PolDajDT_DA(Kolumny + " where SySlow = @0 and replace(Rachunek, ' ', '') = @1 order by NrEwid, Lp",
-                Par.L(Par.T(nagOb.sySlow), Par.T((rachunek ?? "").Replace(" ", ""))));
+                Par.L(Par.T(sySlow), Par.T((rachunek ?? "").Replace(" ", ""))));
             return dt.Rows.Count == 0 ? null : DataRow2XKOPBank(dt.Rows[0]);
         }
 

@@ -14,6 +14,7 @@ using Infra.Formy;
 using System.Windows.Forms;
 using Infra.XInfra.Wspolne;
 using Infra.Testy;
+using XKP = Infra.XInfra.XKP;
 
 namespace Infra.NFK.Wyciagi
 {

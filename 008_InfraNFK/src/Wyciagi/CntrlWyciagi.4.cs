@@ -14,6 +14,8 @@ namespace Infra.NFK.Wyciagi
     using System.IO;
     using System.Xml;
     using Infra.Xml;
+    using Infra.NFK.Wyciagi.JPK_WB;
+    using Infra.NFK.FormularzePodatkowe.Katalog;
 
     [InfraExecutable("WB", "Dysponowanie wyciągów")]
     [DbVersion(3, 40)]
