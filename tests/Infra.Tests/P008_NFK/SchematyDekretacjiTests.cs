@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Infra.Tests.P008
 {
-    /// <summary>Schematy dekretacji z menu: schemat (nagłówek), jego dekret z kontami i kwotą, zmiana, kopia, usunięcie</summary>
+    /// <summary>Schematy dekretacji z menu: schemat (nagłówek), jego dekret z kontami i kwotą, zmiana dekretu, kopia, usunięcie</summary>
     public class SchematyDekretacjiTests
     {
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
@@ -67,13 +67,19 @@ namespace Infra.Tests.P008
             {
                 Klik(f, "btnDopisz");
                 Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Klik(f, "btnDefinicjaZmien");
                 f.Close();
-            }, dm => Naglowek(dm, "TSD1", "KA"), Dekret);
+            }, dm => Naglowek(dm, "TSD1", "KA"), Dekret, dm =>
+            {
+                Okna.K<KontrolkaKonto>(dm, "txtKontoMA").Konto = "202";
+                OK(dm);
+            });
             Assert.Equal(1, Ile("select count(*) from FKSchematyWykaz where SySchematu='TSD1' and RdRejestru='KA' and NzSchematu='Wpłata do kasy' and TrescSAlg='TR-S(NAG)'"));
             Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSD1' and NrPozycjiKs=1 and NrDekretu=1 and KwotaAlg='KW(NAG)' and KwotaKod='10KA(KD)'" +
-                " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='201' and ZnakMA='+'"));
+                " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='202' and ZnakMA='+'"));
 
-            // wykonanie schematu na dowodzie kasy KA01: dekret z kwotą dokumentu, WN 100, MA 201
+            // wykonanie schematu na dowodzie kasy KA01: dekret z kwotą dokumentu, WN 100, MA 202 (po zmianie)
             XOkresy okres = XOkresy.DajXOkres(1);
             DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
             DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
@@ -86,7 +92,7 @@ namespace Infra.Tests.P008
                 new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', 123.45m, 123.45m, 123.45m, "");
             Assert.True(ds.FKDekrety.Count == 1, string.Join("; ", g.BledyWykonaniaSchematu));
             DSFKObslugaDowodu.FKDekretyRow d = ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Single();
-            Assert.Equal(new object[] { "100", 123.45m, "201", 123.45m, "TSD1", 1 },
+            Assert.Equal(new object[] { "100", 123.45m, "202", 123.45m, "TSD1", 1 },
                 new object[] { d.KontoWN, d.DekretKwotaWN, d.KontoMA, d.DekretKwotaMA, d.DekretySySchematu, (int)d.NrPozycjiKs });
             Usun("TSD");
         }
