@@ -192,6 +192,13 @@ namespace Infra.Formy
     /// <summary>Pole "Filtr": włącza i wyłącza wiersz filtra siatki.</summary>
     public class FilterCheckBox : CheckBox
     {
+        static Bazy.DostepBd baza;
+        static Bezpieczenstwo.Uprawnienia upr;
+
+        /// <summary>Baza i operator, z którymi pracują pola wyboru filtra (ustawiane jak w klasach dziedzinowych)</summary>
+        public static void SetBaza(Bazy.DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Bezpieczenstwo.Uprawnienia upr1) { upr = upr1; }
+
         public InfraFlexGrid Grid { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)

@@ -8,12 +8,14 @@ using Infra.Formy;
 namespace Infra.XInfra
 {
     /// <summary>Grupa mediów instalacji (tabela XMediaInstal): e-mail, telefon stacjonarny i komórkowy, faks</summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XMediaInstal
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public string grMedia;
         public string naGrMedia;

@@ -11,12 +11,14 @@ namespace Infra.XInfra
     /// Działy PKD (tabela XPKDDzialy) w wersji klasyfikacji obowiązującej w roku modułu: najpóźniejszej wersji
     /// (Rok) nie późniejszej niż ten rok
     /// </summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XPKDDzialy
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public int? rok;
         public string syDzialu;
@@ -39,12 +41,14 @@ namespace Infra.XInfra
     }
 
     /// <summary>Klasy PKD (tabela XPKD) w wersji klasyfikacji obowiązującej w roku modułu</summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XPKD
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public int? rok;
         public string syPKD;

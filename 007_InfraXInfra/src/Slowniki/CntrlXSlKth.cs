@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
@@ -77,6 +78,55 @@ namespace Infra.XInfra
         public string DajAdresKth(XSlKth kth)
         {
             return kth.DajAdres();
+        }
+
+        /// <summary>
+        /// Zapisuje adres kontrahenta dopisanego z systemu RSAqua: adres1 - ulica z numerem domu i lokalu ("Lipowa 5/2"),
+        /// adres2 - kod pocztowy z miejscowością ("00-950 Warszawa"); pusta część adresu zostaje bez zmian
+        /// </summary>
+        public void Dopisz_RS(XSlKth kth, string adres1, string adres2)
+        {
+            UstawAdres(kth, adres1, adres2);
+            kth.Modyfikuj(okres);
+        }
+
+        /// <summary>Zapisuje zmianę kontrahenta z systemu RSAqua: operator i czas zmiany, niepusty adres jak w Dopisz_RS</summary>
+        public void Modyfikuj_RS(XSlKth kth, string adres1, string adres2)
+        {
+            kth.oper = upr.Login;
+            kth.dataCzas = DateTime.Now;
+            UstawAdres(kth, adres1, adres2);
+            kth.Modyfikuj(okres);
+        }
+
+        void UstawAdres(XSlKth kth, string adres1, string adres2)
+        {
+            string[] ul = (adres1 ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (ul.Length > 0)
+            {
+                // numer domu (z numerem lokalu po "/") to ostatnie słowo, jeśli ma cyfrę
+                bool zNumerem = ul.Length > 1 && ul[ul.Length - 1].Any(char.IsDigit);
+                string[] dom = zNumerem ? ul[ul.Length - 1].Split('/') : new string[0];
+                kth.ulica = string.Join(" ", ul.Take(zNumerem ? ul.Length - 1 : ul.Length));
+                kth.nrDomu = dom.Length > 0 ? dom[0] : "";
+                kth.nrLokalu = dom.Length > 1 ? dom[1] : "";
+            }
+            Match m = Regex.Match(adres2 ?? "", @"^\s*(\d{2}-\d{3})?\s*(.*?)\s*$");
+            if (m.Groups[1].Success)
+                kth.kodPoczt = m.Groups[1].Value;
+            string miasto = m.Groups[2].Value;
+            if (miasto.Length > 0)
+            {
+                // miejscowość nieznana w kraju PL jest dopisywana do słownika miejscowości
+                int nr = XSlMiast.SzukajNMiastaPLpoKluczu(miasto);
+                if (nr < 0)
+                {
+                    XSlMiast xsm = new XSlMiast { nMiasta = miasto, nazwaKlucz = XSlMiast.ObliczNazwaKlucz(miasto), syKraj = "PL", kodPoczt = kth.kodPoczt, oper = upr.Login };
+                    xsm.nrMiasta = nr = xsm.DajNumerKolejny();
+                    xsm.Dopisz();
+                }
+                kth.idMiejscowosc = kth.idPocztaMiejsc = nr;
+            }
         }
     }
 }

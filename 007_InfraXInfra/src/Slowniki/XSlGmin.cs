@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Infra.Bazy;
+using Infra.Bezpieczenstwo;
 using Infra.Formy;
 
 namespace Infra.XInfra
@@ -8,12 +9,14 @@ namespace Infra.XInfra
     /// <summary>
     /// Słownik gmin (tabela XSlGmin): numer, nazwa, powiat, kod GUS (zaczyna się kodem GUS powiatu)
     /// </summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XSlGmin
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public int lpGmina;
         public string nGmina;

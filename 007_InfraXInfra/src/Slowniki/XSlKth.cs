@@ -303,5 +303,17 @@ namespace Infra.XInfra
             baza.PolBezW("delete from XSlKth where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth)));
             return true;
         }
+
+        /// <summary>Zapisuje zmiany kontrahenta (okres: okres, w którym pracuje program)</summary>
+        public bool Modyfikuj(XOkresy okres)
+        {
+            return Modyfikuj();
+        }
+
+        /// <summary>Usuwa kontrahenta (okres: okres, w którym pracuje program)</summary>
+        public bool Usun(XOkresy okres)
+        {
+            return Usun();
+        }
     }
 }

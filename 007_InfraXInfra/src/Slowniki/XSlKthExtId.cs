@@ -76,5 +76,11 @@ namespace Infra.XInfra
             baza.PolBezW("update XSlKthExtId set ExtId1 = @2, ExtId2 = @3, ExtId3 = @4, ExtId4 = @5, Oper = @6, DataCzas = @7 where SySlow = @0 and SyKth = @1", Parametry());
             return true;
         }
+
+        public bool Usun()
+        {
+            baza.PolBezW("delete from XSlKthExtId where SySlow = @0 and SyKth = @1", Par.L(Par.T(sySlow), Par.T(syKth)));
+            return true;
+        }
     }
 }

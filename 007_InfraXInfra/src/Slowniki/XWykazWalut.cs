@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Infra.Bazy;
+using Infra.Bezpieczenstwo;
 using Infra.Formy;
 
 namespace Infra.XInfra
@@ -8,12 +9,14 @@ namespace Infra.XInfra
     /// <summary>
     /// Wykaz walut (tabela XWykazWalut)
     /// </summary>
-    [InitDb]
+    [InitDb, InitUpr]
     public class XWykazWalut
     {
         static DostepBd baza;
+        static Uprawnienia upr;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+        public static void SetUprawnienia(Uprawnienia upr1) { upr = upr1; }
 
         public string syWaluty;
         public string naWaluty;

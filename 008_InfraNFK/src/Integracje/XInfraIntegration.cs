@@ -3,19 +3,10 @@ using Infra.Bezpieczenstwo;
 using Infra.Standardy;
 using Infra.XInfra;
 using System.IO.Ports;
-using Infra.Data;
-using Infra.Slowniki;
-using Infra.Konta;
-using Infra.NFK.Okresy;
-using Infra.NFK.MenedzerKarXls;
-using Infra.NFK.Raporty;
-using Infra.Sys;
 using Infra;
 using System.Windows.Forms;
 using Infra.XInfra.Integracje;
 using Infra.Formy;
-using Infra.Walidatory;
-using Infra.Utils;
 using Infra.Automaty;
 using System.ComponentModel.Design;
 
@@ -137,7 +128,7 @@ namespace Infra.NFK.Integracje
             }
             else
             {
-                symb = numer.PadLeft(noe.dlSymbUzyt, '0');
+                symb = numer.PadLeft(noe.dlSymbUzyt.GetValueOrDefault(), '0');
             }
 
             // The combined name is split word-wise into pieces of up to 35 characters. The first
