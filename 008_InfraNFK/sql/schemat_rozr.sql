@@ -238,6 +238,9 @@ create table if not exists FKRozrachunkiFunkcje (
     CzyWybor boolean not null default true,
     primary key (WzrRozrRodz, NrFunkcji)
 );
+-- nagłówek kolumny funkcji na wydruku (dwa wiersze)
+alter table FKRozrachunkiFunkcje add column if not exists RozrFunNzRaport1 varchar(100) null;
+alter table FKRozrachunkiFunkcje add column if not exists RozrFunNzRaport2 varchar(100) null;
 
 -- Zapłaty dla systemu RSAqua (Integracje/RSAquaIntegration): kolejka do przekazania i historia przekazanych
 create table if not exists FKRSAquaZaplaty (

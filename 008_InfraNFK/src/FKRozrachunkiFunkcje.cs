@@ -7,7 +7,7 @@ namespace Infra.NFK
 {
 	/// <summary>
 	/// Funkcje (kolumny) wzorców wydruków rozrachunków dla rodzajów raportów: wszystkie, sumowane, do uporządkowania,
-	/// do wyboru we wzorcu oraz funkcje wiekowania do agregacji
+	/// do wyboru we wzorcu oraz klucze agregacji sum wiekowania
 	/// </summary>
 	[InitDb]
 	public static class FKRozrachunkiFunkcje
@@ -48,10 +48,10 @@ namespace Infra.NFK
 			Daj("CzyWybor = true", wzrRozrRodz, dt);
 		}
 
-		/// <summary>Funkcje wiekowania (rodzaj WIEKOWANIE), które się sumuje przy agregacji</summary>
+		/// <summary>Funkcje wiekowania (rodzaj WIEKOWANIE), według których agreguje się wiersze sum (klucze sum)</summary>
 		public static void DajFunkcjeWiekowaniaDoAgregacji(DataTable dt)
 		{
-			Daj("CzySumowana = true", "WIEKOWANIE", dt);
+			Daj("CzyKluczSumy = true", "WIEKOWANIE", dt);
 		}
 	}
 }

@@ -1,0 +1,80 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infra.Formy;
+using Infra.NFK.Rozrachunki.WiekowanieRozrachunkow;
+using Xunit;
+using static Infra.Tests.P008.RozrachunkiTests;
+
+namespace Infra.Tests.P008
+{
+    /// <summary>
+    /// Wiekowanie rozrachunków (wzorzec WIEK-KTH): należności kontrahenta (termin zapłaty 14 dni od dokumentu) po
+    /// terminie w przedziałach 1-30 i od 31 dni, w terminie, częściowo zapłacona; zobowiązanie dostawcy; sumy wg kontrahentów.
+    /// </summary>
+    [Collection("Rozrachunki")]
+    public class WiekowanieRozrachunkowTests
+    {
+        /// <summary>Przedziały wiekowania okna (od - do dni; null: bez końca)</summary>
+        internal static void Przedzialy(Control uc, params (int od, int? doDni)[] przedzialy)
+        {
+            var tabela = (DSWiekowanieRozrachunkow.OkresyDataTable)((DataView)((BindingSource)uc.Controls.Find("dgOkresy", true).Single().GetType()
+                .GetProperty("DataSource").GetValue(uc.Controls.Find("dgOkresy", true).Single())).List).Table;
+            tabela.Clear();
+            foreach (var p in przedzialy)
+            {
+                var w = tabela.NewOkresyRow();
+                w.WartoscOd = p.od;
+                if (p.doDni.HasValue) w.WartoscDo = p.doDni.Value; else w.SetWartoscDoNull();
+                tabela.AddOkresyRow(w);
+            }
+        }
+
+        /// <summary>Waluta rozliczenia raportu (null: PLN przeliczeniowe)</summary>
+        internal static void Waluta(Form f, string kod)
+        {
+            var cmb = Okna.K<ComboBox>(f, "cmbWalutaRozliczeniowa");
+            cmb.SelectedIndex = cmb.Items.Cast<Infra.Typy.KodOpis>().ToList().FindIndex(w => w.Kod == kod);
+        }
+
+        [Fact]
+        public void WiekowanieNaleznosciIZobowiazanWgKontrahentow()
+        {
+            int rok = DateTime.Today.Year;
+            Kontrahent("TWK01", "Odbiorca Wiekowanie");
+            Kontrahent("TWK02", "Dostawca Wiekowanie", "202");
+            Dowod("TWK01", 1, 3, 2, "201-TWK01", "700", 1000m, "NA", "FV 1/03");   // termin 16.03: po terminie 106 dni
+            Dowod("TWK01", 2, 6, 10, "201-TWK01", "700", 400m, "NA", "FV 2/06");   // termin 24.06: po terminie 6 dni
+            Dowod("TWK01", 3, 6, 25, "201-TWK01", "700", 300m, "NA", "FV 3/06");   // termin 09.07: w terminie
+            Dowod("TWK01", 4, 3, 20, "130", "201-TWK01", 600m, "ZR", "WB 4/03");
+            Rozliczenie("TWK01", 4, 1, 600m, 3, 20);
+            Dowod("TWK02", 1, 5, 5, "402", "202-TWK02", 700m, "ZO", "FZ 1/05");    // termin 19.05: po terminie 42 dni
+
+            DataRow[] wiersze = null;
+            Assert.True(Srodowisko.Uruchom("Wiekowanie rozrachunków", f =>
+            {
+                Waluta(f, "PLN");
+                Okna.K<InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|WIEK-KTH";
+                Okna.K<InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(rok, 12, 31);
+                Okna.K<InfraDateEdit>(f, "ideWiekowanieNaDzien").Value = new DateTime(rok, 6, 30);
+                Przedzialy(Okna.K<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyPrzeterminowane"), (1, 30), (31, null));
+                Przedzialy(Okna.K<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyWTerminie"), (0, null));
+                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                f.Close();
+            }, wydruk =>
+            {
+                wiersze = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+                wydruk.Close();
+            }));
+
+            string Kwoty(DataRow r) => string.Join("|", new[] { "Fun310", "Fun320|0", "Fun320|1", "Fun330|0", "Fun410" }
+                .Select(k => r.IsNull(k) ? "-" : ((decimal)r[k]).ToString("0.00")));
+            var pozycje = wiersze.Where(r => r["Fun110"] as string == "KTH-TWK01" && (int)r["CustPoziomSumy"] == 0).Select(Kwoty).OrderBy(s => s).ToArray();
+            Assert.Equal(new[] { "-|-|-|-|-", "300.00|-|-|300.00|-", "400.00|-|400.00|-|-", "400.00|400.00|-|-|-" }, pozycje);
+            // sumy kontrahentów: saldo należności = po terminie (1-30, od 31) + w terminie; zobowiązanie dostawcy
+            Assert.Equal("1100.00|400.00|400.00|300.00|0.00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK01" && (int)r["CustPoziomSumy"] > 0)));
+            Assert.Equal("0.00|0.00|0.00|0.00|700.00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK02" && (int)r["CustPoziomSumy"] > 0)));
+        }
+    }
+}
