@@ -57,6 +57,8 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from FKDekrety where OkresO=@0 and DowodNr like 'TOBR/%'", k);
             baza.PolBezW("delete from FKDowNag where OkresO=@0 and DowodNr like 'TOBR/%'", k);
             baza.PolBezW("delete from XTPKOpis where OkresO=@0 and Konto like 'T80%'", k);
+            baza.PolBezW("delete from XTPKZnacznikiCAS where OkresO=@0 and Konto like 'T80%'", k);
+            baza.PolBezW("delete from XSlZnacznikiCAS where OkresO=@0 and ZnacznikCAS like 'TCIT%'", k);
         }
 
         static string Kwoty(KontaDoZestObrotySalda k) =>
@@ -85,6 +87,31 @@ namespace Infra.Tests.P008
             var (dane, wybrany) = ObrotySalda(funkcja, null);
             Assert.Equal(wzorzec, wybrany);
             Assert.Equal(t801, Kwoty(dane.Single(k => k.KontoTPK == "T801")));
+        }
+
+        /// <summary>
+        /// "Plan kont - obroty i salda wg znaczników CIT" za listopad (znacznik nr 1): T801 ze znacznikiem ostatniego poziomu TCIT1
+        /// pod wierszem znacznika z tymi samymi kwotami; T802 ma TCIT1 tylko jako znacznik nr 2, więc stoi w grupie "Do uzupełnienia"
+        /// </summary>
+        [Fact]
+        public void ObrotyISaldaWgZnacznikowCit()
+        {
+            object[] o = { okres.okresO, DbType.Int32, 4 };
+            baza.PolBezW("insert into XSlZnacznikiCAS (OkresO, PoziomZnaczCAS, ZnacznikCAS, NazwaZnacznika, NazwaOstPoziom, CzyOstatniPoziom, StronaSalda, RdZnaczCAS)" +
+                " values (@0, 0, 'TCIT1', 'Przychody testowe', 'Przychody testowe', true, 'WM', 'CIT')", o);
+            baza.PolBezW("insert into XTPKZnacznikiCAS (OkresO, Konto, NrZnacznika, ZnacznikCAS, JakieSaldo) values (@0, 'T801', '1', 'TCIT1', 'W'), (@0, 'T802', '2', 'TCIT1', 'M')", o);
+            string[] wiersze = null;
+            Srodowisko.Uruchom("Plan kont - obroty i salda wg znaczników CIT", f =>
+            {
+                var m = Okna.K<ComboBox>(f, "cmbOkresMiesiac");
+                m.SelectedIndex = Enumerable.Range(0, m.Items.Count).Single(i => m.Items[i] is DataRowView r && Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == 11);
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                wiersze = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg").Rows.Cast<C1.Win.C1FlexGrid.Row>().Select(r => r.DataSource).OfType<KontaDoZestObrotySalda>()
+                    .Where(k => k.WyborKontoPrezentacja.StartsWith("TCIT") || k.KontoTPK.StartsWith("T80")).Select(k => k.WyborKontoPrezentacja + "=" + Kwoty(k)).ToArray();
+                f.Close();
+            });
+            Assert.Equal(new[] { "Do uzupełnienia-T802=T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00",
+                "TCIT1=TCIT1:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "TCIT1-T801=T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00" }, wiersze);
         }
 
         /// <summary>Zestawienie obrotów i sald funkcji za listopad; wzorzec null: ten, z którym okno się otworzyło</summary>

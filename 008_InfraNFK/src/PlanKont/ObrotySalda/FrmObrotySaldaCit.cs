@@ -547,6 +547,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 
 		private void UstawParametr(FKWartDomyslnePar parametr)
 		{
+			// listy wiązane w Load przed wczytaniem wartości domyślnych zgłaszają pierwszą pozycję: Load ustawia parametry sam
+			if (parametryTab == null) return;
 			int index = ZnajdzIndexParametru(parametr.wDomSymbPar);
 			FKWartDomyslnePar[] noweParametryTab;
 
