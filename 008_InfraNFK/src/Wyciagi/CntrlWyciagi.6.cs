@@ -167,10 +167,10 @@ namespace Infra.NFK.Wyciagi
                         rDet.InfraAlgPary = AlgNrParyEnum.NrPrzelewuZHB.DajKod();
                     }
                     // Kontrahent podany w treści operacji (słownik i analityka)
-                    if (!d.IsAnalityka_SyKthNull() && !string.IsNullOrEmpty(d.Analityka_SyKth))
+                    if (!d.IsAnalityka_SyKthNull() && !string.IsNullOrWhiteSpace(d.Analityka_SyKth))
                     {
-                        rDet.SySlow = d.IsGrAnal_SySlowNull() ? "" : d.GrAnal_SySlow;
-                        rDet.SyKth = d.Analityka_SyKth;
+                        rDet.SySlow = d.IsGrAnal_SySlowNull() ? "" : d.GrAnal_SySlow.Trim();
+                        rDet.SyKth = d.Analityka_SyKth.Trim();
                         rDet.InfraAlgKth = AlgKthEnum.NrZWyciagu.DajKod();
                     }
                     rDet.InfraWeryfKth = false;

@@ -18,7 +18,7 @@ namespace Infra.Tests.P008
     public class WyciagiMT940Tests
     {
         const string Konto = "83101010230000261395100077", KontoKth = "27114020040000300201355387", Kth = "WYC01", DowodNr = "TWYC-1";
-        static readonly string[] Konta = { "T131", "T731", "T431" };
+        static readonly string[] Konta = { "T131", "T731", "T431", "T732" };
         static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
         static XOkresy Okres => Srodowisko.Upr != null ? CntrlXOkresy.DajOkresFirmy() : null;
         static void Sql(string sql) => Baza.PolBezW(sql);
@@ -37,8 +37,7 @@ namespace Infra.Tests.P008
         static string Plik(DateTime data)
         {
             string d = data.ToString("yyMMdd"), md = data.ToString("MMdd");
-            string tresc = string.Join("\r\n",
-                ":20:MT940",
+            return Plik(":20:MT940",
                 ":25:/PL" + Konto,
                 ":28C:00012",
                 ":60F:C" + d + "PLN1000,00",
@@ -48,17 +47,22 @@ namespace Infra.Tests.P008
                 ":86:073~00OPLATA~20PROWIZJA",
                 ":62F:C" + d + "PLN1150,00",
                 ":64:C" + d + "PLN1150,00",
-                "-") + "\r\n";
+                "-");
+        }
+
+        static string Plik(params string[] linie)
+        {
+            string tresc = string.Join("\r\n", linie) + "\r\n";
             string plik = Path.Combine(Path.GetTempPath(), "wyciag-" + Guid.NewGuid().ToString("N") + ".sta");
             File.WriteAllBytes(plik, Encoding.GetEncoding(852).GetBytes(tresc));
             return plik;
         }
 
-        static void Przygotuj(int okresO)
+        static void Przygotuj(int okresO, string format)
         {
             string syPodm = XFirmaCechy.DajObiektAktywny(okresO, "XFC").syPodm;
             Sql("insert into XKontaBankowe (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta, KontoIBAN, SyWaluty, CzyGlowne, Aktywny, WBFormat, Oper, DataCzas) values " +
-                "('XFC', '" + syPodm + "', 'PL', '10101023', '" + Konto + "', true, 'PLN', false, true, 'INGMT940', 'ADMIN', now()) on conflict do nothing");
+                "('XFC', '" + syPodm + "', 'PL', '10101023', '" + Konto + "', true, 'PLN', false, true, '" + format + "', 'ADMIN', now()) on conflict do nothing");
             Sql("insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, NIP) values ('KTH', '" + Kth +
                 "', 'P', 'PL', 'Odbiorca wyciągów', 'Odbiorca wyciagow przel sp. z o.o.', '5840000077') on conflict do nothing");
             foreach (string k in Konta)
@@ -107,13 +111,13 @@ namespace Infra.Tests.P008
             string plik = Plik(data);
             try
             {
-                Przygotuj(okresO);
+                Przygotuj(okresO, "INGMT940");
                 var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
                 var ds = new DSDysponowanieWyciagow();
                 cntrl.DajKontaBankowe(ds);
                 var rwKonto = ds.XKontaBankowe.Single(r => r.NrKonta == Konto);
                 string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(rwKonto, new List<string> { plik }, new Postep()));
-                Assert.Empty(raport);
+                Assert.Equal("", string.Join(Environment.NewLine, raport));
                 Assert.False(File.Exists(plik));
                 Assert.True(File.Exists(plik + "._OK"));
 
@@ -186,6 +190,59 @@ namespace Infra.Tests.P008
             finally
             {
                 Sprzataj(okresO, zrodloBylo, dokumentByl);
+                File.Delete(plik);
+                File.Delete(plik + "._OK");
+            }
+        }
+        /// <summary>
+        /// Wyciąg PKO BP MT940: kod operacji z podpola ~00 z opisem z tabeli kodów; kontrahent i numer przelewu z identyfikatora
+        /// "INFRA::system::numer::słownik::kontrahent" w tytule wpłaty; konto księgowe ze schematu kontrahenta, które ma
+        /// pierwszeństwo przed schematem kodu operacji
+        /// </summary>
+        [Fact]
+        public void ImportWyciaguMT940PKOZIdentyfikatoremPrzelewu()
+        {
+            XOkresy okres = Okres;
+            int okresO = okres.okresO;
+            DateTime data = okres.dataOd.AddDays(41);
+            string d = data.ToString("yyMMdd"), md = data.ToString("MMdd");
+            Sprzataj(okresO, true, true);
+            string plik = Plik(":20:MT940", ":25:/PL" + Konto, ":28C:00013", ":60F:C" + d + "PLN1150,00",
+                ":61:" + d + md + "C300,00NTRF//REF3",
+                ":86:U12~00U12~20FV 8/WYC~32ODBIORCA~38PL" + KontoKth + "~21INFRA::NFK::77::KTH::" + Kth,
+                ":62F:C" + d + "PLN1450,00", ":64:C" + d + "PLN1450,00", "-");
+            try
+            {
+                Przygotuj(okresO, "PKOMT940");
+                new HBWBOperacjaSchemat { okresO = okresO, kontoKlucz = Konto, strona = 'C', kodOperacji = "U12", kontoKsiegowe = "T731", schemat = "", oper = "ADMIN" }.Dopisz();
+                new HBWBKontrahentSchemat
+                {
+                    okresO = okresO, kontoKlucz = Konto, strona = 'C', sySlow = "KTH", syKth = Kth, kodOperacji = "U12", kontoKsiegowe = "T732", schemat = "", oper = "ADMIN"
+                }.Dopisz();
+                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
+                var ds = new DSDysponowanieWyciagow();
+                cntrl.DajKontaBankowe(ds);
+                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
+                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                HBWBImpDet.DajWszystkoDlaNaglowka(data.Year, Konto, 13, ds);
+                var wplyw = ds.HBWBImpDet.Single();
+                Assert.Equal(300m, wplyw.ImpKwotaPLN);
+                Assert.Equal("U12", wplyw.ImpKodOperacjiKlucz);
+                Assert.Equal("PRZELEW PRZYCHODZĄCY", wplyw.ImpOpisOperacji);
+                Assert.Equal("FV 8/WYC", wplyw.ImpTresc1);
+                Assert.Equal(KontoKth, wplyw.ImpRachKTH);
+                Assert.Equal("KTH", wplyw.SySlow);
+                Assert.Equal(Kth, wplyw.SyKth);
+                Assert.Equal("NR", wplyw.InfraAlgKth);
+                Assert.Equal("NFK", wplyw.InfraSystemPrzelewu);
+                Assert.Equal(77d, wplyw.InfraNrPrzelewu);
+                Assert.Equal("HB", wplyw.InfraAlgPary);
+                Assert.Equal("T732", wplyw.KontoKsiegowe);
+                Assert.Equal(300m, HBWBImpNag.DajObiekt(data.Year, Konto, 13).impPrzychodyWB);
+            }
+            finally
+            {
+                Sprzataj(okresO, true, true);
                 File.Delete(plik);
                 File.Delete(plik + "._OK");
             }
