@@ -40,7 +40,7 @@ namespace Infra.Tests.P008
         {
             DateTime data = new DateTime(rok, Math.Max(mies, 1), 10);
             object[] k = { okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, nr, DbType.AnsiString, nr.Length, data, DbType.DateTime, 8,
-                wn, DbType.AnsiString, 4, ma, DbType.AnsiString, 4, kwota, DbType.Decimal, 9, ++lp, DbType.Int32, 4, status, DbType.AnsiString, 2 };
+                wn, DbType.AnsiString, wn.Length, ma, DbType.AnsiString, ma.Length, kwota, DbType.Decimal, 9, ++lp, DbType.Int32, 4, status, DbType.AnsiString, 2 };
             baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, SyDanych, SyRejestru, SyDokumentu, DowodStatus, DowodLpDz, DowodLpDzKolWpr, DowodDtSporzadzenia," +
                 " DowodDtOperacji, DowodDtWpisuWKsiegach, DowodTresc, DowodOpis, DowodObWN, DowodObMA, OperRejestrujacy, DowodDtrejestracji, OperZatwierdzajacy," +
                 " DowodDtZatwierdzenia, OperKsiegujacy, DowodDtKsiegowania, TrybEdycji, OperEdycji, Korekta, BzBo, Oper, DataCzas)" +
@@ -112,6 +112,30 @@ namespace Infra.Tests.P008
             });
             Assert.Equal(new[] { "Do uzupełnienia-T802=T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00",
                 "TCIT1=TCIT1:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "TCIT1-T801=T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00" }, wiersze);
+        }
+
+        /// <summary>
+        /// "Plan kont - obroty i salda wg obiektów" za listopad, słownik obiektów z wartości domyślnych funkcji (KONTR): konto T803 ma
+        /// analityki słownika KONTR (konto definicyjne T803-KONTR); każdy obiekt (K001: 300 Wn w październiku, K002: 20 Wn w listopadzie)
+        /// ma wiersz nagłówka, konto T803 i swoją analitykę z kwotami kolumn wzorca FK-OBROB-01 (nr kolumny=kwota, bez kolumn pustych);
+        /// konta bez słownika (T802) nie wchodzą
+        /// </summary>
+        [Fact]
+        public void ObrotyISaldaWgObiektow()
+        {
+            foreach (var (konto, nazwa, poziom, slownik, status) in new[] { ("T803", "Konto testowe obiektów", 0, "", 0), ("T803-KONTR", "Kontrahenci", 1, "KONTR", -1),
+                ("T803-K001", "Kontrahent testowy 1", 1, "KONTR", 0), ("T803-K002", "Kontrahent testowy 2", 1, "KONTR", 0) })
+                baza.PolBezW("insert into XTPKOpis (OkresO, Konto, NzKonta, Poziom, TpKonta, StronaSalda, SySlow, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt) values (@0, @1, @2, @3, 'B', 'WM', @4, @5, false, @6)",
+                    okres.okresO, DbType.Int16, 2, konto, DbType.AnsiString, konto.Length, nazwa, DbType.AnsiString, nazwa.Length, poziom, DbType.Int16, 2,
+                    slownik, DbType.AnsiString, Math.Max(1, slownik.Length), poziom > 0, DbType.Boolean, 1, status, DbType.Int32, 4);
+            Dowod(10, "TOBR/OB1", "T803-K001", "T802", 300m);
+            Dowod(11, "TOBR/OB2", "T803-K002", "T802", 20m);
+            var (dane, _) = ObrotySalda("Plan kont - obroty i salda wg obiektów", null);
+            Func<KontaDoZestObrotySalda, string> kwoty = k => k.WyborKontoPrezentacja + ":" + string.Join(";", k.Kwoty.OrderBy(x => x.NrKolWiersza)
+                .Select(x => x.NrKolWiersza + "=" + x.KwotaZest1.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+            string k001 = "5=300.00;6=0.00;7=300.00;8=0.00", k002 = "3=20.00;4=0.00;5=20.00;6=0.00;7=20.00;8=0.00";
+            Assert.Equal(new[] { "K001:" + k001, "K001-T803:" + k001, "K001-T803-K001:" + k001, "K002:" + k002, "K002-T803:" + k002, "K002-T803-K002:" + k002 },
+                dane.Where(k => k.KontoTPK.StartsWith("T803") || k.KontoTPK == "K001" || k.KontoTPK == "K002").Select(kwoty).ToArray());
         }
 
         /// <summary>Zestawienie obrotów i sald funkcji za listopad; wzorzec null: ten, z którym okno się otworzyło</summary>
