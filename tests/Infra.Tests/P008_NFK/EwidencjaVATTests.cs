@@ -270,6 +270,19 @@ namespace Infra.Tests.P008
                 Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|350.00|73.00",
                     rok + "/12|F TVAT/3|1000.00|230.00", rok + "/12|suma|1000.00|230.00" }, wszystkie);
                 Assert.Equal(new[] { rok + "/11|F TVAT/2|200.00|46.00", rok + "/11|suma|200.00|46.00" }, poFiltrze);
+
+                // eksport zakładki do Excela (jak z okna ewidencji): kolumny wzorca, dokumenty z kwotami
+                string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ewidencja-" + Guid.NewGuid().ToString("N") + ".xls");
+                new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1)).ZapiszDoExcela(plik, parametry, new FKWartDomyslnePar[0], dsRej, "VatFaktury", null);
+                string[] wierszeExcela;
+                using (var strumien = System.IO.File.OpenRead(plik))
+                {
+                    var arkusz = new NPOI.HSSF.UserModel.HSSFWorkbook(strumien).GetSheet("Ewidencja VAT");
+                    wierszeExcela = Enumerable.Range(1, arkusz.LastRowNum).Select(i => arkusz.GetRow(i)).Where(w => w?.GetCell(1)?.ToString().StartsWith("F TVAT/") == true)
+                        .Select(w => w.GetCell(0) + "|" + w.GetCell(1) + "|" + Kwota(w.GetCell(2).NumericCellValue) + "|" + Kwota(w.GetCell(3).NumericCellValue)).ToArray();
+                }
+                System.IO.File.Delete(plik);
+                Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00", rok + "/12|F TVAT/3|1000.00|230.00" }, wierszeExcela.OrderBy(w => w));
             }
             finally
             {
@@ -378,110 +391,286 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>Suma zbiorcza SPRZ rejestru TVAT we wzorcu i pola P_19 (netto) i P_20 (VAT) wzoru formularza z tej sumy</summary>
+        static void ZdefiniujPolaZSumyZbiorczej(int rok, string wzorzec, XSlFormularzePodatkowe formularz, params string[] innePolaNetto)
+        {
+            new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null).Dopisz();
+            new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+            new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+            Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='" + formularz.symbDeklaracji + "' and NumerWzoru=" + formularz.numerWzoru);
+            new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)).ZapiszDefinicjePozycjiFormularza(formularz, new[] {
+                new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = formularz.symbDeklaracji, rok = formularz.rok, numerWzoru = formularz.numerWzoru, nazwaPola = "P_19",
+                    numerPola = "19", opisPola = "Netto", typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" },
+                new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = formularz.symbDeklaracji, rok = formularz.rok, numerWzoru = formularz.numerWzoru, nazwaPola = "P_20",
+                    numerPola = "20", opisPola = "VAT", typWartosci = 'Z', rdWartosci = 'V', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" } }
+                .Concat(innePolaNetto.Select(n => new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = formularz.symbDeklaracji, rok = formularz.rok, numerWzoru = formularz.numerWzoru,
+                    nazwaPola = "P_" + n, numerPola = n, opisPola = "Netto", typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" })).ToArray());
+        }
+
+        static void UsunPolaZSumyZbiorczej(string wzorzec, string symbol, int numerWzoru)
+        {
+            Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "' and NumerWzoru=" + numerWzoru);
+            Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+            Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+            Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+        }
+
         /// <summary>
-        /// Deklaracja VAT-7 (20) za listopad z sumy zbiorczej rejestru TVAT: pole netto i pole VAT z kwotami miesiąca
+        /// Deklaracja VAT-7 (19 i 20) za listopad z sumy zbiorczej rejestru TVAT: pole netto i pole VAT z kwotami miesiąca
         /// (zaokrąglonymi do złotych); faktura grudniowa poza deklaracją.
         /// </summary>
-        [Fact]
-        public void DeklaracjaVAT7ZSumZbiorczychMiesiaca()
+        [Theory]
+        [InlineData(2019, 19)]
+        [InlineData(2020, 20)]
+        public void DeklaracjaVAT7ZSumZbiorczychMiesiaca(int rokWzoru, int numerWzoru)
         {
             int rok = WprowadzFakturyTestowe();
             const string wzorzec = "TSTV7";
             try
             {
-                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='VAT-7' and NumerWzoru=20");
-                Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='VAT-7' and NumerWzoru=20");
-                Sql("insert into XSlFormularzePodatkowe (SymbDeklaracji, Rok, NumerWzoru, NzFormularza) values ('VAT-7', 2020, 20, 'Deklaracja VAT-7')");
-                new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy VAT-7", false, null, null, null, null).Dopisz();
-                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
-                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
-                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
-                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", 2020, 20);
-                new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)).ZapiszDefinicjePozycjiFormularza(formularz, new[] {
-                    new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = "VAT-7", rok = 2020, numerWzoru = 20, nazwaPola = "P_19", numerPola = "19", opisPola = "Netto",
-                        typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" },
-                    new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = "VAT-7", rok = 2020, numerWzoru = 20, nazwaPola = "P_20", numerPola = "20", opisPola = "VAT",
-                        typWartosci = 'Z', rdWartosci = 'V', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" } });
-
-                var wynik = new Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20.CntrlDeklaracja(Srodowisko.Upr, formularz, "VAT-7", new RokMiesiac(rok, 11), false, "",
-                    XOkresy.DajXOkres(1)).TworzFormularz();
+                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", rokWzoru, numerWzoru); // ze słownika wzorów
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
+                Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza konstruktor = numerWzoru == 19
+                    ? (Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza)new Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19.CntrlDeklaracja(Srodowisko.Upr, formularz, "VAT-7",
+                        new RokMiesiac(rok, 11), false, "", XOkresy.DajXOkres(1))
+                    : new Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20.CntrlDeklaracja(Srodowisko.Upr, formularz, "VAT-7", new RokMiesiac(rok, 11), false, "", XOkresy.DajXOkres(1));
+                var wynik = konstruktor.TworzFormularz();
                 var pola = wynik.FormularzPoleWartosc.ToDictionary(w => w.NumerPolaEPodatnik, w => w.WartoscPolaEPodatnik);
                 Assert.Equal("350", pola["P019"]);
                 Assert.Equal("73", pola["P020"]);
             }
             finally
             {
-                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='VAT-7' and NumerWzoru=20");
-                Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='VAT-7' and NumerWzoru=20");
-                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
-                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
-                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunPolaZSumyZbiorczej(wzorzec, "VAT-7", numerWzoru);
                 UsunFakturyTestowe();
             }
         }
 
         /// <summary>
-        /// Pliki JPK_V7M (1) i JPK_V7K (1) za listopad z okna parametrów formularza: deklaracja (P_19, P_20) i ewidencja sprzedaży
-        /// (wiersz na fakturę: K_19, K_20; podatek należny w sumie kontrolnej) z sumy zbiorczej rejestru TVAT; faktura grudniowa poza ewidencją;
-        /// deklaracja VAT-7K liczy cały kwartał (z nią).
+        /// Informacja VAT-UE (4 i 5) za listopad z pola 21 (dostawy wewnątrzwspólnotowe) deklaracji VAT-7 (20): faktury TVAT
+        /// kontrahenta z Niemiec w jednym wierszu (kod kraju, numer bez prefiksu kraju, netto w złotych); grudzień poza informacją.
         /// </summary>
-        [Fact]
-        public void PlikiJPKV7Wersja1ZOknaFormularza()
+        [Theory]
+        [InlineData(4)]
+        [InlineData(5)]
+        public void InformacjaVATUEZDostawKontrahenta(int numerWzoru)
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTVUE";
+            try
+            {
+                foreach (string nr in new[] { "TVAT/1", "TVAT/2", "TVAT/3" })
+                    Sql("insert into FKDokKontrahenci (OkresO, Rok, Mies, DowodNr, DokLp, SyKraj, NaSkrKth, NIP) select OkresO, Rok, Mies, DowodNr, DokLp, 'DE', 'Kunde GmbH', 'DE 123-456-789'" +
+                        " from FKDokNag where DowodNr = '" + nr + "'");
+                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", 2020, 20);
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz, "21");
+                var miesiac = new RokMiesiac(rok, 11);
+                var wynik = (numerWzoru == 4
+                    ? (Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza)new Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4.CntrlDeklaracja(Srodowisko.Upr, formularz, miesiac, "VAT-UE", XOkresy.DajXOkres(1))
+                    : new Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5.CntrlDeklaracja(Srodowisko.Upr, formularz, miesiac, "VAT-UE", XOkresy.DajXOkres(1))).TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                var pola = wynik.FormularzPoleWartosc.ToDictionary(w => w.NumerPolaEPodatnik, w => w.WartoscPolaEPodatnik);
+                Assert.Equal("VAT-UE(" + numerWzoru + ")", pola["Typ"]);
+                Assert.Equal(new[] { "DE|123456789|350" }, pola.Keys.Where(k => k.StartsWith("P_Da_"))
+                    .Select(k => pola[k] + "|" + pola["P_Db_" + k.Substring(5)] + "|" + pola["P_Dc_" + k.Substring(5)]).ToArray());
+            }
+            finally
+            {
+                Sql("delete from FKDokKontrahenci where DowodNr like 'TVAT/%'");
+                UsunPolaZSumyZbiorczej(wzorzec, "VAT-7", 20);
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
+        /// Plik JPK_VAT (1, 2, 3) za listopad z definicji pól deklaracji VAT-7 swojej wersji: ewidencja sprzedaży (wiersz na fakturę
+        /// TVAT: K_19, K_20) i podatek należny w sumie kontrolnej; faktura grudniowa poza plikiem.
+        /// </summary>
+        [Theory]
+        [InlineData(1, 2016, 17)]
+        [InlineData(2, 2016, 17)]
+        [InlineData(3, 2020, 20)]
+        public void PlikJPKVATZDefinicjiDeklaracjiVAT7(int wersjaJpk, int rokWzoru, int numerWzoru)
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTJVAT";
+            bool dodanyWzor = Ile("select count(*) from XSlFormularzePodatkowe where SymbDeklaracji = 'VAT-7' and NumerWzoru = " + numerWzoru) == 0;
+            try
+            {
+                if (dodanyWzor)
+                    Sql("insert into XSlFormularzePodatkowe (SymbDeklaracji, Rok, NumerWzoru, NzFormularza) values ('VAT-7', " + rokWzoru + ", " + numerWzoru + ", 'Deklaracja VAT-7')");
+                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", rokWzoru, numerWzoru);
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
+                var miesiac = new RokMiesiac(rok, 11);
+                Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza konstruktor =
+                    wersjaJpk == 1 ? new Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1.CntrlDeklaracja(Srodowisko.Upr, formularz, miesiac, XOkresy.DajXOkres(1))
+                    : wersjaJpk == 2 ? (Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza)new Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2.CntrlDeklaracja(Srodowisko.Upr, formularz, miesiac, 0, XOkresy.DajXOkres(1))
+                    : new Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3.CntrlDeklaracja(Srodowisko.Upr, formularz, miesiac, 0, XOkresy.DajXOkres(1));
+                var wynik = konstruktor.TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                var xml = wynik.FormularzXML;
+                Assert.Contains("kodSystemowy=\"JPK_VAT (" + wersjaJpk + ")\"", xml.OuterXml);
+                var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("t", xml.DocumentElement.NamespaceURI);
+                string t = ns.LookupNamespace("t");
+                Assert.Equal(new[] { "150.00|27.00", "200.00|46.00" }, xml.SelectNodes("//t:SprzedazWiersz", ns).Cast<System.Xml.XmlNode>()
+                    .Where(w => (w["DowodSprzedazy", t]?.InnerText ?? w.InnerText).Contains("TVAT/")).Select(w => KwotaXml(w["K_19", t]) + "|" + KwotaXml(w["K_20", t])).OrderBy(w => w).ToArray());
+                Assert.Equal("73.00", KwotaXml(xml.SelectSingleNode("//t:SprzedazCtrl/t:PodatekNalezny", ns)));
+            }
+            finally
+            {
+                UsunPolaZSumyZbiorczej(wzorzec, "VAT-7", numerWzoru);
+                if (dodanyWzor)
+                    Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji = 'VAT-7' and NumerWzoru = " + numerWzoru);
+                UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
+        /// Pliki JPK_V7M i JPK_V7K (każdy wzór z okna parametrów swojej wersji) za listopad: deklaracja (P_19, P_20) i ewidencja
+        /// sprzedaży (wiersz na fakturę: K_19, K_20; podatek należny w sumie kontrolnej) z sumy zbiorczej rejestru TVAT; faktura
+        /// grudniowa poza ewidencją; deklaracja VAT-7K liczy cały kwartał (z nią).
+        /// </summary>
+        [Theory]
+        [InlineData("JPK_V7M", 2020, 1)]
+        [InlineData("JPK_V7K", 2020, 1)]
+        [InlineData("JPK_V7K", 2022, 2)]
+        [InlineData("JPK_V7M", 2026, 3)]
+        [InlineData("JPK_V7K", 2026, 3)]
+        public void PlikiJPKV7ZOknaFormularza(string symbol, int rokWzoru, int numerWzoru)
         {
             int rok = WprowadzFakturyTestowe();
             const string wzorzec = "TSTJPK";
             try
             {
-                new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy JPK", false, null, null, null, null).Dopisz();
-                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
-                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
-                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
-                foreach (string symbol in new[] { "JPK_V7M", "JPK_V7K" })
-                {
-                    Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji='" + symbol + "' and NumerWzoru=1");
-                    var formularz = XSlFormularzePodatkowe.DajObiekt(symbol, 2020, 1); // ze słownika wzorów
-                    var cntrl = new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1));
-                    cntrl.ZapiszDefinicjePozycjiFormularza(formularz, new[] {
-                        new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = symbol, rok = 2020, numerWzoru = 1, nazwaPola = "P_19", numerPola = "19", opisPola = "Netto",
-                            typWartosci = 'Z', rdWartosci = 'N', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" },
-                        new FKFormularzePodatkowePozDef { okresO = 1, symbDeklaracji = symbol, rok = 2020, numerWzoru = 1, nazwaPola = "P_20", numerPola = "20", opisPola = "VAT",
-                            typWartosci = 'Z', rdWartosci = 'V', rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ" } });
+                var formularz = XSlFormularzePodatkowe.DajObiekt(symbol, rokWzoru, numerWzoru); // ze słownika wzorów
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
+                var cntrl = new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1));
 
-                    var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
-                    Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
-                    {
-                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
-                        var bds = (BindingSource)miesiace.DataSource;
-                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
-                        if (symbol == "JPK_V7K")
-                            Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
-                        else
-                            Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
-                        Okna.K<Button>(f, "btnOK").PerformClick();
-                    }));
-                    var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
-                    Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
-                    string xml = wynik.FormularzXML.OuterXml;
-                    Assert.Contains("kodSystemowy=\"" + symbol + " (1)\"", xml);
-                    var ns = new System.Xml.XmlNamespaceManager(wynik.FormularzXML.NameTable);
-                    ns.AddNamespace("t", wynik.FormularzXML.DocumentElement.NamespaceURI);
-                    Func<string, string[]> wartosci = sciezka => wynik.FormularzXML.SelectNodes(sciezka, ns).Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
-                    // deklaracja VAT-7K za kwartał (z fakturą grudniową), ewidencja za miesiąc
-                    Assert.Equal(new[] { symbol == "JPK_V7K" ? "1350" : "350" }, wartosci("//t:PozycjeSzczegolowe/t:P_19"));
-                    Assert.Equal(new[] { symbol == "JPK_V7K" ? "303" : "73" }, wartosci("//t:PozycjeSzczegolowe/t:P_20"));
-                    Assert.Equal(new[] { "F TVAT/1|150.00|27.00", "F TVAT/2|200.00|46.00" }, wynik.FormularzXML.SelectNodes("//t:SprzedazWiersz", ns).Cast<System.Xml.XmlNode>()
-                        .Select(w => w["DowodSprzedazy", ns.LookupNamespace("t")].InnerText + "|" + KwotaXml(w["K_19", ns.LookupNamespace("t")]) + "|" + KwotaXml(w["K_20", ns.LookupNamespace("t")]))
-                        .OrderBy(w => w).ToArray());
-                    Assert.Equal("73.00", KwotaXml(wynik.FormularzXML.SelectSingleNode("//t:SprzedazCtrl/t:PodatekNalezny", ns)));
-                }
+                var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
+                Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
+                {
+                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
+                    var bds = (BindingSource)miesiace.DataSource;
+                    miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                    if (symbol == "JPK_V7K")
+                        Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
+                    else
+                        Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                }));
+                var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                string xml = wynik.FormularzXML.OuterXml;
+                Assert.Contains("kodSystemowy=\"" + symbol + " (" + numerWzoru + ")\"", xml);
+                var ns = new System.Xml.XmlNamespaceManager(wynik.FormularzXML.NameTable);
+                ns.AddNamespace("t", wynik.FormularzXML.DocumentElement.NamespaceURI);
+                Func<string, string[]> wartosci = sciezka => wynik.FormularzXML.SelectNodes(sciezka, ns).Cast<System.Xml.XmlNode>().Select(n => n.InnerText).ToArray();
+                // deklaracja VAT-7K za kwartał (z fakturą grudniową), ewidencja za miesiąc
+                Assert.Equal(new[] { symbol == "JPK_V7K" ? "1350" : "350" }, wartosci("//t:PozycjeSzczegolowe/t:P_19"));
+                Assert.Equal(new[] { symbol == "JPK_V7K" ? "303" : "73" }, wartosci("//t:PozycjeSzczegolowe/t:P_20"));
+                Assert.Equal(new[] { "F TVAT/1|150.00|27.00", "F TVAT/2|200.00|46.00" }, wynik.FormularzXML.SelectNodes("//t:SprzedazWiersz", ns).Cast<System.Xml.XmlNode>()
+                    .Select(w => w["DowodSprzedazy", ns.LookupNamespace("t")].InnerText + "|" + KwotaXml(w["K_19", ns.LookupNamespace("t")]) + "|" + KwotaXml(w["K_20", ns.LookupNamespace("t")]))
+                    .OrderBy(w => w).ToArray());
+                Assert.Equal("73.00", KwotaXml(wynik.FormularzXML.SelectSingleNode("//t:SprzedazCtrl/t:PodatekNalezny", ns)));
             }
             finally
             {
-                Sql("delete from FKFormularzePodatkowePozDef where SymbDeklaracji in ('JPK_V7M', 'JPK_V7K') and NumerWzoru=1");
-                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
-                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
-                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunPolaZSumyZbiorczej(wzorzec, symbol, numerWzoru);
                 UsunFakturyTestowe();
+            }
+        }
+
+        /// <summary>
+        /// Słownik formularzy (nic w programie go nie otwiera, więc wprost): najnowszy wzór JPK_V7M, jego definicje pól (okno pokazuje
+        /// pola i wzorzec sum zbiorczych, z których biorą wartość; OK zapisuje), utworzenie pliku za listopad z okna parametrów
+        /// i przekazanie go do ePodatnika (stand-in serwera na wolnym porcie, adres w zmiennej EPODATNIK_ADRES) dla wybranego
+        /// podatnika: serwer przyjmuje plik z kwotami deklaracji i ewidencji z rejestru TVAT.
+        /// </summary>
+        [Fact]
+        public void FormularzZeSlownikaPrzekazanyDoEPodatnika()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTEPOD";
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "epodatnik-" + Guid.NewGuid().ToString("N"));
+            string adresPoprzedni = Environment.GetEnvironmentVariable("EPODATNIK_ADRES");
+            var formularz = XSlFormularzePodatkowe.DajObiekt("JPK_V7M", 2026, 3); // najnowszy wzór ze słownika
+            using (var serwer = new Stubs.EDeklaracje.SerwerEPodatnik(folder, 0))
+            try
+            {
+                serwer.Start();
+                Environment.SetEnvironmentVariable("EPODATNIK_ADRES", serwer.Adres);
+                int idPodatnika;
+                using (var www = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                    idPodatnika = (int)System.Xml.Linq.XElement.Parse(www.UploadString(serwer.Adres + "podatnicy", "Firma testowa")).Attribute("Id");
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
+
+                string[] pola = null;
+                string wzorzecPol = null, tresc = null, podatnicy = null, dokumentyOkna = null;
+                Okna.Obsluz(() => new FrmXSlFormularzePodatkoweFK(Srodowisko.Upr, new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)), XOkresy.DajXOkres(1)).ShowDialog(), f =>
+                {
+                    var bds = (BindingSource)Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgMain").DataSource;
+                    bds.Position = Enumerable.Range(0, bds.Count).Single(i => (string)((DataRowView)bds[i])["SymbDeklaracji"] == "JPK_V7M");
+                    Assert.Equal(3, Convert.ToInt32(((DataRowView)bds.Current)["NumerWzoru"]));
+                    Okna.K<Button>(f, "btnDefinicjaWartosci").PerformClick();
+                    Okna.K<Button>(f, "btnTworzDeklaracje").PerformClick();
+                    f.Close();
+                }, definicje =>
+                {
+                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(definicje, "dgMain");
+                    pola = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
+                        .Select(i => siatka[i, "NazwaPola"] + "|" + siatka[i, "UnbRdWartosci"] + "|" + siatka[i, "UnbWartosc"]).OrderBy(x => x).ToArray();
+                    wzorzecPol = Okna.K<Infra.Formy.InfraC1Combo>(definicje, "cmbWzorzecSumy").Text;
+                    Okna.K<Button>(definicje, "btnOK").PerformClick();
+                }, parametry =>
+                {
+                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(parametry, "cmbOkresOd");
+                    var bds = (BindingSource)miesiace.DataSource;
+                    miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                    Okna.K<ComboBox>(parametry, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                    Okna.K<Button>(parametry, "btnOK").PerformClick();
+                }, wyniki =>
+                {
+                    tresc = Okna.K<TextBox>(wyniki, "txtTresc").Text;
+                    Okna.K<Button>(wyniki, "btnEPodatnik").PerformClick();
+                    wyniki.Close();
+                }, wyborPodatnika =>
+                {
+                    var lista = Okna.K<ListBox>(wyborPodatnika, "lstPodmiot");
+                    podatnicy = string.Join(",", lista.Items.Cast<object>().Select(o => o.ToString()));
+                    lista.SelectedIndex = lista.Items.Cast<KodOpis>().ToList().FindIndex(p => p.Kod == idPodatnika.ToString());
+                    Okna.K<Button>(wyborPodatnika, "btnOK").PerformClick();
+                }, oknoEPodatnika =>
+                {
+                    dokumentyOkna = string.Join(",", Okna.K<ListView>(oknoEPodatnika, "lstDokumenty").Items.Cast<ListViewItem>().Select(w => w.SubItems[1].Text + "|" + w.SubItems[2].Text));
+                    oknoEPodatnika.Close();
+                });
+
+                Assert.Equal(new[] { "P_19|" + RdWartosciPozDefEnumRozszerzenia.DajOpis(RdWartosciPozDefEnum.Netto) + "|SPRZ Sprzedaż",
+                    "P_20|" + RdWartosciPozDefEnumRozszerzenia.DajOpis(RdWartosciPozDefEnum.Vat) + "|SPRZ Sprzedaż" }, pola);
+                Assert.Contains(wzorzec, wzorzecPol);
+                Assert.Contains("F TVAT/2", tresc);
+                Assert.Contains("Firma testowa", podatnicy);
+                // serwer: dokument modułu JPK podatnika z plikiem formularza
+                var dokumenty = System.Xml.Linq.XElement.Parse(new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(serwer.Adres + "dokumenty?modul=JPK&podatnik=" + idPodatnika)).Elements().ToList();
+                var dokument = Assert.Single(dokumenty);
+                Assert.Contains((string)dokument.Attribute("Nazwa") + "|Przyjęty", dokumentyOkna);
+                string plik = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(serwer.Adres + "dokumenty/" + (string)dokument.Attribute("Id"));
+                var xml = new System.Xml.XmlDocument();
+                xml.LoadXml(System.Xml.Linq.XElement.Parse(plik).Descendants().First(e => e.Name.LocalName == "JPK").ToString());
+                var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("t", xml.DocumentElement.NamespaceURI);
+                Assert.Equal("350", xml.SelectSingleNode("//t:PozycjeSzczegolowe/t:P_19", ns).InnerText);
+                Assert.Equal("73", xml.SelectSingleNode("//t:PozycjeSzczegolowe/t:P_20", ns).InnerText);
+                Assert.Equal("73.00", KwotaXml(xml.SelectSingleNode("//t:SprzedazCtrl/t:PodatekNalezny", ns)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EPODATNIK_ADRES", adresPoprzedni);
+                UsunPolaZSumyZbiorczej(wzorzec, "JPK_V7M", 3);
+                UsunFakturyTestowe();
+                try { System.IO.Directory.Delete(folder, true); } catch (System.IO.IOException) { }
             }
         }
 
@@ -557,13 +746,14 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Okno ewidencji VAT funkcji (nic w programie go nie otwiera, więc wprost, z parametrami funkcji zapisanymi
         /// w FKWartDomyslnePar): rejestr sprzedaży z listopada wg wzorca funkcji - obie faktury TVAT z netto i VAT,
-        /// grudniowej nie ma; "Bez faktur do paragonów" z ustawienia domyślnego.
+        /// grudniowej nie ma; "Bez faktur do paragonów" z ustawienia domyślnego. Akcja na kluczu rejestru TVAT (zakładka
+        /// rejestrów) otwiera okno ewidencji tego rejestru: jego faktury z tymi samymi kwotami.
         /// </summary>
         [Fact]
         public void OknoEwidencjiVATZParametrowFunkcji()
         {
             int rok = WprowadzFakturyTestowe();
-            const string wzorzec = "TSTOKN", funkcja = "TSTEWVAT";
+            const string wzorzec = "TSTOKN", wzorzecRej = "TSTOKNR", funkcja = "TSTEWVAT";
             var baza = Srodowisko.Upr.DajDostepBd();
             try
             {
@@ -571,16 +761,22 @@ namespace Infra.Tests.P008
                 int kol = 0;
                 foreach (int f in new[] { 5, 11, 155, 156 })
                     Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'VatFaktury', " + (++kol) + ", 1, " + f + ")");
+                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzecRej + "', 'VatRej', 'Rejestry testowe')");
+                kol = 0;
+                foreach (int f in new[] { 2, 155, 156 })
+                    Sql("insert into FKVatWzorceSzablony (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrWierszaWyd, NrFunkcji) values (1, '', '" + wzorzecRej + "', 'VatRej', " + (++kol) + ", 1, " + f + ")");
                 foreach (var p in new[] {
                     Tuple.Create("100VAT01", "G|" + wzorzec),
+                    Tuple.Create("110VAT01", "G|" + wzorzecRej),
                     Tuple.Create("200VAT01", OkresVATRodzajEnumRozszerzenia.DajKod(OkresVATRodzajEnum.OkresPodatkowy) + "|" + OkresVATOkresEnumRozszerzenia.DajKod(OkresVATOkresEnum.Miesiac) + "|11|" + rok),
                     Tuple.Create("300VAT01", StatusDokumentowEnum.Zaksiegowany.DajKod() + "|" + StatusDokumentowEnum.ZaksiegowanyMcZamkniety.DajKod()),
                     Tuple.Create("310VAT01", RejestrSZEnumRozszerzenia.DajKod(RejestrSZEnum.RejestrSprzedazy)),
+                    Tuple.Create("320VAT01", WyborDokumentowMetodaEnumRozszerzenia.DajKod(WyborDokumentowMetodaEnum.Wprowadzany)),
                     Tuple.Create("330VAT01", WariantWydrukuVATEnumRozszerzenia.DajKod(WariantWydrukuVATEnum.PodatkowyWszystkie)) })
                     baza.PolBezW("insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, WDomWartPar, WDomNzPar, WDomOpisPar, Oper, DataCzas)" +
                         " values (1, @0, '', @1, @2, @1, '', 'ADMIN', now())", new object[] { funkcja, DbType.AnsiString, funkcja.Length, p.Item1, DbType.AnsiString, p.Item1.Length, p.Item2, DbType.AnsiString, p.Item2.Length });
 
-                string[] wiersze = null;
+                string[] wiersze = null, wierszeRejestru = null;
                 string wariant = null, fp = null;
                 Okna.Obsluz(() => new FrmEwidencjaVAT(Srodowisko.Upr, new KodOpis(funkcja, "Ewidencja VAT - test"), XOkresy.DajXOkres(1)).ShowDialog(), f =>
                 {
@@ -592,17 +788,36 @@ namespace Infra.Tests.P008
                     wiersze = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
                         .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
                         .Select(r => r["W1"] + "|" + r["W2"] + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                    // zakładka rejestrów: rejestr TVAT i akcja na jego kluczu (przycisk w kolumnie akcji)
+                    Okna.K<TabControl>(f, "tcZakladki").SelectedIndex = ewidencja.DajIndexZakladki("VatRej");
+                    Application.DoEvents();
+                    var rejestry = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatRej").Controls.Find("dgEwidencja", true).Single();
+                    int tvat = Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed).Single(i => (string)((DataRowView)rejestry.Rows[i].DataSource).Row["W1"] == "TVAT");
+                    rejestry.Row = tvat;
+                    typeof(C1.Win.C1FlexGrid.C1FlexGrid).GetMethod("PrzyciskKomorki", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(rejestry, new object[] { tvat, rejestry.Cols.IndexOf("AkcjaNaKluczu") });
+                    // okno klucza (niemodalne, pokazane przez akcję)
+                    using (var dlaKlucza = Application.OpenForms.OfType<FrmEwidencjaVATDlaKlucza>().Single())
+                    {
+                        var ewidencjaKlucza = Okna.K<UCEwidencjaVAT>(dlaKlucza, "ucEwidencjaVAT");
+                        var siatkaKlucza = (Infra.Formy.InfraFlexGrid)ewidencjaKlucza.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
+                        wierszeRejestru = Enumerable.Range(siatkaKlucza.Rows.Fixed, siatkaKlucza.Rows.Count - siatkaKlucza.Rows.Fixed)
+                            .Select(i => ((DataRowView)siatkaKlucza.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
+                            .Select(r => r["W1"] + "|" + r["W2"] + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
+                        dlaKlucza.Close();
+                    }
                     f.Close();
                 });
                 Assert.Equal(WariantWydrukuVATEnum.PodatkowyWszystkie.DajOpis(), wariant);
                 Assert.Equal("True|False", fp);
                 Assert.Equal(new[] { rok + "/11|F TVAT/1|150.00|27.00", rok + "/11|F TVAT/2|200.00|46.00" }, wiersze.OrderBy(w => w).ToArray());
+                Assert.Equal(wiersze.OrderBy(w => w), wierszeRejestru.OrderBy(w => w));
             }
             finally
             {
                 baza.PolBezW("delete from FKWartDomyslnePar where WDomSymbFun = @0", new object[] { funkcja, DbType.AnsiString, funkcja.Length });
-                Sql("delete from FKVatWzorceSzablony where WzrVatSymb = '" + wzorzec + "'");
-                Sql("delete from FKVATWzorce where WzrVatSymb = '" + wzorzec + "'");
+                Sql("delete from FKVatWzorceSzablony where WzrVatSymb in ('" + wzorzec + "', '" + wzorzecRej + "')");
+                Sql("delete from FKVATWzorce where WzrVatSymb in ('" + wzorzec + "', '" + wzorzecRej + "')");
                 UsunFakturyTestowe();
             }
         }

@@ -6,8 +6,11 @@ using Infra.XInfra;
 
 namespace Infra.NFK.FormularzePodatkowe.Katalog
 {
-    /// <summary>Rodzaj utworzonego formularza: deklaracja z wartościami pól, plik JPK, plik tytułu wykonawczego</summary>
-    public enum RodzajFormularzaEnum { Deklaracja_PoleWartosc, JPK, PlikJPK_Xml, PlikETw_Xml }
+    /// <summary>
+    /// Rodzaj utworzonego formularza: deklaracja z wartościami pól, plik JPK, plik tytułu wykonawczego
+    /// (plik JPK konstruktory formularzy nazywają PlikJPK_Xml, przekazanie do ePodatnika - JPK)
+    /// </summary>
+    public enum RodzajFormularzaEnum { Deklaracja_PoleWartosc, JPK, PlikJPK_Xml = JPK, PlikETw_Xml }
 
     /// <summary>Klasa tworząca formularz podatkowy (deklarację, plik JPK) z danych programu</summary>
     public interface IKonstruktorFormularza
