@@ -184,12 +184,18 @@ namespace Infra.NFK.ObceSystemy
         }
 
         /// <summary>
-        /// Zapisuje wczytane dokumenty (z pozycjami) i kontrahentów obcych do bazy. Dokument, który już jest w bazie,
-        /// nie jest zapisywany ponownie (komunikat na liście); false, gdy któregoś zapisu nie udało się wykonać.
+        /// Zapisuje wczytane dokumenty (z pozycjami), kontrahentów obcych i grupy dokumentów założone przy odczycie (FEPA)
+        /// do bazy. Dokument, który już jest w bazie, nie jest zapisywany ponownie (komunikat na liście); false, gdy
+        /// któregoś zapisu nie udało się wykonać.
         /// </summary>
         bool ZapiszDSdoBazy(DSObceSystemy ds, List<string> bledneLinie, IRaportPostepu reporter)
         {
             bool ok = true;
+            foreach (DSObceSystemy.XIDokObceGrupyRow g in ds.XIDokObceGrupy)
+            {
+                if (!XIDokObceGrupy.CzyIstniejeGrupaPodgrupa(g.OkresO, g.GrupaDokRodzSystemu[0], g.PodgrupaNrSystemu[0]))
+                    XIDokObceGrupy.DataRow2XIDokObceGrupy(g).Dopisz();
+            }
             foreach (DSObceSystemy.XSlKthObcyRow k in ds.XSlKthObcy)
             {
                 if (!XSlKthObcy.CzyIstnieje(k.RdAnalityk, k.AnalitykaKlucz))
