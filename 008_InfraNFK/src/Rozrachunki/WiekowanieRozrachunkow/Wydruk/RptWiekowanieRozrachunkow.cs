@@ -11,7 +11,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydruk
 {
     /// <summary>
     /// Wydruk wiekowania rozrachunków (też wpływów i wydatków, nierozrachowanych należności): nagłówek z warunkami
-    /// raportu i wiersze tabeli WIEKOWANIE (z wierszami sum) z kolumnami wzorca, w oknie wydruku.
+    /// raportu (wpływów i wydatków także z ich podsumowaniem) i wiersze tabeli WIEKOWANIE (z wierszami sum) z kolumnami wzorca, w oknie wydruku.
     /// </summary>
     public sealed class RptWiekowanieRozrachunkow : IDisposable
     {
@@ -67,6 +67,10 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydruk
         {
             rptRaportWyboru.Fields.Add("lblOkres", "Od " + okresOd.ToShortDateString() + " do " + okresDo.ToShortDateString()
                 + (terminyKontrah == 'K' ? ", wg kontrahentów" : ", wg terminów zapłaty"), 0, 0, 0, 0);
+            // podsumowanie: w terminie od - do, przed okresem (po terminie), zapłaty nierozliczone, razem
+            NazwaWartosc[] sumy = cntrl.WplywyWydatkiWyliczSumyOkresPrzed(wplywyWydatki, ds, okresOd, okresDo);
+            for (int i = 0; i < sumy.Length; i++)
+                rptRaportWyboru.Fields.Add("lblSuma" + i, sumy[i].Nazwa + ": " + sumy[i].Wartosc.ToString("n2"), 0, 0, 0, 0);
             PokazWydruk(parametry, walutaRozr, wszystkieWaluty, wiekowanieNaDzien, rodzajeRozrach, przeterminowane, wTerminie, ds, null, oknoRodzica);
         }
 
