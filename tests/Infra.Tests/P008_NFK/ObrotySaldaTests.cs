@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infra.Bazy;
 using Infra.NFK;
 using Infra.NFK.PlanKont.ObrotySalda;
+using Infra.NFK.ZarzadzanieRaportami;
 using Infra.XInfra;
 using Xunit;
 
@@ -59,6 +60,8 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from XTPKOpis where OkresO=@0 and Konto like 'T80%'", k);
             baza.PolBezW("delete from XTPKZnacznikiCAS where OkresO=@0 and Konto like 'T80%'", k);
             baza.PolBezW("delete from XSlZnacznikiCAS where OkresO=@0 and ZnacznikCAS like 'TCIT%'", k);
+            baza.PolBezW("delete from FKObrotySaldaWzorceSzablony where OkresO=@0 and WzrObrSaldaSymb like 'TWZR%'", k);
+            baza.PolBezW("delete from FKObrotySaldaWzorce where OkresO=@0 and WzrObrSaldaSymb like 'TWZR%'", k);
         }
 
         static string Kwoty(KontaDoZestObrotySalda k) =>
@@ -136,6 +139,22 @@ namespace Infra.Tests.P008
             string k001 = "5=300.00;6=0.00;7=300.00;8=0.00", k002 = "3=20.00;4=0.00;5=20.00;6=0.00;7=20.00;8=0.00";
             Assert.Equal(new[] { "K001:" + k001, "K001-T803:" + k001, "K001-T803-K001:" + k001, "K002:" + k002, "K002-T803:" + k002, "K002-T803-K002:" + k002 },
                 dane.Where(k => k.KontoTPK.StartsWith("T803") || k.KontoTPK == "K001" || k.KontoTPK == "K002").Select(kwoty).ToArray());
+        }
+
+        /// <summary>
+        /// Wzorzec prezentacji operatora zapisany tak, jak program zapisuje wzorce (kolumny: BO Wn, obroty miesiąca Ma, saldo narastająco
+        /// z BO Wn), wybrany w "Plan kont - obroty i salda" daje kolumny równe tym samym kolumnom FK-OBR-01; wybrany ponownie - to samo
+        /// </summary>
+        [Fact]
+        public void WzorzecOperatoraZapisanyIWybranyPonownie()
+        {
+            var wzorzec = new FKObrotySaldaWzorce(okres.okresO, "ADMIN", "TWZR-01", 'K', RodzajRaportuEnum.Kolumny.DajKod()[0], OkresRaportuEnum.DlaRaportu.DajKod()[0],
+                "Wzorzec testowy", "", false, "ADMIN", DateTime.Now, "ADMIN", DateTime.Now);
+            string[] funkcje = { "BOSaldoWN", "ObrotyMAMc", "SaldoNarastWNzBO" };
+            new CntrlZarzadzanieRaportami(Srodowisko.Upr, okres).DopiszWzorzecWydrukow(wzorzec, funkcje.Select((f, i) =>
+                new FKObrotySaldaWzorceSzablony(okres.okresO, "ADMIN", "TWZR-01", i + 1, f, "ADMIN", DateTime.Now, "ADMIN", DateTime.Now)).ToArray());
+            for (int raz = 0; raz < 2; raz++)
+                Assert.Equal("T801:1000.00;50.00;1150.00", Kwoty(ObrotySalda("Plan kont - obroty i salda", "P|TWZR-01").Dane.Single(k => k.KontoTPK == "T801")));
         }
 
         /// <summary>Zestawienie obrotów i sald funkcji za listopad; wzorzec null: ten, z którym okno się otworzyło</summary>
