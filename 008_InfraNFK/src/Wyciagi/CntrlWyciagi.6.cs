@@ -255,7 +255,8 @@ namespace Infra.NFK.Wyciagi
                         d.Tresc1 = tytul.Length > 60 ? tytul.Substring(0, 60) : tytul;
                         d.Tresc2 = tytul.Length > 60 ? tytul.Substring(60) : "";
                         d.Szczeg1 = tytul;
-                        d.NazwaKth1 = Tekst(o.NazwaKontrahenta);
+                        // nazwa wielkimi literami, jak w plikach MT940: kontrahenta szuka się w nazwach słownika zamienionych na wielkie litery
+                        d.NazwaKth1 = Tekst(o.NazwaKontrahenta).ToUpper();
                         d.Ulica = Tekst(o.AdresKontrahenta);
                         d.RachunekKth = Tekst(o.RachunekKontrahenta);
                         dsWy.DTDetail.AddDTDetailRow(d);

@@ -247,5 +247,58 @@ namespace Infra.Tests.P008
                 File.Delete(plik + "._OK");
             }
         }
+        /// <summary>
+        /// Wyciąg ISO 20022 (camt.053) konta formatu XMLISO20022: numer wyciągu z dnia roku, salda, wpływ z kodem operacji banku,
+        /// tytułem i rachunkiem zleceniodawcy; zleceniodawca rozpoznany po nazwie, konto księgowe ze schematu kodu operacji
+        /// </summary>
+        [Fact]
+        public void ImportWyciaguCamt053()
+        {
+            XOkresy okres = Okres;
+            int okresO = okres.okresO;
+            DateTime data = okres.dataOd.AddDays(42);
+            string dt = data.ToString("yyyy-MM-dd");
+            Sprzataj(okresO, true, true);
+            string plik = Path.Combine(Path.GetTempPath(), "wyciag-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(plik, @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<Document xmlns=""urn:iso:std:iso:20022:tech:xsd:camt.053.001.02""><BkToCstmrStmt><GrpHdr><MsgId>M1</MsgId></GrpHdr><Stmt><Id>W1</Id>
+ <Acct><Id><IBAN>PL" + Konto + @"</IBAN></Id><Ccy>PLN</Ccy></Acct>
+ <Bal><Tp><CdOrPrtry><Cd>OPBD</Cd></CdOrPrtry></Tp><Amt Ccy=""PLN"">500.00</Amt><CdtDbtInd>CRDT</CdtDbtInd><Dt><Dt>" + dt + @"</Dt></Dt></Bal>
+ <Bal><Tp><CdOrPrtry><Cd>CLBD</Cd></CdOrPrtry></Tp><Amt Ccy=""PLN"">620.00</Amt><CdtDbtInd>CRDT</CdtDbtInd><Dt><Dt>" + dt + @"</Dt></Dt></Bal>
+ <Ntry><Amt Ccy=""PLN"">120.00</Amt><CdtDbtInd>CRDT</CdtDbtInd><Sts><Cd>BOOK</Cd></Sts><BookgDt><Dt>" + dt + @"</Dt></BookgDt><AcctSvcrRef>B9</AcctSvcrRef>
+  <BkTxCd><Prtry><Cd>WPL</Cd></Prtry></BkTxCd>
+  <NtryDtls><TxDtls><RltdPties><Dbtr><Pty><Nm>Odbiorca wyciagow przel</Nm></Pty></Dbtr><DbtrAcct><Id><IBAN>PL" + KontoKth + @"</IBAN></Id></DbtrAcct></RltdPties>
+   <RmtInf><Ustrd>FV 9/WYC</Ustrd></RmtInf></TxDtls></NtryDtls></Ntry>
+</Stmt></BkToCstmrStmt></Document>");
+            try
+            {
+                Przygotuj(okresO, "XMLISO20022");
+                new HBWBOperacjaSchemat { okresO = okresO, kontoKlucz = Konto, strona = 'C', kodOperacji = "WPL", kontoKsiegowe = "T731", schemat = "", oper = "ADMIN" }.Dopisz();
+                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
+                var ds = new DSDysponowanieWyciagow();
+                cntrl.DajKontaBankowe(ds);
+                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
+                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                var nag = HBWBImpNag.DajObiekt(data.Year, Konto, data.DayOfYear);
+                Assert.Equal(500m, nag.impSaldoOtwCredit);
+                Assert.Equal(620m, nag.impSaldoZamCredit);
+                Assert.Equal(120m, nag.impPrzychodyWB);
+                HBWBImpDet.DajWszystkoDlaNaglowka(data.Year, Konto, data.DayOfYear, ds);
+                var wplyw = ds.HBWBImpDet.Single();
+                Assert.Equal("C", wplyw.ImpStrona);
+                Assert.Equal(120m, wplyw.ImpKwotaPLN);
+                Assert.Equal("WPL", wplyw.ImpKodOperacjiKlucz);
+                Assert.Equal("FV 9/WYC", wplyw.ImpTresc1);
+                Assert.Equal(KontoKth, wplyw.ImpRachKTH);
+                Assert.Equal(Kth, wplyw.SyKth);
+                Assert.Equal("T731", wplyw.KontoKsiegowe);
+            }
+            finally
+            {
+                Sprzataj(okresO, true, true);
+                File.Delete(plik);
+                File.Delete(plik + "._OK");
+            }
+        }
     }
 }
