@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using Xunit;
 using Reset = Infra.NFK.ObceSystemy.Reset;
 using Kamsoft = Infra.NFK.ObceSystemy.KamsoftApteka;
-using XmlInfra = Infra.NFK.ObceSystemy.XIDokDodXML_INFRA;
 
 namespace Infra.Tests.P008
 {
@@ -230,19 +229,14 @@ namespace Infra.Tests.P008
         {
             UsunDokumenty("NrDokumentu = 'INF/1'");
             Sql("delete from XSlKthObcy where AnalitykaKlucz = 'INF01'");
-            var d = new XmlInfra.DokumentyDokument
-            {
-                Rok = rok, Info1 = "FZ", NumerDokumentu = "INF/1", DataWystawienia = new DateTime(rok, 3, 10),
-                Item = new DateTime(rok, 3, 9), ItemElementName = XmlInfra.ItemChoiceType.DataWplywu,
-                Tresc = "Zakup materiałów", KwotaBrutto = 123,
-                Kwota1 = new XmlInfra.TKwotaWgStawki { Netto = 100, Vat = 23, Item = 23 },
-                Kontrahent = new XmlInfra.DokumentyDokumentKontrahent { RodzajAnalityki = "KA", Analityka = "INF01", NazwaSkrocona = "INFDOST", NazwaPelna1 = "Dostawca XML", NIP = "5260250274" },
-                Pozycja = new[] { new XmlInfra.DokumentyDokumentPozycja { Indeks = "MAT", Kwota1 = 100, Kwota1Specified = true, Kwota2 = 23, Kwota2Specified = true, Item = 23, Tresc1 = "Materiały" } },
-            };
-            string komunikat = Importuj(folder => Xml(Path.Combine(folder, "DOKUMENTY.XML"), new XmlInfra.Dokumenty
-            {
-                RodzajDokumentow = XmlInfra.TRodzajDokumentow.Zakup, NrSystemu = 7, Dokument = new[] { d },
-            }));
+            string plik = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Dokumenty xmlns=\"http://infra.pl/Infra/ERP/XIDokDod_1-0\" RodzajDokumentu=\"XIDokDod_1-0\">" +
+                "<RodzajDokumentow>Zakup</RodzajDokumentow><NrSystemu>7</NrSystemu><Dokument><Rok>{R}</Rok><Info1>FZ</Info1><NumerDokumentu>INF/1</NumerDokumentu>" +
+                "<DataWystawienia>{R}-03-10</DataWystawienia><DataWplywu>{R}-03-09</DataWplywu><Tresc>Zakup materiałów</Tresc><KwotaBrutto>123</KwotaBrutto>" +
+                "<Kwota1><Netto>100</Netto><Vat>23</Vat><ProcVat>23</ProcVat></Kwota1>" +
+                "<Kontrahent><RodzajAnalityki>KA</RodzajAnalityki><Analityka>INF01</Analityka><NazwaSkrocona>INFDOST</NazwaSkrocona><NazwaPelna1>Dostawca XML</NazwaPelna1>" +
+                "<NIP>5260250274</NIP></Kontrahent>" +
+                "<Pozycja><Indeks>MAT</Indeks><Kwota1>100</Kwota1><Kwota2>23</Kwota2><Tresc1>Materiały</Tresc1><ProcVat>23</ProcVat></Pozycja></Dokument></Dokumenty>";
+            string komunikat = Importuj(folder => File.WriteAllText(Path.Combine(folder, "DOKUMENTY.XML"), plik.Replace("{R}", rok.ToString())));
             try
             {
                 Assert.Equal(new[] { "Z|7|FZ|INF01|123.00|100.00|23|23.00|" + rok + "-03-09" },

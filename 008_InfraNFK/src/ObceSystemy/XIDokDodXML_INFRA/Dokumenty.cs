@@ -4,8 +4,8 @@ namespace Infra.NFK.ObceSystemy.XIDokDodXML_INFRA
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://infra.example/Infra/ERP/XIDokDod_1-0")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://infra.example/Infra/ERP/XIDokDod_1-0", IsNullable = false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://infra.pl/Infra/ERP/XIDokDod_1-0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://infra.pl/Infra/ERP/XIDokDod_1-0", IsNullable = false)]
     public class Dokumenty
     {
 
