@@ -530,10 +530,11 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Pliki JPK_V7M i JPK_V7K (każdy wzór z okna parametrów swojej wersji) za listopad: deklaracja (P_19, P_20) i ewidencja
         /// sprzedaży (wiersz na fakturę: K_19, K_20; podatek należny w sumie kontrolnej) z sumy zbiorczej rejestru TVAT; faktura
-        /// grudniowa poza ewidencją; deklaracja VAT-7K liczy cały kwartał (z nią).
+        /// grudniowa poza ewidencją; deklaracja VAT-7K liczy cały kwartał (z nią). JPK_V7M (2) nie ma okna parametrów: wprost.
         /// </summary>
         [Theory]
         [InlineData("JPK_V7M", 2020, 1)]
+        [InlineData("JPK_V7M", 2022, 2)]
         [InlineData("JPK_V7K", 2020, 1)]
         [InlineData("JPK_V7K", 2022, 2)]
         [InlineData("JPK_V7M", 2026, 3)]
@@ -548,19 +549,26 @@ namespace Infra.Tests.P008
                 ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
                 var cntrl = new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1));
 
-                var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
-                Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
+                Infra.NFK.FormularzePodatkowe.Katalog.IKonstruktorFormularza konstruktor;
+                if (!cntrl.CzyObslugiwaneTworzenieDeklaracji(symbol, numerWzoru))
+                    konstruktor = new Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2.CntrlDeklaracja(Srodowisko.Upr, formularz, new RokMiesiac(rok, 11), true, false, "", XOkresy.DajXOkres(1));
+                else
                 {
-                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
-                    var bds = (BindingSource)miesiace.DataSource;
-                    miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
-                    if (symbol == "JPK_V7K")
-                        Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
-                    else
-                        Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
-                    Okna.K<Button>(f, "btnOK").PerformClick();
-                }));
-                var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
+                    var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
+                    Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
+                    {
+                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
+                        var bds = (BindingSource)miesiace.DataSource;
+                        miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
+                        if (symbol == "JPK_V7K")
+                            Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
+                        else
+                            Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                        Okna.K<Button>(f, "btnOK").PerformClick();
+                    }));
+                    konstruktor = okno.KonstruktorDeklaracji;
+                }
+                var wynik = konstruktor.TworzFormularz();
                 Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
                 string xml = wynik.FormularzXML.OuterXml;
                 Assert.Contains("kodSystemowy=\"" + symbol + " (" + numerWzoru + ")\"", xml);
