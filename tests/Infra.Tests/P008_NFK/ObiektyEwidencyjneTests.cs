@@ -33,6 +33,18 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from FKObEw where SySlow=@0", Slownik, DbType.String, 10);
             baza.PolBezW("delete from XNagObEw where SySlow=@0", Slownik, DbType.String, 10);
             baza.PolBezW("delete from XTPKOpis where Konto=@0", Konto, DbType.String, 20);
+            baza.PolBezW("delete from XNagObEwJez where SySlow=@0", Slownik, DbType.String, 10);
+        }
+
+        static T Pole<T>(object o, string nazwa) =>
+            (T)o.GetType().GetField(nazwa, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+
+        /// <summary>Wpisuje tekst do edytora komórki zakładki i opuszcza go (zapis następuje przy wyjściu z edytora)</summary>
+        static void Wpisz(Form zakladka, string tekst)
+        {
+            Control edytor = Pole<Control>(zakladka, "txtKomentarz");
+            edytor.Text = tekst;
+            zakladka.GetType().GetMethod("txtKomentarz_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(zakladka, new object[] { edytor, EventArgs.Empty });
         }
 
         int Ile(string warunek) => baza.PolDajInt("select count(*) from FKObEw where OkresO=@0 and SySlow=@1" + warunek, okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
@@ -81,6 +93,31 @@ namespace Infra.Tests.P008
             Assert.True(naLiscie);
             Assert.Equal(0, Ile(""));
             Assert.Equal(1, kontaObiektu);
+        }
+
+        [Fact]
+        public void KomentarzObiektu()
+        {
+            baza.PolBezW("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (@0, @1, 'TEST', now())", okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
+            Form rejestry = null;
+            Srodowisko.Uruchom("Wykaz rejestrów", f =>
+            {
+                rejestry = f;
+                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
+            }, z =>
+            {
+                try
+                {
+                    Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwWyk"), "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                    Wpisz(Zakladka(z, "FrmFkObEwKom"), "Komentarz testu obiektów");
+                }
+                finally
+                {
+                    z.Close();
+                    rejestry.Close();
+                }
+            });
+            Assert.Equal(1, Ile(" and Komentarz512='Komentarz testu obiektów'"));
         }
     }
 }
