@@ -1,7 +1,8 @@
 -- Tables of Infra.XInfra classes written for several parts of 008 (rdzen).
 
 -- Chart of accounts of a period (XTPKOpis, XTPKOpisSkrot). Column order as the programme's positional
--- inserts give it (KSeF set-up of its accounts).
+-- inserts give it (the closing of a period copies the chart with INSERT ... SELECT naming each column in
+-- order; KSeF sets up its accounts with as many values); the columns they do not name come last.
 create table if not exists XTPKOpis (
     OkresO int not null,
     Poziom smallint,
@@ -13,22 +14,25 @@ create table if not exists XTPKOpis (
     Analityka varchar(100),
     StatusDopisaniaInt int default 0,
     Ksiegowalny boolean default false,
-    JakieSaldo varchar(2),
+    TpKonta varchar(2),
     RdKonta varchar(2),
     StronaSalda varchar(2),
-    TpKonta varchar(2),
-    Znacznik varchar(2),
+    TypSalda varchar(2),
+    JakieSaldo varchar(2),
     Walutowe boolean default false,
-    Komentarz512 varchar(512),
+    KartotekaRozr varchar(1),
     Rozrachunkowe boolean default false,
     RodzRozrach char(1),
-    KartotekaRozr varchar(1),
-    SyWaluty varchar(10),
+    Blokada boolean default false,
+    Komentarz512 varchar(512),
     OperZaloz varchar(30),
     DataCzasZaloz timestamp,
-    Info varchar(255),
+    Nieczynne varchar(1),
     Oper varchar(30),
     DataCzas timestamp,
+    Znacznik varchar(2),
+    SyWaluty varchar(10),
+    Info varchar(255),
     primary key (OkresO, Konto)
 );
 -- KartotekaRozr is a one-letter code (P, N, G …); an older database had it boolean.

@@ -53,7 +53,6 @@ create table if not exists FKDekrety (
     DokLp smallint,
     DekretLpDz int default 0,
     DekretDokNr varchar(60),
-    NrKsef varchar(255),
     DekretDokDtWys timestamp,
     DekretTresc varchar(255),
     DekretOpis varchar(255) default '',
@@ -72,6 +71,7 @@ create table if not exists FKDekrety (
     DataCzasZaloz timestamp,
     Oper varchar(40),
     DataCzas timestamp,
+    NrKsef varchar(255),
     primary key (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu)
 );
 
