@@ -119,5 +119,42 @@ namespace Infra.Tests.P008
             });
             Assert.Equal(1, Ile(" and Komentarz512='Komentarz testu obiektów'"));
         }
+
+        /// <summary>Zakładka tłumaczeń: nazwa obiektu w języku EN zapisana przy wyjściu z edytora i na wydruku zakładki w tym języku</summary>
+        [Fact]
+        public void TlumaczenieNazwyIWydrukWJezyku()
+        {
+            baza.PolBezW("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (@0, @1, 'TEST', now())", okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
+            Form rejestry = null;
+            string[] naWydruku = null;
+            Srodowisko.Uruchom("Wykaz rejestrów", f =>
+            {
+                rejestry = f;
+                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
+            }, z =>
+            {
+                try
+                {
+                    Form jez = Zakladka(z, "FrmFkObEwJez");
+                    Okna.K<TabControl>(z, "zakladki").SelectedTab = (TabPage)jez.Parent;
+                    Pole<ToolStripComboBox>(jez, "cmbJezyki").SelectedItem = "EN";
+                    Okna.K<InfraFlexGrid>(jez, "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                    Wpisz(jez, "Test analytics");
+                    Okna.K<Button>(jez, "btnDrukuj").PerformClick();
+                }
+                finally
+                {
+                    z.Close();
+                    rejestry.Close();
+                }
+            }, wydruk =>
+            {
+                naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                    .Where(r => r["SySlow"].ToString() == Slownik).Select(r => r["NzSlow"] + "|" + r["NzSlowJez"]).ToArray();
+                wydruk.Close();
+            });
+            Assert.Equal("Test analytics", baza.PolDajStr("select NzSlowJez from XNagObEwJez where SySlow=@0 and SyJezyka='EN'", Slownik, DbType.String, 10));
+            Assert.Equal(new[] { "Analityki testowe|Test analytics" }, naWydruku);
+        }
     }
 }
