@@ -95,12 +95,12 @@ namespace Infra.Tests.P008
             Assert.Equal(1, kontaObiektu);
         }
 
-        [Fact]
-        public void KomentarzObiektu()
+        /// <summary>Obiekt słownika w okresie, potem okno obiektów z menu okna rejestrów: krok na jego zakładkach, dalej okna, które krok otwiera</summary>
+        void NaZakladkachObiektu(Action<Form> krok, params Action<Form>[] dalej)
         {
             baza.PolBezW("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (@0, @1, 'TEST', now())", okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
             Form rejestry = null;
-            Srodowisko.Uruchom("Wykaz rejestrów", f =>
+            Srodowisko.Uruchom("Wykaz rejestrów", new Action<Form>[] { f =>
             {
                 rejestry = f;
                 Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
@@ -108,14 +108,23 @@ namespace Infra.Tests.P008
             {
                 try
                 {
-                    Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwWyk"), "dgMain")._UstawNaWierszu("SySlow", Slownik);
-                    Wpisz(Zakladka(z, "FrmFkObEwKom"), "Komentarz testu obiektów");
+                    krok(z);
                 }
                 finally
                 {
                     z.Close();
                     rejestry.Close();
                 }
+            } }.Concat(dalej).ToArray());
+        }
+
+        [Fact]
+        public void KomentarzObiektu()
+        {
+            NaZakladkachObiektu(z =>
+            {
+                Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwWyk"), "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                Wpisz(Zakladka(z, "FrmFkObEwKom"), "Komentarz testu obiektów");
             });
             Assert.Equal(1, Ile(" and Komentarz512='Komentarz testu obiektów'"));
         }
@@ -124,29 +133,15 @@ namespace Infra.Tests.P008
         [Fact]
         public void TlumaczenieNazwyIWydrukWJezyku()
         {
-            baza.PolBezW("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (@0, @1, 'TEST', now())", okresO, DbType.Int32, 4, Slownik, DbType.String, 10);
-            Form rejestry = null;
             string[] naWydruku = null;
-            Srodowisko.Uruchom("Wykaz rejestrów", f =>
+            NaZakladkachObiektu(z =>
             {
-                rejestry = f;
-                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
-            }, z =>
-            {
-                try
-                {
-                    Form jez = Zakladka(z, "FrmFkObEwJez");
-                    Okna.K<TabControl>(z, "zakladki").SelectedTab = (TabPage)jez.Parent;
-                    Pole<ToolStripComboBox>(jez, "cmbJezyki").SelectedItem = "EN";
-                    Okna.K<InfraFlexGrid>(jez, "dgMain")._UstawNaWierszu("SySlow", Slownik);
-                    Wpisz(jez, "Test analytics");
-                    Okna.K<Button>(jez, "btnDrukuj").PerformClick();
-                }
-                finally
-                {
-                    z.Close();
-                    rejestry.Close();
-                }
+                Form jez = Zakladka(z, "FrmFkObEwJez");
+                Okna.K<TabControl>(z, "zakladki").SelectedTab = (TabPage)jez.Parent;
+                Pole<ToolStripComboBox>(jez, "cmbJezyki").SelectedItem = "EN";
+                Okna.K<InfraFlexGrid>(jez, "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                Wpisz(jez, "Test analytics");
+                Okna.K<Button>(jez, "btnDrukuj").PerformClick();
             }, wydruk =>
             {
                 naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)

@@ -76,6 +76,12 @@ namespace Infra.Tests.P008
             Assert.All(statusy, s => Assert.True(s[1] == "Skopiowana", string.Join(" | ", s)));
         }
 
+        static void ZamknijOkres(params Action<Form>[] odpowiedzi) => Okna.Obsluz(() =>
+        {
+            CntrlOkresyObrachunkowe.DajUchwyt(Srodowisko.Upr, XOkresy.DajXOkres(Poprz)).ZamknijOkres(Poprz, null);
+            return true;
+        }, odpowiedzi);
+
         /// <summary>
         /// Zamknięcie okresu 50: z niezamkniętym miesiącem odmowa bez zapisów; po zamknięciu miesiąca plan kont przeniesiony do okresu 51,
         /// dowód BO z saldami kont (Wn T50A / Ma T50B 100 z dekretu maja), status modułu NFK okresu 50 'Z'.
@@ -91,20 +97,12 @@ namespace Infra.Tests.P008
             baza.PolBezW("insert into FKDowNag (OkresO, Rok, Mies, DowodNr, DowodStatus, DowodDtOperacji) values (@0, 2040, 5, 'T50/1', 'BZ', '2040-05-10')", Poprz, DbType.Int32, 4);
             baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA)" +
                 " values (@0, 2040, 5, 'T50/1', 1, 1, 'T50A', 100, 'T50B', 100)", Poprz, DbType.Int32, 4);
-            Okna.Obsluz(() =>
-            {
-                CntrlOkresyObrachunkowe.DajUchwyt(Srodowisko.Upr, XOkresy.DajXOkres(Poprz)).ZamknijOkres(Poprz, null);
-                return true;
-            }, Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("niezamknięte", t)));
+            ZamknijOkres(Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("niezamknięte", t)));
             Assert.Equal(0, Ile("select count(*) from FKDowNag where OkresO=@0 and DowodNr='BO'"));
             Assert.Equal(0, Ile("select count(*) from XTPKOpis where OkresO=@0"));
 
             baza.PolBezW("update FKOkresySprawozdawcze set Status='ZK' where OkresO=@0", Poprz, DbType.Int32, 4);
-            Okna.Obsluz(() =>
-            {
-                CntrlOkresyObrachunkowe.DajUchwyt(Srodowisko.Upr, XOkresy.DajXOkres(Poprz)).ZamknijOkres(Poprz, null);
-                return true;
-            }, Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Okres zamknięty", t)));
+            ZamknijOkres(Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Okres zamknięty", t)));
             Assert.Equal(2, Ile("select count(*) from XTPKOpis where OkresO=@0 and Konto in ('T50A', 'T50B')"));
             Assert.Equal("100.0000 100.0000 2041 0", baza.PolDajStr("select DowodObWN || ' ' || DowodObMA || ' ' || Rok || ' ' || Mies from FKDowNag where OkresO=@0 and DowodNr='BO'", Nowy, DbType.Int32, 4));
             DataTable bo = baza.PolDajDT_DA("select KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA from FKDekrety where OkresO=@0 and DowodNr='BO' order by NrDekretu", Nowy, DbType.Int32, 4);
