@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
@@ -13,11 +14,13 @@ namespace Wydruki.Prezentacja
     /// Okno wydruku programu: pokazuje raport wyboru (teksty jego pól: warunki wydruku) i wiersze raportu
     /// (źródło bsRaport), a "Drukuj" drukuje raport szczegółów (rptDetale) na wybranej drukarce.
     /// Anuluj mówi, że okno zrezygnowało z pokazania wydruku już przy tworzeniu (wtedy się go nie pokazuje).
+    /// Język wydruku (SyJezyka) okno daje do wyboru spośród języków firmy, gdy wywołujący pierwszy raz o niego pyta.
     /// </summary>
     public class FrmWydruk : Form
     {
         private readonly C1Report rptDetale;
         private readonly IWin32Window oknoRodzica;
+        private readonly Uprawnienia upr;
         private readonly TextBox txtRaportWyboru = new TextBox { Name = "txtRaportWyboru", Dock = DockStyle.Top, Height = 48, Multiline = true, ReadOnly = true };
         private readonly DataGridView grid = new DataGridView { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
         private readonly Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "&Drukuj" };
@@ -41,6 +44,7 @@ namespace Wydruki.Prezentacja
         {
             this.rptDetale = rptDetale;
             this.oknoRodzica = oknoRodzica;
+            this.upr = upr;
             Modul = modul;
             IdOperatu = idOperatu;
             Parametry = parametry ?? new Dictionary<string, string>();
@@ -58,6 +62,16 @@ namespace Wydruki.Prezentacja
             CancelButton = btnZamknij;
             // lista bez źródła danych niesie tylko filtr: okno pokazuje wtedy wiersze raportu szczegółów
             grid.DataSource = bsRaport;
+            // nagłówki kolumn: opisy (Caption) kolumn danych raportu
+            grid.DataBindingComplete += (s, e) =>
+            {
+                object lista = ListBindingHelper.GetList(grid.DataSource, grid.DataMember);
+                DataTable tabela = ((lista as BindingSource)?.List as DataView ?? lista as DataView)?.Table;
+                if (tabela != null)
+                    foreach (DataGridViewColumn k in grid.Columns)
+                        if (tabela.Columns.Contains(k.DataPropertyName))
+                            k.HeaderText = tabela.Columns[k.DataPropertyName].Caption;
+            };
             if (bsRaport != null && bsRaport.DataSource == null && rptDetale != null)
                 Shown += (s, e) => { if (rptDetale.DataSource.Recordset != null) grid.DataSource = rptDetale.DataSource.Recordset; };
             btnDrukuj.Enabled = rptDetale != null;
@@ -120,8 +134,36 @@ namespace Wydruki.Prezentacja
         /// <summary>Czy stopka wydruku opisuje filtr danych (wyłączają ją raporty, które opisują filtr w raporcie wyboru)</summary>
         public bool PokazInformacjeOFiltrzeWStopce { get; set; } = true;
 
-        /// <summary>Język wydruku (symbol XJezyki), w którym wywołujący czyta dane do wydruku; polski, gdy go nie wybrano</summary>
-        public string SyJezyka { get; set; } = "PL";
+        private string syJezyka;
+
+        /// <summary>
+        /// Język wydruku (symbol XJezyki), w którym wywołujący czyta dane do wydruku. Przy pierwszym pytaniu okno daje go
+        /// do wyboru spośród języków firmy (XJezyki; domyślnie polski), gdy firma ma inne języki niż polski; bez wyboru - polski.
+        /// </summary>
+        public string SyJezyka
+        {
+            get { return syJezyka ?? (syJezyka = WybierzJezyk()); }
+            set { syJezyka = value; }
+        }
+
+        private string WybierzJezyk()
+        {
+            DataTable jezyki = upr == null ? null : upr.DajDostepBd().PolDajDT_DA("select SyJezyka, NzJezyka from XJezyki order by SyJezyka");
+            if (jezyki == null || jezyki.Rows.Cast<DataRow>().All(r => r["SyJezyka"].ToString().ToUpper() == "PL"))
+                return "PL";
+            using (Form okno = new Form { Text = "Język wydruku", Size = new Size(300, 120), FormBorderStyle = FormBorderStyle.FixedDialog,
+                StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+            {
+                ComboBox cmbJezyk = new ComboBox { Name = "cmbJezyk", DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Top,
+                    DataSource = jezyki, DisplayMember = "NzJezyka", ValueMember = "SyJezyka" };
+                Button btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                okno.Controls.Add(cmbJezyk);
+                okno.Controls.Add(btnOK);
+                okno.AcceptButton = btnOK;
+                okno.Load += (s, e) => cmbJezyk.SelectedValue = "PL";
+                return okno.ShowDialog(oknoRodzica) == DialogResult.OK && cmbJezyk.SelectedValue != null ? cmbJezyk.SelectedValue.ToString() : "PL";
+            }
+        }
 
         /// <summary>Raport, który okno drukuje (raport szczegółów)</summary>
         public C1Report RaportGlowny => rptDetale;

@@ -205,13 +205,13 @@ namespace Infra.Tests.P008
 
         /// <summary>
         /// "Dziennik raporty: FKEWDziennik-01": dziennik dekretów października - listopada z dekretami dowodów testowych (kolumny wzorca
-        /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma), bez bilansu otwarcia (miesiąc 0, poza okresem); wydruk pokazuje te same dekrety
+        /// DZ-DEKRETY: nr dowodu, konto i kwota Wn, konto i kwota Ma), bez bilansu otwarcia (miesiąc 0, poza okresem); wydruk (język z okna wyboru: domyślny polski) pokazuje te same dekrety
         /// </summary>
         [Fact]
         public void DziennikDekretowIWydruk()
         {
             string[] naWydruku = null;
-            var dekrety = Dziennik("Dziennik raporty: FKEWDziennik-01", f => Okna.K<Button>(f, "btnDrukuj").PerformClick(), wydruk =>
+            var dekrety = Dziennik("Dziennik raporty: FKEWDziennik-01", f => Okna.K<Button>(f, "btnDrukuj").PerformClick(), Okna.Odpowiedz(DialogResult.OK), wydruk =>
             {
                 var g = Okna.K<DataGridView>(wydruk, "grid");
                 naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)

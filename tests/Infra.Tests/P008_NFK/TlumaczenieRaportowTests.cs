@@ -8,7 +8,8 @@ namespace Infra.Tests.P008
 {
     /// <summary>
     /// Tłumaczenia raportów (dzienniki, obroty i salda): nazwa funkcji kolumny raportu wpisana w języku EN w oknie tekstów
-    /// raportu (pierwsza zakładka tłumacza) zostaje zapisana i wraca po odświeżeniu siatki; wyczyszczona - znika
+    /// raportu (pierwsza zakładka tłumacza) zostaje zapisana i wraca po odświeżeniu siatki; wyczyszczona - znika.
+    /// Wydruk dziennika i zestawienia obrotów i sald w języku wybranym w oknie wydruku ma opisy kolumn z tłumaczeń.
     /// </summary>
     public class TlumaczenieRaportowTests : IDisposable
     {
@@ -66,6 +67,53 @@ namespace Infra.Tests.P008
             Func<DataRowView, bool> boSaldoWn = r => r["FunObrSaldaSymb"].ToString() == "BOSaldoWN";
             Assert.Equal("EN|OB balance", Tlumacz(funkcja, boSaldoWn, "FunObrSaldaNzRaport1", "OB balance"));
             Assert.Equal("OB balance", baza.PolDajDT_DA("select FunObrSaldaNzRaport1 from FKObrotySaldaFunkcjeJez where SyJezyka='EN' and FunObrSaldaSymb='BOSaldoWN'").Rows[0][0]);
+        }
+
+        /// <summary>Okno wyboru języka wydruku: wybiera język i zatwierdza</summary>
+        static Action<Form> Jezyk(string jezyk) => f =>
+        {
+            Okna.K<ComboBox>(f, "cmbJezyk").SelectedValue = jezyk;
+            Okna.K<Button>(f, "btnOK").PerformClick();
+        };
+
+        /// <summary>Nagłówek kolumny okna wydruku, który funkcja pokazuje po "Drukuj" w języku wybranym w oknie wyboru języka</summary>
+        static string NaglowekWydruku(string funkcja, string jezyk, string kolumna)
+        {
+            string naglowek = null;
+            Srodowisko.Uruchom(funkcja, f => { Okna.K<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
+            {
+                naglowek = Okna.K<DataGridView>(wydruk, "grid").Columns[kolumna].HeaderText;
+                wydruk.Close();
+            });
+            return naglowek;
+        }
+
+        /// <summary>
+        /// Wydruk dziennika dekretów: z tłumaczeniem EN nazwy funkcji "Nr dowodu" (funkcja 20) kolumna numeru dowodu wzorca
+        /// DZ-DEKRETY (c2) ma w EN opis przetłumaczony, w PL polski
+        /// </summary>
+        [Theory]
+        [InlineData("EN", "Document no")]
+        [InlineData("PL", "Nr dowodu")]
+        public void WydrukDziennikaWJezyku(string jezyk, string opis)
+        {
+            baza.PolBezW("insert into FKDziennikiFunkcjeJez (WzrDzRodz, NrFunkcji, SyJezyka, DzFunNzRaport1, DzFunNzRaport2, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +
+                " values ('DEKRETY', 20, 'EN', 'Document no', null, 'ADMIN', now(), 'ADMIN', now())");
+            Assert.Equal(opis, NaglowekWydruku("Dziennik raporty: FKEWDziennik-01", jezyk, "c2"));
+        }
+
+        /// <summary>
+        /// Wydruk zestawienia obrotów i sald (wzorzec FK-OBR-01): z tłumaczeniem EN nazwy funkcji BOSaldoWN pierwsza kolumna
+        /// kwot ma w EN opis przetłumaczony, w PL polski
+        /// </summary>
+        [Theory]
+        [InlineData("EN", "OB balance")]
+        [InlineData("PL", "BO saldo")]
+        public void WydrukObrotowISaldWJezyku(string jezyk, string opis)
+        {
+            baza.PolBezW("insert into FKObrotySaldaFunkcjeJez (FunObrSaldaSymb, SyJezyka, FunObrSaldaNzRaport1, FunObrSaldaNzRaport2, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +
+                " values ('BOSaldoWN', 'EN', 'OB balance', 'Dr', 'ADMIN', now(), 'ADMIN', now())");
+            Assert.Equal(opis, NaglowekWydruku("Plan kont - obroty i salda", jezyk, "Kwota1"));
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1Report;
 using Infra.Bezpieczenstwo;
 using Infra.Formy;
+using Infra.NFK.Dzienniki.TlumaczWydruku;
 using Infra.NFK.ZarzadzanieRaportami;
 using Infra.XInfra;
 using Wydruki.Prezentacja;
@@ -28,6 +29,7 @@ namespace Infra.NFK.Dzienniki.Wydruk
         private FrmWydruk cWydruk;
         private string filtr;
         private Dictionary<string, string> tablicaNazw;
+        private string syJezyka = "PL";
 
         public RptDzienniki(Uprawnienia upr, CntrlDzienniki cntrl, XOkresy okres)
         {
@@ -56,6 +58,8 @@ namespace Infra.NFK.Dzienniki.Wydruk
                 cWydruk.Dispose();
                 return false;
             }
+            // opisy kolumn wzorca w języku wybranym w oknie wydruku
+            syJezyka = cWydruk.SyJezyka;
             return true;
         }
 
@@ -66,11 +70,19 @@ namespace Infra.NFK.Dzienniki.Wydruk
                 throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParamtrow!");
             DataTable dt = ds.DajTabeleDlaRodzajuDziennika(rodzajDziennika);
 
+            // tłumaczenia nazw funkcji w języku wydruku (wiersz każdej funkcji: tłumaczenie albo puste i nazwy polskie)
+            DSFKDziennikiTlum tlum = null;
+            if (syJezyka.ToUpper() != "PL")
+            {
+                tlum = new DSFKDziennikiTlum();
+                cntrl.DajFunkcjeDoTlumaczeniaWJezyku(syJezyka, tlum);
+            }
             MenedzerKolumnRaportu menDetale = new MenedzerKolumnRaportu(rptDetale, SectionTypeEnum.Detail);
             foreach (DataColumn kol in dt.Columns)
             {
                 if (!kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
                     continue;
+                kol.Caption = tlum == null ? (string)kol.ExtendedProperties[DSDzienniki.KluczKolumnaNazwa] : OpisKolumnyWJezyku(kol, rodzajDziennika, tlum);
                 KolumnaDziennika k = new KolumnaDziennika(kol, false);
                 int szerokosc;
                 if (szerokosciKolumn != null && szerokosciKolumn.TryGetValue(kol.ColumnName, out szerokosc))
@@ -96,6 +108,24 @@ namespace Infra.NFK.Dzienniki.Wydruk
             cWydruk.PokazInformacjeOFiltrzeWStopce = false;
             cWydruk.ShowDialog(oknoRodzica);
             cWydruk.Dispose();
+        }
+
+        /// <summary>
+        /// Opis kolumny jak opis polski (wiersze funkcji kolumny), z nazwami funkcji przetłumaczonymi w języku wydruku;
+        /// funkcja bez tłumaczenia - nazwa polska
+        /// </summary>
+        private static string OpisKolumnyWJezyku(DataColumn kol, string rodzajDziennika, DSFKDziennikiTlum tlum)
+        {
+            List<string> wiersze = new List<string>();
+            foreach (short nr in (short[])kol.ExtendedProperties[DSDzienniki.KluczFunkcje])
+            {
+                DataRow f = tlum.FKDziennikiFunkcjeJez.Rows.Cast<DataRow>().FirstOrDefault(r => r["WzrDzRodz"].ToString() == rodzajDziennika && Convert.ToInt16(r["NrFunkcji"]) == nr);
+                if (f == null)
+                    return (string)kol.ExtendedProperties[DSDzienniki.KluczKolumnaNazwa];
+                string pl = f.IsNull("DzFunNzRaport1") && f.IsNull("DzFunNzRaport2") ? "PL" : "";
+                wiersze.Add((f[pl + "DzFunNzRaport1"] + Environment.NewLine + f[pl + "DzFunNzRaport2"]).Trim());
+            }
+            return string.Join(Environment.NewLine, wiersze);
         }
 
         private static string OpisRodzaju(string rodzajDziennika)

@@ -12,7 +12,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
     /// <summary>
     /// Zestawienie obrotów i sald funkcji raportu (FK-EWObroty-01, -K-02, -KD-03): wzorzec prezentacji (kolumny
     /// zestawienia), miesiąc okresu sprawozdawczego i wybór kont; parametry startowe to wartości domyślne funkcji.
-    /// "Pokaż" nalicza zestawienie i pokazuje je w siatce obrotów i sald.
+    /// "Pokaż" nalicza zestawienie i pokazuje je w siatce obrotów i sald, "Drukuj" je drukuje.
     /// </summary>
     public class FrmObrotySalda : Form
     {
@@ -25,6 +25,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         private readonly ComboBox cmbWzorzecPrezentacji = new ComboBox { Name = "cmbWzorzecPrezentacji", DropDownStyle = ComboBoxStyle.DropDownList, Width = 260 };
         private readonly ComboBox cmbOkresMiesiac = new ComboBox { Name = "cmbOkresMiesiac", DropDownStyle = ComboBoxStyle.DropDownList, Width = 100 };
         private readonly Button btnPokaz = new Button { Name = "btnPokaz", Text = "Pokaż" };
+        private readonly Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "Drukuj" };
         private readonly UcWyborKontPanel ucWyborKontPanel1 = new UcWyborKontPanel { Name = "ucWyborKontPanel1", Dock = DockStyle.Top, Height = 110 };
         private readonly UCGridObrotySalda grid = new UCGridObrotySalda { Name = "grid", Dock = DockStyle.Fill };
 
@@ -43,7 +44,9 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             pnlParametry.Controls.Add(new Label { Text = "Miesiąc", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
             pnlParametry.Controls.Add(cmbOkresMiesiac);
             pnlParametry.Controls.Add(btnPokaz);
+            pnlParametry.Controls.Add(btnDrukuj);
             btnPokaz.Click += (s, e) => Pokaz();
+            btnDrukuj.Click += (s, e) => Drukuj();
             Controls.Add(grid);
             Controls.Add(ucWyborKontPanel1);
             Controls.Add(pnlParametry);
@@ -78,6 +81,24 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         protected virtual KontaDoZestObrotySalda[] Nalicz()
         {
             return cntrl.NaliczKwotyZestObrotySalda(okres.okresO, parametry);
+        }
+
+        /// <summary>Wydruk zestawienia wg wzorca prezentacji (RptObrotySalda); zestawienie jeszcze niepokazane najpierw się nalicza.</summary>
+        private void Drukuj()
+        {
+            try
+            {
+                Wydruk.RptObrotySalda wydruk = new Wydruk.RptObrotySalda(upr, cntrl, okres);
+                if (!wydruk.PokazWyborParamtrow(parametry.FunkcjaSymbol, this))
+                    return;
+                if (Dane == null)
+                    Pokaz();
+                wydruk.PokazWydruk(parametry, Dane, grid.PrezentacjaKont, this);
+            }
+            catch (Exception exc)
+            {
+                Infra.Standardy.OknaDialogowe.ErrorSzablon("Wystąpił błąd w trakcie wykonywania funkcji wydruku.", "Wydruk", this, exc);
+            }
         }
 
         private void Pokaz()

@@ -26,6 +26,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
         private readonly C1Report rptDetale = new C1Report { ReportName = "Obroty i salda" };
         private readonly BindingSource bds = new BindingSource();
         private FrmWydruk cWydruk;
+        private string syJezyka = "PL";
 
         public RptObrotySalda(Uprawnienia upr, CntrlObrotySalda cntrl, XOkresy okres)
         {
@@ -36,7 +37,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
 
         public bool PokazWyborParamtrow(string funkcjaSymbol, IWin32Window oknoRodzica)
         {
-            return PokazWyborParamtrowDla(funkcjaSymbol, oknoRodzica);
+            if (!PokazWyborParamtrowDla(funkcjaSymbol, oknoRodzica))
+                return false;
+            // opisy kolumn wzorca prezentacji w języku wybranym w oknie wydruku
+            syJezyka = cWydruk.SyJezyka;
+            return true;
         }
 
         public bool PokazWyborParamtrowDlaDziennikow(IWin32Window oknoRodzica)
@@ -70,7 +75,10 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
             foreach (DSObrotySalda.FKObrotySaldaWzorceSzablonyRow kol in ds.FKObrotySaldaWzorceSzablony)
             {
                 DSObrotySalda.FKObrotySaldaFunkcjeRow f = ds.FKObrotySaldaFunkcje.FindByFunObrSaldaSymb(kol.FunObrSaldaSymb);
-                opisy[kol.WzrObrSaldaNrKolWiersza] = f == null || f.IsFunObrSaldaNzRaport1Null() ? kol.FunObrSaldaSymb : f.FunObrSaldaNzRaport1;
+                // tłumaczenie nazwy funkcji w języku wydruku, a bez niego nazwa polska
+                FKObrotySaldaFunkcjeJez tlum = syJezyka.ToUpper() == "PL" ? null : cntrl.DajTlumaczenieFunkcji(kol.FunObrSaldaSymb, syJezyka);
+                opisy[kol.WzrObrSaldaNrKolWiersza] = tlum != null && !string.IsNullOrEmpty(tlum.funObrSaldaNzRaport1) ? tlum.funObrSaldaNzRaport1
+                    : f == null || f.IsFunObrSaldaNzRaport1Null() ? kol.FunObrSaldaSymb : f.FunObrSaldaNzRaport1;
             }
             Drukuj("Obroty i salda - " + parametry.FunkcjaSymbol + " wzorzec " + parametry.WzorzecPrezentacji, opisy, dane, oknoRodzica);
         }
