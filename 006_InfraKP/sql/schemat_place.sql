@@ -128,3 +128,11 @@ create table if not exists KPWyplatyKursyWalut (OkresO int not null, RejestrLP v
 create table if not exists KPWyplatyRaport (IdRaportu serial primary key, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null,
     NrListy int not null, DataRaportu timestamp not null, Etap int not null default 0, Opis varchar(500) not null default '', NrEwid int not null default 0,
     Kwota numeric(14,2) not null default 0, Oper varchar(10), DataCzas timestamp);
+
+-- Lista płac: operator zamknięcia, przekazanie do FK (data i operator; wycofanie: data pusta, operator '')
+alter table KPWyplatyRejestr add column if not exists OperZamyka varchar(10) not null default '', add column if not exists DataPrzekazFK timestamp,
+    add column if not exists OperPrzekazFK varchar(10) not null default '';
+
+-- Rachunki do umów cywilnoprawnych: numer i data rachunku umowy, wskaźnik wypłaty na liście płac (numer rachunku - dokument źródłowy składnika)
+create table if not exists KPUCRachunki (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, NrRachunku int not null,
+    DataRachunku timestamp not null, WskWyplaty boolean not null default false, primary key (NrEwid, TypUmowy, NrUmowy, NrRachunku, DataRachunku));

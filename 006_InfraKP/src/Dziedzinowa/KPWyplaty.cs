@@ -536,14 +536,15 @@ namespace Infra.KP.Dziedzinowa
             {
                 okresO = Kol.I(r, "OkresO"), rejestrLP = Kol.C(r, "RejestrLP"), rokObrach = Kol.I(r, "RokObrach"), mcObrach = Kol.I(r, "McObrach"),
                 nrListy = Kol.I(r, "NrListy"), tytulListy = Kol.T(r, "TytulListy"), dataWyplaty = Kol.Dt(r, "DataWyplaty"), syWaluty = Kol.T(r, "WalutaLP"),
-                rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"), etap = Kol.T(r, "Etap"), dataZamkniecia = Kol.Dt(r, "DataZamkniecia")
+                rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"), etap = Kol.T(r, "Etap"), dataZamkniecia = Kol.Dt(r, "DataZamkniecia"),
+                operZamyka = Kol.T(r, "OperZamyka"), dataPrzekazFK = Kol.Dt(r, "DataPrzekazFK"), operPrzekazFK = Kol.T(r, "OperPrzekazFK")
             };
         }
 
         /// <summary>Lista płac o kluczu; null, gdy jej nie ma</summary>
         public static KPWyplatyRejestr DajObiekt(int? okresO, char? rejestrLP, int? rokObrach, int? mcObrach, int? nrListy)
         {
-            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + ", Etap, DataZamkniecia from KPWyplatyRejestr where OkresO=@0 and RejestrLP=@1 and RokObrach=@2 and McObrach=@3 and NrListy=@4",
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + ", Etap, DataZamkniecia, OperZamyka, DataPrzekazFK, OperPrzekazFK from KPWyplatyRejestr where OkresO=@0 and RejestrLP=@1 and RokObrach=@2 and McObrach=@3 and NrListy=@4",
                 Par.L(Par.I(okresO), Par.C(rejestrLP), Par.I(rokObrach), Par.I(mcObrach), Par.I(nrListy)));
             return dt.Rows.Count == 0 ? null : DataRow2KPWyplatyRejestr(dt.Rows[0]);
         }

@@ -69,6 +69,13 @@ namespace Infra.KP.Kadry.KPPLA
             Par.D(kosztyKorekta), Par.D(skladkiZUS), Par.D(skladkiUZ), Par.D(skladkiUZOdlicz), Par.D(stopaPodatku), Par.D(sumaOdliczOdPrzych), Par.D(sumaOdliczOdPodat),
             Par.D(podatekPobrany), Par.D(podatekRozliczenie), Par.D(podatekZaniechany), Par.D(ulga), Par.D(ulgaKorekta));
 
+        /// <summary>Usuwa zapisy podatkowe z listy płac (ponowne otwarcie listy)</summary>
+        public static void UsunDlaListy(char rejestrLp, int rokObrach, int mcObrach, int nrListy)
+        {
+            baza.PolBezW("delete from KPPodatki where RejestrLp=@0 and RokObrach=@1 and McObrach=@2 and NrListy=@3",
+                Par.L(Par.C(rejestrLp), Par.I(rokObrach), Par.I(mcObrach), Par.I(nrListy)));
+        }
+
         public bool Dopisz()
         {
             baza.PolBezW("insert into KPPodatki (" + Kolumny + ") values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, " +
