@@ -121,6 +121,19 @@ namespace Infra.KP.Dziedzinowa
             return ds;
         }
 
+        /// <summary>
+        /// Absencje osoby do tabeli KPAbsenc zbioru karty pracy (Anulowanie jako znacznik); osoba w tabeli XKOP zbioru
+        /// oznaczona jako wczytana
+        /// </summary>
+        public static void DajWszystkoNrEwid(int nrEwid, Kadry.KPEKP.KPEKPDataSet ds)
+        {
+            baza.PolDajDS_DA("select TypUmowy, NrEwid, NrAbsencji, NrUmowy, KodAbsencji, DataOd, DataDo, DniKalend, DniRobocze, Opis10, " +
+                "case when Anulowanie='T' then 1 else 0 end Anulowanie, DataAnul from KPAbsenc where NrEwid=@0 order by DataOd", "KPAbsenc", ds,
+                nrEwid, DbType.Int32, 4);
+            foreach (Kadry.KPEKP.KPEKPDataSet.XKOPRow r in ds.XKOP.Select("NrEwid = " + nrEwid))
+                r._Loaded = true;
+        }
+
         public static KPAbsenc DataRow2KPAbsenc(DataRow r)
         {
             KPAbsenc a = new KPAbsenc();

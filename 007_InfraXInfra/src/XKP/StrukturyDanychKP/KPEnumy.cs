@@ -67,4 +67,11 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         Sobota,
         Niedziela
     }
+
+    /// <summary>Tryb pracy okna słownika: pełne administrowanie albo pomoc (wybór pozycji dla okna wywołującego)</summary>
+    public enum TrybPracySlownikaEnum
+    {
+        AdministrowaniePelne,
+        Pomoc
+    }
 }
