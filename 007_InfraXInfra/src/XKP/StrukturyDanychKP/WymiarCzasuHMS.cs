@@ -23,6 +23,43 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
             return new WymiarCzasuHMS(godz, min, 0);
         }
 
+        public WymiarCzasuHMS(TimeSpan czas)
+        {
+            this.czas = czas;
+        }
+
+        /// <summary>Godzina dnia z daty (czas od północy)</summary>
+        public WymiarCzasuHMS(DateTime data)
+        {
+            czas = data.TimeOfDay;
+        }
+
+        public static readonly WymiarCzasuHMS Zero = new WymiarCzasuHMS(TimeSpan.Zero);
+
+        /// <summary>Wymiar jako liczba GG.MM zapisywana w bazie (np. 7 godzin 30 minut to 7.30)</summary>
+        public decimal InfraSqlHM
+        {
+            get
+            {
+                TimeSpan t = czas.Duration();
+                decimal hm = (int)t.TotalHours + t.Minutes / 100m;
+                return czas < TimeSpan.Zero ? -hm : hm;
+            }
+        }
+
         public static explicit operator TimeSpan(WymiarCzasuHMS w) => w.czas;
+
+        public static WymiarCzasuHMS operator +(WymiarCzasuHMS a, WymiarCzasuHMS b) => new WymiarCzasuHMS(a.czas + b.czas);
+        public static WymiarCzasuHMS operator -(WymiarCzasuHMS a, WymiarCzasuHMS b) => new WymiarCzasuHMS(a.czas - b.czas);
+        public static WymiarCzasuHMS operator *(WymiarCzasuHMS a, decimal b) => new WymiarCzasuHMS(TimeSpan.FromSeconds(Math.Round((double)((decimal)a.czas.TotalSeconds * b))));
+        public static WymiarCzasuHMS operator /(WymiarCzasuHMS a, decimal b) => new WymiarCzasuHMS(TimeSpan.FromSeconds(Math.Round((double)((decimal)a.czas.TotalSeconds / b))));
+        public static bool operator <(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas < b.czas;
+        public static bool operator >(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas > b.czas;
+        public static bool operator <=(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas <= b.czas;
+        public static bool operator >=(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas >= b.czas;
+        public static bool operator ==(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas == b.czas;
+        public static bool operator !=(WymiarCzasuHMS a, WymiarCzasuHMS b) => a.czas != b.czas;
+        public override bool Equals(object obj) => obj is WymiarCzasuHMS w && w.czas == czas;
+        public override int GetHashCode() => czas.GetHashCode();
     }
 }
