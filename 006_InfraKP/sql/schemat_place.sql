@@ -128,3 +128,23 @@ create table if not exists KPWyplatyKursyWalut (OkresO int not null, RejestrLP v
 create table if not exists KPWyplatyRaport (IdRaportu serial primary key, RejestrLP varchar(1) not null, RokObrach int not null, McObrach int not null,
     NrListy int not null, DataRaportu timestamp not null, Etap int not null default 0, Opis varchar(500) not null default '', NrEwid int not null default 0,
     Kwota numeric(14,2) not null default 0, Oper varchar(10), DataCzas timestamp);
+
+-- Wzorce list płac: jak etap 10 zbiera dane na listę ('0' wcale, '1' wszystkie, '2' składniki wzorca) i składniki wzorca
+create table if not exists KPWyplatyWzorce (WzorzecLP varchar(10) not null primary key, JakZSS_typU varchar(1) not null default '0',
+    JakZSS_typS varchar(1) not null default '0', JakZSA varchar(1) not null default '0', JakZSZ varchar(1) not null default '0',
+    JakZSE varchar(1) not null default '0', JakZSU varchar(1) not null default '0', JakZSP varchar(1) not null default '0');
+create table if not exists KPWyplatyWzorceSkladniki (WzorzecLP varchar(10) not null, KodSkPl varchar(10) not null, primary key (WzorzecLP, KodSkPl));
+
+-- Słowniki komórek organizacyjnych i systemów wynagradzania (KPKHP.Komorka, KPKHP.SysWynagr)
+create table if not exists KPSlKOrg (Kod varchar(10) not null primary key, Nazwa varchar(60) not null default '');
+create table if not exists KPSlSysPl (Kod varchar(10) not null primary key, Nazwa varchar(60) not null default '');
+
+-- Zasiłki chorobowe: absencja i umowa, okres, korekta, podstawa i procent, składnik wypłaty; lista, na której je rozliczono
+create table if not exists KPZasChor (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null default '',
+    PodstDodat varchar(1) not null default 'P', NrAbsencji int not null, NrZasilku int not null, OkrZasOd timestamp not null, OkrZasDo timestamp not null,
+    CzyKorekta boolean not null default false, DniKorekty int not null default 0, PodstawaZas numeric(14,2) not null default 0,
+    ProcentZas numeric(6,2) not null default 0, KodSkPl varchar(10) not null default '', NrListyAbs int not null default 0, RokMcLPAbs varchar(6) not null default '',
+    primary key (NrEwid, TypUmowy, NrAbsencji, NrZasilku));
+
+-- Składniki płacowe umowy: wartość (stawka) składnika
+alter table KPKUPlace add column if not exists Wartosc numeric(14,2) not null default 0;

@@ -79,6 +79,8 @@ create table if not exists KPLimityMc (LposL int not null, DataOd timestamp not 
 
 -- Rodzaje stażu (nagłówki tablic stażowych): numer rodzaju, nazwa skrócona i pełna
 create table if not exists KPStazNaglowki (RodzStazu int not null, NazwaSkr varchar(20) not null default '', Nazwa varchar(60) not null default '', primary key (RodzStazu));
+-- dodatek za staż na liście płac: jego składnik i składnik podstawy
+alter table KPStazNaglowki add column if not exists KodSkPl varchar(10) not null default '', add column if not exists KodSklPodstawy varchar(10) not null default '';
 
 -- Limity roczne kadr i płac od dnia (pozycja LposL, np. 1 - próg podatkowy: kwota progu i stopa podatku)
 create table if not exists KPLimityRok (LposL int not null, DataOd timestamp not null, Kwota numeric(14,2) not null default 0, Stopa numeric(9,4) not null default 0,

@@ -6,7 +6,7 @@ namespace Infra.KP.Dziedzinowa
 {
     /// <summary>Stały składnik płacowy umowy (tabela KPStaleSkladniki): kod składnika i wartość od dnia do dnia (bez końca: bezterminowo)</summary>
     [Infra.Formy.InitDb()]
-    public class KPStaleSkladniki
+    public partial class KPStaleSkladniki
     {
         public int? nrEwid;
         public char? typUmowy;

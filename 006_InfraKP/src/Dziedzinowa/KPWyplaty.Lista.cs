@@ -230,7 +230,7 @@ namespace Infra.KP.Dziedzinowa
     /// </summary>
     [Infra.Formy.InitDb()]
     [Infra.Formy.InitUpr()]
-    public class KPWyplatyPrzelewy
+    public partial class KPWyplatyPrzelewy
     {
         public int? okresO;
         public char? rejestrLP;

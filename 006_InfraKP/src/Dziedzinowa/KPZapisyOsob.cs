@@ -62,7 +62,7 @@ namespace Infra.KP.Dziedzinowa
 
     /// <summary>Staże pracownika w umowie (tabela KPUPStaz): rodzaj stażu, tablica stażowa i data, od której staż biegnie</summary>
     [Infra.Formy.InitDb()]
-    public class KPUPStaz
+    public partial class KPUPStaz
     {
         public int? nrEwid;
         public char? typUmowy;
@@ -118,7 +118,7 @@ namespace Infra.KP.Dziedzinowa
 
     /// <summary>Składniki płacowe umowy od dnia zmiany (tabela KPKUPlace), z datą ważności składnika</summary>
     [Infra.Formy.InitDb()]
-    public class KPKUPlace
+    public partial class KPKUPlace
     {
         private static DostepBd baza;
         public static void SetBaza(DostepBd baza1) { baza = baza1; }

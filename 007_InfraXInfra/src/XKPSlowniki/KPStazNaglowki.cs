@@ -6,13 +6,18 @@ using Infra.Bezpieczenstwo;
 
 namespace Infra.XInfra.XKPSlowniki
 {
-    /// <summary>Rodzaj stażu (tabela KPStazNaglowki): numer rodzaju i nazwy; tablice stażowe rodzaju są w KPStazTWymiary</summary>
+    /// <summary>
+    /// Rodzaj stażu (tabela KPStazNaglowki): numer rodzaju i nazwy; tablice stażowe rodzaju są w KPStazTWymiary; składnik płacowy
+    /// dodatku za staż (KodSkPl) i składnik, od którego liczy się go procentem z tablicy (KodSklPodstawy)
+    /// </summary>
     [Infra.Formy.InitDb()]
     public class KPStazNaglowki
     {
         public int rodzStazu;
         public string nazwaSkr = "";
         public string nazwa = "";
+        public string kodSkPl = "";
+        public string kodSklPodstawy = "";
 
         private static DostepBd baza;
 
@@ -26,6 +31,18 @@ namespace Infra.XInfra.XKPSlowniki
         {
             baza.PolDajDS_DA("select RodzStazu, NazwaSkr, Nazwa from KPStazNaglowki order by RodzStazu", nazwaTabeli, ds);
             return ds;
+        }
+
+        /// <summary>Rodzaj stażu o numerze; null, gdy go nie ma</summary>
+        public static KPStazNaglowki DajObiekt(int rodzStazu)
+        {
+            DataTable dt = baza.PolDajDT_DA("select RodzStazu, NazwaSkr, Nazwa, KodSkPl, KodSklPodstawy from KPStazNaglowki where RodzStazu=@0", rodzStazu, DbType.Int32, 4);
+            if (dt.Rows.Count == 0)
+                return null;
+            KPStazNaglowki n = DataRow2KPStazNaglowki(dt.Rows[0]);
+            n.kodSkPl = dt.Rows[0]["KodSkPl"].ToString().Trim();
+            n.kodSklPodstawy = dt.Rows[0]["KodSklPodstawy"].ToString().Trim();
+            return n;
         }
 
         public static KPStazNaglowki DataRow2KPStazNaglowki(DataRow r)

@@ -4,6 +4,6 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
     public class DniGodzRobocze
     {
         public int DniRobocze { get; set; }
-        public WymiarCzasuHMS GodzinyRobocze { get; set; }
+        public WymiarCzasuHMS GodzinyRobocze;
     }
 }

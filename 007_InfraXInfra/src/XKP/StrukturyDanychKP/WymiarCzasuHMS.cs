@@ -8,7 +8,7 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
     /// </summary>
     public struct WymiarCzasuHMS
     {
-        readonly TimeSpan czas;
+        TimeSpan czas;
 
         public WymiarCzasuHMS(int godziny, int minuty, int sekundy)
         {
@@ -45,6 +45,13 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
                 decimal hm = (int)t.TotalHours + t.Minutes / 100m;
                 return czas < TimeSpan.Zero ? -hm : hm;
             }
+        }
+
+        /// <summary>Wymiar jako liczba godzin z ułamkiem (np. 7 godzin 30 minut to 7.5)</summary>
+        public decimal DecimalHM
+        {
+            get { return Math.Round((decimal)czas.TotalSeconds / 3600m, 2); }
+            set { czas = TimeSpan.FromSeconds(Math.Round((double)(value * 3600m))); }
         }
 
         public static explicit operator TimeSpan(WymiarCzasuHMS w) => w.czas;
