@@ -86,5 +86,16 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         {
             return w == DzienTygodniaNiedzieliEnum.Sobota ? "Sobota" : "Niedziela";
         }
+
+        public static string DajKod(this TypZapisuEnum w)
+        {
+            switch (w)
+            {
+                case TypZapisuEnum.Harmonogram: return "H";
+                case TypZapisuEnum.Reczny: return "R";
+                case TypZapisuEnum.RCP: return "C";
+            }
+            throw new ArgumentException();
+        }
     }
 }

@@ -67,4 +67,12 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         Sobota,
         Niedziela
     }
+
+    /// <summary>Pochodzenie zapisu ewidencji czasu pracy (KPCzPEwid.TypZapisu)</summary>
+    public enum TypZapisuEnum
+    {
+        Harmonogram,
+        Reczny,
+        RCP
+    }
 }

@@ -5,6 +5,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
     using Infra.Typy;
     using Infra.XInfra;
     using StrukturyDanychKP = Infra.XInfra.XKP.StrukturyDanychKP;
+    using XKPSlowniki = Infra.XInfra.XKPSlowniki;
 
     /// <summary>
     /// Dostęp do danych harmonogramów, ewidencji i bilansu czasu pracy

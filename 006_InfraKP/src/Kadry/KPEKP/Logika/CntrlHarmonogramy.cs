@@ -238,7 +238,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
 
                 //aby w zestawieniu pojawił się nagłówek pozycji rejestrów
-                var godzinyPodstawoweCzEwid = kpCzpeEwidParsed.FirstOrDefault(f => f.DataDD == dataDD);
+                var godzinyPodstawoweCzEwid = kpCzpeEwidParsed.FirstOrDefault(f => f.KPCzPEwidDataDD == dataDD);
 
                 // The first register row for the date goes into the main day line, so the day
                 // heading prints even when there are no absences.
@@ -270,7 +270,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                         wynikLinX.CzasAbsencji = varKPAbs.godzRobocze;
                         // godzinyPodstawoweCzEwid can be null when the table has no row for this
                         // date. Its RodzajDnia is read here without a check.
-                        wynikLinX.RodzajDnia = godzinyPodstawoweCzEwid.RodzajDnia;
+                        wynikLinX.RodzajDnia = godzinyPodstawoweCzEwid.KPCzPEwidRodzajDnia;
                         // Only hourly absences carry start and end times. Day-based ones leave
                         // those fields empty.
                         if (varKPAbs.godzinowa.Value)
@@ -289,7 +289,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
                 // Every further register row for the date is printed as its own line. The row
                 // already merged into the main line is skipped by reference.
-                foreach (var wierszCzEwid in kpCzpeEwidParsed.Where(f => f.DataDD == dataDD && f != godzinyPodstawoweCzEwid))
+                foreach (var wierszCzEwid in kpCzpeEwidParsed.Where(f => f.KPCzPEwidDataDD == dataDD && f != godzinyPodstawoweCzEwid))
                 {
                     var wynikLinR = new Infra.KP.Kadry.KPEKP.Model.KPCzPEwidWydrukDanePracy();
                     wynikLinR.DataDD = dataDD;
