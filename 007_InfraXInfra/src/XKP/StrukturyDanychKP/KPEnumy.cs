@@ -68,6 +68,13 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         Niedziela
     }
 
+    /// <summary>Tryb pracy okna słownika: pełne administrowanie albo pomoc (wybór pozycji dla okna wywołującego)</summary>
+    public enum TrybPracySlownikaEnum
+    {
+        AdministrowaniePelne,
+        Pomoc
+    }
+
     /// <summary>Pochodzenie zapisu ewidencji czasu pracy (KPCzPEwid.TypZapisu)</summary>
     public enum TypZapisuEnum
     {
