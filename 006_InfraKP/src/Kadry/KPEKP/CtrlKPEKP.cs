@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 using System.Data;
 
-using NFK;
 using Infra.XInfra;
 using Infra.XInfra.XKP;
+using StrukturyDanychKP = Infra.XInfra.XKP.StrukturyDanychKP;
 using Infra.XInfra.XKPSlowniki;
 using Infra.Standardy;
 using Infra.KP.Dziedzinowa;

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.XInfra;
+using Infra.XInfra.XKP;
 using Infra.XInfra.XKP.StrukturyDanychKP;
 
 namespace Infra.KP.Kadry.KPZATR
@@ -17,6 +19,8 @@ namespace Infra.KP.Kadry.KPZATR
         private XOkresy okres;
         private int[] wybraneOsoby = new int[0];
         private UmowaIdentyfikator umowa;
+        private KPZATRDataSet zatrDataSet;
+        private KPEKP.CtrlKPEKP refCtrlKPEKP;
 
         public CtrlKPZATR(Uprawnienia upr, XOkresy okres)
         {
@@ -27,6 +31,44 @@ namespace Infra.KP.Kadry.KPZATR
         public static CtrlKPZATR DajUchwyt(Uprawnienia upr, XOkresy okres)
         {
             return new CtrlKPZATR(upr, okres);
+        }
+
+        public Uprawnienia UprawnieniaOperatora
+        {
+            get { return upr; }
+        }
+
+        /// <summary>Osoba wybrana w oknie wyboru osób</summary>
+        public WybranaOsobaXKOP WybranaOsoba { get; set; }
+
+        /// <summary>Umowy osób (KPKUPiC), wczytane przy pierwszym użyciu</summary>
+        public KPZATRDataSet ZATRDataSet
+        {
+            get
+            {
+                if (zatrDataSet == null)
+                {
+                    zatrDataSet = new KPZATRDataSet();
+                    Dziedzinowa.KPKUPiC.DajWszystko(zatrDataSet);
+                }
+                return zatrDataSet;
+            }
+        }
+
+        public DataSet DataSetKontekstowej
+        {
+            get { return ZATRDataSet; }
+        }
+
+        /// <summary>Kontroler elektronicznej karty pracy w kontekście tego kontrolera, tworzony przy pierwszym użyciu</summary>
+        public KPEKP.CtrlKPEKP RefCtrlKPEKP
+        {
+            get
+            {
+                if (refCtrlKPEKP == null)
+                    refCtrlKPEKP = KPEKP.CtrlKPEKP.DajUchwytWKontekscie(this, okres);
+                return refCtrlKPEKP;
+            }
         }
 
         public void WybierzOsoby(int[] nrEwid)
