@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Infra.Typy
 {
@@ -29,6 +30,50 @@ namespace Infra.Typy
         public TimeSpan WyliczDlugosc()
         {
             return DataDo.Value - DataOd.Value;
+        }
+
+        /// <summary>Czy przedziały mają wspólną chwilę (granice należą do przedziałów)</summary>
+        public bool PrzecinaSieZ(PrzedzialCzasu inny)
+        {
+            PrzedzialCzasu w = CzescWspolna(inny);
+            return w.DataOd == null || w.DataDo == null || w.DataOd <= w.DataDo;
+        }
+
+        /// <summary>Części przedziału poza podanymi przedziałami, w kolejności (co do chwili: granice odjętych przedziałów zostają)</summary>
+        public PrzedzialCzasu[] Roznica(PrzedzialCzasu[] inne)
+        {
+            return Odejmij(inne, TimeSpan.Zero);
+        }
+
+        /// <summary>
+        /// Dni przedziału poza dniami podanych przedziałów, w kolejności: dni granic odjętych przedziałów nie zostają
+        /// (1-10 bez 4-6 to 1-3 i 7-10)
+        /// </summary>
+        public PrzedzialCzasu[] RoznicaBezBrzeguDni(params PrzedzialCzasu[] inne)
+        {
+            return Odejmij(inne, TimeSpan.FromDays(1));
+        }
+
+        PrzedzialCzasu[] Odejmij(PrzedzialCzasu[] inne, TimeSpan krok)
+        {
+            var wynik = new List<PrzedzialCzasu> { this };
+            foreach (PrzedzialCzasu o in inne)
+            {
+                var nowe = new List<PrzedzialCzasu>();
+                foreach (PrzedzialCzasu p in wynik)
+                {
+                    PrzedzialCzasu w = p.CzescWspolna(o);
+                    if (w.DataOd != null && w.DataDo != null && (krok == TimeSpan.Zero ? w.DataOd >= w.DataDo : w.DataOd > w.DataDo))
+                    {
+                        nowe.Add(p);
+                        continue;
+                    }
+                    if (o.DataOd != null && (p.DataOd == null || p.DataOd < o.DataOd)) nowe.Add(new PrzedzialCzasu(p.DataOd, o.DataOd.Value - krok));
+                    if (o.DataDo != null && (p.DataDo == null || p.DataDo > o.DataDo)) nowe.Add(new PrzedzialCzasu(o.DataDo.Value + krok, p.DataDo));
+                }
+                wynik = nowe;
+            }
+            return wynik.ToArray();
         }
 
         /// <summary>Czy data mieści się w przedziale (brak granicy nie ogranicza; brak daty - nie)</summary>
