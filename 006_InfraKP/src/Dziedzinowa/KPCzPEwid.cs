@@ -24,6 +24,7 @@ namespace Infra.KP.Dziedzinowa
         public decimal? godzZak;
         public decimal? godzPracy;
         public decimal? godzNocne;
+        public decimal? godzSWiN;
         public decimal? przelicznik;
         public char? typZapisu;
         public int? absCzy;
@@ -53,6 +54,7 @@ namespace Infra.KP.Dziedzinowa
             x.godzZak = Kol.D(dr, "GodzZak");
             x.godzPracy = Kol.D(dr, "GodzPracy");
             x.godzNocne = Kol.D(dr, "GodzNocne");
+            x.godzSWiN = Kol.D(dr, "GodzSWiN");
             x.przelicznik = Kol.D(dr, "Przelicznik");
             x.typZapisu = Kol.C(dr, "TypZapisu");
             x.absCzy = Kol.I(dr, "AbsCzy");

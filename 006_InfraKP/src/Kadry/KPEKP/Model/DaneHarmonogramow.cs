@@ -15,15 +15,15 @@ namespace Infra.KP.Kadry.KPEKP.Model
         public DateTime? PlanRozpPracy { get; set; }
     }
 
-    /// <summary>Okres rozliczeniowy kalendarza: jego numer w roku, daty i norma</summary>
+    /// <summary>Okres rozliczeniowy kalendarza: jego numer w roku, daty, liczba miesięcy i świąt obniżających wymiar</summary>
     public class DaneOkresuR
     {
         public int NrKal { get; set; }
         public int Rok { get; set; }
         public int OkresR { get; set; }
         public PrzedzialCzasu Przedzial { get; set; }
-        public int DniNom { get; set; }
-        public WymiarCzasuHMS GodzNom { get; set; }
+        public int LiczbaMiesiecy { get; set; }
+        public int LiczbaSwiatObnizajacychWymiar { get; set; }
     }
 
     /// <summary>Wskaźniki harmonogramu (albo karty czasu pracy) umowy: norma i zaplanowany (przepracowany) czas</summary>
