@@ -74,4 +74,12 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         AdministrowaniePelne,
         Pomoc
     }
+
+    /// <summary>Pochodzenie zapisu ewidencji czasu pracy (KPCzPEwid.TypZapisu)</summary>
+    public enum TypZapisuEnum
+    {
+        Harmonogram,
+        Reczny,
+        RCP
+    }
 }
