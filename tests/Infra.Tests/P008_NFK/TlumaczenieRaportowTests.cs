@@ -76,16 +76,28 @@ namespace Infra.Tests.P008
             Okna.K<Button>(f, "btnOK").PerformClick();
         };
 
-        /// <summary>Nagłówek kolumny okna wydruku, który funkcja pokazuje po "Drukuj" w języku wybranym w oknie wyboru języka</summary>
-        static string NaglowekWydruku(string funkcja, string jezyk, string kolumna)
+        /// <summary>
+        /// Nagłówek kolumny okna wydruku, który funkcja pokazuje po "Drukuj" w języku wybranym w oknie wyboru języka;
+        /// okno funkcji najpierw dostaje krok wybor (miesiące zestawienia)
+        /// </summary>
+        static string NaglowekWydruku(string funkcja, Action<Form> wybor, string jezyk, string kolumna)
         {
             string naglowek = null;
-            Srodowisko.Uruchom(funkcja, f => { Okna.K<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
+            Srodowisko.Uruchom(funkcja, f => { wybor(f); Okna.K<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
             {
                 naglowek = Okna.K<DataGridView>(wydruk, "grid").Columns[kolumna].HeaderText;
                 wydruk.Close();
             });
             return naglowek;
+        }
+
+        /// <summary>Wybiera w comboboksie miesiąc mies roku okresu sprawozdawczego (listopad: miesiąc dowodów testów obrotów i sald, inne testy księgują w innych)</summary>
+        void Miesiac(Form f, string combo, int mies)
+        {
+            var c = Okna.K<ComboBox>(f, combo);
+            short rok = (short)baza.PolDajInt("select Rok from FKOkresySprawozdawcze where OkresO=@0 and Mies=12", Infra.XInfra.CntrlXOkresy.DajOkresFirmy().okresO, DbType.Int16, 2);
+            c.SelectedIndex = Enumerable.Range(0, c.Items.Count).Single(i => c.Items[i] is DataRowView r ? Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == mies
+                : c.Items[i] is Infra.Typy.RokMiesiac m && m.Rok == rok && m.Miesiac == mies);
         }
 
         /// <summary>
@@ -99,7 +111,7 @@ namespace Infra.Tests.P008
         {
             baza.PolBezW("insert into FKDziennikiFunkcjeJez (WzrDzRodz, NrFunkcji, SyJezyka, DzFunNzRaport1, DzFunNzRaport2, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +
                 " values ('DEKRETY', 20, 'EN', 'Document no', null, 'ADMIN', now(), 'ADMIN', now())");
-            Assert.Equal(opis, NaglowekWydruku("Dziennik raporty: FKEWDziennik-01", jezyk, "c2"));
+            Assert.Equal(opis, NaglowekWydruku("Dziennik raporty: FKEWDziennik-01", f => { Miesiac(f, "cmbOkresDo", 11); Miesiac(f, "cmbOkresOd", 11); }, jezyk, "c2"));
         }
 
         /// <summary>
@@ -113,7 +125,7 @@ namespace Infra.Tests.P008
         {
             baza.PolBezW("insert into FKObrotySaldaFunkcjeJez (FunObrSaldaSymb, SyJezyka, FunObrSaldaNzRaport1, FunObrSaldaNzRaport2, OperZaloz, DataCzasZaloz, Oper, DataCzas)" +
                 " values ('BOSaldoWN', 'EN', 'OB balance', 'Dr', 'ADMIN', now(), 'ADMIN', now())");
-            Assert.Equal(opis, NaglowekWydruku("Plan kont - obroty i salda", jezyk, "Kwota1"));
+            Assert.Equal(opis, NaglowekWydruku("Plan kont - obroty i salda", f => Miesiac(f, "cmbOkresMiesiac", 11), jezyk, "Kwota1"));
         }
     }
 }
