@@ -22,3 +22,6 @@ insert into KPSlSklZUS (KodUbZUS, StatusUb, TypSkladki, DataZmiany, ObowUbezp, O
     ('041100', '0', 'O2', '2000-01-01', 'N', 'O')
 on conflict do nothing;
 insert into KPSlRozne (SymbSlow, Kod, Nazwa, KodGUS) values ('101', 'PL', 'polskie', ''), ('103', '1', 'Specjalista', '251401') on conflict do nothing;
+-- Parametry etapu 10 list płac: pożyczki (ProgPS 'T' - naliczać), składnik dni ekwiwalentu za urlop (pusty - bez ekwiwalentu)
+insert into KPParGlob (OkresO, SyParam, TekstParam, Oper, DataCzas) values (0, 'ProgPS', 'N', 'ADMIN', now()), (0, 'GFSDNI_EKU', '', 'ADMIN', now())
+on conflict do nothing;

@@ -156,3 +156,6 @@ create table if not exists KPZasChor (NrEwid int not null, TypUmowy varchar(1) n
 
 -- Składniki płacowe umowy: wartość (stawka) składnika
 alter table KPKUPlace add column if not exists Wartosc numeric(14,2) not null default 0;
+
+-- Rachunki do umów cywilnoprawnych: kwota rachunku i składnik, którym wypłaca się ją na liście płac
+alter table KPUCRachunki add column if not exists Kwota numeric(14,2) not null default 0, add column if not exists KodSkPl varchar(10) not null default '';

@@ -135,4 +135,22 @@ namespace Infra.KP.Dziedzinowa
                 Par.T(kod), Par.Dt(dataOd), Par.Dt(dataDo))).Rows[0][0]));
         }
     }
+
+    public partial class KPUCRachunki
+    {
+        public decimal kwota;
+        public string kodSkPl;
+
+        /// <summary>Niewypłacone rachunki umowy wystawione do dnia, w kolejności dat i numerów, z kwotą i składnikiem wypłaty</summary>
+        public static KPUCRachunki[] DajNiewyplacone(int nrEwid, char typUmowy, string nrUmowy, DateTime doDnia)
+        {
+            return baza.PolDajDT_DA("select NrEwid, TypUmowy, NrUmowy, NrRachunku, DataRachunku, Kwota, KodSkPl from KPUCRachunki where NrEwid=@0 and TypUmowy=@1 " +
+                "and NrUmowy=@2 and DataRachunku<=@3 and WskWyplaty=false order by DataRachunku, NrRachunku", Par.L(Par.I(nrEwid), Par.C(typUmowy), Par.T(nrUmowy ?? ""),
+                Par.Dt(doDnia))).AsEnumerable().Select(r => new KPUCRachunki
+                {
+                    nrEwid = Kol.I(r, "NrEwid"), typUmowy = Kol.C(r, "TypUmowy"), nrUmowy = Kol.T(r, "NrUmowy"), nrRachunku = Kol.I(r, "NrRachunku"),
+                    dataRachunku = Kol.Dt(r, "DataRachunku"), kwota = Kol.D(r, "Kwota") ?? 0, kodSkPl = Kol.T(r, "KodSkPl") ?? ""
+                }).ToArray();
+        }
+    }
 }
