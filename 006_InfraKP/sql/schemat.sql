@@ -161,3 +161,7 @@ create table if not exists KPDokPrac (NrEwid int not null, TypUmowy varchar(1) n
 -- Wzorce dokumentów pracowniczych dla rodzaju i kodu umowy (puste: każdy) i typu dokumentu, z systemem wynagradzania (pusty: każdy)
 create table if not exists KPZDokU (TypUmowy varchar(1) not null default '', KodUmowy varchar(10) not null default '', TypDok varchar(2) not null,
     SymbolDok varchar(20) not null, Opis varchar(100) not null default '', SysWynagr varchar(10) not null default '', primary key (TypUmowy, KodUmowy, TypDok, SymbolDok));
+
+-- Absencje godzinowe: znacznik, godziny robocze absencji (godziny.minuty), godzina rozpoczęcia i zakończenia
+alter table KPAbsenc add column if not exists Godzinowa boolean not null default false, add column if not exists GodzRobocze numeric(9,2),
+    add column if not exists GodzRozpocz timestamp, add column if not exists GodzZakoncz timestamp;

@@ -161,6 +161,10 @@ namespace Infra.KP.Dziedzinowa
             a.wniosekOperAkcept = Tekst(r, "WniosekOperAkcept");
             a.oper = Tekst(r, "Oper");
             a.dataCzas = Data(r, "DataCzas");
+            a.godzinowa = Jest(r, "Godzinowa") ? Convert.ToBoolean(r["Godzinowa"]) : (bool?)null;
+            a.godzRobocze = Liczba(r, "GodzRobocze");
+            a.godzRozpocz = Data(r, "GodzRozpocz");
+            a.godzZakoncz = Data(r, "GodzZakoncz");
             return a;
         }
 

@@ -9,7 +9,7 @@ namespace Infra.KP.Dziedzinowa
     /// na liście płac; numer rachunku jest dokumentem źródłowym (NrDokumZrodlo) składnika listy
     /// </summary>
     [Infra.Formy.InitDb()]
-    public class KPUCRachunki
+    public partial class KPUCRachunki
     {
         public int? nrEwid;
         public char? typUmowy;
