@@ -109,6 +109,14 @@ namespace Infra.XInfra
             return dt.Rows[0]["DataDo"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dt.Rows[0]["DataDo"]);
         }
 
+        /// <summary>Od pierwszego dnia pierwszego do ostatniego dnia ostatniego zdefiniowanego okresu (bez okresów: brak granic)</summary>
+        public static Infra.Typy.PrzedzialCzasu DajPierwszaIOstatniaDate()
+        {
+            DataTable dt = baza.PolDajDT_DA("select min(DataOd) as DataOd, max(DataDo) as DataDo from XOkresy");
+            return new Infra.Typy.PrzedzialCzasu(dt.Rows[0]["DataOd"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dt.Rows[0]["DataOd"]),
+                dt.Rows[0]["DataDo"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dt.Rows[0]["DataDo"]));
+        }
+
         /// <summary>Czy data jest ostatnim dniem ostatniego okresu</summary>
         public static bool CzyOstatniOkres(DateTime dataDo)
         {

@@ -64,6 +64,7 @@ create table if not exists KPKHP (
     MiejscePracy varchar(10) not null default '',
     Kalendarz int not null default 0,
     Etat varchar(10) not null default '',
+    PracaNaOdleglosc varchar(1) not null default 'N',
     DataWazn timestamp,
     NzSysWynagr varchar(40) not null default '',
     NzMiejsceWypl varchar(40) not null default '',

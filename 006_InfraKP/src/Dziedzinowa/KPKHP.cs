@@ -22,6 +22,8 @@ namespace Infra.KP.Dziedzinowa
         public DateTime? dataUmowy;
         public string kodUmowy = "", zaklad = "", komorka = "", stanowPr = "", sysWynagr = "", miejsceWypl = "", miejscePracy = "", etat = "";
         public int kalendarz;
+        /// <summary>Praca zdalna (na odległość) w warunkach umowy: 'T' albo 'N'</summary>
+        public char pracaNaOdleglosc = 'N';
         public DateTime? dataWazn;
         public string nzSysWynagr = "", nzMiejsceWypl = "";
         public string oper;
@@ -63,7 +65,7 @@ namespace Infra.KP.Dziedzinowa
         /// <summary>Zmiany 'U' i 'A' umowy w kolejności dat</summary>
         public static DataTable DajUmowyDlaNrEwidTypUmowyNrUmowyUA(int nrEwid, string typUmowy, string nrUmowy)
         {
-            return baza.PolDajDT_DA("select " + Kolumny + " from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and TypZmiany in ('U', 'A') order by DataZmiany",
+            return baza.PolDajDT_DA("select " + Kolumny + ", PracaNaOdleglosc from KPKHP where NrEwid=@0 and TypUmowy=@1 and NrUmowy=@2 and TypZmiany in ('U', 'A') order by DataZmiany",
                 nrEwid, DbType.Int32, 4, typUmowy, DbType.AnsiString, Math.Max(typUmowy.Length, 1), nrUmowy, DbType.AnsiString, Math.Max(nrUmowy.Length, 1));
         }
 
@@ -102,6 +104,7 @@ namespace Infra.KP.Dziedzinowa
                 miejsceWypl = T("MiejsceWypl"),
                 miejscePracy = T("MiejscePracy"),
                 kalendarz = r.IsNull("Kalendarz") ? 0 : Convert.ToInt32(r["Kalendarz"]),
+                pracaNaOdleglosc = r.Table.Columns.Contains("PracaNaOdleglosc") && T("PracaNaOdleglosc").Length > 0 ? T("PracaNaOdleglosc")[0] : 'N',
                 etat = T("Etat"),
                 dataWazn = r.IsNull("DataWazn") ? (DateTime?)null : Convert.ToDateTime(r["DataWazn"]),
                 nzSysWynagr = T("NzSysWynagr"),

@@ -64,6 +64,12 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
             throw new ArgumentException();
         }
 
+        /// <summary>Tryb udzielenia pracy zdalnej z jego kodu (KPWnioskiPracaZdalna.TrybUdzielenia)</summary>
+        public static TrybUdzieleniaPracyZdalnejEnum DajTrybUdzieleniaPracyZdalnej(this string kod)
+        {
+            return KPEnumParser.DajTrybUdzieleniaPracyZdalnej(kod);
+        }
+
         public static string DajKod(this RodzajGodzinPracyEnum w)
         {
             switch (w)
