@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.Linq;
+using Infra.KP.Dziedzinowa;
+using Infra.KP.Kadry.KPEKP.Logika;
+using Infra.KP.Kadry.KPEKP.Model;
+using Infra.XInfra;
+using Infra.XInfra.XKP.StrukturyDanychKP;
+using Xunit;
+
+namespace Infra.Tests.P006
+{
+    /// <summary>
+    /// Harmonogram czasu pracy z kalendarza i ewidencja czasu pracy z harmonogramu (CntrlHarmonogramy, tworzona jak w etapie 07
+    /// listy płac) dla umowy od 1.03.2031 zrobionej w teście
+    /// </summary>
+    public class HarmonogramyTests : IDisposable
+    {
+        static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
+
+        static void Sql(string sql, params object[] p) => Baza.PolBezW(sql, p);
+
+        const int NrEwid = 6501, NrKal = 6501;
+        const string NrUmowy = "UP/6501";
+        static readonly DateTime Od = new DateTime(2031, 3, 1), Do = new DateTime(2031, 3, 31);
+        static readonly UmowaIdentyfikator Umowa = new UmowaIdentyfikator(NrEwid, '1', NrUmowy);
+
+        static CntrlHarmonogramy Cntrl() => new CntrlHarmonogramy(Srodowisko.Upr, XOkresy.DajXOkres(1));
+
+        /// <summary>
+        /// Umowa na kalendarzu, w którym dni od poniedziałku do piątku mają 8 godzin, soboty są wolne (W), niedziele N;
+        /// 1. zmiana od 7:00, 2. od 14:00, pora nocna od 22:00
+        /// </summary>
+        public HarmonogramyTests()
+        {
+            Usun();
+            Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1, DataUrodz, Plec) values ('XKP', @0, 'Harmonijny', 'Jan', '1980-01-01', 'M')", NrEwid, DbType.Int32, 4);
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', @1, 'P', '01', '2031-03-01')",
+                NrEwid, DbType.Int32, 4, NrUmowy, DbType.AnsiString, 20);
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Kalendarz) values (@0, '1', @1, '2031-03-01', 'U', '2031-03-01', @2)",
+                NrEwid, DbType.Int32, 4, NrUmowy, DbType.AnsiString, 20, NrKal, DbType.Int32, 4);
+            Sql("insert into KPKalenNorOkres (NrKal, OkresNOd, OkresNDo, OkresR, NormaDobowa, GodzNom, DniNom, GRoz1Zm, GRoz2Zm, GRoz3Zm, GRozNoc) " +
+                "values (@0, '2031-01-01', '2031-12-31', 1, 8, 168, 21, 7, 14, 22, 22)", NrKal, DbType.Int32, 4);
+            for (DateTime d = Od.AddDays(-1); d <= Do.AddDays(1); d = d.AddDays(1))
+            {
+                bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
+                Sql("insert into KPKalenDaty (NrKal, DataDD, RodzajDnia, GodzNom) values (@0, @1, @2, @3)", NrKal, DbType.Int32, 4, d, DbType.DateTime, 8,
+                    roboczy ? "R" : d.DayOfWeek == DayOfWeek.Sunday ? "N" : "W", DbType.AnsiString, 1, roboczy ? 8m : 0m, DbType.Decimal, 9);
+            }
+        }
+
+        public void Dispose() => Usun();
+
+        static void Usun()
+        {
+            foreach (var t in new[] { "KPCzPEwid", "KPHarmCzP", "KPKHP", "KPKUPiC" })
+                Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            Sql("delete from XKOP where SySlow='XKP' and NrEwid=@0", NrEwid, DbType.Int32, 4);
+            foreach (var t in new[] { "KPKalenDaty", "KPKalenNorOkres" })
+                Sql("delete from " + t + " where NrKal=@0", NrKal, DbType.Int32, 4);
+        }
+
+        static KPHarmCzP[] Harmonogram() => Cntrl().DajWierszeHarmonogramu(NrEwid, "1", NrUmowy, Od, Do).OrderBy(w => w.dataDD).ToArray();
+
+        static DSHarmonogramy.KPCzPEwidRow[] Ewidencja()
+        {
+            var ds = new DSHarmonogramy();
+            Cntrl().DajDaneEwidencjaCzasuPracy(ds.KPCzPEwid, Umowa, new Typy.RokMiesiac(2031, 3));
+            return ds.KPCzPEwid.OrderBy(r => r.KPCzPEwidDataDD).ToArray();
+        }
+
+        [Fact]
+        public void HarmonogramMiesiacaZKalendarza()
+        {
+            Cntrl().KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            var h = Harmonogram();
+            Assert.Equal(31, h.Length);
+            // 21 dni roboczych po 8 godzin od 7:00 (1. zmiana); sobota 1.03 wolna, bez godzin i początku pracy
+            Assert.Equal(21, h.Count(w => w.godzNomin == 8m && w.planRozpPracy == w.dataDD.Value.AddHours(7) && w.rodzajDnia == "R"));
+            Assert.Equal(("W", 0m, (DateTime?)null), (h[0].rodzajDnia, h[0].godzNomin, h[0].planRozpPracy));
+            // Ponowne generowanie zostawia istniejący harmonogram
+            Cntrl().KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            Assert.Equal(31, Harmonogram().Length);
+        }
+
+        [Fact]
+        public void HarmonogramBezKalendarzaUmowyToBlad()
+        {
+            Sql("delete from KPKHP where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            var ex = Assert.Throws<ApplicationException>(() => Cntrl().KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3));
+            Assert.StartsWith("Brak kalendarza umowy UP/6501 na dzień", ex.Message);
+            Assert.Empty(Harmonogram());
+        }
+
+        [Fact]
+        public void EwidencjaCzasuPracyZHarmonogramu()
+        {
+            Cntrl().KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            Cntrl().KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
+            var e = Ewidencja();
+            // Dzień roboczy: 8 godzin podstawowych 7:00-15:00, bez godzin nocnych, zapis z harmonogramu
+            Assert.Equal(21, e.Length);
+            Assert.All(e, r => Assert.Equal((8m, 7m, 15m, 0m, "P", "H"),
+                (r.KPCzPEwidGodzPracy, r.KPCzPEwidGodzRozp, r.KPCzPEwidGodzZak, r.KPCzPEwidGodzNocne, r.KPCzPEwidRodzGodz, r.KPCzPEwidTypZapisu)));
+            Assert.Equal(new DateTime(2031, 3, 3), e[0].KPCzPEwidDataDD);
+            // Dni z wpisami nie dostają drugiego
+            Cntrl().KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
+            Assert.Equal(21, Ewidencja().Length);
+        }
+
+        [Fact]
+        public void GodzinyNocneZmianyPrzez22()
+        {
+            var cntrl = Cntrl();
+            // 18:00-2:00 obejmuje 4 godziny pory nocnej (22:00-6:00), zmiana dzienna żadnej
+            Assert.Equal(TimeSpan.FromHours(4), (TimeSpan)cntrl.WyliczGodzinyNocne(Umowa, new DateTime(2031, 3, 5), new WymiarCzasuHMS(18, 0, 0), new WymiarCzasuHMS(8, 0, 0)));
+            Assert.Equal(TimeSpan.Zero, (TimeSpan)cntrl.WyliczGodzinyNocne(Umowa, new DateTime(2031, 3, 5), new WymiarCzasuHMS(7, 0, 0), new WymiarCzasuHMS(8, 0, 0)));
+
+            // Dzień harmonogramu przesunięty na 18:00: aktualizacja ewidencji daje wpis do 2:00 następnego dnia z 4 godzinami nocnymi
+            cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            cntrl.KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
+            var dzien = cntrl.DajWierszHarmonogramu(NrEwid, "1", NrUmowy, new DateTime(2031, 3, 5));
+            dzien.planRozpPracy = new DateTime(2031, 3, 5, 18, 0, 0);
+            dzien.nrZmiany = 2;
+            cntrl.ZapiszZmianyHarmonogramu(dzien, false, false);
+            cntrl.KPEKP_CZEWID_Aktualizuj(Umowa, dzien.dataDD.Value, dzien.dataDD.Value, null, null);
+            var w = Ewidencja().Single(r => r.KPCzPEwidDataDD == new DateTime(2031, 3, 5));
+            Assert.Equal((18m, new DateTime(2031, 3, 6, 2, 0, 0), 2m, 8m, 4m, 2), (w.KPCzPEwidGodzRozp, w.KPCzPEwidDataZak, w.KPCzPEwidGodzZak, w.KPCzPEwidGodzPracy, w.KPCzPEwidGodzNocne, w.KPCzPEwidNrZmiany));
+            Assert.Equal(21, Ewidencja().Length);
+        }
+    }
+}
