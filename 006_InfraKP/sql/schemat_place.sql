@@ -68,8 +68,25 @@ create table if not exists KPZUSDokZglosz (SyForm varchar(5) not null, DataDok t
     Oper varchar(10), DataCzas timestamp, primary key (SyForm, DataDok, NrEwid, LpCzR));
 
 -- Praca w szczególnych warunkach lub o szczególnym charakterze: okres i kod pracy
+-- (wyliczone z warunków stanowisk: rok, stanowisko, kod warunku, liczba dni, opis, metoda obliczania dni)
 create table if not exists KPKOPWarunkiSzczegolne (NrEwid int not null, TypUmowy varchar(1) not null, NrUmowy varchar(20) not null, OdDnia timestamp not null,
-    DoDnia timestamp, KodZUS varchar(10) not null default '', primary key (NrEwid, TypUmowy, NrUmowy, OdDnia));
+    DoDnia timestamp, KodZUS varchar(10) not null default '', Rok int, PodstDodat varchar(1), StanowPr varchar(10) not null default '',
+    KodWarunku varchar(10) not null default '', LiczbaDni int, Opis varchar(80), MetodaObliczDni varchar(1), Oper varchar(10), DataCzas timestamp,
+    primary key (NrEwid, TypUmowy, NrUmowy, OdDnia, KodWarunku));
+
+-- Warunki szczególne stanowisk pracy: grupa warunków ('S'), stanowisko, pozycja słownika różnych (kod ZUS i opis), okres, metoda obliczania dni
+create table if not exists KPSlWarSzczeg_StanowSl (GrupaWar varchar(1) not null, KodStPr varchar(10) not null, SymbSlow varchar(5) not null, Kod varchar(10) not null,
+    OdDnia timestamp not null, DoDnia timestamp, MetodaObliczDni varchar(1) not null default 'K', primary key (GrupaWar, KodStPr, SymbSlow, Kod, OdDnia));
+
+-- Klucze podliczenia listy płac (składniki klucza: KPOpisKlZal)
+create table if not exists KPSlKlZal (KodKlucza varchar(10) not null primary key, Nazwa varchar(60) not null default '');
+
+-- Statystyka zatrudnienia miesiąca modułu: okresy umów wg historii (stanowisko od dnia zmiany, dni trwania) i chwila naliczenia
+create table if not exists KPStZatrS (Modul varchar(5) not null, Rok int not null, Mc int not null, NrEwid int not null, TypUmowy varchar(1) not null,
+    NrUmowy varchar(20) not null, PodstDodat varchar(1) not null default 'P', DataZmiany timestamp not null, StanowPr varchar(10) not null default '',
+    Komorka varchar(10) not null default '', DniEtatoPrac numeric(9,2) not null default 0, primary key (Modul, Rok, Mc, NrEwid, TypUmowy, NrUmowy, DataZmiany));
+create table if not exists KPStNaliczenie (Modul varchar(5) not null, Rok int not null, Mc int not null, Oper varchar(10), DataCzas timestamp not null,
+    primary key (Modul, Rok, Mc));
 
 -- Oświadczenia roczne osoby (rodzaj '2': kod przekroczenia rocznej podstawy do RCA)
 create table if not exists KPKOPOswiadczRok (NrEwid int not null, Rodzaj varchar(1) not null, Rok int not null, Lp int not null, Tekst varchar(100) not null default '',
@@ -85,7 +102,7 @@ create table if not exists KPPodatkiOswiadczRok (NrEwid int not null, Rok int no
 
 -- Słowniki różne kadr (101 obywatelstwo, 102 wykształcenie, 103 zawody)
 create table if not exists KPSlRozne (SymbSlow varchar(5) not null, Kod varchar(10) not null, Nazwa varchar(100) not null default '', KodGUS varchar(10) not null default '',
-    primary key (SymbSlow, Kod));
+    KodZus varchar(10) not null default '', Opis varchar(250) not null default '', primary key (SymbSlow, Kod));
 
 -- Algorytmy list płac: składnik wyniku i podstawy, kontrola wyniku
 create table if not exists KPAlgorytmy (NrAlgorytmu int not null, KodSkladn varchar(10) not null, KodSklPodstawy varchar(10) not null default '',

@@ -158,10 +158,51 @@ namespace Infra.KP.Dziedzinowa
         public DateTime? odDnia;
         public DateTime? doDnia;
         public string kodZUS;
+        public int? rok;
+        public string stanowPr;
+        public string kodWarunku;
+        public int? liczbaDni;
+        public string opis;
+        public char? metodaObliczDni;
+        public string oper;
+        public DateTime? dataCzas;
 
         private static DostepBd baza;
 
         public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        public KPKOPWarunkiSzczegolne()
+        {
+        }
+
+        /// <summary>Okres pracy w warunkach szczególnych wyliczony z warunku stanowiska</summary>
+        public KPKOPWarunkiSzczegolne(int nrEwid, int rok, char podstDodat, DateTime odDnia, string nrUmowy, char typUmowy, DateTime doDnia, string stanowPr,
+            string kodWarunku, string kodZUS, int liczbaDni, string opis, char metodaObliczDni, string oper, DateTime dataCzas)
+        {
+            this.nrEwid = nrEwid; this.rok = rok; this.podstDodat = podstDodat; this.odDnia = odDnia; this.nrUmowy = nrUmowy; this.typUmowy = typUmowy;
+            this.doDnia = doDnia; this.stanowPr = stanowPr; this.kodWarunku = kodWarunku; this.kodZUS = kodZUS; this.liczbaDni = liczbaDni; this.opis = opis;
+            this.metodaObliczDni = metodaObliczDni; this.oper = oper; this.dataCzas = dataCzas;
+        }
+
+        public void Dopisz()
+        {
+            baza.PolBezW("insert into KPKOPWarunkiSzczegolne (NrEwid, TypUmowy, NrUmowy, OdDnia, DoDnia, KodZUS, Rok, PodstDodat, StanowPr, KodWarunku, LiczbaDni, Opis, " +
+                "MetodaObliczDni, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14)",
+                Par.L(Par.I(nrEwid), Par.T(typUmowy?.ToString()), Par.T(nrUmowy), Par.Dt(odDnia), Par.Dt(doDnia), Par.T(kodZUS ?? ""), Par.I(rok),
+                    Par.T(podstDodat?.ToString()), Par.T(stanowPr ?? ""), Par.T(kodWarunku ?? ""), Par.I(liczbaDni), Par.T(opis), Par.T(metodaObliczDni?.ToString()),
+                    Par.T(oper), Par.Dt(dataCzas)));
+        }
+
+        /// <summary>
+        /// Usuwa okresy roku zaczęte w miesiącu, wyliczone z warunków stanowisk grupy grupaWar (ich kod warunku jest w słowniku
+        /// KPSlWarSzczeg_StanowSl tej grupy)
+        /// </summary>
+        public static void UsunNaliczenieDlaRokMcZrodloDanych(int rok, int mc, char grupaWar)
+        {
+            baza.PolBezW("delete from KPKOPWarunkiSzczegolne where Rok=@0 and OdDnia>=@1 and OdDnia<@2 and KodWarunku in " +
+                "(select Kod from KPSlWarSzczeg_StanowSl where GrupaWar=@3)",
+                Par.L(Par.I(rok), Par.Dt(new DateTime(rok, mc, 1)), Par.Dt(new DateTime(rok, mc, 1).AddMonths(1)), Par.T(grupaWar.ToString())));
+        }
 
         /// <summary>Okresy pracy trwające w roku (osoby albo - gdy nrEwid null - wszystkich), okresy przycięte do roku, w kolejności osób i dat; null, gdy ich nie ma</summary>
         public static List<KPKOPWarunkiSzczegolne> DajObiektyWRoku(int? nrEwid, int rok)

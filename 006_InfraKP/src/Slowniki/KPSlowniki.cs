@@ -186,6 +186,8 @@ namespace Infra.KP.Slowniki
         public string kod;
         public string nazwa;
         public string kodGUS;
+        public string kodZus;
+        public string opis;
 
         private static DostepBd baza;
         private static Uprawnienia upr;
@@ -196,11 +198,12 @@ namespace Infra.KP.Slowniki
         /// <summary>Pozycja słownika; null, gdy jej nie ma</summary>
         public static KPSlRozne DajObiekt(string symbSlow, string kod)
         {
-            DataTable dt = baza.PolDajDT_DA("select SymbSlow, Kod, Nazwa, KodGUS from KPSlRozne where SymbSlow=@0 and Kod=@1", Par.L(Par.T(symbSlow), Par.T(kod ?? "")));
+            DataTable dt = baza.PolDajDT_DA("select SymbSlow, Kod, Nazwa, KodGUS, KodZus, Opis from KPSlRozne where SymbSlow=@0 and Kod=@1", Par.L(Par.T(symbSlow), Par.T(kod ?? "")));
             if (dt.Rows.Count == 0)
                 return null;
             DataRow r = dt.Rows[0];
-            return new KPSlRozne { symbSlow = Kol.T(r, "SymbSlow"), kod = Kol.T(r, "Kod"), nazwa = Kol.T(r, "Nazwa") ?? "", kodGUS = Kol.T(r, "KodGUS") ?? "" };
+            return new KPSlRozne { symbSlow = Kol.T(r, "SymbSlow"), kod = Kol.T(r, "Kod"), nazwa = Kol.T(r, "Nazwa") ?? "", kodGUS = Kol.T(r, "KodGUS") ?? "",
+                kodZus = Kol.T(r, "KodZus") ?? "", opis = Kol.T(r, "Opis") ?? "" };
         }
     }
 
@@ -301,6 +304,41 @@ namespace Infra.KP.Slowniki
         public static string[] DajKodySkladnikowDlaKlZal(string kodKlucza)
         {
             return DajKodySkladnikowDlaKlZalWrazZMiaraEwid(kodKlucza).Keys.ToArray();
+        }
+    }
+
+    /// <summary>Klucze podliczenia listy płac (tabela KPSlKlZal); ich składniki: KPOpisKlZal</summary>
+    [Infra.Formy.InitDb()]
+    public class KPSlKlZal
+    {
+        public string kodKlucza;
+        public string nazwa;
+
+        private static DostepBd baza;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        /// <summary>Klucz o kodzie; null, gdy go nie ma</summary>
+        public static KPSlKlZal DajDlaKlucza(string kodKlucza)
+        {
+            DataTable dt = baza.PolDajDT_DA("select KodKlucza, Nazwa from KPSlKlZal where KodKlucza=@0", Par.T(kodKlucza ?? ""));
+            return dt.Rows.Count == 0 ? null : new KPSlKlZal { kodKlucza = Kol.T(dt.Rows[0], "KodKlucza"), nazwa = Kol.T(dt.Rows[0], "Nazwa") ?? "" };
+        }
+    }
+
+    /// <summary>Warunki szczególne stanowisk pracy (tabela KPSlWarSzczeg_StanowSl): grupa, stanowisko, pozycja słownika różnych, okres</summary>
+    [Infra.Formy.InitDb()]
+    public class KPSlWarSzczeg_StanowSl
+    {
+        private static DostepBd baza;
+
+        public static void SetBaza(DostepBd baza1) { baza = baza1; }
+
+        /// <summary>Warunki stanowisk grupy do tabeli KPSlWarSzczeg_StanowSl zbioru</summary>
+        public static void DajWszystkoStanowiskaPr(DSKPSlWarSzczeg_StanowSl ds, char grupaWar)
+        {
+            baza.PolDajDS_DA("select GrupaWar, KodStPr, SymbSlow, Kod, OdDnia, DoDnia, MetodaObliczDni from KPSlWarSzczeg_StanowSl where GrupaWar=@0 order by KodStPr, OdDnia",
+                "KPSlWarSzczeg_StanowSl", ds, grupaWar.ToString(), DbType.AnsiStringFixedLength, 1);
         }
     }
 
