@@ -39,7 +39,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
             var daneKPCzPEwidRow = daneKPCzPEwid.Cast<DSHarmonogramy.KPCzPEwidRow>();
 
-            var rodzajGodzinPodstawoweKod = RodzajGodzinPracyEnum.RGPodstawowyD.DajKod();
+            var rodzajGodzinPodstawoweKod = RodzajGodzinPracyEnum.Podstawowe.DajKod();
             var pierwszyDzienMiesiaca = rokMiesiac.PoczatekMiesiaca;
             var ostatniDzienMiesiaca = rokMiesiac.KoniecMiesiaca;
 
@@ -84,7 +84,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
                 // Links each date to the working-time system of the calendar it belongs to; dates
                 // whose calendar is missing from the dictionary get no entry.
-                var systemCzasuPracyDlaKalendarza = kalendarze.FirstOrDefault(dic => dic.lpKal == item.Kalendarz);
+                var systemCzasuPracyDlaKalendarza = kalendarze.FirstOrDefault(dic => dic.nrKalend == item.Kalendarz);
 
                 if (systemCzasuPracyDlaKalendarza != null)
                 {
@@ -207,7 +207,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                         godzinyPracy.DataRozp.Value.Add((TimeSpan)(WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzZak.Value) + WymiarCzasuHMS.FromInfraSqlHM(drp.CustSumaGodzAbs))));
                     // Only absences on basic hours split the day. Absences on other kinds of hours
                     // fall into this branch but produce no row.
-                    var absencje = globalnaAbsencja.Where(dif => dif.rodzGodz == RodzajGodzinPracyEnum.RGPodstawowyD)
+                    var absencje = globalnaAbsencja.Where(dif => dif.rodzGodz == RodzajGodzinPracyEnum.Podstawowe)
                         .OrderBy(dif => dif.dataOd.Value).Select(dif => new Tuple<PrzedzialCzasu, KPAbsenc>(new PrzedzialCzasu(dif.dataOd.Value, dif.dataDo.Value), dif)).ToArray();
                     // The work parts are the interval minus the absences. Both sets are then
                     // merged and ordered by start time, so rows come out in time order.

@@ -116,7 +116,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
         public void DajDaneKPCZPPodzKosz(UmowaIdentyfikator umowaId, RokMiesiac rokMiesiac, Model.DSEKPOpisKosztowy ds)
         {
             // 'P' is used for an employment contract and 'C' for every other contract type.
-            char typP = (umowaId.TypUmowy == TypUmowyEnum.UmowaPrace ? 'P' : 'C');
+            char typP = (umowaId.TypUmowy == TypUmowyEnum.UmowaOPrace ? 'P' : 'C');
             string nrUmowy = umowaId.NrUmowy;
             char grupaUmow = umowaId.TypUmowy.DajKod()[0];
             // The table is cleared first, so it holds only this contract's rows for the requested

@@ -133,7 +133,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
             var kpCzpeEwidParsed = daneKPCzPEwid.Cast<Infra.KP.Kadry.KPEKP.Model.DSHarmonogramy.KPCzPEwidRow>();
 
-            var rodzajGodzinPodstawowe = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia.DajKod(Infra.XInfra.XKP.StrukturyDanychKP.RodzajGodzinPracyEnum.RodzajGodzinPracyPodstawowe);
+            var rodzajGodzinPodstawowe = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia.DajKod(Infra.XInfra.XKP.StrukturyDanychKP.RodzajGodzinPracyEnum.Podstawowe);
 
             // Daty 'pod uwagę' wraz ze zmianą godzin pracy
             DateTime dataDo = rokMiesiac.PoczatekMiesiaca;
