@@ -159,3 +159,10 @@ alter table KPKUPlace add column if not exists Wartosc numeric(14,2) not null de
 
 -- Rachunki do umów cywilnoprawnych: kwota rachunku i składnik, którym wypłaca się ją na liście płac
 alter table KPUCRachunki add column if not exists Kwota numeric(14,2) not null default 0, add column if not exists KodSkPl varchar(10) not null default '';
+
+-- Program pożyczek (parametr KP ProgPS; baza ProgPS_ConnStr albo ta): dyspozycje spłat i raty osób z listą płac, na której je pobrano
+create table if not exists RdPotrPM (Rok int not null, NrDyspozycji int not null, DataSplatyOd timestamp, primary key (Rok, NrDyspozycji));
+create table if not exists KdPotrPM (Rok int not null, NrDyspozycji int not null, NrEwid int not null, Lp int not null, Skl_KwotaRaty varchar(10) not null default '',
+    Skl_KwotaOdsetek varchar(10) not null default '', NrParyFK varchar(20) not null default '', KwotaRaty numeric(14,2) not null default 0,
+    KwotaOdsetek numeric(14,2) not null default 0, RokObrach int, MiesiacObrach int, NrListy int, DataListyPlac varchar(8), OperatorPlac varchar(10),
+    primary key (Rok, NrDyspozycji, NrEwid, Lp));

@@ -91,3 +91,6 @@ create table if not exists XIndeksKosztow (
     IndeksK int not null primary key,
     SyZak varchar(10) not null default '', SyStan varchar(10) not null default '', KontoKosztow varchar(30) not null default '', SyZlec varchar(20) not null default ''
 );
+
+-- Składnik wpływa na oświadczenie o świętach (absencje liczone w dniach kalendarzowych)
+alter table XSlSkPl add column if not exists ZaliczacSwieta boolean not null default false;

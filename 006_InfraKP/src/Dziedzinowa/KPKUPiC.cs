@@ -19,7 +19,7 @@ namespace Infra.KP.Dziedzinowa
     [Infra.Formy.InitUpr()]
     public partial class KPKUPiC
     {
-        public int? nrEwid;
+        public int nrEwid;
         public char? typUmowy;
         public string nrUmowy;
         public char? podstDodat;
@@ -99,7 +99,7 @@ namespace Infra.KP.Dziedzinowa
             KPKUPiC k = this;
             return new KrotkieDaneUmowy
             {
-                NrEwid = k.nrEwid.Value,
+                NrEwid = k.nrEwid,
                 TypUmowy = k.typUmowy.Value,
                 NrUmowy = k.nrUmowy,
                 PodstDodat = k.podstDodat ?? 'P',
@@ -124,7 +124,7 @@ namespace Infra.KP.Dziedzinowa
         public static KPKUPiC DataRow2KPKUPiC(DataRow r)
         {
             KPKUPiC k = new KPKUPiC();
-            k.nrEwid = r.IsNull("NrEwid") ? (int?)null : Convert.ToInt32(r["NrEwid"]);
+            k.nrEwid = Convert.ToInt32(r["NrEwid"]);
             k.typUmowy = r.IsNull("TypUmowy") || r["TypUmowy"].ToString() == "" ? (char?)null : r["TypUmowy"].ToString()[0];
             k.nrUmowy = r.IsNull("NrUmowy") ? null : r["NrUmowy"].ToString().Trim();
             k.podstDodat = r.IsNull("PodstDodat") || r["PodstDodat"].ToString() == "" ? (char?)null : r["PodstDodat"].ToString()[0];
@@ -148,7 +148,7 @@ namespace Infra.KP.Dziedzinowa
         /// <summary>Klucz umowy</summary>
         public UmowaIdentyfikator Identyfikator()
         {
-            return new UmowaIdentyfikator { NrEwid = nrEwid.Value, TypUmowy = KPEnumParser.DajTypUmowy(typUmowy.ToString()), NrUmowy = nrUmowy };
+            return new UmowaIdentyfikator { NrEwid = nrEwid, TypUmowy = KPEnumParser.DajTypUmowy(typUmowy.ToString()), NrUmowy = nrUmowy };
         }
 
         /// <summary>Umowy osoby w tym samym typie i grupie (PodstDodat) co umowa wzorcowa, w kolejności dat zawarcia</summary>
@@ -159,7 +159,7 @@ namespace Infra.KP.Dziedzinowa
             if (wzor == null)
                 return new KPKUPiC[0];
             DataTable dt = baza.PolDajDT_DA("select " + Kolumny + " from KPKUPiC where NrEwid=@0 and TypUmowy=@1 and PodstDodat=@2 order by DataUmowyOd, NrUmowy",
-                wzor.nrEwid.Value, DbType.Int32, 4, wzor.typUmowy.Value, DbType.AnsiStringFixedLength, 1, wzor.podstDodat ?? 'P', DbType.AnsiStringFixedLength, 1);
+                wzor.nrEwid, DbType.Int32, 4, wzor.typUmowy.Value, DbType.AnsiStringFixedLength, 1, wzor.podstDodat ?? 'P', DbType.AnsiStringFixedLength, 1);
             KPKUPiC[] umowy = new KPKUPiC[dt.Rows.Count];
             for (int i = 0; i < umowy.Length; i++)
             {
@@ -229,7 +229,7 @@ namespace Infra.KP.Dziedzinowa
         public static KrotkieDaneUmowy[] DajDomyslneUmowy(TypUmowyEnum? typUmowy, TypUmowyOPraceEnum? podstDodat, PrzedzialCzasu okres)
         {
             System.Collections.Generic.List<KrotkieDaneUmowy> wynik = new System.Collections.Generic.List<KrotkieDaneUmowy>();
-            foreach (int nr in DajUmowyWOkresie(null, okres, podstDodat, typUmowy).Select(k => k.nrEwid.Value).Distinct())
+            foreach (int nr in DajUmowyWOkresie(null, okres, podstDodat, typUmowy).Select(k => k.nrEwid).Distinct())
                 wynik.Add(DajDomyslnaUmowe(nr, typUmowy, podstDodat, okres ?? new PrzedzialCzasu(null, null)));
             return wynik.ToArray();
         }

@@ -94,9 +94,9 @@ namespace Infra.KP.Dziedzinowa
 
         /// <summary>
         /// Dopisuje składnik z kolejną pozycją (Lp) składnika na pasku; bez numeru pozycji listy (IdPozycjiLP 0) - z kolejnym
-        /// numerem pozycji listy
+        /// numerem pozycji listy; zwraca numer pozycji listy
         /// </summary>
-        public bool DopiszAutoLP()
+        public int DopiszAutoLP()
         {
             object[] klucz = Par.L(Par.I(okresO.Value), Par.C(rejestrLP.Value), Par.I(rokObrach.Value), Par.I(mcObrach.Value), Par.I(nrListy.Value), Par.I(nrEwid.Value),
                 Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""));
@@ -117,7 +117,7 @@ namespace Infra.KP.Dziedzinowa
                     Par.I(rokNalezny), Par.I(mcNalezny), Par.I(kwartalNalezny), Par.D(kursDoWalutyBilansowej ?? 0), Par.D(kursDoWalutyLP ?? 0),
                     Par.I(kolejnoscObliczania ?? 0), Par.I(kolejnoscPotracania ?? 0), Par.D(iloscDniPracy ?? 0), Par.D(dniRobAbsencji ?? 0),
                     Par.T(nrDokumZrodlo ?? ""), Par.I(nrZasilku), Par.T(symbDokPlac ?? ""), Par.T(syWaluty ?? ""), Par.I(idPozycjiLP.Value), Par.Dt(dataCzas.Value)));
-            return true;
+            return idPozycjiLP.Value;
         }
 
         /// <summary>Składniki list okresu, roku i miesiąca obrachunkowego, rejestru i numeru o kodach z listy kodów (rozdzielonych przecinkami), do tabeli "KpWyplatySkladniki" zbioru</summary>

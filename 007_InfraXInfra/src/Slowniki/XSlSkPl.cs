@@ -32,6 +32,8 @@ namespace Infra.XInfra
         public int nrTablicy;
         public string syWaluty = "";
         public int kolejnoscPotrac;
+        /// <summary>Składnik wpływa na oświadczenie o świętach: absencje liczy się w nim w dniach kalendarzowych</summary>
+        public bool? zaliczacSwieta;
 
         /// <summary>Numer tablicy składnika jako pozycja limitów kadr i płac (KPLimityMc.LposL)</summary>
         public int nrTablicyKP => nrTablicy;
@@ -50,7 +52,7 @@ namespace Infra.XInfra
             baza = baza1;
         }
 
-        private const string Kolumny = "select SySlowSkPl, KodSkl, TypSkPl, NazwaSkr, RodzMiEw, KodZusP, KodZusPKorekta, KodPrzych, Dokladnosc, MetodaZaokr, KolejnoscOblicz, NrTablicy, SyWaluty, KolejnoscPotrac from XSlSkPl";
+        private const string Kolumny = "select SySlowSkPl, KodSkl, TypSkPl, NazwaSkr, RodzMiEw, KodZusP, KodZusPKorekta, KodPrzych, Dokladnosc, MetodaZaokr, KolejnoscOblicz, NrTablicy, SyWaluty, KolejnoscPotrac, ZaliczacSwieta from XSlSkPl";
 
         public static DataSet DajWszystko(DataSet ds)
         {
@@ -66,7 +68,7 @@ namespace Infra.XInfra
                 nazwaSkr = (Kol.T(r, "NazwaSkr") ?? "").Trim(), rodzMiEw = Kol.C(r, "RodzMiEw") ?? 'W', kodZusP = (Kol.T(r, "KodZusP") ?? "").Trim(),
                 kodZusPKorekta = (Kol.T(r, "KodZusPKorekta") ?? "").Trim(), kodPrzych = (Kol.T(r, "KodPrzych") ?? "").Trim(), dokladnosc = Kol.D(r, "Dokladnosc"),
                 metodaZaokr = Kol.C(r, "MetodaZaokr"), kolejnoscOblicz = Kol.I(r, "KolejnoscOblicz") ?? 0, nrTablicy = Kol.I(r, "NrTablicy") ?? 0,
-                syWaluty = (Kol.T(r, "SyWaluty") ?? "").Trim(), kolejnoscPotrac = Kol.I(r, "KolejnoscPotrac") ?? 0
+                syWaluty = (Kol.T(r, "SyWaluty") ?? "").Trim(), kolejnoscPotrac = Kol.I(r, "KolejnoscPotrac") ?? 0, zaliczacSwieta = Kol.B(r, "ZaliczacSwieta")
             };
         }
 
