@@ -53,11 +53,13 @@ namespace Infra.Tests.P006
 
         static void Usun()
         {
-            foreach (var t in new[] { "KPCzPEwid", "KPHarmCzP", "KPKHP", "KPKUPiC" })
+            foreach (var t in new[] { "KPCzPBilans", "KPCzPEwid", "KPHarmCzP", "KPKHP", "KPKUPiC" })
                 Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
             Sql("delete from XKOP where SySlow='XKP' and NrEwid=@0", NrEwid, DbType.Int32, 4);
             foreach (var t in new[] { "KPKalenDaty", "KPKalenNorOkres" })
                 Sql("delete from " + t + " where NrKal=@0", NrKal, DbType.Int32, 4);
+            Sql("delete from KPParNiedziela where OdDnia='2031-01-01'");
+            Sql("delete from XSwieta where Data='2031-03-05'");
         }
 
         static KPHarmCzP[] Harmonogram() => Cntrl().DajWierszeHarmonogramu(NrEwid, "1", NrUmowy, Od, Do).OrderBy(w => w.dataDD).ToArray();
@@ -127,6 +129,62 @@ namespace Infra.Tests.P006
             var w = Ewidencja().Single(r => r.KPCzPEwidDataDD == new DateTime(2031, 3, 5));
             Assert.Equal((18m, new DateTime(2031, 3, 6, 2, 0, 0), 2m, 8m, 4m, 2), (w.KPCzPEwidGodzRozp, w.KPCzPEwidDataZak, w.KPCzPEwidGodzZak, w.KPCzPEwidGodzPracy, w.KPCzPEwidGodzNocne, w.KPCzPEwidNrZmiany));
             Assert.Equal(21, Ewidencja().Length);
+        }
+
+        [Fact]
+        public void ZamkniecieKartyPracyMiesiacaZBilansem()
+        {
+            var cntrl = Cntrl();
+            var rm = new Typy.RokMiesiac(2031, 3);
+            cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            cntrl.KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
+            // 2 godziny nadliczbowe płatne 3.03 po zmianie, dopisane ręcznie
+            cntrl.DopiszEwidencjeCzasuPracy(new KPCzPEwid
+            {
+                nrEwid = NrEwid, typUmowy = '1', nrUmowy = NrUmowy, podstDodat = 'P', dataDD = new DateTime(2031, 3, 3), rodzGodz = "N", typZapisu = 'R', przelicznik = 1m,
+                dataRozp = new DateTime(2031, 3, 3, 15, 0, 0), godzRozp = 15m, dataZak = new DateTime(2031, 3, 3, 17, 0, 0), godzZak = 17m, godzPracy = 2m
+            });
+            Assert.Equal(22, Ewidencja().Length);
+            var dt = new DSHarmonogramy().KPCzEwidZamknij;
+            var osoba = dt.NewKPCzEwidZamknijRow();
+            osoba.NrEwid = NrEwid; osoba.TypUmowy = "1"; osoba.NrUmowy = NrUmowy; osoba.PodstDodat = "P"; osoba.NrKal = NrKal; osoba.Zamknac = true;
+            dt.AddKPCzEwidZamknijRow(osoba);
+            string wynik = string.Format("Norma {0:0.00}, praca {1:0.00}, nadliczbowe {2:0.00}", 168m, 168m, 2m);
+
+            // Symulacja: bilans policzony (norma marca 21 x 8 godzin, praca podstawowa, nadliczbowe), nic nie zapisane
+            cntrl.KPEKP_CZEWID_Zamknij_ALG(dt, rm, true, null);
+            Assert.Equal(wynik, osoba.Komunikat);
+            Assert.Empty(Baza.PolDajDT_DA("select * from KPCzPBilans where NrEwid=@0", NrEwid, DbType.Int32, 4).Rows);
+            Assert.True(cntrl.CzyEwidencjaCzasuPracyOtwartaWMiesiacu(Umowa, rm));
+
+            // Zamknięcie: bilans miesiąca zapisany i zamknięty, karta miesiąca już nie jest otwarta
+            cntrl.KPEKP_CZEWID_Zamknij_ALG(dt, rm, false, null);
+            Assert.Equal("Zamknięto: " + wynik, osoba.Komunikat);
+            var b = Baza.PolDajDT_DA("select GodzNom, GodzPracy, GodzNadl50, Zamkniety from KPCzPBilans where NrEwid=@0", NrEwid, DbType.Int32, 4).Rows.Cast<DataRow>().Single();
+            Assert.Equal((168m, 168m, 2m, true), (Convert.ToDecimal(b[0]), Convert.ToDecimal(b[1]), Convert.ToDecimal(b[2]), (bool)b[3]));
+            Assert.False(cntrl.CzyEwidencjaCzasuPracyOtwartaWMiesiacu(Umowa, rm));
+        }
+
+        [Fact]
+        public void GodzinyNiedzielneIswiateczneOdGodzinyZParametrow()
+        {
+            // Doba niedzielna i świąteczna od 22:00 dnia poprzedniego przez 24 godziny; środa 5.03.2031 świętem
+            Sql("insert into KPParNiedziela (OdDnia, DtPoczN, GodzPoczN, IloscGodzin) values ('2031-01-01', 6, 22, 24)");
+            Sql("insert into XSwieta (Data, Nazwa) values ('2031-03-05', 'Święto testowe')");
+            var cntrl = Cntrl();
+            foreach (var dzien in new[] { new DateTime(2031, 3, 8), new DateTime(2031, 3, 4) })
+            {
+                // zmiana 18:00-2:00 przed niedzielą 9.03 i przed świętem: 4 godziny w dobie niedzielnej/świątecznej, wszystkie nocne
+                var okres = new Typy.PrzedzialCzasu(dzien.AddHours(18), dzien.AddHours(26));
+                WymiarCzasuHMS nocne = cntrl.WyliczGodzinyNocne(Umowa, okres);
+                Assert.Equal(TimeSpan.FromHours(4), (TimeSpan)cntrl.WyliczGodzinySwiatINiedziel(NrKal, okres, false, nocne));
+                Assert.Equal(TimeSpan.Zero, (TimeSpan)cntrl.WyliczGodzinySwiatINiedziel(NrKal, okres, true, nocne));
+            }
+            // dzienna zmiana w piątek 7.03 nie ma godzin niedzielnych; dzień bez godzin: święto S, niedziela N, sobota W
+            var piatek = new Typy.PrzedzialCzasu(new DateTime(2031, 3, 7, 7, 0, 0), new DateTime(2031, 3, 7, 15, 0, 0));
+            Assert.Equal(TimeSpan.Zero, (TimeSpan)cntrl.WyliczGodzinySwiatINiedziel(NrKal, piatek, false, new WymiarCzasuHMS(0, 0, 0)));
+            Assert.Equal(new[] { "S", "N", "W", "R" }, new[] { new DateTime(2031, 3, 5), new DateTime(2031, 3, 9), new DateTime(2031, 3, 8) }
+                .Select(d => cntrl.UstalRodzajDniaDlaHarmonogramow(0m, d)).Concat(new[] { cntrl.UstalRodzajDniaDlaHarmonogramow(8m, new DateTime(2031, 3, 5)) }));
         }
     }
 }
