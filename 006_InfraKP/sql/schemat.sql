@@ -163,6 +163,6 @@ create table if not exists KPDokPrac (NrEwid int not null, TypUmowy varchar(1) n
 create table if not exists KPZDokU (TypUmowy varchar(1) not null default '', KodUmowy varchar(10) not null default '', TypDok varchar(2) not null,
     SymbolDok varchar(20) not null, Opis varchar(100) not null default '', SysWynagr varchar(10) not null default '', primary key (TypUmowy, KodUmowy, TypDok, SymbolDok));
 
--- Absencje godzinowe: znacznik, godziny robocze absencji (godziny.minuty), godzina rozpoczęcia i zakończenia
+-- Absencje godzinowe: znacznik, godziny robocze absencji (godziny.minuty), godzina rozpoczęcia i zakończenia; rodzaj godzin pracy absencji
 alter table KPAbsenc add column if not exists Godzinowa boolean not null default false, add column if not exists GodzRobocze numeric(9,2),
-    add column if not exists GodzRozpocz timestamp, add column if not exists GodzZakoncz timestamp;
+    add column if not exists GodzRozpocz timestamp, add column if not exists GodzZakoncz timestamp, add column if not exists RodzGodz varchar(1) not null default '';

@@ -12,8 +12,10 @@ namespace Infra.KP.Dziedzinowa
         public decimal? godzRobocze;
         public DateTime? godzRozpocz;
         public DateTime? godzZakoncz;
+        /// <summary>Rodzaj godzin pracy, za które jest absencja (KPAbsenc.RodzGodz; pusty - nieokreślony)</summary>
+        public Infra.XInfra.XKP.StrukturyDanychKP.RodzajGodzinPracyEnum? rodzGodz;
 
-        private const string KolumnyCzasu = ", Godzinowa, GodzRobocze, GodzRozpocz, GodzZakoncz, DCiagAbsencji";
+        private const string KolumnyCzasu = ", Godzinowa, GodzRobocze, GodzRozpocz, GodzZakoncz, RodzGodz, DCiagAbsencji";
 
         private static KPAbsenc[] DajWOkresie(string warunek, DateTime dataOd, DateTime dataDo, bool bezAnulowanych, params object[][] parametry)
         {
@@ -37,8 +39,9 @@ namespace Infra.KP.Dziedzinowa
         /// <summary>Zapisuje czas absencji (godzinowa, godziny robocze, rozpoczęcie, zakończenie)</summary>
         public bool ZapiszCzas()
         {
-            baza.PolBezW("update KPAbsenc set Godzinowa=@3, GodzRobocze=@4, GodzRozpocz=@5, GodzZakoncz=@6 where TypUmowy=@0 and NrEwid=@1 and NrAbsencji=@2",
-                Par.L(Par.C(typUmowy), Par.I(nrEwid), Par.I(nrAbsencji), Par.B(godzinowa ?? false), Par.D(godzRobocze ?? 0), Par.Dt(godzRozpocz), Par.Dt(godzZakoncz)));
+            baza.PolBezW("update KPAbsenc set Godzinowa=@3, GodzRobocze=@4, GodzRozpocz=@5, GodzZakoncz=@6, RodzGodz=@7 where TypUmowy=@0 and NrEwid=@1 and NrAbsencji=@2",
+                Par.L(Par.C(typUmowy), Par.I(nrEwid), Par.I(nrAbsencji), Par.B(godzinowa ?? false), Par.D(godzRobocze ?? 0), Par.Dt(godzRozpocz), Par.Dt(godzZakoncz),
+                Par.T(rodzGodz == null ? "" : Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia.DajKod(rodzGodz.Value))));
             return true;
         }
     }

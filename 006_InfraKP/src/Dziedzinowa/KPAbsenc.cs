@@ -165,6 +165,8 @@ namespace Infra.KP.Dziedzinowa
             a.godzRobocze = Liczba(r, "GodzRobocze");
             a.godzRozpocz = Data(r, "GodzRozpocz");
             a.godzZakoncz = Data(r, "GodzZakoncz");
+            a.rodzGodz = string.IsNullOrEmpty(Tekst(r, "RodzGodz")) ? (Infra.XInfra.XKP.StrukturyDanychKP.RodzajGodzinPracyEnum?)null
+                : Infra.XInfra.XKP.KPEnumParser.DajRodzajGodzinPracy(Tekst(r, "RodzGodz"));
             return a;
         }
 

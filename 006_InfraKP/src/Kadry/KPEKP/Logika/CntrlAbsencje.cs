@@ -157,7 +157,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 zawiesza = zawiesza ? 'T' : 'N', anulowanie = false, nrDokumentu = nrDokumentu, syDokumentu = syDokumentu, wniosekData = wniosekData,
                 wniosekAkceptacja = wniosekAkceptacja, wniosekOperAkcept = wniosekOperAkcept, godzinowa = godzinowa,
                 godzRozpocz = godzinowa ? dataOd.Date + (TimeSpan)godzRozpocz : (DateTime?)null, godzZakoncz = godzinowa ? dataOd.Date + (TimeSpan)godzZakoncz : (DateTime?)null,
-                godzRobocze = (godzinowa ? godzZakoncz - godzRozpocz : dni.GodzinyRobocze).InfraSqlHM
+                godzRobocze = (godzinowa ? godzZakoncz - godzRozpocz : dni.GodzinyRobocze).InfraSqlHM, rodzGodz = RodzajGodzinPracyEnum.Podstawowe
             };
             if (nrAbsencjiZmienianej == null)
                 absencja.Dopisz();
