@@ -13,8 +13,8 @@ using Xunit;
 namespace Infra.Tests.P006
 {
     /// <summary>
-    /// Odbiór czasu wolnego za godziny nadliczbowe z ewidencji czasu pracy i jego odwołanie (CntrlHarmonogramy) na
-    /// umowie osoby 6421 z roku 2032
+    /// Odbiór czasu wolnego za godziny nadliczbowe z ewidencji czasu pracy i jego odwołanie, wniosek o pracę zdalną z jej planem
+    /// (CntrlHarmonogramy, tworzona jak w etapie 07 listy płac) na umowie osoby 6421 z roku 2032
     /// </summary>
     public class HarmonogramyOdbiorWolnegoTests
     {
@@ -25,10 +25,35 @@ namespace Infra.Tests.P006
 
         static CntrlHarmonogramy Cntrl() => new CntrlHarmonogramy(Srodowisko.Upr, XOkresy.DajXOkres(1));
 
+        static void Sql(string sql, params object[] p) => Baza.PolBezW(sql, p);
+
         static void Czysc()
         {
-            foreach (var t in new[] { "KPCzPOdbiorWolnego", "KPCzPEwid" })
-                Baza.PolBezW("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            foreach (var t in new[] { "KPCzPOdbiorWolnego", "KPCzPEwid", "KPWnioskiPracaZdalna", "KPPlanPracaZdalna", "KPHarmCzP", "KPKOPWarunkiSzczegolne", "KPAbsenc",
+                "KPKHP", "KPKUPiC" })
+                Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            Sql("delete from KPSlWarSzczeg_StanowSl where KodStPr='ST6421'");
+            Sql("delete from KPSlRozne where SymbSlow='201' and Kod='W6421'");
+            Sql("delete from KPOpisKlZal where KodKlucza='K6421'");
+            foreach (var t in new[] { "KPKalenDaty", "KPKalenNorOkres" })
+                Sql("delete from " + t + " where NrKal=@0", NrEwid, DbType.Int32, 4);
+        }
+
+        /// <summary>Umowa od 1.04.2032 na kalendarzu (numer jak osoba): od poniedziałku do piątku po 8 godzin od 7:00, soboty W, niedziele N</summary>
+        static void UmowaZKalendarzem()
+        {
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', @1, 'P', '01', '2032-04-01')",
+                NrEwid, DbType.Int32, 4, Umowa.NrUmowy, DbType.AnsiString, 20);
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Kalendarz) values (@0, '1', @1, '2032-04-01', 'U', '2032-04-01', @0)",
+                NrEwid, DbType.Int32, 4, Umowa.NrUmowy, DbType.AnsiString, 20);
+            Sql("insert into KPKalenNorOkres (NrKal, OkresNOd, OkresNDo, OkresR, NormaDobowa, GodzNom, DniNom, GRoz1Zm, GRoz2Zm, GRoz3Zm, GRozNoc) " +
+                "values (@0, '2032-01-01', '2032-12-31', 1, 8, 168, 21, 7, 15, 23, 22)", NrEwid, DbType.Int32, 4);
+            for (DateTime d = new DateTime(Rok, 3, 31); d <= new DateTime(Rok, 5, 1); d = d.AddDays(1))
+            {
+                bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
+                Sql("insert into KPKalenDaty (NrKal, DataDD, RodzajDnia, GodzNom) values (@0, @1, @2, @3)", NrEwid, DbType.Int32, 4, d, DbType.DateTime, 8,
+                    roboczy ? "R" : d.DayOfWeek == DayOfWeek.Sunday ? "N" : "W", DbType.AnsiString, 1, roboczy ? 8m : 0m, DbType.Decimal, 9);
+            }
         }
 
         /// <summary>Zapis ewidencji: 4 godziny nadliczbowe do odbioru w czasie wolnym 10.03.2032 16:00-20:00</summary>
@@ -84,6 +109,98 @@ namespace Infra.Tests.P006
 
                 Assert.Equal(4.00m, c.DajWskaznikiDoOdbioruWolnego(DoOdbioru(c)).GodzDoOdbioru.InfraSqlHM);
                 Assert.False(c.CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(Umowa, nadgodziny.lpZapisu.Value));
+            }
+            finally
+            {
+                Czysc();
+            }
+        }
+
+        [Fact]
+        public void WniosekOPraceZdalnaZPlanem()
+        {
+            Czysc();
+            try
+            {
+                UmowaZKalendarzem();
+                CntrlHarmonogramy c = Cntrl();
+                DateTime od = new DateTime(Rok, 4, 5), @do = new DateTime(Rok, 4, 11);
+                var wniosek = new KPWnioskiPracaZdalna
+                {
+                    nrEwid = NrEwid, typUmowy = '1', nrUmowy = Umowa.NrUmowy, podstDodat = 'P', dataWniosku = new DateTime(Rok, 4, 1),
+                    numerWniosku = c.DajDomyslnyNumerWnioskuPracaZdalna(Rok), odDnia = od, doDnia = @do, trybUdzielenia = TrybUdzieleniaPracyZdalnejEnum.Wniosek.DajKod(),
+                    zlecajacyStrona = 'P', zlecajacyNazwa = "Pracownik", adresPracyZdalnej = "Domowa 1", akceptacja = true
+                };
+                // numer domyślny: rok / liczba wniosków roku + 1
+                int wnioskowRoku = Baza.PolDajInt("select count(*) from KPWnioskiPracaZdalna where DataWniosku>=@0 and DataWniosku<@1",
+                    new DateTime(Rok, 1, 1), DbType.DateTime, 8, new DateTime(Rok + 1, 1, 1), DbType.DateTime, 8);
+                Assert.Equal(Rok + "/" + (wnioskowRoku + 1), wniosek.numerWniosku);
+                c.DopiszKPWnioskiPracaZdalna(wniosek);
+
+                // plan z harmonogramu: tydzień od poniedziałku 5.04, nic jeszcze nie zapisane
+                var plan = new DSHarmonogramy().KPPlanPracaZdalna;
+                c.DajLubWygenerujDaneKPPlanPracaZdalnaDlaWniosku(wniosek, od, @do, plan);
+                Assert.Equal(7, plan.Count);
+                Assert.True(plan.All(r => r.CustCzyNowy));
+                Assert.Equal(new[] { 8m, 8m, 8m, 8m, 8m, 0m, 0m }, plan.OrderBy(r => r.DataPracy).Select(r => r.CustHarmGodzNom).ToArray());
+
+                // zdalnie poniedziałek i wtorek po 8 godzin, reszta w biurze
+                foreach (var r in plan)
+                {
+                    r.CzyPracaZdalna = r.DataPracy <= od.AddDays(1);
+                    r.IloscGodzin = r.CzyPracaZdalna ? 8m : 0m;
+                }
+                c.ZapiszDaneKPPlanPracaZdalnaDlaWniosku(wniosek, od, @do, Bazy.Narzedzia.DataTable2Obiekt<KPPlanPracaZdalna>(plan, KPPlanPracaZdalna.DataRow2KPPlanPracaZdalna));
+
+                var zapisany = new DSHarmonogramy().KPPlanPracaZdalna;
+                c.DajLubWygenerujDaneKPPlanPracaZdalnaDlaWniosku(wniosek, od, @do, zapisany);
+                Assert.Equal(2, zapisany.Count(r => !r.CustCzyNowy && r.CzyPracaZdalna && r.IloscGodzin == 8m));
+
+                var wnioski = new DSHarmonogramy().KPWnioskiPracaZdalna;
+                c.DajDaneKPWnioskiPracaZdalna(Umowa, od, @do, true, wnioski);
+                Assert.Equal(new[] { wniosek.numerWniosku }, wnioski.Select(r => r.NumerWniosku).ToArray());
+                // wniosek obejmuje 5 dni roboczych kalendarza
+                Assert.Equal(5, c.DajIloscDniKPWnioskiPracaZdalna(NrEwid, od, @do, TrybUdzieleniaPracyZdalnejEnum.Wniosek.DajKod(), true));
+
+                // dni okresu: zdalne z planu tylko poniedziałek i wtorek
+                GodzZdalneDzien[] dni = c.KPGodzZdalneOkres(Umowa, new Typy.PrzedzialCzasu(od, @do));
+                Assert.Equal(new[] { od, od.AddDays(1) }, dni.Where(d => d.CzyZdalne).Select(d => d.Data).ToArray());
+
+                c.UsunKPWnioskiPracaZdalna(wniosek);
+                var poUsunieciu = new DSHarmonogramy().KPWnioskiPracaZdalna;
+                c.DajDaneKPWnioskiPracaZdalna(Umowa, od, @do, false, poUsunieciu);
+                Assert.Empty(poUsunieciu);
+                Assert.Equal(0, Baza.PolDajInt("select count(*) from KPPlanPracaZdalna where NrEwid=@0", NrEwid, DbType.Int32, 4));
+            }
+            finally
+            {
+                Czysc();
+            }
+        }
+
+        [Fact]
+        public void WarunkiSzczegolneMiesiacaZeStanowiskaBezAbsencjiKlucza()
+        {
+            Czysc();
+            try
+            {
+                // spawacz (stanowisko ST6421) od 1.04.2032 w warunkach szczególnych W6421 (kod ZUS 01); absencja CH6421 (klucz K6421) 10-12.04
+                UmowaZKalendarzem();
+                Sql("update KPKHP set StanowPr='ST6421' where NrEwid=@0", NrEwid, DbType.Int32, 4);
+                Sql("insert into KPSlWarSzczeg_StanowSl (GrupaWar, KodStPr, SymbSlow, Kod, OdDnia, MetodaObliczDni) values ('S', 'ST6421', '201', 'W6421', '2032-01-01', 'K')");
+                Sql("insert into KPSlRozne (SymbSlow, Kod, Nazwa, KodZus, Opis) values ('201', 'W6421', 'Spawanie', '01', 'Prace spawalnicze')");
+                Sql("insert into KPOpisKlZal (KodKlucza, KodSkl) values ('K6421', 'CH6421')");
+                Sql("insert into KPAbsenc (TypUmowy, NrEwid, NrAbsencji, NrUmowy, PodstDodat, KodAbsencji, DataOd, DataDo) values ('1', @0, 1, @1, 'P', 'CH6421', '2032-04-10', '2032-04-12')",
+                    NrEwid, DbType.Int32, 4, Umowa.NrUmowy, DbType.AnsiString, 20);
+
+                for (int i = 0; i < 2; i++)
+                    Assert.Equal(2, Cntrl().KPKOPWarunkiSzcezgolne_WyliczS(Rok, 4, "K6421"));
+
+                var okresy = Baza.PolDajDT_DA("select OdDnia, DoDnia, KodZUS, KodWarunku, LiczbaDni, Opis from KPKOPWarunkiSzczegolne where NrEwid=@0 order by OdDnia",
+                    NrEwid, DbType.Int32, 4).Rows.Cast<DataRow>()
+                    .Select(r => string.Join(" ", Convert.ToDateTime(r["OdDnia"]).ToString("dd.MM"), Convert.ToDateTime(r["DoDnia"]).ToString("dd.MM"), r["KodZUS"], r["KodWarunku"],
+                        r["LiczbaDni"], r["Opis"])).ToArray();
+                Assert.Equal(new[] { "01.04 09.04 01 W6421 9 Prace spawalnicze", "13.04 30.04 01 W6421 18 Prace spawalnicze" }, okresy);
             }
             finally
             {
