@@ -186,5 +186,69 @@ namespace Infra.Tests.P006
             Assert.Equal(new[] { "S", "N", "W", "R" }, new[] { new DateTime(2031, 3, 5), new DateTime(2031, 3, 9), new DateTime(2031, 3, 8) }
                 .Select(d => cntrl.UstalRodzajDniaDlaHarmonogramow(0m, d)).Concat(new[] { cntrl.UstalRodzajDniaDlaHarmonogramow(8m, new DateTime(2031, 3, 5)) }));
         }
+
+        [Fact]
+        public void ZmianaIGodzinyPracyZHarmonogramuLubKalendarza()
+        {
+            var cntrl = Cntrl();
+            var dzien = new DateTime(2031, 3, 5);
+            char zmiana;
+            Typy.PrzedzialCzasu czas;
+            // bez harmonogramu: 1. zmiana kalendarza, 7:00-15:00
+            cntrl.DajGodzineRozpIZakPracyZHarmLubKal(dzien, Umowa, out zmiana, out czas);
+            Assert.Equal(('1', dzien.AddHours(7), dzien.AddHours(15)), (zmiana, czas.DataOd.Value, czas.DataDo.Value));
+            // harmonogram przesunięty na 2. zmianę od 14:00: praca 14:00-22:00 jest z nim zgodna, 7:00-15:00 już nie
+            cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            var w = cntrl.DajWierszHarmonogramu(NrEwid, "1", NrUmowy, dzien);
+            w.planRozpPracy = dzien.AddHours(14);
+            w.nrZmiany = 2;
+            cntrl.ZapiszZmianyHarmonogramu(w, false, false);
+            Assert.True(cntrl.CzyOkresPracyINrZmianyZgodnyZHarmLubKal(new Typy.PrzedzialCzasu(dzien.AddHours(14), dzien.AddHours(22)), '2', dzien, Umowa));
+            Assert.False(cntrl.CzyOkresPracyINrZmianyZgodnyZHarmLubKal(new Typy.PrzedzialCzasu(dzien.AddHours(7), dzien.AddHours(15)), '1', dzien, Umowa));
+            Assert.Equal(2, cntrl.DajNrZmiany(Umowa, dzien));
+            // zmiana według godziny rozpoczęcia: 1. od 7:00, 2. od 14:00, 3. od 22:00
+            Assert.Equal(new[] { 1, 2, 3 }, new[] { 9, 15, 23 }.Select(g => cntrl.DajNrZmiany(Umowa, dzien, new WymiarCzasuHMS(g, 0, 0))));
+        }
+
+        [Fact]
+        public void ZamknietyHarmonogramNieDoGenerowaniaDoOtwarcia()
+        {
+            var cntrl = Cntrl();
+            cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
+            var rm = new Typy.RokMiesiac(2031, 3);
+            cntrl.ZamknijHarmonogramDlaOsob(new[] { Umowa }, rm);
+            var ds = new DSHarmonogramy();
+            cntrl.DajHarmonogramDlaUmowyMiesiaca(ds.KPHarmCzP, Umowa, rm);
+            Assert.Equal(31, ds.KPHarmCzP.Count);
+            Assert.False(cntrl.CzyMozliwaEdycjaHarmonogramu(ds.KPHarmCzP));
+            var ex = Assert.Throws<ApplicationException>(() => cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3));
+            Assert.StartsWith("Harmonogram jest zamknięty w okresie", ex.Message);
+
+            var osoby = new DSHarmonogramy().HarCzPOtwZamkMC;
+            var o = osoby.NewHarCzPOtwZamkMCRow();
+            o.NrEwid = NrEwid; o.TypUmowy = "1"; o.NrUmowy = NrUmowy;
+            osoby.AddHarCzPOtwZamkMCRow(o);
+            cntrl.OtworzHarmonogramDlaOsob(new[] { o }, rm);
+            Assert.False(cntrl.CzyHarmonogramZamknietyWMiesiacu(Umowa, Od, Do));
+            ds.KPHarmCzP.Clear();
+            cntrl.DajHarmonogramDlaUmowyMiesiaca(ds.KPHarmCzP, Umowa, rm);
+            Assert.True(cntrl.CzyMozliwaEdycjaHarmonogramu(ds.KPHarmCzP));
+        }
+
+        [Fact]
+        public void PodzialWpisuEwidencjiZGodzinamiNocnymi()
+        {
+            var cntrl = Cntrl();
+            var wpis = new KPCzPEwid
+            {
+                nrEwid = NrEwid, typUmowy = '1', nrUmowy = NrUmowy, podstDodat = 'P', dataDD = new DateTime(2031, 3, 5), rodzGodz = "P", typZapisu = 'R', przelicznik = 1m,
+                dataRozp = new DateTime(2031, 3, 5, 18, 0, 0), godzRozp = 18m, dataZak = new DateTime(2031, 3, 6, 2, 0, 0), godzZak = 2m, godzPracy = 8m, godzNocne = 4m
+            };
+            // zostaje 18:00-21:00 bez godzin nocnych, reszta 21:00-2:00 z 4 godzinami nocnymi
+            KPCzPEwid reszta = cntrl.PodzielKPCzPEwid(wpis, new WymiarCzasuHMS(3, 0, 0));
+            Assert.Equal((new DateTime(2031, 3, 5, 21, 0, 0), 21m, 3m, 0m), (wpis.dataZak.Value, wpis.godzZak.Value, wpis.godzPracy.Value, wpis.godzNocne.Value));
+            Assert.Equal((new DateTime(2031, 3, 5, 21, 0, 0), new DateTime(2031, 3, 6, 2, 0, 0), 5m, 4m, (int?)null),
+                (reszta.dataRozp.Value, reszta.dataZak.Value, reszta.godzPracy.Value, reszta.godzNocne.Value, reszta.lpZapisu));
+        }
     }
 }
