@@ -151,5 +151,27 @@ namespace Infra.Tests.P008
             Assert.Equal("Test analytics", baza.PolDajStr("select NzSlowJez from XNagObEwJez where SySlow=@0 and SyJezyka='EN'", Slownik, DbType.String, 10));
             Assert.Equal(new[] { "Analityki testowe|Test analytics" }, naWydruku);
         }
+
+        /// <summary>
+        /// Wydruk wykazu obiektów (zakładka wykazu) w języku wybranym w oknie wydruku: okno wydruku pyta o język, wybrany EN -
+        /// obiekt z nazwą zapisaną w tym języku
+        /// </summary>
+        [Fact]
+        public void WydrukWykazuWJezykuZOknaWydruku()
+        {
+            baza.PolBezW("insert into XNagObEwJez (SyJezyka, SySlow, NzSlowJez) values ('EN', @0, 'Test analytics')", Slownik, DbType.String, 10);
+            string[] naWydruku = null;
+            NaZakladkachObiektu(z => Okna.K<Button>(Zakladka(z, "FrmFkObEwWyk"), "btnDrukuj").PerformClick(), jezyk =>
+            {
+                Okna.K<ComboBox>(jezyk, "cmbJezyk").SelectedValue = "EN";
+                Okna.K<Button>(jezyk, "btnOK").PerformClick();
+            }, wydruk =>
+            {
+                naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                    .Where(r => r["SySlow"].ToString() == Slownik).Select(r => r["NzSlow"] + "|" + r["NzSlowJez"]).ToArray();
+                wydruk.Close();
+            });
+            Assert.Equal(new[] { "Analityki testowe|Test analytics" }, naWydruku);
+        }
     }
 }
