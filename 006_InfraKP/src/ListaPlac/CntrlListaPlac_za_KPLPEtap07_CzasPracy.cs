@@ -17,11 +17,7 @@ namespace Infra.KP.ListaPlac
     using Infra.Narzedzia;
     using C1.C1Report;
 
-    using KPEnumStatusAktywnosci = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumStatusAktywnosci;
     using KPEnumRozszerzenia = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumRozszerzenia;
-    using KPEnumTypUmowyObliczanie = Infra.XInfra.XKP.StrukturyDanychKP.KPEnumTypUmowyObliczanie;
-    using WynikPorownaniaHMS = Infra.XInfra.XKP.StrukturyDanychKP.WynikPorownaniaHMS;
-    using KPEnumRodzajDnia = Infra.KP.Dziedzinowa.DefinicjeKP.KPEnumRodzajDnia;
 
 
     public partial class CntrlListaPlac
