@@ -30,7 +30,7 @@ namespace Infra.Tests.P006
         static void Czysc()
         {
             foreach (var t in new[] { "KPCzPOdbiorWolnego", "KPCzPEwid", "KPWnioskiPracaZdalna", "KPPlanPracaZdalna", "KPHarmCzP", "KPKOPWarunkiSzczegolne", "KPAbsenc",
-                "KPKHP", "KPKUPiC" })
+                "KPPlanUrlopu", "KPKHP", "KPKUPiC" })
                 Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
             Sql("delete from KPSlWarSzczeg_StanowSl where KodStPr='ST6421'");
             Sql("delete from KPSlRozne where SymbSlow='201' and Kod='W6421'");
@@ -205,6 +205,90 @@ namespace Infra.Tests.P006
             finally
             {
                 Czysc();
+            }
+        }
+
+        static void Wpis(IDaneHarmonogramy dane, DateTime dzien, string kod, RodzajGodzinPracyEnum rodzaj, decimal rozp, DateTime dataZak, decimal zak, decimal godz, decimal nocne)
+        {
+            dane.DopiszEwidencjeCzasuPracy(new KPCzPEwid
+            {
+                nrEwid = NrEwid, typUmowy = '1', nrUmowy = Umowa.NrUmowy, podstDodat = 'P', lpZapisu = dane.DajKolejnyLPZapisuCzPEwid(Umowa), dataDD = dzien, rodzajDnia = "R",
+                kodGodzin = kod, rodzGodz = rodzaj.DajKod(), dataRozp = dzien, godzRozp = rozp, dataZak = dataZak, godzZak = zak, godzPracy = godz, godzNocne = nocne,
+                przelicznik = 1m, typZapisu = 'R', absCzy = 0, rCP = 0, rCPZEW = 0, oper = "ADMIN", dataCzas = DateTime.Now
+            });
+        }
+
+        [Fact]
+        public void WydrukEwidencjiZGodzinamiZmianISkladnikami()
+        {
+            Czysc();
+            try
+            {
+                // 2. zmiana od 15:00, 3. od 23:00, pora nocna od 22:00
+                UmowaZKalendarzem();
+                var dane = IoC.DajObiekt<IDaneHarmonogramy>();
+                DateTime pon = new DateTime(Rok, 4, 5);
+                Wpis(dane, pon, "GP6421", RodzajGodzinPracyEnum.Podstawowe, 14.00m, pon, 22.00m, 8.00m, 0m);
+                Wpis(dane, pon.AddDays(1), "GP6421", RodzajGodzinPracyEnum.Podstawowe, 18.00m, pon.AddDays(2), 2.00m, 8.00m, 4.00m);
+                Wpis(dane, pon.AddDays(2), "NP6421", RodzajGodzinPracyEnum.NadliczbowePlatne, 16.00m, pon.AddDays(2), 18.00m, 2.00m, 0m);
+                CntrlHarmonogramy c = Cntrl();
+                var kwiecien = new Typy.RokMiesiac(Rok, 4);
+                var ds = new DSHarmonogramy();
+                c.DajDaneEwidencjaCzasuPracy(ds.KPCzPEwid, Umowa, kwiecien);
+
+                KPCzPEwidWydrukDanePracy[] wydruk = c.DajDaneDoWydrukuKPCzPEwid(Umowa, kwiecien, ds.KPCzPEwid);
+                Assert.Equal(30, wydruk.Length);
+                // poniedziałek 14-22: 7 godzin 2. zmiany; wtorek 18-2: 2. zmiana 18-22 (23:00 już w porze nocnej), 3. zmiana cała w nocy
+                Assert.Equal((7.00m, 0m), (wydruk[4].Godz2ZmBezNocy.Value, wydruk[4].Godz3ZmBezNocy.Value));
+                Assert.Equal((4.00m, 0m, 4.00m), (wydruk[5].Godz2ZmBezNocy.Value, wydruk[5].Godz3ZmBezNocy.Value, wydruk[5].GodzNocne.Value));
+                Assert.Equal((2.00m, "N"), (wydruk[6].GodzPracyNadl.Value, wydruk[6].RodzajGodzin));
+
+                // nadgodziny środy 16-18 też na 2. zmianie
+                KPCzPEwidWydrukSumaDanychPrac suma = c.WyliczSumeDanychPracyWydrukKPCzPEwid(wydruk);
+                Assert.Equal(new[] { 176.00m, 18.00m, 2.00m, 4.00m, 13.00m }, new[] { suma.GodzNom, suma.GodzPracyHarm, suma.GodzPracyNadl, suma.GodzNocne, suma.Godz2ZmBezNocy });
+
+                // etap 07 listy płac: godziny według składników
+                Assert.Equal(new[] { "GP6421 16.00", "NP6421 2.00" }, c.WyliczGodzinyPracySkladnikowKPCzpEwidWydruk(wydruk).SkladnikiPracy
+                    .OrderBy(s => s.KodSkladnika).Select(s => s.KodSkladnika + " " + s.Godziny.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).ToArray());
+            }
+            finally
+            {
+                Czysc();
+            }
+        }
+
+        [Fact]
+        public void PlanUrlopuZrealizowanyJakoAbsencja()
+        {
+            Czysc();
+            try
+            {
+                UmowaZKalendarzem();
+                Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('A', 'UW6421', 'Urlop', 'A', 'D') on conflict do nothing");
+                CntrlHarmonogramy c = Cntrl();
+                var plan = new KPPlanUrlopu
+                {
+                    nrEwid = NrEwid, typUmowy = '1', nrUmowy = Umowa.NrUmowy, podstDodat = 'P', okresOd = new DateTime(Rok, 4, 19), okresDo = new DateTime(Rok, 4, 23),
+                    kodAbsencji = "UW6421", oper = "ADMIN"
+                };
+                c.DopiszPlanUrlopu(plan);
+                c.ZrealizujPlanUrlopu(plan);
+
+                // plan wskazuje zapisaną absencję na jego okres
+                int? nrAbsencji = c.DajPlanUrlopu(NrEwid, "P", plan.okresOd.Value).nrAbsencji;
+                Assert.NotNull(nrAbsencji);
+                KPAbsenc abs = KPAbsenc.DajObiekt('1', NrEwid, nrAbsencji.Value);
+                Assert.Equal(("UW6421", plan.okresOd, plan.okresDo), (abs.kodAbsencji, abs.dataOd, abs.dataDo));
+
+                // drugi raz ten sam okres: absencja koliduje, plan się nie zmienia
+                var ex = Assert.Throws<ArgumentException>(() => c.ZrealizujPlanUrlopu(plan));
+                Assert.Contains("koliduje", ex.Message);
+                Assert.Equal(1, Baza.PolDajInt("select count(*) from KPAbsenc where NrEwid=@0", NrEwid, DbType.Int32, 4));
+            }
+            finally
+            {
+                Czysc();
+                Sql("delete from XSlSkPl where KodSkl='UW6421'");
             }
         }
     }

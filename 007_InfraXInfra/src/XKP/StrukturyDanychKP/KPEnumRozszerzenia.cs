@@ -16,6 +16,7 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
                 case TrybUdzieleniaAbsencjiEnum.Wniosek: return "W";
                 case TrybUdzieleniaAbsencjiEnum.Zadanie: return "Z";
                 case TrybUdzieleniaAbsencjiEnum.Nieokreslony: return "N";
+                case TrybUdzieleniaAbsencjiEnum.KalendarzoweMiesiace: return "K";
             }
             throw new ArgumentException();
         }

@@ -58,8 +58,6 @@ namespace Infra.KP.Kadry.KPEKP.Logika
         {
             var dane = IoC.DajObiekt<IDaneHarmonogramy>();
             var umowaId = new UmowaIdentyfikator(czEwid.nrEwid.Value, czEwid.typUmowy.Value, czEwid.nrUmowy);
-            if (czasWolny <= WymiarCzasuHMS.Zero || przelicznik <= 0)
-                throw new ArgumentException("Czas wolny i przelicznik muszą być większe od zera");
 
             WymiarCzasuHMS rozliczony = czasWolny / przelicznik;
             WymiarCzasuHMS pozostalo = WymiarCzasuHMS.FromInfraSqlHM(czEwid.godzPracy.Value) - dane.DajSumeOddanegoCzasuWolnego(umowaId, czEwid.lpZapisu.Value);
