@@ -31,17 +31,9 @@ using Infra.XInfra;
 using Infra.XInfra.XKP.Dziedzinowa;
 
 using Infra.XInfra.XKP.StrukturyDanychKP;
-using Acc = Infra.KP.Dziedzinowa.Funkcjonalnosc.CntrlKsiegowania;
-using static Infra.XInfra.Obliczenia.trkListaPlac;
 using Dziedzinowa = Infra.KP.Dziedzinowa;
-using XDziedzinowa = Infra.KP.XWyplaty.Dziedzinowa;
 
-using Listy = Infra.Narzedzia.Funkcjonalnosc.Listy;
-using FK = Infra.KP.Dziedzinowa.Integracje.FK;
-using static Infra.XInfra.XKP.Funkcjonalnosc_KP.Listy.KPLPRejestr;
 using static Infra.XInfra.XKP.XKPConst;
-using Obrazy = Infra.Narzedzia.Grafika.STimages;
-using static Infra.Funkcjonalnosc.Transakcje;
 using System.Data.Common;
 
 namespace Infra.KP.ListaPlac
@@ -143,7 +135,7 @@ namespace Infra.KP.ListaPlac
                 if (pRejestr == 'P' && listaWzorcow.jakZSS_typU != '0' && czyRacVsSkl)
                 {
                     // Sums hours and days over all of the person's contracts, starting from zero.
-                    Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze dniGodzRobocze = default(Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze);
+                    Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze dniGodzRobocze = new Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze();
                     foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
                     {
                         Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
@@ -318,7 +310,7 @@ namespace Infra.KP.ListaPlac
                                 pWzorzecLP,
                                 true,
                                 umowaPodmiot.nrUmowy,
-                                umowaPodmiot.podstDodat
+                                umowaPodmiot.podstDodat.Value
                                 );
                             KPLPEtap10_Absencje(pRejestr, pOkres, pRok, pMiesiac, pNrListy,
                                 nrEwidDane,
@@ -329,7 +321,7 @@ namespace Infra.KP.ListaPlac
                                 pWzorzecLP,
                                 true,
                                 umowaPodmiot.nrUmowy,
-                                umowaPodmiot.podstDodat
+                                umowaPodmiot.podstDodat.Value
                                 );
                             //poprzedni miesiac
                             KPLPEtap10_Absencje(pRejestr, pOkres, pRok, pMiesiac, pNrListy,
@@ -341,7 +333,7 @@ namespace Infra.KP.ListaPlac
                                 pWzorzecLP,
                                 true,
                                 umowaPodmiot.nrUmowy,
-                                umowaPodmiot.podstDodat
+                                umowaPodmiot.podstDodat.Value
                                 );
 
                             #endregion
@@ -355,7 +347,7 @@ namespace Infra.KP.ListaPlac
                            pWzorzecLP,
                            false,
                            umowaPodmiot.nrUmowy,
-                           umowaPodmiot.podstDodat
+                           umowaPodmiot.podstDodat.Value
                            );
                     }
                 }
