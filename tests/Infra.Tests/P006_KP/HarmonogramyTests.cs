@@ -108,6 +108,13 @@ namespace Infra.Tests.P006
             // Dni z wpisami nie dostają drugiego
             Cntrl().KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
             Assert.Equal(21, Ewidencja().Length);
+            // Wskaźniki: norma marca 21 dni / 168 godzin, tyle samo w harmonogramie i w karcie
+            var ds = new DSHarmonogramy();
+            Cntrl().DajHarmonogramDlaUmowyMiesiaca(ds.KPHarmCzP, Umowa, new Typy.RokMiesiac(2031, 3));
+            Cntrl().DajDaneEwidencjaCzasuPracy(ds.KPCzPEwid, Umowa, new Typy.RokMiesiac(2031, 3));
+            foreach (var w in new[] { Cntrl().DajWskaznikiDlaHarmonogramu(ds.KPHarmCzP, Umowa, new Typy.RokMiesiac(2031, 3)),
+                Cntrl().DajWskaznikiDlaKartyCzasuPracy(ds.KPCzPEwid, Umowa, new Typy.RokMiesiac(2031, 3)) })
+                Assert.Equal((21, TimeSpan.FromHours(168), 21, TimeSpan.FromHours(168)), (w.DniNorma, (TimeSpan)w.GodzNorma, w.DniPracy, (TimeSpan)w.GodzPracy));
         }
 
         [Fact]
@@ -118,14 +125,13 @@ namespace Infra.Tests.P006
             Assert.Equal(TimeSpan.FromHours(4), (TimeSpan)cntrl.WyliczGodzinyNocne(Umowa, new DateTime(2031, 3, 5), new WymiarCzasuHMS(18, 0, 0), new WymiarCzasuHMS(8, 0, 0)));
             Assert.Equal(TimeSpan.Zero, (TimeSpan)cntrl.WyliczGodzinyNocne(Umowa, new DateTime(2031, 3, 5), new WymiarCzasuHMS(7, 0, 0), new WymiarCzasuHMS(8, 0, 0)));
 
-            // Dzień harmonogramu przesunięty na 18:00: aktualizacja ewidencji daje wpis do 2:00 następnego dnia z 4 godzinami nocnymi
+            // Dzień harmonogramu przesunięty na 18:00 z poprawą karty pracy: ewidencja ma wpis do 2:00 następnego dnia z 4 godzinami nocnymi
             cntrl.KPEKP_HARCZP_Generuj(NrEwid, "1", NrUmowy, 2031, 3);
             cntrl.KPEKP_CZEWID_Generuj(Umowa, Od, Do, null, null);
             var dzien = cntrl.DajWierszHarmonogramu(NrEwid, "1", NrUmowy, new DateTime(2031, 3, 5));
             dzien.planRozpPracy = new DateTime(2031, 3, 5, 18, 0, 0);
             dzien.nrZmiany = 2;
-            cntrl.ZapiszZmianyHarmonogramu(dzien, false, false);
-            cntrl.KPEKP_CZEWID_Aktualizuj(Umowa, dzien.dataDD.Value, dzien.dataDD.Value, null, null);
+            cntrl.ZapiszZmianyHarmonogramu(dzien, false, true);
             var w = Ewidencja().Single(r => r.KPCzPEwidDataDD == new DateTime(2031, 3, 5));
             Assert.Equal((18m, new DateTime(2031, 3, 6, 2, 0, 0), 2m, 8m, 4m, 2), (w.KPCzPEwidGodzRozp, w.KPCzPEwidDataZak, w.KPCzPEwidGodzZak, w.KPCzPEwidGodzPracy, w.KPCzPEwidGodzNocne, w.KPCzPEwidNrZmiany));
             Assert.Equal(21, Ewidencja().Length);
