@@ -94,9 +94,9 @@ namespace Infra.KP.Dziedzinowa
 
         /// <summary>
         /// Dopisuje składnik z kolejną pozycją (Lp) składnika na pasku; bez numeru pozycji listy (IdPozycjiLP 0) - z kolejnym
-        /// numerem pozycji listy
+        /// numerem pozycji listy; zwraca numer pozycji listy
         /// </summary>
-        public bool DopiszAutoLP()
+        public int DopiszAutoLP()
         {
             object[] klucz = Par.L(Par.I(okresO.Value), Par.C(rejestrLP.Value), Par.I(rokObrach.Value), Par.I(mcObrach.Value), Par.I(nrListy.Value), Par.I(nrEwid.Value),
                 Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""));
@@ -117,7 +117,7 @@ namespace Infra.KP.Dziedzinowa
                     Par.I(rokNalezny), Par.I(mcNalezny), Par.I(kwartalNalezny), Par.D(kursDoWalutyBilansowej ?? 0), Par.D(kursDoWalutyLP ?? 0),
                     Par.I(kolejnoscObliczania ?? 0), Par.I(kolejnoscPotracania ?? 0), Par.D(iloscDniPracy ?? 0), Par.D(dniRobAbsencji ?? 0),
                     Par.T(nrDokumZrodlo ?? ""), Par.I(nrZasilku), Par.T(symbDokPlac ?? ""), Par.T(syWaluty ?? ""), Par.I(idPozycjiLP.Value), Par.Dt(dataCzas.Value)));
-            return true;
+            return idPozycjiLP.Value;
         }
 
         /// <summary>Składniki list okresu, roku i miesiąca obrachunkowego, rejestru i numeru o kodach z listy kodów (rozdzielonych przecinkami), do tabeli "KpWyplatySkladniki" zbioru</summary>
@@ -536,14 +536,15 @@ namespace Infra.KP.Dziedzinowa
             {
                 okresO = Kol.I(r, "OkresO"), rejestrLP = Kol.C(r, "RejestrLP"), rokObrach = Kol.I(r, "RokObrach"), mcObrach = Kol.I(r, "McObrach"),
                 nrListy = Kol.I(r, "NrListy"), tytulListy = Kol.T(r, "TytulListy"), dataWyplaty = Kol.Dt(r, "DataWyplaty"), syWaluty = Kol.T(r, "WalutaLP"),
-                rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"), etap = Kol.T(r, "Etap"), dataZamkniecia = Kol.Dt(r, "DataZamkniecia")
+                rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"), etap = Kol.T(r, "Etap"), dataZamkniecia = Kol.Dt(r, "DataZamkniecia"),
+                operZamyka = Kol.T(r, "OperZamyka"), dataPrzekazFK = Kol.Dt(r, "DataPrzekazFK"), operPrzekazFK = Kol.T(r, "OperPrzekazFK")
             };
         }
 
         /// <summary>Lista płac o kluczu; null, gdy jej nie ma</summary>
         public static KPWyplatyRejestr DajObiekt(int? okresO, char? rejestrLP, int? rokObrach, int? mcObrach, int? nrListy)
         {
-            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + ", Etap, DataZamkniecia from KPWyplatyRejestr where OkresO=@0 and RejestrLP=@1 and RokObrach=@2 and McObrach=@3 and NrListy=@4",
+            DataTable dt = baza.PolDajDT_DA("select " + Kolumny + ", Etap, DataZamkniecia, OperZamyka, DataPrzekazFK, OperPrzekazFK from KPWyplatyRejestr where OkresO=@0 and RejestrLP=@1 and RokObrach=@2 and McObrach=@3 and NrListy=@4",
                 Par.L(Par.I(okresO), Par.C(rejestrLP), Par.I(rokObrach), Par.I(mcObrach), Par.I(nrListy)));
             return dt.Rows.Count == 0 ? null : DataRow2KPWyplatyRejestr(dt.Rows[0]);
         }

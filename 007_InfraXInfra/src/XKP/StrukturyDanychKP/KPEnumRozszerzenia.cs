@@ -64,6 +64,12 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
             throw new ArgumentException();
         }
 
+        /// <summary>Tryb udzielenia pracy zdalnej z jego kodu (KPWnioskiPracaZdalna.TrybUdzielenia)</summary>
+        public static TrybUdzieleniaPracyZdalnejEnum DajTrybUdzieleniaPracyZdalnej(this string kod)
+        {
+            return KPEnumParser.DajTrybUdzieleniaPracyZdalnej(kod);
+        }
+
         public static string DajKod(this RodzajGodzinPracyEnum w)
         {
             switch (w)
@@ -85,6 +91,17 @@ namespace Infra.XInfra.XKP.StrukturyDanychKP
         public static string DajOpis(this DzienTygodniaNiedzieliEnum w)
         {
             return w == DzienTygodniaNiedzieliEnum.Sobota ? "Sobota" : "Niedziela";
+        }
+
+        public static string DajKod(this TypZapisuEnum w)
+        {
+            switch (w)
+            {
+                case TypZapisuEnum.Harmonogram: return "H";
+                case TypZapisuEnum.Reczny: return "R";
+                case TypZapisuEnum.RCP: return "C";
+            }
+            throw new ArgumentException();
         }
     }
 }
