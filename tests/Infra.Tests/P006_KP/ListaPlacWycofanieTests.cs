@@ -16,7 +16,7 @@ namespace Infra.Tests.P006
 
         static void Sql(string sql, params object[] p) => Baza.PolBezW(sql, p);
 
-        const int NrEwid = 6403, NrListy = 9;
+        const int NrEwid = 6407, NrListy = 9;
 
         static DataTable Wiersze(string tabela, string kolumny) => Baza.PolDajDT_DA("select " + kolumny + " from " + tabela +
             " where RokObrach=2031 and McObrach=5 and NrListy=" + NrListy);
@@ -31,7 +31,7 @@ namespace Infra.Tests.P006
                 Okna.Odpowiedz(DialogResult.Yes, t => Assert.Contains(pytanie, t)));
 
         /// <summary>
-        /// Osoba 6403 po obliczeniach (etap 30): netto 5000 (X1N) gotówką (X2G), rachunek z kwotą stałą 1500; etap przelewów (40) z okna generowania,
+        /// Osoba 6407 po obliczeniach (etap 30): netto 5000 (X1N) gotówką (X2G), rachunek z kwotą stałą 1500; etap przelewów (40) z okna generowania,
         /// potem kolejne wycofania: przelewy (jeden przekazany do HB - odmowa), obliczenia, na końcu usunięcie pustej listy
         /// </summary>
         [Fact]
@@ -40,15 +40,15 @@ namespace Infra.Tests.P006
             foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyPrzelewy", "KPWyplatyRaport" })
                 Sql("delete from " + t + " where RokObrach=2031 and McObrach=5 and NrListy=" + NrListy);
             Sql("delete from XKOPBank where SySlow='XKP' and NrEwid=@0", NrEwid, DbType.Int32, 4);
-            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, '11102010260000010200006403', '10201026', 'PLN', 1500, 0), " +
-                "('XKP', @0, 2, '22102010260000010200006403', '10201026', 'PLN', 0, 10)", NrEwid, DbType.Int32, 4);
+            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, '11102010260000010200006407', '10201026', 'PLN', 1500, 0), " +
+                "('XKP', @0, 2, '22102010260000010200006407', '10201026', 'PLN', 0, 10)", NrEwid, DbType.Int32, 4);
             Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'P', 2031, 5, @0, 'Płace maj', '2031-05-28', '30')",
                 NrListy, DbType.Int32, 4);
-            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 5, @0, @1, 'UP/6403', '1', 'P', '30')",
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 5, @0, @1, 'UP/6407', '1', 'P', '30')",
                 NrListy, DbType.Int32, 4, NrEwid, DbType.Int32, 4);
             foreach (var s in new[] { ("X1N", 1), ("X2G", 2) })
                 Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
-                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, 5, @0, @1, 'UP/6403', @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
+                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, 5, @0, @1, 'UP/6407', @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
                     NrListy, DbType.Int32, 4, NrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 3, s.Item2, DbType.Int32, 4);
             var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
             Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 5, NrListy, null); return true; },
@@ -92,33 +92,32 @@ namespace Infra.Tests.P006
         }
 
         /// <summary>
-        /// Lista rejestru C za czerwiec 2031 po etapie generowania (10): osoba 6405 z wypłatą rachunku nr 17 do umowy (rachunek oznaczony jako wypłacony) i ratą
+        /// Lista rejestru C za sierpień 2031 po etapie generowania (10): osoba 6405 z wypłatą rachunku nr 17 do umowy (rachunek oznaczony jako wypłacony) i ratą
         /// pożyczki z programu pożyczek (parametr ProgPS 'T') pobraną na tę listę; wycofanie etapu zdejmuje oba
         /// </summary>
         [Fact]
         public void WycofanieEtapuGenerowaniaZdejmujeWyplateRachunkuIRatePozyczki()
         {
-            const int nrEwid = 6405, nrListy = 10;
-            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=6 and NrListy=" + nrListy;
+            const int nrEwid = 6405, nrListy = 12;
+            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=8 and NrListy=" + nrListy;
             foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyRaport" })
                 Sql("delete" + lista(t));
             Sql("delete from KPUCRachunki where NrEwid=@0", nrEwid, DbType.Int32, 4);
             Sql("delete from KdPotrPM where NrEwid=@0", nrEwid, DbType.Int32, 4);
-            Sql("delete from KPParGlob where OkresO=0 and SyParam='ProgPS'");
-            Sql("insert into KPParGlob (OkresO, SyParam, TekstParam) values (0, 'ProgPS', 'T')");
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'C', 2031, 6, @0, 'Rachunki czerwiec', '2031-06-28', '10')",
+            Sql("update KPParGlob set TekstParam='T' where OkresO=0 and SyParam='ProgPS'");
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'C', 2031, 8, @0, 'Rachunki sierpień', '2031-08-28', '10')",
                 nrListy, DbType.Int32, 4);
-            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'C', 2031, 6, @0, @1, 'UC/6405', '2', 'P', '10')",
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'C', 2031, 8, @0, @1, 'UC/6405', '2', 'P', '10')",
                 nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
             foreach (var s in new[] { ("TLCRACH", "17", 1), ("TLCRATA", "2031/00005", 2) })
                 Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, TypUmowy, NrUmowy, WartoscBilansowa, WartoscWalutyLP, " +
-                    "WartoscLP, IdPozycjiLP, PochodzenieEtap, NrDokumZrodlo) values (1, 'C', 2031, 6, @0, @1, 'UC/6405', @2, '2', 'UC/6405', 300, 300, 300, @3, '10', @4)",
+                    "WartoscLP, IdPozycjiLP, PochodzenieEtap, NrDokumZrodlo) values (1, 'C', 2031, 8, @0, @1, 'UC/6405', @2, '2', 'UC/6405', 300, 300, 300, @3, '10', @4)",
                     nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 7, s.Item3, DbType.Int32, 4, s.Item2, DbType.AnsiString, s.Item2.Length);
             Sql("insert into KPUCRachunki (NrEwid, TypUmowy, NrUmowy, NrRachunku, DataRachunku, WskWyplaty) values (@0, '2', 'UC/6405', 17, '2031-06-15', true)", nrEwid, DbType.Int32, 4);
             Sql("insert into KdPotrPM (Rok, NrDyspozycji, NrEwid, Lp, Skl_KwotaRaty, KwotaRaty, RokObrach, MiesiacObrach, NrListy, DataListyPlac, OperatorPlac) " +
-                "values (2031, 5, @0, 1, 'TLCRATA', 300, 2031, 6, @1, '20310628', 'ADMIN')", nrEwid, DbType.Int32, 4, nrListy, DbType.Int32, 4);
+                "values (2031, 5, @0, 1, 'TLCRATA', 300, 2031, 8, @1, '20310828', 'ADMIN')", nrEwid, DbType.Int32, 4, nrListy, DbType.Int32, 4);
 
-            Okna.Obsluz(() => { new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1)).KPLPRejestr_Cofnij('C', new RokMiesiac(2031, 6), nrListy); return true; },
+            Okna.Obsluz(() => { new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1)).KPLPRejestr_Cofnij('C', new RokMiesiac(2031, 8), nrListy); return true; },
                 Okna.Odpowiedz(DialogResult.Yes, t => Assert.Contains("etap generowania", t)));
 
             Assert.Empty(Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows);
@@ -132,7 +131,80 @@ namespace Infra.Tests.P006
                 Sql("delete" + lista(t));
             Sql("delete from KPUCRachunki where NrEwid=@0", nrEwid, DbType.Int32, 4);
             Sql("delete from KdPotrPM where NrEwid=@0", nrEwid, DbType.Int32, 4);
-            Sql("delete from KPParGlob where OkresO=0 and SyParam='ProgPS'");
+            Sql("update KPParGlob set TekstParam='N' where OkresO=0 and SyParam='ProgPS'");
+        }
+
+        /// <summary>
+        /// Lista P za sierpień 2031 (nr 13) z osobą 6408: umowa na kalendarzu, w którym dni od poniedziałku do piątku mają 8 godzin; harmonogram i karta
+        /// pracy sierpnia z kalendarza, godziny pracy na składnik TL13GP; rata pożyczki 250 z odsetkami 12,50 do spłaty w sierpniu (parametr ProgPS 'T');
+        /// wzorzec listy bierze czas pracy i pożyczki. Etap 10 (KPLPEtap10_Ster), potem jego wycofanie.
+        /// </summary>
+        [Fact]
+        public void Etap10CzasPracyIPozyczkaIJegoWycofanie()
+        {
+            const int nrEwid = 6408, nrKal = 6408, nrListy = 13;
+            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=8 and NrListy=" + nrListy;
+            Action usun = () =>
+            {
+                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyRaport" })
+                    Sql("delete" + lista(t));
+                foreach (var t in new[] { "KPCzPBilans", "KPCzPEwid", "KPHarmCzP", "KPKHP", "KPKUPiC", "KdPotrPM" })
+                    Sql("delete from " + t + " where NrEwid=@0", nrEwid, DbType.Int32, 4);
+                Sql("delete from XKOP where SySlow='XKP' and NrEwid=@0", nrEwid, DbType.Int32, 4);
+                foreach (var t in new[] { "KPKalenDaty", "KPKalenNorOkres" })
+                    Sql("delete from " + t + " where NrKal=@0", nrKal, DbType.Int32, 4);
+                Sql("delete from RdPotrPM where Rok=2031 and NrDyspozycji=813");
+                Sql("delete from KPWyplatyWzorce where WzorzecLP='TL13'");
+                Sql("update KPParGlob set TekstParam='N' where OkresO=0 and SyParam='ProgPS'");
+            };
+            usun();
+            Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1, DataUrodz, Plec) values ('XKP', @0, 'Wycofany', 'Jan', '1980-01-01', 'M')", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', 'UP/6408', 'P', '01', '2031-01-01')", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat, SysWynagr, Kalendarz) values (@0, '1', 'UP/6408', '2031-01-01', 'U', '2031-01-01', " +
+                "'01L01M', 'TL13', @1)", nrEwid, DbType.Int32, 4, nrKal, DbType.Int32, 4);
+            Sql("insert into KPKalenNorOkres (NrKal, OkresNOd, OkresNDo, OkresR, NormaDobowa, GodzNom, DniNom, GRoz1Zm, GRoz2Zm, GRoz3Zm, GRozNoc) " +
+                "values (@0, '2031-01-01', '2031-12-31', 1, 8, 168, 21, 7, 14, 22, 22)", nrKal, DbType.Int32, 4);
+            for (DateTime d = new DateTime(2031, 7, 31); d <= new DateTime(2031, 9, 1); d = d.AddDays(1))
+            {
+                bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
+                Sql("insert into KPKalenDaty (NrKal, DataDD, RodzajDnia, GodzNom) values (@0, @1, @2, @3)", nrKal, DbType.Int32, 4, d, DbType.DateTime, 8,
+                    roboczy ? "R" : d.DayOfWeek == DayOfWeek.Sunday ? "N" : "W", DbType.AnsiString, 1, roboczy ? 8m : 0m, DbType.Decimal, 9);
+            }
+            Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('S', 'TL13GP', 'Godziny pracy', 'W', 'G'), ('P', 'TL13RATA', 'Rata pożyczki', 'P', 'W'), " +
+                "('P', 'TL13ODS', 'Odsetki pożyczki', 'P', 'W') on conflict do nothing");
+            Sql("insert into KPSlSysPl (Kod, Nazwa) values ('TL13', 'Godzinowy') on conflict do nothing");
+            Sql("insert into KPWyplatyWzorce (WzorzecLP, JakZSS_typU, JakZSE, JakZSP) values ('TL13', '0', '1', '1')");
+            Sql("update KPParGlob set TekstParam='T' where OkresO=0 and SyParam='ProgPS'");
+            Sql("insert into RdPotrPM (Rok, NrDyspozycji, DataSplatyOd) values (2031, 813, '2031-08-10')");
+            Sql("insert into KdPotrPM (Rok, NrDyspozycji, NrEwid, Lp, Skl_KwotaRaty, Skl_KwotaOdsetek, NrParyFK, KwotaRaty, KwotaOdsetek) values (2031, 813, @0, 1, 'TL13RATA', 'TL13ODS', " +
+                "'PS/7', 250, 12.5)", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', 2031, 8, @0, 'Płace sierpień', '2031-08-28')",
+                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat) values (1, 'P', 2031, 8, @0, @1, 'UP/6408', '1', 'P')",
+                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
+            var harmonogramy = new Infra.KP.Kadry.KPEKP.Logika.CntrlHarmonogramy(Srodowisko.Upr, XOkresy.DajXOkres(1));
+            harmonogramy.KPEKP_HARCZP_Generuj(nrEwid, "1", "UP/6408", 2031, 8);
+            harmonogramy.KPEKP_CZEWID_Generuj(new Infra.XInfra.XKP.StrukturyDanychKP.UmowaIdentyfikator(nrEwid, '1', "UP/6408"), new DateTime(2031, 8, 1), new DateTime(2031, 8, 31), "TL13GP", null);
+            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
+
+            cntrl.KPLPEtap10_Ster('P', 1, 2031, 8, nrListy, 'P', "TL13", "", true, true, true, 2031, 8, "TL13", null);
+
+            // karta pracy: 21 dni po 8 godzin na TL13GP; rata i odsetki z dyspozycji (dokument 2031/00813, opis: para FK), rata oznaczona listą 13
+            Assert.Equal("TL13GP=168.00//10 TL13ODS=12.50/2031/00813/10 TL13RATA=250.00/2031/00813/10", string.Join(" ", Baza.PolDajDT_DA("select KodSkPl, WartoscLP, NrDokumZrodlo, " +
+                "PochodzenieEtap" + lista("KPWyplatySkladniki") + " order by KodSkPl").Rows.Cast<DataRow>().Select(r => r[0] + "=" +
+                Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "/" + r[2] + "/" + r[3])));
+            Assert.Equal(nrListy, Convert.ToInt32(Baza.PolDajDT_DA("select NrListy from KdPotrPM where NrEwid=@0", nrEwid, DbType.Int32, 4).Rows[0][0]));
+            Assert.Equal("10", Baza.PolDajDT_DA("select Etap" + lista("KPWyplatyRejestr")).Rows[0][0].ToString().Trim());
+
+            Okna.Obsluz(() => { cntrl.KPLPRejestr_Cofnij('P', new RokMiesiac(2031, 8), nrListy); return true; },
+                Okna.Odpowiedz(DialogResult.Yes, t => Assert.Contains("etap generowania", t)));
+
+            // składniki etapu 10 usunięte, rata znowu do pobrania, lista i osoba bez etapu
+            Assert.Empty(Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows);
+            Assert.Equal(DBNull.Value, Baza.PolDajDT_DA("select NrListy from KdPotrPM where NrEwid=@0", nrEwid, DbType.Int32, 4).Rows[0][0]);
+            Assert.Equal(new[] { "", "" }, new[] { Baza.PolDajDT_DA("select Etap" + lista("KPWyplatyRejestr")).Rows[0][0].ToString().Trim(),
+                Baza.PolDajDT_DA("select Etap" + lista("KPWyplatyOsoby")).Rows[0][0].ToString().Trim() });
+            usun();
         }
     }
 }
