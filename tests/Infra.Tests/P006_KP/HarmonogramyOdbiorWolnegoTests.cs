@@ -30,7 +30,7 @@ namespace Infra.Tests.P006
         static void Czysc()
         {
             foreach (var t in new[] { "KPCzPOdbiorWolnego", "KPCzPEwid", "KPWnioskiPracaZdalna", "KPPlanPracaZdalna", "KPHarmCzP", "KPKOPWarunkiSzczegolne", "KPAbsenc",
-                "KPPlanUrlopu", "KPKHP", "KPKUPiC" })
+                "KPPlanUrlopu", "KPCzPBilans", "KPKHP", "KPKUPiC" })
                 Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
             Sql("delete from KPSlWarSzczeg_StanowSl where KodStPr='ST6421'");
             Sql("delete from KPSlRozne where SymbSlow='201' and Kod='W6421'");
@@ -166,6 +166,12 @@ namespace Infra.Tests.P006
                 GodzZdalneDzien[] dni = c.KPGodzZdalneOkres(Umowa, new Typy.PrzedzialCzasu(od, @do));
                 Assert.Equal(new[] { od, od.AddDays(1) }, dni.Where(d => d.CzyZdalne).Select(d => d.Data).ToArray());
 
+                // wniosek skrócony do środy: plan dni po niej usunięty, plan do środy został
+                wniosek.doDnia = od.AddDays(2);
+                c.ZmienKPWnioskiPracaZdalna(wniosek);
+                Assert.Equal(new[] { od, od.AddDays(1), od.AddDays(2) }, Baza.PolDajDT_DA("select DataPracy from KPPlanPracaZdalna where NrEwid=@0 order by DataPracy",
+                    NrEwid, DbType.Int32, 4).Rows.Cast<DataRow>().Select(r => Convert.ToDateTime(r[0])).ToArray());
+
                 c.UsunKPWnioskiPracaZdalna(wniosek);
                 var poUsunieciu = new DSHarmonogramy().KPWnioskiPracaZdalna;
                 c.DajDaneKPWnioskiPracaZdalna(Umowa, od, @do, false, poUsunieciu);
@@ -289,6 +295,40 @@ namespace Infra.Tests.P006
             {
                 Czysc();
                 Sql("delete from XSlSkPl where KodSkl='UW6421'");
+            }
+        }
+
+        [Fact]
+        public void OtwarcieZamknietejEwidencjiMiesiacaUzupelniaJaZHarmonogramu()
+        {
+            Czysc();
+            try
+            {
+                UmowaZKalendarzem();
+                CntrlHarmonogramy c = Cntrl();
+                var kwiecien = new Typy.RokMiesiac(Rok, 4);
+                c.KPEKP_HARCZP_Generuj(NrEwid, "1", Umowa.NrUmowy, Rok, 4);
+                c.KPEKP_CZEWID_Generuj(Umowa, kwiecien.PoczatekMiesiaca, kwiecien.KoniecMiesiaca, null, null);
+                var dt = new DSHarmonogramy().KPCzEwidZamknij;
+                var osoba = dt.NewKPCzEwidZamknijRow();
+                osoba.NrEwid = NrEwid; osoba.TypUmowy = "1"; osoba.NrUmowy = Umowa.NrUmowy; osoba.PodstDodat = "P"; osoba.NrKal = NrEwid; osoba.Zamknac = true;
+                dt.AddKPCzEwidZamknijRow(osoba);
+                c.KPEKP_CZEWID_Zamknij_ALG(dt, kwiecien, false, null);
+                Assert.False(c.CzyEwidencjaCzasuPracyOtwartaWMiesiacu(Umowa, kwiecien));
+                // wpis z 5.04 zginął z zamkniętej karty
+                Sql("delete from KPCzPEwid where NrEwid=@0 and DataDD=@1", NrEwid, DbType.Int32, 4, new DateTime(Rok, 4, 5), DbType.DateTime, 8);
+
+                c.OtworzEwidencjeCzasuPracy(Umowa, kwiecien, null);
+
+                Assert.True(c.CzyEwidencjaCzasuPracyOtwartaWMiesiacu(Umowa, kwiecien));
+                var ds = new DSHarmonogramy();
+                c.DajDaneEwidencjaCzasuPracy(ds.KPCzPEwid, Umowa, kwiecien);
+                Assert.Equal(22, ds.KPCzPEwid.Count);
+                Assert.Contains(ds.KPCzPEwid, r => r.KPCzPEwidDataDD == new DateTime(Rok, 4, 5) && r.KPCzPEwidGodzPracy == 8m);
+            }
+            finally
+            {
+                Czysc();
             }
         }
     }
