@@ -44,18 +44,6 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
         static IDaneHarmonogramy Dane => IoC.DajObiekt<IDaneHarmonogramy>();
 
-        /// <summary>Wymiar czasu z TimeSpan</summary>
-        static WymiarCzasuHMS HMS(TimeSpan t)
-        {
-            return new WymiarCzasuHMS((int)t.TotalHours, t.Minutes, t.Seconds);
-        }
-
-        /// <summary>Liczba GG.MM (zapis w bazie) z TimeSpan</summary>
-        static decimal GGMM(TimeSpan t)
-        {
-            return (int)t.TotalHours + t.Minutes / 100m;
-        }
-
         static TimeSpan CzasGGMM(decimal? godzMin)
         {
             return (TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(godzMin ?? 0m);
@@ -313,7 +301,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             WskaznikiHarmonogramu w = DajWskaznikiNormy(umowaId, rokMiesiac, okresR, calyOkres);
             var dniPracy = dt.Where(r => !r.IsGodzNominNull() && r.GodzNomin != 0m).ToArray();
             w.DniPracy = dniPracy.Length;
-            w.GodzPracy = HMS(new TimeSpan(dniPracy.Sum(r => CzasGGMM(r.GodzNomin).Ticks)));
+            w.GodzPracy = new WymiarCzasuHMS(new TimeSpan(dniPracy.Sum(r => CzasGGMM(r.GodzNomin).Ticks)));
             return w;
         }
 
@@ -322,10 +310,10 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             WskaznikiHarmonogramu w = DajWskaznikiNormy(umowaId, rokMiesiac, -1, false);
             var praca = dt.Where(r => !r.IsKPCzPEwidGodzPracyNull() && r.KPCzPEwidGodzPracy != 0m).ToArray();
             w.DniPracy = praca.Select(r => r.KPCzPEwidDataDD).Distinct().Count();
-            w.GodzPracy = HMS(new TimeSpan(praca.Sum(r => CzasGGMM(r.KPCzPEwidGodzPracy).Ticks)));
-            w.GodzNocne = HMS(new TimeSpan(praca.Where(r => !r.IsKPCzPEwidGodzNocneNull()).Sum(r => CzasGGMM(r.KPCzPEwidGodzNocne).Ticks)));
+            w.GodzPracy = new WymiarCzasuHMS(new TimeSpan(praca.Sum(r => CzasGGMM(r.KPCzPEwidGodzPracy).Ticks)));
+            w.GodzNocne = new WymiarCzasuHMS(new TimeSpan(praca.Where(r => !r.IsKPCzPEwidGodzNocneNull()).Sum(r => CzasGGMM(r.KPCzPEwidGodzNocne).Ticks)));
             var nadliczbowe = new[] { RodzajGodzinPracyEnum.NadliczbowePlatne.DajKod(), RodzajGodzinPracyEnum.NadliczboweZaWolne.DajKod() };
-            w.GodzNadliczbowe = HMS(new TimeSpan(praca.Where(r => !r.IsKPCzPEwidRodzGodzNull() && nadliczbowe.Contains(r.KPCzPEwidRodzGodz)).Sum(r => CzasGGMM(r.KPCzPEwidGodzPracy).Ticks)));
+            w.GodzNadliczbowe = new WymiarCzasuHMS(new TimeSpan(praca.Where(r => !r.IsKPCzPEwidRodzGodzNull() && nadliczbowe.Contains(r.KPCzPEwidRodzGodz)).Sum(r => CzasGGMM(r.KPCzPEwidGodzPracy).Ticks)));
             return w;
         }
 
@@ -398,12 +386,12 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                         kodGodzin = kodGodzin,
                         rodzGodz = RodzajGodzinPracyEnum.Podstawowe.DajKod(),
                         dataRozp = rozp,
-                        godzRozp = GGMM(rozp.TimeOfDay),
+                        godzRozp = new WymiarCzasuHMS(rozp.TimeOfDay).InfraSqlHM,
                         dataZak = zak,
-                        godzZak = GGMM(zak.TimeOfDay),
+                        godzZak = new WymiarCzasuHMS(zak.TimeOfDay).InfraSqlHM,
                         godzPracy = dzien.godzNomin,
-                        godzNocne = GGMM((TimeSpan)nocne),
-                        godzSWiN = GGMM((TimeSpan)WyliczGodzinySwiatINiedziel((short)(dzien.nrKal ?? 0), okresPracy, false, nocne)),
+                        godzNocne = nocne.InfraSqlHM,
+                        godzSWiN = WyliczGodzinySwiatINiedziel((short)(dzien.nrKal ?? 0), okresPracy, false, nocne).InfraSqlHM,
                         przelicznik = 1m,
                         typZapisu = TypZapisuEnum.Harmonogram.DajKod()[0],
                         absCzy = 0,
@@ -563,13 +551,13 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 TimeSpan pracaOkresu = (TimeSpan)dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, odPoczatkuOkresu, RodzajGodzinPracyEnum.Podstawowe);
                 TimeSpan ponadNorme = pracaOkresu - CzasGGMM(godzNomOkresu);
                 bilans.godzNom = godzNom;
-                bilans.godzPracy = GGMM((TimeSpan)dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.Podstawowe));
+                bilans.godzPracy = dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.Podstawowe).InfraSqlHM;
                 bilans.godzNomOkresR = godzNomOkresu;
-                bilans.godzPracyOkresR = GGMM(pracaOkresu);
-                bilans.godzPracyOkresRPrzel = GGMM((TimeSpan)dane.DajSumeIloczynCzasPracyPrzelZEwidencjiDlaRodzGodz(umowaId, odPoczatkuOkresu, RodzajGodzinPracyEnum.Podstawowe));
-                bilans.godzNadl50 = GGMM((TimeSpan)dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.NadliczbowePlatne));
-                bilans.godzNadl100 = rm.KoniecMiesiaca >= okresDo && ponadNorme > TimeSpan.Zero ? GGMM(ponadNorme) : 0m;
-                bilans.godzDoOdbioru = GGMM((TimeSpan)dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.NadliczboweZaWolne));
+                bilans.godzPracyOkresR = new WymiarCzasuHMS(pracaOkresu).InfraSqlHM;
+                bilans.godzPracyOkresRPrzel = dane.DajSumeIloczynCzasPracyPrzelZEwidencjiDlaRodzGodz(umowaId, odPoczatkuOkresu, RodzajGodzinPracyEnum.Podstawowe).InfraSqlHM;
+                bilans.godzNadl50 = dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.NadliczbowePlatne).InfraSqlHM;
+                bilans.godzNadl100 = rm.KoniecMiesiaca >= okresDo && ponadNorme > TimeSpan.Zero ? new WymiarCzasuHMS(ponadNorme).InfraSqlHM : 0m;
+                bilans.godzDoOdbioru = dane.DajSumeCzasPracyZEwidencjiDlaRodzGodz(umowaId, miesiac, RodzajGodzinPracyEnum.NadliczboweZaWolne).InfraSqlHM;
                 bilans.oper = upr == null ? null : upr.Login;
                 bilans.dataCzas = DateTime.Now;
                 if (nowy) dane.DopiszBilansCzasuPracy(bilans);
@@ -656,7 +644,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 DateTime noc = d + CzasGGMM(norma.gRozNoc);
                 noce.Add(new PrzedzialCzasu(noc, noc.AddHours(8)));
             }
-            return HMS(CzasWPrzedzialach(okresPracy, noce));
+            return new WymiarCzasuHMS(CzasWPrzedzialach(okresPracy, noce));
         }
 
         public WymiarCzasuHMS WyliczGodzinyNocne(UmowaIdentyfikator umowaId, DateTime data, WymiarCzasuHMS godzRozpPracy, WymiarCzasuHMS czasPracy)
@@ -673,7 +661,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 wynik -= (TimeSpan)godzinyNocne;
                 if (wynik < TimeSpan.Zero) wynik = TimeSpan.Zero;
             }
-            return HMS(wynik);
+            return new WymiarCzasuHMS(wynik);
         }
 
         public KPKalenNorRok DajKPKalenNorRok(int nrKal, int rok)
@@ -790,12 +778,12 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             var okresPracy = new PrzedzialCzasu(rozp, zak);
             WymiarCzasuHMS nocne = WyliczGodzinyNocne(umowaId, okresPracy);
             wpis.dataRozp = rozp;
-            wpis.godzRozp = GGMM(rozp.TimeOfDay);
+            wpis.godzRozp = new WymiarCzasuHMS(rozp.TimeOfDay).InfraSqlHM;
             wpis.dataZak = zak;
-            wpis.godzZak = GGMM(zak.TimeOfDay);
-            wpis.godzPracy = GGMM(zak - rozp);
-            wpis.godzNocne = GGMM((TimeSpan)nocne);
-            wpis.godzSWiN = GGMM((TimeSpan)WyliczGodzinySwiatINiedziel((short)DajNrKalUmowy(umowaId, rozp), okresPracy, false, nocne));
+            wpis.godzZak = new WymiarCzasuHMS(zak.TimeOfDay).InfraSqlHM;
+            wpis.godzPracy = new WymiarCzasuHMS(zak - rozp).InfraSqlHM;
+            wpis.godzNocne = nocne.InfraSqlHM;
+            wpis.godzSWiN = WyliczGodzinySwiatINiedziel((short)DajNrKalUmowy(umowaId, rozp), okresPracy, false, nocne).InfraSqlHM;
         }
     }
 }
