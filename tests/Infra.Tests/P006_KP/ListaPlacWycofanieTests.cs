@@ -206,5 +206,60 @@ namespace Infra.Tests.P006
                 Baza.PolDajDT_DA("select Etap" + lista("KPWyplatyOsoby")).Rows[0][0].ToString().Trim() });
             usun();
         }
+
+        /// <summary>
+        /// Lista P za sierpień 2031 (nr 14) z osobą 6409 (kalendarz: dni od poniedziałku do piątku po 8 godzin): urlop zarejestrowany od 28 lipca do 8 sierpnia
+        /// (10 dni roboczych); wzorzec listy bierze absencje. Etap 10 dzieli urlop na lipiec (z miesięcy wstecz) i sierpień, wycofanie go zdejmuje.
+        /// </summary>
+        [Fact]
+        public void Etap10AbsencjaNaPrzelomieMiesiecyIJegoWycofanie()
+        {
+            const int nrEwid = 6409, nrKal = 6409, nrListy = 14;
+            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=8 and NrListy=" + nrListy;
+            Action usun = () =>
+            {
+                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyRaport" })
+                    Sql("delete" + lista(t));
+                foreach (var t in new[] { "KPAbsenc", "KPKHP", "KPKUPiC" })
+                    Sql("delete from " + t + " where NrEwid=@0", nrEwid, DbType.Int32, 4);
+                Sql("delete from KPKalenDaty where NrKal=@0", nrKal, DbType.Int32, 4);
+                Sql("delete from KPWyplatyWzorce where WzorzecLP='TL14'");
+            };
+            usun();
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', 'UP/6409', 'P', '01', '2031-01-01')", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat, SysWynagr, Kalendarz) values (@0, '1', 'UP/6409', '2031-01-01', 'U', '2031-01-01', " +
+                "'01L01M', 'TL14', @1)", nrEwid, DbType.Int32, 4, nrKal, DbType.Int32, 4);
+            for (DateTime d = new DateTime(2031, 5, 1); d <= new DateTime(2031, 8, 31); d = d.AddDays(1))
+            {
+                bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
+                Sql("insert into KPKalenDaty (NrKal, DataDD, RodzajDnia, GodzNom) values (@0, @1, @2, @3)", nrKal, DbType.Int32, 4, d, DbType.DateTime, 8,
+                    roboczy ? "R" : d.DayOfWeek == DayOfWeek.Sunday ? "N" : "W", DbType.AnsiString, 1, roboczy ? 8m : 0m, DbType.Decimal, 9);
+            }
+            Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('A', 'TL14UW', 'Urlop wypoczynkowy', 'GO', 'D') on conflict do nothing");
+            Sql("insert into KPSlSysPl (Kod, Nazwa) values ('TL14', 'Miesięczny') on conflict do nothing");
+            Sql("insert into KPWyplatyWzorce (WzorzecLP, JakZSS_typU, JakZSA) values ('TL14', '0', '1')");
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', 2031, 8, @0, 'Płace sierpień', '2031-08-28')",
+                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat) values (1, 'P', 2031, 8, @0, @1, 'UP/6409', '1', 'P')",
+                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
+            new Infra.KP.Kadry.KPEKP.Logika.CntrlAbsencje(Srodowisko.Upr).KPEKP_ABS_Zapisz(nrEwid, "1", "UP/6409", "TL14UW", "NKP", 2031, DateTime.Now,
+                Infra.XInfra.XKP.StrukturyDanychKP.TrybUdzieleniaAbsencjiEnum.Wniosek, Infra.XInfra.XKP.StrukturyDanychKP.CzasAbsencjiEnum.CałyOkres, new DateTime(2031, 7, 28),
+                new DateTime(2031, 8, 8), new Infra.XInfra.XKP.StrukturyDanychKP.WymiarCzasuHMS(), new Infra.XInfra.XKP.StrukturyDanychKP.WymiarCzasuHMS(), false, "WU", "", null, "",
+                true, true, false, null, null, "", "");
+            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
+
+            cntrl.KPLPEtap10_Ster('P', 1, 2031, 8, nrListy, 'P', "TL14", "", true, true, true, 2031, 8, "TL14", null);
+
+            // lipiec 28-31: 4 dni robocze (miesiąc wstecz), sierpień 1-8: 6 dni roboczych (48 godzin)
+            Assert.Equal("TL14UW=4.00/2031-07-28/2031-07-31/10 TL14UW=6.00/2031-08-01/2031-08-08/10", string.Join(" ", Baza.PolDajDT_DA("select KodSkPl, WartoscLP, OkresAbsOd, OkresAbsDo, " +
+                "PochodzenieEtap" + lista("KPWyplatySkladniki") + " order by OkresAbsOd").Rows.Cast<DataRow>().Select(r => r[0] + "=" +
+                Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "/" + Convert.ToDateTime(r[2]).ToString("yyyy-MM-dd") + "/" +
+                Convert.ToDateTime(r[3]).ToString("yyyy-MM-dd") + "/" + r[4])));
+
+            Okna.Obsluz(() => { cntrl.KPLPRejestr_Cofnij('P', new RokMiesiac(2031, 8), nrListy); return true; },
+                Okna.Odpowiedz(DialogResult.Yes, t => Assert.Contains("etap generowania", t)));
+            Assert.Empty(Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows);
+            usun();
+        }
     }
 }
