@@ -261,5 +261,44 @@ namespace Infra.Tests.P006
             Assert.Empty(Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows);
             usun();
         }
+
+        /// <summary>
+        /// Osoba 6410 (kalendarz: dni od poniedziałku do piątku po 8 godzin) z zaakceptowanymi wnioskami o pracę zdalną we wrześniu 2031: okazjonalną
+        /// 1-3 września i na wniosek 8-9 września (bez planu dni: pełny dzień z kalendarza). Składniki pracy zdalnej na liście P nr 15.
+        /// </summary>
+        [Fact]
+        public void PracaZdalnaUmowyNaLiscie()
+        {
+            const int nrEwid = 6410, nrKal = 6410, nrListy = 15;
+            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=9 and NrListy=" + nrListy;
+            Action usun = () =>
+            {
+                Sql("delete" + lista("KPWyplatySkladniki"));
+                foreach (var t in new[] { "KPWnioskiPracaZdalna", "KPKHP", "KPKUPiC" })
+                    Sql("delete from " + t + " where NrEwid=@0", nrEwid, DbType.Int32, 4);
+                Sql("delete from KPKalenDaty where NrKal=@0", nrKal, DbType.Int32, 4);
+            };
+            usun();
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', 'UP/6410', 'P', '01', '2031-01-01')", nrEwid, DbType.Int32, 4);
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat, Kalendarz) values (@0, '1', 'UP/6410', '2031-01-01', 'U', '2031-01-01', '01L01M', @1)",
+                nrEwid, DbType.Int32, 4, nrKal, DbType.Int32, 4);
+            for (DateTime d = new DateTime(2031, 9, 1); d <= new DateTime(2031, 9, 30); d = d.AddDays(1))
+            {
+                bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
+                Sql("insert into KPKalenDaty (NrKal, DataDD, RodzajDnia, GodzNom) values (@0, @1, @2, @3)", nrKal, DbType.Int32, 4, d, DbType.DateTime, 8,
+                    roboczy ? "R" : d.DayOfWeek == DayOfWeek.Sunday ? "N" : "W", DbType.AnsiString, 1, roboczy ? 8m : 0m, DbType.Decimal, 9);
+            }
+            Sql("insert into KPWnioskiPracaZdalna (NrEwid, TypUmowy, NrUmowy, PodstDodat, DataWniosku, NumerWniosku, OdDnia, DoDnia, TrybUdzielenia, Akceptacja) values " +
+                "(@0, '1', 'UP/6410', 'P', '2031-08-25', '2031/901', '2031-09-01', '2031-09-03', 'O', true), (@0, '1', 'UP/6410', 'P', '2031-08-26', '2031/902', '2031-09-08', '2031-09-09', 'W', true)",
+                nrEwid, DbType.Int32, 4);
+
+            new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1)).KPLPEtap10Petla_Zdalne(new DateTime(2031, 9, 1), new DateTime(2031, 9, 30), 'P', 2031, 9, nrListy, 1, 'P', null);
+
+            // dni: 5 zdalnych, w tym 3 okazjonalne; godziny (godz.min): 40 i 24
+            Assert.Equal("EZD=5.00 EZDO=3.00 EZG=40.00 EZGO=24.00", string.Join(" ", Baza.PolDajDT_DA("select KodSkPl, WartoscLP" + lista("KPWyplatySkladniki") +
+                " and NrEwid=@0 order by KodSkPl", nrEwid, DbType.Int32, 4).Rows.Cast<DataRow>().Select(r => r[0] + "=" +
+                Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+            usun();
+        }
     }
 }
