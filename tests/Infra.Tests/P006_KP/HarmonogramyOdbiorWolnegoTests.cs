@@ -331,5 +331,37 @@ namespace Infra.Tests.P006
                 Czysc();
             }
         }
+
+        static void Bilans(DSHarmonogramy.KPCzPBilansDataTable dt, int nrEwid, string nazwisko, string komorka, int miesiac, decimal nom, decimal praca, decimal nadl50, decimal nadl100)
+        {
+            var r = dt.NewKPCzPBilansRow();
+            r.NrEwid = nrEwid; r.TypUmowy = "1"; r.NrUmowy = "UP/" + nrEwid; r.Rok = Rok; r.Miesiac = miesiac; r.NazwiskoImie = nazwisko; r.Komorka = komorka;
+            r.GodzNom = nom; r.GodzPracy = praca; r.GodzNomOkresR = nom; r.GodzPracyOkresR = praca; r.GodzNadl50 = nadl50; r.GodzNadl100 = nadl100;
+            r.GodzDoOdbioru = 0m; r.GodzOdebrane = 0m;
+            dt.AddKPCzPBilansRow(r);
+        }
+
+        [Fact]
+        public void WydrukiBilansuWgMiesiecyKomorekIOsobZGodzinamiSumowanymiWCzasie()
+        {
+            var dt = new DSHarmonogramy().KPCzPBilans;
+            Bilans(dt, 1, "Kowalski Jan", "K01", 1, 168m, 170.30m, 2.30m, 0m);
+            Bilans(dt, 1, "Kowalski Jan", "K01", 2, 160m, 160.45m, 0.45m, 0m);
+            Bilans(dt, 2, "Nowak Anna", "K02", 1, 168m, 169.15m, 0m, 1.15m);
+            Bilans(dt, 3, "Zych Ewa", "K01", 3, 176m, 176m, 0m, 0m);
+            CntrlHarmonogramy c = Cntrl();
+            // okres od 10.01 do 15.02: styczeń i luty, marzec poza nim
+            var parametry = new ParametryWydrukuBilansu { Okres = new Typy.PrzedzialCzasu(new DateTime(Rok, 1, 10), new DateTime(Rok, 2, 15)) };
+
+            Assert.Equal(new[] { "01 336.00 339.45 3.45", "02 160.00 160.45 0.45" }, c.WyliczDaneOBilansieCzasuPracyWydrukOgolemStat(parametry, dt)
+                .Select(d => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:00} {1:0.00} {2:0.00} {3:0.00}", d.RokMiesiac.Value.Miesiac, d.GodzNom, d.GodzPracy, d.GodzNadl)).ToArray());
+            Assert.Equal(new[] { "K01: 1 (2)", "K02: 2 (1)" }, c.WyliczDaneOBilansieCzasuPracyWydrukWgKomImienny(parametry, dt)
+                .Select(k => k.Komorka.Symbol + ": " + string.Join(", ", k.DanePracWKomorce.Select(p => p.NrEwid + " (" + p.DaneDlaPracownika.Length + ")"))).ToArray());
+            // nadgodziny osoby z dwóch miesięcy: 2:30 + 0:45 = 3:15
+            Assert.Equal(new[] { "1 Kowalski Jan 3.15 0.00", "2 Nowak Anna 0.00 1.15" }, c.WyliczDaneOBilansieGodzNadlWydrukOgolemImienny(parametry, dt)
+                .Select(d => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2:0.00} {3:0.00}", d.NrEwid, d.NazwiskoImie, d.GodzNadl50, d.GodzNadl100)).ToArray());
+            parametry.Komorki = new[] { "K02" };
+            Assert.Equal(new[] { "K02" }, c.WyliczDaneOBilansieGodzNadlWydrukWgKomStat(parametry, dt).Select(k => k.Komorka.Symbol).ToArray());
+        }
     }
 }

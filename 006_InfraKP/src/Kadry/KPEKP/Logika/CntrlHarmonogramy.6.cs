@@ -307,10 +307,10 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             IoC.DajObiekt<IDaneHarmonogramy>().DajDaneBilansuCzasuPracyZOkresu(dt, okresCzasu, grupaUmow);
         }
 
-        // Wiersze bilansu, które należą do wydruku: miesiące w okresie parametrów, komórki z parametrów (brak - wszystkie)
+        // Wiersze bilansu, które należą do wydruku: miesiące zachodzące na okres parametrów, komórki z parametrów (brak - wszystkie)
         static IEnumerable<DSHarmonogramy.KPCzPBilansRow> WierszeBilansu(ParametryWydrukuBilansu parametry, DSHarmonogramy.KPCzPBilansDataTable dane)
         {
-            return dane.Where(r => (parametry.Okres == null || parametry.Okres.Zawiera(new DateTime(r.Rok, r.Miesiac, 1)))
+            return dane.Where(r => (parametry.Okres == null || parametry.Okres.PrzecinaSieZ(new RokMiesiac(r.Rok, r.Miesiac).JakoPrzedzialCzasu()))
                 && (parametry.Komorki == null || parametry.Komorki.Length == 0 || parametry.Komorki.Contains(r.IsKomorkaNull() ? "" : r.Komorka)));
         }
 
