@@ -30,7 +30,7 @@ namespace Infra.Tests.P006
         static void Czysc()
         {
             foreach (var t in new[] { "KPCzPOdbiorWolnego", "KPCzPEwid", "KPWnioskiPracaZdalna", "KPPlanPracaZdalna", "KPHarmCzP", "KPKOPWarunkiSzczegolne", "KPAbsenc",
-                "KPPlanUrlopu", "KPCzPBilans", "KPKHP", "KPKUPiC" })
+                "KPPlanUrlopu", "KPCzPBilans", "KPCZPPodzKosz", "KPKHP", "KPKUPiC" })
                 Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
             Sql("delete from KPSlWarSzczeg_StanowSl where KodStPr='ST6421'");
             Sql("delete from KPSlRozne where SymbSlow='201' and Kod='W6421'");
@@ -362,6 +362,39 @@ namespace Infra.Tests.P006
                 .Select(d => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2:0.00} {3:0.00}", d.NrEwid, d.NazwiskoImie, d.GodzNadl50, d.GodzNadl100)).ToArray());
             parametry.Komorki = new[] { "K02" };
             Assert.Equal(new[] { "K02" }, c.WyliczDaneOBilansieGodzNadlWydrukWgKomStat(parametry, dt).Select(k => k.Komorka.Symbol).ToArray());
+        }
+
+        [Fact]
+        public void PodzialKosztowUmowyWMiesiacu()
+        {
+            Czysc();
+            try
+            {
+                CntrlHarmonogramy c = Cntrl();
+                var kwiecien = new Typy.RokMiesiac(Rok, 4);
+                // umowa o pracę: typ 'P', grupa umów - kod rodzaju umowy
+                Func<int, string, decimal, KPCZPPodzKosz> pozycja = (lp, kod, procent) => new KPCZPPodzKosz
+                {
+                    nrEwid = NrEwid, rok = Rok, miesiac = 4, typP = 'P', nrUmowy = Umowa.NrUmowy, grupaUmow = '1', lp = lp, kodKosztu = kod, opisKosztu = "Projekt " + kod,
+                    procent = procent, godziny = 0m
+                };
+                c.DopiszKPCZPPodzKosz(pozycja(1, "PR1", 60m));
+                c.DopiszKPCZPPodzKosz(pozycja(2, "PR2", 40m));
+                c.ZmienKPCZPPodzKosz(pozycja(2, "PR2", 30m));
+                c.DopiszKPCZPPodzKosz(pozycja(3, "PR3", 10m));
+                c.UsunKPCZPPodzKosz(pozycja(1, "PR1", 60m));
+
+                var ds = new DSEKPOpisKosztowy();
+                c.DajDaneKPCZPPodzKosz(Umowa, kwiecien, ds);
+                Assert.Equal(new[] { "PR2 30", "PR3 10" }, ds.KPCZPPodzKosz.Select(r => r.KodKosztu + " " + r.Procent.ToString("0")).ToArray());
+                // inny miesiąc nie ma podziału
+                c.DajDaneKPCZPPodzKosz(Umowa, new Typy.RokMiesiac(Rok, 5), ds);
+                Assert.Empty(ds.KPCZPPodzKosz);
+            }
+            finally
+            {
+                Czysc();
+            }
         }
     }
 }
