@@ -300,5 +300,53 @@ namespace Infra.Tests.P006
                 Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
             usun();
         }
+
+        /// <summary>
+        /// Lista P za październik 2031 (nr 16) przekazana do FK i zamknięta (zapis podatkowy osoby 6411 z tej listy), ze składnikiem obliczonym (etap 20)
+        /// i jego poprawką (etap 31): kolejne wycofania zdejmują przekazanie do FK, zamknięcie (z zapisem podatkowym), poprawkę
+        /// </summary>
+        [Fact]
+        public void WycofaniePrzekazaniaDoFKZamknieciaIPoprawki()
+        {
+            const int nrEwid = 6411, nrListy = 16;
+            Func<string, string> lista = t => " from " + t + " where RokObrach=2031 and McObrach=10 and NrListy=" + nrListy;
+            Action usun = () =>
+            {
+                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyRaport" })
+                    Sql("delete" + lista(t));
+                Sql("delete from KPPodatki where NrEwid=@0", nrEwid, DbType.Int32, 4);
+            };
+            usun();
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap, DataZamkniecia, OperZamyka, DataPrzekazFK, OperPrzekazFK) " +
+                "values (1, 'P', 2031, 10, @0, 'Płace październik', '2031-10-28', '31', '2031-10-29', 'ADMIN', '2031-10-30', 'ADMIN')", nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 10, @0, @1, 'UP/6411', '1', 'P', '31')",
+                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
+            foreach (var s in new[] { ("X1N", "20", 1), ("TLKOR", "31", 2) })
+                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, WartoscLP, " +
+                    "IdPozycjiLP, PochodzenieEtap) values (1, 'P', 2031, 10, @0, @1, 'UP/6411', @2, 4000, 4000, 4000, @3, @4)", nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4,
+                    s.Item1, DbType.AnsiString, s.Item1.Length, s.Item3, DbType.Int32, 4, s.Item2, DbType.AnsiString, 2);
+            Sql("insert into KPPodatki (NrEwid, LpZapisu, RejestrLp, RokObrach, McObrach, NrListy, TypPodatku, Przychod) values (@0, 1, 'P', 2031, 10, @1, 'Z', 4000)",
+                nrEwid, DbType.Int32, 4, nrListy, DbType.Int32, 4);
+            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
+            Action<string> cofnij = pytanie => Okna.Obsluz(() => { cntrl.KPLPRejestr_Cofnij('P', new RokMiesiac(2031, 10), nrListy); return true; },
+                Okna.Odpowiedz(DialogResult.Yes, t => Assert.Contains(pytanie, t)));
+            Func<DataRow> naglowek = () => Baza.PolDajDT_DA("select DataPrzekazFK, OperPrzekazFK, DataZamkniecia, OperZamyka, Etap" + lista("KPWyplatyRejestr")).Rows[0];
+
+            // przekazanie do FK: data pusta, operator '', lista dalej zamknięta
+            cofnij("nie przekazano do FK");
+            Assert.Equal(new object[] { DBNull.Value, "", new DateTime(2031, 10, 29) }, new[] { naglowek()[0], naglowek()[1].ToString().Trim(), naglowek()[2] });
+            // zamknięcie: lista otwarta, zapis podatkowy z listy usunięty, składniki bez zmian
+            cofnij("Czy otworzyć ponownie listę płac 2031/10/16");
+            Assert.Equal(new object[] { DBNull.Value, "" }, new[] { naglowek()[2], naglowek()[3].ToString().Trim() });
+            Assert.Empty(Baza.PolDajDT_DA("select LpZapisu from KPPodatki where NrEwid=@0", nrEwid, DbType.Int32, 4).Rows);
+            Assert.Equal(2, Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows.Count);
+            // poprawka (etap 31) usunięta, wynik algorytmu (etap 20) został; osoba i lista na etapie 20
+            cofnij("przywróci wyniki");
+            Assert.Equal("X1N", Baza.PolDajDT_DA("select KodSkPl" + lista("KPWyplatySkladniki")).Rows.Cast<DataRow>().Single()[0].ToString().Trim());
+            Assert.Equal("20", naglowek()[4].ToString().Trim());
+            Assert.Equal(new[] { "Wycofany etap: przekazanie do FK", "Lista ponowanie otwarta", "Wycofany etap 3x" },
+                Baza.PolDajDT_DA("select Opis" + lista("KPWyplatyRaport") + " order by IdRaportu").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+            usun();
+        }
     }
 }
