@@ -29,7 +29,7 @@ namespace Infra.Tests.P006
 
         /// <summary>
         /// Umowa na kalendarzu, w którym dni od poniedziałku do piątku mają 8 godzin, soboty są wolne (W), niedziele N;
-        /// 1. zmiana od 7:00, 2. od 14:00, pora nocna od 22:00
+        /// 1. zmiana od 7:00, 2. od 14:00, pora nocna od 22:00; marzec jest okresem rozliczeniowym nr 3
         /// </summary>
         public HarmonogramyTests()
         {
@@ -40,7 +40,7 @@ namespace Infra.Tests.P006
             Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Kalendarz) values (@0, '1', @1, '2031-03-01', 'U', '2031-03-01', @2)",
                 NrEwid, DbType.Int32, 4, NrUmowy, DbType.AnsiString, 20, NrKal, DbType.Int32, 4);
             Sql("insert into KPKalenNorOkres (NrKal, OkresNOd, OkresNDo, OkresR, NormaDobowa, GodzNom, DniNom, GRoz1Zm, GRoz2Zm, GRoz3Zm, GRozNoc) " +
-                "values (@0, '2031-01-01', '2031-12-31', 1, 8, 168, 21, 7, 14, 22, 22)", NrKal, DbType.Int32, 4);
+                "values (@0, '2031-03-01', '2031-03-31', 3, 8, 168, 21, 7, 14, 22, 22)", NrKal, DbType.Int32, 4);
             for (DateTime d = Od.AddDays(-1); d <= Do.AddDays(1); d = d.AddDays(1))
             {
                 bool roboczy = d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday;
@@ -150,14 +150,20 @@ namespace Infra.Tests.P006
                 nrEwid = NrEwid, typUmowy = '1', nrUmowy = NrUmowy, podstDodat = 'P', dataDD = new DateTime(2031, 3, 3), rodzGodz = "N", typZapisu = 'R', przelicznik = 1m,
                 dataRozp = new DateTime(2031, 3, 3, 15, 0, 0), godzRozp = 15m, dataZak = new DateTime(2031, 3, 3, 17, 0, 0), godzZak = 17m, godzPracy = 2m
             });
-            Assert.Equal(22, Ewidencja().Length);
+            // i 8 godzin podstawowych w wolną sobotę 8.03, ponad normę okresu rozliczeniowego (marzec)
+            cntrl.DopiszEwidencjeCzasuPracy(new KPCzPEwid
+            {
+                nrEwid = NrEwid, typUmowy = '1', nrUmowy = NrUmowy, podstDodat = 'P', dataDD = new DateTime(2031, 3, 8), rodzGodz = "P", typZapisu = 'R', przelicznik = 1m,
+                dataRozp = new DateTime(2031, 3, 8, 7, 0, 0), godzRozp = 7m, dataZak = new DateTime(2031, 3, 8, 15, 0, 0), godzZak = 15m, godzPracy = 8m
+            });
+            Assert.Equal(23, Ewidencja().Length);
             var dt = new DSHarmonogramy().KPCzEwidZamknij;
             var osoba = dt.NewKPCzEwidZamknijRow();
             osoba.NrEwid = NrEwid; osoba.TypUmowy = "1"; osoba.NrUmowy = NrUmowy; osoba.PodstDodat = "P"; osoba.NrKal = NrKal; osoba.Zamknac = true;
             dt.AddKPCzEwidZamknijRow(osoba);
-            string wynik = string.Format("Norma {0:0.00}, praca {1:0.00}, nadliczbowe {2:0.00}", 168m, 168m, 2m);
+            string wynik = string.Format("Norma {0:0.00}, praca {1:0.00}, nadliczbowe {2:0.00}", 168m, 176m, 10m);
 
-            // Symulacja: bilans policzony (norma marca 21 x 8 godzin, praca podstawowa, nadliczbowe), nic nie zapisane
+            // Symulacja: bilans policzony (norma marca 21 x 8 godzin, praca podstawowa, nadliczbowe płatne 2 i ponad normę okresu 8), nic nie zapisane
             cntrl.KPEKP_CZEWID_Zamknij_ALG(dt, rm, true, null);
             Assert.Equal(wynik, osoba.Komunikat);
             Assert.Empty(Baza.PolDajDT_DA("select * from KPCzPBilans where NrEwid=@0", NrEwid, DbType.Int32, 4).Rows);
@@ -166,8 +172,9 @@ namespace Infra.Tests.P006
             // Zamknięcie: bilans miesiąca zapisany i zamknięty, karta miesiąca już nie jest otwarta
             cntrl.KPEKP_CZEWID_Zamknij_ALG(dt, rm, false, null);
             Assert.Equal("Zamknięto: " + wynik, osoba.Komunikat);
-            var b = Baza.PolDajDT_DA("select GodzNom, GodzPracy, GodzNadl50, Zamkniety from KPCzPBilans where NrEwid=@0", NrEwid, DbType.Int32, 4).Rows.Cast<DataRow>().Single();
-            Assert.Equal((168m, 168m, 2m, true), (Convert.ToDecimal(b[0]), Convert.ToDecimal(b[1]), Convert.ToDecimal(b[2]), (bool)b[3]));
+            var b = Baza.PolDajDT_DA("select GodzNom, GodzPracy, GodzNadl50, GodzNadl100, OkresR, Zamkniety from KPCzPBilans where NrEwid=@0", NrEwid, DbType.Int32, 4)
+                .Rows.Cast<DataRow>().Single();
+            Assert.Equal((168m, 176m, 2m, 8m, 3, true), (Convert.ToDecimal(b[0]), Convert.ToDecimal(b[1]), Convert.ToDecimal(b[2]), Convert.ToDecimal(b[3]), Convert.ToInt32(b[4]), (bool)b[5]));
             Assert.False(cntrl.CzyEwidencjaCzasuPracyOtwartaWMiesiacu(Umowa, rm));
         }
 
