@@ -32,9 +32,12 @@ namespace Infra.Tests.P008
                 Wskaz(g, "SyRejestru", symbol);
                 Klik(f, "btnZmien");
                 Assert.Equal(1, Ile("select count(*) from FKRejestry where SyRejestru='" + symbol + "' and NzRejestru='Kasa zmieniona'"));
+                // zakładka osadza okno, które wczytuje wspólny DataSet w swoim Load, gdy się pokaże: po obsłużeniu zdarzeń okna
                 Okna.K<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
                 Assert.True(Okna.K<DataGridView>(f, "gridMaster").Rows.Count >= 2);
                 Okna.K<TabControl>(f, "tabControl1").SelectedIndex = 0;
+                Application.DoEvents();
                 Wskaz(g, "SyRejestru", symbol);
                 Klik(f, "btnUsun");
                 f.Close();

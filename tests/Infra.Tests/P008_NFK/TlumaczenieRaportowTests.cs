@@ -83,6 +83,9 @@ namespace Infra.Tests.P008
         static string NaglowekWydruku(string funkcja, Action<Form> wybor, string jezyk, string kolumna)
         {
             string naglowek = null;
+            // plan kont zestawień jest w pamięci procesu przez minutę od ostatniego użycia: bez kont, które inny test potem dopisał
+            foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
+                System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
             Srodowisko.Uruchom(funkcja, f => { wybor(f); Okna.K<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
             {
                 naglowek = Okna.K<DataGridView>(wydruk, "grid").Columns[kolumna].HeaderText;

@@ -65,9 +65,10 @@ namespace Infra.Tests
             {
                 // okno zamknięte (ukryte) i pokazane ponownie (dialog otwierany w pętli) dostaje kolejny krok
                 obsluzone.RemoveWhere(x => !x.Visible && !poprzednie.Contains(x));
-                // okno zablokowane przez dialog modalny (także osadzone w oknie pod nim) czeka: krok dostanie dialog, gdy się pokaże
+                // okno zablokowane przez dialog modalny (także osadzone w oknie pod nim) czeka: krok dostanie dialog, gdy się pokaże;
+                // okno przezroczyste (Opacity 0 do końca swojego Load, który wczytuje dane) czeka, aż się wczyta
                 // okno postępu i okno oczekiwania zamykają się same, gdy praca się skończy: nie dostają kroku
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Enabled && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog));
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Enabled && x.Opacity > 0 && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog));
                 if (f == null) return;
                 obsluzone.Add(f);
                 if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }
