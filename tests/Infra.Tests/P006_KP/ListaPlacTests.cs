@@ -68,6 +68,27 @@ namespace Infra.Tests.P006
         }
 
         /// <summary>
+        /// Osoba nrEwid na liście nrListy za miesiąc mc 2031 po obliczeniach (etap 30): netto 5000 (X1N) do wypłaty gotówką (X2G),
+        /// rachunki osoby: kwota stała 1500 i 10% netto (wiersze listy z poprzednich uruchomień usunięte)
+        /// </summary>
+        internal static void ListaPoObliczeniachZRachunkamiOsoby(int nrEwid, int mc, int nrListy, string tytulListy)
+        {
+            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyPrzelewy", "KPWyplatyRaport" })
+                Sql("delete from " + t + " where RokObrach=2031 and McObrach=" + mc + " and NrListy=" + nrListy);
+            Sql("delete from XKOPBank where SySlow='XKP' and NrEwid=@0", nrEwid, DbType.Int32, 4);
+            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, @1, '10201026', 'PLN', 1500, 0), " +
+                "('XKP', @0, 2, @2, '10201026', 'PLN', 0, 10)", nrEwid, DbType.Int32, 4, "1110201026000001020000" + nrEwid, DbType.AnsiString, 26, "2210201026000001020000" + nrEwid, DbType.AnsiString, 26);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'P', 2031, @1, @0, @2, @3, '30')",
+                nrListy, DbType.Int32, 4, mc, DbType.Int32, 4, tytulListy, DbType.AnsiString, tytulListy.Length, new DateTime(2031, mc, 28), DbType.DateTime, 8);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, @2, @0, @1, @3, '1', 'P', '30')",
+                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4, mc, DbType.Int32, 4, "UP/" + nrEwid, DbType.AnsiString, 7);
+            foreach (var s in new[] { ("X1N", 1), ("X2G", 2) })
+                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
+                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, @4, @0, @1, @5, @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
+                    nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 3, s.Item2, DbType.Int32, 4, mc, DbType.Int32, 4, "UP/" + nrEwid, DbType.AnsiString, 7);
+        }
+
+        /// <summary>
         /// Osoba 6402 na liście za kwiecień 2031 po obliczeniach (etap 30): netto 5000 (X1N) do wypłaty gotówką (X2G), rachunki: kwota
         /// stała 1500 i 10% netto; przelewy z głównego rachunku firmy
         /// </summary>
@@ -75,19 +96,7 @@ namespace Infra.Tests.P006
         public void PrzelewyListyPlacNaRachunkiOsoby()
         {
             const int nrEwid = 6402, nrListy = 8;
-            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyPrzelewy" })
-                Sql("delete from " + t + " where RokObrach=2031 and McObrach=4 and NrListy=" + nrListy);
-            Sql("delete from XKOPBank where SySlow='XKP' and NrEwid=@0", nrEwid, DbType.Int32, 4);
-            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, '11102010260000010200006402', '10201026', 'PLN', 1500, 0), " +
-                "('XKP', @0, 2, '22102010260000010200006402', '10201026', 'PLN', 0, 10)", nrEwid, DbType.Int32, 4);
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'P', 2031, 4, @0, 'Płace kwiecień', '2031-04-28', '30')",
-                nrListy, DbType.Int32, 4);
-            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 4, @0, @1, 'UP/6402', '1', 'P', '30')",
-                nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4);
-            foreach (var s in new[] { ("X1N", 1), ("X2G", 2) })
-                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
-                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, 4, @0, @1, 'UP/6402', @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
-                    nrListy, DbType.Int32, 4, nrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 3, s.Item2, DbType.Int32, 4);
+            ListaPoObliczeniachZRachunkamiOsoby(nrEwid, 4, nrListy, "Płace kwiecień");
             var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
             int wierszy = -1;
             Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 4, nrListy, null); return true; },

@@ -37,19 +37,7 @@ namespace Infra.Tests.P006
         [Fact]
         public void WycofanieEtapowPrzelewowObliczenIUsuniecieListy()
         {
-            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyPrzelewy", "KPWyplatyRaport" })
-                Sql("delete from " + t + " where RokObrach=2031 and McObrach=5 and NrListy=" + NrListy);
-            Sql("delete from XKOPBank where SySlow='XKP' and NrEwid=@0", NrEwid, DbType.Int32, 4);
-            Sql("insert into XKOPBank (SySlow, NrEwid, Lp, Rachunek, NrBanku, SyWaluty, ZlStKwota, ZlStProc) values ('XKP', @0, 1, '11102010260000010200006407', '10201026', 'PLN', 1500, 0), " +
-                "('XKP', @0, 2, '22102010260000010200006407', '10201026', 'PLN', 0, 10)", NrEwid, DbType.Int32, 4);
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, Etap) values (1, 'P', 2031, 5, @0, 'Płace maj', '2031-05-28', '30')",
-                NrListy, DbType.Int32, 4);
-            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat, Etap) values (1, 'P', 2031, 5, @0, @1, 'UP/6407', '1', 'P', '30')",
-                NrListy, DbType.Int32, 4, NrEwid, DbType.Int32, 4);
-            foreach (var s in new[] { ("X1N", 1), ("X2G", 2) })
-                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
-                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP, PochodzenieEtap, SyWaluty) values (1, 'P', 2031, 5, @0, @1, 'UP/6407', @2, 5000, 5000, 5000, 1, 1, @3, '30', 'PLN')",
-                    NrListy, DbType.Int32, 4, NrEwid, DbType.Int32, 4, s.Item1, DbType.AnsiString, 3, s.Item2, DbType.Int32, 4);
+            ListaPlacTests.ListaPoObliczeniachZRachunkamiOsoby(NrEwid, 5, NrListy, "Płace maj");
             var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
             Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 5, NrListy, null); return true; },
                 f =>

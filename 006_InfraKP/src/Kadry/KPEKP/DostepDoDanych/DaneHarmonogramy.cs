@@ -79,13 +79,11 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
         }
 
         static int Minuty(decimal? godzMin) {
-            if (godzMin == null) return 0;
-            int godz = (int)decimal.Truncate(godzMin.Value);
-            return godz * 60 + (int)decimal.Round((godzMin.Value - godz) * 100m);
+            return (int)((TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(godzMin ?? 0m)).TotalMinutes;
         }
 
         static decimal GodzMin(int minuty) {
-            return minuty / 60 + (minuty % 60) / 100m;
+            return Wymiar(minuty).InfraSqlHM;
         }
 
         static WymiarCzasuHMS Wymiar(int minuty) {
