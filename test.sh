@@ -5,6 +5,8 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# The program runs as its users run it: Polish culture (decimal comma, Polish dates and currency).
+export LANG=pl_PL.UTF-8
 wynik=/tmp/xunit-${BAZA:-infra}.xml
 rm -f "$wynik"
 dotnet build Infra.slnx -nologo -v q 2>&1 | grep -E " error |rror\(s\)" | sort -u
