@@ -23,7 +23,7 @@ namespace Infra.Formy
         /// <summary>Najmniejsza dopuszczalna wartość</summary>
         public decimal Min { get; set; } = decimal.MinValue;
 
-        /// <summary>Największa dopuszczalna wartość</summary>
+        /// <summary>Największa dopuszczalna wartość (0: bez górnej granicy)</summary>
         public decimal Max { get; set; } = decimal.MaxValue;
 
         /// <summary>Opis błędu przy wykrzykniku</summary>
@@ -62,11 +62,11 @@ namespace Infra.Formy
                 || decimal.TryParse((tekst ?? "").Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out w);
         }
 
-        /// <summary>Czy tekst pola to liczba z zakresu Min - Max</summary>
+        /// <summary>Czy tekst pola to liczba z zakresu Min - Max (Max 0: bez górnej granicy)</summary>
         public bool CzyPoprawna()
         {
             decimal w;
-            return CzytajLiczbe(Text, out w) && w >= Min && w <= Max;
+            return CzytajLiczbe(Text, out w) && w >= Min && (Max == 0 || w <= Max);
         }
 
         protected override void OnValidating(CancelEventArgs e)

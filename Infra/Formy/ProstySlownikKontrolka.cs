@@ -29,9 +29,10 @@ namespace Infra.Formy
     /// <summary>
     /// Pole klucza pozycji słownika z przyciskiem wyszukiwania i opisem: klucz (CzlonPrzed + tekst + CzlonPo) rozpoznaje
     /// klasa dziedzinowa o nazwie KlasaDziedzinowa (IKlasaDziedzinowa, z pliku PlikDLL programu, gdy nie jest wczytana),
-    /// która daje pozycję (Wartosc) i jej opis; Sprawdz zwraca błąd pola (wymagane, tylko poprawne, własna walidacja).
+    /// która daje pozycję (Wartosc) i jej opis; Sprawdz zwraca błąd pola (wymagane, tylko poprawne, własna walidacja);
+    /// jako IPoleSprawdzane pole sprawdza InfraFormExtender.Validate formularza.
     /// </summary>
-    public partial class ProstySlownikKontrolka : UserControl
+    public partial class ProstySlownikKontrolka : UserControl, IPoleSprawdzane
     {
         private readonly TextBox txtKlucz = new TextBox { Name = "txtKlucz" };
         private readonly Button btnSzukaj = new Button { Name = "btnSzukaj", Text = "...", Width = 24 };
@@ -138,6 +139,13 @@ namespace Infra.Formy
             }
             if (PokazujBledy) bledy.SetError(this, blad);
             return blad;
+        }
+
+        /// <summary>Błąd pola dla InfraFormExtender.Validate (null, gdy poprawne)</summary>
+        string IPoleSprawdzane.Sprawdz()
+        {
+            string blad = Sprawdz();
+            return blad == "" ? null : blad;
         }
 
         public void _ClearErrors() => bledy.SetError(this, "");

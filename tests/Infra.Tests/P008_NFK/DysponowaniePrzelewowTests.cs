@@ -90,6 +90,75 @@ namespace Infra.Tests.P008
             Directory.Delete(katalog, true);
         }
 
+        /// <summary>Wpisuje tekst w pole jak użytkownik (pole słownika: w jego pole klucza)</summary>
+        static void Wpisz(Control pole, string tekst)
+        {
+            TextBox t = pole as TextBox ?? pole.Controls.OfType<TextBox>().First();
+            t.Focus();
+            t.Text = tekst;
+        }
+
+        /// <summary>
+        /// Dopisanie dyspozycji ręcznej w oknie przelewu (słownik KTH wpisany w pole): OK odmawia kontrahenta spoza słownika
+        /// i kontrahenta bez konta bankowego komunikatem sprawdzenia pola kontrahenta i nic nie zapisuje; dodatnia kwota nie ma
+        /// wykrzyknika błędu; kontrahent z kontem zapisuje się z jego kontem domyślnym i kwotą
+        /// </summary>
+        [Fact]
+        public void DopisanieDyspozycjiRecznej()
+        {
+            const string bezKonta = "PRZEL03", zKontem = "PRZEL04", konto = "83109010140000071219812876";
+            foreach (string k in new[] { bezKonta, zKontem })
+                Sql("insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, KodPoczt, IdMiejscowosc, Ulica, NrDomu) values ('KTH', '" + k +
+                    "', 'P', 'PL', 'Odbiorca " + k + "', 'Odbiorca " + k + "', '00-001', 1, 'Krótka', '1') on conflict do nothing");
+            Sql("insert into XKontaBankowe (SySlow, SyKlucz, SyKraj, NrBanku, NrKonta, KontoIBAN, SyWaluty, CzyGlowne, Aktywny, Oper, DataCzas) values " +
+                "('KTH', '" + zKontem + "', 'PL', '10901014', '" + konto + "', true, 'PLN', true, true, 'ADMIN', now()) on conflict do nothing");
+            Func<string> zapisane = () => string.Join(",", Baza.PolDajDT_DA("select SyKth from HBDyspozycjePrzelewu where OkresO = " + OkresO +
+                " and System = 'NHB' and (SyKth like '%NIEMA99' or SyKth like '%PRZEL03' or SyKth like '%PRZEL04')").Rows.Cast<DataRow>().Select(r => r[0].ToString().TrimStart('0')));
+            var komunikaty = new System.Collections.Generic.List<string>();
+            string bladKwoty = null;
+            Action<Form> odmowa = f => { komunikaty.Add(f.Text + ": " + Okna.Tekst(f)); Okna.Odpowiedz(DialogResult.OK)(f); };
+            try
+            {
+                Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+                {
+                    Okna.K<Button>(f, "btnDopisz").PerformClick();
+                    f.Close();
+                }, f =>
+                {
+                    Control kth = Okna.K<Control>(f, "pskSyKth");
+                    Wpisz(Okna.K<Control>(f, "pskSySlow"), "KTH");
+                    Wpisz(kth, "NIEMA99");
+                    var kwota = Okna.K<Infra.Formy.NumBox>(f, "numKwota");
+                    Wpisz(kwota, "12,50");
+                    Wpisz(Okna.K<Control>(f, "txtTytulem"), "FV 14/PRZEL");
+                    bladKwoty = ((ErrorProvider)typeof(Infra.Formy.NumBox).GetField("wykrzyknik", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .GetValue(kwota)).GetError(kwota);
+                    // zmiana słownika czyści przy pierwszym OK kontrahenta wpisanego pod dawnym słownikiem: wpisany jeszcze raz
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Wpisz(kth, "NIEMA99");
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Wpisz(kth, bezKonta);
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Wpisz(kth, zKontem);
+                    Okna.K<Button>(f, "btnOK").PerformClick();
+                }, odmowa, odmowa, odmowa);
+                Assert.Equal("", bladKwoty);
+                Assert.Equal(3, komunikaty.Count);
+                Assert.All(komunikaty, k => Assert.StartsWith("Błędne dane: Kontrahent nie posiada konta bankowego", k));
+                Assert.Equal(zKontem, zapisane());
+                DataRow d = Baza.PolDajDT_DA("select KontoKth, Kwota, Tytulem from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NHB' and SyKth like '%" +
+                    zKontem + "'").Rows[0];
+                Assert.Equal(konto, d["KontoKth"]);
+                Assert.Equal(12.5m, Convert.ToDecimal(d["Kwota"]));
+                Assert.Equal("FV 14/PRZEL", d["Tytulem"]);
+            }
+            finally
+            {
+                Sql("delete from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NHB' and (SyKth like '%NIEMA99' or SyKth like '%PRZEL03' or SyKth like '%PRZEL04')");
+                Sql("delete from XKontaBankowe where SySlow = 'KTH' and SyKlucz = '" + zKontem + "'");
+            }
+        }
+
         /// <summary>
         /// Przekazana dyspozycja widnieje w swojej wysyłce (filtr wg kontrahenta); Przywróć oddaje ją do dysponowania
         /// </summary>
