@@ -68,9 +68,15 @@ namespace Infra.NFK.Pisma
                 "' and DataUtworz = #" + dataUtworz.Date.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
         }
 
-        void Odswiez()
+        /// <summary>Odczytuje wykaz na nowo; bieżące zostaje pismo, na którym stał użytkownik (albo wskazane, np. dopisane)</summary>
+        void Odswiez(FKDokPismaWyk naPismie = null)
         {
+            FKDokPismaWyk w = naPismie ?? Biezace();
             cntrl.GetDataGrid(ds);
+            DataGridViewRow r = w == null ? null : dgvPisma.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.DataBoundItem is DataRowView v
+                && v["TypDok"] as string == w.typDok && v["SymbDok"] as string == w.symbDok && v["NrDok"] as string == w.nrDok);
+            if (r != null)
+                dgvPisma.CurrentCell = r.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             PokazPozycje();
         }
 
@@ -89,8 +95,11 @@ namespace Infra.NFK.Pisma
         void Dopisz()
         {
             using (var f = new FrmDopiszDokument(cntrl, upr, okres))
-                if (f.Dopisz(this) != null)
-                    Odswiez();
+            {
+                FKDokPismaWyk nowe = f.Dopisz(this);
+                if (nowe != null)
+                    Odswiez(nowe);
+            }
         }
 
         void Zmien()

@@ -126,9 +126,10 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Wezwanie do kontrahenta: nagłówek z okna, pozycja z jego zaległej należności 1000 zł z odsetkami na dzień stanu
+        /// Dwa wezwania do kontrahenta z okna; na drugim (nie pierwszym w wykazie) pozycja z zaległej należności 1000 zł z odsetkami na dzień stanu
         /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), wydruk wg wzorca rodzaju
-        /// (numer pisma, należność i odsetki, nazwa i kontakt adresata w znacznikach) zapamiętany w module dokumentów, usunięcie pisma z pozycjami
+        /// (numer pisma, należność i odsetki, nazwa i kontakt adresata w znacznikach) zapamiętany w module dokumentów, zmiana opisu i usunięcie
+        /// pisma z pozycjami: po każdej czynności wykaz zostaje na tym piśmie, pierwsze zostaje nietknięte
         /// </summary>
         [Fact]
         public void ObslugaPism()
@@ -151,32 +152,40 @@ namespace Infra.Tests.P008
             Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>')");
             string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
-            int pozycji = -1;
+            int pozycji = -1, wiersz = -1;
             decimal odsetki = -1, podstawa = -1;
+            string zmienione = null;
+            Action<Form> dopisz = f =>
+            {
+                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
+                Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
+                Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                Klik(f, "btnOK");
+            };
             Srodowisko.Uruchom("Obsługa pism, wezwań, not",
                 f =>
                 {
                     Klik(f, "btnDopisz");
+                    Klik(f, "btnDopisz");
                     var g = Okna.K<DataGridView>(f, "dgvPisma");
-                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMP").Cells[0];
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMP"
+                        && (string)((DataRowView)r.DataBoundItem)["NrDok"] == "2").Cells[0];
+                    wiersz = g.CurrentRow.Index;
                     Klik(f, "btnNaleznosci");
-                    pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'");
+                    pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP' and NrDok = '2'");
                     var p = (DataRowView)Okna.K<DataGridView>(f, "dgvPozycje").Rows[0].DataBoundItem;
                     odsetki = (decimal)p["KwotaDok"];
                     podstawa = (decimal)p["KwotaPodst"];
                     Klik(f, "btnDrukuj");
+                    Klik(f, "btnZmien");
+                    zmienione = Baza.PolDajDT_DA("select NrDok from FKDokPismaWyk where SymbDok = 'PSMP' and OpisDok = 'Wezwanie ponowne'").Rows.Cast<DataRow>()
+                        .Select(r => r[0].ToString()).SingleOrDefault();
                     Klik(f, "btnUsun");
                     f.Close();
                 },
-                f =>
-                {
-                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
-                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
-                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
-                    Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
-                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
-                    Klik(f, "btnOK");
-                },
+                dopisz, dopisz,
                 Okna.Odpowiedz(DialogResult.OK),
                 f => Klik(f, "btnWybierz"),
                 f =>
@@ -184,19 +193,31 @@ namespace Infra.Tests.P008
                     wydruk = Okna.K<TextBox>(f, "txtDokument").Text;
                     Klik(f, "btnZapamietaj");
                 },
+                f =>
+                {
+                    Okna.K<TextBox>(f, "txtOpis").Text = "Wezwanie ponowne";
+                    Klik(f, "btnOK");
+                },
                 Okna.Odpowiedz(DialogResult.Yes));
+            string[] zostaly = Baza.PolDajDT_DA("select NrDok from FKDokPismaWyk where SymbDok = 'PSMP'").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+            int pozycjiUsunietego = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP' and NrDok = '2'");
+            Sql("delete from FKDokPismaPoz where SymbDok = 'PSMP'");
+            Sql("delete from FKDokPismaWyk where SymbDok = 'PSMP'");
             Sprzatnij("PSM03");
             Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
             string[] czesci = wydruk.Split('|');
-            Assert.Equal("Wezwanie nr 1: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", czesci[0]);
+            Assert.True(wiersz > 0);
+            Assert.Equal(new[] { "1" }, zostaly);
+            Assert.Equal(0, pozycjiUsunietego);
+            Assert.Equal("2", zmienione);
+            Assert.Equal("Wezwanie nr 2: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", czesci[0]);
             Assert.Equal("Dłużnik wezwany", czesci[1].Trim());
             Assert.Equal("(brak informacji)", czesci[2]);
             Assert.Equal("dluznik@odbiorca.example", czesci[8]);
-            Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/1'"));
+            Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/2'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);
             Assert.Equal(20.00m, odsetki);
-            Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMP'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP'"));
         }
 
         /// <summary>
