@@ -5,8 +5,6 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-# The program runs as its users run it: Polish culture (decimal comma, Polish dates and currency).
-export LANG=pl_PL.UTF-8
 wynik=/tmp/xunit-${BAZA:-infra}.xml
 rm -f "$wynik"
 dotnet build Infra.slnx -nologo -v q 2>&1 | grep -E " error |rror\(s\)" | sort -u
@@ -14,7 +12,8 @@ dotnet build Infra.slnx -nologo -v q 2>&1 | grep -E " error |rror\(s\)" | sort -
 export INFRA_BAZA=${BAZA:-infra}
 BAZA=$INFRA_BAZA InfraStart/baza.sh --nowa || { echo "0 passed, 1 failed"; exit 1; }
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Infra.Tests.dll -noshadow -parallel none -xml "$wynik" "$@" | tail -40
+# The program runs as its users run it: Polish culture (decimal comma, Polish dates and currency).
+LANG=pl_PL.UTF-8 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/Infra.Tests.dll -noshadow -parallel none -xml "$wynik" "$@" | tail -40
 [ -s "$wynik" ] || { echo "0 passed, 1 failed"; exit 1; }
 python3 - "$wynik" <<'PY'
 import sys, xml.etree.ElementTree as E
