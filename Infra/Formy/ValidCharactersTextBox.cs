@@ -34,9 +34,22 @@ namespace Infra.Formy
             base.OnKeyPress(e);
         }
 
+        bool tekstProgramu;
+
+        /// <summary>Tekst pola; tekst wstawiony przez program zostaje, jaki jest (sprawdza go program)</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                tekstProgramu = true;
+                try { base.Text = value; } finally { tekstProgramu = false; }
+            }
+        }
+
         protected override void OnTextChanged(System.EventArgs e)
         {
-            if (!string.IsNullOrEmpty(ValidText))
+            if (!string.IsNullOrEmpty(ValidText) && !tekstProgramu)
             {
                 // Wklejony tekst traci znaki spoza dozwolonych.
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();

@@ -102,7 +102,8 @@ namespace C1.Win.C1Input
         {
             wynik = DBNull.Value;
             string t = (tekst ?? "").Trim();
-            if (t.Length == 0 || (NullText != null && t == NullText))
+            // A text holder keeps a typed NullText as its text (the forms set Text and Value to NullText alike).
+            if (t.Length == 0 || (NullText != null && t == NullText && dataType != typeof(string)))
             {
                 if (dataType == typeof(string) && !EmptyAsNull && NullText == null) wynik = tekst ?? "";
                 return true;

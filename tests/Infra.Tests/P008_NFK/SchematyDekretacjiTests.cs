@@ -94,7 +94,47 @@ namespace Infra.Tests.P008
             DSFKObslugaDowodu.FKDekretyRow d = ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Single();
             Assert.Equal(new object[] { "100", 123.45m, "202", 123.45m, "TSD1", 1 },
                 new object[] { d.KontoWN, d.DekretKwotaWN, d.KontoMA, d.DekretKwotaMA, d.DekretySySchematu, (int)d.NrPozycjiKs });
+
+            // kwota stała wpisana z klawiatury (250,00, potem 80,50): po ponownym otwarciu dekretu pole ją pokazuje, OK ją zapisuje
+            string[] pokazane = new string[2];
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                    Klik(f, "btnDefinicjaZmien");
+                }
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 2;   // Wartość stała
+                Wpisz(Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala"), "250,00");
+                OK(dm);
+            }, dm =>
+            {
+                pokazane[0] = Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
+                Assert.Equal(250m, KwotaStala("select KwotaStala from FKSchematyDef where SySchematu='TSD1' and KwotaAlg='KW(STA)'"));
+                Wpisz(Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala"), "80,50");
+                OK(dm);
+            }, dm =>
+            {
+                pokazane[1] = Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
+                OK(dm);
+            });
+            Assert.Equal(new[] { "250,00", "80,50" }, pokazane);
+            Assert.Equal(80.50m, KwotaStala("select KwotaStala from FKSchematyDef where SySchematu='TSD1' and KwotaAlg='KW(STA)'"));
             Usun("TSD");
+        }
+
+        static decimal KwotaStala(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
+
+        /// <summary>Wpisuje tekst w pole znak po znaku, jak klawiatura (WM_CHAR); zaznaczony dotychczasowy tekst zastępuje</summary>
+        static void Wpisz(TextBox pole, string tekst)
+        {
+            pole.SelectAll();
+            System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (char z in tekst)
+                wndProc.Invoke(pole, new object[] { Message.Create(pole.Handle, 0x0102, (IntPtr)z, IntPtr.Zero) });
         }
 
         /// <summary>Schematy kasy: rodzaj rejestru KA z menu, dekret, kopia schematu z dekretami, usunięcie dekretu</summary>
