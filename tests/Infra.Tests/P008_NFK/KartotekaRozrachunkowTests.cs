@@ -41,7 +41,7 @@ namespace Infra.Tests.P008
             }));
             var dane = ds.DaneDoKartoteki.Where(r => r.Konto == "201-TKR01").OrderBy(r => r.DowodNr)
                 .Select(r => r.DowodNr + "|" + r.SaldoPlnWN.ToString("0.00") + "|" + r.SaldoPlnMA.ToString("0.00")).ToArray();
-            Assert.Equal(new[] { "TTKR01-1|400.00|0.00", "TTKR01-2|0.00|0.00" }, dane);
+            Assert.Equal(new[] { "TTKR01-1|400,00|0,00", "TTKR01-2|0,00|0,00" }, dane);
             Assert.Equal(2, ds.KSIEGOWO.Count(r => r.CustKonto == "201-TKR01"));
             // wydruk: kartoteka konta kontrahenta
             Assert.Equal(new[] { "201-TKR01|Kontrahent Kartoteka" }, naWydruku);

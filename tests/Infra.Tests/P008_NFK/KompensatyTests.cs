@@ -76,7 +76,7 @@ namespace Infra.Tests.P008
                // dokument kompensaty drukowany od razu po rozliczeniu (dowód podstawiony)
                f => Okna.K<Button>(f, "btnOK").PerformClick(),
                f => { wiersze = Wiersze(f); f.Close(); }));
-            Assert.Equal(new[] { "FZ 7/03|700.0000|FV 11/03|700.0000" }, wiersze);
+            Assert.Equal(new[] { "FZ 7/03|700,0000|FV 11/03|700,0000" }, wiersze);
 
             // należność 1000 pomniejszona o zobowiązanie 700, zobowiązanie rozliczone w całości
             Assert.Equal(300m, Saldo("TK001", 1, "WN"));
@@ -97,7 +97,7 @@ namespace Infra.Tests.P008
                 f.Close();
             }));
             Assert.Contains(naglowek, l => l.Contains("Kontrahent TK001"));
-            Assert.Equal(new[] { "FZ 7/03|700.0000|FV 11/03|700.0000" }, wiersze);
+            Assert.Equal(new[] { "FZ 7/03|700,0000|FV 11/03|700,0000" }, wiersze);
             foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
                 Sql("delete from " + t + " where DowodNr = 'TTK001-3'");
         }

@@ -51,7 +51,7 @@ namespace Infra.Tests.P008
             string Kwoty(DataRow r) => string.Join("|", new[] { "Fun310", "Fun315", "Fun320|0", "Fun320|1", "Fun325", "Fun345" }
                 .Select(k => r.IsNull(k) ? "-" : ((decimal)r[k]).ToString("0.00")));
             // saldo należności = po terminie (1-30, od 31) + w terminie; zapłata nierozliczona osobno
-            Assert.Equal(new[] { "1100.00|800.00|400.00|400.00|300.00|150.00" },
+            Assert.Equal(new[] { "1100,00|800,00|400,00|400,00|300,00|150,00" },
                 wiersze.Where(r => r["Fun111"] as string == "TNR01" && (int)r["CustPoziomSumy"] > 0).Select(Kwoty).ToArray());
         }
     }

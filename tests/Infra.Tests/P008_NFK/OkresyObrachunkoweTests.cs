@@ -106,7 +106,7 @@ namespace Infra.Tests.P008
             Assert.Equal(2, Ile("select count(*) from XTPKOpis where OkresO=@0 and Konto in ('T50A', 'T50B')"));
             Assert.Equal("100.0000 100.0000 2041 0", baza.PolDajStr("select DowodObWN || ' ' || DowodObMA || ' ' || Rok || ' ' || Mies from FKDowNag where OkresO=@0 and DowodNr='BO'", Nowy, DbType.Int32, 4));
             DataTable bo = baza.PolDajDT_DA("select KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA from FKDekrety where OkresO=@0 and DowodNr='BO' order by NrDekretu", Nowy, DbType.Int32, 4);
-            Assert.Equal(new[] { "T50A 100.0000  0.0000", " 0.0000 T50B 100.0000" }, bo.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray());
+            Assert.Equal(new[] { "T50A 100,0000  0,0000", " 0,0000 T50B 100,0000" }, bo.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray());
             Assert.Equal("Z", baza.PolDajStr("select Status from XOkresyModuly where SymbolModulu='NFK' and OkresO=@0", Poprz, DbType.Int32, 4));
         }
     }

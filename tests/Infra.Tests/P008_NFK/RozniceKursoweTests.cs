@@ -107,8 +107,8 @@ namespace Infra.Tests.P008
             Sql("update FKRDekrety set SaldoRozlMA = 100, SaldoRozlWalMA = 0, StatusR = 'C', StatusWalR = 'R' where DowodNr = 'TTRK01-2'");
 
             var (dekrety, rozrachunki) = Nalicz("Różnice kursowe", "TRK01");
-            Assert.Equal(new[] { "201-TRK01|750|100.00|100.00" }, dekrety);
-            Assert.Equal(new[] { "WN|100.00|0.00|Z|EUR|201-TRK01" }, rozrachunki);
+            Assert.Equal(new[] { "201-TRK01|750|100,00|100,00" }, dekrety);
+            Assert.Equal(new[] { "WN|100,00|0,00|Z|EUR|201-TRK01" }, rozrachunki);
         }
 
         /// <summary>
@@ -127,8 +127,8 @@ namespace Infra.Tests.P008
 
             var (dekrety, rozrachunki) = Nalicz("Różnice kursowe bilansowe", "TRK02");
             Sql("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
-            Assert.Equal(new[] { "751|201-TRK02|50.00|50.00" }, dekrety);
-            Assert.Equal(new[] { "MA|0.00|50.00|B|EUR|201-TRK02" }, rozrachunki);
+            Assert.Equal(new[] { "751|201-TRK02|50,00|50,00" }, dekrety);
+            Assert.Equal(new[] { "MA|0,00|50,00|B|EUR|201-TRK02" }, rozrachunki);
         }
     }
 }

@@ -90,10 +90,10 @@ namespace Infra.Tests.P008
 
             string[] kolumny = { "Fun310", "Fun320|0", "Fun320|1", "Fun330|0", "Fun410" };
             var pozycje = wiersze.Where(r => r["Fun110"] as string == "KTH-TWK01" && (int)r["CustPoziomSumy"] == 0).Select(r => Kwoty(r, kolumny)).OrderBy(s => s).ToArray();
-            Assert.Equal(new[] { "-|-|-|-|-", "300.00|-|-|300.00|-", "400.00|-|400.00|-|-", "400.00|400.00|-|-|-" }, pozycje);
+            Assert.Equal(new[] { "-|-|-|-|-", "300,00|-|-|300,00|-", "400,00|-|400,00|-|-", "400,00|400,00|-|-|-" }, pozycje);
             // sumy kontrahentów: saldo należności = po terminie (1-30, od 31) + w terminie; zobowiązanie dostawcy
-            Assert.Equal("1100.00|400.00|400.00|300.00|0.00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK01" && (int)r["CustPoziomSumy"] > 0), kolumny));
-            Assert.Equal("0.00|0.00|0.00|0.00|700.00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK02" && (int)r["CustPoziomSumy"] > 0), kolumny));
+            Assert.Equal("1100,00|400,00|400,00|300,00|0,00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK01" && (int)r["CustPoziomSumy"] > 0), kolumny));
+            Assert.Equal("0,00|0,00|0,00|0,00|700,00", Kwoty(wiersze.Single(r => r["Fun110"] as string == "KTH-TWK02" && (int)r["CustPoziomSumy"] > 0), kolumny));
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Infra.Tests.P008
             Dowod("TWK03", 2, 6, 10, "201-TWK03", "700", 400m, "NA", "FV 2/06");   // termin 24.06
 
             var suma = Wiekuj(1, new (int, int?)[] { (0, 1), (1, null) }).Single(r => r["Fun110"] as string == "KTH-TWK03" && (int)r["CustPoziomSumy"] > 0);
-            Assert.Equal("1400.00|400.00|1000.00", Kwoty(suma, "Fun310", "Fun320|0", "Fun320|1"));
+            Assert.Equal("1400,00|400,00|1000,00", Kwoty(suma, "Fun310", "Fun320|0", "Fun320|1"));
 
             Assert.Null(Wiekuj(0, new (int, int?)[] { (0, 30) },
                 Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Niepoprawny okres do wiekowania (nieterminowe, numer: 1)", t)),

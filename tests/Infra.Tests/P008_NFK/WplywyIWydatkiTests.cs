@@ -47,7 +47,7 @@ namespace Infra.Tests.P008
             Assert.Equal(1000m.ToString("n2"), Suma("Termin zapłaty przed"));
             Assert.Equal(1300m.ToString("n2"), Suma("Razem:"));
             // w kolumnie "Przewidywane wpływy" tylko faktura z terminem w lipcu
-            Assert.Equal(new[] { "TTWP01-2|300.00" }, wiersze.Where(r => (int)r["CustPoziomSumy"] == 0 && !r.IsNull("Fun330|0"))
+            Assert.Equal(new[] { "TTWP01-2|300,00" }, wiersze.Where(r => (int)r["CustPoziomSumy"] == 0 && !r.IsNull("Fun330|0"))
                 .Select(r => r["Fun800"] + "|" + ((decimal)r["Fun330|0"]).ToString("0.00")).ToArray());
         }
     }

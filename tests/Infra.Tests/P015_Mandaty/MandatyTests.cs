@@ -48,7 +48,7 @@ namespace Infra.Tests.P015
                 Okna.K<Button>(zmiana, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
-            Assert.Equal("150.00", saldo);
+            Assert.Equal("150,00", saldo);
             Assert.Equal(350m.ToString("0.00"), poZmianie);
             Assert.Equal(przed, poUsunieciu);
             Assert.Null(MDTKaucje.DajObiekt("P/T/1"));
