@@ -255,6 +255,7 @@ namespace Infra.NFK.Przelewy
             {
                 e.CriticalError = true;
                 e.ErrorMessage = "Brak kontrahenta w słowniku";
+                return;
             }
 
             // Validating the counterparty also picks its account. A counterparty with no default

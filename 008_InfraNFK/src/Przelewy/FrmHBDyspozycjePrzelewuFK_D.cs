@@ -304,6 +304,7 @@ namespace Infra.NFK.Przelewy
             {
                 e.CriticalError = true;
                 e.ErrorMessage = "Brak kontrahenta w słowniku";
+                return;
             }
 
             // A contractor without a default bank account is rejected, even if another account

@@ -144,7 +144,9 @@ namespace Infra.Tests.P008
                 }, odmowa, odmowa, odmowa);
                 Assert.Equal("", bladKwoty);
                 Assert.Equal(3, komunikaty.Count);
-                Assert.All(komunikaty, k => Assert.StartsWith("Błędne dane: Kontrahent nie posiada konta bankowego", k));
+                Assert.StartsWith("Błędne dane: Brak kontrahenta w słowniku", komunikaty[0]);
+                Assert.StartsWith("Błędne dane: Brak kontrahenta w słowniku", komunikaty[1]);
+                Assert.StartsWith("Błędne dane: Kontrahent nie posiada konta bankowego", komunikaty[2]);
                 Assert.Equal(zKontem, zapisane());
                 DataRow d = Baza.PolDajDT_DA("select KontoKth, Kwota, Tytulem from HBDyspozycjePrzelewu where OkresO = " + OkresO + " and System = 'NHB' and SyKth like '%" +
                     zKontem + "'").Rows[0];

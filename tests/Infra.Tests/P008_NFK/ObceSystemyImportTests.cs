@@ -78,7 +78,7 @@ namespace Infra.Tests.P008
         {
             string d = "10.03." + rok;
             UsunDokumenty("NrDokumentu = 'FEPA/1'");
-            Sql("delete from XSlKth where SyKth = 'F7701'");
+            Sql("delete from XSlKth where SyKth = '00F7701'");
             Sql("delete from XSlMiast where NMiasta = 'Fepowo'");
             Sql("delete from XIDokObceGrupy where GrupaDokRodzSystemu = 'S' and PodgrupaNrSystemu = '1'");
             string komunikat = Importuj(folder =>
@@ -102,9 +102,9 @@ namespace Infra.Tests.P008
             try
             {
                 Assert.Contains("K\tF7702\tZa krotki", komunikat);
-                Assert.Equal(new[] { "KA|F7701|Fepa Test Sp. z o.o.|5260250274|Fepowo|Polna|12|3" },
-                    Wiersze("select k.SySlow, k.SyKth, k.NaKth1, k.NIP, m.NMiasta, k.Ulica, k.NrDomu, k.NrLokalu from XSlKth k join XSlMiast m on m.NrMiasta = k.IdMiejscowosc where k.SyKth like 'F770%'"));
-                Assert.Equal(new[] { "S|1|FV|000002|000001|FEPA/1/" + (rok - 2000) + "|F7701|123.00|100.00|23|23.00|False" },
+                Assert.Equal(new[] { "KA|00F7701|Fepa Test Sp. z o.o.|5260250274|Fepowo|Polna|12|3" },
+                    Wiersze("select k.SySlow, k.SyKth, k.NaKth1, k.NIP, m.NMiasta, k.Ulica, k.NrDomu, k.NrLokalu from XSlKth k join XSlMiast m on m.NrMiasta = k.IdMiejscowosc where k.SyKth like '%F770%'"));
+                Assert.Equal(new[] { "S|1|FV|000002|000001|FEPA/1/" + (rok - 2000) + "|00F7701|123.00|100.00|23|23.00|False" },
                     Wiersze("select RodzajDokumentow, NrSystemu, Info1, Info4, Info5, NrPary, Analityka, KwotaBrutto, Netto1, ProcVAT1, Vat1, CzyZaksFK from XIDokDoD where NrDokumentu = 'FEPA/1'"));
                 Assert.Equal(new[] { "1|O-17|100.00|23.00|Usługa testowa" },
                     Wiersze("select LpPozDok, Indeks, Kwota1, Kwota2, Tresc1 from XIPozDoD where NrDokumentu = 'FEPA/1'"));
@@ -114,7 +114,7 @@ namespace Infra.Tests.P008
             finally
             {
                 UsunDokumenty("NrDokumentu = 'FEPA/1'");
-                Sql("delete from XSlKth where SyKth = 'F7701'");
+                Sql("delete from XSlKth where SyKth = '00F7701'");
                 Sql("delete from XSlMiast where NMiasta = 'Fepowo'");
                 Sql("delete from XIDokObceGrupy where GrupaDokRodzSystemu = 'S' and PodgrupaNrSystemu = '1'");
             }
