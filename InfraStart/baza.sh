@@ -4,6 +4,8 @@
 # a na końcu ich dane startowe (sql/dane*.sql). Z opcją --nowa usuwa najpierw istniejącą bazę; z --pusta
 # zakłada ją od nowa tylko z funkcjami T-SQL (strukturę i dane wnosi wtedy wtyczka aktualizacji 009_SylaVan).
 set -euo pipefail
+# pliki sql w kolejności bajtowej (schemat.sql przed schemat_*.sql) także przy polskim LANG (test.sh)
+export LC_COLLATE=C
 cd "$(dirname "$0")/.."
 BAZA=${BAZA:-infra}
 su_psql() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -q "$@"; }
