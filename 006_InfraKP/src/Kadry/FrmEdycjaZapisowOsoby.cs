@@ -59,14 +59,37 @@ namespace Infra.KP.Kadry
             foreach (KeyValuePair<string, object> s in stale)
                 t.Columns[s.Key].DefaultValue = s.Value;
             dane = t;
-            grid.DataSource = dane;
-            foreach (string s in stale.Keys)
-                grid.Columns[s].Visible = false;
+            // siatka bez wiązania z tabelą: wiersze przenosi do niej Zapisz (wiązana siatka Mono po pierwszej komórce
+            // nowego wiersza dopisuje do źródła następny, pusty wiersz, a jej indeksy wierszy rozchodzą się z widokiem)
+            foreach (string c in kolumny)
+                grid.Columns.Add(t.Columns[c].DataType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { Name = c, HeaderText = c }
+                    : new DataGridViewTextBoxColumn { Name = c, HeaderText = c, ValueType = t.Columns[c].DataType });
+            foreach (DataRow r in t.Rows)
+                grid.Rows[grid.Rows.Add(kolumny.Select(c => r[c]).ToArray())].Tag = r;
+        }
+
+        /// <summary>Wiersze siatki do tabeli: nowe dopisane, zmienione wartości ustawione, wiersze usunięte z siatki usunięte</summary>
+        private void PrzeniesWiersze()
+        {
+            List<DataGridViewRow> wiersze = grid.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow).ToList();
+            foreach (DataRow r in dane.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && !wiersze.Any(w => w.Tag == r)).ToArray())
+                r.Delete();
+            foreach (DataGridViewRow w in wiersze)
+            {
+                DataRow r = (DataRow)w.Tag ?? dane.NewRow();
+                foreach (string c in kolumny)
+                    if (!Equals(r[c], w.Cells[c].Value ?? DBNull.Value))
+                        r[c] = w.Cells[c].Value ?? DBNull.Value;
+                if (w.Tag == null)
+                    dane.Rows.Add(r);
+                w.Tag = r;
+            }
         }
 
         private void Zapisz()
         {
             grid.EndEdit();
+            PrzeniesWiersze();
             bool otwarta = baza.OtworzTransakcje();
             try
             {
