@@ -10,7 +10,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
     /// <summary>
     /// Panel wyboru kont raportu: definicje (M - maska, P - przedział, L - konto z planu kont; działanie + / -)
     /// wprowadzane w siatce albo wczytane z zapisanej definicji wyboru kont ("Wybierz…").
-    /// Każda zmiana definicji zgłasza ZmianaWyboruKont.
+    /// Każda zmiana definicji zgłasza ZmianaWyboruKont. Siatka nie jest związana z tabelą definicji (wiersz dopisywany
+    /// w siatce związanej z tabelą Mono zakłada podwójnie, a następnego nie zakłada wcale): wiersze przepisuje PodlaczDane,
+    /// a z powrotem do tabeli - WybraneKonta.
     /// </summary>
     public class UcWyborKontPanel : UserControl
     {
@@ -65,19 +67,24 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>Symbol funkcji raportu, dla której są wprowadzane definicje.</summary>
         public string WyborKontSymbDef { get; set; }
 
-        /// <summary>Wprowadzone definicje wyboru kont (tabela FKWyborKontDef); pusta: wszystkie konta.</summary>
+        /// <summary>Wprowadzone definicje wyboru kont (tabela FKWyborKontDef, wiersze siatki bez pustych); pusta: wszystkie konta.</summary>
         public DSWybKont WybraneKonta
         {
             get
             {
                 grid.EndEdit();
+                ds.FKWyborKontDef.Clear();
                 short lp = 0;
-                foreach (DSWybKont.FKWyborKontDefRow r in ds.FKWyborKontDef.Where(r => r.RowState != System.Data.DataRowState.Deleted))
+                foreach (DataGridViewRow w in grid.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow && w.Cells.Cast<DataGridViewCell>().Any(c => !string.IsNullOrWhiteSpace(c.Value as string))))
                 {
+                    var r = ds.FKWyborKontDef.NewFKWyborKontDefRow();
                     r.OkresO = (short)okres.okresO;
                     r.Operator = upr.Login;
                     r.WyborKontSymbDef = WyborKontSymbDef ?? string.Empty;
                     r.WyborKontLpDef = ++lp;
+                    foreach (DataGridViewColumn k in grid.Columns)
+                        if (!string.IsNullOrWhiteSpace(w.Cells[k.Index].Value as string)) r[k.DataPropertyName] = ((string)w.Cells[k.Index].Value).Trim();
+                    ds.FKWyborKontDef.AddFKWyborKontDefRow(r);
                 }
                 return ds;
             }
@@ -88,7 +95,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         {
             get
             {
-                int ile = ds.FKWyborKontDef.Count(r => r.RowState != System.Data.DataRowState.Deleted);
+                int ile = WybraneKonta.FKWyborKontDef.Count;
                 if (ile == 0)
                     return "Wybór kont: wszystkie konta";
                 return symbolZastosowany == null ? "Wybór kont: definicja wprowadzona (" + ile + ")"
@@ -127,6 +134,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 if (d.wyborKontKontoZTPK != null) r.WyborKontKontoZTpk = d.wyborKontKontoZTPK;
                 ds.FKWyborKontDef.AddFKWyborKontDefRow(r);
             }
+            PodlaczDane(); // wiersze do siatki
             ZglosZmiane();
         }
 
@@ -137,7 +145,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
             ds.FKWyborKontDef.WyborKontSymbDefColumn.DefaultValue = string.Empty;
             ds.FKWyborKontDef.WyborKontLpDefColumn.DefaultValue = (short)0;
             ds.FKWyborKontDef.WyborKontDzialanieColumn.DefaultValue = "+";
-            grid.DataSource = ds.FKWyborKontDef;
+            grid.Rows.Clear();
+            foreach (DSWybKont.FKWyborKontDefRow r in ds.FKWyborKontDef.OrderBy(r => r.WyborKontLpDef))
+                grid.Rows.Add(grid.Columns.Cast<DataGridViewColumn>().Select(k => r[k.DataPropertyName] as string).ToArray());
             lblDefinicja.Text = symbolZastosowany == null ? "" : (symbolPrywatny ? "P|" : "G|") + symbolZastosowany;
         }
 

@@ -68,14 +68,36 @@ namespace Infra.Tests.P008
             k.KontoTPK + ":" + string.Join(";", k.Kwoty.OrderBy(x => x.NrKolWiersza).Select(x => x.KwotaZest1.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
 
         /// <summary>
-        /// "Plan kont - obroty i salda" za listopad wg wzorca FK-OBR-01: BO Wn/Ma, obroty miesiąca Wn/Ma, obroty narastająco
-        /// bez BO Wn/Ma, saldo narastająco z BO Wn/Ma, każda kwota z dowodów testowych
+        /// "Plan kont - obroty i salda" za listopad wg wzorca FK-OBR-01 dla dwóch kont wpisanych w panelu wyboru kont: tylko te konta
+        /// (i wiersze sum) z kolumnami BO Wn/Ma, obroty miesiąca Wn/Ma, obroty narastająco bez BO Wn/Ma, saldo narastająco z BO Wn/Ma,
+        /// każda kwota z dowodów testowych
         /// </summary>
         [Fact]
         public void ObrotyISaldaMiesiacaWgWzorca()
         {
+            var dane = ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01", "T801", "T802").Dane.Where(k => !k.CzyRoboczyWierszSumy).ToArray();
             Assert.Equal(new[] { "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00" },
-                ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01").Dane.Where(k => k.KontoTPK.StartsWith("T80")).OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+                dane.OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+        }
+
+        /// <summary>
+        /// Wpisuje konta w siatce panelu wyboru kont jak użytkownik: w wierszu nowym rodzaj L, w kolumnie "Konto" konto,
+        /// po czym przechodzi do następnego wiersza nowego
+        /// </summary>
+        static void WpiszKonta(Form f, params string[] konta)
+        {
+            var g = Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel1").Controls.OfType<DataGridView>().Single();
+            foreach (string konto in konta)
+            {
+                int w = g.NewRowIndex;
+                foreach (var (kolumna, tekst) in new[] { ("WyborKontRodzDef", "L"), ("WyborKontKontoZTpk", konto) })
+                {
+                    g.CurrentCell = g.Rows[w].Cells[kolumna];
+                    g.BeginEdit(true);
+                    g.EditingControl.Text = tekst;
+                }
+                g.CurrentCell = g.Rows[g.NewRowIndex].Cells[0];
+            }
         }
 
         /// <summary>
@@ -157,8 +179,8 @@ namespace Infra.Tests.P008
                 Assert.Equal("T801:1000.00;50.00;1150.00", Kwoty(ObrotySalda("Plan kont - obroty i salda", "P|TWZR-01").Dane.Single(k => k.KontoTPK == "T801")));
         }
 
-        /// <summary>Zestawienie obrotów i sald funkcji za listopad; wzorzec null: ten, z którym okno się otworzyło</summary>
-        (KontaDoZestObrotySalda[] Dane, string Wzorzec) ObrotySalda(string funkcja, string wzorzec)
+        /// <summary>Zestawienie obrotów i sald funkcji za listopad (konta: wpisane w panelu wyboru kont); wzorzec null: ten, z którym okno się otworzyło</summary>
+        (KontaDoZestObrotySalda[] Dane, string Wzorzec) ObrotySalda(string funkcja, string wzorzec, params string[] konta)
         {
             KontaDoZestObrotySalda[] dane = null;
             string wybrany = null;
@@ -170,6 +192,7 @@ namespace Infra.Tests.P008
                 wybrany = ((Infra.Typy.KodOpis)wzorce.SelectedItem).Kod;
                 var miesiace = Okna.K<ComboBox>(f, "cmbOkresMiesiac");
                 miesiace.SelectedItem = miesiace.Items.Cast<Infra.Typy.RokMiesiac>().Single(m => m.Rok == rok && m.Miesiac == 11);
+                WpiszKonta(f, konta);
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 dane = ((FrmObrotySalda)f).Dane;
                 f.Close();
@@ -178,7 +201,7 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// "Przeglądanie obrotów" konta T801 wybranego w panelu wyboru kont: obroty Wn/Ma miesięcy (BO w wierszu miesiąca 0),
+        /// "Przeglądanie obrotów" konta T801 wpisanego w panelu wyboru kont: obroty Wn/Ma miesięcy (BO w wierszu miesiąca 0),
         /// saldo narastająco i wiersz "Ogółem"
         /// </summary>
         [Fact]
@@ -187,11 +210,7 @@ namespace Infra.Tests.P008
             Infra.NFK.PlanKont.ObrotySalda.PrzegladanieObrotow.DSPrzegladanieObrotow dane = null;
             Srodowisko.Uruchom("Przeglądanie obrotów", f =>
             {
-                var wybor = Okna.K<Infra.NFK.ZarzadzanieRaportami.UcWyborKontPanel>(f, "ucWyborKontPanel1").WybraneKonta.FKWyborKontDef;
-                var w = wybor.NewFKWyborKontDefRow();
-                w.WyborKontRodzDef = "L";
-                w.WyborKontKontoZTpk = "T801";
-                wybor.AddFKWyborKontDefRow(w);
+                WpiszKonta(f, "T801");
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 dane = ((Infra.NFK.PlanKont.ObrotySalda.PrzegladanieObrotow.FrmPrzegladanieObrotow)f).Dane;
                 f.Close();
