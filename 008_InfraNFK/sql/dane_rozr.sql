@@ -44,6 +44,56 @@ insert into FKWartDomyslnePar (OkresO, WDomSymbFun, WDomOperator, WDomSymbPar, W
     (1, 'FK-Rozrachunki-01', '', '600Rozr01', 'Do|9', 'Poziom kont', '', 'INFRA', now())
 on conflict do nothing;
 
+-- Kartoteka rozrachunków: funkcje (kolumny) wzorców jej zakładek (rodzaje RAP_FAKTUR - dekrety rozliczane, RAP_ZAPLAT -
+-- rozliczające, KSIEGOWO, RAPORT) o numerach, które wypełnia CntrlKartotekiRozr; wzorce z nich składa okno wzorców (F3 na
+-- "Wzorzec kartoteki"); IloscZnakow: szerokość kolumny na wydruku w znakach
+insert into FKRozrachunkiFunkcje (WzrRozrRodz, NrFunkcji, RozrFunFunkcjaNz, RozrFunNzRaport1, RozrFunNzRaport2, TypKol, IloscZnakow, CzyKluczSumy, CzySumowana, CzyUporzadkowanie) values
+    ('RAP_FAKTUR', 30, 'Numer dowodu', 'Nr', 'dowodu', 'T', 20, false, false, true),
+    ('RAP_FAKTUR', 40, 'Data sporządzenia dowodu', 'Data', 'sporządzenia', 'D', 12, false, false, true),
+    ('RAP_FAKTUR', 90, 'Konto', 'Konto', '', 'T', 20, true, false, true),
+    ('RAP_FAKTUR', 110, 'Kontrahent', 'Kontrahent', '', 'T', 20, false, false, true),
+    ('RAP_FAKTUR', 120, 'Nazwa kontrahenta', 'Nazwa', 'kontrahenta', 'T', 40, false, false, true),
+    ('RAP_FAKTUR', 170, 'Termin zapłaty', 'Termin', 'zapłaty', 'D', 12, false, false, true),
+    ('RAP_FAKTUR', 180, 'Numer dokumentu', 'Nr', 'dokumentu', 'T', 20, false, false, true),
+    ('RAP_FAKTUR', 200, 'Kwota dekretu PLN', 'Kwota', 'PLN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 210, 'Saldo PLN', 'Saldo', 'PLN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 220, 'Rozliczono PLN', 'Rozliczono', 'PLN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 480, 'Treść dekretu', 'Treść', '', 'T', 40, false, false, true),
+    ('RAP_ZAPLAT', 30, 'Numer dowodu', 'Nr', 'dowodu', 'T', 20, false, false, true),
+    ('RAP_ZAPLAT', 40, 'Data sporządzenia dowodu', 'Data', 'sporządzenia', 'D', 12, false, false, true),
+    ('RAP_ZAPLAT', 90, 'Konto', 'Konto', '', 'T', 20, true, false, true),
+    ('RAP_ZAPLAT', 110, 'Kontrahent', 'Kontrahent', '', 'T', 20, false, false, true),
+    ('RAP_ZAPLAT', 120, 'Nazwa kontrahenta', 'Nazwa', 'kontrahenta', 'T', 40, false, false, true),
+    ('RAP_ZAPLAT', 170, 'Termin zapłaty', 'Termin', 'zapłaty', 'D', 12, false, false, true),
+    ('RAP_ZAPLAT', 180, 'Numer dokumentu', 'Nr', 'dokumentu', 'T', 20, false, false, true),
+    ('RAP_ZAPLAT', 200, 'Kwota dekretu PLN', 'Kwota', 'PLN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 210, 'Saldo PLN', 'Saldo', 'PLN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 220, 'Rozliczono PLN', 'Rozliczono', 'PLN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 480, 'Treść dekretu', 'Treść', '', 'T', 40, false, false, true),
+    ('KSIEGOWO', 30, 'Numer dowodu', 'Nr', 'dowodu', 'T', 20, false, false, true),
+    ('KSIEGOWO', 40, 'Data sporządzenia dowodu', 'Data', 'sporządzenia', 'D', 12, false, false, true),
+    ('KSIEGOWO', 90, 'Konto', 'Konto', '', 'T', 20, true, false, true),
+    ('KSIEGOWO', 110, 'Kontrahent', 'Kontrahent', '', 'T', 20, false, false, true),
+    ('KSIEGOWO', 120, 'Nazwa kontrahenta', 'Nazwa', 'kontrahenta', 'T', 40, false, false, true),
+    ('KSIEGOWO', 170, 'Termin zapłaty', 'Termin', 'zapłaty', 'D', 12, false, false, true),
+    ('KSIEGOWO', 180, 'Numer dokumentu', 'Nr', 'dokumentu', 'T', 20, false, false, true),
+    ('KSIEGOWO', 200, 'Kwota dekretu PLN', 'Kwota', 'PLN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 210, 'Saldo PLN', 'Saldo', 'PLN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 220, 'Rozliczono PLN', 'Rozliczono', 'PLN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 480, 'Treść dekretu', 'Treść', '', 'T', 40, false, false, true),
+    ('RAPORT', 30, 'Numer dowodu', 'Nr', 'dowodu', 'T', 20, false, false, true),
+    ('RAPORT', 40, 'Data sporządzenia dowodu', 'Data', 'sporządzenia', 'D', 12, false, false, true),
+    ('RAPORT', 90, 'Konto', 'Konto', '', 'T', 20, true, false, true),
+    ('RAPORT', 110, 'Kontrahent', 'Kontrahent', '', 'T', 20, false, false, true),
+    ('RAPORT', 120, 'Nazwa kontrahenta', 'Nazwa', 'kontrahenta', 'T', 40, false, false, true),
+    ('RAPORT', 170, 'Termin zapłaty', 'Termin', 'zapłaty', 'D', 12, false, false, true),
+    ('RAPORT', 180, 'Numer dokumentu', 'Nr', 'dokumentu', 'T', 20, false, false, true),
+    ('RAPORT', 200, 'Kwota dekretu PLN', 'Kwota', 'PLN', 'N', 12, false, true, true),
+    ('RAPORT', 210, 'Saldo PLN', 'Saldo', 'PLN', 'N', 12, false, true, true),
+    ('RAPORT', 220, 'Rozliczono PLN', 'Rozliczono', 'PLN', 'N', 12, false, true, true),
+    ('RAPORT', 480, 'Treść dekretu', 'Treść', '', 'T', 40, false, false, true)
+on conflict do nothing;
+
 -- Różnice kursowe: konta przychodów (750) i kosztów (751) finansowych, na które są księgowane różnice dodatnie i ujemne
 -- (parametry globalne grupy "Rozrachunki"; bez 615/635 bilansowe idą na te same konta)
 insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, StronaSalda, OperZaloz, DataCzasZaloz, Oper, DataCzas)

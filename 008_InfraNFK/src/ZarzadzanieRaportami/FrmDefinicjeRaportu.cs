@@ -381,34 +381,22 @@ namespace Infra.NFK.ZarzadzanieRaportami
         }
     }
 
-    /// <summary>Wzorce wydruków rozrachunków operatora i wspólne (okno wszystkich wzorców to FrmWzorceWydrukowRozr).</summary>
-    public class FrmWzorceWydrukowRozrOper : FrmDefinicjeRaportu<FKRozrachunkiWzorce>
+    /// <summary>
+    /// Wzorce wydruków rozrachunków operatora: okno wzorców FrmWzorceWydrukowRozr dla zalogowanego operatora (dopisywanie,
+    /// zmiana, kopia, usuwanie i wybór wzorca).
+    /// </summary>
+    public class FrmWzorceWydrukowRozrOper : FrmWzorceWydrukowRozr
     {
         public FrmWzorceWydrukowRozrOper(CntrlZarzadzanieRaportami cntrl, Uprawnienia upr, XOkresy okres)
-            : base(cntrl, upr, true, true, okres, "Wzorce wydruków rozrachunków")
+            : base(cntrl, upr, true, okres)
         {
         }
-
-        /// <summary>Rodzaje rozrachunków, których wzorce są pokazywane (null: wszystkich).</summary>
-        public string[] DostepneRodzajeRozr { get; set; }
 
         public FKRozrachunkiWzorce WybranyWzorzec
         {
-            get { return Wybrany; }
-            set { Wybrany = value; }
+            get { return WybranyWzorzecWydruku; }
+            set { Shown += (s, e) => WybranyWzorzecWydruku = value; }
         }
-
-        protected override KodOpis[] DajKody(string oper) { return PozycjeWzorcowRozr(okres.okresO, oper, DostepneRodzajeRozr); }
-
-        protected override FKRozrachunkiWzorce DajObiekt(string kod, string oper)
-        {
-            string[] c = Czesci(kod);
-            return FKRozrachunkiWzorce.DajObiekt(okres.okresO, oper, c[1], c[0]);
-        }
-
-        protected override string DajKod(FKRozrachunkiWzorce obiekt) { return obiekt.wzrRozrRodz + "|" + obiekt.wzrRozrSymb; }
-        protected override string DajOperatora(FKRozrachunkiWzorce obiekt) { return obiekt.operat; }
-        protected override void UsunObiekt(FKRozrachunkiWzorce obiekt) { obiekt.Usun(); }
     }
 
     public class FrmWyborObEw : FrmDefinicjeRaportu<FKWyborObEwWyk>
