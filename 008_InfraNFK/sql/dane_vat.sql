@@ -31,6 +31,21 @@ insert into FKVatFunkcje (WzrVatRodz, NrFunkcji, VatFunFunkcjaNz, IloscZnakow, L
     ('KontaFak', 170, 'Kwota VAT wg stawki VAT', 15, 5, true, false, true)
 on conflict do nothing;
 
+-- wzorzec uzgadniania rejestrów VAT ze zbiorówką (wspólny, rodzaj KontaRej): kolumna 1 - wartość brutto rejestru z obrotami
+-- Wn konta 201, kolumna 2 - wartość netto z obrotami Ma konta 700 (okno uzgadniania go wybiera; program nie ma okna, które
+-- wzorce uzgadniania dopisuje)
+insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa, WzrVatOpis, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '', 'UZG-SPRZ', 'KontaRej', 'Sprzedaż: brutto - 201 Wn, netto - 700 Ma', '', true, 'INFRA', now(), 'INFRA', now())
+on conflict do nothing;
+insert into FKVatWzorceSzablonyUzgadnianie (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrFunkcji, OperZaloz, DataCzasZaloz, Oper, DataCzas) values
+    (1, '', 'UZG-SPRZ', 'KontaRej', 1, 150, 'INFRA', now(), 'INFRA', now()),
+    (1, '', 'UZG-SPRZ', 'KontaRej', 2, 155, 'INFRA', now(), 'INFRA', now())
+on conflict do nothing;
+insert into FKVatWzorceSzablonyUzgadnianieKonta (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, Konto, ZStrony, OperZaloz, DataCzasZaloz, Oper, DataCzas) values
+    (1, '', 'UZG-SPRZ', 'KontaRej', 1, '201', 'WN', 'INFRA', now(), 'INFRA', now()),
+    (1, '', 'UZG-SPRZ', 'KontaRej', 2, '700', 'MA', 'INFRA', now(), 'INFRA', now())
+on conflict do nothing;
+
 -- funkcje (kolumny) rejestrów VAT: dokumenty (VatFaktury), sumy rejestrów (VatRej) i rodzajów rejestrów (VatRdRej);
 -- kwoty netto, VAT i brutto wszystkich stawek i wg stawek tabeli VAT
 insert into FKVatFunkcje (WzrVatRodz, NrFunkcji, VatFunFunkcjaNz, IloscZnakow, LpPrezentacji, CzyDoWyboru, CzyDoUporzadkowania, CzyDoSumowania, TypKol, RodzajKwoty, PozVat) values

@@ -839,7 +839,8 @@ namespace Infra.Tests.P008
                 rok + ", " + mies + ", '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
 
         /// <summary>
-        /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca (brutto - obroty Wn 201, netto - obroty Ma 700) nie zgadza się
+        /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca z danych startowych UZG-SPRZ (brutto - obroty Wn 201, netto - obroty
+        /// Ma 700), rejestry zaznaczone w siatce jak kliknięciem, nie zgadza się
         /// na netto, bo przychód faktury TVAT/2 zaksięgowano o 10 za mało: widać rejestr i tylko fakturę TVAT/2; pusty rejestr
         /// TVA2 się zgadza i go nie widać; wydruk pokazuje te same wiersze.
         /// </summary>
@@ -847,7 +848,7 @@ namespace Infra.Tests.P008
         public void UzgadnianieRejestrowVATIZbiorowki()
         {
             int rok = WprowadzFakturyTestowe();
-            const string wzorzec = "TSTUZG";
+            const string wzorzec = "UZG-SPRZ";
             try
             {
                 Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
@@ -856,11 +857,6 @@ namespace Infra.Tests.P008
                 Dekret(rok, "TVAT/1", 2, "201", "240", 27);
                 Dekret(rok, "TVAT/2", 1, "201", "700", 190);
                 Dekret(rok, "TVAT/2", 2, "201", "240", 56);
-                Sql("insert into FKVATWzorce (OkresO, Operat, WzrVatSymb, WzrVatRodz, WzrVatNazwa) values (1, '', '" + wzorzec + "', 'KontaRej', 'Uzgadnianie testowe')");
-                Sql("insert into FKVatWzorceSzablonyUzgadnianie (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, NrFunkcji) values (1, '', '" + wzorzec + "', 'KontaRej', 1, 150), (1, '', '" +
-                    wzorzec + "', 'KontaRej', 2, 155)");
-                Sql("insert into FKVatWzorceSzablonyUzgadnianieKonta (OkresO, Operat, WzrVatSymb, WzrVatRodz, NrKolWyd, Konto, ZStrony) values (1, '', '" + wzorzec + "', 'KontaRej', 1, '201', 'WN'), (1, '', '" +
-                    wzorzec + "', 'KontaRej', 2, '700', 'MA')");
 
                 string[] naEkranie = null, naWydruku = null;
                 Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
@@ -869,8 +865,10 @@ namespace Infra.Tests.P008
                     var bdsMiesiac = (BindingSource)miesiace.DataSource;
                     miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 11);
                     Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|" + wzorzec;
-                    foreach (DataRowView r in (BindingSource)Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry").DataSource)
-                        r["CustWybor"] = (string)r["SyRejestru"] == "TVAT" || (string)r["SyRejestru"] == "TVA2";
+                    var rejestry = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
+                    foreach (int i in Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed)
+                        .Where(i => (string)((DataRowView)rejestry.Rows[i].DataSource)["SyRejestru"] is string sy && (sy == "TVAT" || sy == "TVA2")).ToList())
+                        RozrachunkiTests.Zaznacz(rejestry, i, "CustWybor");
                     Okna.K<Button>(f, "btnPokaz").PerformClick();
 
                     var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgDane");
@@ -897,8 +895,6 @@ namespace Infra.Tests.P008
             {
                 Sql("delete from FKDekrety where DowodNr like 'TVAT/%'");
                 Sql("delete from FKRejestry where SyRejestru = 'TVA2'");
-                foreach (string t in new[] { "FKVatWzorceSzablonyUzgadnianieKonta", "FKVatWzorceSzablonyUzgadnianie", "FKVATWzorce" })
-                    Sql("delete from " + t + " where WzrVatSymb = '" + wzorzec + "'");
                 UsunFakturyTestowe();
             }
         }
