@@ -39,6 +39,15 @@ namespace Infra.NFK.OkresySprawozdawcze
                 okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr, DbType.AnsiString, Math.Max(1, dowodNr.Length));
             DSFKTPKObroty ds = Sumuj(dsDekrety);
             DodajDoObrotow(baza, "FKTPKObrotyBiezace", ds, czyWaluta);
+            // księgowanie dowodu (CntrlObslugaDowodow.KsiegujDowody): dowód dotąd niezaksięgowany dostaje status BK, księgującego i datę
+            FKDowNag dowod = FKDowNag.DajObiekt(okresO, rok, mies, dowodNr);
+            if (dowod != null && Array.IndexOf(StatusyZaksiegowane, dowod.dowodStatus) < 0)
+            {
+                dowod.dowodStatus = "BK";
+                dowod.operKsiegujacy = dowod.oper = upr.Login;
+                dowod.dowodDtKsiegowania = dowod.dataCzas = DateTime.Now;
+                dowod.Modyfikuj();
+            }
             return ds;
         }
 
