@@ -82,6 +82,8 @@ namespace C1.Win.C1FlexGrid
         private int width = -1;
         private string caption;
         internal PropertyDescriptor Wlasciwosc;
+        /// <summary>Position in the layout given by ColumnInfo, -1 for a column outside it</summary>
+        internal int PozycjaUkladu = -1;
 
         public override int Index => Siatka?.Cols.IndexOf(this) ?? -1;
         public string Name { get; set; }
