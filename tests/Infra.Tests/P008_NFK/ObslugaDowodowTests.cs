@@ -30,6 +30,21 @@ namespace Infra.Tests.P008
             if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
         }
 
+        /// <summary>Krok okna osadzonego w oknie funkcji: gdy się nie uda, zamyka okno funkcji (samo osadzone okno go nie zamknie)</summary>
+        static void WOknieFunkcji(Form osadzone, Action dzialanie)
+        {
+            try { dzialanie(); }
+            catch { osadzone.ParentForm?.Close(); throw; }
+        }
+
+        /// <summary>Każda widoczna kolumna siatki jest co najmniej tak szeroka jak jej nagłówek (czytelna)</summary>
+        static void KolumnyCzytelne(C1.Win.C1FlexGrid.C1FlexGrid g)
+        {
+            var waskie = g.Cols.Cast<C1.Win.C1FlexGrid.Column>().Where(c => c.Index >= g.Cols.Fixed && c.Visible && c.Caption.Length > 0
+                && c.Width < TextRenderer.MeasureText(c.Caption, g.Font).Width).Select(c => c.Caption + " " + c.Width).ToList();
+            Assert.True(waskie.Count == 0, g.Name + ": kolumny węższe niż nagłówek: " + string.Join(", ", waskie));
+        }
+
         /// <summary>
         /// Okno funkcji osadza listy dowodów (własne widoczne): każde widoczne okno dostaje ten sam krok, który wybiera
         /// działanie po typie okna
@@ -50,10 +65,22 @@ namespace Infra.Tests.P008
                     case FrmFKDowOper lista:
                         // okno funkcji (widoczne razem z listą) dostaje swój krok, zanim lista otworzy kolejne okna
                         for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                        Klik(lista, "btnDowodDopisz");
-                        naLiscie = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
-                            .Any(w => w.DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr);
-                        Klik(lista, "btnDowodKoniec");
+                        WOknieFunkcji(lista, () =>
+                        {
+                            Klik(lista, "btnDowodDopisz");
+                            naLiscie = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
+                                .Any(w => w.DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr);
+                            // zakładki Dowody, Dekrety, RDekrety: kolumny dopasowane do nagłówków
+                            var zakladki = Okna.K<TabControl>(lista, "tbcDowodyDekrety");
+                            foreach (var (zakladka, siatka) in new[] { (0, "dgDowody"), (1, "dgDekrety"), (2, "dgRDekrety") })
+                            {
+                                zakladki.SelectedIndex = zakladka;
+                                Application.DoEvents();
+                                KolumnyCzytelne(Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, siatka));
+                            }
+                            zakladki.SelectedIndex = 0;
+                            Klik(lista, "btnDowodKoniec");
+                        });
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
                         Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
@@ -79,6 +106,98 @@ namespace Infra.Tests.P008
             Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and SyRejestru='PK01' and DowodObWN=123.45 and DowodObMA=123.45 and DowodStatus<>'N'"));
             Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='401' and KontoMA='130' and DekretKwotaWN=123.45"));
             Assert.True(naLiscie, "dowód na liście dowodów operatora");
+        }
+
+        /// <summary>Wiersz dowodu o numerze na liście (siatce dowodów) okna, -1 gdy go nie ma</summary>
+        static int WierszDowodu(C1.Win.C1FlexGrid.C1FlexGrid g, string nr) =>
+            Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Where(i => g.Rows[i].DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr)
+                .DefaultIfEmpty(-1).First();
+
+        /// <summary>
+        /// Dowód z dwoma dekretami wprowadzony w programie, na zakładce "Do zatwierdzenia" zaznaczony w siatce (kliknięciem,
+        /// potem dwa razy Spacją) i zatwierdzony, na zakładce "Do zaksięgowania" zaznaczony kliknięciem i zaksięgowany (BK)
+        /// </summary>
+        [Fact]
+        public void DowodZatwierdzonyIZaksiegowany()
+        {
+            string nr = null;
+            int oknaDowodu = 0, dekrety = 0;
+            bool glowne = false;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            var wybrane = new System.Collections.Generic.List<string>();
+            TabControl zakladki = null;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow o:
+                        zakladki = Okna.K<TabControl>(o, "tbcDowody");
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        zakladki.SelectedTab = zakladki.TabPages["tbpDoZatw"];
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały i usługi do zatwierdzenia";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d when dekrety++ == 0:
+                        Dekret(d, "401", "130", 100.50m);
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "402", "130", 49.50m);
+                        break;
+                    case FrmFKDowDoZatwOper z:
+                        WOknieFunkcji(z, () =>
+                        {
+                            ((ToolStrip)Okna.K<Infra.Formy.InfraWordExcelToolStrip>(z, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
+                            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(z, "dgDowody");
+                            int w = WierszDowodu(g, nr);
+                            Assert.True(w >= 0, "dowód na liście do zatwierdzenia");
+                            RozrachunkiTests.Kliknij(g, w, "Wybrane");
+                            wybrane.Add(g[w, "Wybrane"].ToString());
+                            RozrachunkiTests.Klawisz(g, Keys.Space);
+                            wybrane.Add(g[w, "Wybrane"].ToString());
+                            RozrachunkiTests.Klawisz(g, Keys.Space);
+                            wybrane.Add(g[w, "Wybrane"].ToString());
+                            Klik(z, "btnKsiegowanie");
+                            zakladki.SelectedTab = zakladki.TabPages["tbpDoZaks"];
+                        });
+                        break;
+                    case FrmFKDowDoZaksOper k:
+                        WOknieFunkcji(k, () =>
+                        {
+                            ((ToolStrip)Okna.K<Infra.Formy.InfraWordExcelToolStrip>(k, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
+                            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(k, "dgDowody");
+                            int w = WierszDowodu(g, nr);
+                            Assert.True(w >= 0, "zatwierdzony dowód na liście do zaksięgowania");
+                            RozrachunkiTests.Kliknij(g, w, "Wybrane");
+                            wybrane.Add(g[w, "Wybrane"].ToString());
+                            Klik(k, "btnKsiegowanie");
+                            Klik(k, "btnDowodKoniec");
+                        });
+                        break;
+                    default:
+                        komunikaty.Add(f.Text + ": " + Okna.Tekst(f));
+                        Okna.Odpowiedz(DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 12).ToArray()));
+            Assert.Equal(new[] { "1", "0", "1", "1" }, wybrane);
+            Assert.Collection(komunikaty, t => Assert.Contains("Czy zatwierdzić 1 dowodów?", t), t => Assert.Contains("Wszystkie dodowy zostały zatwierdzone", t),
+                t => Assert.Contains("Czy zaksięgować 1 dowód?", t), t => Assert.Contains("Wszystkie dokumenty zostały zaksięgowane", t));
+            Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and DowodStatus='BK' and OperZatwierdzajacy='ADMIN' and OperKsiegujacy='ADMIN' and DowodObWN=150"));
+            Assert.Equal(2, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and DekretLpDz > 0"));
         }
 
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>

@@ -84,18 +84,39 @@ namespace Infra.Tests.P008
         internal static decimal Saldo(string kth, int nr, string strona) =>
             Kwota("select SaldoRozl" + strona + " from FKRDekrety where DowodNr = 'T" + kth + "-" + nr + "'");
 
-        /// <summary>Zaznacza pole wyboru w wierszu siatki tak jak kliknięcie (edycja komórki, AfterEdit)</summary>
-        internal static void Zaznacz(C1FlexGrid g, int wiersz, string kolumna)
+        static void Wywolaj(Control c, string metoda, EventArgs e) =>
+            typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(c, new object[] { e });
+
+        /// <summary>
+        /// Klika lewym przyciskiem myszy w środek komórki siatki, jak użytkownik (zdarzenia myszy jej widoku): komórka musi
+        /// być widoczna w oknie (kolumna wyświetlona, wiersz w polu widzenia)
+        /// </summary>
+        internal static void Kliknij(C1FlexGrid g, int wiersz, string kolumna)
         {
             var widok = g.Controls.OfType<DataGridView>().Single();
             int c = g.Cols[kolumna].Index;
-            g.Select(wiersz, c);
-            widok.BeginEdit(true);
-            var komorka = (DataGridViewCheckBoxCell)widok.CurrentCell;
-            komorka.EditingCellFormattedValue = !(komorka.EditingCellFormattedValue is bool b && b);
-            widok.NotifyCurrentCellDirty(true);
-            widok.EndEdit();
+            g.ShowCell(wiersz, c);
+            Application.DoEvents();
+            var p = widok.GetCellDisplayRectangle(c, wiersz - (g.Rows.Fixed > 0 ? 1 : 0), false);
+            Assert.False(p.IsEmpty, "komórka " + kolumna + " wiersza " + wiersz + " niewidoczna");
+            var mysz = new MouseEventArgs(MouseButtons.Left, 1, p.X + p.Width / 2, p.Y + p.Height / 2, 0);
+            Wywolaj(widok, "OnMouseDown", mysz);
+            Wywolaj(widok, "OnMouseUp", mysz);
+            Wywolaj(widok, "OnClick", EventArgs.Empty);
+            Wywolaj(widok, "OnMouseClick", mysz);
         }
+
+        /// <summary>Naciska klawisz w siatce (na bieżącej komórce), jak użytkownik</summary>
+        internal static void Klawisz(C1FlexGrid g, Keys klawisz)
+        {
+            var widok = g.Controls.OfType<DataGridView>().Single();
+            Wywolaj(widok, "OnKeyDown", new KeyEventArgs(klawisz));
+            Wywolaj(widok, "OnKeyUp", new KeyEventArgs(klawisz));
+        }
+
+        /// <summary>Zaznacza pole wyboru w wierszu siatki kliknięciem w nie</summary>
+        internal static void Zaznacz(C1FlexGrid g, int wiersz, string kolumna) => Kliknij(g, wiersz, kolumna);
 
         /// <summary>Wiersz siatki drzewa z rozrachunkiem dowodu (numer T{kth}-{nr})</summary>
         internal static int Wiersz(C1FlexGrid g, string kth, int nr) =>
@@ -120,6 +141,8 @@ namespace Infra.Tests.P008
 
             Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie kontrahenta", f =>
             {
+                // okno powiększone przez użytkownika: w oknie o pierwotnym rozmiarze zakładki rozrachunków nie widać
+                f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
                 WybierzKontrahenta(f, "TR001");
                 var g = Okna.K<C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
                 Assert.Equal(3, g.Rows.Count - g.Rows.Fixed);
