@@ -9,7 +9,7 @@ namespace Infra.NFK.OkresySprawozdawcze
 {
     /// <summary>
     /// Okresy sprawozdawcze - ta część: wybór okresu (okno okresów w trybie wyboru) i naliczenie obrotów kont z dekretów
-    /// księgowanego dowodu do obrotów bieżących (FKTPKObrotyBiezace, FKTPKObrotyBiezaceWaluta).
+    /// księgowanego dowodu do obrotów dla celów sprawozdawczości (FKTPKObroty, FKTPKObrotyWaluta).
     /// </summary>
     public partial class CntrlOkresySprawozdawcze
     {
@@ -28,8 +28,9 @@ namespace Infra.NFK.OkresySprawozdawcze
         }
 
         /// <summary>
-        /// Księgowanie dowodu w obrotach: kwoty stron dekretów dowodu dodane do bieżących obrotów kont miesiąca dowodu
-        /// (FKTPKObrotyBiezace); czyWaluta - także do obrotów walutowych (FKTPKObrotyBiezaceWaluta). Zwraca naliczone obroty dowodu.
+        /// Księgowanie dowodu w obrotach: kwoty stron dekretów dowodu dodane do obrotów kont miesiąca dowodu dla celów
+        /// sprawozdawczości (FKTPKObroty; obroty bieżące dodaje już wprowadzenie dekretu, FrmDekrety); czyWaluta - także do
+        /// obrotów walutowych (FKTPKObrotyWaluta). Zwraca naliczone obroty dowodu.
         /// </summary>
         public DSFKTPKObroty NaliczenieObrotowOkresDowod(int okresO, int rok, int mies, string dowodNr, bool czyWaluta)
         {
@@ -38,7 +39,7 @@ namespace Infra.NFK.OkresySprawozdawcze
             baza.PolDajDS_DA(KwotyDekretowDowodu, dsDekrety.FKDekrety_Kwoty.TableName, dsDekrety,
                 okresO, DbType.Int16, 2, rok, DbType.Int16, 2, mies, DbType.Int16, 2, dowodNr, DbType.AnsiString, Math.Max(1, dowodNr.Length));
             DSFKTPKObroty ds = Sumuj(dsDekrety);
-            DodajDoObrotow(baza, "FKTPKObrotyBiezace", ds, czyWaluta);
+            DodajDoObrotow(baza, "FKTPKObroty", ds, czyWaluta);
             // księgowanie dowodu (CntrlObslugaDowodow.KsiegujDowody): dowód dotąd niezaksięgowany dostaje status BK, księgującego i datę
             FKDowNag dowod = FKDowNag.DajObiekt(okresO, rok, mies, dowodNr);
             if (dowod != null && Array.IndexOf(StatusyZaksiegowane, dowod.dowodStatus) < 0)

@@ -126,6 +126,9 @@ namespace Infra.Tests.P008
             var komunikaty = new System.Collections.Generic.List<string>();
             var wybrane = new System.Collections.Generic.List<string>();
             TabControl zakladki = null;
+            Func<decimal> obroty402 = () => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(
+                "select coalesce(sum(ObrotyWN), 0) from FKTPKObrotyBiezace where Konto='402'").Rows[0][0]);
+            decimal obrotyPrzed = obroty402();
             Action<Form> krok = f =>
             {
                 switch (f)
@@ -198,6 +201,8 @@ namespace Infra.Tests.P008
                 t => Assert.Contains("Czy zaksięgować 1 dowód?", t), t => Assert.Contains("Wszystkie dokumenty zostały zaksięgowane", t));
             Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and DowodStatus='BK' and OperZatwierdzajacy='ADMIN' and OperKsiegujacy='ADMIN' and DowodObWN=150"));
             Assert.Equal(2, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and DekretLpDz > 0"));
+            // obroty bieżące dekretu dodane raz (przy wprowadzeniu), nie drugi raz przy księgowaniu
+            Assert.Equal(49.50m, obroty402() - obrotyPrzed);
         }
 
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>

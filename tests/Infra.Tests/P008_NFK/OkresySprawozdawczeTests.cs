@@ -80,9 +80,12 @@ namespace Infra.Tests.P008
             var cntrl = new CntrlOkresySprawozdawcze(Srodowisko.Upr, okres);
             cntrl.NaliczenieObrotowOkresDowod(okres.okresO, rok, 12, Dowod, true);
             cntrl.NaliczenieObrotowOkresDowod(okres.okresO, rok, 12, Dowod, false);
-            Assert.Equal(520m, Suma("select sum(ObrotyWN) from FKTPKObrotyBiezace where OkresO=@0 and Konto='T901'"));
-            Assert.Equal(320m, Suma("select sum(ObrotyMA) from FKTPKObrotyBiezace where OkresO=@0 and Konto='T903'"));
-            Assert.Equal(160m, Suma("select sum(ObrotyWN) from FKTPKObrotyBiezaceWaluta where OkresO=@0 and Konto='T901' and SyWaluty='EUR'"));
+            // obroty bieżące dodało wprowadzenie dekretów: księgowanie ich nie podwaja
+            Assert.Equal(0m, Suma("select sum(ObrotyWN) from FKTPKObrotyBiezace where OkresO=@0 and Konto='T901'"));
+            Assert.Equal(520m, Suma("select sum(ObrotyWN) from FKTPKObroty where OkresO=@0 and Konto='T901'"));
+            Assert.Equal(320m, Suma("select sum(ObrotyMA) from FKTPKObroty where OkresO=@0 and Konto='T903'"));
+            Assert.Equal(160m, Suma("select sum(ObrotyWN) from FKTPKObrotyWaluta where OkresO=@0 and Konto='T901' and SyWaluty='EUR'"));
+            cntrl.UsuwanieObrotowTPKiTPKWaluta(okres.okresO, rok, 12);
 
             cntrl.NaliczenieObrotowOkres(okres.okresO, rok, 12, true, true);
             Assert.Equal(260m, Suma("select sum(ObrotyWN) from FKTPKObroty where OkresO=@0 and Mies=12 and Konto='T901'"));
