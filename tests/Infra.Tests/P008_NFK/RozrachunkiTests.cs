@@ -89,7 +89,7 @@ namespace Infra.Tests.P008
                 .Invoke(c, new object[] { e });
 
         /// <summary>
-        /// Klika lewym przyciskiem myszy w środek komórki siatki, jak użytkownik (zdarzenia myszy jej widoku): komórka musi
+        /// Klika lewym przyciskiem myszy w środek komórki siatki, jak użytkownik (wskaźnik nad nią, zdarzenia myszy jej widoku): komórka musi
         /// być widoczna w oknie (kolumna wyświetlona, wiersz w polu widzenia)
         /// </summary>
         internal static void Kliknij(C1FlexGrid g, int wiersz, string kolumna)
@@ -101,6 +101,8 @@ namespace Infra.Tests.P008
             var p = widok.GetCellDisplayRectangle(c, wiersz - (g.Rows.Fixed > 0 ? 1 : 0), false);
             Assert.False(p.IsEmpty, "komórka " + kolumna + " wiersza " + wiersz + " niewidoczna");
             var mysz = new MouseEventArgs(MouseButtons.Left, 1, p.X + p.Width / 2, p.Y + p.Height / 2, 0);
+            // wskaźnik myszy nad komórką (okno czyta jego położenie, HitTest())
+            Cursor.Position = widok.PointToScreen(mysz.Location);
             Wywolaj(widok, "OnMouseDown", mysz);
             Wywolaj(widok, "OnMouseUp", mysz);
             Wywolaj(widok, "OnClick", EventArgs.Empty);
