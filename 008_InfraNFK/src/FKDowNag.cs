@@ -382,7 +382,12 @@ namespace Infra.NFK
 
         const string kolumnyListy = "select n.OkresO, n.Rok, n.Mies, n.DowodNr, n.SyRejestru, n.SyDokumentu, n.DowodNrStos, n.DowodDtSporzadzenia, n.DowodDtOperacji," +
             " n.DowodTresc, n.DowodOpis, n.DowodObWN, n.DowodObMA, n.DowodStatus, n.DowodLpDz, n.OperRejestrujacy, n.DowodDtrejestracji, n.OperZatwierdzajacy," +
-            " n.DowodDtZatwierdzenia, n.OperKsiegujacy, n.DowodDtKsiegowania, n.TrybEdycji, n.SyDanych, n.Oper, n.DataCzas from FKDowNag n where n.OkresO=@0";
+            " n.DowodDtZatwierdzenia, n.OperKsiegujacy, n.DowodDtKsiegowania, n.TrybEdycji, n.SyDanych, n.Oper, n.DataCzas," +
+            // kolumny Okres i Status listy: miesiąc jako rok/MM (BO, BZ, BK), status z opisem (CntrlObslugaDowodow.DajOpisStatusuDowodu)
+            " cast(n.Rok as varchar(4)) + '/' + case n.Mies when 0 then 'BO' when 90 then 'BZ' when 91 then 'BK' else right('0' + cast(n.Mies as varchar(2)), 2) end as OkresOpis," +
+            " case n.DowodStatus when 'N' then 'N - niezbilansowany' when 'B' then 'B - do zatwierdzenia' when 'BZ' then 'BZ - do księgowania'" +
+            " when 'BK' then 'BK - zaksięgowany' when 'BW' then 'BW - wstrzymany' when 'Z' then 'Z - zamknięty' else n.DowodStatus end as DowodStatusOpis" +
+            " from FKDowNag n where n.OkresO=@0";
 
         /// <summary>
         /// Dowody okresu do listy okna obsługi dowodów (tabela DowodyOperatora): zarejestrowane przez operatora albo

@@ -183,6 +183,8 @@ namespace Infra.Tests.P008
                             var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(k, "dgDowody");
                             int w = WierszDowodu(g, nr);
                             Assert.True(w >= 0, "zatwierdzony dowód na liście do zaksięgowania");
+                            Assert.Matches(@"^\d{4}/\d{2}$", g[w, "OkresOpis"].ToString());
+                            Assert.Equal("BZ - do księgowania", g[w, "DowodStatusOpis"]);
                             RozrachunkiTests.Kliknij(g, w, "Wybrane");
                             wybrane.Add(g[w, "Wybrane"].ToString());
                             Klik(k, "btnKsiegowanie");
