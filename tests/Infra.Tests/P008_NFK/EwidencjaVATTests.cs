@@ -861,8 +861,6 @@ namespace Infra.Tests.P008
                 string[] naEkranie = null, naWydruku = null;
                 Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
                 {
-                    // okno powiększone przez użytkownika: w pierwotnym rozmiarze ostatni rejestr zasłania pasek przewijania
-                    f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
                     var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
                     var bdsMiesiac = (BindingSource)miesiace.DataSource;
                     miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 11);

@@ -101,6 +101,16 @@ namespace Infra.Tests.P008
             var p = widok.GetCellDisplayRectangle(c, wiersz - (g.Rows.Fixed > 0 ? 1 : 0), false);
             Assert.False(p.IsEmpty, "komórka " + kolumna + " wiersza " + wiersz + " niewidoczna");
             var mysz = new MouseEventArgs(MouseButtons.Left, 1, p.X + p.Width / 2, p.Y + p.Height / 2, 0);
+            var poziomy = widok.Controls.OfType<HScrollBar>().FirstOrDefault(x => x.Visible);
+            if (poziomy != null && mysz.Y >= poziomy.Top)
+            {
+                // komórka pod poziomym paskiem przewijania: użytkownik przewija do niej siatkę i klika ją (położenia
+                // przewiniętych wierszy widok Mono nie podaje, więc klik trafia w komórkę wprost: bieżąca, klik w jej treść)
+                widok.CurrentCell = widok[c, wiersz - (g.Rows.Fixed > 0 ? 1 : 0)];
+                typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(widok, new object[] { new DataGridViewCellEventArgs(c, widok.CurrentCell.RowIndex) });
+                return;
+            }
             // wskaźnik myszy nad komórką (okno czyta jego położenie, HitTest())
             Cursor.Position = widok.PointToScreen(mysz.Location);
             Wywolaj(widok, "OnMouseDown", mysz);
