@@ -60,24 +60,30 @@ namespace Infra.Tests
             var poprzednie = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var obsluzone = new HashSet<Form>(poprzednie);
             Exception blad = null;
+            // okna, w których trwa krok: okno osadzone (zakładka, panel) w oknie, w którym trwa krok, należy do tego kroku
+            var wKroku = new HashSet<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 // okno zamknięte (ukryte) i pokazane ponownie (dialog otwierany w pętli) dostaje kolejny krok
                 obsluzone.RemoveWhere(x => !x.Visible && !poprzednie.Contains(x));
                 // okno zablokowane przez dialog modalny (także osadzone w oknie pod nim) czeka: krok dostanie dialog, gdy się pokaże;
-                // okno przezroczyste (Opacity 0 do końca swojego Load, który wczytuje dane) czeka, aż się wczyta
+                // okno przezroczyste (Opacity 0 do końca swojego Load, który wczytuje dane) czeka, aż się wczyta;
+                // okno osadzone w oknie, w którym trwa krok, czeka na koniec tego kroku
                 // okno postępu i okno oczekiwania zamykają się same, gdy praca się skończy: nie dostają kroku
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Enabled && x.Opacity > 0 && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog));
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Enabled && x.Opacity > 0 && !obsluzone.Contains(x) && !(x is Infra.Formy.RaportPostepuDialog) && !(x is Infra.Formy.SplashDialog)
+                    && !(!x.TopLevel && wKroku.Any(k => k.TopLevelControl == x.TopLevelControl)));
                 if (f == null) return;
                 obsluzone.Add(f);
                 if (kolejka.Count == 0) { blad = blad ?? new InvalidOperationException("Nieoczekiwane okno: " + f.Text + " " + Tekst(f)); f.Close(); return; }
                 Action<Form> krok = kolejka.Dequeue();
+                wKroku.Add(f);
                 // krok po powrocie z Tick: może otwierać kolejne okna modalne
                 f.BeginInvoke((Action)(() =>
                 {
                     try { krok(f); }
                     catch (Exception ex) { blad = blad ?? ex; f.Close(); }
+                    finally { wKroku.Remove(f); }
                 }));
             };
             timer.Start();
