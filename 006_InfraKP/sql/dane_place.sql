@@ -25,3 +25,7 @@ insert into KPSlRozne (SymbSlow, Kod, Nazwa, KodGUS) values ('101', 'PL', 'polsk
 -- Parametry etapu 10 list płac: pożyczki (ProgPS 'T' - naliczać), składnik dni ekwiwalentu za urlop (pusty - bez ekwiwalentu)
 insert into KPParGlob (OkresO, SyParam, TekstParam, Oper, DataCzas) values (0, 'ProgPS', 'N', 'ADMIN', now()), (0, 'GFSDNI_EKU', '', 'ADMIN', now())
 on conflict do nothing;
+-- Zestawienie składek do DRA, warianty według list płac: składnik wynagrodzenia ze składką na Fundusz Emerytur Pomostowych
+-- (pusty - bez FEP)
+insert into KPParGlob (OkresO, SyParam, TekstParam, Oper, DataCzas) values (0, 'GFKZUSFEP', '', 'ADMIN', now())
+on conflict do nothing;
