@@ -35,12 +35,14 @@ namespace Infra.KP.ExportZUS
             Controls.Add(grid);
         }
 
-        /// <summary>Wiersze zestawienia (kolejność źródła) i wiersz sum; w wariancie '3' - składki na FP i FGŚP</summary>
+        /// <summary>Wiersze zestawienia (kolejność źródła; w wariantach '2' i '3' lista płac i osoba) i wiersz sum; w wariancie '3' - składki na FP i FGŚP</summary>
         public DataTable Zestawienie(BindingSource bs, char wariant, bool sklFP, bool sklFGSP, decimal skladkaMinFP, decimal skladkaMinFGSP)
         {
             DataTable t = new DataTable("Zestawienie");
             t.Columns.Add("Zaklad");
             t.Columns.Add(wariant == '1' ? "Osoba" : "Lista");
+            if (wariant != '1')
+                t.Columns.Add("Osoba");
             t.Columns.Add("KodUbZUS");
             foreach (string k in Kwoty)
                 t.Columns.Add(k, typeof(decimal));
@@ -49,8 +51,10 @@ namespace Infra.KP.ExportZUS
             {
                 DataRow r = t.NewRow();
                 r[0] = v["Zaklad"];
-                r[1] = wariant == '1' ? (v["Nazwisko"] + " " + v["Imie1"]).Trim() : v["RejestrLP"] + "/" + v["RokObrach"] + "/" + v["McObrach"] + "/" + v["NrListy"] + " " + v["TytulListy"];
-                r[2] = v["KodUbZUS"];
+                r["Osoba"] = (v["Nazwisko"] + " " + v["Imie1"]).Trim();
+                if (wariant != '1')
+                    r["Lista"] = v["RejestrLP"] + "/" + v["RokObrach"] + "/" + v["McObrach"] + "/" + v["NrListy"] + " " + v["TytulListy"];
+                r["KodUbZUS"] = v["KodUbZUS"];
                 foreach (string k in Kwoty)
                 {
                     decimal w = v[k] == DBNull.Value ? 0 : (decimal)v[k];
@@ -69,12 +73,12 @@ namespace Infra.KP.ExportZUS
                 DataRow fp = t.NewRow();
                 fp[1] = "Fundusz Pracy";
                 fp["O1_Podst"] = sumy["O1_Podst"];
-                fp["O1_Pl"] = Math.Max(sklFP ? Math.Round(sumy["O1_Podst"] * StopaFP / 100, 2) : sumy["O1_Pl"], sumy["O1_Podst"] > 0 ? skladkaMinFP : 0);
+                fp["O1_Pl"] = Math.Max(sklFP ? Math.Round(sumy["O1_Podst"] * StopaFP / 100, 2, MidpointRounding.AwayFromZero) : sumy["O1_Pl"], sumy["O1_Podst"] > 0 ? skladkaMinFP : 0);
                 t.Rows.Add(fp);
                 DataRow fgsp = t.NewRow();
                 fgsp[1] = "FGŚP";
                 fgsp["O2_Podst"] = sumy["O2_Podst"];
-                fgsp["O2_Pl"] = Math.Max(sklFGSP ? Math.Round(sumy["O2_Podst"] * StopaFGSP / 100, 2) : sumy["O2_Pl"], sumy["O2_Podst"] > 0 ? skladkaMinFGSP : 0);
+                fgsp["O2_Pl"] = Math.Max(sklFGSP ? Math.Round(sumy["O2_Podst"] * StopaFGSP / 100, 2, MidpointRounding.AwayFromZero) : sumy["O2_Pl"], sumy["O2_Podst"] > 0 ? skladkaMinFGSP : 0);
                 t.Rows.Add(fgsp);
             }
             return t;
