@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -29,30 +30,31 @@ namespace Infra.Tests.P006
             return folder;
         }
 
-        /// <summary>Osoba z umową o pracę od czerwca 2023 (tytuł 011000, pełny etat) i - gdy wynagrodzenie - listą płac za czerwiec</summary>
-        static void Pracownik(int nrEwid, string pesel, string nazwisko, decimal wynagrodzenie)
+        /// <summary>Osoba z umową o pracę od miesiąca 2023 (czerwca; tytuł 011000, pełny etat) i - gdy wynagrodzenie - listą płac nr 1 za ten miesiąc</summary>
+        static void Pracownik(int nrEwid, string pesel, string nazwisko, decimal wynagrodzenie, int mc = 6)
         {
             string nr = "UP/" + nrEwid;
+            DateTime od = new DateTime(2023, mc, 1);
             Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1, PESEL, NIP, DataUrodz, Plec, AdStKod, AdStUlica, AdStNrDomu) values ('XKP', @0, @1, 'Ewa', @2, '', @3, 'K', '00-001', 'Prosta', '5')",
                 nrEwid, DbType.Int32, 4, nazwisko, DbType.AnsiString, nazwisko.Length, pesel, DbType.AnsiString, 11, new DateTime(1990, 2, 3), DbType.DateTime, 8);
             Sql("insert into KPKOP (SySlow, NrEwid, ObywKraj, KodZawoduWykon) values ('XKP', @0, 'PL', '1')", nrEwid, DbType.Int32, 4);
             Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (@0, '1', @1, 'P', '01', @2)",
-                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
+                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, od, DbType.DateTime, 8);
             Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat) values (@0, '1', @1, @2, 'U', @2, '01L01M')",
-                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
+                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, od, DbType.DateTime, 8);
             Sql("insert into KPKUPiCUZUS (NrEwid, TypUmowy, NrUmowy, OkresOd, KodUbZUS, KodNFZ) values (@0, '1', @1, @2, '011000', '07')",
-                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, Czerwiec, DbType.DateTime, 8);
+                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, od, DbType.DateTime, 8);
             if (wynagrodzenie == 0)
                 return;
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', 2023, 6, 1, 'Płace czerwiec', @0) on conflict do nothing",
-                new DateTime(2023, 6, 30), DbType.DateTime, 8);
-            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat) values (1, 'P', 2023, 6, 1, @0, @1, '1', 'P')",
-                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', 2023, @1, 1, @2, @0) on conflict do nothing",
+                od.AddMonths(1).AddDays(-1), DbType.DateTime, 8, mc, DbType.Int32, 4, "Płace " + mc, DbType.AnsiString, 10);
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat) values (1, 'P', 2023, @2, 1, @0, @1, '1', 'P')",
+                nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, mc, DbType.Int32, 4);
             foreach (var s in new[] { ("WYNZAS", wynagrodzenie), ("SEU", wynagrodzenie * 0.0976m), ("SEP", wynagrodzenie * 0.0976m), ("SRU", wynagrodzenie * 0.015m),
                 ("SRP", wynagrodzenie * 0.065m), ("SCU", wynagrodzenie * 0.0245m), ("SWP", wynagrodzenie * 0.0167m), ("SZU", wynagrodzenie * 0.09m), ("SFP", wynagrodzenie * 0.0245m) })
                 Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, WartoscLP) " +
-                    "values (1, 'P', 2023, 6, 1, @0, @1, @2, @3, @3, @3)", nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, s.Item1, DbType.AnsiString, s.Item1.Length,
-                    Math.Round(s.Item2, 2), DbType.Decimal, 9);
+                    "values (1, 'P', 2023, @4, 1, @0, @1, @2, @3, @3, @3)", nrEwid, DbType.Int32, 4, nr, DbType.AnsiString, nr.Length, s.Item1, DbType.AnsiString, s.Item1.Length,
+                    Math.Round(s.Item2, 2, MidpointRounding.AwayFromZero), DbType.Decimal, 9, mc, DbType.Int32, 4);
         }
 
         static XmlNamespaceManager Ns(XmlDocument d)
@@ -155,27 +157,57 @@ namespace Infra.Tests.P006
             Assert.Equal(1, Baza.PolDajInt("select count(*) from KPZUSDokZglosz where SyForm='ZSWA' and NrEwid=613"));
         }
 
+        /// <summary>Wiersze podglądu wydruku: teksty komórek według nagłówków kolumn</summary>
+        static Dictionary<string, string>[] Wiersze(Form podglad)
+        {
+            DataGridView g = Okna.K<DataGridView>(podglad, "grid");
+            return g.Rows.Cast<DataGridViewRow>().Select(r => g.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.HeaderText, c => (string)r.Cells[c.Index].Value)).ToArray();
+        }
+
+        /// <summary>Warunki zestawienia za listopad 2023 w wariancie wybranym z listy (i FP od sumy podstaw), druk</summary>
+        static Action<Form> WarunkiDRA(string wariant, bool fpOdPodstaw = false) => f =>
+        {
+            Okna.K<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(2023, 11, 1);
+            Okna.K<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(2023, 11, 30);
+            ComboBox w = Okna.K<ComboBox>(f, "cmbWariant");
+            w.SelectedIndex = w.FindStringExact(wariant);
+            Assert.NotEqual(-1, w.SelectedIndex);
+            Okna.K<CheckBox>(f, "chkSklFP").Checked = fpOdPodstaw;
+            Okna.K<Button>(f, "btnOK").PerformClick();
+        };
+
         [Fact]
         public void ZestawienieDRASumujeSkladkiOsob()
         {
-            Pracownik(614, "90020322222", "Drańska", 4000m);
-            string[] wiersz = null;
-            Srodowisko.Uruchom("ZUS - Zestawienie składek do DRA", f =>
+            Pracownik(614, "90020322222", "Drańska", 5000m, 11);
+            Pracownik(615, "90020322233", "Bramska", 6050m, 11);
+            Dictionary<string, string>[] w1 = null, w2 = null, w3 = null;
+            string N(decimal k) => k.ToString("N2");
+            // warianty wybiera się kolejno w oknie warunków, które po każdym wydruku otwiera się ponownie
+            Srodowisko.Uruchom("ZUS - Zestawienie składek do DRA", WarunkiDRA("1 - według osób"), podglad =>
             {
-                Okna.K<DateTimePicker>(f, "dtpDataOd").Value = Czerwiec;
-                Okna.K<DateTimePicker>(f, "dtpDataDo").Value = Czerwiec;
-                Okna.K<Button>(f, "btnOK").PerformClick();
-            }, podglad =>
-            {
-                DataGridView g = Okna.K<DataGridView>(podglad, "grid");
-                Assert.Contains("Za okres od 6/2023 do 6/2023", Okna.K<Label>(podglad, "lblNaglowek").Text);
-                wiersz = g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray())
-                    .Single(r => r.Contains("Drańska Ewa"));
+                Assert.Contains("Za okres od 11/2023 do 11/2023", Okna.K<Label>(podglad, "lblNaglowek").Text);
+                w1 = Wiersze(podglad);
                 podglad.Close();
-            }, Anuluj);
-            Assert.Contains("011000", wiersz);
-            Assert.Contains(4000m.ToString("N2"), wiersz);
-            Assert.Contains(390.40m.ToString("N2"), wiersz);
+            }, WarunkiDRA("2 - według list płac"), podglad => { w2 = Wiersze(podglad); podglad.Close(); },
+                WarunkiDRA("3 - według list płac z FP i FGŚP", true), podglad => { w3 = Wiersze(podglad); podglad.Close(); }, Anuluj);
+            var osoba = w1.Single(r => r["Osoba"] == "Drańska Ewa");
+            Assert.Equal(new[] { "011000", N(5000m), N(488m) }, new[] { osoba["KodUbZUS"], osoba["OE_Podst"], osoba["OE_Ub"] });
+            // według list: wiersz osoby na liście płac, z jej podstawami i składkami, w kolejności nazwisk
+            Assert.Equal(new[] { "Bramska Ewa", "Drańska Ewa" }, w2.Where(r => r["Lista"] == "P/2023/11/1 Płace 11").Select(r => r["Osoba"]));
+            Assert.Equal("011000", w2.Single(r => r["Osoba"] == "Bramska Ewa")["KodUbZUS"]);
+            Assert.Equal(new[] { N(11050m), N(1078.48m), N(994.5m) }, new[] { "OE_Podst", "OE_Ub", "OZ_Ub" }.Select(k => w2.Single(r => r["Lista"] == "Razem")[k]));
+            string[] kwoty = { "OE_Podst", "OE_Ub", "OZ_Ub", "O1_Pl" };
+            foreach (var w in new[] { w2, w3 })
+            {
+                Assert.Equal(new[] { N(6050m), N(590.48m), N(544.5m), N(148.23m) }, kwoty.Select(k => w.Single(r => r["Osoba"] == "Bramska Ewa")[k]));
+                Assert.Equal(new[] { N(5000m), N(488m), N(450m), N(122.5m) }, kwoty.Select(k => w.Single(r => r["Osoba"] == "Drańska Ewa")[k]));
+            }
+            // FP od sumy podstaw 11 050,00: 2,45% = 270,725, zaokrąglone do grosza w górę
+            var fp = w3.Single(r => r["Lista"] == "Fundusz Pracy");
+            Assert.Equal(new[] { N(11050m), N(270.73m) }, new[] { fp["O1_Podst"], fp["O1_Pl"] });
+            var fgsp = w3.Single(r => r["Lista"] == "FGŚP");
+            Assert.Equal(new[] { N(0m), N(0m) }, new[] { fgsp["O2_Podst"], fgsp["O2_Pl"] });
         }
     }
 }
