@@ -28,3 +28,19 @@ insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, KodPoczt, U
     PlaciVAT, NIP, NIPKlucz, NIPUE) values
   ('KO', '0000001', 'O', 'PL', 'Nowak Adam', 'Adam Nowak', '00-001', 'Polna', '5', '', 1, 1, false, '', '', '')
 on conflict do nothing;
+-- Parameters of the CRM (CRMParGlob) that its jobs read. STATUSSPRTERMWYS: statuses ('|'-separated) at which a changed
+-- work order of an order is checked for other work orders with the same realization date (none); STATUSZAFAKT: status
+-- given to invoiced work orders (none: kept); REJSP*: the invoice register proposed for PLN, EU and export work orders;
+-- ZAMTERMIN: days from an order's date to its deadline; ZLECGRUPAREALIZUJE: contractor group of the sales people (none);
+-- CZYEMAT: N; USLUGI: false (the work orders list shows the contractor's group as "Realizuje").
+insert into CRMParGlob (SyParam, NaParam, WartoscParam, Oper, DataCzas) values
+  ('STATUSSPRTERMWYS', 'Statusy zleceń ze sprawdzeniem terminu realizacji', '', 'ADMIN', now()),
+  ('STATUSZAFAKT', 'Status zlecenia po wystawieniu faktury', '', 'ADMIN', now()),
+  ('REJSPKRAJ', 'Rejestr faktur sprzedaży krajowej', 'SADM', 'ADMIN', now()),
+  ('REJSPUE', 'Rejestr faktur sprzedaży do UE', 'SADM', 'ADMIN', now()),
+  ('REJSPEX', 'Rejestr faktur sprzedaży eksportowej', 'SADM', 'ADMIN', now()),
+  ('ZAMTERMIN', 'Termin realizacji zamówienia (dni)', '14', 'ADMIN', now()),
+  ('ZLECGRUPAREALIZUJE', 'Grupa kontrahentów realizujących zlecenia', '', 'ADMIN', now()),
+  ('CZYEMAT', 'Współpraca z EMAT (T/N)', 'N', 'ADMIN', now()),
+  ('USLUGI', 'Zlecenia usług', 'false', 'ADMIN', now())
+on conflict do nothing;

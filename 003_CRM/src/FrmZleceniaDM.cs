@@ -84,14 +84,15 @@ namespace CRM
 				if (k != null) cbxSyKth.WybierzKth(k.sySlow, k.syKth);
 			};
 			btnZapisz.Click += (s, e) => { if (Zapisz()) DialogResult = DialogResult.OK; };
-			btnDodajPoz.Click += (s, e) => { if (Zapisz()) { cntrl.crmZlecNag = ent; cntrl.edycja = false; cntrl.DodajPoz(this, false); WczytajPozycje(); } };
-			btnZmienPoz.Click += (s, e) => { CRMZlecPoz p = BiezacaPozycja(); if (p != null) { cntrl.crmZlecNag = ent; cntrl.crmZlecPoz = p; cntrl.edycja = true; cntrl.ModyfikujPoz(p, this, false); WczytajPozycje(); } };
+			btnDodajPoz.Click += (s, e) => { if (Zapisz()) { cntrl.crmZlecNag = ent; cntrl.edycja = false; cntrl.DodajPoz(this, false); ZapiszWartosc(); WczytajPozycje(); } };
+			btnZmienPoz.Click += (s, e) => { CRMZlecPoz p = BiezacaPozycja(); if (p != null) { cntrl.crmZlecNag = ent; cntrl.crmZlecPoz = p; cntrl.edycja = true; cntrl.ModyfikujPoz(p, this, false); ZapiszWartosc(); WczytajPozycje(); } };
 			btnDodatki.Click += (s, e) => { CRMZlecPoz p = BiezacaPozycja(); if (p != null) { cntrl.crmZlecNag = ent; cntrl.crmZlecPoz = p; cntrl.DodajPoz(this, true); WczytajPozycje(); } };
 			btnUsunPoz.Click += (s, e) =>
 			{
 				CRMZlecPoz p = BiezacaPozycja();
 				if (p == null || OknaDialogowe.Usunac(this) != DialogResult.Yes) return;
 				try { p.Usun(); } catch (Exception ex) { OknaDialogowe.UsuniecieNiePowiodloSie(this, ex); }
+				ZapiszWartosc();
 				WczytajPozycje();
 			};
 		}
@@ -169,6 +170,30 @@ namespace CRM
 			return w == null ? null : CRMZlecPoz.DataRow2CRMZlecPoz(w.Row);
 		}
 
+		/// <summary>
+		/// Wartość zlecenia z jego pozycji, jak na fakturze ze zleceń: ilość × cena; do ceny netto VAT stawki pozycji (brutto)
+		/// </summary>
+		private decimal WartoscPozycji()
+		{
+			decimal wartosc = 0;
+			foreach (DataRow r in CRMZlecPoz.DajWszystko(new DataSet(), ent.nrZlec).Tables[0].Rows)
+			{
+				CRMZlecPoz p = CRMZlecPoz.DataRow2CRMZlecPoz(r);
+				decimal kwota = Math.Round((p.ilosc ?? 0) * (p.cena ?? 0), 2, MidpointRounding.AwayFromZero);
+				XTabVat vat = p.czyCenaBrutto == true ? null : XTabVat.DajObiekt(p.okresOVat ?? okres.okresO, p.pozVat);
+				decimal procVat = vat == null || vat.procVat < 0 ? 0 : (decimal)vat.procVat;
+				wartosc += kwota + Math.Round(kwota * procVat / 100, 2, MidpointRounding.AwayFromZero);
+			}
+			return wartosc;
+		}
+
+		/// <summary>Zapisuje wartość zlecenia po zmianie jego pozycji</summary>
+		private void ZapiszWartosc()
+		{
+			ent.wartoscZlec = WartoscPozycji();
+			ent.Modyfikuj();
+		}
+
 		/// <summary>Zapisuje nagłówek (nowe zlecenie dostaje kolejny numer); false, gdy dane są niepełne albo zapis się nie udał</summary>
 		private bool Zapisz()
 		{
@@ -200,6 +225,7 @@ namespace CRM
 			ent.zaliczka = nudZaliczka.Value;
 			ent.uwagi = txtUwagi.Text;
 			ent.uwagiFakt = txtUwagiFakt.Text;
+			ent.wartoscZlec = nowe ? 0 : WartoscPozycji();
 			try
 			{
 				if (nowe)
@@ -207,6 +233,9 @@ namespace CRM
 					ent.nrZlecNumer = CRMZlecNag.DajNastNumer();
 					ent.nrZlec = ent.nrZlecNumer.ToString();
 					ent.Dopisz();
+					// zlecenie dopisane w zamówieniu (FrmZamowDM: Dopisz zlecenie) należy do tego zamówienia
+					if (cntrl.crmZamow != null)
+						new CRMZamow_Zlec { idZamow = cntrl.crmZamow.idZamow.Value, nrZlec = ent.nrZlec }.Dopisz();
 					nowe = false;
 				}
 				else
