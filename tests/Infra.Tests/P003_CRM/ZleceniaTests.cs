@@ -13,20 +13,54 @@ namespace Infra.Tests.P003
         static InfraForm5Buttons Przyciski(Form f) => Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1");
 
         [Fact]
-        public void ZamowienieKlientaJestDopisywane()
+        public void ZamowienieKlientaJestDopisywaneZeZleceniemZWartosciaPozycji()
         {
+            string nr = null, jezyki = null, wartosc = null;
             Srodowisko.Uruchom("CRM: Zamówienia kontrahentów", f =>
             {
                 Przyciski(f).BtnDopisz.PerformClick();
                 f.Close();
             }, dm =>
             {
+                ComboBox cbJezyki = Okna.K<ComboBox>(dm, "cbJezyki");
+                jezyki = string.Join(",", cbJezyki.Items.Cast<object>().Select(cbJezyki.GetItemText));
                 Okna.K<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
                 Okna.K<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
                 Okna.K<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/7";
+                InfraForm4Buttons zlecenia = Okna.K<InfraForm4Buttons>(dm, "infraForm4Buttons1");
+                zlecenia.BtnDopisz.PerformClick();
+                // zlecenie na liście zamówienia z wartością jego pozycji; "Edytuj zlecenie" zmienia jego status
+                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(dm, "dgMain");
+                int w = Enumerable.Range(dg.Rows.Fixed, dg.Rows.Count - dg.Rows.Fixed).Single(r => dg.GetDataDisplay(r, "NrZlec") == nr);
+                wartosc = dg.GetDataDisplay(w, "WartoscZlec");
+                P008.RozrachunkiTests.Kliknij(dg, w, "NrZlec");
+                zlecenia.BtnZmien.PerformClick();
                 dm.Controls.Find("btnOk", true).OfType<Button>().First(b => b.Parent.Name == "panel1").PerformClick();
+            }, zl =>
+            {
+                Okna.K<ComboBox>(zl, "cbGrupa").SelectedValue = "ROLETY";
+                Okna.K<ComboBox>(zl, "cbSySlow").SelectedValue = "KO";
+                Okna.K<InfraKthCombo>(zl, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.K<ComboBox>(zl, "cbStatus").SelectedValue = "NOWE";
+                Okna.K<Button>(zl, "btnDodajPoz").PerformClick();
+                nr = zl.Text.Split(' ')[1];
+                Okna.K<Button>(zl, "btnZapisz").PerformClick();
+            }, poz =>
+            {
+                Okna.K<ComboBox>(poz, "cbProdukt").SelectedValue = "R1";
+                Okna.K<NumericUpDown>(poz, "nudIlosc").Value = 3;
+                Okna.K<NumericUpDown>(poz, "nudCena").Value = 315.21m;
+                Okna.K<Button>(poz, "btnOK").PerformClick();
+            }, edycja =>
+            {
+                Okna.K<ComboBox>(edycja, "cbStatus").SelectedValue = "GOTOWE";
+                Okna.K<Button>(edycja, "btnZapisz").PerformClick();
             });
             Assert.Equal("0000001", Str("select SyKth from CRMZamow where NrZamowKth = 'ZK/7'"));
+            Assert.Equal("angielski,polski", jezyki);
+            // 3 × 315,21 = 945,63 netto, z VAT 23% (217,49) 1 163,12 brutto
+            Assert.Equal("1163,1200", wartosc);
+            Assert.Equal("GOTOWE", Str("select StatusRealizacji from CRMZlecNag where NrZlec = @0", nr, System.Data.DbType.AnsiString, nr.Length));
         }
 
         [Fact]
