@@ -378,9 +378,38 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             ClearDGRdekretyWN(true);
         }
 
+        /// <summary>
+        /// Modyfikacja (Modyfikuj: aktualizujSumy i oknoPokazane wyłączone): pola z wiersza dekretu - konta (ich zdarzenia
+        /// wczytują kwoty bez zmiany obrotów bieżących), dokument, data, treść, opis; wartości początkowe, które przywraca
+        /// anulowanie (FrmDekrety_FormClosing). Dalej zmiany kont i kwot aktualizują obroty bieżące.
+        /// </summary>
         private void FrmDekrety_Shown(object sender, EventArgs e)
         {
             shown = true;
+            if (!modyfikacja)
+                return;
+            var nag = dsObsDow.FKDowNag[0];
+            var dek = dsObsDow.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(nag.OkresO, nag.Rok, nag.Mies, nag.DowodNr, (short)NrPoz, (short)NrDek);
+            txtKontoWN.Konto = Convert.ToString(dek["KontoWN"]);
+            txtKontoWN_TextChanged(txtKontoWN, EventArgs.Empty);
+            txtKontoMA.Konto = Convert.ToString(dek["KontoMA"]);
+            txtKontoMA_TextChanged(txtKontoMA, EventArgs.Empty);
+            cmbDekretDokNr.Text = Convert.ToString(dek["DekretDokNr"]);
+            if (!dek.IsDekretDokDtWysNull()) dtpDataDok.Value = dek.DekretDokDtWys;
+            if (!dek.IsDataZobPodWNNull()) dtpDataObPodWN.Value = dek.DataZobPodWN;
+            if (!dek.IsDataZobPodMANull()) dtpDataObPodMA.Value = dek.DataZobPodMA;
+            txtTresc.Text = Convert.ToString(dek["DekretTresc"]);
+            txtOpis.Text = Convert.ToString(dek["DekretOpis"]);
+            startKontoWN = kontoWN;
+            startKontoMA = kontoMA;
+            startKwotaWN = kwotaWN;
+            startKwotaMA = kwotaMA;
+            startKwotaWNWal = kwotaWNWal;
+            startKwotaMAWal = kwotaMAWal;
+            startSyWalWN = syWalWN;
+            startSyWalMA = syWalMA;
+            aktualizujSumy = true;
+            oknoPokazane = true;
         }
     }
 }

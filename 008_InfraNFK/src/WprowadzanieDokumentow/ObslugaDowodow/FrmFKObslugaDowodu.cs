@@ -272,7 +272,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             decimal wn = Dekrety.Where(r => r != dek).Sum(r => r.DekretKwotaWN), ma = Dekrety.Where(r => r != dek).Sum(r => r.DekretKwotaMA);
             using (FrmDekrety frm = OknoDekretu())
             {
-                frm.Modyfikuj("", dek.NrPozycjiKs, dek.NrDekretu, dek.DekretTresc, wn, ma, Math.Max(ma - wn, 0), Math.Max(wn - ma, 0), this);
+                frm.Modyfikuj(Convert.ToString(dek["NrKsef"]), dek.NrPozycjiKs, dek.NrDekretu, dek.DekretTresc, wn, ma, Math.Max(ma - wn, 0), Math.Max(wn - ma, 0), this);
             }
             PokazObroty();
         }
@@ -288,9 +288,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             PokazObroty();
         }
 
-        /// <summary>Usuwa dekret z jego rozrachunkami i kwotami walutowymi (także delegat okien dokumentów)</summary>
+        /// <summary>
+        /// Usuwa dekret z jego rozrachunkami i kwotami walutowymi (także delegat okien dokumentów); obroty bieżące, które
+        /// dekret dopisał przy wprowadzeniu (FrmDekrety), wycofuje jak usunięcie dowodu (CntrlObslugaDowodow.UsunDowod)
+        /// </summary>
         private void UsunDekret(short nrPozycjiKs, short nrDekretu)
         {
+            var usuwany = (DSFKObslugaDowodu)ds.Clone();
+            usuwany.EnforceConstraints = false;
+            foreach (DataTable t in new DataTable[] { ds.FKDekretyWaluta, ds.FKDekrety })
+                foreach (DataRow r in t.Select("NrPozycjiKs=" + nrPozycjiKs + " and NrDekretu=" + nrDekretu))
+                    usuwany.Tables[t.TableName].ImportRow(r);
+            cntrl.UsunDowod(null, usuwany, true, true, false, false);
             foreach (DataTable t in new DataTable[] { ds.FKRDekrety, ds.FKDekretyWaluta, ds.FKDekrety })
                 foreach (DataRow r in t.Select("NrPozycjiKs=" + nrPozycjiKs + " and NrDekretu=" + nrDekretu))
                     r.Delete();
@@ -354,12 +363,47 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
         private void FrmFKObslugaDowodu_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // dekrety dopisały swoje kwoty do obrotów bieżących przy wprowadzeniu (FrmDekrety): bez zapisu dowodu obroty
+            // wracają do dekretów zapisanych - kwoty dekretów okna są wycofane, dekrety zmienianego dowodu z bazy dopisane ponownie
+            if (edycja && !CzyZapisanoDowod)
+            {
+                ds.AcceptChanges();
+                cntrl.UsunDowod(null, ds, true, true, false, false);
+                if (modyfikowany != null)
+                    DopiszObrotyZapisanychDekretow();
+            }
             // numer pobrany dla dowodu, którego nie zapisano, wraca do stosu numeracji
             if (numerZeStosu && numer != null)
             {
                 try { numer.ZwrocNumer(); }
                 catch { }
                 numerZeStosu = false;
+            }
+        }
+
+        /// <summary>Obroty bieżące dekretów zmienianego dowodu zapisanych w bazie (odwrotność wycofania w UsunDowod)</summary>
+        private void DopiszObrotyZapisanychDekretow()
+        {
+            var zapisany = new DSFKObslugaDowodu();
+            FKDowNag.DajObiektDoDataTable(zapisany.FKDowNag, modyfikowany.okresO.Value, modyfikowany.rok.Value, modyfikowany.mies.Value, modyfikowany.dowodNr);
+            FKDekrety.DajDekretyDowodu(modyfikowany.okresO.Value, modyfikowany.rok.Value, modyfikowany.mies.Value, modyfikowany.dowodNr, zapisany);
+            FKDekretyWaluta.DajDekretyWalutaDowodu(modyfikowany.okresO.Value, modyfikowany.rok.Value, modyfikowany.mies.Value, modyfikowany.dowodNr, zapisany);
+            foreach (DSFKObslugaDowodu.FKDekretyRow r in zapisany.FKDekrety)
+            {
+                var okr = FKOkresySprawozdawcze.DajObiekt(r.OkresO, r.Rok, r.Mies);
+                var w = zapisany.FKDekretyWaluta.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(r.OkresO, r.Rok, r.Mies, r.DowodNr, r.NrPozycjiKs, r.NrDekretu);
+                if (!r.IsKontoWNNull())
+                {
+                    ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(okr, XTPKOpis.DajObiekt(r.OkresO, r.KontoWN), r.DekretKwotaWN, "WN");
+                    if (w != null && !w.IsSyWalWNNull())
+                        ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezaceWaluta(okr, XTPKOpis.DajObiekt(r.OkresO, r.KontoWN), w.DekretKwotaWalWN, w.SyWalWN, "WN");
+                }
+                if (!r.IsKontoMANull())
+                {
+                    ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(okr, XTPKOpis.DajObiekt(r.OkresO, r.KontoMA), r.DekretKwotaMA, "MA");
+                    if (w != null && !w.IsSyWalMANull())
+                        ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezaceWaluta(okr, XTPKOpis.DajObiekt(r.OkresO, r.KontoMA), w.DekretKwotaWalMA, w.SyWalMA, "MA");
+                }
             }
         }
 
