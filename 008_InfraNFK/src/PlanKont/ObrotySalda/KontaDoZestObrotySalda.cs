@@ -14,8 +14,13 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         /// <summary>Klucz prezentacji wiersza (konto, albo obiekt i konto); wg niego wiersze są układane.</summary>
         public string WyborKontoPrezentacja { get; set; }
 
-        /// <summary>Klucz prezentacji na wydrukach (przed dopisaniem obiektu).</summary>
-        public string WyborKontoPrezentacjaDoWydrukow { get; set; }
+        /// <summary>Klucz prezentacji na wydrukach (przed dopisaniem obiektu lub znacznika); nieustawiony - klucz prezentacji.</summary>
+        public string WyborKontoPrezentacjaDoWydrukow
+        {
+            get { return wyborKontoPrezentacjaDoWydrukow ?? WyborKontoPrezentacja; }
+            set { wyborKontoPrezentacjaDoWydrukow = value; }
+        }
+        private string wyborKontoPrezentacjaDoWydrukow;
 
         /// <summary>Konto dopisane z wyboru kont spoza definicji (rozwinięte).</summary>
         public bool WskCzyRozwDef { get; set; }
