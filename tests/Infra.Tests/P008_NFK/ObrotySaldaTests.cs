@@ -78,6 +78,8 @@ namespace Infra.Tests.P008
             var dane = ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01", "T801", "T802").Dane.Where(k => !k.CzyRoboczyWierszSumy).ToArray();
             Assert.Equal(new[] { "T801:1000.00;0.00;0.00;50.00;200.00;50.00;1150.00;0.00", "T802:0.00;1000.00;50.00;0.00;50.00;200.00;0.00;1150.00" },
                 dane.OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
+            // kolumna "Konto" siatki nazywa konto każdego wiersza
+            Assert.Equal(new[] { "T801=T801", "T802=T802" }, kolumnaKonto);
         }
 
         /// <summary>
@@ -179,6 +181,9 @@ namespace Infra.Tests.P008
                 Assert.Equal("T801:1000.00;50.00;1150.00", Kwoty(ObrotySalda("Plan kont - obroty i salda", "P|TWZR-01").Dane.Single(k => k.KontoTPK == "T801")));
         }
 
+        /// <summary>Teksty kolumny "Konto" siatki ostatniego zestawienia (konto=tekst) dla kont testowych T80*</summary>
+        string[] kolumnaKonto;
+
         /// <summary>Zestawienie obrotów i sald funkcji za listopad (konta: wpisane w panelu wyboru kont); wzorzec null: ten, z którym okno się otworzyło</summary>
         (KontaDoZestObrotySalda[] Dane, string Wzorzec) ObrotySalda(string funkcja, string wzorzec, params string[] konta)
         {
@@ -195,6 +200,10 @@ namespace Infra.Tests.P008
                 WpiszKonta(f, konta);
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 dane = ((FrmObrotySalda)f).Dane;
+                var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg");
+                kolumnaKonto = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
+                    .Where(w => g.Rows[w].DataSource is KontaDoZestObrotySalda k && !k.CzyRoboczyWierszSumy && k.KontoTPK.StartsWith("T80"))
+                    .Select(w => ((KontaDoZestObrotySalda)g.Rows[w].DataSource).KontoTPK + "=" + g.GetDataDisplay(w, "KontoKonto")).OrderBy(t => t).ToArray();
                 f.Close();
             });
             return (dane, wybrany);

@@ -216,14 +216,31 @@ namespace Infra.Tests.P008
             return false;
         }
 
-        /// <summary>Dowód dopisany z listy, zmieniony (treść, drugi dekret) i usunięty</summary>
+        /// <summary>Obroty bieżące konta po stronie (WN/MA) we wszystkich miesiącach</summary>
+        static decimal Obroty(string konto, string strona) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(
+            "select coalesce(sum(Obroty" + strona + "), 0) from FKTPKObrotyBiezace where Konto='" + konto + "'").Rows[0][0]);
+
+        /// <summary>Wiersz dekretu o kwocie WN wybrany w siatce dekretów okna dowodu (jak kliknięciem)</summary>
+        static void WybierzDekret(FrmFKObslugaDowodu d, decimal kwotaWN)
+        {
+            var g = Okna.K<DataGridView>(d, "dgDekrety");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(w => (decimal)((System.Data.DataRowView)w.DataBoundItem)["DekretKwotaWN"] == kwotaWN).Cells["KontoWN"];
+        }
+
+        /// <summary>
+        /// Dowód dopisany z listy, zmieniony (treść; dekret zmieniony: otwiera się ze swoimi kontami, dokumentem i kwotą, nowa kwota;
+        /// drugi dekret; trzeci dopisany i usunięty) i usunięty; dowód dopisany i anulowany. Obroty bieżące kont po zmianie są sumą
+        /// zapisanych dekretów: ani usunięty dekret, ani anulowany dowód nie zostawiają w nich śladu
+        /// </summary>
         [Fact]
         public void ZmianaIUsuniecieDowodu()
         {
-            string nr = null, pytanie = null;
+            string nr = null, pytanie = null, otwarty = null;
             int oknaDowodu = 0, dekrety = 0;
             bool glowne = false, poUsunieciuNaLiscie = true;
             string poZmianie = null;
+            var konta = new[] { ("401", "WN"), ("402", "WN"), ("130", "MA") };
+            decimal[] przed = konta.Select(k => Obroty(k.Item1, k.Item2)).ToArray(), poZmianieObroty = null;
             Action<Form> krok = f =>
             {
                 switch (f)
@@ -237,6 +254,7 @@ namespace Infra.Tests.P008
                         Assert.True(Wybierz(lista, nr));
                         Klik(lista, "btnDowodZmien");
                         poZmianie = Srodowisko.Upr.DajDostepBd().PolDajStr("select DowodTresc + ' ' + cast(cast(DowodObWN as numeric(12,2)) as varchar) from FKDowNag where DowodNr='" + nr + "' and DowodTresc like 'Materiały%'");
+                        poZmianieObroty = konta.Select((k, i) => Obroty(k.Item1, k.Item2) - przed[i]).ToArray();
                         Assert.True(Wybierz(lista, nr));
                         Klik(lista, "btnDowodUsun");
                         poUsunieciuNaLiscie = Wybierz(lista, nr);
@@ -251,19 +269,42 @@ namespace Infra.Tests.P008
                         Klik(d, "btnZapisz");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 1:
+                        // nowy dowód z dekretem, anulowany
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Anulowany";
+                        Klik(d, "btnDekretDopisz");
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmFKObslugaDowodu d:
                         Assert.Equal(nr, Okna.K<TextBox>(d, "txtDowodNr").Text);
                         Okna.K<TextBox>(d, "txtTresc").Text = "Materiały i usługi";
+                        WybierzDekret(d, 100m);
+                        Klik(d, "btnDekretZmien");
                         Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnDekretDopisz");
+                        WybierzDekret(d, 7m);
+                        Klik(d, "btnDekretUsun");
                         Klik(d, "btnZapisz");
                         break;
                     case FrmDekrety d when dekrety++ == 0:
                         Dekret(d, "401", "130", 100m);
                         break;
-                    case FrmDekrety d:
+                    case FrmDekrety d when dekrety == 2:
+                        Dekret(d, "401", "130", 10m);
+                        break;
+                    case FrmDekrety d when dekrety == 3:
+                        otwarty = Okna.K<KontrolkaKonto>(d, "txtKontoWN").Konto + "/" + Okna.K<KontrolkaKonto>(d, "txtKontoMA").Konto + " "
+                            + Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text + " " + ((DateTime)Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value).ToString("d")
+                            + " " + Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value?.ToString("N2") + " " + Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value?.ToString("N2");
+                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 120m;
+                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = 120m;
+                        Klik(d, "btnOK");
+                        break;
+                    case FrmDekrety d when dekrety == 4:
                         Dekret(d, "402", "130", 50m);
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "402", "130", 7m);
                         break;
                     default:
                         pytanie = f.Text;
@@ -271,8 +312,10 @@ namespace Infra.Tests.P008
                         break;
                 }
             };
-            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 8).ToArray()));
-            Assert.Equal("Materiały i usługi 150.00", poZmianie);
+            Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 12).ToArray()));
+            Assert.Equal("401/130 RW 1 " + DateTime.Today.ToString("d") + " 100,00 100,00", otwarty);
+            Assert.Equal("Materiały i usługi 170.00", poZmianie);
+            Assert.Equal(new[] { "120,00", "50,00", "170,00" }, poZmianieObroty.Select(k => k.ToString("N2")).ToArray());
             Assert.Equal("Usunąć?", pytanie);
             Assert.False(poUsunieciuNaLiscie, "usunięty dowód zniknął z listy");
             // numer dowodu jest w miesiącu: inny test może mieć dowód o tym numerze w innym miesiącu
