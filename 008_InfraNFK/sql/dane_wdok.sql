@@ -45,3 +45,19 @@ values (1, '100WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data operacji do
 on conflict do nothing;
 -- rodzaj konta: wynikowe (W) dla kont kosztów i przychodów (JPK_KR, generator PK czytają RdKonta)
 update XTPKOpis set RdKonta = 'W' where OkresO = 1 and RdKonta is null and Konto in ('401', '402', '700');
+-- Rejestr sprzedaży krajowej SP01 (rodzaj SK, złotowy A: okno dokumentu "Sprzedaż krajowa"; jeden dokument VAT na dowód A),
+-- dokumenty VAT należnego (S) w rejestrze VAT SP01 z funkcją kwalifikacji SPK; faktury FV; ADMIN wprowadza do niego dowody.
+insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'SK', 'Sprzedaż krajowa', 5, 'S', false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, JakKsDokument,
+    JakNumeracja, JakOkresNum, SyFormatuNum, GrupaDok, Opis, CzyAktywny, JakieDokVat, SyRejestruVat, SyFunKwVat, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'SK', 'SP01', 'S', 'Sprzedaż krajowa', 3, 'A', true, 'A', 'A', 'M', 'XXXX-99999', 'DOW', '', true, 'S', 'SP01', 'SPK',
+    'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKRejestryDokumenty (OkresO, SyRejestru, SyDokumentu, CzyWpisInstalacyjny, Blokada, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'SP01', 'FV', false, false, 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;
+insert into FKZarzadzanieDowOperKlucze (OkresO, OperDef, SymbolAkcji, SyRejestru, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, 'ADMIN', '20ZDOW(WPRD)', 'SP01', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;

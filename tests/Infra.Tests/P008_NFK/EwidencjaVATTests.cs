@@ -108,6 +108,99 @@ namespace Infra.Tests.P008
             Sql("delete from XSlFormularzePodatkowe where SymbDeklaracji='" + symbol + "'");
         }
         /// <summary>
+        /// Dowód rejestru sprzedaży SP01 (z danych startowych) wprowadzony w "FK Obsługa dowodów" z dokumentem VAT w oknie
+        /// sprzedaży krajowej (pozycja 23%: netto 1000, VAT 230, brutto 1230) i dekretami Wn 201 / Ma 700 (1000) i Wn 201 / Ma 240 (230);
+        /// uzgadnianie jego miesiąca VAT (wzorzec UZG-SPRZ, pokaż wszystko) pokazuje brutto przy obrotach Wn 201, netto przy obrotach Ma 700
+        /// </summary>
+        [Fact]
+        public void DowodSprzedazyZDokumentemVATWUzgadnianiu()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            int rok = XOkresy.DajXOkres(1).dataOd.Year;
+            string nr = null;
+            int oknaDowodu = 0, dekretow = 0;
+            bool glowne = false;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        ObslugaDowodowTests.Klik(lista, "btnDowodDopisz");
+                        ObslugaDowodowTests.Klik(lista, "btnDowodKoniec");
+                        break;
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "SP01";
+                        var miesiace = Okna.K<ComboBox>(d, "cmbOkres");
+                        miesiace.SelectedIndex = miesiace.FindStringExact(rok + "/10");
+                        Okna.K<DateTimePicker>(d, "dtpDataSporzadzenia").Value = new DateTime(rok, 10, 15);
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Sprzedaż towarów";
+                        ObslugaDowodowTests.Klik(d, "btnDokumenty");
+                        ObslugaDowodowTests.Klik(d, "btnDekretDopisz");
+                        ObslugaDowodowTests.Klik(d, "btnDekretDopisz");
+                        ObslugaDowodowTests.Klik(d, "btnZapisz");
+                        break;
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmFKObslugaDowodu d:
+                        ObslugaDowodowTests.Klik(d, "btnAnuluj");
+                        break;
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.FrmSprzedazKraj z:
+                        var g = (Infra.Formy.InfraFlexGrid)Okna.K<NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeSprzedazKraj>(z, "ucPozycje")
+                            .Controls.Find("dgPozycje", true).Single();
+                        int w = g.Rows.Count;
+                        ObslugaDowodowTests.Komorka(g, w, "PozVat", e => e.Text = "23%");
+                        ObslugaDowodowTests.Komorka(g, w, "KwotaPozNetto", e => e.Text = "1000");
+                        Assert.Equal(1230m, ((DataRowView)g.Rows[w].DataSource)["KwotaPozBrutto"]);
+                        ObslugaDowodowTests.Klik(z, "btnOk");
+                        break;
+                    case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmDekrety d:
+                        if (dekretow++ == 0) ObslugaDowodowTests.Dekret(d, "201", "700", 1000m);
+                        else ObslugaDowodowTests.Dekret(d, "201", "240", 230m);
+                        break;
+                    default:
+                        komunikaty.Add(f.Text + " " + Okna.Tekst(f));
+                        Okna.Odpowiedz(DialogResult.OK)(f);
+                        break;
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 7).ToArray()));
+                Assert.Empty(komunikaty);
+                Assert.StartsWith("SP01-", nr);
+
+                string[] naEkranie = null;
+                Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
+                {
+                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
+                    var bdsMiesiac = (BindingSource)miesiace.DataSource;
+                    miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 10);
+                    Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|UZG-SPRZ";
+                    var rejestry = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
+                    RozrachunkiTests.Zaznacz(rejestry, Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed)
+                        .Single(i => (string)((DataRowView)rejestry.Rows[i].DataSource)["SyRejestru"] == "SP01"), "CustWybor");
+                    Okna.K<RadioButton>(f, "rbPokazWszystko").PerformClick();
+                    Okna.K<Button>(f, "btnPokaz").PerformClick();
+                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgDane");
+                    naEkranie = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed).Where(i => !siatka.Rows[i].IsNode)
+                        .Select(i => siatka[i, "SyRejestruVat"] + "|" + siatka[i, "KontoOpis"] + "|" + Kwota(siatka[i, "KwotaRejVat"]) + "|" + Kwota(siatka[i, "Obroty"])).ToArray();
+                    f.Close();
+                });
+                Assert.Contains("SP01|201|1230.00|1230.00", naEkranie);
+                Assert.Contains("SP01|700|1000.00|1000.00", naEkranie);
+            }
+            finally
+            {
+                foreach (string t in new[] { "FKDokVat", "FKDokPozObEw", "FKDokPoz", "FKDokNag", "FKDekrety", "FKRDekrety", "FKDowNag" })
+                    Sql("delete from " + t + " where DowodNr like 'SP01-%'");
+            }
+        }
+
+        /// <summary>
         /// Dwie faktury sprzedaży rejestru VAT TVAT w listopadzie (jedna z pozycjami 23% i 8%, druga 23%) i jedna
         /// w grudniu: dane w kształcie tabel dowodów (FKDowNag, FKDokNag, FKDokVat, FKDokPoz)
         /// </summary>

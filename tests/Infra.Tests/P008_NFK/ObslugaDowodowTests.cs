@@ -12,9 +12,9 @@ namespace Infra.Tests.P008
     {
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
 
-        static void Klik(Control f, string przycisk) => ((Button)f.Controls.Find(przycisk, true).First()).PerformClick();
+        internal static void Klik(Control f, string przycisk) => ((Button)f.Controls.Find(przycisk, true).First()).PerformClick();
 
-        static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota)
+        internal static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota)
         {
             foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
             {
@@ -345,7 +345,7 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>Komórka siatki pozycji edytowana jak przez użytkownika: edytor komórki, wartość, koniec edycji</summary>
-        static void Komorka(Infra.Formy.InfraFlexGrid g, int wiersz, string kolumna, Action<Control> ustaw)
+        internal static void Komorka(Infra.Formy.InfraFlexGrid g, int wiersz, string kolumna, Action<Control> ustaw)
         {
             g.StartEditing(wiersz, g.Cols[kolumna].Index);
             Assert.NotNull(g.Editor);

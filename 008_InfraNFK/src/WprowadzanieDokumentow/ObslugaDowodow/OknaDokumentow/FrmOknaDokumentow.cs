@@ -135,6 +135,40 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return nag;
         }
 
+        /// <summary>Dokument VAT (FKDokVat) dokumentu w rejestrze VAT okna: VAT należny albo naliczony w miesiącu VAT</summary>
+        protected void UstawDokumentVat(DSFKObslugaDowodu.FKDokNagRow nag, Infra.Typy.RokMiesiac miesiacVat, bool nalezny)
+        {
+            DSFKObslugaDowodu.FKDokVatRow vat = ds.FKDokVat.FirstOrDefault(r => r.RowState != DataRowState.Deleted && r.DowodNr == dowodNr && r.DokLp == dokLp);
+            if (vat == null)
+            {
+                vat = ds.FKDokVat.NewFKDokVatRow();
+                vat.OkresO = nag.OkresO;
+                vat.Rok = nag.Rok;
+                vat.Mies = nag.Mies;
+                vat.DowodNr = dowodNr;
+                vat.DokLp = (short)dokLp;
+                ds.FKDokVat.AddFKDokVatRow(vat);
+            }
+            vat.SyRejestru = rejestr.syRejestru;
+            vat.SyRejestruVat = rejestrVAT.syRejestru;
+            if (string.IsNullOrEmpty(rejestrVAT.syFunKwVat)) vat.SetSyFunKwVatNull(); else vat.SyFunKwVat = rejestrVAT.syFunKwVat;
+            vat.StatusVat = "";
+            vat.CzyVatNalezny = nalezny;
+            vat.RokVatNalezny = nalezny ? miesiacVat.Rok : (short)0;
+            vat.MiesiacVatNalezny = nalezny ? miesiacVat.Miesiac : (short)0;
+            vat.CzyVatNaliczony = !nalezny;
+            vat.RokVatNaliczony = nalezny ? (short)0 : miesiacVat.Rok;
+            vat.MiesiacVatNaliczony = nalezny ? (short)0 : miesiacVat.Miesiac;
+            vat.KorDekRok = 0;
+            vat.KorDekMc = 0;
+            vat.ObrotKrajowy = true;
+            vat.TranTrojstronna = false;
+            vat.Zaplacona = false;
+            vat.VatOpis = "";
+            vat.Oper = upr.Login;
+            vat.DataCzas = Funkcje.ObsDokFunkcje.FUNDataSystemowa();
+        }
+
         /// <summary>Usuwa z DataSetu dowodu pozycje dokumentu dokLp (przed zapisem pozycji z okna)</summary>
         protected void UsunPozycjeDokumentu()
         {
@@ -163,13 +197,44 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         private Button btnAnuluj;
     }
 
-    /// <summary>Okno dokumentu: Sprzedaż krajowa</summary>
+    /// <summary>
+    /// Okno dokumentu: Sprzedaż krajowa; pozycje w kontrolce UcPozycjeSprzedazKraj (VAT należny w miesiącu daty wystawienia
+    /// dokumentu), dokument VAT (FKDokVat) w rejestrze VAT okna
+    /// </summary>
     public class FrmSprzedazKraj : FrmOknoDokumentu
     {
+        private readonly UcPozycjeSprzedazKraj ucPozycje = new UcPozycjeSprzedazKraj();
+
         public FrmSprzedazKraj(DSFKObslugaDowodu ds, Uprawnienia upr, CntrlObslugaDowodow cntrl, FKRejestry rejestr, FKRejestry rejestrVAT, FKSchematyWykaz schemat,
             FKOkresySprawozdawcze okress, string dowodNr, int dokLp, bool modyfikacja, bool edycja, XOkresy okres)
             : base("Sprzedaż krajowa", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
         {
+            DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(edycja);
+            ucPozycje.Name = "ucPozycje";
+            ucPozycje.Bounds = dgPozycje.Bounds;
+            ucPozycje.Enabled = edycja;
+            dgPozycje.Visible = false;
+            Controls.Add(ucPozycje);
+            ucPozycje.DaneWprowadzoneFKDokNag = nag;
+            DateTime? dataWys = nag == null ? (DateTime?)null : nag.DokDtWys;
+            DateTime? dataSp = nag == null || nag.IsDokDtSpNull() ? (DateTime?)null : nag.DokDtSp;
+            DateTime? termin = nag == null || nag.IsDokTermZaplNull() ? (DateTime?)null : nag.DokTermZapl;
+            ucPozycje._UstawDane(upr, okress, schemat, rejestrVAT, false, false, false, false, null, dataWys,
+                dataWys.HasValue ? new Infra.Typy.RokMiesiac(dataWys.Value) : (Infra.Typy.RokMiesiac?)null, dataWys, dataSp, termin);
+        }
+
+        protected override bool ZapiszDokument()
+        {
+            if (!InfraFormExtender.Validate(this))
+                return false;
+            DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(true);
+            var miesiacVat = new Infra.Typy.RokMiesiac(nag.DokDtWys);
+            ucPozycje._UstawDaneEwidencjaVAT(false, false, false, false, null, nag.DokDtWys, miesiacVat);
+            UsunPozycjeDokumentu();
+            ucPozycje._ZapiszDaneDoDSFKObslugaDowodu(ds, ds.FKDowNag[0], (short)dokLp);
+            nag.DokKwotaTranKsiegiPln = ucPozycje._WyliczSumy().Brutto;
+            UstawDokumentVat(nag, miesiacVat, true);
+            return true;
         }
     }
 
