@@ -308,11 +308,14 @@ namespace Infra.Tests.P008
             Assert.Equal(0, Ile("select count(*) from FKDokPismaWyk where SymbDok = 'PSMN'") + Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMN'"));
         }
 
-        /// <summary>Seria wezwań rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością</summary>
+        /// <summary>
+        /// Seria wezwań rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością
+        /// i odsetkami stawek P z danych startowych (kontrahent nie wskazuje innych; 11,50% od 6.11.2025) na dzień stanu 73 dni
+        /// po terminie pierwszej: 300 × 11,5% × 73/365 = 6,90 i 400 × 11,5% × 71/365 = 8,95
+        /// </summary>
         [Fact]
         public void SeryjneGenerowaniePism()
         {
-            StawkiH();
             Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
             Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
             Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMS'");
@@ -331,7 +334,7 @@ namespace Infra.Tests.P008
                     Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMS";
                     Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
                     Okna.K<TextBox>(f, "txtKonto").Text = "201-PSS%";
-                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 1);
+                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 24).AddDays(73);
                     Klik(f, "btnGeneruj");
                     f.Close();
                 },
@@ -341,13 +344,14 @@ namespace Infra.Tests.P008
                     f.Close();
                 });
             Assert.Equal(2, wykazanych);
-            var pisma = Baza.PolDajDT_DA("select w.SyKth, p.KwotaPodst from FKDokPismaWyk w join FKDokPismaPoz p on p.OkresO = w.OkresO and p.GrupaDok = w.TypDok" +
+            var pisma = Baza.PolDajDT_DA("select w.SyKth, p.KwotaPodst, p.RodzajInf, p.KwotaDok from FKDokPismaWyk w join FKDokPismaPoz p on p.OkresO = w.OkresO and p.GrupaDok = w.TypDok" +
                 " and p.SymbDok = w.SymbDok and p.NrDok = w.NrDok where w.SymbDok = 'PSMS' order by w.SyKth").Rows.Cast<DataRow>()
-                .Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                .Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString(System.Globalization.CultureInfo.InvariantCulture) + ":" + r[2] + ":" +
+                    Convert.ToDecimal(r[3]).ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             Sql("delete from FKDokPismaPoz where SymbDok = 'PSMS'");
             Sql("delete from FKDokPismaWyk where SymbDok = 'PSMS'");
             Sprzatnij("PSS01", "PSS02");
-            Assert.Equal(new[] { "PSS01:300.00", "PSS02:400.00" }, pisma);
+            Assert.Equal(new[] { "PSS01:300.00:P:6.90", "PSS02:400.00:P:8.95" }, pisma);
         }
     }
 }
