@@ -151,7 +151,10 @@ namespace Infra.Tests.P008
                     case NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.FrmSprzedazKraj z:
                         var g = (Infra.Formy.InfraFlexGrid)Okna.K<NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeSprzedazKraj>(z, "ucPozycje")
                             .Controls.Find("dgPozycje", true).Single();
+                        // pierwszą pozycję pustego dokumentu użytkownik dodaje strzałką w dół
                         int w = g.Rows.Count;
+                        RozrachunkiTests.Klawisz(g, Keys.Down);
+                        Assert.Equal(w + 1, g.Rows.Count);
                         ObslugaDowodowTests.Komorka(g, w, "PozVat", e => e.Text = "23%");
                         ObslugaDowodowTests.Komorka(g, w, "KwotaPozNetto", e => e.Text = "1000");
                         Assert.Equal(1230m, ((DataRowView)g.Rows[w].DataSource)["KwotaPozBrutto"]);
