@@ -23,7 +23,7 @@ on conflict do nothing;
 insert into CRMStatusyRealizacji (StatusSymbol, Nazwa, Lp, CzyMailPrzyStarcie, CzyFaktura, Oper, DataCzas) values
   ('NOWE', 'Nowe', 1, false, false, 'ADMIN', now()), ('GOTOWE', 'Gotowe do faktury', 2, false, true, 'ADMIN', now())
 on conflict do nothing;
-insert into XNagObEw (SySlow, NzSlow, Kategoria, TypSymb, DlSymbUzyt) values ('KO', 'Klienci CRM', 'K', 'A', 7) on conflict do nothing;
+insert into XNagObEw (SySlow, NzSlow, Kategoria, Klasa, TypSymb, DlSymbUzyt) values ('KO', 'Klienci CRM', 'K', 'Infra.XInfra.XSlKth', 'A', 7) on conflict do nothing;
 insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, KodPoczt, Ulica, NrDomu, NrLokalu, IdPocztaMiejsc, IdMiejscowosc,
     PlaciVAT, NIP, NIPKlucz, NIPUE) values
   ('KO', '0000001', 'O', 'PL', 'Nowak Adam', 'Adam Nowak', '00-001', 'Polna', '5', '', 1, 1, false, '', '', '')

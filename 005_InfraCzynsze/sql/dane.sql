@@ -31,7 +31,7 @@ insert into CZLokale (KodBudynku, NrDomu, NrLokalu, Powierzchnia, LiczbaOsob) va
     ('B01', '1', '1', 50.00, 2), ('B01', '1', '2', 40.00, 1), ('B02', '5', '1', 60.00, 3)
 on conflict do nothing;
 
-insert into XNagObEw (SySlow, NzSlow, Kategoria, TypSymb, DlSymbUzyt) values ('CZL', 'Lokatorzy', 'K', 'A', 4) on conflict do nothing;
+insert into XNagObEw (SySlow, NzSlow, Kategoria, Klasa, TypSymb, DlSymbUzyt) values ('CZL', 'Lokatorzy', 'K', 'Infra.XInfra.XSlKth', 'A', 4) on conflict do nothing;
 insert into XSlKth (SySlow, SyKth, TypKth, NaSkrKth) values
     ('CZL', 'L001', 'F', 'Nowak Anna'), ('CZL', 'L002', 'F', 'Wiśniewski Piotr'), ('CZL', 'L003', 'F', 'Zając Ewa')
 on conflict do nothing;

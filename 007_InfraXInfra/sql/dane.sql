@@ -27,7 +27,7 @@ insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Klasa, TypSymb, DlSymbU
     ('XSK', 'Komórki organizacyjne', 'XSKomorki', null, null, 'A', 10, 'ADMIN', now()),
     ('XSS', 'Stanowiska pracy', 'XSStanPracy', null, null, 'A', 10, 'ADMIN', now()),
     ('XSW', 'Systemy wynagradzania', 'XSSysWyn', null, null, 'A', 10, 'ADMIN', now()),
-    ('KTH', 'Kontrahenci', 'XSlKth', 'K', null, 'A', 20, 'ADMIN', now()),
+    ('KTH', 'Kontrahenci', 'XSlKth', 'K', 'Infra.XInfra.XSlKth', 'A', 20, 'ADMIN', now()),
     ('OSO', 'Listy osobowe', 'XListyOsob', 'O', null, 'N', 10, 'ADMIN', now()),
     ('SSG', 'Segmenty struktury organizacyjnej', 'XSlowSO', 'S', 'Infra.XInfra.XSlowSO', 'A', 10, 'ADMIN', now()),
     ('XKP', 'Kartoteka osobowa', 'XKOP', null, null, 'N', 10, 'ADMIN', now())

@@ -20,7 +20,7 @@ insert into XTabVat (OkresO, PozVat, ProcVat) values
 on conflict do nothing;
 insert into XSposobyZaplaty (SymbolZaplaty, Nazwa, CzyTermin) values ('P', 'Przelew', true), ('G', 'Gotówka', false) on conflict do nothing;
 
-insert into XNagObEw (SySlow, NzSlow, Kategoria, TypSymb, DlSymbUzyt) values ('KA', 'Odbiorcy', 'K', 'A', 7) on conflict do nothing;
+insert into XNagObEw (SySlow, NzSlow, Kategoria, Klasa, TypSymb, DlSymbUzyt) values ('KA', 'Odbiorcy', 'K', 'Infra.XInfra.XSlKth', 'A', 7) on conflict do nothing;
 insert into XSlKth (SySlow, SyKth, TypKth, SyKraj, NaSkrKth, NaKth1, NaKth2, NaKth3, NaKth4, NaKth5, NaKth6,
     KodPoczt, Ulica, NrDomu, NrLokalu, NIP, IdPocztaMiejsc, IdMiejscowosc) values
     ('KA', '0000001', 'F', 'PL', 'Kowalski Jan', 'Jan Kowalski', '', '', '', '', '', '00-001', 'Lipowa', '1', '2', '', 1, 1),

@@ -14,7 +14,7 @@ namespace Infra.XInfra
     /// W odbiorca i dostawca), nazwy, adres (miejscowości z XSlMiast), forma prawna, identyfikatory podatkowe
     /// </summary>
     [InitDb, InitUpr]
-    public class XSlKth : INazwaPelna, INazwaSkr
+    public class XSlKth : INazwaPelna, INazwaSkr, IKlasaDziedzinowa, IDajWszystko
     {
         static DostepBd baza;
         static Uprawnienia upr;
@@ -263,6 +263,19 @@ namespace Infra.XInfra
         {
             return string.Concat(naKth1, naKth2, naKth3, naKth4, naKth5, naKth6);
         }
+
+        // Klasa dziedzinowa słowników kontrahentów (XNagObEw.Klasa): klucz pola wyboru to symbol kontrahenta (tekst pola) i za nim
+        // symbol słownika (CzlonPo), klucz obiektu to symbol kontrahenta; lista wyboru - kontrahenci słownika
+        public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
+        {
+            DataTable dt = baza.PolDajDT_DA(Kolumny + " where SyKth + SySlow = @0", Par.T(klucz));
+            return dt.Rows.Count > 0 ? DataRow2XSlKth(dt.Rows[0]) : null;
+        }
+        public bool I_SprawdzPoprawnosc(string klucz) => I_PobierzObiekt(klucz) != null;
+        public string I_PobierzOpis(string klucz) => (I_PobierzObiekt(klucz) as XSlKth)?.naSkrKth ?? "";
+        public string I_DajKlucz() => syKth;
+        public DataSet DajWszystkoOkresO(DataSet ds, string sySlow) => DajWszystkoDlaSlownika(ds, sySlow);
+        public DataSet DajWszystkoOkresO(DataSet ds, string sySlow, int okresO) => DajWszystkoDlaSlownika(ds, sySlow);
 
         /// <summary>Adres w jednym wierszu: "kod miejscowość, ulica nr/lokal" (miejscowość poczty; bez niej - miejscowość)</summary>
         public string DajAdres()

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Infra.XInfra;
 using Xunit;
@@ -10,27 +13,37 @@ namespace Infra.Tests.P007_XInfra
         [Theory]
         [InlineData("Obszary uprawnień dla zakładów", "XSZ")]
         [InlineData("Obszary uprawnień dla stanowisk kosztów", "XST")]
-        [InlineData("Obszary uprawnień dla kontrachentów", "K")]
+        [InlineData("Obszary uprawnień dla kontrachentów", "K", true)]
         [InlineData("Obszary uprawnień dla list osobowych", "O")]
         [InlineData("Obszary uprawnień dla komórek organizacyjnych", "XSK")]
         [InlineData("Obszary uprawnień dla stanowisk pracy", "XSS")]
         [InlineData("Obszary uprawnień dla systemów wynagradzania", "XSW")]
         [InlineData("Obszary uprawnień dla segmentów struktury", "S")]
         [InlineData("Obszary uprawnień - przydział list osob. do pozostałych operatorów", "XKP")]
-        public void Ograniczenia_operatora_zapisane_i_pokazane(string funkcja, string sySlow)
+        public void Ograniczenia_operatora_zapisane_i_pokazane(string funkcja, string sySlow, bool szukaj = false)
         {
             // K, O, S: pierwszy wg symbolu słownik tej kategorii
             if (sySlow.Length == 1) sySlow = XNagObEw.DajPierwszyDlaKategorii(sySlow[0]);
-            Srodowisko.Uruchom(funkcja, f =>
+            // szukaj: symbol (ostatni kontrahent słownika) wybrany w oknie słownika przyciskiem "Szukaj symbolu", nie wpisany
+            string kod = szukaj ? Str("select max(SyKth) from XSlKth where SySlow = @0", T(sySlow)) : "7";
+            var kroki = new List<Action<Form>> { f =>
             {
                 Wiersz(f, "Operator", "OPERATOR");
                 Klik(f, "btnZmien");
-                Assert.Equal(1, Ile("select count(*) from XSlowOperator where SySlow = @0 and Operator = 'OPERATOR' and Dzialanie = 'Wybor' and Kod32 = '7'", T(sySlow)));
+                Assert.Equal(1, Ile("select count(*) from XSlowOperator where SySlow = @0 and Operator = 'OPERATOR' and Dzialanie = 'Wybor' and Kod32 = @1", T(sySlow).Concat(T(kod)).ToArray()));
                 Assert.True((bool)Tabela(f).Rows.Find("OPERATOR")["Wybor"]);
                 f.Close();
             },
-            o => { Klik(o, "btnDodaj"); Assert.Contains(Tabela(o).Select(), r => r["Kod32"].Equals("7")); o.Close(); },
-            d => { Okna.K<ComboBox>(d, "dzialanie").SelectedValue = "Wybor"; Wpisz(d, "kod32", "7"); Klik(d, "btnOK"); });
+            o => { Klik(o, "btnDodaj"); Assert.Contains(Tabela(o).Select(), r => r["Kod32"].Equals(kod)); o.Close(); },
+            d =>
+            {
+                Okna.K<ComboBox>(d, "dzialanie").SelectedValue = "Wybor";
+                if (szukaj) { Klik(d, "btnSzukajSymbolu"); Assert.Equal(kod, Okna.K<Control>(d, "kod32").Text); }
+                else Wpisz(d, "kod32", "7");
+                Klik(d, "btnOK");
+            } };
+            if (szukaj) kroki.Add(s => { Wiersz(s, "SyKth", kod); Klik(s, "btnWybierz"); });
+            Srodowisko.Uruchom(funkcja, kroki.ToArray());
         }
 
         static void Regula(string kod, string od, string @do, bool maska, bool wolno)
