@@ -129,14 +129,15 @@ namespace Infra.Formy
             string blad = "";
             if (Text == "")
                 blad = Wymagane ? "Proszę wypełnić pole" + (string.IsNullOrEmpty(_NazwaPola) ? "" : " " + _NazwaPola) + "." : "";
-            else if (TylkoPoprawne && Klasa() != null && !Klasa().I_SprawdzPoprawnosc(Klucz()))
-                blad = "Nie ma pozycji o podanym kluczu.";
+            // własna walidacja formularza (jej komunikat, np. "Brak kontrahenta w słowniku") przed ogólnym sprawdzeniem klucza
             if (blad == "" && _CustomValidation != null)
             {
                 CustomValidationEventArgs e = new CustomValidationEventArgs();
                 _CustomValidation(this, e);
                 if (e.CriticalError) blad = e.ErrorMessage ?? "";
             }
+            if (blad == "" && Text != "" && TylkoPoprawne && Klasa() != null && !Klasa().I_SprawdzPoprawnosc(Klucz()))
+                blad = "Nie ma pozycji o podanym kluczu.";
             if (PokazujBledy) bledy.SetError(this, blad);
             return blad;
         }
