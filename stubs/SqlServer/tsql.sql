@@ -8,11 +8,12 @@
 create schema if not exists dbo;
 
 -- dbo.X and plain names both resolve: tables in public, T-SQL functions and the parts' dbo
--- functions in dbo. Set for later sessions (database) and for the rest of this one.
+-- functions in dbo. pg_catalog comes after dbo, so that dbo's text comparisons below take the
+-- place of the built-in ones. Set for later sessions (database) and for the rest of this one.
 do $$ begin
-  execute format('alter database %I set search_path = public, dbo', current_database());
+  execute format('alter database %I set search_path = public, dbo, pg_catalog', current_database());
 end $$;
-set search_path = public, dbo;
+set search_path = public, dbo, pg_catalog;
 
 -- ISNULL(a, b): the first value unless it is null. anycompatible finds the common type
 -- (isnull(numeric_col, 0) is numeric, isnull(text_col, '') is text); the text overload settles
@@ -179,6 +180,42 @@ create or replace function dbo.tsql_smallint_na_bool(a smallint) returns boolean
 create or replace function dbo.tsql_bigint_na_bool(a bigint) returns boolean
   language sql immutable as 'select a <> 0';
 
+-- Text compares without regard to case, as under SQL Server's default collation ('k' = 'K',
+-- 'abc' LIKE 'A%'): = <> < <= > >= and [NOT] LIKE between text (varchar, literals, parameters)
+-- and between char(n) values. The built-in operator inside each is named, not looked up.
+create or replace function dbo.tsql_tekst_rowne(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.=) lower(b)';
+create or replace function dbo.tsql_tekst_rozne(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<>) lower(b)';
+create or replace function dbo.tsql_tekst_mniejsze(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<) lower(b)';
+create or replace function dbo.tsql_tekst_mniejsze_rowne(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<=) lower(b)';
+create or replace function dbo.tsql_tekst_wieksze(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.>) lower(b)';
+create or replace function dbo.tsql_tekst_wieksze_rowne(a text, b text) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.>=) lower(b)';
+create or replace function dbo.tsql_tekst_like(a text, b text) returns boolean
+  language sql immutable as 'select a operator(pg_catalog.~~*) b';
+create or replace function dbo.tsql_tekst_not_like(a text, b text) returns boolean
+  language sql immutable as 'select a operator(pg_catalog.!~~*) b';
+create or replace function dbo.tsql_znaki_rowne(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.=) lower(b)';
+create or replace function dbo.tsql_znaki_rozne(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<>) lower(b)';
+create or replace function dbo.tsql_znaki_mniejsze(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<) lower(b)';
+create or replace function dbo.tsql_znaki_mniejsze_rowne(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.<=) lower(b)';
+create or replace function dbo.tsql_znaki_wieksze(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.>) lower(b)';
+create or replace function dbo.tsql_znaki_wieksze_rowne(a bpchar, b bpchar) returns boolean
+  language sql immutable as 'select lower(a) operator(pg_catalog.>=) lower(b)';
+create or replace function dbo.tsql_znaki_like(a bpchar, b text) returns boolean
+  language sql immutable as 'select a operator(pg_catalog.~~*) b';
+create or replace function dbo.tsql_znaki_not_like(a bpchar, b text) returns boolean
+  language sql immutable as 'select a operator(pg_catalog.!~~*) b';
+
 do $$
 declare
   o record;
@@ -198,7 +235,23 @@ begin
       ('=', 'boolean', 'smallint', 'dbo.tsql_bool_rowne_smallint'),
       ('=', 'smallint', 'boolean', 'dbo.tsql_smallint_rowne_bool'),
       ('<>', 'boolean', 'smallint', 'dbo.tsql_bool_rozne_smallint'),
-      ('<>', 'smallint', 'boolean', 'dbo.tsql_smallint_rozne_bool'))
+      ('<>', 'smallint', 'boolean', 'dbo.tsql_smallint_rozne_bool'),
+      ('=', 'text', 'text', 'dbo.tsql_tekst_rowne'),
+      ('<>', 'text', 'text', 'dbo.tsql_tekst_rozne'),
+      ('<', 'text', 'text', 'dbo.tsql_tekst_mniejsze'),
+      ('<=', 'text', 'text', 'dbo.tsql_tekst_mniejsze_rowne'),
+      ('>', 'text', 'text', 'dbo.tsql_tekst_wieksze'),
+      ('>=', 'text', 'text', 'dbo.tsql_tekst_wieksze_rowne'),
+      ('~~', 'text', 'text', 'dbo.tsql_tekst_like'),
+      ('!~~', 'text', 'text', 'dbo.tsql_tekst_not_like'),
+      ('=', 'bpchar', 'bpchar', 'dbo.tsql_znaki_rowne'),
+      ('<>', 'bpchar', 'bpchar', 'dbo.tsql_znaki_rozne'),
+      ('<', 'bpchar', 'bpchar', 'dbo.tsql_znaki_mniejsze'),
+      ('<=', 'bpchar', 'bpchar', 'dbo.tsql_znaki_mniejsze_rowne'),
+      ('>', 'bpchar', 'bpchar', 'dbo.tsql_znaki_wieksze'),
+      ('>=', 'bpchar', 'bpchar', 'dbo.tsql_znaki_wieksze_rowne'),
+      ('~~', 'bpchar', 'text', 'dbo.tsql_znaki_like'),
+      ('!~~', 'bpchar', 'text', 'dbo.tsql_znaki_not_like'))
     as t(op, l, r, f)
   loop
     if not exists (select 1 from pg_operator p join pg_namespace n on n.oid = p.oprnamespace
