@@ -11,8 +11,8 @@ using Infra.Bezpieczenstwo;
 namespace Wydruki.Prezentacja
 {
     /// <summary>
-    /// Okno wydruku programu: pokazuje raport wyboru (teksty jego pól: warunki wydruku) i wiersze raportu
-    /// (źródło bsRaport), a "Drukuj" drukuje raport szczegółów (rptDetale) na wybranej drukarce.
+    /// Okno wydruku programu: pokazuje raport wyboru (teksty jego pól: warunki wydruku), wiersze raportu
+    /// (źródło bsRaport) i wiersze, które drukuje raport szczegółów (txtWydruk), a "Drukuj" drukuje raport szczegółów (rptDetale) na wybranej drukarce.
     /// Anuluj mówi, że okno zrezygnowało z pokazania wydruku już przy tworzeniu (wtedy się go nie pokazuje).
     /// Język wydruku (SyJezyka) okno daje do wyboru spośród języków firmy, gdy wywołujący pierwszy raz o niego pyta.
     /// </summary>
@@ -23,6 +23,8 @@ namespace Wydruki.Prezentacja
         private readonly Uprawnienia upr;
         private readonly TextBox txtRaportWyboru = new TextBox { Name = "txtRaportWyboru", Dock = DockStyle.Top, Height = 48, Multiline = true, ReadOnly = true };
         private readonly DataGridView grid = new DataGridView { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+        private readonly TextBox txtWydruk = new TextBox { Name = "txtWydruk", Dock = DockStyle.Bottom, Height = 180, Multiline = true, ReadOnly = true,
+            ScrollBars = ScrollBars.Both, WordWrap = false };
         private readonly Button btnDrukuj = new Button { Name = "btnDrukuj", Text = "&Drukuj" };
         private readonly Button btnZamknij = new Button { Name = "btnZamknij", Text = "Zamknij", DialogResult = DialogResult.Cancel };
 
@@ -57,6 +59,7 @@ namespace Wydruki.Prezentacja
             FlowLayoutPanel przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
             przyciski.Controls.AddRange(new Control[] { btnZamknij, btnDrukuj });
             Controls.Add(grid);
+            Controls.Add(txtWydruk);
             Controls.Add(txtRaportWyboru);
             Controls.Add(przyciski);
             CancelButton = btnZamknij;
@@ -74,6 +77,9 @@ namespace Wydruki.Prezentacja
             };
             if (bsRaport != null && bsRaport.DataSource == null && rptDetale != null)
                 Shown += (s, e) => { if (rptDetale.DataSource.Recordset != null) grid.DataSource = rptDetale.DataSource.Recordset; };
+            // pod wierszami: to, co drukuje raport szczegółów (z tym, co jego podraporty drukują przy każdym wierszu)
+            if (rptDetale != null)
+                Shown += (s, e) => txtWydruk.Lines = rptDetale.Linie().Select(l => string.Join("\t", l)).ToArray();
             btnDrukuj.Enabled = rptDetale != null;
             btnDrukuj.Click += btnDrukuj_Click;
         }
