@@ -94,6 +94,47 @@ insert into FKRozrachunkiFunkcje (WzrRozrRodz, NrFunkcji, RozrFunFunkcjaNz, Rozr
     ('RAPORT', 480, 'Treść dekretu', 'Treść', '', 'T', 40, false, false, true)
 on conflict do nothing;
 
+-- funkcje stron i waluty (obroty i salda WN/MA w PLN i w walucie, symbol waluty), które kartoteka i jej wydruk czytają
+-- w tabeli zakładki (sumy kartoteki, salda wydruku zakładki "Dekrety księgowo")
+insert into FKRozrachunkiFunkcje (WzrRozrRodz, NrFunkcji, RozrFunFunkcjaNz, RozrFunNzRaport1, RozrFunNzRaport2, TypKol, IloscZnakow, CzyKluczSumy, CzySumowana, CzyUporzadkowanie) values
+    ('RAP_FAKTUR', 230, 'Kwota dekretu PLN WN', 'Kwota PLN', 'WN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 240, 'Saldo PLN WN', 'Saldo PLN', 'WN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 260, 'Kwota dekretu PLN MA', 'Kwota PLN', 'MA', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 270, 'Saldo PLN MA', 'Saldo PLN', 'MA', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 290, 'Waluta rozliczenia', 'Waluta', '', 'T', 5, false, false, true),
+    ('RAP_FAKTUR', 330, 'Kwota dekretu waluta WN', 'Kwota wal.', 'WN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 340, 'Saldo waluta WN', 'Saldo wal.', 'WN', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 360, 'Kwota dekretu waluta MA', 'Kwota wal.', 'MA', 'N', 12, false, true, true),
+    ('RAP_FAKTUR', 370, 'Saldo waluta MA', 'Saldo wal.', 'MA', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 230, 'Kwota dekretu PLN WN', 'Kwota PLN', 'WN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 240, 'Saldo PLN WN', 'Saldo PLN', 'WN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 260, 'Kwota dekretu PLN MA', 'Kwota PLN', 'MA', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 270, 'Saldo PLN MA', 'Saldo PLN', 'MA', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 290, 'Waluta rozliczenia', 'Waluta', '', 'T', 5, false, false, true),
+    ('RAP_ZAPLAT', 330, 'Kwota dekretu waluta WN', 'Kwota wal.', 'WN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 340, 'Saldo waluta WN', 'Saldo wal.', 'WN', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 360, 'Kwota dekretu waluta MA', 'Kwota wal.', 'MA', 'N', 12, false, true, true),
+    ('RAP_ZAPLAT', 370, 'Saldo waluta MA', 'Saldo wal.', 'MA', 'N', 12, false, true, true),
+    ('KSIEGOWO', 230, 'Kwota dekretu PLN WN', 'Kwota PLN', 'WN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 240, 'Saldo PLN WN', 'Saldo PLN', 'WN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 260, 'Kwota dekretu PLN MA', 'Kwota PLN', 'MA', 'N', 12, false, true, true),
+    ('KSIEGOWO', 270, 'Saldo PLN MA', 'Saldo PLN', 'MA', 'N', 12, false, true, true),
+    ('KSIEGOWO', 290, 'Waluta rozliczenia', 'Waluta', '', 'T', 5, false, false, true),
+    ('KSIEGOWO', 330, 'Kwota dekretu waluta WN', 'Kwota wal.', 'WN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 340, 'Saldo waluta WN', 'Saldo wal.', 'WN', 'N', 12, false, true, true),
+    ('KSIEGOWO', 360, 'Kwota dekretu waluta MA', 'Kwota wal.', 'MA', 'N', 12, false, true, true),
+    ('KSIEGOWO', 370, 'Saldo waluta MA', 'Saldo wal.', 'MA', 'N', 12, false, true, true),
+    ('RAPORT', 230, 'Kwota dekretu PLN WN', 'Kwota PLN', 'WN', 'N', 12, false, true, true),
+    ('RAPORT', 240, 'Saldo PLN WN', 'Saldo PLN', 'WN', 'N', 12, false, true, true),
+    ('RAPORT', 260, 'Kwota dekretu PLN MA', 'Kwota PLN', 'MA', 'N', 12, false, true, true),
+    ('RAPORT', 270, 'Saldo PLN MA', 'Saldo PLN', 'MA', 'N', 12, false, true, true),
+    ('RAPORT', 290, 'Waluta rozliczenia', 'Waluta', '', 'T', 5, false, false, true),
+    ('RAPORT', 330, 'Kwota dekretu waluta WN', 'Kwota wal.', 'WN', 'N', 12, false, true, true),
+    ('RAPORT', 340, 'Saldo waluta WN', 'Saldo wal.', 'WN', 'N', 12, false, true, true),
+    ('RAPORT', 360, 'Kwota dekretu waluta MA', 'Kwota wal.', 'MA', 'N', 12, false, true, true),
+    ('RAPORT', 370, 'Saldo waluta MA', 'Saldo wal.', 'MA', 'N', 12, false, true, true)
+on conflict do nothing;
+
 -- Różnice kursowe: konta przychodów (750) i kosztów (751) finansowych, na które są księgowane różnice dodatnie i ujemne
 -- (parametry globalne grupy "Rozrachunki"; bez 615/635 bilansowe idą na te same konta)
 insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, StronaSalda, OperZaloz, DataCzasZaloz, Oper, DataCzas)

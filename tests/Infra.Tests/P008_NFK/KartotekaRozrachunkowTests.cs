@@ -20,18 +20,41 @@ namespace Infra.Tests.P008
         static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
         static string Kwota(object k) => k is DBNull ? "" : Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
+        /// <summary>Rozliczenie faktury zapłatą w oknie "Rozrachunki - uzgadnianie kontrahenta" (zaznaczone obie, Zapisz)</summary>
+        static void RozliczWOknie(string kth, int nrNaleznosci, int nrZaplaty)
+        {
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie kontrahenta", f =>
+            {
+                f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
+                WybierzKontrahenta(f, kth);
+                var g = Okna.K<Infra.Formy.C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
+                Zaznacz(g, Wiersz(g, kth, nrNaleznosci), "CustWybor");
+                Zaznacz(g, Wiersz(g, kth, nrZaplaty), "CustWybor");
+                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                f.Close();
+            }));
+        }
+
+        /// <summary>
+        /// Kartoteka: pozycje zakładki "Dekrety księgowo" w kolumnach wzorca (numer dowodu, dokumentu, kwota dekretu, saldo,
+        /// rozliczono), wydruk z pozycjami; wzorzec dopisany i zmieniony w oknie wzorców (F3), gdzie stoi pod swoją grupą
+        /// </summary>
         [Fact]
         public void KartotekaKontrahentaZSaldem()
         {
             Kontrahent("TKR01", "Kontrahent Kartoteka");
             Dowod("TKR01", 1, 3, 2, "201-TKR01", "700", 1000m, "NA", "FV 5/03");
             Dowod("TKR01", 2, 3, 10, "130", "201-TKR01", 600m, "ZR", "WB 6/03");
-            Rozliczenie("TKR01", 2, 1, 600m, 3, 10);
+            RozliczWOknie("TKR01", 1, 2);
 
             DSKartotekiRozr ds = null;
-            string[] naWydruku = null;
+            string[] pozycje = null, naWydruku = null, wDrzewie = null;
+            string[] przyciski = null;
             Sql("delete from FKRozrachunkiWzorceSzablony where WzrRozrSymb = 'TKS'");
             Sql("delete from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'");
+            Func<DSKartotekiRozr, string[]> kolumny = d => d.KSIEGOWO.Where(r => r.CustKonto == "201-TKR01")
+                .Select(r => r["KolPrez0"] + "|" + r["KolPrez1"] + "|" + Kwota(r["KolPrez2"]) + "|" + Kwota(r["KolPrez3"]) + "|" + Kwota(r["KolPrez4"]))
+                .OrderBy(x => x).ToArray();
             try
             {
             Assert.True(Srodowisko.Uruchom("Kartoteka rozrachunków", f =>
@@ -44,40 +67,64 @@ namespace Infra.Tests.P008
                 wzorce.SelectedValue = "P|TKS";
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
+                pozycje = kolumny(ds);
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                // stan na dzień przed zapłatą (i rozliczeniem): faktura cała nierozliczona
+                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
                 f.Close();
             }, okno =>
             {
                 Okna.K<Button>(okno, "btnDopisz").PerformClick();
+                // wzorzec pod swoją grupą (rodzajem kartoteki): zaznaczony kliknięciem, zmieniony
+                var drzewo = Okna.K<Infra.Formy.C1FlexDataTree>(okno, "flexTree");
+                int grupa = Enumerable.Range(drzewo.Rows.Fixed, drzewo.Rows.Count - drzewo.Rows.Fixed)
+                    .Single(r => (drzewo.Rows[r].DataSource as DataRowView)?["WzrRozrRodz"].ToString() == "KSIEGOWO");
+                var podrzedna = drzewo.ChildGrid(grupa);
+                Assert.NotNull(podrzedna);
+                wDrzewie = Enumerable.Range(podrzedna.Rows.Fixed, podrzedna.Rows.Count - podrzedna.Rows.Fixed)
+                    .Select(r => (podrzedna.Rows[r].DataSource as DataRowView)?["WzrRozrSymb"].ToString()).ToArray();
+                int w = Enumerable.Range(podrzedna.Rows.Fixed, podrzedna.Rows.Count - podrzedna.Rows.Fixed)
+                    .Single(r => (podrzedna.Rows[r].DataSource as DataRowView)?["WzrRozrSymb"].ToString() == "TKS");
+                podrzedna.Controls.OfType<DataGridView>().Single().Focus();
+                Kliknij(podrzedna, w, "WzrRozrNazwa");
+                przyciski = new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }.Where(b => Okna.K<Button>(okno, b).Enabled).ToArray();
+                Okna.K<Button>(okno, "btnZmien").PerformClick();
                 okno.Close();
             }, dm =>
             {
                 Okna.K<TextBox>(dm, "txtSymbolWzorca").Text = "TKS";
                 Okna.K<TextBox>(dm, "txtNazwa").Text = "Kartoteka testowa";
-                // funkcje: numer dowodu, numer dokumentu, saldo - każda jako kolejna kolumna
+                // funkcje: numer dowodu, numer dokumentu, kwota dekretu, saldo, rozliczono - każda jako kolejna kolumna
                 var dostepne = Okna.K<C1FlexGrid>(dm, "dgDostepneFunkcje");
-                foreach (int nr in new[] { 30, 180, 210 })
+                foreach (int nr in new[] { 30, 180, 200, 210, 220 })
                 {
                     dostepne.Select(Enumerable.Range(dostepne.Rows.Fixed, dostepne.Rows.Count - dostepne.Rows.Fixed)
                         .Single(r => Convert.ToInt32(((DataRowView)dostepne.Rows[r].DataSource)["NrFunkcji"]) == nr), dostepne.Cols.Fixed);
                     Okna.K<Button>(dm, "btnDodajFunkcje").PerformClick();
                 }
                 Okna.K<Button>(dm, "btnOK").PerformClick();
+            }, zmiana =>
+            {
+                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Kartoteka testowa zmieniona";
+                Okna.K<Button>(zmiana, "btnOK").PerformClick();
             }, wydruk =>
             {
-                var g = Okna.K<DataGridView>(wydruk, "grid");
-                naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
-                    .Where(r => r["KontoTPK"] as string == "201-TKR01").Select(r => r["KontoPrezentacja"] + "|" + r["NzKonta"]).ToArray();
+                naWydruku = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
             }));
-            var dane = ds.DaneDoKartoteki.Where(r => r.Konto == "201-TKR01").OrderBy(r => r.DowodNr)
-                .Select(r => r.DowodNr + "|" + Kwota(r.SaldoPlnWN) + "|" + Kwota(r.SaldoPlnMA)).ToArray();
-            Assert.Equal(new[] { "TTKR01-1|400.00|0.00", "TTKR01-2|0.00|0.00" }, dane);
-            // pozycje zakładki (faktura i zapłata) w kolumnach wzorca: numer dowodu, numer dokumentu, saldo
-            Assert.Equal(new[] { "TTKR01-1|FV 5/03|400.00", "TTKR01-2|WB 6/03|0.00" }, ds.KSIEGOWO.Where(r => r.CustKonto == "201-TKR01")
-                .Select(r => r["KolPrez0"] + "|" + r["KolPrez1"] + "|" + Kwota(r["KolPrez2"])).OrderBy(x => x).ToArray());
-            // wydruk: kartoteka konta kontrahenta
-            Assert.Equal(new[] { "201-TKR01|Kontrahent Kartoteka" }, naWydruku);
+            Assert.Contains("TKS", wDrzewie);
+            Assert.Equal(new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }, przyciski);
+            Assert.Equal("Kartoteka testowa zmieniona", Srodowisko.Upr.DajDostepBd().PolDajStr("select WzrRozrNazwa from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'"));
+            // pozycje: numer dowodu, numer dokumentu, kwota dekretu, saldo, rozliczono
+            Assert.Equal(new[] { "TTKR01-1|FV 5/03|1000.00|400.00|600.00", "TTKR01-2|WB 6/03|600.00|0.00|600.00" }, pozycje);
+            // wydruk: konto kontrahenta i pod nim jego pozycje
+            Assert.Contains(naWydruku, l => l.Contains("201-TKR01") && l.Contains("Kontrahent Kartoteka"));
+            Assert.Contains(naWydruku, l => l.Contains("FV 5/03") && l.Contains("TTKR01-1"));
+            Assert.Contains(naWydruku, l => l.Contains("WB 6/03") && l.Contains("TTKR01-2"));
+            // stan na 5 marca (przed rozliczeniem z 10 marca): faktura i zapłata z pełnym saldem, nic nie rozliczono
+            Assert.Equal(new[] { "TTKR01-1|FV 5/03|1000.00|1000.00|0.00", "TTKR01-2|WB 6/03|600.00|600.00|0.00" }, kolumny(ds));
             }
             finally
             {
