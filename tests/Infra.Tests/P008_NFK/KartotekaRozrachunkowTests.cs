@@ -49,7 +49,7 @@ namespace Infra.Tests.P008
 
             DSKartotekiRozr ds = null;
             string[] pozycje = null, naWydruku = null, wDrzewie = null;
-            string[] przyciski = null;
+            string[] przyciski = null, obroty = null;
             Sql("delete from FKRozrachunkiWzorceSzablony where WzrRozrSymb = 'TKS'");
             Sql("delete from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'");
             Func<DSKartotekiRozr, string[]> kolumny = d => d.KSIEGOWO.Where(r => r.CustKonto == "201-TKR01")
@@ -73,6 +73,18 @@ namespace Infra.Tests.P008
                 Okna.K<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
+                // zakładka "Obroty i salda" kliknięta: obroty Wn i Ma konta kontrahenta w siatce obrotów (okno na cały ekran)
+                f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
+                var zakladki = Okna.K<TabControl>(f, "tcZakladki");
+                zakladki.SelectedTab = zakladki.TabPages["tabObrotyISalda"];
+                var dgObroty = (C1FlexGrid)uc.GridObrotySalda.Controls.Find("dg", true).Single();
+                // wiersze siatki opisane przy jej pierwszym narysowaniu
+                var czas = System.Diagnostics.Stopwatch.StartNew();
+                while (dgObroty.Tag == null && czas.Elapsed.TotalSeconds < 20) { f.Refresh(); Application.DoEvents(); }
+                obroty = Enumerable.Range(dgObroty.Rows.Fixed, dgObroty.Rows.Count - dgObroty.Rows.Fixed)
+                    .Where(r => dgObroty.GetDataDisplay(r, "KontoKonto") == "201-TKR01")
+                    .SelectMany(r => Enumerable.Range(0, dgObroty.Cols.Count).Where(c => dgObroty.Cols[c].Visible && (dgObroty[0, c] as string) == "Obroty okresu")
+                        .Select(c => dgObroty[dgObroty.Rows.Fixed - 1, c] + " " + dgObroty.GetDataDisplay(r, c))).ToArray();
                 f.Close();
             }, okno =>
             {
@@ -114,6 +126,8 @@ namespace Infra.Tests.P008
                 naWydruku = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
             }));
+            // obroty i salda: obroty konta jak w księdze (faktura Wn 1000, zapłata Ma 600)
+            Assert.Equal(new[] { "Wn 1\u00a0000,00", "Ma 600,00" }, obroty);
             Assert.Contains("TKS", wDrzewie);
             Assert.Equal(new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }, przyciski);
             Assert.Equal("Kartoteka testowa zmieniona", Srodowisko.Upr.DajDostepBd().PolDajStr("select WzrRozrNazwa from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'"));
