@@ -135,6 +135,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return nag;
         }
 
+        /// <summary>Kontrolka pozycji dokumentu w miejscu siatki pozycji (zmiany tylko w edycji)</summary>
+        protected void OsadzPozycje(UserControl ucPozycje)
+        {
+            ucPozycje.Name = "ucPozycje";
+            ucPozycje.Bounds = dgPozycje.Bounds;
+            ucPozycje.Enabled = edycja;
+            dgPozycje.Visible = false;
+            Controls.Add(ucPozycje);
+        }
+
         /// <summary>Dokument VAT (FKDokVat) dokumentu w rejestrze VAT okna: VAT należny albo naliczony w miesiącu VAT</summary>
         protected void UstawDokumentVat(DSFKObslugaDowodu.FKDokNagRow nag, Infra.Typy.RokMiesiac miesiacVat, bool nalezny)
         {
@@ -210,11 +220,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             : base("Sprzedaż krajowa", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
         {
             DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(edycja);
-            ucPozycje.Name = "ucPozycje";
-            ucPozycje.Bounds = dgPozycje.Bounds;
-            ucPozycje.Enabled = edycja;
-            dgPozycje.Visible = false;
-            Controls.Add(ucPozycje);
+            OsadzPozycje(ucPozycje);
             ucPozycje.DaneWprowadzoneFKDokNag = nag;
             DateTime? dataWys = nag == null ? (DateTime?)null : nag.DokDtWys;
             DateTime? dataSp = nag == null || nag.IsDokDtSpNull() ? (DateTime?)null : nag.DokDtSp;
@@ -271,11 +277,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             : base("Zakup walutowy", ds, upr, cntrl, rejestr, rejestrVAT, schemat, okress, dowodNr, dokLp, modyfikacja, edycja, okres)
         {
             DSFKObslugaDowodu.FKDokNagRow nag = DajNaglowek(edycja);
-            ucPozycje.Name = "ucPozycje";
-            ucPozycje.Bounds = dgPozycje.Bounds;
-            ucPozycje.Enabled = edycja;
-            dgPozycje.Visible = false;
-            Controls.Add(ucPozycje);
+            OsadzPozycje(ucPozycje);
             ucPozycje.DaneWprowadzoneFKDokNag = nag;
             DateTime? dataWys = nag == null ? (DateTime?)null : nag.DokDtWys;
             DateTime? dataSp = nag == null || nag.IsDokDtSpNull() ? (DateTime?)null : nag.DokDtSp;
