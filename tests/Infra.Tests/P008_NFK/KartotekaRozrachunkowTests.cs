@@ -46,6 +46,10 @@ namespace Infra.Tests.P008
             Dowod("TKR01", 1, 3, 2, "201-TKR01", "700", 1000m, "NA", "FV 5/03");
             Dowod("TKR01", 2, 3, 10, "130", "201-TKR01", 600m, "ZR", "WB 6/03");
             RozliczWOknie("TKR01", 1, 2);
+            // plan kont zestawień (zakładka "Obroty i salda") jest w pamięci procesu przez minutę od ostatniego użycia: bez konta
+            // testowego, gdy inny test go wczytał
+            foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
+                System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
 
             DSKartotekiRozr ds = null;
             string[] pozycje = null, naWydruku = null, wDrzewie = null;
