@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infra.Bezpieczenstwo;
 using Infra.Standardy;
+using Infra.XInfra.Refleksja;
 
 namespace Infra.XInfra
 {
@@ -129,6 +130,12 @@ namespace Infra.XInfra
             if (string.IsNullOrEmpty(x.kod32) && (string.IsNullOrEmpty(x.zakresOd32) || string.IsNullOrEmpty(x.zakresDo32)))
                 return "Podaj symbol albo zakres symboli od - do";
             if (x.kodToMaska == true && string.IsNullOrEmpty(x.kod32)) return "Podaj maskę symboli";
+            // symbol (nie maska) słownika z klasą dziedzinową musi w nim istnieć; klucz jak w polu słownika: symbol i za nim
+            // symbol słownika (segmenty struktury XSlowSO: rozdzielone znakiem nowej linii)
+            string klasa = XNagObEw.DajXNagObEw(sySlow)?.klasa;
+            if (x.kodToMaska != true && !string.IsNullOrEmpty(x.kod32) && CntrlRefleksja.DajTyp(klasa) != null
+                && !cntrl.CzySymbolIstnieje(sySlow, x.kod32 + (klasa == typeof(XSlowSO).FullName ? "\n" : "") + sySlow))
+                return "Symbolu " + x.kod32 + " nie ma w słowniku " + sySlow;
             if (x.dataOd != null && x.dataDo != null && x.dataOd > x.dataDo) return "Data początku jest późniejsza niż data końca";
             return null;
         }

@@ -24,8 +24,12 @@ namespace Infra.Tests.P007_XInfra
         {
             // K, O, S: pierwszy wg symbolu słownik tej kategorii
             if (sySlow.Length == 1) sySlow = XNagObEw.DajPierwszyDlaKategorii(sySlow[0]);
-            // szukaj: symbol (ostatni kontrahent słownika) wybrany w oknie słownika przyciskiem "Szukaj symbolu", nie wpisany
+            // szukaj: symbol (ostatni kontrahent słownika) wybrany w oknie słownika przyciskiem "Szukaj symbolu", nie wpisany;
+            // wpisany wcześniej symbol spoza słownika jest odrzucony komunikatem i nie zapisany
             string kod = szukaj ? Str("select max(SyKth) from XSlKth where SySlow = @0", T(sySlow)) : "7";
+            // segmenty struktury mają klasę dziedzinową (XSlowSO): wpisany symbol musi być segmentem słownika
+            if (sySlow == "SSG") Db.PolBezW("insert into XSlowSO (SySlow, OkresO, Kod, NazwaSkr) values ('SSG', @0, '7', 'Segment 7') on conflict do nothing",
+                CntrlXOkresy.DajOkresFirmy().okresO, System.Data.DbType.Int16, 2);
             var kroki = new List<Action<Form>> { f =>
             {
                 Wiersz(f, "Operator", "OPERATOR");
@@ -38,10 +42,18 @@ namespace Infra.Tests.P007_XInfra
             d =>
             {
                 Okna.K<ComboBox>(d, "dzialanie").SelectedValue = "Wybor";
-                if (szukaj) { Klik(d, "btnSzukajSymbolu"); Assert.Equal(kod, Okna.K<Control>(d, "kod32").Text); }
-                else Wpisz(d, "kod32", "7");
+                if (szukaj)
+                {
+                    Pisz(Okna.K<TextBox>(d, "kod32"), "X999");
+                    Klik(d, "btnOK");
+                    Assert.Equal(0, Ile("select count(*) from XSlowOperator where SySlow = @0 and Kod32 = 'X999'", T(sySlow)));
+                    Klik(d, "btnSzukajSymbolu");
+                    Assert.Equal(kod, Okna.K<Control>(d, "kod32").Text);
+                }
+                else Pisz(Okna.K<TextBox>(d, "kod32"), "7");
                 Klik(d, "btnOK");
             } };
+            if (szukaj) kroki.Add(Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Symbolu X999 nie ma w słowniku " + sySlow, t)));
             if (szukaj) kroki.Add(s => { Wiersz(s, "SyKth", kod); Klik(s, "btnWybierz"); });
             Srodowisko.Uruchom(funkcja, kroki.ToArray());
         }

@@ -11,6 +11,15 @@ namespace Infra.Tests.P007_XInfra
         public static DostepBd Db => Srodowisko.Upr.DajDostepBd();
         public static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
         public static void Wpisz(Form f, string pole, string tekst) => Okna.K<Control>(f, pole).Text = tekst;
+        /// <summary>Wpisuje tekst w pole znak po znaku, jak klawiatura (WM_CHAR); zaznaczony dotychczasowy tekst zastępuje</summary>
+        public static void Pisz(TextBox pole, string tekst)
+        {
+            pole.Focus();
+            pole.SelectAll();
+            foreach (char z in tekst)
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(pole, new object[] { Message.Create(pole.Handle, 0x0102, (System.IntPtr)z, System.IntPtr.Zero) });
+        }
         public static void Zaznacz(Form f, bool wartosc, string pole) => Okna.K<CheckBox>(f, pole).Checked = wartosc;
         public static DataTable Tabela(Form f, string siatka = "grid") => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
 
