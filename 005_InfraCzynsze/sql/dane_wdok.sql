@@ -1,8 +1,8 @@
 -- Czynsze (005): księgowanie dopłat do FK. Konto analityk słownika lokatorów CZL pod kontem 201 (z niego plan kont dopisuje
--- konta lokatorów 201-<symbol>) i schemat dekretacji CZDOT okresu 1: strona MA na koncie lokatora (wzorzec 201-CZL).
+-- konta lokatorów 201-<symbol> z jego cechami, też stroną salda) i schemat dekretacji CZDOT okresu 1: strona MA na koncie lokatora (wzorzec 201-CZL).
 insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, SySlow, TpKonta, Ksiegowalny, Rozrachunkowe, RodzRozrach, StatusDopisaniaInt,
-    OperZaloz, DataCzasZaloz, Oper, DataCzas)
-values (1, '201-CZL', '201', 'Lokatorzy', 1, 'CZL', 'B', true, true, 'R', 0, 'ADMIN', now(), 'ADMIN', now())
+    StronaSalda, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '201-CZL', '201', 'Lokatorzy', 1, 'CZL', 'B', true, true, 'R', 0, 'WM', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
 insert into FKSchematyWykaz (OkresO, SySchematu, RdRejestru, NzSchematu, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, 'CZDOT', 'PK', 'Dopłaty do czynszów', 'ADMIN', now(), 'ADMIN', now())

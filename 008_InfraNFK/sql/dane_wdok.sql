@@ -1,10 +1,11 @@
 -- Dowody księgowe: plan kont okresu 1 (kasa, bank, rozrachunki z odbiorcami i dostawcami, pozostałe rozrachunki,
--- koszty, przychody), otwarte okresy sprawozdawcze (bilans otwarcia i miesiące roku okresu 1), rejestr poleceń
+-- koszty, przychody; 201 ma analityki - konta odbiorców, np. 201-CZL - więc nie jest księgowalne: dekretuje się na jego
+-- analitykach, a zestawienia sumują je w nim), otwarte okresy sprawozdawcze (bilans otwarcia i miesiące roku okresu 1), rejestr poleceń
 -- księgowania PK01 (numeracja miesięczna PK01-00001), rejestry, do których ADMIN wprowadza dowody.
 insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, '100', null, 'Kasa', 0, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '130', null, 'Rachunek bankowy', 0, 'B', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '201', null, 'Rozrachunki z odbiorcami', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '201', null, 'Rozrachunki z odbiorcami', 0, 'B', false, true, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '202', null, 'Rozrachunki z dostawcami', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '240', null, 'Pozostałe rozrachunki', 0, 'B', true, true, 0, 'ADMIN', now(), 'ADMIN', now()),
        (1, '401', null, 'Zużycie materiałów i energii', 0, 'W', true, false, 0, 'ADMIN', now(), 'ADMIN', now()),

@@ -21,6 +21,17 @@ namespace Infra.Tests.P008
         static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
 
         /// <summary>
+        /// Konto odbiorcy faktur testowych: analityka kontrahenta pod 201 (201 ma analityki, więc nie jest księgowalne); zestawienie
+        /// obrotów trzyma plan kont w pamięci, więc dopisane konto czyta od nowa
+        /// </summary>
+        static string Odbiorca()
+        {
+            RozrachunkiTests.Kontrahent("TVS01", "Odbiorca VAT");
+            System.Runtime.Caching.MemoryCache.Default.Remove("CntrlObrotySalda|XTPKOpisSkrot|1");
+            return "201-TVS01";
+        }
+
+        /// <summary>
         /// Sumy zbiorcze wzorca: numer prezentacji liczy się osobno dla VAT należnego i naliczonego, zajęty numer
         /// nie liczy sumy, którą się zmienia; usunięcie sumy usuwa jej wybór dokumentów i podsumowania wg stawek.
         /// </summary>
@@ -109,15 +120,16 @@ namespace Infra.Tests.P008
         }
         /// <summary>
         /// Dowód rejestru sprzedaży SP01 (z danych startowych) wprowadzony w "FK Obsługa dowodów" z dokumentem VAT w oknie
-        /// sprzedaży krajowej (pozycja 23%: netto 1000, VAT 230, brutto 1230) i dekretami Wn 201 / Ma 700 (1000) i Wn 201 / Ma 240 (230);
-        /// uzgadnianie jego miesiąca VAT (wzorzec UZG-SPRZ, pokaż wszystko) pokazuje brutto przy obrotach Wn 201, netto przy obrotach Ma 700
+        /// sprzedaży krajowej (pozycja 23%: netto 1000, VAT 230, brutto 1230) i dekretami na koncie odbiorcy Wn 201-… / Ma 700 (1000)
+        /// i Wn 201-… / Ma 240 (230); uzgadnianie jego miesiąca VAT (wzorzec UZG-SPRZ, pokaż wszystko) pokazuje brutto przy obrotach Wn 201
+        /// (sumie jego analityk), netto przy obrotach Ma 700
         /// </summary>
         [Fact]
         public void DowodSprzedazyZDokumentemVATWUzgadnianiu()
         {
             Assert.NotNull(Srodowisko.Upr);
             int rok = XOkresy.DajXOkres(1).dataOd.Year;
-            string nr = null;
+            string nr = null, odbiorca = Odbiorca();
             int oknaDowodu = 0, dekretow = 0;
             bool glowne = false;
             var komunikaty = new System.Collections.Generic.List<string>();
@@ -161,8 +173,8 @@ namespace Infra.Tests.P008
                         ObslugaDowodowTests.Klik(z, "btnOk");
                         break;
                     case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmDekrety d:
-                        if (dekretow++ == 0) ObslugaDowodowTests.Dekret(d, "201", "700", 1000m);
-                        else ObslugaDowodowTests.Dekret(d, "201", "240", 230m);
+                        if (dekretow++ == 0) ObslugaDowodowTests.Dekret(d, odbiorca, "700", 1000m);
+                        else ObslugaDowodowTests.Dekret(d, odbiorca, "240", 230m);
                         break;
                     default:
                         komunikaty.Add(f.Text + " " + Okna.Tekst(f));
@@ -790,16 +802,17 @@ namespace Infra.Tests.P008
             int miesiac = Enumerable.Range(1, 10).First(m => Ile("select count(*) from FKDowNag where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") +
                 Ile("select count(*) from FKDekrety where OkresO = 1 and Rok = " + rok + " and Mies = " + m + " and DowodNr not like 'TVAT/%'") == 0);
             WprowadzFakturyTestowe(miesiac);
+            string odbiorca = Odbiorca();
             try
             {
                 Sql("insert into FKRejestryRodzaje (OkresO, RdRejestru, NzRodzRej, LpPrezentacji, RdDziennika, CzyWpisInstalacyjny) values (1, 'TV', 'Sprzedaż VAT - test', 90, 'O', false)");
                 foreach (int mies in new[] { miesiac, miesiac + 1 })
                     Sql("update FKDowNag set DowodDtSporzadzenia = '" + rok + "-" + mies + "-05', DowodDtOperacji = '" + rok + "-" + mies + "-05', DowodDtKsiegowania = '" + rok + "-" + mies +
                         "-06', DowodLpDz = 1, DowodOpis = '', Oper = 'ADMIN' where DowodNr like 'TVAT/%' and Mies = " + mies);
-                Dekret(rok, "TVAT/1", 1, "201", "700", 150, miesiac);
-                Dekret(rok, "TVAT/1", 2, "201", "240", 27, miesiac);
-                Dekret(rok, "TVAT/2", 1, "201", "700", 200, miesiac);
-                Dekret(rok, "TVAT/3", 1, "201", "700", 1000, miesiac + 1);
+                Dekret(rok, "TVAT/1", 1, odbiorca, "700", 150, miesiac);
+                Dekret(rok, "TVAT/1", 2, odbiorca, "240", 27, miesiac);
+                Dekret(rok, "TVAT/2", 1, odbiorca, "700", 200, miesiac);
+                Dekret(rok, "TVAT/3", 1, odbiorca, "700", 1000, miesiac + 1);
                 Sql("update FKDekrety set DekretLpDz = NrDekretu, DekretTresc = 'Sprzedaż', DekretOpis = '' where DowodNr like 'TVAT/%'");
                 // konta wynikowe planu kont (rodzaj W): zestawienie obrotów i sald pliku rozpoznaje je po rodzaju konta
                 Sql("update XTPKOpis set RdKonta = 'W' where OkresO = 1 and TpKonta = 'W' and RdKonta is null");
@@ -832,7 +845,7 @@ namespace Infra.Tests.P008
                             Kwota(decimal.Parse(pole(w, "DziennikKwotaOperacji"), System.Globalization.CultureInfo.InvariantCulture)) + "|" + pole(w, "RodzajDowodu"))
                         .OrderBy(w => w).ToArray());
                 var zapisy = xml.SelectNodes("//t:KontoZapis", ns).Cast<System.Xml.XmlNode>().ToArray();
-                Assert.Equal(new[] { "201|700|150.00", "201|240|27.00", "201|700|200.00" }.OrderBy(z => z),
+                Assert.Equal(new[] { odbiorca + "|700|150.00", odbiorca + "|240|27.00", odbiorca + "|700|200.00" }.OrderBy(z => z),
                     zapisy.Where(z => pole(z, "OpisZapisuWinien") == "Sprzedaż" && (pole(z, "NrZapisu") ?? "").StartsWith(rok + "/" + miesiac + "/"))
                         .Select(z => pole(z, "KodKontaWinien") + "|" + pole(z, "KodKontaMa") + "|" + KwotaXml(z["KwotaWinien", ns.LookupNamespace("t")])).OrderBy(z => z));
                 Assert.Equal(xml.SelectNodes("//t:Dziennik", ns).Count.ToString(), pole(xml.SelectSingleNode("//t:DziennikCtrl", ns), "LiczbaWierszyDziennika"));
@@ -935,8 +948,8 @@ namespace Infra.Tests.P008
                 rok + ", " + mies + ", '" + dowodNr + "', 1, " + nr + ", 1, '" + dowodNr + "', '" + kontoWN + "', " + kwota + ", '" + kontoMA + "', " + kwota + ")");
 
         /// <summary>
-        /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca z danych startowych UZG-SPRZ (brutto - obroty Wn 201, netto - obroty
-        /// Ma 700), rejestry zaznaczone w siatce jak kliknięciem, nie zgadza się
+        /// Uzgadnianie z menu: rejestr TVAT z listopada wg wzorca z danych startowych UZG-SPRZ (brutto - obroty Wn 201, tu jego analityki
+        /// odbiorcy, netto - obroty Ma 700), rejestry zaznaczone w siatce jak kliknięciem, nie zgadza się
         /// na netto, bo przychód faktury TVAT/2 zaksięgowano o 10 za mało: widać rejestr i tylko fakturę TVAT/2; pusty rejestr
         /// TVA2 się zgadza i go nie widać; wydruk pokazuje te same wiersze.
         /// </summary>
@@ -945,14 +958,15 @@ namespace Infra.Tests.P008
         {
             int rok = WprowadzFakturyTestowe();
             const string wzorzec = "UZG-SPRZ";
+            string odbiorca = Odbiorca();
             try
             {
                 Sql("insert into FKRejestry (OkresO, RdRejestru, SyRejestru, RdDziennika, NzRejestru, LpRejestru, JakWaluta, CzyDokVat, CzyAktywny, GrupaDok, Opis)" +
                     " values (1, 'TV', 'TVA2', 'O', 'Sprzedaż VAT - test 2', 91, 'N', true, true, 'DOW', '')");
-                Dekret(rok, "TVAT/1", 1, "201", "700", 150);
-                Dekret(rok, "TVAT/1", 2, "201", "240", 27);
-                Dekret(rok, "TVAT/2", 1, "201", "700", 190);
-                Dekret(rok, "TVAT/2", 2, "201", "240", 56);
+                Dekret(rok, "TVAT/1", 1, odbiorca, "700", 150);
+                Dekret(rok, "TVAT/1", 2, odbiorca, "240", 27);
+                Dekret(rok, "TVAT/2", 1, odbiorca, "700", 190);
+                Dekret(rok, "TVAT/2", 2, odbiorca, "240", 56);
 
                 string[] naEkranie = null, naWydruku = null;
                 Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>

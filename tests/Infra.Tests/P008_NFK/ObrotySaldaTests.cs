@@ -83,10 +83,33 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// "Plan kont - obroty i salda" za listopad (FK-OBR-01) z kontem kontrahenta pod syntetyką 201 z danych startowych (faktury Wn 1000
+        /// i 300, zapłata Ma 400): konto kontrahenta z obrotami i saldem końcowym Wn 900, konto 201 z obrotami swoich analityk
+        /// </summary>
+        [Fact]
+        public void ObrotyISaldaKontaAnalitycznego()
+        {
+            RozrachunkiTests.Kontrahent("TOB01", "Kontrahent obrotów");
+            Dowod(11, "TOBR/RK1", "201-TOB01", "T802", 1000m);
+            Dowod(11, "TOBR/RK2", "T801", "201-TOB01", 400m);
+            Dowod(11, "TOBR/RK3", "201-TOB01", "T802", 300m);
+            var dane = ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01", "201").Dane.Where(k => !k.CzyRoboczyWierszSumy).ToArray();
+            // kolumny 3-8: obroty listopada, narastająco bez BO, saldo narastająco z BO (Wn, Ma)
+            Func<KontaDoZestObrotySalda, int, decimal> kwota = (k, kol) => k.Kwoty.SingleOrDefault(x => x.NrKolWiersza == kol)?.KwotaZest1 ?? 0;
+            Assert.Equal(new[] { 1300m, 400m, 1300m, 400m, 900m, 0m }, Enumerable.Range(3, 6).Select(kol => kwota(dane.Single(k => k.KontoTPK == "201-TOB01"), kol)));
+            // 201: BO, obroty miesiąca i narastająco - suma analityk, saldo końcowe z nich
+            var syntetyka = dane.Single(k => k.KontoTPK == "201");
+            var analityki = dane.Where(k => k.KontoTPK.StartsWith("201-")).ToArray();
+            Assert.Equal(Enumerable.Range(1, 6).Select(kol => analityki.Sum(k => kwota(k, kol))), Enumerable.Range(1, 6).Select(kol => kwota(syntetyka, kol)));
+            Assert.True(kwota(syntetyka, 3) >= 1300m);
+            Assert.Equal(kwota(syntetyka, 1) + kwota(syntetyka, 5) - kwota(syntetyka, 2) - kwota(syntetyka, 6), kwota(syntetyka, 7) - kwota(syntetyka, 8));
+        }
+
+        /// <summary>
         /// Wpisuje konta w siatce panelu wyboru kont jak użytkownik: w wierszu nowym rodzaj L, w kolumnie "Konto" konto,
         /// po czym przechodzi do następnego wiersza nowego
         /// </summary>
-        static void WpiszKonta(Form f, params string[] konta)
+        internal static void WpiszKonta(Form f, params string[] konta)
         {
             var g = Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel1").Controls.OfType<DataGridView>().Single();
             foreach (string konto in konta)

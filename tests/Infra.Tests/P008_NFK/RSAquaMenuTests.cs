@@ -37,8 +37,6 @@ namespace Infra.Tests.P008
         static void PowiazZRSAqua(string kth, long id)
         {
             System.Runtime.Caching.MemoryCache.Default.Remove("CntrlObrotySalda|XTPKOpisSkrot|1");
-            // saldo konta w obrotach i saldach liczy się dla konta ze stroną salda
-            Sql("update XTPKOpis set StronaSalda = 'WM' where OkresO = 1 and Konto = '201-" + kth + "'");
             Sql("delete from XSlKthExtId where SySlow = 'KTH' and SyKth = '" + kth + "'");
             Sql("insert into XSlKthExtId (SySlow, SyKth, ExtId1) values ('KTH', '" + kth + "', '" + id + "')");
         }

@@ -22,7 +22,7 @@ namespace Infra.Tests.P008
         static decimal Kwota(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
 
-        /// <summary>Kontrahent słownika KTH z kontem analitycznym 201-{kth} (okres 1) bez dekretów i rozliczeń</summary>
+        /// <summary>Kontrahent słownika KTH z kontem analitycznym 201-{kth} (okres 1, saldo po stronie wg znaku) bez dekretów i rozliczeń</summary>
         internal static void Kontrahent(string kth, string nazwa, string syntetyka = "201")
         {
             string konto = syntetyka + "-" + kth;
@@ -33,8 +33,8 @@ namespace Infra.Tests.P008
             Sql("delete from XTPKOpis where OkresO = 1 and Konto = '" + konto + "'");
             Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('KTH', '" + kth + "', '" + nazwa + "', '" + nazwa + "') on conflict do nothing");
             Sql("insert into XTPKOpis (OkresO, Konto, KontoParent, NzKonta, Poziom, TpKonta, Ksiegowalny, Rozrachunkowe, RodzRozrach, SySlow, Analityka, " +
-                "StatusDopisaniaInt, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, '" + konto + "', '" + syntetyka + "', '" + nazwa + "', 1, 'B', true, true, 'R', " +
-                "'KTH', '" + kth + "', 0, 'ADMIN', now(), 'ADMIN', now())");
+                "StatusDopisaniaInt, StronaSalda, OperZaloz, DataCzasZaloz, Oper, DataCzas) values (1, '" + konto + "', '" + syntetyka + "', '" + nazwa + "', 1, 'B', true, true, 'R', " +
+                "'KTH', '" + kth + "', 0, 'WM', 'ADMIN', now(), 'ADMIN', now())");
         }
 
         /// <summary>
