@@ -11,14 +11,18 @@ namespace Infra.Tests.P008
 {
     /// <summary>
     /// Kartoteka rozrachunków: rozrachunki kontrahenta (faktura rozliczona częściowo zapłatą) z saldem na dzień
-    /// w zakładce "Dekrety księgowo" z kolumnami wzorca dopisanego w programie (F3 na "Wzorzec kartoteki", "Dopisz")
-    /// i jej wydruk.
+    /// w zakładce "Dekrety księgowo" z kolumnami wzorca dopisanego w programie (F3 na "Wzorzec kartoteki", "Dopisz"),
+    /// saldo kont i wydruk z sumami (z przeniesienia, razem, narastająco).
     /// </summary>
     [Collection("Rozrachunki")]
     public class KartotekaRozrachunkowTests
     {
         static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
         static string Kwota(object k) => k is DBNull ? "" : Convert.ToDecimal(k).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>Kwoty (kwota, saldo, rozliczono) ostatniego wiersza sumy wydruku o tej nazwie</summary>
+        static string Suma(string[] linie, string nazwa) =>
+            string.Join("|", linie.Skip(Array.LastIndexOf(linie, nazwa) + 1).Take(3)).Replace('\u00a0', ' ');
 
         /// <summary>Rozliczenie faktury zapłatą w oknie "Rozrachunki - uzgadnianie kontrahenta" (zaznaczone obie, Zapisz)</summary>
         static void RozliczWOknie(string kth, int nrNaleznosci, int nrZaplaty)
@@ -36,8 +40,11 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Kartoteka: pozycje zakładki "Dekrety księgowo" w kolumnach wzorca (numer dowodu, dokumentu, kwota dekretu, saldo,
-        /// rozliczono), wydruk z pozycjami; wzorzec dopisany i zmieniony w oknie wzorców (F3), gdzie stoi pod swoją grupą
+        /// Kartoteka konta kontrahenta wpisanego w panelu wyboru kont: pozycje zakładki "Dekrety księgowo" w kolumnach wzorca (numer
+        /// dowodu, dokumentu, kwota dekretu, saldo, rozliczono), saldo kont, wydruk z pozycjami i sumami (kwota, saldo, rozliczono): bez
+        /// zakresu dat "Z przeniesienia" zero, "Razem z przeniesieniem" i "Narastająco bez BO" równe "Razem"; za marzec "Z przeniesienia"
+        /// do końca lutego niesie rozliczone w lutym faktura i zapłata; wzorzec dopisany i zmieniony w oknie wzorców (F3), gdzie stoi
+        /// pod swoją grupą
         /// </summary>
         [Fact]
         public void KartotekaKontrahentaZSaldem()
@@ -45,14 +52,18 @@ namespace Infra.Tests.P008
             Kontrahent("TKR01", "Kontrahent Kartoteka");
             Dowod("TKR01", 1, 3, 2, "201-TKR01", "700", 1000m, "NA", "FV 5/03");
             Dowod("TKR01", 2, 3, 10, "130", "201-TKR01", 600m, "ZR", "WB 6/03");
+            Dowod("TKR01", 3, 2, 5, "201-TKR01", "700", 200m, "NA", "FV 9/02");
+            Dowod("TKR01", 4, 2, 20, "130", "201-TKR01", 200m, "ZR", "WB 10/02");
             RozliczWOknie("TKR01", 1, 2);
+            RozliczWOknie("TKR01", 3, 4);
             // plan kont zestawień (zakładka "Obroty i salda") jest w pamięci procesu przez minutę od ostatniego użycia: bez konta
             // testowego, gdy inny test go wczytał
             foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
                 System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
 
             DSKartotekiRozr ds = null;
-            string[] pozycje = null, naWydruku = null, wDrzewie = null;
+            string[] pozycje = null, naWydruku = null, naWydrukuZaMarzec = null, wDrzewie = null;
+            decimal saldoKontWN = 0;
             string[] przyciski = null, obroty = null;
             Sql("delete from FKRozrachunkiWzorceSzablony where WzrRozrSymb = 'TKS'");
             Sql("delete from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'");
@@ -65,6 +76,7 @@ namespace Infra.Tests.P008
             {
                 var uc = Okna.K<UCKartotekiRozr>(f, "ucKartotekiRozr");
                 Assert.Equal("KSIEGOWO", uc.RodzajRozr);
+                ObrotySaldaTests.WpiszKonta(f, "201-TKR01");
                 // F3 na wzorcu kartoteki: okno wzorców operatora, w nim "Dopisz"
                 var wzorce = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki");
                 typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(wzorce, new object[] { new KeyEventArgs(Keys.F3) });
@@ -72,6 +84,13 @@ namespace Infra.Tests.P008
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
                 pozycje = kolumny(ds);
+                var sumy = (C1FlexGrid)uc.Controls.Find("dgSumy", true).Single();
+                saldoKontWN = Convert.ToDecimal(sumy[sumy.Rows.Fixed, "CustSaldoKontWN"]);
+                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                // kartoteki za marzec: luty przed zakresem
+                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideZakresOd").Value = new DateTime(DateTime.Today.Year, 3, 1);
+                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideZakresDo").Value = new DateTime(DateTime.Today.Year, 3, 31);
+                Okna.K<Button>(f, "btnPokaz").PerformClick();
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
                 // stan na dzień przed zapłatą (i rozliczeniem): faktura cała nierozliczona
                 Okna.K<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
@@ -129,6 +148,10 @@ namespace Infra.Tests.P008
             {
                 naWydruku = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
+            }, wydruk =>
+            {
+                naWydrukuZaMarzec = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
+                wydruk.Close();
             }));
             // obroty i salda: obroty konta jak w księdze (faktura Wn 1000, zapłata Ma 600)
             Assert.Equal(new[] { "Wn 1\u00a0000,00", "Ma 600,00" }, obroty);
@@ -136,11 +159,24 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }, przyciski);
             Assert.Equal("Kartoteka testowa zmieniona", Srodowisko.Upr.DajDostepBd().PolDajStr("select WzrRozrNazwa from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'"));
             // pozycje: numer dowodu, numer dokumentu, kwota dekretu, saldo, rozliczono
-            Assert.Equal(new[] { "TTKR01-1|FV 5/03|1000.00|400.00|600.00", "TTKR01-2|WB 6/03|600.00|0.00|600.00" }, pozycje);
+            Assert.Equal(new[] { "TTKR01-1|FV 5/03|1000.00|400.00|600.00", "TTKR01-2|WB 6/03|600.00|0.00|600.00",
+                "TTKR01-3|FV 9/02|200.00|0.00|200.00", "TTKR01-4|WB 10/02|200.00|0.00|200.00" }, pozycje);
+            // saldo konta (strona salda wg znaku): Wn 1200 - Ma 800
+            Assert.Equal(400m, saldoKontWN);
             // wydruk: konto kontrahenta i pod nim jego pozycje
             Assert.Contains(naWydruku, l => l.Contains("201-TKR01") && l.Contains("Kontrahent Kartoteka"));
             Assert.Contains(naWydruku, l => l.Contains("FV 5/03") && l.Contains("TTKR01-1"));
             Assert.Contains(naWydruku, l => l.Contains("WB 6/03") && l.Contains("TTKR01-2"));
+            // sumy wydruku (kwota, saldo, rozliczono): bez zakresu wszystko w okresie, nic z przeniesienia
+            Assert.Equal("0,00|0,00|0,00", Suma(naWydruku, "Z przeniesienia"));
+            foreach (string suma in new[] { "Razem", "Razem z przeniesieniem", "Narastająco bez BO" })
+                Assert.Equal("2 000,00|400,00|1 600,00", Suma(naWydruku, suma));
+            // za marzec: z przeniesienia do końca lutego faktura i zapłata lutego (rozliczone), marzec bez przeniesienia
+            var marzec = new DateTime(DateTime.Today.Year, 3, 1);
+            Assert.Equal("400,00|0,00|400,00", Suma(naWydrukuZaMarzec, "Z przeniesienia od " + marzec.AddMonths(-2).ToShortDateString() + " do " + marzec.AddDays(-1).ToShortDateString()));
+            Assert.Equal("0,00|0,00|0,00", Suma(naWydrukuZaMarzec, "Z przeniesienia od " + marzec.ToShortDateString() + " do " + marzec.AddMonths(1).AddDays(-1).ToShortDateString()));
+            Assert.Equal("1 600,00|400,00|1 200,00", Suma(naWydrukuZaMarzec, "Razem z przeniesieniem"));
+            Assert.Equal("2 000,00|400,00|1 600,00", Suma(naWydrukuZaMarzec, "Narastająco bez BO"));
             // stan na 5 marca (przed rozliczeniem z 10 marca): faktura i zapłata z pełnym saldem, nic nie rozliczono
             Assert.Equal(new[] { "TTKR01-1|FV 5/03|1000.00|1000.00|0.00", "TTKR01-2|WB 6/03|600.00|600.00|0.00" }, kolumny(ds));
             }

@@ -37,6 +37,9 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         public String KolumnaFunkcjaObrotyWalMA = "360";
         public String KolumnaFunkcjaSaldoMA = "270";
         public String KolumnaFunkcjaSaldoWalMA = "370";
+        public String KolumnaFunkcjaKwota = "200";
+        public String KolumnaFunkcjaSaldo = "210";
+        public String KolumnaFunkcjaRozliczono = "220";
 
         public const String SyWalutySumaOgolemPLN = "";
         public const String SymbolFunkcjiKarotekiRozr = "FK-Rozrachunki-01";

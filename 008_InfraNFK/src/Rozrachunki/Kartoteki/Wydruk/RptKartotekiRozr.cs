@@ -2634,6 +2634,12 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
                     w[cntrl.KolumnaFunkcjaSaldoWN] = wynik1;
                     w[cntrl.KolumnaFunkcjaSaldoMA] = wynik2;
+                    // kwota, saldo i rozliczono bez strony (wiersze z dekretów ich nie mają) jak w pozycjach: kwota = Wn + Ma,
+                    // saldo = saldo Wn + saldo Ma, rozliczono = kwota - saldo
+                    decimal kwota = wn.GetValueOrDefault(decimal.Zero) + ma.GetValueOrDefault(decimal.Zero);
+                    w[cntrl.KolumnaFunkcjaKwota] = kwota;
+                    w[cntrl.KolumnaFunkcjaSaldo] = wynik1 + wynik2;
+                    w[cntrl.KolumnaFunkcjaRozliczono] = kwota - wynik1 - wynik2;
 
                     if (wynikW1 != null)
                     {
@@ -2649,7 +2655,10 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                         cntrl.KolumnaFunkcjaSaldoWN,
                         cntrl.KolumnaFunkcjaSaldoWalWN,
                         cntrl.KolumnaFunkcjaSaldoMA,
-                        cntrl.KolumnaFunkcjaSaldoWalMA );
+                        cntrl.KolumnaFunkcjaSaldoWalMA,
+                        cntrl.KolumnaFunkcjaKwota,
+                        cntrl.KolumnaFunkcjaSaldo,
+                        cntrl.KolumnaFunkcjaRozliczono );
                 }
             }
         }
