@@ -1,7 +1,12 @@
 -- NFK: dane startowe pierwszego okresu obrachunkowego (okres 1 z 004_InfraXInfra/sql/dane.sql)
+-- grupy dokumentów: dowody księgowe i rodzaje pism, które zna okno pozycji pisma (FrmDokumentPozycjaDM)
 insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok, Komentarz512, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, 'DOW', 1, 'Dowody księgowe', '', 'ADMIN', now(), 'ADMIN', now()),
-       (1, 'PIS', 2, 'Pisma, wezwania, noty', '', 'ADMIN', now(), 'ADMIN', now())
+       (1, 'NODS', 2, 'Noty odsetkowe', '', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'WEZW', 3, 'Wezwania do zapłaty', '', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'PSALD', 4, 'Potwierdzenia sald', '', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'KOMP', 5, 'Informacje o kompensatach', '', 'ADMIN', now(), 'ADMIN', now()),
+       (1, 'INFO', 6, 'Pisma informacyjne', '', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
 insert into FKFormatyNumDok (OkresO, GrupaDok, SyFormatuNum, NzFormatuNum, DlFormatuNum, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, 'DOW', 'XXXX-99999', 'Symbol rejestru i numer', 15, 'ADMIN', now(), 'ADMIN', now())

@@ -201,12 +201,17 @@ namespace Infra.NFK.Pisma
         }
 
         /// <summary>
-        /// Pozycje pisma (algorytm N) z nierozliczonych należności adresata z terminem płatności przed dniem stanu pisma:
-        /// saldo, dokument, termin, odsetki na dzień stanu wg rodzaju stawek adresata (informacja 300OdsetkiDomys, inaczej P).
-        /// Należność już będąca pozycją pisma nie jest dopisywana drugi raz. Zwraca liczbę dopisanych pozycji.
+        /// Pozycje pisma z nierozliczonych należności adresata z terminem płatności przed dniem stanu pisma, rodzaju, który okno pozycji
+        /// daje rodzajowi pisma (FrmDokumentPozycjaDM): nota odsetkowa (NODS) odsetki od salda (algorytm N: saldo, dokument, termin, odsetki na
+        /// dzień stanu wg rodzaju stawek adresata, informacja 300OdsetkiDomys, inaczej P), pozostałe znane rodzaje informację o saldzie (S, bez
+        /// odsetek); rodzaj pisma bez tych pozycji nie dostaje żadnej. Należność już będąca pozycją pisma nie jest dopisywana drugi raz.
+        /// Zwraca liczbę dopisanych pozycji.
         /// </summary>
         internal static int DopiszPozycjeNaleznosci(FKDokPismaWyk w)
         {
+            string algorytm = w.typDok == "NODS" ? "N" : new[] { "PSALD", "WEZW", "KOMP", "INFO" }.Contains(w.typDok) ? "S" : null;
+            if (algorytm == null)
+                return 0;
             DateTime naDzien = (w.stanNaDzien ?? DateTime.Today).Date;
             XSlKthInfo info = XSlKthInfo.DajObiekt(w.sySlow, w.syKth, "300OdsetkiDomys");
             string rodzaj = info != null && !string.IsNullOrEmpty(info.info1War) ? info.info1War.Substring(0, 1) : "P";
@@ -223,11 +228,14 @@ namespace Infra.NFK.Pisma
                 if (juz.FKDokPismaPoz.Any(p => !p.IsFKDekretKluczPodstNull() && p.FKDekretKluczPodst == klucz.fKDekretKlucz && p.ZStronyPodst == r.ZStrony
                     && p.NrPozycjiRozrPodst == r.NrPozycjiRozr))
                     continue;
-                decimal odsetki = XSlOdsetek.DajOdsetki(r.TerminPlatnosci, naDzien, rodzaj, r.Saldo, "N", w.sySlow, w.syKth, w.okresO.Value);
-                new FKDokPismaPoz(w.okresO, w.typDok, w.symbDok, w.nrDok, ++nr, rodzaj, r.IsNrRDekretuOpisNull() ? "" : r.NrRDekretuOpis, "N",
-                    klucz.fKDekretKlucz, r.ZStrony, r.IsSyRozrachTranNull() ? "" : r.SyRozrachTran, null, null, null, null, r.Saldo, null,
-                    r.IsDekretDokNrNull() ? "" : r.DekretDokNr, r.TerminPlatnosci, naDzien, null, null, null, null, null, null, null, r.NrPozycjiRozr, null,
-                    odsetki, null, null, null, null).Dopisz();
+                decimal odsetki = algorytm == "N" ? XSlOdsetek.DajOdsetki(r.TerminPlatnosci, naDzien, rodzaj, r.Saldo, "N", w.sySlow, w.syKth, w.okresO.Value) : 0m;
+                // data dokumentu (okno pozycji jej wymaga): wystawienia z dekretu, inaczej sporządzenia dowodu
+                DateTime? dataDok = FKDekrety.DajObiekt(r.okresO, r.rok, r.mies, r.DowodNr, r.NrPozycjiKs, r.NrDekretu).dekretDokDtWys
+                    ?? FKDowNag.DajObiekt(r.okresO, r.rok, r.mies, r.DowodNr).dowodDtSporzadzenia;
+                new FKDokPismaPoz(w.okresO, w.typDok, w.symbDok, w.nrDok, ++nr, rodzaj, r.IsNrRDekretuOpisNull() ? "" : r.NrRDekretuOpis, algorytm,
+                    klucz.fKDekretKlucz, r.ZStrony, r.IsSyRozrachTranNull() ? "" : r.SyRozrachTran, null, null, null, null, r.Saldo, dataDok,
+                    r.IsDekretDokNrNull() ? "" : r.DekretDokNr, r.TerminPlatnosci, algorytm == "N" ? naDzien : (DateTime?)null, null, null, null, null, null, null,
+                    null, r.NrPozycjiRozr, null, odsetki, null, null, null, null).Dopisz();
                 dopisane++;
             }
             return dopisane;

@@ -94,17 +94,16 @@ namespace Infra.Tests.P008
             Assert.Equal(6.85m, odsetki);
         }
 
-        /// <summary>Rejestr pism WEZ/PSMW: dopisany z okna, zmieniony opis, usunięty</summary>
+        /// <summary>Rejestr pism WEZW/PSMW (rodzaj pism z danych startowych): dopisany z okna, zmieniony opis, usunięty</summary>
         [Fact]
         public void DefinicjeRejestrowPism()
         {
-            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
             Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMW'");
             string opisPoZmianie = null;
             int poUsunieciu = -1;
             Srodowisko.Uruchom("Definicje wzorców i rejestrów pism", f =>
             {
-                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
                 Okna.K<TextBox>(f, "txtSymbDok").Text = "PSMW";
                 Okna.K<TextBox>(f, "txtRodzSySlow").Text = "K";
                 Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania testowe";
@@ -114,7 +113,7 @@ namespace Infra.Tests.P008
                 g.CurrentCell = g.Rows[i].Cells[0];
                 Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania zmienione";
                 Klik(f, "btnZmien");
-                opisPoZmianie = Baza.PolDajDT_DA("select Opis from FKDokPismaRejestry where TypDok = 'WEZ' and SymbDok = 'PSMW'").Rows[0][0].ToString();
+                opisPoZmianie = Baza.PolDajDT_DA("select Opis from FKDokPismaRejestry where TypDok = 'WEZW' and SymbDok = 'PSMW'").Rows[0][0].ToString();
                 i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
                 g.CurrentCell = g.Rows[i].Cells[0];
                 Klik(f, "btnUsun");
@@ -126,38 +125,37 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Dwa wezwania do kontrahenta z okna; na drugim (nie pierwszym w wykazie) pozycja z zaległej należności 1000 zł z odsetkami na dzień stanu
-        /// (73 dni po terminie, stawki H wskazane informacją kontrahenta 300OdsetkiDomys: 20,00 zł), wydruk wg wzorca rodzaju
-        /// (numer pisma, należność i odsetki, nazwa i kontakt adresata w znacznikach) zapamiętany w module dokumentów, zmiana opisu i usunięcie
-        /// pisma z pozycjami: po każdej czynności wykaz zostaje na tym piśmie, pierwsze zostaje nietknięte
+        /// Dwa wezwania do zapłaty (rodzaj WEZW z danych startowych) do kontrahenta z okna; na drugim (nie pierwszym w wykazie) "Należności"
+        /// dopisują pozycję informacji o saldzie (S, bez odsetek) z zaległej należności 1000 zł, którą "Zmień pozycję" otwiera z jej rodzajem
+        /// i kwotą i zapisuje z wpisanym opisem; wydruk wg wzorca rodzaju (numer pisma, należność i odsetki, nazwa i kontakt adresata
+        /// w znacznikach) zapamiętany w module dokumentów, zmiana opisu i usunięcie pisma z pozycjami: po każdej czynności wykaz zostaje
+        /// na tym piśmie, pierwsze zostaje nietknięte
         /// </summary>
         [Fact]
         public void ObslugaPism()
         {
-            StawkiH();
-            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
             Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
             Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMP'");
-            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZ', 'PSMP', 'K', 'Wezwania do zapłaty')");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZW', 'PSMP', 'K', 'Wezwania do zapłaty')");
             Sql("delete from FKDokPismaPoz where SymbDok = 'PSMP'");
             Sql("delete from FKDokPismaWyk where SymbDok = 'PSMP'");
             RozrachunkiTests.Kontrahent("PSM03", "Dłużnik wezwany");
             RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
-            Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM03'");
-            Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM03', '300OdsetkiDomys', 'H')");
             Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
             Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, Zawartosc, SyKth) values ('KTH', 'PSM03', '1', '40EMAIL', 'dluznik@odbiorca.example', 'PSM03')");
-            Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZ'");
-            Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id like 'PSMP/%'");
-            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZ', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>')");
+            Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZW'");
+            Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZW' and Id like 'PSMP/%'");
+            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZW', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>')");
             string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             int pozycji = -1, wiersz = -1;
             decimal odsetki = -1, podstawa = -1;
-            string zmienione = null;
+            string zmienione = null, rodzajPozycji = null, opisPozycji = null;
+            decimal kwotaPozycji = -1;
             Action<Form> dopisz = f =>
             {
-                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
+                Assert.Equal("WEZW", Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue);
                 Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
                 Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
                 Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
@@ -175,9 +173,13 @@ namespace Infra.Tests.P008
                     wiersz = g.CurrentRow.Index;
                     Klik(f, "btnNaleznosci");
                     pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP' and NrDok = '2'");
-                    var p = (DataRowView)Okna.K<DataGridView>(f, "dgvPozycje").Rows[0].DataBoundItem;
+                    var pg = Okna.K<DataGridView>(f, "dgvPozycje");
+                    pg.CurrentCell = pg.Rows[0].Cells[0];
+                    var p = (DataRowView)pg.Rows[0].DataBoundItem;
                     odsetki = (decimal)p["KwotaDok"];
                     podstawa = (decimal)p["KwotaPodst"];
+                    Klik(f, "btnZmienPozycje");
+                    opisPozycji = Baza.PolDajDT_DA("select Opis from FKDokPismaPoz where SymbDok = 'PSMP' and NrDok = '2'").Rows[0][0].ToString();
                     Klik(f, "btnDrukuj");
                     Klik(f, "btnZmien");
                     zmienione = Baza.PolDajDT_DA("select NrDok from FKDokPismaWyk where SymbDok = 'PSMP' and OpisDok = 'Wezwanie ponowne'").Rows.Cast<DataRow>()
@@ -187,6 +189,15 @@ namespace Infra.Tests.P008
                 },
                 dopisz, dopisz,
                 Okna.Odpowiedz(DialogResult.OK),
+                f =>
+                {
+                    rodzajPozycji = Okna.K<ComboBox>(f, "cmbRodzajPozycji").Text;
+                    kwotaPozycji = Convert.ToDecimal(Okna.K<Infra.Formy.InfraNumericEdit>(f, "nudKwota").Value);
+                    var opis = Okna.K<Control>(f, "txtOpis");
+                    opis.Focus();
+                    opis.Text = "Należność wezwana";
+                    Klik(f, "button1");
+                },
                 f => Klik(f, "btnWybierz"),
                 f =>
                 {
@@ -210,27 +221,31 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { "1" }, zostaly);
             Assert.Equal(0, pozycjiUsunietego);
             Assert.Equal("2", zmienione);
-            Assert.Equal("Wezwanie nr 2: należność " + 1000m.ToString("C2") + ", odsetki " + 20m.ToString("C2") + ", razem tysiąc dwadzieścia PLN 00/100", czesci[0]);
+            Assert.Equal("Wezwanie nr 2: należność " + 1000m.ToString("C2") + ", odsetki " + 0m.ToString("C2") + ", razem tysiąc PLN 00/100", czesci[0]);
             Assert.Equal("Dłużnik wezwany", czesci[1].Trim());
             Assert.Equal("(brak informacji)", czesci[2]);
             Assert.Equal("dluznik@odbiorca.example", czesci[8]);
-            Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZ' and Id = 'PSMP/2'"));
+            Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZW' and Id = 'PSMP/2'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);
-            Assert.Equal(20.00m, odsetki);
+            Assert.Equal(0m, odsetki);
+            Assert.Equal("S - Informacja o saldzie", rodzajPozycji);
+            Assert.Equal(1000m, kwotaPozycji);
+            Assert.Equal("Należność wezwana", opisPozycji);
         }
 
         /// <summary>
-        /// Nota odsetkowa: pozycja N dopisana w oknie pozycji z wybranego rozrachunku kontrahenta (należność 1000 zł, termin z dekretu),
-        /// odsetki na dzień naliczenia 73 dni po terminie wg stawek M wskazanych informacją 300OdsetkiDomys (20,00 zł; kalkulator
-        /// pozycji pokazuje to samo), zmiana opisu pozycji, usunięcie noty
+        /// Nota odsetkowa (rodzaj NODS z danych startowych): okno pozycji daje rodzaje N, Z, S, D, I; pozycja N dopisana w nim z wybranego
+        /// rozrachunku kontrahenta (należność 1000 zł, termin z dekretu), odsetki na dzień naliczenia 73 dni po terminie wg stawek M wskazanych
+        /// informacją 300OdsetkiDomys (20,00 zł; kalkulator pozycji pokazuje to samo); "Należności" dopisują pozycję N drugiej należności
+        /// (500 zł, 51 dni po terminie: 500 × 10% × 51/365 = 6,99 zł), którą "Zmień pozycję" otwiera z jej rodzajem i kwotami i zapisuje
+        /// z wpisaną kwotą odsetek (wykaz ją pokazuje); zmiana opisu pozycji, usunięcie noty
         /// </summary>
         [Fact]
         public void PozycjaNotyOdsetkowej()
         {
             Sql("delete from XSlOdsetek where RodzajStawek = 'M'");
             Sql("insert into XSlOdsetek (RodzajStawek, DataOd, Stawka) values ('M', '2000-01-01', 10)");
-            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'NODS', 91, 'Noty odsetkowe') on conflict do nothing");
             Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
             Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMN'");
             Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('NODS', 'PSMN', 'K', 'Noty odsetkowe')");
@@ -238,11 +253,15 @@ namespace Infra.Tests.P008
             Sql("delete from FKDokPismaWyk where SymbDok = 'PSMN'");
             RozrachunkiTests.Kontrahent("PSM04", "Dłużnik noty");
             RozrachunkiTests.Dowod("PSM04", 1, 1, 10, "201-PSM04", "700", 1000m, "NA", "FV/PSM/4");
+            RozrachunkiTests.Dowod("PSM04", 2, 2, 1, "201-PSM04", "700", 500m, "NA", "FV/PSM/5");
             Sql("delete from XSlKthInfo where SySlow = 'KTH' and SyKth = 'PSM04'");
             Sql("insert into XSlKthInfo (SySlow, SyKth, SyInfo, Info1War) values ('KTH', 'PSM04', '300OdsetkiDomys', 'M')");
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
-            string kalkulator = null, opis = null;
+            string kalkulator = null, opis = null, rodzaje = null, rodzajNal = null;
             DataTable pozycje = null;
+            decimal[] kwotyNal = null;
+            decimal pokazana = -1, zapisana = -1;
+            Func<DataGridView, int> wierszNal = p => p.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["NrDokPodst"] == "FV/PSM/5").Index;
             Action<Form, int> rodzaj = (f, i) => Okna.K<ComboBox>(f, "cmbRodzajPozycji").SelectedIndex = i;
             Srodowisko.Uruchom("Obsługa pism, wezwań, not",
                 f =>
@@ -252,16 +271,22 @@ namespace Infra.Tests.P008
                     g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMN").Cells[0];
                     Klik(f, "btnDopiszPozycje");
                     pozycje = Baza.PolDajDT_DA("select Algorytm, RodzajInf, KwotaPodst, KwotaDok, TerminPlatnosci, DataNalicz, CzyZaksieg from FKDokPismaPoz where SymbDok = 'PSMN'");
+                    Klik(f, "btnNaleznosci");
                     var p = Okna.K<DataGridView>(f, "dgvPozycje");
-                    p.CurrentCell = p.Rows[0].Cells[0];
+                    p.CurrentCell = p.Rows[wierszNal(p)].Cells[0];
                     Klik(f, "btnZmienPozycje");
-                    opis = Baza.PolDajDT_DA("select Opis from FKDokPismaPoz where SymbDok = 'PSMN'").Rows[0][0].ToString();
+                    pokazana = (decimal)((DataRowView)p.Rows[wierszNal(p)].DataBoundItem)["KwotaDok"];
+                    zapisana = Convert.ToDecimal(Baza.PolDajDT_DA("select KwotaDok from FKDokPismaPoz where SymbDok = 'PSMN' and NrDokPodst = 'FV/PSM/5'").Rows[0][0]);
+                    p.CurrentCell = p.Rows[1 - wierszNal(p)].Cells[0];
+                    Klik(f, "btnZmienPozycje");
+                    opis = Baza.PolDajDT_DA("select Opis from FKDokPismaPoz where SymbDok = 'PSMN' and NrKol = 1").Rows[0][0].ToString();
                     Klik(f, "btnUsun");
                     f.Close();
                 },
                 f =>
                 {
                     Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
+                    Assert.Equal("NODS", Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue);
                     Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMN";
                     Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
                     Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM04";
@@ -270,6 +295,7 @@ namespace Infra.Tests.P008
                 },
                 f =>
                 {
+                    rodzaje = string.Concat(Okna.K<ComboBox>(f, "cmbRodzajPozycji").Items.Cast<string>().Select(x => x[0]));
                     rodzaj(f, 0);
                     Klik(f, "btnWybierzZrodlo");
                     Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataNaliczenia").Value = termin.AddDays(73);
@@ -289,6 +315,17 @@ namespace Infra.Tests.P008
                     kalkulator = Okna.K<Label>(f, "lblOdsetki").Text;
                     f.Close();
                 },
+                Okna.Odpowiedz(DialogResult.OK),
+                f =>
+                {
+                    rodzajNal = Okna.K<ComboBox>(f, "cmbRodzajPozycji").Text;
+                    kwotyNal = new[] { "nudKwota", "nudKwotaOdsetek" }.Select(k => Convert.ToDecimal(Okna.K<Infra.Formy.InfraNumericEdit>(f, k).Value)).ToArray();
+                    Okna.K<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
+                    var odsetki = Okna.K<Control>(f, "nudKwotaOdsetek");
+                    odsetki.Focus();
+                    odsetki.Text = "25,50";
+                    Klik(f, "button1");
+                },
                 f =>
                 {
                     Okna.K<TextBox>(f, "txtOpis").Text = "Odsetki zmienione";
@@ -297,6 +334,11 @@ namespace Infra.Tests.P008
                 Okna.Odpowiedz(DialogResult.Yes));
             Sprzatnij("PSM04");
             Assert.Equal(20m.ToString("N2"), kalkulator);
+            Assert.Equal("NZSDI", rodzaje);
+            Assert.Equal("N - Odsetki od salda niezapłaconego", rodzajNal);
+            Assert.Equal(new[] { 500m, 6.99m }, kwotyNal);
+            Assert.Equal(25.50m, zapisana);
+            Assert.Equal(25.50m, pokazana);
             var w = pozycje.Rows.Cast<DataRow>().Single();
             Assert.Equal("N", w["Algorytm"]);
             Assert.Equal("M", w["RodzajInf"]);
@@ -309,17 +351,16 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Seria wezwań rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością
+        /// Seria not odsetkowych (rodzaj NODS z danych startowych) rejestru PSMS dla kontrahentów kont 201-PSS…: po piśmie na kontrahenta, każde z jego jedną należnością
         /// i odsetkami stawek P z danych startowych (kontrahent nie wskazuje innych; 11,50% od 6.11.2025) na dzień stanu 73 dni
         /// po terminie pierwszej: 300 × 11,5% × 73/365 = 6,90 i 400 × 11,5% × 71/365 = 8,95
         /// </summary>
         [Fact]
         public void SeryjneGenerowaniePism()
         {
-            Sql("insert into FKGrupyDok (OkresO, GrupaDok, LpPrezentacji, NzGrupyDok) values (1, 'WEZ', 90, 'Wezwania do zapłaty') on conflict do nothing");
             Sql("insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'KTH', 'ADMIN', now()) on conflict do nothing");
             Sql("delete from FKDokPismaRejestry where SymbDok = 'PSMS'");
-            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('WEZ', 'PSMS', 'K', 'Wezwania seryjne')");
+            Sql("insert into FKDokPismaRejestry (TypDok, SymbDok, RodzSySlow, Opis) values ('NODS', 'PSMS', 'K', 'Noty seryjne')");
             Sql("delete from FKDokPismaPoz where SymbDok = 'PSMS'");
             Sql("delete from FKDokPismaWyk where SymbDok = 'PSMS'");
             RozrachunkiTests.Kontrahent("PSS01", "Pierwszy dłużnik");
@@ -330,7 +371,7 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Seryjne generowanie pism",
                 f =>
                 {
-                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZ";
+                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
                     Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMS";
                     Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
                     Okna.K<TextBox>(f, "txtKonto").Text = "201-PSS%";
