@@ -239,7 +239,7 @@ namespace Infra.Tests.P008
         /// rozrachunku kontrahenta (należność 1000 zł, termin z dekretu), odsetki na dzień naliczenia 73 dni po terminie wg stawek M wskazanych
         /// informacją 300OdsetkiDomys (20,00 zł; kalkulator pozycji pokazuje to samo); "Należności" dopisują pozycję N drugiej należności
         /// (500 zł, 51 dni po terminie: 500 × 10% × 51/365 = 6,99 zł), którą "Zmień pozycję" otwiera z jej rodzajem i kwotami i zapisuje
-        /// z wpisaną kwotą odsetek (wykaz ją pokazuje); zmiana opisu pozycji, usunięcie noty
+        /// z wpisaną kwotą 400 zł i przeliczonymi odsetkami 5,59 zł (wykaz je pokazuje); zmiana opisu pozycji, usunięcie noty
         /// </summary>
         [Fact]
         public void PozycjaNotyOdsetkowej()
@@ -259,8 +259,7 @@ namespace Infra.Tests.P008
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             string kalkulator = null, opis = null, rodzaje = null, rodzajNal = null;
             DataTable pozycje = null;
-            decimal[] kwotyNal = null;
-            decimal pokazana = -1, zapisana = -1;
+            decimal[] kwotyNal = null, pokazane = null, zapisane = null;
             Func<DataGridView, int> wierszNal = p => p.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["NrDokPodst"] == "FV/PSM/5").Index;
             Action<Form, int> rodzaj = (f, i) => Okna.K<ComboBox>(f, "cmbRodzajPozycji").SelectedIndex = i;
             Srodowisko.Uruchom("Obsługa pism, wezwań, not",
@@ -275,8 +274,10 @@ namespace Infra.Tests.P008
                     var p = Okna.K<DataGridView>(f, "dgvPozycje");
                     p.CurrentCell = p.Rows[wierszNal(p)].Cells[0];
                     Klik(f, "btnZmienPozycje");
-                    pokazana = (decimal)((DataRowView)p.Rows[wierszNal(p)].DataBoundItem)["KwotaDok"];
-                    zapisana = Convert.ToDecimal(Baza.PolDajDT_DA("select KwotaDok from FKDokPismaPoz where SymbDok = 'PSMN' and NrDokPodst = 'FV/PSM/5'").Rows[0][0]);
+                    var n = (DataRowView)p.Rows[wierszNal(p)].DataBoundItem;
+                    pokazane = new[] { (decimal)n["KwotaPodst"], (decimal)n["KwotaDok"] };
+                    var z = Baza.PolDajDT_DA("select KwotaPodst, KwotaDok from FKDokPismaPoz where SymbDok = 'PSMN' and NrDokPodst = 'FV/PSM/5'").Rows[0];
+                    zapisane = new[] { Convert.ToDecimal(z[0]), Convert.ToDecimal(z[1]) };
                     p.CurrentCell = p.Rows[1 - wierszNal(p)].Cells[0];
                     Klik(f, "btnZmienPozycje");
                     opis = Baza.PolDajDT_DA("select Opis from FKDokPismaPoz where SymbDok = 'PSMN' and NrKol = 1").Rows[0][0].ToString();
@@ -321,9 +322,11 @@ namespace Infra.Tests.P008
                     rodzajNal = Okna.K<ComboBox>(f, "cmbRodzajPozycji").Text;
                     kwotyNal = new[] { "nudKwota", "nudKwotaOdsetek" }.Select(k => Convert.ToDecimal(Okna.K<Infra.Formy.InfraNumericEdit>(f, k).Value)).ToArray();
                     Okna.K<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
-                    var odsetki = Okna.K<Control>(f, "nudKwotaOdsetek");
-                    odsetki.Focus();
-                    odsetki.Text = "25,50";
+                    var kwota = Okna.K<Control>(f, "nudKwota");
+                    kwota.Focus();
+                    kwota.Text = "400,00";
+                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(kwota, new object[] { new KeyEventArgs(Keys.Enter) });
                     Klik(f, "button1");
                 },
                 f =>
@@ -337,8 +340,8 @@ namespace Infra.Tests.P008
             Assert.Equal("NZSDI", rodzaje);
             Assert.Equal("N - Odsetki od salda niezapłaconego", rodzajNal);
             Assert.Equal(new[] { 500m, 6.99m }, kwotyNal);
-            Assert.Equal(25.50m, zapisana);
-            Assert.Equal(25.50m, pokazana);
+            Assert.Equal(new[] { 400m, 5.59m }, zapisane);
+            Assert.Equal(new[] { 400m, 5.59m }, pokazane);
             var w = pozycje.Rows.Cast<DataRow>().Single();
             Assert.Equal("N", w["Algorytm"]);
             Assert.Equal("M", w["RodzajInf"]);
