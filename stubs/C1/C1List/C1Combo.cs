@@ -160,6 +160,39 @@ namespace C1.Win.C1List
         {
             zgloszonyTekst = Text;
             base.OnTextChanged(e);
+            bool dopisano = wpisanyZnak;
+            wpisanyZnak = false;
+            if (!wybieranie && WpisanyWybiera) WybierzWpisany(dopisano);
+        }
+
+        private bool wybieranie, wpisanyZnak;
+
+        /// <summary>Whether the text the user types (or the window sets while the user edits) chooses the row of the bound list.</summary>
+        private bool WpisanyWybiera => ContainsFocus && DropDownStyle == ComboBoxStyle.DropDown && DataSource != null && (AutoCompletion || LimitToList);
+
+        /// <summary>
+        /// Text typed into the edit part chooses the row whose display text it is (in any case); AutoCompletion, after a typed
+        /// character, completes it to the first row that starts with it (the rest of that row's text selected, so the next key replaces it).
+        /// Text that matches no row chooses none (LimitToList: the combo then has no value).
+        /// </summary>
+        private void WybierzWpisany(bool dopisano)
+        {
+            string tekst = Text;
+            int i = -1;
+            for (int n = 0; n < Items.Count && i < 0; n++)
+                if (string.Equals(GetItemText(Items[n]), tekst, StringComparison.CurrentCultureIgnoreCase)) i = n;
+            bool uzupelnij = i < 0 && AutoCompletion && dopisano && tekst.Length > 0;
+            if (uzupelnij) i = FindString(tekst, 0, null);
+            if (i == SelectedIndex && (i < 0 || GetItemText(Items[i]) == tekst)) return;
+            wybieranie = true;
+            try
+            {
+                SelectedIndex = i;
+                if (i < 0) Text = tekst;
+                SelectionStart = tekst.Length;
+                SelectionLength = uzupelnij && i >= 0 ? Text.Length - tekst.Length : 0;
+            }
+            finally { wybieranie = false; }
         }
 
         protected override void OnDropDown(EventArgs e)
@@ -180,6 +213,17 @@ namespace C1.Win.C1List
             else if (CharacterCasing == CharacterCasing.Upper) e.KeyChar = char.ToUpper(e.KeyChar);
             else if (CharacterCasing == CharacterCasing.Lower) e.KeyChar = char.ToLower(e.KeyChar);
             base.OnKeyPress(e);
+            wpisanyZnak = !e.Handled && !char.IsControl(e.KeyChar);
+        }
+
+        /// <summary>
+        /// Mono's combo drops its chosen row at every key typed into its text, also one that leaves the text as it was (the
+        /// completed row's next character typed over it): after the key the text chooses its row again.
+        /// </summary>
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (SelectedIndex < 0 && WpisanyWybiera) WybierzWpisany(false);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)

@@ -14,7 +14,7 @@ namespace Infra.Tests.P008
 
         internal static void Klik(Control f, string przycisk) => ((Button)f.Controls.Find(przycisk, true).First()).PerformClick();
 
-        internal static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota)
+        internal static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota, Action przedOK = null)
         {
             foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
             {
@@ -26,6 +26,7 @@ namespace Infra.Tests.P008
             Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
             Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = kwota;
             Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = kwota;
+            przedOK?.Invoke();
             Klik(d, "btnOK");
             if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
         }
@@ -106,6 +107,107 @@ namespace Infra.Tests.P008
             Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr='" + nr + "' and SyRejestru='PK01' and DowodObWN=123.45 and DowodObMA=123.45 and DowodStatus<>'N'"));
             Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='401' and KontoMA='130' and DekretKwotaWN=123.45"));
             Assert.True(naLiscie, "dowód na liście dowodów operatora");
+        }
+
+        /// <summary>
+        /// Naciska klawisze w oknie jak użytkownik (tekst: jego znaki, Keys: klawisz): każdy idzie do kontrolki z fokusem drogą pętli
+        /// komunikatów, przez PreProcessControlMessage (klawisze okna: Enter przycisku AcceptButton) do jej okna: WM_KEYDOWN, WM_CHAR, WM_KEYUP
+        /// </summary>
+        internal static void Klawiatura(Form f, params object[] klawisze)
+        {
+            foreach (var (klawisz, znak) in klawisze.SelectMany(k => k is string t ? t.Select(z => ((Keys)char.ToUpper(z), z))
+                : new[] { ((Keys)k, (Keys)k == Keys.Enter ? '\r' : (Keys)k == Keys.Tab ? '\t' : (Keys)k == Keys.Escape ? '\x1b' : '\0') }))
+            {
+                Control c = f;
+                while (c is ContainerControl cc && cc.ActiveControl != null) c = cc.ActiveControl;
+                foreach (var (msg, wParam) in new[] { (0x100, (int)klawisz), (0x102, (int)znak), (0x101, (int)klawisz) })
+                {
+                    if (wParam == 0 || !c.IsHandleCreated) continue;
+                    var m = Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)1);
+                    if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) c.WindowTarget.OnMessage(ref m);
+                }
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Dekret na koncie kontrahenta (rozrachunkowym): rodzaj rozrachunku wpisany z klawiatury w komórkę siatki rozrachunku i Enter,
+        /// jak w siatce: spoza listy (XX) nie wchodzi, OK odrzuca dekret komunikatem okna; ZR zostaje w komórce, okno dekretu otwarte;
+        /// OK zapisuje dekret z rozrachunkiem ZR, a dowód zapisuje się z nim
+        /// </summary>
+        [Fact]
+        public void RodzajRozrachunkuWpisanyWDekrecie()
+        {
+            RozrachunkiTests.Kontrahent("TOD01", "Kontrahent dekretu");
+            string nr = null, poXX = null, poZR = null;
+            int oknaDowodu = 0;
+            bool glowne = false, otwartePoEnter = false;
+            var komunikaty = new System.Collections.Generic.List<string>();
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Faktura kontrahenta";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        // dowód bez dekretu (okno dekretu znikło) nie zapisany: zamknięty, by funkcja się skończyła
+                        if (d.Visible) Klik(d, "btnAnuluj");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        Dekret(d, "201-TOD01", "130", 300m, () =>
+                        {
+                            var g = Okna.K<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
+                            Action<string> rodzaj = r =>
+                            {
+                                g.Controls.OfType<DataGridView>().Single().Focus();
+                                RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SyRozrachTran");
+                                Klawiatura(d, r, Keys.Enter);
+                            };
+                            rodzaj("XX");
+                            poXX = g[g.Rows.Fixed, "SyRozrachTran"].ToString();
+                            Klik(d, "btnOK");
+                            rodzaj("ZR");
+                            poZR = g[g.Rows.Fixed, "SyRozrachTran"].ToString();
+                            otwartePoEnter = d.Visible;
+                        });
+                        break;
+                    default:
+                        komunikaty.Add(Okna.Tekst(f));
+                        Okna.Odpowiedz(DialogResult.OK)(f);
+                        break;
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 6).ToArray()));
+                Assert.Equal("", poXX);
+                Assert.Contains(komunikaty, t => t.Contains("Proszę wypełnić Rozrachunek w wierszu 1"));
+                Assert.Equal("ZR", poZR);
+                Assert.True(otwartePoEnter, "okno dekretu otwarte po Enter");
+                Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='201-TOD01' and DekretKwotaWN=300"));
+                Assert.Equal(1, Ile("select count(*) from FKRDekrety where DowodNr='" + nr + "' and ZStrony='WN' and SyRozrachTran='ZR'"));
+            }
+            finally
+            {
+                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                    Srodowisko.Upr.DajDostepBd().PolBezW("delete from " + t + " where DowodNr='" + nr + "'");
+                Srodowisko.Upr.DajDostepBd().PolBezW("delete from FKTPKObrotyBiezace where Konto='201-TOD01'");
+                Srodowisko.Upr.DajDostepBd().PolBezW("delete from XTPKOpis where Konto='201-TOD01'");
+            }
         }
 
         /// <summary>Wiersz dowodu o numerze na liście (siatce dowodów) okna, -1 gdy go nie ma</summary>
