@@ -53,7 +53,7 @@ namespace Infra.Tests.P008
 
             DSKartotekiRozr ds = null;
             string[] pozycje = null, naWydruku = null, wDrzewie = null;
-            string[] przyciski = null, obroty = null;
+            string[] przyciski = null, obroty = null, sumy = null;
             Sql("delete from FKRozrachunkiWzorceSzablony where WzrRozrSymb = 'TKS'");
             Sql("delete from FKRozrachunkiWzorce where WzrRozrSymb = 'TKS'");
             Func<DSKartotekiRozr, string[]> kolumny = d => d.KSIEGOWO.Where(r => r.CustKonto == "201-TKR01")
@@ -72,6 +72,10 @@ namespace Infra.Tests.P008
                 Okna.K<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
                 pozycje = kolumny(ds);
+                // sumy w nagłówku kartoteki pokazane jak kwoty (format kolumn siatki sum)
+                var dgSumy = Okna.K<C1FlexGrid>(f, "dgSumy");
+                sumy = Enumerable.Range(dgSumy.Rows.Fixed, dgSumy.Rows.Count - dgSumy.Rows.Fixed).SelectMany(r => dgSumy.Cols.Cast<Column>()
+                    .Where(c => c.DataType == typeof(decimal)).Select(c => dgSumy.GetDataDisplay(r, c.Index) + "|" + Convert.ToDecimal(dgSumy[r, c.Index]).ToString("N2"))).ToArray();
                 Okna.K<Button>(f, "btnDrukuj").PerformClick();
                 // stan na dzień przed zapłatą (i rozliczeniem): faktura cała nierozliczona
                 Okna.K<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
@@ -130,6 +134,8 @@ namespace Infra.Tests.P008
                 naWydruku = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
             }));
+            Assert.NotEmpty(sumy);
+            Assert.All(sumy, x => Assert.Equal(x.Split('|')[1], x.Split('|')[0]));
             // obroty i salda: obroty konta jak w księdze (faktura Wn 1000, zapłata Ma 600)
             Assert.Equal(new[] { "Wn 1\u00a0000,00", "Ma 600,00" }, obroty);
             Assert.Contains("TKS", wDrzewie);
