@@ -324,6 +324,129 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Dekret walutowy (konto 130 walutowe w EUR, kurs średni NBP 4,25 z dnia): Wn 130 100 EUR (425 zł) / Ma 750. "Zmień dekret"
+        /// pokazuje walutę, datę kursu, kurs i obie kwoty; OK bez zmian zapisuje ten sam dekret walutowy i obroty; zmiana na 120 EUR
+        /// anulowana zostawia obroty, zapisana daje obroty bieżące 510 zł i 120 EUR
+        /// </summary>
+        [Fact]
+        public void ZmianaDekretuWalutowego()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            string dzien = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'", dowod = "n.DowodTresc = 'Wpływ w euro'";
+            baza.PolBezW("update XTPKOpis set Walutowe = true, SyWaluty = 'EUR' where OkresO = 1 and Konto = '130'");
+            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+            baza.PolBezW("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '241/A/NBP')");
+            // obroty bieżące (zmiana od początku testu): 130 Wn, 750 Ma, 130 Wn w EUR; dekret walutowy zapisanego dowodu
+            Func<decimal[]> obroty = () => new[] { Obroty("130", "WN"), Obroty("750", "MA"), Convert.ToDecimal(baza.PolDajDT_DA(
+                "select coalesce(sum(ObrotyWN), 0) from FKTPKObrotyBiezaceWaluta where Konto='130' and SyWaluty='EUR'").Rows[0][0]) };
+            decimal[] przed = obroty();
+            Func<string> stan = () => string.Join(" ", obroty().Select((k, i) => (k - przed[i]).ToString("N2"))) + " " + baza.PolDajStr("select w.SyWalWN + ' ' +" +
+                " cast(cast(w.DekretKwotaWalWN as numeric(12,2)) as varchar) + ' ' + cast(w.KursWN as varchar) from FKDekretyWaluta w inner join FKDowNag n on n.OkresO=w.OkresO" +
+                " and n.Rok=w.Rok and n.Mies=w.Mies and n.DowodNr=w.DowodNr where " + dowod);
+            string nr = null, otwarty = null, poZapisie = null, poAnulowaniu = null, poZmianie = null;
+            int oknaDowodu = 0, dekrety = 0;
+            bool glowne = false;
+            Action<FrmDekrety, decimal, decimal> kwoty = (d, wal, pln) =>
+            {
+                Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWNTran").Value = wal;
+                Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = pln;
+            };
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Assert.True(Wybierz(lista, nr));
+                        Klik(lista, "btnDowodZmien");
+                        poZapisie = stan();
+                        Assert.True(Wybierz(lista, nr));
+                        Klik(lista, "btnDowodZmien");
+                        poZmianie = stan();
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Wpływ w euro";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu == 2:
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmFKObslugaDowodu d when oknaDowodu == 3:
+                        WybierzDekret(d, 425m);
+                        Klik(d, "btnDekretZmien");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        WybierzDekret(d, 425m);
+                        Klik(d, "btnDekretZmien");
+                        poAnulowaniu = stan();
+                        WybierzDekret(d, 425m);
+                        Klik(d, "btnDekretZmien");
+                        Klik(d, "btnZapisz");
+                        break;
+                    case FrmDekrety d when dekrety++ == 0:
+                        foreach (var (nazwa, konto) in new[] { ("txtKontoWN", "130"), ("txtKontoMA", "750") })
+                        {
+                            var k = Okna.K<KontrolkaKonto>(d, nazwa);
+                            k.ZdarzenieTextChanged = true;
+                            k.Konto = konto;
+                        }
+                        Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "WB 1";
+                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+                        foreach (string waluta in new[] { "cmbSyWalutyWNTran", "cmbSyWalutyWNRozl" })
+                            Okna.K<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
+                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value = DateTime.Today;
+                        kwoty(d, 100m, 425m);
+                        Klik(d, "btnOK");
+                        if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
+                        break;
+                    case FrmDekrety d when dekrety == 2:
+                        // otwarty do zmiany: waluta, data kursu, kurs, kwota w walucie i w PLN; OK bez zmian
+                        otwarty = Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbSyWalutyWNTran").Text + " " + ((DateTime)Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value).ToString("d") +
+                            " " + string.Join(" ", new[] { "nudKursWNTran", "nudWartoscWNTran", "nudWartoscPLNWNTran" }.Select(n => Okna.K<Infra.Formy.InfraNumericEdit>(d, n).Value?.ToString("N2")));
+                        Klik(d, "btnOK");
+                        if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret bez zmian nie zapisany: " + otwarty); }
+                        break;
+                    case FrmDekrety d when dekrety == 3:
+                        kwoty(d, 120m, 510m);
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        kwoty(d, 120m, 510m);
+                        Klik(d, "btnOK");
+                        break;
+                    default:
+                        throw new InvalidOperationException("Nieoczekiwane okno " + f.GetType().Name + ": " + Okna.Tekst(f));
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 10).ToArray()));
+                Assert.Equal("EUR " + DateTime.Today.ToString("d") + " 4,25 100,00 425,00", otwarty);
+                Assert.Equal("425,00 425,00 100,00 EUR 100.00 4.25", poZapisie);
+                Assert.Equal("425,00 425,00 100,00 EUR 100.00 4.25", poAnulowaniu);
+                Assert.Equal("510,00 510,00 120,00 EUR 120.00 4.25", poZmianie);
+            }
+            finally
+            {
+                // dowód, kurs i konto walutowe testu nie zostają dla innych testów
+                foreach (string t in new[] { "FKDekretyWaluta", "FKRDekrety", "FKDekrety" })
+                    baza.PolBezW("delete from " + t + " t where exists (select 1 from FKDowNag n where n.OkresO=t.OkresO and n.Rok=t.Rok and n.Mies=t.Mies and n.DowodNr=t.DowodNr and " + dowod + ")");
+                baza.PolBezW("delete from FKDowNag n where " + dowod);
+                baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+                baza.PolBezW("update XTPKOpis set Walutowe = false, SyWaluty = null where OkresO = 1 and Konto = '130'");
+            }
+        }
+
+        /// <summary>
         /// Odmowy: zapis dowodu bez dekretów, dekret na konto spoza planu kont; dowód niezbilansowany zapisuje się dopiero
         /// po potwierdzeniu (status N)
         /// </summary>

@@ -380,7 +380,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
         /// <summary>
         /// Modyfikacja (Modyfikuj: aktualizujSumy i oknoPokazane wyłączone): pola z wiersza dekretu - konta (ich zdarzenia
-        /// wczytują kwoty bez zmiany obrotów bieżących), dokument, data, treść, opis; wartości początkowe, które przywraca
+        /// wczytują kwoty bez zmiany obrotów bieżących), dokument, data, treść, opis, strony walutowe z wiersza FKDekretyWaluta
+        /// (zdarzenia pól walutowych liczą z nich kwoty w PLN i w walucie oraz walutę strony); wartości początkowe, które przywraca
         /// anulowanie (FrmDekrety_FormClosing). Dalej zmiany kont i kwot aktualizują obroty bieżące.
         /// </summary>
         private void FrmDekrety_Shown(object sender, EventArgs e)
@@ -400,6 +401,45 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             if (!dek.IsDataZobPodMANull()) dtpDataObPodMA.Value = dek.DataZobPodMA;
             txtTresc.Text = Convert.ToString(dek["DekretTresc"]);
             txtOpis.Text = Convert.ToString(dek["DekretOpis"]);
+            // strona walutowa: waluta, data kursu (jej zdarzenie bierze kurs z tabeli, więc zapisany kurs po niej), kwoty
+            // w walucie i w PLN, rozliczenie, bank kursu
+            var wal = dsObsDow.FKDekretyWaluta.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(nag.OkresO, nag.Rok, nag.Mies, nag.DowodNr, (short)NrPoz, (short)NrDek);
+            if (wal != null && !wal.IsSyWalWNNull() && PnlWalutaWNVisible)
+            {
+                cmbSyWalutyWNTran.Text = wal.SyWalWN;
+                cmbSyWalutyWNRozl.Text = wal.IsSyWalRozlWNNull() ? wal.SyWalWN : wal.SyWalRozlWN;
+                if (!wal.IsDekretDataKursuWNNull()) dtpDataKursuWNTran.Value = wal.DekretDataKursuWN;
+                nudKursWNTran.Value = Convert.ToDecimal(wal.KursWN);
+                nudWartoscWNTran.Value = wal.DekretKwotaWalWN;
+                nudWartoscPLNWNTran.Value = dek.DekretKwotaWN;
+                if (!wal.IsKursRozlWNNull()) nudKursWNRozl.Value = Convert.ToDecimal(wal.KursRozlWN);
+                if (!wal.IsDekretKwotaWalRozlWNNull()) nudWartoscWNRozl.Value = wal.DekretKwotaWalRozlWN;
+                txtBankRozlWN.Text = wal.IsTKursuBankWNNull() ? "" : wal.TKursuBankWN;
+                txtNazwaBankuRozlWN.Text = Convert.ToString(wal["TKursuNzWN"]);
+                if (cmbSyWalutyWNTran.Text == cmbSyWalutyWNRozl.Text)
+                {
+                    txtBankTranWN.Text = txtBankRozlWN.Text;
+                    txtNazwaBankuTranWN.Text = txtNazwaBankuRozlWN.Text;
+                }
+            }
+            if (wal != null && !wal.IsSyWalMANull() && PnlWalutaMAVisible)
+            {
+                cmbSyWalutyMATran.Text = wal.SyWalMA;
+                cmbSyWalutyMARozl.Text = wal.IsSyWalRozlMANull() ? wal.SyWalMA : wal.SyWalRozlMA;
+                if (!wal.IsDekretDataKursuMANull()) dtpDataKursuMATran.Value = wal.DekretDataKursuMA;
+                nudKursMATran.Value = Convert.ToDecimal(wal.KursMA);
+                nudWartoscMATran.Value = wal.DekretKwotaWalMA;
+                nudWartoscPLNMATran.Value = dek.DekretKwotaMA;
+                if (!wal.IsKursRozlMANull()) nudKursMARozl.Value = Convert.ToDecimal(wal.KursRozlMA);
+                if (!wal.IsDekretKwotaWalRozlMANull()) nudWartoscMARozl.Value = wal.DekretKwotaWalRozlMA;
+                txtBankRozlMA.Text = wal.IsTKursuBankMANull() ? "" : wal.TKursuBankMA;
+                txtNazwaBankuRozlMA.Text = Convert.ToString(wal["TKursuNzMA"]);
+                if (cmbSyWalutyMATran.Text == cmbSyWalutyMARozl.Text)
+                {
+                    txtBankTranMA.Text = txtBankRozlMA.Text;
+                    txtNazwaBankuTranMA.Text = txtNazwaBankuRozlMA.Text;
+                }
+            }
             startKontoWN = kontoWN;
             startKontoMA = kontoMA;
             startKwotaWN = kwotaWN;
