@@ -348,19 +348,29 @@ namespace Infra.NFK
                     obroty[klucz] = o = new Pomocnicze.ObrotyWalutaKontoOkres { OkresO = okresO, Rok = rokMiesiac.Rok, Mies = rokMiesiac.Miesiac, Konto = konto, SyWal = waluta };
                 return o;
             };
+            // jak FKTPKObroty.DajObrotyGrupaWgOkresuIKonta: wiersz konta bez waluty ma obroty PLN wszystkich dekretów, wiersz
+            // konta i waluty - obroty dekretów w tej walucie (w PLN i w walucie)
             foreach (DSFKDekrety.FKDekrety_KwotyRow r in ds.FKDekrety_Kwoty)
             {
                 if (!r.IsKontoWNNull() && r.KontoWN != "" && (wybrane == null || wybrane.Contains(r.KontoWN)))
                 {
-                    var o = daj(r.KontoWN, r.IsSyWalWNNull() ? null : r.SyWalWN);
-                    o.ObrotyWN += r.DekretKwotaWN;
-                    if (!r.IsDekretKwotaWalWNNull()) o.ObrotyWalWN += r.DekretKwotaWalWN;
+                    daj(r.KontoWN, null).ObrotyWN += r.DekretKwotaWN;
+                    if (!r.IsSyWalWNNull())
+                    {
+                        var o = daj(r.KontoWN, r.SyWalWN);
+                        o.ObrotyWN += r.DekretKwotaWN;
+                        if (!r.IsDekretKwotaWalWNNull()) o.ObrotyWalWN += r.DekretKwotaWalWN;
+                    }
                 }
                 if (!r.IsKontoMANull() && r.KontoMA != "" && (wybrane == null || wybrane.Contains(r.KontoMA)))
                 {
-                    var o = daj(r.KontoMA, r.IsSyWalMANull() ? null : r.SyWalMA);
-                    o.ObrotyMA += r.DekretKwotaMA;
-                    if (!r.IsDekretKwotaWalMANull()) o.ObrotyWalMA += r.DekretKwotaWalMA;
+                    daj(r.KontoMA, null).ObrotyMA += r.DekretKwotaMA;
+                    if (!r.IsSyWalMANull())
+                    {
+                        var o = daj(r.KontoMA, r.SyWalMA);
+                        o.ObrotyMA += r.DekretKwotaMA;
+                        if (!r.IsDekretKwotaWalMANull()) o.ObrotyWalMA += r.DekretKwotaWalMA;
+                    }
                 }
             }
             return obroty.Values.ToArray();

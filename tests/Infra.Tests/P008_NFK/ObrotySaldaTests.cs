@@ -55,6 +55,7 @@ namespace Infra.Tests.P008
         public void Dispose()
         {
             object[] k = { okres.okresO, DbType.Int16, 2 };
+            baza.PolBezW("delete from FKDekretyWaluta where OkresO=@0 and DowodNr like 'TOBR/%'", k);
             baza.PolBezW("delete from FKDekrety where OkresO=@0 and DowodNr like 'TOBR/%'", k);
             baza.PolBezW("delete from FKDowNag where OkresO=@0 and DowodNr like 'TOBR/%'", k);
             baza.PolBezW("delete from XTPKOpis where OkresO=@0 and Konto like 'T80%'", k);
@@ -80,6 +81,25 @@ namespace Infra.Tests.P008
                 dane.OrderBy(k => k.KontoTPK).Select(Kwoty).ToArray());
             // kolumna "Konto" siatki nazywa konto każdego wiersza
             Assert.Equal(new[] { "T801=T801", "T802=T802" }, kolumnaKonto);
+        }
+
+        /// <summary>
+        /// Dekret walutowy w listopadzie: Wn T804 (konto walutowe w EUR) 120 EUR = 510 zł / Ma T802. "Plan kont - obroty i salda" ma w obrotach
+        /// miesiąca Wn T804 kwotę dekretu w złotych, a suma kont bilansowych się bilansuje
+        /// </summary>
+        [Fact]
+        public void ObrotyISaldaDekretuWalutowego()
+        {
+            baza.PolBezW("insert into XTPKOpis (OkresO, Konto, NzKonta, Poziom, TpKonta, StronaSalda, Ksiegowalny, Rozrachunkowe, StatusDopisaniaInt, Walutowe, SyWaluty)" +
+                " values (@0, 'T804', 'Rachunek walutowy testowy', 0, 'B', 'WM', true, false, 0, true, 'EUR')", okres.okresO, DbType.Int16, 2);
+            Dowod(11, "TOBR/W11", "T804", "T802", 510m);
+            baza.PolBezW("insert into FKDekretyWaluta (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretKwotaWalWN, SyWalWN, KursWN, KursJednPrzelWN)" +
+                " values (@0, @1, 11, 'TOBR/W11', 1, 1, 120, 'EUR', 4.25, 1)", okres.okresO, DbType.Int16, 2, rok, DbType.Int16, 2);
+            var dane = ObrotySalda("Plan kont - obroty i salda", "G|FK-OBR-01", "T801", "T802", "T804").Dane;
+            Assert.Equal("T804:510.00;0.00;510.00;0.00;510.00;0.00", Kwoty(dane.Single(k => k.KontoTPK == "T804")));
+            // obroty miesiąca (kolumny 3 i 4) kont zestawienia: Wn = Ma
+            Func<int, decimal> suma = kol => dane.Where(k => !k.CzyRoboczyWierszSumy).SelectMany(k => k.Kwoty).Where(x => x.NrKolWiersza == kol).Sum(x => x.KwotaZest1);
+            Assert.Equal(new[] { 560m, 560m }, new[] { suma(3), suma(4) });
         }
 
         /// <summary>
