@@ -140,8 +140,10 @@ namespace C1.Win.C1List
             base.OnSelectedIndexChanged(e);
             RowChange?.Invoke(this, e);
             // a closed list (DropdownList) shows the chosen row's text: C1Combo reports it as TextChanged once its window is
-            // shown (not while the window loads its lists), Mono's ComboBox does not
-            if (DropDownStyle == ComboBoxStyle.DropDownList && FindForm() is Form okno && pokazaneOkna.TryGetValue(okno, out _) && Text != zgloszonyTekst)
+            // shown (not while the window loads its lists), Mono's ComboBox does not; an editable one (DropdownCombo) reports it
+            // always, Mono's ComboBox not when the row's text is one its Control.Text still holds (a row chosen again after its
+            // text was cleared, as a list pick after the window emptied the field)
+            if (Text != zgloszonyTekst && (DropDownStyle != ComboBoxStyle.DropDownList || FindForm() is Form okno && pokazaneOkna.TryGetValue(okno, out _)))
                 OnTextChanged(EventArgs.Empty);
         }
 
