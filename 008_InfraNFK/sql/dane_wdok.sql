@@ -42,7 +42,13 @@ on conflict do nothing;
 insert into FKZarzadzanieDowGlob (OkresO, SymbolAkcji, SyGrupa, SyFunkcja, OpisAkcja1, EdycjaGlob, EdycjaIndyw, Aktywny, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, '100WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data operacji dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
        (1, '101WDOM(D)', 'WDOM', 'D', 'Data dokumentu dekretu = data sporządzenia dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
-       (1, '102WDOM(D)', 'WDOM', 'D', 'Treść dekretu = treść dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now())
+       (1, '102WDOM(D)', 'WDOM', 'D', 'Treść dekretu = treść dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+-- data obowiązku podatkowego przychodu na koncie z podatkiem (czytane bez sprawdzenia): data operacji (200), sporządzenia (210),
+-- wcześniejsza (220) albo późniejsza (230) z nich - wyłączone, datę wpisuje użytkownik
+       (1, '200WDOM(D)', 'WDOM', 'D', 'Data obowiązku podatkowego przychodu = data operacji dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '210WDOM(D)', 'WDOM', 'D', 'Data obowiązku podatkowego przychodu = data sporządzenia dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '220WDOM(D)', 'WDOM', 'D', 'Data obowiązku podatkowego przychodu = wcześniejsza z dat dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now()),
+       (1, '230WDOM(D)', 'WDOM', 'D', 'Data obowiązku podatkowego przychodu = późniejsza z dat dowodu', true, true, false, 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
 -- rodzaj konta: wynikowe (W) dla kont kosztów i przychodów (JPK_KR, generator PK czytają RdKonta)
 update XTPKOpis set RdKonta = 'W' where OkresO = 1 and RdKonta is null and Konto in ('401', '402', '700');

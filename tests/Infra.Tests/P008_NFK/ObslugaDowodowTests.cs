@@ -133,14 +133,16 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Dekret na koncie kontrahenta (rozrachunkowym): rodzaj rozrachunku wpisany z klawiatury w komórkę siatki rozrachunku i Enter,
         /// jak w siatce: spoza listy (XX) nie wchodzi, OK odrzuca dekret komunikatem okna; ZR zostaje w komórce, okno dekretu otwarte;
-        /// OK zapisuje dekret z rozrachunkiem ZR, a dowód zapisuje się z nim
+        /// OK zapisuje dekret z rozrachunkiem ZR, a dowód zapisuje się z nim. "Zmień dekret" pokazuje rozrachunek ZR; OK bez zmian
+        /// i zapis dowodu zostawiają rozrachunek i obroty bieżące konta
         /// </summary>
         [Fact]
         public void RodzajRozrachunkuWpisanyWDekrecie()
         {
             RozrachunkiTests.Kontrahent("TOD01", "Kontrahent dekretu");
-            string nr = null, poXX = null, poZR = null;
-            int oknaDowodu = 0;
+            string nr = null, poXX = null, poZR = null, wZmianie = null;
+            int oknaDowodu = 0, dekrety = 0;
+            decimal obrotyPoZapisie = 0;
             bool glowne = false, otwartePoEnter = false;
             var komunikaty = new System.Collections.Generic.List<string>();
             Action<Form> krok = f =>
@@ -153,6 +155,9 @@ namespace Infra.Tests.P008
                     case FrmFKDowOper lista:
                         for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                         Klik(lista, "btnDowodDopisz");
+                        obrotyPoZapisie = Obroty("201-TOD01", "WN");
+                        Assert.True(Wybierz(lista, nr));
+                        Klik(lista, "btnDowodZmien");
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
@@ -164,8 +169,19 @@ namespace Infra.Tests.P008
                         // dowód bez dekretu (okno dekretu znikło) nie zapisany: zamknięty, by funkcja się skończyła
                         if (d.Visible) Klik(d, "btnAnuluj");
                         break;
+                    case FrmFKObslugaDowodu d when oknaDowodu == 3:
+                        // dowód zmieniany z listy (po nowym dowodzie, który okno otwiera samo po zapisie)
+                        WybierzDekret(d, 300m);
+                        Klik(d, "btnDekretZmien");
+                        Klik(d, "btnZapisz");
+                        break;
                     case FrmFKObslugaDowodu d:
                         Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d when dekrety++ == 1:
+                        var rozr = Okna.K<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
+                        wZmianie = rozr.Rows.Count > rozr.Rows.Fixed ? rozr[rozr.Rows.Fixed, "SyRozrachTran"].ToString() : "";
+                        Klik(d, "btnOK");
                         break;
                     case FrmDekrety d:
                         Dekret(d, "201-TOD01", "130", 300m, () =>
@@ -193,13 +209,16 @@ namespace Infra.Tests.P008
             };
             try
             {
-                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 6).ToArray()));
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 8).ToArray()));
                 Assert.Equal("", poXX);
                 Assert.Contains(komunikaty, t => t.Contains("Proszę wypełnić Rozrachunek w wierszu 1"));
                 Assert.Equal("ZR", poZR);
                 Assert.True(otwartePoEnter, "okno dekretu otwarte po Enter");
                 Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='201-TOD01' and DekretKwotaWN=300"));
                 Assert.Equal(1, Ile("select count(*) from FKRDekrety where DowodNr='" + nr + "' and ZStrony='WN' and SyRozrachTran='ZR'"));
+                Assert.Equal("ZR", wZmianie);
+                Assert.Equal(300m, obrotyPoZapisie);
+                Assert.Equal(obrotyPoZapisie, Obroty("201-TOD01", "WN"));
             }
             finally
             {

@@ -540,7 +540,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             return new KthKonta { sySlow = dt.Rows[0]["SySlow"].ToString(), syKth = dt.Rows[0]["SyKth"].ToString(), nazwa = dt.Rows[0]["NaSkrKth"].ToString() };
         }
 
-        /// <summary>Obroty konta (i kont podrzędnych) w okresie obrachunkowym z dowodów okresu</summary>
+        /// <summary>Obroty konta (i kont podrzędnych) w okresie obrachunkowym z dowodów okresu do miesiąca okresu sprawozdawczego</summary>
         static WNMA Obroty(string konto, FKOkresySprawozdawcze okres, string syWaluty)
         {
             WNMA w = new WNMA();
@@ -551,9 +551,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.Funkcje
             DataTable dt = baza.PolDajDT_DA(
                 "select sum(case when d.KontoWN=@1 or d.KontoWN like @3 then " + kwotaWN + " else 0 end) ObrotyWN," +
                 " sum(case when d.KontoMA=@1 or d.KontoMA like @3 then " + kwotaMA + " else 0 end) ObrotyMA from FKDekrety d" + zWaluta +
-                " where d.OkresO=@0 and (d.KontoWN=@1 or d.KontoWN like @3 or d.KontoMA=@1 or d.KontoMA like @3)",
+                " where d.OkresO=@0 and (d.Rok<@4 or d.Rok=@4 and d.Mies<=@5) and (d.KontoWN=@1 or d.KontoWN like @3 or d.KontoMA=@1 or d.KontoMA like @3)",
                 okres.okresO, DbType.Int16, 2, konto, DbType.AnsiString, konto.Length, syWaluty ?? "", DbType.AnsiString, Math.Max(1, (syWaluty ?? "").Length),
-                konto + "-%", DbType.AnsiString, konto.Length + 2);
+                konto + "-%", DbType.AnsiString, konto.Length + 2, okres.rok, DbType.Int16, 2, okres.mies, DbType.Int16, 2);
             if (dt.Rows.Count > 0)
             {
                 w.wn = dt.Rows[0].IsNull("ObrotyWN") ? 0 : Convert.ToDecimal(dt.Rows[0]["ObrotyWN"]);

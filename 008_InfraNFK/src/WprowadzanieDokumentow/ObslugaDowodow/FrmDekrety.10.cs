@@ -395,6 +395,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             txtKontoWN_TextChanged(txtKontoWN, EventArgs.Empty);
             txtKontoMA.Konto = Convert.ToString(dek["KontoMA"]);
             txtKontoMA_TextChanged(txtKontoMA, EventArgs.Empty);
+            // podatek i różnica kursowa z dekretu (różnica kursowa pokazuje kwotę dekretu zamiast strony walutowej)
+            if (!dek.IsPodatekWNNull()) PodatekWN = dek.PodatekWN;
+            if (!dek.IsPodatekMANull()) PodatekMA = dek.PodatekMA;
+            if (!dek.IsRKursowaWNNull() && cmbRKWN.Enabled) RKWN = dek.RKursowaWN;
+            if (!dek.IsRKursowaMANull() && cmbRKMA.Enabled) RKMA = dek.RKursowaMA;
             cmbDekretDokNr.Text = Convert.ToString(dek["DekretDokNr"]);
             if (!dek.IsDekretDokDtWysNull()) dtpDataDok.Value = dek.DekretDokDtWys;
             if (!dek.IsDataZobPodWNNull()) dtpDataObPodWN.Value = dek.DataZobPodWN;
@@ -440,6 +445,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     txtNazwaBankuTranMA.Text = txtNazwaBankuRozlMA.Text;
                 }
             }
+            // rozrachunki dekretu z dowodu
+            UstawRozrachunek();
             startKontoWN = kontoWN;
             startKontoMA = kontoMA;
             startKwotaWN = kwotaWN;

@@ -582,16 +582,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             set {
                 switch (value) {
                     case 'P':
-                        cmbPodatekWN.SelectedValue = "Podatkowe";
+                        cmbPodatekWN.SelectedItem = "Podatkowe";
                         break;
                     case 'N':
-                        cmbPodatekWN.SelectedValue = "Niepodatkowe";
+                        cmbPodatekWN.SelectedItem = "Niepodatkowe";
                         break;
                     case 'T':
-                        cmbPodatekWN.SelectedValue = "Przejściowe";
+                        cmbPodatekWN.SelectedItem = "Przejściowe";
                         break;
                     case 'Z':
-                        cmbPodatekWN.SelectedValue = "Zmienne";
+                        cmbPodatekWN.SelectedItem = "Zmienne";
                         break;
                 }
             }
@@ -629,16 +629,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 switch (value)
                 {
                     case 'P':
-                        cmbPodatekMA.SelectedValue = "Podatkowe";
+                        cmbPodatekMA.SelectedItem = "Podatkowe";
                         break;
                     case 'N':
-                        cmbPodatekMA.SelectedValue = "Niepodatkowe";
+                        cmbPodatekMA.SelectedItem = "Niepodatkowe";
                         break;
                     case 'T':
-                        cmbPodatekMA.SelectedValue = "Przejściowe";
+                        cmbPodatekMA.SelectedItem = "Przejściowe";
                         break;
                     case 'Z':
-                        cmbPodatekMA.SelectedValue = "Zmienne";
+                        cmbPodatekMA.SelectedItem = "Zmienne";
                         break;
                 }
             }
