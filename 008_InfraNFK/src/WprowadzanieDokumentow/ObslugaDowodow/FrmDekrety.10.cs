@@ -398,8 +398,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             // podatek i różnica kursowa z dekretu (różnica kursowa pokazuje kwotę dekretu zamiast strony walutowej)
             if (!dek.IsPodatekWNNull()) PodatekWN = dek.PodatekWN;
             if (!dek.IsPodatekMANull()) PodatekMA = dek.PodatekMA;
-            if (!dek.IsRKursowaWNNull() && cmbRKWN.Enabled) RKWN = dek.RKursowaWN;
-            if (!dek.IsRKursowaMANull() && cmbRKMA.Enabled) RKMA = dek.RKursowaMA;
+            if (!dek.IsRKursowaWNNull()) RKWN = dek.RKursowaWN;
+            if (!dek.IsRKursowaMANull()) RKMA = dek.RKursowaMA;
             cmbDekretDokNr.Text = Convert.ToString(dek["DekretDokNr"]);
             if (!dek.IsDekretDokDtWysNull()) dtpDataDok.Value = dek.DekretDokDtWys;
             if (!dek.IsDataZobPodWNNull()) dtpDataObPodWN.Value = dek.DataZobPodWN;
