@@ -133,8 +133,8 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Dekret na koncie kontrahenta (rozrachunkowym): rodzaj rozrachunku wpisany z klawiatury w komórkę siatki rozrachunku i Enter,
         /// jak w siatce: spoza listy (XX) nie wchodzi, OK odrzuca dekret komunikatem okna; ZR zostaje w komórce, okno dekretu otwarte;
-        /// OK zapisuje dekret z rozrachunkiem ZR, a dowód zapisuje się z nim. "Zmień dekret" pokazuje rozrachunek ZR; OK bez zmian
-        /// i zapis dowodu zostawiają rozrachunek i obroty bieżące konta
+        /// OK zapisuje dekret z rozrachunkiem ZR, a dowód zapisuje się z nim. "Zmień dekret" pokazuje rozrachunek ZR; kwota 200 wpisana
+        /// w jego "Saldo Wn" dzieli go na 200 i 100; OK i zapis dowodu zostawiają rozrachunek ZR i obroty bieżące konta
         /// </summary>
         [Fact]
         public void RodzajRozrachunkuWpisanyWDekrecie()
@@ -181,6 +181,12 @@ namespace Infra.Tests.P008
                     case FrmDekrety d when dekrety++ == 1:
                         var rozr = Okna.K<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
                         wZmianie = rozr.Rows.Count > rozr.Rows.Fixed ? rozr[rozr.Rows.Fixed, "SyRozrachTran"].ToString() : "";
+                        // kwota rozrachunku wpisana w komórkę "Saldo Wn" i Enter (po kliknięciu, które okno obsłużyło): reszta dekretu
+                        // w nowym wierszu
+                        rozr.Controls.OfType<DataGridView>().Single().Focus();
+                        RozrachunkiTests.Kliknij(rozr, rozr.Rows.Fixed, "SaldoRozlWN");
+                        Application.DoEvents();
+                        Klawiatura(d, "200", Keys.Enter);
                         Klik(d, "btnOK");
                         break;
                     case FrmDekrety d:
@@ -215,7 +221,8 @@ namespace Infra.Tests.P008
                 Assert.Equal("ZR", poZR);
                 Assert.True(otwartePoEnter, "okno dekretu otwarte po Enter");
                 Assert.Equal(1, Ile("select count(*) from FKDekrety where DowodNr='" + nr + "' and KontoWN='201-TOD01' and DekretKwotaWN=300"));
-                Assert.Equal(1, Ile("select count(*) from FKRDekrety where DowodNr='" + nr + "' and ZStrony='WN' and SyRozrachTran='ZR'"));
+                Assert.Equal(2, Ile("select count(*) from FKRDekrety where DowodNr='" + nr + "' and ZStrony='WN' and SyRozrachTran='ZR' and SaldoRozlWN in (200, 100)"));
+                Assert.Equal(300, Ile("select sum(SaldoRozlWN) from FKRDekrety where DowodNr='" + nr + "'"));
                 Assert.Equal("ZR", wZmianie);
                 Assert.Equal(300m, obrotyPoZapisie);
                 Assert.Equal(obrotyPoZapisie, Obroty("201-TOD01", "WN"));
