@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using Infra.Formy;
 using Infra.NFK;
 using Infra.NFK.SchematyDekretacji.WykonanieSchematow;
@@ -135,6 +136,98 @@ namespace Infra.Tests.P008
             System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             foreach (char z in tekst)
                 wndProc.Invoke(pole, new object[] { Message.Create(pole.Handle, 0x0102, (IntPtr)z, IntPtr.Zero) });
+        }
+
+        /// <summary>
+        /// Konto definiowane dla wybranych poziomów, po stronie WN i MA: syntetyka 201 wybrana przyciskiem "..." komórki Konto z planu
+        /// kont, w dopisanym poziomie analitycznym definicja wybrana z listy komórki (F2, pozycja listy, Enter), jego konto 201-CZL
+        /// przyciskiem "..."; zapis daje wiersz FKSchematyDefKont na każdy poziom, "Zmień" pokazuje oba poziomy
+        /// </summary>
+        [Fact]
+        public void KontoDefiniowanePoziomami()
+        {
+            Usun("TSP");
+            var strony = new[] { "WN", "MA" };
+            Action<Form> wybierz201 = Wybor("201"), wybierz201CZL = Wybor("201-CZL");
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                f.Close();
+            }, dm => Naglowek(dm, "TSP1", null), dm =>
+            {
+                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                foreach (string s in strony)
+                {
+                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
+                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
+                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
+                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
+                    Przycisk(g, g.Rows.Fixed, "PoziomKonto");
+                    Assert.Equal(g.Rows.Fixed + 2, g.Rows.Count);
+                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
+                    RozrachunkiTests.Klawisz(g, Keys.F2);
+                    ComboBox lista = Assert.IsType<ComboBox>(g.Editor);
+                    lista.SelectedItem = "Wybrana analityka z planu kont";
+                    Klawisz(lista, Keys.Enter);
+                    Przycisk(g, g.Rows.Fixed + 1, "PoziomKonto");
+                }
+                OK(dm);
+            }, wybierz201, wybierz201CZL, wybierz201, wybierz201CZL);
+            Assert.Equal(2, Ile("select count(*) from FKSchematyDefKont where SySchematu='TSP1' and ((Poziom=0 and PoziomKontoWN='201' and PoziomKontoMA='201')" +
+                " or (Poziom=1 and PoziomAlgWN='A-PLKONT' and PoziomKontoWN='CZL' and PoziomAlgMA='A-PLKONT' and PoziomKontoMA='CZL'))"));
+
+            string[] pokazane = null;
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSP1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Klik(f, "btnDefinicjaZmien");
+                f.Close();
+            }, dm =>
+            {
+                pokazane = strony.SelectMany(s => new[] { 0, 1 }.Select(i =>
+                {
+                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
+                    return g[g.Rows.Fixed + i, "SymbolAlg"] + " " + g[g.Rows.Fixed + i, "PoziomKonto"] + " " + g[g.Rows.Fixed + i, "PoziomKontoObraz"];
+                })).ToArray();
+                Klik(dm, "btnAnuluj");
+            });
+            Assert.Equal(new[] { " 201 Rozrachunki z odbiorcami", "Wybrana analityka z planu kont CZL Lokatorzy" }, pokazane.Take(2));
+            Assert.Equal(pokazane.Take(2), pokazane.Skip(2));
+            Usun("TSP");
+        }
+
+        /// <summary>Okno wyboru konta z planu kont: wskazane konto, "Wybierz"</summary>
+        static Action<Form> Wybor(string konto) => f =>
+        {
+            DataGridView lista = f.Controls.OfType<DataGridView>().Single();
+            lista.CurrentCell = lista.Rows.Cast<DataGridViewRow>().Single(w => (string)w.Tag == konto).Cells[0];
+            f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Wybierz").PerformClick();
+        };
+
+        /// <summary>Klik w przycisk "..." komórki siatki (przy jej prawym brzegu), jak użytkownik: wskaźnik nad nim, wciśnięcie myszy</summary>
+        static void Przycisk(C1FlexGrid g, int wiersz, string kolumna)
+        {
+            DataGridView widok = g.Controls.OfType<DataGridView>().Single();
+            int c = g.Cols[kolumna].Index;
+            g.ShowCell(wiersz, c);
+            Application.DoEvents();
+            var p = widok.GetCellDisplayRectangle(c, wiersz - 1, false);
+            var mysz = new MouseEventArgs(MouseButtons.Left, 1, p.Right - 8, p.Y + p.Height / 2, 0);
+            Cursor.Position = widok.PointToScreen(mysz.Location);
+            foreach (string metoda in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(widok, new object[] { mysz });
+        }
+
+        /// <summary>Klawisz w kontrolce z fokusem, jak z klawiatury: WM_KEYDOWN i WM_KEYUP drogą pętli komunikatów</summary>
+        static void Klawisz(Control c, Keys klawisz)
+        {
+            foreach (int msg in new[] { 0x100, 0x101 })
+            {
+                var m = Message.Create(c.Handle, msg, (IntPtr)(int)klawisz, (IntPtr)1);
+                if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) c.WindowTarget.OnMessage(ref m);
+            }
         }
 
         /// <summary>Schematy kasy: rodzaj rejestru KA z menu, dekret, kopia schematu z dekretami, usunięcie dekretu</summary>
