@@ -169,7 +169,7 @@ namespace Infra.Tests.P008
                     RozrachunkiTests.Klawisz(g, Keys.F2);
                     ComboBox lista = Assert.IsType<ComboBox>(g.Editor);
                     lista.SelectedItem = "Wybrana analityka z planu kont";
-                    Klawisz(lista, Keys.Enter);
+                    ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
                     Przycisk(g, g.Rows.Fixed + 1, "PoziomKonto");
                 }
                 OK(dm);
@@ -218,16 +218,6 @@ namespace Infra.Tests.P008
             foreach (string metoda in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(Control).GetMethod(metoda, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
                     .Invoke(widok, new object[] { mysz });
-        }
-
-        /// <summary>Klawisz w kontrolce z fokusem, jak z klawiatury: WM_KEYDOWN i WM_KEYUP drogą pętli komunikatów</summary>
-        static void Klawisz(Control c, Keys klawisz)
-        {
-            foreach (int msg in new[] { 0x100, 0x101 })
-            {
-                var m = Message.Create(c.Handle, msg, (IntPtr)(int)klawisz, (IntPtr)1);
-                if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) c.WindowTarget.OnMessage(ref m);
-            }
         }
 
         /// <summary>Schematy kasy: rodzaj rejestru KA z menu, dekret, kopia schematu z dekretami, usunięcie dekretu</summary>
