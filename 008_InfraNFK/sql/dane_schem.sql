@@ -22,7 +22,8 @@ insert into FKParGlob (OkresO, SyParam, Typ, NaParam, SyGrupy, NaGrupy, TekstPar
     (1, '20%VatOpN', 'T', 'Procent VAT do odliczenia', '300VAT', 'Ewidencja VAT', '100', '', '', true, 'INFRA', now())
 on conflict do nothing;
 -- definicja konta 201 (ma analityki, nie jest księgowalne) w postaci, jaką przenosi kopia okresu: analityki kolejnego poziomu
--- z planu kont (W); z niej okno definicji dekretu dopisuje poziom analityczny konta definiowanego
+-- z planu kont (W), symbol analityki długości 4 jak symbole lokatorów (CZL); z niej okno definicji dekretu dopisuje poziom
+-- analityczny konta definiowanego
 insert into FKTPKDefinicjaKonta (OkresO, Konto, Poziom, RodzDefAnal, RodzAktWgListy, SySlow, TypSymb, DlSymb, Obraz, OperZaloz, DataCzasZaloz, Oper, DataCzas)
-values (1, '201', 0, 'W', null, null, null, null, '', 'ADMIN', now(), 'ADMIN', now())
+values (1, '201', 0, 'W', null, null, null, 4, '', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;

@@ -910,9 +910,7 @@ namespace Infra.Tests.P008
                     Application.DoEvents();
                     var rejestry = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatRej").Controls.Find("dgEwidencja", true).Single();
                     int tvat = Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed).Single(i => (string)((DataRowView)rejestry.Rows[i].DataSource).Row["W1"] == "TVAT");
-                    rejestry.Row = tvat;
-                    typeof(C1.Win.C1FlexGrid.C1FlexGrid).GetMethod("PrzyciskKomorki", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(rejestry, new object[] { tvat, rejestry.Cols.IndexOf("AkcjaNaKluczu") });
+                    SchematyDekretacjiTests.Przycisk(rejestry, tvat, "AkcjaNaKluczu");
                     // okno klucza (niemodalne, pokazane przez akcję)
                     using (var dlaKlucza = Application.OpenForms.OfType<FrmEwidencjaVATDlaKlucza>().Single())
                     {

@@ -197,6 +197,61 @@ namespace Infra.Tests.P008
             Usun("TSP");
         }
 
+        /// <summary>
+        /// Konto definiowane, poziom uzupełniany według tablicy konwersji (WN): tablica dopisana i wybrana w oknie tablic otwartym
+        /// przyciskiem "..." komórki Konwersja, komórka Konto tego poziomu bez przycisku; poziom uzupełniany przy księgowaniu (MA):
+        /// gwiazdki długości symbolu analityki 201; zapis daje SyTabKonw i gwiazdki w FKSchematyDefKont
+        /// </summary>
+        [Fact]
+        public void KontoDefiniowaneKonwersjaIPrzyKsiegowaniu()
+        {
+            Usun("TSW");
+            Srodowisko.Upr.DajDostepBd().PolBezW("delete from XTabKonwWyk where SyTabKonw='TKW'");
+            string gwiazdki = null;
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                f.Close();
+            }, dm => Naglowek(dm, "TSW1", null), dm =>
+            {
+                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                foreach (string s in new[] { "WN", "MA" })
+                {
+                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
+                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
+                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
+                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
+                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "PoziomKonto");   // komórka bieżąca, potem jej przycisk
+                    Przycisk(g, g.Rows.Fixed, "PoziomKonto");
+                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
+                    RozrachunkiTests.Klawisz(g, Keys.F2);
+                    Assert.IsType<ComboBox>(g.Editor).SelectedItem = s == "WN" ? "Analityka uzupełniana z nagłówka dokumentu według tablicy konwersji"
+                        : "Analityka uzupełniana przy księgowaniu";
+                    ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
+                    if (s == "MA") { gwiazdki = g[g.Rows.Fixed + 1, "PoziomKonto"] as string; continue; }
+                    Przycisk(g, g.Rows.Fixed + 1, "PoziomKonto");   // bez przycisku: okno planu kont się nie otwiera
+                    Przycisk(g, g.Rows.Fixed + 1, "SyTabKonw");
+                }
+                OK(dm);
+            }, Wybor("201"), t =>
+            {
+                Klik(t, "btnDodaj");
+                DataGridView lista = Okna.K<DataGridView>(t, "grid");
+                lista.CurrentCell = lista.Rows.Cast<DataGridViewRow>().Single(w => (string)w.Cells["SyTabKonw"].Value == "TKW").Cells[0];
+                Klik(t, "btnWybierz");
+            }, dm =>
+            {
+                Okna.K<TextBox>(dm, "syTabKonw").Text = "TKW";
+                Okna.K<TextBox>(dm, "sySlow").Text = "CZL";
+                Klik(dm, "btnOK");
+            }, Wybor("201"));
+            Assert.Equal("****", gwiazdki);
+            Assert.Equal(2, Ile("select count(*) from FKSchematyDefKont where SySchematu='TSW1' and ((Poziom=0 and PoziomKontoWN='201' and PoziomKontoMA='201')" +
+                " or (Poziom=1 and PoziomAlgWN='A-KONW' and SyTabKonwWN='TKW' and PoziomAlgMA='A-UZUP' and PoziomKontoMA='****'))"));
+            Usun("TSW");
+        }
+
         /// <summary>Okno wyboru konta z planu kont: wskazane konto, "Wybierz"</summary>
         static Action<Form> Wybor(string konto) => f =>
         {
@@ -206,7 +261,7 @@ namespace Infra.Tests.P008
         };
 
         /// <summary>Klik w przycisk "..." komórki siatki (przy jej prawym brzegu), jak użytkownik: wskaźnik nad nim, wciśnięcie myszy</summary>
-        static void Przycisk(C1FlexGrid g, int wiersz, string kolumna)
+        internal static void Przycisk(C1FlexGrid g, int wiersz, string kolumna)
         {
             DataGridView widok = g.Controls.OfType<DataGridView>().Single();
             int c = g.Cols[kolumna].Index;
