@@ -159,17 +159,9 @@ namespace Infra.Tests.P008
                 Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in strony)
                 {
-                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
-                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
-                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
-                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
-                    Przycisk(g, g.Rows.Fixed, "PoziomKonto");
+                    InfraFlexGrid g = KontoPoziomami(dm, s);
                     Assert.Equal(g.Rows.Fixed + 2, g.Rows.Count);
-                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
-                    RozrachunkiTests.Klawisz(g, Keys.F2);
-                    ComboBox lista = Assert.IsType<ComboBox>(g.Editor);
-                    lista.SelectedItem = "Wybrana analityka z planu kont";
-                    ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
+                    DefinicjaPoziomu(dm, g, "Wybrana analityka z planu kont");
                     Przycisk(g, g.Rows.Fixed + 1, "PoziomKonto");
                 }
                 OK(dm);
@@ -218,17 +210,9 @@ namespace Infra.Tests.P008
                 Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in new[] { "WN", "MA" })
                 {
-                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
-                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
-                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
-                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
-                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "PoziomKonto");   // komórka bieżąca, potem jej przycisk
-                    Przycisk(g, g.Rows.Fixed, "PoziomKonto");
-                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
-                    RozrachunkiTests.Klawisz(g, Keys.F2);
-                    Assert.IsType<ComboBox>(g.Editor).SelectedItem = s == "WN" ? "Analityka uzupełniana z nagłówka dokumentu według tablicy konwersji"
-                        : "Analityka uzupełniana przy księgowaniu";
-                    ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
+                    InfraFlexGrid g = KontoPoziomami(dm, s);
+                    DefinicjaPoziomu(dm, g, s == "WN" ? "Analityka uzupełniana z nagłówka dokumentu według tablicy konwersji"
+                        : "Analityka uzupełniana przy księgowaniu");
                     if (s == "MA") { gwiazdki = g[g.Rows.Fixed + 1, "PoziomKonto"] as string; continue; }
                     Przycisk(g, g.Rows.Fixed + 1, "PoziomKonto");   // bez przycisku: okno planu kont się nie otwiera
                     Przycisk(g, g.Rows.Fixed + 1, "SyTabKonw");
@@ -250,6 +234,30 @@ namespace Infra.Tests.P008
             Assert.Equal(2, Ile("select count(*) from FKSchematyDefKont where SySchematu='TSW1' and ((Poziom=0 and PoziomKontoWN='201' and PoziomKontoMA='201')" +
                 " or (Poziom=1 and PoziomAlgWN='A-KONW' and SyTabKonwWN='TKW' and PoziomAlgMA='A-UZUP' and PoziomKontoMA='****'))"));
             Usun("TSW");
+        }
+
+        /// <summary>
+        /// Strona dekretu z kontem definiowanym dla wybranych poziomów: syntetyka 201 wybrana przyciskiem "..." komórki Konto
+        /// (komórka bieżąca, potem jej przycisk; okno planu kont obsługuje krok wywołującego)
+        /// </summary>
+        static InfraFlexGrid KontoPoziomami(Form dm, string strona)
+        {
+            Okna.K<CheckBox>(dm, "chkKonto" + strona).Checked = true;
+            Okna.K<InfraCombo>(dm, "cmbAlgorytm" + strona).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
+            Okna.K<InfraCombo>(dm, "cmbZnak" + strona).SelectedIndex = 0;
+            InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + strona);
+            RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "PoziomKonto");
+            Przycisk(g, g.Rows.Fixed, "PoziomKonto");
+            return g;
+        }
+
+        /// <summary>Definicja poziomu analitycznego wybrana z listy jego komórki (F2, pozycja listy, Enter)</summary>
+        static void DefinicjaPoziomu(Form dm, InfraFlexGrid g, string definicja)
+        {
+            RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
+            RozrachunkiTests.Klawisz(g, Keys.F2);
+            Assert.IsType<ComboBox>(g.Editor).SelectedItem = definicja;
+            ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
         }
 
         /// <summary>Okno wyboru konta z planu kont: wskazane konto, "Wybierz"</summary>
