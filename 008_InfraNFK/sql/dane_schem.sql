@@ -27,3 +27,9 @@ on conflict do nothing;
 insert into FKTPKDefinicjaKonta (OkresO, Konto, Poziom, RodzDefAnal, RodzAktWgListy, SySlow, TypSymb, DlSymb, Obraz, OperZaloz, DataCzasZaloz, Oper, DataCzas)
 values (1, '201', 0, 'W', null, null, null, 4, '', 'ADMIN', now(), 'ADMIN', now())
 on conflict do nothing;
+-- konto kosztów 402 z dodatkowymi urządzeniami (DU) ze słownika lokatorów CZL (obiekt ewidencyjny FK): dekret schematu
+-- z tym kontem rozpisuje kwotę procentowo na symbole DU wybrane z tego słownika
+insert into FKObEw (OkresO, SySlow, Oper, DataCzas) values (1, 'CZL', 'ADMIN', now()) on conflict do nothing;
+insert into FKKontaDU (OkresO, Konto, SySlow, OperZaloz, DataCzasZaloz, Oper, DataCzas)
+values (1, '402', 'CZL', 'ADMIN', now(), 'ADMIN', now())
+on conflict do nothing;

@@ -114,6 +114,8 @@ namespace Infra.NFK
             f.TopLevel = false;
             f.FormBorderStyle = FormBorderStyle.None;
             f.Dock = DockStyle.Fill;
+            // Mono wyłącza na czas okna modalnego wszystkie formularze, także osadzone: o dostępie do zakładki decyduje to okno
+            f.EnabledChanged += (s, e) => f.Enabled = true;
             strona.Controls.Add(f);
             zakladki.TabPages.Add(strona);
             f.Show();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 using Infra.Bazy;
 using Infra.Formy;
@@ -91,6 +92,9 @@ namespace Infra.NFK
                 " DUSymbolObraz" + strona + " DUSymbolObraz, cast(ProcKwoty" + strona + " as varchar(20)) ProcKwoty from FKSchematyDefDU" +
                 " where OkresO=@0" + Dekretu + " and SySlow" + strona + " is not null order by LpDUSymbol",
                 "FKSchematyDefDU" + strona, ds, KluczDekretu(okres.okresO, sySchematu, nrPozycjiKs, nrDekretu));
+            // okno dekretu czyta procenty w kulturze użytkownika
+            foreach (DataRow r in ds.Tables["FKSchematyDefDU" + strona].Rows)
+                if (r["ProcKwoty"] is string p) r["ProcKwoty"] = decimal.Parse(p, CultureInfo.InvariantCulture).ToString("0.####");
             return ds;
         }
 

@@ -30,7 +30,7 @@ namespace Infra.XInfra.KontrolkaKonto
             Controls.Add(txt);
             Controls.Add(lblNazwa);
             txt.TextChanged += (s, e) => { OdswiezOpis(); if (ZdarzenieTextChanged) OnTextChanged(EventArgs.Empty); };
-            txt.Leave += (s, e) => { if (!ZdarzenieTextChanged) OnTextChanged(EventArgs.Empty); };
+            txt.Leave += (s, e) => { if (!ZdarzenieTextChanged) OnTextChanged(EventArgs.Empty); Sprawdz(); };
             txt.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Tab) tab = true; };
             txt.Enter += (s, e) => tab = false;
         }
@@ -126,8 +126,19 @@ namespace Infra.XInfra.KontrolkaKonto
         /// <summary>Własne sprawdzenie konta</summary>
         public event ValidateControl _CustomValidation;
 
-        /// <summary>Czy konto jest poprawne: jest w planie kont albo można je dopisać (i księgowalne, gdy trzeba)</summary>
+        /// <summary>Czy pole jest poprawne: konto (KontoPoprawne) i własne sprawdzenie pola; opis błędu w Status</summary>
         public bool _IsOk()
+        {
+            if (!KontoPoprawne()) return false;
+            if (_CustomValidation == null) return true;
+            CustomValidationEventArgs e = new CustomValidationEventArgs();
+            _CustomValidation(this, e);
+            if (e.CriticalError) Status = e.ErrorMessage;
+            return !e.CriticalError;
+        }
+
+        /// <summary>Czy konto jest poprawne: jest w planie kont albo można je dopisać (i księgowalne, gdy trzeba)</summary>
+        bool KontoPoprawne()
         {
             string k = Konto;
             if (k.Length == 0) { Status = Wymagane ? "Nie wpisano konta" : ""; return !Wymagane; }
@@ -297,17 +308,7 @@ namespace Infra.XInfra.KontrolkaKonto
         public string Sprawdz()
         {
             if (!Enabled || !Visible) return null;
-            string blad = null;
-            if (Konto.Length > 0 || Wymagane)
-            {
-                if (!_IsOk()) blad = Status;
-            }
-            if (blad == null && _CustomValidation != null)
-            {
-                CustomValidationEventArgs e = new CustomValidationEventArgs();
-                _CustomValidation(this, e);
-                if (e.CriticalError) blad = e.ErrorMessage;
-            }
+            string blad = _IsOk() ? null : Status;
             if (blad == null) { _ClearErrors(); return null; }
             blad = (NazwaPola.Length > 0 ? NazwaPola + ": " : "") + blad;
             wykrzyknik.SetError(this, blad);

@@ -47,7 +47,7 @@ namespace Infra.NFK.EwidencjaVAT
 
         public UCGridEwidencjaVAT()
         {
-            dgEwidencja = new InfraFlexGrid { Name = "dgEwidencja", Dock = DockStyle.Fill, AllowEditing = false };
+            dgEwidencja = new InfraFlexGrid { Name = "dgEwidencja", Dock = DockStyle.Fill, AllowEditing = true };
             dgEwidencja.SelectionMode = SelectionModeEnum.Row;
             dgEwidencja.Rows.Count = 1;
             dgEwidencja.Cols.Fixed = 0;
@@ -195,6 +195,7 @@ namespace Infra.NFK.EwidencjaVAT
             for (int c = dgEwidencja.Cols.Fixed; c < dgEwidencja.Cols.Count; c++)
             {
                 Column kolumna = dgEwidencja.Cols[c];
+                kolumna.AllowEditing = kolumna.Name == KolumnaAkcji;   // edytowalna (z przyciskiem) jest tylko komórka akcji
                 DataColumn dc = !string.IsNullOrEmpty(kolumna.Name) && tabela.Columns.Contains(kolumna.Name) ? tabela.Columns[kolumna.Name] : null;
                 kolumna.Visible = dc != null && dc.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna);
                 if (!kolumna.Visible)

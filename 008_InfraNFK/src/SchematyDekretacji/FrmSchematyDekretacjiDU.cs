@@ -351,7 +351,7 @@ namespace Infra.NFK.SchematyDekretacji
             {
                 string sySlow = grid[e.Row, "SySlow"].ToString();
                 decimal procent = 0;
-                for (int i = grid.Rows.Fixed; i < grid.Rows.Count - 1; i++)
+                for (int i = grid.Rows.Fixed; i < grid.Rows.Count; i++)
                 {
                     if (grid[i, "SySlow"].ToString() == sySlow)
                         procent += decimal.Parse(grid[i, "ProcKwoty"].ToString());

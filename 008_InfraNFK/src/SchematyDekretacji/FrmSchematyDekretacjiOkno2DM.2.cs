@@ -349,9 +349,7 @@ namespace Infra.NFK.SchematyDekretacji
 
             if (chkDUMA.Checked)
             {
-                // This loop stops one row short of the MA table's row count, while the WN loop
-                // above covers every row, so the last MA budget classification row is never saved.
-                for (int i = 0; i < ds.FKSchematyDefDUMA.Rows.Count-1; i++)
+                for (int i = 0; i < ds.FKSchematyDefDUMA.Rows.Count; i++)
                 {
                     FKSchematyDefDU konto = new FKSchematyDefDU();
                     bool zalarzaz = true;

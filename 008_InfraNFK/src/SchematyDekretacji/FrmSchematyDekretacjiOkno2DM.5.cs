@@ -478,12 +478,17 @@ namespace Infra.NFK.SchematyDekretacji
 			grbDUMA.Enabled = chkDUMA.Checked;
 		}
 
+		/// <summary>Whether Mono disabled the DU box with its window (see the two handlers below)</summary>
+		private bool duWNZOknem, duMAZOknem;
+
 		/// <summary>
 		/// In modification mode the checkbox follows whether saved sub-account rows exist for the
 		/// debit side. Otherwise, losing the enabled state clears the check.
 		/// </summary>
 		private void chkDUWN_EnabledChanged(object sender, EventArgs e)
 		{
+			// Mono disables every open form while a modal dialog runs (Enabled false, then true again), Windows only its window
+			if (!chkDUWN.Enabled && !Enabled || chkDUWN.Enabled && duWNZOknem) { duWNZOknem = !chkDUWN.Enabled; return; }
 			if (!modyfikacja)
 			{
 				if (!chkDUWN.Enabled)
@@ -506,6 +511,7 @@ namespace Infra.NFK.SchematyDekretacji
 		/// </summary>
 		private void chkDUMA_EnabledChanged(object sender, EventArgs e)
 		{
+			if (!chkDUMA.Enabled && !Enabled || chkDUMA.Enabled && duMAZOknem) { duMAZOknem = !chkDUMA.Enabled; return; }
 			if (!modyfikacja)
 			{
 				if (!chkDUMA.Enabled)

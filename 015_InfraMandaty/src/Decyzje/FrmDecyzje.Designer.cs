@@ -168,7 +168,7 @@ namespace Infra.Mandaty.Decyzje
                 {
                 C1.Win.C1FlexGrid.Column c = this.dg.Cols.Add(kolumny[i, 0]);
                 c.Caption = kolumny[i, 1];
-                c.AllowEditing = i == 0;
+                c.AllowEditing = i == 0 || c.Name == "Uwagi";
                 }
             this.dg.Cols["Uwagi"].ComboList = "...";
             this.dg.DataSource = this.bds;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -177,6 +178,10 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
+                // poziomy zapisanego konta tylko do odczytu: komórka Konto bez przycisku (okno planu kont się nie otwiera)
+                InfraFlexGrid wn = Okna.K<InfraFlexGrid>(dm, "dgDefinicjaWN");
+                RozrachunkiTests.Kliknij(wn, wn.Rows.Fixed + 1, "PoziomKonto");
+                Przycisk(wn, wn.Rows.Fixed + 1, "PoziomKonto");
                 pokazane = strony.SelectMany(s => new[] { 0, 1 }.Select(i =>
                 {
                     InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
@@ -251,14 +256,136 @@ namespace Infra.Tests.P008
             return g;
         }
 
-        /// <summary>Definicja poziomu analitycznego wybrana z listy jego komórki (F2, pozycja listy, Enter)</summary>
-        static void DefinicjaPoziomu(Form dm, InfraFlexGrid g, string definicja)
+        /// <summary>Definicja poziomu analitycznego wybrana z listy jego komórki</summary>
+        static void DefinicjaPoziomu(Form dm, InfraFlexGrid g, string definicja) => ZListy(dm, g, g.Rows.Fixed + 1, "SymbolAlg", definicja);
+
+        /// <summary>Pozycja listy komórki siatki: komórka kliknięta, F2, pozycja listy, Enter</summary>
+        static void ZListy(Form f, InfraFlexGrid g, int wiersz, string kolumna, string pozycja)
         {
-            RozrachunkiTests.Kliknij(g, g.Rows.Fixed + 1, "SymbolAlg");
+            RozrachunkiTests.Kliknij(g, wiersz, kolumna);
             RozrachunkiTests.Klawisz(g, Keys.F2);
-            Assert.IsType<ComboBox>(g.Editor).SelectedItem = definicja;
-            ObslugaDowodowTests.Klawiatura(dm, Keys.Enter);
+            Assert.IsType<ComboBox>(g.Editor).SelectedItem = pozycja;
+            ObslugaDowodowTests.Klawiatura(f, Keys.Enter);
         }
+
+        /// <summary>Wartość wpisana w komórkę siatki: komórka kliknięta, F2, tekst z klawiatury, Enter</summary>
+        static void WpiszWKomorke(Form f, InfraFlexGrid g, int wiersz, string kolumna, string tekst)
+        {
+            RozrachunkiTests.Kliknij(g, wiersz, kolumna);
+            RozrachunkiTests.Klawisz(g, Keys.F2);
+            ObslugaDowodowTests.Klawiatura(f, tekst, Keys.Enter);
+        }
+
+        /// <summary>
+        /// Dodatkowe urządzenia (DU) kosztów: WN i MA konto 402 z planu kont, wpisane i opuszczone (pole DU staje się dostępne),
+        /// w oknie DU słownik CZL i symbole lokatorów wybrane przyciskami "...", definicja z listy, procenty z klawiatury
+        /// (WN 60, reszta 40; MA 70, reszta 30); pole DU zostaje zaznaczone po oknach modalnych, zapis daje dwa wiersze
+        /// FKSchematyDefDU; "Zmień" pokazuje je, 60 zmienione na 75, reszta 25 z nagłówka dokumentu
+        /// </summary>
+        [Fact]
+        public void KontoZDodatkowymiUrzadzeniami()
+        {
+            Usun("TSU");
+            bool[] zaznaczone = new bool[3];
+            string[] pokazane = null;
+            Action<Form> czl = WyborSlownika("CZL");
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                f.Close();
+            }, dm => Naglowek(dm, "TSU1", null), dm =>
+            {
+                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                foreach (string s in new[] { "WN", "MA" })
+                {
+                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
+                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 0;   // Konto z planu kont
+                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
+                    TextBox konto = Okna.K<KontrolkaKonto>(dm, "txtKonto" + s).Controls.OfType<TextBox>().Single();
+                    konto.Focus();
+                    Wpisz(konto, "402");
+                    ObslugaDowodowTests.Klawiatura(dm, Keys.Tab);
+                    CheckBox du = Okna.K<CheckBox>(dm, "chkDU" + s);
+                    Assert.True(du.Enabled, "pole DU " + s + " niedostępne po opuszczeniu konta");
+                    du.Checked = true;
+                    Klik(dm, s == "WN" ? "button1" : "button2");
+                    zaznaczone[s == "WN" ? 0 : 1] = du.Checked;
+                }
+                OK(dm);
+            }, DU("60", "40", "L001", "L002"), czl, Symbol("L001"), Symbol("L002"), DU("70", "30", "L002", "L003"), czl, Symbol("L002"), Symbol("L003"));
+            Assert.Equal(new[] { true, true }, zaznaczone.Take(2));
+            Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSU1' and CzyDefDUWN and CzyDefDUMA"));
+            Assert.Equal(2, Ile("select count(*) from FKSchematyDefDU where SySchematu='TSU1' and SySlowWN='CZL' and DUSymbolAlgWN='DU(SYSLOW)' and SySlowMA='CZL'" +
+                " and ((LpDUSymbol=0 and DUSymbolWN='L001' and ProcKwotyWN=60 and DUSymbolMA='L002' and ProcKwotyMA=70)" +
+                " or (LpDUSymbol=1 and DUSymbolWN='L002' and ProcKwotyWN=40 and DUSymbolMA='L003' and ProcKwotyMA=30))"));
+
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSU1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Klik(f, "btnDefinicjaZmien");
+                f.Close();
+            }, dm =>
+            {
+                zaznaczone[2] = Okna.K<CheckBox>(dm, "chkDUWN").Checked;
+                Klik(dm, "button1");
+                OK(dm);
+            }, du =>
+            {
+                InfraFlexGrid g = Okna.K<InfraFlexGrid>(du, "dg");
+                pokazane = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Select(r => g[r, "DUSymbol"] + " " + g[r, "ProcKwoty"]).ToArray();
+                WpiszWKomorke(du, g, g.Rows.Fixed, "ProcKwoty", "75");
+                ZListy(du, g, g.Rows.Fixed + 1, "DUSymbolAlg", "Symbol DU z nagłówka dokumentu");
+                WpiszWKomorke(du, g, g.Rows.Fixed + 1, "ProcKwoty", "25");
+                Klik(du, "btnOK");
+            });
+            Assert.True(zaznaczone[2]);
+            Assert.Equal(new[] { "L001 60", "L002 40" }, pokazane);
+            Assert.Equal(2, Ile("select count(*) from FKSchematyDefDU where SySchematu='TSU1' and ((LpDUSymbol=0 and DUSymbolAlgWN='DU(SYSLOW)' and ProcKwotyWN=75)" +
+                " or (LpDUSymbol=1 and DUSymbolAlgWN='DU(NAG)' and ProcKwotyWN=25))"));
+            Usun("TSU");
+        }
+
+        /// <summary>
+        /// Okno DU strony: słownik przyciskiem "..." (okno obiektów ewidencyjnych), w każdym wierszu definicja "Symbol DU wybrany z
+        /// listy", symbol przyciskiem "..." i procent z klawiatury (drugi wiersz z resztą procentów dopisuje okno), OK
+        /// </summary>
+        static Action<Form> DU(string procent, string reszta, params string[] symbole) => du =>
+        {
+            InfraFlexGrid g = Okna.K<InfraFlexGrid>(du, "dg");
+            RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SySlow");
+            Przycisk(g, g.Rows.Fixed, "SySlow");
+            for (int i = 0; i < 2; i++)
+            {
+                int w = g.Rows.Fixed + i;
+                ZListy(du, g, w, "DUSymbolAlg", "Symbol DU wybrany z listy");
+                RozrachunkiTests.Kliknij(g, w, "DUSymbol");
+                Przycisk(g, w, "DUSymbol");
+                Assert.NotEqual("", g[w, "DUSymbolObraz"]);
+                WpiszWKomorke(du, g, w, "ProcKwoty", i == 0 ? procent : reszta);
+                Assert.Equal(i == 0 ? "CZL " + reszta : " ", g[w + 1, "SySlow"] + " " + g[w + 1, "ProcKwoty"]);
+            }
+            Klik(du, "btnOK");
+        };
+
+        /// <summary>Okno obiektów ewidencyjnych (wybór): wiersz słownika kliknięty, OK</summary>
+        static Action<Form> WyborSlownika(string sySlow) => z =>
+        {
+            Form wykaz = (Form)z.Controls.Find("FrmFkObEwWyk", true).Single(c => c is Form);
+            InfraFlexGrid g = Okna.K<InfraFlexGrid>(wykaz, "dgMain");
+            RozrachunkiTests.Kliknij(g, Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Single(r => (string)g[r, "SySlow"] == sySlow), "SySlow");
+            Button ok = Okna.K<Button>(wykaz, "btnOK");
+            Assert.True(ok.CanSelect, "wykaz okna wyboru niedostępny");
+            ok.PerformClick();
+        };
+
+        /// <summary>Okno symboli słownika: symbol wskazany, "Wybierz"</summary>
+        static Action<Form> Symbol(string symbol) => f =>
+        {
+            DataGridView lista = Okna.K<DataGridView>(f, "grid");
+            lista.CurrentCell = lista.Rows.Cast<DataGridViewRow>().Single(w => (string)((DataRowView)w.DataBoundItem)["SyKth"] == symbol).Cells[0];
+            Klik(f, "btnWybierz");
+        };
 
         /// <summary>Okno wyboru konta z planu kont: wskazane konto, "Wybierz"</summary>
         static Action<Form> Wybor(string konto) => f =>

@@ -27,8 +27,8 @@ namespace Infra.Tests.P015
         {
             Dispose();
             foreach (string t in new[] { "MDTDecyzje", "MDTDecyzjeWITD" })
-                baza.PolBezW("insert into " + t + " (NrDec, NrPorz, Dluznik, NrKonta, DataWystawienia, TerminPlatnosci, KwotaDecyzji, WskOdsetki, WskGITD, WskSad, WskWstrzymaj, WskRaty, WskTytul) " +
-                    "values (@0, '901', 1, '11222233334444555566667777', @1, @2, 500, 0, 0, 0, 0, 0, 0)", t == "MDTDecyzje" ? Nr : NrWITD, DbType.AnsiString, 20, DateTime.Today.AddDays(-30), DbType.DateTime, 8,
+                baza.PolBezW("insert into " + t + " (NrDec, NrPorz, Dluznik, NrKonta, DataWystawienia, TerminPlatnosci, KwotaDecyzji, WskOdsetki, WskGITD, WskSad, WskWstrzymaj, WskRaty, WskTytul, Uwagi) " +
+                    "values (@0, '901', 1, '11222233334444555566667777', @1, @2, 500, 0, 0, 0, 0, 0, 0, 'Dłużnik prosi o raty')", t == "MDTDecyzje" ? Nr : NrWITD, DbType.AnsiString, 20, DateTime.Today.AddDays(-30), DbType.DateTime, 8,
                     DateTime.Today.AddDays(-9), DbType.DateTime, 8);
         }
 
@@ -44,6 +44,7 @@ namespace Infra.Tests.P015
         public void DecyzjeListujeINiedostarczoneIZmieniaKwoteWOknieDecyzji()
         {
             string[] wszystkie = null, niedostarczone = null;
+            string uwagi = null;
             Okna.Obsluz(() =>
             {
                 using (FrmDecyzje f = new FrmDecyzje(new CntrlDecyzje(Srodowisko.Upr, okres), Srodowisko.Upr, okres))
@@ -58,13 +59,22 @@ namespace Infra.Tests.P015
                 Application.DoEvents();
                 Assert.Equal(Nr, Okna.K<TextBox>(f, "txtNrDec").Text);
                 Assert.Equal(500m.ToString("N2"), Okna.K<TextBox>(f, "txtDoZaplaty").Text);
+                // przycisk "..." komórki Uwagi (wiersze siatki tylko do odczytu) otwiera uwagi decyzji
+                int w = Enumerable.Range(dg.Rows.Fixed, dg.Rows.Count - dg.Rows.Fixed).Single(i => dg[i, "NrDec"].ToString() == Nr);
+                P008.RozrachunkiTests.Kliknij(dg, w, "Uwagi");
+                P008.SchematyDekretacjiTests.Przycisk(dg, w, "Uwagi");
                 Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
                 f.Close();
+            }, k =>
+            {
+                uwagi = Okna.Tekst(k);
+                k.Close();
             }, dm =>
             {
                 Okna.K<C1NumericEdit>(dm, "nudKwotaDec").Value = 650m;
                 Okna.K<Button>(dm, "btnOK").PerformClick();
             });
+            Assert.Contains("Dłużnik prosi o raty", uwagi);
             Assert.Contains(Nr, wszystkie);
             Assert.Contains(Nr, niedostarczone);
             Assert.Equal(650m, MDTDecyzje.DajObiekt(Nr).kwotaDecyzji);
