@@ -44,6 +44,14 @@ namespace Infra.Tests.P008
             OK(dm);
         }
 
+        /// <summary>Lista schematów: "Dopisz" (nagłówek schematu), potem "Dopisz pozycję" (jego dekret); lista zamknięta</summary>
+        static void NowySchematZPozycja(Form f)
+        {
+            Klik(f, "btnDopisz");
+            Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+            f.Close();
+        }
+
         /// <summary>Dekret: kwota z nagłówka (10KA(KD)), WN konto 100 z planu kont, MA konto 201</summary>
         static void Dekret(Form dm)
         {
@@ -150,12 +158,7 @@ namespace Infra.Tests.P008
             Usun("TSP");
             var strony = new[] { "WN", "MA" };
             Action<Form> wybierz201 = Wybor("201"), wybierz201CZL = Wybor("201-CZL");
-            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
-            {
-                Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                f.Close();
-            }, dm => Naglowek(dm, "TSP1", null), dm =>
+            Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSP1", null), dm =>
             {
                 Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in strony)
@@ -205,12 +208,7 @@ namespace Infra.Tests.P008
             Usun("TSW");
             Srodowisko.Upr.DajDostepBd().PolBezW("delete from XTabKonwWyk where SyTabKonw='TKW'");
             string gwiazdki = null;
-            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
-            {
-                Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                f.Close();
-            }, dm => Naglowek(dm, "TSW1", null), dm =>
+            Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSW1", null), dm =>
             {
                 Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in new[] { "WN", "MA" })
@@ -289,12 +287,7 @@ namespace Infra.Tests.P008
             bool[] zaznaczone = new bool[3];
             string[] pokazane = null;
             Action<Form> czl = WyborSlownika("CZL");
-            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
-            {
-                Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                f.Close();
-            }, dm => Naglowek(dm, "TSU1", null), dm =>
+            Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSU1", null), dm =>
             {
                 Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in new[] { "WN", "MA" })
@@ -313,7 +306,7 @@ namespace Infra.Tests.P008
                     zaznaczone[s == "WN" ? 0 : 1] = du.Checked;
                 }
                 OK(dm);
-            }, DU("60", "40", "L001", "L002"), czl, Symbol("L001"), Symbol("L002"), DU("70", "30", "L002", "L003"), czl, Symbol("L002"), Symbol("L003"));
+            }, DU("60", "40"), czl, Symbol("L001"), Symbol("L002"), DU("70", "30"), czl, Symbol("L002"), Symbol("L003"));
             Assert.Equal(new[] { true, true }, zaznaczone.Take(2));
             Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSU1' and CzyDefDUWN and CzyDefDUMA"));
             Assert.Equal(2, Ile("select count(*) from FKSchematyDefDU where SySchematu='TSU1' and SySlowWN='CZL' and DUSymbolAlgWN='DU(SYSLOW)' and SySlowMA='CZL'" +
@@ -350,7 +343,7 @@ namespace Infra.Tests.P008
         /// Okno DU strony: słownik przyciskiem "..." (okno obiektów ewidencyjnych), w każdym wierszu definicja "Symbol DU wybrany z
         /// listy", symbol przyciskiem "..." i procent z klawiatury (drugi wiersz z resztą procentów dopisuje okno), OK
         /// </summary>
-        static Action<Form> DU(string procent, string reszta, params string[] symbole) => du =>
+        static Action<Form> DU(string procent, string reszta) => du =>
         {
             InfraFlexGrid g = Okna.K<InfraFlexGrid>(du, "dg");
             RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SySlow");
