@@ -16,6 +16,7 @@ namespace LoginManagerWebServer.Controllers
     {
         private static bool running = false;
         private static DateTime runTime = DateTime.MinValue;
+        private static readonly object syncLock = new object();
 
         private string HiddenText
         {
@@ -84,12 +85,17 @@ namespace LoginManagerWebServer.Controllers
         [ActionName("Sync")]
         public string Sync()
         {
-            if (running)
+            lock (syncLock)
             {
-                if (DateTime.Now.AddHours(-23) < runTime)
+                if (running)
                 {
-                    return "Inny Sync działa.";
+                    if (DateTime.Now.AddHours(-23) < runTime)
+                    {
+                        return "Inny Sync działa.";
+                    }
                 }
+                running = true;
+                runTime = DateTime.Now;
             }
             Logowanie logowanie = null;
             logowanie = new Logowanie("IWS", true, "IWS", "IWS_PASSWORD_PLACEHOLDER");
