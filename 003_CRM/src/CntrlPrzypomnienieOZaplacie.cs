@@ -332,10 +332,10 @@ namespace CRM
                             k = 18;
                         }
                     }
-                    // If no address of that type exists, the first e-mail address on record is
-                    // used. A customer with no addresses at all keeps an empty recipient and is
+                    // If no media type is set in that parameter, the first e-mail address on record
+                    // is used. A customer with no addresses at all keeps an empty recipient and is
                     // skipped below.
-                    if (string.IsNullOrEmpty(_adresAdopowiedziEmail) && emaile.Tables[0].Rows.Count > 0)
+                    if (noweSymbole == "" && string.IsNullOrEmpty(_adresAdopowiedziEmail) && emaile.Tables[0].Rows.Count > 0)
                     {
                         _adresAdopowiedziEmail = XMedia.DataRow2XMedia(emaile.Tables[0].Rows[0]).zawartosc;
                     }
@@ -381,7 +381,7 @@ namespace CRM
                                     pos = (dr["Konto"].ToString() == w.KontoPrezentacja);
                                 }
                                 if (!pos)
-                                    dt.Rows[i].Delete();
+                                    dt.Rows.RemoveAt(i);
                             }
                         }
                         DataTable dane = new DataTable("Przypomnienia");
@@ -415,7 +415,7 @@ namespace CRM
                         {
                             FKRDekrety rdekret = FKRDekrety.DataRow2FKRDekrety(dt.Rows[n]);
                             k = 23;
-                            if (rdekret.syRozrachTran == symbolNal && rdekret.saldoRozlWN > 0)
+                            if (rdekret.syRozrachTran == symbolNal && rdekret.saldoRozlWN > 0 && rdekret.dekretTermZapl != null)
                             {
                                 k = 24;
                                 // Here overdue means a term strictly before today, so an invoice
