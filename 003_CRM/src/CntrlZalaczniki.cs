@@ -100,7 +100,7 @@ namespace CRM
          }
          else if(idZamowGetData != null)
          {
-            CRMZalaczniki.DajWszystkoJestZalacznik(ds, idZamow);
+            CRMZalaczniki.DajWszystkoJestZalacznik(ds, idZamowGetData);
          }
 
          return ds;
