@@ -401,11 +401,10 @@ namespace CRM
                 {
                     query += warunki;
                 }
-                if (pNrZlec.Length > 0)
-                {
-                    query += " and zam.NrZlec=@1";
-                }
-                
+            }
+            if (pNrZlec.Length > 0)
+            {
+                query += (warunki.Length > 0 || this.statusy.Length > 0) ? " and zam.NrZlec=@1" : " where zam.NrZlec=@1";
             }
 
             DostepBd db = upr.DajDostepBd();
@@ -1034,6 +1033,7 @@ namespace CRM
                                 {
                                     przelicznik = decimal.One;
                                     nrTabeliKursow = "";
+                                    throw;
                                 }
                             }
                             fNag.nrTabeliKursow = nrTabeliKursow;
