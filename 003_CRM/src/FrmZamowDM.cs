@@ -95,7 +95,7 @@ namespace CRM
 
                 if (!string.IsNullOrWhiteSpace(crmZamow.odbiorcaSySlow) && !string.IsNullOrWhiteSpace(crmZamow.odbiorcaSyKth))
                 {
-                    cbSySlowOdb.Text = crmZamow.odbiorcaSySlow;
+                    cbSySlowOdb.SelectedValue = crmZamow.odbiorcaSySlow;
                     cbxSyKthOdb.WybierzKth(crmZamow.odbiorcaSySlow, crmZamow.odbiorcaSyKth);
                 }
                 // These are set after the radio button, because checking it clears or refills the
@@ -186,6 +186,7 @@ namespace CRM
             DostepBd dostepBd = upr.DajDostepBd();
 
             Kontrahent xSlKth = cbxSyKth.Value as Kontrahent;
+            if (bezPrzydziału && xSlKth == null) return;
             // Parameters are positional @0, @1 and @2 and are passed the same way for both
             // queries. @0 is the order id, or DBNull for a new order. @1 and @2 are the customer's
             // dictionary and symbol.
@@ -301,11 +302,16 @@ namespace CRM
             crmZamow.syJezyka = cbJezyki.SelectedValue.ToString();
 
             // The recipient dictionary and symbol are written only when both are chosen. Otherwise
-            // the previously stored values stay unchanged.
+            // they are cleared.
             if (cbSySlowOdb.SelectedValue != null && !string.IsNullOrWhiteSpace(cbxSyKthOdb.Text))
             {
                 crmZamow.odbiorcaSySlow = cbSySlowOdb.SelectedValue.ToString();
                 crmZamow.odbiorcaSyKth = cbxSyKthOdb.Text;
+            }
+            else
+            {
+                crmZamow.odbiorcaSySlow = null;
+                crmZamow.odbiorcaSyKth = null;
             }
 
             crmZamow.odbiorcaTel = cbOdbTel.Text;
@@ -360,6 +366,11 @@ namespace CRM
                 {
                     zlec.odbiorcaSySlow = cbSySlowOdb.SelectedValue.ToString();
                     zlec.odbiorcaSyKth = cbxSyKthOdb.Text;
+                }
+                else
+                {
+                    zlec.odbiorcaSySlow = null;
+                    zlec.odbiorcaSyKth = null;
                 }
 
                 zlec.odbiorcaTel = cbOdbTel.Text;
@@ -659,7 +670,8 @@ namespace CRM
                 int indeks = (int)dgMain.Row;
                 zlecenie = cntrlZlecenia.Modyfikuj(zlecenie, this);
                 // Checks the deadline against the status returned from the work order editor.
-                cntrlZlecenia.SprTermRealizacji(zlecenie, zlecenie.statusRealizacji);
+                if (zlecenie != null)
+                    cntrlZlecenia.SprTermRealizacji(zlecenie, zlecenie.statusRealizacji);
                 DajZlecenia();
                 if (zlecenie != null)
                     dgMain._UstawNaWierszu("NrZlec", zlecenie.nrZlec);
