@@ -140,7 +140,7 @@ namespace CRM
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            this.crmZlecNag.statusRealizacji = this.cbStatusy.SelectedValue.ToString();
+            this.crmZlecNag.statusRealizacji = this.cbStatusy.SelectedValue == null ? this.statusWejsciowy : this.cbStatusy.SelectedValue.ToString();
             this.crmZlecNag.uwagi = this.tbUwagi.Text;
             if(rbtCzerwona.Checked)
             {
