@@ -367,7 +367,7 @@ namespace Infra.XInfra
             // A null tooltip means no warning is shown.
             string toolTip = null;
             //Wyswietlamy komunikat, jezeli !pominSprawdzanie i okres w tym oknie jest rozny od okresu firmy
-            if (!pominSprawdzanie && okres.okresO != CntrlXOkresy.DajOkresFirmy().okresO)
+            if (!pominSprawdzanie && okres.okresO != CntrlXOkresy.DajOkresFirmy()?.okresO)
             {
                 // The warning shows the window's period number and its date range, so the user can
                 // see which period the data comes from.
