@@ -50,7 +50,7 @@ namespace Infra.Czynsze
 
         public void PokazSlownik(string pStatusSymbol, IWin32Window oknoRodzica)
         {
-            if (upr.CzyUprawniony("CRM", "SLOWNIKI", "WIDOK"))
+            if (upr.CzyUprawniony("CZYNSZE", "SLOWNIKI", "WIDOK"))
             {
                 statusSymbol = pStatusSymbol;
                 frmMain = new FrmCZFormyWlasnosci(upr, this, okres);
