@@ -55,15 +55,17 @@ namespace Infra.Czynsze
                 try { ml.Dopisz(); }
                 catch { }
             }
-            // Opening the period swallows every exception, so a failure shows no message and the
+            // A failure while opening the period is shown to the user, and the
             // confirmation appears only on success.
             try
             {
                 oa.DopiszOtworz(upr);
                 OknaDialogowe.AsteriskSzablon("Moduł otwarty w okresie");
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Czynsze", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         [InfraExecutable("CZM", "Czynsze: Eksport sald do RSAqua")]
