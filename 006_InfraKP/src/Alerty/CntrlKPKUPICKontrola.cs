@@ -78,8 +78,8 @@ namespace Infra.KP.Alerty
             }
             catch (Exception ex)
             {
-                // A failure here only breaks into an attached debugger. The user sees no message.
-                System.Diagnostics.Debugger.Break();
+                // A failure here is shown to the user as a warning.
+                Infra.Standardy.OknaDialogowe.WarningSzablon(ex.Message);
             }
         }
 
@@ -523,7 +523,7 @@ namespace Infra.KP.Alerty
                 {
                     var stremont =
                         (dniTermin > 0 && dniTermin < ileDniAlert) ?
-                        "Kończy się" + iloscUmow + " umowa na czas określony za " + dniTermin + " dni" :
+                        "Kończy się" + iloscUmow + " umowa na czas określony za " + (allDaty - DateTime.Today).TotalDays + " dni" :
                         "Skończyła się " + iloscUmow + " umowa  na czas określony w dniu " + allDaty.ToShortDateString();
 
                     elem = new KP.Dziedzinowa.KPKUPiCKontrola(DateTime.Today, nrEwid_nullable, '1', nrUmowy, 7, podsDodat,
@@ -632,18 +632,18 @@ namespace Infra.KP.Alerty
             {
                 int zmienwiek = 0;
                 var dtUrodziny = rKPKOP.DataUrodz;
-                // The tolerance here is dniTermin as left by the fixed-term section, not the
-                // window. When that is 0, only the birthday itself matches. The checks run in
-                // order 26, then 55 for 'K', then 60 for 'M', and only the first match is used.
-                if (dtUrodziny.AddYears(26).AddDays(-dniTermin) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(26).AddDays(dniTermin))
+                // The tolerance here is the alert window on either side of the birthday. The
+                // checks run in order 26, then 55 for 'K', then 60 for 'M', and only the first
+                // match is used.
+                if (dtUrodziny.AddYears(26).AddDays(-ileDniAlert) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(26).AddDays(ileDniAlert))
                 {
                     zmienwiek = 26;
                 }
-                else if( zmienwiek==0 && rKPKOP.Plec == "K" && dtUrodziny.AddYears(55).AddDays(-dniTermin) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(55).AddDays(dniTermin))
+                else if( zmienwiek==0 && rKPKOP.Plec == "K" && dtUrodziny.AddYears(55).AddDays(-ileDniAlert) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(55).AddDays(ileDniAlert))
                 {
                     zmienwiek = 55;
                 }
-                else if (zmienwiek == 0 && rKPKOP.Plec == "M" && dtUrodziny.AddYears(60).AddDays(-dniTermin) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(60).AddDays(dniTermin))
+                else if (zmienwiek == 0 && rKPKOP.Plec == "M" && dtUrodziny.AddYears(60).AddDays(-ileDniAlert) <= DateTime.Today && DateTime.Today <= dtUrodziny.AddYears(60).AddDays(ileDniAlert))
                 {
                     zmienwiek = 60;
                 }
