@@ -89,7 +89,7 @@ WHERE	XKOP.SySlow = @0
 	WHERE	KPAbsenc.NrEwid = KP.NrEwid 
 		AND KPAbsenc.TypUmowy = KP.TypUmowy
 		AND KPAbsenc.NrUmowy = KP.NrUmowy
-		AND GETDATE() BETWEEN KPAbsenc.DataOd AND KPAbsenc.DataDo) CzyZawieszona
+		AND CAST(GETDATE() AS DATE) BETWEEN KPAbsenc.DataOd AND KPAbsenc.DataDo) CzyZawieszona
 FROM	KPKUPiC KP
 LEFT OUTER JOIN KPSlUmowy Umowy
 	ON	KP.KodUmowy = Umowy.Kod
@@ -97,9 +97,9 @@ LEFT OUTER JOIN KPSlUmowy Umowy
 WHERE	KP.TypUmowy = '1'
 		AND	((KP.DataZakoncz IS NULL 
 				AND (DataUmowyDo IS NULL
-					OR DataUmowyDo >= GETDATE()))
+					OR DataUmowyDo >= CAST(GETDATE() AS DATE)))
 			OR	(KP.DataZakoncz IS NOT NULL 
-				AND KP.DataZakoncz >= GETDATE()))";
+				AND KP.DataZakoncz >= CAST(GETDATE() AS DATE)))";
 
             baza.PolDajDS_DA(sql, dt.TableName, dt.DataSet);
 
