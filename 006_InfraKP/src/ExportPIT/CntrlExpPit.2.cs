@@ -193,9 +193,9 @@ namespace Infra.KP.ExportPIT
                             keyVal = "P" + (nrP + 1).ToString().PadLeft(3, '0'); ;
                             DodajDecDoDict(rekord, keyVal, item.Value.dochod, "F2");
                             keyVal = "P" + (nrP + 2).ToString().PadLeft(3, '0'); ;
-                            // Math.Round(x, 0) rounds halves to even, so 1234.5 becomes 1234 and
-                            // 1235.5 becomes 1236.
-                            DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                            // Math.Round(x, 0, MidpointRounding.AwayFromZero) rounds halves up, so
+                            // 1234.5 becomes 1235 and 1235.5 becomes 1236.
+                            DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                             //podatek....
 
                             decimal przychDoL_einn = item.Value.przychod;
@@ -309,7 +309,7 @@ namespace Infra.KP.ExportPIT
                             // Fields 29, 39 and 66 leave one extra field between income and tax,
                             // so tax lands at +2 instead of +1.
                             keyVal = "P" + (nrP + iter + iter1).ToString().PadLeft(3, '0');
-                            DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                            DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         }
 
                         // Contributions are added only for groups below 74.
@@ -556,14 +556,14 @@ namespace Infra.KP.ExportPIT
                         }
 
                         keyVal = "P" + (nPrzychodu + iter + iter1).ToString().PadLeft(3, '0');
-                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                     }
                     else
                     {
                         keyVal = "P" + (nPrzychodu + 1).ToString().PadLeft(3, '0');
                         DodajDecDoDict(rekord, keyVal, item.Value.dochod, "F2");
                         keyVal = "P" + (nPrzychodu + 2).ToString().PadLeft(3, '0');
-                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         //podatek...
 
                         decimal przychDoL_einn = item.Value.przychod;
@@ -771,14 +771,14 @@ namespace Infra.KP.ExportPIT
                         }
 
                         keyVal = "P" + (nrP + iter + iter1).ToString().PadLeft(3, '0');
-                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                     }
                     else //dodatkowe...
                     {
                         keyVal = "P" + (nrP + 1).ToString().PadLeft(3, '0');
                         DodajDecDoDict(rekord, keyVal, item.Value.dochod, "F2");
                         keyVal = "P" + (nrP + 2).ToString().PadLeft(3, '0');
-                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0), "");
+                        DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         //podatek....
 
                         decimal przychDoL_einn = item.Value.przychod;

@@ -159,9 +159,9 @@ namespace Infra.KP.ExportPIT
                     }
                     // Fields 35, 45 and 71 leave one key free between dochod and podatek. Field 45
                     // with costs gives P045, P046, P047 and podatek P049, while field 50 gives
-                    // P050 to P053. Math.Round(decimal, 0) rounds halves to even, so 12.5 becomes
-                    // 12 and 13.5 becomes 14.
-                    DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), ""); // podatek
+                    // P050 to P053. Halves round away from zero, so 12.5 becomes 13 and 13.5
+                    // becomes 14.
+                    DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), ""); // podatek
                     lacznie_SKZ += para.Value.zus;
                     lacznie_NFZ += para.Value.nfz;
                 }
@@ -344,14 +344,14 @@ namespace Infra.KP.ExportPIT
                                 plus = 1;
                                 break;
                         }
-                        DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), ""); // podatek
-                        lacznie_Podatek += Math.Round(para.Value.podatek, 0);
+                        DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), ""); // podatek
+                        lacznie_Podatek += Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero);
                     }
                     else
                     {
                         DodajDecDoDict(res, "P" + (nrPolaPIT + 1).ToString().PadLeft(3, '0'), para.Value.dochod, "F2"); // dochod
 
-                        DodajDecDoDict(res, "P" + (nrPolaPIT + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), ""); // podatek
+                        DodajDecDoDict(res, "P" + (nrPolaPIT + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), ""); // podatek
 
                         // nowe obliczenia tam gdzie jest PZP
                         decimal przychod = para.Value.przychod;
@@ -602,13 +602,13 @@ namespace Infra.KP.ExportPIT
                                 plus = 1;
                                 break;
                         }
-                        DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), ""); // podatek
-                        lacznie_Podatek += Math.Round(para.Value.podatek, 0);
+                        DodajDecDoDict(res, "P" + (nrPolaPIT + inc + plus).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), ""); // podatek
+                        lacznie_Podatek += Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero);
                     }
                     else
                     {
                         DodajDecDoDict(res, "P" + (nrPolaPIT + 1).ToString().PadLeft(3, '0'), para.Value.dochod, "F2"); // dochod
-                        DodajDecDoDict(res, "P" + (nrPolaPIT + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), ""); // podatek
+                        DodajDecDoDict(res, "P" + (nrPolaPIT + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), ""); // podatek
                         // nowe obliczenia tam gdzie jest PZP
                         decimal przychod = para.Value.przychod;
                         PrzychodyZPrawAutorskich pr = new PrzychodyZPrawAutorskich(przychod, para.Value.pierwszyKodPrzych, rok);

@@ -408,14 +408,14 @@ namespace Infra.KP.ExportPIT
 
                             // Tax is rounded to whole units and given no decimal format, unlike
                             // the other amounts.
-                            DodajDecDoDict(dic, "P" + (istotne_wiersze_kopiuj + jj + pp).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), "");
+                            DodajDecDoDict(dic, "P" + (istotne_wiersze_kopiuj + jj + pp).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         }
                         else
                         {
                             // For fields 70 and 73, income-net and tax go one and two places after
                             // the field. The key still uses the unremapped number.
                             DodajDecDoDict(dic, "P" + (istotne_wiersze_kopiuj + 1).ToString().PadLeft(3, '0'), para.Value.dochod, "F2");
-                            DodajDecDoDict(dic, "P" + (istotne_wiersze_kopiuj + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0), "");
+                            DodajDecDoDict(dic, "P" + (istotne_wiersze_kopiuj + 2).ToString().PadLeft(3, '0'), Math.Round(para.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
 
                             decimal limitPrzychodu = para.Value.przychod;
                             PrzychodyZPrawAutorskich pAutorskie = new PrzychodyZPrawAutorskich(limitPrzychodu, para.Value.pierwszyKodPrzych, rok);
