@@ -178,7 +178,7 @@ namespace Infra.KP.ExportPIT
             }
             catch
             {
-                // Unlike the PIT-40 builders, any failure here, including a duplicate key,
+                // As in the PIT-40 builders, any failure here, including a duplicate key,
                 // propagates to the caller.
                 throw;
             }
@@ -188,7 +188,7 @@ namespace Infra.KP.ExportPIT
         /// <summary>
         /// Builds the newer PIT-40 field map, with its settlement computed from the scale tax, the
         /// relief, deductions and the health reduction. Errors raised inside the try are shown
-        /// rather than thrown.
+        /// and then rethrown.
         /// </summary>
         Dictionary<string, string> Pit40_21(DSExportPit.RobPIT02Row rw, PIT_Naglowek pitNag, DSExportPit.RobPIT02Row[] rekordyPracownika, string pSyForm)
         {
@@ -220,8 +220,8 @@ namespace Infra.KP.ExportPIT
                 res.Add("P007", pitNag.pRodzajPlatn); // P007 = Rodzaj płatnika
 
                 // pDanePl must split into at least three parts. Fewer parts throw
-                // IndexOutOfRangeException, which the catch below turns into a message box and a
-                // partly filled result. Empty parts leave their P008_n key out.
+                // IndexOutOfRangeException, which the catch below shows in a message box and
+                // rethrows. Empty parts leave their P008_n key out.
                 string[] arDane = pitNag.pDanePl.Split(',');
                 if (!string.IsNullOrEmpty(arDane[0])) res.Add("P008_1", arDane[0]);
                 if (!string.IsNullOrEmpty(arDane[1])) res.Add("P008_2", arDane[1]);
@@ -391,17 +391,15 @@ namespace Infra.KP.ExportPIT
                 decimal podatekUlgiParcial = 0;
                 // tylko znak odliczenia i kwota, tylko dwa ze wszystkich
                 var oswClaim = KPPodatkiOswiadczRok.DajObiekt(rw.NrEwid, rok);
-                // kwotaOdliczOdPrzych and kwotaOdliczOdPodat must both have values. .Value on an
-                // empty nullable throws InvalidOperationException, and everything from P066 onward
-                // is then missing from the result.
+                // An empty kwotaOdliczOdPrzych or kwotaOdliczOdPodat counts as 0.
                 if (oswClaim != null)
                 {
                     res.Add("P064", oswClaim.rodzajOdliczOdPrzych);
-                    DodajDecDoDict(res, "P065", oswClaim.kwotaOdliczOdPrzych.Value, "F2");
-                    podatekNalezParcial += oswClaim.kwotaOdliczOdPrzych.Value;
+                    DodajDecDoDict(res, "P065", oswClaim.kwotaOdliczOdPrzych.GetValueOrDefault(), "F2");
+                    podatekNalezParcial += oswClaim.kwotaOdliczOdPrzych.GetValueOrDefault();
                     res.Add("P073", oswClaim.rodzajOdliczOdPodatk);
-                    DodajDecDoDict(res, "P074", oswClaim.kwotaOdliczOdPodat.Value, "F2");
-                    podatekUlgiParcial += oswClaim.kwotaOdliczOdPodat.Value;
+                    DodajDecDoDict(res, "P074", oswClaim.kwotaOdliczOdPodat.GetValueOrDefault(), "F2");
+                    podatekUlgiParcial += oswClaim.kwotaOdliczOdPodat.GetValueOrDefault();
                 }
 
                  // This is the tax base rounded to whole units. With dochod 50000.40, ZUS 6000.00
@@ -447,9 +445,9 @@ namespace Infra.KP.ExportPIT
                     }
 
                     DodajDecDoDict(res, "P072", podatekPomniejszajacyParcial, "F2");
-                    // With r71 2000, NFZ 1500 and reliefs 100 this gives 400. Nothing floors it at
-                    // zero, so r71 300, NFZ 300 and reliefs 50 give -50.
-                    DodajDecDoDict(res, "P075", Math.Round(r71 - podatekPomniejszajacyParcial - podatekUlgiParcial, 0), "");
+                    // With r71 2000, NFZ 1500 and reliefs 100 this gives 400. It is floored at
+                    // zero, so r71 300, NFZ 300 and reliefs 50 give 0.
+                    DodajDecDoDict(res, "P075", Math.Max(0m, Math.Round(r71 - podatekPomniejszajacyParcial - podatekUlgiParcial, 0)), "");
 
 
                 // Zero goes to P076. A negative settlement goes to P077 as a positive amount.
@@ -464,9 +462,10 @@ namespace Infra.KP.ExportPIT
             }
             catch (Exception ee)
             {
-                // Any failure in the block is only shown to the user, and the fields added so far
-                // are still returned as if complete.
+                // Any failure in the block is shown to the user and then passed on to the
+                // caller.
                 MessageBox.Show(ee.Message);
+                throw;
             }
             return res;
         }
@@ -647,11 +646,11 @@ namespace Infra.KP.ExportPIT
                 if (oswClaim != null)
                 {
                     res.Add("P060", oswClaim.rodzajOdliczOdPrzych);
-                    DodajDecDoDict(res, "P061", oswClaim.kwotaOdliczOdPrzych.Value, "F2");
-                    podatekNalezParcial += oswClaim.kwotaOdliczOdPrzych.Value;
+                    DodajDecDoDict(res, "P061", oswClaim.kwotaOdliczOdPrzych.GetValueOrDefault(), "F2");
+                    podatekNalezParcial += oswClaim.kwotaOdliczOdPrzych.GetValueOrDefault();
                     res.Add("P069", oswClaim.rodzajOdliczOdPodatk);
-                    DodajDecDoDict(res, "P070", oswClaim.kwotaOdliczOdPodat.Value, "F2");
-                    podatekUlgiParcial += oswClaim.kwotaOdliczOdPodat.Value;
+                    DodajDecDoDict(res, "P070", oswClaim.kwotaOdliczOdPodat.GetValueOrDefault(), "F2");
+                    podatekUlgiParcial += oswClaim.kwotaOdliczOdPodat.GetValueOrDefault();
                 }
 
                 // This is the same rounded base as P066 in the newer PIT-40, fed to the same scale
@@ -691,9 +690,9 @@ namespace Infra.KP.ExportPIT
                 }
                  DodajDecDoDict(res, "P068", podatekPomniejszajacyParcial, "F2");
 
-                // This is computed as P075 in the newer PIT-40 and likewise can be negative when
+                // This is computed as P075 in the newer PIT-40 and likewise is floored at zero when
                 // podatekUlgiParcial is larger than what remains.
-                DodajDecDoDict(res, "P071", Math.Round(r63 - podatekPomniejszajacyParcial - podatekUlgiParcial, 0), "");
+                DodajDecDoDict(res, "P071", Math.Max(0m, Math.Round(r63 - podatekPomniejszajacyParcial - podatekUlgiParcial, 0)), "");
                 // Zero goes to P072. A negative settlement goes to P073 as a positive amount.
                 if (rw.Rozliczenie >= 0)
                 {
@@ -706,8 +705,9 @@ namespace Infra.KP.ExportPIT
             }
             catch (Exception ee)
             {
-                // Any failure is only shown, and the caller receives the partly filled dictionary.
+                // Any failure is shown and then passed on to the caller.
                 MessageBox.Show(ee.Message);
+                throw;
             }
             return res;
         }
