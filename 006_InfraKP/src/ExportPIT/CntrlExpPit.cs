@@ -302,9 +302,9 @@ namespace Infra.KP.ExportPIT
                             }
                             dictNrJestDochod = $"P{KeyPola + offest + linke:D3}";
                             // Tax is rounded to whole units and written without decimals.
-                            // Math.Round uses banker's rounding, so 12.5 becomes 12 and 13.5
+                            // Halves round away from zero, so 12.5 becomes 13 and 13.5
                             // becomes 14.
-                            DodajDecDoDict(hash, dictNrJestDochod, Math.Round(w.Value.podatek), "");
+                            DodajDecDoDict(hash, dictNrJestDochod, Math.Round(w.Value.podatek, MidpointRounding.AwayFromZero), "");
                         }
                         else
                         {
@@ -313,7 +313,7 @@ namespace Infra.KP.ExportPIT
                             DodajDecDoDict(hash, dictStr, w.Value.dochod, "F2");
 
                             dictStr = $"P{KeyPola + 2:D3}";
-                            DodajDecDoDict(hash, dictStr, Math.Round(w.Value.podatek), "");
+                            DodajDecDoDict(hash, dictStr, Math.Round(w.Value.podatek, MidpointRounding.AwayFromZero), "");
 
                             decimal przychRobotyAutor = w.Value.przychod;
 
