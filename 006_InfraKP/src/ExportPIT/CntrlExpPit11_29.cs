@@ -384,7 +384,10 @@ namespace Infra.KP.ExportPIT
                             // field 73 into field 70's. That is why the remap comes after the
                             // income and costs have been written.
                             if (istotne_wiersze_kopiuj == 34)
+                            {
                                 istotne_wiersze_kopiuj = 29;
+                                jj = 2;
+                            }
                             if (istotne_wiersze_kopiuj == 73)
                                 istotne_wiersze_kopiuj = 70;
 
