@@ -117,6 +117,9 @@ namespace Infra.KP.ExportZUS
 				nrEwid = 0;
 				foreach (KPKOPWarunkiSzczegolne up in warunki)
 				{
+					XKOP xkopPoprz = xkop;
+					XKOPDokId dokPoprz = dok;
+					String kodUbPoprz = kodUb;
 					// A new employee starts here; xkop, dok, kodUb and hp are reloaded. The list
 					// is assumed ordered by nrEwid, otherwise one employee would be split across
 					// several items.
@@ -172,8 +175,8 @@ namespace Infra.KP.ExportZUS
 							// gathered periods are flushed as one item, the slots reset, and "goto
 							// case 1" puts the current record into slot 1, so no record is lost.
 							ZUS_ZSWA_Item item = new ZUS_ZSWA_Item(!czyKorekta, czyKorekta, 
-								xkop.pESEL, xkop.nIP, dok.typDokum, dok.nrDokum, xkop.nazwisko.ToUpper(),
-							  xkop.imie1.ToUpper(), xkop.dataUrodz, kodUb, kodUb1, od1, do1,nazwaZaklKolejna1,
+								xkopPoprz.pESEL, xkopPoprz.nIP, dokPoprz.typDokum, dokPoprz.nrDokum, xkopPoprz.nazwisko.ToUpper(),
+							  xkopPoprz.imie1.ToUpper(), xkopPoprz.dataUrodz, kodUbPoprz, kodUb1, od1, do1,nazwaZaklKolejna1,
 							  kodUb2, od2,do2,nazwaZaklKolejna2, kodUb3, od3,do3,nazwaZaklKolejna3,
 							  kodUb4, od4,do4,nazwaZaklKolejna4
 							  );
@@ -550,7 +553,7 @@ namespace Infra.KP.ExportZUS
 					DateTime vDataDo = g1;
 					// The reported period is the contract period clipped to the report month.
 					if (System.DateTime.Compare(g, up.OkresOd) < 0) vDataOd = up.OkresOd.Date;
-					if (System.DateTime.Compare(g1.Date, up.OkresDo) > 0) vDataDo = up.OkresDo.Date;
+					if (!up.IsOkresDoNull() && System.DateTime.Compare(g1.Date, up.OkresDo) > 0) vDataDo = up.OkresDo.Date;
 					double dni = 1;
 					if (up.KodZUSPrzerwy == "321" || up.KodZUSPrzerwy == "322" || up.KodZUSPrzerwy == "323" || up.KodZUSPrzerwy == "324") dni = 1;					
 					else
