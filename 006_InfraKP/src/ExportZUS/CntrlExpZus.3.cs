@@ -258,6 +258,8 @@ namespace Infra.KP.ExportZUS
                                     rowKPKupicUZus.OkresDo = ostatniDzienMca;
                                 }
                             }
+                            else
+                                continue;
                         }
                     }
                 }
