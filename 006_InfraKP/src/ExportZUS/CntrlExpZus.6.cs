@@ -113,7 +113,7 @@ namespace Infra.KP.ExportZUS
 
                     // This is the range 314 to 314. Components with this code also go to
                     // WyplatyWypadkowe below, but only when parKwotyNal is set.
-                    parListNaliczenWZ = Infra.XInfra.XSlSkPl.DajKodySkladnikow("Z", "314", "314").TrimStart(',');
+                    parListNaliczenWZ = (Infra.XInfra.XSlSkPl.DajKodySkladnikow("Z", "314", "314") ?? "").TrimStart(',');
                 }
 
                 #region Główny foreach, dla składek RZA
@@ -343,7 +343,7 @@ namespace Infra.KP.ExportZUS
                                 // The variant '1' key has an empty register and list 0, so each
                                 // person and code gets one row per month. A second contract with
                                 // the same code adds nothing.
-                                if (ds.RobRCZA.FindByNrEwidKodUbZUSRejestrLPRokObrachMcObrachNrListy(nrEwid, kodZus, "", (short)parOkresOd.Year, (short)parOkresOd.Month, 0) == null)
+                                if (ds.RobRCZA.FindByNrEwidKodUbZUSRejestrLPRokObrachMcObrachNrListy(nrEwid, brakKodZusUbu ? kodZUSUMZAK : kodZus, "", (short)parOkresOd.Year, (short)parOkresOd.Month, 0) == null)
                                 {
                                     DSExportZus.RobRCZARow robRCArowSave = ds.RobRCZA.NewRobRCZARow();
                                     Infra.KP.Dziedzinowa.KPKUPiCUZUS kpkupicUZUSRow = Infra.KP.Dziedzinowa.KPKUPiCUZUS.DataRow2KPKUPiCUZUS(rowKPKupicUZus);
