@@ -392,9 +392,8 @@ namespace Infra.KP.ExportZUS
                         objKUPiCU = KPKUPiCUZUS.DajObiekt(retRow.TypUmowy[0],
                             retRow.NrEwid, retRow.NrUmowy, retRow.KodUbZUS, retRow.OkresOd);
 
-                        // After this message the method continues, and objKUPiCU.kodNFZ below
-                        // fails when no record was found.
-                        if (objKUPiCU == null) MessageBox.Show(" zly rekord..... ");
+                        // When no record was found, the message is shown and the person is skipped.
+                        if (objKUPiCU == null) { MessageBox.Show(" zly rekord..... "); continue; }
 
                         KPSlRozne objTmp = KPSlRozne.DajObiekt("101", objKPKOP.obywKraj);
                         if (objTmp != null) strObywat = objTmp.nazwa;
@@ -515,7 +514,7 @@ namespace Infra.KP.ExportZUS
                         objKUPiCU = KPKUPiCUZUS.DajObiekt(retRow.TypUmowy[0],
                             retRow.NrEwid, retRow.NrUmowy, retRow.KodUbZUS, retRow.OkresOd);
 
-                        if (objKUPiCU == null) MessageBox.Show(" zly rekord..... ");
+                        if (objKUPiCU == null) { MessageBox.Show(" zly rekord..... "); continue; }
 
                         KPSlRozne objTmp = KPSlRozne.DajObiekt("101", objKPKOP.obywKraj);
                         if (objTmp != null) strObywat = objTmp.nazwa;
