@@ -335,6 +335,7 @@ namespace Infra.KP.ImportZUS
                         lstRekOsoby = ds.XKOP.Where(xk => (xk.Imie1.ToUpper() == zlarow.Imie.ToUpper())
                                                               && (xk.Nazwisko.ToUpper() == zlarow.Nazwisko.ToUpper())
                                                               && !xk.IsDataUrodzNull()
+                                                              && !zlarow.IsDataUrodzNull()
                                                               && xk.DataUrodz.Date == zlarow.DataUrodz.Date).Select(xk => xk.NrEwid);
                         if (lstRekOsoby.Count() > 0)
                         {
