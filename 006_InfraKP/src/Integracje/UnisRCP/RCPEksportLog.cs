@@ -40,10 +40,10 @@ public class RCPEksportLog : Infra.Standardy.IKlasaDziedzinowa
     #region Public - Pola
     public String plik = "";
     /// <summary>
-    /// Dates default to DateTime.MinValue, not null, so an unset date is sent as a real value.
+    /// Dates other than dataKoniec default to DateTime.MinValue, not null, so an unset date is sent as a real value.
     /// </summary>
     public DateTime? dataStart = new DateTime?(DateTime.MinValue);
-    public DateTime? dataKoniec = new DateTime?(DateTime.MinValue);
+    public DateTime? dataKoniec = null;
     public String komunikat = "";
     public String oper = "";
     public DateTime? dataCzas = new DateTime?(DateTime.MinValue);
@@ -168,13 +168,13 @@ public class RCPEksportLog : Infra.Standardy.IKlasaDziedzinowa
         try
         {
             RCPEksportLog X = new RCPEksportLog();
-            // Each column is read in its own try, so a failing column keeps the field default (""
-            // or DateTime.MinValue) while the rest still load. DB nulls become null.
+            // Each column is read in its own try, so a failing column keeps the field default ("",
+            // DateTime.MinValue or null) while the rest still load. DB nulls become null.
             try { X.plik = dr.IsNull("Plik") ? null : dr["Plik"].ToString(); }
             catch {}
-            // Dates make a round trip through ToString and DateTime.Parse, so both depend on the
-            // current culture.
-            try { X.dataStart = dr.IsNull("DataStart") ? (DateTime?)null : DateTime.Parse(dr["DataStart"].ToString()); }
+            // DataKoniec and DataCzas make a round trip through ToString and DateTime.Parse, so both
+            // depend on the current culture.
+            try { X.dataStart = dr.IsNull("DataStart") ? (DateTime?)null : Convert.ToDateTime(dr["DataStart"]); }
             catch {}
             try { X.dataKoniec = dr.IsNull("DataKoniec") ? (DateTime?)null : DateTime.Parse(dr["DataKoniec"].ToString()); }
             catch {}
