@@ -196,13 +196,17 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                         godzinyPracy.AbsencjaWyjsciePrywatne = true;
                     }
                 }
+                else if (drp == null || !godzinyPracy.DataRozp.HasValue || !godzinyPracy.GodzRozp.HasValue || !godzinyPracy.GodzZak.HasValue)
+                {
+                    KPCzPEwid.Add(godzinyPracy);
+                }
                 else
                 {
                     // The work interval runs from the start time to the end time plus the day's
                     // summed absence hours (CustSumaGodzAbs). Example: 08:00 to 12:00 with 4h of
                     // absence gives an interval of 08:00 to 16:00, which is then cut by the
-                    // absences. This branch reads DataRozp, GodzRozp, GodzZak and drp with no null
-                    // check.
+                    // absences. This branch is reached only when DataRozp, GodzRozp, GodzZak and
+                    // drp are present.
                     var okres = new PrzedzialCzasu(godzinyPracy.DataRozp.Value.Add((TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzRozp.Value)),
                         godzinyPracy.DataRozp.Value.Add((TimeSpan)(WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzZak.Value) + WymiarCzasuHMS.FromInfraSqlHM(drp.CustSumaGodzAbs))));
                     // Only absences on basic hours split the day. Absences on other kinds of hours
@@ -258,10 +262,12 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                             nowaAbsencja.CzasAbsencji = ojcowskiDni.godzRobocze;
                             nowaAbsencja.DataRozp = ojcowskiDni.dataOd.Value.Date;
                             nowaAbsencja.DataZak = ojcowskiDni.dataDo.Value.Date;
-                            // godzRozpocz and godzZakoncz must have values here; a whole-day
-                            // absence without times would throw.
-                            nowaAbsencja.GodzRozp = new WymiarCzasuHMS(ojcowskiDni.godzRozpocz.Value).InfraSqlHM;
-                            nowaAbsencja.GodzZak = new WymiarCzasuHMS(ojcowskiDni.godzZakoncz.Value).InfraSqlHM;
+                            // godzRozpocz and godzZakoncz are copied only when they have values; a
+                            // whole-day absence without times leaves them unset.
+                            if (ojcowskiDni.godzRozpocz.HasValue)
+                                nowaAbsencja.GodzRozp = new WymiarCzasuHMS(ojcowskiDni.godzRozpocz.Value).InfraSqlHM;
+                            if (ojcowskiDni.godzZakoncz.HasValue)
+                                nowaAbsencja.GodzZak = new WymiarCzasuHMS(ojcowskiDni.godzZakoncz.Value).InfraSqlHM;
 
                             if (skladnikiUrlopowe.Contains(ojcowskiDni.kodAbsencji))
                             {
