@@ -69,8 +69,11 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                                 var okresWarunku = new PrzedzialCzasu(warunekRow.OdDnia, (warunekRow.IsDoDniaNull() ? (DateTime?)null : warunekRow.DoDnia));
                                 var okresPracyDepr = new PrzedzialCzasu(dataOd, dataDo);
                                 // Narrows the working period to the part where the condition
-                                // applies.
+                                // applies. A row that the condition does not touch is skipped.
                                 PrzedzialCzasu pozostalyOkres = okresPracyDepr.CzescWspolna(okresWarunku);
+                                if (!okresPracyDepr.PrzecinaSieZ(okresWarunku)) {
+                                    continue;
+                                }
                                 // Only full-day absences whose code is one of the components of
                                 // the given deduction key are subtracted. Their bounds are cut to
                                 // whole dates, so hours do not shift the period edges.
