@@ -260,7 +260,7 @@ namespace Infra.KP.Kadry.KPPLA
                     // Without a valid end date, the senior period runs to the end of the settled
                     // year.
                     oswiadczenie.pIT0SeniorDoDnia = oswiadczenie.dataDoZaniechaniaPodatku != null 
-                        && oswiadczenie.dataDoZaniechaniaPodatku.Value.Year >= 1900 
+                        && oswiadczenie.dataDoZaniechaniaPodatku.Value.Year > 1900 
                         ? oswiadczenie.dataDoZaniechaniaPodatku : new DateTime(rok, 12, 31);
                     oswiadczenie.kwotaZaniechaniaPodatku = 0;
                     // The old waiver fields are cleared after their values have been copied to the
@@ -275,6 +275,7 @@ namespace Infra.KP.Kadry.KPPLA
                     catch(Exception)
                         { }
                     }
+                }
 
                 var ds = new DataSet();
                 KPPodatki.DajWszystkoTypPodatkuOkresOdOkresDo(ds, 'Z', new DateTime(rok, 1, 1), new DateTime(rok, 12, 31));
@@ -350,7 +351,9 @@ namespace Infra.KP.Kadry.KPPLA
                     decimal czlonkowskieRazem = ew.Podatki.Sum(p => { return p.sumaOdliczOdPrzych.Value; });
                     foreach(var p in ew.Podatki)
                         {
-                        if(p.sumaOdliczOdPrzych.Value != 1 && p.podatekZaniechany.Value == 0)
+                        // Records marked with a deduction of 1 take part, and so do records with no deduction
+                        // yet and some waived tax. A stored deduction is not counted again.
+                        if(p.sumaOdliczOdPrzych.Value != 1 && (p.sumaOdliczOdPrzych.Value != 0 || p.podatekZaniechany.Value == 0))
                             continue;
 
                         var skladkidlaelewu = cntrlKPListaPlac.SK_LP(p.nrEwid.Value, p.rejestrLp.Value, new RokMiesiac(p.rokObrach.Value, p.mcObrach.Value), p.nrListy.Value, "DOPIT0", 'B');
@@ -415,7 +418,6 @@ namespace Infra.KP.Kadry.KPPLA
                         p.Modyfikuj();
                         }
                     }
-                }
             }
         }
 }
