@@ -53,15 +53,18 @@ namespace Infra.KP.ListaPlac {
                 waluta = wyplatyRejestr.syWaluty;
                 bool czyWalutyRachTakieSame = xkontab != null && xkontab.syWaluty == waluta;
 
-                // On Yes the view is shown, and execution then continues into the checks and
-                // generation below. Only No returns here.
+                // On Yes the view is shown and the method returns without regenerating.
+                // No returns here at once.
                 if (wyplatyRejestr.etap == "40") {
                     if (MessageBox.Show(
                         oknoRodzica,
                         "Przelewy były już obliczone. Jeśli chcesz wyliczyć ponownie,  wycofaj etap 'Wycofanie przelewów'." + Environment.NewLine +
                         "Czy chcesz  przeglądać lub korygować  przelewy ?","Zdecyduj", 
                         MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
                         this.KPLP_Przelew_View(pOkresO, pRejestrLP, new RokMiesiac(pRok,pMc), pNrListy, przelewy, tytul, dataPrzelewu, rachunekPlatnika, oknoRodzica);
+                        return;
+                    }
                     else
                         return;
                 }
@@ -276,8 +279,8 @@ namespace Infra.KP.ListaPlac {
             var przelewy = new DSKPLpPrzelewy();
             String lWalBil = XFirmaCechy.DajWaluteBilansowa(pOkresO);
             decimal kurs = 1;decimal platnoscWaluta = 0;
-            // The rate is looked up with the initial currency value. Later assignments to syWaluty
-            // from saved transfers do not change kurs.
+            // The rate is looked up with the initial currency value. It is looked up again once
+            // syWaluty is read from saved transfers.
             if (lWalBil != syWaluty)
                 kurs = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej(pOkresO, pRejestrLP, pRokMiesiac, pNrListy, syWaluty);
             if (kurs == 0) kurs = 1;
@@ -331,6 +334,11 @@ namespace Infra.KP.ListaPlac {
                     MessageBox.Show("Przelew był już pobrany do HB", "Nie można dokończyć operacji",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                     return false;
                 }
+
+                kurs = 1;
+                if (lWalBil != syWaluty)
+                    kurs = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej(pOkresO, pRejestrLP, pRokMiesiac, pNrListy, syWaluty);
+                if (kurs == 0) kurs = 1;
 
                 // No dataset is passed here, unlike the list routine.
                 if (this.KPLP_Przelew_Wylicz(pOkresO,pRejestrLP,pRokMiesiac.Rok,pRokMiesiac.Miesiac,pNrListy,pNrEwid,pTypUmowy.ToString(),
