@@ -63,7 +63,7 @@ namespace Infra.KP.ListaPlac
                 {
                     skladnik.kursDoWalutyBilansowej = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej( skladnik.okresO.Value, skladnik.rejestrLP.Value, new RokMiesiac( skladnik.rokObrach.Value, skladnik.mcObrach.Value ), skladnik.nrListy.Value, skladnik.syWaluty );
                     if( skladnik.syWaluty == pSyWalutyLP )
-                        skladnik.kursDoWalutyLP = 1;
+                        skladnik.kursDoWalutyLP = skladnik.kursDoWalutyBilansowej;
                     else
                         skladnik.kursDoWalutyLP = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej( skladnik.okresO.Value, skladnik.rejestrLP.Value, new RokMiesiac( skladnik.rokObrach.Value, skladnik.mcObrach.Value ), skladnik.nrListy.Value, pSyWalutyLP );
                 }
