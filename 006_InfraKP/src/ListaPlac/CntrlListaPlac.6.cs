@@ -415,7 +415,7 @@ namespace Infra.KP.ListaPlac
                     // benefit's period, even if it was written without the benefit number.
                     bool czyIstniejeAbsencjaOkr = KPWyplatySkladniki.CzyIstniejeAbsencja(pNrEwid, dtZasChorRow["TypUmowy"].ToString()[0], int.Parse(dtZasChorRow["NrAbsencji"].ToString()), kodAbs, (DateTime)dtZasChorRow["OkrZasOd"], (DateTime)dtZasChorRow["OkrZasDo"]);
 
-                    // If neither check finds an item, a new item is always written to register 'P'
+                    // If neither check finds an item, a new item is written to this list's register
                     // for this benefit, and the benefit is stamped with this list.
                     if (czyIstniejeAbsencja == false && czyIstniejeAbsencjaOkr == false)
                     {
@@ -433,7 +433,7 @@ namespace Infra.KP.ListaPlac
                         // The day count includes both ends: a benefit from the 1st to the 14th
                         // gives 14 - 1 + 1 = 14 days.
                         new KPWyplatySkladniki(pOkres,
-                                                                'P',
+                                                                pRejestr,
                                                                 pRok,
                                                                 pMiesiac,
                                                                 pNrListy,
