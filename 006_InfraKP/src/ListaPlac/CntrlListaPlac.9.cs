@@ -426,7 +426,7 @@ namespace Infra.KP.ListaPlac
                                 // can spread over several rows.
                                 Decimal WartBil = Math.Min(skl.wartoscBilansowa.Value, pwk - Vz);
                                 KPWyplatySkladniki skl1 = KPWyplatySkladniki.DajObiektDlaSkladnika(pOkres, pRejestr,
-                                    new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), pNrListy, pNrEwid, kodSkPl, "");
+                                    new RokMiesiac(pRokO, pMiesiacO), pNrListy, pNrEwid, kodSkPl, "");
                                 // If the component is not yet on the current list, a new negative
                                 // entry is added; otherwise the existing entry is reduced.
                                 if (skl1 == null)
@@ -449,7 +449,7 @@ namespace Infra.KP.ListaPlac
                                     else
                                     {
                                         skl1.kursDoWalutyBilansowej = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej(pOkres,
-                                                                pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), pNrListy, vA);
+                                                                pRejestr, new RokMiesiac(pRokO, pMiesiacO), pNrListy, vA);
                                     }
                                     vA = KPWyplatyRejestr.DajObiekt(pOkres, pRejestr, pRokO, pMiesiacO, pNrListy).syWaluty;
                                     if (vA == "PLN")
@@ -459,7 +459,7 @@ namespace Infra.KP.ListaPlac
                                     else
                                     {
                                         skl1.kursDoWalutyLP = KPWyplatyKursyWalut.DajKursDoWalutyBilansowej(pOkres,
-                                                                pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), pNrListy, vA);
+                                                                pRejestr, new RokMiesiac(pRokO, pMiesiacO), pNrListy, vA);
                                     }
 
                                     skl1.kwartalNalezny = (Int32)0;
