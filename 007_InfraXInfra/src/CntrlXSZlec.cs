@@ -273,9 +273,9 @@ namespace Infra.XInfra
             CntrlXSZlecWyk cntrl = new CntrlXSZlecWyk(upr, okres);
             // okresO is a nullable year; .Value throws if the order has no period set.
             lw = cntrl.DajLiczbeWykonawcow(ent.okresO.Value, ent.syZlec);
-            // Deletion needs the order to have no closing date and at least one contractor. Both
-            // conditions must hold, so an order with no contractors is never deletable here.
-            return ent.dzZam == null && lw > 0;
+            // Deletion needs the order to have no closing date and no contractors. Both
+            // conditions must hold, so an order with contractors is never deletable here.
+            return ent.dzZam == null && lw == 0;
         }
 
         /// <summary>
@@ -336,8 +336,7 @@ namespace Infra.XInfra
             {
                 CntrlXSZlecWyk cntrl = new CntrlXSZlecWyk(upr, okres);
                 // Contractors are added before materials. Closing and deleting both depend on the
-                // contractor count, so an order left without contractors can be neither closed nor
-                // deleted.
+                // contractor count, so an order left without contractors cannot be closed.
                 cntrl.Dodaj(zlec, oknoRodzica);
                 
                 CntrlXSZlecMat cntrlMat = new CntrlXSZlecMat(upr, okres);

@@ -47,7 +47,7 @@ namespace Infra.XInfra
         protected override void Usun(DataRow wiersz)
         {
             XSZlec z = XSZlec.DataRow2XSZlec(wiersz);
-            if (!cntrl.CzyMoznaUsunacZlecenie(z)) throw new InvalidOperationException("Usunąć można zlecenie niezamknięte, które ma wykonawców");
+            if (!cntrl.CzyMoznaUsunacZlecenie(z)) throw new InvalidOperationException("Usunąć można zlecenie niezamknięte, które nie ma wykonawców");
             cntrl.Usun(z);
         }
     }
