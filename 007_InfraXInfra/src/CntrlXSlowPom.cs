@@ -193,15 +193,15 @@ namespace Infra.XInfra
         }
         #endregion
         /// <summary>
-        /// Before saving, the entry's module and dictionary code are overwritten with the
-        /// controller's current values, so the entry is saved under the dictionary last chosen
-        /// through PokazSlownikFaktPozycje(String, ...) or Szukaj. The parameterless
+        /// Before saving, the entry's module is overwritten with the controller's current value.
+        /// The entry keeps its own dictionary code; only an entry without one gets the dictionary
+        /// last chosen through PokazSlownikFaktPozycje(String, ...) or Szukaj. The parameterless
         /// PokazSlownikFaktPozycje leaves that choice unchanged.
         /// </summary>
         internal void IntModyfikujPozycje(XSlowPomPozycje ent)
         {
             ent.modul = this.modul;
-            ent.kodSlownika = this.slownik;
+            ent.kodSlownika = String.IsNullOrEmpty(ent.kodSlownika) ? this.slownik : ent.kodSlownika;
             ent.Modyfikuj();
         }
 
