@@ -154,7 +154,7 @@ namespace Infra.XInfra.KSeF
             }
             catch (Exception exc)
             {
-                exc.ToString();
+                MessageBox.Show("Błąd podczas pobierania faktur: " + exc.Message, "KSeF", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
