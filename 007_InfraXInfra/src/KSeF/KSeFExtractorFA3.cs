@@ -96,10 +96,12 @@ namespace Infra.XInfra.KSeF
             decimal fxRate = 1m;
             if (!string.Equals(currencyCode, "PLN", StringComparison.OrdinalIgnoreCase))
             {
-                // KursWalutyZ is read only for non-PLN invoices; a missing, unparsable or zero
-                // rate falls back to 1, so the document amounts then stay in the invoice currency
-                // while still being labelled with it.
-                fxRate = GetDecimal(SelectSingleNode(fa, "tns:KursWalutyZ", nsmgr)) ?? 1m;
+                // KursWalutyZ is read only for non-PLN invoices; when it is missing, the first
+                // line item's KursWaluty is used. A missing, unparsable or zero rate falls back
+                // to 1, so the document amounts then stay in the invoice currency while still
+                // being labelled with it.
+                fxRate = GetDecimal(SelectSingleNode(fa, "tns:KursWalutyZ", nsmgr))
+                    ?? GetDecimal(SelectSingleNode(fa, "tns:FaWiersz/tns:KursWaluty", nsmgr)) ?? 1m;
                 if (fxRate == 0m)
                 {
                     fxRate = 1m;
@@ -748,7 +750,7 @@ namespace Infra.XInfra.KSeF
             string v = value.Trim();
             // Codes for exempt, zero-rated, reverse-charge and out-of-scope rates are given 0%.
             // Any other non-numeric code gives null.
-            if (v == "0 KR" || v == "0 EX" || v == "zw" || v == "oo" || v == "np I" || v == "np II" || v == "np. II")
+            if (v == "0 KR" || v == "0 WDT" || v == "0 EX" || v == "zw" || v == "oo" || v == "np I" || v == "np II" || v == "np. II")
             {
                 return 0;
             }
@@ -779,7 +781,8 @@ namespace Infra.XInfra.KSeF
                 case "5": return "5%";
                 case "4": return "4%";
                 case "3": return "3%";
-                case "0 KR": return "0%";
+                case "0 KR":
+                case "0 WDT": return "0%";
                 case "0 EX": return "NPT";
                 case "zw": return "ZW";
                 case "oo":
