@@ -95,7 +95,7 @@ namespace Infra.XInfra {
       catch {
         baza.ZamknijTransakcje(false);
         baza.ZamknijPolaczenie();
-        throw new Exception();
+        throw;
       }
     }
 
