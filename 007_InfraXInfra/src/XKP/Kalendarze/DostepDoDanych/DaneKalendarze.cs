@@ -58,14 +58,14 @@ WHERE	NrKal = @0
         /// o wszystkich znalezionych kalendarzach</returns>
         public SymbolOpis[] DajKalendarze(PrzedzialCzasu okresCzasu)
         {
-            // Each bound passes only when it is NULL or lies within @0..@1 inclusive, and both
-            // bounds must pass.
+            // A calendar passes when its validity overlaps @0..@1 inclusive; a NULL bound is
+            // treated as open.
             string sql = @"SELECT	NrKal, NazwaSkr
 FROM	KPSlKalen
 WHERE	(OdDnia IS NULL 
-		OR	(@0 <= OdDnia AND OdDnia <= @1))
+		OR	OdDnia <= @1)
 	AND	(DoDnia IS NULL
-		OR (@0 <= DoDnia AND DoDnia <= @1))
+		OR @0 <= DoDnia)
 		
 select * from kpslkalen";
             // Both DataOd and DataDo must have values, or Value throws InvalidOperationException.
