@@ -166,7 +166,8 @@ namespace Infra.XInfra
         public string I_PobierzOpis(string klucz)
         {
             string[] odzielny = klucz.Split('\n');
-            return DajObiekt(odzielny[1], CntrlXOkresy.DajOkresFirmy().okresO, odzielny[0]).nazwaSkr;
+            XSlowSO x = DajObiekt(odzielny[1], CntrlXOkresy.DajOkresFirmy().okresO, odzielny[0]);
+            return (x == null) ? "" : x.nazwaSkr;
         }
 
         public string I_DajKlucz()
@@ -253,7 +254,7 @@ namespace Infra.XInfra
             int kod = 0;
             try
             {
-                kod = int.Parse(baza.PolDajStr("Select max(kod) from XSlowSO where okresO=@0 and SySlow=@1", okresO, System.Data.DbType.Int16, 2, sySlow, System.Data.DbType.AnsiString, sySlow.Length));
+                kod = int.Parse(baza.PolDajStr("Select max(cast(kod as int)) from XSlowSO where okresO=@0 and SySlow=@1 and kod <> '' and kod not like '%[^0-9]%'", okresO, System.Data.DbType.Int16, 2, sySlow, System.Data.DbType.AnsiString, sySlow.Length));
             }
             catch (Exception) { }
             kod = kod + 1;
