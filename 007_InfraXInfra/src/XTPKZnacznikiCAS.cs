@@ -21,8 +21,8 @@ namespace Infra.XInfra
             // Konto, NrZnacznika) is unique.
             string sql = @"SELECT K.OkresO, K.Poziom, K.Konto, K.NzKonta, K.Ksiegowalny, StatusDopisaniaInt, SySlow,
 	Z1.ZnacznikCAS Znacznik1, CASE WHEN ZC1.CzyOstatniPoziom = 1 THEN ZC1.NazwaOstPoziom ELSE ZC1.NazwaZnacznika END Znacznik1Nazwa, Z1.JakieSaldo Znacznik1JakieSaldo, ZC1.StronaSalda Znacznik1StronaSalda,
-	Z2.ZnacznikCAS Znacznik2, CASE WHEN ZC2.CzyOstatniPoziom = 2 THEN ZC2.NazwaOstPoziom ELSE ZC2.NazwaZnacznika END Znacznik2Nazwa, Z2.JakieSaldo Znacznik2JakieSaldo, ZC2.StronaSalda Znacznik2StronaSalda,
-	Z3.ZnacznikCAS Znacznik3, CASE WHEN ZC3.CzyOstatniPoziom = 3 THEN ZC3.NazwaOstPoziom ELSE ZC3.NazwaZnacznika END Znacznik3Nazwa, Z3.JakieSaldo Znacznik3JakieSaldo, ZC3.StronaSalda Znacznik3StronaSalda
+	Z2.ZnacznikCAS Znacznik2, CASE WHEN ZC2.CzyOstatniPoziom = 1 THEN ZC2.NazwaOstPoziom ELSE ZC2.NazwaZnacznika END Znacznik2Nazwa, Z2.JakieSaldo Znacznik2JakieSaldo, ZC2.StronaSalda Znacznik2StronaSalda,
+	Z3.ZnacznikCAS Znacznik3, CASE WHEN ZC3.CzyOstatniPoziom = 1 THEN ZC3.NazwaOstPoziom ELSE ZC3.NazwaZnacznika END Znacznik3Nazwa, Z3.JakieSaldo Znacznik3JakieSaldo, ZC3.StronaSalda Znacznik3StronaSalda
 FROM XTPKOpis K
 LEFT OUTER JOIN XTPKZnacznikiCAS Z1
 	ON K.OkresO = Z1.OkresO
