@@ -86,14 +86,15 @@ namespace Infra.NFK {
 
         /// <summary>
         /// Picker mode: the form is always modal, and this returns whatever BtnOKClick stored in
-        /// znaleziony. That field is never cleared here, so a later call that the user cancels can
-        /// still return the entry picked on an earlier call.
+        /// znaleziony. That field is cleared before the form is shown, so a call that the user
+        /// cancels returns null.
         /// </summary>
         public FKFunKwVat Szukaj(IWin32Window oknoRodzica) {
             if (!upr.CzyUprawniony("FK", "SLOW", "FUNKWVAT")) {
                 OknaDialogowe.BrakUprawnieniaDoFunkcji();
                 return(null);
             }
+            znaleziony = null;
             f = new FrmFKFunKwVat(this, upr, true, okres);
             f.ShowDialog(oknoRodzica);
             return znaleziony;
@@ -106,6 +107,7 @@ namespace Infra.NFK {
                 return(null);
             }
             this.dataObOd = dataObOd;
+            znaleziony = null;
             f = new FrmFKFunKwVat(this, upr, true, okres);
             f.ShowDialog(oknoRodzica);
             return znaleziony;
@@ -121,6 +123,7 @@ namespace Infra.NFK {
             // Sets the VAT filter and the start date before the form is created, so the form's
             // first data load already sees them.
             this.dataObOd = dataObOd;
+            znaleziony = null;
             f = new FrmFKFunKwVat(this, upr, true, okres);
             f.ShowDialog(oknoRodzica);
             return znaleziony;
