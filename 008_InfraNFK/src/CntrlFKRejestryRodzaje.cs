@@ -22,7 +22,7 @@ namespace Infra.NFK
     public class CntrlFKRejestryRodzaje
     {
         /// <summary>
-        /// Only BtnOKClick sets this. Szukaj reads it once its modal dialog has closed.
+        /// BtnOKClick sets this. Szukaj clears it before its modal dialog and reads it once the dialog has closed.
         /// </summary>
         FKRejestryRodzaje znaleziony;
         FrmFKRejestryRodzaje f;
@@ -135,6 +135,7 @@ namespace Infra.NFK
                 OknaDialogowe.BrakUprawnieniaDoFunkcji();
                 return null;
             }
+            znaleziony = null;
             f = new FrmFKRejestryRodzaje(this, upr, true, okres);
             // ShowDialog blocks until the form closes, so the selection below is read only after
             // OK has had a chance to set it.
@@ -156,6 +157,7 @@ namespace Infra.NFK
                 return null;
             }
             this.rdDziennika = rdDziennika;
+            znaleziony = null;
             f = new FrmFKRejestryRodzaje(this, upr, true, okres);
             f.ShowDialog(oknoRodzica);
             return znaleziony;
