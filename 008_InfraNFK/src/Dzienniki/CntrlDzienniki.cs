@@ -450,8 +450,8 @@ namespace Infra.NFK.Dzienniki
                            && (numerFunkcji == 100 || numerFunkcji == 110
                                || numerFunkcji == 115 || numerFunkcji == 120))
                     || (rodzajDziennika == "REJESTRY"
-                           && (numerFunkcji == 100 || numerFunkcji == 110
-                               || numerFunkcji == 115 || numerFunkcji == 120))
+                           && (numerFunkcji == 70 || numerFunkcji == 80
+                               || numerFunkcji == 85 || numerFunkcji == 90))
                     || (rodzajDziennika == "RDREJESTRU"
                            && (numerFunkcji == 60 || numerFunkcji == 70
                                || numerFunkcji == 75 || numerFunkcji == 80))))
@@ -2383,7 +2383,7 @@ namespace Infra.NFK.Dzienniki
             }
             else if (rodzajDziennika == "REJESTRY")
             {
-                WyliczWartosciKolumnWaluty(dt, (short)100, (short)110, (short)115, (short)120, oczyscKolPosSum); //Dziennik rejestrów
+                WyliczWartosciKolumnWaluty(dt, (short)70, (short)80, (short)85, (short)90, oczyscKolPosSum); //Dziennik rejestrów
             }
             else if (rodzajDziennika == "RDREJESTRU")
             {
