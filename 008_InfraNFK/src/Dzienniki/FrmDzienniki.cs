@@ -293,6 +293,7 @@
   				return;
   			}
   			blokadaZmianyParametrow = true;
+  			try {
   			// Read once here, because the nested calls below may change controls while this method
   			// runs.
   			string rodzajDziennika = RodzajDziennika;
@@ -336,7 +337,7 @@
 	  			//Dodatkowe sumy dla dzienników.
 	  			p.UstawDodatkoweSumyNrKolumn(rodzajDziennika, zastosowaneDodatkoweSumy[tabZakladki.SelectedIndex]);
 				//Czy pokazywać tylko sumy.
-				if (zastosowaneDodatkoweSumy == null || zastosowaneDodatkoweSumy.Length == 0) {
+				if (zastosowaneDodatkoweSumy[tabZakladki.SelectedIndex] == null || zastosowaneDodatkoweSumy[tabZakladki.SelectedIndex].Length == 0) {
 					// ZastosujTylkoSumy calls back into UstawParametry, which the lock makes
 					// return at once; it only resets the stored flag and the checkbox.
 					ZastosujTylkoSumy(false);
@@ -350,9 +351,11 @@
   			
 			OdswiezPanelParametrow();
   			OdswiezGrid(tylkoZmianaUporzadkowaniaLubSumy, tylkoZmianaFiltraObrotowISald);
-  			// The lock is not released in a finally block, so an exception in the refresh leaves
-  			// parameter changes blocked for the rest of the window's life.
-  			blokadaZmianyParametrow = false;
+  			} finally {
+  				// The lock is released in a finally block, so an exception in the refresh does not
+  				// leave parameter changes blocked.
+  				blokadaZmianyParametrow = false;
+  			}
   		}
   		
   		private void ZastosujUporzadkowanie(int lpUporzadkowania, bool symbolPrywatny) {

@@ -571,6 +571,8 @@ namespace Infra.NFK.Dzienniki
                 return;
             }
             this.blokadaZmianyParametrow = true;
+            try
+            {
             // Both are read once, before any change, so the whole method works on the tab that was
             // selected when it was entered.
             bool czyDzienniki = CzyDzienniki;
@@ -622,10 +624,13 @@ namespace Infra.NFK.Dzienniki
             
 
             OdswiezPanelParametrow();
-
-            // The guard is released only on normal exit; if an earlier step throws, later calls
-            // return without doing anything.
-            this.blokadaZmianyParametrow = false;
+            }
+            finally
+            {
+                // The guard is released in a finally block, so an exception in an earlier step
+                // does not leave parameter changes blocked.
+                this.blokadaZmianyParametrow = false;
+            }
         }
 
         /// <summary>
