@@ -1140,8 +1140,10 @@
 			pop.UstawDaneZapisOdczyt(funkcja.Kod + "/" + RodzajDziennika, okres.okresO, upr);
 			pop._Kolumny = DajKolumnyDoSortowania(true);
 			pop._WybranaDefinicja = zastosowanaDefinicjaUporzadkownia[tabZakladki.SelectedIndex];
-			// Throws if the current tab has no ordering parameter in parametryTab.
-			pop.WartoscParametru = parametr.wDomWartPar;
+			// With no ordering parameter for the current tab, the popup opens with its own default.
+			if (parametr != null) {
+				pop.WartoscParametru = parametr.wDomWartPar;
+			}
 			pop.UporzadkowanieWprowadzaneDefinicja = cntrl.KonwersjaSortStringZNazwyKolumnWDataSetNaNazwyFunkcji(this.parametry, zastosowaneUporzadkowanieDefinicja[tabZakladki.SelectedIndex], RodzajDziennika);
 			pop.PokazPopup(upr, (Control) sender, (s, args) => {
 				if (!args.CzyAnulowano && args.Blad == null) {

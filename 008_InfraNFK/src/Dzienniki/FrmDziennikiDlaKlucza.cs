@@ -604,7 +604,7 @@ namespace Infra.NFK.Dzienniki
                 parametry.UstawDodatkoweSumyNrKolumn(rodzajDziennika, zastosowaneDodatkoweSumy[tcDzienniki.SelectedIndex]);
                 // This runs while the guard is set, so the nested UstawParametry call returns at
                 // once and only the per-tab flag and the checkbox change.
-                if (this.zastosowaneDodatkoweSumy == null || this.zastosowaneDodatkoweSumy.Length == 0)
+                if (this.zastosowaneDodatkoweSumy[tcDzienniki.SelectedIndex] == null || this.zastosowaneDodatkoweSumy[tcDzienniki.SelectedIndex].Length == 0)
                 {
                     this.ZastosujTylkoSumy(false);
                 }
@@ -865,9 +865,12 @@ namespace Infra.NFK.Dzienniki
             autoPopup.UstawDaneZapisOdczyt(funkcja.Kod + "/" + RodzajDziennika, okres.okresO, upr);
             autoPopup._Kolumny = DajKolumnyDoSortowania(true);
             autoPopup._WybranaDefinicja = this.zastosowanaDefinicjaUporzadkownia[tcDzienniki.SelectedIndex];
-            // parametr comes from FirstOrDefault, so this throws if no ordering parameter exists
-            // for the journal kind.
-            autoPopup.WartoscParametru = parametr.wDomWartPar;
+            // parametr comes from FirstOrDefault; when no ordering parameter exists for the
+            // journal kind, the popup opens with its own default.
+            if (parametr != null)
+            {
+                autoPopup.WartoscParametru = parametr.wDomWartPar;
+            }
             autoPopup.UporzadkowanieWprowadzaneDefinicja = cntrl.KonwersjaSortStringZNazwyKolumnWDataSetNaNazwyFunkcji(parametry, this.zastosowaneUporzadkowanieDefinicja[tcDzienniki.SelectedIndex], RodzajDziennika);
 
             autoPopup.PokazPopup(upr, (Control)sender, (s, args) =>
