@@ -222,7 +222,7 @@ namespace Infra.NFK.Dzienniki.TlumaczWydruku
             }
             // An empty or "PL" request falls back to the first language. With no languages at all,
             // nothing is selected.
-            if (wybranyJezyk != "" && wybranyJezyk.ToUpper() != "PL")
+            if (!string.IsNullOrEmpty(wybranyJezyk) && wybranyJezyk.ToUpper() != "PL")
             {
                 cmbJezyki.Text = wybranyJezyk;
             }
@@ -347,7 +347,7 @@ namespace Infra.NFK.Dzienniki.TlumaczWydruku
 
         private void dgFunkcjeJez_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            if ((string)dgFunkcjeJez[e.Row, e.Col] != staryTekst)
+            if (((dgFunkcjeJez[e.Row, e.Col] as string) ?? "") != staryTekst)
             {
                 FKDziennikiFunkcjeJez funcja = FKDziennikiFunkcjeJez.DataRow2FKDziennikiFunkcjeJez(((DSFKDziennikiTlum.FKDziennikiFunkcjeJezRow)((DataRowView)dgFunkcjeJez.Rows[e.Row].DataSource).Row));
                 // When both translated names are empty, the translation record is deleted instead
