@@ -315,11 +315,12 @@ namespace Infra.NFK.EInfra
             string ss = "";
             try
             {
-                // A single header object is reused for every invoice, and each iteration assigns
+                // A fresh header object is created for every invoice, and each iteration assigns
                 // its fields before Dopisz.
                 XIDokDoD xiddd = new XIDokDoD();
                 for (int i = 0; i < fakt.Tables["FaktNag"].Rows.Count; i++)
                 {
+                    xiddd = new XIDokDoD();
                     string rej = fakt.Tables["FaktNag"].Rows[i]["Rejestr"].ToString();
                     int nrF = int.Parse(fakt.Tables["FaktNag"].Rows[i]["NrFaktury"].ToString());
                     int rok = int.Parse(fakt.Tables["FaktNag"].Rows[i]["RokSprzedazy"].ToString());
