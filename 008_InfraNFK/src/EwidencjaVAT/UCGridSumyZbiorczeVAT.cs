@@ -35,6 +35,7 @@ namespace Infra.NFK.EwidencjaVAT
         int? kolumnaSumyJakiVat;
 
         Dictionary<string, CellStyle> styleCacheGridPodsumowanie = new Dictionary<string, CellStyle>();
+        Dictionary<System.Data.DataColumn, decimal> sumyWgKolumn = new Dictionary<System.Data.DataColumn, decimal>();
         /// <summary>
         /// Factor applied to the normal font size for breakdown rows.
         /// </summary>
@@ -406,6 +407,7 @@ namespace Infra.NFK.EwidencjaVAT
             decimal sumaNetto = 0;
             decimal sumaVat = 0;
             decimal sumaBrutto = 0;
+            sumyWgKolumn.Clear();
             string jakiVatStart = null;
             int indexStart = 0;
             // Bottom-up again. indexStart is the highest index of the current VAT-kind group, so
@@ -428,6 +430,7 @@ namespace Infra.NFK.EwidencjaVAT
                         sumaNetto = 0;
                         sumaVat = 0;
                         sumaBrutto = 0;
+                        sumyWgKolumn.Clear();
 
                         indexStart = i;
                         jakiVatStart = sumaRow.ExprJakiVat;
@@ -449,6 +452,9 @@ namespace Infra.NFK.EwidencjaVAT
                                 if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscNetto) { sumaNetto += (decimal)sumaRow[dataColKwota]; }
                                 else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscVat) { sumaVat += (decimal)sumaRow[dataColKwota]; }
                                 else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscBrutto) { sumaBrutto += (decimal)sumaRow[dataColKwota]; }
+                                decimal kwota;
+                                sumyWgKolumn.TryGetValue(dataColKwota, out kwota);
+                                sumyWgKolumn[dataColKwota] = kwota + (decimal)sumaRow[dataColKwota];
                             }
                         }
                     }
@@ -476,12 +482,12 @@ namespace Infra.NFK.EwidencjaVAT
                 {
                     decimal s = 0;
                     string nettoVatBrutto = (string)dataColKwota.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto];
-                    if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscNetto) { s = sumaNetto; }
-                    else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscVat) { s = sumaVat; }
-                    else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscBrutto) { s = sumaBrutto; }
+                    if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscNetto) { sumyWgKolumn.TryGetValue(dataColKwota, out s); }
+                    else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscVat) { sumyWgKolumn.TryGetValue(dataColKwota, out s); }
+                    else if (nettoVatBrutto == DSSumyZbiorczeVAT.WartoscBrutto) { sumyWgKolumn.TryGetValue(dataColKwota, out s); }
 
-                    // Every amount column of one kind gets the same combined total, whatever its
-                    // period. Columns of an unknown kind get 0.
+                    // Every amount column gets the total of its own column, so each period
+                    // shows its own figure. Columns of an unknown kind get 0.
                     wierszRazem.Row[dataColKwota.ColumnName] = s;
                 }
             }
