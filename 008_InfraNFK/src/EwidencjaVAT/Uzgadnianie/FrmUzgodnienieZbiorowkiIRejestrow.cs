@@ -75,10 +75,11 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
 
 
 
+            // A null dataset (cancel or error) empties the grid.
             ucSiatkaUzgadnianieZbiorowki1.UstawDane(dane);
-            // This flag lets printing skip a second fetch. It is set whatever PobierzDane
-            // returned.
-            pobranoDane = true;
+            // This flag lets printing skip a second fetch. It is set only when PobierzDane
+            // returned data.
+            pobranoDane = dane != null;
         }
 
         private DSUzgadnianie PobierzDane(RokMiesiac miesiac, string[] rejestry, FKVATWzorce wzorzec)
@@ -294,6 +295,8 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
                         // the grid's current Dane.
                         if (!pobranoDane)
                             PobierzIPokazDane();
+                        if (!pobranoDane)
+                            return;
 
                         // The month and template are read again from the current combo selections,
                         // not from the last fetch.
