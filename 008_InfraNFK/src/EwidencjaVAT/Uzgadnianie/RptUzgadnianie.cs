@@ -353,11 +353,11 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
         }
         public C1.Win.C1Report.Field RptNumeryPoleMenedzerKolumn
         {
-            get { return rptTabelaNaglowkow.Fields["menedzerKolumn"]; }
+            get { return rptTabelaNumerow.Fields["menedzerKolumn"]; }
         }
         public C1.Win.C1Report.Field RptDetalePoleMenedzerKolumn
         {
-            get { return rptTabelaNaglowkow.Fields["menedzerKolumn"]; }
+            get { return rptDetale.Fields["menedzerKolumn"]; }
         }
         public C1.Win.C1Report.Field RptDetalePoleTxtGrupaOpisRejestr
         {
