@@ -1221,7 +1221,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 							{
 								//okres podatkowy
 								rptDetale.Groups[1].SectionFooter.Visible = true;
-								rptDetale.Groups[1].GroupBy = "[" + cntrl.DajKolumneOkresObr(rodzajEwVAT).ToString() + "]";
+								rptDetale.Groups[1].GroupBy = "[" + cntrl.DajKolumneOkresPodatkowy(rodzajEwVAT).ToString() + "]";
 								rptDetale.Groups[1].Tag = NazwaPodsumy29950OkresPod;
 								//sy_rejestru_Vat & nz_rej w 9993
 								rptDetale.Groups[0].SectionFooter.Visible = true;
