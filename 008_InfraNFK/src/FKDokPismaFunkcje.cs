@@ -265,13 +265,13 @@ namespace Infra.NFK
   /// </summary>
   public static void DajFunkcjeCAS(DataTable dt)
   {
-   string text = "SELECT\tNrFunkcji Symbol, PismaFunFunkcjaNz Nazwa\r\nFROM\tFKDokPismaFunkcje  WHERE CzyKluczSumy=1";
+   string text = "SELECT\tNrFunkcji Symbol, RozrFunkcjaNz Nazwa\r\nFROM\tFKDokPismaFunkcje  WHERE CzyKluczSumy=1";
    baza.PolDajDS_DA(text, dt.TableName, dt.DataSet);
   }
 
   public static void DajWzorceCAS(DataTable dt)
   {
-   string text = "SELECT\tWzrPismaRodz Nazwa\r\nFROM\tFKDokPismaFunkcje  WHERE CzyKluczSumy=1";
+   string text = "SELECT\tWzrRozrRodz Nazwa\r\nFROM\tFKDokPismaFunkcje  WHERE CzyKluczSumy=1";
    baza.PolDajDS_DA(text, dt.TableName, dt.DataSet);
   }
  }
