@@ -363,7 +363,7 @@ namespace Infra.NFK
         public static DataSet DajWybrane(DataSet ds, string pSQL, DateTime dataRejestracjiOd, DateTime dataRejestracjiDo, bool pOplatyTylkoNastOkres, Infra.XInfra.XOkresy okres)
         {
             string sel="select * " +
-                "from FKGruntyRejestr ";
+                "from FKGruntyRejestr where 1=1 ";
             if (pSQL.Length>0) sel=pSQL;
             
             // The appended text begins with "and", so the base query must already end in a where
