@@ -197,7 +197,7 @@ public static int SzukajPozWDT(FKKartotekiWzorce x,DataTable dt)
 if(x!=null)
 {
     int i = 0;
-    while (i < dt.Rows.Count && (dt.Rows[i]["OkresO"].ToString() != x.okresO.ToString() && dt.Rows[i]["Operator"].ToString() != x.operator_.ToString() && dt.Rows[i]["WzrKartSymb"].ToString() != x.wzrKartSymb.ToString())) i++;
+    while (i < dt.Rows.Count && (dt.Rows[i]["OkresO"].ToString() != x.okresO.ToString() || dt.Rows[i]["Operator"].ToString() != x.operator_.ToString() || dt.Rows[i]["WzrKartSymb"].ToString() != x.wzrKartSymb.ToString())) i++;
             if(i!=dt.Rows.Count) return i; else return -1;
  }
  else return -1;
@@ -273,9 +273,9 @@ public static KodOpis[] DajWzorceSkrot(int okresO, string operator_)
   for (int i = 0; i < wyniki.Length; i++)
   {
     DataRow r = tab.Rows[i];
-    // The casts need non-NULL values. A NULL symbol or name throws InvalidCastException. With no
+    // The symbol cast needs a non-NULL value. A NULL name is passed on as null. With no
     // rows, the result is an empty array.
-    wyniki[i] = new KodOpis((string)r[0], (string)r[1]);
+    wyniki[i] = new KodOpis((string)r[0], r[1] as string);
   }
   return wyniki;
 }
