@@ -477,11 +477,11 @@ namespace Infra.NFK
 			for(int i = 0; i<result.Length; i++)
 			{
 				System.Data.DataRow dr = dt.Rows[i];
-				// The casts assume both columns are non-null strings. A NULL SelekcjaNzDef throws
-				// InvalidCastException.
+				// The casts assume the key column is a non-null string. A NULL SelekcjaNzDef
+				// gives a null description.
 				result[i] = new KodOpis(
 					(string)dr[0], 
-					(string)dr[1]);
+					dr.IsNull(1) ? null : (string)dr[1]);
 			}
 			return result;
 		}
