@@ -60,7 +60,7 @@ OUTER APPLY
 		and dnFK1.TrybEdycji=0 and dekFK2.TrybEdycji=0) then 1
 		else 0
 	end WskRozliczenia
-	,case when (dekFK1.SyWalRozl is null and (@2='KorDok' or @2='KorPara') )then 1
+	,case when (dekFK2.SyWalRozl is null and (@2='KorDok' or @2='KorPara') )then 1
 		else 0
 	end WskBlokady
 	,@6 as NrScenariusza
