@@ -147,7 +147,7 @@ OUTER APPLY
 		and dnFK1.TrybEdycji=0 and dekFK2.TrybEdycji=0) then 1
 		else 0
 	end WskRozliczenia
-	,case when (dekFK1.SyWalRozl is null and (@2='KorDok' or @2='KorPara') )then 1
+	,case when (dekFK2.SyWalRozl is null and (@2='KorDok' or @2='KorPara') )then 1
 		else 0
 	end WskBlokady
 	,@6 as NrScenariusza
@@ -454,12 +454,14 @@ OUTER APPLY
 		and((@2='dekret' --tylko dla scenariusza 'Dek' - czyli gotówka w ramach dekretu
 				and dekFK2.OkresO=dekFK1.OkresO 
 				and dekFK2.Rok=dekFK1.Rok 
+				and dekFK2.Mies=dekFK1.Mies 
 				and dekFK2.DowodNr=dekFK1.DowodNr 
 				and dekFK2.NrPozycjiKs=dekFK1.NrPozycjiKs 
 				and dekFK2.NrDekretu=dekFK1.NrDekretu)
 			or (@2='pozks' --tylko dla scenariusza 'Ks' - czyli gotówka w ramach pozycji księgowej
 				and dekFK2.OkresO=dekFK1.OkresO 
 				and dekFK2.Rok=dekFK1.Rok 
+				and dekFK2.Mies=dekFK1.Mies 
 				and dekFK2.DowodNr=dekFK1.DowodNr 
 				and dekFK2.NrPozycjiKs=dekFK1.NrPozycjiKs)
 			OR (@2<>'dekret' and @2<>'pozKs'))
