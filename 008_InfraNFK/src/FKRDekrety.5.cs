@@ -119,8 +119,8 @@ namespace Infra.NFK
       ,COALESCE(Rozl1Sumy.SumaWalMARazyKurs, 0) Rozl1KwotaRozlWalMA
       ,COALESCE(Rozl2Sumy.SumaKwotaRozlWalWN, 0) Rozl2KwotaRozlWalWN
       ,COALESCE(Rozl2Sumy.SumaKwotaRozlWalMA, 0) Rozl2KwotaRozlWalMA
-      ,COALESCE(Rozl1TempSumy.SumaKwotaRozlWalWN, 0) RozlTemp1KwotaRozlWalWN
-      ,COALESCE(Rozl1TempSumy.SumaKwotaRozlWalMA, 0) RozlTemp1KwotaRozlWalMA
+      ,COALESCE(Rozl1TempSumy.SumaWalWNRazyKurs, 0) RozlTemp1KwotaRozlWalWN
+      ,COALESCE(Rozl1TempSumy.SumaWalMARazyKurs, 0) RozlTemp1KwotaRozlWalMA
       ,COALESCE(Rozl2TempSumy.SumaKwotaRozlWalWN, 0) RozlTemp2KwotaRozlWalWN
       ,COALESCE(Rozl2TempSumy.SumaKwotaRozlWalMA, 0) RozlTemp2KwotaRozlWalMA
 FROM FKRDekretyOkres(@0, default, default, default, default, default, default, default, default) FKRDekOk
