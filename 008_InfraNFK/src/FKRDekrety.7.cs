@@ -6,6 +6,7 @@ using Infra.Standardy;
 using Infra.Typy;
 using System;
 using System.Data;
+using System.Data.SqlTypes;
 using System.Linq;
 
 namespace Infra.NFK
@@ -847,7 +848,7 @@ WHERE " +
                 dataOd, DbType.DateTime, 4, //1
                 stanNaDzien, DbType.DateTime, 4, //2
                 rodzajDat.DajKod(), DbType.AnsiString, rodzajDat.DajKod().Length, //3
-                dataDo ?? DateTime.MaxValue, DbType.DateTime, 4, //4
+                dataDo ?? SqlDateTime.MaxValue.Value, DbType.DateTime, 4, //4
                 (selekcja != null ? (object)selekcja.Value.DajKod() : DBNull.Value), DbType.AnsiString, selekcja != null ? selekcja.Value.DajKod().Length : 1, //5
                 (statusRozliczeniaEnum != null ? (object)statusRozliczeniaEnum : DBNull.Value), DbType.AnsiString, statusRozliczeniaEnum != null ? statusRozliczeniaEnum.Length : 1, //6
                 (rokRDekretu != null ? (object)rokRDekretu : DBNull.Value), DbType.Int32, rokRDekretu != null ? 4 : 1,
