@@ -410,10 +410,10 @@ LEFT OUTER JOIN FKDokNag DokNag2
 		AND RDekrety.Mies=DokNag2.Mies
 		AND RDekrety.DowodNr=DokNag2.DowodNr
 		AND Rejestry.JakKsDokument = 'A'
-		AND DokNag2.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA')
-		AND DokNag2.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA')
-		AND DokNag2.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN')
-		AND DokNag2.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN')
+		AND (RDekrety.ZStrony<>'MA' OR DokNag2.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA'))
+		AND (RDekrety.ZStrony<>'MA' OR DokNag2.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA'))
+		AND (RDekrety.ZStrony<>'WN' OR DokNag2.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN'))
+		AND (RDekrety.ZStrony<>'WN' OR DokNag2.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN'))
 --jeżeli dowód jest z rejestru gdzie występuje wiele dokumentów w dowodzie 
 --oraz kth dokumentu jest taki sam jak w rozrachunku
 --oraz DokNr z dekretu jest taki sam jak w fakturze
@@ -423,10 +423,10 @@ LEFT OUTER JOIN FKDokNag DokNag3
 		AND RDekrety.Mies=DokNag3.Mies
 		AND RDekrety.DowodNr=DokNag3.DowodNr
 		AND Rejestry.JakKsDokument = 'B'
-		AND DokNag3.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA')
-		AND DokNag3.Analityka	= (SELECT Analityka FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA')
-		AND DokNag3.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN')
-		AND DokNag3.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN')
+		AND (RDekrety.ZStrony<>'MA' OR DokNag3.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA'))
+		AND (RDekrety.ZStrony<>'MA' OR DokNag3.Analityka	= (SELECT Analityka FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoMA AND RDekrety.ZStrony='MA'))
+		AND (RDekrety.ZStrony<>'WN' OR DokNag3.SySlow		= (SELECT SySlow	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN'))
+		AND (RDekrety.ZStrony<>'WN' OR DokNag3.Analityka	= (SELECT Analityka	FROM XTPKOpis WHERE OkresO=RDekrety.OkresO AND Konto=Dekrety.KontoWN AND RDekrety.ZStrony='WN'))
 				AND Dekrety.DekretDokNr=DokNag3.DokNr
 
 WHERE 
@@ -438,8 +438,8 @@ WHERE
 
 	AND RDekrety.Rok*100+RDekrety.Mies >= @1
 	AND RDekrety.Rok*100+RDekrety.Mies <= @2
-	AND ISNULL(RDekrety.DekretTermZapl,Rdekrety.DekretDtZaplaty) >= @3
-	AND ISNULL(RDekrety.DekretTermZapl,Rdekrety.DekretDtZaplaty) <= @4
+	AND (@3 IS NULL OR ISNULL(RDekrety.DekretTermZapl,Rdekrety.DekretDtZaplaty) >= @3)
+	AND (@4 IS NULL OR ISNULL(RDekrety.DekretTermZapl,Rdekrety.DekretDtZaplaty) <= @4)
 	--AND (@5 IS NOT NULL AND tpk.SySlow like @5)
     AND (@5 IS NULL OR tpk.SySlow like @5)
 	--AND (@5 IS NOT NULL AND @6 IS NOT NULL AND @7 IS NOT NULL AND (tpk.Analityka  BETWEEN @6 AND @7)) --  like @6)
@@ -450,9 +450,8 @@ WHERE
     AND (RDekrety.NrPrzelewu ='0' OR RDekrety.NrPrzelewu ='')";
 
 
-			// A null payment-date bound is passed as DBNull. The comparison against NULL is then
-			// unknown, so a missing termZaplOd or termZaplDo filters out every row rather than
-			// leaving that side open.
+			// A null payment-date bound is passed as DBNull. The query then leaves that side of
+			// the range open for a missing termZaplOd or termZaplDo.
 			baza.PolDajDS_DA(zapyt,
 					dt.TableName,
 					dt.DataSet,
@@ -461,7 +460,7 @@ WHERE
                     (rok_do * 100 + mies_do), DbType.Int32, 4,
 					termZaplOd.HasValue ? (object)termZaplOd : DBNull.Value, DbType.DateTime, termZaplOd.HasValue? 4:1,
                     termZaplDo.HasValue ? (object)termZaplDo : DBNull.Value, DbType.DateTime, termZaplDo.HasValue ? 4 : 1,
-					sySlow, DbType.AnsiString, sySlow.Length,
+					sySlow != null ? (object)sySlow : DBNull.Value, DbType.AnsiString, sySlow != null ? sySlow.Length : 1,
 					syKthOd != null ? (object)syKthOd : DBNull.Value, DbType.AnsiString, syKthOd != null ? syKthOd.Length : 1,
 					syKthDo != null ? (object)syKthDo : DBNull.Value, DbType.AnsiString, syKthDo != null ? syKthDo.Length : 1,
 					pSyWal, DbType.AnsiString, pSyWal.Length
