@@ -274,7 +274,7 @@ WHERE
     AND Rozl.KontoDataDo >= (SELECT DataOd FROM XOkresy WHERE OkresO = @0)
        AND (Rozl.Archiwum = 0
 
-        OR Rozl.ArchiwumDataOd < (SELECT DataOd FROM XOkresy WHERE OkresO = @0))
+        OR Rozl.ArchiwumDataOd >= (SELECT DataOd FROM XOkresy WHERE OkresO = @0))
        --bez okresów późniejszych niż @0
 
     AND Rozl.OkresO <= @0
