@@ -116,9 +116,9 @@ namespace Infra.NFK
 		AND	FKDekrety.NrPozycjiKs = FKRdekrety.NrPozycjiKs
 		AND	FKDekrety.NrDekretu = FKRdekrety.NrDekretu
 	WHERE	FKRDekrety.OstatnieKonto IN (" + kontaZ + @")
-        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia > @1)
+        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia <= @2))
-		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji > @1)
+		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji <= @2))
 	    )
 UNION
@@ -190,9 +190,9 @@ UNION
 		AND	FKDekrety.NrPozycjiKs = FKRdekrety.NrPozycjiKs
 		AND	FKDekrety.NrDekretu = FKRdekrety.NrDekretu
 	WHERE	FKRDekrety.OstatnieKonto IN (" + kontaZ + @")
-        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia > @1)
+        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia <= @2))
-		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji > @1)
+		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji <= @2))
 	    )
 UNION
@@ -264,9 +264,9 @@ UNION
 		AND	FKDekrety.NrPozycjiKs = FKRdekrety.NrPozycjiKs
 		AND	FKDekrety.NrDekretu = FKRdekrety.NrDekretu
 	WHERE	FKRDekrety.OstatnieKonto IN (" + kontaZ + @")
-        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia > @1)
+        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia <= @2))
-		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji > @1)
+		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji <= @2))
 	    )
 UNION
@@ -338,14 +338,14 @@ UNION
 		AND	FKDekrety.NrPozycjiKs = FKRdekrety.NrPozycjiKs
 		AND	FKDekrety.NrDekretu = FKRdekrety.NrDekretu
 	WHERE	FKRDekrety.OstatnieKonto IN (" + kontaZ + @")
-        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia > @1)
+        AND ((@0 = 'K' AND (Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtSporzadzenia IS NULL OR Rozl.RozliczDtSporzadzenia <= @2))
-		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji > @1)
+		        OR (@0 = 'O' AND (Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji >= @1)
                              AND (@2 IS NULL OR Rozl.RozliczDtOperacji IS NULL OR Rozl.RozliczDtOperacji <= @2))
 	    )";
 			// The SQL uses @0 for the state code, @1 for dataOd and @2 for dataDo, so the three
 			// value/type/size triples must stay in this order. A missing date is sent as DBNull,
-			// which makes "@2 IS NULL" true and drops the upper bound. When dataOd is missing, ">
+			// which makes "@2 IS NULL" true and drops the upper bound. When dataOd is missing, ">=
 			// @1" compares with NULL and is never true, so only settlements whose date column is
 			// NULL pass. The size is the code's length for the string and 4 or 1 for the dates;
 			// results are loaded into dt.TableName inside dt.DataSet.
