@@ -382,7 +382,7 @@ namespace Infra.NFK
 		public static FKRozrachunkiCechy DajObiekt(Int32? okresO, String konto)
 		{
 			System.Data.DataTable t = baza.PolDajDT_DA
-			("select okresO, konto, algRoz, metRoz, autoRoz, autoRozJak, operZaloz, dataCzasZaloz, oper, dataCzas, nrWyjatku, sySlow, analityka, grupaRoz, syAnal, syKth, nrEwid, nrUs from FKRozrachunkiCechy where OkresO=@0 AND Konto=@1", new object[] { okresO == null ? DBNull.Value : (object)okresO, System.Data.DbType.Int16, okresO == null ? 1 : 2, konto == null ? DBNull.Value : (object)konto, System.Data.DbType.String, konto == null ? 1 : 2 });
+			("select okresO, konto, algRoz, metRoz, autoRoz, autoRozJak, operZaloz, dataCzasZaloz, oper, dataCzas, nrWyjatku, sySlow, analityka, grupaRoz, syAnal, syKth, nrEwid, nrUs from FKRozrachunkiCechy where OkresO=@0 AND Konto=@1", new object[] { okresO == null ? DBNull.Value : (object)okresO, System.Data.DbType.Int16, okresO == null ? 1 : 2, konto == null ? DBNull.Value : (object)konto, System.Data.DbType.String, konto == null ? 1 : konto.Length });
 			if (t.Rows.Count > 0)
 			{
 				return DataRow2FKRozrachunkiCechy(t.Rows[0]);
