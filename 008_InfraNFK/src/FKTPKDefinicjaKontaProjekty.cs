@@ -273,7 +273,7 @@ namespace Infra.NFK
             if (x != null)
             {
                 int i = 0;
-                while ((i < dt.Rows.Count) && (dt.Rows[i]["SymbolProjektu"].ToString() != x.symbolProjektu.ToString() || dt.Rows[i]["Konto"].ToString() != x.konto.ToString()))
+                while ((i < dt.Rows.Count) && (dt.Rows[i]["OkresO"].ToString() != x.symbolProjektu.ToString() || dt.Rows[i]["Konto"].ToString() != x.konto.ToString()))
                     i++;
                 if (i != dt.Rows.Count)
                     return i;
