@@ -264,7 +264,7 @@ namespace Infra.NFK
             if (x != null)
             {
                 int i = 0;
-                while ((i < dt.Rows.Count) && (dt.Rows[i]["SymbolWzorca"].ToString() != x.symbolWzorca.ToString() || dt.Rows[i]["Konto"].ToString() != x.konto.ToString()))
+                while ((i < dt.Rows.Count) && (dt.Rows[i]["OkresO"].ToString() != x.symbolWzorca.ToString() || dt.Rows[i]["Konto"].ToString() != x.konto.ToString()))
                     i++;
                 if (i != dt.Rows.Count)
                     return i;
