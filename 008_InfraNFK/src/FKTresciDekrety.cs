@@ -282,8 +282,8 @@ namespace Infra.NFK
             
             public string I_DajKlucz()
             {                
-                // Returns only tresc, not the "grupa\ntresc" form that I_PobierzObiekt expects.
-                return tresc;
+                // Returns the "grupa\ntresc" form that I_PobierzObiekt expects.
+                return grupaTresci + "\n" + tresc;
             }
 
             // Extensions
