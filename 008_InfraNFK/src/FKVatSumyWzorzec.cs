@@ -229,7 +229,7 @@ public static void SetUprawnienia(Uprawnienia upr1) {upr=upr1;}
          && (dt.Rows[i]["OkresO"].ToString() != x.okresO.ToString()
          || dt.Rows[i]["RokObOd"].ToString() != x.rokObOd.ToString()
          || dt.Rows[i]["McObOd"].ToString() != x.mcObOd.ToString()
-         || dt.Rows[i]["WzorzecSumyVat"].ToString() != x.wzorzecSumyVat.ToString())) i++;
+         || dt.Rows[i]["WzorzecSumyVat"].ToString() != (x.wzorzecSumyVat ?? ""))) i++;
          // The result is -1 when x is null or when no row matches. Otherwise it is the index of
          // the first matching row.
          if (i == dt.Rows.Count) return -1;
