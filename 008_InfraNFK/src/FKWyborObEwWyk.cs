@@ -275,7 +275,7 @@ WHERE	OkresO = @0
             {
                 while (reader.Read())
                 {
-                    kolekcjaRezultat.Add(new KodOpis(reader.GetString(0), reader.GetString(1)));
+                    kolekcjaRezultat.Add(new KodOpis(reader.GetString(0), reader.IsDBNull(1) ? null : reader.GetString(1)));
                 }
             }
 
