@@ -424,7 +424,7 @@ login, DbType.String, login.Length );
 		public static void UsunStarePozycje()
 		{
 			baza.OtworzPolaczenie();
-			baza.OtworzTransakcje();
+			bool flagTran = baza.OtworzTransakcje();
 
 			string loginyStr = "";
 			string loginyUsunStr = "";
@@ -458,15 +458,21 @@ login, DbType.String, login.Length );
 			    // that removed them.
 			    baza.PolBezW("update FKZarzadzanieDowOper set Oper=@0, DataCzas=GetDate() where OperDef not in (" + loginyStr + ")", parametryModyfikuj.ToArray());
 			    baza.PolBezW("delete from FKZarzadzanieDowOper where OperDef not in (" + loginyUsunStr + ")", parametryUsun.ToArray());
-			    baza.ZamknijTransakcje(true);
-			    baza.ZamknijPolaczenie();
+			    if (flagTran == true)
+			    {
+			        baza.ZamknijTransakcje(true);
+			        baza.ZamknijPolaczenie();
+			    }
 			}
 			catch
 			{
-				// A failure rolls both statements back and is reported in a dialog. The caller
-				// gets no exception.
-				baza.ZamknijTransakcje(false);
-				baza.ZamknijPolaczenie();
+				// A failure rolls both statements back when this method owns the transaction and
+				// is reported in a dialog. The caller gets no exception.
+				if (flagTran == true)
+				{
+					baza.ZamknijTransakcje(false);
+					baza.ZamknijPolaczenie();
+				}
 				OknaDialogowe.ErrorSzablon("Aktualizacja statusów dowodów indywidualnych operatora nie powiodła się");
 			}
 		}

@@ -247,7 +247,7 @@ namespace Infra.NFK
     public static void UsunStarePozycje()
     {
       baza.OtworzPolaczenie();
-      baza.OtworzTransakcje();
+      bool czyBylaTran = baza.OtworzTransakcje();
       // If upr.uzytkownicy has no rows, opers stays empty and the generated "not in ()" is invalid
       // SQL, so the catch path runs.
       string opers = "";
@@ -264,13 +264,19 @@ namespace Infra.NFK
         baza.PolBezW("update FKZarzadzanieDowOperKlucze set Oper=@0, DataCzas=GetDate() where OperDef not in (" + opers + ")",
                        upr.Login, DbType.String, upr.Login.Length);
         baza.PolBezW("delete from FKZarzadzanieDowOperKlucze where OperDef not in (" + opers + ")");        
-        baza.ZamknijTransakcje(true);
-        baza.ZamknijPolaczenie();
+        if (czyBylaTran)
+        {
+          baza.ZamknijTransakcje(true);
+          baza.ZamknijPolaczenie();
+        }
       }
       catch
       {
-        baza.ZamknijTransakcje(false);
-        baza.ZamknijPolaczenie();
+        if (czyBylaTran)
+        {
+          baza.ZamknijTransakcje(false);
+          baza.ZamknijPolaczenie();
+        }
         OknaDialogowe.ErrorSzablon("Aktualizacja rejestrów indywidualnych operatora nie powiodła się");
       }
     }
