@@ -373,7 +373,7 @@ namespace Infra.NFK.FormularzePodatkowe
                         dsSumyZbiorcze.FKVatSumyWzorzec.FindByOkresORokObOdMcObOdWzorzecSumyVat(
                             rw.OkresO, rw.RokObOd, rw.McObOd, rw.WzorzecSumyVat);
 
-                    if (!listaWzorcow.Contains(wz))
+                    if ((wz != null) && !listaWzorcow.Contains(wz))
                     {
                         listaWzorcow.Add(wz);
                     }
