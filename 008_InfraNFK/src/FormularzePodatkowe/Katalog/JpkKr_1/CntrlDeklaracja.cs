@@ -138,8 +138,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
             cret = new XmlCreator<JPK>(false);
 
             // This reads Naglowek after a possible exception. If Naglowek itself failed,
-            // jpk.Naglowek is null and this line throws outside the try block.
-            wyn.Nazwa = "JPK_KR (1) za okres " + jpk.Naglowek.DataOd.ToShortDateString() + " do " + jpk.Naglowek.DataDo.ToShortDateString();
+            // jpk.Naglowek is null and the period is left out of the name.
+            wyn.Nazwa = jpk.Naglowek != null
+                ? "JPK_KR (1) za okres " + jpk.Naglowek.DataOd.ToShortDateString() + " do " + jpk.Naglowek.DataDo.ToShortDateString()
+                : "JPK_KR (1)";
             wyn.RodzajFormularza = RodzajFormularzaEnum.PlikJPK_Xml;
             wyn.FormularzXML = cret.Create(jpk);
 
@@ -1002,9 +1004,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
 
                 if(!dekret.IsKontoWNNull() && !dekret.IsKontoMANull())
                 {
-                    // When both sides have an account, the operation amount is the sum of the
-                    // debit and credit amounts.
-                    wiersz.DziennikKwotaOperacji = dekret.DekretKwotaWN + dekret.DekretKwotaMA;
+                    // When both sides have an account, the operation amount is taken once, from
+                    // the debit side.
+                    wiersz.DziennikKwotaOperacji = dekret.DekretKwotaWN;
                 }
                 else if (!dekret.IsKontoWNNull())
                 {
@@ -1082,7 +1084,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
         {
             // Months 1–12 are returned as they are. A month below 1 maps to the earliest real
             // month. A month above 12 maps to the period with month at most 12 that sorts first:
-            // the earliest year, and within it the highest month.
+            // the latest year, and within it the highest month.
             if (rokMiesiac.Miesiac >= 1 && rokMiesiac.Miesiac <= 12) return rokMiesiac;
             if (rokMiesiac.Miesiac < 1) return DajMiesiacKalendarzowyBezBO(rokMiesiac);
 
@@ -1090,7 +1092,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
             // year is chosen.
             return dsWartosciDomyslne.FKOkresySprawozdawcze
                 .Where(o => o.Mies <= 12)
-                .OrderBy(o => o.Rok)
+                .OrderByDescending(o => o.Rok)
                 .ThenByDescending(o => o.Mies)
                 .Select(o => new RokMiesiac(o.Rok, o.Mies))
                 .First();
