@@ -360,8 +360,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                     }
 
                     DateTime? dataUrodzenia;
-                    // A year of 1900 or earlier is treated as an empty date.
-                    if (firma.dataRozpDzial.Value.Year > 1900)
+                    // A year of 1900 or earlier, or a null date, is treated as an empty date.
+                    if (firma.dataRozpDzial.HasValue && firma.dataRozpDzial.Value.Year > 1900)
                     {
                         dataUrodzenia = firma.dataRozpDzial.Value; // dataRozpDzialalnosci - używamy pola innego niż w ver 1
 

@@ -315,9 +315,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                     }
 
                     DateTime? dataUrodzenia = null;
-                    // A year of 1900 or earlier counts as not filled in. If dataRozpDzial is null,
-                    // .Value throws.
-                    if (firma.dataRozpDzial.Value.Year > 1900) dataUrodzenia = firma.dataRozpDzial;
+                    // A year of 1900 or earlier counts as not filled in. A null dataRozpDzial
+                    // counts as not filled in too.
+                    if (firma.dataRozpDzial.HasValue && firma.dataRozpDzial.Value.Year > 1900) dataUrodzenia = firma.dataRozpDzial;
                     else
                     {
                         bledyIUwagi.Add("W danych firmy nie wypełniono daty urodzenia");
