@@ -540,6 +540,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_1
                         {
                             //pobranie informacji na temat filtrów przekazanych do raportu sum - stawki od 09.2018
                             var rejVatSumyStawki = dsWyboru.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                            if (rejVatSumyStawki == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
                             //zamiana przekazanych uprzednio filtrów wg stawek na listę stawek
                             var stawkiVat = rejVatSumyStawki.WybraneStawkiVat.Split('|');
@@ -927,6 +928,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_1
                         {
                             //pobranie informacji na temat filtrów przekazanych do raportu sum - stawki od 09.2018
                             var rejVatSumyStawki = dsWyboru.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                            if (rejVatSumyStawki == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
                             //zamiana przekazanych uprzednio filtrów wg stawek na listę stawek
                             var stawkiVat = rejVatSumyStawki.WybraneStawkiVat.Split('|');

@@ -512,8 +512,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                             // sumy wg stawek , odszukaj wybrane stawki ze sumy
                             var sumaWarunek1 = dsWybor.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek(
                                 (short)defPola.okresO, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
-                            // This assumes the rate selection row exists for the key. If it is
-                            // null, the call throws and aborts the build.
+                            if (sumaWarunek1 == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                             var stawkiVat = sumaWarunek1.WybraneStawkiVat.Split('|');
 
                             wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy
@@ -851,6 +850,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                             // sumy wg stawek , odszukaj wybrane stawki ze sumy
                             var sumaWarunek1 = dsWybor.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek(
                                 (short)defPola.okresO, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                            if (sumaWarunek1 == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                             var stawkiVat = sumaWarunek1.WybraneStawkiVat.Split('|');
 
                             wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy

@@ -460,10 +460,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                     }
                     else
                     {
-                        // This lookup assumes that a row of selected rates exists for the key. If
-                        // it does not, the next line throws, and TworzFormularz reports the
-                        // exception.
+                        // Without a row of selected rates for the key, a note is recorded and the
+                        // field is skipped.
                         DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow wybraneStawkiSumyRow = wybVatSumDS.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                        if (wybraneStawkiSumyRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                         var stawkiVat = wybraneStawkiSumyRow.WybraneStawkiVat.Split('|');
                         wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy.Where(sumaRow => {
                             return sumaRow.OkresO == defPola.okresO.Value && sumaRow.RokObOd == defPola.rokObOd.Value && sumaRow.McObOd == defPola.mcObOd.Value && sumaRow.WzorzecSumyVat == defPola.wzorzecSumyVat && sumaRow.SySumyVat == defPola.sySumyVat && !String.IsNullOrEmpty(sumaRow.CustPozVat);
@@ -776,6 +776,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                     else
                     {
                         DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow wybraneStawkiSumyRow = wybVatSumDS.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                        if (wybraneStawkiSumyRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                         var stawkiVat = wybraneStawkiSumyRow.WybraneStawkiVat.Split('|');
                         wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy.Where(sumaRow =>
                         {

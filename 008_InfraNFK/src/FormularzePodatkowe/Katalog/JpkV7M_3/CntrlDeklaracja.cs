@@ -442,9 +442,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                         DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow fKRejVatSumyStawkiRow = dsWybor.FKRejVatSumyStawki
                             .FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO, (short)defPola.rokObOd, (short)defPola.mcObOd, defPola.wzorzecSumyVat, defPola.sySumyVat,
                             (short)defPola.lpSumyWgStawek);
+                        if (fKRejVatSumyStawkiRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
-                        // This call fails if no rate-selection row matches the definition, and the
-                        // failure is caught in TworzFormularz as a build error.
                         string[] wybraneStawkiVat = fKRejVatSumyStawkiRow.WybraneStawkiVat.Split('|');
                         wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy.Where(sumaRow =>
                             sumaRow.OkresO == defPola.okresO &&
@@ -776,6 +775,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                         DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow fKRejVatSumyStawkiRow = dsWybor.FKRejVatSumyStawki
                             .FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO, (short)defPola.rokObOd, (short)defPola.mcObOd, defPola.wzorzecSumyVat, defPola.sySumyVat,
                             (short)defPola.lpSumyWgStawek);
+                        if (fKRejVatSumyStawkiRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                         string[] wybraneStawkiVat = fKRejVatSumyStawkiRow.WybraneStawkiVat.Split('|');
                         wartoscSumyZbiorczej = dsSumyZbiorczeVAT.FKVatSumy.Where(sumaRow =>
                             sumaRow.OkresO == defPola.okresO &&

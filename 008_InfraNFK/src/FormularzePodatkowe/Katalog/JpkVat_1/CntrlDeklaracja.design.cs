@@ -462,6 +462,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1
                             defPola.wzorzecSumyVat,
                             defPola.sySumyVat,
                             (short)defPola.lpSumyWgStawek.Value);
+                    if (wybranaStawka == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
                     // The chosen rates are stored as one pipe-separated string. A summary row
                     // matches when every rate in its own CustPozVat list also appears here. For

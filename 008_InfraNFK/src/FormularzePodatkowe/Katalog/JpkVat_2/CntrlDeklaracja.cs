@@ -447,10 +447,11 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
                     DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow filtrSumyWgStawek = dsUstawieniaVat.FKRejVatSumyStawki.
                         FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value,
                         (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
+                    if (filtrSumyWgStawek == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                     // Rates are stored joined by '|'. A sum row matches when every one of its
                     // rates is among the chosen rates, so "23|8" matches a filter of "23|8|5" but
-                    // not "23". The first match is used. If no filter row exists, this line
-                    // throws.
+                    // not "23". The first match is used. Without a filter row, a note is
+                    // recorded and the field is skipped.
                     String[] stawkiVat = filtrSumyWgStawek.WybraneStawkiVat.Split('|');
                     wartoscSumyZbiorczej = dsSumyZbiorczeVat.FKVatSumy
                         .Where(sumaRow => sumaRow.OkresO == defPola.okresO.Value && sumaRow.RokObOd == defPola.rokObOd.Value &&

@@ -275,6 +275,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3
                             defPola.wzorzecSumyVat,
                             defPola.sySumyVat,
                             (short)defPola.lpSumyWgStawek.Value);
+                        if (dsStawki == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
                         var stawkiVat = dsStawki.WybraneStawkiVat.Split('|');
 

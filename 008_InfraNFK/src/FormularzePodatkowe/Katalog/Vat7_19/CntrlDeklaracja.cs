@@ -426,6 +426,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                             RokObOd: (short)defPola.rokObOd.Value, McObOd: (short)defPola.mcObOd.Value, 
                             WzorzecSumyVat: defPola.wzorzecSumyVat, SySumyVat: defPola.sySumyVat,
                             LpSumyWgStawek: (short)defPola.lpSumyWgStawek.Value);
+                        if (stawkiSZRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
 
                         // Rates are separated by '|', the same separator used when splitting
                         // CustPozVat below.

@@ -340,9 +340,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                 }
 
                 DateTime? dataUrodzenia; 
-                // Years up to 1900 are treated as unset. dataRozpDzial must not be null, or .Value
-                // throws.
-                if ( firma.dataRozpDzial.Value.Year > 1900 ) {
+                // Years up to 1900 are treated as unset, as is a null dataRozpDzial.
+                if ( firma.dataRozpDzial != null && firma.dataRozpDzial.Value.Year > 1900 ) {
                     dataUrodzenia = firma.dataRozpDzial;
                 }
                 else {
@@ -477,9 +476,13 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                         }
                         else {
                             DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow stawkiRow = dsSumyZbiorczeVatWybor.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value, (short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value);
-                            // Throws NullReferenceException when no stakes row matches the key,
-                            // and TworzFormularz then reports the whole form as not created. An
-                            // empty WybraneStawkiVat string splits into one empty element.
+                            // When no stakes row matches the key, a note is recorded and the field
+                            // is skipped. An empty WybraneStawkiVat string splits into one empty
+                            // element.
+                            if ( stawkiRow == null ) {
+                                bledyIUwagi.Add( "Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola );
+                                continue;
+                            }
                             string[] stawkiVat = stawkiRow.WybraneStawkiVat.Split('|');
                             sumaRow = dsSumyZbiorczeVat.FKVatSumy
                                 .Where(

@@ -322,6 +322,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                     var rejSumyRow = dsSumyVatWybor.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((Int16)defPola.okresO.Value,
                                                                                                           (Int16)defPola.rokObOd.Value, (Int16)defPola.mcObOd.Value, defPola.wzorzecSumyVat,
                                                                                                           defPola.sySumyVat, (Int16)defPola.lpSumyWgStawek.Value);
+                    if (rejSumyRow == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                     string[] stawkiVat = rejSumyRow.WybraneStawkiVat.Split('|');
                     DSSumyZbiorczeVAT.FKVatSumyRow[] matchedRows = dsSumyZbiorczeVAT.FKVatSumy.Where(sumaRow => sumaRow.OkresO == defPola.okresO.Value &&
                                                         sumaRow.RokObOd == defPola.rokObOd.Value && sumaRow.McObOd == defPola.mcObOd.Value &&

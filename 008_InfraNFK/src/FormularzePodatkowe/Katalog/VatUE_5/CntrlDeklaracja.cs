@@ -286,6 +286,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
                         // WybraneStawkiVat.
                         DSSumyZbiorczeVATWybor.FKRejVatSumyStawkiRow wyborStawek = 
                                                 dsWybor.FKRejVatSumyStawki.FindByOkresORokObOdMcObOdWzorzecSumyVatSySumyVatLpSumyWgStawek((short)defPola.okresO.Value,(short)defPola.rokObOd.Value, (short)defPola.mcObOd.Value, defPola.wzorzecSumyVat, defPola.sySumyVat, (short)defPola.lpSumyWgStawek.Value );
+                        if (wyborStawek == null) { bledyIUwagi.Add("Nie odnaleziono wybranych stawek VAT dla pola: " + defPola.numerPola + " - " + defPola.opisPola); continue; }
                         string[] stawkiVat = wyborStawek.WybraneStawkiVat.Split('|');
                         // A row qualifies when every rate in its CustPozVat is among the selected
                         // rates. For example, selected "23|8|5" matches a row with "23|8" but not
