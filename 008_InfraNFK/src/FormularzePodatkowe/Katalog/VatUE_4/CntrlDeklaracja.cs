@@ -308,6 +308,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                     continue;
                 //Odszukuje odpowiadajaca kolumne danych
                 DSSumyZbiorczeVAT.FKVatSumyRow wartoscSumyZbiorczejRow = null;
+                DSSumyZbiorczeVAT.FKVatSumyRow[] wierszeSumyZbiorczej = null;
                 if (!defPola.lpSumyWgStawek.HasValue)
                 {
                     // Without a rate-group number, the row with presentation number 0 for the
@@ -332,9 +333,12 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                                                   .Where(a => a.stawkiSumy.Intersect(stawkiVat).Count() == a.stawkiSumy.Length)
                                                   .Select(a => a.sumaRow)
                                                   .ToArray();
-                    // Only the first matching row is used, in the DataTable's own order. Any
-                    // further matching rows are not added.
-                    wartoscSumyZbiorczejRow = matchedRows.FirstOrDefault();
+                    // The row of the rate group itself (its rates equal the selection) already
+                    // holds every chosen rate and is used alone. Otherwise every matching row, e.g.
+                    // one per rate, is added, in the DataTable's own order.
+                    DSSumyZbiorczeVAT.FKVatSumyRow[] wierszGrupy = matchedRows.Where(r => r.CustPozVat == rejSumyRow.WybraneStawkiVat).ToArray();
+                    wierszeSumyZbiorczej = wierszGrupy.Length > 0 ? wierszGrupy : matchedRows;
+                    wartoscSumyZbiorczejRow = wierszeSumyZbiorczej.FirstOrDefault();
                 }
 
                 if (wartoscSumyZbiorczejRow != null)
@@ -346,17 +350,20 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                     // so it must match the month and the netto symbol.
                     DataColumn nazwaKolumnyWartosci = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, rokMiesiac.JakoPrzedzialCzasu(), symbol);
 
-                    if (defPola.numerPola == NumerPolaDostawy)
+                    foreach (DSSumyZbiorczeVAT.FKVatSumyRow wierszSumy in wierszeSumyZbiorczej ?? new[] { wartoscSumyZbiorczejRow })
                     {
-                        StworzLubSumujWiersz(wartoscSumyZbiorczejRow, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieDostawy, bledyIUwagi);
-                    }
-                    else if (defPola.numerPola == NumerPolaNabycia)
-                    {
-                        StworzLubSumujWiersz(wartoscSumyZbiorczejRow, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieNabycia, bledyIUwagi);
-                    }
-                    else if (defPola.numerPola == NumerPolaUslugi)
-                    {
-                        StworzLubSumujWiersz(wartoscSumyZbiorczejRow, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieUslugi, bledyIUwagi);
+                        if (defPola.numerPola == NumerPolaDostawy)
+                        {
+                            StworzLubSumujWiersz(wierszSumy, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieDostawy, bledyIUwagi);
+                        }
+                        else if (defPola.numerPola == NumerPolaNabycia)
+                        {
+                            StworzLubSumujWiersz(wierszSumy, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieNabycia, bledyIUwagi);
+                        }
+                        else if (defPola.numerPola == NumerPolaUslugi)
+                        {
+                            StworzLubSumujWiersz(wierszSumy, dsSumyZbiorczeVAT, nazwaKolumnyWartosci.ColumnName, wszystkieUslugi, bledyIUwagi);
+                        }
                     }
                 }
             }
