@@ -378,10 +378,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
         /// </summary>
         private int VatUeWartoscWierszCompWgKodKrajuIdVat(VatUEWartoscWiersz w1,VatUEWartoscWiersz w2)
         {
-            int cmp = w1.KluczKontrahenta.KodKraju.CompareTo(w2.KluczKontrahenta.KodKraju);
+            int cmp = string.Compare(w1.KluczKontrahenta.KodKraju, w2.KluczKontrahenta.KodKraju);
             if(cmp==0)
             {
-                cmp = w1.KluczKontrahenta.IdentyfikatorVAT.CompareTo(w2.KluczKontrahenta.IdentyfikatorVAT);
+                cmp = string.Compare(w1.KluczKontrahenta.IdentyfikatorVAT, w2.KluczKontrahenta.IdentyfikatorVAT);
             }
             return cmp;
         }
