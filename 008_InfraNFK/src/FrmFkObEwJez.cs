@@ -66,14 +66,13 @@ namespace Infra.NFK
 				// constructor, because the designer label is lost once the item is removed.
 				if (value && !TlumaczenieTekstowDostepne)
 					cmbTrybTlumaczenia.Items.Add(tlumaczenieTekstowOpis);
-				else
+				else if (!value && TlumaczenieTekstowDostepne)
 				{
 					// Leave the texts mode before removing its item. Otherwise SelectedIndex would
 					// point past the list.
 					if (cmbTrybTlumaczenia.SelectedIndex == 2)
 						cmbTrybTlumaczenia.SelectedIndex = 0;
-					// Runs whenever value is false or the item is already present. A second
-					// removal with only two items throws.
+					// Runs only when value is false and the item is present.
 					cmbTrybTlumaczenia.Items.RemoveAt(2);
 				}
 			}
