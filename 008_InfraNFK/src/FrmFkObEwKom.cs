@@ -183,12 +183,14 @@ namespace Infra.NFK
                 }
 
                 // Pairs with the suppression switched on in txtKomentarz_Enter; key events stay
-                // suppressed until this point is reached.
+                // suppressed until this point or the catch below is reached.
                 cntrl.SurpressKeyEvents(false);
                 stop = false;
             }
             catch
             {
+                cntrl.SurpressKeyEvents(false);
+                stop = false;
             }
         }
 
