@@ -185,7 +185,7 @@ namespace Infra.NFK
 
         /// <summary>
         /// Runs once per detail row and narrows the nested account list to that row's SySlow. It
-        /// assumes subreport starts follow the row order of dsWydruk.FKObEwKonta. Single quotes are
+        /// assumes subreport starts follow the row order of the bdsWydruk view. Single quotes are
         /// doubled so the symbol stays a valid filter literal; for example O'K becomes 'O''K'.
         /// </summary>
         void Subreport_StartReport(object sender, EventArgs e)
@@ -195,12 +195,12 @@ namespace Infra.NFK
             if (bdsWydruk.Filter != null && bdsWydruk.Filter != "")
             {
                 this.bdsWydrukKonta.Filter = this.bdsWydruk.Filter + " AND [SySlow]='" +
-                    this.dsWydruk.FKObEwKonta[licznik].SySlow.Replace("'", "''") + "'";
+                    ((DSFKObEwWydruk.FKObEwKontaRow)((DataRowView)this.bdsWydruk[licznik]).Row).SySlow.Replace("'", "''") + "'";
             }
             else
             {
                 this.bdsWydrukKonta.Filter = "[SySlow]='" +
-                this.dsWydruk.FKObEwKonta[licznik].SySlow.Replace("'", "''") + "'";
+                ((DSFKObEwWydruk.FKObEwKontaRow)((DataRowView)this.bdsWydruk[licznik]).Row).SySlow.Replace("'", "''") + "'";
             }
         }
 
