@@ -62,7 +62,7 @@ namespace Infra.NFK.GeneratorPK
         /// </summary>
         public string DajDomyslnySlownikDocelowy(string sySlowPodstawy, string[] dostepneSySlowDocelowe, DSDefinicjaKwot ds)
         {
-            if (sySlowPodstawy == null)
+            if (sySlowPodstawy == null && System.Diagnostics.Debugger.IsAttached)
             {
                 // This only stops execution under an attached debugger. Without one, the lookups
                 // below simply run with a null base.
@@ -220,8 +220,8 @@ namespace Infra.NFK.GeneratorPK
             ds.FKGeneratorPKDef.Clear();
             ds.FKGeneratorPKWykaz.Clear();
 
-            FKGeneratorPKWykaz.DajWszystkoOkresOGeneratorPKWykaz(okres.okresO, ds);
-            FKGeneratorPKDef.DajWszystkoOkresOGeneratorPKWykaz(okres.okresO, ds);
+            FKGeneratorPKWykaz.DajWszystkoOkresOGeneratorPKWykaz(okresO, ds);
+            FKGeneratorPKDef.DajWszystkoOkresOGeneratorPKWykaz(okresO, ds);
 
             foreach (var wykRow in ds.FKGeneratorPKWykaz)
             {
