@@ -318,11 +318,11 @@ namespace Infra.NFK.GeneratorPK
                         dekretDoZestawienia.KontoWN = dekretPoprawny.KontoWN;
                         dekretDoZestawienia.KontoMA = dekretPoprawny2.KontoMA;
 
-                        dekretDoZestawienia.PodatekWN = dekretPoprawny.PodatekWN;
-                        dekretDoZestawienia.PodatekMA = dekretPoprawny2.PodatekMA;
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekWNColumn] = dekretPoprawny[dsWykonanie.FKDekretySchematu.PodatekWNColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekMAColumn] = dekretPoprawny2[dsWykonanie.FKDekretySchematu.PodatekMAColumn];
 
-                        dekretDoZestawienia.DataZobPodWN = dekretPoprawny.DataZobPodWN;
-                        dekretDoZestawienia.DataZobPodMA = dekretPoprawny2.DataZobPodMA;
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn] = dekretPoprawny[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn] = dekretPoprawny2[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn];
                         
                         // There is no break here. After the removal, the next pass compares the
                         // merged row with the row before it, but the merged row has both accounts,
