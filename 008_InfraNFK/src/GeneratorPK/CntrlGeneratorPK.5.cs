@@ -35,6 +35,7 @@ namespace Infra.NFK.GeneratorPK
                 // This snapshot of the chart of accounts for the period is read once, then updated
                 // in memory as accounts are added, so each account is saved at most once per call.
                 List<string> planKontObcy = XTPKOpis.DajWszystkoSkrotStatusNieMinusJeden(okresO).Select(k => k.Konto).ToList();  
+                planKontObcy.Sort();  
   
                 using (ITransakcjaBD trans = IoC.DajObiekt<ITransakcjaBD>())  
                 {  
@@ -87,8 +88,8 @@ namespace Infra.NFK.GeneratorPK
                         if (!string.IsNullOrEmpty(dekretSys.kontoWN))  
                         {  
                             // BinarySearch only gives a meaningful answer if planKontObcy stays
-                            // sorted in the list's default string order; the list arrives in the
-                            // order the query returns it, and later inserts keep that order only
+                            // sorted in the list's default string order; the list is sorted once
+                            // after it is read, and later inserts keep that order only
                             // because they go at the position the search reports.
                             int kontoSearch = planKontObcy.BinarySearch(dekretSys.kontoWN);  
                             if (kontoSearch < 0)  
