@@ -109,9 +109,9 @@ namespace Infra.NFK.GeneratorPK
                 var dzienObowOd = DajOdzienObOdDlaWskaznikaWgFunkcjiEtykiety(funkJakWskaznik);
                 wartsWsk = XTabWskWart.DajWszystkoDlaWskaznika(wskWyk.okresO.Value, wskWyk.syTabWsk, new DataSet()).Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
                 // Only value rows whose obowOd is on or before the label function's effective day
-                // are considered, and the latest such date is taken. If no row qualifies, Max on
-                // the empty sequence throws InvalidOperationException.
-                var wartObowOd = wartsWsk.Where(wart => wart.obowOd.Value <= dzienObowOd).Select(wart => wart.obowOd.Value).Max();
+                // are considered, and the latest such date is taken. If no row qualifies, no
+                // values are selected and the result is empty.
+                var wartObowOd = wartsWsk.Where(wart => wart.obowOd.Value <= dzienObowOd).Select(wart => wart.obowOd.Value).DefaultIfEmpty(DateTime.MinValue).Max();
                 // Both value rows and symbol rows are narrowed to that single date, so lp
                 // references in the symbols resolve only against values of the same version.
                 wartsWsk = wartsWsk.Where(wart => wart.obowOd == wartObowOd).ToArray();

@@ -30,8 +30,8 @@ namespace Infra.NFK.GeneratorPK {
                 XTabWskWart[] wszystkieWartosci = XTabWskWart.DajWszystkoDlaWskaznika(wskaznik.okresO.Value, wskaznik.syTabWsk, new System.Data.DataSet()).Tables[0].Rows.Cast<System.Data.DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
 
                 // Picks the latest validity date not after the function's date; if no value
-                // qualifies, Max on the empty sequence throws InvalidOperationException.
-                DateTime wartObowOd = wszystkieWartosci.Where(wart => wart.obowOd.Value <= dzienObowOd).Select(wart => wart.obowOd.Value).Max();
+                // qualifies, no values are selected and the result is empty.
+                DateTime wartObowOd = wszystkieWartosci.Where(wart => wart.obowOd.Value <= dzienObowOd).Select(wart => wart.obowOd.Value).DefaultIfEmpty(DateTime.MinValue).Max();
                 wartosci = wszystkieWartosci.Where(wart => wart.obowOd == wartObowOd).ToArray();
                 // Symbols are limited to the same validity date as the chosen values so both sides
                 // describe one version of the table.
