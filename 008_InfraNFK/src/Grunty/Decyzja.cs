@@ -499,13 +499,13 @@ namespace Infra.NFK.Grunty
                         {
                             gr[gr.Row, "ProcVAT"] = cntrl.VATProcent;
                         }
-                        // Reads the rate before the check below, so a rate missing from the VAT
-                        // table is replaced in the cell but the net/VAT split on this edit still
-                        // uses the rate that was typed.
+                        // A rate missing from the VAT table is replaced in the cell and read
+                        // again, so the net/VAT split uses the rate the cell ends up holding.
                         procent = int.Parse(gr[gr.Row, "ProcVat"].ToString());
                         if (XTabVat.DajObiekt(cntrl.okresO, procent) == null)
                         {
                             gr[gr.Row, "ProcVAT"] = cntrl.VATProcent;
+                            procent = int.Parse(gr[gr.Row, "ProcVat"].ToString());
                         }
                         if (procent > 0)
                         {
@@ -525,8 +525,11 @@ namespace Infra.NFK.Grunty
                         int rokWprowadzony = (short)gr[gr.Row, "RokOplatyOd"];
                         // The duplicate check looks at fees already stored for the decision, not
                         // at other rows in the grid. Clearing the year makes the row fail the
-                        // pre-save check until a new year is entered.
-                        if (FKGruntyOplaty.CzyIstnieje(cntrl.sySlow, cntrl.syKth, cntrl.numerDecyzji, rokWprowadzony))
+                        // pre-save check until a new year is entered. A loaded row keeping its own
+                        // stored year is not a duplicate of itself.
+                        DataRowView drv = gr.Rows[gr.Row].DataSource as DataRowView;
+                        bool wlasnyRok = drv != null && drv.Row.HasVersion(DataRowVersion.Original) && drv.Row["RokOplatyOd", DataRowVersion.Original].ToString() == rokWprowadzony.ToString();
+                        if (!wlasnyRok && FKGruntyOplaty.CzyIstnieje(cntrl.sySlow, cntrl.syKth, cntrl.numerDecyzji, rokWprowadzony))
                         {
                             gr[gr.Row, "RokOplatyOd"] = null;
                             MessageBox.Show("Dla tej decyzji zdefiniowano już opłatę dla roku " + rokWprowadzony);
