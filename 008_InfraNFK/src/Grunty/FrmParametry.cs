@@ -101,14 +101,15 @@ namespace Infra.NFK.Grunty
                     par.syParam = "10SySlow";
                     par.tekstParam = grupaPlatnikowProstaKontralka.Text;
                     par.Dopisz();
-                    // The controller copy is refreshed only when the row is first inserted; an
-                    // update leaves cntrl.sySlow as it was.
+                    // The controller copy is refreshed both when the row is inserted and when it
+                    // is updated.
                     cntrl.sySlow = par.tekstParam;
                 }
                 else
                 {
                     par.tekstParam = grupaPlatnikowProstaKontralka.Text;
                     par.Modyfikuj();
+                    cntrl.sySlow = par.tekstParam;
                 }
                 par = FKParGrunty.DajObiekt(cntrl.okresO, "20CzyVat");
                 if (par == null)
@@ -209,8 +210,7 @@ namespace Infra.NFK.Grunty
                         par.tekstParam = "";
                     }
                     par.Dopisz();
-                    // As with the payer group, cntrl.wzorPary is set only on first insert, not on
-                    // update.
+                    // As with the payer group, cntrl.wzorPary is set on insert and on update.
                     cntrl.wzorPary = par.tekstParam;
                 }
                 else
@@ -228,6 +228,7 @@ namespace Infra.NFK.Grunty
                         par.tekstParam = "";
                     }
                     par.Modyfikuj();
+                    cntrl.wzorPary = par.tekstParam;
                 }
                 DialogResult = DialogResult.OK;
                 Close();
