@@ -350,6 +350,7 @@ namespace Infra.NFK.Grunty
                         {
                             cDostepBd.ZamknijTransakcje(false);
                             cDostepBd.ZamknijPolaczenie();
+                            throw;
                         }
                     }
                 }
@@ -368,11 +369,17 @@ namespace Infra.NFK.Grunty
         }
 
         /// <summary>
-        /// This runs on the UI thread after DoWork ends, and it always reports success with the
-        /// created count.
+        /// This runs on the UI thread after DoWork ends. It reports an error if DoWork failed,
+        /// otherwise success with the created count.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Close();
+                return;
+            }
            
             lblKomunikat.Text = "Funkcja zakończyła się poprawnie.";
             MessageBox.Show("Wygenerowano " + ileUtworzono.ToString() + " nowych pozycji w FK", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
