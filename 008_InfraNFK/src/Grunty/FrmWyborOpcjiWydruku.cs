@@ -83,9 +83,9 @@ namespace Infra.NFK.Grunty
             }
             else if (rbtDataWydania.Checked)
             {
-                cntrl.dataDecyzjiOd = dataRejOd.Value;
-                cntrl.dataDecyzjiDo = dataRejDo.Value;
-                cntrl.wyborWydruk = " and FKGruntyRejestr.DataDecyzji>@2 and FKGruntyRejestr.DataDecyzji<@3 ";
+                cntrl.dataDecyzjiOd = dataRejOd.Value.Date;
+                cntrl.dataDecyzjiDo = dataRejDo.Value.Date;
+                cntrl.wyborWydruk = " and CAST(FKGruntyRejestr.DataDecyzji AS DATE)>=@2 and CAST(FKGruntyRejestr.DataDecyzji AS DATE)<=@3 ";
                 cntrl.wyborDecyzji = Environment.NewLine + "Decyzje wydane w okresie: " + cntrl.dataDecyzjiOd.ToString("dd'/'MM'/'yyyy") + " - " + cntrl.dataDecyzjiDo.ToString("dd'/'MM'/'yyyy");
                 if (cntrl.tylkoNastOkres)
                 {
@@ -110,7 +110,7 @@ namespace Infra.NFK.Grunty
                 cntrl.wyborDecyzji = "Kontrahenci z przedziału od " + cbxSyKthOd.Text + " do " + cbxSyKthDo.Text + ". " + cntrl.wyborDecyzji;
             }
 
-            if (cbxWybranaKlasyfikacja.Checked)
+            if (cbxWybranaKlasyfikacja.Checked && cbbWybranaKlasyfikacja.SelectedValue != null)
             {
                 // The symbol is added to wyborWydruk with +=. It is kept whether a date filter was
                 // built or the string was reset to empty.
