@@ -926,6 +926,7 @@ namespace Infra.NFK.Grunty
                 // Must be zeroed before the preview is built, because repDetale_PrintSection adds
                 // to it across all contractors.
                 suma = 0;
+                ds.SumyOplat.Clear();
                 using (Wydruki.Prezentacja.FrmWydruk p = new Wydruki.Prezentacja.FrmWydruk(this,
                                                                                             upr,
                                                                                             "NFK",
@@ -950,7 +951,10 @@ namespace Infra.NFK.Grunty
                     // OdswiezDane loads. The data is reloaded before binding so the report
                     // reflects that choice.
                     if (cntrl.wyborWydruk.Length > 0 || cntrl.wyborKth.Length > 0)
+                    {
+                        WyczyscDane();
                         OdswiezDane();
+                    }
 
                     //tabele xtra z glownymi danymi
                     repDetale.DataSource.Recordset = ds.XSlKth;
@@ -970,6 +974,7 @@ namespace Infra.NFK.Grunty
                     {
                         cntrl.wyborWydruk = null;
                         cntrl.wyborKth = "";
+                        WyczyscDane();
                         OdswiezDane();
                     }
                 }
