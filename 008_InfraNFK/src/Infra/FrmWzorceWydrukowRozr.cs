@@ -174,7 +174,7 @@ namespace Infra
             }
             else if (flex._PoziomGrida == 2)
             {
-              DSWzorceWydrukowRozr.FKRozrachunkiWzorceSzablonyRow szablon = WybranySzablon;
+              DSWzorceWydrukowRozr.FKRozrachunkiWzorceSzablonyRow szablon = flex._SelectedRow() as DSWzorceWydrukowRozr.FKRozrachunkiWzorceSzablonyRow;
               if (szablon != null)
               {
                 wzorzec = szablon.FKRozrachunkiWzorceRowParent;
