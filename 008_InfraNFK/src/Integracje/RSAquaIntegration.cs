@@ -442,9 +442,9 @@ namespace Infra.NFK.Integracje
                     {
                         kwotaZap = -zaplata.KwotaZap;
                     }
-                    if (rozliczonaKwota > 0 && rozliczonaKwota <= zaplata.KwotaOds)
+                    if (rozliczonaKwota > 0 && rozliczonaKwota + kwotaZap <= zaplata.KwotaOds)
                     {
-                        kwotaOds = -rozliczonaKwota;
+                        kwotaOds = -(rozliczonaKwota + kwotaZap);
                     }
                     else
                     {
@@ -475,8 +475,8 @@ namespace Infra.NFK.Integracje
                                                    dataZapl, newInfo, zaplata.Numeracja_id, zaplata.Numer_raportu_id, zaplata.IdKth, false, zaplata.IsSySlowERPNull() ? null : zaplata.SySlowERP, zaplata.IsSyKthERPNull() ? null : zaplata.SyKthERP, upr.Login, DateTime.Now
                                                );
                         ZaplataZapiszDoOdroczonejSynchronizacji(zaplaty, false);
-                        kwotaZap = kwotaZap - zaplata.KwotaZap;
-                        kwotaOds = kwotaOds - zaplata.KwotaOds;
+                        kwotaZap = rozliczonaKwota + kwotaZap + kwotaOds;
+                        kwotaOds = 0;
                     }
                     rozliczonaKwota = kwotaZap + kwotaOds;
                     if (rozliczonaKwota == 0)
@@ -637,6 +637,10 @@ namespace Infra.NFK.Integracje
                 long faktId = long.Parse(par.NumerId);
                 DateTime dataZapl = FKDekrety.DajObiekt(rozliczenie.okresO, rozliczenie.rok, rozliczenie.mies, rozliczenie.dowodNr, rozliczenie.nrPozycjiKs, rozliczenie.nrDekretu).dekretDokDtWys.Value;
                 var fKDekretyKlucz = FKDekretyKlucz.DajObiekt(fKDekretyRozl.okresO, fKDekretyRozl.rok, fKDekretyRozl.mies, fKDekretyRozl.dowodNr, fKDekretyRozl.nrPozycjiKs, fKDekretyRozl.nrDekretu);
+                if (fKDekretyKlucz == null)
+                {
+                    return;
+                }
                 try
                 {
                     DopiszNadplate(-(kwotaZap + kwotaOds), rozliczenie.ostatnieKonto, fKDekretyKlucz.fKDekretKlucz, (short)rozliczenie.nrPozycjiRozrRozl.Value, rozliczenie.zStronyRozl, dataZapl, upr, okres);
