@@ -441,6 +441,9 @@ namespace Infra.NFK.Integracje
             XSlKth.SetUprawnienia(u);
             XSlKthExtId.SetBaza(u.DajDostepBd());
             XSlKthExtId.SetUprawnienia(u);
+            XOkresy.SetBaza(u.DajDostepBd());
+            XOkresy.SetUprawnienia(u);
+            CntrlXOkresy.UstawOkresStartowy();
 
 
             XSlKthExtId xsid = XSlKthExtId.DajObiekt(rs_ID.ToString(), 1);
