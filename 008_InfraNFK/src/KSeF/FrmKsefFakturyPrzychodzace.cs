@@ -71,6 +71,9 @@ namespace Infra.NFK.KSeF
 
         private void CheckKsefInserts()
         {
+            if (upr == null || okres == null)
+                return;
+
             var dostep = upr.DajDostepBd();
 
             // FKFormatyNumDok - KSEF:
@@ -562,26 +565,26 @@ namespace Infra.NFK.KSeF
 
             foreach (var dokRow in dskSeF.XIDokDoD.Where(r => r.Wybrana))
             {
-                // Oznacz fakturę jako pobraną w ksefery.pl (bez ponownego ściągania)
-                OznaczJakoWyeksportowany(dokRow.NrKsef);
-
                 XIDokDoD dok = XIDokDoD.DataRow2XIDokDoD(dokRow);
                 // Only an explicit gross amount of 0 is skipped. A missing amount still goes
                 // through.
                 if (dok.kwotaBrutto.HasValue && dok.kwotaBrutto.Value == 0)
                     continue;
                 // Sprawdź, czy w FKDokNag lub XIDokDoD istnieje już dokument z tym samym NrKsef
-                if (FKDokNag.CzyIstniejeNrKsef(dok.nrKsef))
-                    continue;
                 // Checked against both the posted documents and the integration table, so sending
-                // again does not create a second copy of an invoice.
-                if (XIDokDoD.CzyIstniejeNrKsef(dok.nrKsef))
+                // again does not create a second copy of an invoice; one already there is marked.
+                if (FKDokNag.CzyIstniejeNrKsef(dok.nrKsef) || XIDokDoD.CzyIstniejeNrKsef(dok.nrKsef))
+                {
+                    OznaczJakoWyeksportowany(dokRow.NrKsef);
                     continue;
+                }
 
                 // zapisuj do XIDokDoD, ktory jest integracyjna do FK:
                 try
                 {
                     dok.Dopisz();
+                    // Oznacz fakturę jako pobraną w ksefery.pl (bez ponownego ściągania)
+                    OznaczJakoWyeksportowany(dokRow.NrKsef);
                     // Lines are matched to the header on every key field except Indeks and
                     // LpPozDok, which set lines apart within one document.
                     foreach (var pop in dskSeF.XIPozDoD.Where(p => p.Rok == dokRow.Rok && p.RodzajDokumentow == dokRow.RodzajDokumentow && p.NrSystemu == dokRow.NrSystemu && p.Info1 == dokRow.Info1 && p.Info2 == dokRow.Info2 && p.Info3 == dokRow.Info3 && p.NrDokumentu == dokRow.NrDokumentu && p.CzyZaksFK == dokRow.CzyZaksFK && p.Analityka == dokRow.Analityka && p.KluczGlowny == dokRow.KluczGlowny))
@@ -736,8 +739,8 @@ namespace Infra.NFK.KSeF
         }
 
         /// <summary>
-        /// Posting setup is inserted on every open. It needs upr and okres, which the parameterless
-        /// constructor leaves null.
+        /// Posting setup is inserted on every open that has upr and okres; the parameterless
+        /// constructor leaves them null.
         /// </summary>
         private void FrmKsefFakturyPrzychodzace_Load(object sender, EventArgs e)
         {
