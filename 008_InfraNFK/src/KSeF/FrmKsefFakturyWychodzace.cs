@@ -182,10 +182,15 @@ namespace Infra.NFK.KSeF {
 
                         // The header has to be added before its contractor and positions. If the
                         // header is rejected, the invoice is skipped entirely.
+                        var info3Przed = extraction.DokDoD.info3;
                         if (!TryAddDokDoD(extraction.DokDoD, extraction.KthObcy)) {
                             InfraToastNotifier.Blad("Błąd podczas przetwarzania faktury " + extraction.DokDoD.nrDokumentu + " dla faktury " + item.KsefId + ".");
                             continue;
                         }
+
+                        if (extraction.PozDoD != null)
+                            foreach (var poz in extraction.PozDoD.Where(x => x != null && x.info3 == info3Przed))
+                                poz.info3 = extraction.DokDoD.info3;
 
                         var kthMsg = TryAddKthObcy(extraction.KthObcy);
                         if (!string.IsNullOrWhiteSpace(kthMsg))
@@ -259,7 +264,8 @@ namespace Infra.NFK.KSeF {
             DSKSeF.XIDokDoDRow row = dskSeF.XIDokDoD.NewXIDokDoDRow();
             FillRowFromObject(row, dok);
             row.Wybrana = true;
-            row.NazwaPodmiotu = kth.nazwaSkr;
+            if (kth != null)
+                row.NazwaPodmiotu = kth.nazwaSkr;
             if (dok.dataWystawienia == null)
                 row["DataWystawienia"] = DateTime.Now;
             row["Oper"] = upr != null ? upr.Login : string.Empty;
@@ -282,6 +288,7 @@ namespace Infra.NFK.KSeF {
                         if (posOfRejestr > 0) {
                             if (nums[posOfRejestr - 1] == r["RejestrFaktur"].ToString() || posOfRejestr == 1 && nums[posOfRejestr - 1].StartsWith(r["RejestrFaktur"].ToString())) {
                                 row.Info3 = r["RejestrFaktur"].ToString();
+                                dok.info3 = row.Info3;
                                 break;
                             }
                         }
