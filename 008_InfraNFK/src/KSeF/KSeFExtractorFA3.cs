@@ -382,7 +382,7 @@ namespace Infra.NFK.KSeF
                 if (roznicaNetto != 0)
                 {
                     decimal? fksuma = dokument.kurs.HasValue ? dokument.kurs.Value : 1m;
-                    fksuma *= roznicaNetto;
+                    fksuma = roznicaNetto / fksuma;
                     uwagi.Add($"Błędna faktura {dokument.nrKsef}. Suma brutto faktury {kwotaNalezna} nie zgadza się z sumą brutto pozycji {fksuma}. Faktura zostanie zaksięgowana na podstawie sumy pozycji, nie kwoty faktury.");
                     dokument.kwotaBrutto = roznicaNetto.Value;
                     dokument.kwotaBruttoWal = fksuma.Value;
@@ -1082,7 +1082,7 @@ namespace Infra.NFK.KSeF
             var v = value.Trim();
             // These non-numeric rate codes count as a 0 rate for the VAT computation. GetPozVat
             // still keeps them apart.
-            if (v == "0 KR" || v == "0 EX" || v == "zw" || v == "oo" || v == "np I" || v == "np II" || v == "np. II")
+            if (v == "0 KR" || v == "0 WDT" || v == "0 EX" || v == "zw" || v == "oo" || v == "np I" || v == "np II" || v == "np. II")
                 return 0;
 
             double parsed;
@@ -1110,7 +1110,8 @@ namespace Infra.NFK.KSeF
                 case "5": return "5%";
                 case "4": return "4%";
                 case "3": return "3%";
-                case "0 KR": return "0%";
+                case "0 KR":
+                case "0 WDT": return "0%";
                 case "0 EX": return "NPT";
                 case "zw": return "ZW";
                 case "oo":
