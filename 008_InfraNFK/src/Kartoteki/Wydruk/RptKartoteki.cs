@@ -1494,28 +1494,40 @@ namespace Infra.NFK.Kartoteki.Wydruk
 
                         // ToArray snapshots the rows, because SumujSaldaDoSumyZestawienia may add
                         // rows to the same table while the loop runs.
-                        foreach (var dekretOryg in dsSumaZestawienia.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray())
+                        var dekretyZestawienia = dsSumaZestawienia.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray();
+                        foreach (var dekretOryg in dekretyZestawienia)
                         {
                             dekretOryg.KontoPrezentacja = KontoKluczSumaZestawienia;
-                            SumujSaldaDoSumyZestawienia(dsSumaZestawienia, dekretOryg.CustPoziomSumy, KontoKluczSumaZestawienia, dsSumaZestawienia, dekretOryg.CustPoziomSumy + 50);
+                        }
+                        foreach (var poziom in dekretyZestawienia.Select(dekret => dekret.CustPoziomSumy).Distinct())
+                        {
+                            SumujSaldaDoSumyZestawienia(dsSumaZestawienia, poziom, KontoKluczSumaZestawienia, dsSumaZestawienia, poziom + 50);
                         }
                     }
 
                     {
                         WyliczSumeZaOkresDlaKonta(dsSumaZestawieniaBilansowe, parametryRaportuSumaZestawienia, false);
-                        foreach (var d in dsSumaZestawieniaBilansowe.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray())
+                        var dekretyBilansowe = dsSumaZestawieniaBilansowe.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray();
+                        foreach (var d in dekretyBilansowe)
                         {
                             d.KontoPrezentacja = KontoKluczSumaZestawienia;
-                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaBilansowe, d.CustPoziomSumy, KontoKluczSumaZestawienia, dsSumaZestawieniaBilansowe, d.CustPoziomSumy + 50);
+                        }
+                        foreach (var poziom in dekretyBilansowe.Select(dekret => dekret.CustPoziomSumy).Distinct())
+                        {
+                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaBilansowe, poziom, KontoKluczSumaZestawienia, dsSumaZestawieniaBilansowe, poziom + 50);
                         }
                     }
 
                     {
                         WyliczSumeZaOkresDlaKonta(dsSumaZestawieniaPozabilansowe, parametryRaportuSumaZestawienia, false);
-                        foreach (var d in dsSumaZestawieniaPozabilansowe.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray())
+                        var dekretyPozabilansowe = dsSumaZestawieniaPozabilansowe.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray();
+                        foreach (var d in dekretyPozabilansowe)
                         {
                             d.KontoPrezentacja = KontoKluczSumaZestawienia;
-                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaPozabilansowe, d.CustPoziomSumy, KontoKluczSumaZestawienia, dsSumaZestawieniaPozabilansowe, d.CustPoziomSumy + 50);
+                        }
+                        foreach (var poziom in dekretyPozabilansowe.Select(dekret => dekret.CustPoziomSumy).Distinct())
+                        {
+                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaPozabilansowe, poziom, KontoKluczSumaZestawienia, dsSumaZestawieniaPozabilansowe, poziom + 50);
                         }
                     }
                     #endregion
@@ -1749,10 +1761,10 @@ namespace Infra.NFK.Kartoteki.Wydruk
                 // The account's period sums must be finished before their balances are added into
                 // the grand totals at level +50.
                 WyliczSumeZaOkresDlaKonta(dsSumaKonta, parametryRaportuSumaKonta, true);
-                var dekretyP = dsSumaKonta.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).ToArray();
+                var dekretyP = dsSumaKonta.DekretyKonta.Where(dekret => dekret.CustPoziomSumy >= 100 && dekret.CustPoziomSumy < 150).Select(dekret => dekret.CustPoziomSumy).Distinct().ToArray();
                 foreach (var d in dekretyP)
                 {
-                    SumujSaldaDoSumyZestawienia(dsSumaZestawienia, d.CustPoziomSumy + 50, KontoKluczSumaZestawienia, dsSumaKonta, d.CustPoziomSumy);
+                    SumujSaldaDoSumyZestawienia(dsSumaZestawienia, d + 50, KontoKluczSumaZestawienia, dsSumaKonta, d);
                 }
 
                 // Whether the account is balance-sheet or off-balance is read from the last
@@ -1765,7 +1777,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                         #region Suma zestawienia bilansowego
                         foreach (var d in dekretyP)
                         {
-                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaBilansowe, d.CustPoziomSumy + 50, KontoKluczSumaZestawienia, dsSumaKonta, d.CustPoziomSumy);
+                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaBilansowe, d + 50, KontoKluczSumaZestawienia, dsSumaKonta, d);
                         }
                         #endregion
                     }
@@ -1774,7 +1786,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                         #region Suma zestawienia pozabilansowego
                         foreach (var d in dekretyP)
                         {
-                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaPozabilansowe, d.CustPoziomSumy + 50, KontoKluczSumaZestawienia, dsSumaKonta, d.CustPoziomSumy);
+                            SumujSaldaDoSumyZestawienia(dsSumaZestawieniaPozabilansowe, d + 50, KontoKluczSumaZestawienia, dsSumaKonta, d);
                         }
                         #endregion
                     }
