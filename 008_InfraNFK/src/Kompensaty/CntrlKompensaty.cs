@@ -175,6 +175,7 @@ namespace Infra.NFK.Kompensaty
                     bool czyWAKtoZRoznymi = false; // czy w analityce kto z Kontoem
                     lastSySlowKth = row.SySlow;
                     lastAnalityka = row.Analityka;
+                    lastKonto = "+=aaa-----aaaaaaaaaaaaa";
                     string czyLastKonto = row.Konto;
                     var laSyWalRozl = new List<string>();
 
