@@ -166,7 +166,7 @@ namespace  Infra.NFK.KragKosztowy
         SetData();
         dgMain._UstawNaWierszu(0, "SyKregu", nowy.syKregu);
       }
-      else
+      else if (dgMain._SelectedRow() is DSKragKosztowy.FKKragKosztowyDefRow)
       {
         FKKragKosztowyDef nowy = FKKragKosztowyDef.DataRow2FKKragKosztowyDef(dgMain._SelectedRow() as DSKragKosztowy.FKKragKosztowyDefRow);
         SetData();
@@ -174,6 +174,8 @@ namespace  Infra.NFK.KragKosztowy
         // together, since the symbol alone would only reach the parent circle.
         dgMain._UstawNaWierszu(1, "SyKregu", nowy.syKregu, "KragGrupa", nowy.kragGrupa, "KragAkcja", nowy.kragAkcja.ToString());
       }
+      else
+        SetData();
       // Button states and status labels are recalculated at the end of every action because
       // reloading can move the selection without raising a row change.
       dgMain_RowColChange(dgMain, null);
