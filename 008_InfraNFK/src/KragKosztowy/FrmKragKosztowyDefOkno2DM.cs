@@ -165,7 +165,7 @@ namespace Infra.NFK.KragKosztowy
             // below by the account chosen in kntKonto.
             defkont = txtKonto.Value.ToString();
             // For mask rules kntKonto is disabled, so saving or looking up the account can throw.
-            // The empty catch keeps the mask and the group name built above.
+            // For mask rules the catch keeps the mask and the group name built above.
             try
             {
                 kntKonto.ZapiszKonta();
@@ -173,8 +173,13 @@ namespace Infra.NFK.KragKosztowy
                 nzKonta = konto1.nzKonta;
                 defkont = konto1.konto;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (cmbDefinicja.SelectedIndex == 4)
+                {
+                    OknaDialogowe.DodawanieNiePowiodloSie(this, ex);
+                    return;
+                }
             }
             FKKragKosztowyDef krag = new FKKragKosztowyDef(
                     okres.okresO,
