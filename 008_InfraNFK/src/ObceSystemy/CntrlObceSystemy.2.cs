@@ -506,6 +506,8 @@ namespace Infra.NFK.ObceSystemy
                     catch (Exception la)
                     {
                         MessageBox.Show("Dowód wiersz. (" + _rowD.DowodNr + ", dekret=" + _rowDD.NrDekretu + ") - " + la.Message);
+                        _splash.Close();
+                        return;
                     }
                 }
 
@@ -515,8 +517,8 @@ namespace Infra.NFK.ObceSystemy
                     decimal _kwWN = 0;
                     decimal _kwMA = 0;
 
-                    // Turnovers are updated for each posting line before the voucher is saved, so
-                    // a save that fails after this point does not undo them here.
+                    // Totals are summed here; turnovers are updated for each posting line only
+                    // after the voucher has been saved.
                     foreach (DSFKObslugaDowodu.FKDekretyRow _FKDekret in _dsetdowod.FKDekrety.Rows)
                     {
                         _kwWN = _kwWN + _FKDekret.DekretKwotaWN;
@@ -524,7 +526,22 @@ namespace Infra.NFK.ObceSystemy
                         // The key is cleared so that saving the voucher does not reuse a key
                         // brought over from the source row.
                         _FKDekret.FKDekretKlucz = "";
+                    }
+                    // Equal debit and credit totals take the balanced status from the parameters;
+                    // any difference marks the voucher "N". For example, WN 100 and MA 100 count
+                    // as balanced, while WN 100 and MA 90 give "N".
+                    if (_kwWN == _kwMA)
+                        _dsetdowod.FKDowNag[0].DowodStatus = CntrlObslugaDowodow.DajStatusZbilansowanyWgParametrow(upr, this.okres);
+                    else
+                        _dsetdowod.FKDowNag[0].DowodStatus = "N";
+                    _dsetdowod.FKDowNag[0].DowodObWN = _kwWN;
+                    _dsetdowod.FKDowNag[0].DowodObMA = _kwMA;
 
+                    // The voucher is saved before its source rows are deleted, so a failed save
+                    // leaves the source rows in place to be tried again.
+                    _cntrl.ZapiszDowod(_dsetdowod, false, null, null);
+                    foreach (DSFKObslugaDowodu.FKDekretyRow _FKDekret in _dsetdowod.FKDekrety.Rows)
+                    {
                         FKOkresySprawozdawcze _okresyS = FKOkresySprawozdawcze.DajObiekt(_FKDekret.OkresO, _FKDekret.Rok, _FKDekret.Mies);
 
                         if (!_FKDekret.IsKontoWNNull())
@@ -540,19 +557,6 @@ namespace Infra.NFK.ObceSystemy
                             ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(_okresyS, _tpkMA, _FKDekret.DekretKwotaMA, "MA");
                         }
                     }
-                    // Equal debit and credit totals take the balanced status from the parameters;
-                    // any difference marks the voucher "N". For example, WN 100 and MA 100 count
-                    // as balanced, while WN 100 and MA 90 give "N".
-                    if (_kwWN == _kwMA)
-                        _dsetdowod.FKDowNag[0].DowodStatus = CntrlObslugaDowodow.DajStatusZbilansowanyWgParametrow(upr, this.okres);
-                    else
-                        _dsetdowod.FKDowNag[0].DowodStatus = "N";
-                    _dsetdowod.FKDowNag[0].DowodObWN = _kwWN;
-                    _dsetdowod.FKDowNag[0].DowodObMA = _kwMA;
-
-                    // The voucher is saved before its source rows are deleted, so a failed save
-                    // leaves the source rows in place to be tried again.
-                    _cntrl.ZapiszDowod(_dsetdowod, false, null, null);
                     // likwidacja pozycji, która została zdekretowana
                     foreach (DSDekretacjaMagic.MagicDekretyRow _rowDD in _dset.MagicDekrety.Rows)
                     {
@@ -674,6 +678,7 @@ namespace Infra.NFK.ObceSystemy
                 }
                 catch { }
                 // dekrety
+                Exception _bladDekretu = null;
                 MagicDekrety.DajDowod(_rowDN.DowodNr, _rowDN.Oper, (int)_rowDN.OkresO, _dset);
                 foreach (DSDekretacjaMagic.MagicDekretyRow _rowDD in _dset.MagicDekrety.Rows)
                 {
@@ -745,7 +750,7 @@ namespace Infra.NFK.ObceSystemy
                     }
                     catch (Exception ex)
                     {
-                        ex.ToString();
+                        _bladDekretu = ex;
                     }
                 }
 
@@ -755,14 +760,28 @@ namespace Infra.NFK.ObceSystemy
                     decimal _kwWN = 0;
                     decimal _kwMA = 0;
 
-                    // Turnovers are updated for each posting line before the voucher is saved, so
-                    // a save that fails after this point does not undo them here.
+                    if (_bladDekretu != null)
+                        throw _bladDekretu;
+                    // Totals are summed here; turnovers are updated for each posting line only
+                    // after the voucher has been saved.
                     foreach (DSFKObslugaDowodu.FKDekretyRow _FKDekret in _dsetdowod.FKDekrety.Rows)
                     {
                         _kwWN = _kwWN + _FKDekret.DekretKwotaWN;
                         _kwMA = _kwMA + _FKDekret.DekretKwotaMA;
                         _FKDekret.FKDekretKlucz = "";
+                    }
+                    // Equal debit and credit totals take the balanced status from the parameters;
+                    // any difference marks the voucher "N".
+                    if (_kwWN == _kwMA)
+                        _dsetdowod.FKDowNag[0].DowodStatus = CntrlObslugaDowodow.DajStatusZbilansowanyWgParametrow(upr, this.okres);
+                    else
+                        _dsetdowod.FKDowNag[0].DowodStatus = "N";
+                    _dsetdowod.FKDowNag[0].DowodObWN = _kwWN;
+                    _dsetdowod.FKDowNag[0].DowodObMA = _kwMA;
 
+                    _cntrl.ZapiszDowod(_dsetdowod, false, null, null);
+                    foreach (DSFKObslugaDowodu.FKDekretyRow _FKDekret in _dsetdowod.FKDekrety.Rows)
+                    {
                         FKOkresySprawozdawcze _okresyS = FKOkresySprawozdawcze.DajObiekt(_FKDekret.OkresO, _FKDekret.Rok, _FKDekret.Mies);
 
                         if (!_FKDekret.IsKontoWNNull())
@@ -776,16 +795,6 @@ namespace Infra.NFK.ObceSystemy
                             ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(_okresyS, _tpkMA, _FKDekret.DekretKwotaMA, "MA");
                         }
                     }
-                    // Equal debit and credit totals take the balanced status from the parameters;
-                    // any difference marks the voucher "N".
-                    if (_kwWN == _kwMA)
-                        _dsetdowod.FKDowNag[0].DowodStatus = CntrlObslugaDowodow.DajStatusZbilansowanyWgParametrow(upr, this.okres);
-                    else
-                        _dsetdowod.FKDowNag[0].DowodStatus = "N";
-                    _dsetdowod.FKDowNag[0].DowodObWN = _kwWN;
-                    _dsetdowod.FKDowNag[0].DowodObMA = _kwMA;
-
-                    _cntrl.ZapiszDowod(_dsetdowod, false, null, null);
                     // likwidacja pozycji, która została zdekretowana
                     foreach (DSDekretacjaMagic.MagicDekretyRow _rowDD in _dset.MagicDekrety.Rows)
                     {
