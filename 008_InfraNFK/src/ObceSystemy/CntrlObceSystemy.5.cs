@@ -308,7 +308,7 @@ namespace Infra.NFK.ObceSystemy
                         doDDodatkowe.kontoMA = doDDodatkowe.kontoMA.Trim();
 
                         //pobieram identyfikator dokumentu
-                        if (sySlDokumentu == "" && infoPoleSlKth != "")
+                        if (infoPoleSlKth != "")
                         {
                             switch (infoPoleSlKth)
                             {
@@ -454,9 +454,9 @@ namespace Infra.NFK.ObceSystemy
                                                         case 'M':
                                                             NrDowoduAlfa += miesiacDowodu.ToString();
 
-                                                            // The index skips "M" and the separator character,
-                                                            // or "M]". The ']' case then closes the bracket.
-                                                            ps += 2;
+                                                            // The index moves to the closing ']'. The ']' case
+                                                            // then closes the bracket.
+                                                            ps = schemat.IndexOf(']', ps);
                                                             break;
                                                         case 'R':
                                                             if (schemat[ps + 2] == ']') //tylko dwie cyfry roku
@@ -467,7 +467,7 @@ namespace Infra.NFK.ObceSystemy
                                                             else
                                                             {
                                                                 NrDowoduAlfa += rokDowodu.ToString();
-                                                                ps += 4;
+                                                                ps = schemat.IndexOf(']', ps);
                                                             }
 
                                                             break;
@@ -586,9 +586,13 @@ namespace Infra.NFK.ObceSystemy
                                             bool dokNumerDoroczny = pGrupa.nrDokumentuOdZnaku.Value > 0 && pGrupa.nrDokumentuDoZnaku.Value > 0;
                                             if (dokNumerDoroczny)
                                             {
-                                                nrDok = doDDodatkowe.nrDokumentu.Substring(
-                                                    pGrupa.nrDokumentuOdZnaku.Value - 1,
-                                                    pGrupa.nrDokumentuDoZnaku.Value - pGrupa.nrDokumentuOdZnaku.Value + 1);
+                                                try
+                                                {
+                                                    nrDok = doDDodatkowe.nrDokumentu.Substring(
+                                                        pGrupa.nrDokumentuOdZnaku.Value - 1,
+                                                        pGrupa.nrDokumentuDoZnaku.Value - pGrupa.nrDokumentuOdZnaku.Value + 1);
+                                                }
+                                                catch { }
                                             }
 
                                             int wartoscZamieniona = -1;
@@ -604,6 +608,11 @@ namespace Infra.NFK.ObceSystemy
                                             {
                                                 FKOkresySprawozdawcze infOkresuSpraw = FKOkresySprawozdawcze.DajObiekt(wierszTab.OkresO, rokDowodu, miesiacDowodu);
                                                 infoSlD = ObsDokFunkcje.DajNumerDowod(wierszTab.SyRejestru, infOkresuSpraw);
+                                                if (infoSlD == null)
+                                                {
+                                                    uwagiDekretacji.Add($"Nie można zadekretować dokumentu z rejestru {infoO.syRejestru}, ponieważ rejestr ma określony ręczny sposób numeracji dowodów. Tylko do rejestrów z automatyczną numeracją możliwa jest dekretacja. Należy ustawić automatyczny sposób numeracji, lub zmienić, aby numer dowodu pochodził z pobranych danych.");
+                                                    break;
+                                                }
                                                 NrDowoduAlfa = ObsDokFunkcje.DajNrDowodu_FK(pGrupa.okresO.Value, wierszTab.SyRejestru, infoPoleSlAnal, rokDowodu, miesiacDowodu,
                                                     infoSlD.numer);
                                             }
@@ -1720,8 +1729,8 @@ namespace Infra.NFK.ObceSystemy
                                     }
                                 }
 
-                                // Only the first 6 rate slots are read. Cases 7 to 9 cannot occur.
-                                for (int k = 1; k <= 6; k++)
+                                // All 9 rate slots are read.
+                                for (int k = 1; k <= 9; k++)
                                 {
                                     int pVAT = -1;
                                     switch (k)
@@ -1767,8 +1776,8 @@ namespace Infra.NFK.ObceSystemy
                                     }
 
                                     // An unknown rate stops the whole document. The flag skips it
-                                    // after the loop and shows a summary at the end. The header
-                                    // rows already added to ds stay there.
+                                    // after the loop and shows a summary at the end. The rows
+                                    // already added to ds for it are removed.
                                     if (tabVat == null)
                                     {
                                         czyBylyBledneStawkiVAT = true;
@@ -2066,16 +2075,16 @@ namespace Infra.NFK.ObceSystemy
                                             { }
                                         }
                                         
-                                        // Classification amounts 100 + k (net) and 200 + k (VAT)
-                                        // must be defined, because their fields are read without a
-                                        // null check.
+                                        // Classification amount 200 + k (VAT) must be defined,
+                                        // because its fields are read without a null check. A
+                                        // missing 100 + k passes the net without classification.
                                         XIDokObceKwoty slDokObeKwNetto = XIDokObceKwoty.DajObiektMaxOdDnia(pGrupa.okresO, pGrupa.grupaDokRodzSystemu, pGrupa.podgrupaNrSystemu, new DateTime(prok, pmies, 1), 'N', 100 + k);
                                         var s = new Str_Tab_Kwoty();
                                         s.T_Wartosc = pNetto;
                                         s.T_KwotaKod = "KW(NAG)";
-                                        s.T_SyKlasyfKwotyFK = slDokObeKwNetto.syKlasyfikacjiKwotyFK;
+                                        s.T_SyKlasyfKwotyFK = slDokObeKwNetto?.syKlasyfikacjiKwotyFK;
                                         s.T_PozVat = pozDok.PozVat;
-                                        s.T_KwotaDoDekretacjiFK = slDokObeKwNetto.kwotaDoDekretacjiFK;
+                                        s.T_KwotaDoDekretacjiFK = slDokObeKwNetto?.kwotaDoDekretacjiFK;
                                         s.T_Tresc = doDDodatkowe.tresc;
 
                                         listaKwot.Add(s);
@@ -2099,6 +2108,7 @@ namespace Infra.NFK.ObceSystemy
 
                                 if (bylyBledneStawkiVatWTymDokumencie)
                                 {
+                                    UsunDokumentZDowodu(ds, dNag, nrDokumentu);
                                     break;
                                 }
                             }
@@ -3258,6 +3268,7 @@ namespace Infra.NFK.ObceSystemy
                                 if (FKDowNag.CzyIstnieje((int)wierszTab.OkresO, (int)wierszTab.Rok, (int)wierszTab.Mies, NrDowoduAlfa) &&
                                     (pGrupa.czyDoJednegoDowodu.Value) == false)
                                 {
+                                    CofnijObrotyKontDowodu(ds);
                                     okno.Hide();
                                     if (infoSlD != null)
                                     {
@@ -3277,7 +3288,7 @@ namespace Infra.NFK.ObceSystemy
                                 //dopisanie kont księgowych ustalonych w dekretacji, które jeszcze nie istnieją
                                 string[] listaBrakujacychKont = null;
                                 // Accounts missing after posting are added as "Z IMPORTU". If that
-                                // fails, the voucher is skipped and its turnovers are not
+                                // fails, the voucher is skipped and its turnovers are
                                 // reversed.
                                 if (!obsDow.SprawdzIDopiszKonta(ds.FKDekrety, (sySl, schematAnal) => "Z IMPORTU", out listaBrakujacychKont))
                                 {
@@ -3288,6 +3299,12 @@ namespace Infra.NFK.ObceSystemy
                                         bledyDekretacji.Add("Nie można dopisać konta: " + nazwaKonta);
                                     }
 
+                                    CofnijObrotyKontDowodu(ds);
+                                    NrDowoduAlfa = "";
+                                    ds = new Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSFKObslugaDowodu();
+                                    Dekrety_Buffor = new Dictionary<Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSFKObslugaDowodu.FKDekretyRow, DSDekretacjaObce.XIPozDoDRow>();
+                                    idRows_Buffor = new List<DSDekretacjaObce.XIDokNagDoDRow>();
+                                    DokDoD_Slin = new List<XIDokDoD>();
                                     continue;
                                 }
 
@@ -3446,6 +3463,54 @@ namespace Infra.NFK.ObceSystemy
             okno.Close();
 
             return listaDowodow.ToArray();
+        }
+
+        private static void CofnijObrotyKontDowodu(DSFKObslugaDowodu ds)
+        {
+            foreach (DSFKObslugaDowodu.FKDekretyRow dd in ds.FKDekrety.Rows)
+            {
+                FKOkresySprawozdawcze infOkresu = FKOkresySprawozdawcze.DajObiekt(dd.OkresO, dd.Rok, dd.Mies);
+                if (!dd.IsKontoWNNull())
+                {
+                    XTPKOpis infKonta = XTPKOpis.DajObiekt((int)dd.OkresO, dd.KontoWN);
+                    ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(infOkresu, infKonta, -dd.DekretKwotaWN, "WN");
+                }
+
+                if (!dd.IsKontoMANull())
+                {
+                    XTPKOpis infKonta = XTPKOpis.DajObiekt((int)dd.OkresO, dd.KontoMA);
+                    ObsDokFunkcje.FUNAktualizacjaTPKObrotyBiezace(infOkresu, infKonta, -dd.DekretKwotaMA, "MA");
+                }
+            }
+        }
+
+        private static void UsunDokumentZDowodu(DSFKObslugaDowodu ds, DSFKObslugaDowodu.FKDowNagRow dNag, int dokLp)
+        {
+            for (int t = ds.Tables.Count - 1; t >= 0; t--)
+            {
+                DataTable tabela = ds.Tables[t];
+                if (!tabela.Columns.Contains("DokLp") || !tabela.Columns.Contains("DowodNr") || !tabela.Columns.Contains("OkresO") ||
+                    !tabela.Columns.Contains("Rok") || !tabela.Columns.Contains("Mies"))
+                {
+                    continue;
+                }
+
+                foreach (DataRow wiersz in tabela.Rows.Cast<DataRow>().ToList())
+                {
+                    if (wiersz.RowState == DataRowState.Detached || wiersz.RowState == DataRowState.Deleted ||
+                        wiersz.IsNull("DokLp") || wiersz.IsNull("OkresO") || wiersz.IsNull("Rok") || wiersz.IsNull("Mies"))
+                    {
+                        continue;
+                    }
+
+                    if (Convert.ToInt32(wiersz["DokLp"]) == dokLp && Convert.ToInt32(wiersz["OkresO"]) == dNag.OkresO &&
+                        Convert.ToInt32(wiersz["Rok"]) == dNag.Rok && Convert.ToInt32(wiersz["Mies"]) == dNag.Mies &&
+                        Equals(wiersz["DowodNr"], dNag.DowodNr))
+                    {
+                        wiersz.Delete();
+                    }
+                }
+            }
         }
     }
 }
