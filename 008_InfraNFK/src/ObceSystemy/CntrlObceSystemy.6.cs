@@ -351,17 +351,18 @@ namespace Infra.NFK.ObceSystemy
 
                     try
                     {
-                        // A save failure turns into sukces = false without a message. Renaming
-                        // still runs afterwards for the files that were read well.
+                        // A save failure turns into sukces = false with a message. Renaming
+                        // then runs only when the save succeeded.
                         sukces = ZapiszDSdoBazy(dsObce, bledneLinie, reporter);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        bledneLinie.Add("Wystąpił błąd: " + ex.Message);
                         sukces = false;
                     }
                     // Files that were read more than once are not renamed but still count as
                     // imported. Only the remaining good files get the "_OK" suffix.
-                    var doMove = plikiDobrze.Except(wczytanie.PlikiWielokrotnegoWczytania);
+                    var doMove = sukces ? plikiDobrze.Except(wczytanie.PlikiWielokrotnegoWczytania) : Enumerable.Empty<String>();
                     foreach (String pl in doMove)
                     {
                         //zmiana pliku
