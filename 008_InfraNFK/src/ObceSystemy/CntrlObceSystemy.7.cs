@@ -404,14 +404,13 @@ namespace Infra.NFK.ObceSystemy
 
                             if (secondElement == "incominginvoice")
                             {
-                                // Unlike the other branches, this result replaces wynik instead of
-                                // being combined with it. An earlier failure is therefore
-                                // forgotten if this file succeeds.
-                                wynik = (Wczytaj_i_Dopisz_XML_VISION_Zakup_do_DS(el, ds, listBledneLinie, reporter));
+                                // Like the other branches, this result is combined with wynik,
+                                // so an earlier failure is kept.
+                                wynik = (Wczytaj_i_Dopisz_XML_VISION_Zakup_do_DS(el, ds, listBledneLinie, reporter) && wynik);
                             }
                             else
                             {
-                                wynik = (Wczytaj_i_Dopisz_XML_VISION_Sprzedaz_do_DS(el, ds, listBledneLinie, reporter));
+                                wynik = (Wczytaj_i_Dopisz_XML_VISION_Sprzedaz_do_DS(el, ds, listBledneLinie, reporter) && wynik);
                             }
                              
                            if (wynik)
