@@ -26,7 +26,7 @@ namespace Infra.NFK.ObceSystemy
 
         /// <summary>
         /// Reads one XML file, validates it against the embedded schema and appends its invoices
-        /// and line items to ds. It then adds one collective invoice per month for same-day-paid
+        /// and line items to ds. It then adds one collective invoice per month, or extends one already staged, for same-day-paid
         /// "GSW" invoices. Problems are written to listBledneLinie. It returns false only when an
         /// exception stops the import.
         /// </summary>
@@ -689,9 +689,6 @@ namespace Infra.NFK.ObceSystemy
                                 {
                                     asortyment_ds.Kwota5 = asortyment_ds.Kwota2;
                                 }
-                                // This assignment runs after the branch above and replaces
-                                // whatever Kwota5 was set to there.
-                                asortyment_ds.Kwota5 = asortyment.Vat;
                             }
                             else
                             {
@@ -900,7 +897,23 @@ namespace Infra.NFK.ObceSystemy
                     dokument_ds.DataObVATNalezny = new RokMiesiac(okres.Key.Rok, okres.Key.Miesiac).KoniecMiesiaca;
                     dokument_ds.SyFunKwVAT = "SDtWys";
 
-                    ds.XIDokDoD.AddXIDokDoDRow(dokument_ds);
+                    // A collective header for the same month staged from an earlier file is
+                    // extended with this file's amounts.
+                    var istniejacy = ds.XIDokDoD.FindByRokRodzajDokumentowNrSystemuCzyZaksFKInfo1Info2Info3NrDokumentu(dokument_ds.Rok, dokument_ds.RodzajDokumentow, dokument_ds.NrSystemu, dokument_ds.CzyZaksFK, dokument_ds.Info1, dokument_ds.Info2, dokument_ds.Info3, dokument_ds.NrDokumentu);
+                    if (istniejacy != null)
+                    {
+                        foreach (string kolumna in new[] { "KwotaBrutto", "KwotaBruttoWal",
+                            "Netto1", "Netto2", "Netto3", "Netto4", "Netto5", "Netto6", "Netto7", "Netto8", "Netto9",
+                            "Vat1", "Vat2", "Vat3", "Vat4", "Vat5", "Vat6", "Vat7", "Vat8", "Vat9",
+                            "Kwota1", "Kwota2", "Kwota3", "Kwota4", "Kwota5", "Kwota6", "Kwota7", "Kwota8", "Kwota9" })
+                        {
+                            istniejacy[kolumna] = Convert.ToDecimal(istniejacy[kolumna]) + Convert.ToDecimal(dokument_ds[kolumna]);
+                        }
+                    }
+                    else
+                    {
+                        ds.XIDokDoD.AddXIDokDoDRow(dokument_ds);
+                    }
                 }
                 // Each line is matched to its header through the full header key, which includes
                 // CzyZaksFK. That is why this query must be run, and fixed by ToArray, before the
@@ -913,7 +926,7 @@ namespace Infra.NFK.ObceSystemy
                                    let miesiac = data.Month
                                    group p by new { d.Rok, Miesiac = miesiac, p.Indeks, p.PozVat } into grupa
                                    select grupa).ToArray();
-                int LpPozDok = 1;
+                int LpPozDok = ds.XIPozDoD.Take(xIPozDok).Where(p => p.NrDokumentu.StartsWith("F-RA ZBIORCZA ")).Select(p => (int)p.LpPozDok).DefaultIfEmpty(0).Max() + 1;
                 foreach (var z in asortymenty)
                 {
                     // The source lines are flagged as taken over. This excludes them from further
@@ -924,17 +937,19 @@ namespace Infra.NFK.ObceSystemy
                     }
                     DSObceSystemy.XIPozDoDRow asortyment_ds = ds.XIPozDoD.NewXIPozDoDRow();
                     var poz1 = z.First();
+                    var naglowek = dokumenty.First(o => o.Key.Rok == z.Key.Rok && o.Key.Miesiac == z.Key.Miesiac).First();
                     asortyment_ds.Rok = z.Key.Rok;
-                    asortyment_ds.RodzajDokumentow = poz1.RodzajDokumentow;
-                    asortyment_ds.NrSystemu = poz1.NrSystemu;
+                    asortyment_ds.RodzajDokumentow = naglowek.RodzajDokumentow;
+                    asortyment_ds.NrSystemu = naglowek.NrSystemu;
                     asortyment_ds.CzyZaksFK = false;
-                    asortyment_ds.Info1 = poz1.Info1;
-                    asortyment_ds.Info2 = poz1.Info2;
-                    asortyment_ds.Info3 = poz1.Info3;
+                    asortyment_ds.Info1 = naglowek.Info1;
+                    asortyment_ds.Info2 = naglowek.Info2;
+                    asortyment_ds.Info3 = naglowek.Info3;
                     asortyment_ds.NrDokumentu = String.Format("F-RA ZBIORCZA {0}/{1}", z.Key.Rok, z.Key.Miesiac.ToString("00"));
                     asortyment_ds.Indeks = z.Key.Indeks;
-                    // The line numbers keep counting across every collective document built from
-                    // this file; they are not restarted for each month.
+                    // The line numbers continue after collective lines already staged and keep
+                    // counting across every collective document built from this file; they are
+                    // not restarted for each month.
                     asortyment_ds.LpPozDok = LpPozDok;
                     asortyment_ds.Kwota1 = z.Sum(g => g.Kwota1);
                     asortyment_ds.Kwota2 = z.Sum(g => g.Kwota2);
