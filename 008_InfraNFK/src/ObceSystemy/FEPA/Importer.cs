@@ -80,7 +80,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                 {
                     string[] wiersz = oLine.Split('\t').Select(poz => poz.Trim()).ToArray();
 
-                    if (wiersz.Length < 11)
+                    if (wiersz.Length < 20)
                     {
                         listBledneLinie.Add(oLine);
                         continue;
@@ -327,7 +327,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
         #region Dokumenty
         /// <summary>
         /// Stages invoice headers from a sales or purchase header file, converting amounts to PLN
-        /// by the file's rate. Lines with fewer than 51 fields are reported and skipped.
+        /// by the file's rate. Lines with fewer than 52 fields are reported and skipped.
         /// </summary>
         public bool Wczytaj_i_Dopisz_DS_XIDOKDOD_FEPA(string plik, DSObceSystemy ds, List<string> listBledneLinie, XOkresy xokres, IRaportPostepu reporter)
         {
@@ -370,7 +370,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                 {
                     string[] wiersz = oLine.Split('\t').Select(poz => poz.Trim()).ToArray();
 
-                    if (wiersz.Length < 51)
+                    if (wiersz.Length < 52)
                     {
                         listBledneLinie.Add("Za mało pól w linii: " + oLine);
                         continue;
@@ -842,6 +842,9 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     Decimal.TryParse(wiersz[5], out decWNET);
                     Decimal.TryParse(wiersz[6], out decWVAT);
                     float.TryParse(wiersz[3], out procvatPoz);
+                    // A split row below takes the share of the line's VAT that its net is of the
+                    // line's net, so the split rows together carry the line's VAT once.
+                    decimal decWNETlinii = decWNET;
 
                     // VAT positions are matched by rate and by the flag for the document kind.
                     // Only the first match is stored, and none gives an empty string.
@@ -957,13 +960,14 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         decWNET = new decimal();
                         Decimal.TryParse(wiersz[20], out decWNET);
                         kwurpoz = decWNET;
+                        decimal decWVATpoz = decWNETlinii != 0 ? Math.Round(decWVAT * decWNET / decWNETlinii, 2, MidpointRounding.AwayFromZero) : 0;
                         if (dokrw.SyWal != "PLN")
                         {
                             decWNET = decWNET * dokrw.Kurs;
-                            decWVAT = decWVAT * dokrw.Kurs;
+                            decWVATpoz = decWVATpoz * dokrw.Kurs;
                         }
                         pozrwDlaKonta.Kwota1 = decWNET;
-                        pozrwDlaKonta.Kwota2 = decWVAT;
+                        pozrwDlaKonta.Kwota2 = decWVATpoz;
                         pozrwDlaKonta.ProcVat = procvatPoz;
                         pozrwDlaKonta.PozVat = pozVat.Count() > 0 ? pozVat.FirstOrDefault() : "";
                         pozrwDlaKonta.NrPary = dokrw.NrPary;
@@ -1037,13 +1041,14 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         decWNET = new decimal();
                         Decimal.TryParse(wiersz[23], out decWNET);
                         kwurpoz = decWNET;
+                        decimal decWVATpoz = decWNETlinii != 0 ? Math.Round(decWVAT * decWNET / decWNETlinii, 2, MidpointRounding.AwayFromZero) : 0;
                         if (dokrw.SyWal != "PLN")
                         {
                             decWNET = decWNET * dokrw.Kurs;
-                            decWVAT = decWVAT * dokrw.Kurs;
+                            decWVATpoz = decWVATpoz * dokrw.Kurs;
                         }
                         pozrwDlaKonta.Kwota1 = decWNET;
-                        pozrwDlaKonta.Kwota2 = decWVAT;
+                        pozrwDlaKonta.Kwota2 = decWVATpoz;
                         pozrwDlaKonta.ProcVat = procvatPoz;
                         pozrwDlaKonta.PozVat = pozVat.Count() > 0 ? pozVat.FirstOrDefault() : "";
                         pozrwDlaKonta.NrPary = dokrw.NrPary;
@@ -1115,13 +1120,14 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         decWNET = new decimal();
                         Decimal.TryParse(wiersz[26], out decWNET);
                         kwurpoz = decWNET;
+                        decimal decWVATpoz = decWNETlinii != 0 ? Math.Round(decWVAT * decWNET / decWNETlinii, 2, MidpointRounding.AwayFromZero) : 0;
                         if (dokrw.SyWal != "PLN")
                         {
                             decWNET = decWNET * dokrw.Kurs;
-                            decWVAT = decWVAT * dokrw.Kurs;
+                            decWVATpoz = decWVATpoz * dokrw.Kurs;
                         }
                         pozrwDlaKonta.Kwota1 = decWNET;
-                        pozrwDlaKonta.Kwota2 = decWVAT;
+                        pozrwDlaKonta.Kwota2 = decWVATpoz;
                         pozrwDlaKonta.ProcVat = procvatPoz;
                         pozrwDlaKonta.PozVat = pozVat.Count() > 0 ? pozVat.FirstOrDefault() : "";
                         pozrwDlaKonta.NrPary = dokrw.NrPary;
