@@ -119,8 +119,8 @@ namespace Infra.NFK.ObceSystemy.FEPA
 
                         var pozycja = ds.XIPozDoD.NewXIPozDoDRow();
                         pozycja.WyczyscWierszXIPozDod(newRW);
-                        // Index positions and account positions are numbered from 1 independently,
-                        // so one RW document can hold two positions with the same LpPozDok.
+                        // Index positions are numbered from 1 and account positions continue after
+                        // them, so LpPozDok stays unique within one RW document.
                         pozycja.LpPozDok = lpIndeks++;
                         pozycja.Kwota1 = konto_grupa.Dane.Sum(h => h.Kwota);
                         pozycja.Tresc1 = naglowekTresc;
@@ -137,7 +137,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     newRW.Netto1 = newRW.KwotaBrutto;
 
                     // grupowanie danych per konto WN
-                    int lpKontoWN = 1;
+                    int lpKontoWN = lpIndeks;
                     foreach (var konto_grupa in rok_grupa.dane
                         .Select(h => new { h, kontoWN = DajKontoWN(h, defPlanKont) })
                         .Where(a => !string.IsNullOrEmpty(a.kontoWN))
