@@ -161,7 +161,8 @@ namespace Infra.NFK.ObceSystemy
 			// owner; the form closes only when no unposted documents are left.
 			if (this.autoexecute)
 			{
-				this.btnDekretuj_Click(null,null);
+				if (this.bs.Current != null)
+					this.btnDekretuj_Click(null,null);
 				if (this.bs.Count == 0)
 				{
 					this.Close();
