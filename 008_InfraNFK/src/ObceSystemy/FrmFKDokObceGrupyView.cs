@@ -103,9 +103,15 @@ namespace Infra.NFK.ObceSystemy
         {
             try
             {
-                // Exceptions are swallowed, so biezacyR keeps the previous row when the list is
-                // empty or conversion fails.
+                // Exceptions are swallowed, so biezacyR keeps the previous row when conversion
+                // fails; an empty list clears it.
                 DataRowView drv = (DataRowView)bs.Current;
+                if (drv == null)
+                {
+                    this.biezacyR = null;
+                    this.uc.wyswietlanyRekord = null;
+                    return;
+                }
                 this.biezacyR = XIDokObceGrupy.DataRow2XIDokObceGrupy(drv.Row);
                 this.uc.wyswietlanyRekord = biezacyR;
             }
