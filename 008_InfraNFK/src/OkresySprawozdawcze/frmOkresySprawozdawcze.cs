@@ -225,10 +225,18 @@ namespace Infra.NFK.OkresySprawozdawcze
                     case "Opis akcji":
                         bds.Filter = "";
                         // Sorting the full log by period and time places each entry right after
-                        // the previous action on the same period. The index comes from the table's
-                        // row order and is used as a position in this sorted view.
+                        // the previous action on the same period. The index is the position of
+                        // the row in this sorted view.
                         bds.Sort = "OkresO asc, Rok asc, Mies asc, DataCzas asc";
-                        int index = ds.FKOkresySprawozdawcze_LOG_Full.Rows.IndexOf(row);
+                        int index = -1;
+                        for (int j = 0; j < bds.Count; j++)
+                        {
+                            if (((DataRowView)bds[j]).Row == row)
+                            {
+                                index = j;
+                                break;
+                            }
+                        }
                         try
                         {
                             // For the first entry, index - 1 is -1 and the indexer throws, so that
