@@ -98,7 +98,7 @@ namespace Infra.NFK.Pisma
                         (KwotaRozlWalWN - KwotaRozlWalMA) * KursWzajemny  as RozlWal 
 
 				        FROM  FKRDekretyRozliczeniaTemp
-						WHERE OkresO = FKRDekrety.OkresO
+						WHERE OkresORozl = FKRDekrety.OkresO
 							AND RokRozl = FKRDekrety.Rok
 							AND MiesRozl = FKRDekrety.Mies
 							AND DowodNrRozl = FKRDekrety.DowodNr
