@@ -429,11 +429,10 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("FKPSUMMAKP_N", !wiersz.IssaldoMANull() ? wiersz.saldoMA.ToString("F2") : 0.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSUMWNSP_N", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoWNNull() ? wiersz.saldoWN : 0), "PLN"));
                 obDruk.ZapamietajZnacznik("FKPSUMMASP_N", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoMANull() ? wiersz.saldoMA : 0), "PLN"));
-                // Net balances here are taken from the converted SaldoWalWN and SaldoWalMA sums,
-                // not from saldoWN and saldoMA, yet they are still worded as 'PLN'. When there is
-                // no settlement decree row the two are the same, since the rates default to 1.
-                Decimal r = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) > (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) - (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) : 0;
-                Decimal r2 = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) < (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) - (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) : 0;
+                // Net balances here are taken from the same raw saldoWN and saldoMA sums as the
+                // totals above, and are worded as 'PLN' like them.
+                Decimal r = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) > (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) - (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) : 0;
+                Decimal r2 = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) < (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) - (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) : 0;
                 obDruk.ZapamietajZnacznik("FKPSALWNKP_N", r.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALMAKP_N", r2.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALWNSP_N", Konwersje.KwotaSlownie.DajKwoteSlownie(r, "PLN"));
@@ -451,10 +450,10 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("FKPSUMMAKP_Z", !wiersz.IssaldoMANull() ? wiersz.saldoMA.ToString("F2") : 0.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSUMWNSP_Z", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoWNNull() ? wiersz.saldoWN : 0), "PLN"));
                 obDruk.ZapamietajZnacznik("FKPSUMMASP_Z", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoMANull() ? wiersz.saldoMA : 0), "PLN"));
-                // Same net-balance rule as the _N block: the larger converted side minus the
+                // Same net-balance rule as the _N block: the larger raw side minus the
                 // smaller, otherwise 0.
-                Decimal r = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) > (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) - (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) : 0;
-                Decimal r2 = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) < (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) - (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) : 0;
+                Decimal r = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) > (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) - (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) : 0;
+                Decimal r2 = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) < (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) - (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) : 0;
                 obDruk.ZapamietajZnacznik("FKPSALWNKP_Z", r.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALMAKP_Z", r2.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALWNSP_Z", Konwersje.KwotaSlownie.DajKwoteSlownie(r, "PLN"));
@@ -471,9 +470,9 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("FKPSUMMAKP_R", !wiersz.IssaldoMANull() ? wiersz.saldoMA.ToString("F2") : 0.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSUMWNSP_R", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoWNNull() ? wiersz.saldoWN : 0), "PLN"));
                 obDruk.ZapamietajZnacznik("FKPSUMMASP_R", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoMANull() ? wiersz.saldoMA : 0), "PLN"));
-                // Same net-balance rule on the converted sums for payments.
-                Decimal r = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) > (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) - (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) : 0;
-                Decimal r2 = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) < (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) - (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) : 0;
+                // Same net-balance rule on the raw sums for payments.
+                Decimal r = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) > (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) - (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) : 0;
+                Decimal r2 = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) < (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) - (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) : 0;
                 obDruk.ZapamietajZnacznik("FKPSALWNKP_R", r.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALMAKP_R", r2.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALWNSP_R", Konwersje.KwotaSlownie.DajKwoteSlownie(r, "PLN"));
@@ -490,9 +489,9 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("FKPSUMMAKP_K", !wiersz.IssaldoMANull() ? wiersz.saldoMA.ToString("F2") : 0.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSUMWNSP_K", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoWNNull() ? wiersz.saldoWN : 0), "PLN"));
                 obDruk.ZapamietajZnacznik("FKPSUMMASP_K", Konwersje.KwotaSlownie.DajKwoteSlownie((!wiersz.IssaldoMANull() ? wiersz.saldoMA : 0), "PLN"));
-                // Same net-balance rule on the converted sums for offsets.
-                Decimal r = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) > (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) - (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) : 0;
-                Decimal r2 = (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) < (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) ? (wiersz.IsSaldoWalMANull() ? 0 : wiersz.SaldoWalMA) - (wiersz.IsSaldoWalWNNull() ? 0 : wiersz.SaldoWalWN) : 0;
+                // Same net-balance rule on the raw sums for offsets.
+                Decimal r = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) > (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) - (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) : 0;
+                Decimal r2 = (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) < (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) ? (wiersz.IssaldoMANull() ? 0 : wiersz.saldoMA) - (wiersz.IssaldoWNNull() ? 0 : wiersz.saldoWN) : 0;
                 obDruk.ZapamietajZnacznik("FKPSALWNKP_K", r.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALMAKP_K", r2.ToString("F2"));
                 obDruk.ZapamietajZnacznik("FKPSALWNSP_K", Konwersje.KwotaSlownie.DajKwoteSlownie(r, "PLN"));
