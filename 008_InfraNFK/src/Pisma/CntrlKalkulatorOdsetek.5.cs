@@ -326,7 +326,7 @@ namespace Infra.NFK.Pisma
             // Each entry is inserted on its own. When an insert throws and a row with the same ten
             // key fields already exists, the amounts are added to that row. Settlements that
             // produce the same key therefore merge into one entry, not a second one. Any other
-            // insert failure is swallowed and the entry is dropped.
+            // insert failure is rethrown.
             foreach (XIDokDoD row in lista)
             {
                 try
@@ -369,6 +369,10 @@ namespace Infra.NFK.Pisma
                             istniejaca.kwotaBruttoWal = istniejaca.kwotaBruttoWal + row.kwotaBruttoWal;
                             istniejaca.Modyfikuj();
                         }
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
             }
