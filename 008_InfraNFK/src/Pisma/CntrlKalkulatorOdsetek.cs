@@ -224,29 +224,29 @@ namespace Infra.NFK.Pisma
 
             // For each register, counters are looked up and created if absent: one yearly counter
             // when the format has no "M", otherwise one per month of the period plus the two extra
-            // counters numbered 90 and 91 for the year the loop ends in.
+            // counters numbered 90 and 91 for the year the period starts in.
             foreach (DSDefinicjeWzorcow.FKRejestryMasterRow row in ds.FKRejestryMaster.Rows)
                     {
                 bool print = true;
                         bool stala = false;
                         string stalaNum = "";
                         FKFormatyNumDok syFormat = FKFormatyNumDok.DajObiekt(okres.okresO, row.SyRejestru);
-                        // A missing format yields an empty SyFormatuNum on the row, but the checks
-                        // that follow still read syFormat.syFormatuNum, so the rest of this loop
-                        // expects a format to exist for every register.
+                        // A missing format yields an empty SyFormatuNum on the row, and the checks
+                        // that follow read that row value, so such a register gets plain yearly
+                        // numbering.
                         row.SyFormatuNum = syFormat == null ? "" : syFormat.syFormatuNum;
                         string symbDok = "";
                         FKStosNumDok stos = null;
                         // A format containing "X" or "S" keys its counters by a per-document value
                         // taken from FKDokPismaRejestry rows, so it is handled in the branch that
                         // ends with continue and never reaches the plain branch below.
-                        if (syFormat.syFormatuNum.Contains("X") || syFormat.syFormatuNum.Contains("S"))
+                        if (row.SyFormatuNum.Contains("X") || row.SyFormatuNum.Contains("S"))
                                     {
                                         stala = true;
                                     }
                         // "M" switches the register to monthly numbering; it can combine with "X"
                         // or "S".
-                        if (syFormat.syFormatuNum.Contains("M"))
+                        if (row.SyFormatuNum.Contains("M"))
                                 {
                                     print = false;
                                 }
@@ -339,10 +339,10 @@ namespace Infra.NFK.Pisma
 
                                         //BZ BK
 
-                                        stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, data.Year, 90, symbDok);
+                                        stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, okres.dataOd.Year, 90, symbDok);
                                         if (stos == null)
                                         {
-                                            stos = new FKStosNumDok(okres.okresO, row.SyRejestru, data.Year, 90, symbDok, 0,
+                                            stos = new FKStosNumDok(okres.okresO, row.SyRejestru, okres.dataOd.Year, 90, symbDok, 0,
                                                 upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                                             try
                                             {
@@ -362,10 +362,10 @@ namespace Infra.NFK.Pisma
 
                                         // The counter numbered 91 follows the same creation rule
                                         // as 90 and is labelled "91 BK".
-                                        stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, data.Year, 91, symbDok);
+                                        stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, okres.dataOd.Year, 91, symbDok);
                                         if (stos == null)
                                         {
-                                            stos = new FKStosNumDok(okres.okresO, row.SyRejestru, data.Year, 91, symbDok, 0,
+                                            stos = new FKStosNumDok(okres.okresO, row.SyRejestru, okres.dataOd.Year, 91, symbDok, 0,
                                                 upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                                             try
                                             {
@@ -448,10 +448,10 @@ namespace Infra.NFK.Pisma
 
                                 //BZ BK
 
-                                stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, data.Year, 90, "");
+                                stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, okres.dataOd.Year, 90, "");
                                 if (stos == null)
                                 {
-                                    stos = new FKStosNumDok(okres.okresO, row.SyRejestru, data.Year, 90, "", 0,
+                                    stos = new FKStosNumDok(okres.okresO, row.SyRejestru, okres.dataOd.Year, 90, "", 0,
                                         upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                                     try
                                     {
@@ -466,10 +466,10 @@ namespace Infra.NFK.Pisma
                                 ds.FKNumeryDetail.AddFKNumeryDetailRow(row,
                                     stos.rok.ToString(), "90 BZ", stos.numer, "", "Miesięczna", "");
 
-                                stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, data.Year, 91, "");
+                                stos = FKStosNumDok.DajObiekt(okres.okresO, row.SyRejestru, okres.dataOd.Year, 91, "");
                                 if (stos == null)
                                 {
-                                    stos = new FKStosNumDok(okres.okresO, row.SyRejestru, data.Year, 91, "", 0,
+                                    stos = new FKStosNumDok(okres.okresO, row.SyRejestru, okres.dataOd.Year, 91, "", 0,
                                         upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                                     try
                                 {
