@@ -1167,6 +1167,8 @@ namespace Infra.NFK.Pisma
                     //**KONIEC WYLICZANIA**//
 
                     /** WYLICZANIE WARTOŚCI ODSETEK **/
+                    if (m == 0)
+                        return;
                     Decimal kap;
                     Decimal kwota = Decimal.Parse(nudKwota.Text); //kwota salda
                     Decimal stopa = Decimal.Parse(xInfo301.info1War);
@@ -1186,7 +1188,7 @@ namespace Infra.NFK.Pisma
                         case 'Z':
                             // The formula is amount × (1 − 1/growth), with the same growth as for
                             // N. For the same inputs: 1000 × (1 − 1/1.013367) = 13.19.
-                            kap = kwota * (1 - (1 / (1 + (Convert.ToDecimal(Math.Pow(Convert.ToDouble(1 + (stopa / 100) / m), Convert.ToDouble(c))) *
+                            kap = kwota * (1 - (1 / ((Convert.ToDecimal(Math.Pow(Convert.ToDouble(1 + (stopa / 100) / m), Convert.ToDouble(c))) *
                                 (1 + (Decimal)ratio * ((stopa / 100)) / 360)))));
                             nudKwotaOdsetek.Value = kap;
                             break;
