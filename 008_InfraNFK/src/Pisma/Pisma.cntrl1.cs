@@ -83,7 +83,7 @@ namespace Infra.NFK.Pisma
                                           dniPoTerminie = dok.dataDokPodst.HasValue && dok.terminPlatnosci.HasValue && dok.dataNalicz.HasValue ? dok.dataNalicz.Value.Subtract(dok.terminPlatnosci.Value).Days.ToString() : "",
                                           kwotaDok = dok.zStronyPodst == "WN"
                                               ? (tabDekret != null && tabDekret.Rows.Count > 0 ? Convert.ToDecimal(tabDekret.Rows[0]["DekretWN"]) : dok.kwotaPodst.Value)
-                                              : (tabDekret != null && tabDekret.Rows.Count > 0 ? Convert.ToDecimal(tabDekret.Rows[0]["DekretMA"]) : -dok.kwotaPodst.Value),
+                                              : (tabDekret != null && tabDekret.Rows.Count > 0 ? -Convert.ToDecimal(tabDekret.Rows[0]["DekretMA"]) : -dok.kwotaPodst.Value),
                                           saldo = dok.zStronyPodst == "WN" ? dok.kwotaPodst.Value : -dok.kwotaPodst.Value,
                                           odsetki = dok.zStronyPodst == "WN" ? dok.kwotaDok.Value : -dok.kwotaDok.Value,
                                           kwotaDoZap = (dok.zStronyPodst == "WN" ? dok.kwotaPodst.Value : -dok.kwotaPodst.Value) + (dok.zStronyPodst == "WN" ? dok.kwotaDok.Value : -dok.kwotaDok.Value),
