@@ -928,6 +928,10 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 				//wybranie kont do zestawienia bez sald
 				var konta = DajWykazKontDoZestawienia(okresO, parametry);
+				//uszczuplenie wykazu kont do zestawienia na konta ksiegowalne
+				var kontaKsiegowalne = konta.Where(k => k.DaneKonta.Ksiegowalny).ToArray();
+				//niezbęde posortowanie aby klucze były w kolejności
+				Array.Sort(kontaKsiegowalne, new KontaDoZestObrotySaldaComparerWgKonta());
 
 				// Monthly columns are grouped by month, and date-range columns by range. Each
 				// group filters the decrees once and adds them to all of its columns.
@@ -966,7 +970,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 					}
 					// Filtered decrees are booked through SumujDekretyDoKontWOkresie, which
 					// ignores each decree's own period.
-					SumujDekretyDoKontWOkresie(konta, okresKolOkresy.Kolumny, dsDekretyWOkresie.FKDekrety_Kwoty.ToArray());
+					SumujDekretyDoKontWOkresie(kontaKsiegowalne, okresKolOkresy.Kolumny, dsDekretyWOkresie.FKDekrety_Kwoty.ToArray());
 				}
 				PropagujWartosciDoKontWyzszegoRzedu(konta, FKParGlob.DajZnakiSpecjalneKonta(okresO));
 
@@ -2003,7 +2007,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				foreach (var obroty in naliczanieMieiecznieObrotyCzekania) {
 					//trzeba sprawdzić, czy dany okres to nie jest dzienny, po statusie
 					var status = dsOkresySprawozdawczeSkrot.FKOkresySprawozdawcze.FindByRokMies(obroty.RokMiesiac.Rok, obroty.RokMiesiac.Miesiac);
-					Pomocnicze.ObrotyWalutaKontoOkres[] obrotyDzienne = null;
+					Pomocnicze.ObrotyWalutaKontoOkres[] obrotyDzienne = new Pomocnicze.ObrotyWalutaKontoOkres[0];
 					//sprawdza czy obroty zawierają się w okresie dziennym i uwzględnia je
 					if (!czyWyborDok && status != null && status.Status == "ZK") {
 						if (parametry.StatusDokumentow.Contains(StatusDokumentowEnum.Zaksiegowany) || parametry.StatusDokumentow.Contains(StatusDokumentowEnum.ZaksiegowanyMcZamkniety)) {
