@@ -583,6 +583,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 			// return at once and only this outer call applies the change.
 			if (blokadaZmianyParametrow) return;
 			blokadaZmianyParametrow = true;
+			try
+			{
 
 			// najpierw zamiana ew. wzorca selekcji
 			string zastosowanyWzorzecSelekcjiDoZostawienia = null;
@@ -665,7 +667,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 					|| parametry.NrZnacznikaCIT != noweParametry.NrZnacznikaCIT
 					|| parametry.OkresRodzaj != noweParametry.OkresRodzaj
 					|| (parametry.OkresRodzaj == OkresRodzajEnum.Dzien && (!parametry.OkresDzien.HasValue || !parametry.OkresDzien.Equals(noweParametry.OkresDzien)))
-					|| (parametry.OkresRodzaj == OkresRodzajEnum.Miesiac && (!parametry.OkresMc.HasValue || parametry.OkresMc.Value != noweParametry.OkresMc.Value))
+					|| (parametry.OkresRodzaj == OkresRodzajEnum.Miesiac && (!parametry.OkresMc.HasValue || parametry.OkresMc != noweParametry.OkresMc))
 					|| !(
 								from s in Enumerable.Empty<StatusDokumentowEnum>().Concat(parametry.StatusDokumentow)
 								orderby s
@@ -745,7 +747,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 				PokazStatusOknaWzorzecSelekcji(zastosowanyWzorzecSelekcjiDoZostawienia);
 			}
 
-			blokadaZmianyParametrow = false;
+			}
+			finally
+			{
+				blokadaZmianyParametrow = false;
+			}
 		}
 
 		private FKWartDomyslnePar[] ZastosujWzorzecSelekcjiDoParametrow(string wzorzecSelekcjiKod, FKWartDomyslnePar[] parametryZrodlowe)
