@@ -345,7 +345,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.TlumaczWydruku
         private void dgFunkcjeJez_AfterEdit(object sender, RowColEventArgs e)
         {
             // sprawdź czy tekst się w komórce zmienił
-            if ((String)dgFunkcjeJez[e.Row, e.Col] != staryTekst)
+            if (((dgFunkcjeJez[e.Row, e.Col] as String) ?? "") != staryTekst)
             {
                 // The row is rebuilt from the bound DataRow, so both translated names reflect the
                 // value just committed by the grid edit, not the one saved in staryTekst.
