@@ -675,6 +675,7 @@ namespace Infra.NFK.Przelewy
             // The order is written first, because its new number must be stamped on every linked
             // decree before the positions are added.
             int nrHBD = DopiszHBDyspozycjePrzelewu(hbd);
+            if (nrHBD < 0) { return; }
             FKRDekrety fkRDek;
             foreach (FKRDekrety fkr in fkrd)
             {
@@ -849,9 +850,9 @@ namespace Infra.NFK.Przelewy
             if (hbd.nrDokumentu == null) { hbd.nrDokumentu = ""; }
             if (!hbd.kwotaNetto.HasValue) { hbd.kwotaNetto = 0; }
             if (!hbd.kwotaVAT.HasValue) { hbd.kwotaVAT = 0; }
-            // A failed insert only shows a dialog, but the assigned number is still returned.
+            // A failed insert shows a dialog and returns -1, as for an order that was not written.
             try { hbd.Dopisz(); }
-            catch (Exception exi) { Infra.Standardy.OknaDialogowe.DodawanieNiePowiodloSie(null, exi); };
+            catch (Exception exi) { Infra.Standardy.OknaDialogowe.DodawanieNiePowiodloSie(null, exi); return -1; };
             return hbd.nrPrzelewu.Value;
         }
 
@@ -960,12 +961,12 @@ namespace Infra.NFK.Przelewy
                 bool czySumowac = DajWartoscParametruBool("75KumulujPrzyWysylce");
                 if (czySumowac)
                 {
-                    // Cumulation groups all rows by payee account, ticked or not. Rows of another
+                    // Cumulation groups the ticked rows by payee account. Rows of another
                     // system with the same account are left as they are.
                     List<string> lstKonto = ds.HBDyspozycjePrzelewu.Select(r => r.KontoKth).ToList().Distinct().Select(r => r).ToList();
                     foreach (string konto in lstKonto)
                     {
-                        List<DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow> lstRowsPrzelew = ds.HBDyspozycjePrzelewu.Select(r => r).ToList().Where(r => r.KontoKth == konto).ToList();
+                        List<DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow> lstRowsPrzelew = ds.HBDyspozycjePrzelewu.Select(r => r).ToList().Where(r => r.KontoKth == konto && r.Zaznaczony).ToList();
                         if (lstRowsPrzelew.Count() > 1)
                         {
                             List<string> lstTytuly = new List<string>();
@@ -977,11 +978,10 @@ namespace Infra.NFK.Przelewy
                                     lstTytuly.Add(hw.Tytulem);
                                     if (cntrIter++ == 0)
                                     {
-                                        // The first row gets the total of every row for this
-                                        // account, including rows of other systems and rows not
-                                        // ticked. The other same-system rows are set to 0, so the
-                                        // exporters skip them.
-                                        hw.Kwota = lstRowsPrzelew.Sum(r => r.Kwota);
+                                        // The first row gets the total of the ticked rows of
+                                        // its own system for this account. The other same-system
+                                        // rows are set to 0, so the exporters skip them.
+                                        hw.Kwota = lstRowsPrzelew.Where(r => r.System == hw.System).Sum(r => r.Kwota);
                                     }
                                     else
                                     {
@@ -2033,9 +2033,9 @@ namespace Infra.NFK.Przelewy
                     {
                         foreach (HBPozycjePrzelewu hbp in LstHbp)
                         {
-                            // Uses the order's period for the decree lookup, where the delete and
-                            // export paths use the ledger period column.
-                            FKRDekrety fkr = FKRDekrety.DajObiekt(hbp.okresO, hbp.rokFK, hbp.miesFK, hbp.dowodNr, hbp.nrPozycjiKs, hbp.nrDekretu, hbp.zStrony, hbp.nrPozycjiRozr);
+                            // Uses the ledger period column for the decree lookup, as the delete
+                            // and export paths do.
+                            FKRDekrety fkr = FKRDekrety.DajObiekt(hbp.okresOFK, hbp.rokFK, hbp.miesFK, hbp.dowodNr, hbp.nrPozycjiKs, hbp.nrDekretu, hbp.zStrony, hbp.nrPozycjiRozr);
                             if (fkr != null) { fkr.wskPrzelewu = false; fkr.Modyfikuj(); };                            
                         }
                     }
