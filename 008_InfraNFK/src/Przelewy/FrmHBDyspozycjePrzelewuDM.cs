@@ -277,9 +277,9 @@ namespace Infra.NFK.Przelewy
             else
             {
                 var xkontoWPrzel = XInfra.XKontaBankowe.DajDlaNrKonta(pskXKonto.Text);
-                // An account typed in that belongs to another counterparty is replaced with this
-                // counterparty's default account.
-                if (xkontoWPrzel.syKlucz != pskSyKth.Text)
+                // An account typed in that is unknown or belongs to another counterparty is
+                // replaced with this counterparty's default account.
+                if (xkontoWPrzel == null || xkontoWPrzel.syKlucz != pskSyKth.Text)
                 {
                     pskXKonto.CzlonPrzed = xkonto.I_DajKlucz();
                     pskXKonto.Text = xkonto.nrKonta;
