@@ -656,19 +656,21 @@ namespace Infra.NFK.Przelewy
                                     var ne = det.Sum(f => f.kwotaPozNetto).Value;
                                     var br = det.Sum(f => f.kwotaPozBrutto).Value;
 
-                                    if (prz1.kwotaReal.Value != br)
+                                    if (prz1.kwotaReal.Value != br && br != 0)
                                     {
                                         // The net part is scaled to the share of the gross being
                                         // paid, rounded to 2 decimals with halves rounded away
                                         // from zero. For example, net 100.00, gross 123.00 and a
                                         // payment of 61.50 give 100 × 61.50 / 123 = 50.00. The
                                         // scaling is used only when the payment differs from the
-                                        // document gross, and it divides by that gross.
+                                        // document gross, and it divides by that gross. With no
+                                        // gross (no positions) the VAT share is unknown and the
+                                        // whole payment is net.
                                         prz1.kwotaNetto = Math.Round(ne * prz1.kwotaReal.Value / br, 2, MidpointRounding.AwayFromZero);
                                     }
                                     else
                                     {
-                                        prz1.kwotaNetto = ne;
+                                        prz1.kwotaNetto = br != 0 ? ne : prz1.kwotaReal.Value;
                                     }
 
                                     // VAT is taken as the remainder rather than computed on its
@@ -901,7 +903,7 @@ namespace Infra.NFK.Przelewy
                                 Dictionary<string, string> dicNrDokKwota = new Dictionary<string, string>();
                                 // In the title text each amount is formatted with 2 decimals and a
                                 // "zł" suffix. For example, "FV/1 - 150.00zł".
-                                rozrachunkiKth.Select(rw => rw["nrDokumentu"]).ToList().Distinct().ToList().ForEach(nr => dicNrDokKwota.Add(nr.ToString(), dtRd.AsEnumerable().Where(r => r["nrDokumentu"].ToString() == nr.ToString()).Sum(rw => decimal.Parse(rw["Saldo"].ToString())).ToString("F2")));
+                                rozrachunkiKth.Select(rw => rw["nrDokumentu"]).ToList().Distinct().ToList().ForEach(nr => dicNrDokKwota.Add(nr.ToString(), rozrachunkiKth.Where(r => r["nrDokumentu"].ToString() == nr.ToString()).Sum(rw => decimal.Parse(rw["Saldo"].ToString())).ToString("F2")));
 
                                 List<string> tytul = new List<string>();
                                 foreach (var para in dicNrDokKwota)
@@ -970,13 +972,13 @@ namespace Infra.NFK.Przelewy
                                         var ne = det.Sum(f => f.kwotaPozNetto).Value;
                                         var br = det.Sum(f => f.kwotaPozBrutto).Value;
 
-                                        if (prz1.kwotaReal.Value != br)
+                                        if (prz1.kwotaReal.Value != br && br != 0)
                                         {
                                             prz1.kwotaNetto = Math.Round(ne * prz1.kwotaReal.Value / br, 2, MidpointRounding.AwayFromZero);
                                         }
                                         else
                                         {
-                                            prz1.kwotaNetto = ne;
+                                            prz1.kwotaNetto = br != 0 ? ne : prz1.kwotaReal.Value;
                                         }
 
                                         prz1.kwotaVAT = prz1.kwotaReal.Value - prz1.kwotaNetto;
