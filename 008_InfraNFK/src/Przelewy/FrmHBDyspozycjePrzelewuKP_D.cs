@@ -194,7 +194,8 @@ namespace Infra.NFK.Przelewy
 
         private void pskXKonto__CustomValidation(object sender, CustomValidationEventArgs e)
         {
-            if (!cntrl.CzyKontoPracownika(pskSySlow.Text, int.Parse(pskNrEwid.Text), pskXKonto.Text))
+            int nrEwid;
+            if (!int.TryParse(pskNrEwid.Text, out nrEwid) || !cntrl.CzyKontoPracownika(pskSySlow.Text, nrEwid, pskXKonto.Text))
             {
                 e.CriticalError = true;
                 e.ErrorMessage = "Nieprawidłowe konto pracownika";
