@@ -166,15 +166,15 @@ namespace Infra.NFK.Przelewy
                     paczkaZlecen.ToList()));
             }
 
-            // The control sum rounds each order separately in ZbudujPaczke and Kwota, but rounds
-            // only the total here. With amounts that have more than two decimals the two can
-            // differ, e.g. 0.005 + 0.005 gives 0.01 here and 0.02 as the sum of the rounded items.
+            // The control sum adds each order amount after rounding it, as in ZbudujPaczke and
+            // Kwota, so it equals the sum of the amounts written in the file, e.g. 0.005 + 0.005
+            // gives 0.02.
             var grupa = new GroupHeader85
             {
                 MsgId = Tekst(idPliku, MaxId),
                 CreDtTm = TerazBezStrefy(),
                 NbOfTxs = zlecenia.Count.ToString(CultureInfo.InvariantCulture),
-                CtrlSum = NaDwaMiejsca(zlecenia.Sum(z => z.Kwota)),
+                CtrlSum = zlecenia.Sum(z => NaDwaMiejsca(z.Kwota)),
                 CtrlSumSpecified = true,
                 InitgPty = new PartyIdentification135()
             };
@@ -201,7 +201,7 @@ namespace Infra.NFK.Przelewy
                 PmtInfId = idPaczki,
                 PmtMtd = PaymentMethod3Code.TRF,
                 NbOfTxs = zlecenia.Count.ToString(CultureInfo.InvariantCulture),
-                CtrlSum = NaDwaMiejsca(zlecenia.Sum(z => z.Kwota)),
+                CtrlSum = zlecenia.Sum(z => NaDwaMiejsca(z.Kwota)),
                 CtrlSumSpecified = true,
                 PmtTpInf = new PaymentTypeInformation26
                 {
