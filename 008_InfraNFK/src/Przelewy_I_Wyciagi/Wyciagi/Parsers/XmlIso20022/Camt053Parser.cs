@@ -192,7 +192,15 @@ namespace Infra.NFK.Przelewy_I_Wyciagi.Wyciagi.Parsers.XmlIso20022
 			if (transakcje.Count > 1 && sumyNiezgodne)
 				wyciag.Ostrzezenia.Add(string.Format("Wyciąg {0} - operacja zbiorcza (ref. {1}) zaimportowana jako jedna pozycja, kwoty transakcji nie sumują się do kwoty operacji.", wyciag.IdWyciagu, ntry.AcctSvcrRef ?? ntry.NtryRef));
 
-			wyciag.Operacje.Add(ZbudujOperacje(ntry, transakcje.FirstOrDefault()));
+			Camt053Operacja operacja = ZbudujOperacje(ntry, transakcje.FirstOrDefault());
+			if (transakcje.Count > 1)
+			{
+				bool storno = ntry.RvslIndSpecified && ntry.RvslInd;
+				operacja.Kwota = Math.Abs(ntry.Amt.Value);
+				operacja.Waluta = ntry.Amt.Ccy;
+				operacja.Strona = (ntry.CdtDbtInd == CreditDebitCode.CRDT) != storno ? 'C' : 'D';
+			}
+			wyciag.Operacje.Add(operacja);
 		}
 
 		private bool JestZaksiegowana(ReportEntry14 ntry)
