@@ -125,7 +125,7 @@ namespace Infra.NFK.Rejestry
 
     /// <summary>
     /// Returns the register picked through BtnOKClick, or null if nothing was picked. znaleziony is
-    /// never reset, so an earlier pick can be returned again.
+    /// cleared before the form opens, so an earlier pick is not returned again.
     /// </summary>
     public FKRejestry Szukaj(IWin32Window oknoRodzica)
     {
@@ -134,6 +134,7 @@ namespace Infra.NFK.Rejestry
         OknaDialogowe.BrakUprawnieniaDoFunkcji();
         return null;
       }
+      znaleziony = null;
       using (FrmRejestry f = new FrmRejestry(upr, this, true,okres))
       {
         f.ShowDialog(oknoRodzica);
@@ -149,6 +150,7 @@ namespace Infra.NFK.Rejestry
         return null;
       }
       this.rdDziennika = rdDziennika;
+      znaleziony = null;
       using (FrmRejestry f = new FrmRejestry(upr, this, true,okres))
       {
         f.ShowDialog(oknoRodzica);
@@ -164,6 +166,7 @@ namespace Infra.NFK.Rejestry
         return null;
       }
       this.rdRejestru = new string[]{rdRejestru};
+      znaleziony = null;
       using (FrmRejestry f = new FrmRejestry(upr, this, true,okres))
       {
         f.ShowDialog(oknoRodzica);
@@ -179,6 +182,7 @@ namespace Infra.NFK.Rejestry
         return null;
       }
       this.rdRejestru = rdRejestru;
+      znaleziony = null;
       using (FrmRejestry f = new FrmRejestry(upr, this, true,okres))
       {
         f.ShowDialog(oknoRodzica);
