@@ -159,7 +159,7 @@ namespace Infra.NFK.RozniceKursowe
                 var cncidx = Array.BinarySearch(xTpkOpisy, szukConta);
                 // Only currency accounts produce differences. The search relies on xTpkOpisy being
                 // sorted by account.
-                if (!xTpkOpisy[cncidx].Walutowe)
+                if (cncidx < 0 || !xTpkOpisy[cncidx].Walutowe)
                     continue;
 
                 var roznKurs = 0m;
@@ -280,7 +280,7 @@ namespace Infra.NFK.RozniceKursowe
             // usunięcie wierszy, które się zerują w ramach grup
             foreach (var grupaRK in daneDoKartoteki.DaneDoKartoteki.GroupBy(
                 rdek => new { rdek.Konto, rdek.NrPary, rdek.SyWalRozl }).Where(
-                grupa => grupa.Sum(g => ((string)g[kolZStronyRK] == "WN" ? 1 : -1) * (decimal)g[kolKwotaRK]) == 0).Select(grupa => grupa.ToArray()).ToArray())
+                grupa => grupa.Sum(g => (decimal)g[kolKwotaRK]) == 0).Select(grupa => grupa.ToArray()).ToArray())
             {
                 foreach (var pozRK in grupaRK)
                     pozRK.Delete();
