@@ -1371,10 +1371,10 @@ namespace Infra.NFK.Rozrachunki
         {
             using (ITransakcjaBD tran = IoC.DajObiekt<ITransakcjaBD>())
             {
-                int nrPozycji = -1;
-                // -1 passed to the query means "any position" or "any entry". It is replaced only
-                // when the renumbering list maps the current numbers back to the original ones.
-                int nrDekretuX = -1; //w przypadku gdy pozycja lub nr dekretu o wartości -1 zostanie przekazana do funkcji wyboru to zostaną zwrócone wszystkie wiersze
+                int nrPozycji = nrPozycjiKs;
+                // The current numbers are passed to the query. They are replaced only when the
+                // renumbering list maps the current numbers back to the original ones.
+                int nrDekretuX = nrDekretu; //w przypadku gdy pozycja lub nr dekretu o wartości -1 zostanie przekazana do funkcji wyboru to zostaną zwrócone wszystkie wiersze
 
                 var przenumerowanie = przenumerowanieWDataSet == null ? null 
                     : przenumerowanieWDataSet.FirstOrDefault(p => p.aktualnyNrPozycji == nrPozycjiKs && p.aktualnyNrDekretu == nrDekretu);
