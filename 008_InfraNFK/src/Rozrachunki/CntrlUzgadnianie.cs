@@ -270,6 +270,7 @@ namespace Infra.NFK.Rozrachunki {
                         bool czyWypelnilsieAnalityka = false;
 
                         foreach (var sywal in walutyKontrahenta) {
+                            decimal p_SaldoRozlMA = s_SaldoRozlMA, p_SaldoRozlWN = s_SaldoRozlWN, p_SaldoRozl_Sum = saldoRozl_Sum, p_IleWN = s_IleWN, p_IleMA = s_IleMA;
                             //wyciągam z dataset'u wiersze dotyczące kont, które mają być uzgadniane, oraz ich sumy przy okazji
                             for (int j = i; j < ds.WyborKth.Rows.Count; j++) {
                                 DSWyborKth.WyborKthRow row = ds.WyborKth[j];
@@ -308,11 +309,11 @@ namespace Infra.NFK.Rozrachunki {
                             }
 
                             sywaluty += sywal;
-                            saldoRozlWN += s_SaldoRozlWN.ToString("N2");
-                            saldoRozlMA += s_SaldoRozlMA.ToString("N2");
-                            ileWNSuma += s_IleWN.ToString("N2");
-                            ileMA += s_IleMA.ToString("N2");
-                            saldoRozl += saldoRozl_Sum.ToString("N2");
+                            saldoRozlWN += (s_SaldoRozlWN - p_SaldoRozlWN).ToString("N2");
+                            saldoRozlMA += (s_SaldoRozlMA - p_SaldoRozlMA).ToString("N2");
+                            ileWNSuma += (s_IleWN - p_IleWN).ToString("N2");
+                            ileMA += (s_IleMA - p_IleMA).ToString("N2");
+                            saldoRozl += (saldoRozl_Sum - p_SaldoRozl_Sum).ToString("N2");
 
                         }
                     }
@@ -361,7 +362,7 @@ namespace Infra.NFK.Rozrachunki {
                     saldoRozlWN += pierwszyRekord.SaldoRozlWN.ToString("N2");
                     saldoRozlMA += pierwszyRekord.SaldoRozlMA.ToString("N2");
                     saldoRozl += Math.Min(pierwszyRekord.SaldoRozlWN, pierwszyRekord.SaldoRozlMA).ToString("N2");
-                    ileWN += Math.Min(pierwszyRekord.SaldoRozlWN, pierwszyRekord.SaldoRozlMA).ToString("N2");
+                    ileWN += pierwszyRekord.IleWN.ToString("N2");
                 }
 
             }
