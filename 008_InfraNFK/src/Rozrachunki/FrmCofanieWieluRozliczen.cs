@@ -484,7 +484,10 @@ namespace Infra.NFK.Rozrachunki
 
         private void btnWycofajRozliczenia_Click(object sender, EventArgs e)
         {
-            WycofajWybraneRozliczenia();
+            if (InfraFormExtender.Validate(this))
+            {
+                WycofajWybraneRozliczenia();
+            }
         }
     }
 }
