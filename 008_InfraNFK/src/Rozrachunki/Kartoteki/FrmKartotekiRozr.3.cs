@@ -426,7 +426,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 			// Ordering is kept per tab, so the definition in use for the active tab is passed in
 			// and the result is applied to it.
 			popup._WybranaDefinicja = zastosowanaDefinicjaUporzadkownia[ucKartotekiRozr.AktywnaZakladkaIndex];
-			popup.WartoscParametru = parametr.wDomWartPar;
+			if (parametr != null)
+				popup.WartoscParametru = parametr.wDomWartPar;
 			popup.UporzadkowanieWprowadzaneDefinicja = zastosowaneUporzadkowanieDefinicja[ucKartotekiRozr.AktywnaZakladkaIndex];
 			popup.PokazPopup(upr, (Control)sender, delegate(object s, PopupEventArgs args)
 			{
