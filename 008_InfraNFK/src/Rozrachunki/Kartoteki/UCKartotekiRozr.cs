@@ -913,14 +913,14 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         /// <summary>
         /// Queued with BeginInvoke from the filter event, so it runs after the grid has applied its
         /// new filter. Only the active tab's grid is recomputed, using that grid's extra filter and
-        /// the full ds.
+        /// the data set bound to the tab grids.
         /// </summary>
         private void OdswiezSumyNaGridziePoZmianieFiltra() {
             if (gridUtworzony)
             {
                 var grid = this.DajGridZakladki(RodzajRozr);
                 grid.Redraw = false;
-                cntrl.ZastosujUporzadkowanieIDodatkoweSumyRozr(parametry, ds, RodzajRozr, true, grid.DodatkowyFiltr);
+                cntrl.ZastosujUporzadkowanieIDodatkoweSumyRozr(parametry, dsOgraniczonyDoKont, RodzajRozr, true, grid.DodatkowyFiltr);
                 grid.OdswiezSumyPoZmianieFiltra();
                 grid.Redraw = true;
             }
@@ -1182,6 +1182,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             // refresh applies the selection anyway.
             if (gridUtworzony)
             {
+                odswiezacWszystkieZakladkiPrzyRefresh = true;
                 odswiezycSumy = true;
                 PokazUkryjPanelWymaganeOdswiezenie();
             }
