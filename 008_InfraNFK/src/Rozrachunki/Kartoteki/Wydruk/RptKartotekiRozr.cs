@@ -2163,7 +2163,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                     = this.dsXTPKOpis.XTPKOpis.FindByOkresOKonto((short)okres.okresO, konto);
                 // Only accounts whose settlement kind starts with 'R' or 'r' are included. A
                 // missing account description or an empty kind excludes the account.
-                if (xTPKOpisRow?.RodzRozrach[0] is char pierwszaLiteraRodzRozr && (
+                if (xTPKOpisRow?.RodzRozrach.FirstOrDefault() is char pierwszaLiteraRodzRozr && (
                         pierwszaLiteraRodzRozr == 'R'
                         || pierwszaLiteraRodzRozr == 'r' ) )
                 {
@@ -2336,7 +2336,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             {
                 NFK.PlanKont.DSXTPKOpis.XTPKOpisRow xTPKOpisRow
                     = this.dsXTPKOpis.XTPKOpis.FindByOkresOKonto((short)okres.okresO, konto);
-                if (xTPKOpisRow?.RodzRozrach[0] is char pierwszaLiteraRodzRozr && (
+                if (xTPKOpisRow?.RodzRozrach.FirstOrDefault() is char pierwszaLiteraRodzRozr && (
                         pierwszaLiteraRodzRozr == 'R'
                         || pierwszaLiteraRodzRozr == 'r' ) )
                 {
