@@ -859,7 +859,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
                             wartDlaKolumny.Append(separatorPol);
 
                         // A null value leaves the field empty. A non-null value that is not
-                        // function 111, decimal or DateTime also writes nothing.
+                        // function 111, decimal or DateTime is written as its plain text.
                         if (!wiekR.IsNull(col))
                         {
                             // A column whose only function code is 111 is written as text with
@@ -883,6 +883,8 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
                                 // digits each, separated by '/'.
                                 wartDlaKolumny.Append(wart.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture));
                             }
+                            else
+                                wartDlaKolumny.Append(Convert.ToString(wiekR[col], System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
 
