@@ -744,7 +744,7 @@ namespace Infra.NFK.SchematyDekretacji
         }
 
         /// <summary>
-        /// Also wired to a double-click on the grid. If nothing usable is selected, the form stays
+        /// Also reached by a double-click on the grid in picker mode. If nothing usable is selected, the form stays
         /// open and the result is null.
         /// </summary>
         private void btnsWykaz_OkClick(object sender, EventArgs e)
@@ -1800,7 +1800,7 @@ namespace Infra.NFK.SchematyDekretacji
             this.dg.SetupColumns += new System.EventHandler(this.c1FlexDataTree1_SetupColumns);
             this.dg.AfterRowColChange += new C1.Win.C1FlexGrid.RangeEventHandler(this.dg_AfterRowColChange);
             this.dg.Click += new System.EventHandler(this.dg_Click);
-            this.dg.DoubleClick += new System.EventHandler(this.btnsWykaz_OkClick);
+            this.dg.DoubleClick += new System.EventHandler(this.btnAccept_Click);
             // 
             // ds
             // 
