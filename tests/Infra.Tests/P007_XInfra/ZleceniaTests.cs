@@ -45,20 +45,22 @@ namespace Infra.Tests.P007_XInfra
                 Klik(f, "btnZmien");
                 Assert.Equal("Malowanie biura", Str("select NzZlec from XSZlec where SyZlec = 'Z/2'"));
                 Wiersz(f, "SyZlec", "Z/2");
-                Klik(f, "btnUsun");
-                Assert.Equal(1, Ile("select count(*) from XSZlec where SyZlec = 'Z/2'"));
-                Wiersz(f, "SyZlec", "Z/2");
                 Klik(f, "btnWykonawca");
                 Wiersz(f, "SyZlec", "Z/2");
                 Klik(f, "btnUsun");
-                Assert.Equal(0, Ile("select count(*) from XSZlecWyk where SyZlec = 'Z/2'") + Ile("select count(*) from XSZlec where SyZlec = 'Z/2'"));
+                Assert.Equal(2, Ile("select count(*) from XSZlecWyk where SyZlec = 'Z/2'") + Ile("select count(*) from XSZlec where SyZlec = 'Z/2'"));
+                Klik(f, "btnDodaj");
+                Wiersz(f, "SyZlec", "Z/3");
+                Klik(f, "btnUsun");
+                Assert.Equal(0, Ile("select count(*) from XSZlec where SyZlec = 'Z/3'"));
                 f.Close();
             },
             d => { Wpisz(d, "syZlec", "Z/2"); Wpisz(d, "nzZlec", "Malowanie"); Klik(d, "btnOK"); },
             d => { Wpisz(d, "nzZlec", "Malowanie biura"); Klik(d, "btnOK"); },
+            d => { Assert.False(Okna.K<Control>(d, "syZlec").Enabled); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes),
             Okna.Odpowiedz(DialogResult.OK),
-            d => { Assert.False(Okna.K<Control>(d, "syZlec").Enabled); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
+            d => { Wpisz(d, "syZlec", "Z/3"); Wpisz(d, "nzZlec", "Sprzątanie"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
 
