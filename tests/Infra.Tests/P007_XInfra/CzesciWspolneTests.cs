@@ -42,6 +42,19 @@ namespace Infra.Tests.P007_XInfra
         }
 
         [Fact]
+        public void Faktura_KSeF_z_kursem_w_wierszu_przeliczona_na_PLN_i_stawka_0_WDT()
+        {
+            Assert.NotNull(Srodowisko.Upr);
+            Srodowisko.Upr.DajDostepBd().PolBezW("delete from XIDokObceGrupy where GrupaDokRodzSystemu = 'K' and PodgrupaNrSystemu = '1' and SySlowKth <> 'KTH'");
+            string xml = Faktura.Replace("<KursWalutyZ>4.30</KursWalutyZ>", "").Replace("<P_12>23</P_12>", "<P_12>0 WDT</P_12><KursWaluty>4.30</KursWaluty>");
+            var w = KSeFExtractorFA3.ExtractFromXml(xml, "KSEF-2", "526-104-08-28", 1);
+            Assert.Equal(528.90m, w.DokDoD.kwotaBrutto);
+            Assert.Equal((decimal?)430.00m, w.PozDoD[0].kwota1);
+            Assert.Equal((double?)0, w.PozDoD[0].procVat);
+            Assert.Equal("0%", w.PozDoD[0].pozVat);
+        }
+
+        [Fact]
         public void Integracja_laczy_sie_z_baza_z_pliku_ustawien_i_bierze_slownik_z_parametrow()
         {
             string katalog = Path.Combine(Path.GetTempPath(), "p007-ini");
