@@ -107,5 +107,59 @@ namespace Infra.Tests.P003
             Assert.Contains("Razem wysłano 1 emaili", raport);
             Assert.Contains("PSM05", raport);
         }
+
+        /// <summary>Należność bez terminu zapłaty jest pominięta (komunikat przy wyborze), e-mail o pozostałych idzie</summary>
+        [Fact]
+        public void PrzypomnieniePomijaNaleznoscBezTerminu()
+        {
+            Sql("insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Oper, DataCzas) values ('PSK', 'Kontrahenci przypomnień', 'XSlKth', 'K', 'ADMIN', now()) on conflict do nothing");
+            RozrachunkiTests.Kontrahent("PSM06", "Dluznik PSM6");
+            Sql("update XTPKOpis set SySlow = 'PSK' where OkresO = 1 and Konto = '201-PSM06'");
+            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('PSK', 'PSM06', 'Dluznik PSM6', 'Dluznik PSM6') on conflict do nothing");
+            RozrachunkiTests.Dowod("PSM06", 1, 1, 10, "201-PSM06", "700", 900m, "NA", "FV/PSM/6");
+            RozrachunkiTests.Dowod("PSM06", 2, 1, 11, "201-PSM06", "700", 100m, "NA", "FV/PSM/7");
+            Sql("update FKRDekrety set DekretTermZapl = null where DowodNr = 'TPSM06-2'");
+            Sql("delete from XMedia where SySlow = 'PSK' and SyKlucz = 'PSM06'");
+            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, SyMedia, Zawartosc, SyKth) values ('PSK', 'PSM06', '1', '40EMAIL', 'EMAIL', 'dluznik6@odbiorca.example', 'PSM06')");
+            Sql("delete from XWzoryMaile where Nazwa = 'PSM6 przypomnienie'");
+            Sql("insert into XWzoryMaile (Modul, Funkcja, Nazwa, Tresc) values ('POZ', 'POZ', 'PSM6 przypomnienie', '<p>Dla |KONTRAHENT|:</p>|TABELA|')");
+            string folder = Path.Combine(Path.GetTempPath(), "smtp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string raport = null;
+            using (var serwer = new SerwerSmtp(folder, 0))
+            {
+                serwer.Start();
+                Sql("delete from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
+                Sql("insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, PolaczenieSSL, Domyslny) values ('PSM6 poczta', 'windykacja@firma.example', '127.0.0.1', " +
+                    serwer.Port + ", false, false)");
+                int idWzoru = Ile("select IdWzoru from XWzoryMaile where Nazwa = 'PSM6 przypomnienie'");
+                int idPoczty = Ile("select IdPoczty from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
+                Srodowisko.Uruchom("CRM: Przypomnienie o zapłacie",
+                    f =>
+                    {
+                        Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
+                        Okna.K<ComboBox>(f, "cmbWzor").SelectedValue = idWzoru;
+                        Okna.K<ComboBox>(f, "cmbPoczta").SelectedValue = idPoczty;
+                        Okna.K<CheckBox>(f, "chkWyborKth").Checked = true;
+                        Klik(f, "btnWykonaj");
+                        raport = Okna.K<TextBox>(f, "txtRaport").Text;
+                        f.Close();
+                    },
+                    Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)),
+                    Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)),
+                    f =>
+                    {
+                        Klik(f, "btnWszystkie");
+                        Klik(f, "btnOK");
+                    });
+                Sql("delete from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
+                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
+                    Sql("delete from " + t + " where DowodNr like 'TPSM06-%'");
+                OdebranaWiadomosc w = Assert.Single(serwer.Odebrane, m => m.Odbiorcy.Contains("dluznik6@odbiorca.example"));
+                Assert.Contains("FV/PSM/6", w.Tresc);
+                Assert.DoesNotContain("FV/PSM/7", w.Tresc);
+            }
+            Assert.Contains("Razem wysłano 1 emaili", raport);
+        }
     }
 }
