@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using CRM;
@@ -106,6 +107,41 @@ namespace Infra.Tests.P003
                 dm.Close();
             }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Null(Str("select NrZlec from CRMZlecNag where KodGrupyProduktow = 'ROLETY' and PlatnikSyKth is null"));
+        }
+
+        [Fact]
+        public void ZamowienieZmienioneNaKlientaOdbiorceNieMaInnegoOdbiorcy()
+        {
+            const string odb = "select OdbiorcaSySlow || '/' || OdbiorcaSyKth from CRMZamow where NrZamowKth = 'ZK/8'";
+            Action<Form> ok = dm => dm.Controls.Find("btnOk", true).OfType<Button>().First(b => b.Parent.Name == "panel1").PerformClick();
+            Srodowisko.Uruchom("CRM: Zamówienia kontrahentów", f =>
+            {
+                Przyciski(f).BtnDopisz.PerformClick();
+                Assert.Equal("KO/0000001", Str(odb));
+                Przyciski(f).BtnZmien.PerformClick();
+                Assert.Equal("KO/0000001", Str(odb));
+                Przyciski(f).BtnZmien.PerformClick();
+                Assert.Null(Str(odb));
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
+                Okna.K<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.K<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/8";
+                Okna.K<RadioButton>(dm, "rbnInnyOdbiorca").Checked = true;
+                Okna.K<ComboBox>(dm, "cbSySlowOdb").SelectedValue = "KO";
+                Okna.K<InfraKthCombo>(dm, "cbxSyKthOdb").WybierzKth("KO", "0000001");
+                ok(dm);
+            }, dm =>
+            {
+                Assert.True(Okna.K<RadioButton>(dm, "rbnInnyOdbiorca").Checked);
+                Assert.Equal("KO", Okna.K<ComboBox>(dm, "cbSySlowOdb").SelectedValue);
+                ok(dm);
+            }, dm =>
+            {
+                Okna.K<RadioButton>(dm, "rbnKthDostawaOdbiorca").Checked = true;
+                ok(dm);
+            });
         }
     }
 }
