@@ -83,6 +83,50 @@ namespace Infra.Tests.P006
         }
 
         /// <summary>
+        /// Rok bez oświadczeń o zaniechaniu: zapis marca oznaczony do odliczenia (SumaOdliczOdPrzych=1, koszty 250) i tak dostaje odliczenie
+        /// 5000 składników klucza DOPIT0, a koszty przechodzą do korekty
+        /// </summary>
+        [Fact]
+        public void KorektaKosztowPIT0OdliczaTakzeWRokuBezOswiadczen()
+        {
+            Action czysc = () =>
+            {
+                Sql("delete from KPParGlob where OkresO=0 and SyParam in ('GFSPODODROCZ', 'PrzychWynag', 'GFSULGA')");
+                Sql("delete from KPOpisKlZal where KodKlucza='DOPIT0' and KodSkl='TPPW'");
+                Sql("delete from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4);
+                Sql("delete from KPPodatkiOswiadczRok where NrEwid=@0", NrEwid, DbType.Int32, 4);
+                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyRejestr" })
+                    Sql("delete from " + t + " where RokObrach=@0 and NrListy=31", Rok, DbType.Int32, 4);
+            };
+            czysc();
+            try
+            {
+                Sql("insert into KPParGlob (OkresO, SyParam, TekstParam) values (0, 'GFSPODODROCZ', 'TPPOD'), (0, 'PrzychWynag', '01'), (0, 'GFSULGA', 'TPULG')");
+                Sql("insert into KPOpisKlZal (KodKlucza, KodSkl) values ('DOPIT0', 'TPPW')");
+                Sql("insert into KPPodatki (NrEwid, LpZapisu, RejestrLp, RokObrach, McObrach, NrListy, TypPodatku, DataPrzychodu, KodPrzych, KosztyKategoria, UlgaKategoria, " +
+                    "SyZak, TypZapisu, Przychod, KosztyUzyskania, KosztyKorekta, SkladkiZUS, SkladkiUZ, SkladkiUZOdlicz, StopaPodatku, SumaOdliczOdPrzych, SumaOdliczOdPodat, " +
+                    "PodatekPobrany, PodatekRozliczenie, PodatekZaniechany, Ulga, UlgaKorekta) values (@0, 1, 'P', @1, 3, 31, 'Z', @2, '01', '', '', '', 'L', 5000, 250, 0, " +
+                    "0, 0, 0, 12, 1, 0, 0, 0, 0, 0, 0)", NrEwid, DbType.Int32, 4, Rok, DbType.Int32, 4, new DateTime(Rok, 3, 28), DbType.DateTime, 8);
+                Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', @0, 3, 31, 'Płace', @1)",
+                    Rok, DbType.Int32, 4, new DateTime(Rok, 3, 28), DbType.DateTime, 8);
+                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, " +
+                    "WartoscLP, KursDoWalutyBilansowej, KursDoWalutyLP, IdPozycjiLP) values (1, 'P', @0, 3, 31, @1, 'UP/6461', 'TPPW', 5000, 5000, 5000, 1, 1, 1)",
+                    Rok, DbType.Int32, 4, NrEwid, DbType.Int32, 4);
+
+                typeof(CntrlExpPit).Assembly.GetType("Infra.KP.Kadry.KPPLA.KPPodatkiOblicz")
+                    .GetMethod("KPPodatki_Korekta_Koszty_PIT0_Selector", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { Srodowisko.Upr, XOkresy.DajXOkres(1), Rok });
+
+                DataRow zapis = Baza.PolDajDT_DA("select SumaOdliczOdPrzych, KosztyUzyskania, KosztyKorekta from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4).Rows[0];
+                Assert.Equal("5000:0:-250", string.Join(":", zapis.ItemArray.Select(v => Convert.ToDecimal(v).ToString("0"))));
+            }
+            finally
+            {
+                czysc();
+            }
+        }
+
+        /// <summary>
         /// Słownik formularzy PIT roku 2047: pusty, kopia z 2046 (PIT-11 wzór 29 z polem przychodu 29 dla kodu 01) przenosi formularz i definicje pól,
         /// wybrany formularz wraca z okna
         /// </summary>
