@@ -336,5 +336,37 @@ namespace Infra.Tests.P006
             Assert.Equal("UP/6403", Baza.PolDajDT_DA("select NrUmowyWyplaty from KPWyplatyOsoby where RokObrach=2031 and McObrach=7 and NrListy=@0", nrListy, DbType.Int32, 4)
                 .Rows.Cast<DataRow>().Single()[0].ToString());
         }
+
+        /// <summary>
+        /// Import pliku CSV do listy P za lipiec 2031 (nr 11) w euro po kursie 4,30: premia 100 EUR to 430 zł bilansowo i 100 w walucie listy
+        /// </summary>
+        [Fact]
+        public void ImportCSVDoListyWEuroSkladnikWEuroBezPrzeliczenia()
+        {
+            const int nrListy = 11;
+            ListaEtapu10();
+            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyKursyWalut" })
+                Sql("delete from " + t + " where RokObrach=2031 and McObrach=7 and NrListy=" + nrListy);
+            Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1) values ('XKP', @0, 'Płacowa', 'Anna') on conflict do nothing", NrEwid10, DbType.Int32, 4);
+            Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('S', 'TL10PREM', 'Premia', 'W', 'W') on conflict do nothing");
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, WalutaLP) values (1, 'P', 2031, 7, @0, 'Płace EUR', '2031-07-28', 'EUR')",
+                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyKursyWalut (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty, KursDoWalutyBilansowej) values (1, 'P', 2031, 7, @0, 'EUR', 4.30)",
+                nrListy, DbType.Int32, 4);
+            string plik = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(plik, "rok;mc;nrewid;skladnik;wartosc;waluta\n2031;7;6403;TL10PREM;100;EUR\n", System.Text.Encoding.Default);
+            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
+            try
+            {
+                using (var okno = new System.Windows.Forms.Form())
+                    Okna.Obsluz(() => typeof(CntrlListaPlac).GetMethod("KPLPImportCSVStart", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(cntrl, new object[] { new System.Collections.Generic.List<string> { plik }, 'P', 1, (short)2031, (short)7, (short)nrListy, "0", okno }));
+            }
+            finally { System.IO.File.Delete(plik); }
+
+            DataRow r = Baza.PolDajDT_DA("select WartoscLP, WartoscBilansowa, WartoscWalutyLP from KPWyplatySkladniki where RokObrach=2031 and McObrach=7 and NrListy=@0",
+                nrListy, DbType.Int32, 4).Rows.Cast<DataRow>().Single();
+            Assert.Equal("100.00 430.00 100.00", string.Join(" ", r.ItemArray.Select(v => Convert.ToDecimal(v).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+        }
     }
 }
