@@ -214,6 +214,34 @@ namespace Infra.Tests.P006
             }
         }
 
+        [Fact]
+        public void WarunkiSzczegolneTylkoWOkresieWarunku()
+        {
+            Czysc();
+            try
+            {
+                // warunek W6421 stanowiska ST6421 do 10.04.2032; zmiana zatrudnienia od 15.04 (okres 15-30.04 już poza warunkiem)
+                UmowaZKalendarzem();
+                Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Kalendarz) values (@0, '1', @1, '2032-04-15', 'Z', '2032-04-01', @0)",
+                    NrEwid, DbType.Int32, 4, Umowa.NrUmowy, DbType.AnsiString, 20);
+                Sql("update KPKHP set StanowPr='ST6421' where NrEwid=@0", NrEwid, DbType.Int32, 4);
+                Sql("insert into KPSlWarSzczeg_StanowSl (GrupaWar, KodStPr, SymbSlow, Kod, OdDnia, DoDnia, MetodaObliczDni) values ('S', 'ST6421', '201', 'W6421', '2032-01-01', '2032-04-10', 'K')");
+                Sql("insert into KPSlRozne (SymbSlow, Kod, Nazwa, KodZus, Opis) values ('201', 'W6421', 'Spawanie', '01', 'Prace spawalnicze')");
+                Sql("insert into KPOpisKlZal (KodKlucza, KodSkl) values ('K6421', 'CH6421')");
+                Sql("delete from KPStNaliczenie where Rok=@0 and Mc=4", Rok, DbType.Int32, 4);
+
+                Assert.Equal(1, Cntrl().KPKOPWarunkiSzcezgolne_WyliczS(Rok, 4, "K6421"));
+                var okresy = Baza.PolDajDT_DA("select OdDnia, DoDnia, LiczbaDni from KPKOPWarunkiSzczegolne where NrEwid=@0 order by OdDnia", NrEwid, DbType.Int32, 4).Rows
+                    .Cast<DataRow>().Select(r => Convert.ToDateTime(r["OdDnia"]).ToString("dd.MM") + " " + Convert.ToDateTime(r["DoDnia"]).ToString("dd.MM") + " " + r["LiczbaDni"]);
+                Assert.Equal(new[] { "01.04 10.04 10" }, okresy.ToArray());
+            }
+            finally
+            {
+                Czysc();
+                Sql("delete from KPStNaliczenie where Rok=@0 and Mc=4", Rok, DbType.Int32, 4);
+            }
+        }
+
         static void Wpis(IDaneHarmonogramy dane, DateTime dzien, string kod, RodzajGodzinPracyEnum rodzaj, decimal rozp, DateTime dataZak, decimal zak, decimal godz, decimal nocne)
         {
             dane.DopiszEwidencjeCzasuPracy(new KPCzPEwid
