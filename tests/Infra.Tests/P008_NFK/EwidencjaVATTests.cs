@@ -791,7 +791,7 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Plik JPK_KR (1) za listopad z okna parametrów formularza: dziennik z dekretami listopadowych faktur (kwota operacji Wn + Ma,
+        /// Plik JPK_KR (1) za listopad z okna parametrów formularza: dziennik z dekretami listopadowych faktur (kwota operacji raz, ze strony Wn,
         /// numer zapisu dziennika, rodzaj dowodu ze słownika dokumentów), zapisy na kontach Wn/Ma, sumy kontrolne; grudzień poza plikiem.
         /// </summary>
         [Fact]
@@ -839,7 +839,7 @@ namespace Infra.Tests.P008
                 var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
                 ns.AddNamespace("t", xml.DocumentElement.NamespaceURI);
                 Func<System.Xml.XmlNode, string, string> pole = (w, n) => w[n, ns.LookupNamespace("t")]?.InnerText;
-                Assert.Equal(new[] { "TVAT/1|1|300.00|Faktura VAT", "TVAT/1|2|54.00|Faktura VAT", "TVAT/2|1|400.00|Faktura VAT" },
+                Assert.Equal(new[] { "TVAT/1|1|150.00|Faktura VAT", "TVAT/1|2|27.00|Faktura VAT", "TVAT/2|1|200.00|Faktura VAT" },
                     xml.SelectNodes("//t:Dziennik", ns).Cast<System.Xml.XmlNode>().Where(w => pole(w, "NrDowoduKsiegowego").StartsWith("TVAT/"))
                         .Select(w => pole(w, "NrDowoduKsiegowego") + "|" + pole(w, "NrZapisuDziennika").Split('/').Last() + "|" +
                             Kwota(decimal.Parse(pole(w, "DziennikKwotaOperacji"), System.Globalization.CultureInfo.InvariantCulture)) + "|" + pole(w, "RodzajDowodu"))
