@@ -104,5 +104,16 @@ namespace Infra.Tests.P008
             Assert.Empty(poOdebraniu);
             SprawdzPrzekazana(NrFakturySprzedazy, NrKsefSprzedazy);
         }
+
+        [Fact]
+        public void FakturaWalutowaBezKwotyNaleznejZSumyPozycji()
+        {
+            // 100 EUR netto i 23 EUR VAT po kursie 4, P_15 = 0: brutto z sumy pozycji 492 zł, w walucie 123 EUR
+            string xml = Faktura("1111111111", "5261040828", "TKSEF/P8/W1").Replace("<KodWaluty>PLN</KodWaluty>", "<KodWaluty>EUR</KodWaluty><KursWalutyZ>4</KursWalutyZ>")
+                .Replace("<P_15>123.00</P_15>", "<P_15>0</P_15>");
+            var dok = Infra.NFK.KSeF.KSeFExtractorFA3.ExtractFromXml(xml, NrKsef, "5261040828", okresO, Srodowisko.Upr).DokDoD;
+            Assert.Equal(492m, dok.kwotaBrutto);
+            Assert.Equal(123m, dok.kwotaBruttoWal);
+        }
     }
 }
