@@ -155,6 +155,28 @@ namespace Infra.Tests.P008
         }
 
         [Fact]
+        public void FepaRWIndeksIKontoWJednymMiesiacu()
+        {
+            string m = ".03." + rok, wm = "RodzajDokumentow = 'M' and Rok = " + rok;
+            UsunDokumenty(wm);
+            Importuj(folder => File.WriteAllLines(Path.Combine(folder, "RWHEAD.CSV"), new[]
+            {
+                Tab(10, (0, "RW"), (1, "08" + m), (3, "M01"), (4, "25")),
+                Tab(10, (0, "RW"), (1, "09" + m), (3, "M01"), (4, "10"), (8, "IDX001")),
+            }));
+            try
+            {
+                // pozycja indeksu i pozycja konta jednego dokumentu RW mają różne numery i obie są zapisane
+                Assert.Equal(new[] { "1|IDX001||10.00", "2||500-101-001|25.00" },
+                    Wiersze("select LpPozDok, Indeks, KontoWN, Kwota1 from XIPozDoD where " + wm + " and NrDokumentu like 'RW/%' order by LpPozDok"));
+            }
+            finally
+            {
+                UsunDokumenty(wm);
+            }
+        }
+
+        [Fact]
         public void ResetXmlDok2Dok()
         {
             UsunDokumenty("NrDokumentu = 'RS/1'");
