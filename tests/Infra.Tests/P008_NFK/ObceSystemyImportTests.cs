@@ -121,6 +121,34 @@ namespace Infra.Tests.P008
         }
 
         [Fact]
+        public void FepaPozycjaWalutowaDzielonaNaKonta()
+        {
+            string d = "10.03." + rok;
+            UsunDokumenty("NrDokumentu = 'FEPA/2'");
+            Importuj(folder =>
+            {
+                File.WriteAllLines(Path.Combine(folder, "KONTRAH.CSV"), new[] { Tab(20, (0, "K"), (1, "1"), (2, "F7701"), (3, "Fepa Test"), (6, "PL"), (8, "Fepowo"), (13, "PLN"), (18, "FEPATEST")) });
+                File.WriteAllLines(Path.Combine(folder, "FAHEADSP.CSV"), new[] { Tab(52, (1, "FEPA/2"), (2, "FV"), (4, "L"), (5, d), (6, d), (7, d), (9, "EUR"), (10, "4"),
+                    (12, "123"), (13, "F7701"), (36, "23,00"), (37, "100"), (38, "23"), (50, "1"), (51, "2")) });
+                // pozycja 100 EUR netto i 23 EUR VAT podzielona na dwa konta: 60 i 40 EUR netto
+                File.WriteAllLines(Path.Combine(folder, "FADETAILSP.CSV"), new[] { Tab(30, (1, "FEPA/2"), (2, "FV"), (3, "23"), (5, "100"), (6, "23"), (9, "17"),
+                    (14, "Usługa"), (19, "1"), (20, "60"), (22, "2"), (23, "40"), (25, "0")) });
+            });
+            try
+            {
+                // w złotych po kursie 4: VAT pozycji dzielony jak netto, przeliczony raz
+                Assert.Equal(new[] { "1|240.00|55.20", "2|160.00|36.80" }, Wiersze("select LpPozDok, Kwota1, Kwota2 from XIPozDoD where NrDokumentu = 'FEPA/2' order by LpPozDok"));
+            }
+            finally
+            {
+                UsunDokumenty("NrDokumentu = 'FEPA/2'");
+                Sql("delete from XSlKth where SyKth = '00F7701'");
+                Sql("delete from XSlMiast where NMiasta = 'Fepowo'");
+                Sql("delete from XIDokObceGrupy where GrupaDokRodzSystemu = 'S' and PodgrupaNrSystemu = '1'");
+            }
+        }
+
+        [Fact]
         public void FepaDokumentyMagazynowe()
         {
             string m = "." + "02." + rok, wm = "RodzajDokumentow = 'M' and Rok = " + rok;
