@@ -79,5 +79,20 @@ namespace Infra.Tests.P008
             Assert.Equal("FV 1/2024", (string)paczki[0].Descendants(n + "Ustrd").Single());
             Assert.Contains(eksporter.Ostrzezenia, o => o.StartsWith("Przelew NFK 3 ") && o.Contains("miejscowości"));
         }
+
+        /// <summary>Sumy kontrolne pliku i paczki: suma kwot zleceń zaokrąglonych jak w pliku (10,005 + 20,005 = 10,01 + 20,01)</summary>
+        [Fact]
+        public void PlikPrzelewowPain001SumaKontrolna()
+        {
+            var zlecenia = new[] { 10.005m, 20.005m }.Select((k, i) => new Pain001Zlecenie { System = "NFK", NrPrzelewu = i + 1, NrRachunkuOdbiorcy = "61109010140000071219812874",
+                NazwaOdbiorcy = "Dostawca A", Miasto = "Gdańsk", Kwota = k, DataWykonania = new DateTime(2024, 3, 4), Tytulem = "FV" }).ToList();
+            string plik = Path.GetTempFileName();
+            new Pain001Eksporter().Zapisz(plik, new Pain001Zleceniodawca { NrRachunku = "12 1020 1026 0000 0102 0000 0000" }, zlecenia, "PLIK2");
+            XNamespace n = Pain001Eksporter.NamespacePain001;
+            XElement dok = XDocument.Load(plik).Root;
+            File.Delete(plik);
+            Assert.Equal(new[] { "10.01", "20.01" }, dok.Descendants(n + "InstdAmt").Select(e => (string)e));
+            Assert.Equal(new[] { "30.02", "30.02" }, dok.Descendants(n + "CtrlSum").Select(e => (string)e));
+        }
     }
 }
