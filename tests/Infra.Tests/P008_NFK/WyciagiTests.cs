@@ -72,5 +72,17 @@ namespace Infra.Tests.P008
             Assert.Equal("Opłata B", w.Operacje[2].Tytul);
             Assert.Equal("B2", w.Operacje[2].RefBanku);
         }
+
+        /// <summary>Operacja zbiorcza, której transakcje nie sumują się do kwoty operacji: jedna pozycja na kwotę całej operacji</summary>
+        [Fact]
+        public void WyciagCamt053OperacjaZbiorczaNiezgodna()
+        {
+            string sciezka = Path.GetTempFileName();
+            File.WriteAllText(sciezka, Plik.Replace(">20.00</Amt><RmtInf>", ">25.00</Amt><RmtInf>"));
+            Camt053Wyciag w = new Camt053Parser().ParseFile(sciezka).Single();
+            File.Delete(sciezka);
+            Assert.Equal(new[] { 200m, 30m, 10m }, w.Operacje.Select(o => o.Kwota));
+            Assert.Equal("CDC", new string(w.Operacje.Select(o => o.Strona).ToArray()));
+        }
     }
 }
