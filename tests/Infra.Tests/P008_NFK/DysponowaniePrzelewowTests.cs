@@ -90,6 +90,39 @@ namespace Infra.Tests.P008
             Directory.Delete(katalog, true);
         }
 
+        /// <summary>Kumulacja przy wysyłce: do pliku idzie jeden przelew na sumę zaznaczonych dyspozycji rachunku odbiorcy, bez niezaznaczonej</summary>
+        [Fact]
+        public void KumulacjaZaznaczonychPrzelewow()
+        {
+            int[] zaznaczone = { DopiszDyspozycje(100m, "FV 21/PRZEL"), DopiszDyspozycje(50m, "FV 22/PRZEL") };
+            int nrInny = DopiszDyspozycje(7m, "FV 23/PRZEL");
+            string katalog = Path.Combine(Path.GetTempPath(), "przelewy-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(katalog);
+            Sql("update HBParGlob set TekstParam = '" + katalog + "' where OkresO = " + OkresO + " and SyParam = 'Dir_HB_TXT'");
+            Sql("update HBParGlob set TekstParam = 'True' where OkresO = " + OkresO + " and SyParam = '75KumulujPrzyWysylce'");
+            try
+            {
+                Srodowisko.Uruchom("Dysponowanie przelewów", f =>
+                {
+                    foreach (var r in ((FrmDysponowaniePrzelewow)f).DSet.HBDyspozycjePrzelewu.Where(r => r.System == "NHB" && zaznaczone.Contains(r.NrPrzelewu)))
+                        r.Zaznaczony = true;
+                    Okna.K<Button>(f, "btnEksport").PerformClick();
+                    f.Close();
+                },
+                f => Okna.Odpowiedz(DialogResult.Yes)(f),
+                f => Wszystkie(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick(),
+                f => Okna.Odpowiedz(DialogResult.OK)(f));
+            }
+            finally
+            {
+                Sql("update HBParGlob set TekstParam = 'False' where OkresO = " + OkresO + " and SyParam = '75KumulujPrzyWysylce'");
+            }
+            XNamespace n = Pain001Eksporter.NamespacePain001;
+            Assert.Equal(new[] { "150.00" }, XDocument.Load(Directory.GetFiles(katalog, "*.XML").Single()).Descendants(n + "InstdAmt").Select(e => (string)e));
+            Assert.False((bool)Dyspozycja(nrInny)["Status"]);
+            Directory.Delete(katalog, true);
+        }
+
         /// <summary>Wpisuje tekst w pole jak użytkownik (pole słownika: w jego pole klucza)</summary>
         static void Wpisz(Control pole, string tekst)
         {
