@@ -76,5 +76,43 @@ namespace Infra.Tests.P008
                 }
             }
         }
+
+        /// <summary>Faktura bez daty sprzedaży i terminu zapłaty po fakturze z datami: dokument bez dat, nie z datami poprzedniej</summary>
+        [Fact]
+        public void FakturaBezDatPoFakturzeZDatami()
+        {
+            XOkresy okres = CntrlXOkresy.DajOkresFirmy();
+            string folder = Path.Combine(Path.GetTempPath(), "einfra-" + Guid.NewGuid().ToString("N"));
+            using (SerwerEInfra portal = new SerwerEInfra(folder, 0, "KOMINIARZE", "komin"))
+            {
+                portal.Start();
+                Sql("insert into UtilParams (Login, Parametr, Wartosc) values ('EINFRA', 'ADRES', '" + portal.Adres + "'), ('EINFRA', 'UZYTKOWNIK', 'KOMINIARZE'), " +
+                    "('EINFRA', 'HASLO', 'komin')");
+                try
+                {
+                    portal.DodajFakture("WWW", 8, new DateTime(Rok, 3, 10), "AB/8/EINFRA", Nip, 100m, 23m);
+                    portal.DodajFakture("WWW", 9, new DateTime(Rok, 3, 11), "AB/9/EINFRA", Nip, 50m, 23m);
+                    var d = new DataSet("Portal");
+                    d.ReadXml(portal.PlikDanych, XmlReadMode.ReadSchema);
+                    DataRow bezDat = d.Tables["FaktNag"].Rows[1];
+                    bezDat["DataSprzedazy"] = DBNull.Value;
+                    bezDat["TerminZaplaty"] = DBNull.Value;
+                    d.WriteXml(portal.PlikDanych, XmlWriteMode.WriteSchema);
+
+                    new CntrlEInfra(Srodowisko.Upr, okres).WyslijPobierzFaktKth(null);
+
+                    DataRow z = Dt("select * from XIDokDoD where NrSystemu = '5' and NrDokumentu = 'AB/8/EINFRA'").Rows[0];
+                    Assert.Equal(new DateTime(Rok, 3, 24), z["TerminZaplaty"]);
+                    DataRow b = Dt("select * from XIDokDoD where NrSystemu = '5' and NrDokumentu = 'AB/9/EINFRA'").Rows[0];
+                    Assert.Equal(new object[] { DBNull.Value, DBNull.Value }, new[] { b["DataSprzedazyWplywu"], b["TerminZaplaty"] });
+                }
+                finally
+                {
+                    Sql("delete from UtilParams where Login = 'EINFRA'");
+                    Sql("delete from XIPozDoD where NrSystemu = '5' and NrDokumentu in ('AB/8/EINFRA', 'AB/9/EINFRA')");
+                    Sql("delete from XIDokDoD where NrSystemu = '5' and NrDokumentu in ('AB/8/EINFRA', 'AB/9/EINFRA')");
+                }
+            }
+        }
     }
 }
