@@ -499,6 +499,61 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>Zakładka sum zbiorczych: wiersz "Razem VAT" pod sumami wzorca ma w kolumnie każdego miesiąca kwotę tego miesiąca</summary>
+        [Fact]
+        public void SumyZbiorczeRazemVATWgMiesiecy()
+        {
+            int rok = WprowadzFakturyTestowe();
+            const string wzorzec = "TSTZR";
+            try
+            {
+                var w = new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null);
+                w.Dopisz();
+                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+                var ps = new ParametrySumyZbiorczeVAT
+                {
+                    WzorzecSumyVAT = w, OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
+                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+                };
+                var cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
+                var dsEw = new DSEwidencjaVAT();
+                var dsSumy = new DSSumyZbiorczeVAT();
+                cntrl.DajDaneSumyZbiorczeVAT(ps, dsEw);
+                cntrl.UtworzKolumnyWartosciSumyZbiorczeVAT(ps, dsSumy);
+                cntrl.OdswiezWartosciZDanychSumyZbiorczeVAT(ps, dsEw, dsSumy, true, false);
+                DataColumn vatListopad = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 11, 1), new DateTime(rok, 11, 30)), DSSumyZbiorczeVAT.WartoscVat);
+                DataColumn nettoGrudzien = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 12, 1), new DateTime(rok, 12, 31)), DSSumyZbiorczeVAT.WartoscNetto);
+                string razem = null;
+                using (var okno = new Form())
+                {
+                    var uc = new UCGridSumyZbiorczeVAT { Dock = DockStyle.Fill };
+                    okno.Controls.Add(uc);
+                    Okna.Obsluz(() => okno.ShowDialog(), f =>
+                    {
+                        uc.UstawDane(dsSumy);
+                        var grid = (Infra.Formy.C1FlexDataTree)uc.Controls.Find("dgtreeSumy", true).Single();
+                        grid.ExpandRow(grid.Rows.Fixed);
+                        Application.DoEvents();
+                        var sumy = grid.ChildGrid(grid.Rows.Fixed);
+                        int r = Enumerable.Range(sumy.Rows.Fixed, sumy.Rows.Count - sumy.Rows.Fixed).Single(i => (sumy[i, "CustPrezNazwa"] as string)?.StartsWith("Razem VAT") == true);
+                        razem = Kwota(sumy[r, vatListopad.ColumnName]) + "|" + Kwota(sumy[r, nettoGrudzien.ColumnName]);
+                        f.Close();
+                    });
+                }
+                Assert.Equal("73.00|1000.00", razem);
+            }
+            finally
+            {
+                Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
+                Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
+                UsunFakturyTestowe();
+            }
+        }
+
         /// <summary>Suma zbiorcza SPRZ rejestru TVAT we wzorcu i pola P_19 (netto) i P_20 (VAT) wzoru formularza z tej sumy</summary>
         static void ZdefiniujPolaZSumyZbiorczej(int rok, string wzorzec, XSlFormularzePodatkowe formularz, params string[] innePolaNetto)
         {
