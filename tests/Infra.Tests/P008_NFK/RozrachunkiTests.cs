@@ -211,6 +211,25 @@ namespace Infra.Tests.P008
             Assert.Equal(1, Ile("select count(*) from FKRDekretyRozliczenia where OstatnieKonto = '201-TR002'"));
         }
 
+        /// <summary>Cofanie wielu rozliczeń od dnia, w którym rozliczono: rozliczenie z tego dnia jest na liście (przy obu rozrachunkach)</summary>
+        [Fact]
+        public void CofanieRozliczenOdDniaRozliczenia()
+        {
+            Kontrahent("TR008", "Odbiorca Od Dnia");
+            Dowod("TR008", 1, 3, 2, "201-TR008", "700", 300m, "NA", "FV 8/03");
+            Dowod("TR008", 2, 3, 10, "130", "201-TR008", 300m, "ZR", "WB 8/03");
+            Rozliczenie("TR008", 2, 1, 300m, 3, 10);
+            Assert.True(Srodowisko.Uruchom("Rozrachunki - cofanie wielu rozliczeń kontrahenta", f =>
+            {
+                WybierzKontrahenta(f, "TR008");
+                Okna.K<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 3, 10);
+                Okna.K<Button>(f, "btnPokazRozliczenia").PerformClick();
+                var g = Okna.K<InfraFlexGrid>(f, "dgRozliczenia");
+                Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
+                f.Close();
+            }));
+        }
+
         [Fact]
         public void WycofanieRozliczenZOkresuObrachunkowego()
         {
