@@ -60,50 +60,12 @@ namespace Infra.Tests.P003
         [Fact]
         public void PrzypomnienieOZaplacie()
         {
-            Sql("insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Oper, DataCzas) values ('PSK', 'Kontrahenci przypomnień', 'XSlKth', 'K', 'ADMIN', now()) on conflict do nothing");
-            RozrachunkiTests.Kontrahent("PSM05", "Dluznik PSM");
-            Sql("update XTPKOpis set SySlow = 'PSK' where OkresO = 1 and Konto = '201-PSM05'");
-            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('PSK', 'PSM05', 'Dluznik PSM', 'Dluznik PSM') on conflict do nothing");
-            RozrachunkiTests.Dowod("PSM05", 1, 1, 10, "201-PSM05", "700", 900m, "NA", "FV/PSM/5");
-            Sql("delete from XMedia where SySlow = 'PSK' and SyKlucz = 'PSM05'");
-            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, SyMedia, Zawartosc, SyKth) values ('PSK', 'PSM05', '1', '40EMAIL', 'EMAIL', 'dluznik@odbiorca.example', 'PSM05')");
-            Sql("delete from XWzoryMaile where Nazwa = 'PSM przypomnienie'");
-            Sql("insert into XWzoryMaile (Modul, Funkcja, Nazwa, Tresc) values ('POZ', 'POZ', 'PSM przypomnienie', '<p>Dla |KONTRAHENT|:</p>|TABELA|')");
-            string folder = Path.Combine(Path.GetTempPath(), "smtp-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string raport = null;
-            using (var serwer = new SerwerSmtp(folder, 0))
+            string raport = Przypomnienie("PSM", "PSM05", "Dluznik PSM", "dluznik@odbiorca.example", () => { }, w =>
             {
-                serwer.Start();
-                Sql("delete from XNaszaPoczta where Nazwa = 'PSM poczta'");
-                Sql("insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, PolaczenieSSL, Domyslny) values ('PSM poczta', 'windykacja@firma.example', '127.0.0.1', " +
-                    serwer.Port + ", false, false)");
-                int idWzoru = Ile("select IdWzoru from XWzoryMaile where Nazwa = 'PSM przypomnienie'");
-                int idPoczty = Ile("select IdPoczty from XNaszaPoczta where Nazwa = 'PSM poczta'");
-                Srodowisko.Uruchom("CRM: Przypomnienie o zapłacie",
-                    f =>
-                    {
-                        Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
-                        Okna.K<ComboBox>(f, "cmbWzor").SelectedValue = idWzoru;
-                        Okna.K<ComboBox>(f, "cmbPoczta").SelectedValue = idPoczty;
-                        Okna.K<CheckBox>(f, "chkWyborKth").Checked = true;
-                        Klik(f, "btnWykonaj");
-                        raport = Okna.K<TextBox>(f, "txtRaport").Text;
-                        f.Close();
-                    },
-                    f =>
-                    {
-                        Klik(f, "btnWszystkie");
-                        Klik(f, "btnOK");
-                    });
-                Sql("delete from XNaszaPoczta where Nazwa = 'PSM poczta'");
-                foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
-                    Sql("delete from " + t + " where DowodNr like 'TPSM05-%'");
-                OdebranaWiadomosc w = Assert.Single(serwer.Odebrane, m => m.Odbiorcy.Contains("dluznik@odbiorca.example"));
                 Assert.Contains("<p>Dla PSK PSM05 - Dluznik PSM:</p>", w.Tresc);
                 Assert.Contains("FV/PSM/5", w.Tresc);
                 Assert.Contains("Faktury przeterminowane", w.Tresc);
-            }
+            });
             Assert.Contains("Razem wysłano 1 emaili", raport);
             Assert.Contains("PSM05", raport);
         }
@@ -112,29 +74,51 @@ namespace Infra.Tests.P003
         [Fact]
         public void PrzypomnieniePomijaNaleznoscBezTerminu()
         {
+            string raport = Przypomnienie("PSM6", "PSM06", "Dluznik PSM6", "dluznik6@odbiorca.example", () =>
+            {
+                RozrachunkiTests.Dowod("PSM06", 2, 1, 11, "201-PSM06", "700", 100m, "NA", "FV/PSM/7");
+                Sql("update FKRDekrety set DekretTermZapl = null where DowodNr = 'TPSM06-2'");
+            }, w =>
+            {
+                Assert.Contains("FV/PSM/6", w.Tresc);
+                Assert.DoesNotContain("FV/PSM/7", w.Tresc);
+            },
+            Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)),
+            Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)));
+            Assert.Contains("Razem wysłano 1 emaili", raport);
+        }
+
+        /// <summary>
+        /// Kontrahent kth słownika PSK z należnością 900 zł (FV/PSM/n, n = ostatnia cyfra kth) i adresem email, wzorzec i poczta
+        /// nazwane prefiksem; przygotuj dopisuje resztę danych. Przypomnienie wysłane z okna (komunikaty, potem wybór wszystkich
+        /// kontrahentów) do serwera pocztowego; sprawdz dostaje jedyną wiadomość do email. Zwraca raport okna.
+        /// </summary>
+        static string Przypomnienie(string prefiks, string kth, string nazwa, string email, Action przygotuj, Action<OdebranaWiadomosc> sprawdz,
+            params Action<Form>[] komunikaty)
+        {
             Sql("insert into XNagObEw (SySlow, NzSlow, Tabela, Kategoria, Oper, DataCzas) values ('PSK', 'Kontrahenci przypomnień', 'XSlKth', 'K', 'ADMIN', now()) on conflict do nothing");
-            RozrachunkiTests.Kontrahent("PSM06", "Dluznik PSM6");
-            Sql("update XTPKOpis set SySlow = 'PSK' where OkresO = 1 and Konto = '201-PSM06'");
-            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('PSK', 'PSM06', 'Dluznik PSM6', 'Dluznik PSM6') on conflict do nothing");
-            RozrachunkiTests.Dowod("PSM06", 1, 1, 10, "201-PSM06", "700", 900m, "NA", "FV/PSM/6");
-            RozrachunkiTests.Dowod("PSM06", 2, 1, 11, "201-PSM06", "700", 100m, "NA", "FV/PSM/7");
-            Sql("update FKRDekrety set DekretTermZapl = null where DowodNr = 'TPSM06-2'");
-            Sql("delete from XMedia where SySlow = 'PSK' and SyKlucz = 'PSM06'");
-            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, SyMedia, Zawartosc, SyKth) values ('PSK', 'PSM06', '1', '40EMAIL', 'EMAIL', 'dluznik6@odbiorca.example', 'PSM06')");
-            Sql("delete from XWzoryMaile where Nazwa = 'PSM6 przypomnienie'");
-            Sql("insert into XWzoryMaile (Modul, Funkcja, Nazwa, Tresc) values ('POZ', 'POZ', 'PSM6 przypomnienie', '<p>Dla |KONTRAHENT|:</p>|TABELA|')");
+            RozrachunkiTests.Kontrahent(kth, nazwa);
+            Sql("update XTPKOpis set SySlow = 'PSK' where OkresO = 1 and Konto = '201-" + kth + "'");
+            Sql("insert into XSlKth (SySlow, SyKth, NaSkrKth, NaKth1) values ('PSK', '" + kth + "', '" + nazwa + "', '" + nazwa + "') on conflict do nothing");
+            RozrachunkiTests.Dowod(kth, 1, 1, 10, "201-" + kth, "700", 900m, "NA", "FV/PSM/" + kth.Last());
+            przygotuj();
+            Sql("delete from XMedia where SySlow = 'PSK' and SyKlucz = '" + kth + "'");
+            Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, SyMedia, Zawartosc, SyKth) values ('PSK', '" + kth + "', '1', '40EMAIL', 'EMAIL', '" + email + "', '" + kth + "')");
+            Sql("delete from XWzoryMaile where Nazwa = '" + prefiks + " przypomnienie'");
+            Sql("insert into XWzoryMaile (Modul, Funkcja, Nazwa, Tresc) values ('POZ', 'POZ', '" + prefiks + " przypomnienie', '<p>Dla |KONTRAHENT|:</p>|TABELA|')");
             string folder = Path.Combine(Path.GetTempPath(), "smtp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string raport = null;
             using (var serwer = new SerwerSmtp(folder, 0))
             {
                 serwer.Start();
-                Sql("delete from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
-                Sql("insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, PolaczenieSSL, Domyslny) values ('PSM6 poczta', 'windykacja@firma.example', '127.0.0.1', " +
+                Sql("delete from XNaszaPoczta where Nazwa = '" + prefiks + " poczta'");
+                Sql("insert into XNaszaPoczta (Nazwa, AdresEmail, SerwerSMTP, PortSMTP, PolaczenieSSL, Domyslny) values ('" + prefiks + " poczta', 'windykacja@firma.example', '127.0.0.1', " +
                     serwer.Port + ", false, false)");
-                int idWzoru = Ile("select IdWzoru from XWzoryMaile where Nazwa = 'PSM6 przypomnienie'");
-                int idPoczty = Ile("select IdPoczty from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
-                Srodowisko.Uruchom("CRM: Przypomnienie o zapłacie",
+                int idWzoru = Ile("select IdWzoru from XWzoryMaile where Nazwa = '" + prefiks + " przypomnienie'");
+                int idPoczty = Ile("select IdPoczty from XNaszaPoczta where Nazwa = '" + prefiks + " poczta'");
+                var kroki = new Action<Form>[]
+                {
                     f =>
                     {
                         Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
@@ -144,22 +128,22 @@ namespace Infra.Tests.P003
                         Klik(f, "btnWykonaj");
                         raport = Okna.K<TextBox>(f, "txtRaport").Text;
                         f.Close();
-                    },
-                    Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)),
-                    Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("TPSM06-2", t)),
+                    }
+                }.Concat(komunikaty).Concat(new Action<Form>[]
+                {
                     f =>
                     {
                         Klik(f, "btnWszystkie");
                         Klik(f, "btnOK");
-                    });
-                Sql("delete from XNaszaPoczta where Nazwa = 'PSM6 poczta'");
+                    }
+                });
+                Srodowisko.Uruchom("CRM: Przypomnienie o zapłacie", kroki.ToArray());
+                Sql("delete from XNaszaPoczta where Nazwa = '" + prefiks + " poczta'");
                 foreach (string t in new[] { "FKRDekrety", "FKDekrety", "FKDowNag" })
-                    Sql("delete from " + t + " where DowodNr like 'TPSM06-%'");
-                OdebranaWiadomosc w = Assert.Single(serwer.Odebrane, m => m.Odbiorcy.Contains("dluznik6@odbiorca.example"));
-                Assert.Contains("FV/PSM/6", w.Tresc);
-                Assert.DoesNotContain("FV/PSM/7", w.Tresc);
+                    Sql("delete from " + t + " where DowodNr like 'T" + kth + "-%'");
+                sprawdz(Assert.Single(serwer.Odebrane, m => m.Odbiorcy.Contains(email)));
             }
-            Assert.Contains("Razem wysłano 1 emaili", raport);
+            return raport;
         }
     }
 }

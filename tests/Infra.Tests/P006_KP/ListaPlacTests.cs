@@ -304,27 +304,8 @@ namespace Infra.Tests.P006
         public void ImportCSVDopisujeOsobeISkladnikiWWalucieListy()
         {
             const int nrListy = 10;
-            ListaEtapu10();
-            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyKursyWalut" })
-                Sql("delete from " + t + " where RokObrach=2031 and McObrach=7 and NrListy=" + nrListy);
-            Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1) values ('XKP', @0, 'Płacowa', 'Anna') on conflict do nothing", NrEwid10, DbType.Int32, 4);
             Sql("delete from XKOP where SySlow='XKP' and NrEwid=6499");
-            Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('S', 'TL10PREM', 'Premia', 'W', 'W') on conflict do nothing");
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty) values (1, 'P', 2031, 7, @0, 'Płace lipiec', '2031-07-28')",
-                nrListy, DbType.Int32, 4);
-            Sql("insert into KPWyplatyKursyWalut (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty, KursDoWalutyBilansowej) values (1, 'P', 2031, 7, @0, 'EUR', 4.30)",
-                nrListy, DbType.Int32, 4);
-            string plik = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(plik, "rok;mc;nrewid;skladnik;wartosc;waluta\n2031;7;6403;TL10ZAS;6100;PLN\n2031;7;6403;TL10PREM;100;EUR\n" +
-                "2031;7;6499;TL10ZAS;500;PLN\n2031;7;6403;TL10STAZ;0;PLN\n", System.Text.Encoding.Default);
-            var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
-            try
-            {
-                using (var okno = new System.Windows.Forms.Form())
-                    Okna.Obsluz(() => typeof(CntrlListaPlac).GetMethod("KPLPImportCSVStart", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(cntrl, new object[] { new System.Collections.Generic.List<string> { plik }, 'P', 1, (short)2031, (short)7, (short)nrListy, "0", okno }));
-            }
-            finally { System.IO.File.Delete(plik); }
+            ImportCSV(nrListy, "PLN", "Płace lipiec", "2031;7;6403;TL10ZAS;6100;PLN\n2031;7;6403;TL10PREM;100;EUR\n2031;7;6499;TL10ZAS;500;PLN\n2031;7;6403;TL10STAZ;0;PLN\n");
 
             DataTable skladniki = Baza.PolDajDT_DA("select NrEwid, KodSkPl, WartoscLP, WartoscBilansowa, WartoscWalutyLP, SyWaluty from KPWyplatySkladniki " +
                 "where RokObrach=2031 and McObrach=7 and NrListy=@0 order by KodSkPl", nrListy, DbType.Int32, 4);
@@ -344,17 +325,30 @@ namespace Infra.Tests.P006
         public void ImportCSVDoListyWEuroSkladnikWEuroBezPrzeliczenia()
         {
             const int nrListy = 11;
+            ImportCSV(nrListy, "EUR", "Płace EUR", "2031;7;6403;TL10PREM;100;EUR\n");
+
+            DataRow r = Baza.PolDajDT_DA("select WartoscLP, WartoscBilansowa, WartoscWalutyLP from KPWyplatySkladniki where RokObrach=2031 and McObrach=7 and NrListy=@0",
+                nrListy, DbType.Int32, 4).Rows.Cast<DataRow>().Single();
+            Assert.Equal("100.00 430.00 100.00", string.Join(" ", r.ItemArray.Select(v => Convert.ToDecimal(v).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+        }
+
+        /// <summary>
+        /// Lista P za lipiec 2031 numer nrListy w walucie walutaLP (tytuł tytul, wypłata 28.07), osoba 6403, składnik premii, kurs euro na
+        /// liście 4,30; import pliku CSV z wierszami danych wiersze (pod nagłówkiem) tak, jak go uruchamia okno listy
+        /// </summary>
+        static void ImportCSV(int nrListy, string walutaLP, string tytul, string wiersze)
+        {
             ListaEtapu10();
             foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyKursyWalut" })
                 Sql("delete from " + t + " where RokObrach=2031 and McObrach=7 and NrListy=" + nrListy);
             Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1) values ('XKP', @0, 'Płacowa', 'Anna') on conflict do nothing", NrEwid10, DbType.Int32, 4);
             Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('S', 'TL10PREM', 'Premia', 'W', 'W') on conflict do nothing");
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, WalutaLP) values (1, 'P', 2031, 7, @0, 'Płace EUR', '2031-07-28', 'EUR')",
-                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, WalutaLP) values (1, 'P', 2031, 7, @0, @1, '2031-07-28', @2)",
+                nrListy, DbType.Int32, 4, tytul, DbType.String, tytul.Length, walutaLP, DbType.AnsiString, walutaLP.Length);
             Sql("insert into KPWyplatyKursyWalut (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty, KursDoWalutyBilansowej) values (1, 'P', 2031, 7, @0, 'EUR', 4.30)",
                 nrListy, DbType.Int32, 4);
             string plik = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(plik, "rok;mc;nrewid;skladnik;wartosc;waluta\n2031;7;6403;TL10PREM;100;EUR\n", System.Text.Encoding.Default);
+            System.IO.File.WriteAllText(plik, "rok;mc;nrewid;skladnik;wartosc;waluta\n" + wiersze, System.Text.Encoding.Default);
             var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
             try
             {
@@ -363,10 +357,6 @@ namespace Infra.Tests.P006
                         .Invoke(cntrl, new object[] { new System.Collections.Generic.List<string> { plik }, 'P', 1, (short)2031, (short)7, (short)nrListy, "0", okno }));
             }
             finally { System.IO.File.Delete(plik); }
-
-            DataRow r = Baza.PolDajDT_DA("select WartoscLP, WartoscBilansowa, WartoscWalutyLP from KPWyplatySkladniki where RokObrach=2031 and McObrach=7 and NrListy=@0",
-                nrListy, DbType.Int32, 4).Rows.Cast<DataRow>().Single();
-            Assert.Equal("100.00 430.00 100.00", string.Join(" ", r.ItemArray.Select(v => Convert.ToDecimal(v).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
         }
     }
 }

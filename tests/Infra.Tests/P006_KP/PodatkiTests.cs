@@ -26,11 +26,7 @@ namespace Infra.Tests.P006
         [Fact]
         public void KorektaKosztowPIT0OdliczaDoLimituRokuIZerujeKoszty()
         {
-            Sql("delete from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4);
-            Sql("delete from KPPodatkiOswiadczRok where NrEwid=@0", NrEwid, DbType.Int32, 4);
-            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyRejestr" })
-                Sql("delete from " + t + " where RokObrach=@0 and NrListy in (31, 41)", Rok, DbType.Int32, 4);
-            Sql("delete from KPParGlob where OkresO=0 and SyParam in ('GFSPODODROCZ', 'PrzychWynag', 'GFSULGA')");
+            CzyscKorekte();
             Sql("insert into KPParGlob (OkresO, SyParam, TekstParam) values (0, 'GFSPODODROCZ', 'TPPOD'), (0, 'PrzychWynag', '01'), (0, 'GFSULGA', 'TPULG')");
             Sql("insert into KPOpisKlZal (KodKlucza, KodSkl) values ('DOPIT0', 'TPPW') on conflict do nothing");
             Sql("insert into KPPodatkiOswiadczRok (NrEwid, Rok, DataOdZaniechaniaPodatku, KwotaZaniechaniaPodatku) values (@0, @1, '2046-02-01', 100)",
@@ -73,13 +69,19 @@ namespace Infra.Tests.P006
             }
             finally
             {
-                Sql("delete from KPParGlob where OkresO=0 and SyParam in ('GFSPODODROCZ', 'PrzychWynag', 'GFSULGA')");
-                Sql("delete from KPOpisKlZal where KodKlucza='DOPIT0' and KodSkl='TPPW'");
-                Sql("delete from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4);
-                Sql("delete from KPPodatkiOswiadczRok where NrEwid=@0", NrEwid, DbType.Int32, 4);
-                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyRejestr" })
-                    Sql("delete from " + t + " where RokObrach=@0 and NrListy in (31, 41)", Rok, DbType.Int32, 4);
+                CzyscKorekte();
             }
+        }
+
+        /// <summary>Usuwa dane korekty kosztów PIT-0 osoby testowej: parametry, klucz DOPIT0, zapisy podatkowe, oświadczenia, listy 31 i 41</summary>
+        static void CzyscKorekte()
+        {
+            Sql("delete from KPParGlob where OkresO=0 and SyParam in ('GFSPODODROCZ', 'PrzychWynag', 'GFSULGA')");
+            Sql("delete from KPOpisKlZal where KodKlucza='DOPIT0' and KodSkl='TPPW'");
+            Sql("delete from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            Sql("delete from KPPodatkiOswiadczRok where NrEwid=@0", NrEwid, DbType.Int32, 4);
+            foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyRejestr" })
+                Sql("delete from " + t + " where RokObrach=@0 and NrListy in (31, 41)", Rok, DbType.Int32, 4);
         }
 
         /// <summary>
@@ -89,16 +91,7 @@ namespace Infra.Tests.P006
         [Fact]
         public void KorektaKosztowPIT0OdliczaTakzeWRokuBezOswiadczen()
         {
-            Action czysc = () =>
-            {
-                Sql("delete from KPParGlob where OkresO=0 and SyParam in ('GFSPODODROCZ', 'PrzychWynag', 'GFSULGA')");
-                Sql("delete from KPOpisKlZal where KodKlucza='DOPIT0' and KodSkl='TPPW'");
-                Sql("delete from KPPodatki where NrEwid=@0", NrEwid, DbType.Int32, 4);
-                Sql("delete from KPPodatkiOswiadczRok where NrEwid=@0", NrEwid, DbType.Int32, 4);
-                foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyRejestr" })
-                    Sql("delete from " + t + " where RokObrach=@0 and NrListy=31", Rok, DbType.Int32, 4);
-            };
-            czysc();
+            CzyscKorekte();
             try
             {
                 Sql("insert into KPParGlob (OkresO, SyParam, TekstParam) values (0, 'GFSPODODROCZ', 'TPPOD'), (0, 'PrzychWynag', '01'), (0, 'GFSULGA', 'TPULG')");
@@ -122,7 +115,7 @@ namespace Infra.Tests.P006
             }
             finally
             {
-                czysc();
+                CzyscKorekte();
             }
         }
 

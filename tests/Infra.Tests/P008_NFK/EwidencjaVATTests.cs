@@ -414,28 +414,7 @@ namespace Infra.Tests.P008
                 Sql("delete from FKVatSumy where WzorzecSumyVat='" + wzorzec + "'");
                 Sql("delete from FKRejVatSumy where WzorzecSumyVat='" + wzorzec + "'");
                 Sql("delete from FKVatSumyWzorzec where WzorzecSumyVat='" + wzorzec + "'");
-                var w = new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null);
-                w.Dopisz();
-                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
-                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
-                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
-
-                var ps = new ParametrySumyZbiorczeVAT
-                {
-                    WzorzecSumyVAT = w, OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
-                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
-                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
-                };
-                var cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
-                var dsEw = new DSEwidencjaVAT();
-                var dsSumy = new DSSumyZbiorczeVAT();
-                cntrl.DajDaneSumyZbiorczeVAT(ps, dsEw);
-                cntrl.UtworzKolumnyWartosciSumyZbiorczeVAT(ps, dsSumy);
-                cntrl.OdswiezWartosciZDanychSumyZbiorczeVAT(ps, dsEw, dsSumy, true, false);
-
-                var listopad = new RokMiesiac(rok, 11);
-                DataColumn vatListopad = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 11, 1), new DateTime(rok, 11, 30)), DSSumyZbiorczeVAT.WartoscVat);
-                DataColumn nettoGrudzien = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 12, 1), new DateTime(rok, 12, 31)), DSSumyZbiorczeVAT.WartoscNetto);
+                var dsSumy = SumyZbiorczeListopadGrudzien(rok, wzorzec, out CntrlEwidencjaVAT cntrl, out DataColumn vatListopad, out DataColumn nettoGrudzien);
                 var suma = dsSumy.FKVatSumy.FindByOkresOCustLpPrezentacjiSySumyVatWzorzecSumyVatMcObOdRokObOd(1, 0, "SPRZ", wzorzec, 1, (short)rok);
                 Assert.Equal(73m, (decimal)suma[vatListopad]);
                 Assert.Equal(1000m, (decimal)suma[nettoGrudzien]);
@@ -499,6 +478,34 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Wzorzec sum zbiorczych: suma SPRZ (dokumenty sprzedaży rejestru TVAT, wg stawek VAT), jego sumy za XI–XII roku
+        /// z ewidencji (okres podatkowy, zaksięgowane) oraz kolumny VAT listopada i netto grudnia
+        /// </summary>
+        static DSSumyZbiorczeVAT SumyZbiorczeListopadGrudzien(int rok, string wzorzec, out CntrlEwidencjaVAT cntrl, out DataColumn vatListopad, out DataColumn nettoGrudzien)
+        {
+            var w = new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null);
+            w.Dopisz();
+            new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
+                nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
+            new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
+            var ps = new ParametrySumyZbiorczeVAT
+            {
+                WzorzecSumyVAT = w, OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
+                OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
+                StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
+            };
+            cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
+            var dsEw = new DSEwidencjaVAT();
+            var dsSumy = new DSSumyZbiorczeVAT();
+            cntrl.DajDaneSumyZbiorczeVAT(ps, dsEw);
+            cntrl.UtworzKolumnyWartosciSumyZbiorczeVAT(ps, dsSumy);
+            cntrl.OdswiezWartosciZDanychSumyZbiorczeVAT(ps, dsEw, dsSumy, true, false);
+            vatListopad = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 11, 1), new DateTime(rok, 11, 30)), DSSumyZbiorczeVAT.WartoscVat);
+            nettoGrudzien = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 12, 1), new DateTime(rok, 12, 31)), DSSumyZbiorczeVAT.WartoscNetto);
+            return dsSumy;
+        }
+
         /// <summary>Zakładka sum zbiorczych: wiersz "Razem VAT" pod sumami wzorca ma w kolumnie każdego miesiąca kwotę tego miesiąca</summary>
         [Fact]
         public void SumyZbiorczeRazemVATWgMiesiecy()
@@ -507,25 +514,7 @@ namespace Infra.Tests.P008
             const string wzorzec = "TSTZR";
             try
             {
-                var w = new FKVatSumyWzorzec(1, rok, 1, wzorzec, "Sumy testowe", false, null, null, null, null);
-                w.Dopisz();
-                new FKVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", jakiVat = 'A', lpSumyKolPrezent = 1,
-                    nzSumy = "Sprzedaż", wyborDokWgJakie = "20SRV", jakSumyWgStawekVat = "10ALL", czyWpisInstalacyjny = false }.Dopisz();
-                new FKRejVatSumy { okresO = 1, rokObOd = rok, mcObOd = 1, wzorzecSumyVat = wzorzec, sySumyVat = "SPRZ", wyborDokWg = "20SRV", wyborDokRodzDef = "L", wyborDokKlucz = "TVAT" }.Dopisz();
-                var ps = new ParametrySumyZbiorczeVAT
-                {
-                    WzorzecSumyVAT = w, OkresRodzaj = OkresVATRodzajEnum.OkresPodatkowy, OkresOkres = OkresVATOkresEnum.Miesiac,
-                    OkresMiesiacOd = new RokMiesiac(rok, 11), OkresMiesiacDo = new RokMiesiac(rok, 12),
-                    StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany }, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie
-                };
-                var cntrl = new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1));
-                var dsEw = new DSEwidencjaVAT();
-                var dsSumy = new DSSumyZbiorczeVAT();
-                cntrl.DajDaneSumyZbiorczeVAT(ps, dsEw);
-                cntrl.UtworzKolumnyWartosciSumyZbiorczeVAT(ps, dsSumy);
-                cntrl.OdswiezWartosciZDanychSumyZbiorczeVAT(ps, dsEw, dsSumy, true, false);
-                DataColumn vatListopad = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 11, 1), new DateTime(rok, 11, 30)), DSSumyZbiorczeVAT.WartoscVat);
-                DataColumn nettoGrudzien = cntrl.DajKolumneZWartosciaSumyZbiorczej(dsSumy, new PrzedzialCzasu(new DateTime(rok, 12, 1), new DateTime(rok, 12, 31)), DSSumyZbiorczeVAT.WartoscNetto);
+                var dsSumy = SumyZbiorczeListopadGrudzien(rok, wzorzec, out CntrlEwidencjaVAT cntrl, out DataColumn vatListopad, out DataColumn nettoGrudzien);
                 string razem = null;
                 using (var okno = new Form())
                 {
