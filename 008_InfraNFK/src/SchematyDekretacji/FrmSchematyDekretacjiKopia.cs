@@ -13,6 +13,9 @@ namespace Infra.NFK.SchematyDekretacji
         Uprawnienia upr;
         FKSchematyWykaz ret;
         bool praca;
+        FKSchematyWykaz staryWz;
+        string nowySySchematu;
+        string nowyNzSchematu;
         XOkresy okres;
         bool rozruch = true;  // Zmienna mówi czy pierwsze wywołanie po zmianie progrssbara
 
@@ -70,6 +73,9 @@ namespace Infra.NFK.SchematyDekretacji
                 ret = null;
                 return;
             }
+            staryWz = pskStarySySchematu.Wartosc as FKSchematyWykaz;
+            nowySySchematu = this.txtNowySySchematu.Text;
+            nowyNzSchematu = this.txtNowyNzSchematu.Text;
             praca = true;
             this.bgwKopia.RunWorkerAsync();
             return;
@@ -115,7 +121,7 @@ namespace Infra.NFK.SchematyDekretacji
             // This is set again on every run so that the progress handler rebuilds the bar for the
             // new run.
             this.rozruch = true;
-            FKSchematyWykaz sta = pskStarySySchematu.Wartosc as FKSchematyWykaz;
+            FKSchematyWykaz sta = this.staryWz;
             this.bgwKopia.ReportProgress(1);
             // The source rows are read by the old symbol into dsKopia before any writing starts.
             // The row counts are needed to work out the progress maximum.
@@ -148,9 +154,9 @@ namespace Infra.NFK.SchematyDekretacji
                 {
                     FKSchematyWykaz nowy = new FKSchematyWykaz();
                     Probuj(() => nowy.okresO = okres.okresO);  // (0)
-                    Probuj(() => nowy.sySchematu = this.txtNowySySchematu.Text);  // (1)
+                    Probuj(() => nowy.sySchematu = this.nowySySchematu);  // (1)
                     Probuj(() => nowy.rdRejestru = i.RdRejestru);  // (2)
-                    Probuj(() => nowy.nzSchematu = this.txtNowyNzSchematu.Text);  // (3)
+                    Probuj(() => nowy.nzSchematu = this.nowyNzSchematu);  // (3)
                     Probuj(() => nowy.czyOkresWaz = i.CzyOkresWaz);   // (8)
                     // Only the first character is taken. An empty value throws here, Probuj
                     // catches it, and the field keeps its default.
@@ -168,10 +174,9 @@ namespace Infra.NFK.SchematyDekretacji
                     Probuj(() => nowy.dataCzasZaloz = DateTime.Now);  // (36)
                     Probuj(() => nowy.operZaloz = this.upr.Login);  // (37)
                     Probuj(() => nowy.dataCzas = DateTime.Now); // (38)
-                    // The header save runs inside Probuj, so an error here does not stop the copy.
-                    // The saves of the other tables are not wrapped, so an error there goes to the
-                    // catch below and rolls back the whole transaction.
-                    Probuj(() => nowy.Dopisz());
+                    // The header save is not wrapped, like the saves of the other tables, so an
+                    // error here goes to the catch below and rolls back the whole transaction.
+                    nowy.Dopisz();
                     // A non-null ret is what lets RunWorkerCompleted close the dialog. It holds
                     // the last header row that was written.
                     this.ret = nowy;
@@ -184,7 +189,7 @@ namespace Infra.NFK.SchematyDekretacji
                 {
                     FKSchematyDef nowy = new FKSchematyDef();
                     Probuj(() => nowy.okresO = okres.okresO);   // (0)
-                    Probuj(() => nowy.sySchematu = this.txtNowySySchematu.Text);   // (1)
+                    Probuj(() => nowy.sySchematu = this.nowySySchematu);   // (1)
                     Probuj(() => nowy.nrPozycjiKs = (int)i.NrPozycjiKs); // (2)
                     Probuj(() => nowy.nrDekretu = (int)i.NrDekretu);  // (3)
                     Probuj(() => nowy.rdRejestru = i.RdRejestru);  // (4)
@@ -233,7 +238,7 @@ namespace Infra.NFK.SchematyDekretacji
                 {
                     FKSchematyDefKont nowy = new FKSchematyDefKont();
                     Probuj(() => nowy.okresO = okres.okresO);  // (0)
-                    Probuj(() => nowy.sySchematu = this.txtNowySySchematu.Text);  // (1)
+                    Probuj(() => nowy.sySchematu = this.nowySySchematu);  // (1)
                     Probuj(() => nowy.nrPozycjiKs = (int)i.NrPozycjiKs);  // (2)
                     Probuj(() => nowy.nrDekretu = (int)i.NrDekretu);  // (3)
                     Probuj(() => nowy.poziom = (int)i.Poziom);  // (4)
@@ -262,7 +267,7 @@ namespace Infra.NFK.SchematyDekretacji
                 {
                     FKSchematyDefDU nowy = new FKSchematyDefDU();
                     Probuj(() => nowy.okresO = okres.okresO);   // (0)
-                    Probuj(() => nowy.sySchematu = this.txtNowySySchematu.Text);   // (1)
+                    Probuj(() => nowy.sySchematu = this.nowySySchematu);   // (1)
                     Probuj(() => nowy.nrPozycjiKs = (int)i.NrPozycjiKs);   // (2)
                     Probuj(() => nowy.nrDekretu = (int)i.NrDekretu);   // (3)
                     Probuj(() => nowy.lpDUSymbol = (int)i.LpDUSymbol);   // (4)
