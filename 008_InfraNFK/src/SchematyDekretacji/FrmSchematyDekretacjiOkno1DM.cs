@@ -433,7 +433,7 @@ namespace Infra.NFK.SchematyDekretacji
                     _dataWaznOd,
                     _dataWaznDo,
 
-                    (cmbSyRozrachTran.Text == "") ? null : cmbSyRozrachTran.Text,
+                    (cmbSyRozrachTran.Text == "") || (cmbSyRozrachTran.Text == "(BRAK)") ? null : cmbSyRozrachTran.Text,
                     chkCzySumaKonto.Checked,
 
                     trescSAlg,
