@@ -388,7 +388,7 @@ namespace Infra.NFK.SchematyDekretacji
 								{
 									tpk = XTPKOpis.DajObiekt(okres.okresO, da.definicja.konto+ZnakR.tekstParam+ZnakOtw.tekstParam+da.definicja.sySlow+ZnakZam.tekstParam);
 								}
-								if(tpk.ksiegowalny)
+								if(tpk != null && tpk.ksiegowalny)
 								{
 									dgDefinicjaWN.AllowAddNew = false;
 									try
@@ -622,7 +622,7 @@ namespace Infra.NFK.SchematyDekretacji
 			}
 			// Without a definition the next level's allowed analytic kinds are unknown, so no row
 			// is added.
-			if((dgDefinicjaWN.Rows[e.Row].UserData as Data).definicja == null)
+			if(dgDefinicjaWN.Rows[e.Row].UserData != null && (dgDefinicjaWN.Rows[e.Row].UserData as Data).definicja == null)
 			{
 				e.Cancel = true;
 				return;
