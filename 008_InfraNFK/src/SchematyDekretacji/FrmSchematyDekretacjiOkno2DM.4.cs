@@ -536,7 +536,7 @@ namespace Infra.NFK.SchematyDekretacji
                                         df = XTPKOpis.DajObiekt(okres.okresO, dta.definicja.konto + ZnakR.tekstParam + ZnakOtw.tekstParam + dta.definicja.sySlow + ZnakZam.tekstParam);
 
 
-                                    if (df.ksiegowalny)
+                                    if (df != null && df.ksiegowalny)
                                     {
                                         dgDefinicjaMA.AllowAddNew = false;
 
