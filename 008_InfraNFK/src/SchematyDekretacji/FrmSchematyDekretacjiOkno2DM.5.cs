@@ -66,7 +66,7 @@ namespace Infra.NFK.SchematyDekretacji
 				e.Cancel = true;
 				return;
 			}
-			if (((Data) dgDefinicjaMA.Rows[e.Row].UserData).definicja == null)
+			if (((Data) dgDefinicjaMA.Rows[e.Row].UserData) != null && ((Data) dgDefinicjaMA.Rows[e.Row].UserData).definicja == null)
 			{
 				e.Cancel = true;
 				return;
@@ -429,7 +429,7 @@ namespace Infra.NFK.SchematyDekretacji
 					{
 						if (dg[i, "SySlow"].ToString() == sy)
 						{
-                            p += decimal.Parse(dg[e.Row, "ProcKwoty"].ToString());
+                            p += decimal.Parse(dg[i, "ProcKwoty"].ToString());
 						}
 					}
 					// If the split is short of 100, a new row for the same dictionary takes the
