@@ -45,6 +45,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         int ileDniZSch = -1;
         DSFKObslugaDowodu dsD;
         XOkresy okres;
+        string ostSchemat = null;
+        bool ostWaluta;
 
         /// <summary>
         /// Global settings that are missing or unreadable leave their flags false. The contractor's
@@ -360,6 +362,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         /// </summary>
         private void cmbRodzajRozrachunku_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cmbRodzajRozrachunku.SelectedIndex == -1) return;
             if (DajRodzajRozrachunku() == 'N' || DajRodzajRozrachunku() == 'Z')
             {
                 if (txtNumerPary.Text == "" &&
@@ -582,10 +585,12 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             try
             {
                 // liczkontrolki gates the recalculation between the rate, foreign amount and PLN
-                // amount fields. Each handler sets it back to true, including after an exception.
+                // amount fields. Each handler clears it while recalculating and sets it back to
+                // true, including after an exception.
                 // Clearing it would stop every one of these handlers from recalculating.
                 if (liczkontrolki)
                 {
+                    liczkontrolki = false;
                     XWykazWalut obj = XWykazWalut.DajObiekt(cmbSymbolWaluty1.Text);
                     // Only the field that is missing (zero) is derived. When all three fields are
                     // filled, a rate change recomputes the PLN amount and keeps the foreign
@@ -623,8 +628,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         }
 
         /// <summary>
-        /// A foreign amount entered with no rate derives the rate as PLN / foreign, rounded to 4
-        /// places, without applying jePrzelicz. For example, 432.50 / 100.00 gives 4.3250. With a
+        /// A foreign amount entered with no rate derives the rate as PLN / foreign * jePrzelicz,
+        /// rounded to 4 places. For example, 432.50 / 100.00 * 1 gives 4.3250. With a
         /// rate present, the PLN amount is recomputed instead.
         /// </summary>
         private void nudWartoscWal1_ValueChanged(object sender, EventArgs e)
@@ -633,10 +638,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             {
                 if (liczkontrolki)
                 {
+                    liczkontrolki = false;
                     XWykazWalut obj = XWykazWalut.DajObiekt(cmbSymbolWaluty1.Text);
                     if ((decimal)nudWartoscWal1.Value != 0 && (decimal)nudKurs1.Value == 0 && (decimal)nudWartoscPLN1.Value != 0)
                     {
-                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value), 4, MidpointRounding.AwayFromZero);
+                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value) * obj.jePrzelicz, 4, MidpointRounding.AwayFromZero);
                     }
                     else if ((decimal)nudWartoscWal1.Value != 0 && (decimal)nudKurs1.Value != 0 && (decimal)nudWartoscPLN1.Value == 0)
                     {
@@ -663,6 +669,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             {
                 if (liczkontrolki)
                 {
+                    liczkontrolki = false;
                     XWykazWalut obj = XWykazWalut.DajObiekt(cmbSymbolWaluty1.Text);
                     if ((decimal)nudWartoscPLN1.Value != 0 && (decimal)nudKurs1.Value != 0 && (decimal)nudWartoscWal1.Value == 0)
                     {
@@ -670,11 +677,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     }
                     else if ((decimal)nudWartoscPLN1.Value != 0 && (decimal)nudKurs1.Value == 0 && (decimal)nudWartoscWal1.Value != 0)
                     {
-                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value), 4, MidpointRounding.AwayFromZero);
+                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value) * obj.jePrzelicz, 4, MidpointRounding.AwayFromZero);
                     }
                     else if ((decimal)nudWartoscPLN1.Value != 0 && (decimal)nudKurs1.Value != 0 && (decimal)nudWartoscWal1.Value != 0)
                     {
-                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value), 4, MidpointRounding.AwayFromZero);
+                        nudKurs1.Value = Math.Round(((decimal)nudWartoscPLN1.Value) / ((decimal)nudWartoscWal1.Value) * obj.jePrzelicz, 4, MidpointRounding.AwayFromZero);
                     }
                     liczkontrolki = true;
                 }
@@ -684,7 +691,12 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             // The settlement PLN amount always mirrors the transaction PLN amount while the
             // settlement currency is enabled.
             if (cmbSymbolWaluty2.Enabled)
+            {
+                bool licz = liczkontrolki;
+                liczkontrolki = true;
                 nudWartoscPLN2.Value = nudWartoscPLN1.Value;
+                liczkontrolki = licz;
+            }
         }
 
         private void cmbSymbolWaluty2_BtnSzukajClick(object sender, EventArgs e)
@@ -862,7 +874,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             Close();
         }
         /// <summary>
-        /// Rebuilding starts from a single empty amount row. The position grid is enabled only when
+        /// A change of template or of the currency mode starts from a single empty amount row. The position grid is enabled only when
         /// some line of the template uses the KW(POZ) amount algorithm. With a currency, column 2
         /// holds the foreign amount and column 3 shows the derived PLN amount as read-only. Without
         /// a currency, only column 3 is shown and it is editable.
@@ -874,8 +886,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 dgPoz.Enabled = false;
                 lstPoz.Enabled = false;
                 GetDataSyKlasyfPoz();
-                ds.Kwoty.Clear();
-                ds.Kwoty.Rows.Add();
+                bool nowySchemat = cmbSchemat.Text != ostSchemat;
+                if (nowySchemat || chkWaluta.Checked != ostWaluta)
+                {
+                    ds.Kwoty.Clear();
+                    ds.Kwoty.Rows.Add();
+                }
+                ostSchemat = cmbSchemat.Text;
+                ostWaluta = chkWaluta.Checked;
                 foreach (FKSchematyDef fksd in FKSchematyDef.DajWszystkoOkresOSySchematu(okres.okresO, cmbSchemat.Text))
                 {
                     if (fksd.kwotaAlg == "KW(POZ)" && !chkWaluta.Checked)
@@ -904,7 +922,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 FKSchematyWykaz sch = FKSchematyWykaz.DajObiekt(okres.okresO, cmbSchemat.Text);
                 // A template with a settlement transaction turns on settlement first.
                 // UstawRodzajRozrachunku requires the enabled combo that this produces.
-                if (sch.syRozrachTran != null && sch.syRozrachTran != "")
+                if (nowySchemat && sch.syRozrachTran != null && sch.syRozrachTran != "")
                 {
                     chkRozrachunek.Checked = true;
                     FKRozrachTran fkrt = FKRozrachTran.DajObiekt(okres.okresO, sch.syRozrachTran);
@@ -915,6 +933,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             {
                 dgPoz.Enabled = false;
                 lstPoz.Enabled = false;
+                ostSchemat = null;
             }
         }
 
