@@ -97,9 +97,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else
                                 {
@@ -202,9 +202,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else
                                 {
@@ -302,9 +302,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else {
                                     kw = 0;
@@ -399,9 +399,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else {
                                     kw = 0;
@@ -411,15 +411,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
                                 break;
                             default:
-                                // Full VAT amount. The rate check below tests kursTranVAT, and the
-                                // division uses kursTranKsiegi.
+                                // Full VAT amount.
                                 kw = pozycja.kwotaPozVat.GetValueOrDefault();
 								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
-                                    kw = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                                 }
                                 else {
                                     kw = 0; 
@@ -501,9 +500,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else
                                 {
@@ -632,9 +631,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
 									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
-                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                    kw = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 }
                                 else
                                 {
