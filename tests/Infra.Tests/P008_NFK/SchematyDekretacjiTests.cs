@@ -136,6 +136,59 @@ namespace Infra.Tests.P008
             Usun("TSD");
         }
 
+        /// <summary>
+        /// Dekret z pozycji dokumentu walutowego, część opłacona kasowo ('K'): netto 1000, R 600 daje 400 PLN na koncie walutowym;
+        /// kwota w walucie transakcji wg kursu 4,00 (100), w walucie rozliczenia wg kursu rozliczenia 5,00 (80)
+        /// </summary>
+        [Theory]
+        [InlineData("WN", "10WN(ZOB)")]
+        [InlineData("DN", "10DN(ZOB)")]
+        [InlineData("ZK", "40ZK(NOG)")]
+        public void PozycjaWalutowaKursRozliczenia(string rd, string kwotaKod)
+        {
+            var bd = Srodowisko.Upr.DajDostepBd();
+            Usun("TSR");
+            bd.PolBezW("delete from XTPKOpis where Konto='T140'");
+            bd.PolBezW("insert into XTPKOpis (OkresO, Poziom, Konto, NzKonta, Ksiegowalny, TpKonta, StronaSalda, Walutowe, Rozrachunkowe, StatusDopisaniaInt) values (1, 0, 'T140', 'Kasa walutowa', true, 'B', 'WM', true, false, 0)");
+            bd.PolBezW("insert into FKSchematyWykaz (OkresO, SySchematu, RdRejestru, NzSchematu, CzySumaKonto) values (1, 'TSR1', '" + rd + "', 'Waluta', false)");
+            bd.PolBezW("insert into FKSchematyDef (OkresO, SySchematu, NrPozycjiKs, NrDekretu, RdRejestru, KwotaAlg, SyKlasyfPoz, KwotaKod, ProcKwoty, JakKwotaOpiNie, ZnakWN, KontoAlgWN, KontoWN)" +
+                " values (1, 'TSR1', 1, 1, '" + rd + "', 'KW(POZ)', 'TOW', '" + kwotaKod + "', 100, 'K', '+', 'K(TPK)', 'T140')");
+            try
+            {
+                XOkresy okres = XOkresy.DajXOkres(1);
+                DateTime dzien = okres.dataOd;
+                short rok = (short)dzien.Year;
+                DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+                object[] klucz = { (short)1, rok, (short)1, "TSR/1", (short)1 };
+                Wiersz(ds.FKDowNag, "OkresO", (short)1, "Rok", rok, "Mies", (short)1, "DowodNr", "TSR/1", "DowodDtSporzadzenia", dzien);
+                WierszDok(ds.FKDokNag, klucz, "DokNr", "F/1", "DokDtWys", dzien);
+                WierszDok(ds.FKDokNagWaluta, klucz, "SyWalTran", "EUR", "KursTranKsiegi", 4f, "KursTranVAT", 4f, "KursJednPrzelTran", 1, "SyWalRozl", "USD", "KursTranRozl", 5f, "KursJednPrzelRozl", 1);
+                WierszDok(ds.FKDokPoz, klucz, "DokLpPoz", (short)1, "SyKlasyfPoz", "TOW", "KwotaPozNetto", 1000m, "KwotaPozNettoR", 600m);
+                WierszDok(ds.FKDokPozWaluta, klucz, "DokLpPoz", (short)1);
+                Generator g = new Generator("TSR1", Srodowisko.Upr, okres) { PokazujPowiadomienia = false };
+                g.GeneratorOknoDokument(ds, 1, 'X', true, new VDaneWalutowe("EUR", dzien, 4m, 1, "USD", 5m, 1));
+                Assert.True(ds.FKDekretyWaluta.Count == 1, string.Join("; ", g.BledyWykonaniaSchematu));
+                DSFKObslugaDowodu.FKDekretyWalutaRow w = ds.FKDekretyWaluta.Single();
+                Assert.Equal(new[] { 400m, 100m, 80m }, new[] { ds.FKDekrety.Single().DekretKwotaWN, w.DekretKwotaWalWN, w.DekretKwotaWalRozlWN });
+            }
+            finally
+            {
+                Usun("TSR");
+                bd.PolBezW("delete from XTPKOpis where Konto='T140'");
+            }
+        }
+
+        /// <summary>Wiersz tabeli zbioru: klucz dokumentu (OkresO, Rok, Mies, DowodNr, DokLp), potem pary kolumna, wartość</summary>
+        static void WierszDok(DataTable t, object[] klucz, params object[] pary) =>
+            Wiersz(t, new object[] { "OkresO", klucz[0], "Rok", klucz[1], "Mies", klucz[2], "DowodNr", klucz[3], "DokLp", klucz[4] }.Concat(pary).ToArray());
+
+        static void Wiersz(DataTable t, params object[] pary)
+        {
+            DataRow r = t.NewRow();
+            for (int i = 0; i < pary.Length; i += 2) r[(string)pary[i]] = pary[i + 1];
+            t.Rows.Add(r);
+        }
+
         static decimal KwotaStala(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
 
         /// <summary>Wpisuje tekst w pole znak po znaku, jak klawiatura (WM_CHAR); zaznaczony dotychczasowy tekst zastępuje</summary>

@@ -99,8 +99,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
@@ -184,8 +184,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
@@ -268,8 +268,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
@@ -348,8 +348,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
@@ -427,8 +427,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
@@ -504,8 +504,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
                             dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 

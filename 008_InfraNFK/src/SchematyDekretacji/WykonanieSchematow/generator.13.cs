@@ -82,20 +82,18 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault();
                             generujDekret.vDekretKwotaPLNWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaPLNMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            // Both currency amounts of the difference are converted with
-                            // kursTranVAT and kursJednPrzelTran. kursTranKsiegi and the settlement
-                            // rates play no part in this branch, so a header without kursTranVAT
-                            // leaves all four currency amounts at 0. Example: a difference of 246
-                            // at kursTranVAT 4.10 and kursJednPrzelTran 1 gives 60.
+                            // The book-currency amount of the difference is converted with
+                            // kursTranVAT and kursJednPrzelTran; kursTranKsiegi plays no part in
+                            // this branch. Example: a difference of 246 at kursTranVAT 4.10 and
+                            // kursJednPrzelTran 1 gives 60.
                             kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ?
                         (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)
                         : 0;
                             generujDekret.vDekretKwotaWalWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            // The settlement-currency amount here repeats the book-currency
-                            // calculation, with the same rates.
-                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ?
-        (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)
+                            // The settlement-currency amount uses the settlement pair.
+                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue ?
+        (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)
         : 0;
                             generujDekret.vDekretKwotaWalRozlWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalRozlMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
@@ -151,7 +149,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
                             generujDekret.vDekretKwotaWalWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
+                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value) : 0;
                             generujDekret.vDekretKwotaWalRozlWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalRozlMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
                             break;
@@ -194,7 +192,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
                             generujDekret.vDekretKwotaWalWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
+                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue ? (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value) : 0;
                             generujDekret.vDekretKwotaWalRozlWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalRozlMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
                             break;
@@ -241,7 +239,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
                             generujDekret.vDekretKwotaWalWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
+                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value) : 0;
                             generujDekret.vDekretKwotaWalRozlWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalRozlMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
                             break;
@@ -284,7 +282,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
                             generujDekret.vDekretKwotaWalWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
-                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value) : 0;
+                            kwota = naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue ? (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value) : 0;
                             generujDekret.vDekretKwotaWalRozlWN = definicja.znakWN == null ? -kwota : (int)definicja.znakWN == '+' ? kwota : -kwota;
                             generujDekret.vDekretKwotaWalRozlMA = definicja.znakMA == null ? -kwota : (int)definicja.znakMA == '+' ? kwota : -kwota;
                             break;
