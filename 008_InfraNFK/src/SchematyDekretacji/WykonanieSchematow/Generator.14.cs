@@ -27,7 +27,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     // matching items give several lines.
                     foreach (Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSFKObslugaDowodu.FKDokPozRow row in DajWszystkiePozycje())
                     {
-                        if (row.SyKlasyfPoz == definicja.syKlasyfPoz)
+                        if (!row.IsSyKlasyfPozNull() && row.SyKlasyfPoz == definicja.syKlasyfPoz)
                         {
                             OknoDokumentIUKWPOZ(definicja, FKDokPoz.DataRow2FKDokPoz(row));
                         }
@@ -58,7 +58,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 case "KW(POZ)":
                     foreach (Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSFKObslugaDowodu.FKDokPozRow row in DajWszystkiePozycje())
                     {
-                        if (row.SyKlasyfPoz == definicja.syKlasyfPoz)
+                        if (!row.IsSyKlasyfPozNull() && row.SyKlasyfPoz == definicja.syKlasyfPoz)
                         {
                             OknoDokumentWNKWPOZ(definicja, FKDokPoz.DataRow2FKDokPoz(row));
                         }
@@ -89,7 +89,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 case "KW(POZ)":
                     foreach (Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.DSFKObslugaDowodu.FKDokPozRow row in DajWszystkiePozycje())
                     {
-                        if (row.SyKlasyfPoz == definicja.syKlasyfPoz)
+                        if (!row.IsSyKlasyfPozNull() && row.SyKlasyfPoz == definicja.syKlasyfPoz)
                         {
                             OknoDokumentITKWPOZ(definicja, FKDokPoz.DataRow2FKDokPoz(row));
                         }
@@ -138,7 +138,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // matches.
                             if (pozWaluta!=null)
                             {
-                                if (row.SyKlasyfPoz == definicja.syKlasyfPoz)
+                                if (!row.IsSyKlasyfPozNull() && row.SyKlasyfPoz == definicja.syKlasyfPoz)
                                 {
                                     OknoDokumentDNNUETSUWDKWPOZ(definicja, pozycja, pozWaluta);
                                 }
@@ -237,12 +237,12 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         // Takes the WN or MA amount of the earlier line and applies this
                         // definition's signs. With any other kwotaZStrony value both amounts stay
                         // 0, so no line is generated.
-                        if (definicja.kwotaZStrony == "WN")
+                        if (row != null && definicja.kwotaZStrony == "WN")
                         {
                             vDekretKwota.vDekretKwotaPLNWN = (definicja.znakWN == '+') ? row.DekretKwotaWN : -row.DekretKwotaWN;
                             vDekretKwota.vDekretKwotaPLNMA = (definicja.znakMA == '+') ? row.DekretKwotaWN : -row.DekretKwotaWN;
                         }
-                        else if (definicja.kwotaZStrony == "MA")
+                        else if (row != null && definicja.kwotaZStrony == "MA")
                         {
                             vDekretKwota.vDekretKwotaPLNWN = (definicja.znakWN == '+') ? row.DekretKwotaMA : -row.DekretKwotaMA;
                             vDekretKwota.vDekretKwotaPLNMA = (definicja.znakMA == '+') ? row.DekretKwotaMA : -row.DekretKwotaMA;

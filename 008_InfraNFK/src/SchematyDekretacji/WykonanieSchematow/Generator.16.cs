@@ -45,7 +45,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     // scheme; no match means no entry.
                     foreach (DSWykonanieSchematow.KwotyRow kwot in dsSchemat.Kwoty)
                     {
-                        if (kwot.SyKlasyfPoz == definicja.syKlasyfPoz)
+                        if (!kwot.IsSyKlasyfPozNull() && kwot.SyKlasyfPoz == definicja.syKlasyfPoz)
                         {
                             OknoSchematKWPOZ(definicja, kwot);
                         }

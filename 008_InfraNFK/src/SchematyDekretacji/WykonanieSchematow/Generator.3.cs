@@ -526,7 +526,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 case "KW(POZ)":
                     foreach (DSFKObslugaDowodu.FKDokPozRow dokPoz in this.DajWszystkiePozycje())
                     {
-                        if (dokPoz.SyKlasyfPoz == definicja.syKlasyfPoz)
+                        if (!dokPoz.IsSyKlasyfPozNull() && dokPoz.SyKlasyfPoz == definicja.syKlasyfPoz)
                         {
                             this.OknoDokumentZKKWPOZ(definicja, FKDokPoz.DataRow2FKDokPoz(dokPoz));
                         }
