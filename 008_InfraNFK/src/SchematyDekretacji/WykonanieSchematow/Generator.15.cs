@@ -544,7 +544,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 
             vk = new VDekretKwota();
 
-            if (wWalutaSchemat)
+            if (!wWalutaSchemat)
             {
                 if (definicja.kwotaKod == "10BA(KD)" ||
                     definicja.kwotaKod == "10KA(KD)" ||
