@@ -171,6 +171,12 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     // the voucher's analytics, then the document header or the scheme's analytics.
                     case "K(OBEW)":
                         Infra.XInfra.XTabKonwWyk konwWyk = Infra.XInfra.XTabKonwWyk.DajObiekt(definicja.okresO.Value, definicja.syTabKonwWN);
+                        if (konwWyk == null)
+                        {
+                            this.DodajUwageWykonania(dekret, "Brak zdefiniowanej tablicy konwersji: " + definicja.syTabKonwWN);
+                            kontoWNNull = true;
+                            break;
+                        }
                         string analAfterKonw = "";
                         if (pozycja != null)
                         {
@@ -573,6 +579,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         break;
                     case "K(OBEW)":
                         Infra.XInfra.XTabKonwWyk konwWyk = Infra.XInfra.XTabKonwWyk.DajObiekt(definicja.okresO.Value, definicja.syTabKonwMA);
+                        if (konwWyk == null)
+                        {
+                            this.DodajBladWykonania(dekret, "Brak zdefiniowanej tablicy konwersji: " + definicja.syTabKonwMA);
+                            throw new ApplicationException();
+                        }
                         string analAfterKonw = "";
                         if (pozycja != null)
                         {
