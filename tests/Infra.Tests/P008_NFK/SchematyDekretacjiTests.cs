@@ -137,6 +137,42 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Schemat sumujący konta (KA): pozycja z dwoma dekretami WN 100 / MA 201 ("Dopisz pozycję", "Dopisz dekret");
+        /// wykonanie na dowodzie daje oba dekrety (nr 1 i 2), bez błędu
+        /// </summary>
+        [Fact]
+        public void SchematSumujacyKontaDwaDekrety()
+        {
+            Usun("TSS");
+            Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
+            {
+                Klik(f, "btnDopisz");
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszDekret").PerformClick();
+                f.Close();
+            }, dm =>
+            {
+                Okna.K<CheckBox>(dm, "chkCzySumaKonto").Checked = true;
+                Naglowek(dm, "TSS1", "KA");
+            }, Dekret, Dekret);
+            Assert.Equal(2, Ile("select count(*) from FKSchematyDef where SySchematu='TSS1' and NrPozycjiKs=1"));
+
+            XOkresy okres = XOkresy.DajXOkres(1);
+            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+            DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
+            nag.OkresO = 1; nag.Rok = (short)okres.dataOd.Year; nag.Mies = 1; nag.DowodNr = "TSS/1"; nag.SyRejestru = "KA01";
+            DateTime dzien = okres.dataOd;
+            nag.DowodDtSporzadzenia = dzien;
+            ds.FKDowNag.AddFKDowNagRow(nag);
+            Generator g = new Generator(Srodowisko.Upr, okres);
+            g.GeneratorBezOkna(ds, new DSWykonanieSchematow(), FKSchematyWykaz.DajObiekt(1, "TSS1"), false, false, "", 0, "", dzien,
+                new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', 50m, 50m, 50m, "");
+            Assert.True(ds.FKDekrety.Count == 2, string.Join("; ", g.BledyWykonaniaSchematu));
+            Assert.Equal(new[] { 1, 2 }, ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Select(d => (int)d.NrDekretu).OrderBy(n => n));
+            Usun("TSS");
+        }
+
+        /// <summary>
         /// Dekret z pozycji dokumentu walutowego, część opłacona kasowo ('K'): netto 1000, R 600 daje 400 PLN na koncie walutowym;
         /// kwota w walucie transakcji wg kursu 4,00 (100), w walucie rozliczenia wg kursu rozliczenia 5,00 (80)
         /// </summary>

@@ -382,7 +382,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         private void DopiszDekret(DSFKObslugaDowodu.FKDekretyRow dekret, DSFKObslugaDowodu.FKDekretyWalutaRow dekretWaluta, DSFKObslugaDowodu.FKRDekretyRow rDekretWN, DSFKObslugaDowodu.FKRDekretyRow rDekretMA)
         {
             bool czySumowano = false;
-            Int32 noweNrDekretu = 1;
+            Int32 noweNrDekretu = dekret.NrDekretu;
             // Candidates are one-sided entries on the same account whose account does not still
             // need filling in. With summing off the list is always empty, so every entry is added
             // as new.
