@@ -162,8 +162,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
-                                    kwota = DajSumaKwotBruttoR(columnData) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                    kwota = DajSumaKwotBruttoR(columnData) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
@@ -184,10 +184,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                     kwota = (DajSumaKwotBrutto(columnData) - DajSumaKwotBruttoR(columnData)) /
-                                        Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                        Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
@@ -265,10 +265,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                     kwota = (DajSumaKwotVat(columnData) - DajSumaKwotVatR(columnData)) /
-                                        Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                        Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
@@ -355,10 +355,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                     kwota = (DajSumaKwotVatDlaPozVat(pozVat, columnData) - DajSumaKwotVatRDlaPozVat(pozVat, columnData)) /
-                                        Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                        Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
@@ -435,10 +435,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                     kwota = (DajSumaKwotNetto(columnData) - DajSumaKwotNettoR(columnData)) /
-                                        Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                        Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
@@ -518,10 +518,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaWalMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                     kwota = (DajSumaKwotNettoDlaPozVat(pozVat, columnData) - DajSumaKwotNettoRDlaPozVat(pozVat, columnData)) /
-                                        Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                        Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                        Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalRozlWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
