@@ -164,11 +164,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // In settled mode, the gross settlement amount divides by kursTranVAT
+                            // In settled mode, the gross settlement amount divides by kursTranRozl
                             // while multiplying by kursJednPrzelRozl. Both fields must be present,
                             // or the amount is 0.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelRozl != null)
-                                kwotaPLN = DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
@@ -188,11 +188,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // In this branch the settlement fields are computed with the same rate
-                            // pair as the book fields at line 150. As a result, both foreign pairs
-                            // always hold the same value here.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = (DajSumaKwotBrutto(pozEwVat) - DajSumaKwotBruttoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = (DajSumaKwotBrutto(pozEwVat) - DajSumaKwotBruttoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
@@ -262,11 +259,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // The settlement fields repeat the kursTranVAT / kursJednPrzelTran
-                            // conversion from line 217. They therefore equal the book foreign
-                            // fields, not a value at kursTranRozl.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = (DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = (DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
@@ -337,10 +331,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // This uses the same rate pair as line 285, so the settlement fields
-                            // match the book foreign fields in this mode.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = ((DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = ((DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
@@ -414,10 +406,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // This repeats the kursTranVAT conversion from line 356, so the
-                            // settlement fields equal the book foreign fields.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = ((DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = ((DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
@@ -486,10 +476,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaWalWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaWalMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // This uses the same VAT rate pair as line 423, so the settlement
-                            // fields equal the book foreign fields in mode 'K'.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = ((DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
+                                kwotaPLN = ((DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value)) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else kwotaPLN = 0;
 
                             vDekret.vDekretKwotaWalRozlWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
