@@ -116,7 +116,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelRozl != null) ? (DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
+                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? (DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
@@ -132,7 +132,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? ((DajSumaKwotBrutto(pozEwVat) - DajSumaKwotBruttoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? ((DajSumaKwotBrutto(pozEwVat) - DajSumaKwotBruttoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
@@ -189,7 +189,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? ((DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? ((DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
@@ -245,7 +245,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota =  (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? ((DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota =  (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? ((DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
@@ -301,7 +301,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota =  (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? ((DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota =  (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? ((DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
@@ -358,7 +358,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vywal.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
-                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? ((DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null) ? ((DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value)) : 0;
                             vywal.vDekretKwotaWalRozlWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vywal.vDekretKwotaWalRozlMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             break;
