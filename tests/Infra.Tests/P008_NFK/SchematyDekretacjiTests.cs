@@ -225,6 +225,55 @@ namespace Infra.Tests.P008
             t.Rows.Add(r);
         }
 
+        /// <summary>
+        /// Dokument importu towarów (IT) w walucie EUR, rozliczenie w USD (kurs VAT 4, księgowy 5, rozliczenia 2), pozycja VAT 100
+        /// z częścią R 20: korekta VAT z nagłówka i pozycji (70IT(VOG) 'K'), VAT pozycji (75IT(V)) na konto walutowe; kwota w walucie
+        /// rozliczenia z kursu rozliczenia, w walucie transakcji z kursu VAT; bez waluty nagłówka 20IT(WD) bez błędu
+        /// </summary>
+        [Fact]
+        public void SchematImportuTowarowWaluty()
+        {
+            var bd = Srodowisko.Upr.DajDostepBd();
+            Usun("TSI");
+            bd.PolBezW("delete from XTPKOpis where OkresO=1 and Konto='139'");
+            bd.PolBezW("insert into XTPKOpis (OkresO, Poziom, Konto, NzKonta, Ksiegowalny, TpKonta, Walutowe) values (1, 0, '139', 'Waluta', true, 'B', true)");
+            bd.PolBezW("insert into FKSchematyWykaz (OkresO, SySchematu, RdRejestru, NzSchematu, CzySumaKonto, TrescSAlg) values (1, 'TSI1', 'IT', 'Import', false, 'TR-S(NAG)')");
+            bd.PolBezW("insert into FKSchematyDef (OkresO, SySchematu, NrPozycjiKs, NrDekretu, RdRejestru, KwotaAlg, SyKlasyfPoz, KwotaKod, ProcKwoty, ZnakWN, KontoAlgWN, KontoWN, JakKwotaOpiNie)" +
+                " values (1, 'TSI1', 1, 1, 'IT', 'KW(NAG)', null, '70IT(VOG)', 100, '+', 'K(TPK)', '139', 'K'), (1, 'TSI1', 2, 1, 'IT', 'KW(POZ)', 'KL', '75IT(V)', 100, '+', 'K(TPK)', '139', 'R')," +
+                " (1, 'TSI1', 3, 1, 'IT', 'KW(NAG)', null, '20IT(WD)', 100, '+', 'K(TPK)', '139', 'R'), (1, 'TSI1', 4, 1, 'IT', 'KW(POZ)', 'KL', '70IT(VOG)', 100, '+', 'K(TPK)', '139', 'K')");
+            XOkresy okres = XOkresy.DajXOkres(1);
+            DateTime dzien = okres.dataOd;
+            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+            DSFKObslugaDowodu.FKDowNagRow dow = ds.FKDowNag.NewFKDowNagRow();
+            dow.OkresO = 1; dow.Rok = (short)dzien.Year; dow.Mies = 1; dow.DowodNr = "TSI/1"; dow.SyRejestru = "IT01"; dow.DowodDtSporzadzenia = dzien;
+            ds.FKDowNag.AddFKDowNagRow(dow);
+            DataRow[] w = { ds.FKDokNag.NewRow(), ds.FKDokNagWaluta.NewRow(), ds.FKDokPoz.NewRow() };
+            foreach (DataRow r in w) { r["OkresO"] = 1; r["Rok"] = dzien.Year; r["Mies"] = 1; r["DowodNr"] = "TSI/1"; r["DokLp"] = 1; }
+            w[0]["DokNr"] = "SAD 1"; w[0]["DokDtWys"] = dzien; w[0]["DokTresc"] = "Import";
+            foreach (var (k, v) in new (string, object)[] { ("SyWalTran", "EUR"), ("KursTranKsiegi", 5), ("KursTranVAT", 4), ("KursJednPrzelTran", 1),
+                ("SyWalRozl", "USD"), ("KursTranRozl", 2), ("KursJednPrzelRozl", 1), ("DokKwotaTranVATPln", 40) })
+                w[1][k] = v;
+            foreach (var (k, v) in new (string, object)[] { ("DokLpPoz", 1), ("SyKlasyfPoz", "KL"), ("KwotaPozNetto", 0), ("KwotaPozVat", 100), ("KwotaPozBrutto", 100),
+                ("KwotaPozNettoR", 0), ("KwotaPozVatR", 20), ("KwotaPozBruttoR", 20) })
+                w[2][k] = v;
+            foreach (DataRow r in w) r.Table.Rows.Add(r);
+            VDaneWalutowe waluty = new VDaneWalutowe("EUR", dzien, 5m, 1, "USD", 2m, 1);
+            Generator g = new Generator("TSI1", Srodowisko.Upr, okres) { PokazujPowiadomienia = false };
+            g.GeneratorOknoDokument(ds, 1, 'X', true, waluty);
+            Assert.True(ds.FKDekretyWaluta.Count == 4, string.Join("; ", g.BledyWykonaniaSchematu));
+            // PLN 80 / 4 = 20 EUR, 80 / 2 = 40 USD; PLN 100 / 4 = 25 EUR, 100 / 2 = 50 USD; PLN 40 / 4 = 10 EUR, 40 / 2 = 20 USD
+            Assert.Equal(new[] { "1 20,00 40,00", "2 25,00 50,00", "3 10,00 20,00", "4 20,00 40,00" }, ds.FKDekretyWaluta.Cast<DSFKObslugaDowodu.FKDekretyWalutaRow>()
+                .OrderBy(r => r.NrPozycjiKs).Select(r => r.NrPozycjiKs + " " + r.DekretKwotaWalWN.ToString("N2") + " " + r.DekretKwotaWalRozlWN.ToString("N2")));
+
+            ds.FKDokNagWaluta.Clear();
+            g = new Generator("TSI1", Srodowisko.Upr, okres) { PokazujPowiadomienia = false };
+            g.GeneratorOknoDokument(ds, 1, 'X', true, waluty);
+            Assert.Empty(g.BledyWykonaniaSchematu);
+            Usun("TSI");
+            foreach (string t in new[] { "FKTPKObrotyBiezaceWaluta", "FKTPKObrotyBiezace", "XTPKOpis" })
+                bd.PolBezW("delete from " + t + " where OkresO=1 and Konto='139'");
+        }
+
         static decimal KwotaStala(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
 
         /// <summary>Wpisuje tekst w pole znak po znaku, jak klawiatura (WM_CHAR); zaznaczony dotychczasowy tekst zastępuje</summary>

@@ -141,9 +141,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             break;
                         default:
                             // The VAT amount for this code is already in local currency, so it
-                            // needs no conversion. It is read without the null guard used in the
-                            // blocks below.
-                            b = (decimal)naglowekWaluta.dokKwotaTranVATPln;
+                            // needs no conversion. It is 0 when the currency header is absent.
+                            b = naglowekWaluta != null ? (decimal)naglowekWaluta.dokKwotaTranVATPln : 0;
                             vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
                             vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
 
@@ -265,11 +264,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
 
                             // In this variant, the settlement-currency pair is computed with the
-                            // VAT rate and the transaction units per rate. That gives it the same
-                            // value as the transaction-currency pair.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
+                            // settlement rate and the settlement units per rate, as in the other
+                            // variants.
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
-                                b = (DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranVAT) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran);
+                                b = (DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranRozl) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl);
                             }
                             else
                             {
@@ -367,11 +366,10 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
 
                             // As in the VAT-total 'K' variant, the settlement pair here is
-                            // computed from the VAT rate and transaction units per rate, so it
-                            // matches the transaction pair.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
+                            // computed from the settlement rate and settlement units per rate.
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
-                                b = (DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranVAT) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran);
+                                b = (DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranRozl) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl);
                             }
                             else
                             {
@@ -472,12 +470,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
                             vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
 
-                            // The settlement pair is again derived with the VAT rate and
-                            // transaction units per rate, giving the same figure as the
-                            // transaction pair.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
+                            // The settlement pair is again derived with the settlement rate and
+                            // settlement units per rate.
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
-                                b = (DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranVAT) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran);
+                                b = (DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranRozl) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl);
                             }
                             else
                             {
@@ -575,11 +572,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
 
 
-                            // The settlement pair for this variant uses the transaction VAT rate,
-                            // so it equals the transaction pair.
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
+                            // The settlement pair for this variant uses the settlement rate and
+                            // settlement units per rate.
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
-                                b = (DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranVAT) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran);
+                                b = (DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat)) / System.Convert.ToDecimal(naglowekWaluta.kursTranRozl) * System.Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl);
                             }
                             else
                             {
