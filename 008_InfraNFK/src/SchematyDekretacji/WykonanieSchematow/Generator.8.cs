@@ -110,9 +110,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
@@ -182,9 +182,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
@@ -197,7 +197,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) *
+                                wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
@@ -251,9 +251,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
@@ -321,9 +321,9 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
-                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
+                                wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
+                                Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
                             dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
                             dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
