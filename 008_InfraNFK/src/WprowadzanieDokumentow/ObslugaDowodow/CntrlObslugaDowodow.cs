@@ -852,9 +852,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         sdo2 = sdo2 - (s02 + s12);
                     }
 
-                    // The rest is divided by kurs times units. For a rate quoted per 100 units
-                    // this divides by rate×100, not by rate/100, unlike WyliczWartoscPLNWgKursu.
-                    var s03 = sdo2 / Convert.ToDecimal(kursWalRozl * jePrzeliczWalRozl);
+                    // The rest is divided by the rate per unit, as in WyliczWartoscPLNWgKursu.
+                    var s03 = sdo2 * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
                     sdo2 = Math.Round(s03, 2, MidpointRounding.AwayFromZero);
                 }
                 sdo3 = 0;
@@ -892,7 +891,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         sdo4 = sdo4 - (s04 + s14);
                     }
 
-                    var s05 = sdo4 / Convert.ToDecimal(kursWalRozl * jePrzeliczWalRozl);
+                    var s05 = sdo4 * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
                     sdo4 = Math.Round(s05, 2, MidpointRounding.AwayFromZero);
                 }
 
