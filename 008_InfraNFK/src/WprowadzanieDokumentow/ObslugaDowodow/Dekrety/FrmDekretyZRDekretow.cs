@@ -175,18 +175,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
             FKZarzadzanieDowGlob tresc101okres = FKZarzadzanieDowGlob.DajObiekt(okres.okresO, "101WDOM(D)");
             // The operation date wins. The preparation date is used only when the operation-date
             // setting is off.
-            if (tresc100okres.aktywny.Value)//jeśli data operacji
+            if (tresc100okres != null && tresc100okres.aktywny != null && tresc100okres.aktywny.Value)//jeśli data operacji
             {
                 dtpDataDok.Value = dowodDtOp;
             }
-            else if (!tresc100okres.aktywny.Value && tresc101okres.aktywny.Value)//jeśli data sporządzenia, a data operacji nie jest aktywna
+            else if ((tresc100okres == null || tresc100okres.aktywny == null || !tresc100okres.aktywny.Value) && tresc101okres != null && tresc101okres.aktywny != null && tresc101okres.aktywny.Value)//jeśli data sporządzenia, a data operacji nie jest aktywna
             {
                 dtpDataDok.Value = dowodDtSp;
 
             }
 
             FKZarzadzanieDowGlob tresc102okres = FKZarzadzanieDowGlob.DajObiekt(okres.okresO, "102WDOM(D)");
-            if (tresc102okres.aktywny.Value)
+            if (tresc102okres != null && tresc102okres.aktywny != null && tresc102okres.aktywny.Value)
             {
                 txtTresc.Text = tresc;
             }
@@ -905,7 +905,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
                                 przenumerowanieDekretu.pierwotnyNrPozycji = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrPozycjiKs;
                                 przenumerowanieDekretu.aktualnyNrPozycji = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrPozycjiKs + 1;
                                 przenumerowanieDekretu.aktualnyNrDekretu = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrDekretu;
-                                przenumerowania.Add(przenumerowanieDekretu);
+                                przenumerowania?.Add(przenumerowanieDekretu);
                             }
 
                             // Settlement records are renumbered while the row still carries its
@@ -960,7 +960,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
                                 przenumerowanieDekretu.pierwotnyNrPozycji = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrPozycjiKs;
                                 przenumerowanieDekretu.aktualnyNrPozycji = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrPozycjiKs;
                                 przenumerowanieDekretu.aktualnyNrDekretu = ((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).NrDekretu + ileDekretowDokonska;
-                                przenumerowania.Add(przenumerowanieDekretu);
+                                przenumerowania?.Add(przenumerowanieDekretu);
                             }
 
                             FKRDekretyRozliczenia.PrzenumerujRDekretyRozliczeniaDekretuTempNowe(((DSFKObslugaDowodu.FKDekretyRow)((DataRowView)bds[i]).Row).OkresO,
