@@ -575,6 +575,79 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Dekret: Wn 401 425 zł / Ma 130 walutowe 100 EUR (kurs 4,25) wpisuje obroty bieżące 130 Ma: 425 zł i 100 EUR; zmiana konta Ma
+        /// na 750 zdejmuje je z 130, anulowanie dekretu i dowodu nie zostawia w nich śladu
+        /// </summary>
+        [Fact]
+        public void ZmianaKontaWalutowegoWDekrecie()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            string dzien = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
+            baza.PolBezW("update XTPKOpis set Walutowe = true, SyWaluty = 'EUR' where OkresO = 1 and Konto = '130'");
+            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+            baza.PolBezW("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '241/A/NBP')");
+            // obroty bieżące 130 Ma w zł i w EUR (zmiana od początku testu)
+            Func<decimal[]> obroty = () => new[] { Obroty("130", "MA"), Convert.ToDecimal(baza.PolDajDT_DA(
+                "select coalesce(sum(ObrotyMA), 0) from FKTPKObrotyBiezaceWaluta where Konto='130' and SyWaluty='EUR'").Rows[0][0]) };
+            decimal[] przed = obroty();
+            Func<string> stan = () => string.Join(" ", obroty().Select((k, i) => (k - przed[i]).ToString("N2")));
+            string wpisany = null, poZmianie = null;
+            bool glowne = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Klik(lista, "btnDowodDopisz");
+                        Klik(lista, "btnDowodKoniec");
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        Okna.K<TextBox>(d, "txtTresc").Text = "Zmiana konta walutowego";
+                        Klik(d, "btnDekretDopisz");
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        foreach (var (nazwa, konto) in new[] { ("txtKontoWN", "401"), ("txtKontoMA", "130") })
+                        {
+                            var k = Okna.K<KontrolkaKonto>(d, nazwa);
+                            k.ZdarzenieTextChanged = true;
+                            k.Konto = konto;
+                        }
+                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 425m;
+                        foreach (string waluta in new[] { "cmbSyWalutyMATran", "cmbSyWalutyMARozl" })
+                            Okna.K<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
+                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuMATran").Value = DateTime.Today;
+                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMATran").Value = 100m;
+                        wpisany = stan();
+                        Okna.K<KontrolkaKonto>(d, "txtKontoMA").Konto = "750";
+                        poZmianie = stan();
+                        Klik(d, "btnAnuluj");
+                        break;
+                    default:
+                        Okna.Odpowiedz(DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 4).ToArray()));
+                Assert.Equal("425,00 100,00", wpisany);
+                Assert.Equal("0,00 0,00", poZmianie);
+                Assert.Equal("0,00 0,00", stan());
+            }
+            finally
+            {
+                baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+                baza.PolBezW("update XTPKOpis set Walutowe = false, SyWaluty = null where OkresO = 1 and Konto = '130'");
+            }
+        }
+
+        /// <summary>
         /// Odmowy: zapis dowodu bez dekretów, dekret na konto spoza planu kont; dowód niezbilansowany zapisuje się dopiero
         /// po potwierdzeniu (status N)
         /// </summary>

@@ -288,6 +288,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow {
                 kwotaWN = -kwotaWN;
                 AktualizujRozrachWN();
                 kwotaWN = -kwotaWN;
+            } else if(PnlWalutaWNVisible) {
+                kwotaWN = -kwotaWN;
+                kwotaWNWal = -kwotaWNWal;
+                AktualizujRozrachWN();
+                AktualizujRozrachWNWal();
+                kwotaWN = 0;
+                kwotaWNWal = 0;
             }
             ilWierszyWN = 0;
             kontoWN = null;

@@ -36,6 +36,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 AktualizujRozrachMA();
                 kwotaMA = -kwotaMA;
             }
+            else if (PnlWalutaMAVisible)
+            {
+                kwotaMA = -kwotaMA;
+                kwotaMAWal = -kwotaMAWal;
+                AktualizujRozrachMA();
+                AktualizujRozrachMAWal();
+                kwotaMA = 0;
+                kwotaMAWal = 0;
+            }
 
             // These are cleared before validation. If the account turns out to be invalid, nothing
             // from the previous account is left selected.
