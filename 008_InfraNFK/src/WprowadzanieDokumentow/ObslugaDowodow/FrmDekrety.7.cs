@@ -442,7 +442,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         /// <summary>
         /// Debit-side remaining balance in foreign currency. Each line's foreign amounts are
         /// converted back to local currency at that line's rate per conversion unit and subtracted,
-        /// and the remainder is divided by the current rate times units. For example, 1000 local, a
+        /// and the remainder is divided by the current rate per conversion unit. For example, 1000 local, a
         /// line of 100 at 4.00 per 1 leaves 600, and 600 / 4.00 gives 150.00. Any error, such as a
         /// zero unit or an unknown currency, returns 0.
         /// </summary>
@@ -479,7 +479,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     col2 = ((decimal)aktywnyGrid.Rows[i]["KursRozl"] / (short)aktywnyGrid.Rows[i]["KursJednPrzelRozl"]) * Math.Round((decimal)aktywnyGrid.Rows[i]["RozlWWalWN"], 2, MidpointRounding.AwayFromZero);
                     saldoBiezace -= (col1 + col2);
                 }
-                saldoBiezace = saldoBiezace / (kurs * (decimal)jePrzelicz.jePrzelicz);
+                saldoBiezace = saldoBiezace / (kurs / (decimal)jePrzelicz.jePrzelicz);
                 return Math.Round(saldoBiezace, 2, MidpointRounding.AwayFromZero);
             }
             catch
@@ -524,7 +524,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     col2 = ((decimal)aktywnyGrid.Rows[i]["KursRozl"] / (short)aktywnyGrid.Rows[i]["KursJednPrzelRozl"]) * Math.Round((decimal)aktywnyGrid.Rows[i]["RozlWWalMA"], 2, MidpointRounding.AwayFromZero);
                     saldoBiezace -= (col1 + col2);
                 }
-                saldoBiezace = saldoBiezace / (kurs * (decimal)jePrzelicz.jePrzelicz);
+                saldoBiezace = saldoBiezace / (kurs / (decimal)jePrzelicz.jePrzelicz);
                 return Math.Round(saldoBiezace, 2, MidpointRounding.AwayFromZero);
             }
             catch
