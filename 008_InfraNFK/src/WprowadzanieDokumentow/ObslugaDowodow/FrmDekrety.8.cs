@@ -537,8 +537,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     this.rozrWNZmiana = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
