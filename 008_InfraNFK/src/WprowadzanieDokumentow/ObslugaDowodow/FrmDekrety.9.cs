@@ -206,8 +206,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				// existing settlements first.
 				this.rozrMAZmiana = true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				OknaDialogowe.AsteriskSzablon(ex.Message, "Błąd", this);
 			}
 		}
 		private void btnEdit_Click(object sender, EventArgs e)
@@ -490,11 +491,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			// row.
 			if (num >= 0m)
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
 			}
 			else
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
 			}
 			if (dataTable == null)
 			{
