@@ -68,6 +68,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         /// </summary>
         private void cmbRejestr_TextChanged(object sender, EventArgs e)
         {
+            if (this.cmbRejestr.SelectedValue == null)
+                return;
             rejestrVAT = FKRejestry.DajObiekt(okres.okresO, this.cmbRejestr.SelectedValue.ToString());
             this.cntrl.GetDataFrmFKDokumentyDowoduDKontrolkaSchematy(this.ds, this.dsMain, this.rejestrVAT, this.okres);
 
