@@ -238,8 +238,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 try
                 {
                     StringBuilder s = new StringBuilder();
-                    DSObslugaDowodow.DowodyOperatoraRow row;
-                    row = (DSObslugaDowodow.DowodyOperatoraRow)((DataRowView)bdsDowody.Current).Row;
+                    DSObslugaDowodow.DowodyOperatoraDoZaksRow row;
+                    row = (DSObslugaDowodow.DowodyOperatoraDoZaksRow)((DataRowView)bdsDowody.Current).Row;
                     s.Append("n.okresO=");
                     s.Append(row.OkresO.ToString());
                     s.Append(" AND n.Rok=");
