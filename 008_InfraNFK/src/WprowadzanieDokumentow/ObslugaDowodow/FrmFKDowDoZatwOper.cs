@@ -213,7 +213,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 {
                     // The current row of bdsDowody is read, so the result follows the grid cursor
                     // rather than the ticked rows.
-                    DSObslugaDowodow.DowodyOperatoraRow dowod = (DSObslugaDowodow.DowodyOperatoraRow)(((DataRowView)bdsDowody.Current).Row);
+                    DSObslugaDowodow.DowodyOperatoraDoZatwRow dowod = (DSObslugaDowodow.DowodyOperatoraDoZatwRow)(((DataRowView)bdsDowody.Current).Row);
 
                     StringBuilder sb = new StringBuilder();
 
