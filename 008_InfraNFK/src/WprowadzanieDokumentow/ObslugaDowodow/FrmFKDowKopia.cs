@@ -280,6 +280,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 // This sets rejestr, which WypelnijDomyslneWartosc and the numbering code read, so
                 // it must run first.
                 this.PrzepiszDaneDoKontrolek();
+                this.UstawFormeRejestr();
                 this.WypelnijDomyslneWartosc();
                 this.WlaczWylaczCmbStorno();
             }
