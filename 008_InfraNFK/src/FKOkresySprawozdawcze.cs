@@ -190,12 +190,12 @@ namespace Infra.NFK
         }
 
         /// <summary>
-        /// Miesiące (1-12) okresu obrachunkowego nie późniejsze od podanego okresu sprawozdawczego, do tabeli
+        /// Miesiące (1-12) okresu obrachunkowego wcześniejsze od podanego okresu sprawozdawczego, do tabeli
         /// FKOkresySprawozdawczeWczesniejszeCntrl (wybór miesiąca VAT)
         /// </summary>
         public static DataSet DajOkresySprawozdawczeWczesniejszeOdTylkoMiesieczne(DataSet ds, FKOkresySprawozdawcze okres)
         {
-            return baza.PolDajDS_DA("select OkresO, Rok, Mies, Status from FKOkresySprawozdawcze where OkresO=@0 and Mies between 1 and 12 and (Rok<@1 or (Rok=@1 and Mies<=@2))" +
+            return baza.PolDajDS_DA("select OkresO, Rok, Mies, Status from FKOkresySprawozdawcze where OkresO=@0 and Mies between 1 and 12 and (Rok<@1 or (Rok=@1 and Mies<@2))" +
                 " order by Rok, Mies", "FKOkresySprawozdawczeWczesniejszeCntrl", ds, okres.okresO, DbType.Int16, 2, okres.rok, DbType.Int16, 2, okres.mies, DbType.Int16, 2);
         }
 

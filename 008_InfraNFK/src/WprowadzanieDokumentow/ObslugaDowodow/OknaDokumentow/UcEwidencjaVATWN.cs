@@ -346,9 +346,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             chkKorekta.Checked = DaneWprowadzoneCzyKorektaDeklaracji;
             if (DaneWprowadzoneRokMiesiacKorektyDeklaracji != null)
             {
-                // This row is read but not used further on. Note that bdsOkresy.Current is cast
-                // without a check, so an empty period list throws here.
-                DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow baseOkrs = ((DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row);
+                // This row is read but not used further on. It is null when the period list is
+                // empty.
+                DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow baseOkrs = bdsOkresy.Current != null ? ((DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row) : null;
                 
                 // Looks up the stored correction period by year and month in the list loaded by
                 // GetDataOkresy. The result is -1 when that period is not offered.
@@ -696,7 +696,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             //sprawdzenie okresu korekty deklaracji względem okresu dokumentu
             if (cmbOkres.Enabled)
-                if ((((DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row) is DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow okr) && ((new RokMiesiac(okr.Rok, okr.Mies)) < (new RokMiesiac(rok,mies))))
+                if (bdsOkresy.Current != null && (((DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row) is DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow okr) && !((new RokMiesiac(okr.Rok, okr.Mies)) < (new RokMiesiac(rok,mies))))
                 {
                     e.CriticalError = true;
                     e.ErrorMessage = "Dokument zakwalifikowany do złego okresu korekty deklaracji VAT";

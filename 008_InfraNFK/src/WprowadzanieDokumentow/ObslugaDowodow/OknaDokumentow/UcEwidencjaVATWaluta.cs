@@ -364,9 +364,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
             if (DaneWprowadzoneRokMiesiacKorektyDeklaracji.HasValue)
             {
-                // Unused here; it also throws if bdsOkresy has no current row. That happens when
+                // Unused here; it is null if bdsOkresy has no current row. That happens when
                 // the list is empty, even though a stored correction period exists.
-                var bdsWybranyOkres = (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row;
+                var bdsWybranyOkres = bdsOkresy.Current != null ? (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row : null;
                 var a = from rv in bdsOkresy.Cast<DataRowView>()
                         select new { rv = rv, okr = (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)rv.Row };
                 // Matches on year and month. If the stored period is not in the list, the combo
@@ -622,19 +622,19 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         }
 
         /// <summary>
-        /// Blocks a correction period earlier than the document's own year and month. For a
-        /// document in 2024-05, choosing 2024-04 fails validation and 2024-06 passes.
+        /// Blocks a correction period not earlier than the document's own year and month. For a
+        /// document in 2024-05, choosing 2024-04 passes validation and 2024-05 fails.
         /// </summary>
         private void cmbOkres__CustomValidation(object sender, Infra.Formy.CustomValidationEventArgs e)
         {
             if (this.cmbOkres.Enabled)
             {
-                var DaneWprowadzoneRokMendy = (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row;
+                var DaneWprowadzoneRokMendy = bdsOkresy.Current != null ? (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row : null;
                 if (DaneWprowadzoneRokMendy != null)
                 {
                     RokMiesiac korektaza = new RokMiesiac(DaneWprowadzoneRokMendy.Rok, DaneWprowadzoneRokMendy.Mies);
                     RokMiesiac biezacy = new RokMiesiac(this.rok, this.mies);
-                    if (korektaza < biezacy)
+                    if (!(korektaza < biezacy))
                     {
                         e.CriticalError = true;
                         e.ErrorMessage = "Dokument zakwalifikowany do złego okresu korekty deklaracji VAT";
