@@ -137,9 +137,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             this.pskAnalityka.CzlonPo = okres.okresO.ToString();
 
             this.OdswiezXTabVAT();
-            this.OdswiezDaneFKFunKWVAT();
 
             this._UstawSchematIRejestr(schemat, rejestr);
+            this.OdswiezDaneFKFunKWVAT();
             this._UstawDaneZFaktury(dataWystawieniaFaktura, dataDostawyFaktura, terminZaplatyFaktura);
             this._UstawDaneEwidencjaVAT(czyVatNaPodstawieFaktury, VCzyEdycjaFunKwVatJEST, VCzyEdycjaDataObVat, VCzyEdycjaMiesVat, momentPowstaniaObVat, dataObVat, rokMiesiacVat);
 
@@ -1150,7 +1150,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 // The period column shows a date only when both year and month are positive;
                 // otherwise the cell is blank.
-                if (!wiersz.IsRokVatNull() && !wiersz.IsMiesiacVatNull() && wiersz.RokVat > 0 && wiersz.MiesiacVat > 0)
+                if (wiersz != null && !wiersz.IsRokVatNull() && !wiersz.IsMiesiacVatNull() && wiersz.RokVat > 0 && wiersz.MiesiacVat > 0)
                 {
                     e.Value = new DateTime(wiersz.RokVat, wiersz.MiesiacVat, 1);
                 }

@@ -1123,7 +1123,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 DSSprzedazKraj.FKDokPozRow pozycjaRow = this.DajDaneZGrida(e.Row);
                 // The period cell is shown only when both year and month are greater than 0. A
                 // zero saved for a missing period therefore shows as empty.
-                if (!pozycjaRow.IsRokVatNull() && !pozycjaRow.IsMiesiacVatNull() && pozycjaRow.RokVat > 0 && pozycjaRow.MiesiacVat > 0)
+                if (pozycjaRow != null && !pozycjaRow.IsRokVatNull() && !pozycjaRow.IsMiesiacVatNull() && pozycjaRow.RokVat > 0 && pozycjaRow.MiesiacVat > 0)
                 {
                     e.Value = new DateTime((int)pozycjaRow.RokVat, (int)pozycjaRow.MiesiacVat, 1);
                 }

@@ -586,7 +586,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
                 // The combined period shows only when both parts are positive. Otherwise the cell
                 // stays empty instead of throwing on an invalid date.
-                if ((!row.IsRokVatNull()) && (!row.IsMiesiacVatNull()) && (row.RokVat > 0) && (row.MiesiacVat > 0))
+                if (row != null && (!row.IsRokVatNull()) && (!row.IsMiesiacVatNull()) && (row.RokVat > 0) && (row.MiesiacVat > 0))
                     e.Value = new DateTime(row.RokVat, row.MiesiacVat, 1);
                 else
                     e.Value = null;

@@ -336,7 +336,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			else
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-				if (!row.IsRokVatNull() && !row.IsMiesiacVatNull() && row.RokVat > 0 && row.MiesiacVat > 0)
+				if (row != null && !row.IsRokVatNull() && !row.IsMiesiacVatNull() && row.RokVat > 0 && row.MiesiacVat > 0)
 				{
 					e.Value = new DateTime(row.RokVat, row.MiesiacVat, 1);
 				}
