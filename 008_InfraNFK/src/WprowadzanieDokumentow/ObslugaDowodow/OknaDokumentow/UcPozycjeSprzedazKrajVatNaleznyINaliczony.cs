@@ -139,6 +139,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             this.upr = upr;
             this.okres = okres;
+            this.rejestr = rejestr;
 
             // The dictionary editor uses the reporting period as its trailing key part.
             this.pskAnalityka.CzlonPo = this.okres.okresO.ToString();
@@ -967,7 +968,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             else if (nazwaKolumny == this.KolumnaRokMcVat)
             {
                 DSSprzedazKraj.FKDokPozRow pozycjaRow = DajDaneZGrida(e.Row);
-                if (!pozycjaRow.IsRokVatNull() && !pozycjaRow.IsMiesiacVatNull())
+                if (!pozycjaRow.IsRokVatNull() && !pozycjaRow.IsMiesiacVatNull() && pozycjaRow.RokVat > 0)
                 {
                     // A month of 0 is shown as January of that year. An empty period leaves the
                     // editor at its previous value.

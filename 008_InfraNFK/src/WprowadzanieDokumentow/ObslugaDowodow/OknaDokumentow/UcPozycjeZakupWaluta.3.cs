@@ -114,7 +114,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             else if (colName == KolumnaRokMcVat)
             {
                 DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-                if ((!row.IsRokVatNull()) && (!row.IsMiesiacVatNull()))
+                if ((!row.IsRokVatNull()) && (!row.IsMiesiacVatNull()) && row.RokVat > 0)
                 {
                     // A month of 0 is shown as January of that year, because DateTime rejects
                     // month 0.

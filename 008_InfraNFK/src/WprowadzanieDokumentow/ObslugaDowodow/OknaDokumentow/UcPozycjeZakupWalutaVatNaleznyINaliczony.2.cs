@@ -228,7 +228,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             else if (nazwaKolumny == KolumnaRokMcVat)
             {
                 dane = DajDaneZGrida(e.Row);
-                if (!dane.IsRokVatNull() && !dane.IsMiesiacVatNull())
+                if (!dane.IsRokVatNull() && !dane.IsMiesiacVatNull() && dane.RokVat > 0)
                 {
                     // A month of 0 or less cannot build a date, so January of the same year is
                     // used instead. When year or month is null the picker keeps whatever value it
