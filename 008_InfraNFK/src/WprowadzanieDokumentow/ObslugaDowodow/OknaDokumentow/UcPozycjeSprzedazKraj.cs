@@ -744,10 +744,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             dsSprzedazKraj.FKDokPozObEw.AcceptChanges();
 
             // Renumbers lines 1, 2, 3... in grid order; each line's dimension rows are moved to
-            // the new number before the line itself is renumbered, so the two stay paired. A
-            // remapped number could collide with a not-yet-processed line's old number only if
-            // numbers were out of grid order.
+            // the new number before the line itself is renumbered, so the two stay paired. The
+            // dimension rows are looked up by their numbers from before renumbering, so a
+            // remapped number never collides with a not-yet-processed line's old number.
             var startingValue = (Int16)1;
+            var obiektyWgLp = dsSprzedazKraj.FKDokPozObEw.Where(p => !p.IsDokLpPozNull()).ToLookup(p => (int)p.DokLpPoz);
 
             for (int i = dgPozycje.Rows.Fixed; i < dgPozycje.Rows.Count; i++)
             {
@@ -761,7 +762,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                     if (numerPrzed.HasValue)
                     {
                         // ponumerowanie
-                        foreach (var obiektRow in dsSprzedazKraj.FKDokPozObEw.Where(p => p.DokLpPoz == numerPrzed.Value).ToArray())
+                        foreach (var obiektRow in obiektyWgLp[numerPrzed.Value].ToArray())
                         {
                             obiektRow.DokLpPoz = startingValue;
                         }

@@ -783,6 +783,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             this.dsSprzedazKrajVatNaleznyINaliczony.FKDokPozObEw.AcceptChanges();
 
             short numerAktualny = 1;
+            var obiektyWgLp = this.dsSprzedazKrajVatNaleznyINaliczony.FKDokPozObEw.Where(p => !p.IsDokLpPozNull()).ToLookup(p => (int)p.DokLpPoz);
 
             for (int index = this.dgPozycje.Rows.Fixed; index < this.dgPozycje.Rows.Count; index++)
             {
@@ -795,7 +796,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                         // The rows are copied to an array before their numbers change, because
                         // changing DokLpPoz would otherwise alter the query while it is being
                         // enumerated.
-                        DSSprzedazKraj.FKDokPozObEwRow[] kopiaEW = this.dsSprzedazKrajVatNaleznyINaliczony.FKDokPozObEw.Where(p => p.DokLpPoz == numerPrzed.Value).ToArray();
+                        DSSprzedazKraj.FKDokPozObEwRow[] kopiaEW = obiektyWgLp[numerPrzed.Value].ToArray();
 
                         foreach (DSSprzedazKraj.FKDokPozObEwRow obiektRow in kopiaEW)
                         {

@@ -233,7 +233,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                                                         select g.d.IsKwotaPozNettoNull() ? 0 : g.d.KwotaPozNetto).Sum(),
 
                                            PierwszyWierszMinLP = (from g in a.grupa
-                                                                  where g.d.DokLpPoz == a.zMinLP
+                                                                  where !g.d.IsDokLpPozNull() && g.d.DokLpPoz == a.zMinLP
                                                                   select g.d).FirstOrDefault(),
                                            PierwszyWiersz = (from g in a.grupa
                                                              select g.d).First()
@@ -503,6 +503,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
             //numeruję
             Int16 lpPoz = 1;
+            var obiektyWgLp = this.dsZakupWaluta.FKDokPozObEw.Where(d => !d.IsDokLpPozNull()).ToLookup(d => (Int32)d.DokLpPoz);
             for (Int32 i = dgPozycje.Rows.Fixed; i < dgPozycje.Rows.Count; i++)
             {
                 DSZakupWaluta.FKDokPozRow pozycjaRow = this.DajDaneZGrida(i);
@@ -514,7 +515,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                     {
                         //brak zdefiniowania LP nie powstaje ewidencja, zatem tu sie nie da nic zmienic. 
                         //lecz pole lp jest obowiazkowe aby je zdefiniować
-                        foreach (DSZakupWaluta.FKDokPozObEwRow obiektRow in this.dsZakupWaluta.FKDokPozObEw.Where(d => d.DokLpPoz == numerPrzed.Value).ToArray())
+                        foreach (DSZakupWaluta.FKDokPozObEwRow obiektRow in obiektyWgLp[numerPrzed.Value].ToArray())
                         {
                             obiektRow.DokLpPoz = lpPoz;
                         }
