@@ -320,10 +320,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 							{
 							// Shows the entry's description instead of its code.
 							// FindByOkresOPozEwVat is the typed DataSet's key lookup and returns
-							// null for a code missing from the current period, which would throw
-							// here.
+							// null for a code missing from the current period, which is then
+							// shown as its code.
 							DSGridPozVat.FKPozEwidencjiVatRow pozEw = dsGridPozVat.FKPozEwidencjiVat.FindByOkresOPozEwVat((short)okres.okresO, wiersz.PozEwVat);
-							e.Text = pozEw.ExprOpis;
+							if (pozEw != null) e.Text = pozEw.ExprOpis;
 							}
 						}
 					}

@@ -690,7 +690,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 							// The cell shows the register position's description in place of its
 							// code, looked up for the current period.
 							DSGridPozVat.FKPozEwidencjiVatRow rowPozEwVat = dsGridPozVat.FKPozEwidencjiVat.FindByOkresOPozEwVat((short)okres.okresO, rowData.PozEwVat);
-							e.Text = rowPozEwVat.ExprOpis;
+							if (rowPozEwVat != null) e.Text = rowPozEwVat.ExprOpis;
 
 						}
 					}
