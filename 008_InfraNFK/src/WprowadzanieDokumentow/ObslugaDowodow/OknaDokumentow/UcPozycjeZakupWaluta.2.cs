@@ -262,6 +262,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                         pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozNettoR = pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozNettoR + roznicaNetto;
                     else
                         pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozNettoR = roznicaNetto;
+                    if (!pierwszaPozycjaWsumieNalezyDoSumuj.IsKwotaPozBruttoRNull())
+                        pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozBruttoR = pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozBruttoR + roznicaNetto;
+                    else
+                        pierwszaPozycjaWsumieNalezyDoSumuj.KwotaPozBruttoR = roznicaNetto;
 
                     // The corrected net total is the base for the group VAT below, so this order
                     // must be kept.

@@ -298,6 +298,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                         pierwszy.KwotaPozNettoR += diff;
                     else
                         pierwszy.KwotaPozNettoR = diff;
+                    if (!pierwszy.IsKwotaPozBruttoRNull())
+                        pierwszy.KwotaPozBruttoR += diff;
+                    else
+                        pierwszy.KwotaPozBruttoR = diff;
                     sNettoR += diff;
                 }
                 // Group VAT is the corrected net sum times the group VAT rate, rounded to 2 places
@@ -312,8 +316,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                         pierwszy.KwotaPozVatR = diff;
 
                     // Gross is shifted by the same VAT difference so that net plus VAT equals
-                    // gross again on the corrected row. The net correction made above is not added
-                    // to gross.
+                    // gross again on the corrected row. The net correction made above was already
+                    // added to gross.
                     if (!pierwszy.IsKwotaPozBruttoRNull())
                         pierwszy.KwotaPozBruttoR += diff;
                     else
