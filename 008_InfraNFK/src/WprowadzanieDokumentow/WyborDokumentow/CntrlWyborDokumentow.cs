@@ -394,7 +394,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.WyborDokumentow
 										// default kind, if it has rates. Next comes the global
 										// parameter, if it is active and not empty. Last comes
 										// "P".
-										if (infoOdsetkiDomyslne != null && infoOdsetkiUmowne != null && (infoOdsetkiDomyslne.info1War == null || infoOdsetkiDomyslne.info1War == "" || infoOdsetkiDomyslne.info1War == "W") && infoOdsetkiUmowne.info1War != null && decimal.Parse(infoOdsetkiUmowne.info1War) > 0m)
+										if (infoOdsetkiDomyslne != null && infoOdsetkiUmowne != null && (infoOdsetkiDomyslne.info1War == null || infoOdsetkiDomyslne.info1War == "" || infoOdsetkiDomyslne.info1War == "W") && !string.IsNullOrEmpty(infoOdsetkiUmowne.info1War) && decimal.Parse(infoOdsetkiUmowne.info1War) > 0m)
 										{
 											rodzajOdsetek = "W";
 										}
