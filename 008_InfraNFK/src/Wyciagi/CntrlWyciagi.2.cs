@@ -55,6 +55,7 @@ namespace Infra.NFK.Wyciagi
                     KontrolkaKonto kk = new KontrolkaKonto();
                     int okO = okres.okresO;
                     int i = 0;
+                    bool zatwierdz = false;
                     // Headers are processed in statement-number order, so progress messages and
                     // error lines follow a stable order.
                     foreach (var rnag in dsWROB.HBWBImpNag.OrderBy(r => r.ImpNrWb)) //dlanagłówków
@@ -386,14 +387,17 @@ namespace Infra.NFK.Wyciagi
                                     // A duplicate-key error is reported briefly as "Rekord
                                     // istnieje" instead of the database message.
                                     lstBledy.Add(String.Format("Błąd zapisu:{0} {1} {2} {3}", cwyr.kontoKlucz, cwyr.impNrWB, cwyr.infraLpWB, ex.Message.Contains("Cannot insert duplicate key") ? "Rekord istnieje" : ex.Message));
+                                    if (!lstBledneNazwyPlikow.Contains(fileName)) lstBledneNazwyPlikow.Add(fileName);
                                 }
                             }
-                            // Commit is requested once per saved header, after all its
-                            // transactions. A failure outside the inner catches skips it, and the
-                            // whole save then ends in the outer catch.
-                            transakcja.ZatwierdzPrzyDispose();
+                            // Each saved header marks the save for commit, after all its
+                            // transactions. Commit is requested only after all headers, so a
+                            // failure outside the inner catches skips it, and the whole save then
+                            // ends in the outer catch.
+                            zatwierdz = true;
                         }
                     }
+                    if (zatwierdz) transakcja.ZatwierdzPrzyDispose();
                     RaportPostepuRozszerzenia.RaportWiadomoscEx(reporter, "Wykonywanie czynności końcowych...");
                     HBWB_Auto_Dopisz_KODY_OPERACJI(false);
                     // Only files with no errors recorded are renamed. Any existing "._OK" file is
