@@ -348,8 +348,8 @@ namespace Infra.NFK.Wyciagi
             {
                 // Index 0 is the newest statement and the last index is the oldest, the same
                 // ordering as the chain check above.
-                jpk.Salda.SaldoKoncowe = d.HBWBImpNag[0].ImpSaldoZamCredit;
-                jpk.Salda.SaldoPoczatkowe = d.HBWBImpNag[d.HBWBImpNag.Count - 1].ImpSaldoOtwCredit;
+                jpk.Salda.SaldoKoncowe = d.HBWBImpNag[0].ImpSaldoZamCredit - d.HBWBImpNag[0].ImpSaldoZamDebet;
+                jpk.Salda.SaldoPoczatkowe = d.HBWBImpNag[d.HBWBImpNag.Count - 1].ImpSaldoOtwCredit - d.HBWBImpNag[d.HBWBImpNag.Count - 1].ImpSaldoOtwDebet;
             }
 
             jpk.WyciagCtrl = new JPKWyciagCtrl();
