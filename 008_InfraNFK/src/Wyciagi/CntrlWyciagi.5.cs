@@ -118,7 +118,7 @@ namespace Infra.NFK.Wyciagi
                 while (nazwa1do1.Contains("-"))
                 {
                     int idx = nazwa1do1.IndexOf("-");
-                    if (nazwa1do1.Length >= idx + 3 && idx > 1)
+                    if (nazwa1do1.Length >= idx + 4 && idx > 1)
                     {
                         // For example, "xx 45-100 OPOLE" takes "45-100" and sets miasto to
                         // "OPOLE".
