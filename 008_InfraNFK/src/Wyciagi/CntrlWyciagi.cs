@@ -232,7 +232,8 @@ namespace Infra.NFK.Wyciagi
                         }
 
                         // A header row is created only when the statement number or account
-                        // changes. FindByNrWyciagu keeps one row per nrWyciagu.
+                        // changes. FindByNrWyciagu keeps one row per nrWyciagu. Repeated headers for
+                        // the same statement (a further page) reuse the current row.
                         if (slNrWB != tTmp || tNrWyciaguBank != tConCur)
                         {
                             tTmp = slNrWB;
@@ -245,6 +246,10 @@ namespace Infra.NFK.Wyciagi
                                                                             tConCur, tStronaZ, tKwotaZ, tPlik);
                                 drWB = dsWyciagiMT940.DTWyciagi.FindByNrWyciagu(nrWyciagu);
                             }
+                        }
+                        else if (drWB != null)
+                        {
+                            nrWyciagu = drWB.NrWyciagu;
                         }
 
                         DSWyciagiMT940.DTOperacjeWykazRow drWbDetails = null;
@@ -261,7 +266,7 @@ namespace Infra.NFK.Wyciagi
 
                         if (tStrWB.StartsWith(":61:"))
                         {
-                            operNr++;
+                            operNr = nrOperacjiWyciagu;
                             string zawKwO = "";
                             string rezerwowe = "";
                             string klucz = "";
@@ -433,9 +438,12 @@ namespace Infra.NFK.Wyciagi
                 }
                 drDetail.Strona = e1;
 
-                // The amount text starts just after the mark and is cut at the first letter.
+                // The amount text starts just after the mark and any funds code letter, and is cut
+                // at the first letter.
                 int i1 = tS.IndexOf(e1) + e1.Length + 1;
                 e1 = tS.Substring(i1 - 1);
+                if (e1.Length > 0 && Char.IsLetter(e1, 0))
+                    e1 = e1.Substring(1);
                 for (int i = 0; i < e1.Length; i++)
                 {
                     if (Char.IsLetter(e1, i)) { e1 = e1.Substring(0, i); break; }

@@ -262,7 +262,7 @@ namespace Infra.NFK.Wyciagi
 
                         if (sLinia.StartsWith(":61:"))
                         {
-                            iLenSkanPoz++;
+                            iLenSkanPoz = iLiczbaOperacji;
                             sznacznikListaField = "";
                             string Linia2 = "", Linia3 = "";
                             sznacznikListaField = sLinia.Remove(0, 4);
@@ -292,8 +292,8 @@ namespace Infra.NFK.Wyciagi
                                 x--;
                         }
                         // A :86: is attached only if it directly follows its :61:, i.e. the number
-                        // of scanned :61 lines equals the operation count. A stray :86: still
-                        // creates an operation row, which breaks this equality for later ones.
+                        // of the last scanned :61 equals the operation count. A stray :86: still
+                        // creates an operation row; the next :61: catches up.
                         if (sLinia.StartsWith(":86:") && iLenSkanPoz == iLiczbaOperacji)
                         {
                             string Linia2 = "", Linia3 = "", Linia4 = "";
@@ -390,11 +390,13 @@ namespace Infra.NFK.Wyciagi
                 if (!stmp.StartsWith("R")) stmp = stmp.Substring(0, 1);
                 drDetail.Strona = stmp;
 
-                // The amount starts after the mark and ends at the first letter, which is the
-                // transaction-type prefix. Example: "...C000123,4N..." becomes "123,4" and then
-                // "123,40".
+                // The amount starts after the mark and any funds code letter, and ends at the
+                // first letter, which is the transaction-type prefix. Example: "...C000123,4N..."
+                // becomes "123,4" and then "123,40".
                 iPrefixPoz = sLinia.IndexOf(stmp) + stmp.Length + 1;
                 string tmp = sLinia.Substring(iPrefixPoz - 1);
+                if (tmp.Length > 0 && char.IsLetter(tmp, 0))
+                    tmp = tmp.Substring(1);
 
                 for (int i = 0; i < tmp.Length; i++)
                 {

@@ -248,6 +248,47 @@ namespace Infra.Tests.P008
             }
         }
         /// <summary>
+        /// Wyciąg MT940 na dwóch stronach (:28C:00014/1 i /2, każda od :20: do "-") to jeden wyciąg: saldo otwarcia z pierwszej
+        /// strony, zamknięcia z ostatniej, operacje obu stron; kwota po znaku strony i kodzie środków ("CN200,00")
+        /// </summary>
+        [Theory]
+        [InlineData("INGMT940")]
+        [InlineData("PKOMT940")]
+        public void ImportWyciaguMT940NaDwochStronachZKodemSrodkow(string format)
+        {
+            XOkresy okres = Okres;
+            int okresO = okres.okresO;
+            DateTime data = okres.dataOd.AddDays(43);
+            string d = data.ToString("yyMMdd"), md = data.ToString("MMdd");
+            Sprzataj(okresO, true, true);
+            string plik = Plik(":20:MT940", ":25:/PL" + Konto, ":28C:00014/1", ":60F:C" + d + "PLN1000,00",
+                ":61:" + d + md + "CN200,00NTRF//REF1", ":86:020~00WPLATA~20FV 10/WYC", ":62M:C" + d + "PLN1200,00", "-",
+                ":20:MT940", ":25:/PL" + Konto, ":28C:00014/2", ":60M:C" + d + "PLN1200,00",
+                ":61:" + d + md + "DN50,00NCHG//REF2", ":86:073~00OPLATA~20PROWIZJA", ":62F:C" + d + "PLN1150,00", ":64:C" + d + "PLN1150,00", "-");
+            try
+            {
+                Przygotuj(okresO, format);
+                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
+                var ds = new DSDysponowanieWyciagow();
+                cntrl.DajKontaBankowe(ds);
+                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
+                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                var nag = HBWBImpNag.DajObiekt(data.Year, Konto, 14);
+                Assert.Equal(1000m, nag.impSaldoOtwCredit);
+                Assert.Equal(1150m, nag.impSaldoZamCredit);
+                Assert.Equal(200m, nag.impPrzychodyWB);
+                Assert.Equal(50m, nag.impRozchodyWB);
+                HBWBImpDet.DajWszystkoDlaNaglowka(data.Year, Konto, 14, ds);
+                Assert.Equal(new[] { 200m, 50m }, ds.HBWBImpDet.OrderBy(r => r.InfraLpWB).Select(r => r.ImpKwotaPLN));
+            }
+            finally
+            {
+                Sprzataj(okresO, true, true);
+                File.Delete(plik);
+                File.Delete(plik + "._OK");
+            }
+        }
+        /// <summary>
         /// Wyciąg ISO 20022 (camt.053) konta formatu XMLISO20022: numer wyciągu z dnia roku, salda, wpływ z kodem operacji banku,
         /// tytułem i rachunkiem zleceniodawcy; zleceniodawca rozpoznany po nazwie, konto księgowe ze schematu kodu operacji
         /// </summary>
