@@ -29,7 +29,7 @@ namespace Infra.NFK.Wyciagi
 			if (!FKZrodloDanych.CzyIstnieje(fkDowNag.okresO.Value, loginWyc))
 			{
 				var xrd = new FKZrodloDanych(
-					okres.okresO,
+					fkDowNag.okresO.Value,
 					loginWyc,
 					"Wyciągi",
 					"Wyciągi bankowe",
@@ -349,16 +349,16 @@ namespace Infra.NFK.Wyciagi
 						rwRDekretNowy.NrPary = hbwbimdRozr.nrPary;
 						if (rDekret.ZStrony == "WN")
 						{
-							rwRDekretNowy.SaldoRozlWalWN = hbwbimdRozr.kwotaRozlWyciaguWal.Value;
+							rwRDekretNowy.SaldoRozlWalWN = hbwbimdRozr.kwotaRozlWyciaguWal.GetValueOrDefault();
 							// Each share is rounded half away from zero to 2 places. For example,
 							// 10.005 at rate 1 gives 10.01.
-							rwRDekretNowy.SaldoRozlWN = Math.Round(hbwbimdRozr.kwotaRozlWyciaguWal.Value * kursRozl, 2, MidpointRounding.AwayFromZero);
+							rwRDekretNowy.SaldoRozlWN = Math.Round(hbwbimdRozr.kwotaRozlWyciaguWal.GetValueOrDefault() * kursRozl, 2, MidpointRounding.AwayFromZero);
 							saldoRozlWNSum += rwRDekretNowy.SaldoRozlWN;
 						}
 						else
 						{
-							rwRDekretNowy.SaldoRozlWalMA = hbwbimdRozr.kwotaRozlWyciaguWal.Value;
-							rwRDekretNowy.SaldoRozlMA = Math.Round(hbwbimdRozr.kwotaRozlWyciaguWal.Value * kursRozl, 2, MidpointRounding.AwayFromZero);
+							rwRDekretNowy.SaldoRozlWalMA = hbwbimdRozr.kwotaRozlWyciaguWal.GetValueOrDefault();
+							rwRDekretNowy.SaldoRozlMA = Math.Round(hbwbimdRozr.kwotaRozlWyciaguWal.GetValueOrDefault() * kursRozl, 2, MidpointRounding.AwayFromZero);
 							saldoRozlMASum += rwRDekretNowy.SaldoRozlMA;
 						}
 						if (i != 0)
