@@ -224,6 +224,8 @@ namespace Infra.NFK.Wyciagi
                             }
                             if (stop)
                                 break;
+                            if (i >= lista_tresci_wyciagu.Count - 1)
+                                break;
 
                             tG = lista_tresci_wyciagu[++i].Item1;
 

@@ -218,6 +218,7 @@ namespace Infra.NFK.Wyciagi
                                     break;
                             }
                             if (bSkip) break;
+                            if (x >= liniePlikow.Count - 1) break;
                             sLinia = liniePlikow[++x].Item1;
                             BledyZ = sLinia;
                         }
@@ -246,6 +247,10 @@ namespace Infra.NFK.Wyciagi
                                     );
                                 dtW = dsWy.DTWyciagi.FindByNrWyciagu(iLpWb);
                             }
+                        }
+                        else if (dtW != null)
+                        {
+                            iLpWb = dtW.NrWyciagu;
                         }
 
                         DSWyciagiMT940.DTOperacjeWykazRow dtOp = null;
