@@ -800,10 +800,11 @@ namespace Infra.NFK.ZarzadzanieRaportami
             {
                 // The sort orders for each combined key are added into the same XRaportySort
                 // table.
+                int poczatek = ds.XRaportySort.Count;
                 XRaportySort.DajSorty(okres, rodzaj.CustWDomSymbFunIWzr, loginOperatora, ds.XRaportySort);
-                foreach (DSUporzadkowanieDziennikow.XRaportySortRow row in ds.XRaportySort)
+                for (int i = poczatek; i < ds.XRaportySort.Count; i++)
                 {
-                    row.CustSymbFun = rodzaj.WDomSymbFun;
+                    ds.XRaportySort[i].CustSymbFun = rodzaj.WDomSymbFun;
                 }
             }
         }
