@@ -93,15 +93,15 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 }
             }
 
-            // DajSorty keeps adding into the same table. The inner loop therefore stamps every row
-            // loaded so far, not only this pattern's rows, with the current function. Rows loaded
-            // earlier end up with the function of the last pattern processed.
+            // DajSorty keeps adding into the same table. The inner loop therefore stamps only the
+            // rows added for this pattern with the current function.
             foreach (DSUporzadkowanieEwVAT.FKVatWzorceRodzajeRow rowWzrRodz in ds.FKVatWzorceRodzaje)
             {
+                int pierwszyNowy = ds.XRaportySort.Count;
                 XRaportySort.DajSorty(okres, rowWzrRodz.CustWDomSymbFunIWzr, op, ds.XRaportySort);
-                foreach (DSUporzadkowanieEwVAT.XRaportySortRow rowSort in ds.XRaportySort)
+                for (int i = pierwszyNowy; i < ds.XRaportySort.Count; i++)
                 {
-                    rowSort.CustSymbFun = rowWzrRodz.WDomSymbFun;
+                    ds.XRaportySort[i].CustSymbFun = rowWzrRodz.WDomSymbFun;
                 }
             }
 
