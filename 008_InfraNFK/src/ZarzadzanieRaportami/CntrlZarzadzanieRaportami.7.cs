@@ -215,12 +215,13 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
             foreach (var funksja in ds.FKRozrachunkiWzorceRodzaje)
             {
+                int liczbaPrzed = ds.XRaportySort.Rows.Count;
                 XRaportySort.DajSorty(roknMcnI, funksja.CustWDomSymbFunIWzr, operatorSymbol, ds.XRaportySort);
-                // This loop runs over every sort row loaded so far, not only the ones just added.
-                // Each pass therefore overwrites CustSymbFun on earlier rows as well, and after
-                // the last pass all rows carry the last function's symbol.
-                foreach (DSUporzadkowanieRozr.XRaportySortRow sortRow in ds.XRaportySort)
+                // This loop runs only over the sort rows added by the load above, so earlier
+                // rows keep their own function's symbol.
+                for (int i = liczbaPrzed; i < ds.XRaportySort.Rows.Count; i++)
                 {
+                    DSUporzadkowanieRozr.XRaportySortRow sortRow = (DSUporzadkowanieRozr.XRaportySortRow)ds.XRaportySort.Rows[i];
                     sortRow.CustSymbFun = funksja.WDomSymbFun;
                 }
             }
