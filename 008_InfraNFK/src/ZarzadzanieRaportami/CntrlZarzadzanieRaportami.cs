@@ -96,7 +96,7 @@ namespace Infra.NFK.ZarzadzanieRaportami {
 					wzorzec = frmOper.WybranyWzorzec;
 			}
 			else {
-				frm = new FrmWzorceWydrukow(this, upr, false, RaportDlaEnum.Konta, okres);
+				frm = new FrmWzorceWydrukow(this, upr, false, raportDla, okres);
 				frm.PozwolNaObsluge = true;
 				frm.PozwolNaWybor = true;
 				frm.ShowInTaskbar = false;
