@@ -420,8 +420,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         }
                         break;
                     case "700VAT01":
+                    case "705VAT01":
                     case "710VAT01":
-                    case "720VAT01":
                         string[] sortowanie = par.wDomWartPar.Split(new char[] { '|' });
                         UporzadkowanieMetodaEnum sortowanieMetoda = UporzadkowanieMetodaEnum.Wprowadzany;
                         bool sortowaniePrywatny = false;
@@ -457,12 +457,12 @@ namespace Infra.NFK.ZarzadzanieRaportami
                                 param.UporzadkowanieFakturySymbol = sortowanieNumer;
                                 param.UporzadkowanieFakturySymbolPrywatny = sortowaniePrywatny;
                                 break;
-                            case "710VAT01":    //rejestry
+                            case "705VAT01":    //rejestry
                                 param.UporzadkowanieRejestryMetoda = sortowanieMetoda;
                                 param.UporzadkowanieRejestrySymbol = sortowanieNumer;
                                 param.UporzadkowanieRejestrySymbolPrywatny = sortowaniePrywatny;
                                 break;
-                            case "720VAT01":    //rozliczenia
+                            case "710VAT01":    //rozliczenia
                                 param.UporzadkowanieRdRejestruMetoda = sortowanieMetoda;
                                 param.UporzadkowanieRdRejestruSymbol = sortowanieNumer;
                                 param.UporzadkowanieRdRejestruSymbolPrywatny = sortowaniePrywatny;
