@@ -2219,6 +2219,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             this.walStatusDok._Kontrolka = this.lstStatusDokumentow;
             this.walStatusDok._NazwaKontrolki = "Status dokumentów";
             this.walStatusDok._WalidacjaGdyKontrolkaNiewidoczna = true;
+            this.walStatusDok._WymaganeValidation += new Infra.Formy.ValidateControl(this.walStatusDok__WymaganeValidation);
             // walRejstrySR
             this.walRejstrySR._Kontrolka = this.rbRejestryZakupu;
             this.walRejstrySR._NazwaKontrolki = "Rejestry";

@@ -909,6 +909,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
       this.walStatusDok._Kontrolka = this.lstStatusDokumentow;
       this.walStatusDok._NazwaKontrolki = "Status dokumentów";
       this.walStatusDok._WalidacjaGdyKontrolkaNiewidoczna = true;
+      this.walStatusDok._WymaganeValidation += new Infra.Formy.ValidateControl(this.walStatusDok__WymaganeValidation);
       // 
       // FrmWartosciDomyslneKartotekDM
       // 

@@ -1824,6 +1824,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 			this.walStatusDok._Kontrolka = this.lstStatusDokumentow;
 			this.walStatusDok._NazwaKontrolki = "Status dokumentów";
 			this.walStatusDok._WalidacjaGdyKontrolkaNiewidoczna = true;
+			this.walStatusDok._WymaganeValidation += new Infra.Formy.ValidateControl(this.walStatusDok__WymaganeValidation);
 			// 
 			// FrmWartosciDomyslneRozrDM
 			// 
