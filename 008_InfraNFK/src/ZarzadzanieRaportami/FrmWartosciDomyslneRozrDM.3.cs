@@ -1111,7 +1111,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 			this.cmbWyborDokDef.ItemHeight = 15;
 			this.cmbWyborDokDef.KolumnaOpisu = null;
 			this.cmbWyborDokDef.KontrolkaOpisu = null;
-			this.cmbWyborDokDef.Location = new System.Drawing.Point(428, -33);
+			this.cmbWyborDokDef.Location = new System.Drawing.Point(428, 4);
 			this.cmbWyborDokDef.MatchEntryTimeout = ((long)(2000));
 			this.cmbWyborDokDef.MaxDropDownItems = ((short)(20));
 			this.cmbWyborDokDef.MaxLength = 32767;
