@@ -552,7 +552,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             // trafienie w wiersz z danymi
             if (hit.Row >= flex.Rows.Fixed && hit.Column > flex.Cols.Fixed)
             {
-                if (flex.Cols[hit.Column].UserData != null)
+                if (flex.Cols[hit.Column].UserData != null && flex.Rows[hit.Row].DataSource != null)
                 {
                     DSWybDok.FKWyborDokWykRow wykRow = (DSWybDok.FKWyborDokWykRow)((flex.Rows[hit.Row].DataSource as DataRowView).Row);
                     if (wykRow.WyborDokDefOpis.Trim() != String.Empty)
