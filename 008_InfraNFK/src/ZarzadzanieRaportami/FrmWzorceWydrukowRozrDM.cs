@@ -469,13 +469,13 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 {
                     C1.Win.C1FlexGrid.Row wiersz = zaznaczonePrzedzialy[i];
                     DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWiersz = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wiersz.DataSource).Row;
-                    DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWierszWyzej = 
-                        (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)dgKolumny.Rows[wiersz.Index - 1].DataSource).Row;
+                    DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWierszWyzej = dsPrzydzielone.FKRozrachunkiFunkcjeWybor.FirstOrDefault(
+                        r => r.CustNrKol == daneWiersz.CustNrKol && r.CustNrWiersza == daneWiersz.CustNrWiersza - 1);
 
                     // A row is swapped only with a row above it in the same column. The first row
                     // of a column never crosses into the previous column, and the button is
                     // disabled for row number 1 anyway.
-                    if (daneWiersz.CustNrKol == daneWierszWyzej.CustNrKol)
+                    if (daneWierszWyzej != null)
                     {
                         --daneWiersz.CustNrWiersza;
                         ++daneWierszWyzej.CustNrWiersza;
@@ -530,13 +530,13 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 {
                     C1.Win.C1FlexGrid.Row wiersz = zaznaczonePrzedzialy[i];
                     DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWiersz = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wiersz.DataSource).Row;
-                    DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWierszNizej =
-                        (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)dgKolumny.Rows[wiersz.Index + 1].DataSource).Row;
+                    DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWierszNizej = dsPrzydzielone.FKRozrachunkiFunkcjeWybor.FirstOrDefault(
+                        r => r.CustNrKol == daneWiersz.CustNrKol && r.CustNrWiersza == daneWiersz.CustNrWiersza + 1);
 
                     // This swap happens only within the same column. The "row down" button is
                     // disabled when a selected row is the last one in its column, so the row below
                     // is in the same column.
-                    if (daneWiersz.CustNrKol == daneWierszNizej.CustNrKol)
+                    if (daneWierszNizej != null)
                     {
                         ++daneWiersz.CustNrWiersza;
                         --daneWierszNizej.CustNrWiersza;
@@ -602,7 +602,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     // saved column and row, and moved across. This is why PobierzDostepneKolumny
                     // must run first.
                     DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow row = this.dsDostepne.FKRozrachunkiFunkcjeWybor.Where(
-                        fun => fun.NrFunkcji == funkcja.nrFunkcji ).First();
+                        fun => fun.NrFunkcji == funkcja.nrFunkcji ).FirstOrDefault();
 
                     if (row != null)
                     {
