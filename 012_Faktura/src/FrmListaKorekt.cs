@@ -316,19 +316,25 @@ namespace Faktura
 
         /// <summary>
         /// Printing is allowed when there is a current row or at least one ticked row. The
-        /// correction printed is the one in the current record.
+        /// correction printed is the one in the current record, or the first ticked row when
+        /// there is no current record.
         /// </summary>
         private void infraForm5Buttons1_DrukujClick(object sender, EventArgs e)
         {
             bool czyMasWierszeOznaczone = false;
-            czyMasWierszeOznaczone = grid._SzukajWiersza(new string[] { "Wybor", "True" }) > 0;
+            int pierwszyOznaczony = grid._SzukajWiersza(new string[] { "Wybor", "True" });
+            czyMasWierszeOznaczone = pierwszyOznaczony > 0;
             if ((grid._BiezacyRekordIndeks == -1) && !czyMasWierszeOznaczone)
             {
                 OknaDialogowe.AsteriskSzablon("Nie zaznaczono pozycji", "Uwaga!");
                 return;
             }
             CntrlWydruki cntrlWyd = new CntrlWydruki(upr, okres);
-            FAKorNag faKorNag = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
+            FAKorNag faKorNag;
+            if (grid._BiezacyRekordIndeks == -1)
+                faKorNag = FAKorNag.DajObiekt(grid[pierwszyOznaczony, "RejestrKorekt"].ToString(), Int32.Parse(grid[pierwszyOznaczony, "NrKorekty"].ToString()), Int32.Parse(grid[pierwszyOznaczony, "RokKorekty"].ToString()), Int32.Parse(grid[pierwszyOznaczony, "MiesiacKorekty"].ToString()));
+            else
+                faKorNag = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
             cntrlWyd.faKorNag = faKorNag;
             cntrlWyd.DrukujKorekte(this);
         }
