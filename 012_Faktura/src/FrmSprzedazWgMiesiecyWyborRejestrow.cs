@@ -109,6 +109,11 @@ namespace Faktura
 					this.repDetale.Sections["Detail"].Visible = false;
 					this.repDetale.Sections["Miesiac_Header"].Visible = false;
 				}
+				else
+				{
+					this.repDetale.Sections["Detail"].Visible = true;
+					this.repDetale.Sections["Miesiac_Header"].Visible = true;
+				}
 				new SkalowanieRaportow().DostusujSzerokoscDoStrony(prez.RaportGlowny);
 				prez.RaportGlowny.Layout.MarginLeft = 800;
 				prez.RaportGlowny.Layout.MarginTop = 100;
