@@ -864,12 +864,16 @@ namespace Faktura.Integracje
                 }
                 catch (Exception ex)
                 {
-                    // This log write is not wrapped in try/catch, unlike the others in this
-                    // method.
-                    using (System.IO.StreamWriter sw = GetTempLogWriter())
+                    try
                     {
-                        sw.WriteLine("ModyfikujFakturaNaglowek-błąd przy usunięciu / dopisaniu: " + ex.ToString()) ;
-                        sw.Close();
+                        using (System.IO.StreamWriter sw = GetTempLogWriter())
+                        {
+                            sw.WriteLine("ModyfikujFakturaNaglowek-błąd przy usunięciu / dopisaniu: " + ex.ToString()) ;
+                            sw.Close();
+                        }
+                    }
+                    catch
+                    {
                     }
 
                     upr.DajDostepBd().ZamknijTransakcje(false);
@@ -1051,13 +1055,19 @@ namespace Faktura.Integracje
             string dataKorekty, string terminZaplaty, long rsIdKth, string rsLogin, string rsOpisKor, string tekstDodatkowy, string przyczynaKorekty)
         {
 
-            // Unlike the other methods, logging here is not guarded, so an exception from this
-            // logging leaves the method.
-            using (System.IO.StreamWriter sw = GetTempLogWriter())
+            // As in the other methods, logging here is guarded, so an exception from this
+            // logging does not leave the method.
+            try
             {
-                sw.WriteLine(String.Format("Korekta Nagłówek: rsIdKorNag='{0}', rsIdFaktNag='{1}', rejestr='{2}', nrKorekty='{3}', rok='{4}', miesiac='{5}', dataKorekty='{6}', terminZaplaty='{7}', rsIdKth='{8}', rsLogin='{9}', rsOpisKor='{10}', tekstDodatkowy='{11}', przyczynaKorekty='{12}'",
-                    rsIdKorNag, rsIdFaktNag, rejestr, nrKorekty, rok, miesiac, dataKorekty, terminZaplaty, rsIdKth, rsLogin, rsOpisKor, tekstDodatkowy, przyczynaKorekty));
-                sw.Close();
+                using (System.IO.StreamWriter sw = GetTempLogWriter())
+                {
+                    sw.WriteLine(String.Format("Korekta Nagłówek: rsIdKorNag='{0}', rsIdFaktNag='{1}', rejestr='{2}', nrKorekty='{3}', rok='{4}', miesiac='{5}', dataKorekty='{6}', terminZaplaty='{7}', rsIdKth='{8}', rsLogin='{9}', rsOpisKor='{10}', tekstDodatkowy='{11}', przyczynaKorekty='{12}'",
+                        rsIdKorNag, rsIdFaktNag, rejestr, nrKorekty, rok, miesiac, dataKorekty, terminZaplaty, rsIdKth, rsLogin, rsOpisKor, tekstDodatkowy, przyczynaKorekty));
+                    sw.Close();
+                }
+            }
+            catch
+            {
             }
 
             Uprawnienia upr = DajUprawnienia("RSA" + rsLogin.ToString());
@@ -1286,11 +1296,17 @@ namespace Faktura.Integracje
         public int DopiszKorektaPozycja(long rsIdKorNag, long rsIdKorPoz, long rsIdFaktPoz, long wartVat_w_groszach, long cenaJedn_w_groszach, long wartoscNetto_w_groszach,
                     long ilosc_razy_100000, string jednMiary, string nazwa, int vat, string rsLogin)
         {
-            using (System.IO.StreamWriter sw = GetTempLogWriter())
+            try
             {
-                sw.WriteLine(String.Format("Korekta Pozycja: rsIdKorNag='{0}', rsIdKorPoz='{1}', rsIdFaktPoz='{2}', wartVat_w_groszach='{3}', cenaJedn_w_groszach='{4}', wartoscNetto_w_groszach='{5}', ilosc_razy_100000='{6}', jednMiary='{7}', nazwa='{8}', vat='{9}', rsLogin='{10}'",
-                    rsIdKorNag, rsIdKorPoz, rsIdFaktPoz, wartVat_w_groszach, cenaJedn_w_groszach, wartoscNetto_w_groszach, ilosc_razy_100000, jednMiary, nazwa, vat, rsLogin));
-                sw.Close();
+                using (System.IO.StreamWriter sw = GetTempLogWriter())
+                {
+                    sw.WriteLine(String.Format("Korekta Pozycja: rsIdKorNag='{0}', rsIdKorPoz='{1}', rsIdFaktPoz='{2}', wartVat_w_groszach='{3}', cenaJedn_w_groszach='{4}', wartoscNetto_w_groszach='{5}', ilosc_razy_100000='{6}', jednMiary='{7}', nazwa='{8}', vat='{9}', rsLogin='{10}'",
+                        rsIdKorNag, rsIdKorPoz, rsIdFaktPoz, wartVat_w_groszach, cenaJedn_w_groszach, wartoscNetto_w_groszach, ilosc_razy_100000, jednMiary, nazwa, vat, rsLogin));
+                    sw.Close();
+                }
+            }
+            catch
+            {
             }
 
             decimal iloscNum = Convert.ToDecimal(ilosc_razy_100000) / 100000;
