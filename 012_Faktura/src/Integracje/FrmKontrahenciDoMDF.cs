@@ -68,6 +68,12 @@ namespace Faktura.Integracje
 
 		private void btnOk_Click(object sender, EventArgs e)
 		{
+			if (this.cbSySlow.SelectedValue == null)
+			{
+				MessageBox.Show("Nie wybrano grupy kontrahentów", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+
 			int od = 0;
 			int PoKtoDo = 0;
 
