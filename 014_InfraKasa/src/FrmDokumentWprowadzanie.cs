@@ -527,8 +527,10 @@ namespace Infra.Kasa
             {
                 return;
             }
-            ZapiszDane();
-            Close();
+            if (ZapiszDane())
+            {
+                Close();
+            }
 
             #endregion
         }
@@ -947,7 +949,7 @@ namespace Infra.Kasa
         private void cbxRodzajDokumentu_SelectedIndexChanged(object sender, EventArgs e)
         {
             Infra.Kasa.KASASlowRodzajeDok kasaSlRodzDok = Infra.Kasa.KASASlowRodzajeDok.DajObiekt(cbxRodzajDokumentu.SelectedValue.ToString());
-            tbxNazwaRodzDok.Text = kasaSlRodzDok.nazwaDokumentu;
+            tbxNazwaRodzDok.Text = kasaSlRodzDok != null ? kasaSlRodzDok.nazwaDokumentu : "";
             var rk = KASARodzajeDok.DajObiekt(okres.okresO, cbxRodzajDokumentu.SelectedValue.ToString());
             czyKP = rk.dzialanie.Value == 'P';
             if (rk != null && rk.czySchematDekDoPozycji.Value)
