@@ -66,9 +66,7 @@ namespace Infra.Mandaty
                 return;
             }
 
-            // InstallDok runs before the null check on the same parameter below, so it receives
-            // the parameter's text before its presence is confirmed.
-            CntrlMandaty.InstallDok(XParGlob.DajObiekt(okres.okresO, "10ConStr").tekstParam);
+            // InstallDok runs only after the same parameter is confirmed to be present.
             var parGlob = XParGlob.DajObiekt(okres.okresO, "10ConStr");
             if (parGlob == null)
             {
@@ -76,6 +74,7 @@ namespace Infra.Mandaty
             }
             else
             {
+                CntrlMandaty.InstallDok(parGlob.tekstParam);
                 Start.UstawSrodowisko(parGlob.tekstParam, Application.StartupPath);
             }
 
@@ -197,6 +196,7 @@ namespace Infra.Mandaty
                     // instalments.
                     wplaty = MDTWplatySzczegolyW.DajSumeWplat(decyzja, new string[] { "R", "G" });
                     MDTRatyW.DajWszystkoDlaDecyzji(dsUpomnienia, decyzja.nrDec);
+                    decimal odsetkiNaliczone = cntrlOdsetki.DajNaliczoneOdsetki(decyzja, false, true, upom.dataWyst.Value);
 
                     // Payments are consumed in row order: each fully covered instalment subtracts
                     // its amount from the pool, and the first one it cannot cover takes the rest
@@ -217,10 +217,8 @@ namespace Infra.Mandaty
                                 // The value stored here is the unpaid principal of the instalment,
                                 // not interest, even though the name says interest.
                                 decimal odsetkiOdRaty = rata.KwotaRaty - wplaty;
-                                // The same call with the same arguments is repeated for every
-                                // unpaid instalment, so the interest figure does not depend on the
-                                // instalment being processed.
-                                decimal odsetkiNaliczone = cntrlOdsetki.DajNaliczoneOdsetki(decyzja, false, true, upom.dataWyst.Value);
+                                // The interest figure covers the whole decision, so it is added
+                                // only with the first unpaid instalment.
                                 // Each unpaid instalment gets a principal row with zero rate and
                                 // zero interest; the day count runs from the payment date derived
                                 // from the instalment date up to the reminder issue date.
@@ -242,6 +240,7 @@ namespace Infra.Mandaty
                                         opisOdsetkiRaty, MDTDecyzjeW.DajStawkeOdsetekDlaDecyzji(decyzja.nrDec), upom.dataWyst.Value.Subtract(cntrlOdsetki.DajDatePlatnosci(rata.DataRaty, false)).Days,
                                         rata.DataRaty, upom.dataWyst.Value, odsetkiNaliczone, upr.Login, DateTime.Now);
                                     i++;
+                                    odsetkiNaliczone = 0;
                                 }
 
                                 // Once this reaches zero, later unpaid instalments are skipped

@@ -207,6 +207,14 @@ namespace Infra.Mandaty
 
                     MDTRatyWITD.DajWszystkoDlaDecyzji(ds, decyzja.nrDec);
                     DSUpomnieniaWITD.MDTRatyWITDRow[] ratyTab = ds.MDTRatyWITD.ToArray();
+                    decimal odsetki = cntrlOdsetkiWITD.DajNaliczoneOdsetki(
+                        decyzja,
+                        false,
+                        true,
+                        upom.dataWyst,
+                        null,
+                        false,
+                        false);
 
                     foreach (var rata in ratyTab)
                     {
@@ -224,17 +232,9 @@ namespace Infra.Mandaty
                             if (kwotaAktualna > 0)
                             {
                                 decimal naleznosc = rata.KwotaRaty - kwotaDrugiego;
-                                // None of these arguments depends on the instalment, so every
-                                // interest row in this loop carries the same amount, computed for
-                                // the whole decision as of the reminder issue date.
-                                decimal odsetki = cntrlOdsetkiWITD.DajNaliczoneOdsetki(
-                                    decyzja,
-                                    false,
-                                    true,
-                                    upom.dataWyst,
-                                    null,
-                                    false,
-                                    false);
+                                // The interest figure covers the whole decision as of the
+                                // reminder issue date, so it is added only with the first unpaid
+                                // instalment.
 
                                 // Rata
                                 ds.MDTUpomnieniaOdsetkiWITD.AddMDTUpomnieniaOdsetkiWITDRow(
@@ -277,6 +277,7 @@ namespace Infra.Mandaty
                                         DateTime.Now
                                         );
                                     wierszPod++;
+                                    odsetki = 0;
                                 }
 
                                 // Aktualizacja parametrów

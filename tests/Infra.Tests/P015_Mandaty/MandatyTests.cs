@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Infra.Bazy;
 using Infra.Formy;
 using Infra.Mandaty;
 using Xunit;
@@ -116,6 +117,35 @@ namespace Infra.Tests.P015
             Assert.Equal(przed, poUsunieciu);
             Assert.Null(MDTUpomnieniaW.DajObiekt("UW/T/1"));
         }
+        [Fact]
+        public void UpomnienieWazeniaDecyzjiRatalnejLiczyOdsetkiDecyzjiRaz()
+        {
+            DostepBd baza = Srodowisko.Upr.DajDostepBd();
+            baza.PolBezW("insert into MDTDecyzjeW (NrDec, NrPorz, Dluznik, DataWystawienia, TerminPlatnosci, KwotaDecyzji, WskOdsetki, WskRaty, Oper, DataCzas) values ('W/R/1', '7', 1, '2026-01-05', '2026-01-26', 2000, true, true, 'ADMIN', now())");
+            baza.PolBezW("insert into MDTRatyW (NrDec, NrRaty, DataRaty, KwotaRaty) values ('W/R/1', 0, '2026-01-26', 1000), ('W/R/1', 1, '2026-02-09', 1000)");
+            try
+            {
+                Srodowisko.Uruchom("Słownik upomnień - Ważenie", f =>
+                {
+                    Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                    f.Close();
+                }, dm =>
+                {
+                    Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UW/R/1";
+                    Okna.K<TextBox>(dm, "txtNrDec").Text = "W/R/1";
+                    Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                    Okna.K<Button>(dm, "btnOK").PerformClick();
+                });
+                // both instalments unpaid, 10.25%: 1000 for 35 days (9.83) + 1000 for 21 days (5.90), on the reminder once
+                Assert.Equal(15.73m, MDTUpomnieniaOdsetkiW.DajObiektOdsetki("W/R/1", "UW/R/1").odsetki);
+            }
+            finally
+            {
+                foreach (string t in new[] { "MDTUpomnieniaOdsetkiW", "MDTUpomnieniaW", "MDTRatyW", "MDTDecyzjeW" })
+                    baza.PolBezW("delete from " + t + " where NrDec='W/R/1'");
+            }
+        }
+
             [Fact]
         public void SlownikUpomnienWITDDopisujeZmieniaDrukujeIUsuwa()
         {
