@@ -67,9 +67,6 @@ namespace Infra.Mandaty
 
             // The document module is installed using the period's connection string before the
             // environment is configured from that same parameter.
-            CntrlMandaty.InstallDok(
-                XParGlob.DajObiekt(okres.okresO, "10ConStr").tekstParam);
-
             XParGlob connectionStringDok = XParGlob.DajObiekt(okres.okresO, "10ConStr");
             // A missing parameter only shows an error; the template editor below still opens.
             if (connectionStringDok == null)
@@ -78,6 +75,8 @@ namespace Infra.Mandaty
             }
             else
             {
+                CntrlMandaty.InstallDok(
+                    connectionStringDok.tekstParam);
                 ObInfDOK.Start.UstawSrodowisko(connectionStringDok.tekstParam, Application.StartupPath);
             }
             // Sterowanie
