@@ -343,9 +343,9 @@ namespace Infra.Mandaty
 
 
                                         // Interest for one instalment is capped at that
-                                        // instalment's outstanding amount, not at the remaining
+                                        // instalment's outstanding amount and at the remaining
                                         // payment.
-                                        decimal doOdsetek = Math.Min(zostOdsetek, doSplaty);
+                                        decimal doOdsetek = Math.Min(Math.Min(zostOdsetek, doSplaty), zostaloWplaty);
                                         if (doOdsetek < decimal.Zero) doOdsetek = decimal.Zero;
 
                                         if (!tylkoNaliczOdsetki)
@@ -407,13 +407,13 @@ namespace Infra.Mandaty
                                 }
                                 catch (Exception dblEx)
                                 {
-                                    // An interest calculation error is passed on only when
-                                    // diagnostics are on. Otherwise it is ignored and interest
-                                    // stays zero.
+                                    // An interest calculation error is always passed on. With
+                                    // diagnostics on it is shown first.
                                     if (MDTParGlob.DajObiekt("10KomDiag").tekstParam == bool.TrueString)
                                     {
-                                        OknaDialogowe.ErrorSzablon("Naliczanie odsetek", dblEx); throw dblEx;
+                                        OknaDialogowe.ErrorSzablon("Naliczanie odsetek", dblEx);
                                     }
+                                    throw;
                                 }
                             }
 
@@ -567,14 +567,14 @@ namespace Infra.Mandaty
             }
             catch (Exception ex)
             {
-                // With diagnostics off, any error is swallowed, and whatever rows were built
-                // before the failure are still returned.
+                // Any error is passed on; with diagnostics on it is shown first.
                 if (MDTParGlob.DajObiekt("10KomDiag").tekstParam == bool.TrueString)
                 {
                     // d holds the last checkpoint reached before the error, so the message shows
                     // roughly where the split stopped.
-                    OknaDialogowe.ErrorSzablon("Linia " + d, ex); throw ex;
+                    OknaDialogowe.ErrorSzablon("Linia " + d, ex);
                 }
+                throw;
             }
 
             return dane;
