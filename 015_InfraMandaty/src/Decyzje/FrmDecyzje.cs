@@ -244,9 +244,13 @@ namespace Infra.Mandaty.Decyzje
             init = true;
             dtpOd.Value = DateTime.Today.AddYears(-1);
             // FindByNrDec returns a row only if the preset decision falls inside the loaded
-            // one-year range and debtor/mode filter. The KosztUpomnien access relies on that.
+            // one-year range and debtor/mode filter. Without that row the decision is not set.
             if (decyzja != null)
-                UstawDecyzje(decyzja, ds.MDTDecyzje.FindByNrDec(decyzja.nrDec).KosztUpomnien);
+                {
+                var wierszDecyzji = ds.MDTDecyzje.FindByNrDec(decyzja.nrDec);
+                if (wierszDecyzji != null)
+                    UstawDecyzje(decyzja, wierszDecyzji.KosztUpomnien);
+                }
             }
 
 
@@ -387,7 +391,6 @@ namespace Infra.Mandaty.Decyzje
                             {
                             if (dg[i, "Wybrana"].ToString() == bool.TrueString && dg[i, "Upomnienie"].ToString() == bool.TrueString)
                                 {
-                                MDTUpomnienia.DajPojedynczeUpomnienieWydruk(dsUpomnienia, MDTUpomnienia.DajAktywneUpomnienie(dg[i,"NrDec"].ToString()).nrUpomnienia, okres);
                                 MDTUpomnienia.DajPojedynczeUpomnienieWydruk(dsUpomnienia, MDTUpomnienia.DajAktywneUpomnienie(dg[i,"NrDec"].ToString()).nrUpomnienia, okres);
                                 }
                             }
