@@ -286,6 +286,8 @@ namespace Infra.Mandaty.Decyzje
         /// </summary>
         private void dtpDataOtrz_ValueChanged(object sender, EventArgs e)
         {
+            if (pskDluznik.Text == "")
+                return;
             bool termrdo = dtpTermPlat.ReadOnly;
             dtpTermPlat.ReadOnly = false;
             // The payment term is recalculated from the receipt date. ReadOnly is lifted only for
@@ -403,8 +405,7 @@ namespace Infra.Mandaty.Decyzje
                 if (cmbOdwolanieRoztrzygniecie.SelectedIndex == 3 ||
                     (parg != null && parg.tekstParam == Boolean.TrueString))
                 {
-                    if (cmbOdwolanieRoztrzygniecie.SelectedIndex == 3)
-                        txtOdwolanieNrDecGITD._PoleWymagane = true;
+                    txtOdwolanieNrDecGITD._PoleWymagane = cmbOdwolanieRoztrzygniecie.SelectedIndex == 3;
                     txtOdwolanieNrDecGITD.Enabled = true;
                 }
                 else

@@ -21,8 +21,7 @@ namespace Infra.Mandaty.DecyzjeW
                 // but it is required only for outcome 3.
                 if(cmbOdwolanieRoztrzygniecie.SelectedIndex == 3 || (parGlob != null && parGlob.tekstParam == Boolean.TrueString))
                 {
-                    if(cmbOdwolanieRoztrzygniecie.SelectedIndex == 3)
-                        txtOdwolanieNrDecGITD._PoleWymagane = true;
+                    txtOdwolanieNrDecGITD._PoleWymagane = cmbOdwolanieRoztrzygniecie.SelectedIndex == 3;
 
                     txtOdwolanieNrDecGITD.Enabled = true;
                 }
