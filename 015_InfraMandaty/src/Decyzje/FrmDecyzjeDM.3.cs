@@ -165,7 +165,15 @@ namespace Infra.Mandaty.Decyzje
                         // WyliczDatePrzedawnienia.
                         if (modyfikowany.dataSkutCzyn.Value.Year > 1900)
                         {
-                            this.dtpSkutCzyn.Value = modyfikowany.dataSkutCzyn.Value;
+                            this.ladowanieRekordu = true;
+                            try
+                            {
+                                this.dtpSkutCzyn.Value = modyfikowany.dataSkutCzyn.Value;
+                            }
+                            finally
+                            {
+                                this.ladowanieRekordu = false;
+                            }
 
                         }
                     }
@@ -783,6 +791,8 @@ namespace Infra.Mandaty.Decyzje
             }
         }
 
+        private bool ladowanieRekordu;
+
         /// <summary>
         /// Sets the limitation date from the later of the decision date and the effective date.
         /// With no valid decision date, the current time is used as the base.
@@ -790,9 +800,10 @@ namespace Infra.Mandaty.Decyzje
         private void WyliczDatePrzedawnienia()
         {
 
-            // While the form is still hidden, as during loading, a stored date later than 1900 is
-            // kept rather than recomputed, so opening a record does not overwrite it.
-            if (!this.Visible)
+            // While the form is still hidden or a stored record is being loaded, a stored date
+            // later than 1900 is kept rather than recomputed, so opening a record does not
+            // overwrite it.
+            if (!this.Visible || this.ladowanieRekordu)
             {
                 if (this.dtpDataPrzedawnienia.Value.Year > 1900)
                 {

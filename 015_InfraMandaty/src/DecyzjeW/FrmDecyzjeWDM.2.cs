@@ -189,14 +189,16 @@ namespace Infra.Mandaty.DecyzjeW {
       }
     }
 
+    private bool ladowanieRekordu;
+
     /// <summary>
     /// Computes the limitation date from the later of the decision date and the legal-effect date.
     /// If neither is set (year not above 1900), today's date is the base.
     /// </summary>
     private void WyliczDatePrzedawnienia() {
-      // While the form is hidden, a limitation date already present (year above 1900) is left as
-      // it is. A recalculation is forced only once the form is visible or when no date is set yet.
-      if (!this.Visible)
+      // While the form is hidden or a stored record is being loaded, a limitation date already
+      // present (year above 1900) is left as it is. Otherwise it is recalculated.
+      if (!this.Visible || ladowanieRekordu)
         if (dtpDataPrzedawnienia.Value.Year > 1900)
           return;
 

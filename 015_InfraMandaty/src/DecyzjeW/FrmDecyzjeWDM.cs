@@ -245,7 +245,12 @@ namespace Infra.Mandaty.DecyzjeW
                     if (modyfikowany.dataSkutCzyn.HasValue)
                     {
                         // A year of 1900 or earlier is treated as no date and is not shown.
-                        if (modyfikowany.dataSkutCzyn.Value.Year > 1900) dtpSkutCzyn.Value = modyfikowany.dataSkutCzyn.Value;
+                        if (modyfikowany.dataSkutCzyn.Value.Year > 1900)
+                        {
+                            ladowanieRekordu = true;
+                            try { dtpSkutCzyn.Value = modyfikowany.dataSkutCzyn.Value; }
+                            finally { ladowanieRekordu = false; }
+                        }
                     }
                     if (modyfikowany.dataUmorzenia.HasValue)
                     {

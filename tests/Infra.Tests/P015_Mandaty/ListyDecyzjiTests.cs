@@ -81,6 +81,24 @@ namespace Infra.Tests.P015
         }
 
         [Fact]
+        public void OknoDecyzjiPokazujeZapisanaDatePrzedawnienia()
+        {
+            DateTime przedawnienie = new DateTime(2031, 12, 31), pokazana = DateTime.MinValue;
+            baza.PolBezW("update MDTDecyzje set WskTytul=1, DataSkutCzyn=@1, DataPrzedawnienia=@2 where NrDec=@0", Nr, DbType.AnsiString, Nr.Length,
+                DateTime.Today.AddDays(-10), DbType.DateTime, 8, przedawnienie, DbType.DateTime, 8);
+            Okna.Obsluz(() =>
+            {
+                using (FrmDecyzjeDM dm = new FrmDecyzjeDM(new CntrlDecyzje(Srodowisko.Upr, okres), Srodowisko.Upr, okres))
+                    return dm.Modyfikuj(null, MDTDecyzje.DajObiekt(Nr));
+            }, dm =>
+            {
+                pokazana = Okna.K<InfraDateEdit>(dm, "dtpDataPrzedawnienia").Value;
+                dm.Close();
+            });
+            Assert.Equal(przedawnienie, pokazana.Date);
+        }
+
+        [Fact]
         public void DecyzjeWITDListujeIZmieniaDecyzjeAleNieNaNieznanegoDluznika()
         {
             string[] wszystkie = null;
