@@ -342,8 +342,7 @@ namespace Infra.Mandaty.Decyzje
         #region Inicjalizatory sekcji Odwołanie
         /// <summary>
         /// Recomputes the appeal payment deadline from the delivery date, according to the selected
-        /// outcome index. Convert.ToInt32 throws if the debtor field is empty or not numeric; these
-        /// calls are not wrapped in try.
+        /// outcome index. With the debtor field empty the deadline is left as it is.
         /// </summary>
         private void dtpOdwolanieDataDoreczenia_ValueChanged(object sender, EventArgs e)
         {
@@ -351,7 +350,8 @@ namespace Infra.Mandaty.Decyzje
             switch (cmbOdwolanieRoztrzygniecie.SelectedIndex)
             {
                 case 0:
-                    this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
+                    if (pskDluznik.Text != "")
+                        this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
                     break;
                 case 1:
                 case 2:
@@ -363,7 +363,8 @@ namespace Infra.Mandaty.Decyzje
                     this.dtpOdwolanieTermPlat._ClearErrors();
                     break;
                 case 3:
-                    this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
+                    if (pskDluznik.Text != "")
+                        this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
                     break;
                 case 4:
                 // For outcomes 4 and 5 the deadline is recomputed only when "110UchTer" exists and
@@ -373,7 +374,7 @@ namespace Infra.Mandaty.Decyzje
                     MDTParGlob tAAA = MDTParGlob.DajObiekt("110UchTer");
                     if (tAAA != null)
                     {
-                        if (tAAA.tekstParam == bool.FalseString || tAAA.tekstParam == "")
+                        if ((tAAA.tekstParam == bool.FalseString || tAAA.tekstParam == "") && pskDluznik.Text != "")
                         {
                             this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
                         }

@@ -414,7 +414,8 @@ namespace Infra.Mandaty.DecyzjeW
                     {
                         // The debtor field must hold an integer, because Convert.ToInt32 throws on
                         // any other text.
-                        dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(this.dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.Wazenie, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), okres);
+                        if (pskDluznik.Text != "")
+                            dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(this.dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.Wazenie, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), okres);
                         break;
                     }
                 case 1:
@@ -429,7 +430,8 @@ namespace Infra.Mandaty.DecyzjeW
                     }
                 case 3:
                     {
-                        dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(this.dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.Wazenie, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), okres);
+                        if (pskDluznik.Text != "")
+                            dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(this.dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.Wazenie, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), okres);
                         break;
                     }
                 case 4:
@@ -438,7 +440,7 @@ namespace Infra.Mandaty.DecyzjeW
                         MDTParGlob parGlob2 = MDTParGlob.DajObiekt("110UchTer");
                         if (parGlob2 != null)
                         {
-                            if (parGlob2.tekstParam == Boolean.FalseString || parGlob2.tekstParam == "")
+                            if ((parGlob2.tekstParam == Boolean.FalseString || parGlob2.tekstParam == "") && pskDluznik.Text != "")
                             {
                                 dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(this.dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.Wazenie, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), okres);
                             }   
