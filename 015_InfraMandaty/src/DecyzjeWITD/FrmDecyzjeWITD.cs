@@ -254,8 +254,10 @@ namespace Infra.Mandaty.DecyzjeWITD
 				if (this.decyzja != null)
 				{
 					// FindByNrDec can only find the decision if it lies in the year just loaded.
-					// If it does not, the call returns null and the property access throws.
-					UstawDecyzje(decyzja, ds.MDTDecyzjeWITD.FindByNrDec(decyzja.nrDec).KosztUpomnien);
+					// If it does not, the call returns null and the decision is not preset.
+					DSDecyzjeWITD.MDTDecyzjeWITDRow wierszDec = ds.MDTDecyzjeWITD.FindByNrDec(decyzja.nrDec);
+					if (wierszDec != null)
+						UstawDecyzje(decyzja, wierszDec.KosztUpomnien);
 				}
 			}
 		}
@@ -413,7 +415,6 @@ namespace Infra.Mandaty.DecyzjeWITD
 								if (dg[key, "Wybrana"             ].ToString() == true.ToString() &&
 								    dg[key, "Upomnienie"          ].ToString() == true.ToString())
 								{
-									MDTUpomnieniaWITD.DajPojedynczeUpomnienieWydruk(dsum, MDTUpomnieniaWITD.DajAktywneUpomnienie(dg[key, "NrDec"].ToString()).nrUpomnienia, okres);
 									MDTUpomnieniaWITD.DajPojedynczeUpomnienieWydruk(dsum, MDTUpomnieniaWITD.DajAktywneUpomnienie(dg[key, "NrDec"].ToString()).nrUpomnienia, okres);
 							}
 						}
