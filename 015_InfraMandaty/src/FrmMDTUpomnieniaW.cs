@@ -346,7 +346,7 @@ namespace Infra.Mandaty
 									if (fr.ShowDialog(this) != DialogResult.Ignore)
 									{
 										ObInfDOK.Dokumenty.ZapiszDokument(idDok, fr.NazwaDokumentyDoZapisuNaDysk);
-										return;
+										continue;
 									}
 								}
 							}
