@@ -32,7 +32,7 @@ namespace Infra.Mandaty
                 // length is passed as the parameter size. ToString and decimal.Parse both use the
                 // current culture, so the round trip keeps the decimal separator consistent.
                 return decimal.Parse(baza.PolDajDT_DA(@"select stawka from XSlOdsetek xOds
-		WHERE DataOd<(select ec.DataTytul  
+		WHERE DataOd<=(select ec.DataTytul  
 					from MDTDecyzje ec where ec.NrDec=@0) 
 		and DataOd>=(select top(1) DataOd from XSlOdsetek 
 						where DataOd<DATEADD(dd,1,(select ec.DataTytul 
