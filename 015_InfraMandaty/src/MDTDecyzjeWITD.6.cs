@@ -168,7 +168,7 @@ upr.Login, DbType.String, upr.Login.Length
             // 08/03/015, with DowodNrStos 13, 14 and 15. In Opole the number is NrPorz padded to 4
             // digits, e.g. RD/03/0007. str(month,2) makes " 3" and the space becomes "0".
             // DowodLpDzKolWpr continues from the highest value in the period; if the period has no
-            // header yet, the subquery is NULL and so is the column. The text drops the prefix
+            // header yet, it starts from 1. The text drops the prefix
             // 'WITD.DI.0152.XIV' with or without its trailing dot and keeps at most 30 characters.
             baza.PolBezW(@"
 
@@ -186,7 +186,7 @@ SELECT @0 [OkresO]
       ,@4 [SyRejestru]
       ,'DW'[SyDokumentu]
       ,0 [DowodLpDz]
-      ,(SELECT TOP 1 DowodLpDzKolWpr FROM FKDowNag WHERE OKRESO=@0 ORDER BY CONVERT(INT, DowodLpDzKolWpr) DESC)+
+      ,ISNULL((SELECT TOP 1 DowodLpDzKolWpr FROM FKDowNag WHERE OKRESO=@0 ORDER BY CONVERT(INT, DowodLpDzKolWpr) DESC), 0)+
              row_number() over(ORDER BY convert(INT, NrPorz)) [DowodLpDzKolWpr]
       ,DataWystawienia [DowodDtSporzadzenia]
       ,DataWystawienia [DowodDtOperacji]
@@ -218,6 +218,7 @@ SELECT @0 [OkresO]
       ,@2 [Oper]
       ,GETDATE()[DataCzas]
    FROM [MDTDecyzjeWITD]
+  inner join XSlKth on XSlKth.SySlow=MDTDecyzjeWITD.SySlow and XSlKth.SyKth = MDTDecyzjeWITD.SyKth
   where month(Datawystawienia)=@1 and year(Datawystawienia) = (select top(1) rok from XOkresyModuly where Okreso=@0 and SymbolModulu='NFK')
   and (
         (select count(*) from FKDekrety 
