@@ -251,9 +251,9 @@ namespace Infra.Mandaty
 
     public static DataSet DajWszystkoDluznikOpis(DataSet ds, Infra.Mandaty.MDTDluznicy dl) {
       // Saldo is the deposit minus all three transfers. Example: 500.00 - 200.00 - 100.00 - 0.00 =
-      // 200.00. SQL arithmetic with NULL gives NULL, so a NULL in any of the four amounts makes
-      // Saldo NULL rather than counting it as zero.
-      baza.PolDajDS_DA("select k.decyzja, k.decyzjaZ, k.dataWplaty, k.dokumentWplaty, k.wB, k.numerProtokolu, k.kwota, (k.Kwota - k.kwotaPrzeksiegowania - k.kwotaPrzeksiegowaniaZ - k.kwotaPrzeksiegowaniaN) Saldo, k.dataPrzeksiegowania, k.kwotaPrzeksiegowania, k.dataPrzeksiegowaniaZ, k.kwotaPrzeksiegowaniaZ, k.dataPrzeksiegowaniaN, k.kwotaPrzeksiegowaniaN, k.dluznik, d.NzSkr DluznikNazwa, k.oper, k.dataCzas, k.uwagi from MDTKaucje k left outer join MDTDluznicy d on k.Dluznik=d.Symbol " +
+      // 200.00. A NULL transfer amount counts as zero; only a NULL deposit amount makes Saldo
+      // NULL.
+      baza.PolDajDS_DA("select k.decyzja, k.decyzjaZ, k.dataWplaty, k.dokumentWplaty, k.wB, k.numerProtokolu, k.kwota, (k.Kwota - isnull(k.kwotaPrzeksiegowania, 0) - isnull(k.kwotaPrzeksiegowaniaZ, 0) - isnull(k.kwotaPrzeksiegowaniaN, 0)) Saldo, k.dataPrzeksiegowania, k.kwotaPrzeksiegowania, k.dataPrzeksiegowaniaZ, k.kwotaPrzeksiegowaniaZ, k.dataPrzeksiegowaniaN, k.kwotaPrzeksiegowaniaN, k.dluznik, d.NzSkr DluznikNazwa, k.oper, k.dataCzas, k.uwagi from MDTKaucje k left outer join MDTDluznicy d on k.Dluznik=d.Symbol " +
         (dl == null ? "" : "where dluznik is null or dluznik=" + dl.symbol.ToString()), "MDTKaucje", ds);
       // Same key as in DajWszystko, so Rows.Find works on the protocol number. Setting the key
       // throws if the table holds duplicate or null protocol numbers.
