@@ -16,12 +16,7 @@ namespace Infra.Tests.P008
 
         internal static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota, Action przedOK = null)
         {
-            foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
-            {
-                var k = Okna.K<KontrolkaKonto>(d, nazwa);
-                k.ZdarzenieTextChanged = true;
-                k.Konto = konto;
-            }
+            Konta(d, kontoWN, kontoMA);
             Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 1";
             Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
             Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = kwota;
@@ -29,6 +24,34 @@ namespace Infra.Tests.P008
             przedOK?.Invoke();
             Klik(d, "btnOK");
             if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
+        }
+
+        /// <summary>Konta dekretu WN i MA, jak po wpisaniu (zdarzenie zmiany tekstu włączone)</summary>
+        static void Konta(FrmDekrety d, string kontoWN, string kontoMA)
+        {
+            foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
+            {
+                var k = Okna.K<KontrolkaKonto>(d, nazwa);
+                k.ZdarzenieTextChanged = true;
+                k.Konto = konto;
+            }
+        }
+
+        /// <summary>Konto 130 walutowe w EUR, kurs średni NBP 4,25 z dnia (dzien: data jako literał SQL)</summary>
+        static void Konto130WEuro(string dzien)
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            baza.PolBezW("update XTPKOpis set Walutowe = true, SyWaluty = 'EUR' where OkresO = 1 and Konto = '130'");
+            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+            baza.PolBezW("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '241/A/NBP')");
+        }
+
+        /// <summary>Kurs i konto walutowe testu nie zostają dla innych testów</summary>
+        static void Konto130WZlotych(string dzien)
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
+            baza.PolBezW("update XTPKOpis set Walutowe = false, SyWaluty = null where OkresO = 1 and Konto = '130'");
         }
 
         /// <summary>Krok okna osadzonego w oknie funkcji: gdy się nie uda, zamyka okno funkcji (samo osadzone okno go nie zamknie)</summary>
@@ -461,9 +484,7 @@ namespace Infra.Tests.P008
         {
             var baza = Srodowisko.Upr.DajDostepBd();
             string dzien = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'", dowod = "n.DowodTresc = 'Wpływ w euro'";
-            baza.PolBezW("update XTPKOpis set Walutowe = true, SyWaluty = 'EUR' where OkresO = 1 and Konto = '130'");
-            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
-            baza.PolBezW("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '241/A/NBP')");
+            Konto130WEuro(dzien);
             // obroty bieżące (zmiana od początku testu): 130 Wn, 750 Ma, 130 Wn w EUR; dekret walutowy zapisanego dowodu
             Func<decimal[]> obroty = () => new[] { Obroty("130", "WN"), Obroty("750", "MA"), Convert.ToDecimal(baza.PolDajDT_DA(
                 "select coalesce(sum(ObrotyWN), 0) from FKTPKObrotyBiezaceWaluta where Konto='130' and SyWaluty='EUR'").Rows[0][0]) };
@@ -521,12 +542,7 @@ namespace Infra.Tests.P008
                         Klik(d, "btnZapisz");
                         break;
                     case FrmDekrety d when dekrety++ == 0:
-                        foreach (var (nazwa, konto) in new[] { ("txtKontoWN", "130"), ("txtKontoMA", "750") })
-                        {
-                            var k = Okna.K<KontrolkaKonto>(d, nazwa);
-                            k.ZdarzenieTextChanged = true;
-                            k.Konto = konto;
-                        }
+                        Konta(d, "130", "750");
                         Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "WB 1";
                         Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
                         foreach (string waluta in new[] { "cmbSyWalutyWNTran", "cmbSyWalutyWNRozl" })
@@ -565,12 +581,11 @@ namespace Infra.Tests.P008
             }
             finally
             {
-                // dowód, kurs i konto walutowe testu nie zostają dla innych testów
+                // dowód testu nie zostaje dla innych testów
                 foreach (string t in new[] { "FKDekretyWaluta", "FKRDekrety", "FKDekrety" })
                     baza.PolBezW("delete from " + t + " t where exists (select 1 from FKDowNag n where n.OkresO=t.OkresO and n.Rok=t.Rok and n.Mies=t.Mies and n.DowodNr=t.DowodNr and " + dowod + ")");
                 baza.PolBezW("delete from FKDowNag n where " + dowod);
-                baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
-                baza.PolBezW("update XTPKOpis set Walutowe = false, SyWaluty = null where OkresO = 1 and Konto = '130'");
+                Konto130WZlotych(dzien);
             }
         }
 
@@ -583,9 +598,7 @@ namespace Infra.Tests.P008
         {
             var baza = Srodowisko.Upr.DajDostepBd();
             string dzien = "'" + DateTime.Today.ToString("yyyy-MM-dd") + "'";
-            baza.PolBezW("update XTPKOpis set Walutowe = true, SyWaluty = 'EUR' where OkresO = 1 and Konto = '130'");
-            baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
-            baza.PolBezW("insert into XTabKursowWalut (OkresO, TKursuBank, SyWaluty, DataObOd, KursSredni, JePrzelicz, NrTabeli) values (1, 'NBP', 'EUR', " + dzien + ", 4.25, 1, '241/A/NBP')");
+            Konto130WEuro(dzien);
             // obroty bieżące 130 Ma w zł i w EUR (zmiana od początku testu)
             Func<decimal[]> obroty = () => new[] { Obroty("130", "MA"), Convert.ToDecimal(baza.PolDajDT_DA(
                 "select coalesce(sum(ObrotyMA), 0) from FKTPKObrotyBiezaceWaluta where Konto='130' and SyWaluty='EUR'").Rows[0][0]) };
@@ -612,12 +625,7 @@ namespace Infra.Tests.P008
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmDekrety d:
-                        foreach (var (nazwa, konto) in new[] { ("txtKontoWN", "401"), ("txtKontoMA", "130") })
-                        {
-                            var k = Okna.K<KontrolkaKonto>(d, nazwa);
-                            k.ZdarzenieTextChanged = true;
-                            k.Konto = konto;
-                        }
+                        Konta(d, "401", "130");
                         Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 425m;
                         foreach (string waluta in new[] { "cmbSyWalutyMATran", "cmbSyWalutyMARozl" })
                             Okna.K<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
@@ -642,8 +650,7 @@ namespace Infra.Tests.P008
             }
             finally
             {
-                baza.PolBezW("delete from XTabKursowWalut where OkresO = 1 and TKursuBank = 'NBP' and SyWaluty = 'EUR' and DataObOd = " + dzien);
-                baza.PolBezW("update XTPKOpis set Walutowe = false, SyWaluty = null where OkresO = 1 and Konto = '130'");
+                Konto130WZlotych(dzien);
             }
         }
 

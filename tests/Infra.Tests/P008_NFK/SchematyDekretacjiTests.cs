@@ -90,16 +90,7 @@ namespace Infra.Tests.P008
                 " and KontoAlgWN='K(TPK)' and KontoWN='100' and ZnakWN='+' and KontoAlgMA='K(TPK)' and KontoMA='202' and ZnakMA='+'"));
 
             // wykonanie schematu na dowodzie kasy KA01: dekret z kwotą dokumentu, WN 100, MA 202 (po zmianie)
-            XOkresy okres = XOkresy.DajXOkres(1);
-            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
-            DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
-            nag.OkresO = 1; nag.Rok = (short)okres.dataOd.Year; nag.Mies = 1; nag.DowodNr = "TSD/1"; nag.SyRejestru = "KA01";
-            DateTime dzien = okres.dataOd;
-            nag.DowodDtSporzadzenia = dzien;
-            ds.FKDowNag.AddFKDowNagRow(nag);
-            Generator g = new Generator(Srodowisko.Upr, okres);
-            g.GeneratorBezOkna(ds, new DSWykonanieSchematow(), FKSchematyWykaz.DajObiekt(1, "TSD1"), false, false, "", 0, "", dzien,
-                new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', 123.45m, 123.45m, 123.45m, "");
+            var (ds, g) = WykonajNaDowodzieKasy("TSD", 123.45m);
             Assert.True(ds.FKDekrety.Count == 1, string.Join("; ", g.BledyWykonaniaSchematu));
             DSFKObslugaDowodu.FKDekretyRow d = ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Single();
             Assert.Equal(new object[] { "100", 123.45m, "202", 123.45m, "TSD1", 1 },
@@ -157,16 +148,7 @@ namespace Infra.Tests.P008
             }, Dekret, Dekret);
             Assert.Equal(2, Ile("select count(*) from FKSchematyDef where SySchematu='TSS1' and NrPozycjiKs=1"));
 
-            XOkresy okres = XOkresy.DajXOkres(1);
-            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
-            DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
-            nag.OkresO = 1; nag.Rok = (short)okres.dataOd.Year; nag.Mies = 1; nag.DowodNr = "TSS/1"; nag.SyRejestru = "KA01";
-            DateTime dzien = okres.dataOd;
-            nag.DowodDtSporzadzenia = dzien;
-            ds.FKDowNag.AddFKDowNagRow(nag);
-            Generator g = new Generator(Srodowisko.Upr, okres);
-            g.GeneratorBezOkna(ds, new DSWykonanieSchematow(), FKSchematyWykaz.DajObiekt(1, "TSS1"), false, false, "", 0, "", dzien,
-                new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', 50m, 50m, 50m, "");
+            var (ds, g) = WykonajNaDowodzieKasy("TSS", 50m);
             Assert.True(ds.FKDekrety.Count == 2, string.Join("; ", g.BledyWykonaniaSchematu));
             Assert.Equal(new[] { 1, 2 }, ds.FKDekrety.Cast<DSFKObslugaDowodu.FKDekretyRow>().Select(d => (int)d.NrDekretu).OrderBy(n => n));
             Usun("TSS");
@@ -272,6 +254,25 @@ namespace Infra.Tests.P008
             Usun("TSI");
             foreach (string t in new[] { "FKTPKObrotyBiezaceWaluta", "FKTPKObrotyBiezace", "XTPKOpis" })
                 bd.PolBezW("delete from " + t + " where OkresO=1 and Konto='139'");
+        }
+
+        /// <summary>
+        /// Wykonanie schematu "{symbol}1" na dowodzie kasy KA01 "{symbol}/1" ze stycznia, z kwotą dokumentu: zbiór dowodu z dekretami
+        /// i generator (jego błędy)
+        /// </summary>
+        static (DSFKObslugaDowodu, Generator) WykonajNaDowodzieKasy(string symbol, decimal kwota)
+        {
+            XOkresy okres = XOkresy.DajXOkres(1);
+            DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+            DSFKObslugaDowodu.FKDowNagRow nag = ds.FKDowNag.NewFKDowNagRow();
+            nag.OkresO = 1; nag.Rok = (short)okres.dataOd.Year; nag.Mies = 1; nag.DowodNr = symbol + "/1"; nag.SyRejestru = "KA01";
+            DateTime dzien = okres.dataOd;
+            nag.DowodDtSporzadzenia = dzien;
+            ds.FKDowNag.AddFKDowNagRow(nag);
+            Generator g = new Generator(Srodowisko.Upr, okres);
+            g.GeneratorBezOkna(ds, new DSWykonanieSchematow(), FKSchematyWykaz.DajObiekt(1, symbol + "1"), false, false, "", 0, "", dzien,
+                new VDaneWalutowe("PLN", dzien, 1m, 1, "PLN", 1m, 1), "KP 1", dzien, dzien, false, '\0', kwota, kwota, kwota, "");
+            return (ds, g);
         }
 
         static decimal KwotaStala(string sql) => Convert.ToDecimal(Srodowisko.Upr.DajDostepBd().PolDajDT_DA(sql).Rows[0][0]);
