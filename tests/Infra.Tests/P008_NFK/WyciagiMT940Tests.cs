@@ -33,6 +33,17 @@ namespace Infra.Tests.P008
             public bool AnulowaniePrzetworzone { get; set; }
         }
 
+        /// <summary>Import pliku wyciągu na konto testu (jak z okna dysponowania wyciągami) bez błędów w raporcie; zbiór z kontami bankowymi</summary>
+        static DSDysponowanieWyciagow ImportujBezBledow(XOkresy okres, string plik)
+        {
+            var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
+            var ds = new DSDysponowanieWyciagow();
+            cntrl.DajKontaBankowe(ds);
+            string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
+            Assert.Equal("", string.Join(Environment.NewLine, raport));
+            return ds;
+        }
+
         /// <summary>Plik ING MT940 (strona kodowa 852): wpływ 200,00 od odbiorcy (nazwa, rachunek) i opłata 50,00</summary>
         static string Plik(DateTime data)
         {
@@ -219,11 +230,7 @@ namespace Infra.Tests.P008
                 {
                     okresO = okresO, kontoKlucz = Konto, strona = 'C', sySlow = "KTH", syKth = Kth, kodOperacji = "U12", kontoKsiegowe = "T732", schemat = "", oper = "ADMIN"
                 }.Dopisz();
-                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
-                var ds = new DSDysponowanieWyciagow();
-                cntrl.DajKontaBankowe(ds);
-                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
-                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                var ds = ImportujBezBledow(okres, plik);
                 HBWBImpDet.DajWszystkoDlaNaglowka(data.Year, Konto, 13, ds);
                 var wplyw = ds.HBWBImpDet.Single();
                 Assert.Equal(300m, wplyw.ImpKwotaPLN);
@@ -268,11 +275,7 @@ namespace Infra.Tests.P008
             try
             {
                 Przygotuj(okresO, format);
-                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
-                var ds = new DSDysponowanieWyciagow();
-                cntrl.DajKontaBankowe(ds);
-                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
-                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                var ds = ImportujBezBledow(okres, plik);
                 var nag = HBWBImpNag.DajObiekt(data.Year, Konto, 14);
                 Assert.Equal(1000m, nag.impSaldoOtwCredit);
                 Assert.Equal(1150m, nag.impSaldoZamCredit);
@@ -315,11 +318,7 @@ namespace Infra.Tests.P008
             {
                 Przygotuj(okresO, "XMLISO20022");
                 new HBWBOperacjaSchemat { okresO = okresO, kontoKlucz = Konto, strona = 'C', kodOperacji = "WPL", kontoKsiegowe = "T731", schemat = "", oper = "ADMIN" }.Dopisz();
-                var cntrl = new CntrlWyciagi(Srodowisko.Upr, okres);
-                var ds = new DSDysponowanieWyciagow();
-                cntrl.DajKontaBankowe(ds);
-                string[] raport = Okna.Obsluz(() => cntrl.ImportujWyciag(ds.XKontaBankowe.Single(r => r.NrKonta == Konto), new List<string> { plik }, new Postep()));
-                Assert.Equal("", string.Join(Environment.NewLine, raport));
+                var ds = ImportujBezBledow(okres, plik);
                 var nag = HBWBImpNag.DajObiekt(data.Year, Konto, data.DayOfYear);
                 Assert.Equal(500m, nag.impSaldoOtwCredit);
                 Assert.Equal(620m, nag.impSaldoZamCredit);
