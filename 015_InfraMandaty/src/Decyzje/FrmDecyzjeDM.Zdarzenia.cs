@@ -50,20 +50,20 @@ namespace Infra.Mandaty.Decyzje
             String    odododst = cmbOdwolanieRoztrzygniecie.Text;
             String    odGITD = txtOdwolanieNrDecGITD.Text;
             // An empty amount editor gives null rather than zero.
-            Decimal?  odwkwotdec = (nudOdwolanieKwotaDec.Text != "" ? (Decimal?)nudOdwolanieKwotaDec.Value : new Decimal?());
+            Decimal?  odwkwotdec = (nudOdwolanieKwotaDec.Text != "" ? nudOdwolanieKwotaDec.Value : new Decimal?());
             Boolean? wskSad = chkSad.Checked;
             DateTime? sadddotrz = (dtpSadDataRozstrzygniecia.Value.Year > 1800 ? dtpSadDataRozstrzygniecia.Value : new DateTime?());
             DateTime? sadterm = (dtpSadTermPlat.Value.Year > 1800 ? dtpSadTermPlat.Value : new DateTime?());
             String sadst = cmbSadRoztrzygniecie.Text;
-            Decimal? sadkwotdec = (nudSadKwotaDec.Text != "" ? (Decimal?)nudSadKwotaDec.Value : new Decimal?());
+            Decimal? sadkwotdec = (nudSadKwotaDec.Text != "" ? nudSadKwotaDec.Value : new Decimal?());
             Boolean? wskRaty = chkRaty.Checked;
             Boolean? wskWstrzym = chkWstrzymaj.Checked;
             DateTime? ratydwplywu = (dtpRatyDataWplywu.Value.Year > 1800 ? dtpRatyDataWplywu.Value : new DateTime?());
             DateTime? ratydrozst = (dtpRatyDataRozstrzygniecia.Value.Year > 1800 ? dtpRatyDataRozstrzygniecia.Value : new DateTime?());
             String    ratyrozst = cmbRatyRoztrzygniecie.Text;
-            Decimal?  ratykwota = (nudRatyKwotaDec.Text != "" ? (Decimal?)nudRatyKwotaDec.Value : new Decimal?());
+            Decimal?  ratykwota = (nudRatyKwotaDec.Text != "" ? nudRatyKwotaDec.Value : new Decimal?());
             Boolean ? wskTyt = chkTytul.Checked;
-            Decimal? tytkwota = (nudTytulKwotaDec.Text != "" ? (Decimal?)nudTytulKwotaDec.Value : new Decimal?());
+            Decimal? tytkwota = (nudTytulKwotaDec.Text != "" ? nudTytulKwotaDec.Value : new Decimal?());
             DateTime? tytdata = (dtpTytulData.Value.Year > 1800 ? dtpTytulData.Value : new DateTime?());
             String  tytNrTyt = txtTytulNrTyt.Text;
             String uw = this.uwagi;
@@ -140,7 +140,7 @@ namespace Infra.Mandaty.Decyzje
                         bool zmieniony = false;
                         // The date is read only when its text is not empty, so an empty editor
                         // never overwrites a stored date.
-                        if (((C1.Win.C1Input.C1DateEdit)dtpUpDataOtrz).Text != "")
+                        if (dtpUpDataOtrz.Text != "")
                         {
                             if (!upom.dataOtrz.HasValue || upom.dataOtrz.Value != dtpUpDataOtrz.Value)
                             {
@@ -148,7 +148,7 @@ namespace Infra.Mandaty.Decyzje
                                 zmieniony = true;
                             }
                         }
-                        if (((C1.Win.C1Input.C1DateEdit)dtpUpDataWys).Text != "")
+                        if (dtpUpDataWys.Text != "")
                         {
                             if (!upom.dataWyst.HasValue || upom.dataWyst.Value != dtpUpDataWys.Value)
                             {
@@ -156,7 +156,7 @@ namespace Infra.Mandaty.Decyzje
                                 zmieniony = true;
                             }
                         }
-                        if (((C1.Win.C1Input.C1DateEdit)dtpUpTermPlat).Text != "")
+                        if (dtpUpTermPlat.Text != "")
                         {
                             if (!upom.dataPlat.HasValue || upom.dataPlat.Value != dtpUpTermPlat.Value)
                             {
