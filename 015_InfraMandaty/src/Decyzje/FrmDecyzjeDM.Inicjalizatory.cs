@@ -346,7 +346,7 @@ namespace Infra.Mandaty.Decyzje
         /// </summary>
         private void dtpOdwolanieDataDoreczenia_ValueChanged(object sender, EventArgs e)
         {
-            MDTParGlob podGranGIODO = MDTParGlob.DajObiekt("50Miasto");
+            MDTParGlob miasto = MDTParGlob.DajObiekt("50Miasto");
             switch (cmbOdwolanieRoztrzygniecie.SelectedIndex)
             {
                 case 0:
@@ -371,10 +371,10 @@ namespace Infra.Mandaty.Decyzje
                 // is "False" or empty. With any other value, or with the parameter missing, the
                 // current deadline is kept.
                 case 5:
-                    MDTParGlob tAAA = MDTParGlob.DajObiekt("110UchTer");
-                    if (tAAA != null)
+                    MDTParGlob parUch = MDTParGlob.DajObiekt("110UchTer");
+                    if (parUch != null)
                     {
-                        if ((tAAA.tekstParam == bool.FalseString || tAAA.tekstParam == "") && pskDluznik.Text != "")
+                        if ((parUch.tekstParam == bool.FalseString || parUch.tekstParam == "") && pskDluznik.Text != "")
                         {
                             this.dtpOdwolanieTermPlat.Value = CntrlSpecjalne.COVID19TermPlat(dtpOdwolanieDataDoreczenia.Value, CntrlSpecjalne.TypDec.GITD, CntrlSpecjalne.TypTerm.GITD, Convert.ToInt32(pskDluznik.Text), this.okres);
                         }
