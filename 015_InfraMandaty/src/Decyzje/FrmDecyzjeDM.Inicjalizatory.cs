@@ -419,8 +419,7 @@ namespace Infra.Mandaty.Decyzje
                     // keeps whatever value it had reached.
                     if(MDTParGlob.DajObiekt("50Miasto").tekstParam.ToUpper().Contains("WROC"))
                     {
-                        Odsetki.CntrlOdsetki ko = new Odsetki.CntrlOdsetki(this.upr, this.okres);
-                        this.dtpSadTermPlat.Value = ko.DajDatePlatnosci(this.dtpSadTermPlat.Value, false);
+                        this.dtpSadTermPlat.Value = new Odsetki.CntrlOdsetki(this.upr, this.okres).DajDatePlatnosci(this.dtpSadTermPlat.Value, false);
                     }
                 }
                 catch {}
@@ -428,8 +427,7 @@ namespace Infra.Mandaty.Decyzje
                 {
                     // The court amount defaults to the appeal amount when one is entered, and
                     // otherwise to the original decision amount.
-                    decimal? kwotaDec = (this.nudOdwolanieKwotaDec.Text != "") ? (decimal)nudOdwolanieKwotaDec.Value : (decimal)this.nudKwotaDec.Value;
-                    this.nudSadKwotaDec.Value = (decimal)kwotaDec;
+                    this.nudSadKwotaDec.Value = (this.nudOdwolanieKwotaDec.Text != "") ? (decimal)nudOdwolanieKwotaDec.Value : (decimal)this.nudKwotaDec.Value;
                 }
                 catch { }
             }
@@ -689,8 +687,7 @@ namespace Infra.Mandaty.Decyzje
             // record.
             if (modyfikowany != null)
             {
-                CntrlMDTKolejneTytuly _Ctrl = new CntrlMDTKolejneTytuly(this.upr, this.okres);
-                _Ctrl.Pokaz(this.modyfikowany, this);
+                new CntrlMDTKolejneTytuly(this.upr, this.okres).Pokaz(this.modyfikowany, this);
             }
         }
         #endregion
@@ -719,8 +716,7 @@ namespace Infra.Mandaty.Decyzje
 
         private void btnKorespondencja_Click(object sender, EventArgs e)
         {
-            CntrlMDTKorespondencja cKoresp = new CntrlMDTKorespondencja(this.upr, this.okres);
-            cKoresp.Pokaz(this.modyfikowany, this);
+            new CntrlMDTKorespondencja(this.upr, this.okres).Pokaz(this.modyfikowany, this);
         }
 
         private void groupBox1_Enter(object sender, EventArgs e)
