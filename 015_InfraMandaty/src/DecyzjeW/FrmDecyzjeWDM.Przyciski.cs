@@ -84,8 +84,7 @@ namespace Infra.Mandaty.DecyzjeW {
     private void button2_Click(object sender, EventArgs e) {
       using (FrmMDTUpomnieniaWDM frm = new FrmMDTUpomnieniaWDM(new CntrlMDTUpomnieniaW(upr, okres),upr,okres)) {
         MDTUpomnieniaW u = MDTUpomnieniaW.DajObiekt(txtNrUp.Text);
-      DialogResult result = frm.Modyfikuj(u, this);
-      if (result == DialogResult.OK) {
+      if (frm.Modyfikuj(u, this) == DialogResult.OK) {
         // The date fields are unlocked only so their values can be written, and are locked again
         // below.
         dtpUpDataOtrz.ReadOnly = false;
@@ -112,17 +111,15 @@ namespace Infra.Mandaty.DecyzjeW {
     {
       if (this.modyfikowany != null)
       {
-        CntrlMDTKolejneTytulyW cont = new CntrlMDTKolejneTytulyW(upr, okres);
-        cont.Pokaz(this.modyfikowany, this);
+        new CntrlMDTKolejneTytulyW(upr, okres).Pokaz(this.modyfikowany, this);
       }
     }
 
     private void txtNrPorz__CustomValidation(object sender, CustomValidationEventArgs e) {
-      int x;
       // Any text that int.Parse rejects, including empty text or a number outside the int range,
       // is reported as a critical error.
       try {
-        x = int.Parse(txtNrPorz.Text);
+        int.Parse(txtNrPorz.Text);
       }
       catch {
         e.CriticalError = true;
@@ -140,8 +137,7 @@ namespace Infra.Mandaty.DecyzjeW {
 
     private void btnKorespondencja_Click(object sender, EventArgs e)
     {
-      CntrlMDTKorespondencjaW cont = new CntrlMDTKorespondencjaW(upr, okres);
-      cont.Pokaz(this.modyfikowany, this);
+      new CntrlMDTKorespondencjaW(upr, okres).Pokaz(this.modyfikowany, this);
     }
 
     /// <summary>
