@@ -10,7 +10,7 @@ using Infra.NFK.WprowadzanieDokumentow.Funkcje;
 namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 {
     /// <summary>
-    /// Obsługa pól walutowych strony WN (lustro strony MA z FrmDekrety.5), zdarzenia pól kursu i waluty obu stron
+    /// Obsługa pól walutowych strony WN (lustro strony MA z FrmDekrety.WalutaMA), zdarzenia pól kursu i waluty obu stron
     /// oraz ostrzeżenie o utracie rozliczeń dekretu przy zmianie kwot.
     /// </summary>
     public partial class FrmDekrety
