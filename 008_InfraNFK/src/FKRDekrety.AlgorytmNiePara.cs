@@ -23,9 +23,9 @@ namespace Infra.NFK
         {
             // Remember whether the connection was already open, so that only a connection opened
             // here gets closed and has its timeout restored in finally.
-            bool pol = baza.CzyOtwarta();
-            int n = baza.nSekundNaWykonanie;
-            if (!pol)
+            bool czyPolaczenieZostawWOtwartymStanie = baza.CzyOtwarta();
+            int nSekundTmp = baza.nSekundNaWykonanie;
+            if (!czyPolaczenieZostawWOtwartymStanie)
             {
                 // A timeout of 0 gives the long query no command time limit.
                 baza.nSekundNaWykonanie = 0;
@@ -509,9 +509,9 @@ WHERE	Dane.GrupaKont IS NOT NULL";
                 // Dropping runs even if the query fails, so the next call can create the temporary
                 // tables again on a connection that stays open.
                 PobierzDoRozliczenSkasujTabeleTymczasowe();
-                if (!pol)
+                if (!czyPolaczenieZostawWOtwartymStanie)
                 {
-                    baza.nSekundNaWykonanie = n;
+                    baza.nSekundNaWykonanie = nSekundTmp;
                     baza.ZamknijPolaczenie();
                     
                 }

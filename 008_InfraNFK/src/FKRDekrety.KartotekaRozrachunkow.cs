@@ -47,19 +47,19 @@ namespace Infra.NFK
                 statusySql = @" AND DowNag.DowodStatus IN ('" + String.Join("', '", statusyDowodow.Select(s => s == null ? null : s.Replace("'", "''"))) + "')";
             }
 
-            string zKodySql = string.Empty;
+            string rozrachTranSql = string.Empty;
             if (syRozrachTran != null && syRozrachTran.Length > 0)
             {
-                zKodySql = @" AND RDekrety.SyRozrachTran IN ('" + String.Join("', '", syRozrachTran.Select(s => s == null ? null : s.Replace("'", "''"))) + "')";
+                rozrachTranSql = @" AND RDekrety.SyRozrachTran IN ('" + String.Join("', '", syRozrachTran.Select(s => s == null ? null : s.Replace("'", "''"))) + "')";
             }
 
-            string inactiveAccountsJoinSql = string.Empty;
+            string wybraneKontaJoinSql = string.Empty;
             if (wyborKontPrzezTabeleTym)
             {
                 // With this join, only accounts listed in the #WybraneKonta temporary table are
                 // included. That table must already exist on the same connection, or the query
                 // fails.
-                inactiveAccountsJoinSql = @"INNER JOIN #WybraneKonta Konta
+                wybraneKontaJoinSql = @"INNER JOIN #WybraneKonta Konta
 	ON	Konta.KontoTPK = RDekretyOkres.OstatnieKonto";
             }
             // RozliczonoOdSuma sums the settlements dated from the start of the range (@1 or @14)
@@ -343,7 +343,7 @@ namespace Infra.NFK
 	dekret.NrKsef
 
 FROM FKRDekretyOkres(@0, @0, @7, @8, @9, @10, @11, @12, @13) RDekretyOkres
-" + inactiveAccountsJoinSql + @"
+" + wybraneKontaJoinSql + @"
 LEFT OUTER JOIN FKRDekrety RDekrety
 	ON RDekrety.OkresO = RDekretyOkres.OkresO
 	AND RDekrety.Rok = RDekretyOkres.Rok
@@ -804,17 +804,17 @@ WHERE " +
     (@17 IS NULL 
         OR RDekrety.SyWalRozl = @17))
     "
-    + statusySql + zKodySql);
-            string statusRozliczeniaEnum = null;
+    + statusySql + rozrachTranSql);
+            string kodyStatusowRozliczenia = null;
             if (statusRozliczenia != null)
             {
                 // The status codes are joined with '|', and the SQL tests the result with LIKE
                 // '%R%', '%C%' and '%N%'. Each code must therefore be a distinct letter that
                 // cannot appear inside another code. A null array sends DBNull, so @6 LIKE is
                 // never true and the status filter drops every row.
-                statusRozliczeniaEnum = String.Join("|", statusRozliczenia.Select(s => s.DajKod()));
+                kodyStatusowRozliczenia = String.Join("|", statusRozliczenia.Select(s => s.DajKod()));
             }
-            DateTime rNagDataOd;
+            DateTime koniecMiesiacaDo;
             // A month outside 1 to 12 is clamped to the first or last month of its year. For
             // example, month 0 gives January 31 and month 13 gives December 31 of the year.
             // Without miesiacDo the value is a far-future date.
@@ -822,20 +822,20 @@ WHERE " +
             {
                 if (miesiacDo.Value.Miesiac < 1)
                 {
-                    rNagDataOd = new DateTime((int)miesiacDo.Value.Rok, 1, 31);
+                    koniecMiesiacaDo = new DateTime((int)miesiacDo.Value.Rok, 1, 31);
                 } 
                 else if (miesiacDo.Value.Miesiac > 12)
                 {
-                    rNagDataOd = new DateTime((int)miesiacDo.Value.Rok, 12, 31);
+                    koniecMiesiacaDo = new DateTime((int)miesiacDo.Value.Rok, 12, 31);
                 }
                 else
                 {
-                    rNagDataOd = miesiacDo.Value.KoniecMiesiaca; 
+                    koniecMiesiacaDo = miesiacDo.Value.KoniecMiesiaca; 
                 }
             }
             else
             {
-                rNagDataOd = new DateTime(5000, 12, 13);
+                koniecMiesiacaDo = new DateTime(5000, 12, 13);
             }
 
 			// Parameters are positional: the SQL reads @0 to @17, so this list must keep the same
@@ -850,7 +850,7 @@ WHERE " +
                 rodzajDat.DajKod(), DbType.AnsiString, rodzajDat.DajKod().Length, //3
                 dataDo ?? SqlDateTime.MaxValue.Value, DbType.DateTime, 4, //4
                 (selekcja != null ? (object)selekcja.Value.DajKod() : DBNull.Value), DbType.AnsiString, selekcja != null ? selekcja.Value.DajKod().Length : 1, //5
-                (statusRozliczeniaEnum != null ? (object)statusRozliczeniaEnum : DBNull.Value), DbType.AnsiString, statusRozliczeniaEnum != null ? statusRozliczeniaEnum.Length : 1, //6
+                (kodyStatusowRozliczenia != null ? (object)kodyStatusowRozliczenia : DBNull.Value), DbType.AnsiString, kodyStatusowRozliczenia != null ? kodyStatusowRozliczenia.Length : 1, //6
                 (rokRDekretu != null ? (object)rokRDekretu : DBNull.Value), DbType.Int32, rokRDekretu != null ? 4 : 1,
                 (miesRDekretu != null ? (object)miesRDekretu : DBNull.Value), DbType.Int32, miesRDekretu != null ? 4 : 1,
                 (dowodNrRDekretu != null ? (object)dowodNrRDekretu : DBNull.Value), DbType.AnsiString, dowodNrRDekretu != null ? dowodNrRDekretu.Length : 1,
@@ -860,7 +860,7 @@ WHERE " +
                 (nrPozycjiRozrRDekretu != null ? (object)nrPozycjiRozrRDekretu : DBNull.Value), DbType.Int32, nrPozycjiRozrRDekretu != null ? 4 : 1,
                 (miesiacOd != null ? miesiacOd.Value.Rok * 100 + miesiacOd.Value.Miesiac : (object)DBNull.Value), DbType.Int32, miesiacOd != null ? 4 : 1,
                 (miesiacDo != null ? miesiacDo.Value.Rok * 100 + miesiacDo.Value.Miesiac : (object)500012), DbType.Int32, 4,
-                rNagDataOd, DbType.DateTime, 4,
+                koniecMiesiacaDo, DbType.DateTime, 4,
                 (!String.IsNullOrEmpty(syWalRozl) ? (object)syWalRozl : DBNull.Value), DbType.AnsiString, !String.IsNullOrEmpty(syWalRozl) ? syWalRozl.Length : 1);
         }
 

@@ -488,10 +488,10 @@ GROUP BY CTE_Konta.Konto, CTE_Konta.Strona";
                 {
                     // Each row becomes one KontoStrona; GetString assumes neither column is NULL,
                     // which holds because the CTE filters out NULL KontoWN and KontoMA.
-                    Infra.NFK.Pomocnicze.KontoStrona previous = new Infra.NFK.Pomocnicze.KontoStrona();
-                    previous.Konto = rdr.GetString(0);
-                    previous.Strona = rdr.GetString(1);
-                    result.Add(previous);
+                    Infra.NFK.Pomocnicze.KontoStrona kontoStrona = new Infra.NFK.Pomocnicze.KontoStrona();
+                    kontoStrona.Konto = rdr.GetString(0);
+                    kontoStrona.Strona = rdr.GetString(1);
+                    result.Add(kontoStrona);
                 }
             }
 
