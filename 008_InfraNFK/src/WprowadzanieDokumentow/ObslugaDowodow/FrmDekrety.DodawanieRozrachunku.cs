@@ -456,18 +456,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 }
 
                 decimal saldoBiezace, kurs;
-                XWykazWalut jePrzelicz = null;
+                XWykazWalut wykaz = null;
 
                 if (pnlWalutaWN.Visible)
                 {
                     saldoBiezace = Math.Round((decimal)nudWartoscPLNWNRozl.Value, 2, MidpointRounding.AwayFromZero);
-                    jePrzelicz = XWykazWalut.DajObiekt(cmbSyWalutyWNRozl.Text);
+                    wykaz = XWykazWalut.DajObiekt(cmbSyWalutyWNRozl.Text);
                     kurs = (decimal)nudKursWNRozl.Value;
                 }
                 else
                 {
                     saldoBiezace = Math.Round((decimal)nudWartoscWN.Value, 2, MidpointRounding.AwayFromZero);
-                    jePrzelicz = XWykazWalut.DajObiekt("PLN");
+                    wykaz = XWykazWalut.DajObiekt("PLN");
                     kurs = 1.00M;
                 }
 
@@ -479,7 +479,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     col2 = ((decimal)aktywnyGrid.Rows[i]["KursRozl"] / (short)aktywnyGrid.Rows[i]["KursJednPrzelRozl"]) * Math.Round((decimal)aktywnyGrid.Rows[i]["RozlWWalWN"], 2, MidpointRounding.AwayFromZero);
                     saldoBiezace -= (col1 + col2);
                 }
-                saldoBiezace = saldoBiezace / (kurs / (decimal)jePrzelicz.jePrzelicz);
+                saldoBiezace = saldoBiezace / (kurs / (decimal)wykaz.jePrzelicz);
                 return Math.Round(saldoBiezace, 2, MidpointRounding.AwayFromZero);
             }
             catch
@@ -501,18 +501,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     return 0.00M;
                 }
                 decimal saldoBiezace, kurs;
-                XWykazWalut jePrzelicz = null;
+                XWykazWalut wykaz = null;
 
                 if (pnlWalutaMA.Visible)
                 {
                     saldoBiezace = Math.Round((decimal)nudWartoscPLNMARozl.Value, 2, MidpointRounding.AwayFromZero);
-                    jePrzelicz = XWykazWalut.DajObiekt(cmbSyWalutyMARozl.Text);
+                    wykaz = XWykazWalut.DajObiekt(cmbSyWalutyMARozl.Text);
                     kurs = (decimal)nudKursMARozl.Value;
                 }
                 else
                 {
                     saldoBiezace = Math.Round((decimal)nudWartoscMA.Value, 2, MidpointRounding.AwayFromZero);
-                    jePrzelicz = XWykazWalut.DajObiekt("PLN");
+                    wykaz = XWykazWalut.DajObiekt("PLN");
                     kurs = 1.00M;
                 }
 
@@ -524,7 +524,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     col2 = ((decimal)aktywnyGrid.Rows[i]["KursRozl"] / (short)aktywnyGrid.Rows[i]["KursJednPrzelRozl"]) * Math.Round((decimal)aktywnyGrid.Rows[i]["RozlWWalMA"], 2, MidpointRounding.AwayFromZero);
                     saldoBiezace -= (col1 + col2);
                 }
-                saldoBiezace = saldoBiezace / (kurs / (decimal)jePrzelicz.jePrzelicz);
+                saldoBiezace = saldoBiezace / (kurs / (decimal)wykaz.jePrzelicz);
                 return Math.Round(saldoBiezace, 2, MidpointRounding.AwayFromZero);
             }
             catch

@@ -19,7 +19,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         /// </summary>
         private void dgRozrWNMA_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            DSDekrety.FKRDekretyRow desRowEne = aktywnyGrid == dgRozrWN
+            DSDekrety.FKRDekretyRow edytowanyRow = aktywnyGrid == dgRozrWN
                 ? (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyWN.Current).Row
                 : (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyMA.Current).Row;
 
@@ -30,7 +30,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             if (modyfikacja)
             {
                 int aktualnyNrDekretu = nrDek;
-                int aktulanyNrPozycji = nrPoz;
+                int aktualnyNrPozycji = nrPoz;
 
                 int pierwotnyNrDekretu = -1;
                 int pierwotnyNrPozycji = -1;
@@ -41,7 +41,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 PrzenumerowanieDekretu przenumerowanie =
                     przenumerowania?.FirstOrDefault(p =>
                         p.aktualnyNrDekretu == aktualnyNrDekretu &&
-                        p.aktualnyNrPozycji == aktulanyNrPozycji);
+                        p.aktualnyNrPozycji == aktualnyNrPozycji);
 
                 if (przenumerowanie != null)
                 {
@@ -305,9 +305,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                             // once.
                             if (_gridWal != null)
                             {
-                                var kursF = XTabKursowBanki.DajObiekt(_gridWal.okresO, _gridWal.tKursuBank);
-                                aktywnyGrid[aktywnyGrid.Row, "TKursuBank"] = kursF.tKursuBank;
-                                aktywnyGrid[aktywnyGrid.Row, "TKursuNz"] = kursF.bankNazwa;
+                                var tKursuBank = XTabKursowBanki.DajObiekt(_gridWal.okresO, _gridWal.tKursuBank);
+                                aktywnyGrid[aktywnyGrid.Row, "TKursuBank"] = tKursuBank.tKursuBank;
+                                aktywnyGrid[aktywnyGrid.Row, "TKursuNz"] = tKursuBank.bankNazwa;
                                 _gridWal = null;
                             }
                             else
@@ -347,9 +347,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                                 aktywnyGrid[aktywnyGrid.Row, "SyWalRozl"].ToString(), aktywnyGrid == dgRozrWN ? dtpDataKursuWNRozl.Value : dtpDataKursuMARozl.Value);
                             if (kurs != null)
                             {
-                                var kursB = XTabKursowBanki.DajObiekt(kurs.okresO, kurs.tKursuBank);
-                                aktywnyGrid[aktywnyGrid.Row, "TKursuBank"] = kursB.tKursuBank;
-                                aktywnyGrid[aktywnyGrid.Row, "TKursuNz"] = kursB.bankNazwa;
+                                var tKursuBank = XTabKursowBanki.DajObiekt(kurs.okresO, kurs.tKursuBank);
+                                aktywnyGrid[aktywnyGrid.Row, "TKursuBank"] = tKursuBank.tKursuBank;
+                                aktywnyGrid[aktywnyGrid.Row, "TKursuNz"] = tKursuBank.bankNazwa;
                                 aktywnyGrid[aktywnyGrid.Row, "KursRozl"] = kurs.kursSredni.Value;
                                 aktywnyGrid[aktywnyGrid.Row, "KursJednPrzelRozl"] =
                                     (short)XWykazWalut.DajObiekt(kurs.syWaluty).jePrzelicz;
@@ -510,19 +510,19 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     desColNum = e.Col;
                     desRow = (DSDekrety.FKRDekretyRow)dsDekrety.FKRDekrety.NewRow();
 
-                    DataRow desRowEne = dsDekrety.FKRDekrety.NewRow();
+                    DataRow edytowanyRow = dsDekrety.FKRDekrety.NewRow();
                     if (aktywnyGrid == dgRozrWN)
                     {
-                        desRowEne = (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyWN.Current).Row;
+                        edytowanyRow = (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyWN.Current).Row;
                     }
                     else
                     {
-                        desRowEne = (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyMA.Current).Row;
+                        edytowanyRow = (DSDekrety.FKRDekretyRow)((DataRowView)bdsRDekretyMA.Current).Row;
                     }
 
                     // The copy holds values only, so later edits to the bound row do not change
                     // the snapshot.
-                    desRow.ItemArray = desRowEne.ItemArray.Clone() as object[];
+                    desRow.ItemArray = edytowanyRow.ItemArray.Clone() as object[];
                 }
 
                 if (((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name == "KursRozl")

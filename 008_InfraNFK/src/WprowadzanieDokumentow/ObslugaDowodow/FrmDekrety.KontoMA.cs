@@ -172,9 +172,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     // month, document, item and posting number.
                     if (this.modyfikacja)
                     {
-                        DSFKObslugaDowodu.FKDekretyRow drWN = this.dsObsDow.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)okres.okresO, (short)okres.rok, (short)okres.mies, this.dsObsDow.FKDowNag[0].DowodNr, (short)this.nrPoz, (short)this.nrDek);
+                        DSFKObslugaDowodu.FKDekretyRow dekret = this.dsObsDow.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)okres.okresO, (short)okres.rok, (short)okres.mies, this.dsObsDow.FKDowNag[0].DowodNr, (short)this.nrPoz, (short)this.nrDek);
                         if ((decimal)this.nudWartoscMA.Value == 0)
-                            this.nudWartoscMA.Value = drWN.DekretKwotaMA;
+                            this.nudWartoscMA.Value = dekret.DekretKwotaMA;
                     }
                     lblWartoscMA.Visible = true;
                     AktualizujRozrachMA();

@@ -147,16 +147,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow {
 
         private void DodajRDekretDoDataSeta(DSFKObslugaDowodu.FKRDekretyRow rrow, DSDekrety dataSet) {
             int aktualnyNrDekretu = rrow.NrDekretu;
-            int aktulanyNrPozycji = rrow.NrPozycjiKs;
+            int aktualnyNrPozycji = rrow.NrPozycjiKs;
             int pierwotnyNrDekretu = -1;
             int pierwotnyNrPozycji = -1;
             // When the entry is being modified and it was renumbered, the settlement lookups are
             // given the original position and entry numbers; otherwise -1 is passed for both.
             if(modyfikacja) {
-                PrzenumerowanieDekretu przenum2 = przenumerowania?.Where(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktulanyNrPozycji).FirstOrDefault();
-                if(przenum2 != null) {
-                    pierwotnyNrDekretu = przenum2.pierwotnyNrDekretu;
-                    pierwotnyNrPozycji = przenum2.pierwotnyNrPozycji;
+                PrzenumerowanieDekretu przenumerowanie = przenumerowania?.Where(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji).FirstOrDefault();
+                if(przenumerowanie != null) {
+                    pierwotnyNrDekretu = przenumerowanie.pierwotnyNrDekretu;
+                    pierwotnyNrPozycji = przenumerowanie.pierwotnyNrPozycji;
                 }
             }    
                 // If one of the payment due date and the payment date is null, the other one is

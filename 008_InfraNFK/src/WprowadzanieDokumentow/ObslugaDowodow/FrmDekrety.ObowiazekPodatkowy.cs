@@ -355,7 +355,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (modyfikacja == true && rozrWNZmiana == true)
                 {
                     int aktualnyNrDekretu = nrDek;
-                    int aktulanyNrPozycji = nrPoz;
+                    int aktualnyNrPozycji = nrPoz;
 
                     int pierwotnyNrDekretu = -1;
                     int pierwotnyNrPozycji = -1;
@@ -363,11 +363,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     // Positions may have been renumbered in this session. Existing settlements are
                     // looked up under both the current and the original numbers, with -1 when
                     // there was no renumbering.
-                    var przen = przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktulanyNrPozycji);
-                    if (przen != null)
+                    var przenumerowanie = przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji);
+                    if (przenumerowanie != null)
                     {
-                        pierwotnyNrDekretu = przen.pierwotnyNrDekretu;
-                        pierwotnyNrPozycji = przen.pierwotnyNrPozycji;
+                        pierwotnyNrDekretu = przenumerowanie.pierwotnyNrDekretu;
+                        pierwotnyNrPozycji = przenumerowanie.pierwotnyNrPozycji;
                     }
 
                     if (FKRDekretyRozliczenia.CzySaRozliczeniaDekretu(this.dsObsDow.FKDowNag[0].OkresO, this.dsObsDow.FKDowNag[0].Rok, this.dsObsDow.FKDowNag[0].Mies,

@@ -415,15 +415,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
         private void WprowadzNotatke()
         {
             string rej = rejestr.syRejestru;
-            using (FrmNotatka xx = new FrmNotatka(upr, okreso))
+            using (FrmNotatka frmNotatka = new FrmNotatka(upr, okreso))
             {
-                xx.FiltrRejestr = rej;
-                xx.PokazOpisyDlaDekretu = true;
-                xx.DaneWprowadzone = txtOpis.Text;
+                frmNotatka.FiltrRejestr = rej;
+                frmNotatka.PokazOpisyDlaDekretu = true;
+                frmNotatka.DaneWprowadzone = txtOpis.Text;
                 // The description is replaced only when the dialog is confirmed with OK.
-                if (xx.ShowDialog() == DialogResult.OK)
+                if (frmNotatka.ShowDialog() == DialogResult.OK)
                 {
-                    txtOpis.Text = xx.DaneWprowadzone;
+                    txtOpis.Text = frmNotatka.DaneWprowadzone;
                 }
             }
         }
@@ -623,12 +623,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             {
                 try
                 {
-                    CntrlRozrachunki ctext = new CntrlRozrachunki(upr, okreso);
+                    CntrlRozrachunki cntrlRozrachunki = new CntrlRozrachunki(upr, okreso);
                     //Wypełnij rozliczenia, ale nie zmieniaj ich status (niezamienialne kontrolki)
                     WypelnijRDekrety();
                     if (row >= 0)
                     {
-                        ctext.UsunRozliczeniaRDekretu(dsObsDow.FKDowNag[0].OkresO,
+                        cntrlRozrachunki.UsunRozliczeniaRDekretu(dsObsDow.FKDowNag[0].OkresO,
                                                     dsObsDow.FKDowNag[0].Rok,
                                                     dsObsDow.FKDowNag[0].Mies,
                                                     dsObsDow.FKDowNag[0].DowodNr,
@@ -643,7 +643,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     }
                     else
                     {
-                        ctext.UsunRozliczeniaDekretu((int)dsObsDow.FKDowNag[0].OkresO,
+                        cntrlRozrachunki.UsunRozliczeniaDekretu((int)dsObsDow.FKDowNag[0].OkresO,
                                                     (int)dsObsDow.FKDowNag[0].Rok,
                                                     (int)dsObsDow.FKDowNag[0].Mies,
                                                     dsObsDow.FKDowNag[0].DowodNr,

@@ -21,8 +21,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 		{
 			try
 			{
-				string text = "PLN";
-				decimal num;
+				string wal = "PLN";
 				this.aktywnyGrid = this.dgRozrMA;
 				// Without an MA account there is nothing to settle against.
 				if (this.KontoMA == "")
@@ -36,10 +35,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				if (this.modyfikacja && this.rozrMAZmiana)
 				{
 					int aktualnyNrDekretu = this.nrDek;
-					int aktulanyNrPozycji = this.nrPoz;
+					int aktualnyNrPozycji = this.nrPoz;
 					int pierwotnyNrDekretu = -1;
 					int pierwotnyNrPozycji = -1;
-					PrzenumerowanieDekretu przenumerowanieDekretu = this.przenumerowania == null ? null : this.przenumerowania.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktulanyNrPozycji);
+					PrzenumerowanieDekretu przenumerowanieDekretu = this.przenumerowania == null ? null : this.przenumerowania.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji);
 					if (przenumerowanieDekretu != null)
 					{
 						pierwotnyNrDekretu = przenumerowanieDekretu.pierwotnyNrDekretu;
@@ -54,7 +53,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				}
 				if (this.pnlWalutaMA.Visible)
 				{
-					text = this.cmbSyWalutyMARozl.Text;
+					wal = this.cmbSyWalutyMARozl.Text;
 				}
 				decimal kwota;
 				// The amount comes from the first visible source: the MA value field, otherwise
@@ -68,8 +67,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 					}
 					else
 					{
-						num = (decimal)this.nudWartoscMA.Value;
-						kwota = num;
+						kwota = (decimal)this.nudWartoscMA.Value;
 					}
 				}
 				else
@@ -82,8 +80,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 						}
 						else
 						{
-							num = (decimal)this.nudWartoscMARozl.Value;
-							kwota = num;
+							kwota = (decimal)this.nudWartoscMARozl.Value;
 						}
 					}
 					else
@@ -94,24 +91,23 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 						}
 						else
 						{
-							num = (decimal)this.nudWartoscPLNMATran.Value;
-							kwota = num;
+							kwota = (decimal)this.nudWartoscPLNMATran.Value;
 						}
 					}
 				}
 				// Works on a copy so the selection dialog sees the form's postings plus unsaved
 				// ones from the document without altering dsDekrety.
-				DSDekrety dSDekrety = (DSDekrety)this.dsDekrety.Copy();
+				DSDekrety dsDekretyClone = (DSDekrety)this.dsDekrety.Copy();
 				foreach (DSFKObslugaDowodu.FKRDekretyRow fKRDekretyRow in this.dsObsDow.FKRDekrety.Rows)
 				{
 					// Adds only live rows of the current document (same period, year, month and
 					// number) that the copy does not already hold under the full key, so nothing
 					// is added twice.
-					if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dSDekrety.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
+					if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dsDekretyClone.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
 					{
 						try
 						{
-							this.DodajRDekretDoDataSeta(fKRDekretyRow, dSDekrety);
+							this.DodajRDekretDoDataSeta(fKRDekretyRow, dsDekretyClone);
 						}
 						catch (Exception ex)
 						{
@@ -126,11 +122,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				// amount as a target; a negative amount selects kind "ZO" with no target amount.
 				if (kwota >= 0m)
 				{
-					dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, true, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, new decimal?(Math.Round(kwota, 2, MidpointRounding.AwayFromZero)), text, this.RKMA != 0);
+					dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, true, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, new decimal?(Math.Round(kwota, 2, MidpointRounding.AwayFromZero)), wal, this.RKMA != 0);
 				}
 				else
 				{
-					dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, true, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, text, this.RKMA != 0);
+					dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, true, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, wal, this.RKMA != 0);
 				}
 				if (dataTable == null)
 				{
@@ -140,18 +136,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				this.aktywnyGrid = this.dgRozrMA;
 				this.bdsRDekretyWN.Filter = "ZStrony='WN'";
 				this.bdsRDekretyMA.Filter = "ZStrony='MA'";
-				bool flag = false;
+				bool raporty = false;
 				// Stops without changes when the user selected no document, so the existing
 				// settlement is kept.
 				for (int i = 0; i < dataTable.Rows.Count; i++)
 				{
 					if (bool.Parse(dataTable.Rows[i]["DoRaportu"].ToString()))
 					{
-						flag = true;
+						raporty = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!raporty)
 				{
 					return;
 				}
@@ -170,7 +166,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 				// its binding entry is removed.
 				for (int j = this.bdsRDekretyMA.Count - 1; j >= 0; j--)
 				{
-					int index = ((System.Collections.IEnumerable)this.aktywnyGrid.Rows).Cast<Row>().FirstIndexOf((Row r) => r.DataSource == this.bdsRDekretyMA[j]);
+					int index = this.aktywnyGrid.Rows.Cast<Row>().FirstIndexOf((Row r) => r.DataSource == this.bdsRDekretyMA[j]);
 					this.WyzerujRozliczenie(index);
 					this.bdsRDekretyMA.RemoveAt(j);
 				}
@@ -316,16 +312,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			}
 			else
 			{
-				int num = new FrmRadioButtonChooseForm("Wybierz rozrachunek", "Wybierz stronę rozrachunku", -1, false, new string[]
+				int wybor = new FrmRadioButtonChooseForm("Wybierz rozrachunek", "Wybierz stronę rozrachunku", -1, false, new string[]
 				{
 					"Rozrachunek WN",
 					"Rozrachunek MA"
 				}).ShowDialog2(this);
-				if (num == 0)
+				if (wybor == 0)
 				{
 					this.rozrech = "WN";
 				}
-				else if (num == 1)
+				else if (wybor == 1)
 				{
 					this.rozrech = "MA";
 				}
@@ -353,44 +349,42 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			{
 				return;
 			}
-			string text = "PLN";
+			string wal = "PLN";
 			if (this.pnlWalutaWN.Visible)
 			{
-				text = this.cmbSyWalutyWNRozl.Text;
+				wal = this.cmbSyWalutyWNRozl.Text;
 			}
-			decimal num;
+			decimal wartosc;
 			if (this.nudWartoscWN.Visible)
 			{
 				if (this.nudWartoscWN.ValueIsDbNull)
 				{
-					num = 0m;
+					wartosc = 0m;
 				}
 				else
 				{
-					decimal wartosc = (decimal)this.nudWartoscWN.Value;
-					num = wartosc;
+					wartosc = (decimal)this.nudWartoscWN.Value;
 				}
 			}
 			else
 			{
 				if (this.nudWartoscPLNWNTran.ValueIsDbNull)
 				{
-					num = 0m;
+					wartosc = 0m;
 				}
 				else
 				{
-					decimal wartosc = (decimal)this.nudWartoscPLNWNTran.Value;
-					num = wartosc;
+					wartosc = (decimal)this.nudWartoscPLNWNTran.Value;
 				}
 			}
-			DSDekrety dSDekrety = (DSDekrety)this.dsDekrety.Copy();
+			DSDekrety dsDekretyClone = (DSDekrety)this.dsDekrety.Copy();
 			foreach (DSFKObslugaDowodu.FKRDekretyRow fKRDekretyRow in this.dsObsDow.FKRDekrety.Rows)
 			{
-				if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dSDekrety.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
+				if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dsDekretyClone.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
 				{
 					try
 					{
-						this.DodajRDekretDoDataSeta(fKRDekretyRow, dSDekrety);
+						this.DodajRDekretDoDataSeta(fKRDekretyRow, dsDekretyClone);
 					}
 					catch (Exception ex)
 					{
@@ -401,13 +395,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			DataTable dataTable;
 			// On the WN side the kinds are swapped relative to MA: a non-negative amount selects
 			// "ZO" and a negative one "NA". No target amount is passed.
-			if (num >= 0m)
+			if (wartosc >= 0m)
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "ZO", this.txtKontoWN.AnalitykaKoncowaSySlow, this.txtKontoWN.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaWN > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "ZO", this.txtKontoWN.AnalitykaKoncowaSySlow, this.txtKontoWN.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaWN > 0m, null, "", false);
 			}
 			else
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "NA", this.txtKontoWN.AnalitykaKoncowaSySlow, this.txtKontoWN.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaWN > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "NA", this.txtKontoWN.AnalitykaKoncowaSySlow, this.txtKontoWN.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "MA", this.NrDek, this.NrPoz, this.kwotaWN > 0m, null, "", false);
 			}
 			if (dataTable == null)
 			{
@@ -441,44 +435,42 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			{
 				return;
 			}
-			string text = "PLN";
+			string wal = "PLN";
 			if (this.pnlWalutaMA.Visible)
 			{
-				text = this.cmbSyWalutyMARozl.Text;
+				wal = this.cmbSyWalutyMARozl.Text;
 			}
-			decimal num;
+			decimal wartosc;
 			if (this.nudWartoscMA.Visible)
 			{
 				if (this.nudWartoscMA.ValueIsDbNull)
 				{
-					num = 0m;
+					wartosc = 0m;
 				}
 				else
 				{
-					decimal wartosc = (decimal)this.nudWartoscMA.Value;
-					num = wartosc;
+					wartosc = (decimal)this.nudWartoscMA.Value;
 				}
 			}
 			else
 			{
 				if (this.nudWartoscPLNMATran.ValueIsDbNull)
 				{
-					num = 0m;
+					wartosc = 0m;
 				}
 				else
 				{
-					decimal wartosc = (decimal)this.nudWartoscPLNMATran.Value;
-					num = wartosc;
+					wartosc = (decimal)this.nudWartoscPLNMATran.Value;
 				}
 			}
-			DSDekrety dSDekrety = (DSDekrety)this.dsDekrety.Copy();
+			DSDekrety dsDekretyClone = (DSDekrety)this.dsDekrety.Copy();
 			foreach (DSFKObslugaDowodu.FKRDekretyRow fKRDekretyRow in this.dsObsDow.FKRDekrety.Rows)
 			{
-				if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dSDekrety.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
+				if (fKRDekretyRow.RowState != DataRowState.Deleted && fKRDekretyRow.OkresO == this.dsObsDow.FKDowNag[0].OkresO && fKRDekretyRow.Rok == this.dsObsDow.FKDowNag[0].Rok && fKRDekretyRow.Mies == this.dsObsDow.FKDowNag[0].Mies && fKRDekretyRow.DowodNr == this.dsObsDow.FKDowNag[0].DowodNr && dsDekretyClone.FKRDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretuZStronyNrPozycjiRozr(fKRDekretyRow.OkresO, fKRDekretyRow.Rok, fKRDekretyRow.Mies, fKRDekretyRow.DowodNr, fKRDekretyRow.NrPozycjiKs, fKRDekretyRow.NrDekretu, fKRDekretyRow.ZStrony, fKRDekretyRow.NrPozycjiRozr) == null)
 				{
 					try
 					{
-						this.DodajRDekretDoDataSeta(fKRDekretyRow, dSDekrety);
+						this.DodajRDekretDoDataSeta(fKRDekretyRow, dsDekretyClone);
 					}
 					catch (Exception ex)
 					{
@@ -489,13 +481,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 			DataTable dataTable;
 			// Same as the WN pair search but for the MA side, writing into the current MA grid
 			// row.
-			if (num >= 0m)
+			if (wartosc >= 0m)
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "NA", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
 			}
 			else
 			{
-				dataTable = CntrlWyborDokumentow.WybierzDokumenty(text, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dSDekrety, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
+				dataTable = CntrlWyborDokumentow.WybierzDokumenty(wal, this.okreso.okresO, "ZO", this.txtKontoMA.AnalitykaKoncowaSySlow, this.txtKontoMA.AnalitykaKoncowaSymbol, this, "Wybierz dokumenty", this.okreso, false, false, dsDekretyClone, this.cmbDekretDokNr.Text, this.txtTresc.Text, this.dsObsDow.FKDowNag[0].DowodTresc, "WN", this.NrDek, this.NrPoz, this.kwotaMA > 0m, null, "", false);
 			}
 			if (dataTable == null)
 			{
