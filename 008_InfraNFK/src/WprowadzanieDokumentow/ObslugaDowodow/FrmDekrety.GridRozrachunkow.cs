@@ -57,10 +57,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         nrPoz, nrDek, pierwotnyNrPozycji, pierwotnyNrDekretu,
                         aktywnyGrid == dgRozrWN ? "WN" : "MA",
                         int.Parse(aktywnyGrid[e.Row, "NrPozycjiRozr"].ToString())) &&
-                    ((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name != "SaldoRozlWN" &&
-                    ((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name != "SaldoRozlMA" &&
-                    ((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name != "SaldoRozlWalWN" &&
-                    ((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name != "SaldoRozlWalMA")
+                    aktywnyGrid.Cols[e.Col].Name != "SaldoRozlWN" &&
+                    aktywnyGrid.Cols[e.Col].Name != "SaldoRozlMA" &&
+                    aktywnyGrid.Cols[e.Col].Name != "SaldoRozlWalWN" &&
+                    aktywnyGrid.Cols[e.Col].Name != "SaldoRozlWalMA")
                 {
                     // A zero settlement balance means the row is fully settled, so declining can
                     // only restore the old value; a non-zero balance allows splitting the change
@@ -84,7 +84,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         else
                         {
                             // Przywrócenie i koniec
-                            aktywnyGrid[e.Row, e.Col] = desRow[((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name];
+                            aktywnyGrid[e.Row, e.Col] = desRow[aktywnyGrid.Cols[e.Col].Name];
                             // Cancelling plus returning skips the recalculation, the snapshot
                             // reset and the new-row addition at the end of the method, so the grid
                             // is left exactly as before the edit.
@@ -136,7 +136,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                             }
 
                             // Ustawienie zmienionej wartosci
-                            desRowNew[((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name] = aktywnyGrid[e.Row, e.Col];
+                            desRowNew[aktywnyGrid.Cols[e.Col].Name] = aktywnyGrid[e.Row, e.Col];
 
                             // Wyzerowanie rozliczen
                             if (aktywnyGrid == dgRozrWN)
@@ -153,7 +153,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                             }
 
                             // Pozostawiamy wartosc
-                            aktywnyGrid[e.Row, e.Col] = desRow[((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name];
+                            aktywnyGrid[e.Row, e.Col] = desRow[aktywnyGrid.Cols[e.Col].Name];
 
                             // The original cell is restored from the snapshot taken in BeforeEdit,
                             // so desRow must still hold the pre-edit values at this point.
@@ -164,7 +164,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 }
             }
 
-            switch (((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name)
+            switch (aktywnyGrid.Cols[e.Col].Name)
             {
                 case "DekretIloscDniZapl":
                     try
@@ -231,10 +231,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         {
                             // Inverse of the conversion above: PLN amount = foreign amount * (rate
                             // / conversion unit).
-                            decimal szin = ((decimal)aktywnyGrid[e.Row, "SaldoRozlWalWN"] * ((decimal)aktywnyGrid[e.Row, "KursRozl"] /
+                            aktywnyGrid[e.Row, "SaldoRozlWN"] = ((decimal)aktywnyGrid[e.Row, "SaldoRozlWalWN"] * ((decimal)aktywnyGrid[e.Row, "KursRozl"] /
                                    (short)aktywnyGrid[e.Row, "KursJednPrzelRozl"]));
-
-                            aktywnyGrid[e.Row, "SaldoRozlWN"] = szin;
                         }
                     }
 
@@ -525,7 +523,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     desRow.ItemArray = edytowanyRow.ItemArray.Clone() as object[];
                 }
 
-                if (((InfraFlexGrid)aktywnyGrid).Cols[e.Col].Name == "KursRozl")
+                if (aktywnyGrid.Cols[e.Col].Name == "KursRozl")
                     wart_przed = (decimal)aktywnyGrid[e.Row, e.Col];
             }
         }

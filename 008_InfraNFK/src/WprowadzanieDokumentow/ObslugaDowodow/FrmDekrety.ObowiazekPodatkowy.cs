@@ -316,8 +316,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             {
                 if (wybranyGrid.Rows[r].DataSource != null)
                 {
-                    DataRow row = ((DataRowView)wybranyGrid.Rows[r].DataSource).Row;
-                    DSDekrety.FKRDekretyRow fkr = (DSDekrety.FKRDekretyRow)row;
+                    DSDekrety.FKRDekretyRow fkr = (DSDekrety.FKRDekretyRow)((DataRowView)wybranyGrid.Rows[r].DataSource).Row;
                     if (fkr.IsDekretDtZaplatyNull())
                     {
                         fkr.DekretDtZaplaty = data;
@@ -325,8 +324,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
                     // The result can be negative when payment falls before the document date.
                     // Example: document date 10th, payment 25th gives 15.
-                    int dni = (fkr.DekretDtZaplaty - data).Days;
-                    fkr.DekretIloscDniZapl = (short)dni;
+                    fkr.DekretIloscDniZapl = (short)(fkr.DekretDtZaplaty - data).Days;
                 }
             }
         }
