@@ -421,8 +421,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
                 WyliczWartoscDataZobVat(row);
-                string opis = DajOpisMomentVatPozycji(row);
-                row.CustMomentVatOpis = opis;
+                row.CustMomentVatOpis = DajOpisMomentVatPozycji(row);
             }
             else if (colName == this.KolumnaRokMcVat)
             {

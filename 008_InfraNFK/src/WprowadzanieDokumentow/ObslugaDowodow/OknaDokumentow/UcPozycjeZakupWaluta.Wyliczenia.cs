@@ -587,7 +587,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             try
             {
-                FKOkresySprawozdawcze okresSprawozdatczy = FKOkresySprawozdawcze.DajObiekt(this.okres.okresO, this.okres.rok, this.okres.mies);
+                FKOkresySprawozdawcze okresSprawozdawczy = FKOkresySprawozdawcze.DajObiekt(this.okres.okresO, this.okres.rok, this.okres.mies);
                 DateTime? dataVATInna;
                 String syFunkInna;
                 // A null setting counts as false, so the date and moment from the form header are
@@ -610,7 +610,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                     null,
                     this.dataWplywu,
                     dataVATInna,
-                    okresSprawozdatczy,
+                    okresSprawozdawczy,
                     this.rejestr.rdRejestru,
                     syFunkInna);
                 //i od razu ustawiam wartości

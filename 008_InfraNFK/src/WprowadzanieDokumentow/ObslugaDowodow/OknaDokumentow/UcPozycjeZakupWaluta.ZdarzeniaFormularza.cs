@@ -177,8 +177,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				OdswiezPozEwidencjiVAT();
 				if (sy != null)
 					{
-					var q = cmbPozEwVat.FindString(sy.pozEwVat, 0, dsGridPozVat.FKPozEwidencjiVat.PozEwVatColumn.ColumnName);
-					if (q >= 0) cmbPozEwVat.SelectedIndex = q;
+					var idx = cmbPozEwVat.FindString(sy.pozEwVat, 0, dsGridPozVat.FKPozEwidencjiVat.PozEwVatColumn.ColumnName);
+					if (idx >= 0) cmbPozEwVat.SelectedIndex = idx;
 					cmbPozEwVat._ClearErrors();
 					}
 				}
@@ -229,7 +229,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			{
 			try
 				{
-				XTabVat tabVat = (XTabVat)CntrlXTabVat.DajUchwyt(upr, XOkresy.DajXOkres(okres.okresO)).SzukajSprzedaz(true, false, this.FindForm());
+				XTabVat tabVat = CntrlXTabVat.DajUchwyt(upr, XOkresy.DajXOkres(okres.okresO)).SzukajSprzedaz(true, false, this.FindForm());
 				OdswiezXTabVAT();
 				if (tabVat != null)
 					{

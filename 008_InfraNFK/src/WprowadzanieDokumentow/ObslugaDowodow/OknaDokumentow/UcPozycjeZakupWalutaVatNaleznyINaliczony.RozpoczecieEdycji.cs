@@ -132,7 +132,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             // Redraw is turned off so the grid is not repainted once per column while sizing. The
             // earlier state is restored afterwards rather than being forced back to true.
-            var blokada = dgPozycje.Redraw;
+            var wartoscRedraw = dgPozycje.Redraw;
             dgPozycje.Redraw = false;
 
             foreach (var item in dgPozycje.Cols)
@@ -159,7 +159,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 }
             }
 
-            dgPozycje.Redraw = blokada;
+            dgPozycje.Redraw = wartoscRedraw;
         }
 
         private void OnDaneChanged()

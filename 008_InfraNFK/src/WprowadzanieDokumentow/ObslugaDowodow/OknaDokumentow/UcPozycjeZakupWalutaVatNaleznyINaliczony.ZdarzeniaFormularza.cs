@@ -53,7 +53,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow {
                 hti.Column == 0 && hti.Row >= dgPozycje.Rows.Fixed && hti.Row < dgPozycje.Rows.Count - 1) {
                 object itemDanych = dgPozycje.Rows[hti.Row].DataSource;
                 if (itemDanych != null) {
-                    var znakMinusowySprawdzony = true;
+                    var usun = true;
                     var pozycja = (DSZakupWaluta.FKDokPozRow)((DataRowView)itemDanych).Row;
                     // Only rows that could still be saved ask for confirmation; any other bound
                     // row is removed at once.
@@ -61,10 +61,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow {
                         var odp = MessageBox.Show("Czy usunąć pozycję?", @"Usuwanie pozycji", MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                         if (odp != DialogResult.Yes && odp != DialogResult.OK) {
-                            znakMinusowySprawdzony = false;
+                            usun = false;
                         }
                     }
-                    if (znakMinusowySprawdzony) {
+                    if (usun) {
                         dgPozycje.Rows.Remove(hti.Row);
                         // Removing rows in code doesn't raise AfterDeleteRow, so the handler is
                         // called directly.

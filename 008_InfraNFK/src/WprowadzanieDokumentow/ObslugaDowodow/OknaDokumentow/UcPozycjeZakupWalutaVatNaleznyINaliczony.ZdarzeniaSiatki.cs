@@ -19,9 +19,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 		private void dgPozycje_AfterEdit(object sender, RowColEventArgs e)
 		{
 			Column col = dgPozycje.Cols[e.Col];
-			string editedColType = col.Name;
+			string colName = col.Name;
 			
-			if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozNettoColumn.ColumnName)
+			if (colName == dsZakupWaluta.FKDokPoz.KwotaPozNettoColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozNettoNowa = !row.IsKwotaPozNettoNull() ? row.KwotaPozNetto : new decimal?();
@@ -45,7 +45,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozVatColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KwotaPozVatColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozVatNowa = !row.IsKwotaPozVatNull() ? row.KwotaPozVat : new decimal?();
@@ -64,7 +64,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozBruttoColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KwotaPozBruttoColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozBruttoNowa = !row.IsKwotaPozBruttoNull() ? row.KwotaPozBrutto : new decimal?();
@@ -83,7 +83,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozNettoWalColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KwotaPozNettoWalColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozNetoWalNowa = !row.IsKwotaPozNettoWalNull() ? row.KwotaPozNettoWal : new decimal?();
@@ -101,7 +101,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozVatWalColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KwotaPozVatWalColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozVatWalNowa = !row.IsKwotaPozVatWalNull() ? row.KwotaPozVatWal : new decimal?();
@@ -117,7 +117,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczIWyswietlSumy();
 
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KwotaPozBruttoWalColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KwotaPozBruttoWalColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kwotaPozBruttoWalNowa = !row.IsKwotaPozBruttoWalNull() ? row.KwotaPozBruttoWal : new decimal?();
@@ -132,7 +132,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.PozVatColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.PozVatColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				// After a VAT rate change the amounts are rebuilt from whichever base the user
@@ -167,15 +167,14 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				WyliczWszystkieKwotyR(row);
 				WyliczIWyswietlSumy();
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.SyFunKwVatColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.SyFunKwVatColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				WyliczWartoscDataZobVat(row);
 
-				string momentVatOpis = DajOpisMomentVatPozycji(row);
-				row.CustMomentVatOpis = momentVatOpis;
+				row.CustMomentVatOpis = DajOpisMomentVatPozycji(row);
 			}
-			else if (editedColType == KolumnaRokMcVat)
+			else if (colName == KolumnaRokMcVat)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				if (dtpRokMcVat.ValueIsDbNull)
@@ -189,10 +188,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 					row.MiesiacVat = (short)dtpRokMcVat.Value.Month;
 				}
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.SyWalVATColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.SyWalVATColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-				string wartoscPoEdycji = row.IsSyWalVATNull() ? (string)null : row.SyWalVAT;
+				string wartoscPoEdycji = row.IsSyWalVATNull() ? null : row.SyWalVAT;
 
 				// The rate is reset only when the VAT currency actually changed. Picking the same
 				// currency again leaves a manually entered rate alone.
@@ -234,7 +233,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 					WyliczIWyswietlSumy();
 				}
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.DataKursuTranKsiegiColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.DataKursuTranKsiegiColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				DateTime? dataKursuPoEdycji = !row.IsDataKursuTranKsiegiNull() ? row.DataKursuTranKsiegi : (DateTime?)null;
@@ -248,7 +247,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 					WyliczIWyswietlSumy();
 				}
 			}
-			else if (editedColType == dsZakupWaluta.FKDokPoz.KursVATColumn.ColumnName)
+			else if (colName == dsZakupWaluta.FKDokPoz.KursVATColumn.ColumnName)
 			{
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 				decimal? kursVatPoEdycji = !row.IsKursVATNull() ? row.KursVAT : new decimal?();
@@ -273,8 +272,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 					row.SetPozEwVatNull();
 				else
 					row.PozEwVat = wartoscStringPrzedEdycja;
-				bool __czyOpiPrzed = _DajCzyOpiNie(row);
-				bool __czyNieOdpPrzed = _DajCzyNieOpodatkowane(row);
+				bool wartoscCzyOpiPrzed = _DajCzyOpiNie(row);
+				bool wartoscCzyNieOpoPrzed = _DajCzyNieOpodatkowane(row);
 
 				if (cmbPozEwVat.SelectedValue != null)
 					row.PozEwVat = (string)cmbPozEwVat.SelectedValue;
@@ -284,7 +283,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 				// The default percentage is filled in again only when the new position changes
 				// those flags, so a percentage already typed survives a change between similar
 				// positions.
-				if (SprawdzCzyZmianaCechOpiNie(row, __czyOpiPrzed, __czyNieOdpPrzed))
+				if (SprawdzCzyZmianaCechOpiNie(row, wartoscCzyOpiPrzed, wartoscCzyNieOpoPrzed))
 				{
 					WypelnijDomyslnyProcentRWPozycji(row);
 				}
@@ -294,7 +293,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			}
 			else if (col.UserData != null)
 			{
-				string fieldnName = (string)col.UserData;
+				string tabCzlonPrzed = (string)col.UserData;
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 
 				if (pskAnalityka.Wartosc != null)
