@@ -2,7 +2,7 @@ namespace Infra.NFK.ObceSystemy.Reset {
     using System.Xml.Serialization;
 
     // Types of the Dok2Dok format that Interfejs_1.cs names and no file held; written from their uses
-    // (CntrlObceSystemy.8 reads the document's booking and VAT settlement kinds and its currency).
+    // (CntrlObceSystemy.ImportReset reads the document's booking and VAT settlement kinds and its currency).
 
     [System.SerializableAttribute()]
     public enum typWaluta {
