@@ -29,7 +29,7 @@ namespace Infra.NFK.EwidencjaVAT
                 // The status checklist returns its checked values as an object array; each element
                 // must be a StatusDokumentowEnum or the cast throws when the sequence is
                 // enumerated.
-                IEnumerable<StatusDokumentowEnum> v = ((object[])cmbStatusDokumentow._CheckedItems).Cast<StatusDokumentowEnum>();
+                IEnumerable<StatusDokumentowEnum> v = cmbStatusDokumentow._CheckedItems.Cast<StatusDokumentowEnum>();
                 List<StatusDokumentowEnum> ps = new List<StatusDokumentowEnum>();
                 // One checked entry stands for two stored statuses: posted also covers posted in a
                 // closed month, and balanced unapproved also covers balanced approved. Unchecking
@@ -339,7 +339,7 @@ namespace Infra.NFK.EwidencjaVAT
 
         private void cmbWyborStatusVAT_ValueChanged(object sender, EventArgs e)
         {
-            StatusVATEnum[] nowyWybor = ((object[])this.cmbWyborStatusVAT._CheckedItems).Cast<StatusVATEnum>().ToArray();
+            StatusVATEnum[] nowyWybor = this.cmbWyborStatusVAT._CheckedItems.Cast<StatusVATEnum>().ToArray();
             // The parameters are reapplied only when the checked VAT statuses really change, which
             // avoids a reload when the event fires with the same selection.
             if (!this.ArrayEquals(this.wybraneStatusyVAT, nowyWybor))
@@ -357,9 +357,9 @@ namespace Infra.NFK.EwidencjaVAT
 
         private void cmbWyborStatusVAT__FormatWybor(object sender, ListControlConvertEventArgs e)
         {
-            if (((object[])cmbWyborStatusVAT._CheckedItems).Length != 0)
+            if (cmbWyborStatusVAT._CheckedItems.Length != 0)
             {
-                string[] wybory = ((object[])cmbWyborStatusVAT._CheckedItems).Cast<StatusVATEnum>().Select(status => status.DajOpis()).ToArray();
+                string[] wybory = cmbWyborStatusVAT._CheckedItems.Cast<StatusVATEnum>().Select(status => status.DajOpis()).ToArray();
                 e.Value = String.Join(", ", wybory);
             }
             else

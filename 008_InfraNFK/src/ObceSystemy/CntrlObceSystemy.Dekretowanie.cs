@@ -346,7 +346,7 @@ namespace Infra.NFK.ObceSystemy
 
                         //Pobieram informacje o obiekcie rokMiesiac
                         var rokMiesiacDowodu = DajRokMiesiacObrachDlaXIDokDod(doDDodatkowe);
-                        short rokDowodu = (short)rokMiesiacDowodu.Rok;
+                        short rokDowodu = rokMiesiacDowodu.Rok;
                         short miesiacDowodu = rokMiesiacDowodu.Miesiac;
 
                         #region Ustalenie numeru dowodu
@@ -3265,7 +3265,7 @@ namespace Infra.NFK.ObceSystemy
                                 #endregion Dodanie dokumentu jeżeli nie ma go w liście
 
                                 //odbijam dowody o tym samym numerze w tym samym roku i miesiącu
-                                if (FKDowNag.CzyIstnieje((int)wierszTab.OkresO, (int)wierszTab.Rok, (int)wierszTab.Mies, NrDowoduAlfa) &&
+                                if (FKDowNag.CzyIstnieje(wierszTab.OkresO, wierszTab.Rok, wierszTab.Mies, NrDowoduAlfa) &&
                                     (pGrupa.czyDoJednegoDowodu.Value) == false)
                                 {
                                     CofnijObrotyKontDowodu(ds);
@@ -3335,7 +3335,7 @@ namespace Infra.NFK.ObceSystemy
 
                                 obsDow.ZapiszDowod(ds, true);
 
-                                listaDowodow.Add(new KluczDowodu((int)wierszTab.OkresO, (int)wierszTab.Rok, (int)wierszTab.Mies, NrDowoduAlfa));
+                                listaDowodow.Add(new KluczDowodu(wierszTab.OkresO, wierszTab.Rok, wierszTab.Mies, NrDowoduAlfa));
 
                                 #region dodaj do tabeli rejestry dokumenty
 

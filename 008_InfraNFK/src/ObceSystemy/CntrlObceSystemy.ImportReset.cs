@@ -926,7 +926,7 @@ namespace Infra.NFK.ObceSystemy
                                    let miesiac = data.Month
                                    group p by new { d.Rok, Miesiac = miesiac, p.Indeks, p.PozVat } into grupa
                                    select grupa).ToArray();
-                int LpPozDok = ds.XIPozDoD.Take(xIPozDok).Where(p => p.NrDokumentu.StartsWith("F-RA ZBIORCZA ")).Select(p => (int)p.LpPozDok).DefaultIfEmpty(0).Max() + 1;
+                int LpPozDok = ds.XIPozDoD.Take(xIPozDok).Where(p => p.NrDokumentu.StartsWith("F-RA ZBIORCZA ")).Select(p => p.LpPozDok).DefaultIfEmpty(0).Max() + 1;
                 foreach (var z in asortymenty)
                 {
                     // The source lines are flagged as taken over. This excludes them from further

@@ -45,7 +45,7 @@ namespace Infra.NFK.ObceSystemy
             {
                 // The rate is cast to Int16 and used as the key. Slots that carry the same rate
                 // are added together into one entry rather than kept apart.
-                Int16 pVat = (Int16) xd.ProcVAT1;
+                Int16 pVat = xd.ProcVAT1;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -59,7 +59,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT2Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT2;
+                Int16 pVat = xd.ProcVAT2;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -71,7 +71,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT3Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT3;
+                Int16 pVat = xd.ProcVAT3;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -83,7 +83,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT4Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT4;
+                Int16 pVat = xd.ProcVAT4;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -95,7 +95,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT5Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT5;
+                Int16 pVat = xd.ProcVAT5;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -107,7 +107,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT6Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT6;
+                Int16 pVat = xd.ProcVAT6;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -119,7 +119,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT7Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT7;
+                Int16 pVat = xd.ProcVAT7;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -131,7 +131,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT8Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT8;
+                Int16 pVat = xd.ProcVAT8;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -143,7 +143,7 @@ namespace Infra.NFK.ObceSystemy
             }
             if (!xd.IsProcVAT9Null())
             {
-                Int16 pVat = (Int16)xd.ProcVAT9;
+                Int16 pVat = xd.ProcVAT9;
                 NettoVatBrutto nvb;
                 if (!Vat.TryGetValue(pVat, out nvb))
                 {
@@ -326,7 +326,7 @@ namespace Infra.NFK.ObceSystemy
             if (sKi != null)
             {
                 czyJest = true;
-                syKth = (string)sKi.syKth?.Trim();
+                syKth = sKi.syKth?.Trim();
             }
             else
             {

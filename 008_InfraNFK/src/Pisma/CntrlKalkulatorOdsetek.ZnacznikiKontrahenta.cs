@@ -1219,8 +1219,8 @@ namespace Infra.NFK.Pisma
                 {
                     // The period description is read without a null check, so every order's period
                     // must exist in the period dictionary.
-                    XInfra.XOkresy informacjeOkres = XInfra.XOkresy.DajXOkres((int)wZlec.OkresO);
-                    XSZlecGrupy infoGrpZlec = XSZlecGrupy.DajObiekt((int)wZlec.OkresO, wZlec.SyGrZlec);
+                    XInfra.XOkresy informacjeOkres = XInfra.XOkresy.DajXOkres(wZlec.OkresO);
+                    XSZlecGrupy infoGrpZlec = XSZlecGrupy.DajObiekt(wZlec.OkresO, wZlec.SyGrZlec);
                     string grupaZlec = "(brak informacji)";
 
                     if (infoGrpZlec != null)
@@ -1228,7 +1228,7 @@ namespace Infra.NFK.Pisma
                         grupaZlec = infoGrpZlec.naGrZlec;
                     }
 
-                    XZaklady zakladNFK = XZaklady.DajObiekt((int)wZlec.OkresO, wZlec.SyZak);
+                    XZaklady zakladNFK = XZaklady.DajObiekt(wZlec.OkresO, wZlec.SyZak);
                     string nazwaZakladu = "(brak informacji)";
 
                     if (zakladNFK != null)
@@ -1236,7 +1236,7 @@ namespace Infra.NFK.Pisma
                         nazwaZakladu = zakladNFK.naZak;
                     }
 
-                    XStanKosz stanKoszty = XStanKosz.DajObiekt((int)wZlec.OkresO, wZlec.SyStan);
+                    XStanKosz stanKoszty = XStanKosz.DajObiekt(wZlec.OkresO, wZlec.SyStan);
 
                     string stanKoszt = "(brak informacji)";
 

@@ -675,7 +675,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 // The format is the same as for document selection: method code, then the "G|" or
                 // "P|" prefixed symbol.
                 parametr.wDomWartPar = WyborKontMetodaEnum.WgDefinicji.DajKod() + "|"
-                      + (string)((string)cmbWyborKontDef.SelectedValue);
+                      + (string)cmbWyborKontDef.SelectedValue;
             }
             lista.Add(parametr);
             //}}====================================            
@@ -701,7 +701,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             // The checked settlement statuses are saved as their codes joined by '|'. An empty
             // selection gives an empty string.
             parametr.wDomWartPar = string.Join("|",
-                ((object[])chkcmbStatusRozliczenia._CheckedItems).
+                chkcmbStatusRozliczenia._CheckedItems.
                     Cast<StatusRozliczeniaEnum>().Select(obj => obj.DajKod())
                     );
             lista.Add(parametr);

@@ -506,7 +506,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki {
     private void cmbStatusDokumentow__FormatWybor(object sender, ListControlConvertEventArgs e) {
       // The checked items are expected to be StatusDokumentowEnum values. Cast throws if any other
       // type is checked.
-      var opisStatusow = ((object[])cmbStatusDokumentow._CheckedItems).Cast<StatusDokumentowEnum>()
+      var opisStatusow = cmbStatusDokumentow._CheckedItems.Cast<StatusDokumentowEnum>()
         .Select(status => DajOpisDlaStatusuDokumentu(status))
         .ToArray();
 
