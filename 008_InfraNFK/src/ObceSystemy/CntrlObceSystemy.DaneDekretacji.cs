@@ -238,8 +238,8 @@ namespace Infra.NFK.ObceSystemy
                     if (nagObEw.obraz.Contains("9") && !pozRow.Indeks.Trim().All(char.IsDigit)) continue;
                     if (!XSlKth.CzyIstnieje(pardokGrupa.indeksPozycjiSySlow?.Trim(), pozRow.Indeks?.Trim()))
                     {
-                      XSlKth SinkaKth = new XSlKth(pardokGrupa.indeksPozycjiSySlow?.Trim(), pozRow.Indeks?.Trim(), 'W', "", poleInfo.Left(35).Trim(), poleInfo.Left(35).Trim(), "", "", "", "", "", "", -1, -1, "", "", "", "", false, "", "", "", "", "", "IMPORT", DateTime.Now, this.upr.Login, DateTime.Now);
-                      SinkaKth.Dopisz();
+                      XSlKth SpinkaKth = new XSlKth(pardokGrupa.indeksPozycjiSySlow?.Trim(), pozRow.Indeks?.Trim(), 'W', "", poleInfo.Left(35).Trim(), poleInfo.Left(35).Trim(), "", "", "", "", "", "", -1, -1, "", "", "", "", false, "", "", "", "", "", "IMPORT", DateTime.Now, this.upr.Login, DateTime.Now);
+                      SpinkaKth.Dopisz();
                     }
                     break;
                   case "XSLANAL":

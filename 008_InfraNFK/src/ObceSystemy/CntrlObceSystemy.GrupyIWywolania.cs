@@ -437,71 +437,71 @@ namespace Infra.NFK.ObceSystemy
                 MagicDekrety.DajDowod(_rowDN.DowodNr, (int)_rowDN.OkresO, _dset);
                 foreach (DSDekretacjaMagic.MagicDekretyRow _rowDD in _dset.MagicDekrety.Rows)
                 {
-                    DSFKObslugaDowodu.FKDekretyRow _rowDkkkk = _dsetdowod.FKDekrety.NewFKDekretyRow();
-                    _rowDkkkk.OkresO = _rowDD.OkresO;
-                    _rowDkkkk.Rok = _rowDD.Rok;
-                    _rowDkkkk.Mies = _rowDD.Mies;
-                    _rowDkkkk.DowodNr = _rowDD.DowodNr;
-                    _rowDkkkk.NrPozycjiKs = _rowDD.NrPozycjiKs;
-                    _rowDkkkk.NrDekretu = _rowDD.NrDekretu;
+                    DSFKObslugaDowodu.FKDekretyRow _rowDK = _dsetdowod.FKDekrety.NewFKDekretyRow();
+                    _rowDK.OkresO = _rowDD.OkresO;
+                    _rowDK.Rok = _rowDD.Rok;
+                    _rowDK.Mies = _rowDD.Mies;
+                    _rowDK.DowodNr = _rowDD.DowodNr;
+                    _rowDK.NrPozycjiKs = _rowDD.NrPozycjiKs;
+                    _rowDK.NrDekretu = _rowDD.NrDekretu;
                     if (_rowDD.DokLp == 0)
-                        _rowDkkkk.SetDokLpNull(); else
-                        _rowDkkkk.DokLp = _rowDD.DokLp;
-                    _rowDkkkk.DekretLpDz = _rowDD.DekretLpDz;
-                    _rowDkkkk.DekretDokNr = _rowDD.DekretDokNr;
-                    _rowDkkkk.DekretDokDtWys = _rowDD.DekretDokDtWys;
-                    _rowDkkkk.DekretTresc = _rowDD.DekretTresc;
-                    _rowDkkkk.DekretOpis = _rowDD.DekretOpis;
+                        _rowDK.SetDokLpNull(); else
+                        _rowDK.DokLp = _rowDD.DokLp;
+                    _rowDK.DekretLpDz = _rowDD.DekretLpDz;
+                    _rowDK.DekretDokNr = _rowDD.DekretDokNr;
+                    _rowDK.DekretDokDtWys = _rowDD.DekretDokDtWys;
+                    _rowDK.DekretTresc = _rowDD.DekretTresc;
+                    _rowDK.DekretOpis = _rowDD.DekretOpis;
 
                     // An empty account means the line has no debit side. When an account is given,
                     // it is saved through the account control so that it exists before turnovers
                     // are booked to it.
                     if (_rowDD.KontoWN == "")
-                        _rowDkkkk.SetKontoWNNull(); else
+                        _rowDK.SetKontoWNNull(); else
                     {
-                        _rowDkkkk.KontoWN = _rowDD.KontoWN;
+                        _rowDK.KontoWN = _rowDD.KontoWN;
                         XInfra.KontrolkaKonto.KontrolkaKonto _kontrolka = new XInfra.KontrolkaKonto.KontrolkaKonto();
                         _kontrolka.Uprawnienia = this.upr;
                         _kontrolka.Konto = _rowDD.KontoWN;
                         _kontrolka.ZapiszKonta();
                     }
 
-                    _rowDkkkk.DekretKwotaWN = _rowDD.DekretKwotaWN;
+                    _rowDK.DekretKwotaWN = _rowDD.DekretKwotaWN;
 
                     if (_rowDD.KontoMA == "")
-                        _rowDkkkk.SetKontoMANull(); else
+                        _rowDK.SetKontoMANull(); else
                     {
-                        _rowDkkkk.KontoMA = _rowDD.KontoMA;
+                        _rowDK.KontoMA = _rowDD.KontoMA;
                         XInfra.KontrolkaKonto.KontrolkaKonto _kontrolka = new XInfra.KontrolkaKonto.KontrolkaKonto();
                         _kontrolka.Uprawnienia = this.upr;
                         _kontrolka.Konto = _rowDD.KontoMA;
                         _kontrolka.ZapiszKonta();
                     }
-                    _rowDkkkk.DekretKwotaMA = _rowDD.DekretKwotaMA;
+                    _rowDK.DekretKwotaMA = _rowDD.DekretKwotaMA;
                     // Only the first character of each flag string is taken, so an empty source
                     // string throws here.
-                    _rowDkkkk.PodatekWN = _rowDD.PodatekWN[0];
+                    _rowDK.PodatekWN = _rowDD.PodatekWN[0];
 
                     if (_rowDD.DataZobPodWN.Year < 1900)
-                        _rowDkkkk.SetDataZobPodWNNull(); else
-                        _rowDkkkk.DataZobPodWN = _rowDD.DataZobPodWN;
+                        _rowDK.SetDataZobPodWNNull(); else
+                        _rowDK.DataZobPodWN = _rowDD.DataZobPodWN;
 
-                    _rowDkkkk.PodatekMA = _rowDD.PodatekMA[0];
+                    _rowDK.PodatekMA = _rowDD.PodatekMA[0];
 
                     if (_rowDD.DataZobPodMA.Year < 1900)
-                        _rowDkkkk.SetDataZobPodMANull(); else
-                        _rowDkkkk.DataZobPodMA = _rowDD.DataZobPodMA;
+                        _rowDK.SetDataZobPodMANull(); else
+                        _rowDK.DataZobPodMA = _rowDD.DataZobPodMA;
 
-                    _rowDkkkk.RKursowaWN = _rowDD.RKursowaWN[0];
-                    _rowDkkkk.RKursowaMA = _rowDD.RKursowaMA[0];
-                    _rowDkkkk.OperZaloz = _rowDD.OperZaloz;
-                    _rowDkkkk.DataCzasZaloz = _rowDD.DataCzasZaloz;
-                    _rowDkkkk.Oper = upr.Login;
-                    _rowDkkkk.DataCzas = _rowDD.DataCzas;
+                    _rowDK.RKursowaWN = _rowDD.RKursowaWN[0];
+                    _rowDK.RKursowaMA = _rowDD.RKursowaMA[0];
+                    _rowDK.OperZaloz = _rowDD.OperZaloz;
+                    _rowDK.DataCzasZaloz = _rowDD.DataCzasZaloz;
+                    _rowDK.Oper = upr.Login;
+                    _rowDK.DataCzas = _rowDD.DataCzas;
 
                     try
                     {
-                        _dsetdowod.FKDekrety.AddFKDekretyRow(_rowDkkkk);
+                        _dsetdowod.FKDekrety.AddFKDekretyRow(_rowDK);
                     }
                     catch (Exception la)
                     {
@@ -682,71 +682,71 @@ namespace Infra.NFK.ObceSystemy
                 MagicDekrety.DajDowod(_rowDN.DowodNr, _rowDN.Oper, (int)_rowDN.OkresO, _dset);
                 foreach (DSDekretacjaMagic.MagicDekretyRow _rowDD in _dset.MagicDekrety.Rows)
                 {
-                    DSFKObslugaDowodu.FKDekretyRow _rowDkkkk = _dsetdowod.FKDekrety.NewFKDekretyRow();
-                    _rowDkkkk.OkresO = _rowDD.OkresO;
-                    _rowDkkkk.Rok = _rowDD.Rok;
-                    _rowDkkkk.Mies = _rowDD.Mies;
-                    _rowDkkkk.DowodNr = _rowDD.DowodNr;
-                    _rowDkkkk.NrPozycjiKs = _rowDD.NrPozycjiKs;
-                    _rowDkkkk.NrDekretu = _rowDD.NrDekretu;
+                    DSFKObslugaDowodu.FKDekretyRow _rowDK = _dsetdowod.FKDekrety.NewFKDekretyRow();
+                    _rowDK.OkresO = _rowDD.OkresO;
+                    _rowDK.Rok = _rowDD.Rok;
+                    _rowDK.Mies = _rowDD.Mies;
+                    _rowDK.DowodNr = _rowDD.DowodNr;
+                    _rowDK.NrPozycjiKs = _rowDD.NrPozycjiKs;
+                    _rowDK.NrDekretu = _rowDD.NrDekretu;
                     if (_rowDD.DokLp == 0)
-                        _rowDkkkk.SetDokLpNull(); else
-                        _rowDkkkk.DokLp = _rowDD.DokLp;
-                    _rowDkkkk.DekretLpDz = _rowDD.DekretLpDz;
-                    _rowDkkkk.DekretDokNr = _rowDD.DekretDokNr;
-                    _rowDkkkk.DekretDokDtWys = _rowDD.DekretDokDtWys;
-                    _rowDkkkk.DekretTresc = _rowDD.DekretTresc;
-                    _rowDkkkk.DekretOpis = _rowDD.DekretOpis;
+                        _rowDK.SetDokLpNull(); else
+                        _rowDK.DokLp = _rowDD.DokLp;
+                    _rowDK.DekretLpDz = _rowDD.DekretLpDz;
+                    _rowDK.DekretDokNr = _rowDD.DekretDokNr;
+                    _rowDK.DekretDokDtWys = _rowDD.DekretDokDtWys;
+                    _rowDK.DekretTresc = _rowDD.DekretTresc;
+                    _rowDK.DekretOpis = _rowDD.DekretOpis;
 
                     // An empty account means the line has no debit side. When an account is given,
                     // it is saved through the account control so that it exists before turnovers
                     // are booked to it.
                     if (_rowDD.KontoWN == "")
-                        _rowDkkkk.SetKontoWNNull(); else
+                        _rowDK.SetKontoWNNull(); else
                     {
-                        _rowDkkkk.KontoWN = _rowDD.KontoWN;
+                        _rowDK.KontoWN = _rowDD.KontoWN;
                         XInfra.KontrolkaKonto.KontrolkaKonto _kontrolka = new XInfra.KontrolkaKonto.KontrolkaKonto();
                         _kontrolka.Uprawnienia = this.upr;
                         _kontrolka.Konto = _rowDD.KontoWN;
                         _kontrolka.ZapiszKonta();
                     }
 
-                    _rowDkkkk.DekretKwotaWN = _rowDD.DekretKwotaWN;
+                    _rowDK.DekretKwotaWN = _rowDD.DekretKwotaWN;
 
                     if (_rowDD.KontoMA == "")
-                        _rowDkkkk.SetKontoMANull(); else
+                        _rowDK.SetKontoMANull(); else
                     {
-                        _rowDkkkk.KontoMA = _rowDD.KontoMA;
+                        _rowDK.KontoMA = _rowDD.KontoMA;
                         XInfra.KontrolkaKonto.KontrolkaKonto _kontrolka = new XInfra.KontrolkaKonto.KontrolkaKonto();
                         _kontrolka.Uprawnienia = this.upr;
                         _kontrolka.Konto = _rowDD.KontoMA;
                         _kontrolka.ZapiszKonta();
                     }
-                    _rowDkkkk.DekretKwotaMA = _rowDD.DekretKwotaMA;
+                    _rowDK.DekretKwotaMA = _rowDD.DekretKwotaMA;
                     // Only the first character of each flag string is taken, so an empty source
                     // string throws here.
-                    _rowDkkkk.PodatekWN = _rowDD.PodatekWN[0];
+                    _rowDK.PodatekWN = _rowDD.PodatekWN[0];
 
                     if (_rowDD.DataZobPodWN.Year < 1900)
-                        _rowDkkkk.SetDataZobPodWNNull(); else
-                        _rowDkkkk.DataZobPodWN = _rowDD.DataZobPodWN;
+                        _rowDK.SetDataZobPodWNNull(); else
+                        _rowDK.DataZobPodWN = _rowDD.DataZobPodWN;
 
-                    _rowDkkkk.PodatekMA = _rowDD.PodatekMA[0];
+                    _rowDK.PodatekMA = _rowDD.PodatekMA[0];
 
                     if (_rowDD.DataZobPodMA.Year < 1900)
-                        _rowDkkkk.SetDataZobPodMANull(); else
-                        _rowDkkkk.DataZobPodMA = _rowDD.DataZobPodMA;
+                        _rowDK.SetDataZobPodMANull(); else
+                        _rowDK.DataZobPodMA = _rowDD.DataZobPodMA;
 
-                    _rowDkkkk.RKursowaWN = _rowDD.RKursowaWN[0];
-                    _rowDkkkk.RKursowaMA = _rowDD.RKursowaMA[0];
-                    _rowDkkkk.OperZaloz = _rowDD.OperZaloz;
-                    _rowDkkkk.DataCzasZaloz = _rowDD.DataCzasZaloz;
-                    _rowDkkkk.Oper = _rowDD.Oper;
-                    _rowDkkkk.DataCzas = _rowDD.DataCzas;
+                    _rowDK.RKursowaWN = _rowDD.RKursowaWN[0];
+                    _rowDK.RKursowaMA = _rowDD.RKursowaMA[0];
+                    _rowDK.OperZaloz = _rowDD.OperZaloz;
+                    _rowDK.DataCzasZaloz = _rowDD.DataCzasZaloz;
+                    _rowDK.Oper = _rowDD.Oper;
+                    _rowDK.DataCzas = _rowDD.DataCzas;
 
                     try
                     {
-                        _dsetdowod.FKDekrety.AddFKDekretyRow(_rowDkkkk);
+                        _dsetdowod.FKDekrety.AddFKDekretyRow(_rowDK);
                     }
                     catch (Exception ex)
                     {

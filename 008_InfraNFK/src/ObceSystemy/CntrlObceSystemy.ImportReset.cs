@@ -47,8 +47,8 @@ namespace Infra.NFK.ObceSystemy
 
                 // The schema is resolved from resources next to the Dok2Dok type, so it travels
                 // with the assembly and not with the file being imported.
-                var vaildator = new Infra.Xml.XmlValidator(new Infra.Xml.ResourcesXmlResolver(typeof(Infra.NFK.ObceSystemy.Reset.Dok2Dok)));
-                var bledy_walidacji = vaildator.Validate(doc, "SCHEMAFAK.XSD");
+                var walidator = new Infra.Xml.XmlValidator(new Infra.Xml.ResourcesXmlResolver(typeof(Infra.NFK.ObceSystemy.Reset.Dok2Dok)));
+                var bledy_walidacji = walidator.Validate(doc, "SCHEMAFAK.XSD");
 
                 // Validation errors are raised as an exception so the catch below reports them.
                 // Because this runs before the loop, a file that fails the schema adds no rows at

@@ -522,10 +522,10 @@ namespace Infra.NFK.ObceSystemy
             ds.XIDokNagDoD.Clear();
             string grupa = pardokGrupa.grupaDokRodzSystemu.Value.ToString();
             string podgrupa = pardokGrupa.podgrupaNrSystemu.Value.ToString();
-            string grupaPodgrpupa = grupa + podgrupa;
+            string grupaPodgrupa = grupa + podgrupa;
             // Headers for the period are reloaded by group + subgroup code. Posting is started
             // only when at least one exists.
-            XInfra.XIDokNagDoD.DajWszystkoRokMc(pardokGrupa.okresO.Value, parrok, parmies, grupaPodgrpupa, ds, true);
+            XInfra.XIDokNagDoD.DajWszystkoRokMc(pardokGrupa.okresO.Value, parrok, parmies, grupaPodgrupa, ds, true);
             sp.Close();
             if (ds.XIDokNagDoD.Count == 0)
             {

@@ -677,8 +677,7 @@ namespace Infra.NFK.ObceSystemy
                               i_rowPozDod.Indeks = pozycja.category_id;
                             }
 
-                            string x = pozycja.local_name.Trim();
-                            string[] tr = x.SplitWordWise(15);
+                            string[] tr = pozycja.local_name.Trim().SplitWordWise(15);
                             i_rowPozDod.Tresc1 = tr.Length > 0 ? tr[0] : "";
 
                             // The name is split at word boundaries into pieces of 15. If there is
