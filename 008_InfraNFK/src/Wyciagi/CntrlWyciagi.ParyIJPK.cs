@@ -168,9 +168,9 @@ namespace Infra.NFK.Wyciagi
                 // Weighted mean of three penalties with weights 4, 4 and 2 (sum 10). Example:
                 // amount off by 5 (wagaKw 1), one reference part not found (1), description score
                 // 1 gives (4 + 4 + 2) / 10 = 1.0, within the 2.0 threshold.
-                decimal podobitestwo = (wagaKw * wspRozrach + ileUsuniecZPary1 * wspKws + wagaOpisu * wspOpisu) / (wspRozrach + wspKws + wspOpisu);
+                decimal podobienstwo = (wagaKw * wspRozrach + ileUsuniecZPary1 * wspKws + wagaOpisu * wspOpisu) / (wspRozrach + wspKws + wspOpisu);
 
-                lstPodobienstwa.Add(new Tuple<DataRow, decimal>(rDekret, podobitestwo));
+                lstPodobienstwa.Add(new Tuple<DataRow, decimal>(rDekret, podobienstwo));
 
             }
 
@@ -408,8 +408,7 @@ namespace Infra.NFK.Wyciagi
 
             jpk.WyciagWiersz = lstWierszeWyciagow.ToArray();
 
-            Infra.Xml.XmlCreator<JPK_WB.JPK> xmlcr = new XmlCreator<JPK_WB.JPK>(false);
-            XmlDocument xmldoc=xmlcr.Create(jpk);
+            XmlDocument xmldoc=new XmlCreator<JPK_WB.JPK>(false).Create(jpk);
             xmldoc.Save(Path.Combine(folder, "jpk_wb_" + rachunek.Replace("-", "").Replace(" ", "") + ".xml"));
 
         

@@ -340,8 +340,7 @@ namespace Infra.NFK.Wyciagi
                         break;
                     default:
                         // An unknown format returns only this message, and nothing is saved.
-                        string jakisblad = string.Format("{0} - nieobsługiwany format wyciągu, uzupełnij w modyfikacji konta bankowego {1}", rwXKonto.WBFormat, rwXKonto.NrKonta);
-                        lstRaport.Add(jakisblad);
+                        lstRaport.Add(string.Format("{0} - nieobsługiwany format wyciągu, uzupełnij w modyfikacji konta bankowego {1}", rwXKonto.WBFormat, rwXKonto.NrKonta));
                         return lstRaport.ToArray();
                 }
             }

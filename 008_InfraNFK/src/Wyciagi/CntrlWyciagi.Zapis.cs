@@ -270,14 +270,14 @@ namespace Infra.NFK.Wyciagi
                                     {
                                         if (!string.IsNullOrEmpty(ksr.KontoKsiegowe))
                                         {
-                                            string skckk = ksr.KontoKsiegowe;
-                                            pko = XTPKOpis.DajObiekt((int)rnag.OkresO, skckk);
+                                            string kontoKsiegowe = ksr.KontoKsiegowe;
+                                            pko = XTPKOpis.DajObiekt((int)rnag.OkresO, kontoKsiegowe);
                                             //kontownie
                                             if (pko == null)
                                             {
-                                                kk.Konto = skckk;
+                                                kk.Konto = kontoKsiegowe;
                                                 kk.ZapiszKonta();
-                                                pko = XTPKOpis.DajObiekt((int)rnag.OkresO, skckk);
+                                                pko = XTPKOpis.DajObiekt((int)rnag.OkresO, kontoKsiegowe);
                                             }
                                             rdet.KontoKsiegowe = ksr.KontoKsiegowe;
                                             rdet.InfraStatus = "1";
@@ -471,8 +471,7 @@ namespace Infra.NFK.Wyciagi
                     {
                         var wv = dsWal.XWykazWalut.FindBySyWaluty(skWaluta);
                         // A currency missing from the currency table is converted per 1 unit.
-                        var isp = wv != null ? wv.JePrzelicz : 1;
-                        decimal dJeWaluty = isp;
+                        decimal dJeWaluty = wv != null ? wv.JePrzelicz : 1;
                         // PLN = foreign amount × rate ÷ unit, rounded to 2 places with halves away
                         // from zero. Example: 100 at rate 4.3215 per 1 unit gives 432.15.
                         decimal wwp = Math.Round((rdet.ImpKwotaWAL * waKurs) / dJeWaluty, 2, MidpointRounding.AwayFromZero);
