@@ -20,8 +20,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
         internal void DajWzorceWydrukowRozr(DSWzorceWydrukowRozr ds, bool daneOperatora, string[] wzrRozrRodz)
         {
             string operatorSymbol = daneOperatora ? upr.Login : string.Empty;
-            Int32 roknMcnI = okres.okresO;
-            FKRozrachunkiWzorce.DajWzorceRodzajeVAT(roknMcnI, operatorSymbol, ds.FKRozrachunkiWzorceRodzaje);
+            Int32 okresO = okres.okresO;
+            FKRozrachunkiWzorce.DajWzorceRodzajeVAT(okresO, operatorSymbol, ds.FKRozrachunkiWzorceRodzaje);
 
             if (wzrRozrRodz != null)
             {
@@ -40,14 +40,14 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 // across iterations. A duplicate kind in the array loads twice.
                 foreach (string typWzor in wzrRozrRodz)
                 {
-                    FKRozrachunkiWzorce.DajWszystkoOkresO(roknMcnI, operatorSymbol, typWzor, ds);
-                    FKRozrachunkiWzorceSzablony.DajWszystkoOkresOMod(roknMcnI, operatorSymbol, typWzor, ds);
+                    FKRozrachunkiWzorce.DajWszystkoOkresO(okresO, operatorSymbol, typWzor, ds);
+                    FKRozrachunkiWzorceSzablony.DajWszystkoOkresOMod(okresO, operatorSymbol, typWzor, ds);
                 }
             }
             else
             {
-                FKRozrachunkiWzorce.DajWszystkoOkresO(roknMcnI, operatorSymbol, null, ds);
-                FKRozrachunkiWzorceSzablony.DajWszystkoOkresOMod(roknMcnI, operatorSymbol, null, ds);
+                FKRozrachunkiWzorce.DajWszystkoOkresO(okresO, operatorSymbol, null, ds);
+                FKRozrachunkiWzorceSzablony.DajWszystkoOkresOMod(okresO, operatorSymbol, null, ds);
             }
 
             // The display name falls back to the raw kind code when the code is not among the
@@ -136,8 +136,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public int DajUporzadkowanieRozrNastepnyLpZestwu(string symbolFunkcji, bool daneOperatora)
         {
             string operatorSymbol = daneOperatora ? upr.Login : String.Empty;
-            Int32 roknMcnI = okres.okresO;
-            return XRaportySort.DajNastepnyLpZestawu(roknMcnI, symbolFunkcji, operatorSymbol);
+            return XRaportySort.DajNastepnyLpZestawu(okres.okresO, symbolFunkcji, operatorSymbol);
         }
 
         public void DopiszUporzadkowanieRozr(XRaportySort xRaportySort)
@@ -196,10 +195,10 @@ namespace Infra.NFK.ZarzadzanieRaportami
             ds.FKRozrachunkiWzorceRodzaje.Clear();
             ds.FKWartDomyslneFun.Clear();
 
-            Int32 roknMcnI = okres.okresO;
+            Int32 okresO = okres.okresO;
             string operatorSymbol = parametryOperatora ? upr.Login : String.Empty;
 
-            FKWartDomyslneFun.DajWszystkoOkresOGrupaMod(roknMcnI, "ROZR", ds);
+            FKWartDomyslneFun.DajWszystkoOkresOGrupaMod(okresO, "ROZR", ds);
 
             foreach (var funkcja in ds.FKWartDomyslneFun)
             {
@@ -207,22 +206,22 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 {
                     // The period value is narrowed to short. This assumes okres.okresO fits in 16
                     // bits.
-                    ds.FKRozrachunkiWzorceRodzaje.AddFKRozrachunkiWzorceRodzajeRow((short)roknMcnI, rodz.Kod, funkcja.WDomSymbFun, rodz.Opis,
+                    ds.FKRozrachunkiWzorceRodzaje.AddFKRozrachunkiWzorceRodzajeRow((short)okresO, rodz.Kod, funkcja.WDomSymbFun, rodz.Opis,
                         funkcja.WDomSymbFun + "/" + rodz.Kod);
                 }
                 
             }
 
-            foreach (var funksja in ds.FKRozrachunkiWzorceRodzaje)
+            foreach (var rodzajRow in ds.FKRozrachunkiWzorceRodzaje)
             {
                 int liczbaPrzed = ds.XRaportySort.Rows.Count;
-                XRaportySort.DajSorty(roknMcnI, funksja.CustWDomSymbFunIWzr, operatorSymbol, ds.XRaportySort);
+                XRaportySort.DajSorty(okresO, rodzajRow.CustWDomSymbFunIWzr, operatorSymbol, ds.XRaportySort);
                 // This loop runs only over the sort rows added by the load above, so earlier
                 // rows keep their own function's symbol.
                 for (int i = liczbaPrzed; i < ds.XRaportySort.Rows.Count; i++)
                 {
                     DSUporzadkowanieRozr.XRaportySortRow sortRow = (DSUporzadkowanieRozr.XRaportySortRow)ds.XRaportySort.Rows[i];
-                    sortRow.CustSymbFun = funksja.WDomSymbFun;
+                    sortRow.CustSymbFun = rodzajRow.WDomSymbFun;
                 }
             }
         }
@@ -652,9 +651,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
             ds.FKWartDomyslnePar.Clear();
             ds.FKWartDomyslneFun.Clear();
 
-            Int32 roknMcnI = okres.okresO;
+            Int32 okresO = okres.okresO;
 
-            FKWartDomyslneFun.DajWszystkoOkresOGrupaMod(roknMcnI, "ROZR", ds);
+            FKWartDomyslneFun.DajWszystkoOkresOGrupaMod(okresO, "ROZR", ds);
 
             if (parametryOperatora)
             {
@@ -665,11 +664,11 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         funkcjaRow.CustSaParametryOperKomentarz = "Brak indywidualnych wartości domyślnych - wykonanie według parametrow globalnych";
                     }
                 }
-                FKWartDomyslnePar.DajWszystkoOkresOGrupaOper(roknMcnI, "ROZR", ds);
+                FKWartDomyslnePar.DajWszystkoOkresOGrupaOper(okresO, "ROZR", ds);
             }
             else
             {
-                FKWartDomyslnePar.DajWszystkoOkresOGrupa(roknMcnI, "ROZR", ds);
+                FKWartDomyslnePar.DajWszystkoOkresOGrupa(okresO, "ROZR", ds);
             }
 
             foreach (DSWartosciDomyslneRozr.FKWartDomyslneParRow parRow in ds.FKWartDomyslnePar)

@@ -30,7 +30,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             const char separator = '|';
             string[] opisUst;
             string errorRozrGrid = "BŁĄD";
-            string opisWDGg = string.Empty;
+            string opis = string.Empty;
 
             try
             {
@@ -41,7 +41,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     case "105Rozr01":
                     case "110Rozr01":
                     case "115Rozr01":
-                        opisWDGg = wartPar;
+                        opis = wartPar;
                         break;
                     #endregion
 
@@ -51,7 +51,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         // An empty value leaves the description empty instead of showing the
                         // book-date default.
                         if (!String.IsNullOrEmpty(wartPar))
-                            opisWDGg = RodzajDatRozrEnumRozszerzenia.DajOpis(RodzajDatRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar) ?
+                            opis = RodzajDatRozrEnumRozszerzenia.DajOpis(RodzajDatRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar) ?
                                 RodzajDatRozrEnumRozszerzenia.DajKod(RodzajDatRozrEnum.WgDatyKsiegowej) : wartPar));
                         break;
                     #endregion
@@ -63,14 +63,14 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         if (!String.IsNullOrEmpty(wartPar) && !string.IsNullOrEmpty(wartPar) &&
                             DateTime.TryParse(wartPar, CultureInfo.InvariantCulture, DateTimeStyles.None, out dataPozRozrWzorc) == true)
                         {
-                            opisWDGg = dataPozRozrWzorc.ToShortDateString();
+                            opis = dataPozRozrWzorc.ToShortDateString();
                         }
                         break;
                     #endregion
 
                     #region Wzorzec selekcji rozrachunków
                     case "220Rozr01":
-                        opisWDGg = WzorzecSelekcjiRozrEnumRozszerzenia.DajOpis(WzorzecSelekcjiRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar)
+                        opis = WzorzecSelekcjiRozrEnumRozszerzenia.DajOpis(WzorzecSelekcjiRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar)
                             ? WzorzecSelekcjiRozrEnumRozszerzenia.DajKod(WzorzecSelekcjiRozrEnum.RozrachunkiZSaldemWOkresie) : wartPar));
                         break;
                     #endregion
@@ -123,27 +123,27 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         if (wybDokOd != null || wybDokDo != null)
                         {
                             if (wybDokOd != null)
-                                opisWDGg = "od " + wybDokOd.Value.ToShortDateString();
+                                opis = "od " + wybDokOd.Value.ToShortDateString();
 
                             if (wybDokDo != null)
                             {
                                 if (wybDokOd != null)
-                                    opisWDGg += " ";
+                                    opis += " ";
 
-                                opisWDGg += "do " + wybDokDo.Value.ToShortDateString();
+                                opis += "do " + wybDokDo.Value.ToShortDateString();
                             }
                         }
                         else if (wybDokOdRokMies != null || wybDokDoRokMies != null)
                         {
                             if (wybDokOdRokMies != null)
-                                opisWDGg = "od " + ObsDokFunkcje.FUNOkresyOperatoraOkres(wybDokOdRokMies.Value.Rok, wybDokOdRokMies.Value.Miesiac);
+                                opis = "od " + ObsDokFunkcje.FUNOkresyOperatoraOkres(wybDokOdRokMies.Value.Rok, wybDokOdRokMies.Value.Miesiac);
 
                             if (wybDokDoRokMies != null)
                             {
                                 if (wybDokOdRokMies != null)
-                                    opisWDGg += " ";
+                                    opis += " ";
 
-                                opisWDGg += "do " + ObsDokFunkcje.FUNOkresyOperatoraOkres(wybDokDoRokMies.Value.Rok, wybDokDoRokMies.Value.Miesiac);
+                                opis += "do " + ObsDokFunkcje.FUNOkresyOperatoraOkres(wybDokDoRokMies.Value.Rok, wybDokDoRokMies.Value.Miesiac);
                             }
                         }
 
@@ -156,7 +156,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         // turns that into "BŁĄD"; no default status set is used.
                         opisUst = wartPar.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries);
                         opisUst = opisUst.Select(wartosc => StatusDokumentowEnumRozszerzenia.DajOpis(StatusDokumentowEnumParser.Parse(wartosc))).ToArray();
-                        opisWDGg = String.Join(Environment.NewLine, opisUst);
+                        opis = String.Join(Environment.NewLine, opisUst);
                         break;
                     case "310Rozr01":
                         opisUst = (string.IsNullOrEmpty(wartPar) ? WyborDokumentowMetodaEnumRozszerzenia.DajKod(WyborDokumentowMetodaEnum.Wprowadzany) : wartPar)
@@ -164,12 +164,12 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                         WyborDokumentowMetodaEnum wybDokMetoda = WyborDokumentowMetodaEnumParser.Parse(opisUst[0]);
 
-                        opisWDGg = WyborDokumentowMetodaEnumRozszerzenia.DajOpis(wybDokMetoda);
+                        opis = WyborDokumentowMetodaEnumRozszerzenia.DajOpis(wybDokMetoda);
 
                         // A by-definition choice is stored as code|x|y, and the two extra parts
                         // are shown joined by the separator. Fewer parts throw and end in "BŁĄD".
                         if (wybDokMetoda == WyborDokumentowMetodaEnum.WgDefinicji)
-                            opisWDGg += ": " + opisUst[1] + separator + opisUst[2];
+                            opis += ": " + opisUst[1] + separator + opisUst[2];
 
                         break;
                     #endregion
@@ -181,10 +181,10 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                         WyborKontMetodaEnum wybKontMetoda = WyborKontMetodaEnumParser.Parse(opisUst[0]);
 
-                        opisWDGg = WyborKontMetodaEnumRozszerzenia.DajOpis(wybKontMetoda);
+                        opis = WyborKontMetodaEnumRozszerzenia.DajOpis(wybKontMetoda);
 
                         if (wybKontMetoda == WyborKontMetodaEnum.WgDefinicji)
-                            opisWDGg += ": " + opisUst[1] + separator + opisUst[2];
+                            opis += ": " + opisUst[1] + separator + opisUst[2];
 
                         break;
                     #endregion
@@ -196,10 +196,10 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                         WyborObEwMetodaEnum wybObEwMetoda = WyborObEwMetodaEnumParser.Parse(opisUst[0]);
 
-                        opisWDGg = WyborObEwMetodaEnumRozszerzenia.DajOpis(wybObEwMetoda);
+                        opis = WyborObEwMetodaEnumRozszerzenia.DajOpis(wybObEwMetoda);
 
                         if (wybObEwMetoda == WyborObEwMetodaEnum.WgDefinicji)
-                            opisWDGg += ": " + opisUst[1] + separator + opisUst[2];
+                            opis += ": " + opisUst[1] + separator + opisUst[2];
 
                         break;
                     #endregion
@@ -219,7 +219,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                             statusyRozliczenia = opisUst.Select(wartosc => StatusRozliczeniaEnumParser.Parse(wartosc)).ToArray();
                         }
 
-                        opisWDGg = String.Join(Environment.NewLine, statusyRozliczenia.Select(s => StatusRozliczeniaEnumRozszerzenia.DajOpis(s)));
+                        opis = String.Join(Environment.NewLine, statusyRozliczenia.Select(s => StatusRozliczeniaEnumRozszerzenia.DajOpis(s)));
                         break;
                     #endregion
 
@@ -235,13 +235,13 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         switch (poziomKontEnum)
                         {
                             case PoziomKontEnum.KontaDoPoziomu:
-                                opisWDGg = "Do poziomu: " + DajOpisPoziomKont(poziomKont);
+                                opis = "Do poziomu: " + DajOpisPoziomKont(poziomKont);
                                 break;
                             case PoziomKontEnum.KontaTylkoZPoziomu:
-                                opisWDGg = "Tylko z poziomu: " + DajOpisPoziomKont(poziomKont);
+                                opis = "Tylko z poziomu: " + DajOpisPoziomKont(poziomKont);
                                 break;
                             default:
-                                opisWDGg = errorRozrGrid;
+                                opis = errorRozrGrid;
                                 break;
                         }
 
@@ -253,30 +253,30 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         // Each ordering is looked up under the function symbol with a fixed
                         // suffix, so the same stored value can describe different orderings in
                         // different reports.
-                        opisWDGg = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAP_FAKTUR");
+                        opis = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAP_FAKTUR");
                         break;
                     case "705Rozr01":
-                        opisWDGg = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAP_ZAPLAT");
+                        opis = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAP_ZAPLAT");
                         break;
                     case "710Rozr01":
-                        opisWDGg = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/KSIEGOWO");
+                        opis = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/KSIEGOWO");
                         break;
                     case "715Rozr01":
-                        opisWDGg = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAPORT");
+                        opis = DajOpisWartosciDomyslnejUporzadkowania(wartPar, symbolFunkcji + "/RAPORT");
                         break;
                     #endregion
 
                     default:
-                        opisWDGg = errorRozrGrid;
+                        opis = errorRozrGrid;
                         break;
                 }
             }
             catch
             {
-                opisWDGg = errorRozrGrid;
+                opis = errorRozrGrid;
             }
 
-            return opisWDGg;
+            return opis;
         }
         
         /// <summary>
@@ -606,7 +606,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         internal string DajOpisWartosciDomyslnejSumyZbiorczeVATGrid(string symbPar, string wartPar, string symbolFunkcji)
         {
             string errorSumyZbiorczeVATGrid = "BŁĄD";
-            string opisWDGg = String.Empty;
+            string opis = String.Empty;
 
             try
             {
@@ -614,19 +614,19 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 // other symbol returns null, not an empty string.
                 if (new string[] { "200VAT01", "300VAT01", "330VAT01" }.Contains(symbPar))
                 {
-                    opisWDGg = this.DajOpisWartosciDomyslnejEwVATGrid(symbPar, wartPar, symbolFunkcji);
+                    opis = this.DajOpisWartosciDomyslnejEwVATGrid(symbPar, wartPar, symbolFunkcji);
                 }
                 else
                 {
-                    opisWDGg = null;
+                    opis = null;
                 }
             }
             catch
             {
-                opisWDGg = errorSumyZbiorczeVATGrid;
+                opis = errorSumyZbiorczeVATGrid;
             }
 
-            return opisWDGg;
+            return opis;
         }
 
         #endregion
