@@ -134,14 +134,14 @@ namespace Infra.NFK.Rozrachunki.Kartoteki {
 						string kierunekSort = e.CzyRosnaco ? "asc" : "desc";
 						// Builds one sort term per function used by the column, all in the same
 						// direction, e.g. functions 5 and 7 descending give "5 desc, 7 desc".
-						string sortDungeon = string.Join(", ", dzialaniaWykorzystane.Select(k => k.ToString() + " " + kierunekSort));
+						string sortString = string.Join(", ", dzialaniaWykorzystane.Select(k => k.ToString() + " " + kierunekSort));
 
 						string symbolParametru = cZarzadzanie.DajSymbolParametruUporzadkowanieRozr(RodzajRozr);
 						FKWartDomyslnePar nowyParametr = cZarzadzanie.DajSzablonParametruDoZapisu(symbolParametru, funkcja.Kod, true, parametryTab);
 						// Header sorting is stored as an entered ordering, so the saved option
 						// matches the order just applied to the grid.
 						nowyParametr.wDomWartPar = UporzadkowanieMetodaEnum.Wprowadzany.DajKod();
-						ZastosujUporzadkowanie(sortDungeon, RodzajRozr);
+						ZastosujUporzadkowanie(sortString, RodzajRozr);
 						UstawParametr(nowyParametr, true, false);
 						// Set only when an ordering was applied; columns without functions leave
 						// the event unhandled.

@@ -369,8 +369,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 				znaleziony = znaleziony ?? wzorzec;
 				if (znaleziony != null)
 				{
-					var computedWykonalnaWybranaDef = string.IsNullOrEmpty(znaleziony.operat) ? "G" : "P";
-					cmbWzorzecKartoteki.SelectedValue = computedWykonalnaWybranaDef + "|" + znaleziony.wzrRozrSymb;
+					var prefiks = string.IsNullOrEmpty(znaleziony.operat) ? "G" : "P";
+					cmbWzorzecKartoteki.SelectedValue = prefiks + "|" + znaleziony.wzrRozrSymb;
 				}
 			}
 			catch (Exception ex)
