@@ -63,8 +63,8 @@ namespace Infra.NFK.EwidencjaVAT
         {
             if (!blokadaZmianyWzorzecDziennikaCmb)
             {
-                string se = cZarzadzanie.DajSymbolParametruWzorzecPrezentacjiEwVAT(RodzajEwVAT);
-                FKWartDomyslnePar par = cZarzadzanie.DajSzablonParametruDoZapisu(se,
+                string symbolParametru = cZarzadzanie.DajSymbolParametruWzorzecPrezentacjiEwVAT(RodzajEwVAT);
+                FKWartDomyslnePar par = cZarzadzanie.DajSzablonParametruDoZapisu(symbolParametru,
                         funkcja.Kod, true, parametryTab);
                 par.wDomWartPar = (cmbWzorzecKartoteki.SelectedValue != null) ? cmbWzorzecKartoteki.SelectedValue.ToString() : String.Empty;
                 UstawParametr(par);
