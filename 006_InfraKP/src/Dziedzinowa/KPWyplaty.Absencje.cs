@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Infra.KP.Dziedzinowa
 {
-    // Składniki absencji i zasiłków na listach płac (CntrlListaPlac.6) i składniki czasu pracy (CntrlListaPlac_za_KPLPEtap07_CzasPracy)
+    // Składniki absencji i zasiłków na listach płac (CntrlListaPlac.Etap10Absencje) i składniki czasu pracy (CntrlListaPlac_za_KPLPEtap07_CzasPracy)
     public partial class KPWyplatySkladniki
     {
         /// <summary>Pozycje absencji (numer, kod) osoby w rejestrze, typie umowy i rodzaju (podstawowa/dodatkowa) ze wszystkich list, w kolejności okresów</summary>

@@ -5,7 +5,7 @@ using Infra.Typy;
 
 namespace Infra.KP.Dziedzinowa
 {
-    // Wycofanie etapów listy płac (CntrlListaPlac.2): usuwanie składników, osób, przelewów i listy
+    // Wycofanie etapów listy płac (CntrlListaPlac.CofanieEtapu): usuwanie składników, osób, przelewów i listy
 
     public partial class KPWyplatySkladniki
     {

@@ -6,7 +6,7 @@ using Infra.XInfra.Wspolne;
 
 namespace Infra.KP.ListaPlac
 {
-    // Etapy wycofywane przez KPLPRejestr_Cofnij (CntrlListaPlac.2): każdy usuwa to, co zapisał jego etap, i odświeża etap osoby i listy
+    // Etapy wycofywane przez KPLPRejestr_Cofnij (CntrlListaPlac.CofanieEtapu): każdy usuwa to, co zapisał jego etap, i odświeża etap osoby i listy
     public partial class CntrlListaPlac
     {
         /// <summary>Najwyższy etap, z którego pochodzą składniki listy ("" - lista bez składników)</summary>
