@@ -33,9 +33,9 @@ namespace Infra.KP.ExportPIT
                 numerPIT = 26; //z uwagi na 2 wersje 11 stron...
 
             // The default is 1. It becomes 2 with two contracts only, 3 with zlokPIT only, and 4
-            // with both. It is written to P028, not to the P006 field.
-            string P006 = "1";
-            bool czyconajmniej24 = false;
+            // with both. It is written to P028.
+            string P028 = "1";
+            bool czyP029 = false;
 
             int rok = int.Parse(pitNag.pRok);
 
@@ -123,15 +123,15 @@ namespace Infra.KP.ExportPIT
                     // matching city skips the call.
                     zlokPIT = WyzszeKosztyUzyskania(rw.NrEwid, rok, scFirmy, numerPIT, 29);
                 }
-                bool zmiania = DwieUmowy(rw.NrEwid, rok);
-                if (zlokPIT || zmiania)
+                bool zmianaUmowy = DwieUmowy(rw.NrEwid, rok);
+                if (zlokPIT || zmianaUmowy)
                 {
-                    if (zmiania && !zlokPIT)
-                        P006 = "2";
-                    if (!zmiania && zlokPIT)
-                        P006 = "3";
-                    if (zmiania && zlokPIT)
-                        P006 = "4";
+                    if (zmianaUmowy && !zlokPIT)
+                        P028 = "2";
+                    if (!zmianaUmowy && zlokPIT)
+                        P028 = "3";
+                    if (zmianaUmowy && zlokPIT)
+                        P028 = "4";
                 }
 
                 Dictionary<short, PIT_Wartosci_Osoby> wartPrac = new Dictionary<short, PIT_Wartosci_Osoby>();
@@ -178,7 +178,7 @@ namespace Infra.KP.ExportPIT
                     int nrP = item.Key;
                     if (nrP == 29)
                     {
-                        czyconajmniej24 = true;
+                        czyP029 = true;
                     }
                     string keyVal;
 
@@ -198,14 +198,14 @@ namespace Infra.KP.ExportPIT
                             DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                             //podatek....
 
-                            decimal przychDoL_einn = item.Value.przychod;
+                            decimal przychod = item.Value.przychod;
 
-                            PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychDoL_einn, item.Value.pierwszyKodPrzych, rok);
+                            PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychod, item.Value.pierwszyKodPrzych, rok);
 
-                            if (przychDoL_einn > okrPraw.LimitPrzychodu)
+                            if (przychod > okrPraw.LimitPrzychodu)
                             {
                                 keyVal = "P" + nrP.ToString().PadLeft(3, '0'); ;
-                                DodajDecDoDict(rekord, keyVal, przychDoL_einn - okrPraw.LimitPrzychodu, "F2");
+                                DodajDecDoDict(rekord, keyVal, przychod - okrPraw.LimitPrzychodu, "F2");
                                 keyVal = "P" + (nrP + 3).ToString().PadLeft(3, '0'); ;
                                 DodajDecDoDict(rekord, keyVal, okrPraw.LimitPrzychodu, "F2");
                                 keyVal = "P" + (nrP + 4).ToString().PadLeft(3, '0'); ;
@@ -214,7 +214,7 @@ namespace Infra.KP.ExportPIT
                             else
                             {
                                 keyVal = "P" + (nrP + 3).ToString().PadLeft(3, '0'); ;
-                                DodajDecDoDict(rekord, keyVal, przychDoL_einn, "F2");
+                                DodajDecDoDict(rekord, keyVal, przychod, "F2");
                                 keyVal = "P" + (nrP + 4).ToString().PadLeft(3, '0'); ;
                                 DodajDecDoDict(rekord, keyVal, item.Value.koszty, "F2");
 
@@ -349,8 +349,8 @@ namespace Infra.KP.ExportPIT
                 }
 
                 // P028 is written only when field 29 occurred among the groups.
-                if (czyconajmniej24)
-                    rekord.Add("P028", P006);
+                if (czyP029)
+                    rekord.Add("P028", P028);
 
                 // This runs after the loop because P034, P036 and P041 may be filled by groups
                 // other than 29. Tax on benefits goes to P033 when any of those income fields is
@@ -395,15 +395,15 @@ namespace Infra.KP.ExportPIT
 
         /// <summary>
         /// Builds version 22. The czyconajmniej24 argument only chooses between P076 and P085. P028
-        /// depends on the local czyconajmniejP024, which is set by group 29.
+        /// depends on the local czyP029, which is set by group 29.
         /// </summary>
         private Dictionary<string, string> Pit11_22(DSExportPit.RobPIT02Row rw, PIT_Naglowek pitNag, DSExportPit.RobPIT02Row[] rekordyPracownika, string pSyForm, bool czyconajmniej24 = false)
         {
             string scFirmy = pSyForm.Substring(0, pSyForm.IndexOf("_"));
             int numerPIT = int.Parse(pSyForm.Substring(pSyForm.IndexOf("_") + 1, 2));
 
-            string P006 = "1";
-            bool czyconajmniejP024 = false;
+            string P028 = "1";
+            bool czyP029 = false;
 
             int rok = int.Parse(pitNag.pRok);
 
@@ -478,15 +478,15 @@ namespace Infra.KP.ExportPIT
 
                 //końcowe parametry PIT
                 bool zlokPIT = WyzszeKosztyUzyskania(rw.NrEwid, rok, scFirmy, numerPIT, 29);
-                bool zmiania = DwieUmowy(rw.NrEwid, rok);
-                if (zlokPIT || zmiania)
+                bool zmianaUmowy = DwieUmowy(rw.NrEwid, rok);
+                if (zlokPIT || zmianaUmowy)
                 {
-                    if (zmiania && !zlokPIT)
-                        P006 = "2";
-                    if (!zmiania && zlokPIT)
-                        P006 = "3";
-                    if (zmiania && zlokPIT)
-                        P006 = "4";
+                    if (zmianaUmowy && !zlokPIT)
+                        P028 = "2";
+                    if (!zmianaUmowy && zlokPIT)
+                        P028 = "3";
+                    if (zmianaUmowy && zlokPIT)
+                        P028 = "4";
                 }
 
                 Dictionary<short, PIT_Wartosci_Osoby> wartPrac = new Dictionary<short, PIT_Wartosci_Osoby>();
@@ -515,7 +515,7 @@ namespace Infra.KP.ExportPIT
                     int nPrzychodu = item.Key;
                     if (nPrzychodu == 29)
                     {
-                        czyconajmniejP024 = true;
+                        czyP029 = true;
                     }
                     string keyVal;
 
@@ -566,14 +566,14 @@ namespace Infra.KP.ExportPIT
                         DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         //podatek...
 
-                        decimal przychDoL_einn = item.Value.przychod;
+                        decimal przychod = item.Value.przychod;
 
-                        PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychDoL_einn, item.Value.pierwszyKodPrzych, rok);
+                        PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychod, item.Value.pierwszyKodPrzych, rok);
 
-                        if (przychDoL_einn > okrPraw.LimitPrzychodu)
+                        if (przychod > okrPraw.LimitPrzychodu)
                         {
                             keyVal = "P" + nPrzychodu.ToString().PadLeft(3, '0');
-                            DodajDecDoDict(rekord, keyVal, przychDoL_einn - okrPraw.LimitPrzychodu, "F2");
+                            DodajDecDoDict(rekord, keyVal, przychod - okrPraw.LimitPrzychodu, "F2");
                             keyVal = "P" + (nPrzychodu + 3).ToString().PadLeft(3, '0');
                             DodajDecDoDict(rekord, keyVal, okrPraw.LimitPrzychodu, "F2");
                             keyVal = "P" + (nPrzychodu + 4).ToString().PadLeft(3, '0');
@@ -582,7 +582,7 @@ namespace Infra.KP.ExportPIT
                         else
                         {
                             keyVal = "P" + (nPrzychodu + 3).ToString().PadLeft(3, '0');
-                            DodajDecDoDict(rekord, keyVal, przychDoL_einn, "F2");
+                            DodajDecDoDict(rekord, keyVal, przychod, "F2");
                             keyVal = "P" + (nPrzychodu + 4).ToString().PadLeft(3, '0');
                             DodajDecDoDict(rekord, keyVal, item.Value.koszty, "F2");
 
@@ -595,8 +595,8 @@ namespace Infra.KP.ExportPIT
                     nfzPit += item.Value.nfz;
                 }
 
-                if (czyconajmniejP024)
-                    rekord.Add("P028", P006);
+                if (czyP029)
+                    rekord.Add("P028", P028);
 
                 rekord.Add("P070", zusPit.ToString("F2"));
                 rekord.Add("P072", nfzPit.ToString("F2"));
@@ -684,17 +684,17 @@ namespace Infra.KP.ExportPIT
 
                 //końcowe parametry PIT
                 bool zlokPIT = pitNag.pMiasto != pitPoz.kopMiasto;
-                bool zmiania = DwieUmowy(rw.NrEwid, rok);
+                bool zmianaUmowy = DwieUmowy(rw.NrEwid, rok);
                 // The code is 1 by default, or 2, 3 or 4 as in the newer versions. It is written
                 // to P024 only when group 25 exists.
                 string P024 = "1";
-                if (zlokPIT || zmiania)
+                if (zlokPIT || zmianaUmowy)
                 {
-                    if (zmiania && !zlokPIT)
+                    if (zmianaUmowy && !zlokPIT)
                         P024 = "2";
-                    if (!zmiania && zlokPIT)
+                    if (!zmianaUmowy && zlokPIT)
                         P024 = "3";
-                    if (zmiania && zlokPIT)
+                    if (zmianaUmowy && zlokPIT)
                         P024 = "4";
                 }
 
@@ -781,13 +781,13 @@ namespace Infra.KP.ExportPIT
                         DodajDecDoDict(rekord, keyVal, Math.Round(item.Value.podatek, 0, MidpointRounding.AwayFromZero), "");
                         //podatek....
 
-                        decimal przychDoL_einn = item.Value.przychod;
-                        PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychDoL_einn, item.Value.pierwszyKodPrzych, rok);
+                        decimal przychod = item.Value.przychod;
+                        PrzychodyZPrawAutorskich okrPraw = new PrzychodyZPrawAutorskich(przychod, item.Value.pierwszyKodPrzych, rok);
 
-                        if (przychDoL_einn > okrPraw.LimitPrzychodu)
+                        if (przychod > okrPraw.LimitPrzychodu)
                         {
                             keyVal = "P" + nrP.ToString().PadLeft(3, '0');
-                            DodajDecDoDict(rekord, keyVal, przychDoL_einn - okrPraw.LimitPrzychodu, "F2");
+                            DodajDecDoDict(rekord, keyVal, przychod - okrPraw.LimitPrzychodu, "F2");
                             keyVal = "P" + (nrP + 3).ToString().PadLeft(3, '0');
                             DodajDecDoDict(rekord, keyVal, okrPraw.LimitPrzychodu, "F2");
                             keyVal = "P" + (nrP + 4).ToString().PadLeft(3, '0');
@@ -796,7 +796,7 @@ namespace Infra.KP.ExportPIT
                         else
                         {
                             keyVal = "P" + (nrP + 3).ToString().PadLeft(3, '0');
-                            DodajDecDoDict(rekord, keyVal, przychDoL_einn, "F2");
+                            DodajDecDoDict(rekord, keyVal, przychod, "F2");
                             keyVal = "P" + (nrP + 4).ToString().PadLeft(3, '0');
                             DodajDecDoDict(rekord, keyVal, item.Value.koszty, "F2");
 
