@@ -51,7 +51,7 @@ namespace Infra.KP.ExportPIT {
 						czyRR=true;
 						if(Math.Abs(rekZS.RozliczenieDoplata)>0) {
 							zstDoWpl=rekZS.RozliczenieDoplata;
-							dane.AktualizujWartosci(nrPola, (int)rekZS.Mc, (int)rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
+							dane.AktualizujWartosci(nrPola, rekZS.Mc, rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
 							dlZbiorczyPIT.Add(dane);
 							// A new object is needed before the overpayment branch, because the
 							// list still holds a reference to the one just added.
@@ -64,29 +64,29 @@ namespace Infra.KP.ExportPIT {
 							// month 1 writes P033 for the extra payment and P037 for the
 							// overpayment.
 							nrPola+=4;
-							dane.AktualizujWartosci(nrPola, (int)rekZS.Mc, (int)rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
+							dane.AktualizujWartosci(nrPola, rekZS.Mc, rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
 							dlZbiorczyPIT.Add(dane);
 						}
 					} else {
-						dane.AktualizujWartosci(nrPola, (int)rekZS.Mc, (int)rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
+						dane.AktualizujWartosci(nrPola, rekZS.Mc, rekZS.IloscOsob, zstDoWpl, rekZS.FRON, czyRR);
 						dlZbiorczyPIT.Add(dane);
 					}
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					// Field 15 uses the same head-count and amount layout as field 9, so both map
-					// through one block. GlEr is a copy, so the threshold tests below still see
+					// through one block. nrPola is a copy, so the threshold tests below still see
 					// the original field number.
-					if(GlEr==15) GlEr=9;
+					if(nrPola==15) nrPola=9;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					// Months 1–6 fill P009–P020 and months 7–12 fill P021–P032. Each half holds
 					// six head counts followed by six amounts. For example, month 7 gives
 					// 9+6+6=21, so the count goes to P021 and the amount to P027.
-					if(GlEr==9) Numer=Numer+(iMc>6 ? 6 : 0);
+					if(nrPola==9) Numer=Numer+(iMc>6 ? 6 : 0);
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
-					if(GlEr==9) {
+					if(nrPola==9) {
 						// Dictionary.Add throws ArgumentException on a repeated key. Records of
 						// fields 9 and 15 for the same month share this key, so only one of them
 						// may occur.
@@ -168,21 +168,21 @@ namespace Infra.KP.ExportPIT {
 				List<PIT_Wartosci_Platnik> dlZbiorczyPIT=new List<PIT_Wartosci_Platnik>();
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					// Field 25 is folded into field 19's layout. Months 1–6 use P019–P030 and
 					// months 7–12 use P031–P042. For example, month 7 puts the count in P031 and
 					// the amount in P037.
-					if(GlEr==25) GlEr=19;
+					if(nrPola==25) nrPola=19;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
-					if(GlEr==19) Numer=Numer+(iMc>6 ? 6 : 0);
+					int Numer=nrPola+iMc-1;
+					if(nrPola==19) Numer=Numer+(iMc>6 ? 6 : 0);
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
-					if(GlEr==19) {
+					if(nrPola==19) {
 						xmlPIT.Add(klucz, rekZbPit.ileOsob.ToString(""));
 						Numer=Numer+6;
 						klucz="P"+Numer.ToString().PadLeft(3, '0');
@@ -244,17 +244,17 @@ namespace Infra.KP.ExportPIT {
 				//poszczególne wartości są przypisywane poniżej do klucza
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
 
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
 					// The monthly field is the base field plus a month offset; for example, field
 					// 30 in May gives P034.
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					// Add throws on a repeated field and month, while the totals below go through
 					// DodajDecDoDict.
@@ -300,14 +300,14 @@ namespace Infra.KP.ExportPIT {
 				//poszczególne wartości są przypisywane poniżej do klucza
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// Uses the same totals and the same fixed P466 as Pit8AR_14.
@@ -348,14 +348,14 @@ namespace Infra.KP.ExportPIT {
 				//poszczególne wartości są przypisywane poniżej do klucza
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals sit 36 fields earlier than in Pit8AR_14, at P394–P405 and
@@ -395,14 +395,14 @@ namespace Infra.KP.ExportPIT {
 				//poszczególne wartości są przypisywane poniżej do klucza
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// Uses the same totals as Pit8AR_10: P394–P405 and P418–P429.
@@ -441,14 +441,14 @@ namespace Infra.KP.ExportPIT {
 				//poszczególne wartości są przypisywane poniżej do klucza
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals are at P322–P333 and P346–P357, and the two blocks stay 24 fields
@@ -487,14 +487,14 @@ namespace Infra.KP.ExportPIT {
 				dlZbiorczyPIT=new List<PIT_Wartosci_Platnik>();
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals are at P321–P332 and P345–P356, one field below Pit8AR_8.
@@ -530,14 +530,14 @@ namespace Infra.KP.ExportPIT {
 				dlZbiorczyPIT=new List<PIT_Wartosci_Platnik>();
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals are at P177–P188 and P201–P212.
@@ -573,14 +573,14 @@ namespace Infra.KP.ExportPIT {
 				dlZbiorczyPIT=new List<PIT_Wartosci_Platnik>();
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals are at P165–P176 and P189–P200.
@@ -623,14 +623,14 @@ namespace Infra.KP.ExportPIT {
 				List<PIT_Wartosci_Platnik> dlZbiorczyPIT=new List<PIT_Wartosci_Platnik>();
 				foreach(DSExportPit.RobPIT03Row rekZS in rekordyDoPitu) {
 					PIT_Wartosci_Platnik dane=new PIT_Wartosci_Platnik();
-					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, (int)rekZS.Mc, (int)rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
+					dane.AktualizujWartosci((int)rekZS.NrPolaPrzych, rekZS.Mc, rekZS.IloscOsob, rekZS.Podatek, rekZS.FRON);
 					dlZbiorczyPIT.Add(dane);
 				}
 				string klucz="";
 				foreach(PIT_Wartosci_Platnik rekZbPit in dlZbiorczyPIT) {
-					int GlEr=rekZbPit.nrPolaPrzych;
+					int nrPola=rekZbPit.nrPolaPrzych;
 					int iMc=rekZbPit.mc;
-					int Numer=GlEr+iMc-1;
+					int Numer=nrPola+iMc-1;
 					klucz="P"+Numer.ToString().PadLeft(3, '0');
 					xmlPIT.Add(klucz, rekZbPit.podatek.ToString(""));
 					// The totals are at P175–P186 and P199–P210.
