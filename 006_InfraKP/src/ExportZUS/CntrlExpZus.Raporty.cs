@@ -319,19 +319,19 @@ namespace Infra.KP.ExportZUS
 			ZUS_RSA_Item item = null;
 			List<ZUS_RSA_Item> el1 = new List<ZUS_RSA_Item>();
 			XKOP xkop = null;
-			// g and g1 are the first and last day of the report month. For example, 2019-02 gives
+			// pierwszyDzienMca and ostatniDzienMca are the first and last day of the report month. For example, 2019-02 gives
 			// 2019-02-01 and 2019-02-28.
-			DateTime g = new DateTime(vRokRaportu, vMcRaportu, 1);
-			DateTime g1 = new DateTime(vRokRaportu, vMcRaportu, 1).AddMonths(1).AddDays(-1);
+			DateTime pierwszyDzienMca = new DateTime(vRokRaportu, vMcRaportu, 1);
+			DateTime ostatniDzienMca = new DateTime(vRokRaportu, vMcRaportu, 1).AddMonths(1).AddDays(-1);
 
 			try
 			{
-				XSlSkPl waara = new XSlSkPl();
+				XSlSkPl skladnikPlac = new XSlSkPl();
 				ds.KPAbsenc.Clear();
 				KPAbsenc.DajAbsencje_ZusPdo200_ExportZusRaport41(ds, vRokRaportu, vMcRaportu);
 				foreach (DSExportZus.KPAbsencRow ab in ds.KPAbsenc)
 				{
-					waara = XSlSkPl.DajObiekt(ab.KodAbsencji);
+					skladnikPlac = XSlSkPl.DajObiekt(ab.KodAbsencji);
 					ds.KPKUPiCUZUS.Clear();
 					KPKUPiCUZUS.DajUmowyZaOkresDo_ExportZusRaporty411(ds, ab.NrEwid, ab.TypUmowy[0], ab.NrUmowy, ab.DCiagAbsencji
 					);
@@ -341,14 +341,14 @@ namespace Infra.KP.ExportZUS
 						// A contract row that ended before this month is kept only as a primary
 						// ("P") row. When no row exists for the month, the row is stretched over
 						// the whole month and given the code kodZusUMZAK.
-						if (!up.IsOkresDoNull() && up.OkresDo < g)
+						if (!up.IsOkresDoNull() && up.OkresDo < pierwszyDzienMca)
 						{
 							if (up.UbPodstDodat != "P") continue;//Do not process old "podstawowy" row, which is "dodatkowy" now
-							if (!KPKUPiCUZUS.CzyIstnieje(up.TypUmowy[0], up.NrEwid, up.NrUmowy, up.KodUbZUS, g))
+							if (!KPKUPiCUZUS.CzyIstnieje(up.TypUmowy[0], up.NrEwid, up.NrUmowy, up.KodUbZUS, pierwszyDzienMca))
 							{
 								czyEdytowanyUB = true;
-								up.OkresOd = g;
-								up.OkresDo = g1;
+								up.OkresOd = pierwszyDzienMca;
+								up.OkresDo = ostatniDzienMca;
 							}
 						}
 						if (czyEdytowanyUB)
@@ -358,24 +358,24 @@ namespace Infra.KP.ExportZUS
 						// Absences are merged per employee, insurance code, benefit code and start
 						// of the absence chain. A later piece extends DoDnia, and the period is
 						// then clamped to the report month.
-						DSExportZus.RetAbsencjeRow rw = ds.RetAbsencje.FindByNrEwidKodUbZUSKodZusPDCiag(up.NrEwid, up.KodUbZUS, waara.kodZusP,ab.DCiagAbsencji.Date);
+						DSExportZus.RetAbsencjeRow rw = ds.RetAbsencje.FindByNrEwidKodUbZUSKodZusPDCiag(up.NrEwid, up.KodUbZUS, skladnikPlac.kodZusP,ab.DCiagAbsencji.Date);
 						if (rw == null)
 						{
 							rw = ds.RetAbsencje.NewRetAbsencjeRow();
 							rw.NrEwid = up.NrEwid;
 							rw.KodUbZUS = up.KodUbZUS;
-							rw.KodZusP = waara.kodZusP;
+							rw.KodZusP = skladnikPlac.kodZusP;
 							rw.DCiag = ab.DCiagAbsencji.Date;
 							rw.OdDnia = ab.DataOd;
 							rw.DoDnia = ab.DataDo;
 							ds.RetAbsencje.AddRetAbsencjeRow(rw);
-							if (System.DateTime.Compare(g.Date, rw.OdDnia) > 0)
+							if (System.DateTime.Compare(pierwszyDzienMca.Date, rw.OdDnia) > 0)
 							{
-								rw.OdDnia = g.Date;
+								rw.OdDnia = pierwszyDzienMca.Date;
 							}
-							if (System.DateTime.Compare(g1.Date, rw.DoDnia) < 0)
+							if (System.DateTime.Compare(ostatniDzienMca.Date, rw.DoDnia) < 0)
                             {
-                                rw.DoDnia = g1.Date;
+                                rw.DoDnia = ostatniDzienMca.Date;
                             }
 						}
 						else
@@ -386,15 +386,15 @@ namespace Infra.KP.ExportZUS
 								czyEdytowany = true;
 								rw.DoDnia = ab.DataDo;
 							}
-							if (System.DateTime.Compare(g.Date, rw.OdDnia) > 0)
+							if (System.DateTime.Compare(pierwszyDzienMca.Date, rw.OdDnia) > 0)
 							{
 								czyEdytowany = true;
-								rw.OdDnia = g.Date;
+								rw.OdDnia = pierwszyDzienMca.Date;
 							}
-							if (System.DateTime.Compare(g1.Date, rw.DoDnia) < 0)
+							if (System.DateTime.Compare(ostatniDzienMca.Date, rw.DoDnia) < 0)
 							{
 								czyEdytowany = true;
-								rw.DoDnia = g1.Date;
+								rw.DoDnia = ostatniDzienMca.Date;
 							}
 							if (czyEdytowany)
 								rw.AcceptChanges();
@@ -435,29 +435,29 @@ namespace Infra.KP.ExportZUS
 							MessageBox.Show("Lista nr " + s.NrListy.ToString() + " pracownik nr " + s.NrEwid.ToString() + " składnik " + s.KodSkPl + " pusty numer absencji", "Popraw dane", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 						int xNrAbs = s.NrAbsencji;
-						waara = XSlSkPl.DajObiekt(s.KodSkPl);
+						skladnikPlac = XSlSkPl.DajObiekt(s.KodSkPl);
 
-						string ccc = waara.kodZusP;
+						string kodZusP = skladnikPlac.kodZusP;
 						// Payout lines whose description contains "KOREKTA" are reported under the
 						// correction benefit code instead of the normal one.
 						if (s.OpisPzycji.ToUpper().Contains("KOREKTA"))
 						{
-							ccc = waara.kodZusPKorekta;
+							kodZusP = skladnikPlac.kodZusPKorekta;
 						}
 						ds.KPKUPiCUZUS.Clear();
 						ds.AcceptChanges();
-						KPKUPiCUZUS.DajUmowyZaOkresDo_ExportZusRaporty521(ds, s.NrEwid, s.TypUmowy[0], s.NrUmowy, g, g1);
+						KPKUPiCUZUS.DajUmowyZaOkresDo_ExportZusRaporty521(ds, s.NrEwid, s.TypUmowy[0], s.NrUmowy, pierwszyDzienMca, ostatniDzienMca);
 						foreach (DSExportZus.KPKUPiCUZUSRow up in ds.KPKUPiCUZUS)
 						{
 							bool czyEdytowanyUB = false;
-							if (!up.IsOkresDoNull() && up.OkresDo < g)
+							if (!up.IsOkresDoNull() && up.OkresDo < pierwszyDzienMca)
 							{
 								if (up.UbPodstDodat != "P") continue;//Do not process old "podstawowy" row, which is "dodatkowy" now
-								if (!KPKUPiCUZUS.CzyIstniejeObowiazujacaWDacie(up.TypUmowy[0], up.NrEwid, s.NrUmowyWyplaty, up.KodUbZUS, g))
+								if (!KPKUPiCUZUS.CzyIstniejeObowiazujacaWDacie(up.TypUmowy[0], up.NrEwid, s.NrUmowyWyplaty, up.KodUbZUS, pierwszyDzienMca))
 								{
 									czyEdytowanyUB = true;
-									up.OkresOd = g;
-									up.OkresDo = g1;
+									up.OkresOd = pierwszyDzienMca;
+									up.OkresDo = ostatniDzienMca;
 								}
 							}
 							if (czyEdytowanyUB)
@@ -469,22 +469,22 @@ namespace Infra.KP.ExportZUS
 							{
 								if (!ab.anulowanie.Value)
 								{
-									int kwotaZ = 0;
-									// If the code is not numeric, kwotaZ stays 0. Amounts are
+									int kodZusPLiczbowo = 0;
+									// If the code is not numeric, kodZusPLiczbowo stays 0. Amounts are
 									// carried only for codes above 200 and are summed over merged
 									// lines.
-									int.TryParse(ccc, out kwotaZ);
-									DSExportZus.RetAbsencjeRow rw = ds.RetAbsencje.FindByNrEwidKodUbZUSKodZusPDCiag(up.NrEwid, up.KodUbZUS, ccc,ab.dCiagAbsencji.Value.Date);
+									int.TryParse(kodZusP, out kodZusPLiczbowo);
+									DSExportZus.RetAbsencjeRow rw = ds.RetAbsencje.FindByNrEwidKodUbZUSKodZusPDCiag(up.NrEwid, up.KodUbZUS, kodZusP,ab.dCiagAbsencji.Value.Date);
 									if (rw == null)
 									{
 										rw = ds.RetAbsencje.NewRetAbsencjeRow();
 										rw.NrEwid = up.NrEwid;
 										rw.KodUbZUS = up.KodUbZUS;
-										rw.KodZusP = ccc;
+										rw.KodZusP = kodZusP;
 										rw.DCiag = ab.dCiagAbsencji.Value.Date;
 										rw.OdDnia = s.OkresAbsOd.Date;
 										rw.DoDnia = s.OkresAbsDo.Date;
-										if (kwotaZ > 200)
+										if (kodZusPLiczbowo > 200)
 											rw.Kwota = s.WartoscBilansowa;
 										ds.RetAbsencje.AddRetAbsencjeRow(rw);
 									}
@@ -494,7 +494,7 @@ namespace Infra.KP.ExportZUS
 											rw.OdDnia = s.OkresAbsOd.Date;
 										if (System.DateTime.Compare(s.OkresAbsDo.Date, rw.DoDnia) > 0)
 											rw.DoDnia= s.OkresAbsDo.Date;
-										if (kwotaZ > 200)
+										if (kodZusPLiczbowo > 200)
 											rw.Kwota += s.WartoscBilansowa;
 										rw.AcceptChanges();
 									}
@@ -529,18 +529,18 @@ namespace Infra.KP.ExportZUS
 
 				ds.KPKUPiCUZUS.Clear();
 				ds.AcceptChanges();
-				KPKUPiCUZUS.DajUmowyZaOkresDo_ExportZusRaporty61(ds, g, g1);
+				KPKUPiCUZUS.DajUmowyZaOkresDo_ExportZusRaporty61(ds, pierwszyDzienMca, ostatniDzienMca);
 				foreach (DSExportZus.KPKUPiCUZUSRow up in ds.KPKUPiCUZUS)
 				{
 					bool czyEdytowanyUB = false;
-					if (!up.IsOkresDoNull() && up.OkresDo < g)
+					if (!up.IsOkresDoNull() && up.OkresDo < pierwszyDzienMca)
 					{
 						if (up.UbPodstDodat != "P") continue;//Do not process old "podstawowy" row, which is "dodatkowy" now
-						if (!KPKUPiCUZUS.CzyIstnieje(up.TypUmowy[0], up.NrEwid, up.NrUmowy, up.KodUbZUS, g))
+						if (!KPKUPiCUZUS.CzyIstnieje(up.TypUmowy[0], up.NrEwid, up.NrUmowy, up.KodUbZUS, pierwszyDzienMca))
 						{
 							czyEdytowanyUB = true;
-							up.OkresOd = g;
-							up.OkresDo = g1;
+							up.OkresOd = pierwszyDzienMca;
+							up.OkresDo = ostatniDzienMca;
 						}
 					}
 					if (czyEdytowanyUB)
@@ -549,11 +549,11 @@ namespace Infra.KP.ExportZUS
 					}
 					xkop = XKOP.DajObiekt("XKP", up.NrEwid);
 					result = true;
-					DateTime vDataOd = g;
-					DateTime vDataDo = g1;
+					DateTime vDataOd = pierwszyDzienMca;
+					DateTime vDataDo = ostatniDzienMca;
 					// The reported period is the contract period clipped to the report month.
-					if (System.DateTime.Compare(g, up.OkresOd) < 0) vDataOd = up.OkresOd.Date;
-					if (!up.IsOkresDoNull() && System.DateTime.Compare(g1.Date, up.OkresDo) > 0) vDataDo = up.OkresDo.Date;
+					if (System.DateTime.Compare(pierwszyDzienMca, up.OkresOd) < 0) vDataOd = up.OkresOd.Date;
+					if (!up.IsOkresDoNull() && System.DateTime.Compare(ostatniDzienMca.Date, up.OkresDo) > 0) vDataDo = up.OkresDo.Date;
 					double dni = 1;
 					if (up.KodZUSPrzerwy == "321" || up.KodZUSPrzerwy == "322" || up.KodZUSPrzerwy == "323" || up.KodZUSPrzerwy == "324") dni = 1;					
 					else
