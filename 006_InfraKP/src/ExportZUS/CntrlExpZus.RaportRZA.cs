@@ -126,7 +126,7 @@ namespace Infra.KP.ExportZUS
         {
             bool czyDod = false;
             ZUS_RZA zus_RZA = new ZUS_RZA(okres);
-            ZUS_RZA_Item z6_ = null;
+            ZUS_RZA_Item pozycjaRZA = null;
             List<ZUS_RZA_Item> dRZA = new List<ZUS_RZA_Item>();
 
             XKOP xKOP = null;
@@ -162,7 +162,7 @@ namespace Infra.KP.ExportZUS
 
                 DopiszBrakujaceOsobyWystepujaceNaListach(true);
 
-                bool czyOZDoZusu_OZ = false, czyOZDoZusu_OC = false, czyOZDoZusu_OE = false, czyOZDoZusu_OR = false;
+                bool czyOZDoZusu_OC = false, czyOZDoZusu_OE = false, czyOZDoZusu_OR = false, czyOZDoZusu_OW = false;
 
                 foreach (DSExportZus.KPKUPiCUZUSRow rowKuPiCUZUS in ds.KPKUPiCUZUS)
                 {
@@ -206,81 +206,80 @@ namespace Infra.KP.ExportZUS
                     // definition for the insurance code and status decides first, and a missing
                     // definition counts as not required. If the dictionary says the insurance is
                     // required, the contract's own settings can still exempt it, but only when
-                    // both payer and insured flags are 78. The flag names are offset by one, so
-                    // czyOZDoZusu_OZ holds the OC result, czyOZDoZusu_OC the OE result, and so on.
+                    // both payer and insured flags are 78.
                     if (sklZUS_OZ != null && sklZUS_OZ.obowUbezp != 78)
                     {
                         sklZUS_OC = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OC", okresOd);
 
                         if (sklZUS_OC != null)
-                            czyOZDoZusu_OZ = sklZUS_OC.obowUbezp == 78 && sklZUS_OC.obowPlatnik == 78;
-                        else
-                            czyOZDoZusu_OZ = true;
-
-                        if (czyOZDoZusu_OZ == false)
-                        {
-                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OC", okresOd);
-                            if (KpKupicSkldZUS != null)
-                                czyOZDoZusu_OZ = KpKupicSkldZUS.obowPlatnik == 78 && KpKupicSkldZUS.obowUbezp == 78;
-                            else
-                                czyOZDoZusu_OZ = false;
-                        }
-
-                        sklZUS_OE = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OE", okresOd);
-
-                        if (sklZUS_OE != null)
-                            czyOZDoZusu_OC = sklZUS_OE.obowUbezp == 78 && sklZUS_OE.obowPlatnik == 78;
+                            czyOZDoZusu_OC = sklZUS_OC.obowUbezp == 78 && sklZUS_OC.obowPlatnik == 78;
                         else
                             czyOZDoZusu_OC = true;
 
                         if (czyOZDoZusu_OC == false)
                         {
-                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OE", okresOd);
+                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OC", okresOd);
                             if (KpKupicSkldZUS != null)
                                 czyOZDoZusu_OC = KpKupicSkldZUS.obowPlatnik == 78 && KpKupicSkldZUS.obowUbezp == 78;
                             else
                                 czyOZDoZusu_OC = false;
                         }
 
-                        sklZUS_OR = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OR", okresOd);
+                        sklZUS_OE = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OE", okresOd);
 
-                        if (sklZUS_OR != null)
-                            czyOZDoZusu_OE = sklZUS_OR.obowUbezp == 78 && sklZUS_OR.obowPlatnik == 78;
+                        if (sklZUS_OE != null)
+                            czyOZDoZusu_OE = sklZUS_OE.obowUbezp == 78 && sklZUS_OE.obowPlatnik == 78;
                         else
                             czyOZDoZusu_OE = true;
 
                         if (czyOZDoZusu_OE == false)
                         {
-                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OR", okresOd);
+                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OE", okresOd);
                             if (KpKupicSkldZUS != null)
                                 czyOZDoZusu_OE = KpKupicSkldZUS.obowPlatnik == 78 && KpKupicSkldZUS.obowUbezp == 78;
                             else
                                 czyOZDoZusu_OE = false;
                         }
 
-                        sklZUS_OW = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OW", okresOd);
+                        sklZUS_OR = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OR", okresOd);
 
-                        if (sklZUS_OW != null)
-                            czyOZDoZusu_OR = sklZUS_OW.obowUbezp == 78 && sklZUS_OW.obowPlatnik == 78;
+                        if (sklZUS_OR != null)
+                            czyOZDoZusu_OR = sklZUS_OR.obowUbezp == 78 && sklZUS_OR.obowPlatnik == 78;
                         else
                             czyOZDoZusu_OR = true;
 
                         if (czyOZDoZusu_OR == false)
                         {
-                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OW", okresOd);
+                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OR", okresOd);
                             if (KpKupicSkldZUS != null)
                                 czyOZDoZusu_OR = KpKupicSkldZUS.obowPlatnik == 78 && KpKupicSkldZUS.obowUbezp == 78;
                             else
                                 czyOZDoZusu_OR = false;
                         }
 
-                        if (czyOZDoZusu_OZ)
+                        sklZUS_OW = KPSlSklZUS.DajObiektDataZmianyMax(rowKuPiCUZUS.KodUbZUS, rowKuPiCUZUS.StatusUb[0], "OW", okresOd);
+
+                        if (sklZUS_OW != null)
+                            czyOZDoZusu_OW = sklZUS_OW.obowUbezp == 78 && sklZUS_OW.obowPlatnik == 78;
+                        else
+                            czyOZDoZusu_OW = true;
+
+                        if (czyOZDoZusu_OW == false)
                         {
-                            if (czyOZDoZusu_OC)
+                            KpKupicSkldZUS = KPKUPiCSklZUS.DajObiekt_EksportZus(nrEw, TypUmowy[0], NrUmowy, KodUbZUS, pKUPiCUZUS.okresOd, "OW", okresOd);
+                            if (KpKupicSkldZUS != null)
+                                czyOZDoZusu_OW = KpKupicSkldZUS.obowPlatnik == 78 && KpKupicSkldZUS.obowUbezp == 78;
+                            else
+                                czyOZDoZusu_OW = false;
+                        }
+
+                        if (czyOZDoZusu_OC)
+                        {
+                            if (czyOZDoZusu_OE)
                             {
-                                if (czyOZDoZusu_OE)
+                                if (czyOZDoZusu_OR)
                                 {
-                                    if (czyOZDoZusu_OR)
+                                    if (czyOZDoZusu_OW)
                                     {
                                         // Empty register and zero year, month and list number form
                                         // the key, so each person and insurance code pair is added
@@ -298,8 +297,8 @@ namespace Infra.KP.ExportZUS
                                             // The person is always reported with identifier type
                                             // "P" and the PESEL here; DajIdentyfikatorOsobyDoKEDU
                                             // is not used for this report.
-                                            z6_ = new ZUS_RZA_Item(xKOP.nazwisko.ToUpper(), xKOP.imie1.ToUpper(), "P", xKOP.pESEL, rowRCZA.KodUbZUS, rowRCZA.OZ_Podst, rowRCZA.OZ_Ub);
-                                            dRZA.Add(z6_);
+                                            pozycjaRZA = new ZUS_RZA_Item(xKOP.nazwisko.ToUpper(), xKOP.imie1.ToUpper(), "P", xKOP.pESEL, rowRCZA.KodUbZUS, rowRCZA.OZ_Podst, rowRCZA.OZ_Ub);
+                                            dRZA.Add(pozycjaRZA);
                                         }
                                     }
                                 }
