@@ -72,7 +72,7 @@ namespace Infra.KP.ExportZUS
 			// still counts as filled.
 			if (kPSlTytUZUSDef == null) return true;
 
-			var cnm = new CntrlListaPlac(upr,okres);
+			var cntrlListaPlac = new CntrlListaPlac(upr,okres);
 
 			var kluczPodstawy = kPSlTytUZUSDef.kluczPodstawy;
 			var kodSklUbezp = kPSlTytUZUSDef.kodSklUbezp;
@@ -158,9 +158,9 @@ namespace Infra.KP.ExportZUS
 				// month.
 				rokmiesWyp = new RokMiesiac((int)kpwos1.rokObrach, (int)kpwos1.mcObrach);
 				{
-					SK += cnm.SK_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kluczPodstawy, 'B',kpwos1.nrUmowyWyplaty);
-					SS += cnm.SS_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kodSklUbezp, 'B', kpwos1.podsDodat.Value,kpwos1.nrUmowyWyplaty);
-					SSP += cnm.SS_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kodSklPlatnik, 'B', kpwos1.podsDodat.Value,kpwos1.nrUmowyWyplaty);
+					SK += cntrlListaPlac.SK_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kluczPodstawy, 'B',kpwos1.nrUmowyWyplaty);
+					SS += cntrlListaPlac.SS_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kodSklUbezp, 'B', kpwos1.podsDodat.Value,kpwos1.nrUmowyWyplaty);
+					SSP += cntrlListaPlac.SS_LP(parNrEwid, kpwos1.rejestrLP.Value, rokmiesWyp, kpwos1.nrListy.Value, kodSklPlatnik, 'B', kpwos1.podsDodat.Value,kpwos1.nrUmowyWyplaty);
 				}
 			}
 			// Unless the type is OZ, a base with no insured and no payer contribution is dropped.
@@ -377,15 +377,15 @@ namespace Infra.KP.ExportZUS
 			string kodSklUbezp = kPSlTytUZUSDef.kodSklUbezp;
 			string kodSklPlatnik = kPSlTytUZUSDef.kodSklPlatnik;
 
-			RokMiesiac rokMiesOkr = new RokMiesiac((int)parKPwyprej.RokObrach, (int)parKPwyprej.McObrach);
+			RokMiesiac rokMiesOkr = new RokMiesiac(parKPwyprej.RokObrach, parKPwyprej.McObrach);
 			var SK = cntrlListaPlac.SK_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, parKPwyprej.NrListy, kluczPodstawy,
 				'B',kpwos.nrUmowyWyplaty);
 			if (SK == 0)
 				SK = cntrlListaPlac.SK_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, parKPwyprej.NrListy, kluczPodstawy,
 					'B', kpwos.nrUmowyWyplaty);
-			var SS = cntrlListaPlac.SS_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, (int)parKPwyprej.NrListy, kodSklUbezp,
+			var SS = cntrlListaPlac.SS_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, parKPwyprej.NrListy, kodSklUbezp,
 				'B', kpwos.podsDodat.Value, kpwos.nrUmowyWyplaty);
-			var SSP = cntrlListaPlac.SS_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, (int)parKPwyprej.NrListy, kodSklPlatnik,
+			var SSP = cntrlListaPlac.SS_LP(parNrEwid, parKPwyprej.RejestrLP[0], rokMiesOkr, parKPwyprej.NrListy, kodSklPlatnik,
 				'B', kpwos.podsDodat.Value, kpwos.nrUmowyWyplaty);
 			// Same rule as in the first variant: a base with no contributions is dropped except
 			// for OZ.
