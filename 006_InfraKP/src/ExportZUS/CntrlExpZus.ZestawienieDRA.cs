@@ -25,7 +25,7 @@ namespace Infra.KP.ExportZUS
         {
             String kodZus, statusUb, typUmowy, nrUmowy, typUmowyRej;
             int nrEwid;
-            KPSlSklZUS slSkZUS1 = null, slSkZUS2 = null, slSkZUS3 = null, slSkZUS4 = null, slSkZUS5 = null, slSkZUS6 = null, slSkZUS7 = null;
+            KPSlSklZUS slSkZUS_O1 = null, slSkZUS_O2 = null, slSkZUS_OC = null, slSkZUS_OE = null, slSkZUS_OR = null, slSkZUS_OW = null, slSkZUS_OZ = null;
             XInfra.XKP.XKOP xkop = null;
             String jakDRA, kodZUSUMZAK = "300000";
             // The member kodZusUMZAK gets the same value; the comparisons and writes below use the
@@ -251,18 +251,18 @@ namespace Infra.KP.ExportZUS
                     #endregion
                     // A null record means the type is not available for this code and status at
                     // parOkresOd.
-                    slSkZUS3 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OC", parOkresOd);
-                    slSkZUS4 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OE", parOkresOd);
-                    slSkZUS5 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OR", parOkresOd);
-                    slSkZUS6 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OW", parOkresOd);
-                    slSkZUS7 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OZ", parOkresOd);
+                    slSkZUS_OC = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OC", parOkresOd);
+                    slSkZUS_OE = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OE", parOkresOd);
+                    slSkZUS_OR = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OR", parOkresOd);
+                    slSkZUS_OW = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OW", parOkresOd);
+                    slSkZUS_OZ = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "OZ", parOkresOd);
 
                     
                     #region OC
                     // A type applies when its record exists and 78 is not set in both obowUbezp
                     // and obowPlatnik. For OZ only obowUbezp is tested, so obowPlatnik does not
                     // matter there.
-                    if (slSkZUS3 != null && (slSkZUS3.obowUbezp != 78 || slSkZUS3.obowPlatnik != 78))
+                    if (slSkZUS_OC != null && (slSkZUS_OC.obowUbezp != 78 || slSkZUS_OC.obowPlatnik != 78))
                     {
                         czyWarunekPrzejsciaDlaV2_OC = true;
                     }
@@ -273,7 +273,7 @@ namespace Infra.KP.ExportZUS
                     #endregion
 
                     #region OE
-                    if (slSkZUS4 != null && (slSkZUS4.obowUbezp != 78 || slSkZUS4.obowPlatnik != 78))
+                    if (slSkZUS_OE != null && (slSkZUS_OE.obowUbezp != 78 || slSkZUS_OE.obowPlatnik != 78))
                     {
                         czyWarunekPrzejsciaDlaV2_OE = true;
                     }
@@ -284,7 +284,7 @@ namespace Infra.KP.ExportZUS
                     #endregion
 
                     #region OR
-                    if (slSkZUS5 != null && (slSkZUS5.obowUbezp != 78 || slSkZUS5.obowPlatnik != 78))
+                    if (slSkZUS_OR != null && (slSkZUS_OR.obowUbezp != 78 || slSkZUS_OR.obowPlatnik != 78))
                     {
                         czyWarunekPrzejsciaDlaV2_OR = true;
                     }
@@ -295,7 +295,7 @@ namespace Infra.KP.ExportZUS
                     #endregion
 
                     #region OW
-                    if (slSkZUS6 != null && (slSkZUS6.obowUbezp != 78 || slSkZUS6.obowPlatnik != 78))
+                    if (slSkZUS_OW != null && (slSkZUS_OW.obowUbezp != 78 || slSkZUS_OW.obowPlatnik != 78))
                     {
                         czyWarunekPrzejsciaDlaV2_OW = true;
                     }
@@ -306,7 +306,7 @@ namespace Infra.KP.ExportZUS
                     #endregion
 
                     #region OZ
-                    if (slSkZUS7 != null && slSkZUS7.obowUbezp != 78)
+                    if (slSkZUS_OZ != null && slSkZUS_OZ.obowUbezp != 78)
                     {
                         czyWarunekPrzejsciaDlaV2_OZ = true;
                     }
@@ -329,11 +329,11 @@ namespace Infra.KP.ExportZUS
                         {
 
                             #region OO
-                            slSkZUS1 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "O1", parOkresOd);
+                            slSkZUS_O1 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "O1", parOkresOd);
                             #endregion
 
                             #region OKSH
-                            slSkZUS2 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "O2", parOkresOd);
+                            slSkZUS_O2 = KPSlSklZUS.DajObiektDataZmianyMax(rowKPKupicUZus.KodUbZUS, rowKPKupicUZus.StatusUb[0], "O2", parOkresOd);
                             #endregion
 
                             xkop = XInfra.XKP.XKOP.DajObiekt("XKP", rowKPKupicUZus.NrEwid);
@@ -353,43 +353,43 @@ namespace Infra.KP.ExportZUS
                                     // Every type is written into the same row in the order OZ, OC,
                                     // OE, OR, OW, O1, O2, with identical flags. A null record is
                                     // passed as it is.
-                                    UzupelnijRobRCZA(slSkZUS7, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_OZ, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OC
 
-                                    UzupelnijRobRCZA(slSkZUS3, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_OC, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OE
 
-                                    UzupelnijRobRCZA(slSkZUS4, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_OE, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OR
 
-                                    UzupelnijRobRCZA(slSkZUS5, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_OR, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OW
 
-                                    UzupelnijRobRCZA(slSkZUS6, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_OW, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OO
 
-                                    UzupelnijRobRCZA(slSkZUS1, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_O1, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
                                     #region OKSH
 
-                                    UzupelnijRobRCZA(slSkZUS2, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
+                                    UzupelnijRobRCZA(slSkZUS_O2, robRCArowSave, nrEwid, typUmowy, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, false, true, false, false, false, false, 3);
 
                                     #endregion
 
@@ -490,25 +490,25 @@ namespace Infra.KP.ExportZUS
 
                                             if (nrUmowy == nrUmWyplat || !ds.KPKUPiCUZUS.Any(r => r.NrUmowy == nrUmWyplat && r.NrEwid == nrEwid))
                                             {
-                                                UzupelnijRobRCZA_wariant2(slSkZUS7, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS3, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS4, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS5, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS6, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS1, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                UzupelnijRobRCZA_wariant2(slSkZUS2, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_OZ, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_OC, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_OE, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_OR, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_OW, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_O1, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                UzupelnijRobRCZA_wariant2(slSkZUS_O2, robRCArowSave, nrEwid, typUmowyRej, nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
 
                                                 if (jakDRA != "")
                                                 {
                                                     for (int cc = 2; cc < 10; cc++)
                                                     {
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS7, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS3, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS4, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS5, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS6, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS1, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
-                                                        UzupelnijRobRCZA_wariant2(slSkZUS2, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_OZ, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_OC, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_OE, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_OR, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_OW, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_O1, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
+                                                        UzupelnijRobRCZA_wariant2(slSkZUS_O2, robRCArowSave, nrEwid, cc.ToString(), nrUmowy, kodZus, statusUb, parOkresOd, kpkupicUZUSRow, rwRej, li, kpWyplOsoba);
                                                     }
                                                 }
                                             }
@@ -740,8 +740,8 @@ namespace Infra.KP.ExportZUS
                                     // Only the first matching row gets the amount. When none
                                     // matches, indexing [0] throws and the catch below drops that
                                     // amount.
-                                    string add = "Nrewid=" + rowKpWyplSkl.NrEwid + " AND rejestrLP='" + rowKpWyplSkl.RejestrLP + "' AND rokobrach=" + rowKpWyplSkl.RokObrach + " AND McObrach=" + rowKpWyplSkl.McObrach + " AND nrListy = " + rowKpWyplSkl.NrListy + "";
-                                    ((DSExportZus.RobRCZARow)ds.RobRCZA.Select(add)[0]).FEP += rowKpWyplSkl.WartoscBilansowa;
+                                    string filtr = "Nrewid=" + rowKpWyplSkl.NrEwid + " AND rejestrLP='" + rowKpWyplSkl.RejestrLP + "' AND rokobrach=" + rowKpWyplSkl.RokObrach + " AND McObrach=" + rowKpWyplSkl.McObrach + " AND nrListy = " + rowKpWyplSkl.NrListy + "";
+                                    ((DSExportZus.RobRCZARow)ds.RobRCZA.Select(filtr)[0]).FEP += rowKpWyplSkl.WartoscBilansowa;
                                 }
                                 catch
                                 {
