@@ -325,8 +325,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
         {
             // The default number is the year followed by the count of requests already in that
             // year plus one. For example, with 3 requests in a year it gives "year/4".
-            int nast = Dziedzinowa.KPWnioskiPracaZdalna.DajLiczbeWnioskowWRoku(rok);
-            return string.Format("{0}/{1}", rok, nast + 1);
+            return string.Format("{0}/{1}", rok, Dziedzinowa.KPWnioskiPracaZdalna.DajLiczbeWnioskowWRoku(rok) + 1);
         }
         #endregion
     }
