@@ -31,7 +31,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 UmowaIdentyfikator umowaId, RokMiesiac rokMiesiac,
                 DSHarmonogramy.KPCzPEwidDataTable daneKPCzPEwid)
         {
-            var KPCzPEwid = new List<KPCzPEwidWydrukDanePracy>();
+            var wynik = new List<KPCzPEwidWydrukDanePracy>();
 
             var dostep = IoC.DajObiekt<IDaneHarmonogramy>(); ;
             var kntrlAbs = IoC.DajObiekt<ICntrlAbsencje>();
@@ -67,19 +67,19 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             // the day and never count as an absence below.
             absencjeWMiesiacu = absencjeWMiesiacu.Where(dia => !skladnikiDelegacje.Contains(dia.kodAbsencji)).ToArray();
 
-            var kalRodzajDyniZagniezdzonaFunkja =
+            var dniKalendarzy =
                 kntrlAbs.KPJakiKalPrac(umowaId, true, pierwszyDzienMiesiaca.AddDays(-1), ostatniDzienMiesiaca.AddDays(1));
 
-            var mapaDatRodzjadDnia_SIa = new Dictionary<DateTime, RodzajDnia>();
-            var mapaDatRodzjadDnia_SCP = new Dictionary<DateTime, Char>();
+            var rodzajeDni = new Dictionary<DateTime, RodzajDnia>();
+            var systemyCzasuPracy = new Dictionary<DateTime, Char>();
             var kalendarze = KPSlKalen.DajWszystko(new DataSet()).DataTable2Obiekt(KPSlKalen.DataRow2KPSlKalen);
 
-            foreach (var item in kalRodzajDyniZagniezdzonaFunkja)
+            foreach (var item in dniKalendarzy)
             {
                 if (!item.IsKPKalenDatyRodzajDniaNull())
                 {
                     // Dictionary.Add throws if the calendar query returns the same date twice.
-                    mapaDatRodzjadDnia_SIa.Add(item.KPKalenDatyDataDD, RodzajDnia.RodzajDniaSymbol(item.KPKalenDatyRodzajDnia));
+                    rodzajeDni.Add(item.KPKalenDatyDataDD, RodzajDnia.RodzajDniaSymbol(item.KPKalenDatyRodzajDnia));
                 }
 
                 // Links each date to the working-time system of the calendar it belongs to; dates
@@ -88,7 +88,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
                 if (systemCzasuPracyDlaKalendarza != null)
                 {
-                    mapaDatRodzjadDnia_SCP.Add(item.KPKalenDatyDataDD, systemCzasuPracyDlaKalendarza.systemCzasuPracy);
+                    systemyCzasuPracy.Add(item.KPKalenDatyDataDD, systemCzasuPracyDlaKalendarza.systemCzasuPracy);
                 }
             }
             // Norm periods are cached for the previous, current and next day and fetched again
@@ -174,31 +174,31 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                     godzinyPracy.GodzNom = wymiar.GodzinyRobocze.InfraSqlHM;
                 }
 
-                // drp is the first stored row for this date and may be null when the day has no
+                // wierszDnia is the first stored row for this date and may be null when the day has no
                 // stored entry.
-                var drp = daneKPCzPEwidRow.FirstOrDefault(die => die.KPCzPEwidDataDD == dataDD);
-                PrzepiszDaneDoWydrukuKPCzPEwid(godzinyPracy, drp, kalendNorma_poprzedniDzien, kalendNorma, kalendNorma_nastepnyDzien, mapaDatRodzjadDnia_SIa, mapaDatRodzjadDnia_SCP);
+                var wierszDnia = daneKPCzPEwidRow.FirstOrDefault(die => die.KPCzPEwidDataDD == dataDD);
+                PrzepiszDaneDoWydrukuKPCzPEwid(godzinyPracy, wierszDnia, kalendNorma_poprzedniDzien, kalendNorma, kalendNorma_nastepnyDzien, rodzajeDni, systemyCzasuPracy);
 
-                var globalnaAbsencja = absencjeWMiesiacu.Where(dif => dif.dataOd <= dataDD && dataDD <= dif.dataDo).ToArray();
-                if (globalnaAbsencja.Length == 0)
+                var absencjeDnia = absencjeWMiesiacu.Where(dif => dif.dataOd <= dataDD && dataDD <= dif.dataDo).ToArray();
+                if (absencjeDnia.Length == 0)
                 {
-                    KPCzPEwid.Add(godzinyPracy);
+                    wynik.Add(godzinyPracy);
                 }
-                else if (globalnaAbsencja.Length == 1 && godzinyPracy.GodzPracyHarm == null)
+                else if (absencjeDnia.Length == 1 && godzinyPracy.GodzPracyHarm == null)
                 {
-                    KPCzPEwid.Add(godzinyPracy);
+                    wynik.Add(godzinyPracy);
 
                     godzinyPracy.CzasAbsencji = godzinyPracy.GodzNom;
-                    godzinyPracy.KodGodzin = globalnaAbsencja[0].kodAbsencji;
+                    godzinyPracy.KodGodzin = absencjeDnia[0].kodAbsencji;
 
-                    if (skladnikiUrlopowe.Contains(globalnaAbsencja[0].kodAbsencji))
+                    if (skladnikiUrlopowe.Contains(absencjeDnia[0].kodAbsencji))
                     {
                         godzinyPracy.AbsencjaWyjsciePrywatne = true;
                     }
                 }
-                else if (drp == null || !godzinyPracy.DataRozp.HasValue || !godzinyPracy.GodzRozp.HasValue || !godzinyPracy.GodzZak.HasValue)
+                else if (wierszDnia == null || !godzinyPracy.DataRozp.HasValue || !godzinyPracy.GodzRozp.HasValue || !godzinyPracy.GodzZak.HasValue)
                 {
-                    KPCzPEwid.Add(godzinyPracy);
+                    wynik.Add(godzinyPracy);
                 }
                 else
                 {
@@ -206,23 +206,23 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                     // summed absence hours (CustSumaGodzAbs). Example: 08:00 to 12:00 with 4h of
                     // absence gives an interval of 08:00 to 16:00, which is then cut by the
                     // absences. This branch is reached only when DataRozp, GodzRozp, GodzZak and
-                    // drp are present.
+                    // wierszDnia are present.
                     var okres = new PrzedzialCzasu(godzinyPracy.DataRozp.Value.Add((TimeSpan)WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzRozp.Value)),
-                        godzinyPracy.DataRozp.Value.Add((TimeSpan)(WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzZak.Value) + WymiarCzasuHMS.FromInfraSqlHM(drp.CustSumaGodzAbs))));
+                        godzinyPracy.DataRozp.Value.Add((TimeSpan)(WymiarCzasuHMS.FromInfraSqlHM(godzinyPracy.GodzZak.Value) + WymiarCzasuHMS.FromInfraSqlHM(wierszDnia.CustSumaGodzAbs))));
                     // Only absences on basic hours split the day. Absences on other kinds of hours
                     // fall into this branch but produce no row.
-                    var absencje = globalnaAbsencja.Where(dif => dif.rodzGodz == RodzajGodzinPracyEnum.Podstawowe)
+                    var absencje = absencjeDnia.Where(dif => dif.rodzGodz == RodzajGodzinPracyEnum.Podstawowe)
                         .OrderBy(dif => dif.dataOd.Value).Select(dif => new Tuple<PrzedzialCzasu, KPAbsenc>(new PrzedzialCzasu(dif.dataOd.Value, dif.dataDo.Value), dif)).ToArray();
                     // The work parts are the interval minus the absences. Both sets are then
                     // merged and ordered by start time, so rows come out in time order.
-                    var rozna = okres.Roznica(absencje.Select(dic => dic.Item1).ToArray()).Select(dic => new { CzyPraca = true, Okres = dic, ObiektAbsencji = (KPAbsenc)null })
+                    var czesciDnia = okres.Roznica(absencje.Select(dic => dic.Item1).ToArray()).Select(dic => new { CzyPraca = true, Okres = dic, ObiektAbsencji = (KPAbsenc)null })
                         .Union(absencje.Select(dic => new { CzyPraca = false, Okres = dic.Item1, ObiektAbsencji = dic.Item2 }));
 
                     // Marks that the first work piece has been written. Only that piece carries
                     // the day's nominal, overtime, night, shift and standby totals, so the totals
                     // are not counted twice when the day is split.
-                    var idx = false;
-                    foreach (var item in rozna.OrderBy(dic => dic.Okres.DataOd))
+                    var pierwszaPracaZapisana = false;
+                    foreach (var item in czesciDnia.OrderBy(dic => dic.Okres.DataOd))
                     {
                         if (item.CzyPraca)
                         {
@@ -237,7 +237,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                             nowaGodzina.RodzajGodzin = godzinyPracy.RodzajGodzin;
                             nowaGodzina.SystemCzasuPracy = godzinyPracy.SystemCzasuPracy;
 
-                            if (idx == false)
+                            if (pierwszaPracaZapisana == false)
                             {
                                 nowaGodzina.Godz2ZmBezNocy = godzinyPracy.Godz2ZmBezNocy;
                                 nowaGodzina.Godz3ZmBezNocy = godzinyPracy.Godz3ZmBezNocy;
@@ -249,50 +249,50 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                                 nowaGodzina.GodzSWiN = godzinyPracy.GodzSWiN;
                             }
 
-                            KPCzPEwid.Add(nowaGodzina);
-                            idx = true;
+                            wynik.Add(nowaGodzina);
+                            pierwszaPracaZapisana = true;
                         }
                         else
                         {
-                            var ojcowskiDni = item.ObiektAbsencji;
+                            var absencja = item.ObiektAbsencji;
 
                             var nowaAbsencja = new KPCzPEwidWydrukDanePracy();
                             nowaAbsencja.DataDD = dataDD;
-                            nowaAbsencja.KodGodzin = ojcowskiDni.kodAbsencji;
-                            nowaAbsencja.CzasAbsencji = ojcowskiDni.godzRobocze;
-                            nowaAbsencja.DataRozp = ojcowskiDni.dataOd.Value.Date;
-                            nowaAbsencja.DataZak = ojcowskiDni.dataDo.Value.Date;
+                            nowaAbsencja.KodGodzin = absencja.kodAbsencji;
+                            nowaAbsencja.CzasAbsencji = absencja.godzRobocze;
+                            nowaAbsencja.DataRozp = absencja.dataOd.Value.Date;
+                            nowaAbsencja.DataZak = absencja.dataDo.Value.Date;
                             // godzRozpocz and godzZakoncz are copied only when they have values; a
                             // whole-day absence without times leaves them unset.
-                            if (ojcowskiDni.godzRozpocz.HasValue)
-                                nowaAbsencja.GodzRozp = new WymiarCzasuHMS(ojcowskiDni.godzRozpocz.Value).InfraSqlHM;
-                            if (ojcowskiDni.godzZakoncz.HasValue)
-                                nowaAbsencja.GodzZak = new WymiarCzasuHMS(ojcowskiDni.godzZakoncz.Value).InfraSqlHM;
+                            if (absencja.godzRozpocz.HasValue)
+                                nowaAbsencja.GodzRozp = new WymiarCzasuHMS(absencja.godzRozpocz.Value).InfraSqlHM;
+                            if (absencja.godzZakoncz.HasValue)
+                                nowaAbsencja.GodzZak = new WymiarCzasuHMS(absencja.godzZakoncz.Value).InfraSqlHM;
 
-                            if (skladnikiUrlopowe.Contains(ojcowskiDni.kodAbsencji))
+                            if (skladnikiUrlopowe.Contains(absencja.kodAbsencji))
                             {
                                 nowaAbsencja.AbsencjaWyjsciePrywatne = true;
                             }
 
-                            KPCzPEwid.Add(nowaAbsencja);
+                            wynik.Add(nowaAbsencja);
                         }
                     }
                 }
 
-                // Other entries for the day are added as their own rows. The main row drp is
+                // Other entries for the day are added as their own rows. The main row wierszDnia is
                 // skipped, and so are absence rows and both RCP-sourced rows.
-                foreach (var item3 in daneKPCzPEwidRow.Where(die => die != drp && die.KPCzPEwidDataDD == dataDD && die.KPCzPEwidAbsCzy == 0 && die.KPCzPEwidRCP == 0 && die.KPCzPEwidRCPZEW == 0))
+                foreach (var item3 in daneKPCzPEwidRow.Where(die => die != wierszDnia && die.KPCzPEwidDataDD == dataDD && die.KPCzPEwidAbsCzy == 0 && die.KPCzPEwidRCP == 0 && die.KPCzPEwidRCPZEW == 0))
                 {
                     var innaGodzina = new KPCzPEwidWydrukDanePracy();
                     innaGodzina.DataDD = dataDD;
-                    PrzepiszDaneDoWydrukuKPCzPEwid(innaGodzina, item3, kalendNorma_poprzedniDzien, kalendNorma, kalendNorma_nastepnyDzien, mapaDatRodzjadDnia_SIa, mapaDatRodzjadDnia_SCP);
-                    KPCzPEwid.Add(innaGodzina);
+                    PrzepiszDaneDoWydrukuKPCzPEwid(innaGodzina, item3, kalendNorma_poprzedniDzien, kalendNorma, kalendNorma_nastepnyDzien, rodzajeDni, systemyCzasuPracy);
+                    wynik.Add(innaGodzina);
                 }
 
                 szukanaData = szukanaData.AddDays(1);
             }
 
-            return KPCzPEwid.ToArray();
+            return wynik.ToArray();
         }
 
     }
