@@ -23,12 +23,12 @@ namespace Infra.KP.ListaPlac {
         public void KPLPRejestr_Cofnij(char rejestr, RokMiesiac rokMiesiac, int nrListy) {
             var okresO = okres.okresO;
 
-            var ent = KPWyplatyRejestr.DajObiekt(okresO, rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy);
+            var lista = KPWyplatyRejestr.DajObiekt(okresO, rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy);
 
             // The checks run in a fixed order: accounting transfer mark, then closure, then
             // component stages. Each call undoes only the first one it finds and returns, so
             // undoing several stages takes several calls.
-            if (ent.dataPrzekazFK != null) {
+            if (lista.dataPrzekazFK != null) {
                 if (MessageBox.Show(
                     $@"Czy na pewno ustawić atrybut listy {rokMiesiac.Rok:0000}/{rokMiesiac.Miesiac:00}/{nrListy} na: nie przekazano do FK?",
                     @"Cofanie etapu", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
@@ -38,16 +38,15 @@ namespace Infra.KP.ListaPlac {
                 using (var trans = IoC.DajObiekt<ITransakcjaBD>()) {
                     // A cleared mark is a null date together with an empty operator string. The
                     // closure fields below follow the same rule.
-                    ent.dataPrzekazFK = null;
-                    ent.operPrzekazFK = string.Empty;
-                    ent.Modyfikuj();
+                    lista.dataPrzekazFK = null;
+                    lista.operPrzekazFK = string.Empty;
+                    lista.Modyfikuj();
 
                     // Every undo adds a report entry for the list with the operator's login. This
                     // entry names the stage that was undone.
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Wycofany etap: przekazanie do FK", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Wycofany etap: przekazanie do FK", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     // The commit is requested last, so it happens only after the header change and
                     // the report entry have both been written.
@@ -57,7 +56,7 @@ namespace Infra.KP.ListaPlac {
                 return;
             }
 
-            if (ent.dataZamkniecia != null) {
+            if (lista.dataZamkniecia != null) {
                 if (MessageBox.Show($@"Czy otworzyć ponownie listę płac {rokMiesiac.Rok:0000}/{rokMiesiac.Miesiac:00}/{nrListy}?",
                         @"Cofanie etapu", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
                     return;
@@ -68,14 +67,13 @@ namespace Infra.KP.ListaPlac {
                     // so both are committed together or not at all.
                     KPPodatekListaOtworz(rejestr, rokMiesiac, nrListy);
 
-                    ent.dataZamkniecia = null;
-                    ent.operZamyka = string.Empty;
-                    ent.Modyfikuj();
+                    lista.dataZamkniecia = null;
+                    lista.operZamyka = string.Empty;
+                    lista.Modyfikuj();
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Lista ponowanie otwarta", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Lista ponowanie otwarta", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -137,10 +135,9 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Wycofany etap: dopuszczenie przelewów do HB", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Wycofany etap: dopuszczenie przelewów do HB", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -171,10 +168,9 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Wycofany etap: przelewy", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Wycofany etap: przelewy", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -200,10 +196,9 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Wycofany etap 3x", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Wycofany etap 3x", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -229,10 +224,9 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy,
                         DateTime.Now, 0,
-                        $"Wycofany etap obliczeń", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                        $"Wycofany etap obliczeń", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -258,9 +252,8 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
-                        $"Wycofany etap importu", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
+                        $"Wycofany etap importu", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -293,9 +286,8 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
-                        $"Wycofany etap generowania", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
+                        $"Wycofany etap generowania", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -320,9 +312,8 @@ namespace Infra.KP.ListaPlac {
                         }
                     }
 
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
-                        $"Wycofane dane wprowadzone przez operatora", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
+                        $"Wycofane dane wprowadzone przez operatora", 0, 0, upr.Login, DateTime.Now).Dopisz();
 
                     trans.ZatwierdzPrzyDispose();
                 }
@@ -354,10 +345,9 @@ namespace Infra.KP.ListaPlac {
                         KPWyplatyOsoby.UsunWszystkieOsobyListyPlac(okresO, rejestr, rokMiesiac, nrListy);
                     }
 
-                    ent.Usun();
-                    var raport = new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
-                        $"Lista usunięta z rejestru", 0, 0, upr.Login, DateTime.Now);
-                    raport.Dopisz();
+                    lista.Usun();
+                    new KPWyplatyRaport(rejestr, rokMiesiac.Rok, rokMiesiac.Miesiac, nrListy, DateTime.Now, 0,
+                        $"Lista usunięta z rejestru", 0, 0, upr.Login, DateTime.Now).Dopisz();
                     trans.ZatwierdzPrzyDispose();
                 }
             }
