@@ -161,9 +161,8 @@ namespace Infra.KP.ListaPlac
             }
 
             DateTime month1 = new DateTime( pRok, pMiesiac, 1 );
-            DateTime month2 = month1.AddMonths( 1 );
             // Month bounds, e.g. February 2024 gives 2024-02-01 to 2024-02-29.
-            DateTime DataPoczMc = month1, DataKonMc = month2.AddDays( -1 );
+            DateTime DataPoczMc = month1, DataKonMc = month1.AddMonths( 1 ).AddDays( -1 );
 
             DataTable umowyOsobBiezacych = KPKUPiC.DajWazneUmowyWOkresie( DataPoczMc, DataKonMc, pPodstDodat, null, "" );            
             // Removing from the end keeps the indexes of rows not yet visited valid; the other
