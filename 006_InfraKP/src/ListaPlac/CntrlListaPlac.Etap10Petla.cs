@@ -119,9 +119,9 @@ namespace Infra.KP.ListaPlac
                 // contract number and the same basic/additional flag. With an empty contract table
                 // it stays false, and most later steps are skipped for this person.
                 bool czyRacVsSkl = false;
-                foreach (DataRow umowyPodmiot11 in umowyPodmiot.Rows)
+                foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                 {
-                    Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowyPodmiot11);
+                    Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
                     czyRacVsSkl = czyRacVsSkl || (umowaPodmiot.nrUmowy == nrUmowyWWylacznejPracyDana && umowaPodmiot.podstDodat == pPodstDodat);
                 }
 
@@ -136,9 +136,9 @@ namespace Infra.KP.ListaPlac
                 {
                     // Sums hours and days over all of the person's contracts, starting from zero.
                     Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze dniGodzRobocze = new Infra.XInfra.XKP.StrukturyDanychKP.DniGodzRobocze();
-                    foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
+                    foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                     {
-                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
+                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
                         // Day one of the next month minus one day, so a February in a leap year
                         // ends on the 29th.
                         DateTime koniecMiesiaca = new DateTime(pRok, pMiesiac, 1).AddMonths(1).AddDays(-1);
@@ -202,13 +202,12 @@ namespace Infra.KP.ListaPlac
                             }
                         }
                         // Removal is limited to stage "10", the stage this method calculates.
-                        string etap = "10";
-                        Infra.KP.Dziedzinowa.KPWyplatySkladniki.UsunListeSkladnikowZEtapu(nrEwidDane, pOkres, pRejestr, new Infra.Typy.RokMiesiac(pRok, pMiesiac), pNrListy, pPodstDodat, etap, skladnikiDoUsuniecia.ToArray());
+                        Infra.KP.Dziedzinowa.KPWyplatySkladniki.UsunListeSkladnikowZEtapu(nrEwidDane, pOkres, pRejestr, new Infra.Typy.RokMiesiac(pRok, pMiesiac), pNrListy, pPodstDodat, "10", skladnikiDoUsuniecia.ToArray());
                     }
 
-                    foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
+                    foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                     {
-                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
+                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
 
                         // Same end-date rules as in the working-time loop above, applied again for
                         // each contract.
@@ -287,9 +286,9 @@ namespace Infra.KP.ListaPlac
                 // first. This step and the benefits step below do not depend on czyRacVsSkl.
                 if ((pRejestr == 'P' && listaWzorcow.jakZSA != '0') || pRejestr == 'C')
                 {
-                    foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
+                    foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                     {
-                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
+                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
 
                         // When the due month equals the book month, absences from the three
                         // preceding months are processed first, oldest first and with the flag
@@ -374,9 +373,9 @@ namespace Infra.KP.ListaPlac
 
                 if ((pRejestr == 'P' && listaWzorcow.jakZSZ != '0') || pRejestr == 'C')
                 {
-                    foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
+                    foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                     {
-                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
+                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
                         // The same three-month look-back as for absences, run before the due month
                         // itself.
                         if (pRokNalezny == pRok && pMiesNalezny == pMiesiac)
@@ -424,17 +423,16 @@ namespace Infra.KP.ListaPlac
 
                 if (czyRacVsSkl && pRejestr == 'P' && listaWzorcow.jakZSE != '0')
                 {
-                    foreach (DataRow umowaPodmiot11 in umowyPodmiot.Rows)
+                    foreach (DataRow wierszUmowy in umowyPodmiot.Rows)
                     {
-                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(umowaPodmiot11);
+                        Infra.KP.Dziedzinowa.KPKUPiC umowaPodmiot = Infra.KP.Dziedzinowa.KPKUPiC.DataRow2KPKUPiC(wierszUmowy);
                         // The index is looked up with contract type '1', the only type taken for
                         // register 'P'.
-                        int nrPom = SzukajXIndeksK(pRok, pMiesiac, nrEwidDane, '1', nrUmowyWWylacznejPracyDana);
                         KPLPEtap10_CzasPracy(pRejestr, pOkres, pRok, pMiesiac, pNrListy,
                               nrEwidDane,
                            nrUmowyWWylacznejPracyDana,
                            pPodstDodat,
-                           nrPom
+                           SzukajXIndeksK(pRok, pMiesiac, nrEwidDane, '1', nrUmowyWWylacznejPracyDana)
                            , umowaPodmiot.nrUmowy
                            );
                     }
