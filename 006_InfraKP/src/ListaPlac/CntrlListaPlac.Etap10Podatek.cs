@@ -64,7 +64,7 @@ namespace Infra.KP.ListaPlac
                 }
 
                 // The origin "10" marks the line as created by this step.
-                var wyplSkl = new Dziedzinowa.KPWyplatySkladniki()
+                new Dziedzinowa.KPWyplatySkladniki()
                 {
                     dataCzas = DateTime.Now,
                     dniRobAbsencji = 0.00M,
@@ -102,8 +102,7 @@ namespace Infra.KP.ListaPlac
                     wartoscBilansowa = 0.00M,
                     wartoscLP = pProgi,
                     wartoscWalutyLP = 0.00M
-                };
-                wyplSkl.DopiszAutoLP();
+                }.DopiszAutoLP();
             }
 
             return true;
