@@ -34,11 +34,11 @@ namespace Infra.KP.ListaPlac
                    String pNrUmowy)
         {
             Int32 stalePW = 1;
-            Int32 wiekWymag1Wplata = pDataWyplaty.Year;
+            Int32 rokWyplaty = pDataWyplaty.Year;
             Int32 miesiacOstWyplaty = pDataWyplaty.Month;
             // Last day of the payout month, e.g. a payout on 2024-02-10 gives 2024-02-29; every
             // limit and contract lookup below is taken as of this date.
-            DateTime dtOstWyplaty = new DateTime(wiekWymag1Wplata, miesiacOstWyplaty, 1).AddMonths(1).AddDays(-1);
+            DateTime dtOstWyplaty = new DateTime(rokWyplaty, miesiacOstWyplaty, 1).AddMonths(1).AddDays(-1);
             Int32 dniPracy = 19;
             // -1-
             decimal minMcLimSkl = KPLimityMc.DajObiektNajstarszyDoDatyMinLp(17, dtOstWyplaty).minMc;
@@ -200,7 +200,7 @@ namespace Infra.KP.ListaPlac
 
 
 
-            Decimal wagaWyrazenia1 = ((KPLimityBase)KPLimityRok.DajObiektNajstarszyDoDaty(1, new DateTime(wiekWymag1Wplata, 1, 1), 1)).stopa;
+            Decimal wagaWyrazenia1 = ((KPLimityBase)KPLimityRok.DajObiektNajstarszyDoDaty(1, new DateTime(rokWyplaty, 1, 1), 1)).stopa;
             // When DOPIT1 is present on the list, the tax rate is zeroed so no tax is subtracted
             // from the protected amount.
             if (s_DOPIT1 > 0)
@@ -229,9 +229,9 @@ namespace Infra.KP.ListaPlac
                 }
             }
             //sp_M, suma remuneracji - absencji
-            sp_M = SK_MK(pNrEwid,pRejestr,new RokMiesiac(wiekWymag1Wplata,miesiacOstWyplaty),"0000002",'B',null,false) +
-                                    SK_MK(pNrEwid,pRejestr,new RokMiesiac(wiekWymag1Wplata,miesiacOstWyplaty),"0000004",'B',null,false) -
-                                SK3_MK(pRejestr,pOkres, wiekWymag1Wplata, miesiacOstWyplaty, pNrEwid,0,'B');
+            sp_M = SK_MK(pNrEwid,pRejestr,new RokMiesiac(rokWyplaty,miesiacOstWyplaty),"0000002",'B',null,false) +
+                                    SK_MK(pNrEwid,pRejestr,new RokMiesiac(rokWyplaty,miesiacOstWyplaty),"0000004",'B',null,false) -
+                                SK3_MK(pRejestr,pOkres, rokWyplaty, miesiacOstWyplaty, pNrEwid,0,'B');
 
 
             //sp -  procentowy udział składników składek bazowych i dobrowolnych w remuneracji
@@ -239,10 +239,10 @@ namespace Infra.KP.ListaPlac
             {
                 // Share of contribution components in the basis, in percent; any failure,
                 // including a zero basis, gives 0.
-                sp = Math.Round((SS_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), s_OC_SkUb, 'B', null, false) +
-                                        SS_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), s_OR_SkUb, 'B', null, false) +
-                                        SS_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty),s_OE_SkUb,'B',null,false)) * 100 /
-                                    SK_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), spp, 'B', null, false), 2);
+                sp = Math.Round((SS_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty), s_OC_SkUb, 'B', null, false) +
+                                        SS_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty), s_OR_SkUb, 'B', null, false) +
+                                        SS_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty),s_OE_SkUb,'B',null,false)) * 100 /
+                                    SK_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty), spp, 'B', null, false), 2);
             }
             catch
             {
@@ -257,11 +257,11 @@ namespace Infra.KP.ListaPlac
             {
                 if (KPOpisKlZal.CzyIstnieje(spp, xG))
                 {
-                    s_OP = s_OP + SS_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), xG, 'B', null, false);
+                    s_OP = s_OP + SS_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty), xG, 'B', null, false);
                 }
                 else
                 {
-                    s_OS = s_OS + SS_MK(pNrEwid, pRejestr, new RokMiesiac(wiekWymag1Wplata, miesiacOstWyplaty), xG, 'B', null, false);
+                    s_OS = s_OS + SS_MK(pNrEwid, pRejestr, new RokMiesiac(rokWyplaty, miesiacOstWyplaty), xG, 'B', null, false);
                 }
 
             }
@@ -294,8 +294,8 @@ namespace Infra.KP.ListaPlac
             // Loop over the single register; kept as a loop only to reuse the register variable c.
             foreach (Char c in new Char[]{ pRejestr })
             {
-                DateTime dtWyplatyOd = new DateTime(wiekWymag1Wplata, miesiacOstWyplaty, 1);
-                DateTime dtWyplatyDo = new DateTime(wiekWymag1Wplata, miesiacOstWyplaty, 1).AddMonths(1).AddDays(-1);
+                DateTime dtWyplatyOd = new DateTime(rokWyplaty, miesiacOstWyplaty, 1);
+                DateTime dtWyplatyDo = new DateTime(rokWyplaty, miesiacOstWyplaty, 1).AddMonths(1).AddDays(-1);
                 //listy płac dla rejestru
                 vListyPlacRejestrNrewidIstotnepozycje = KPWyplatyRejestr.DajListyPlacDlaRejestruDatWyplatyBezListy0(c,
                     dtWyplatyOd,dtWyplatyDo);
