@@ -559,11 +559,11 @@ namespace Infra.NFK.GeneratorPK
                     // Kwota 200.00 at procKwoty 33.333 with precision 2 gives 66.666, which rounds
                     // to 66.67. When the amount comes from a ratio table, procKwoty was set to
                     // Mnoznik * 100 above, so this division brings it back to Mnoznik * Kwota.
-                    Decimal kwota = Math.Round((decimal)(podstawa.Kwota * procKwoty / 100), (int)(bazaEtykFunk.precyzja.Value), MidpointRounding.AwayFromZero);
+                    Decimal kwota = Math.Round(podstawa.Kwota * procKwoty / 100, bazaEtykFunk.precyzja.Value, MidpointRounding.AwayFromZero);
                     Decimal? kwotaWal = null;
                     if (podstawa.IsKwotaWalNull() == false)
                     {
-                        kwotaWal = Math.Round((decimal)(podstawa.KwotaWal * procKwoty / 100), (int)(bazaEtykFunk.precyzja.Value), MidpointRounding.AwayFromZero);
+                        kwotaWal = Math.Round(podstawa.KwotaWal * procKwoty / 100, bazaEtykFunk.precyzja.Value, MidpointRounding.AwayFromZero);
                     }
 
                     List<KontoKwota> ustalAnalitykiStart = new List<KontoKwota>();
@@ -677,7 +677,7 @@ namespace Infra.NFK.GeneratorPK
                         String analitykaKon = UstalAnalitykeWgTlumaczen(podstawa, jakSlPierwszy);
                         String konDoc = planKontDefOkresODocelowe.DodajCzlonDoKonta(kontoDocelowe.Konto.Konto, analitykaKon);
                         XTPKOpisSkrot kontoWzor = planKontDefOkresODocelowe.DajKontoDefinicyjne(konDoc);
-                        kontoWzor = (XTPKOpisSkrot)kontoWzor.Clone();
+                        kontoWzor = kontoWzor.Clone();
                         kontoWzor.Konto = konDoc;
                         przydatne =
                             new KontoKwotaMnozniki[]{
@@ -693,7 +693,7 @@ namespace Infra.NFK.GeneratorPK
                         for (Int32 i = 0; i < przydatne.Length; i++)
                         {
                             KontoMnoznik analKon = analitykiKon[i];
-                            XTPKOpisSkrot pkDefOkresODocelowe = (XTPKOpisSkrot)planKontDefOkresODocelowe.DajKontoDefinicyjne(analKon.Konto).Clone();
+                            XTPKOpisSkrot pkDefOkresODocelowe = planKontDefOkresODocelowe.DajKontoDefinicyjne(analKon.Konto).Clone();
                             pkDefOkresODocelowe.Konto = analKon.Konto;
                             // The multiplier dictionary is passed through from the parent. Whether
                             // the branches share one dictionary depends on KontoKwotaMnozniki, and

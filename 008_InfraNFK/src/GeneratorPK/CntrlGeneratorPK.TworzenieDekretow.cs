@@ -534,7 +534,7 @@ namespace Infra.NFK.GeneratorPK
                             pods.NrDekretuSchematu == pkDef.nrDekretu)  
                         {  
                             //sprawdz czy powiazanie z faktycznym dekretem  
-                            DSSchematyGenPKWykonanie.FKDekretyDaneRow dekretFaktyczny = dsWykonanie.FKDekretyDane.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)podDekr.OkresO, (short)podDekr.Rok, (short)podDekr.Mies, podDekr.DowodNr, (short)podDekr.NrPozycjiKs, (short)podDekr.NrDekretu);  
+                            DSSchematyGenPKWykonanie.FKDekretyDaneRow dekretFaktyczny = dsWykonanie.FKDekretyDane.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)podDekr.OkresO, podDekr.Rok, podDekr.Mies, podDekr.DowodNr, (short)podDekr.NrPozycjiKs, (short)podDekr.NrDekretu);  
   
                             DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretSchematu = dsWykonanie.FKDekretySchematu.NewFKDekretySchematuRow();  
   
@@ -579,7 +579,7 @@ namespace Infra.NFK.GeneratorPK
                             // through it, the real entry.
                             DSSchematyGenPKWykonanie.PowiazPodstDekretRow powPodDekr = dsWykonanie.PowiazPodstDekret.FindByIdPodstawyLp(poDoDek.IdPodstawy, poDoDek.Lp);  
                             //szuka istniejacego dekretu  
-                            DSSchematyGenPKWykonanie.FKDekretyDaneRow dekretFaktyczny = dsWykonanie.FKDekretyDane.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)powPodDekr.OkresO, (short)powPodDekr.Rok, (short)powPodDekr.Mies, powPodDekr.DowodNr, (short)powPodDekr.NrPozycjiKs, (short)powPodDekr.NrDekretu);  
+                            DSSchematyGenPKWykonanie.FKDekretyDaneRow dekretFaktyczny = dsWykonanie.FKDekretyDane.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu((short)powPodDekr.OkresO, powPodDekr.Rok, powPodDekr.Mies, powPodDekr.DowodNr, (short)powPodDekr.NrPozycjiKs, (short)powPodDekr.NrDekretu);  
   
                             DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretSchematu = dsWykonanie.FKDekretySchematu.NewFKDekretySchematuRow();  
   

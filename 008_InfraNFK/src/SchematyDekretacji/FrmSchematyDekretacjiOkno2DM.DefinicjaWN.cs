@@ -83,8 +83,8 @@ namespace Infra.NFK.SchematyDekretacji
 					FKSchematyDefKont.DajKontaFrmFKSchematyDekretacjiOkno2DMStronaWN(
 						ds,
 						modyfikowany.sySchematu,
-						(int)modyfikowany.nrPozycjiKs.Value,
-						(int)modyfikowany.nrDekretu.Value,
+						modyfikowany.nrPozycjiKs.Value,
+						modyfikowany.nrDekretu.Value,
 						okres
 						);
 					if(ds.FKSchematyDefKontWN.Rows.Count > 0)

@@ -170,7 +170,7 @@ namespace Infra.NFK.SchematyDekretacji
                     // dictionary symbol.
                     try
                     {
-                        Data dataB = (dgDefinicjaWN.Rows[i] as Row).UserData as Data;
+                        Data dataB = dgDefinicjaWN.Rows[i].UserData as Data;
                         if (dataB.definicja.sySlow == null || dataB.definicja.sySlow == "")
                         {
                             sySlow = null;
@@ -265,7 +265,7 @@ namespace Infra.NFK.SchematyDekretacji
                     }
                     try
                     {
-                        Data dataB = (dgDefinicjaMA.Rows[i] as Row).UserData as Data;
+                        Data dataB = dgDefinicjaMA.Rows[i].UserData as Data;
                         if (dataB.definicja.sySlow == null || dataB.definicja.sySlow == "")
                         {
                             sySlow = null;
