@@ -112,10 +112,9 @@ namespace Infra.NFK.GeneratorPK {
             var grupyWedlugAnalityki = symbole.Where(wartSymb => string.Equals(wartSymb.rodzajSymb, WskaznikRodzajSymboluSlownik, StringComparison.CurrentCultureIgnoreCase) && string.Equals(wartSymb.sySlow, jakSlowniki.sySlowDocelowy, StringComparison.CurrentCultureIgnoreCase)).GroupBy(wartSymb => wartSymb.analityka).Select(grupaWgAnalityki => new { Analityka = grupaWgAnalityki.Key, LpWartWskConds = grupaWgAnalityki.Select(g => g.lpWartWsk).Distinct().ToArray() });
            
             if (wskaznik.rodzajWsk.StartsWith("F", StringComparison.CurrentCultureIgnoreCase)) {
-                decimal calaKwota = wartosci.Sum(w => (decimal)w.wartWsk);
                 // For "F" kinds the divisor is the sum of all values left after filtering, so the
                 // returned shares add up to 1; for example amounts 30 and 70 give 0.3 and 0.7.
-                wskaznik.wartDoPodzialu = calaKwota;
+                wskaznik.wartDoPodzialu = wartosci.Sum(w => (decimal)w.wartWsk);
             }
             List<KontoMnoznik> kontaMnoznikiList = new List<KontoMnoznik>();
             foreach (var analitykaIWartosci in grupyWedlugAnalityki) {
@@ -136,11 +135,9 @@ namespace Infra.NFK.GeneratorPK {
                 // Zero shares are skipped so no sub-account with a zero multiplier is produced; an
                 // empty result means nothing matched.
                 if (stosunek != 0) {
-                    string analityka = analitykaIWartosci.Analityka;
                     // Each share is posted to the target account extended by its analytic as a new
                     // segment.
-                    KontoMnoznik kontoMnoznik = new KontoMnoznik(planKontOkresODocelowy.DodajCzlonDoKonta(kontoDocelowe, analityka), stosunek);
-                    kontaMnoznikiList.Add(kontoMnoznik);
+                    kontaMnoznikiList.Add(new KontoMnoznik(planKontOkresODocelowy.DodajCzlonDoKonta(kontoDocelowe, analitykaIWartosci.Analityka), stosunek));
                 }
             }
             return kontaMnoznikiList.ToArray();
@@ -229,8 +226,7 @@ namespace Infra.NFK.GeneratorPK {
                                     }
                                     budowaniekontaNadrz.Append(strKonto[k]);
                                 }
-                                XTabWskSymbole symbol = new XTabWskSymbole(wartoscWsk.okresO, wartoscWsk.syTabWsk, wartoscWsk.obowOd, wartoscWsk.lpWartWsk, ++lpSym, "", "", WskaznikRodzajSymboluKonto, budowaniekontaNadrz.ToString(), null, null, null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
-                                symbolListTemp.Add(symbol);
+                                symbolListTemp.Add(new XTabWskSymbole(wartoscWsk.okresO, wartoscWsk.syTabWsk, wartoscWsk.obowOd, wartoscWsk.lpWartWsk, ++lpSym, "", "", WskaznikRodzajSymboluKonto, budowaniekontaNadrz.ToString(), null, null, null, upr.Login, DateTime.Now, upr.Login, DateTime.Now));
                                 kontoNadrzDodano = true;
                             }
                         }
@@ -240,8 +236,7 @@ namespace Infra.NFK.GeneratorPK {
                     // or for every dictionary level when the second part is "S-ALL".
                     if ((!string.IsNullOrEmpty(sySlowDocelowy) && string.Equals(slownikKonta[j], sySlowDocelowy, StringComparison.CurrentCultureIgnoreCase)) ||
                         sAll) {
-                        XTabWskSymbole symbol = new XTabWskSymbole(wartoscWsk.okresO, wartoscWsk.syTabWsk, wartoscWsk.obowOd, wartoscWsk.lpWartWsk, ++lpSym, "", "", WskaznikRodzajSymboluSlownik, null, slownikKonta[j], strKonto[j], null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
-                        symbolListTemp.Add(symbol);
+                        symbolListTemp.Add(new XTabWskSymbole(wartoscWsk.okresO, wartoscWsk.syTabWsk, wartoscWsk.obowOd, wartoscWsk.lpWartWsk, ++lpSym, "", "", WskaznikRodzajSymboluSlownik, null, slownikKonta[j], strKonto[j], null, upr.Login, DateTime.Now, upr.Login, DateTime.Now));
                     }
 
                 }

@@ -68,8 +68,7 @@ namespace Infra.NFK.GeneratorPK
                 case AlgorytmPKEnum.Wskazanie:
                     // The fixed analytic code is returned as defined, with no check, so it may be
                     // null or empty.
-                    var analWsk = jakSlowniki.analityka;
-                    wynik = analWsk;
+                    wynik = jakSlowniki.analityka;
                     break;
                 case AlgorytmPKEnum.Wskaznik:
                     // The indicator algorithm splits across accounts, so it has no single analytic
@@ -127,10 +126,9 @@ namespace Infra.NFK.GeneratorPK
             // and 0.7.
             if (wskWyk.rodzajWsk.StartsWith("F", StringComparison.CurrentCultureIgnoreCase))
             {
-                var suma = wartsWsk.Sum(w => w.wartWsk.Value);
                 // This overwrites wartDoPodzialu on the cached indicator object, so the cached
                 // entry also carries the new total.
-                wskWyk.wartDoPodzialu = suma;
+                wskWyk.wartDoPodzialu = wartsWsk.Sum(w => w.wartWsk.Value);
             }
 
             //ustalam nalenienia do poszczególnych kont
@@ -163,8 +161,7 @@ namespace Infra.NFK.GeneratorPK
                 // Accounts whose share works out to zero are left out, so the result may be empty.
                 if (mnoznik != 0)
                 {
-                    var kontoMnon = new KontoMnoznik(kontaIWartosci.Konto, mnoznik);
-                    wynik.Add(kontoMnon);
+                    wynik.Add(new KontoMnoznik(kontaIWartosci.Konto, mnoznik));
                 }
             }
             return wynik.ToArray();

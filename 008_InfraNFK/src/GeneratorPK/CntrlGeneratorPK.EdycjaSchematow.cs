@@ -273,14 +273,12 @@ namespace Infra.NFK.GeneratorPK
 
         internal XTabWskWart[] DajWartosciWskaznika(int okresO, string syTabWsk)
         {
-            DataSet ds = XTabWskWart.DajWszystkoDlaWskaznika(okresO, syTabWsk, new DataSet());
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
+            return XTabWskWart.DajWszystkoDlaWskaznika(okresO, syTabWsk, new DataSet()).Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
         }
 
         internal XTabWskSymbole[] DajSymboleWskaznika(int okresO, string syTabWsk)
         {
-            DataSet ds = XTabWskSymbole.DajWszystkoDlaWskaznika(okresO, syTabWsk, new DataSet());
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskSymbole.DataRow2XTabWskSymbole(wartRow)).ToArray();
+            return XTabWskSymbole.DajWszystkoDlaWskaznika(okresO, syTabWsk, new DataSet()).Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskSymbole.DataRow2XTabWskSymbole(wartRow)).ToArray();
         }
 
         internal void DajFunkcjeDoWskaznika(DSFKEtykietyFunkcjeWyk ds)

@@ -106,8 +106,7 @@ namespace Infra.NFK.GeneratorPK
 
             {
                 //opis i tresc (trans_dekr_tresc i op) - nie uwzględnia przeksięgowań
-                PKAlgTrescOpisTranEnum pkAlgTresc = PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgTrescdekret);
-                if (pkAlgTresc == PKAlgTrescOpisTranEnum.Nowy)
+                if (PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgTrescdekret) == PKAlgTrescOpisTranEnum.Nowy)
                 {
                     dekretDoUzup.DekretTresc = pkDef.pKTrescDekret;
                 }
@@ -118,8 +117,7 @@ namespace Infra.NFK.GeneratorPK
             }
             {
                 //opis i tresc (trans_dekr_op i op) - nie uwzględnia przeksięgowań
-                PKAlgTrescOpisTranEnum pkAlgOpis = PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgOpisDekret);
-                if (pkAlgOpis == PKAlgTrescOpisTranEnum.Nowy)
+                if (PKAlgTrescOpisTranEnumParser.Parse(pkDef.pKAlgOpisDekret) == PKAlgTrescOpisTranEnum.Nowy)
                 {
                     dekretDoUzup.DekretOpis = pkDef.pKOpisDekret;
                 }
@@ -227,8 +225,7 @@ namespace Infra.NFK.GeneratorPK
             //podatek 
             if (strona == StronaEnum.WN)
             {
-                PKPodatekAlgWMEnum pkpodatekAlg = PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgWN);
-                switch (pkpodatekAlg)
+                switch (PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgWN))
                 {
                     case PKPodatekAlgWMEnum.NowaData:
                     case PKPodatekAlgWMEnum.NowyRodz:
@@ -249,8 +246,7 @@ namespace Infra.NFK.GeneratorPK
           
             if (strona == StronaEnum.WN)
             {
-                PKPodatekAlgWMEnum pkpodatekAlg = PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgWN);
-                switch (pkpodatekAlg)
+                switch (PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgWN))
                 {
                     case PKPodatekAlgWMEnum.NowaData:
                         dekretDoUzup.DataZobPodWN = pkDef.pKDataZobPodWN.Value;
@@ -292,8 +288,7 @@ namespace Infra.NFK.GeneratorPK
 
             if (strona == StronaEnum.MA)
             {
-                PKPodatekAlgWMEnum pkpodatekAlg = PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgMA);
-                switch (pkpodatekAlg)
+                switch (PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgMA))
                 {
                     case PKPodatekAlgWMEnum.NowaData:
                     case PKPodatekAlgWMEnum.NowyRodz:
@@ -314,8 +309,7 @@ namespace Infra.NFK.GeneratorPK
 
             if (strona == StronaEnum.MA)
             {
-                PKPodatekAlgWMEnum pkpodatekAlg = PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgMA);
-                switch (pkpodatekAlg)
+                switch (PKPodatekAlgWMEnumParser.Parse(pkDef.pKPodatekAlgMA))
                 {
                     case PKPodatekAlgWMEnum.NowaData:
                         dekretDoUzup.DataZobPodMA = pkDef.pKDataZobPodMA.Value;
@@ -490,8 +484,7 @@ namespace Infra.NFK.GeneratorPK
                     //to idziemy dalej,, ..ale inaczej..
                     //Definicja do tablicy wskaznikowej
 
-                    XTabWskWyk tabWsk = DajWskaznikZCache(jakKontoWgWskaznika.okresO.Value, jakKontoWgWskaznika.syTabWsk);
-                    if (tabWsk == null)
+                    if (DajWskaznikZCache(jakKontoWgWskaznika.okresO.Value, jakKontoWgWskaznika.syTabWsk) == null)
                     {
                         throw new InvalidOperationException("Błąd definicji kwoty " + podstawa.KodFunkcjiEtykiet + " przy ustalaniu kont docelowych - dla konta podstawy: " + podstawa.KontoDoOstPozNieslownikowego + " wprowadzono będny wskaźnik");
                     }
@@ -643,8 +636,7 @@ namespace Infra.NFK.GeneratorPK
                     }
                 }
 
-                KontoKwota dod = new KontoKwota(kontoDocelowe.Konto, kwota, kwotaWaluta);
-                wynikowaLista.Add(dod);
+                wynikowaLista.Add(new KontoKwota(kontoDocelowe.Konto, kwota, kwotaWaluta));
             }
             else
             {

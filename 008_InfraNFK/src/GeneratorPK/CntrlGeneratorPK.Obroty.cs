@@ -62,36 +62,31 @@ namespace Infra.NFK.GeneratorPK
                             // with a set year throws InvalidOperationException.
                             if (okres.wzrObrSaldaOkresDomMcDo.Value != 0)
                             {
-                                RokMiesiac miesDo = new RokMiesiac(okres.wzrObrSaldaOkresDomRokDo.Value,
-                                    okres.wzrObrSaldaOkresDomMcDo.Value);
-                                do_ = miesDo.KoniecMiesiaca;
+                                do_ = new RokMiesiac(okres.wzrObrSaldaOkresDomRokDo.Value,
+                                    okres.wzrObrSaldaOkresDomMcDo.Value).KoniecMiesiaca;
                             }
                             else
                             {
                                 // A month of 0 alone falls back to the month of this.okres.dataOd,
                                 // while the given year is ignored.
-                                RokMiesiac miesDo = new RokMiesiac(this.okres.dataOd);
-                                do_ = miesDo.KoniecMiesiaca;
+                                do_ = new RokMiesiac(this.okres.dataOd).KoniecMiesiaca;
                             }
                         }
                         else if (okres.wzrObrSaldaOkresDomRokOd.HasValue && okres.wzrObrSaldaOkresDomRokOd.Value != 0)
                         {
                             if (okres.wzrObrSaldaOkresDomMcOd.Value != 0)
                             {
-                                RokMiesiac miesDo = new RokMiesiac(okres.wzrObrSaldaOkresDomRokOd.Value,
-                                    okres.wzrObrSaldaOkresDomMcOd.Value);
-                                do_ = miesDo.KoniecMiesiaca;
+                                do_ = new RokMiesiac(okres.wzrObrSaldaOkresDomRokOd.Value,
+                                    okres.wzrObrSaldaOkresDomMcOd.Value).KoniecMiesiaca;
                             }
                             else
                             {
-                                RokMiesiac miesDo = new RokMiesiac(this.okres.dataOd);
-                                do_ = miesDo.KoniecMiesiaca;
+                                do_ = new RokMiesiac(this.okres.dataOd).KoniecMiesiaca;
                             }
                         }
                         else
                         {
-                            RokMiesiac miesDo = new RokMiesiac(this.okres.dataOd);
-                            do_ = miesDo.KoniecMiesiaca;
+                            do_ = new RokMiesiac(this.okres.dataOd).KoniecMiesiaca;
                         }
                         break;
 
@@ -314,10 +309,8 @@ namespace Infra.NFK.GeneratorPK
                     // array can therefore hold the same account once per group.
                     foreach (string waluta in rozbite.Keys)
                     {
-                        DSFKDekrety ds = rozbite[waluta];
-
                         // nalicz kwoty na podstawie uzyskanych dekretów
-                        KontaDoZestObrotySalda[] konta = cntrlObrotySalda.NaliczKwotyZestObrotySalda(funkcja.okresO.Value, parametry, ds);
+                        KontaDoZestObrotySalda[] konta = cntrlObrotySalda.NaliczKwotyZestObrotySalda(funkcja.okresO.Value, parametry, rozbite[waluta]);
                         // filtruj dane, np. usuń konta zerowe jeżeli użytkownik zaznaczył takie ustawienie - chociaż w tym miejscu raczej nie
                         // powinno być takich kont ale wolimy zostawić ewentualność (pewnie nie przetestowaną) ewentualnego schematu generowania 
                         // wg wskaźnika lub funkcji etykiety, który by domagał się takiego filtrowania - nie należy usuwać

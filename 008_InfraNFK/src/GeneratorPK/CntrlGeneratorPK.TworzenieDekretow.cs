@@ -399,15 +399,13 @@ namespace Infra.NFK.GeneratorPK
                                     // amount / base amount, rounded to 3 decimals; for example 300
                                     // * 250 / 1000 = 75.000. A base amount of zero throws
                                     // DivideByZeroException.
-                                    decimal kwotaPad = Math.Round(podDekr.Kwota * doc.Kwota / pods.Kwota, 3, MidpointRounding.AwayFromZero);  
-                                    paDek.KwotaDocelowa = kwotaPad;  
+                                    paDek.KwotaDocelowa = Math.Round(podDekr.Kwota * doc.Kwota / pods.Kwota, 3, MidpointRounding.AwayFromZero);  
                                     if (!podDekr.IsKwotaWalNull())  
                                     {  
                                         // The currency amount is split in the same ratio using the
                                         // currency amounts, so the target and base currency
                                         // amounts must be set whenever the linked entry has one.
-                                        decimal kwotaWalPad = Math.Round(podDekr.KwotaWal * doc.KwotaWal / pods.KwotaWal, 3, MidpointRounding.AwayFromZero);  
-                                        paDek.KwotaWalDocelowa = kwotaWalPad;  
+                                        paDek.KwotaWalDocelowa = Math.Round(podDekr.KwotaWal * doc.KwotaWal / pods.KwotaWal, 3, MidpointRounding.AwayFromZero);  
                                     }  
   
                                     dsWykonanie.PowiazDocelDekret.AddPowiazDocelDekretRow(paDek);  
@@ -425,12 +423,10 @@ namespace Infra.NFK.GeneratorPK
                                     {  
                                         paDek.SyWal = podDekR.SyWal;  
                                     }  
-                                    decimal kwotaPad = Math.Round(podDekR.Kwota * doc.Kwota / pods.Kwota, 3, MidpointRounding.AwayFromZero);  
-                                    paDek.KwotaDocelowa = kwotaPad;  
+                                    paDek.KwotaDocelowa = Math.Round(podDekR.Kwota * doc.Kwota / pods.Kwota, 3, MidpointRounding.AwayFromZero);  
                                     if (!podDekR.IsKwotaWalNull())  
                                     {  
-                                        decimal kwotaWalPad = Math.Round(podDekR.KwotaWal * doc.KwotaWal / pods.KwotaWal, 3, MidpointRounding.AwayFromZero);  
-                                        paDek.KwotaWalDocelowa = kwotaWalPad;  
+                                        paDek.KwotaWalDocelowa = Math.Round(podDekR.KwotaWal * doc.KwotaWal / pods.KwotaWal, 3, MidpointRounding.AwayFromZero);  
                                     }  
   
                                     dsWykonanie.PowiazDocelDekret.AddPowiazDocelDekretRow(paDek);  

@@ -71,8 +71,7 @@ namespace Infra.NFK.GeneratorPK
                 DefinicjaPlanuKont ks;
                 if (!okres2Pgop.TryGetValue(pkDef.okresO.Value, out ks))
                 {
-                    ZnakiSpecjalneKonta zswKonto = FKParGlob.DajZnakiSpecjalneKonta(pkDef.okresO.Value);
-                    ks = new DefinicjaPlanuKont(pkDef.okresO.Value, zswKonto);
+                    ks = new DefinicjaPlanuKont(pkDef.okresO.Value, FKParGlob.DajZnakiSpecjalneKonta(pkDef.okresO.Value));
                     okres2Pgop.Add(pkDef.okresO.Value, ks);
                 }
 

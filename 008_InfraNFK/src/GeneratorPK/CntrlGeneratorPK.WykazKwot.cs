@@ -30,15 +30,13 @@ namespace Infra.NFK.GeneratorPK
         /// <summary>Parametry funkcji wykazu kwot (funkcji etykiet)</summary>
         public FKEtykietyFunkcjeParam[] DajParametryWykazuKwot(int okresO, string grupaEtykiet, string kodFunkcjiEtykiet)
         {
-            DataSet ds = FKEtykietyFunkcjeParam.DajWszystkoWykaz(okresO, grupaEtykiet, kodFunkcjiEtykiet, new DataSet());
-            return Narzedzia.DataTable2Obiekt(ds.Tables[0], FKEtykietyFunkcjeParam.DataRow2FKEtykietyFunkcjeParam);
+            return Narzedzia.DataTable2Obiekt(FKEtykietyFunkcjeParam.DajWszystkoWykaz(okresO, grupaEtykiet, kodFunkcjiEtykiet, new DataSet()).Tables[0], FKEtykietyFunkcjeParam.DataRow2FKEtykietyFunkcjeParam);
         }
 
         /// <summary>Konta docelowe funkcji wykazu kwot</summary>
         public FKEtykietyFunkcjeJakKonta[] DajJakKontaWykazuKwot(int okresO, string grupaEtykiet, string kodFunkcjiEtykiet)
         {
-            DataSet ds = FKEtykietyFunkcjeJakKonta.DajWszystkoWykaz(okresO, grupaEtykiet, kodFunkcjiEtykiet, new DataSet());
-            return Narzedzia.DataTable2Obiekt(ds.Tables[0], FKEtykietyFunkcjeJakKonta.DataRow2FKEtykietyFunkcjeJakKonta);
+            return Narzedzia.DataTable2Obiekt(FKEtykietyFunkcjeJakKonta.DajWszystkoWykaz(okresO, grupaEtykiet, kodFunkcjiEtykiet, new DataSet()).Tables[0], FKEtykietyFunkcjeJakKonta.DataRow2FKEtykietyFunkcjeJakKonta);
         }
 
         /// <summary>

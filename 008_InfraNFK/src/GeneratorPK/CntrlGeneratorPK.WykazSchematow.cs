@@ -28,11 +28,9 @@ namespace Infra.NFK.GeneratorPK
             // the end of the base array are filled later from the leftover pool.
             for (int n = 0; n < Math.Min(sySlowPodstawy.Length, sySlowDocelowe.Length); n++)
             {
-                var slPod = sySlowPodstawy[n];
-
                 // The pool is snapshotted on each pass, so a target already matched to an earlier
                 // base cannot be suggested again.
-                string slowDoc = DajDomyslnySlownikDocelowy(slPod, pozostaleDocelowe.ToArray(), ds);
+                string slowDoc = DajDomyslnySlownikDocelowy(sySlowPodstawy[n], pozostaleDocelowe.ToArray(), ds);
                 if (!string.IsNullOrEmpty(slowDoc))
                 {
                     sySlowDocelowe[n] = slowDoc;
@@ -335,8 +333,7 @@ namespace Infra.NFK.GeneratorPK
                     lp++;
                     // Kolejnosc is stored as short, so the incremented value is cast back.
                     row.Kolejnosc = (short)(row.Kolejnosc + 1);
-                    FKGeneratorPKWykaz wykRow = FKGeneratorPKWykaz.DataRow2FKGeneratorPKWykaz(row);
-                    wykRow.Modyfikuj();
+                    FKGeneratorPKWykaz.DataRow2FKGeneratorPKWykaz(row).Modyfikuj();
                 }
 
                 // The commit takes effect only on dispose. An exception before this point leaves
@@ -363,8 +360,7 @@ namespace Infra.NFK.GeneratorPK
 
                     lp++;
                     row.Kolejnosc = (short)(row.Kolejnosc - 1);
-                    FKGeneratorPKWykaz wykRow = FKGeneratorPKWykaz.DataRow2FKGeneratorPKWykaz(row);
-                    wykRow.Modyfikuj();
+                    FKGeneratorPKWykaz.DataRow2FKGeneratorPKWykaz(row).Modyfikuj();
                 }
 
                 transakcja.ZatwierdzPrzyDispose();
@@ -388,8 +384,7 @@ namespace Infra.NFK.GeneratorPK
 
                     lp++;
                     row.Kolejnosc = (short)(row.Kolejnosc + 1);
-                    FKGeneratorPKDef wykRow = FKGeneratorPKDef.DataRow2FKGeneratorPKDef(row);
-                    wykRow.Modyfikuj();
+                    FKGeneratorPKDef.DataRow2FKGeneratorPKDef(row).Modyfikuj();
                 }
 
                 transakcja.ZatwierdzPrzyDispose();
@@ -412,8 +407,7 @@ namespace Infra.NFK.GeneratorPK
 
                     lp++;
                     row.Kolejnosc = (short)(row.Kolejnosc - 1);
-                    FKGeneratorPKDef wykRow = FKGeneratorPKDef.DataRow2FKGeneratorPKDef(row);
-                    wykRow.Modyfikuj();
+                    FKGeneratorPKDef.DataRow2FKGeneratorPKDef(row).Modyfikuj();
                 }
 
                 transakcja.ZatwierdzPrzyDispose();
