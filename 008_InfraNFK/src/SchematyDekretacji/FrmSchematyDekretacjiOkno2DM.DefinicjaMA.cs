@@ -428,9 +428,7 @@ namespace Infra.NFK.SchematyDekretacji
 
         private void dgDefinicjaMA_CellButtonClick(object sender, RowColEventArgs e)
         {
-            string nazwaKolumny = dgDefinicjaMA.Cols[e.Col].Caption;
-
-            switch (nazwaKolumny)
+            switch (dgDefinicjaMA.Cols[e.Col].Caption)
             {
                 case "Konto":
                     {
@@ -570,9 +568,7 @@ namespace Infra.NFK.SchematyDekretacji
 
                                             Data d = new Data();
                                             d.definicja = tpk;
-                                            XTPKOpis tpko = XTPKOpis.DajObiekt(okres.okresO, tpk.konto);
-
-                                            d.konto = tpko;
+                                            d.konto = XTPKOpis.DajObiekt(okres.okresO, tpk.konto);
 
                                             dgDefinicjaMA.Rows[e.Row].UserData = d;
 

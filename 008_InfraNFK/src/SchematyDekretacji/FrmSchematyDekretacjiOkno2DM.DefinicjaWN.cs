@@ -295,8 +295,7 @@ namespace Infra.NFK.SchematyDekretacji
 
 		private void dgDefinicjaWN_CellButtonClick(object sender, RowColEventArgs e)
 		{
-			string caption = dgDefinicjaWN.Cols[e.Col].Caption;
-			switch(caption)
+			switch(dgDefinicjaWN.Cols[e.Col].Caption)
 			{
 				case "Konto":
 					if(e.Row-dgDefinicjaWN.Rows.Fixed == 0)

@@ -636,8 +636,7 @@ namespace Infra.NFK.SchematyDekretacji
 			dek = dek.Replace("_", "");
 			poz = poz.PadLeft(3, '0');
 			dek = dek.PadLeft(5, '0');
-			string n = poz + "/" + dek;
-			txtPozDek.Text = n;
+			txtPozDek.Text = poz + "/" + dek;
 			txtPozDek._IsOk();
 		}
 
@@ -702,8 +701,7 @@ namespace Infra.NFK.SchematyDekretacji
 		/// </summary>
 		private void cmbKwotaKod_BtnSzukajClick(object sender, EventArgs e)
 		{
-			CntrlFKKwotyDoDekretacji cen = new CntrlFKKwotyDoDekretacji(upr, okres);
-			FKKwotyDoDekretacji ke = cen.Szukaj(wykaz.rdRejestru, okres.dataOd, this);
+			FKKwotyDoDekretacji ke = new CntrlFKKwotyDoDekretacji(upr, okres).Szukaj(wykaz.rdRejestru, okres.dataOd, this);
 			string kwotaKod = null;
 			try { kwotaKod = cmbKwotaKod.SelectedValue.ToString(); }
 			catch { }

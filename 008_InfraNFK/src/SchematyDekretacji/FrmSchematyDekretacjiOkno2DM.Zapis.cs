@@ -417,19 +417,16 @@ namespace Infra.NFK.SchematyDekretacji
                 dataWaznOd = null;
                 dataWaznDo = null;
                 // A fixed amount is stored as 0 unless the amount algorithm is KW(STA).
-                decimal asd = 0;
-                kwotastala = asd;
+                kwotastala = 0;
 
                 if (kwotaAlg == "KW(STA)")
                 {
                     kwotastala = decimal.Parse(this.txtKwotaStala.Text);
                 }
 
-                int? okresRodzaj = wykaz.jakiOkresWaz;
-
                 // Validity dates are kept only for the 'P' period kind; any other kind saves both
                 // dates as null.
-                if (okresRodzaj == 'P')
+                if (wykaz.jakiOkresWaz == 'P')
                 {
                     // Picker values on or before 1800-01-01 mean no date was chosen and become
                     // null.
@@ -510,16 +507,13 @@ namespace Infra.NFK.SchematyDekretacji
             {
                 dataWaznOd = null;
                 dataWaznDo = null;
-                decimal asd = 0;
-                kwotastala = asd;
+                kwotastala = 0;
                 if (kwotaAlg == "KW(STA)")
                 {
                     kwotastala = decimal.Parse(this.txtKwotaStala.Text);
                 }
 
-                int? okresRodzaj = wykaz.jakiOkresWaz;
-
-                if (okresRodzaj == 'P')
+                if (wykaz.jakiOkresWaz == 'P')
                 {
                     dataWaznOd = (dtpDataWaznOd.Value > new DateTime(1800, 1, 1)) ? dtpDataWaznOd.Value as DateTime? : null;
                     dataWaznDo = (dtpDataWaznDo.Value > new DateTime(1800, 1, 1)) ? dtpDataWaznDo.Value as DateTime? : null;

@@ -921,8 +921,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     (short)this.okresSchemat.mies, this.dsDowod.FKDowNag[0].DowodNr).DowodDtSporzadzenia;
             }
 
-            Infra.XInfra.Refleksja.CntrlRefleksja cntrlRef = new Infra.XInfra.Refleksja.CntrlRefleksja(this.okres);
-            Infra.Standardy.IParametr parametrNrKonta = cntrlRef.DajParametrFK("10ZnakR");
+            Infra.Standardy.IParametr parametrNrKonta = new Infra.XInfra.Refleksja.CntrlRefleksja(this.okres).DajParametrFK("10ZnakR");
             // Drops one trailing segment separator left by a level that added nothing. This
             // assumes 10ZnakR is a single character, because only one character is cut off.
             if (kontoWN.EndsWith(parametrNrKonta.DajWartosc())) kontoWN = kontoWN.Substring(0, kontoWN.Length - 1);
