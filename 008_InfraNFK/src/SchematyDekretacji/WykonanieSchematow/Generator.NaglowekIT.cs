@@ -66,11 +66,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            // Signs for each side come from the scheme. 43 is the character code
+                            // Signs for each side come from the scheme. CPlusMinus.Plus is the character code
                             // of '+', so any other znakWN or znakMA value posts the negated
                             // amount.
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // This uses the same presence test as the local amount, although the
                             // transaction amount itself needs no rate. That keeps the transaction
@@ -83,8 +83,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // The settlement amount is taken as stored on the header. The
                             // settlement rates are only tested for presence here and are not
@@ -97,8 +97,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 
@@ -143,8 +143,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             // The VAT amount for this code is already in local currency, so it
                             // needs no conversion. It is 0 when the currency header is absent.
                             b = naglowekWaluta != null ? (decimal)naglowekWaluta.dokKwotaTranVATPln : 0;
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -158,8 +158,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -172,8 +172,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 
@@ -197,8 +197,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                     // fields are never assigned in this branch, and jakKwotaOpiNie is not
                     // consulted.
                     b = DajSumaKwotInne(definicja.kwotaKod);
-                    vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                    vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                    vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                    vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                     // The entry is created only from the local-currency figures set just above.
                     if (vDekret != null)
@@ -220,8 +220,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             // reused from b. Any change to how it is computed must stay consistent
                             // across all three currencies.
                             b = DajSumaKwotVatR(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -231,8 +231,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -242,15 +242,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         case 'K':
                             // The difference can be negative if the VatR sum exceeds the total.
                             // The sign rule then flips it again for each side.
                             b = DajSumaKwotVat(pozEwVat) - DajSumaKwotVatR(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -260,8 +260,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // In this variant, the settlement-currency pair is computed with the
                             // settlement rate and the settlement units per rate, as in the other
@@ -274,13 +274,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         default:
                             b = DajSumaKwotVat(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -290,8 +290,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -301,8 +301,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 
@@ -322,8 +322,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                     {
                         case 'O':
                             b = DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -333,8 +333,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -344,15 +344,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         case 'K':
                             // The 'K' variant for one position is the position's full VAT minus
                             // its VatR part.
                             b = DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotVatRDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -362,8 +362,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // As in the VAT-total 'K' variant, the settlement pair here is
                             // computed from the settlement rate and settlement units per rate.
@@ -375,13 +375,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         default:
                             b = DajSumaKwotVatDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -391,8 +391,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -402,8 +402,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 
@@ -424,8 +424,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                     {
                         case 'O':
                             b = DajSumaKwotNettoR(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // Net amounts are converted to transaction currency with the VAT rate,
                             // not the transaction rate used for the liability amount.
@@ -437,8 +437,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -448,16 +448,16 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             break;
                         case 'K':
                             // The 'K' net amount may be zero when the whole net total falls under
                             // the NettoR part. In that case no entry is produced.
                             b = DajSumaKwotNetto(pozEwVat) - DajSumaKwotNettoR(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -467,8 +467,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             // The settlement pair is again derived with the settlement rate and
                             // settlement units per rate.
@@ -480,13 +480,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         default:
                             b = DajSumaKwotNetto(pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -496,8 +496,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -507,8 +507,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 
@@ -528,8 +528,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                     {
                         case 'O':
                             b = DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -539,8 +539,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -550,15 +550,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                         case 'K':
                             // The position's full net amount minus its NettoR part. A negative
                             // result is posted with flipped signs, not dropped.
                             b = DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat) - DajSumaKwotNettoRDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -568,8 +568,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
 
                             // The settlement pair for this variant uses the settlement rate and
@@ -582,14 +582,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             break;
                         default:
                             b = DajSumaKwotNettoDlaPozVat(definicja.pozVat, pozEwVat);
-                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaPLNWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaPLNMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                             {
@@ -599,8 +599,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl != null && naglowekWaluta.kursJednPrzelRozl != null)
                             {
@@ -610,8 +610,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow {
                             {
                                 b = 0;
                             }
-                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == 43 ? b : -b;
-                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == 43 ? b : -b;
+                            vDekret.vDekretKwotaWalRozlWN = definicja.znakWN == (int)CPlusMinus.Plus ? b : -b;
+                            vDekret.vDekretKwotaWalRozlMA = definicja.znakMA == (int)CPlusMinus.Plus ? b : -b;
                             break;
                     }
 

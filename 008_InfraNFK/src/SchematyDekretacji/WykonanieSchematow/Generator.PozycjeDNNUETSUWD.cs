@@ -37,13 +37,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
                                 // The 'O' branch posts only the R part of the net amount.
                                 kw = pozycja.kwotaPozNettoR.GetValueOrDefault();
-                                // A sign code of 43 keeps the amount as it is, and any other code
+                                // A sign code of CPlusMinus.Plus (43, '+') keeps the amount as it is, and any other code
                                 // negates it. A null code is coalesced to 0 and also negates. The
                                 // WN and MA sides are signed separately. For example, with kw =
                                 // 250, znakWN = 43 and znakMA = null, WN gets 250 and MA gets
                                 // -250.
-                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 // The currency amount is the PLN base divided by the rate, then
                                 // multiplied by the conversion unit. For example, 430.00 / 4.30 *
@@ -60,8 +60,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
  
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 // The settlement-currency amount uses its own rate pair,
                                 // kursTranRozl and kursJednPrzelRozl, and is zero when either is
@@ -74,16 +74,16 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // The 'K' branch posts what is left after the R part. For example,
                                 // net 1000.00 with R part 600.00 gives 400.00. If the R part
                                 // exceeds the net, kw is negative and the signs below flip again.
                                 kw = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
-                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -94,8 +94,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									        kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -106,14 +106,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									        kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Any other choice posts the full net amount.
                                 kw = pozycja.kwotaPozNetto.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 						        
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -124,8 +124,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									        kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -135,8 +135,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         // A posting is generated only when at least one PLN side is non-zero, so
@@ -159,8 +159,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
                                 // Settled part of the gross amount.
                                 kw = pozycja.kwotaPozBruttoR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -170,8 +170,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -181,15 +181,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // Remaining gross. For example, gross 1230.00 with R part 1230.00
                                 // gives 0, and then no posting is generated.
                                 kw = pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -199,8 +199,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -211,14 +211,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Full gross amount.
                                 kw = pozycja.kwotaPozBrutto.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -228,8 +228,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -239,8 +239,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         if ((vDekretKwota != null) && ((vDekretKwota.vDekretKwotaPLNWN != 0) || (vDekretKwota.vDekretKwotaPLNMA != 0)))
@@ -259,8 +259,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
 								// Settled part of the VAT amount.
 								kw = pozycja.kwotaPozVatR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -270,8 +270,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -281,15 +281,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // Remaining VAT, full minus R part. For example, 230.00 - 100.00 =
                                 // 130.00.
                                 kw = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 						     
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -299,8 +299,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -310,14 +310,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Full VAT amount.
                                 kw = pozycja.kwotaPozVat.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 	
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -327,8 +327,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -338,8 +338,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         if ((vDekretKwota != null) && ((vDekretKwota.vDekretKwotaPLNWN != 0) || (vDekretKwota.vDekretKwotaPLNMA != 0)))
@@ -357,8 +357,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
                                 // Settled part of the VAT amount.
                                 kw = pozycja.kwotaPozVatR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -368,8 +368,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -379,14 +379,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // Remaining VAT, full minus R part.
                                 kw = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -396,8 +396,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -407,14 +407,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Full VAT amount.
                                 kw = pozycja.kwotaPozVat.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -424,8 +424,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -435,8 +435,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         if ((vDekretKwota != null) && ((vDekretKwota.vDekretKwotaPLNWN != 0) || (vDekretKwota.vDekretKwotaPLNMA != 0)))
@@ -458,8 +458,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
                                 // Settled part of the net amount.
                                 kw = pozycja.kwotaPozNettoR.GetValueOrDefault();
-                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -469,8 +469,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -480,14 +480,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // Remaining net, full minus R part.
                                 kw = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -497,8 +497,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -509,8 +509,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Starts as the item's net. It is replaced only in the
@@ -529,8 +529,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = pozWal.kwotaPozNettoPlnKsiegi.Value;  
                                 } 
                             
-                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+                                vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 								
 
                                 // This test checks kursTranVAT, while the PLN override above
@@ -553,8 +553,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 						        
-                                vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+                                vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 
                                 // The settlement-currency amount always starts from the item's own
                                 // net, even when the PLN and transaction amounts above were based
@@ -567,8 +567,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         if ((vDekretKwota != null) && ((vDekretKwota.vDekretKwotaPLNWN != 0) || (vDekretKwota.vDekretKwotaPLNMA != 0)))
@@ -587,8 +587,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             case 'O':
                                 // Settled part of the net amount.
                                 kw = pozycja.kwotaPozNettoR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -598,8 +598,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -610,15 +610,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									        kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             case 'K':
                                 // Remaining net, full minus R part. For example, 1000.00 - 250.00
                                 // = 750.00.
                                 kw = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -628,8 +628,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -640,15 +640,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 									kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                             default:
                                 // Full net amount, converted with the same rates as the settled
                                 // branch.
                                 kw = pozycja.kwotaPozNetto.GetValueOrDefault();
-								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+								vDekretKwota.vDekretKwotaPLNMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 {
@@ -658,8 +658,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0; 
                                 }
 
-									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
 
                                 if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 {
@@ -669,8 +669,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     kw = 0;
                                 }
 
-									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == 43 ? kw : -kw);
-									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == 43 ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlWN = ((definicja.znakWN ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
+									vDekretKwota.vDekretKwotaWalRozlMA = ((definicja.znakMA ?? 0) == (int)CPlusMinus.Plus ? kw : -kw);
                                 break;
                         }
                         if ((vDekretKwota != null) && ((vDekretKwota.vDekretKwotaPLNWN != 0) || (vDekretKwota.vDekretKwotaPLNMA != 0)))

@@ -70,12 +70,12 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O':
                             //oplacona pozycja - PodVatR z WKOW - POZ
                             wartosc = pozycja.kwotaPozVatR.GetValueOrDefault();
-                            // The sign rule used in every branch: a sign value of 43 keeps the
+                            // The sign rule used in every branch: a sign value of CPlusMinus.Plus (43, '+') keeps the
                             // amount as it is. Any other value, including null, negates it. WN and
                             // MA are signed on their own, so one rule can post the same amount
                             // positive on one side and negative on the other.
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             // The transaction-currency amount is derived only when the header
                             // exists and both rates are set; otherwise it is 0, while the PLN
                             // amount is still posted. The division comes first: 1000 / 4.0 * 1 =
@@ -85,8 +85,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 wartosc = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             // The settlement-currency amount uses its own pair of rates and has
                             // the same fallback to 0. It can therefore be missing while the
@@ -95,48 +95,48 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                 wartosc = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'K':
                             //korekta oplaconej pozycji - roznica miedzy PodVat i PodVatR z WKOW - POZ
                             wartosc = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'R':
                         default:
                             //nieoplacona pozycja - PodVat z POZ
                             wartosc = pozycja.kwotaPozVat.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                     }
 
@@ -152,63 +152,63 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O':
                             //oplacona pozycja - PodVatR z WKOW - POZ
                             wartosc = pozycja.kwotaPozVatR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'K':
                             //korekta oplaconej pozycji - roznica miedzy PodVat i PodVatR z WKOW - POZ
                             wartosc = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'R':
                         default:
                             //nieoplacona pozycja - PodVat z POZ
                             wartosc = pozycja.kwotaPozVat.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                     }
                     if (dekretKwota != null && (dekretKwota.vDekretKwotaPLNWN != 0 || dekretKwota.vDekretKwotaPLNMA != 0))
@@ -221,63 +221,63 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O':
                             //oplacona pozycja - KwotaNettoR z WKOW - POZ
                             wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'K':
                             //korekta oplaconej pozycji - roznica miedzy KwotaNetto i KwotaNettoR z WKOW - POZ
                             wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'R':
                         default:
                             //nieoplacona pozycja - KwotaNetto z POZ
                             wartosc = pozycja.kwotaPozNetto.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                     }
 
@@ -291,63 +291,63 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O':
                             //oplacona pozycja - KwotaNettoR z WKOW - POZ
                             wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'K':
                             //korekta oplaconej pozycji - roznica miedzy KwotaNetto i KwotaNettoR z WKOW - POZ
                             wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                         case 'R':
                         default:
                             //nieoplacona pozycja - KwotaNetto z POZ
                             wartosc = pozycja.kwotaPozNetto.GetValueOrDefault();
-                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaPLNMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 wartosc = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) *
                                 Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else wartosc = 0;
-                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
-                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == 43 ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlWN = (zn = definicja.znakWN) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
+                            dekretKwota.vDekretKwotaWalRozlMA = (zn = definicja.znakMA) != null && zn.GetValueOrDefault() == (int)CPlusMinus.Plus ? wartosc : -wartosc;
                             break;
                     }
 

@@ -46,13 +46,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             kwota = pozycja.kwotaPozNettoR.GetValueOrDefault();
 
                             // The sign rule used on every amount line: the amount keeps its sign
-                            // only when znakWN equals 43. A null znakWN makes the lifted ==
+                            // only when znakWN equals CPlusMinus.Plus (43, '+'). A null znakWN makes the lifted ==
                             // comparison false, so null, like any other value, negates the amount.
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             // The credit side is signed by znakMA, independently of znakWN. WN and
                             // MA always receive the same magnitude, so they differ at most in
                             // sign.
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             // Foreign amount = position amount / kursTranKsiegi *
                             // kursJednPrzelTran. For example, 400 / 4.00 * 1 = 100. If the header
                             // is missing or either value is null, the amount is 0, and the later
@@ -65,8 +65,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 
                             // The sign rule is applied after conversion, so a negative position
                             // amount together with a negating sign comes out positive.
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             // The settlement level uses its own pair, kursTranRozl and
                             // kursJednPrzelRozl. For example, 400 / 5.00 * 1 = 80. It is zeroed
@@ -77,8 +77,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
@@ -88,24 +88,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // before the sign rule is even applied.
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
@@ -116,24 +116,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // example, 1000 stays 1000 even when kwotaPozNettoR is 600.
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
@@ -147,8 +147,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // kwotaPozBrutto minus kwotaPozBruttoR, and 'R' uses kwotaPozBrutto.
                             kwota = pozycja.kwotaPozBruttoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             // The division is done before the multiplication, and nothing is
                             // rounded here. For example, 100 / 3 * 3 gives
                             // 99.999999999999999999999999999 in decimal, not 100.
@@ -157,40 +157,40 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozBruttoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
                         case 'K': //opłacona kasowo
                             kwota = pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozBrutto.GetValueOrDefault() - pozycja.kwotaPozBruttoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
@@ -199,24 +199,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // 0.
                             kwota = pozycja.kwotaPozBrutto.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozBrutto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozBrutto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
@@ -231,24 +231,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // posting.
                             kwota = pozycja.kwotaPozVatR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
@@ -257,24 +257,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // the result is 0.
                             kwota = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
@@ -283,24 +283,24 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // converted by kursTranVAT and the settlement level by kursTranRozl.
                             kwota = pozycja.kwotaPozVat.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
@@ -313,72 +313,72 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O': //opodatkowana
                             kwota = pozycja.kwotaPozVatR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozVatR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
                         case 'K': //opłacona kasowo
                             kwota = pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozVat.GetValueOrDefault() - pozycja.kwotaPozVatR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
                         default:
                             kwota = pozycja.kwotaPozVat.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozVat.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
@@ -393,71 +393,71 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // difference for 'K', and kwotaPozNetto for 'R'.
                             kwota = pozycja.kwotaPozNettoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
                         case 'K': //opłacona kasowo
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
                         default:
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
@@ -469,72 +469,72 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         case 'O': //opodatkowana
                             kwota = pozycja.kwotaPozNettoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozNettoR.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             break;
 
                         case 'K': //opłacona kasowo
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = (pozycja.kwotaPozNetto.GetValueOrDefault() - pozycja.kwotaPozNettoR.GetValueOrDefault()) / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
 
                         case 'R': //księgi rachunkowe
                         default:
                             kwota = pozycja.kwotaPozNetto.GetValueOrDefault();
 
-                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaPLNMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
 
                             if (naglowekWaluta != null && naglowekWaluta.kursTranRozl.HasValue && naglowekWaluta.kursJednPrzelRozl.HasValue)
                                 kwota = pozycja.kwotaPozNetto.GetValueOrDefault() / Convert.ToDecimal(naglowekWaluta.kursTranRozl.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelRozl.Value);
                             else
                                 kwota = 0;
 
-                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == 43) ? kwota : -kwota;
-                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == 43) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlWN = ((definicja.znakWN.HasValue ? definicja.znakWN : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
+                            dekretObliczeniowy.vDekretKwotaWalRozlMA = ((definicja.znakMA.HasValue ? definicja.znakMA : (int?)null) == (int)CPlusMinus.Plus) ? kwota : -kwota;
                             break;
                     }
                     break;
