@@ -385,7 +385,7 @@ namespace Infra.NFK.GeneratorPK
 
                     // The base count before this definition. Only rows added after this index are
                     // passed on for target accounts.
-                    int zlaczTechnZEtykietami_ileDodanoPodstaw = dsPodstawy.Podstawa.Count;
+                    int ilePodstawPrzed = dsPodstawy.Podstawa.Count;
 
                     if (!wiDef.IsKodFunkcjiEtykietNull())
                     {
@@ -415,13 +415,13 @@ namespace Infra.NFK.GeneratorPK
                     }
 
                     // Target accounts are looked for only when this definition added bases.
-                    if (zlaczTechnZEtykietami_ileDodanoPodstaw < dsPodstawy.Podstawa.Count)
+                    if (ilePodstawPrzed < dsPodstawy.Podstawa.Count)
                     {
                         RaportPostepuRozszerzenia.RaportWiadomoscEx(reporter,
                                                 "Ustalanie kont docelowych - przetwarzanie definicji: " +
                                                 def.pKSymbol + "/" + def.nrPozycjiKs + "/" + def.nrDekretu);
                         
-                        UstalKontaDoceloweZKont(def, dsPodstawy, zlaczTechnZEtykietami_ileDodanoPodstaw, reporter);
+                        UstalKontaDoceloweZKont(def, dsPodstawy, ilePodstawPrzed, reporter);
                     }
 
                     // The total is set again before reporting, because the target-account step

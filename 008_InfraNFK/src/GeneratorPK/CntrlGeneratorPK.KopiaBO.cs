@@ -28,7 +28,7 @@ namespace Infra.NFK.GeneratorPK
 		/// <returns>Pusta tablica, jeżeli wszystko OK, inaczej tablica komunikatów</returns>
 		public string[] KopiujDefinicjeBO(int poprzedniOkresO, int biezacyOkresO, int nastepnyOkresO)
 		{
-			int kjl = 100;
+			int procKwoty = 100;
 			HashSet<string> komunikaty = new HashSet<string>();
 			// The connection is opened here only if it was closed on entry, and the finally block
 			// closes it only in that case. A caller that already holds an open connection gets it
@@ -438,7 +438,7 @@ namespace Infra.NFK.GeneratorPK
 							{
 								// New mappings continue the lp sequence after the carried-over
 								// ones and always target the following period.
-								FKEtykietyFunkcjeJakKonta jakKonto = new FKEtykietyFunkcjeJakKonta(biezacyOkresO, grupaEtykietDla, funkcjaJakKonta.kodFunkcjiEtykiet, lpKonto++, kontoPodstawy.DaneKonta.Konto, nastepnyOkresO, gdzieFunkcji.konto, kjl, "", ' ', null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
+								FKEtykietyFunkcjeJakKonta jakKonto = new FKEtykietyFunkcjeJakKonta(biezacyOkresO, grupaEtykietDla, funkcjaJakKonta.kodFunkcjiEtykiet, lpKonto++, kontoPodstawy.DaneKonta.Konto, nastepnyOkresO, gdzieFunkcji.konto, procKwoty, "", ' ', null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
 								try
 								{
 									jakKonto.Dopisz();
@@ -460,7 +460,7 @@ namespace Infra.NFK.GeneratorPK
 						{
 							if (!jakKontaF.Where(k => k.kontoPodstawy == kontoPodstawy.DaneKonta.Konto && lpKonto > 0).Any())
 							{
-								FKEtykietyFunkcjeJakKonta jakKonto = new FKEtykietyFunkcjeJakKonta(biezacyOkresO, grupaEtykietDla, funkcjaJakKonta.kodFunkcjiEtykiet, lpKonto++, kontoPodstawy.DaneKonta.Konto, nastepnyOkresO, kontoPodstawy.DaneKonta.Konto, kjl, "", ' ', null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
+								FKEtykietyFunkcjeJakKonta jakKonto = new FKEtykietyFunkcjeJakKonta(biezacyOkresO, grupaEtykietDla, funkcjaJakKonta.kodFunkcjiEtykiet, lpKonto++, kontoPodstawy.DaneKonta.Konto, nastepnyOkresO, kontoPodstawy.DaneKonta.Konto, procKwoty, "", ' ', null, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
 								try
 								{
 									jakKonto.Dopisz();

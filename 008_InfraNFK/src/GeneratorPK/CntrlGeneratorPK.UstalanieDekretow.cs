@@ -43,7 +43,7 @@ namespace Infra.NFK.GeneratorPK
 
             // Only definitions that build postings from links need posting data. Distinct makes
             // the fetch run once per period even when several definitions share it.
-            IEnumerable<int> docDlaKtorychTrzebaZebracDaneDoPrzeksiegowan = gpkDefInOrder
+            IEnumerable<int> okresyDlaKtorychTrzebaZebracDaneDoPrzeksiegowan = gpkDefInOrder
                 .Where(def => CzyTworzycDekretyZPowiazan(def))
                 .Select(def => def.okresOEtykiety.Value)                
                 .Distinct();
@@ -52,40 +52,40 @@ namespace Infra.NFK.GeneratorPK
             // Clear first so data from an earlier run is not mixed with this one.
             dsWykonanie.FKDekretyDane.Clear();
 
-            foreach (int doc in docDlaKtorychTrzebaZebracDaneDoPrzeksiegowan)
+            foreach (int okresOEtykiet in okresyDlaKtorychTrzebaZebracDaneDoPrzeksiegowan)
             {
-                FKDekrety.DajDaneDekretowDoPrzeksiegowan(doc, dsWykonanie.FKDekretyDane);
+                FKDekrety.DajDaneDekretowDoPrzeksiegowan(okresOEtykiet, dsWykonanie.FKDekretyDane);
             }
 
             // Chart-of-accounts definitions are cached per period, so each one is built once
             // however many definitions share the period.
-            Dictionary<int, DefinicjaPlanuKont> okres2Pgop = new Dictionary<int, DefinicjaPlanuKont>();
+            Dictionary<int, DefinicjaPlanuKont> okres2PlanKont = new Dictionary<int, DefinicjaPlanuKont>();
 
             // Default parameters are cached per label period for the same reason.
-            Dictionary<int, ParametryWDomDaty> doc2ParDom = new Dictionary<int, ParametryWDomDaty>();
+            Dictionary<int, ParametryWDomDaty> okres2ParDom = new Dictionary<int, ParametryWDomDaty>();
 
 
             foreach (FKGeneratorPKDef pkDef in gpkDefInOrder)
             {
                 reporter.RaportWiadomoscEx($@"Tworzenie dekretów - przetwarzanie definicji: {pkDef.pKSymbol}/{pkDef.nrPozycjiKs}/{pkDef.nrDekretu}");
-                DefinicjaPlanuKont ks;
-                if (!okres2Pgop.TryGetValue(pkDef.okresO.Value, out ks))
+                DefinicjaPlanuKont planKont;
+                if (!okres2PlanKont.TryGetValue(pkDef.okresO.Value, out planKont))
                 {
-                    ks = new DefinicjaPlanuKont(pkDef.okresO.Value, FKParGlob.DajZnakiSpecjalneKonta(pkDef.okresO.Value));
-                    okres2Pgop.Add(pkDef.okresO.Value, ks);
+                    planKont = new DefinicjaPlanuKont(pkDef.okresO.Value, FKParGlob.DajZnakiSpecjalneKonta(pkDef.okresO.Value));
+                    okres2PlanKont.Add(pkDef.okresO.Value, planKont);
                 }
 
                 ParametryWDomDaty parDom;
-                if (!doc2ParDom.TryGetValue(pkDef.okresOEtykiety.Value, out parDom))
+                if (!okres2ParDom.TryGetValue(pkDef.okresOEtykiety.Value, out parDom))
                 {
                     parDom = DajParametryDomysleDlaDaty(pkDef.okresOEtykiety.Value);
-                    doc2ParDom.Add(pkDef.okresOEtykiety.Value, parDom);
+                    okres2ParDom.Add(pkDef.okresOEtykiety.Value, parDom);
                 }
 
                 // Each definition produces its debit side and then its credit side. Both go into
                 // the same table and are merged later.
-                UtworzDekretySchematu(pkDef, dowodDlaDekretow, WN, ks, parDom, dsWykonanie);
-                UtworzDekretySchematu(pkDef, dowodDlaDekretow, MA, ks, parDom, dsWykonanie);
+                UtworzDekretySchematu(pkDef, dowodDlaDekretow, WN, planKont, parDom, dsWykonanie);
+                UtworzDekretySchematu(pkDef, dowodDlaDekretow, MA, planKont, parDom, dsWykonanie);
 
                 reporter.RaportPostepEx(1);
             }
@@ -280,8 +280,8 @@ namespace Infra.NFK.GeneratorPK
                     {
                         // The row that has the debit account supplies the debit account, tax and
                         // date. The row that has the credit account supplies the credit side.
-                        DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretPoprawny = !dekretDoSkasowania.IsKontoWNNull() ? dekretDoSkasowania : dekretDoZestawienia;
-                        DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretPoprawny2 = !dekretDoSkasowania.IsKontoMANull() ? dekretDoSkasowania : dekretDoZestawienia;
+                        DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretZKontemWN = !dekretDoSkasowania.IsKontoWNNull() ? dekretDoSkasowania : dekretDoZestawienia;
+                        DSSchematyGenPKWykonanie.FKDekretySchematuRow dekretZKontemMA = !dekretDoSkasowania.IsKontoMANull() ? dekretDoSkasowania : dekretDoZestawienia;
 
 
                         dekretDoZestawienia.DekretKwotaWN += dekretDoSkasowania.DekretKwotaWN;
@@ -314,14 +314,14 @@ namespace Infra.NFK.GeneratorPK
                         dekretDoZestawienia.NrPozycjiSchematu = dekretDoSkasowania.NrPozycjiSchematu;
                         dekretDoZestawienia.NrDekretuSchematu = dekretDoSkasowania.NrDekretuSchematu;
 
-                        dekretDoZestawienia.KontoWN = dekretPoprawny.KontoWN;
-                        dekretDoZestawienia.KontoMA = dekretPoprawny2.KontoMA;
+                        dekretDoZestawienia.KontoWN = dekretZKontemWN.KontoWN;
+                        dekretDoZestawienia.KontoMA = dekretZKontemMA.KontoMA;
 
-                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekWNColumn] = dekretPoprawny[dsWykonanie.FKDekretySchematu.PodatekWNColumn];
-                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekMAColumn] = dekretPoprawny2[dsWykonanie.FKDekretySchematu.PodatekMAColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekWNColumn] = dekretZKontemWN[dsWykonanie.FKDekretySchematu.PodatekWNColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.PodatekMAColumn] = dekretZKontemMA[dsWykonanie.FKDekretySchematu.PodatekMAColumn];
 
-                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn] = dekretPoprawny[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn];
-                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn] = dekretPoprawny2[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn] = dekretZKontemWN[dsWykonanie.FKDekretySchematu.DataZobPodWNColumn];
+                        dekretDoZestawienia[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn] = dekretZKontemMA[dsWykonanie.FKDekretySchematu.DataZobPodMAColumn];
                         
                         // There is no break here. After the removal, the next pass compares the
                         // merged row with the row before it, but the merged row has both accounts,

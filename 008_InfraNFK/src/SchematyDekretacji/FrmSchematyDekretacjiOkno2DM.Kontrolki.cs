@@ -141,20 +141,20 @@ namespace Infra.NFK.SchematyDekretacji
 						// Builds the child account key as the parent account, the separator and
 						// the dictionary symbol. The symbol is wrapped in the open and close
 						// characters when the parent's image starts with the open character.
-						string __k = "";
+						string symbolKonta = "";
 						if (d.definicja.obraz.StartsWith(ZnakOtw.DajWartosc()))
 						{
-							__k = d.definicja.konto + ZnakR.tekstParam + ZnakOtw.DajWartosc() + d.definicja.sySlow +
+							symbolKonta = d.definicja.konto + ZnakR.tekstParam + ZnakOtw.DajWartosc() + d.definicja.sySlow +
 							      ZnakZam.DajWartosc();
 						}
 						else
 						{
-							__k = d.definicja.konto + ZnakR.tekstParam + d.definicja.sySlow;
+							symbolKonta = d.definicja.konto + ZnakR.tekstParam + d.definicja.sySlow;
 						}
-						XTPKOpis o = XTPKOpis.DajObiekt(okres.okresO, __k);
+						XTPKOpis o = XTPKOpis.DajObiekt(okres.okresO, symbolKonta);
 						Data d2 = new Data();
 						d2.konto = o;
-						d2.definicja = FKTPKDefinicjaKonta.DajObiekt(okres.okresO, __k);
+						d2.definicja = FKTPKDefinicjaKonta.DajObiekt(okres.okresO, symbolKonta);
 						dgDefinicjaMA.Rows[e.Row].UserData = d2;
 						// A bookable account ends the chain, so only this row stays. A
 						// non-bookable one needs another level, which is added straight away.

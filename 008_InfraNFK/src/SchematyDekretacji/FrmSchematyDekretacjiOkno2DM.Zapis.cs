@@ -278,7 +278,7 @@ namespace Infra.NFK.SchematyDekretacji
                     catch { }
                     // Set only when no WN record exists at this level, so the MA record must be
                     // appended rather than merged.
-                    bool indikator = false;
+                    bool dopisacDoListy = false;
                     FKSchematyDefKont schematDefKontoMa = null;
                     try
                     {
@@ -291,7 +291,7 @@ namespace Infra.NFK.SchematyDekretacji
                     catch
                     {
                         schematDefKontoMa = new FKSchematyDefKont();
-                        indikator = true;
+                        dopisacDoListy = true;
                     }
                     schematDefKontoMa.okresO = okres.okresO;
                     schematDefKontoMa.sySchematu = wykaz.sySchematu;
@@ -308,7 +308,7 @@ namespace Infra.NFK.SchematyDekretacji
                     schematDefKontoMa.dataCzas = DateTime.Now;
                     schematDefKontoMa.operZaloz = upr.Login;
                     schematDefKontoMa.dataCzasZaloz = DateTime.Now;
-                    if (indikator == true)
+                    if (dopisacDoListy == true)
                     {
                         lista.Add(schematDefKontoMa);
                     }
@@ -352,14 +352,14 @@ namespace Infra.NFK.SchematyDekretacji
                 for (int i = 0; i < ds.FKSchematyDefDUMA.Rows.Count; i++)
                 {
                     FKSchematyDefDU konto = new FKSchematyDefDU();
-                    bool zalarzaz = true;
+                    bool dopisacDoListy = true;
                     try
                     {
                         // The MA row at the same position is merged into the DU record already
                         // built from the WN table; when the WN table has fewer rows, the index
                         // lookup throws and a fresh record is appended instead.
                         konto = listaDU[i];
-                        zalarzaz = false;
+                        dopisacDoListy = false;
                     }
                     catch
                     {
@@ -382,7 +382,7 @@ namespace Infra.NFK.SchematyDekretacji
                     konto.dataCzas = DateTime.Now;
                     konto.operZaloz = upr.Login;
                     konto.dataCzasZaloz = DateTime.Now;
-                    if (zalarzaz)
+                    if (dopisacDoListy)
                     {
                         listaDU.Add(konto);
                     }

@@ -292,7 +292,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
 
                             for (int iposlev = 1;iposlev < defList.Length;iposlev++)
                             {
-                                bool out1 = false;
+                                bool przerwijPoziomy = false;
                                 switch (defList[iposlev].poziomAlgWN)
                                 {
                                     // The level needs an analytic taken from the dictionary named
@@ -300,7 +300,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     // account built so far is marked for completion. When one is
                                     // found, the loop goes on to the next level.
                                     case "A-ZNAG":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoWN = true;
                                         string analAfterSyslow = "";
                                         if (pozycja != null)
@@ -372,7 +372,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                 kontrolkaKonta.Konto = kontoWN + parametr.DajWartosc() + paramOpenSep.DajWartosc() + analAfterSyslow + paramCloseSep.DajWartosc();
                                             }
                                             kontoWN = kontrolkaKonta.Konto;
-                                            out1 = false;
+                                            przerwijPoziomy = false;
                                             wygenerowanoKontoWN = false;
                                         }
                                         break;
@@ -395,7 +395,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     // mapped analytic stops the loop and leaves the account to be
                                     // completed.
                                     case "A-KONW":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoWN = true;
 
                                         Infra.XInfra.XTabKonwWyk tabKonWykWN = Infra.XInfra.XTabKonwWyk.DajObiekt(definicja.okresO.Value, 
@@ -476,7 +476,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                         kontrolkaKonta.Konto = kontoWN + parametr.DajWartosc() + paramOpenSep.DajWartosc() + konwSymboleWN.analityka + paramCloseSep.DajWartosc();
 
                                                     kontoWN = kontrolkaKonta.Konto;
-                                                    out1 = false;
+                                                    przerwijPoziomy = false;
                                                     wygenerowanoKontoWN = false;
                                                 }
                                             }
@@ -485,13 +485,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                     // Asks for manual completion from this level onward. The loop
                                     // stops and the partly built account is flagged.
                                     case "A-UZUP":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoWN = true;
                                         break;
                                     default:
                                         break;
                                 }
-                                if (out1)
+                                if (przerwijPoziomy)
                                     break;
                             }
                             // Registers the built account in the chart so that the lookups below
@@ -692,11 +692,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             // just as on the debit side.
                             for (int iposlev = 1; iposlev < defList.Length; iposlev++)
                             {
-                                bool out1 = false;
+                                bool przerwijPoziomy = false;
                                 switch (defList[iposlev].poziomAlgMA)
                                 {
                                     case "A-ZNAG":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoMA = true;
                                         string analAfterSyslow = "";
                                         if (pozycja != null)
@@ -765,7 +765,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                 kontrolkaKonta.Konto = kontoMA + parametr.DajWartosc() + paramOpenSep.DajWartosc() + analAfterSyslow + paramCloseSep.DajWartosc();
                                             }
                                             kontoMA = kontrolkaKonta.Konto;
-                                            out1 = false;
+                                            przerwijPoziomy = false;
                                             wygenerowanoKontoMA = false;
                                         }
                                         break;
@@ -782,7 +782,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                         kontoMA = kontrolkaKontaSlow.Konto;
                                         break;
                                     case "A-KONW":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoMA = true;
 
                                         Infra.XInfra.XTabKonwWyk tabKonWykMA = Infra.XInfra.XTabKonwWyk.DajObiekt(definicja.okresO.Value, 
@@ -864,20 +864,20 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                                                         kontrolkaKonta.Konto = kontoMA + parametr.DajWartosc() + paramOpenSep.DajWartosc() + konwSymboleCA.analityka + paramCloseSep.DajWartosc();
 
                                                     kontoMA = kontrolkaKonta.Konto;
-                                                    out1 = false;
+                                                    przerwijPoziomy = false;
                                                     wygenerowanoKontoMA = false;
                                                 }
                                             }
                                         }
                                         break;
                                     case "A-UZUP":
-                                        out1 = true;
+                                        przerwijPoziomy = true;
                                         wygenerowanoKontoMA = true;
                                         break;
                                     default:
                                         break;
                                 }
-                                if (out1)
+                                if (przerwijPoziomy)
                                     break;
                             }
                             try

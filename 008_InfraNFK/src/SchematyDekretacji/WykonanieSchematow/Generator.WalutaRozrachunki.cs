@@ -386,7 +386,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             // Candidates are one-sided entries on the same account whose account does not still
             // need filling in. With summing off the list is always empty, so every entry is added
             // as new.
-            var dgySumowane = (from m in this.dsDowod.FKDekrety
+            var dekretyDoSumowania = (from m in this.dsDowod.FKDekrety
                                where
                                ((schemat.czySumaKonto == true) &&
                                (
@@ -403,33 +403,33 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
             if (dowGlob != null)
                 blokujSumowanie = dowGlob.aktywny.Value;
 
-            foreach (DSFKObslugaDowodu.FKDekretyRow dgy in dgySumowane)
+            foreach (DSFKObslugaDowodu.FKDekretyRow dekretDoSumowania in dekretyDoSumowania)
             {
                 // Also treats an empty-string account as no account. Only the first matching entry
                 // absorbs the amounts, because of the break below.
                 if ((schemat.czySumaKonto.Value) &&
                     (
-                        ((dgy.IsKontoMANull() || dgy.KontoMA == "") && (dekret.IsKontoMANull() || dekret.KontoMA == "") && dgy.KontoWN == dekret.KontoWN && (dekret.DoUzupKontoWN == false || blokujSumowanie)) ||
-                        ((dgy.IsKontoWNNull() || dgy.KontoWN == "") && (dekret.IsKontoWNNull() || dekret.KontoWN == "") && dgy.KontoMA == dekret.KontoMA && (dekret.DoUzupKontoMA == false || blokujSumowanie))
+                        ((dekretDoSumowania.IsKontoMANull() || dekretDoSumowania.KontoMA == "") && (dekret.IsKontoMANull() || dekret.KontoMA == "") && dekretDoSumowania.KontoWN == dekret.KontoWN && (dekret.DoUzupKontoWN == false || blokujSumowanie)) ||
+                        ((dekretDoSumowania.IsKontoWNNull() || dekretDoSumowania.KontoWN == "") && (dekret.IsKontoWNNull() || dekret.KontoWN == "") && dekretDoSumowania.KontoMA == dekret.KontoMA && (dekret.DoUzupKontoMA == false || blokujSumowanie))
                     )
                    )
                 {
                     czySumowano = true;
-                    dgy.DekretKwotaMA += dekret.DekretKwotaMA;
-                    dgy.DekretKwotaWN += dekret.DekretKwotaWN;
+                    dekretDoSumowania.DekretKwotaMA += dekret.DekretKwotaMA;
+                    dekretDoSumowania.DekretKwotaWN += dekret.DekretKwotaWN;
                     // The currency row is found by the merged entry's key. Settlement rows are
                     // matched by side and increased by all four balances.
-                    DSFKObslugaDowodu.FKDekretyWalutaRow walrowa = this.dsDowod.FKDekretyWaluta.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dgy.OkresO, dgy.Rok, dgy.Mies, dgy.DowodNr, dgy.NrPozycjiKs, dgy.NrDekretu);
-                    if (walrowa != null)
+                    DSFKObslugaDowodu.FKDekretyWalutaRow walutaDekretuDoSumowania = this.dsDowod.FKDekretyWaluta.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dekretDoSumowania.OkresO, dekretDoSumowania.Rok, dekretDoSumowania.Mies, dekretDoSumowania.DowodNr, dekretDoSumowania.NrPozycjiKs, dekretDoSumowania.NrDekretu);
+                    if (walutaDekretuDoSumowania != null)
                     {
-                        walrowa.DekretKwotaWalMA += dekretWaluta.DekretKwotaWalMA;
-                        walrowa.DekretKwotaWalRozlMA += dekretWaluta.DekretKwotaWalRozlMA;
-                        walrowa.DekretKwotaWalRozlWN += dekretWaluta.DekretKwotaWalRozlWN;
-                        walrowa.DekretKwotaWalWN += dekretWaluta.DekretKwotaWalWN;
+                        walutaDekretuDoSumowania.DekretKwotaWalMA += dekretWaluta.DekretKwotaWalMA;
+                        walutaDekretuDoSumowania.DekretKwotaWalRozlMA += dekretWaluta.DekretKwotaWalRozlMA;
+                        walutaDekretuDoSumowania.DekretKwotaWalRozlWN += dekretWaluta.DekretKwotaWalRozlWN;
+                        walutaDekretuDoSumowania.DekretKwotaWalWN += dekretWaluta.DekretKwotaWalWN;
                     }                    
                     if (rDekretWN != null)
                     {
-                        var wiersze = from w in dgy.GetFKRDekretyRows()
+                        var wiersze = from w in dekretDoSumowania.GetFKRDekretyRows()
                                       where w.ZStrony == rDekretWN.ZStrony
                                       select w;
                         foreach (var wiersz in wiersze)
@@ -442,7 +442,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     }
                     if (rDekretMA != null)
                     {
-                        var wierszeMA = from w in dgy.GetFKRDekretyRows()
+                        var wierszeMA = from w in dekretDoSumowania.GetFKRDekretyRows()
                                         where w.ZStrony == rDekretMA.ZStrony
                                         select w;
                         foreach (var wierszMA in wierszeMA)
@@ -457,8 +457,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 }
                 // Tracks the highest entry number seen before a match, plus one. For example, if
                 // entries 1 to 3 are scanned, the new entry gets number 4.
-                if (noweNrDekretu <= dgy.NrDekretu)
-                    noweNrDekretu = dgy.NrDekretu + 1;
+                if (noweNrDekretu <= dekretDoSumowania.NrDekretu)
+                    noweNrDekretu = dekretDoSumowania.NrDekretu + 1;
             }
             // A merged entry's rows are never added, so it must not reach the turnover updates
             // below.
