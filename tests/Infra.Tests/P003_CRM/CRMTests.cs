@@ -17,7 +17,7 @@ namespace Infra.Tests.P003
         public CRMTests() => Assert.Equal("ADMIN", Srodowisko.Upr.Login);
 
         static string Str(string sql, params object[] p) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql, p);
-        static InfraForm5Buttons Przyciski(Form f) => Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1");
+        static InfraForm5Buttons Przyciski(Form f) => Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1");
         static void Ostrzezenie(Form f) { Assert.Equal("Uwaga", f.Text); Okna.Odpowiedz(DialogResult.OK)(f); }
 
         [Fact]
@@ -26,31 +26,31 @@ namespace Infra.Tests.P003
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("CRM: Słownik grup kolorów", f =>
             {
-                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                InfraFlexGrid dg = Okna.Kontrolka<InfraFlexGrid>(f, "dg");
                 przed = dg.Rows.Count;
                 Przyciski(f).BtnDopisz.PerformClick();
                 po = dg.Rows.Count;
-                Okna.K<Button>(f, "btnKolory").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnKolory").PerformClick();
                 Przyciski(f).BtnZmien.PerformClick();
                 Przyciski(f).BtnUsun.PerformClick();
                 poUsunieciu = dg.Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKod").Text = "TKOL";
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Testowa";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtKod").Text = "TKOL";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Testowa";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, kolory =>
             {
-                DataTable t = (DataTable)Okna.K<DataGridView>(kolory, "grid").DataSource;
+                DataTable t = (DataTable)Okna.Kontrolka<DataGridView>(kolory, "grid").DataSource;
                 t.Rows.Add("TKOL", "RED", "Czerwony");
-                Okna.K<Button>(kolory, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(kolory, "btnZapisz").PerformClick();
                 kolory.Close();
             }, zmiana =>
             {
-                Assert.True(Okna.K<TextBox>(zmiana, "txtKod").ReadOnly);
-                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Zmieniona";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.True(Okna.Kontrolka<TextBox>(zmiana, "txtKod").ReadOnly);
+                Okna.Kontrolka<TextBox>(zmiana, "txtNazwa").Text = "Zmieniona";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
                 Assert.Equal("Zmieniona", CRMGrupyKolorow.DajObiekt("TKOL").nazwa);
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
@@ -65,29 +65,29 @@ namespace Infra.Tests.P003
             string grupy = null;
             Srodowisko.Uruchom("CRM: Parametry produktów", f =>
             {
-                grupy = string.Join(",", ((DataTable)((BindingSource)Okna.K<InfraFlexGrid>(f, "dgGrupy").DataSource).DataSource).Rows.Cast<DataRow>().Select(r => r["Kod"]));
+                grupy = string.Join(",", ((DataTable)((BindingSource)Okna.Kontrolka<InfraFlexGrid>(f, "dgGrupy").DataSource).DataSource).Rows.Cast<DataRow>().Select(r => r["Kod"]));
                 Przyciski(f).BtnDopisz.PerformClick();
                 Przyciski(f).BtnZmien.PerformClick();
-                Okna.K<Button>(f, "btnJezDopisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnJezDopisz").PerformClick();
                 Przyciski(f).BtnUsun.PerformClick();
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKod").Text = "WYS";
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wysokość";
-                Okna.K<ComboBox>(dm, "cmbTypWartosci").SelectedIndex = 1;
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtKod").Text = "WYS";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Wysokość";
+                Okna.Kontrolka<ComboBox>(dm, "cmbTypWartosci").SelectedIndex = 1;
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, zmiana =>
             {
-                Assert.Equal("WYS", Okna.K<TextBox>(zmiana, "txtKod").Text);
-                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Wysokość rolety";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal("WYS", Okna.Kontrolka<TextBox>(zmiana, "txtKod").Text);
+                Okna.Kontrolka<TextBox>(zmiana, "txtNazwa").Text = "Wysokość rolety";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
                 Assert.Equal("Wysokość rolety", CRMProduktyPar.DajObiekt("ROLETY", "R1", "WYS").nazwa);
             }, jez =>
             {
-                Okna.K<TextBox>(jez, "txtJezyk").Text = "EN";
-                Okna.K<TextBox>(jez, "txtNazwa").Text = "Height";
-                Okna.K<Button>(jez, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(jez, "txtJezyk").Text = "EN";
+                Okna.Kontrolka<TextBox>(jez, "txtNazwa").Text = "Height";
+                Okna.Kontrolka<Button>(jez, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             // grupa bez produktów pominięta; produkt z ceną wyliczaną dostaje parametry ceny i waluty
             Assert.Equal("ROLETY", grupy);
@@ -109,11 +109,11 @@ namespace Infra.Tests.P003
 
         static Action<Form> PobierzZamowienia(string token, Action<string> sprawdz) => f =>
         {
-            Assert.Equal(ConfigurationManager.AppSettings["QuavalinAdres"], Okna.K<TextBox>(f, "txtAdresBazowy").Text);
-            Okna.K<TextBox>(f, "txtToken").Text = token;
-            Okna.K<InfraDateEdit>(f, "ideDzienZamowien").Value = new DateTime(2024, 3, 5);
-            Okna.K<Button>(f, "btnZamowieniaZDnia").PerformClick();
-            sprawdz(Okna.K<TextBox>(f, "txtWynik").Text);
+            Assert.Equal(ConfigurationManager.AppSettings["QuavalinAdres"], Okna.Kontrolka<TextBox>(f, "txtAdresBazowy").Text);
+            Okna.Kontrolka<TextBox>(f, "txtToken").Text = token;
+            Okna.Kontrolka<InfraDateEdit>(f, "ideDzienZamowien").Value = new DateTime(2024, 3, 5);
+            Okna.Kontrolka<Button>(f, "btnZamowieniaZDnia").PerformClick();
+            sprawdz(Okna.Kontrolka<TextBox>(f, "txtWynik").Text);
             f.Close();
         };
 
@@ -143,15 +143,15 @@ namespace Infra.Tests.P003
             int slowniki = 0;
             Srodowisko.Uruchom("CRM: Integracja - Exel", f =>
             {
-                InfraFlexGrid grid = Okna.K<InfraFlexGrid>(f, "grid");
-                Okna.K<Button>(f, "btnProduktyPar").PerformClick();
+                InfraFlexGrid grid = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
+                Okna.Kontrolka<Button>(f, "btnProduktyPar").PerformClick();
                 Assert.False(grid.Cols["Wyrazenie"].Visible);
                 kody = string.Join(",", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Select(r => grid[r, "Kod"]));
                 plik = grid.Excel();
-                Okna.K<Button>(f, "btnSlowniki").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnSlowniki").PerformClick();
                 slowniki = grid.Rows.Count - grid.Rows.Fixed;
                 foreach (string b in new[] { "btnGrupy", "btnProdukty", "btnWykazSlowmikow" })
-                    Okna.K<Button>(f, b).PerformClick();
+                    Okna.Kontrolka<Button>(f, b).PerformClick();
                 f.Close();
             });
             Assert.Contains("SZER", kody);
@@ -170,9 +170,9 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKod").Text = "TDUP";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
-                Okna.K<Button>(dm, "btnAnuluj").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtKod").Text = "TDUP";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(dm, "btnAnuluj").PerformClick();
             }, Ostrzezenie);
             Assert.Equal("Pierwsza", CRMGrupyKolorow.DajObiekt("TDUP").nazwa);
         }
@@ -186,10 +186,10 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKod").Text = "ZLY";
-                Okna.K<TextBox>(dm, "txtPrecyzja").Text = "dwa";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
-                Okna.K<Button>(dm, "btnAnuluj").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtKod").Text = "ZLY";
+                Okna.Kontrolka<TextBox>(dm, "txtPrecyzja").Text = "dwa";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(dm, "btnAnuluj").PerformClick();
             }, Ostrzezenie);
             Assert.False(CRMProduktyPar.CzyIstnieje("ROLETY", "R1", "ZLY"));
         }

@@ -16,7 +16,7 @@ namespace Infra.Tests.P003
         static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
         static int Ile(string sql) => Baza.PolDajInt(sql);
         static void Sql(string sql) => Baza.PolBezW(sql);
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         /// <summary>Wzorzec zlecenia PSMC dopisany w oknie wzorców, z treścią ze znacznikiem kontrahenta, i usunięty</summary>
         [Fact]
@@ -31,7 +31,7 @@ namespace Infra.Tests.P003
                 {
                     Klik(f, "btnDopisz");
                     tresc = Baza.PolDajDT_DA("select Tresc " + wzorzec).Rows.Cast<DataRow>().Select(r => r[0].ToString()).SingleOrDefault();
-                    var g = Okna.K<DataGridView>(f, "grid");
+                    var g = Okna.Kontrolka<DataGridView>(f, "grid");
                     g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Kod"].Value.ToString() == "PSMC").Cells[0];
                     Klik(f, "btnUsun");
                     poUsunieciu = Ile("select count(*) " + wzorzec);
@@ -39,13 +39,13 @@ namespace Infra.Tests.P003
                 },
                 f =>
                 {
-                    Okna.K<TextBox>(f, "txtKod").Text = "PSMC";
-                    Okna.K<TextBox>(f, "txtNazwa").Text = "Zlecenie klienta";
+                    Okna.Kontrolka<TextBox>(f, "txtKod").Text = "PSMC";
+                    Okna.Kontrolka<TextBox>(f, "txtNazwa").Text = "Zlecenie klienta";
                     Klik(f, "btnOK");
                 },
                 f =>
                 {
-                    Okna.K<TextBox>(f, "txtTresc").Text = "Zlecenie dla <<XKTH1001>>";
+                    Okna.Kontrolka<TextBox>(f, "txtTresc").Text = "Zlecenie dla <<XKTH1001>>";
                     Klik(f, "btnZapisz");
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
@@ -121,12 +121,12 @@ namespace Infra.Tests.P003
                 {
                     f =>
                     {
-                        Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
-                        Okna.K<ComboBox>(f, "cmbWzor").SelectedValue = idWzoru;
-                        Okna.K<ComboBox>(f, "cmbPoczta").SelectedValue = idPoczty;
-                        Okna.K<CheckBox>(f, "chkWyborKth").Checked = true;
+                        Okna.Kontrolka<ComboBox>(f, "cmbSySlow").SelectedValue = "PSK";
+                        Okna.Kontrolka<ComboBox>(f, "cmbWzor").SelectedValue = idWzoru;
+                        Okna.Kontrolka<ComboBox>(f, "cmbPoczta").SelectedValue = idPoczty;
+                        Okna.Kontrolka<CheckBox>(f, "chkWyborKth").Checked = true;
                         Klik(f, "btnWykonaj");
-                        raport = Okna.K<TextBox>(f, "txtRaport").Text;
+                        raport = Okna.Kontrolka<TextBox>(f, "txtRaport").Text;
                         f.Close();
                     }
                 }.Concat(komunikaty).Concat(new Action<Form>[]

@@ -11,7 +11,7 @@ namespace Infra.Tests.P003
     public class ZleceniaTests
     {
         static string Str(string sql, params object[] p) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql, p);
-        static InfraForm5Buttons Przyciski(Form f) => Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1");
+        static InfraForm5Buttons Przyciski(Form f) => Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1");
 
         [Fact]
         public void ZamowienieKlientaJestDopisywaneZeZleceniemZWartosciaPozycji()
@@ -23,15 +23,15 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                ComboBox cbJezyki = Okna.K<ComboBox>(dm, "cbJezyki");
+                ComboBox cbJezyki = Okna.Kontrolka<ComboBox>(dm, "cbJezyki");
                 jezyki = string.Join(",", cbJezyki.Items.Cast<object>().Select(cbJezyki.GetItemText));
-                Okna.K<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
-                Okna.K<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
-                Okna.K<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/7";
-                InfraForm4Buttons zlecenia = Okna.K<InfraForm4Buttons>(dm, "infraForm4Buttons1");
+                Okna.Kontrolka<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
+                Okna.Kontrolka<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.Kontrolka<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/7";
+                InfraForm4Buttons zlecenia = Okna.Kontrolka<InfraForm4Buttons>(dm, "infraForm4Buttons1");
                 zlecenia.BtnDopisz.PerformClick();
                 // zlecenie na liście zamówienia z wartością jego pozycji; "Edytuj zlecenie" zmienia jego status
-                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(dm, "dgMain");
+                InfraFlexGrid dg = Okna.Kontrolka<InfraFlexGrid>(dm, "dgMain");
                 int w = Enumerable.Range(dg.Rows.Fixed, dg.Rows.Count - dg.Rows.Fixed).Single(r => dg.GetDataDisplay(r, "NrZlec") == nr);
                 wartosc = dg.GetDataDisplay(w, "WartoscZlec");
                 P008.RozrachunkiTests.Kliknij(dg, w, "NrZlec");
@@ -39,23 +39,23 @@ namespace Infra.Tests.P003
                 dm.Controls.Find("btnOk", true).OfType<Button>().First(b => b.Parent.Name == "panel1").PerformClick();
             }, zl =>
             {
-                Okna.K<ComboBox>(zl, "cbGrupa").SelectedValue = "ROLETY";
-                Okna.K<ComboBox>(zl, "cbSySlow").SelectedValue = "KO";
-                Okna.K<InfraKthCombo>(zl, "cbxSyKth").WybierzKth("KO", "0000001");
-                Okna.K<ComboBox>(zl, "cbStatus").SelectedValue = "NOWE";
-                Okna.K<Button>(zl, "btnDodajPoz").PerformClick();
+                Okna.Kontrolka<ComboBox>(zl, "cbGrupa").SelectedValue = "ROLETY";
+                Okna.Kontrolka<ComboBox>(zl, "cbSySlow").SelectedValue = "KO";
+                Okna.Kontrolka<InfraKthCombo>(zl, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.Kontrolka<ComboBox>(zl, "cbStatus").SelectedValue = "NOWE";
+                Okna.Kontrolka<Button>(zl, "btnDodajPoz").PerformClick();
                 nr = zl.Text.Split(' ')[1];
-                Okna.K<Button>(zl, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(zl, "btnZapisz").PerformClick();
             }, poz =>
             {
-                Okna.K<ComboBox>(poz, "cbProdukt").SelectedValue = "R1";
-                Okna.K<NumericUpDown>(poz, "nudIlosc").Value = 3;
-                Okna.K<NumericUpDown>(poz, "nudCena").Value = 315.21m;
-                Okna.K<Button>(poz, "btnOK").PerformClick();
+                Okna.Kontrolka<ComboBox>(poz, "cbProdukt").SelectedValue = "R1";
+                Okna.Kontrolka<NumericUpDown>(poz, "nudIlosc").Value = 3;
+                Okna.Kontrolka<NumericUpDown>(poz, "nudCena").Value = 315.21m;
+                Okna.Kontrolka<Button>(poz, "btnOK").PerformClick();
             }, edycja =>
             {
-                Okna.K<ComboBox>(edycja, "cbStatus").SelectedValue = "GOTOWE";
-                Okna.K<Button>(edycja, "btnZapisz").PerformClick();
+                Okna.Kontrolka<ComboBox>(edycja, "cbStatus").SelectedValue = "GOTOWE";
+                Okna.Kontrolka<Button>(edycja, "btnZapisz").PerformClick();
             });
             Assert.Equal("0000001", Str("select SyKth from CRMZamow where NrZamowKth = 'ZK/7'"));
             Assert.Equal("angielski,polski", jezyki);
@@ -74,19 +74,19 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cbGrupa").SelectedValue = "ROLETY";
-                Okna.K<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
-                Okna.K<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
-                Okna.K<ComboBox>(dm, "cbStatus").SelectedValue = "NOWE";
-                Okna.K<TextBox>(dm, "txtSymbolZaplaty").Text = "P";
-                Okna.K<Button>(dm, "btnDodajPoz").PerformClick();
+                Okna.Kontrolka<ComboBox>(dm, "cbGrupa").SelectedValue = "ROLETY";
+                Okna.Kontrolka<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
+                Okna.Kontrolka<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.Kontrolka<ComboBox>(dm, "cbStatus").SelectedValue = "NOWE";
+                Okna.Kontrolka<TextBox>(dm, "txtSymbolZaplaty").Text = "P";
+                Okna.Kontrolka<Button>(dm, "btnDodajPoz").PerformClick();
                 nr = dm.Text.Split(' ')[1];
-                Okna.K<Button>(dm, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(dm, "btnZapisz").PerformClick();
             }, poz =>
             {
-                Okna.K<ComboBox>(poz, "cbProdukt").SelectedValue = "R1";
-                Okna.K<NumericUpDown>(poz, "nudCena").Value = 120;
-                Okna.K<Button>(poz, "btnOK").PerformClick();
+                Okna.Kontrolka<ComboBox>(poz, "cbProdukt").SelectedValue = "R1";
+                Okna.Kontrolka<NumericUpDown>(poz, "nudCena").Value = 120;
+                Okna.Kontrolka<Button>(poz, "btnOK").PerformClick();
             });
             Assert.Equal("0000001", Str("select PlatnikSyKth from CRMZlecNag where NrZlec = @0", nr, System.Data.DbType.AnsiString, nr.Length));
             Assert.Equal("R1", Str("select KodProduktu from CRMZlecPoz where NrZlec = @0 and Lp = 1", nr, System.Data.DbType.AnsiString, nr.Length));
@@ -102,8 +102,8 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cbGrupa").SelectedValue = "ROLETY";
-                Okna.K<Button>(dm, "btnZapisz").PerformClick();
+                Okna.Kontrolka<ComboBox>(dm, "cbGrupa").SelectedValue = "ROLETY";
+                Okna.Kontrolka<Button>(dm, "btnZapisz").PerformClick();
                 dm.Close();
             }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Null(Str("select NrZlec from CRMZlecNag where KodGrupyProduktow = 'ROLETY' and PlatnikSyKth is null"));
@@ -125,21 +125,21 @@ namespace Infra.Tests.P003
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
-                Okna.K<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
-                Okna.K<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/8";
-                Okna.K<RadioButton>(dm, "rbnInnyOdbiorca").Checked = true;
-                Okna.K<ComboBox>(dm, "cbSySlowOdb").SelectedValue = "KO";
-                Okna.K<InfraKthCombo>(dm, "cbxSyKthOdb").WybierzKth("KO", "0000001");
+                Okna.Kontrolka<ComboBox>(dm, "cbSySlow").SelectedValue = "KO";
+                Okna.Kontrolka<InfraKthCombo>(dm, "cbxSyKth").WybierzKth("KO", "0000001");
+                Okna.Kontrolka<InfraTextBox>(dm, "txtNrZamowKth").Text = "ZK/8";
+                Okna.Kontrolka<RadioButton>(dm, "rbnInnyOdbiorca").Checked = true;
+                Okna.Kontrolka<ComboBox>(dm, "cbSySlowOdb").SelectedValue = "KO";
+                Okna.Kontrolka<InfraKthCombo>(dm, "cbxSyKthOdb").WybierzKth("KO", "0000001");
                 ok(dm);
             }, dm =>
             {
-                Assert.True(Okna.K<RadioButton>(dm, "rbnInnyOdbiorca").Checked);
-                Assert.Equal("KO", Okna.K<ComboBox>(dm, "cbSySlowOdb").SelectedValue);
+                Assert.True(Okna.Kontrolka<RadioButton>(dm, "rbnInnyOdbiorca").Checked);
+                Assert.Equal("KO", Okna.Kontrolka<ComboBox>(dm, "cbSySlowOdb").SelectedValue);
                 ok(dm);
             }, dm =>
             {
-                Okna.K<RadioButton>(dm, "rbnKthDostawaOdbiorca").Checked = true;
+                Okna.Kontrolka<RadioButton>(dm, "rbnKthDostawaOdbiorca").Checked = true;
                 ok(dm);
             });
         }

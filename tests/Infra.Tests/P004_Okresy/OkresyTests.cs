@@ -19,12 +19,12 @@ namespace Infra.Tests.P004
             string blad = null;
             Uprawnienia upr = Okna.Obsluz(() => new Logowanie("Infra", false, null, null) { Baza = Srodowisko.Baza() }.Loguj(), f =>
             {
-                Okna.K<TextBox>(f, "txtLogin").Text = "admin";
-                Okna.K<TextBox>(f, "txtHaslo").Text = "zle";
-                Okna.K<Button>(f, "btnOk").PerformClick();
-                blad = Okna.K<Label>(f, "lblBlad").Text;
-                Okna.K<TextBox>(f, "txtHaslo").Text = "admin";
-                Okna.K<Button>(f, "btnOk").PerformClick();
+                Okna.Kontrolka<TextBox>(f, "txtLogin").Text = "admin";
+                Okna.Kontrolka<TextBox>(f, "txtHaslo").Text = "zle";
+                Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
+                blad = Okna.Kontrolka<Label>(f, "lblBlad").Text;
+                Okna.Kontrolka<TextBox>(f, "txtHaslo").Text = "admin";
+                Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
             });
             Assert.Equal("Błędny login lub hasło", blad);
             Assert.Equal("ADMIN", upr.Login);
@@ -39,19 +39,19 @@ namespace Infra.Tests.P004
             DateTime ostatnia = XOkresy.DajOstatniaDate();
             Srodowisko.Uruchom("Słownik okresów obrachunkowych", f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                 przed = grid.Rows.Count;
-                Okna.K<Button>(f, "btnDodaj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDodaj").PerformClick();
                 po = grid.Rows.Count;
-                Okna.K<Button>(f, "btnZmien").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZmien").PerformClick();
                 f.Close();
             }, dodaj =>
             {
-                Okna.K<Button>(dodaj, "btnOk").PerformClick();
+                Okna.Kontrolka<Button>(dodaj, "btnOk").PerformClick();
             }, zmien =>
             {
-                Okna.K<DateTimePicker>(zmien, "dtpDataDo").Value = ostatnia.AddMonths(6);
-                Okna.K<Button>(zmien, "btnOk").PerformClick();
+                Okna.Kontrolka<DateTimePicker>(zmien, "dtpDataDo").Value = ostatnia.AddMonths(6);
+                Okna.Kontrolka<Button>(zmien, "btnOk").PerformClick();
             });
             Assert.Equal(przed + 1, po);
             XOkresy nowy = XOkresy.DajXOkres(XOkresy.DajNastepnyNumer() - 1);
@@ -80,9 +80,9 @@ namespace Infra.Tests.P004
             {
                 Srodowisko.Uruchom("Zmiana okresu obrachunkowego", f =>
                 {
-                    DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                    DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                     grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["OkresO"].Value == drugi.okresO).Cells[0];
-                    Okna.K<Button>(f, "btnWybierz").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnWybierz").PerformClick();
                 });
                 Assert.Equal(drugi.okresO, CntrlXOkresy.DajOkresFirmy().okresO);
                 Assert.False(CntrlXOkresy.CzyModulDostepnyWOkresie("NFK"));

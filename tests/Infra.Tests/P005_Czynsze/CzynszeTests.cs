@@ -16,12 +16,12 @@ namespace Infra.Tests.P005
         /// <summary>Ustawia siatkę na wierszu o wartości kolumny</summary>
         static void Wiersz(Form f, string kolumna, string wartosc)
         {
-            DataGridView g = Okna.K<DataGridView>(f, "grid");
+            DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
             g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[kolumna].Value.ToString() == wartosc).Cells[kolumna];
         }
 
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
-        static void Wpisz(Form f, string pole, string tekst) => Okna.K<TextBox>(f, pole).Text = tekst;
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
+        static void Wpisz(Form f, string pole, string tekst) => Okna.Kontrolka<TextBox>(f, pole).Text = tekst;
 
         [Fact]
         public void FormyWlasnosciListujeDopisujeZmieniaIUsuwa()
@@ -29,13 +29,13 @@ namespace Infra.Tests.P005
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("Czynsze: Formy własności", f =>
             {
-                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                przed = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnDopisz");
-                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                po = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Wiersz(f, "KodFormy", "T");
                 Klik(f, "btnZmien");
                 Klik(f, "btnUsun");
-                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                poUsunieciu = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 f.Close();
             }, dm => { Wpisz(dm, "txtKodFormy", "T"); Wpisz(dm, "txtNazwaFormy", "Testowa"); Klik(dm, "btnOK"); },
             zm =>
@@ -73,17 +73,17 @@ namespace Infra.Tests.P005
             string skladnikiGrupy = null;
             Srodowisko.Uruchom("Czynsze: Grupy skladników", f =>
             {
-                Assert.Equal(4, Okna.K<DataGridView>(f, "grid").Rows.Count);
+                Assert.Equal(4, Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count);
                 Klik(f, "btnDopisz");
                 Klik(f, "btnSkladniki");
-                skladnikiGrupy = string.Join(",", Okna.K<ListBox>(f, "lstSkladniki").Items.Cast<object>());
+                skladnikiGrupy = string.Join(",", Okna.Kontrolka<ListBox>(f, "lstSkladniki").Items.Cast<object>());
                 Klik(f, "btnUsun");
                 Klik(f, "btnZmien");
                 f.Close();
-            }, dm => { Okna.K<ComboBox>(dm, "cmbTypGrupy").SelectedValue = "K"; Wpisz(dm, "txtGrupaSkladnikow", "TST"); Wpisz(dm, "txtNzGrupy", "Testowa"); Klik(dm, "btnOK"); },
+            }, dm => { Okna.Kontrolka<ComboBox>(dm, "cmbTypGrupy").SelectedValue = "K"; Wpisz(dm, "txtGrupaSkladnikow", "TST"); Wpisz(dm, "txtNzGrupy", "Testowa"); Klik(dm, "btnOK"); },
             sk =>
             {
-                CheckedListBox clb = Okna.K<CheckedListBox>(sk, "clbSkladniki");
+                CheckedListBox clb = Okna.Kontrolka<CheckedListBox>(sk, "clbSkladniki");
                 Assert.Equal(new[] { "SM  - Wywóz nieczystości" }, clb.Items.Cast<object>().Select(o => o.ToString()));
                 clb.SetItemChecked(0, true);
                 Klik(sk, "btnOK");
@@ -100,17 +100,17 @@ namespace Infra.Tests.P005
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("Czynsze: Cenniki - budynki", f =>
             {
-                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                przed = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnDopisz");
-                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                po = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnZmien");
                 Klik(f, "btnUsun");
-                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                poUsunieciu = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbSkladnik").SelectedValue = "CO";
-                Okna.K<DateTimePicker>(dm, "dtpDataCeny").Value = new DateTime(2030, 1, 1);
+                Okna.Kontrolka<ComboBox>(dm, "cmbSkladnik").SelectedValue = "CO";
+                Okna.Kontrolka<DateTimePicker>(dm, "dtpDataCeny").Value = new DateTime(2030, 1, 1);
                 Wpisz(dm, "txtCena", "3,25");
                 Klik(dm, "btnOK");
             }, zm =>
@@ -134,7 +134,7 @@ namespace Infra.Tests.P005
             {
                 Srodowisko.Uruchom("Czynsze: Przeliczenie opłat po zmianie w cenniku", f =>
                 {
-                    Okna.K<ComboBox>(f, "cmbCennik").SelectedValue = 1;
+                    Okna.Kontrolka<ComboBox>(f, "cmbCennik").SelectedValue = 1;
                     Wpisz(f, "txtRok", rok.ToString());
                     Wpisz(f, "txtMc", "1");
                     Klik(f, "btnOK");
@@ -158,24 +158,24 @@ namespace Infra.Tests.P005
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("Czynsze: Lokatorzy", f =>
             {
-                Assert.Equal("B01", Okna.K<ComboBox>(f, "cmbBudynek").SelectedValue);
-                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                Assert.Equal("B01", Okna.Kontrolka<ComboBox>(f, "cmbBudynek").SelectedValue);
+                przed = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnDopisz");
-                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                po = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnZmien");
                 Klik(f, "btnUsun");
-                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                poUsunieciu = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbLokal").SelectedValue = "2";
-                Okna.K<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
-                Okna.K<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L003";
+                Okna.Kontrolka<ComboBox>(dm, "cmbLokal").SelectedValue = "2";
+                Okna.Kontrolka<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
+                Okna.Kontrolka<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L003";
                 Wpisz(dm, "txtNrUmowy", "U/4");
                 Klik(dm, "btnOK");
             }, zm =>
             {
-                Assert.Equal("Zając Ewa", Okna.K<ComboBox>(zm, "cmbKontrahent").Text);
+                Assert.Equal("Zając Ewa", Okna.Kontrolka<ComboBox>(zm, "cmbKontrahent").Text);
                 Wpisz(zm, "txtNrUmowy", "U/4a");
                 Klik(zm, "btnOK");
                 Assert.Equal("U/4a", Str("select NrUmowy from CZLokatorzy where KodBudynku='B01' and NrLokalu='2' and LpLokatora=2"));
@@ -195,7 +195,7 @@ namespace Infra.Tests.P005
         /// <summary>Okno wydruku: wiersze raportu i tekst warunków</summary>
         static Action<Form> Wydruk(Action<DataGridView, string> sprawdz) => f =>
         {
-            sprawdz(Okna.K<DataGridView>(f, "grid"), Okna.K<TextBox>(f, "txtRaportWyboru").Text);
+            sprawdz(Okna.Kontrolka<DataGridView>(f, "grid"), Okna.Kontrolka<TextBox>(f, "txtRaportWyboru").Text);
             f.Close();
         };
 
@@ -219,7 +219,7 @@ namespace Infra.Tests.P005
         public void ListaNajemcowWybranejFormyWlasnosci()
         {
             Srodowisko.Uruchom("Czynsze: Lokatorzy: Lista najemców / właścicieli lokali",
-                w => { Okna.K<ComboBox>(w, "cmbForma").SelectedValue = "N"; Klik(w, "btnOK"); },
+                w => { Okna.Kontrolka<ComboBox>(w, "cmbForma").SelectedValue = "N"; Klik(w, "btnOK"); },
                 Wydruk((g, warunki) =>
                 {
                     Assert.Equal(new[] { "Nowak Anna", "Zając Ewa" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Najemca"].Value.ToString()));
@@ -235,7 +235,7 @@ namespace Infra.Tests.P005
             Srodowisko.Uruchom("Czynsze: Eksport sald do RSAqua",
                 f =>
                 {
-                    Okna.K<DateTimePicker>(f, "dtpNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 1);
+                    Okna.Kontrolka<DateTimePicker>(f, "dtpNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 1);
                     Wpisz(f, "txtPlik", plik);
                     Klik(f, "btnEksportuj");
                 }, Okna.Odpowiedz(DialogResult.OK));
@@ -252,11 +252,11 @@ namespace Infra.Tests.P005
             int rok = DateTime.Today.Year;
             Srodowisko.Uruchom("Czynsze: Zestawienie wybranych naliczeń czynszów za okres", w =>
             {
-                Okna.K<Infra.Formy.InfraC1Combo>(w, "cmbGrupaSkladnikow").SelectedValue = "MED";
-                Okna.K<RadioButton>(w, "rbnSkladniki").Checked = true;
-                Okna.K<CheckBox>(w, "chkSumyNaBudynki").Checked = true;
-                foreach (string n in new[] { "nudRokOd", "nudRokDo" }) Okna.K<Infra.Formy.InfraNumericEdit>(w, n).Value = rok;
-                foreach (string n in new[] { "nudMcOd", "nudMcDo" }) Okna.K<Infra.Formy.InfraNumericEdit>(w, n).Value = 1;
+                Okna.Kontrolka<Infra.Formy.InfraC1Combo>(w, "cmbGrupaSkladnikow").SelectedValue = "MED";
+                Okna.Kontrolka<RadioButton>(w, "rbnSkladniki").Checked = true;
+                Okna.Kontrolka<CheckBox>(w, "chkSumyNaBudynki").Checked = true;
+                foreach (string n in new[] { "nudRokOd", "nudRokDo" }) Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(w, n).Value = rok;
+                foreach (string n in new[] { "nudMcOd", "nudMcDo" }) Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(w, n).Value = 1;
                 Klik(w, "btnOK");
             }, Wydruk((g, warunki) =>
             {

@@ -12,8 +12,8 @@ namespace Infra.Tests.P005
     {
         static string Str(string sql) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql);
         static void Sql(string sql) => Srodowisko.Upr.DajDostepBd().PolBezW(sql);
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
-        static void Wpisz(Form f, string pole, string tekst) => Okna.K<TextBox>(f, pole).Text = tekst;
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
+        static void Wpisz(Form f, string pole, string tekst) => Okna.Kontrolka<TextBox>(f, pole).Text = tekst;
 
         static void Doplata(int nr, string lokal, string kth, string od, string doDnia, string kwota) =>
             Sql("insert into CZDoplaty (NrDoplaty, KodBudynku, NrDomu, NrLokalu, LpLokatora, NajemcaSySlow, NajemcaSyKth, DataOd, DataDo, KwotaDoplaty, NrDecyzji)"
@@ -25,17 +25,17 @@ namespace Infra.Tests.P005
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("Czynsze: Rejestr dopłat", f =>
             {
-                przed = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                przed = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnDopisz");
-                po = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                po = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 Klik(f, "btnZmien");
                 Klik(f, "btnUsun");
-                poUsunieciu = Okna.K<DataGridView>(f, "grid").Rows.Count;
+                poUsunieciu = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
-                Okna.K<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L002";
+                Okna.Kontrolka<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
+                Okna.Kontrolka<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L002";
                 Wpisz(dm, "txtKwota", "150,5");
                 Wpisz(dm, "txtNrDecyzji", "DEC/R1");
                 Klik(dm, "btnOK");
@@ -59,13 +59,13 @@ namespace Infra.Tests.P005
             Action<Form> uwaga = w => { ostrzezenia.Add(w.Text); w.Close(); };
             Srodowisko.Uruchom("Czynsze: Rejestr dopłat", f => { Klik(f, "btnDopisz"); f.Close(); }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
+                Okna.Kontrolka<ComboBox>(dm, "cmbSlownik").SelectedValue = "CZL";
                 // płatnik zbiorczy nie zajmuje lokalu
-                Okna.K<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L000";
+                Okna.Kontrolka<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L000";
                 Wpisz(dm, "txtKwota", "100");
                 Wpisz(dm, "txtNrDecyzji", "DEC/R2");
                 Klik(dm, "btnOK");
-                Okna.K<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L001";
+                Okna.Kontrolka<ComboBox>(dm, "cmbKontrahent").SelectedValue = "L001";
                 Wpisz(dm, "txtKwota", "0");
                 Klik(dm, "btnOK");
                 Klik(dm, "btnAnuluj");
@@ -82,16 +82,16 @@ namespace Infra.Tests.P005
             Doplata(9103, "'B01', '1', '2'", "L002", "2036-06-01", "'2036-12-31'", "90");
             Srodowisko.Uruchom("Czynsze: Wydruk dopłat za okres", w =>
             {
-                Okna.K<DateTimePicker>(w, "dtpDataOd").Value = new DateTime(2036, 3, 1);
-                Okna.K<DateTimePicker>(w, "dtpDataDo").Value = new DateTime(2036, 4, 30);
+                Okna.Kontrolka<DateTimePicker>(w, "dtpDataOd").Value = new DateTime(2036, 3, 1);
+                Okna.Kontrolka<DateTimePicker>(w, "dtpDataDo").Value = new DateTime(2036, 4, 30);
                 Klik(w, "btnOK");
             }, f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 Assert.Equal(new[] { "Nowak Anna 120.00", "Zając Ewa 80.00" },
                     g.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToInt32(r.Cells["NrDoplaty"].Value) > 9100)
                         .Select(r => r.Cells["NaSkrKth"].Value + " " + Convert.ToDecimal(r.Cells["KwotaDoplaty"].Value).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
-                Assert.Equal("Okres: 2036-03-01 - 2036-04-30", Okna.K<TextBox>(f, "txtRaportWyboru").Text);
+                Assert.Equal("Okres: 2036-03-01 - 2036-04-30", Okna.Kontrolka<TextBox>(f, "txtRaportWyboru").Text);
                 f.Close();
             });
         }
@@ -118,10 +118,10 @@ namespace Infra.Tests.P005
                 Klik(f, "btnOK");
             }, w =>
             {
-                var t = (DSCZDoplaty.CZNaliczeniaMcDataTable)Okna.K<DataGridView>(w, "grid").DataSource;
+                var t = (DSCZDoplaty.CZNaliczeniaMcDataTable)Okna.Kontrolka<DataGridView>(w, "grid").DataSource;
                 wierszy = t.Count;
                 foreach (DSCZDoplaty.CZNaliczeniaMcRow r in t) r.Wybor = true;
-                Assert.Equal("Suma dopłat: 150.25", Okna.K<Label>(w, "lblSuma").Text.Replace(',', '.'));
+                Assert.Equal("Suma dopłat: 150.25", Okna.Kontrolka<Label>(w, "lblSuma").Text.Replace(',', '.'));
                 Klik(w, "btnKsieguj");
                 if (w.Visible) w.Close();
             });

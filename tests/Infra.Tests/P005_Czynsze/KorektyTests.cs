@@ -9,7 +9,7 @@ namespace Infra.Tests.P005
     public class KorektyTests
     {
         static string Str(string sql) => Srodowisko.Upr.DajDostepBd().PolDajStr(sql);
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         [Fact]
         public void KorektyTworzaFaktureINaliczeniaLokatorow()
@@ -17,22 +17,22 @@ namespace Infra.Tests.P005
             int korekty = 0;
             Srodowisko.Uruchom("Czynsze: Wprowadzanie korekt, wyrównań, rozliczeń", f =>
             {
-                Okna.K<TextBox>(f, "txtRok").Text = DateTime.Today.Year.ToString();
-                Okna.K<TextBox>(f, "txtMc").Text = "2";
-                Okna.K<DateTimePicker>(f, "dtpDataWystawienia").Value = new DateTime(DateTime.Today.Year, 2, 1);
-                Okna.K<ComboBox>(f, "cmbSlownik").SelectedValue = "CZL";
+                Okna.Kontrolka<TextBox>(f, "txtRok").Text = DateTime.Today.Year.ToString();
+                Okna.Kontrolka<TextBox>(f, "txtMc").Text = "2";
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataWystawienia").Value = new DateTime(DateTime.Today.Year, 2, 1);
+                Okna.Kontrolka<ComboBox>(f, "cmbSlownik").SelectedValue = "CZL";
                 foreach (var (kth, skl, netto) in new[] { ("L001", "CZ", "100"), ("L003", "WO", "50") })
                 {
-                    Okna.K<ComboBox>(f, "cmbKontrahent").SelectedValue = kth;
+                    Okna.Kontrolka<ComboBox>(f, "cmbKontrahent").SelectedValue = kth;
                     Klik(f, "btnDodajLokatora");
-                    DataGridView n = Okna.K<DataGridView>(f, "gridNaglowki");
+                    DataGridView n = Okna.Kontrolka<DataGridView>(f, "gridNaglowki");
                     n.CurrentCell = n.Rows[n.Rows.Count - 1].Cells[0];
-                    Okna.K<ComboBox>(f, "cmbSkladnik").SelectedValue = skl;
-                    Okna.K<TextBox>(f, "txtNetto").Text = netto;
+                    Okna.Kontrolka<ComboBox>(f, "cmbSkladnik").SelectedValue = skl;
+                    Okna.Kontrolka<TextBox>(f, "txtNetto").Text = netto;
                     Klik(f, "btnDodajPozycje");
                 }
                 Klik(f, "btnZapisz");
-                korekty = Okna.K<DataGridView>(f, "gridKorekty").Rows.Count;
+                korekty = Okna.Kontrolka<DataGridView>(f, "gridKorekty").Rows.Count;
                 f.Close();
             });
             Assert.Equal(1, korekty);
@@ -53,12 +53,12 @@ namespace Infra.Tests.P005
         {
             Srodowisko.Uruchom("Czynsze: Zestawienie naliczeń czynszów za mc", w =>
             {
-                Okna.K<TextBox>(w, "txtRok").Text = DateTime.Today.Year.ToString();
-                Okna.K<TextBox>(w, "txtMc").Text = "1";
+                Okna.Kontrolka<TextBox>(w, "txtRok").Text = DateTime.Today.Year.ToString();
+                Okna.Kontrolka<TextBox>(w, "txtMc").Text = "1";
                 Klik(w, "btnOK");
             }, f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 Assert.Equal(3, g.Rows.Count);
                 Assert.Equal(540m, Convert.ToDecimal(g.Rows[0].Cells["WartoscBrutto"].Value));
                 f.Close();

@@ -17,7 +17,7 @@ namespace Infra.Tests.P006
 
         static string[] Komentarze(Form f, int nrEwid)
         {
-            InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+            InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
             return Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Where(r => (int)g[r, "NrEwid"] == nrEwid).Select(r => (string)g[r, "Komentarz256"]).ToArray();
         }
 
@@ -87,38 +87,38 @@ namespace Infra.Tests.P006
             DataTable poPierwszej = null;
             Srodowisko.Uruchom("Raport błędów", Okna.Odpowiedz(DialogResult.Yes), f =>
             {
-                InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
                 Func<int> umowa = () => Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).First(r => (int)g[r, "NrEwid"] == 4 && (int)g[r, "NrProcedury"] == 1);
                 g.Row = umowa();
-                Okna.K<Button>(f, "btnPopraw").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPopraw").PerformClick();
                 posrednie = Komentarze(f, 4);
                 poPierwszej = Zmiany();
                 g.Row = umowa();
-                Okna.K<Button>(f, "btnPopraw").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPopraw").PerformClick();
                 po = Komentarze(f, 4);
                 f.Close();
             }, edycja =>
             {
                 // usunięcie zmiany spoza sprawdzania, dopisanie nowej przez wiersz nowy siatki (Delete na nim nic nie usuwa),
                 // kalendarz wpisany w zapis umowy (jeszcze w edycji przy zapisie)
-                DataGridView g = Okna.K<DataGridView>(edycja, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(edycja, "grid");
                 KliknijNaglowek(g, Wiersz(g, "Z"));
                 Klawisz(g, Keys.Delete);
                 Wpisz(g, g.NewRowIndex, "DataZmiany", Data(kwartal), "Z", Data(rok), "01", "Z1", "K1", "S1", "W1", "M1", "P1", "2", "X2");
                 KliknijNaglowek(g, g.NewRowIndex);
                 Klawisz(g, Keys.Delete);
                 Wpisz(g, Wiersz(g, "U"), "Kalendarz", "1");
-                Okna.K<Button>(edycja, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(edycja, "btnZapisz").PerformClick();
                 edycja.Close();
             }, edycja =>
             {
                 // zapisane wiersze pokazane znowu; umowa i aneks uzupełnione
-                DataGridView g = Okna.K<DataGridView>(edycja, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(edycja, "grid");
                 pokazane = g.Rows.Cast<DataGridViewRow>().Where(w => !w.IsNewRow)
                     .Select(w => new[] { "DataZmiany", "TypZmiany", "Kalendarz", "Etat" }.Select(c => w.Cells[c].FormattedValue.ToString()).ToArray()).OrderBy(w => DateTime.Parse(w[0])).ToArray();
                 Wpisz(g, Wiersz(g, "U"), "Etat", "X1");
                 Wpisz(g, Wiersz(g, "A"), "Kalendarz", "1", "X1");
-                Okna.K<Button>(edycja, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(edycja, "btnZapisz").PerformClick();
                 edycja.Close();
             });
             Assert.Equal(new[] { rok, kwartal, miesiac }, poPierwszej.Rows.Cast<DataRow>().Select(r => (DateTime)r["DataZmiany"]));

@@ -35,17 +35,17 @@ namespace Infra.Tests.P006
             var cntrl = new CntrlKPDOKPRAC(Srodowisko.Upr, XOkresy.DajXOkres(1), 631, "1", "UP/631", "NKPDOK");
             Action<Form> wypelnij = f =>
             {
-                var rodzaj = Okna.K<Infra.Formy.InfraCombo>(f, "cmbRodzStaz");
+                var rodzaj = Okna.Kontrolka<Infra.Formy.InfraCombo>(f, "cmbRodzStaz");
                 rodzaj.SelectedValue = 92;
-                Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataStazuOd").Value = new DateTime(2024, 1, 1);
-                Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataStazuDo").Value = new DateTime(2025, 6, 30);
+                Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "dtpDataStazuOd").Value = new DateTime(2024, 1, 1);
+                Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "dtpDataStazuDo").Value = new DateTime(2025, 6, 30);
                 // 20 lat stażu (próg 75) mija 10.03.2025: dokument z dnia poprzedniego
-                Assert.Equal(new DateTime(2025, 3, 9), Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataDok").Value);
-                Okna.K<Infra.Formy.InfraCombo>(f, "cmbWzorDok").SelectedValue = "JUB";
-                var symbol = Okna.K<TextBox>(f, "txtSymbolDziennika");
+                Assert.Equal(new DateTime(2025, 3, 9), Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "dtpDataDok").Value);
+                Okna.Kontrolka<Infra.Formy.InfraCombo>(f, "cmbWzorDok").SelectedValue = "JUB";
+                var symbol = Okna.Kontrolka<TextBox>(f, "txtSymbolDziennika");
                 if (!symbol.ReadOnly)
                     symbol.Text = "KJ";
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             };
             Sql("delete from KPParGlob where OkresO=0 and SyParam='GFDZIENNIK'");
             var pierwszy = Okna.Obsluz(() => cntrl.NowyDokument("S", null, null), wypelnij);

@@ -64,12 +64,12 @@ namespace Infra.Tests.P006
             Pobierz();
             Srodowisko.Uruchom("Akceptacja lub odrzucenie wniosków urlopowych pobranych z serwera e-usługi", f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                 DataGridViewRow Wiersz(string nr) => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["NrDokumentu"].Value.ToString() == nr);
                 grid.CurrentCell = Wiersz(w1).Cells["NrDokumentu"];
-                Okna.K<Button>(f, "btnAkceptuj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnAkceptuj").PerformClick();
                 grid.CurrentCell = Wiersz(w2).Cells["NrDokumentu"];
-                Okna.K<Button>(f, "btnOdrzuc").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnOdrzuc").PerformClick();
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => new[] { w1, w2 }.Contains(r.Cells["NrDokumentu"].Value.ToString()));
                 f.Close();
             });

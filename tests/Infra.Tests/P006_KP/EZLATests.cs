@@ -73,12 +73,12 @@ namespace Infra.Tests.P006
             int przed = 0, po = 0;
             Srodowisko.Uruchom("e-ZLA - Dysponowanie zwolnień lekarskich z ZUS", f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "gridZLA");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "gridZLA");
                 przed = g.Rows.Count;
                 g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Seria"].Value == "ZE").Cells["Seria"];
-                Assert.Equal(1, Okna.K<DataGridView>(f, "gridUmowy").Rows.Count);
-                Okna.K<ComboBox>(f, "cmbKodAbsencji").SelectedValue = "ZC";
-                Okna.K<Button>(f, "btnZarejestruj").PerformClick();
+                Assert.Equal(1, Okna.Kontrolka<DataGridView>(f, "gridUmowy").Rows.Count);
+                Okna.Kontrolka<ComboBox>(f, "cmbKodAbsencji").SelectedValue = "ZC";
+                Okna.Kontrolka<Button>(f, "btnZarejestruj").PerformClick();
                 po = g.Rows.Count;
                 f.Close();
             });

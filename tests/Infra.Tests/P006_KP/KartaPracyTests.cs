@@ -48,12 +48,12 @@ namespace Infra.Tests.P006
             string[][] absencje = null;
             Srodowisko.Uruchom("KPEKP Elektroniczna karta pracy - okno wyboru osób", f =>
             {
-                DataGridView osoby = Okna.K<DataGridView>(f, "gridOsoby");
+                DataGridView osoby = Okna.Kontrolka<DataGridView>(f, "gridOsoby");
                 DataGridViewRow wiersz = osoby.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells["NrEwid"].Value) == NrEwid);
                 naLiscie = wiersz != null && (string)wiersz.Cells["Nazwisko"].Value == "Kartowa";
                 osoby.CurrentCell = wiersz.Cells["Nazwisko"];
-                Okna.K<Button>(f, "btnWybierz").PerformClick();
-                absencje = Okna.K<DataGridView>(f, "gridAbsencje").Rows.Cast<DataGridViewRow>()
+                Okna.Kontrolka<Button>(f, "btnWybierz").PerformClick();
+                absencje = Okna.Kontrolka<DataGridView>(f, "gridAbsencje").Rows.Cast<DataGridViewRow>()
                     .Select(r => new[] { r.Cells["KodAbsencji"].Value.ToString(), r.Cells["_Uwagi"].Value.ToString() }).ToArray();
                 f.Close();
             });

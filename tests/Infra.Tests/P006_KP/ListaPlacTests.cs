@@ -102,11 +102,11 @@ namespace Infra.Tests.P006
             Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 4, nrListy, null); return true; },
                 f =>
                 {
-                    var rachunek = Okna.K<System.Windows.Forms.ComboBox>(f, "cmbRachunek");
+                    var rachunek = Okna.Kontrolka<System.Windows.Forms.ComboBox>(f, "cmbRachunek");
                     rachunek.SelectedItem = "12102010260000010200000000";
-                    Okna.K<System.Windows.Forms.Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<System.Windows.Forms.Button>(f, "btnOK").PerformClick();
                 },
-                f => { wierszy = Okna.K<System.Windows.Forms.DataGridView>(f, "dgvPrzelewy").Rows.Count; f.Close(); });
+                f => { wierszy = Okna.Kontrolka<System.Windows.Forms.DataGridView>(f, "dgvPrzelewy").Rows.Count; f.Close(); });
 
             Assert.Equal(2, wierszy);
             DataTable przelewy = Baza.PolDajDT_DA("select RachunekOdbiorcy, Kwota, RachunekPlatnika, TytulPrzelewu from KPWyplatyPrzelewy where NrEwid=@0 order by Lp", nrEwid, DbType.Int32, 4);

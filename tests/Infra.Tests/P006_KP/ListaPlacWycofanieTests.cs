@@ -42,8 +42,8 @@ namespace Infra.Tests.P006
             Okna.Obsluz(() => { cntrl.KPLP_Przelew_Generuj(1, 'P', 2031, 5, NrListy, null); return true; },
                 f =>
                 {
-                    Okna.K<ComboBox>(f, "cmbRachunek").SelectedItem = "12102010260000010200000000";
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<ComboBox>(f, "cmbRachunek").SelectedItem = "12102010260000010200000000";
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 },
                 f => f.Close());
             Assert.Equal(2, Wiersze("KPWyplatyPrzelewy", "Lp").Rows.Count);

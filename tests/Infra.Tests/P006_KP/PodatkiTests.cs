@@ -143,9 +143,9 @@ namespace Infra.Tests.P006
                 {
                     Func<int> wiersze = () => cntrl.DsExportPIT.XSlFormularzePodatkowe.Count(r => r.RowState != DataRowState.Deleted && r["SymbDeklaracji"].ToString() == "PIT-11T");
                     przedKopia = wiersze();
-                    Okna.K<Button>(f, "btnKopiaPoprzRoku").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnKopiaPoprzRoku").PerformClick();
                     poKopii = wiersze();
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 });
 
                 Assert.Equal(DialogResult.OK, wynik);

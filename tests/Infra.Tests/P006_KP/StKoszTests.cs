@@ -16,12 +16,12 @@ namespace Infra.Tests.P006
 
         static void Przypisz(Form f, string nrUmowy, string konto)
         {
-            InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+            InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
             int r = Wiersz(g, nrUmowy);
             Assert.True(r > 0, "brak umowy " + nrUmowy);
             g[r, "SyZak"] = "Z1";
             g[r, "KontoKosztow"] = konto;
-            Okna.K<Button>(f, "btnZapisz").PerformClick();
+            Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
         }
 
         [Fact]
@@ -30,9 +30,9 @@ namespace Infra.Tests.P006
             bool byla = false, poZapisie = true;
             Srodowisko.Uruchom("Przydział osób do kont i stanowisk kosztów - komu brak", f =>
             {
-                byla = Wiersz(Okna.K<InfraFlexGrid>(f, "grid"), "UP/1") > 0;
+                byla = Wiersz(Okna.Kontrolka<InfraFlexGrid>(f, "grid"), "UP/1") > 0;
                 Przypisz(f, "UP/1", "501-01");
-                poZapisie = Wiersz(Okna.K<InfraFlexGrid>(f, "grid"), "UP/1") > 0;
+                poZapisie = Wiersz(Okna.Kontrolka<InfraFlexGrid>(f, "grid"), "UP/1") > 0;
                 f.Close();
             });
             Assert.True(byla);
@@ -48,7 +48,7 @@ namespace Infra.Tests.P006
             Srodowisko.Uruchom("Przydział osób do kont i stanowisk kosztów", f =>
             {
                 Przypisz(f, "UP/2", "502-02");
-                InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
                 konto = (string)g[Wiersz(g, "UP/2"), "KontoKosztow"];
                 f.Close();
             });
@@ -62,15 +62,15 @@ namespace Infra.Tests.P006
             int wierszy = 0, umow = 0;
             Srodowisko.Uruchom("Przydział osób do kont i stanowisk kosztów - wydruk", f =>
             {
-                InfraFlexGrid g = Okna.K<InfraFlexGrid>(f, "grid");
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
                 Assert.False(g.AllowEditing);
                 umow = g.Rows.Count - g.Rows.Fixed;
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
             }, podglad =>
             {
-                wierszy = Okna.K<DataGridView>(podglad, "grid").Rows.Count;
-                Assert.Contains("Przydział osób do kont i stanowisk kosztów", Okna.K<Label>(podglad, "lblNaglowek").Text);
+                wierszy = Okna.Kontrolka<DataGridView>(podglad, "grid").Rows.Count;
+                Assert.Contains("Przydział osób do kont i stanowisk kosztów", Okna.Kontrolka<Label>(podglad, "lblNaglowek").Text);
                 podglad.Close();
             });
             Assert.True(umow >= 2);

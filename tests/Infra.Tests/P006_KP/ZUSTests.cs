@@ -82,9 +82,9 @@ namespace Infra.Tests.P006
             Srodowisko.Uruchom("Eksport raportów ZUS", f =>
             {
                 ((ComboBox)f.Controls.Find("cmbKodFormularza", true)[0]).SelectedIndex = 0;
-                Okna.K<NumericUpDown>(f, "nudMiesiac").Value = 6;
-                Okna.K<NumericUpDown>(f, "nudRok").Value = 2023;
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Okna.Kontrolka<NumericUpDown>(f, "nudMiesiac").Value = 6;
+                Okna.Kontrolka<NumericUpDown>(f, "nudRok").Value = 2023;
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             }, f => { Assert.Contains("Wygenerowano formularze RCA", EZLATests.Komunikat(f)); f.Close(); }, Anuluj);
             XmlDocument d = Plik(Path.Combine(folder, "ZUS_RCA_06_2023_01.XML"));
             var ns = Ns(d);
@@ -111,16 +111,16 @@ namespace Infra.Tests.P006
             Pracownik(612, "90020354321", "Zuańska", 0m);
             Srodowisko.Uruchom("Eksport dokumentów zgłoszeniowych ZUS", f =>
             {
-                Okna.K<DateTimePicker>(f, "dtpDataUmOd").Value = Czerwiec;
-                Okna.K<DateTimePicker>(f, "dtpDataUmDo").Value = Czerwiec.AddMonths(1).AddDays(-1);
-                Okna.K<DateTimePicker>(f, "dtpDataDok").Value = new DateTime(2023, 6, 5);
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataUmOd").Value = Czerwiec;
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataUmDo").Value = Czerwiec.AddMonths(1).AddDays(-1);
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataDok").Value = new DateTime(2023, 6, 5);
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             }, osoby =>
             {
-                DataGridView g = Okna.K<DataGridView>(osoby, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(osoby, "grid");
                 DataGridViewRow w = g.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["NrEwid"].Value == 612);
                 w.Cells["Zaznaczenie"].Value = true;
-                Okna.K<Button>(osoby, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(osoby, "btnOK").PerformClick();
             }, Anuluj);
             XmlDocument d = Plik(Path.Combine(folder, "ZUS_ZUA_ZUAŃSKA_EWA.XML"));
             var ns = Ns(d);
@@ -142,10 +142,10 @@ namespace Infra.Tests.P006
             Sql("insert into KPKOPWarunkiSzczegolne (NrEwid, TypUmowy, NrUmowy, OdDnia, DoDnia, KodZUS) values (613, '1', 'UP/613', @0, null, 'A05')", new DateTime(2023, 7, 1), DbType.DateTime, 8);
             Srodowisko.Uruchom("Eksport dokumentów ZSWA", f =>
             {
-                Okna.K<NumericUpDown>(f, "nudRok").Value = 2023;
-                ComboBox osoba = Okna.K<ComboBox>(f, "cmbOsoba");
+                Okna.Kontrolka<NumericUpDown>(f, "nudRok").Value = 2023;
+                ComboBox osoba = Okna.Kontrolka<ComboBox>(f, "cmbOsoba");
                 osoba.SelectedItem = osoba.Items.Cast<Infra.Typy.KodOpis>().Single(k => k.Kod == "613");
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             }, f => { Assert.Contains("Dopisanych pozycji: 1", EZLATests.Komunikat(f)); f.Close(); }, Anuluj);
             XmlDocument d = Plik(Path.Combine(folder, "ZUS_ZSWA_2023_01.XML"));
             var ns = Ns(d);
@@ -160,20 +160,20 @@ namespace Infra.Tests.P006
         /// <summary>Wiersze podglądu wydruku: teksty komórek według nagłówków kolumn</summary>
         static Dictionary<string, string>[] Wiersze(Form podglad)
         {
-            DataGridView g = Okna.K<DataGridView>(podglad, "grid");
+            DataGridView g = Okna.Kontrolka<DataGridView>(podglad, "grid");
             return g.Rows.Cast<DataGridViewRow>().Select(r => g.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.HeaderText, c => (string)r.Cells[c.Index].Value)).ToArray();
         }
 
         /// <summary>Warunki zestawienia za listopad 2023 w wariancie wybranym z listy (i FP od sumy podstaw), druk</summary>
         static Action<Form> WarunkiDRA(string wariant, bool fpOdPodstaw = false) => f =>
         {
-            Okna.K<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(2023, 11, 1);
-            Okna.K<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(2023, 11, 30);
-            ComboBox w = Okna.K<ComboBox>(f, "cmbWariant");
+            Okna.Kontrolka<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(2023, 11, 1);
+            Okna.Kontrolka<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(2023, 11, 30);
+            ComboBox w = Okna.Kontrolka<ComboBox>(f, "cmbWariant");
             w.SelectedIndex = w.FindStringExact(wariant);
             Assert.NotEqual(-1, w.SelectedIndex);
-            Okna.K<CheckBox>(f, "chkSklFP").Checked = fpOdPodstaw;
-            Okna.K<Button>(f, "btnOK").PerformClick();
+            Okna.Kontrolka<CheckBox>(f, "chkSklFP").Checked = fpOdPodstaw;
+            Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
         };
 
         [Fact]
@@ -186,7 +186,7 @@ namespace Infra.Tests.P006
             // warianty wybiera się kolejno w oknie warunków, które po każdym wydruku otwiera się ponownie
             Srodowisko.Uruchom("ZUS - Zestawienie składek do DRA", WarunkiDRA("1 - według osób"), podglad =>
             {
-                Assert.Contains("Za okres od 11/2023 do 11/2023", Okna.K<Label>(podglad, "lblNaglowek").Text);
+                Assert.Contains("Za okres od 11/2023 do 11/2023", Okna.Kontrolka<Label>(podglad, "lblNaglowek").Text);
                 w1 = Wiersze(podglad);
                 podglad.Close();
             }, WarunkiDRA("2 - według list płac"), podglad => { w2 = Wiersze(podglad); podglad.Close(); },

@@ -65,16 +65,16 @@ namespace Infra.Tests.P007_XInfra
             {
                 string ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NorreVio.dll.ini");
                 File.WriteAllLines(ini, new[] { "KTH", CryptoStringHelper.Encrypt(Srodowisko.Baza().ConnectionString, "<encryption-key-placeholder>") });
-                string bylo = P.Str("select Wartosc from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
-                P.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'; insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', 'KA')");
+                string bylo = Pomoc.Str("select Wartosc from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
+                Pomoc.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'; insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', 'KA')");
                 var u = new IntegracjeBaseClass().DajUprawnieniaTestowe();
                 Assert.Equal("RSAINSTALA", u.Login);
                 Assert.True(u.CzyUprawniony("FK", "SLOW", "REJESTRY"));
                 Assert.Equal("KA", IntegracjeBaseClass.sySlow);
-                P.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
+                Pomoc.Db.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR' and Parametr = 'SYSLOWKTH'");
                 new IntegracjeBaseClass().DajUprawnieniaTestowe();
                 Assert.Equal("KTH", IntegracjeBaseClass.sySlow);
-                if (bylo != null) P.Db.PolBezW("insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', @0)", P.T(bylo));
+                if (bylo != null) Pomoc.Db.PolBezW("insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'SYSLOWKTH', @0)", Pomoc.T(bylo));
             }
             finally
             {
@@ -102,14 +102,14 @@ namespace Infra.Tests.P007_XInfra
             Assert.Equal(new DateTime(2024, 3, 31), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2024).Keys.ElementAt(2));
             Assert.DoesNotContain(new DateTime(2024, 12, 24), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2024).Keys);
             Assert.Contains(new DateTime(2025, 12, 24), Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.DajSwieta(2025).Keys);
-            P.Db.PolBezW("delete from UtilAkcjeOkresowe; delete from XSwieta");
+            Pomoc.Db.PolBezW("delete from UtilAkcjeOkresowe; delete from XSwieta");
             Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
             int rok = DateTime.Today.Year;
-            Assert.Equal(1, P.Ile("select count(*) from XSwieta where Data = @0", new DateTime(rok, 11, 11), System.Data.DbType.DateTime, 8));
-            Assert.Equal(1, P.Ile("select count(*) from UtilAkcjeOkresowe where Kod = 'SWIETA' and OstatnieUruchomienie = @0", DateTime.Today, System.Data.DbType.DateTime, 8));
-            P.Db.PolBezW("delete from XSwieta");
+            Assert.Equal(1, Pomoc.Ile("select count(*) from XSwieta where Data = @0", new DateTime(rok, 11, 11), System.Data.DbType.DateTime, 8));
+            Assert.Equal(1, Pomoc.Ile("select count(*) from UtilAkcjeOkresowe where Kod = 'SWIETA' and OstatnieUruchomienie = @0", DateTime.Today, System.Data.DbType.DateTime, 8));
+            Pomoc.Db.PolBezW("delete from XSwieta");
             Infra.XInfra.AkcjeOkresowe.CntrlAkcjeOkresowe.Alert();
-            Assert.Equal(0, P.Ile("select count(*) from XSwieta"));
+            Assert.Equal(0, Pomoc.Ile("select count(*) from XSwieta"));
             Infra.XInfra.AkcjeOkresowe.Akcje.SWIETA.RUN(null, Srodowisko.Upr);
         }
     
@@ -118,10 +118,10 @@ namespace Infra.Tests.P007_XInfra
         public void PKD_w_wersji_obowiazujacej_w_roku_modulu()
         {
             Assert.NotNull(Srodowisko.Upr);
-            P.Db.PolBezW("insert into XPKD (Rok, SyPKD, NzPKD) values (2007, '99.99.Z', 'stara'), (2025, '99.99.Z', 'nowa'), (2099, '99.99.Z', 'przyszła')");
+            Pomoc.Db.PolBezW("insert into XPKD (Rok, SyPKD, NzPKD) values (2007, '99.99.Z', 'stara'), (2025, '99.99.Z', 'nowa'), (2099, '99.99.Z', 'przyszła')");
             var dt = Infra.XInfra.XPKD.DajWszystkoRok(new System.Data.DataSet(), "FAKT").Tables["XPKD"];
             Assert.Equal("nowa", Assert.Single(dt.Rows.Cast<System.Data.DataRow>(), r => r["SyPKD"].Equals("99.99.Z"))["NzPKD"]);
-            P.Db.PolBezW("delete from XPKD where SyPKD = '99.99.Z'");
+            Pomoc.Db.PolBezW("delete from XPKD where SyPKD = '99.99.Z'");
         }
     
 
@@ -134,15 +134,15 @@ namespace Infra.Tests.P007_XInfra
                 f =>
                 {
                     v.OdswiezDane();
-                    Okna.K<System.Windows.Forms.BindingNavigator>(f, "bindingNavigator").Items["toolStripButtonDopisz"].PerformClick();
+                    Okna.Kontrolka<System.Windows.Forms.BindingNavigator>(f, "bindingNavigator").Items["toolStripButtonDopisz"].PerformClick();
                     Assert.Equal("Niedziela", v.WybranyWiersz.CustDzienTygZak);
-                    Assert.Equal(1, P.Ile("select count(*) from KPParNiedziela where DtPoczN = 6 and GodzPoczN = 22"));
+                    Assert.Equal(1, Pomoc.Ile("select count(*) from KPParNiedziela where DtPoczN = 6 and GodzPoczN = 22"));
                     f.Close();
                 },
-                d => { P.Wpisz(d, "odDnia", "2025-01-01"); P.Klik(d, "btnOK"); });
+                d => { Pomoc.Wpisz(d, "odDnia", "2025-01-01"); Pomoc.Klik(d, "btnOK"); });
             Assert.Equal(6, Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(2025, 3, 1)).dtPoczN);
             Assert.Null(Infra.XInfra.XKPSlowniki.KPParNiedziela.DajObiektDlaDaty(new DateTime(1900, 1, 1)));
-            P.Db.PolBezW("delete from KPParNiedziela where OdDnia = '2025-01-01'");
+            Pomoc.Db.PolBezW("delete from KPParNiedziela where OdDnia = '2025-01-01'");
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Infra.XInfra;
 using Infra.XInfra.DaneFirmy;
 using Xunit;
-using static Infra.Tests.P007_XInfra.P;
+using static Infra.Tests.P007_XInfra.Pomoc;
 
 namespace Infra.Tests.P007_XInfra
 {
@@ -28,7 +28,7 @@ namespace Infra.Tests.P007_XInfra
                 Assert.Equal("Kraków", Str("select Miejscowosc from XFirmaCechyKoresp where Domyslny and OkresO = 1"));
                 f.Close();
             },
-            d => { Assert.False(Okna.K<Control>(d, "syPodm").Enabled); Wpisz(d, "naSkrFirmy", "Firma SA"); Klik(d, "btnOK"); },
+            d => { Assert.False(Okna.Kontrolka<Control>(d, "syPodm").Enabled); Wpisz(d, "naSkrFirmy", "Firma SA"); Klik(d, "btnOK"); },
             d => { Wpisz(d, "syPodm", "02"); Wpisz(d, "naSkrFirmy", "Oddział"); Zaznacz(d, true, "aktywny"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes),
             d => { Wpisz(d, "miejscowosc", "Kraków"); Zaznacz(d, true, "domyslny"); Klik(d, "btnOK"); });

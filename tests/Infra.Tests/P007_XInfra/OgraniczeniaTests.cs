@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infra.XInfra;
 using Xunit;
-using static Infra.Tests.P007_XInfra.P;
+using static Infra.Tests.P007_XInfra.Pomoc;
 
 namespace Infra.Tests.P007_XInfra
 {
@@ -41,16 +41,16 @@ namespace Infra.Tests.P007_XInfra
             o => { Klik(o, "btnDodaj"); Assert.Contains(Tabela(o).Select(), r => r["Kod32"].Equals(kod)); o.Close(); },
             d =>
             {
-                Okna.K<ComboBox>(d, "dzialanie").SelectedValue = "Wybor";
+                Okna.Kontrolka<ComboBox>(d, "dzialanie").SelectedValue = "Wybor";
                 if (szukaj)
                 {
-                    Pisz(Okna.K<TextBox>(d, "kod32"), "X999");
+                    Pisz(Okna.Kontrolka<TextBox>(d, "kod32"), "X999");
                     Klik(d, "btnOK");
                     Assert.Equal(0, Ile("select count(*) from XSlowOperator where SySlow = @0 and Kod32 = 'X999'", T(sySlow)));
                     Klik(d, "btnSzukajSymbolu");
-                    Assert.Equal(kod, Okna.K<Control>(d, "kod32").Text);
+                    Assert.Equal(kod, Okna.Kontrolka<Control>(d, "kod32").Text);
                 }
-                else Pisz(Okna.K<TextBox>(d, "kod32"), "7");
+                else Pisz(Okna.Kontrolka<TextBox>(d, "kod32"), "7");
                 Klik(d, "btnOK");
             } };
             if (szukaj) kroki.Add(Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Symbolu X999 nie ma w słowniku " + sySlow, t)));

@@ -6,11 +6,11 @@ using Infra.Bazy;
 namespace Infra.Tests.P007_XInfra
 {
     /// <summary>Obsługa okien słowników 007 w testach</summary>
-    static class P
+    static class Pomoc
     {
         public static DostepBd Db => Srodowisko.Upr.DajDostepBd();
-        public static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
-        public static void Wpisz(Form f, string pole, string tekst) => Okna.K<Control>(f, pole).Text = tekst;
+        public static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
+        public static void Wpisz(Form f, string pole, string tekst) => Okna.Kontrolka<Control>(f, pole).Text = tekst;
         /// <summary>Wpisuje tekst w pole znak po znaku, jak klawiatura (WM_CHAR); zaznaczony dotychczasowy tekst zastępuje</summary>
         public static void Pisz(TextBox pole, string tekst)
         {
@@ -20,13 +20,13 @@ namespace Infra.Tests.P007_XInfra
                 typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(pole, new object[] { Message.Create(pole.Handle, 0x0102, (System.IntPtr)z, System.IntPtr.Zero) });
         }
-        public static void Zaznacz(Form f, bool wartosc, string pole) => Okna.K<CheckBox>(f, pole).Checked = wartosc;
-        public static DataTable Tabela(Form f, string siatka = "grid") => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
+        public static void Zaznacz(Form f, bool wartosc, string pole) => Okna.Kontrolka<CheckBox>(f, pole).Checked = wartosc;
+        public static DataTable Tabela(Form f, string siatka = "grid") => (DataTable)Okna.Kontrolka<DataGridView>(f, siatka).DataSource;
 
         /// <summary>Ustawia siatkę na wierszu, w którym kolumna ma podaną wartość</summary>
         public static void Wiersz(Form f, string kolumna, object wartosc, string siatka = "grid")
         {
-            DataGridView g = Okna.K<DataGridView>(f, siatka);
+            DataGridView g = Okna.Kontrolka<DataGridView>(f, siatka);
             DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => Equals(((DataRowView)x.DataBoundItem)[kolumna].ToString(), wartosc.ToString()));
             g.CurrentCell = r.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
         }

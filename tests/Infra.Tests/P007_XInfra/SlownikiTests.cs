@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Xunit;
-using static Infra.Tests.P007_XInfra.P;
+using static Infra.Tests.P007_XInfra.Pomoc;
 
 namespace Infra.Tests.P007_XInfra
 {
@@ -23,7 +23,7 @@ namespace Infra.Tests.P007_XInfra
                 f.Close();
             },
             d => { Wpisz(d, "syKraj", "DE"); Wpisz(d, "naPL", "Niemcy"); Zaznacz(d, true, "czyUE"); Klik(d, "btnOK"); },
-            d => { Assert.False(Okna.K<Control>(d, "syKraj").Enabled); Wpisz(d, "syWaluty", "EUR"); Klik(d, "btnOK"); },
+            d => { Assert.False(Okna.Kontrolka<Control>(d, "syKraj").Enabled); Wpisz(d, "syWaluty", "EUR"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
 
@@ -143,7 +143,7 @@ namespace Infra.Tests.P007_XInfra
         {
             Srodowisko.Uruchom("FAKT: Pozycje słowników pomocniczych", f =>
             {
-                Assert.Equal("JM", Okna.K<ComboBox>(f, "cbSlownik").SelectedValue);
+                Assert.Equal("JM", Okna.Kontrolka<ComboBox>(f, "cbSlownik").SelectedValue);
                 Assert.NotNull(Tabela(f).Rows.Find(new object[] { "FAKT", "JM", "szt" }));
                 Klik(f, "btnDodaj");
                 Assert.Equal("metr", Str("select Nazwa from XSlowPomPozycje where Modul = 'FAKT' and KodSlownika = 'JM' and Kod = 'm'"));

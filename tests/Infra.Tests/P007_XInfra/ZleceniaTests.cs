@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using Xunit;
-using static Infra.Tests.P007_XInfra.P;
+using static Infra.Tests.P007_XInfra.Pomoc;
 
 namespace Infra.Tests.P007_XInfra
 {
     public class ZleceniaTests
     {
-        static void Wybierz(Form f, string pole, string wartosc) => Okna.K<ComboBox>(f, pole).SelectedValue = wartosc;
+        static void Wybierz(Form f, string pole, string wartosc) => Okna.Kontrolka<ComboBox>(f, pole).SelectedValue = wartosc;
 
         [Fact]
         public void Struktura_symbolu_z_czlonami()
@@ -28,8 +28,8 @@ namespace Infra.Tests.P007_XInfra
                 Wybierz(d, "tablica", "EMKAIM"); Wpisz(d, "dlugKol", "7"); Wpisz(d, "iloCzl", "2");
                 Klik(d, "btnCzlonDodaj"); Klik(d, "btnCzlonDodaj"); Klik(d, "btnOK");
             },
-            c => { Assert.Equal("5", Okna.K<Control>(c, "dlCzl").Text); Wpisz(c, "dlCzl", "3"); Wpisz(c, "znakRozdz", "/"); Klik(c, "btnOK"); },
-            c => { Assert.Equal("3", Okna.K<Control>(c, "dlCzl").Text); Klik(c, "btnOK"); },
+            c => { Assert.Equal("5", Okna.Kontrolka<Control>(c, "dlCzl").Text); Wpisz(c, "dlCzl", "3"); Wpisz(c, "znakRozdz", "/"); Klik(c, "btnOK"); },
+            c => { Assert.Equal("3", Okna.Kontrolka<Control>(c, "dlCzl").Text); Klik(c, "btnOK"); },
             d => { Wpisz(d, "opisDef", "Indeksy"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes));
         }
@@ -57,7 +57,7 @@ namespace Infra.Tests.P007_XInfra
             },
             d => { Wpisz(d, "syZlec", "Z/2"); Wpisz(d, "nzZlec", "Malowanie"); Klik(d, "btnOK"); },
             d => { Wpisz(d, "nzZlec", "Malowanie biura"); Klik(d, "btnOK"); },
-            d => { Assert.False(Okna.K<Control>(d, "syZlec").Enabled); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
+            d => { Assert.False(Okna.Kontrolka<Control>(d, "syZlec").Enabled); Wybierz(d, "syStan", "K02"); Klik(d, "btnOK"); },
             Okna.Odpowiedz(DialogResult.Yes),
             Okna.Odpowiedz(DialogResult.OK),
             d => { Wpisz(d, "syZlec", "Z/3"); Wpisz(d, "nzZlec", "Sprzątanie"); Klik(d, "btnOK"); },

@@ -61,7 +61,7 @@ namespace Infra.Tests.P008
                 naLiscie = true;
                 nazwa = wiersz.NazwaKTH1;
                 wiersz.Zaznaczony = true;
-                Okna.K<Button>(f, "btnEksport").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnEksport").PerformClick();
                 ds = ((FrmDysponowaniePrzelewow)f).DSet;
                 poEksporcieNaLiscie = ds.HBDyspozycjePrzelewu.Any(r => r.System == "NHB" && r.NrPrzelewu == nr);
                 innyNaLiscie = ds.HBDyspozycjePrzelewu.Any(r => r.System == "NHB" && r.NrPrzelewu == nrInny);
@@ -106,7 +106,7 @@ namespace Infra.Tests.P008
                 {
                     foreach (var r in ((FrmDysponowaniePrzelewow)f).DSet.HBDyspozycjePrzelewu.Where(r => r.System == "NHB" && zaznaczone.Contains(r.NrPrzelewu)))
                         r.Zaznaczony = true;
-                    Okna.K<Button>(f, "btnEksport").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnEksport").PerformClick();
                     f.Close();
                 },
                 f => Okna.Odpowiedz(DialogResult.Yes)(f),
@@ -154,26 +154,26 @@ namespace Infra.Tests.P008
             {
                 Srodowisko.Uruchom("Dysponowanie przelewów", f =>
                 {
-                    Okna.K<Button>(f, "btnDopisz").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnDopisz").PerformClick();
                     f.Close();
                 }, f =>
                 {
-                    Control kth = Okna.K<Control>(f, "pskSyKth");
-                    Wpisz(Okna.K<Control>(f, "pskSySlow"), "KTH");
+                    Control kth = Okna.Kontrolka<Control>(f, "pskSyKth");
+                    Wpisz(Okna.Kontrolka<Control>(f, "pskSySlow"), "KTH");
                     Wpisz(kth, "NIEMA99");
-                    var kwota = Okna.K<Infra.Formy.NumBox>(f, "numKwota");
+                    var kwota = Okna.Kontrolka<Infra.Formy.NumBox>(f, "numKwota");
                     Wpisz(kwota, "12,50");
-                    Wpisz(Okna.K<Control>(f, "txtTytulem"), "FV 14/PRZEL");
+                    Wpisz(Okna.Kontrolka<Control>(f, "txtTytulem"), "FV 14/PRZEL");
                     bladKwoty = ((ErrorProvider)typeof(Infra.Formy.NumBox).GetField("wykrzyknik", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .GetValue(kwota)).GetError(kwota);
                     // zmiana słownika czyści przy pierwszym OK kontrahenta wpisanego pod dawnym słownikiem: wpisany jeszcze raz
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                     Wpisz(kth, "NIEMA99");
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                     Wpisz(kth, bezKonta);
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                     Wpisz(kth, zKontem);
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 }, odmowa, odmowa, odmowa);
                 Assert.Equal("", bladKwoty);
                 Assert.Equal(3, komunikaty.Count);
@@ -207,16 +207,16 @@ namespace Infra.Tests.P008
             int wysylek = 0, przelewow = 0;
             Srodowisko.Uruchom("Przegląd płatności przekazanych do dyspozycji", f =>
             {
-                Okna.K<TextBox>(f, "txtSySlow").Text = "KTH";
-                Okna.K<TextBox>(f, "txtSyKth").Text = Kth;
-                Okna.K<Button>(f, "btnFiltruj").PerformClick();
-                DataGridView w = Okna.K<DataGridView>(f, "gridWysylki");
-                DataGridView p = Okna.K<DataGridView>(f, "gridPrzelewy");
+                Okna.Kontrolka<TextBox>(f, "txtSySlow").Text = "KTH";
+                Okna.Kontrolka<TextBox>(f, "txtSyKth").Text = Kth;
+                Okna.Kontrolka<Button>(f, "btnFiltruj").PerformClick();
+                DataGridView w = Okna.Kontrolka<DataGridView>(f, "gridWysylki");
+                DataGridView p = Okna.Kontrolka<DataGridView>(f, "gridPrzelewy");
                 w.CurrentCell = w.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["NrWysylki"].Value == nrWysylki).Cells["NrWysylki"];
                 wysylek = w.Rows.Count;
                 przelewow = p.Rows.Count;
                 p.CurrentCell = p.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells["NrPrzelewu"].Value == nr && (string)r.Cells["System"].Value == "NHB").Cells["NrPrzelewu"];
-                Okna.K<Button>(f, "btnPrzywroc").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPrzywroc").PerformClick();
                 f.Close();
             }, f => { Assert.Equal("Przegląd płatności przekazanych do dyspozycji", f.Text); Okna.Odpowiedz(DialogResult.Yes)(f); });
             Assert.True(wysylek >= 1);
@@ -238,12 +238,12 @@ namespace Infra.Tests.P008
             string brakLicencji = null;
             Srodowisko.Uruchom("Dysponowanie przelewów", f =>
             {
-                Okna.K<Button>(f, "btnBialeKontaWszystkie").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnBialeKontaWszystkie").PerformClick();
                 f.Close();
             }, f =>
             {
                 Assert.IsType<Infra.NFK.BialeKontaBankowe.FrmBialeKontaWeryfikacja>(f);
-                Okna.K<Button>(f, "dbtnSprawdz").PerformClick();
+                Okna.Kontrolka<Button>(f, "dbtnSprawdz").PerformClick();
                 f.Close();
             },
             f => { Assert.Equal("Sprawdzanie kont", f.Text); Okna.Odpowiedz(DialogResult.Yes)(f); },
@@ -263,9 +263,9 @@ namespace Infra.Tests.P008
             string[] wyniki = null;
             Srodowisko.Uruchom("Raport sprawdzania białych kont", f =>
             {
-                Okna.K<TextBox>(f, "txtNip").Text = nip;
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
-                wyniki = Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["WynikSprawdzenia"].Value.ToString()).ToArray();
+                Okna.Kontrolka<TextBox>(f, "txtNip").Text = nip;
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                wyniki = Okna.Kontrolka<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["WynikSprawdzenia"].Value.ToString()).ToArray();
                 f.Close();
             });
             Assert.Equal(new[] { "NIEZNANY", "ZGODNE" }, wyniki);
@@ -290,20 +290,20 @@ namespace Infra.Tests.P008
             {
                 Srodowisko.Uruchom("Dysponowanie przelewów", f =>
                 {
-                    Okna.K<Button>(f, "btnDopiszFK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnDopiszFK").PerformClick();
                     f.Close();
                 }, f =>
                 {
-                    var sySlow = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSySlow");
+                    var sySlow = Okna.Kontrolka<Infra.Formy.ProstySlownikKontrolka>(f, "pskSySlow");
                     sySlow.Text = "KTH";
                     Assert.Equal("", sySlow.Sprawdz());
-                    var syKth = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskSyKth");
+                    var syKth = Okna.Kontrolka<Infra.Formy.ProstySlownikKontrolka>(f, "pskSyKth");
                     syKth.Text = kth;
                     Assert.Equal("", syKth.Sprawdz());
-                    kontoWPolu = Okna.K<Infra.Formy.ProstySlownikKontrolka>(f, "pskXKonto").Text;
-                    Okna.K<Button>(f, "btnRozrach").PerformClick();
-                    Okna.K<Button>(f, "btnOK").PerformClick();
-                }, f => Okna.K<Button>(f, "btnOK").PerformClick());
+                    kontoWPolu = Okna.Kontrolka<Infra.Formy.ProstySlownikKontrolka>(f, "pskXKonto").Text;
+                    Okna.Kontrolka<Button>(f, "btnRozrach").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
+                }, f => Okna.Kontrolka<Button>(f, "btnOK").PerformClick());
                 Assert.Equal(kontoKth, kontoWPolu);
                 DataRow d = Baza.PolDajDT_DA("select KontoKth, KthBank, Kwota, Tytulem, Status, NrPrzelewu from HBDyspozycjePrzelewu where OkresO = " + OkresO +
                     " and System = 'NFK' and SyKth like '%" + kth + "'").Rows.Cast<DataRow>().Single();

@@ -146,12 +146,12 @@ namespace Infra.Tests.P008
                         ObslugaDowodowTests.Klik(lista, "btnDowodKoniec");
                         break;
                     case NFK.WprowadzanieDokumentow.ObslugaDowodow.FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "SP01";
-                        var miesiace = Okna.K<ComboBox>(d, "cmbOkres");
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "SP01";
+                        var miesiace = Okna.Kontrolka<ComboBox>(d, "cmbOkres");
                         miesiace.SelectedIndex = miesiace.FindStringExact(rok + "/10");
-                        Okna.K<DateTimePicker>(d, "dtpDataSporzadzenia").Value = new DateTime(rok, 10, 15);
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Sprzedaż towarów";
+                        Okna.Kontrolka<DateTimePicker>(d, "dtpDataSporzadzenia").Value = new DateTime(rok, 10, 15);
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Sprzedaż towarów";
                         ObslugaDowodowTests.Klik(d, "btnDokumenty");
                         ObslugaDowodowTests.Klik(d, "btnDekretDopisz");
                         ObslugaDowodowTests.Klik(d, "btnDekretDopisz");
@@ -161,7 +161,7 @@ namespace Infra.Tests.P008
                         ObslugaDowodowTests.Klik(d, "btnAnuluj");
                         break;
                     case NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.FrmSprzedazKraj z:
-                        var g = (Infra.Formy.InfraFlexGrid)Okna.K<NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeSprzedazKraj>(z, "ucPozycje")
+                        var g = (Infra.Formy.InfraFlexGrid)Okna.Kontrolka<NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeSprzedazKraj>(z, "ucPozycje")
                             .Controls.Find("dgPozycje", true).Single();
                         // pierwszą pozycję pustego dokumentu użytkownik dodaje strzałką w dół
                         int w = g.Rows.Count;
@@ -191,16 +191,16 @@ namespace Infra.Tests.P008
                 string[] naEkranie = null;
                 Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
                 {
-                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
+                    var miesiace = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
                     var bdsMiesiac = (BindingSource)miesiace.DataSource;
                     miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 10);
-                    Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|UZG-SPRZ";
-                    var rejestry = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
+                    Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|UZG-SPRZ";
+                    var rejestry = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
                     RozrachunkiTests.Zaznacz(rejestry, Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed)
                         .Single(i => (string)((DataRowView)rejestry.Rows[i].DataSource)["SyRejestru"] == "SP01"), "CustWybor");
-                    Okna.K<RadioButton>(f, "rbPokazWszystko").PerformClick();
-                    Okna.K<Button>(f, "btnPokaz").PerformClick();
-                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgDane");
+                    Okna.Kontrolka<RadioButton>(f, "rbPokazWszystko").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                    var siatka = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(f, "dgDane");
                     naEkranie = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed).Where(i => !siatka.Rows[i].IsNode)
                         .Select(i => siatka[i, "SyRejestruVat"] + "|" + siatka[i, "KontoOpis"] + "|" + Kwota(siatka[i, "KwotaRejVat"]) + "|" + Kwota(siatka[i, "Obroty"])).ToArray();
                     f.Close();
@@ -369,7 +369,7 @@ namespace Infra.Tests.P008
                     Assert.True(rpt.PokazWyborParamtrowRejestry01(filtrSiatki, tytuly, null));
                     Okna.Obsluz(() => { rpt.PokazWydruk(parametry, false, "VatFaktury", dsRej, szerokosci, null); return 0; }, wydruk =>
                     {
-                        naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                        naWydruku = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                             .Select(r => r["W1"] + "|" + (!r.IsNull("CustPoziomSumy") && (int)r["CustPoziomSumy"] > 0 ? "suma" : r["W2"]) + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
                         wydruk.Close();
                     });
@@ -447,7 +447,7 @@ namespace Infra.Tests.P008
                     Assert.True(rpt.PokazWyborParamtrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
                     Okna.Obsluz(() => { rpt.PokazWydruk(parametryEw, dsSumy, null, null); return 0; }, wydruk =>
                     {
-                        var g = Okna.K<DataGridView>(wydruk, "grid");
+                        var g = Okna.Kontrolka<DataGridView>(wydruk, "grid");
                         wzorceWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)["WzorzecSumyVat"]).ToArray();
                         var glowny = ((Wydruki.Prezentacja.FrmWydruk)wydruk).RaportGlowny;
                         var podraport = glowny.Fields["rptSumy"].Subreport;
@@ -717,14 +717,14 @@ namespace Infra.Tests.P008
                     var okno = Infra.NFK.FormularzePodatkowe.Katalog.KatalogFormularzy.Instancja.StworzOknoParametrowDeklaracji(formularz, XOkresy.DajXOkres(1));
                     Assert.True(Okna.Obsluz(() => okno.OtworzOkno(Srodowisko.Upr, cntrl, formularz, null), f =>
                     {
-                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
+                        var miesiace = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbOkresOd");
                         var bds = (BindingSource)miesiace.DataSource;
                         miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
                         if (symbol == "JPK_V7K")
-                            Okna.K<CheckBox>(f, "chkCzyVat7K").Checked = true;
+                            Okna.Kontrolka<CheckBox>(f, "chkCzyVat7K").Checked = true;
                         else
-                            Okna.K<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
-                        Okna.K<Button>(f, "btnOK").PerformClick();
+                            Okna.Kontrolka<ComboBox>(f, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                        Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                     }));
                     konstruktor = okno.KonstruktorDeklaracji;
                 }
@@ -802,40 +802,40 @@ namespace Infra.Tests.P008
                 string wzorzecPol = null, tresc = null, podatnicy = null, dokumentyOkna = null;
                 Okna.Obsluz(() => new FrmXSlFormularzePodatkoweFK(Srodowisko.Upr, new CntrlFormularzePodatkowe(Srodowisko.Upr, XOkresy.DajXOkres(1)), XOkresy.DajXOkres(1)).ShowDialog(), f =>
                 {
-                    var bds = (BindingSource)Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgMain").DataSource;
+                    var bds = (BindingSource)Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(f, "dgMain").DataSource;
                     bds.Position = Enumerable.Range(0, bds.Count).Single(i => (string)((DataRowView)bds[i])["SymbDeklaracji"] == "JPK_V7M");
                     Assert.Equal(3, Convert.ToInt32(((DataRowView)bds.Current)["NumerWzoru"]));
-                    Okna.K<Button>(f, "btnDefinicjaWartosci").PerformClick();
-                    Okna.K<Button>(f, "btnTworzDeklaracje").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnDefinicjaWartosci").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnTworzDeklaracje").PerformClick();
                     f.Close();
                 }, definicje =>
                 {
-                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(definicje, "dgMain");
+                    var siatka = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(definicje, "dgMain");
                     pola = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
                         .Select(i => siatka[i, "NazwaPola"] + "|" + siatka[i, "UnbRdWartosci"] + "|" + siatka[i, "UnbWartosc"]).OrderBy(x => x).ToArray();
-                    wzorzecPol = Okna.K<Infra.Formy.InfraC1Combo>(definicje, "cmbWzorzecSumy").Text;
-                    Okna.K<Button>(definicje, "btnOK").PerformClick();
+                    wzorzecPol = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(definicje, "cmbWzorzecSumy").Text;
+                    Okna.Kontrolka<Button>(definicje, "btnOK").PerformClick();
                 }, parametry =>
                 {
-                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(parametry, "cmbOkresOd");
+                    var miesiace = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(parametry, "cmbOkresOd");
                     var bds = (BindingSource)miesiace.DataSource;
                     miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == 11);
-                    Okna.K<ComboBox>(parametry, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
-                    Okna.K<Button>(parametry, "btnOK").PerformClick();
+                    Okna.Kontrolka<ComboBox>(parametry, "cmbKwotyVat7").SelectedIndex = 0; // zaokrąglaj kwoty
+                    Okna.Kontrolka<Button>(parametry, "btnOK").PerformClick();
                 }, wyniki =>
                 {
-                    tresc = Okna.K<TextBox>(wyniki, "txtTresc").Text;
-                    Okna.K<Button>(wyniki, "btnEPodatnik").PerformClick();
+                    tresc = Okna.Kontrolka<TextBox>(wyniki, "txtTresc").Text;
+                    Okna.Kontrolka<Button>(wyniki, "btnEPodatnik").PerformClick();
                     wyniki.Close();
                 }, wyborPodatnika =>
                 {
-                    var lista = Okna.K<ListBox>(wyborPodatnika, "lstPodmiot");
+                    var lista = Okna.Kontrolka<ListBox>(wyborPodatnika, "lstPodmiot");
                     podatnicy = string.Join(",", lista.Items.Cast<object>().Select(o => o.ToString()));
                     lista.SelectedIndex = lista.Items.Cast<KodOpis>().ToList().FindIndex(p => p.Kod == idPodatnika.ToString());
-                    Okna.K<Button>(wyborPodatnika, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(wyborPodatnika, "btnOK").PerformClick();
                 }, oknoEPodatnika =>
                 {
-                    dokumentyOkna = string.Join(",", Okna.K<ListView>(oknoEPodatnika, "lstDokumenty").Items.Cast<ListViewItem>().Select(w => w.SubItems[1].Text + "|" + w.SubItems[2].Text));
+                    dokumentyOkna = string.Join(",", Okna.Kontrolka<ListView>(oknoEPodatnika, "lstDokumenty").Items.Cast<ListViewItem>().Select(w => w.SubItems[1].Text + "|" + w.SubItems[2].Text));
                     oknoEPodatnika.Close();
                 });
 
@@ -903,11 +903,11 @@ namespace Infra.Tests.P008
                 {
                     foreach (string nazwa in new[] { "cmbOkresMiesiacOd", "cmbOkresMiesiacDo" })
                     {
-                        var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, nazwa);
+                        var miesiace = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, nazwa);
                         var bds = (BindingSource)miesiace.DataSource;
                         miesiace.SelectedIndex = Enumerable.Range(0, bds.Count).Single(i => Convert.ToInt32(((DataRowView)bds[i])["Rok"]) == rok && Convert.ToInt32(((DataRowView)bds[i])["Mies"]) == miesiac);
                     }
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 }));
                 var wynik = okno.KonstruktorDeklaracji.TworzFormularz();
                 Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
@@ -973,16 +973,16 @@ namespace Infra.Tests.P008
                 string wariant = null, fp = null;
                 Okna.Obsluz(() => new FrmEwidencjaVAT(Srodowisko.Upr, new KodOpis(funkcja, "Ewidencja VAT - test"), XOkresy.DajXOkres(1)).ShowDialog(), f =>
                 {
-                    wariant = Okna.K<ComboBox>(f, "cmbWariantRaportu").Text;
-                    fp = Okna.K<RadioButton>(f, "rbNiePokazujFP").Checked + "|" + Okna.K<RadioButton>(f, "rbPokazTylkoFP").Checked;
-                    Okna.K<Button>(f, "btnPokaz").PerformClick();
-                    var ewidencja = Okna.K<UCEwidencjaVAT>(f, "ucEwidencjaVAT");
+                    wariant = Okna.Kontrolka<ComboBox>(f, "cmbWariantRaportu").Text;
+                    fp = Okna.Kontrolka<RadioButton>(f, "rbNiePokazujFP").Checked + "|" + Okna.Kontrolka<RadioButton>(f, "rbPokazTylkoFP").Checked;
+                    Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                    var ewidencja = Okna.Kontrolka<UCEwidencjaVAT>(f, "ucEwidencjaVAT");
                     var siatka = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
                     wiersze = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed)
                         .Select(i => ((DataRowView)siatka.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
                         .Select(r => r["W1"] + "|" + r["W2"] + "|" + Kwota(r["W3"]) + "|" + Kwota(r["W4"])).ToArray();
                     // zakładka rejestrów: rejestr TVAT i akcja na jego kluczu (przycisk w kolumnie akcji)
-                    Okna.K<TabControl>(f, "tcZakladki").SelectedIndex = ewidencja.DajIndexZakladki("VatRej");
+                    Okna.Kontrolka<TabControl>(f, "tcZakladki").SelectedIndex = ewidencja.DajIndexZakladki("VatRej");
                     Application.DoEvents();
                     var rejestry = (Infra.Formy.InfraFlexGrid)ewidencja.DajGridZakladki("VatRej").Controls.Find("dgEwidencja", true).Single();
                     int tvat = Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed).Single(i => (string)((DataRowView)rejestry.Rows[i].DataSource).Row["W1"] == "TVAT");
@@ -990,7 +990,7 @@ namespace Infra.Tests.P008
                     // okno klucza (niemodalne, pokazane przez akcję)
                     using (var dlaKlucza = Application.OpenForms.OfType<FrmEwidencjaVATDlaKlucza>().Single())
                     {
-                        var ewidencjaKlucza = Okna.K<UCEwidencjaVAT>(dlaKlucza, "ucEwidencjaVAT");
+                        var ewidencjaKlucza = Okna.Kontrolka<UCEwidencjaVAT>(dlaKlucza, "ucEwidencjaVAT");
                         var siatkaKlucza = (Infra.Formy.InfraFlexGrid)ewidencjaKlucza.DajGridZakladki("VatFaktury").Controls.Find("dgEwidencja", true).Single();
                         wierszeRejestru = Enumerable.Range(siatkaKlucza.Rows.Fixed, siatkaKlucza.Rows.Count - siatkaKlucza.Rows.Fixed)
                             .Select(i => ((DataRowView)siatkaKlucza.Rows[i].DataSource).Row).Where(r => (r["W2"] as string ?? "").StartsWith("F TVAT/"))
@@ -1045,25 +1045,25 @@ namespace Infra.Tests.P008
                 string[] naEkranie = null, naWydruku = null;
                 Srodowisko.Uruchom("Uzgadnianie rejestrów VAT i zbiorówki", f =>
                 {
-                    var miesiace = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
+                    var miesiace = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbMiesiac");
                     var bdsMiesiac = (BindingSource)miesiace.DataSource;
                     miesiace.SelectedIndex = Enumerable.Range(0, bdsMiesiac.Count).Single(i => (int)((DataRowView)bdsMiesiac[i])["Rok"] == rok && (int)((DataRowView)bdsMiesiac[i])["Mies"] == 11);
-                    Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|" + wzorzec;
-                    var rejestry = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
+                    Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|" + wzorzec;
+                    var rejestry = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(f, "dgRejestry");
                     foreach (int i in Enumerable.Range(rejestry.Rows.Fixed, rejestry.Rows.Count - rejestry.Rows.Fixed)
                         .Where(i => (string)((DataRowView)rejestry.Rows[i].DataSource)["SyRejestru"] is string sy && (sy == "TVAT" || sy == "TVA2")).ToList())
                         RozrachunkiTests.Zaznacz(rejestry, i, "CustWybor");
-                    Okna.K<Button>(f, "btnPokaz").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
 
-                    var siatka = Okna.K<Infra.Formy.InfraFlexGrid>(f, "dgDane");
+                    var siatka = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(f, "dgDane");
                     naEkranie = Enumerable.Range(siatka.Rows.Fixed, siatka.Rows.Count - siatka.Rows.Fixed).Where(i => !siatka.Rows[i].IsNode)
                         .Select(i => siatka[i, "SyRejestruVat"] + "|" + siatka[i, "NumerDowodu"] + "|" + siatka[i, "KontoOpis"] + "|" + Kwota(siatka[i, "KwotaRejVat"]) + "|" +
                             Kwota(siatka[i, "Obroty"])).ToArray();
-                    Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                    Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                     f.Close();
                 }, wydruk =>
                 {
-                    var g = Okna.K<DataGridView>(wydruk, "grid");
+                    var g = Okna.Kontrolka<DataGridView>(wydruk, "grid");
                     naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                         .Select(r => r["SyRejestruVat"] + "|" + r["NumerDowodu"] + "|" + r["KontoOpis"] + "|" + Kwota(r["KwotaRejVat"]) + "|" + Kwota(r["Obroty"])).ToArray();
                     wydruk.Close();

@@ -61,9 +61,9 @@ namespace Infra.Tests.P008
 
         static void Wskaz(Form f, string symbol)
         {
-            DataGridView g = Okna.K<DataGridView>(f, "dgFunkcje");
+            DataGridView g = Okna.Kontrolka<DataGridView>(f, "dgFunkcje");
             g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem)["FEldaNoFunkcjeFunSerwSymbol"].ToString().Trim() == symbol).Cells[0];
-            Okna.K<Button>(f, "btnWykonaj").PerformClick();
+            Okna.Kontrolka<Button>(f, "btnWykonaj").PerformClick();
         }
 
         [Fact]
@@ -84,11 +84,11 @@ namespace Infra.Tests.P008
         /// <summary>W oknie wyboru okresów zaznacza listopad (wybór i kasowanie dotychczasowych danych) i zatwierdza</summary>
         static void WybierzListopad(Form f)
         {
-            DataGridView g = Okna.K<DataGridView>(f, "dgOkresy");
+            DataGridView g = Okna.Kontrolka<DataGridView>(f, "dgOkresy");
             var wiersz = g.Rows.Cast<DataGridViewRow>().Select(r => (DSWyborOkresu.FKOkresySprawozdawczeRow)((DataRowView)r.DataBoundItem).Row).Single(r => r.Mies == 11);
             Assert.True(wiersz.CustMoznaWybrac);
             wiersz.CustWybor = wiersz.CustKasowanie = true;
-            Okna.K<Button>(f, "btnOK").PerformClick();
+            Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Infra.Tests.P008
         static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
         static int Ile(string sql) => Baza.PolDajInt(sql);
         static void Sql(string sql) => Baza.PolBezW(sql);
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
         static XOkresy Okres => Srodowisko.Upr != null ? CntrlXOkresy.DajOkresFirmy() : null;
 
         /// <summary>Parametry okresu (grupa płatników KONTR, termin 15 marca, wzór pary A), kontrahent GRT01 z jedną decyzją</summary>
@@ -47,19 +47,19 @@ namespace Infra.Tests.P008
                 Okna.Odpowiedz(DialogResult.OK),
                 f =>
                 {
-                    Okna.K<ProstySlownikKontrolka>(f, "grupaPlatnikowProstaKontralka").Text = "KONTR";
-                    Okna.K<NumBox>(f, "tbDzien").Wartosc = 15;
-                    Okna.K<NumBox>(f, "tbMies").Wartosc = 3;
-                    Okna.K<RadioButton>(f, "rbnWzorB").Checked = true;
+                    Okna.Kontrolka<ProstySlownikKontrolka>(f, "grupaPlatnikowProstaKontralka").Text = "KONTR";
+                    Okna.Kontrolka<NumBox>(f, "tbDzien").Wartosc = 15;
+                    Okna.Kontrolka<NumBox>(f, "tbMies").Wartosc = 3;
+                    Okna.Kontrolka<RadioButton>(f, "rbnWzorB").Checked = true;
                     Klik(f, "okButton");
                     Assert.Equal(DialogResult.OK, f.DialogResult);
                 },
                 f =>
                 {
-                    Assert.Equal("KONTR", Okna.K<ProstySlownikKontrolka>(f, "grupaPlatnikowProstaKontralka").Text);
-                    Assert.Equal(15m, Okna.K<NumBox>(f, "tbDzien").Wartosc);
-                    Assert.True(Okna.K<RadioButton>(f, "rbnWzorB").Checked);
-                    Okna.K<NumBox>(f, "tbDzien").Wartosc = 20;
+                    Assert.Equal("KONTR", Okna.Kontrolka<ProstySlownikKontrolka>(f, "grupaPlatnikowProstaKontralka").Text);
+                    Assert.Equal(15m, Okna.Kontrolka<NumBox>(f, "tbDzien").Wartosc);
+                    Assert.True(Okna.Kontrolka<RadioButton>(f, "rbnWzorB").Checked);
+                    Okna.Kontrolka<NumBox>(f, "tbDzien").Wartosc = 20;
                     Klik(f, "okButton");
                 });
             Assert.Equal(1, Ile("select count(*) from FKParGrunty where OkresO=" + okresO + " and SyParam='10SySlow' and TekstParam='KONTR'"));
@@ -79,10 +79,10 @@ namespace Infra.Tests.P008
             bool zDecyzja = false, bezDecyzji = true;
             Srodowisko.Uruchom("Grunty - Rejestr gruntów", f =>
             {
-                Okna.K<ComboBox>(f, "cmbRejestr").SelectedIndex = 2;
-                Okna.K<CheckBox>(f, "chkTylkoPlatnicyZDec").Checked = true;
+                Okna.Kontrolka<ComboBox>(f, "cmbRejestr").SelectedIndex = 2;
+                Okna.Kontrolka<CheckBox>(f, "chkTylkoPlatnicyZDec").Checked = true;
                 Klik(f, "btnPokaz");
-                InfraFlexGrid kth = Okna.K<InfraFlexGrid>(f, "dgSlKth");
+                InfraFlexGrid kth = Okna.Kontrolka<InfraFlexGrid>(f, "dgSlKth");
                 for (int r = kth.Rows.Fixed; r < kth.Rows.Count; r++)
                 {
                     if (Equals(kth[r, "SyKth"], Kth)) zDecyzja = true;
@@ -94,8 +94,8 @@ namespace Infra.Tests.P008
                 f.Close();
             }, d =>
             {
-                Okna.K<TextBox>(d, "tbNumerDecyzji").Text = "GR/4/N";
-                Okna.K<ProstySlownikKontrolka>(d, "klasyfikacjaProstaKontrolka").Text = "GR1";
+                Okna.Kontrolka<TextBox>(d, "tbNumerDecyzji").Text = "GR/4/N";
+                Okna.Kontrolka<ProstySlownikKontrolka>(d, "klasyfikacjaProstaKontrolka").Text = "GR1";
                 Klik(d, "okButton");
             });
             Assert.True(zDecyzja);
@@ -113,7 +113,7 @@ namespace Infra.Tests.P008
             for (int i = 0; i < 2; i++)
                 Srodowisko.Uruchom("Grunty - Naliczenie opłat na kolejny rok", f =>
                 {
-                    Assert.Equal(rok + 1, (int)Okna.K<NumericUpDown>(f, "nudRok").Value);
+                    Assert.Equal(rok + 1, (int)Okna.Kontrolka<NumericUpDown>(f, "nudRok").Value);
                     Klik(f, "btnNalicz");
                     f.Close();
                 }, Okna.Odpowiedz(DialogResult.OK));
@@ -134,8 +134,8 @@ namespace Infra.Tests.P008
             Sql("delete from XIDokDoD where RodzajDokumentow='G' and Analityka='" + Kth + "'");
             Srodowisko.Uruchom("Grunty - Przekazanie opłat do dekretacji w FK", f =>
             {
-                Assert.Equal(rok, (int)Okna.K<NumBox>(f, "tbxRokTermin").Wartosc);
-                Okna.K<ComboBox>(f, "cbSyKlasyf").SelectedValue = "-";
+                Assert.Equal(rok, (int)Okna.Kontrolka<NumBox>(f, "tbxRokTermin").Wartosc);
+                Okna.Kontrolka<ComboBox>(f, "cbSyKlasyf").SelectedValue = "-";
                 Klik(f, "okButton");
             }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Equal(1, Ile("select count(*) from XIDokDoD where RodzajDokumentow='G' and NrSystemu='1' and Analityka='" + Kth +

@@ -65,12 +65,12 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom(zadanie, f =>
             {
                 DSKSeF ds = Dane(f);
-                Okna.K<Button>(f, "btnFetch").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnFetch").PerformClick();
                 pobrane = ds.XIDokDoD.Select(r => r.NrDokumentu).ToArray();
                 foreach (DSKSeF.XIDokDoDRow r in ds.XIDokDoD) r.Wybrana = zaznacz || r.Wybrana;
-                Okna.K<Button>(f, "btnKsieguj").PerformClick();
-                Okna.K<Button>(f, "btnKsieguj").PerformClick();
-                Okna.K<Button>(f, "btnFetch").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnKsieguj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnKsieguj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnFetch").PerformClick();
                 ponownie = ds.XIDokDoD.Select(r => r.NrDokumentu).ToArray();
                 f.Close();
             }, Okna.Odpowiedz(DialogResult.No), Okna.Odpowiedz(DialogResult.No));

@@ -31,10 +31,10 @@ namespace Infra.Tests.P008
             {
                 f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
                 WybierzKontrahenta(f, kth);
-                var g = Okna.K<Infra.Formy.C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
+                var g = Okna.Kontrolka<Infra.Formy.C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
                 Zaznacz(g, Wiersz(g, kth, nrNaleznosci), "CustWybor");
                 Zaznacz(g, Wiersz(g, kth, nrZaplaty), "CustWybor");
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
                 f.Close();
             }));
         }
@@ -74,34 +74,34 @@ namespace Infra.Tests.P008
             {
             Assert.True(Srodowisko.Uruchom("Kartoteka rozrachunków", f =>
             {
-                var uc = Okna.K<UCKartotekiRozr>(f, "ucKartotekiRozr");
+                var uc = Okna.Kontrolka<UCKartotekiRozr>(f, "ucKartotekiRozr");
                 Assert.Equal("KSIEGOWO", uc.RodzajRozr);
                 ObrotySaldaTests.WpiszKonta(f, "201-TKR01");
                 // F3 na wzorcu kartoteki: okno wzorców operatora, w nim "Dopisz"
-                var wzorce = Okna.K<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki");
+                var wzorce = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(f, "cmbWzorzecKartoteki");
                 typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(wzorce, new object[] { new KeyEventArgs(Keys.F3) });
                 wzorce.SelectedValue = "P|TKS";
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
                 pozycje = kolumny(ds);
                 // sumy w nagłówku kartoteki pokazane jak kwoty (format kolumn siatki sum)
-                var dgSumy = Okna.K<C1FlexGrid>(f, "dgSumy");
+                var dgSumy = Okna.Kontrolka<C1FlexGrid>(f, "dgSumy");
                 sumy = Enumerable.Range(dgSumy.Rows.Fixed, dgSumy.Rows.Count - dgSumy.Rows.Fixed).SelectMany(r => dgSumy.Cols.Cast<Column>()
                     .Where(c => c.DataType == typeof(decimal)).Select(c => dgSumy.GetDataDisplay(r, c.Index) + "|" + Convert.ToDecimal(dgSumy[r, c.Index]).ToString("N2"))).ToArray();
                 saldoKontWN = Convert.ToDecimal(dgSumy[dgSumy.Rows.Fixed, "CustSaldoKontWN"]);
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 // kartoteki za marzec: luty przed zakresem
-                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideZakresOd").Value = new DateTime(DateTime.Today.Year, 3, 1);
-                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideZakresDo").Value = new DateTime(DateTime.Today.Year, 3, 31);
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "ideZakresOd").Value = new DateTime(DateTime.Today.Year, 3, 1);
+                Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "ideZakresDo").Value = new DateTime(DateTime.Today.Year, 3, 31);
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 // stan na dzień przed zapłatą (i rozliczeniem): faktura cała nierozliczona
-                Okna.K<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(DateTime.Today.Year, 3, 5);
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
                 ds = uc.DajGridZakladki("KSIEGOWO").DataSet;
                 // zakładka "Obroty i salda" kliknięta: obroty Wn i Ma konta kontrahenta w siatce obrotów (okno na cały ekran)
                 f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
-                var zakladki = Okna.K<TabControl>(f, "tcZakladki");
+                var zakladki = Okna.Kontrolka<TabControl>(f, "tcZakladki");
                 zakladki.SelectedTab = zakladki.TabPages["tabObrotyISalda"];
                 var dgObroty = (C1FlexGrid)uc.GridObrotySalda.Controls.Find("dg", true).Single();
                 // wiersze siatki opisane przy jej pierwszym narysowaniu
@@ -114,9 +114,9 @@ namespace Infra.Tests.P008
                 f.Close();
             }, okno =>
             {
-                Okna.K<Button>(okno, "btnDopisz").PerformClick();
+                Okna.Kontrolka<Button>(okno, "btnDopisz").PerformClick();
                 // wzorzec pod swoją grupą (rodzajem kartoteki): zaznaczony kliknięciem, zmieniony
-                var drzewo = Okna.K<Infra.Formy.C1FlexDataTree>(okno, "flexTree");
+                var drzewo = Okna.Kontrolka<Infra.Formy.C1FlexDataTree>(okno, "flexTree");
                 int grupa = Enumerable.Range(drzewo.Rows.Fixed, drzewo.Rows.Count - drzewo.Rows.Fixed)
                     .Single(r => (drzewo.Rows[r].DataSource as DataRowView)?["WzrRozrRodz"].ToString() == "KSIEGOWO");
                 var podrzedna = drzewo.ChildGrid(grupa);
@@ -127,33 +127,33 @@ namespace Infra.Tests.P008
                     .Single(r => (podrzedna.Rows[r].DataSource as DataRowView)?["WzrRozrSymb"].ToString() == "TKS");
                 podrzedna.Controls.OfType<DataGridView>().Single().Focus();
                 Kliknij(podrzedna, w, "WzrRozrNazwa");
-                przyciski = new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }.Where(b => Okna.K<Button>(okno, b).Enabled).ToArray();
-                Okna.K<Button>(okno, "btnZmien").PerformClick();
+                przyciski = new[] { "btnOK", "btnKopia", "btnZmien", "btnUsun" }.Where(b => Okna.Kontrolka<Button>(okno, b).Enabled).ToArray();
+                Okna.Kontrolka<Button>(okno, "btnZmien").PerformClick();
                 okno.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtSymbolWzorca").Text = "TKS";
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Kartoteka testowa";
+                Okna.Kontrolka<TextBox>(dm, "txtSymbolWzorca").Text = "TKS";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Kartoteka testowa";
                 // funkcje: numer dowodu, numer dokumentu, kwota dekretu, saldo, rozliczono - każda jako kolejna kolumna
-                var dostepne = Okna.K<C1FlexGrid>(dm, "dgDostepneFunkcje");
+                var dostepne = Okna.Kontrolka<C1FlexGrid>(dm, "dgDostepneFunkcje");
                 foreach (int nr in new[] { 30, 180, 200, 210, 220 })
                 {
                     dostepne.Select(Enumerable.Range(dostepne.Rows.Fixed, dostepne.Rows.Count - dostepne.Rows.Fixed)
                         .Single(r => Convert.ToInt32(((DataRowView)dostepne.Rows[r].DataSource)["NrFunkcji"]) == nr), dostepne.Cols.Fixed);
-                    Okna.K<Button>(dm, "btnDodajFunkcje").PerformClick();
+                    Okna.Kontrolka<Button>(dm, "btnDodajFunkcje").PerformClick();
                 }
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, zmiana =>
             {
-                Okna.K<TextBox>(zmiana, "txtNazwa").Text = "Kartoteka testowa zmieniona";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(zmiana, "txtNazwa").Text = "Kartoteka testowa zmieniona";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
             }, wydruk =>
             {
-                naWydruku = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
+                naWydruku = Okna.Kontrolka<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
             }, wydruk =>
             {
-                naWydrukuZaMarzec = Okna.K<TextBox>(wydruk, "txtWydruk").Lines;
+                naWydrukuZaMarzec = Okna.Kontrolka<TextBox>(wydruk, "txtWydruk").Lines;
                 wydruk.Close();
             }));
             Assert.NotEmpty(sumy);

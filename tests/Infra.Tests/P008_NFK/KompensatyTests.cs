@@ -29,7 +29,7 @@ namespace Infra.Tests.P008
         };
 
         /// <summary>Wiersze okna wydruku dokumentu kompensaty: dokumenty Wn i Ma z kwotami</summary>
-        static string[] Wiersze(Form f) => Okna.K<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
+        static string[] Wiersze(Form f) => Okna.Kontrolka<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
             .Select(r => ((DataRowView)r.DataBoundItem).Row)
             .Select(r => r["NrDokumentuWN"] + "|" + r["KwotaDokumentuWN"] + "|" + r["NrDokumentuMA"] + "|" + r["KwotaDokumentuMA"]).ToArray();
 
@@ -49,22 +49,22 @@ namespace Infra.Tests.P008
 
             Assert.True(Srodowisko.Uruchom("Kompensaty - uzgadnianie kontrahentów", f =>
             {
-                var g = Okna.K<C1FlexGrid>(f, "dg");
+                var g = Okna.Kontrolka<C1FlexGrid>(f, "dg");
                 int wiersz = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
                     .First(r => (g.Rows[r].DataSource as DataRowView)?.Row["Analityka"] as string == "TK001");
                 ((DataRowView)g.Rows[wiersz].DataSource).Row["ph"] = true;
-                Okna.K<Button>(f, "btnAutoRozl").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnAutoRozl").PerformClick();
                 f.Close();
             }, f =>
             {
-                Okna.K<InfraC1Combo>(f, "cmbRejestr").SelectedValue = "PK01";
-                var okresy = (BindingSource)Okna.K<InfraC1Combo>(f, "cmbOkres").DataSource;
+                Okna.Kontrolka<InfraC1Combo>(f, "cmbRejestr").SelectedValue = "PK01";
+                var okresy = (BindingSource)Okna.Kontrolka<InfraC1Combo>(f, "cmbOkres").DataSource;
                 okresy.Position = Enumerable.Range(0, okresy.Count).First(i => Convert.ToInt32(((DataRowView)okresy[i])["Rok"]) == DateTime.Today.Year
                     && Convert.ToInt32(((DataRowView)okresy[i])["Mies"]) == DateTime.Today.Month);
-                if (Okna.K<Control>(f, "txtNumerDowodu").Text == "")
-                    Okna.K<Control>(f, "txtNumerDowodu").Text = "KTK001";
-                Okna.K<Control>(f, "txtTresc").Text = "Kompensata TK001";
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                if (Okna.Kontrolka<Control>(f, "txtNumerDowodu").Text == "")
+                    Okna.Kontrolka<Control>(f, "txtNumerDowodu").Text = "KTK001";
+                Okna.Kontrolka<Control>(f, "txtTresc").Text = "Kompensata TK001";
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 if (f.Visible)
                 {
                     string tekst = Okna.Tekst(f);
@@ -74,7 +74,7 @@ namespace Infra.Tests.P008
             }, Komunikat(DialogResult.No, "Pomyślnie utworzono dowód i 2 dekrety"),
                Komunikat(DialogResult.OK, "Automatyczne rozliczanie zakończone"),
                // dokument kompensaty drukowany od razu po rozliczeniu (dowód podstawiony)
-               f => Okna.K<Button>(f, "btnOK").PerformClick(),
+               f => Okna.Kontrolka<Button>(f, "btnOK").PerformClick(),
                f => { wiersze = Wiersze(f); f.Close(); }));
             Assert.Equal(new[] { "FZ 7/03|700,0000|FV 11/03|700,0000" }, wiersze);
 
@@ -86,13 +86,13 @@ namespace Infra.Tests.P008
             naglowek = null;
             Assert.True(Srodowisko.Uruchom("Kompensaty - wdruk dokumentu", f =>
             {
-                Okna.K<NumericUpDown>(f, "numRok").Value = Convert.ToInt32(dowod["Rok"]);
-                Okna.K<NumericUpDown>(f, "numMies").Value = Convert.ToInt32(dowod["Mies"]);
-                Okna.K<TextBox>(f, "txtDowodNr").Text = (string)dowod["DowodNr"];
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Okna.Kontrolka<NumericUpDown>(f, "numRok").Value = Convert.ToInt32(dowod["Rok"]);
+                Okna.Kontrolka<NumericUpDown>(f, "numMies").Value = Convert.ToInt32(dowod["Mies"]);
+                Okna.Kontrolka<TextBox>(f, "txtDowodNr").Text = (string)dowod["DowodNr"];
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             }, f =>
             {
-                naglowek = Okna.K<TextBox>(f, "txtRaportWyboru").Lines;
+                naglowek = Okna.Kontrolka<TextBox>(f, "txtRaportWyboru").Lines;
                 wiersze = Wiersze(f);
                 f.Close();
             }));

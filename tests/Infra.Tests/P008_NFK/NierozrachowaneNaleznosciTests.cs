@@ -33,18 +33,18 @@ namespace Infra.Tests.P008
             DataRow[] wiersze = null;
             Assert.True(Srodowisko.Uruchom("Nierozrachowane i przeterminowane należności w okresach", f =>
             {
-                var okresDo = Okna.K<InfraC1Combo>(f, "cmbOkresDo");
+                var okresDo = Okna.Kontrolka<InfraC1Combo>(f, "cmbOkresDo");
                 var okresy = (BindingSource)okresDo.DataSource;
                 okresy.Position = okresy.Cast<DataRowView>().ToList().FindIndex(r => Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == 12);
-                Okna.K<InfraCheckBoxComboBox>(f, "cmbStatusDokumentow")._CheckedItems = new object[] { StatusDokumentowEnum.Zaksiegowany };
-                Okna.K<InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(rok, 6, 30);
-                WiekowanieRozrachunkowTests.Przedzialy(Okna.K<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyPrzeterminowane"), (1, 30), (31, null));
-                Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel1").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-TNR01" } });
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<InfraCheckBoxComboBox>(f, "cmbStatusDokumentow")._CheckedItems = new object[] { StatusDokumentowEnum.Zaksiegowany };
+                Okna.Kontrolka<InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(rok, 6, 30);
+                WiekowanieRozrachunkowTests.Przedzialy(Okna.Kontrolka<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyPrzeterminowane"), (1, 30), (31, null));
+                Okna.Kontrolka<UcWyborKontPanel>(f, "ucWyborKontPanel1").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-TNR01" } });
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
             }, wydruk =>
             {
-                wiersze = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+                wiersze = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
                 wydruk.Close();
             }));
 

@@ -44,8 +44,8 @@ namespace Infra.Tests.P008
                 pliki(folder);
                 Assert.True(Srodowisko.Uruchom("Import plików tekstowych z obcych systemów", f =>
                 {
-                    Okna.K<TextBox>(f, "txtFolder").Text = folder;
-                    Okna.K<Button>(f, "btnOK").PerformClick();
+                    Okna.Kontrolka<TextBox>(f, "txtFolder").Text = folder;
+                    Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
                 }, f =>
                 {
                     komunikat = Okna.Tekst(f);

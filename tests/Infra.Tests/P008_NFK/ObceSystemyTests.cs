@@ -25,8 +25,8 @@ namespace Infra.Tests.P008
             sprawdz(tekst);
         };
 
-        static void Wpisz(Form f, string nazwa, string tekst) => Okna.K<TextBox>(f, nazwa).Text = tekst;
-        static void Klik(Form f, string nazwa) => Okna.K<Button>(f, nazwa).PerformClick();
+        static void Wpisz(Form f, string nazwa, string tekst) => Okna.Kontrolka<TextBox>(f, nazwa).Text = tekst;
+        static void Klik(Form f, string nazwa) => Okna.Kontrolka<Button>(f, nazwa).PerformClick();
 
         static DataTable Grupa() => Dt("select NazwaGrupyDokumentow, SyDokumentuFK from XIDokObceGrupy where GrupaDokRodzSystemu = 'T' and PodgrupaNrSystemu = '9'");
 
@@ -49,7 +49,7 @@ namespace Infra.Tests.P008
                 bs.Position = Enumerable.Range(0, bs.Count).First(i => ((DataRowView)bs[i])["GrupaDokRodzSystemu"].ToString() == "T"
                     && ((DataRowView)bs[i])["PodgrupaNrSystemu"].ToString() == "9");
                 Klik(f, "btnZmien");
-                Assert.True(Okna.K<TextBox>(f, "txtGrupa").ReadOnly);
+                Assert.True(Okna.Kontrolka<TextBox>(f, "txtGrupa").ReadOnly);
                 Wpisz(f, "txtNazwa", "Grupa zmieniona");
                 Klik(f, "btnZapisz");
                 poZmianie = string.Join("|", Grupa().Rows.Cast<DataRow>().Select(r => r[0] + ";" + r[1]));
@@ -187,10 +187,10 @@ namespace Infra.Tests.P008
             string nr = GrupaZeSchematemIDokument('6');
             Action<Form> parametry = f =>
             {
-                var cmb = Okna.K<ComboBox>(f, "cmbGrupa");
+                var cmb = Okna.Kontrolka<ComboBox>(f, "cmbGrupa");
                 cmb.SelectedIndex = Enumerable.Range(0, cmb.Items.Count).First(i => cmb.Items[i].ToString().StartsWith("S6 "));
-                Okna.K<NumericUpDown>(f, "numRok").Value = DateTime.Today.Year;
-                Okna.K<NumericUpDown>(f, "numMies").Value = 3;
+                Okna.Kontrolka<NumericUpDown>(f, "numRok").Value = DateTime.Today.Year;
+                Okna.Kontrolka<NumericUpDown>(f, "numMies").Value = 3;
                 Klik(f, "btnOK");
             };
             Assert.True(Srodowisko.Uruchom("Dokumenty do dekretacji", parametry, f =>
@@ -239,11 +239,11 @@ namespace Infra.Tests.P008
                 var grupy = (BindingSource)f.GetType().GetField("bdsSystemy", flagi).GetValue(f);
                 grupy.Position = Enumerable.Range(0, grupy.Count).First(i => ((DataRowView)grupy[i])["GrupaDokRodzSystemu"].ToString() == "S"
                     && ((DataRowView)grupy[i])["PodgrupaNrSystemu"].ToString() == "4");
-                Okna.K<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 0;
+                Okna.Kontrolka<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 0;
                 Klik(f, "btnPokazDane");
                 nowe = lista(f);
-                Okna.K<Infra.Formy.DropDownButton>(f, "btnDekretuj").PerformClick();
-                Okna.K<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 1;
+                Okna.Kontrolka<Infra.Formy.DropDownButton>(f, "btnDekretuj").PerformClick();
+                Okna.Kontrolka<ComboBox>(f, "cmbStatusDokumentow").SelectedIndex = 1;
                 Klik(f, "btnPokazDane");
                 zadekretowane = lista(f);
                 f.Close();

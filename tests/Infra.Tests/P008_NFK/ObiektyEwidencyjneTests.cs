@@ -63,32 +63,32 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Wykaz rejestrów", f =>
             {
                 rejestry = f;
-                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
+                Pozycje(Okna.Kontrolka<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
             }, z =>
             {
                 Form wyk = Zakladka(z, "FrmFkObEwWyk");
-                Okna.K<Button>(wyk, "btnAktualizacja").PerformClick();
+                Okna.Kontrolka<Button>(wyk, "btnAktualizacja").PerformClick();
                 Assert.Equal(1, Ile(" and FormatAnal='2' and Poziom=3 and WgZespolu='A,B' and not CzyZnakiRozdz"));
-                InfraFlexGrid g = Okna.K<InfraFlexGrid>(wyk, "dgMain");
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(wyk, "dgMain");
                 g._UstawNaWierszu("SySlow", Slownik);
                 naLiscie = g[g.Row, "SySlow"].ToString() == Slownik;
-                Okna.K<Button>(wyk, "btnUsun").PerformClick();
+                Okna.Kontrolka<Button>(wyk, "btnUsun").PerformClick();
 
-                InfraFlexGrid konta = Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwKonta"), "dgMain");
+                InfraFlexGrid konta = Okna.Kontrolka<InfraFlexGrid>(Zakladka(z, "FrmFkObEwKonta"), "dgMain");
                 kontaObiektu = Enumerable.Range(konta.Rows.Fixed, konta.Rows.Count - konta.Rows.Fixed).Count(i => konta[i, "Konta"].ToString() == Konto);
                 z.Close();
                 rejestry.Close();
             }, wybor =>
             {
-                DataGridView g = Okna.K<DataGridView>(wybor, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(wybor, "grid");
                 g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["SySlow"].Value.ToString() == Slownik).Cells["SySlow"];
-                Okna.K<Button>(wybor, "btnWybierz").PerformClick();
+                Okna.Kontrolka<Button>(wybor, "btnWybierz").PerformClick();
             }, atrybuty =>
             {
-                Okna.K<TextBox>(atrybuty, "txtZespoly").Text = "A, B";
-                Okna.K<RadioButton>(atrybuty, "rbDoPoziomu").Checked = true;
-                Okna.K<NumericUpDown>(atrybuty, "numPoziom").Value = 3;
-                Okna.K<Button>(atrybuty, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(atrybuty, "txtZespoly").Text = "A, B";
+                Okna.Kontrolka<RadioButton>(atrybuty, "rbDoPoziomu").Checked = true;
+                Okna.Kontrolka<NumericUpDown>(atrybuty, "numPoziom").Value = 3;
+                Okna.Kontrolka<Button>(atrybuty, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.True(naLiscie);
             Assert.Equal(0, Ile(""));
@@ -103,7 +103,7 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Wykaz rejestrów", new Action<Form>[] { f =>
             {
                 rejestry = f;
-                Pozycje(Okna.K<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
+                Pozycje(Okna.Kontrolka<MenuStrip>(f, "menuStrip1").Items).Single(p => p.Name == "obiektyEwidencyjneFKToolStripMenuItem1").PerformClick();
             }, z =>
             {
                 try
@@ -123,7 +123,7 @@ namespace Infra.Tests.P008
         {
             NaZakladkachObiektu(z =>
             {
-                Okna.K<InfraFlexGrid>(Zakladka(z, "FrmFkObEwWyk"), "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                Okna.Kontrolka<InfraFlexGrid>(Zakladka(z, "FrmFkObEwWyk"), "dgMain")._UstawNaWierszu("SySlow", Slownik);
                 Wpisz(Zakladka(z, "FrmFkObEwKom"), "Komentarz testu obiektów");
             });
             Assert.Equal(1, Ile(" and Komentarz512='Komentarz testu obiektów'"));
@@ -137,14 +137,14 @@ namespace Infra.Tests.P008
             NaZakladkachObiektu(z =>
             {
                 Form jez = Zakladka(z, "FrmFkObEwJez");
-                Okna.K<TabControl>(z, "zakladki").SelectedTab = (TabPage)jez.Parent;
+                Okna.Kontrolka<TabControl>(z, "zakladki").SelectedTab = (TabPage)jez.Parent;
                 Pole<ToolStripComboBox>(jez, "cmbJezyki").SelectedItem = "EN";
-                Okna.K<InfraFlexGrid>(jez, "dgMain")._UstawNaWierszu("SySlow", Slownik);
+                Okna.Kontrolka<InfraFlexGrid>(jez, "dgMain")._UstawNaWierszu("SySlow", Slownik);
                 Wpisz(jez, "Test analytics");
-                Okna.K<Button>(jez, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<Button>(jez, "btnDrukuj").PerformClick();
             }, wydruk =>
             {
-                naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                naWydruku = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                     .Where(r => r["SySlow"].ToString() == Slownik).Select(r => r["NzSlow"] + "|" + r["NzSlowJez"]).ToArray();
                 wydruk.Close();
             });
@@ -161,13 +161,13 @@ namespace Infra.Tests.P008
         {
             baza.PolBezW("insert into XNagObEwJez (SyJezyka, SySlow, NzSlowJez) values ('EN', @0, 'Test analytics')", Slownik, DbType.String, 10);
             string[] naWydruku = null;
-            NaZakladkachObiektu(z => Okna.K<Button>(Zakladka(z, "FrmFkObEwWyk"), "btnDrukuj").PerformClick(), jezyk =>
+            NaZakladkachObiektu(z => Okna.Kontrolka<Button>(Zakladka(z, "FrmFkObEwWyk"), "btnDrukuj").PerformClick(), jezyk =>
             {
-                Okna.K<ComboBox>(jezyk, "cmbJezyk").SelectedValue = "EN";
-                Okna.K<Button>(jezyk, "btnOK").PerformClick();
+                Okna.Kontrolka<ComboBox>(jezyk, "cmbJezyk").SelectedValue = "EN";
+                Okna.Kontrolka<Button>(jezyk, "btnOK").PerformClick();
             }, wydruk =>
             {
-                naWydruku = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                naWydruku = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                     .Where(r => r["SySlow"].ToString() == Slownik).Select(r => r["NzSlow"] + "|" + r["NzSlowJez"]).ToArray();
                 wydruk.Close();
             });

@@ -131,7 +131,7 @@ namespace Infra.Tests.P008
         /// </summary>
         internal static void WpiszKonta(Form f, params string[] konta)
         {
-            var g = Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel1").Controls.OfType<DataGridView>().Single();
+            var g = Okna.Kontrolka<UcWyborKontPanel>(f, "ucWyborKontPanel1").Controls.OfType<DataGridView>().Single();
             foreach (string konto in konta)
             {
                 int w = g.NewRowIndex;
@@ -173,10 +173,10 @@ namespace Infra.Tests.P008
             string[] wiersze = null;
             Srodowisko.Uruchom("Plan kont - obroty i salda wg znaczników CIT", f =>
             {
-                var m = Okna.K<ComboBox>(f, "cmbOkresMiesiac");
+                var m = Okna.Kontrolka<ComboBox>(f, "cmbOkresMiesiac");
                 m.SelectedIndex = Enumerable.Range(0, m.Items.Count).Single(i => m.Items[i] is DataRowView r && Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == 11);
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
-                wiersze = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg").Rows.Cast<C1.Win.C1FlexGrid.Row>().Select(r => r.DataSource).OfType<KontaDoZestObrotySalda>()
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                wiersze = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg").Rows.Cast<C1.Win.C1FlexGrid.Row>().Select(r => r.DataSource).OfType<KontaDoZestObrotySalda>()
                     .Where(k => k.WyborKontoPrezentacja.StartsWith("TCIT") || k.KontoTPK.StartsWith("T80")).Select(k => k.WyborKontoPrezentacja + "=" + Kwoty(k)).ToArray();
                 f.Close();
             });
@@ -234,16 +234,16 @@ namespace Infra.Tests.P008
             string wybrany = null;
             Srodowisko.Uruchom(funkcja, f =>
             {
-                var wzorce = Okna.K<ComboBox>(f, "cmbWzorzecPrezentacji");
+                var wzorce = Okna.Kontrolka<ComboBox>(f, "cmbWzorzecPrezentacji");
                 if (wzorzec != null)
                     wzorce.SelectedItem = wzorce.Items.Cast<Infra.Typy.KodOpis>().Single(w => w.Kod == wzorzec);
                 wybrany = ((Infra.Typy.KodOpis)wzorce.SelectedItem).Kod;
-                var miesiace = Okna.K<ComboBox>(f, "cmbOkresMiesiac");
+                var miesiace = Okna.Kontrolka<ComboBox>(f, "cmbOkresMiesiac");
                 miesiace.SelectedItem = miesiace.Items.Cast<Infra.Typy.RokMiesiac>().Single(m => m.Rok == rok && m.Miesiac == 11);
                 WpiszKonta(f, konta);
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
                 dane = ((FrmObrotySalda)f).Dane;
-                var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg");
+                var g = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dg");
                 kolumnaKonto = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
                     .Where(w => g.Rows[w].DataSource is KontaDoZestObrotySalda k && !k.CzyRoboczyWierszSumy && k.KontoTPK.StartsWith("T80"))
                     .Select(w => ((KontaDoZestObrotySalda)g.Rows[w].DataSource).KontoTPK + "=" + g.GetDataDisplay(w, "KontoKonto")).OrderBy(t => t).ToArray();
@@ -263,7 +263,7 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Przeglądanie obrotów", f =>
             {
                 WpiszKonta(f, "T801");
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
                 dane = ((Infra.NFK.PlanKont.ObrotySalda.PrzegladanieObrotow.FrmPrzegladanieObrotow)f).Dane;
                 f.Close();
             });
@@ -282,9 +282,9 @@ namespace Infra.Tests.P008
         public void DziennikDekretowIWydruk()
         {
             string[] naWydruku = null;
-            var dekrety = Dziennik("Dziennik raporty: FKEWDziennik-01", f => Okna.K<Button>(f, "btnDrukuj").PerformClick(), Okna.Odpowiedz(DialogResult.OK), wydruk =>
+            var dekrety = Dziennik("Dziennik raporty: FKEWDziennik-01", f => Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick(), Okna.Odpowiedz(DialogResult.OK), wydruk =>
             {
-                var g = Okna.K<DataGridView>(wydruk, "grid");
+                var g = Okna.Kontrolka<DataGridView>(wydruk, "grid");
                 naWydruku = g.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
                     .Where(r => r.Table.Columns.Contains("DowodNr") && r["DowodNr"].ToString().StartsWith("TOBR/")).Select(r => r["DowodNr"].ToString()).ToArray();
                 wydruk.Close();
@@ -310,11 +310,11 @@ namespace Infra.Tests.P008
                 // październik - listopad: tylko miesiące dowodów testowych (inne testy księgują w innych miesiącach)
                 foreach (var (nazwa, mies) in new[] { ("cmbOkresDo", 11), ("cmbOkresOd", 10) })
                 {
-                    var c = Okna.K<ComboBox>(f, nazwa);
+                    var c = Okna.Kontrolka<ComboBox>(f, nazwa);
                     c.SelectedIndex = Enumerable.Range(0, c.Items.Count).Single(i => c.Items[i] is DataRowView r && Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == mies);
                 }
-                Okna.K<Button>(f, "btnPokaz").PerformClick();
-                ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.K<Control>(f, "dgDekrety")).DataSet;
+                Okna.Kontrolka<Button>(f, "btnPokaz").PerformClick();
+                ds = ((Infra.NFK.Dzienniki.UCGridDzienniki)Okna.Kontrolka<Control>(f, "dgDekrety")).DataSet;
                 poPokazaniu(f);
                 f.Close();
             } }.Concat(dalej).ToArray());

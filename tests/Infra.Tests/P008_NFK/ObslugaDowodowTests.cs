@@ -17,10 +17,10 @@ namespace Infra.Tests.P008
         internal static void Dekret(FrmDekrety d, string kontoWN, string kontoMA, decimal kwota, Action przedOK = null)
         {
             Konta(d, kontoWN, kontoMA);
-            Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 1";
-            Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
-            Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = kwota;
-            Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = kwota;
+            Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 1";
+            Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+            Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = kwota;
+            Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = kwota;
             przedOK?.Invoke();
             Klik(d, "btnOK");
             if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
@@ -31,7 +31,7 @@ namespace Infra.Tests.P008
         {
             foreach (var (nazwa, konto) in new[] { ("txtKontoWN", kontoWN), ("txtKontoMA", kontoMA) })
             {
-                var k = Okna.K<KontrolkaKonto>(d, nazwa);
+                var k = Okna.Kontrolka<KontrolkaKonto>(d, nazwa);
                 k.ZdarzenieTextChanged = true;
                 k.Konto = konto;
             }
@@ -92,27 +92,27 @@ namespace Infra.Tests.P008
                         WOknieFunkcji(lista, () =>
                         {
                             Klik(lista, "btnDowodDopisz");
-                            naLiscie = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
+                            naLiscie = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
                                 .Any(w => w.DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr);
                             // zakładki Dowody, Dekrety, RDekrety: kolumny dopasowane do nagłówków
-                            var zakladki = Okna.K<TabControl>(lista, "tbcDowodyDekrety");
+                            var zakladki = Okna.Kontrolka<TabControl>(lista, "tbcDowodyDekrety");
                             foreach (var (zakladka, siatka) in new[] { (0, "dgDowody"), (1, "dgDekrety"), (2, "dgRDekrety") })
                             {
                                 zakladki.SelectedIndex = zakladka;
                                 Application.DoEvents();
-                                KolumnyCzytelne(Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, siatka));
+                                KolumnyCzytelne(Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, siatka));
                             }
                             zakladki.SelectedIndex = 0;
                             Klik(lista, "btnDowodKoniec");
                         });
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
                         Assert.StartsWith("PK01-", nr);
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Zużycie materiałów";
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Zużycie materiałów";
                         Klik(d, "btnDekretDopisz");
-                        Assert.Contains("123", Okna.K<Label>(d, "lblObroty").Text);
+                        Assert.Contains("123", Okna.Kontrolka<Label>(d, "lblObroty").Text);
                         Klik(d, "btnZapisz");
                         break;
                     case FrmFKObslugaDowodu d:
@@ -184,9 +184,9 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Faktura kontrahenta";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Faktura kontrahenta";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnZapisz");
                         // dowód bez dekretu (okno dekretu znikło) nie zapisany: zamknięty, by funkcja się skończyła
@@ -202,7 +202,7 @@ namespace Infra.Tests.P008
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmDekrety d when dekrety++ == 1:
-                        var rozr = Okna.K<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
+                        var rozr = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
                         wZmianie = rozr.Rows.Count > rozr.Rows.Fixed ? rozr[rozr.Rows.Fixed, "SyRozrachTran"].ToString() : "";
                         // kwota rozrachunku wpisana w komórkę "Saldo Wn" i Enter (po kliknięciu, które okno obsłużyło): reszta dekretu
                         // w nowym wierszu
@@ -215,7 +215,7 @@ namespace Infra.Tests.P008
                     case FrmDekrety d:
                         Dekret(d, "201-TOD01", "130", 300m, () =>
                         {
-                            var g = Okna.K<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
+                            var g = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
                             Action<string> rodzaj = r =>
                             {
                                 g.Controls.OfType<DataGridView>().Single().Focus();
@@ -285,7 +285,7 @@ namespace Infra.Tests.P008
                 switch (f)
                 {
                     case FrmObslugaDowodow o:
-                        zakladki = Okna.K<TabControl>(o, "tbcDowody");
+                        zakladki = Okna.Kontrolka<TabControl>(o, "tbcDowody");
                         glowne = true;
                         break;
                     case FrmFKDowOper lista:
@@ -294,9 +294,9 @@ namespace Infra.Tests.P008
                         zakladki.SelectedTab = zakladki.TabPages["tbpDoZatw"];
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały i usługi do zatwierdzenia";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Materiały i usługi do zatwierdzenia";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnZapisz");
@@ -313,8 +313,8 @@ namespace Infra.Tests.P008
                     case FrmFKDowDoZatwOper z:
                         WOknieFunkcji(z, () =>
                         {
-                            ((ToolStrip)Okna.K<Infra.Formy.InfraWordExcelToolStrip>(z, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
-                            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(z, "dgDowody");
+                            ((ToolStrip)Okna.Kontrolka<Infra.Formy.InfraWordExcelToolStrip>(z, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
+                            var g = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(z, "dgDowody");
                             int w = WierszDowodu(g, nr);
                             Assert.True(w >= 0, "dowód na liście do zatwierdzenia");
                             RozrachunkiTests.Kliknij(g, w, "Wybrane");
@@ -330,8 +330,8 @@ namespace Infra.Tests.P008
                     case FrmFKDowDoZaksOper k:
                         WOknieFunkcji(k, () =>
                         {
-                            ((ToolStrip)Okna.K<Infra.Formy.InfraWordExcelToolStrip>(k, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
-                            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(k, "dgDowody");
+                            ((ToolStrip)Okna.Kontrolka<Infra.Formy.InfraWordExcelToolStrip>(k, "iweToolStrip")).Items["btnOdswiez"].PerformClick();
+                            var g = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(k, "dgDowody");
                             int w = WierszDowodu(g, nr);
                             Assert.True(w >= 0, "zatwierdzony dowód na liście do zaksięgowania");
                             Assert.Matches(@"^\d{4}/\d{2}$", g[w, "OkresOpis"].ToString());
@@ -361,7 +361,7 @@ namespace Infra.Tests.P008
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
         static bool Wybierz(FrmFKDowOper lista, string nr)
         {
-            var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody");
+            var g = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody");
             for (int i = g.Rows.Fixed; i < g.Rows.Count; i++)
                 if (g.Rows[i].DataSource is System.Data.DataRowView r && r["DowodNr"].ToString() == nr) { g.Row = i; return true; }
             return false;
@@ -374,7 +374,7 @@ namespace Infra.Tests.P008
         /// <summary>Wiersz dekretu o kwocie WN wybrany w siatce dekretów okna dowodu (jak kliknięciem)</summary>
         static void WybierzDekret(FrmFKObslugaDowodu d, decimal kwotaWN)
         {
-            var g = Okna.K<DataGridView>(d, "dgDekrety");
+            var g = Okna.Kontrolka<DataGridView>(d, "dgDekrety");
             g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(w => (decimal)((System.Data.DataRowView)w.DataBoundItem)["DekretKwotaWN"] == kwotaWN).Cells["KontoWN"];
         }
 
@@ -413,22 +413,22 @@ namespace Infra.Tests.P008
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu == 0:
                         oknaDowodu++;
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Materiały";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnZapisz");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 1:
                         // nowy dowód z dekretem, anulowany
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Anulowany";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Anulowany";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmFKObslugaDowodu d:
-                        Assert.Equal(nr, Okna.K<TextBox>(d, "txtDowodNr").Text);
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Materiały i usługi";
+                        Assert.Equal(nr, Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text);
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Materiały i usługi";
                         WybierzDekret(d, 100m);
                         Klik(d, "btnDekretZmien");
                         Klik(d, "btnDekretDopisz");
@@ -444,11 +444,11 @@ namespace Infra.Tests.P008
                         Dekret(d, "401", "130", 10m);
                         break;
                     case FrmDekrety d when dekrety == 3:
-                        otwarty = Okna.K<KontrolkaKonto>(d, "txtKontoWN").Konto + "/" + Okna.K<KontrolkaKonto>(d, "txtKontoMA").Konto + " "
-                            + Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text + " " + ((DateTime)Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value).ToString("d")
-                            + " " + Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value?.ToString("N2") + " " + Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value?.ToString("N2");
-                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 120m;
-                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = 120m;
+                        otwarty = Okna.Kontrolka<KontrolkaKonto>(d, "txtKontoWN").Konto + "/" + Okna.Kontrolka<KontrolkaKonto>(d, "txtKontoMA").Konto + " "
+                            + Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text + " " + ((DateTime)Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value).ToString("d")
+                            + " " + Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value?.ToString("N2") + " " + Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value?.ToString("N2");
+                        Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 120m;
+                        Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = 120m;
                         Klik(d, "btnOK");
                         break;
                     case FrmDekrety d when dekrety == 4:
@@ -497,8 +497,8 @@ namespace Infra.Tests.P008
             bool glowne = false;
             Action<FrmDekrety, decimal, decimal> kwoty = (d, wal, pln) =>
             {
-                Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWNTran").Value = wal;
-                Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = pln;
+                Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWNTran").Value = wal;
+                Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMA").Value = pln;
             };
             Action<Form> krok = f =>
             {
@@ -519,9 +519,9 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Wpływ w euro";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Wpływ w euro";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnZapisz");
                         break;
@@ -543,19 +543,19 @@ namespace Infra.Tests.P008
                         break;
                     case FrmDekrety d when dekrety++ == 0:
                         Konta(d, "130", "750");
-                        Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "WB 1";
-                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+                        Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "WB 1";
+                        Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
                         foreach (string waluta in new[] { "cmbSyWalutyWNTran", "cmbSyWalutyWNRozl" })
-                            Okna.K<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
-                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value = DateTime.Today;
+                            Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
+                        Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value = DateTime.Today;
                         kwoty(d, 100m, 425m);
                         Klik(d, "btnOK");
                         if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret nie zapisany"); }
                         break;
                     case FrmDekrety d when dekrety == 2:
                         // otwarty do zmiany: waluta, data kursu, kurs, kwota w walucie i w PLN; OK bez zmian
-                        otwarty = Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbSyWalutyWNTran").Text + " " + ((DateTime)Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value).ToString("d") +
-                            " " + string.Join(" ", new[] { "nudKursWNTran", "nudWartoscWNTran", "nudWartoscPLNWNTran" }.Select(n => Okna.K<Infra.Formy.InfraNumericEdit>(d, n).Value?.ToString("N2")));
+                        otwarty = Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, "cmbSyWalutyWNTran").Text + " " + ((DateTime)Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuWNTran").Value).ToString("d") +
+                            " " + string.Join(" ", new[] { "nudKursWNTran", "nudWartoscWNTran", "nudWartoscPLNWNTran" }.Select(n => Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, n).Value?.ToString("N2")));
                         Klik(d, "btnOK");
                         if (d.Visible) { d.BeginInvoke((Action)(() => Klik(d, "btnAnuluj"))); throw new InvalidOperationException("dekret bez zmian nie zapisany: " + otwarty); }
                         break;
@@ -619,20 +619,20 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Zmiana konta walutowego";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Zmiana konta walutowego";
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmDekrety d:
                         Konta(d, "401", "130");
-                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 425m;
+                        Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 425m;
                         foreach (string waluta in new[] { "cmbSyWalutyMATran", "cmbSyWalutyMARozl" })
-                            Okna.K<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
-                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuMATran").Value = DateTime.Today;
-                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMATran").Value = 100m;
+                            Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, waluta).Text = "EUR";
+                        Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataKursuMATran").Value = DateTime.Today;
+                        Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscMATran").Value = 100m;
                         wpisany = stan();
-                        Okna.K<KontrolkaKonto>(d, "txtKontoMA").Konto = "750";
+                        Okna.Kontrolka<KontrolkaKonto>(d, "txtKontoMA").Konto = "750";
                         poZmianie = stan();
                         Klik(d, "btnAnuluj");
                         break;
@@ -678,9 +678,9 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Niezbilansowany";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "PK01";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Niezbilansowany";
                         Klik(d, "btnZapisz");
                         Assert.True(d.Visible);
                         Klik(d, "btnDekretDopisz");
@@ -692,12 +692,12 @@ namespace Infra.Tests.P008
                         Klik(d, "btnAnuluj");
                         break;
                     case FrmDekrety d:
-                        var wn = Okna.K<KontrolkaKonto>(d, "txtKontoWN");
+                        var wn = Okna.Kontrolka<KontrolkaKonto>(d, "txtKontoWN");
                         wn.ZdarzenieTextChanged = true;
                         wn.Konto = "401";
-                        Okna.K<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 2";
-                        Okna.K<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
-                        Okna.K<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 10m;
+                        Okna.Kontrolka<Infra.Formy.InfraC1Combo>(d, "cmbDekretDokNr").Text = "RW 2";
+                        Okna.Kontrolka<Infra.Formy.InfraDateEdit>(d, "dtpDataDok").Value = DateTime.Today;
+                        Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(d, "nudWartoscWN").Value = 10m;
                         wn.Konto = "999";
                         Klik(d, "btnOK");
                         kontoOdrzucone = d.Visible;
@@ -763,9 +763,9 @@ namespace Infra.Tests.P008
                         Klik(lista, "btnDowodKoniec");
                         break;
                     case FrmFKObslugaDowodu d when oknaDowodu++ == 0:
-                        Okna.K<ComboBox>(d, "cmbRejestr").SelectedValue = "ZW91";
-                        nr = Okna.K<TextBox>(d, "txtDowodNr").Text;
-                        Okna.K<TextBox>(d, "txtTresc").Text = "Zakup usług w euro";
+                        Okna.Kontrolka<ComboBox>(d, "cmbRejestr").SelectedValue = "ZW91";
+                        nr = Okna.Kontrolka<TextBox>(d, "txtDowodNr").Text;
+                        Okna.Kontrolka<TextBox>(d, "txtTresc").Text = "Zakup usług w euro";
                         Klik(d, "btnDokumenty");
                         Klik(d, "btnDekretDopisz");
                         Klik(d, "btnZapisz");
@@ -776,7 +776,7 @@ namespace Infra.Tests.P008
                     case Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.FrmZakupWaluta z:
                         Klik(z, "btnOk");
                         Assert.True(z.Visible, "dokument bez pozycji przyjęty");
-                        var uc = Okna.K<Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeZakupWaluta>(z, "ucPozycje");
+                        var uc = Okna.Kontrolka<Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow.UcPozycjeZakupWaluta>(z, "ucPozycje");
                         var g = (Infra.Formy.InfraFlexGrid)uc.Controls.Find("dgPozycje", true).Single();
                         int w = g.Rows.Count;
                         Komorka(g, w, "PozEwVat", e => ((Infra.Formy.InfraC1Combo)e).SelectedValue = "ZW91");

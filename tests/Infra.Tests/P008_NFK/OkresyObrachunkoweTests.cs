@@ -54,7 +54,7 @@ namespace Infra.Tests.P008
             },
             f =>
             {
-                var dgv = Okna.K<DataGridView>(f, "dgvStatusy");
+                var dgv = Okna.Kontrolka<DataGridView>(f, "dgvStatusy");
                 statusy = dgv.Rows.Cast<DataGridViewRow>().Select(w => new[] { w.Cells["Tabela"].Value + "", w.Cells["Status"].Value + "", w.Cells["Opis"].Value + "", w.Cells["Wyjatek"].Value + "" }).ToArray();
                 f.Close();
             },

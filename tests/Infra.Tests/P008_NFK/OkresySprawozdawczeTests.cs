@@ -62,10 +62,10 @@ namespace Infra.Tests.P008
             baza.PolBezW("update FKOkresySprawozdawcze set Status='N' where OkresO=@0 and Mies=12", okres.okresO, DbType.Int16, 2);
             FKOkresySprawozdawcze wybrany = Okna.Obsluz(() => new CntrlOkresySprawozdawcze(Srodowisko.Upr, okres).Szukaj(null), f =>
             {
-                Assert.True(Okna.K<Formy.C1FlexDataTree>(f, "dgMain")._UstawNaWierszu(0, "Mies", "12"));
-                Okna.K<Button>(f, "btnOtwarcie").PerformClick();
-                Assert.True(Okna.K<Formy.C1FlexDataTree>(f, "dgMain")._UstawNaWierszu(0, "Mies", "12"));
-                Okna.K<Button>(f, "btnOK").PerformClick();
+                Assert.True(Okna.Kontrolka<Formy.C1FlexDataTree>(f, "dgMain")._UstawNaWierszu(0, "Mies", "12"));
+                Okna.Kontrolka<Button>(f, "btnOtwarcie").PerformClick();
+                Assert.True(Okna.Kontrolka<Formy.C1FlexDataTree>(f, "dgMain")._UstawNaWierszu(0, "Mies", "12"));
+                Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Equal(12, wybrany.mies);
             Assert.Equal("O", wybrany.status);

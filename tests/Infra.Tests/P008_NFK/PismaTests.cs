@@ -17,7 +17,7 @@ namespace Infra.Tests.P008
         static Bazy.DostepBd Baza => Srodowisko.Upr.DajDostepBd();
         static int Ile(string sql) => Baza.PolDajInt(sql);
         static void Sql(string sql) => Baza.PolBezW(sql);
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         static void StawkiH()
         {
@@ -37,7 +37,7 @@ namespace Infra.Tests.P008
             }
         }
 
-        static DataTable Tabela(Form f, string siatka) => (DataTable)Okna.K<DataGridView>(f, siatka).DataSource;
+        static DataTable Tabela(Form f, string siatka) => (DataTable)Okna.Kontrolka<DataGridView>(f, siatka).DataSource;
 
         /// <summary>Należność 1000 zł z terminem płatności: na 73. dzień po terminie odsetki 1000 × 10% × 73/365 = 20,00 zł</summary>
         [Fact]
@@ -51,13 +51,13 @@ namespace Infra.Tests.P008
             string suma = "";
             Srodowisko.Uruchom("Symulacja odsetek", f =>
             {
-                Okna.K<TextBox>(f, "txtKonto").Text = "201-PSM01";
-                Okna.K<DateTimePicker>(f, "dtpDataDo").Value = termin.AddDays(73);
-                Okna.K<ComboBox>(f, "cmbRodzajStawek").Text = "H";
+                Okna.Kontrolka<TextBox>(f, "txtKonto").Text = "201-PSM01";
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataDo").Value = termin.AddDays(73);
+                Okna.Kontrolka<ComboBox>(f, "cmbRodzajStawek").Text = "H";
                 Klik(f, "btnPokaz");
                 var t = (DSWyborRDekret.FKRDekretyDataTable)Tabela(f, "dgvRozrachunki");
                 odsetki = t.Single(r => r.DowodNr == "TPSM01-1").Odsetki;
-                suma = Okna.K<Label>(f, "lblSuma").Text;
+                suma = Okna.Kontrolka<Label>(f, "lblSuma").Text;
                 f.Close();
             });
             Sprzatnij("PSM01");
@@ -79,10 +79,10 @@ namespace Infra.Tests.P008
             int dni = -1;
             Srodowisko.Uruchom("Symulacja odsetek wpłat nieterminowych", f =>
             {
-                Okna.K<TextBox>(f, "txtKonto").Text = "201-PSM02";
-                Okna.K<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(rok, 1, 1);
-                Okna.K<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(rok, 12, 31);
-                Okna.K<ComboBox>(f, "cmbRodzajStawek").Text = "H";
+                Okna.Kontrolka<TextBox>(f, "txtKonto").Text = "201-PSM02";
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(rok, 1, 1);
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(rok, 12, 31);
+                Okna.Kontrolka<ComboBox>(f, "cmbRodzajStawek").Text = "H";
                 Klik(f, "btnPokaz");
                 var r = ((DSWyborRozliczenia.FKRDekretyRozliczeniaDataTable)Tabela(f, "dgvRozliczenia")).Single();
                 odsetki = r.OdsetkiP;
@@ -103,15 +103,15 @@ namespace Infra.Tests.P008
             int poUsunieciu = -1;
             Srodowisko.Uruchom("Definicje wzorców i rejestrów pism", f =>
             {
-                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
-                Okna.K<TextBox>(f, "txtSymbDok").Text = "PSMW";
-                Okna.K<TextBox>(f, "txtRodzSySlow").Text = "K";
-                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania testowe";
+                Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
+                Okna.Kontrolka<TextBox>(f, "txtSymbDok").Text = "PSMW";
+                Okna.Kontrolka<TextBox>(f, "txtRodzSySlow").Text = "K";
+                Okna.Kontrolka<TextBox>(f, "txtOpis").Text = "Wezwania testowe";
                 Klik(f, "btnDopisz");
-                var g = Okna.K<DataGridView>(f, "dgvRejestry");
+                var g = Okna.Kontrolka<DataGridView>(f, "dgvRejestry");
                 int i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
                 g.CurrentCell = g.Rows[i].Cells[0];
-                Okna.K<TextBox>(f, "txtOpis").Text = "Wezwania zmienione";
+                Okna.Kontrolka<TextBox>(f, "txtOpis").Text = "Wezwania zmienione";
                 Klik(f, "btnZmien");
                 opisPoZmianie = Baza.PolDajDT_DA("select Opis from FKDokPismaRejestry where TypDok = 'WEZW' and SymbDok = 'PSMW'").Rows[0][0].ToString();
                 i = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMW").Index;
@@ -154,12 +154,12 @@ namespace Infra.Tests.P008
             decimal kwotaPozycji = -1;
             Action<Form> dopisz = f =>
             {
-                Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
-                Assert.Equal("WEZW", Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue);
-                Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
-                Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
-                Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
-                Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue = "WEZW";
+                Assert.Equal("WEZW", Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue);
+                Okna.Kontrolka<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMP";
+                Okna.Kontrolka<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                Okna.Kontrolka<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM03";
+                Okna.Kontrolka<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
                 Klik(f, "btnOK");
             };
             Srodowisko.Uruchom("Obsługa pism, wezwań, not",
@@ -167,13 +167,13 @@ namespace Infra.Tests.P008
                 {
                     Klik(f, "btnDopisz");
                     Klik(f, "btnDopisz");
-                    var g = Okna.K<DataGridView>(f, "dgvPisma");
+                    var g = Okna.Kontrolka<DataGridView>(f, "dgvPisma");
                     g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMP"
                         && (string)((DataRowView)r.DataBoundItem)["NrDok"] == "2").Cells[0];
                     wiersz = g.CurrentRow.Index;
                     Klik(f, "btnNaleznosci");
                     pozycji = Ile("select count(*) from FKDokPismaPoz where SymbDok = 'PSMP' and NrDok = '2'");
-                    var pg = Okna.K<DataGridView>(f, "dgvPozycje");
+                    var pg = Okna.Kontrolka<DataGridView>(f, "dgvPozycje");
                     pg.CurrentCell = pg.Rows[0].Cells[0];
                     var p = (DataRowView)pg.Rows[0].DataBoundItem;
                     odsetki = (decimal)p["KwotaDok"];
@@ -191,9 +191,9 @@ namespace Infra.Tests.P008
                 Okna.Odpowiedz(DialogResult.OK),
                 f =>
                 {
-                    rodzajPozycji = Okna.K<ComboBox>(f, "cmbRodzajPozycji").Text;
-                    kwotaPozycji = Convert.ToDecimal(Okna.K<Infra.Formy.InfraNumericEdit>(f, "nudKwota").Value);
-                    var opis = Okna.K<Control>(f, "txtOpis");
+                    rodzajPozycji = Okna.Kontrolka<ComboBox>(f, "cmbRodzajPozycji").Text;
+                    kwotaPozycji = Convert.ToDecimal(Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(f, "nudKwota").Value);
+                    var opis = Okna.Kontrolka<Control>(f, "txtOpis");
                     opis.Focus();
                     opis.Text = "Należność wezwana";
                     Klik(f, "button1");
@@ -201,12 +201,12 @@ namespace Infra.Tests.P008
                 f => Klik(f, "btnWybierz"),
                 f =>
                 {
-                    wydruk = Okna.K<TextBox>(f, "txtDokument").Text;
+                    wydruk = Okna.Kontrolka<TextBox>(f, "txtDokument").Text;
                     Klik(f, "btnZapamietaj");
                 },
                 f =>
                 {
-                    Okna.K<TextBox>(f, "txtOpis").Text = "Wezwanie ponowne";
+                    Okna.Kontrolka<TextBox>(f, "txtOpis").Text = "Wezwanie ponowne";
                     Klik(f, "btnOK");
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
@@ -261,17 +261,17 @@ namespace Infra.Tests.P008
             DataTable pozycje = null;
             decimal[] kwotyNal = null, pokazane = null, zapisane = null;
             Func<DataGridView, int> wierszNal = p => p.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["NrDokPodst"] == "FV/PSM/5").Index;
-            Action<Form, int> rodzaj = (f, i) => Okna.K<ComboBox>(f, "cmbRodzajPozycji").SelectedIndex = i;
+            Action<Form, int> rodzaj = (f, i) => Okna.Kontrolka<ComboBox>(f, "cmbRodzajPozycji").SelectedIndex = i;
             Srodowisko.Uruchom("Obsługa pism, wezwań, not",
                 f =>
                 {
                     Klik(f, "btnDopisz");
-                    var g = Okna.K<DataGridView>(f, "dgvPisma");
+                    var g = Okna.Kontrolka<DataGridView>(f, "dgvPisma");
                     g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["SymbDok"] == "PSMN").Cells[0];
                     Klik(f, "btnDopiszPozycje");
                     pozycje = Baza.PolDajDT_DA("select Algorytm, RodzajInf, KwotaPodst, KwotaDok, TerminPlatnosci, DataNalicz, CzyZaksieg from FKDokPismaPoz where SymbDok = 'PSMN'");
                     Klik(f, "btnNaleznosci");
-                    var p = Okna.K<DataGridView>(f, "dgvPozycje");
+                    var p = Okna.Kontrolka<DataGridView>(f, "dgvPozycje");
                     p.CurrentCell = p.Rows[wierszNal(p)].Cells[0];
                     Klik(f, "btnZmienPozycje");
                     var n = (DataRowView)p.Rows[wierszNal(p)].DataBoundItem;
@@ -286,43 +286,43 @@ namespace Infra.Tests.P008
                 },
                 f =>
                 {
-                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
-                    Assert.Equal("NODS", Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue);
-                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMN";
-                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
-                    Okna.K<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM04";
-                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
+                    Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
+                    Assert.Equal("NODS", Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue);
+                    Okna.Kontrolka<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMN";
+                    Okna.Kontrolka<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.Kontrolka<ComboBox>(f, "cmbAdresat").SelectedValue = "PSM04";
+                    Okna.Kontrolka<DateTimePicker>(f, "dtpStanNaDzien").Value = termin.AddDays(73);
                     Klik(f, "btnOK");
                 },
                 f =>
                 {
-                    rodzaje = string.Concat(Okna.K<ComboBox>(f, "cmbRodzajPozycji").Items.Cast<string>().Select(x => x[0]));
+                    rodzaje = string.Concat(Okna.Kontrolka<ComboBox>(f, "cmbRodzajPozycji").Items.Cast<string>().Select(x => x[0]));
                     rodzaj(f, 0);
                     Klik(f, "btnWybierzZrodlo");
-                    Okna.K<Infra.Formy.InfraDateEdit>(f, "dtpDataNaliczenia").Value = termin.AddDays(73);
+                    Okna.Kontrolka<Infra.Formy.InfraDateEdit>(f, "dtpDataNaliczenia").Value = termin.AddDays(73);
                     Klik(f, "btnOdsetki");
-                    Okna.K<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
-                    Okna.K<TextBox>(f, "txtOpis").Text = "Odsetki od FV/PSM/4";
+                    Okna.Kontrolka<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
+                    Okna.Kontrolka<TextBox>(f, "txtOpis").Text = "Odsetki od FV/PSM/4";
                     Klik(f, "button1");
                 },
                 f =>
                 {
-                    var g = Okna.K<DataGridView>(f, "dgvRozrachunki");
+                    var g = Okna.Kontrolka<DataGridView>(f, "dgvRozrachunki");
                     g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DowodNr"] == "TPSM04-1").Cells[0];
                     Klik(f, "btnWybierz");
                 },
                 f =>
                 {
-                    kalkulator = Okna.K<Label>(f, "lblOdsetki").Text;
+                    kalkulator = Okna.Kontrolka<Label>(f, "lblOdsetki").Text;
                     f.Close();
                 },
                 Okna.Odpowiedz(DialogResult.OK),
                 f =>
                 {
-                    rodzajNal = Okna.K<ComboBox>(f, "cmbRodzajPozycji").Text;
-                    kwotyNal = new[] { "nudKwota", "nudKwotaOdsetek" }.Select(k => Convert.ToDecimal(Okna.K<Infra.Formy.InfraNumericEdit>(f, k).Value)).ToArray();
-                    Okna.K<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
-                    var kwota = Okna.K<Control>(f, "nudKwota");
+                    rodzajNal = Okna.Kontrolka<ComboBox>(f, "cmbRodzajPozycji").Text;
+                    kwotyNal = new[] { "nudKwota", "nudKwotaOdsetek" }.Select(k => Convert.ToDecimal(Okna.Kontrolka<Infra.Formy.InfraNumericEdit>(f, k).Value)).ToArray();
+                    Okna.Kontrolka<ComboBox>(f, "cmbZaksiegowac").SelectedIndex = 1;
+                    var kwota = Okna.Kontrolka<Control>(f, "nudKwota");
                     kwota.Focus();
                     kwota.Text = "400,00";
                     typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -331,7 +331,7 @@ namespace Infra.Tests.P008
                 },
                 f =>
                 {
-                    Okna.K<TextBox>(f, "txtOpis").Text = "Odsetki zmienione";
+                    Okna.Kontrolka<TextBox>(f, "txtOpis").Text = "Odsetki zmienione";
                     Klik(f, "button1");
                 },
                 Okna.Odpowiedz(DialogResult.Yes));
@@ -374,17 +374,17 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Seryjne generowanie pism",
                 f =>
                 {
-                    Okna.K<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
-                    Okna.K<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMS";
-                    Okna.K<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
-                    Okna.K<TextBox>(f, "txtKonto").Text = "201-PSS%";
-                    Okna.K<DateTimePicker>(f, "dtpStanNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 24).AddDays(73);
+                    Okna.Kontrolka<ComboBox>(f, "cmbTypDok").SelectedValue = "NODS";
+                    Okna.Kontrolka<ComboBox>(f, "cmbSymbDok").SelectedValue = "PSMS";
+                    Okna.Kontrolka<ComboBox>(f, "cmbSySlow").SelectedValue = "KTH";
+                    Okna.Kontrolka<TextBox>(f, "txtKonto").Text = "201-PSS%";
+                    Okna.Kontrolka<DateTimePicker>(f, "dtpStanNaDzien").Value = new DateTime(DateTime.Today.Year, 1, 24).AddDays(73);
                     Klik(f, "btnGeneruj");
                     f.Close();
                 },
                 f =>
                 {
-                    wykazanych = Okna.K<DataGridView>(f, "dgvPisma").Rows.Count;
+                    wykazanych = Okna.Kontrolka<DataGridView>(f, "dgvPisma").Rows.Count;
                     f.Close();
                 });
             Assert.Equal(2, wykazanych);

@@ -27,12 +27,12 @@ namespace Infra.Tests.P008
             string inny = Parametr("04SystemZrodlowy").Rows[0]["Oper"].ToString();
             Srodowisko.Uruchom("Parametry modułu INFRA HOMEBANK", f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 wierszy = g.Rows.Count;
                 DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["SyParam"].Value.ToString() == "Dir_HB_TXT");
                 g.CurrentCell = r.Cells["TekstParam"];
                 r.Cells["TekstParam"].Value = "/tmp/przelewy-test";
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
                 f.Close();
             });
             Assert.Equal(Srodowisko.Upr.DajDostepBd().PolDajInt("select count(*) from HBParGlob where OkresO = " + okresO), wierszy);

@@ -68,7 +68,7 @@ namespace Infra.Tests.P008
 
                 string komunikat = null;
                 Assert.True(Srodowisko.Uruchom("Przekazanie wszystkich nieprzekazanych zapłat do RSAqua",
-                    f => { Okna.K<Button>(f, "btnPrzekaz").PerformClick(); f.Close(); },
+                    f => { Okna.Kontrolka<Button>(f, "btnPrzekaz").PerformClick(); f.Close(); },
                     m => { komunikat = SprawozdaniaRB28Tests.Komunikat(m); m.Close(); }));
 
                 Assert.Contains("Zakonczono", komunikat);
@@ -93,9 +93,9 @@ namespace Infra.Tests.P008
             string komunikat = null;
             Action<Form> nalicz = f =>
             {
-                Okna.K<DateTimePicker>(f, "dtpOd").Value = new DateTime(rok, 3, 1);
-                Okna.K<DateTimePicker>(f, "dtpDo").Value = new DateTime(rok, 3, 1);
-                Okna.K<Button>(f, "btnNalicz").PerformClick();
+                Okna.Kontrolka<DateTimePicker>(f, "dtpOd").Value = new DateTime(rok, 3, 1);
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDo").Value = new DateTime(rok, 3, 1);
+                Okna.Kontrolka<Button>(f, "btnNalicz").PerformClick();
                 f.Close();
             };
             Func<FKRSAquaZaplaty[]> moje = () =>
@@ -136,10 +136,10 @@ namespace Infra.Tests.P008
                 ZParametrami(() => Assert.True(Srodowisko.Uruchom("Sprawdzenie sald w RSAqua", f =>
                 {
                     RozrachunkiTests.WybierzKontrahenta(f, "TQ002");
-                    Okna.K<InfraDateEdit>(f, "ideDataSalda").Value = new DateTime(DateTime.Today.Year, 12, 31);
-                    Okna.K<Button>(f, "btnSprawdzSaldo").PerformClick();
-                    saldoERP = Okna.K<TextBox>(f, "txtSaldoINFRA").Text;
-                    saldoRS = Okna.K<TextBox>(f, "txtSaldoRS").Text;
+                    Okna.Kontrolka<InfraDateEdit>(f, "ideDataSalda").Value = new DateTime(DateTime.Today.Year, 12, 31);
+                    Okna.Kontrolka<Button>(f, "btnSprawdzSaldo").PerformClick();
+                    saldoERP = Okna.Kontrolka<TextBox>(f, "txtSaldoINFRA").Text;
+                    saldoRS = Okna.Kontrolka<TextBox>(f, "txtSaldoRS").Text;
                     f.Close();
                 })));
             Assert.Equal(750m.ToString("N2"), saldoERP);
@@ -163,10 +163,10 @@ namespace Infra.Tests.P008
             using (new RSAquaDane("KONTRAHENT;9303;PL1;40000", "KONTRAHENT;9304;PL2;10000"))
                 ZParametrami(() => Assert.True(Srodowisko.Uruchom("Sprawdzenie sald w RSAqua wielu kth", f =>
                 {
-                    Okna.K<RadioButton>(f, "rbWskazaniKth").Checked = true;
-                    Okna.K<TextBox>(f, "txtKontrahenci").Text = "KTH;TQ003\r\nKTH;TQ004\r\nKTH;TQ005";
-                    Okna.K<InfraDateEdit>(f, "ideDataSalda").Value = new DateTime(DateTime.Today.Year, 12, 31);
-                    Okna.K<Button>(f, "btnSprawdzSaldo").PerformClick();
+                    Okna.Kontrolka<RadioButton>(f, "rbWskazaniKth").Checked = true;
+                    Okna.Kontrolka<TextBox>(f, "txtKontrahenci").Text = "KTH;TQ003\r\nKTH;TQ004\r\nKTH;TQ005";
+                    Okna.Kontrolka<InfraDateEdit>(f, "ideDataSalda").Value = new DateTime(DateTime.Today.Year, 12, 31);
+                    Okna.Kontrolka<Button>(f, "btnSprawdzSaldo").PerformClick();
                     salda = ((DSPorownanieSald)f.GetType().GetField("dsSalda", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Salda;
                     f.Close();
                 })));

@@ -35,9 +35,9 @@ namespace Infra.Tests.P008
                 Srodowisko.Uruchom("Przekazanie rozliczeń do RSAqua",
                     f =>
                     {
-                        Okna.K<TextBox>(f, "txtStatusPrzed").Text = status;
-                        Okna.K<TextBox>(f, "txtStatusPo").Text = "P";
-                        Okna.K<Button>(f, "btnPrzekaz").PerformClick();
+                        Okna.Kontrolka<TextBox>(f, "txtStatusPrzed").Text = status;
+                        Okna.Kontrolka<TextBox>(f, "txtStatusPo").Text = "P";
+                        Okna.Kontrolka<Button>(f, "btnPrzekaz").PerformClick();
                         f.Close();
                     },
                     m => { komunikat = SprawozdaniaRB28Tests.Komunikat(m); m.Close(); });

@@ -12,7 +12,7 @@ namespace Infra.Tests.P008
         static void Wskaz(DataGridView g, string kolumna, string wartosc) =>
             g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[kolumna].Value.ToString() == wartosc).Cells[kolumna];
 
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         /// <summary>Wykaz rejestrów (wszystkich albo kas): dopisanie rejestru z numeracją miesięczną, zmiana, usunięcie</summary>
         [Theory]
@@ -23,7 +23,7 @@ namespace Infra.Tests.P008
             int przed = 0, po = 0;
             Srodowisko.Uruchom(funkcja, f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 przed = g.Rows.Count;
                 Klik(f, "btnDodaj");
                 po = g.Rows.Count;
@@ -33,27 +33,27 @@ namespace Infra.Tests.P008
                 Klik(f, "btnZmien");
                 Assert.Equal(1, Ile("select count(*) from FKRejestry where SyRejestru='" + symbol + "' and NzRejestru='Kasa zmieniona'"));
                 // zakładka osadza okno, które wczytuje wspólny DataSet w swoim Load, gdy się pokaże: po obsłużeniu zdarzeń okna
-                Okna.K<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Okna.Kontrolka<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
-                Assert.True(Okna.K<DataGridView>(f, "gridMaster").Rows.Count >= 2);
-                Okna.K<TabControl>(f, "tabControl1").SelectedIndex = 0;
+                Assert.True(Okna.Kontrolka<DataGridView>(f, "gridMaster").Rows.Count >= 2);
+                Okna.Kontrolka<TabControl>(f, "tabControl1").SelectedIndex = 0;
                 Application.DoEvents();
                 Wskaz(g, "SyRejestru", symbol);
                 Klik(f, "btnUsun");
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtSyRejestru").Text = symbol;
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Kasa pomocnicza";
-                Okna.K<ComboBox>(dm, "cmbRdRejestru").SelectedValue = "KA";
-                Okna.K<ComboBox>(dm, "cmbJakOkresNum").SelectedValue = "M";
-                Assert.Equal("KA", Okna.K<ComboBox>(dm, "cmbRdRejestru").SelectedValue);
-                Assert.Equal("M", Okna.K<ComboBox>(dm, "cmbJakOkresNum").SelectedValue);
+                Okna.Kontrolka<TextBox>(dm, "txtSyRejestru").Text = symbol;
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Kasa pomocnicza";
+                Okna.Kontrolka<ComboBox>(dm, "cmbRdRejestru").SelectedValue = "KA";
+                Okna.Kontrolka<ComboBox>(dm, "cmbJakOkresNum").SelectedValue = "M";
+                Assert.Equal("KA", Okna.Kontrolka<ComboBox>(dm, "cmbRdRejestru").SelectedValue);
+                Assert.Equal("M", Okna.Kontrolka<ComboBox>(dm, "cmbJakOkresNum").SelectedValue);
                 Klik(dm, "btnOk");
                 Assert.Equal(DialogResult.OK, dm.DialogResult);
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Kasa zmieniona";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Kasa zmieniona";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.True(przed >= 1);
@@ -70,7 +70,7 @@ namespace Infra.Tests.P008
         {
             Srodowisko.Uruchom(funkcja, f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 Wskaz(g, "SyRejestru", "KA01");
                 Klik(f, "btnDodaj");
                 Assert.Equal(1, Ile("select count(*) from FKRejestryKonta where SyRejestru='KA01' and Konto='101'"));
@@ -82,11 +82,11 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKonto").Text = "101";
+                Okna.Kontrolka<TextBox>(dm, "txtKonto").Text = "101";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtKonto").Text = "101-1";
+                Okna.Kontrolka<TextBox>(dm, "txtKonto").Text = "101-1";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(0, Ile("select count(*) from FKRejestryKonta where SyRejestru='KA01'"));
@@ -98,14 +98,14 @@ namespace Infra.Tests.P008
         {
             Srodowisko.Uruchom("Rodzaje raportów kasowych", f =>
             {
-                Wskaz(Okna.K<DataGridView>(f, "gridMaster"), "SyRejestru", "KA01");
-                Assert.Equal(1, Okna.K<DataGridView>(f, "gridDetail").Rows.Count);
+                Wskaz(Okna.Kontrolka<DataGridView>(f, "gridMaster"), "SyRejestru", "KA01");
+                Assert.Equal(1, Okna.Kontrolka<DataGridView>(f, "gridDetail").Rows.Count);
                 Klik(f, "btnPowiazania");
-                Assert.Equal(1, Okna.K<DataGridView>(f, "gridDetail").Rows.Count);
+                Assert.Equal(1, Okna.Kontrolka<DataGridView>(f, "gridDetail").Rows.Count);
                 Klik(f, "btnZamknij");
             }, dm =>
             {
-                ListBox dostepne = Okna.K<ListBox>(dm, "lstDostepne"), wybrane = Okna.K<ListBox>(dm, "lstWybrane");
+                ListBox dostepne = Okna.Kontrolka<ListBox>(dm, "lstDostepne"), wybrane = Okna.Kontrolka<ListBox>(dm, "lstWybrane");
                 dostepne.SelectedValue = "KW";
                 Klik(dm, "btnDodaj");
                 wybrane.SelectedValue = "KP";
@@ -122,7 +122,7 @@ namespace Infra.Tests.P008
             int przed = 0, po = 0;
             Srodowisko.Uruchom("Opisy do dekretacji", f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 przed = g.Rows.Count;
                 Klik(f, "btnDodaj");
                 po = g.Rows.Count;
@@ -133,13 +133,13 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<Infra.Formy.InfraCombo>(dm, "cmbRejestr").SelectedValue = "KA01";
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtTresc").Text = "Opis testowy";
-                Okna.K<CheckBox>(dm, "chkDowod").Checked = true;
+                Okna.Kontrolka<Infra.Formy.InfraCombo>(dm, "cmbRejestr").SelectedValue = "KA01";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtTresc").Text = "Opis testowy";
+                Okna.Kontrolka<CheckBox>(dm, "chkDowod").Checked = true;
                 Klik(dm, "btnOK");
             }, dm =>
             {
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtTresc").Text = "Opis zmieniony";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtTresc").Text = "Opis zmieniony";
                 Klik(dm, "btnOK");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(1, przed);

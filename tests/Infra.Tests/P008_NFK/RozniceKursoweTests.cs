@@ -59,11 +59,11 @@ namespace Infra.Tests.P008
             {
                 Assert.True(Srodowisko.Uruchom(menu, f =>
                 {
-                    var miesiac = Okna.K<ComboBox>(f, "cmbMiesiac");
+                    var miesiac = Okna.Kontrolka<ComboBox>(f, "cmbMiesiac");
                     miesiac.SelectedIndex = miesiac.Items.IndexOf(DateTime.Today.Year + "/03");
-                    Okna.K<ComboBox>(f, "cmbRejestr").SelectedValue = "PK01";
-                    Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-" + kth } });
-                    Okna.K<Button>(f, "btnNalicz").PerformClick();
+                    Okna.Kontrolka<ComboBox>(f, "cmbRejestr").SelectedValue = "PK01";
+                    Okna.Kontrolka<UcWyborKontPanel>(f, "ucWyborKontPanel").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-" + kth } });
+                    Okna.Kontrolka<Button>(f, "btnNalicz").PerformClick();
                     f.Close();
                 }, Okna.Odpowiedz(DialogResult.OK, t => komunikat = t)));
                 Assert.Contains("dekretów różnic kursowych 1", komunikat);

@@ -137,10 +137,10 @@ namespace Infra.Tests.P008
         /// <summary>W oknie uzgadniania wybiera słownik KTH i kontrahenta</summary>
         internal static void WybierzKontrahenta(Form f, string kth)
         {
-            var lista = Okna.K<InfraC1Combo>(f, "cmbLista");
+            var lista = Okna.Kontrolka<InfraC1Combo>(f, "cmbLista");
             var bds = (BindingSource)lista.DataSource;
             lista.SelectedIndex = bds.Find("SySlow", "KTH");
-            Okna.K<InfraKthCombo>(f, "cmbAnalityka").WybierzKth("KTH", kth);
+            Okna.Kontrolka<InfraKthCombo>(f, "cmbAnalityka").WybierzKth("KTH", kth);
         }
 
         [Fact]
@@ -156,19 +156,19 @@ namespace Infra.Tests.P008
                 // okno powiększone przez użytkownika: w oknie o pierwotnym rozmiarze zakładki rozrachunków nie widać
                 f.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
                 WybierzKontrahenta(f, "TR001");
-                var g = Okna.K<C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
+                var g = Okna.Kontrolka<C1FlexDataTree>(f, "dgtreeDekretyNierozrachowane");
                 Assert.Equal(3, g.Rows.Count - g.Rows.Fixed);
                 // faktura i pierwsza zapłata: rozliczenie częściowe
                 Zaznacz(g, Wiersz(g, "TR001", 1), "CustWybor");
                 Zaznacz(g, Wiersz(g, "TR001", 2), "CustWybor");
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
                 Assert.Equal(400m, Saldo("TR001", 1, "WN"));
                 Assert.Equal(0m, Saldo("TR001", 2, "MA"));
                 // nierozrachowane: faktura (pozostało 400) i druga zapłata
                 Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
                 Zaznacz(g, Wiersz(g, "TR001", 1), "CustWybor");
                 Zaznacz(g, Wiersz(g, "TR001", 3), "CustWybor");
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
                 Assert.Equal(0, g.Rows.Count - g.Rows.Fixed);
                 f.Close();
             }));
@@ -191,15 +191,15 @@ namespace Infra.Tests.P008
             Assert.True(Srodowisko.Uruchom("Rozrachunki - cofanie wielu rozliczeń kontrahenta", f =>
             {
                 WybierzKontrahenta(f, "TR002");
-                Okna.K<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 1, 1);
-                Okna.K<Button>(f, "btnPokazRozliczenia").PerformClick();
-                var g = Okna.K<InfraFlexGrid>(f, "dgRozliczenia");
+                Okna.Kontrolka<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 1, 1);
+                Okna.Kontrolka<Button>(f, "btnPokazRozliczenia").PerformClick();
+                var g = Okna.Kontrolka<InfraFlexGrid>(f, "dgRozliczenia");
                 // każde rozliczenie widać przy obu jego rozrachunkach
                 Assert.Equal(4, g.Rows.Count - g.Rows.Fixed);
                 // cofane jest tylko zaznaczone rozliczenie faktury FV 2/03
                 int w = Enumerable.Range(g.Rows.Fixed, 4).First(r => ((DSUzgadnianieRozrachunkow.FKRDekretyRozliczeniaRow)((DataRowView)g.Rows[r].DataSource).Row).NrRozliczenia.EndsWith("TTR002-1"));
                 Zaznacz(g, w, "CustWybor");
-                Okna.K<Button>(f, "btnWycofajRozliczenia").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnWycofajRozliczenia").PerformClick();
                 Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
                 f.Close();
             }, Okna.Odpowiedz(DialogResult.OK)));
@@ -222,9 +222,9 @@ namespace Infra.Tests.P008
             Assert.True(Srodowisko.Uruchom("Rozrachunki - cofanie wielu rozliczeń kontrahenta", f =>
             {
                 WybierzKontrahenta(f, "TR008");
-                Okna.K<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 3, 10);
-                Okna.K<Button>(f, "btnPokazRozliczenia").PerformClick();
-                var g = Okna.K<InfraFlexGrid>(f, "dgRozliczenia");
+                Okna.Kontrolka<InfraDateEdit>(f, "ideDataOd").Value = new DateTime(DateTime.Today.Year, 3, 10);
+                Okna.Kontrolka<Button>(f, "btnPokazRozliczenia").PerformClick();
+                var g = Okna.Kontrolka<InfraFlexGrid>(f, "dgRozliczenia");
                 Assert.Equal(2, g.Rows.Count - g.Rows.Fixed);
                 f.Close();
             }));
@@ -257,14 +257,14 @@ namespace Infra.Tests.P008
 
             Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie kontrahentów", f =>
             {
-                var g = Okna.K<InfraFlexGrid>(f, "dg");
+                var g = Okna.Kontrolka<InfraFlexGrid>(f, "dg");
                 // do uzgodnienia tylko kontrahenci testu
-                Okna.K<CheckBox>(f, "chkRows").Checked = false;
+                Okna.Kontrolka<CheckBox>(f, "chkRows").Checked = false;
                 int[] wiersze = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed)
                     .Where(r => g[r, "SySlow"].ToString().Trim() == "KTH" && new[] { "TR004", "TR005" }.Contains(g[r, "Analityka"].ToString().Trim())).ToArray();
                 Assert.Equal(2, wiersze.Length);
                 foreach (int r in wiersze) g[r, "ph"] = true;
-                Okna.K<Button>(f, "btnAutoRozl").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnAutoRozl").PerformClick();
                 f.Close();
             }, Okna.Odpowiedz(DialogResult.OK)));
             Assert.Equal(0m, Saldo("TR004", 1, "WN"));
@@ -286,8 +286,8 @@ namespace Infra.Tests.P008
             // do końca marca: zapłata z kwietnia jeszcze nie rozlicza faktury
             Assert.True(Srodowisko.Uruchom("Rozrachunki - uzgadnianie wszystkich kontrahentów miesiącami", f =>
             {
-                Okna.K<DateTimePicker>(f, "dtpDoMiesiaca").Value = new DateTime(DateTime.Today.Year, 3, 15);
-                Okna.K<Button>(f, "btnUzgadniaj").PerformClick();
+                Okna.Kontrolka<DateTimePicker>(f, "dtpDoMiesiaca").Value = new DateTime(DateTime.Today.Year, 3, 15);
+                Okna.Kontrolka<Button>(f, "btnUzgadniaj").PerformClick();
                 f.Close();
             }, Okna.Odpowiedz(DialogResult.OK)));
             Assert.Equal(0m, Saldo("TR006", 1, "WN"));

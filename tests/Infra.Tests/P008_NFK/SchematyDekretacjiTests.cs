@@ -18,7 +18,7 @@ namespace Infra.Tests.P008
     {
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
 
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         /// <summary>OK okna definicji: okno po zapisie się zamyka (błąd danych zostawia je otwarte)</summary>
         static void OK(Form f)
@@ -37,10 +37,10 @@ namespace Infra.Tests.P008
         /// <summary>Nagłówek schematu kasowego: rodzaj rejestru KA, symbol, nazwa, treść z nagłówka dokumentu</summary>
         static void Naglowek(Form dm, string sy, string rd)
         {
-            if (rd != null) Okna.K<InfraC1Combo>(dm, "cmbRdRejestru").SelectedValue = rd;
-            Okna.K<InfraTextBox>(dm, "txtSySchematu").Text = sy;
-            Okna.K<InfraTextBox>(dm, "txtNzSchematu").Text = "Wpłata do kasy";
-            Okna.K<InfraCombo>(dm, "cmbTrescSAlg").SelectedIndex = 0;
+            if (rd != null) Okna.Kontrolka<InfraC1Combo>(dm, "cmbRdRejestru").SelectedValue = rd;
+            Okna.Kontrolka<InfraTextBox>(dm, "txtSySchematu").Text = sy;
+            Okna.Kontrolka<InfraTextBox>(dm, "txtNzSchematu").Text = "Wpłata do kasy";
+            Okna.Kontrolka<InfraCombo>(dm, "cmbTrescSAlg").SelectedIndex = 0;
             OK(dm);
         }
 
@@ -48,24 +48,24 @@ namespace Infra.Tests.P008
         static void NowySchematZPozycja(Form f)
         {
             Klik(f, "btnDopisz");
-            Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+            Okna.Kontrolka<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
             f.Close();
         }
 
         /// <summary>Dekret: kwota z nagłówka (10KA(KD)), WN konto 100 z planu kont, MA konto 201</summary>
         static void Dekret(Form dm)
         {
-            Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 0;
-            Okna.K<InfraCombo>(dm, "cmbKwotaKod").SelectedValue = "10KA(KD)";
-            Okna.K<InfraTextBox>(dm, "txtProcentKwoty").Text = "100";
-            Okna.K<CheckBox>(dm, "chkKontoWN").Checked = true;
-            Okna.K<InfraCombo>(dm, "cmbAlgorytmWN").SelectedIndex = 0;
-            Okna.K<KontrolkaKonto>(dm, "txtKontoWN").Konto = "100";
-            Okna.K<InfraCombo>(dm, "cmbZnakWN").SelectedIndex = 0;
-            Okna.K<CheckBox>(dm, "chkKontoMA").Checked = true;
-            Okna.K<InfraCombo>(dm, "cmbAlgorytmMA").SelectedIndex = 0;
-            Okna.K<KontrolkaKonto>(dm, "txtKontoMA").Konto = "201";
-            Okna.K<InfraCombo>(dm, "cmbZnakMA").SelectedIndex = 0;
+            Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 0;
+            Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaKod").SelectedValue = "10KA(KD)";
+            Okna.Kontrolka<InfraTextBox>(dm, "txtProcentKwoty").Text = "100";
+            Okna.Kontrolka<CheckBox>(dm, "chkKontoWN").Checked = true;
+            Okna.Kontrolka<InfraCombo>(dm, "cmbAlgorytmWN").SelectedIndex = 0;
+            Okna.Kontrolka<KontrolkaKonto>(dm, "txtKontoWN").Konto = "100";
+            Okna.Kontrolka<InfraCombo>(dm, "cmbZnakWN").SelectedIndex = 0;
+            Okna.Kontrolka<CheckBox>(dm, "chkKontoMA").Checked = true;
+            Okna.Kontrolka<InfraCombo>(dm, "cmbAlgorytmMA").SelectedIndex = 0;
+            Okna.Kontrolka<KontrolkaKonto>(dm, "txtKontoMA").Konto = "201";
+            Okna.Kontrolka<InfraCombo>(dm, "cmbZnakMA").SelectedIndex = 0;
             OK(dm);
         }
 
@@ -76,13 +76,13 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
             {
                 Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Okna.Kontrolka<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                Assert.True(Okna.Kontrolka<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
                 Klik(f, "btnDefinicjaZmien");
                 f.Close();
             }, dm => Naglowek(dm, "TSD1", "KA"), Dekret, dm =>
             {
-                Okna.K<KontrolkaKonto>(dm, "txtKontoMA").Konto = "202";
+                Okna.Kontrolka<KontrolkaKonto>(dm, "txtKontoMA").Konto = "202";
                 OK(dm);
             });
             Assert.Equal(1, Ile("select count(*) from FKSchematyWykaz where SySchematu='TSD1' and RdRejestru='KA' and NzSchematu='Wpłata do kasy' and TrescSAlg='TR-S(NAG)'"));
@@ -102,24 +102,24 @@ namespace Infra.Tests.P008
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                    Assert.True(Okna.Kontrolka<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSD1", "NrPozycjiKs", "1", "NrDekretu", "1"));
                     Klik(f, "btnDefinicjaZmien");
                 }
                 f.Close();
             }, dm =>
             {
-                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 2;   // Wartość stała
-                Wpisz(Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala"), "250,00");
+                Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 2;   // Wartość stała
+                Wpisz(Okna.Kontrolka<ValidCharactersTextBox>(dm, "txtKwotaStala"), "250,00");
                 OK(dm);
             }, dm =>
             {
-                pokazane[0] = Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
+                pokazane[0] = Okna.Kontrolka<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
                 Assert.Equal(250m, KwotaStala("select KwotaStala from FKSchematyDef where SySchematu='TSD1' and KwotaAlg='KW(STA)'"));
-                Wpisz(Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala"), "80,50");
+                Wpisz(Okna.Kontrolka<ValidCharactersTextBox>(dm, "txtKwotaStala"), "80,50");
                 OK(dm);
             }, dm =>
             {
-                pokazane[1] = Okna.K<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
+                pokazane[1] = Okna.Kontrolka<ValidCharactersTextBox>(dm, "txtKwotaStala").Text;
                 OK(dm);
             });
             Assert.Equal(new[] { "250,00", "80,50" }, pokazane);
@@ -138,12 +138,12 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
             {
                 Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszDekret").PerformClick();
+                Okna.Kontrolka<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                Okna.Kontrolka<DropDownButton>(f, "btnDefinicjaDopiszDekret").PerformClick();
                 f.Close();
             }, dm =>
             {
-                Okna.K<CheckBox>(dm, "chkCzySumaKonto").Checked = true;
+                Okna.Kontrolka<CheckBox>(dm, "chkCzySumaKonto").Checked = true;
                 Naglowek(dm, "TSS1", "KA");
             }, Dekret, Dekret);
             Assert.Equal(2, Ile("select count(*) from FKSchematyDef where SySchematu='TSS1' and NrPozycjiKs=1"));
@@ -299,7 +299,7 @@ namespace Infra.Tests.P008
             Action<Form> wybierz201 = Wybor("201"), wybierz201CZL = Wybor("201-CZL");
             Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSP1", null), dm =>
             {
-                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in strony)
                 {
                     InfraFlexGrid g = KontoPoziomami(dm, s);
@@ -315,18 +315,18 @@ namespace Infra.Tests.P008
             string[] pokazane = null;
             Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
             {
-                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSP1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Assert.True(Okna.Kontrolka<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSP1", "NrPozycjiKs", "1", "NrDekretu", "1"));
                 Klik(f, "btnDefinicjaZmien");
                 f.Close();
             }, dm =>
             {
                 // poziomy zapisanego konta tylko do odczytu: komórka Konto bez przycisku (okno planu kont się nie otwiera)
-                InfraFlexGrid wn = Okna.K<InfraFlexGrid>(dm, "dgDefinicjaWN");
+                InfraFlexGrid wn = Okna.Kontrolka<InfraFlexGrid>(dm, "dgDefinicjaWN");
                 RozrachunkiTests.Kliknij(wn, wn.Rows.Fixed + 1, "PoziomKonto");
                 Przycisk(wn, wn.Rows.Fixed + 1, "PoziomKonto");
                 pokazane = strony.SelectMany(s => new[] { 0, 1 }.Select(i =>
                 {
-                    InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + s);
+                    InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(dm, "dgDefinicja" + s);
                     return g[g.Rows.Fixed + i, "SymbolAlg"] + " " + g[g.Rows.Fixed + i, "PoziomKonto"] + " " + g[g.Rows.Fixed + i, "PoziomKontoObraz"];
                 })).ToArray();
                 Klik(dm, "btnAnuluj");
@@ -349,7 +349,7 @@ namespace Infra.Tests.P008
             string gwiazdki = null;
             Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSW1", null), dm =>
             {
-                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in new[] { "WN", "MA" })
                 {
                     InfraFlexGrid g = KontoPoziomami(dm, s);
@@ -363,13 +363,13 @@ namespace Infra.Tests.P008
             }, Wybor("201"), t =>
             {
                 Klik(t, "btnDodaj");
-                DataGridView lista = Okna.K<DataGridView>(t, "grid");
+                DataGridView lista = Okna.Kontrolka<DataGridView>(t, "grid");
                 lista.CurrentCell = lista.Rows.Cast<DataGridViewRow>().Single(w => (string)w.Cells["SyTabKonw"].Value == "TKW").Cells[0];
                 Klik(t, "btnWybierz");
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "syTabKonw").Text = "TKW";
-                Okna.K<TextBox>(dm, "sySlow").Text = "CZL";
+                Okna.Kontrolka<TextBox>(dm, "syTabKonw").Text = "TKW";
+                Okna.Kontrolka<TextBox>(dm, "sySlow").Text = "CZL";
                 Klik(dm, "btnOK");
             }, Wybor("201"));
             Assert.Equal("****", gwiazdki);
@@ -384,10 +384,10 @@ namespace Infra.Tests.P008
         /// </summary>
         static InfraFlexGrid KontoPoziomami(Form dm, string strona)
         {
-            Okna.K<CheckBox>(dm, "chkKonto" + strona).Checked = true;
-            Okna.K<InfraCombo>(dm, "cmbAlgorytm" + strona).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
-            Okna.K<InfraCombo>(dm, "cmbZnak" + strona).SelectedIndex = 0;
-            InfraFlexGrid g = Okna.K<InfraFlexGrid>(dm, "dgDefinicja" + strona);
+            Okna.Kontrolka<CheckBox>(dm, "chkKonto" + strona).Checked = true;
+            Okna.Kontrolka<InfraCombo>(dm, "cmbAlgorytm" + strona).SelectedIndex = 2;   // Konto definiowane - def. dla wybranych poziomów
+            Okna.Kontrolka<InfraCombo>(dm, "cmbZnak" + strona).SelectedIndex = 0;
+            InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(dm, "dgDefinicja" + strona);
             RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "PoziomKonto");
             Przycisk(g, g.Rows.Fixed, "PoziomKonto");
             return g;
@@ -428,17 +428,17 @@ namespace Infra.Tests.P008
             Action<Form> czl = WyborSlownika("CZL");
             Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSU1", null), dm =>
             {
-                Okna.K<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
                 foreach (string s in new[] { "WN", "MA" })
                 {
-                    Okna.K<CheckBox>(dm, "chkKonto" + s).Checked = true;
-                    Okna.K<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 0;   // Konto z planu kont
-                    Okna.K<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
-                    TextBox konto = Okna.K<KontrolkaKonto>(dm, "txtKonto" + s).Controls.OfType<TextBox>().Single();
+                    Okna.Kontrolka<CheckBox>(dm, "chkKonto" + s).Checked = true;
+                    Okna.Kontrolka<InfraCombo>(dm, "cmbAlgorytm" + s).SelectedIndex = 0;   // Konto z planu kont
+                    Okna.Kontrolka<InfraCombo>(dm, "cmbZnak" + s).SelectedIndex = 0;
+                    TextBox konto = Okna.Kontrolka<KontrolkaKonto>(dm, "txtKonto" + s).Controls.OfType<TextBox>().Single();
                     konto.Focus();
                     Wpisz(konto, "402");
                     ObslugaDowodowTests.Klawiatura(dm, Keys.Tab);
-                    CheckBox du = Okna.K<CheckBox>(dm, "chkDU" + s);
+                    CheckBox du = Okna.Kontrolka<CheckBox>(dm, "chkDU" + s);
                     Assert.True(du.Enabled, "pole DU " + s + " niedostępne po opuszczeniu konta");
                     du.Checked = true;
                     Klik(dm, s == "WN" ? "button1" : "button2");
@@ -454,17 +454,17 @@ namespace Infra.Tests.P008
 
             Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
             {
-                Assert.True(Okna.K<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSU1", "NrPozycjiKs", "1", "NrDekretu", "1"));
+                Assert.True(Okna.Kontrolka<C1FlexDataTree>(f, "dg")._UstawNaWierszu(1, "SySchematu", "TSU1", "NrPozycjiKs", "1", "NrDekretu", "1"));
                 Klik(f, "btnDefinicjaZmien");
                 f.Close();
             }, dm =>
             {
-                zaznaczone[2] = Okna.K<CheckBox>(dm, "chkDUWN").Checked;
+                zaznaczone[2] = Okna.Kontrolka<CheckBox>(dm, "chkDUWN").Checked;
                 Klik(dm, "button1");
                 OK(dm);
             }, du =>
             {
-                InfraFlexGrid g = Okna.K<InfraFlexGrid>(du, "dg");
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(du, "dg");
                 pokazane = Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Select(r => g[r, "DUSymbol"] + " " + g[r, "ProcKwoty"]).ToArray();
                 WpiszWKomorke(du, g, g.Rows.Fixed, "ProcKwoty", "75");
                 ZListy(du, g, g.Rows.Fixed + 1, "DUSymbolAlg", "Symbol DU z nagłówka dokumentu");
@@ -484,7 +484,7 @@ namespace Infra.Tests.P008
         /// </summary>
         static Action<Form> DU(string procent, string reszta) => du =>
         {
-            InfraFlexGrid g = Okna.K<InfraFlexGrid>(du, "dg");
+            InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(du, "dg");
             RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SySlow");
             Przycisk(g, g.Rows.Fixed, "SySlow");
             for (int i = 0; i < 2; i++)
@@ -504,9 +504,9 @@ namespace Infra.Tests.P008
         static Action<Form> WyborSlownika(string sySlow) => z =>
         {
             Form wykaz = (Form)z.Controls.Find("FrmFkObEwWyk", true).Single(c => c is Form);
-            InfraFlexGrid g = Okna.K<InfraFlexGrid>(wykaz, "dgMain");
+            InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(wykaz, "dgMain");
             RozrachunkiTests.Kliknij(g, Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Single(r => (string)g[r, "SySlow"] == sySlow), "SySlow");
-            Button ok = Okna.K<Button>(wykaz, "btnOK");
+            Button ok = Okna.Kontrolka<Button>(wykaz, "btnOK");
             Assert.True(ok.CanSelect, "wykaz okna wyboru niedostępny");
             ok.PerformClick();
         };
@@ -514,7 +514,7 @@ namespace Infra.Tests.P008
         /// <summary>Okno symboli słownika: symbol wskazany, "Wybierz"</summary>
         static Action<Form> Symbol(string symbol) => f =>
         {
-            DataGridView lista = Okna.K<DataGridView>(f, "grid");
+            DataGridView lista = Okna.Kontrolka<DataGridView>(f, "grid");
             lista.CurrentCell = lista.Rows.Cast<DataGridViewRow>().Single(w => (string)((DataRowView)w.DataBoundItem)["SyKth"] == symbol).Cells[0];
             Klik(f, "btnWybierz");
         };
@@ -550,8 +550,8 @@ namespace Infra.Tests.P008
             Srodowisko.Uruchom("Schematy dekretacji kasy", f =>
             {
                 Klik(f, "btnDopisz");
-                Okna.K<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
-                C1FlexDataTree dg = Okna.K<C1FlexDataTree>(f, "dg");
+                Okna.Kontrolka<DropDownButton>(f, "btnDefinicjaDopiszPozycje").PerformClick();
+                C1FlexDataTree dg = Okna.Kontrolka<C1FlexDataTree>(f, "dg");
                 Assert.True(dg._UstawNaWierszu(0, "SySchematu", "TSK1"));
                 Klik(f, "btnWykazKopia");
                 Assert.True(dg._UstawNaWierszu(1, "SySchematu", "TSK1", "NrPozycjiKs", "1", "NrDekretu", "1"));
@@ -559,8 +559,8 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm => Naglowek(dm, "TSK1", null), Dekret, k =>
             {
-                Okna.K<InfraTextBox>(k, "txtNowySySchematu").Text = "TSK2";
-                Okna.K<InfraTextBox>(k, "txtNowyNzSchematu").Text = "Kopia";
+                Okna.Kontrolka<InfraTextBox>(k, "txtNowySySchematu").Text = "TSK2";
+                Okna.Kontrolka<InfraTextBox>(k, "txtNowyNzSchematu").Text = "Kopia";
                 Klik(k, "btnOK");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(2, Ile("select count(*) from FKSchematyWykaz where SySchematu in ('TSK1', 'TSK2') and RdRejestru='KA'"));

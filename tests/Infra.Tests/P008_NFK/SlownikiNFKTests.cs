@@ -9,7 +9,7 @@ namespace Infra.Tests.P008
     {
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
 
-        static DataGridView Siatka(Form f) => Okna.K<DataGridView>(f, "grid");
+        static DataGridView Siatka(Form f) => Okna.Kontrolka<DataGridView>(f, "grid");
 
         /// <summary>Ustawia siatkę na wierszu, którego kolumna ma podaną wartość</summary>
         static void Wskaz(Form f, string kolumna, object wartosc)
@@ -18,7 +18,7 @@ namespace Infra.Tests.P008
             g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[kolumna].Value.ToString() == wartosc.ToString()).Cells[kolumna];
         }
 
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         [Fact]
         public void WykazWzorcowTPK()
@@ -36,11 +36,11 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wzorzec testowy";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Wzorzec testowy";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Wzorzec zmieniony";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Wzorzec zmieniony";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.True(przed >= 1);
@@ -64,13 +64,13 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbGrupaDok").SelectedValue = "DOW";
-                Okna.K<TextBox>(dm, "txtSymbol").Text = "XXXXM-999";
+                Okna.Kontrolka<ComboBox>(dm, "cmbGrupaDok").SelectedValue = "DOW";
+                Okna.Kontrolka<TextBox>(dm, "txtSymbol").Text = "XXXXM-999";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Assert.False(Okna.K<ComboBox>(dm, "cmbGrupaDok").Enabled);
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr, miesiąc, numer";
+                Assert.False(Okna.Kontrolka<ComboBox>(dm, "cmbGrupaDok").Enabled);
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Rejestr, miesiąc, numer";
                 Klik(dm, "btnOk");
                 Assert.Equal(1, Ile("select count(*) from FKFormatyNumDok where SyFormatuNum='XXXXM-999' and NzFormatuNum='Rejestr, miesiąc, numer'"));
             }, Okna.Odpowiedz(DialogResult.Yes));
@@ -100,12 +100,12 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtGrupa").Text = "TEST";
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Grupa testowa";
+                Okna.Kontrolka<TextBox>(dm, "txtGrupa").Text = "TEST";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Grupa testowa";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Grupa zmieniona";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Grupa zmieniona";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(grupWBazie, przed);
@@ -129,16 +129,16 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").Text = "TT";
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtNazwa").Text = "Nota testowa";
-                Okna.K<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 0;
-                Okna.K<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "14";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").Text = "TT";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtNazwa").Text = "Nota testowa";
+                Okna.Kontrolka<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 0;
+                Okna.Kontrolka<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "14";
                 Klik(dm, "btnOK");
             }, dm =>
             {
-                Assert.True(Okna.K<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").ReadOnly);
-                Okna.K<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 2;
-                Okna.K<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "30";
+                Assert.True(Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtRodzajDokumentu").ReadOnly);
+                Okna.Kontrolka<Infra.Formy.InfraCombo>(dm, "cmbRodzajRozrachunku").SelectedIndex = 2;
+                Okna.Kontrolka<Infra.Formy.NumbersTextBox>(dm, "txtIloscDni").Text = "30";
                 Klik(dm, "btnOK");
                 Assert.Equal(1, Ile("select count(*) from FKRozrachTran where SyRozrachTran='TT' and RozrachTran='R' and RozrachZaplata and DniDoZaplaty=30"));
             }, Okna.Odpowiedz(DialogResult.Yes));
@@ -162,11 +162,11 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt testowy";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt testowy";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Okna.K<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt zmieniony";
+                Okna.Kontrolka<Infra.Formy.InfraTextBox>(dm, "txtProjekt").Text = "Projekt zmieniony";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
@@ -191,14 +191,14 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtRdRejestru").Text = "XX";
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr testowy";
-                Okna.K<ComboBox>(dm, "cmbRdDziennika").SelectedValue = "Z";
+                Okna.Kontrolka<TextBox>(dm, "txtRdRejestru").Text = "XX";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Rejestr testowy";
+                Okna.Kontrolka<ComboBox>(dm, "cmbRdDziennika").SelectedValue = "Z";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Assert.True(Okna.K<TextBox>(dm, "txtRdRejestru").ReadOnly);
-                Okna.K<TextBox>(dm, "txtNazwa").Text = "Rejestr zmieniony";
+                Assert.True(Okna.Kontrolka<TextBox>(dm, "txtRdRejestru").ReadOnly);
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa").Text = "Rejestr zmieniony";
                 Klik(dm, "btnOk");
                 // zapis po zamknięciu okna danych
             }, Okna.Odpowiedz(DialogResult.Yes),
@@ -236,12 +236,12 @@ namespace Infra.Tests.P008
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtSymbol").Text = "TST";
-                Okna.K<TextBox>(dm, "txtNazwa1").Text = "Funkcja testowa";
+                Okna.Kontrolka<TextBox>(dm, "txtSymbol").Text = "TST";
+                Okna.Kontrolka<TextBox>(dm, "txtNazwa1").Text = "Funkcja testowa";
                 Klik(dm, "btnOk");
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbJakiVat").SelectedValue = "B";
+                Okna.Kontrolka<ComboBox>(dm, "cmbJakiVat").SelectedValue = "B";
                 Klik(dm, "btnOk");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(2, przed);
@@ -256,8 +256,8 @@ namespace Infra.Tests.P008
             foreach (string grupa in new[] { "ODB", "DOST" })
                 Srodowisko.Uruchom("FK - Parametry operatora (wprowadzanie dokumentów)", f =>
                 {
-                    Okna.K<CheckBox>(f, "chkGrupaKth").Checked = true;
-                    Okna.K<TextBox>(f, "txtGrupaKth").Text = grupa;
+                    Okna.Kontrolka<CheckBox>(f, "chkGrupaKth").Checked = true;
+                    Okna.Kontrolka<TextBox>(f, "txtGrupaKth").Text = grupa;
                     Klik(f, "btnOk");
                 });
             Assert.Equal(1, Ile("select count(*) from FKDowUstawieniaOperator where Login='ADMIN' and OkresO=1"));

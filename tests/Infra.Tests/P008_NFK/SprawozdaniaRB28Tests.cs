@@ -52,8 +52,8 @@ namespace Infra.Tests.P008
 
         static void Generuj(Form f, string plik)
         {
-            Okna.K<TextBox>(f, "txtPlik").Text = plik;
-            Okna.K<Button>(f, "btnGeneruj").PerformClick();
+            Okna.Kontrolka<TextBox>(f, "txtPlik").Text = plik;
+            Okna.Kontrolka<Button>(f, "btnGeneruj").PerformClick();
             f.Close();
         }
 
@@ -63,7 +63,7 @@ namespace Infra.Tests.P008
             string komunikat = null;
             Srodowisko.Uruchom("Twórz sprawozdanie RB-28", f =>
             {
-                Okna.K<TextBox>(f, "txtTypJednostki").Text = "JST";
+                Okna.Kontrolka<TextBox>(f, "txtTypJednostki").Text = "JST";
                 Generuj(f, plik);
             }, Zamknij(t => komunikat = t));
             Assert.Contains(plik, komunikat);
@@ -90,8 +90,8 @@ namespace Infra.Tests.P008
         {
             Srodowisko.Uruchom("Twórz sprawozdanie RB-28s", f =>
             {
-                Okna.K<ComboBox>(f, "cbTypOkresu").SelectedItem = okresy;
-                Okna.K<TextBox>(f, "txtSymbol").Text = "0101";
+                Okna.Kontrolka<ComboBox>(f, "cbTypOkresu").SelectedItem = okresy;
+                Okna.Kontrolka<TextBox>(f, "txtSymbol").Text = "0101";
                 Generuj(f, plik);
             }, Zamknij(t => Assert.Contains(plik, t)));
             XDocument d = XDocument.Load(plik);

@@ -33,7 +33,7 @@ namespace Infra.Tests.P008
             Action<Form> krok = f =>
             {
                 if (!f.TopLevel) return;
-                var g = Okna.K<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgFunkcjeJez");
+                var g = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(f, "dgFunkcjeJez");
                 Func<int> nr = () => Enumerable.Range(g.Rows.Fixed, g.Rows.Count - g.Rows.Fixed).Single(r => wiersz((DataRowView)g.Rows[r].DataSource));
                 g.StartEditing(nr(), g.Cols[kolumna].Index);
                 g.Editor.Text = tekst;
@@ -72,8 +72,8 @@ namespace Infra.Tests.P008
         /// <summary>Okno wyboru języka wydruku: wybiera język i zatwierdza</summary>
         static Action<Form> Jezyk(string jezyk) => f =>
         {
-            Okna.K<ComboBox>(f, "cmbJezyk").SelectedValue = jezyk;
-            Okna.K<Button>(f, "btnOK").PerformClick();
+            Okna.Kontrolka<ComboBox>(f, "cmbJezyk").SelectedValue = jezyk;
+            Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
         };
 
         /// <summary>
@@ -86,9 +86,9 @@ namespace Infra.Tests.P008
             // plan kont zestawień jest w pamięci procesu przez minutę od ostatniego użycia: bez kont, które inny test potem dopisał
             foreach (var klucz in System.Runtime.Caching.MemoryCache.Default.Select(p => p.Key).Where(x => x.StartsWith("CntrlObrotySalda|")).ToList())
                 System.Runtime.Caching.MemoryCache.Default.Remove(klucz);
-            Srodowisko.Uruchom(funkcja, f => { wybor(f); Okna.K<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
+            Srodowisko.Uruchom(funkcja, f => { wybor(f); Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick(); f.Close(); }, Jezyk(jezyk), wydruk =>
             {
-                naglowek = Okna.K<DataGridView>(wydruk, "grid").Columns[kolumna].HeaderText;
+                naglowek = Okna.Kontrolka<DataGridView>(wydruk, "grid").Columns[kolumna].HeaderText;
                 wydruk.Close();
             });
             return naglowek;
@@ -97,7 +97,7 @@ namespace Infra.Tests.P008
         /// <summary>Wybiera w comboboksie miesiąc mies roku okresu sprawozdawczego (listopad: miesiąc dowodów testów obrotów i sald, inne testy księgują w innych)</summary>
         void Miesiac(Form f, string combo, int mies)
         {
-            var c = Okna.K<ComboBox>(f, combo);
+            var c = Okna.Kontrolka<ComboBox>(f, combo);
             short rok = (short)baza.PolDajInt("select Rok from FKOkresySprawozdawcze where OkresO=@0 and Mies=12", Infra.XInfra.CntrlXOkresy.DajOkresFirmy().okresO, DbType.Int16, 2);
             c.SelectedIndex = Enumerable.Range(0, c.Items.Count).Single(i => c.Items[i] is DataRowView r ? Convert.ToInt32(r["Rok"]) == rok && Convert.ToInt32(r["Mies"]) == mies
                 : c.Items[i] is Infra.Typy.RokMiesiac m && m.Rok == rok && m.Miesiac == mies);

@@ -35,7 +35,7 @@ namespace Infra.Tests.P008
         /// <summary>Waluta rozliczenia raportu (null: PLN przeliczeniowe)</summary>
         internal static void Waluta(Form f, string kod)
         {
-            var cmb = Okna.K<ComboBox>(f, "cmbWalutaRozliczeniowa");
+            var cmb = Okna.Kontrolka<ComboBox>(f, "cmbWalutaRozliczeniowa");
             cmb.SelectedIndex = cmb.Items.Cast<Infra.Typy.KodOpis>().ToList().FindIndex(w => w.Kod == kod);
         }
 
@@ -50,13 +50,13 @@ namespace Infra.Tests.P008
             var kroki = new List<Action<Form>> { f =>
             {
                 Waluta(f, "PLN");
-                Okna.K<InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|WIEK-KTH";
-                Okna.K<InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(rok, 12, 31);
-                Okna.K<InfraDateEdit>(f, "ideWiekowanieNaDzien").Value = new DateTime(rok, 6, 30);
-                Okna.K<ComboBox>(f, "cmbPodzialNaOkresy").SelectedIndex = podzial;
-                Przedzialy(Okna.K<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyPrzeterminowane"), przeterminowane);
-                Przedzialy(Okna.K<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyWTerminie"), (0, null));
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<InfraC1Combo>(f, "cmbWzorzecKartoteki").SelectedValue = "G|WIEK-KTH";
+                Okna.Kontrolka<InfraDateEdit>(f, "ideStanNaDzien").Value = new DateTime(rok, 12, 31);
+                Okna.Kontrolka<InfraDateEdit>(f, "ideWiekowanieNaDzien").Value = new DateTime(rok, 6, 30);
+                Okna.Kontrolka<ComboBox>(f, "cmbPodzialNaOkresy").SelectedIndex = podzial;
+                Przedzialy(Okna.Kontrolka<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyPrzeterminowane"), przeterminowane);
+                Przedzialy(Okna.Kontrolka<UcPodzialNaOkresy>(f, "ucPodzialNaOkresyWTerminie"), (0, null));
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
             } };
             if (bledy.Length > 0)
@@ -64,7 +64,7 @@ namespace Infra.Tests.P008
             else
                 kroki.Add(wydruk =>
                 {
-                    wiersze = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+                    wiersze = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
                     wydruk.Close();
                 });
             Assert.True(Srodowisko.Uruchom("Wiekowanie rozrachunków", kroki.ToArray()));

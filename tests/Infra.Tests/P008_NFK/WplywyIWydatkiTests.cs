@@ -30,15 +30,15 @@ namespace Infra.Tests.P008
             DataRow[] wiersze = null;
             Assert.True(Srodowisko.Uruchom("Wpływy i wydatki", f =>
             {
-                Okna.K<InfraDateEdit>(f, "ideZakresOd").Value = new DateTime(rok, 7, 1);
-                Okna.K<InfraDateEdit>(f, "ideZakresDo").Value = new DateTime(rok, 7, 31);
-                Okna.K<UcWyborKontPanel>(f, "ucWyborKontPanel1").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-TWP01" } });
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<InfraDateEdit>(f, "ideZakresOd").Value = new DateTime(rok, 7, 1);
+                Okna.Kontrolka<InfraDateEdit>(f, "ideZakresDo").Value = new DateTime(rok, 7, 31);
+                Okna.Kontrolka<UcWyborKontPanel>(f, "ucWyborKontPanel1").ZastosujWyborKont(new[] { new FKWyborKontDef { wyborKontLpDef = 1, wyborKontRodzDef = 'L', wyborKontDzialanie = '+', wyborKontKontoZTPK = "201-TWP01" } });
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
                 f.Close();
             }, wydruk =>
             {
-                sumy = Okna.K<TextBox>(wydruk, "txtRaportWyboru").Lines;
-                wiersze = Okna.K<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+                sumy = Okna.Kontrolka<TextBox>(wydruk, "txtRaportWyboru").Lines;
+                wiersze = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
                 wydruk.Close();
             }));
 

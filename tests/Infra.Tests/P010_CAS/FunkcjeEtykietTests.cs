@@ -9,7 +9,7 @@ namespace Infra.Tests.P010
     {
         static int Ile(string sql) => Srodowisko.Upr.DajDostepBd().PolDajInt(sql);
 
-        static void Klik(Form f, string przycisk) => Okna.K<Button>(f, przycisk).PerformClick();
+        static void Klik(Form f, string przycisk) => Okna.Kontrolka<Button>(f, przycisk).PerformClick();
 
         static DataGridViewRow Wiersz(DataGridView g, string kod) =>
             g.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => r.Cells["KodFunkcjiEtykiet"].Value.ToString() == kod);
@@ -25,7 +25,7 @@ namespace Infra.Tests.P010
             bool poUsunieciu = true;
             Srodowisko.Uruchom("CAS - Funkcje etykiet", f =>
             {
-                DataGridView g = Okna.K<DataGridView>(f, "grid");
+                DataGridView g = Okna.Kontrolka<DataGridView>(f, "grid");
                 nazwa = Wiersz(g, "T10CAS").Cells["NzFunkcjiEtykiet"].Value.ToString();
                 Klik(f, "btnDodaj");
                 g.CurrentCell = Wiersz(g, "T11CAS").Cells["KodFunkcjiEtykiet"];
@@ -36,16 +36,16 @@ namespace Infra.Tests.P010
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "grupaEtykiet").Text = "CASDOCH";
-                Okna.K<TextBox>(dm, "kodFunkcjiEtykiet").Text = "T11CAS";
-                Okna.K<TextBox>(dm, "nzFunkcjiEtykiet").Text = "Dochody majątkowe";
-                Okna.K<TextBox>(dm, "typFunkcji").Text = "O";
-                Okna.K<TextBox>(dm, "funkcjaObrotySalda").Text = "ObrMA";
+                Okna.Kontrolka<TextBox>(dm, "grupaEtykiet").Text = "CASDOCH";
+                Okna.Kontrolka<TextBox>(dm, "kodFunkcjiEtykiet").Text = "T11CAS";
+                Okna.Kontrolka<TextBox>(dm, "nzFunkcjiEtykiet").Text = "Dochody majątkowe";
+                Okna.Kontrolka<TextBox>(dm, "typFunkcji").Text = "O";
+                Okna.Kontrolka<TextBox>(dm, "funkcjaObrotySalda").Text = "ObrMA";
                 Klik(dm, "btnOK");
             }, dm =>
             {
-                Assert.False(Okna.K<TextBox>(dm, "kodFunkcjiEtykiet").Enabled);
-                Okna.K<TextBox>(dm, "precyzja").Text = "0";
+                Assert.False(Okna.Kontrolka<TextBox>(dm, "kodFunkcjiEtykiet").Enabled);
+                Okna.Kontrolka<TextBox>(dm, "precyzja").Text = "0";
                 Klik(dm, "btnOK");
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal("Dochody bieżące", nazwa);

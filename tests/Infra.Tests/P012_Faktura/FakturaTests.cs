@@ -34,12 +34,12 @@ namespace Infra.Tests.P012
             string komunikat = null;
             Srodowisko.Uruchom("FAKTURA: Plik JPK_FA", f =>
             {
-                Okna.K<NumBox>(f, "nbxMiesiacOd").Wartosc = 1;
-                Okna.K<NumBox>(f, "nbxMiesiacDo").Wartosc = 1;
-                Okna.K<NumBox>(f, "nbxRokOd").Wartosc = Rok;
-                Okna.K<NumBox>(f, "nbxRokDo").Wartosc = Rok;
-                Okna.K<TxtBox>(f, "tbxPlik").Text = plik;
-                Okna.K<Button>(f, "btnOk").PerformClick();
+                Okna.Kontrolka<NumBox>(f, "nbxMiesiacOd").Wartosc = 1;
+                Okna.Kontrolka<NumBox>(f, "nbxMiesiacDo").Wartosc = 1;
+                Okna.Kontrolka<NumBox>(f, "nbxRokOd").Wartosc = Rok;
+                Okna.Kontrolka<NumBox>(f, "nbxRokDo").Wartosc = Rok;
+                Okna.Kontrolka<TxtBox>(f, "tbxPlik").Text = plik;
+                Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
             }, m => { komunikat = Komunikat(m); m.Close(); });
             Assert.Equal("Komunikat: Plik JPK został utworzony.", komunikat);
             XmlDocument jpk = new XmlDocument();
@@ -73,9 +73,9 @@ namespace Infra.Tests.P012
             {
                 Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f =>
                 {
-                    Okna.K<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
-                    Assert.Equal("KA", Okna.K<ComboBox>(f, "cbSySlow").SelectedValue);
-                    Okna.K<Button>(f, "btnOk").PerformClick();
+                    Okna.Kontrolka<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
+                    Assert.Equal("KA", Okna.Kontrolka<ComboBox>(f, "cbSySlow").SelectedValue);
+                    Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
                 });
                 XElement[] k = mdf.Kontrahenci();
                 XNamespace n = SerwerMDF.Ns;
@@ -97,8 +97,8 @@ namespace Infra.Tests.P012
                 string[] bledy = new string[2];
                 Srodowisko.Uruchom("FAKTURA: Export kontrahentów do MDF", f =>
                 {
-                    Okna.K<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
-                    Okna.K<Button>(f, "btnOk").PerformClick();
+                    Okna.Kontrolka<ComboBox>(f, "cbSySlow").SelectedValue = "KA";
+                    Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
                 },
                     m => { bledy[0] = Komunikat(m); m.Close(); }, m => { bledy[1] = Komunikat(m); m.Close(); });
                 Assert.Equal(new[] { ": Błąd podczas eksportu kontrahenta 0000001: Błędny login lub hasło",
@@ -123,9 +123,9 @@ namespace Infra.Tests.P012
                     new XElement(n + "pozycje", Poz(23, 100m, 23m), Poz(8, 50m, 4m), Poz(23, 10m, 2.3m))));
                 Action<Form> pobierz = f =>
                 {
-                    Okna.K<TextBox>(f, "tbxMies").Text = "2";
-                    Okna.K<TextBox>(f, "tbxRok").Text = Rok.ToString();
-                    Okna.K<Button>(f, "btnOk").PerformClick();
+                    Okna.Kontrolka<TextBox>(f, "tbxMies").Text = "2";
+                    Okna.Kontrolka<TextBox>(f, "tbxRok").Text = Rok.ToString();
+                    Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
                 };
                 Srodowisko.Uruchom("Pobranie faktur z MDF", pobierz);
                 DataTable dok = Srodowisko.Baza().PolDajDT_DA("select * from XIDokDoD where Rok=@0 and NrDokumentu=@1",

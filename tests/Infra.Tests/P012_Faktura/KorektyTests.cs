@@ -62,9 +62,9 @@ namespace Infra.Tests.P012
         /// <summary>Zaznacza korektę testu na liście i wysyła zaznaczone do KSeF (pytanie: Tak)</summary>
         void WyslijDoKSeF(Form f)
         {
-            InfraFlexGrid grid = Okna.K<InfraFlexGrid>(f, "grid");
+            InfraFlexGrid grid = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
             grid[grid._SzukajWiersza(new[] { "RejestrKorekt", RejKorekt }), "Wybor"] = true;
-            Okna.K<Button>(f, "btnKSeF").PerformClick();
+            Okna.Kontrolka<Button>(f, "btnKSeF").PerformClick();
         }
 
         [Fact]
@@ -73,8 +73,8 @@ namespace Infra.Tests.P012
             string naLiscie = null, nrKSeFNaLiscie = null;
             Okna.Obsluz(() => { new CntrlListaKorekt(Srodowisko.Upr, okres).PokazListe(null); return true; }, f =>
             {
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
-                InfraFlexGrid grid = Okna.K<InfraFlexGrid>(f, "grid");
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                InfraFlexGrid grid = Okna.Kontrolka<InfraFlexGrid>(f, "grid");
                 int w = grid._SzukajWiersza(new[] { "RejestrKorekt", RejKorekt });
                 naLiscie = grid[w, "NrKorektyText"] + " " + grid[w, "NrFakturyText"] + " " + Convert.ToDecimal(grid[w, "Netto"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 WyslijDoKSeF(f);
@@ -82,17 +82,17 @@ namespace Infra.Tests.P012
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbRejestrKorekt").SelectedItem = RejKorekt;
-                Okna.K<ComboBox>(dm, "cmbRejestrFaktur").SelectedItem = RejFaktur;
-                Okna.K<TextBox>(dm, "txtNrFaktury").Text = "7";
-                Okna.K<TextBox>(dm, "txtMiesiac").Text = DataFaktury.Month.ToString();
-                Okna.K<TextBox>(dm, "txtRok").Text = DataFaktury.Year.ToString();
-                Okna.K<Button>(dm, "btnPobierz").PerformClick();
-                DataTable pozycje = (DataTable)Okna.K<DataGridView>(dm, "grid").DataSource;
+                Okna.Kontrolka<ComboBox>(dm, "cmbRejestrKorekt").SelectedItem = RejKorekt;
+                Okna.Kontrolka<ComboBox>(dm, "cmbRejestrFaktur").SelectedItem = RejFaktur;
+                Okna.Kontrolka<TextBox>(dm, "txtNrFaktury").Text = "7";
+                Okna.Kontrolka<TextBox>(dm, "txtMiesiac").Text = DataFaktury.Month.ToString();
+                Okna.Kontrolka<TextBox>(dm, "txtRok").Text = DataFaktury.Year.ToString();
+                Okna.Kontrolka<Button>(dm, "btnPobierz").PerformClick();
+                DataTable pozycje = (DataTable)Okna.Kontrolka<DataGridView>(dm, "grid").DataSource;
                 Assert.Equal(2, pozycje.Rows.Count);
                 pozycje.Rows[0]["IloscPo"] = 1m;
-                Okna.K<TextBox>(dm, "txtPrzyczyna").Text = "Zwrot towaru";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtPrzyczyna").Text = "Zwrot towaru";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
 
             Assert.Equal(NrKorekty + " " + RejFaktur + " 7/" + DataFaktury.ToString("MM") + "/" + DataFaktury.Year + " -100.00", naLiscie);
@@ -116,21 +116,21 @@ namespace Infra.Tests.P012
         {
             Okna.Obsluz(() => { new CntrlListaKorekt(Srodowisko.Upr, okres).PokazListe(null); return true; }, f =>
             {
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
                 Sql("delete from FAOper_Rejestr where RejestrFaktur=@1");
                 WyslijDoKSeF(f);
                 f.Close();
             }, dm =>
             {
-                Okna.K<ComboBox>(dm, "cmbRejestrKorekt").SelectedItem = RejKorekt;
-                Okna.K<ComboBox>(dm, "cmbRejestrFaktur").SelectedItem = RejFaktur;
-                Okna.K<TextBox>(dm, "txtNrFaktury").Text = "7";
-                Okna.K<TextBox>(dm, "txtMiesiac").Text = DataFaktury.Month.ToString();
-                Okna.K<TextBox>(dm, "txtRok").Text = DataFaktury.Year.ToString();
-                Okna.K<Button>(dm, "btnPobierz").PerformClick();
-                ((DataTable)Okna.K<DataGridView>(dm, "grid").DataSource).Rows[1]["CenaPo"] = 40m;
-                Okna.K<TextBox>(dm, "txtPrzyczyna").Text = "Rabat";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<ComboBox>(dm, "cmbRejestrKorekt").SelectedItem = RejKorekt;
+                Okna.Kontrolka<ComboBox>(dm, "cmbRejestrFaktur").SelectedItem = RejFaktur;
+                Okna.Kontrolka<TextBox>(dm, "txtNrFaktury").Text = "7";
+                Okna.Kontrolka<TextBox>(dm, "txtMiesiac").Text = DataFaktury.Month.ToString();
+                Okna.Kontrolka<TextBox>(dm, "txtRok").Text = DataFaktury.Year.ToString();
+                Okna.Kontrolka<Button>(dm, "btnPobierz").PerformClick();
+                ((DataTable)Okna.Kontrolka<DataGridView>(dm, "grid").DataSource).Rows[1]["CenaPo"] = 40m;
+                Okna.Kontrolka<TextBox>(dm, "txtPrzyczyna").Text = "Rabat";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Single(Dt("select * from FAKorNag where RejestrKorekt=@0").Rows);
             Assert.Empty(Dt("select * from FAKorNagDodInfo where RejestrKorekt=@0").Rows);

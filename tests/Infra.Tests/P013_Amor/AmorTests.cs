@@ -23,24 +23,24 @@ namespace Infra.Tests.P013_Amor
             string wynik = "";
             Srodowisko.Uruchom(funkcja, f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                 wynik = grid.Rows.Count.ToString();
-                Okna.K<Button>(f, "btnDodaj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDodaj").PerformClick();
                 wynik += " " + grid.Rows.Count;
-                Okna.K<Button>(f, "btnZmien").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZmien").PerformClick();
                 wynik += " " + grid.CurrentRow.Cells["Nazwa"].Value;
-                Okna.K<Button>(f, "btnUsun").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnUsun").PerformClick();
                 wynik += " " + grid.Rows.Count;
                 f.Close();
             }, dodaj =>
             {
                 wpiszKlucz(dodaj);
-                Okna.K<TextBox>(dodaj, "txtNazwa").Text = "Nowy";
-                Okna.K<Button>(dodaj, "btnOk").PerformClick();
+                Okna.Kontrolka<TextBox>(dodaj, "txtNazwa").Text = "Nowy";
+                Okna.Kontrolka<Button>(dodaj, "btnOk").PerformClick();
             }, zmien =>
             {
-                Okna.K<TextBox>(zmien, "txtNazwa").Text = "Zmieniony";
-                Okna.K<Button>(zmien, "btnOk").PerformClick();
+                Okna.Kontrolka<TextBox>(zmien, "txtNazwa").Text = "Zmieniony";
+                Okna.Kontrolka<Button>(zmien, "btnOk").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             return wynik + " " + Srodowisko.Upr.DajDostepBd().PolDajInt("select count(*) from AMUsuniete where Tabela=@0 and Klucz=@1 and Oper='ADMIN'",
                 tabela, DbType.AnsiString, 20, Rok + "/" + klucz, DbType.AnsiString, 100);
@@ -48,15 +48,15 @@ namespace Infra.Tests.P013_Amor
 
         [Fact]
         public void SlownikRodzajowWNP() =>
-            Assert.Equal("2 3 Zmieniony 2 1", Slownik("Słownik rodzajów WNP", "AMRodzWNP", "TST", f => Okna.K<TextBox>(f, "txtRodzWNP").Text = "TST"));
+            Assert.Equal("2 3 Zmieniony 2 1", Slownik("Słownik rodzajów WNP", "AMRodzWNP", "TST", f => Okna.Kontrolka<TextBox>(f, "txtRodzWNP").Text = "TST"));
 
         [Fact]
         public void KlasyfikacjaSrodkowTrwalych() =>
-            Assert.Equal("2 3 Zmieniony 2 1", Slownik("Klasyfikacja Środków Trwałych", "AMSKRST", "999", f => Okna.K<NumericUpDown>(f, "nudKRST").Value = 999));
+            Assert.Equal("2 3 Zmieniony 2 1", Slownik("Klasyfikacja Środków Trwałych", "AMSKRST", "999", f => Okna.Kontrolka<NumericUpDown>(f, "nudKRST").Value = 999));
 
         [Fact]
         public void SlownikZakladow() =>
-            Assert.Equal("1 2 Zmieniony 1 1", Slownik("Słownik zakładów", "AMSZakl", "99", f => Okna.K<TextBox>(f, "txtZaklad").Text = "99"));
+            Assert.Equal("1 2 Zmieniony 1 1", Slownik("Słownik zakładów", "AMSZakl", "99", f => Okna.Kontrolka<TextBox>(f, "txtZaklad").Text = "99"));
 
         [Fact]
         public void KartotekaSrodkowTrwalych()
@@ -64,25 +64,25 @@ namespace Infra.Tests.P013_Amor
             string wynik = "";
             Srodowisko.Uruchom("Kartoteka środków trwałych", f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
-                wynik = grid.Rows.Count + " " + Okna.K<DataGridView>(f, "gridCzSkl").Rows.Count;
-                Okna.K<Button>(f, "btnDodaj").PerformClick();
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
+                wynik = grid.Rows.Count + " " + Okna.Kontrolka<DataGridView>(f, "gridCzSkl").Rows.Count;
+                Okna.Kontrolka<Button>(f, "btnDodaj").PerformClick();
                 wynik += " " + grid.Rows.Count;
-                Okna.K<Button>(f, "btnZmien").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZmien").PerformClick();
                 wynik += " " + ((decimal)grid.CurrentRow.Cells["Wartosc"].Value).ToString("0");
-                Okna.K<Button>(f, "btnUsun").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnUsun").PerformClick();
                 wynik += " " + grid.Rows.Count;
                 f.Close();
             }, dodaj =>
             {
-                Okna.K<NumericUpDown>(dodaj, "nudKRST").Value = 741;
-                Okna.K<TextBox>(dodaj, "txtNrInw").Text = "ST/0002";
-                Okna.K<TextBox>(dodaj, "txtNazwa").Text = "Samochód";
-                Okna.K<Button>(dodaj, "btnOk").PerformClick();
+                Okna.Kontrolka<NumericUpDown>(dodaj, "nudKRST").Value = 741;
+                Okna.Kontrolka<TextBox>(dodaj, "txtNrInw").Text = "ST/0002";
+                Okna.Kontrolka<TextBox>(dodaj, "txtNazwa").Text = "Samochód";
+                Okna.Kontrolka<Button>(dodaj, "btnOk").PerformClick();
             }, zmien =>
             {
-                Okna.K<NumericUpDown>(zmien, "nudWartosc").Value = 50000;
-                Okna.K<Button>(zmien, "btnOk").PerformClick();
+                Okna.Kontrolka<NumericUpDown>(zmien, "nudWartosc").Value = 50000;
+                Okna.Kontrolka<Button>(zmien, "btnOk").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal("1 2 2 50000 1", wynik);
         }

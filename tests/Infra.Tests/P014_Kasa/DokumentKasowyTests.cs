@@ -42,10 +42,10 @@ namespace Infra.Tests.P014
         /// <summary>Wpisuje dokument: rodzaj, komu (bez słownika), pozycje (treść, kwota) i zatwierdza OK</summary>
         static Action<Form> Dokument(string rodzaj, params decimal[] kwoty) => f =>
         {
-            Okna.K<ComboBox>(f, "cbxRodzajDokumentu").SelectedValue = rodzaj;
-            Okna.K<TextBox>(f, "tbxNazwa").Text = "Jan Testowy";
-            Okna.K<TextBox>(f, "tbxAdres").Text = "Polna 1, Kielce";
-            BindingSource pozycje = (BindingSource)Okna.K<InfraFlexGrid>(f, "dgMain").DataSource;
+            Okna.Kontrolka<ComboBox>(f, "cbxRodzajDokumentu").SelectedValue = rodzaj;
+            Okna.Kontrolka<TextBox>(f, "tbxNazwa").Text = "Jan Testowy";
+            Okna.Kontrolka<TextBox>(f, "tbxAdres").Text = "Polna 1, Kielce";
+            BindingSource pozycje = (BindingSource)Okna.Kontrolka<InfraFlexGrid>(f, "dgMain").DataSource;
             for (int i = 0; i < kwoty.Length; i++)
             {
                 DataRowView w = (DataRowView)pozycje.AddNew();
@@ -56,7 +56,7 @@ namespace Infra.Tests.P014
                 w["NrDokumentuKth"] = "";
                 w.EndEdit();
             }
-            Okna.K<Button>(f, "btnOK").PerformClick();
+            Okna.Kontrolka<Button>(f, "btnOK").PerformClick();
         };
 
         [Fact]

@@ -51,19 +51,19 @@ namespace Infra.Tests.P015
                     return f.ShowDialog();
             }, f =>
             {
-                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                InfraFlexGrid dg = Okna.Kontrolka<InfraFlexGrid>(f, "dg");
                 wszystkie = Numery(dg);
-                Okna.K<ComboBox>(f, "cmbTryb").SelectedIndex = 1;
+                Okna.Kontrolka<ComboBox>(f, "cmbTryb").SelectedIndex = 1;
                 niedostarczone = Numery(dg);
                 dg._UstawNaWierszu("NrDec", Nr);
                 Application.DoEvents();
-                Assert.Equal(Nr, Okna.K<TextBox>(f, "txtNrDec").Text);
-                Assert.Equal(500m.ToString("N2"), Okna.K<TextBox>(f, "txtDoZaplaty").Text);
+                Assert.Equal(Nr, Okna.Kontrolka<TextBox>(f, "txtNrDec").Text);
+                Assert.Equal(500m.ToString("N2"), Okna.Kontrolka<TextBox>(f, "txtDoZaplaty").Text);
                 // przycisk "..." komórki Uwagi (wiersze siatki tylko do odczytu) otwiera uwagi decyzji
                 int w = Enumerable.Range(dg.Rows.Fixed, dg.Rows.Count - dg.Rows.Fixed).Single(i => dg[i, "NrDec"].ToString() == Nr);
                 P008.RozrachunkiTests.Kliknij(dg, w, "Uwagi");
                 P008.SchematyDekretacjiTests.Przycisk(dg, w, "Uwagi");
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
                 f.Close();
             }, k =>
             {
@@ -71,8 +71,8 @@ namespace Infra.Tests.P015
                 k.Close();
             }, dm =>
             {
-                Okna.K<C1NumericEdit>(dm, "nudKwotaDec").Value = 650m;
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<C1NumericEdit>(dm, "nudKwotaDec").Value = 650m;
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             });
             Assert.Contains("Dłużnik prosi o raty", uwagi);
             Assert.Contains(Nr, wszystkie);
@@ -92,7 +92,7 @@ namespace Infra.Tests.P015
                     return dm.Modyfikuj(null, MDTDecyzje.DajObiekt(Nr));
             }, dm =>
             {
-                pokazana = Okna.K<InfraDateEdit>(dm, "dtpDataPrzedawnienia").Value;
+                pokazana = Okna.Kontrolka<InfraDateEdit>(dm, "dtpDataPrzedawnienia").Value;
                 dm.Close();
             });
             Assert.Equal(przedawnienie, pokazana.Date);
@@ -108,23 +108,23 @@ namespace Infra.Tests.P015
                     return f.ShowDialog();
             }, f =>
             {
-                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                InfraFlexGrid dg = Okna.Kontrolka<InfraFlexGrid>(f, "dg");
                 wszystkie = Numery(dg);
                 dg._UstawNaWierszu("NrDec", NrWITD);
                 Application.DoEvents();
 
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
                 f.Close();
             }, dm =>
             {
-                Assert.Equal(NrWITD, Okna.K<TextBox>(dm, "txtNrDec").Text);
-                Okna.K<TextBox>(dm, "txtKwotaDecyzji").Text = "720,50";
-                Okna.K<TextBox>(dm, "txtDluznik").Text = "99999";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Assert.Equal(NrWITD, Okna.Kontrolka<TextBox>(dm, "txtNrDec").Text);
+                Okna.Kontrolka<TextBox>(dm, "txtKwotaDecyzji").Text = "720,50";
+                Okna.Kontrolka<TextBox>(dm, "txtDluznik").Text = "99999";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
                 Assert.True(dm.Visible);
                 Assert.Equal(500m, MDTDecyzjeWITD.DajObiekt(NrWITD).kwotaDecyzji);
-                Okna.K<TextBox>(dm, "txtDluznik").Text = "1";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtDluznik").Text = "1";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.OK));
             Assert.Contains(NrWITD, wszystkie);
             Assert.Equal(720.50m, MDTDecyzjeWITD.DajObiekt(NrWITD).kwotaDecyzji);

@@ -23,30 +23,30 @@ namespace Infra.Tests.P015
             string saldo = null, poZmianie = null;
             Srodowisko.Uruchom("Kaucje", f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                 przed = grid.Rows.Count;
-                Okna.K<Button>(f, "btnDopisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDopisz").PerformClick();
                 po = grid.Rows.Count;
                 saldo = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["NumerProtokolu"].Value.ToString() == "P/T/1").Cells["Saldo"].Value.ToString();
-                Okna.K<Button>(f, "btnZmien").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZmien").PerformClick();
                 poZmianie = MDTKaucje.DajObiekt("P/T/1").kwota.Value.ToString("0.00");
-                Okna.K<Button>(f, "btnUsun").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnUsun").PerformClick();
                 poUsunieciu = grid.Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNumerProtokolu").Text = "P/T/1";
-                Okna.K<TextBox>(dm, "txtKwota").Text = "300,00";
-                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowania").Text = "100";
-                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowaniaZ").Text = "50";
-                Okna.K<TextBox>(dm, "txtKwotaPrzeksiegowaniaN").Text = "0";
-                Okna.K<TextBox>(dm, "txtDluznik").Text = "1";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtNumerProtokolu").Text = "P/T/1";
+                Okna.Kontrolka<TextBox>(dm, "txtKwota").Text = "300,00";
+                Okna.Kontrolka<TextBox>(dm, "txtKwotaPrzeksiegowania").Text = "100";
+                Okna.Kontrolka<TextBox>(dm, "txtKwotaPrzeksiegowaniaZ").Text = "50";
+                Okna.Kontrolka<TextBox>(dm, "txtKwotaPrzeksiegowaniaN").Text = "0";
+                Okna.Kontrolka<TextBox>(dm, "txtDluznik").Text = "1";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, zmiana =>
             {
-                Assert.Equal("P/T/1", Okna.K<TextBox>(zmiana, "txtNumerProtokolu").Text);
-                Okna.K<TextBox>(zmiana, "txtKwota").Text = "350";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal("P/T/1", Okna.Kontrolka<TextBox>(zmiana, "txtNumerProtokolu").Text);
+                Okna.Kontrolka<TextBox>(zmiana, "txtKwota").Text = "350";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
             Assert.Equal("150,00", saldo);
@@ -60,15 +60,15 @@ namespace Infra.Tests.P015
         {
             Srodowisko.Uruchom("Edycja wzorca upomnień - Ważenie", f =>
             {
-                Okna.K<TextBox>(f, "txtTresc").Text = "Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>";
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Okna.Kontrolka<TextBox>(f, "txtTresc").Text = "Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>";
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
             });
             Assert.Equal("Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>", Str("select Tresc from DOKWzorce where Kategoria='MDT' and Typ='UPOM' and Kod='UPW'"));
             string wczytany = null;
             Srodowisko.Uruchom("Edycja wzorca upomnień - Ważenie", f =>
             {
-                wczytany = Okna.K<TextBox>(f, "txtTresc").Text;
-                Okna.K<Button>(f, "btnAnuluj").PerformClick();
+                wczytany = Okna.Kontrolka<TextBox>(f, "txtTresc").Text;
+                Okna.Kontrolka<Button>(f, "btnAnuluj").PerformClick();
             });
             Assert.Equal("Upomnienie <<NRUPOM>> do decyzji <<NRDECYZJI>>", wczytany);
         }
@@ -78,9 +78,9 @@ namespace Infra.Tests.P015
         {
             Srodowisko.Uruchom("Edycja wzorca upomnień WITD", f =>
             {
-                Assert.Equal("Upomnienie WITD", Okna.K<TextBox>(f, "txtNazwa").Text);
-                Okna.K<TextBox>(f, "txtTresc").Text = "WITD <<NRUPOM>>";
-                Okna.K<Button>(f, "btnZapisz").PerformClick();
+                Assert.Equal("Upomnienie WITD", Okna.Kontrolka<TextBox>(f, "txtNazwa").Text);
+                Okna.Kontrolka<TextBox>(f, "txtTresc").Text = "WITD <<NRUPOM>>";
+                Okna.Kontrolka<Button>(f, "btnZapisz").PerformClick();
             });
             Assert.Equal("WITD <<NRUPOM>>", Str("select Tresc from DOKWzorce where Kategoria='MDT' and Typ='UPOM' and Kod='UPWITD'"));
         }
@@ -91,26 +91,26 @@ namespace Infra.Tests.P015
             int przed = 0, po = 0, poUsunieciu = 0;
             Srodowisko.Uruchom("Słownik upomnień - Ważenie", f =>
             {
-                InfraFlexGrid dg = Okna.K<InfraFlexGrid>(f, "dg");
+                InfraFlexGrid dg = Okna.Kontrolka<InfraFlexGrid>(f, "dg");
                 przed = dg.Rows.Count;
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
                 po = dg.Rows.Count;
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
-                Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnUsun.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnZmien.PerformClick();
+                Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnUsun.PerformClick();
                 poUsunieciu = dg.Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UW/T/1";
-                Okna.K<TextBox>(dm, "txtNrDec").Text = "W/1/2026";
-                Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
-                Okna.K<TextBox>(dm, "txtKoszt").Text = "11.60";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtNrUpomnienia").Text = "UW/T/1";
+                Okna.Kontrolka<TextBox>(dm, "txtNrDec").Text = "W/1/2026";
+                Okna.Kontrolka<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                Okna.Kontrolka<TextBox>(dm, "txtKoszt").Text = "11.60";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, zmiana =>
             {
-                Assert.Equal("UW/T/1", Okna.K<TextBox>(zmiana, "txtNrUpomnienia").Text);
-                Okna.K<TextBox>(zmiana, "txtKoszt").Text = "12";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Assert.Equal("UW/T/1", Okna.Kontrolka<TextBox>(zmiana, "txtNrUpomnienia").Text);
+                Okna.Kontrolka<TextBox>(zmiana, "txtKoszt").Text = "12";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
                 Assert.Equal(12m, MDTUpomnieniaW.DajObiekt("UW/T/1").koszt);
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
@@ -127,14 +127,14 @@ namespace Infra.Tests.P015
             {
                 Srodowisko.Uruchom("Słownik upomnień - Ważenie", f =>
                 {
-                    Okna.K<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
+                    Okna.Kontrolka<InfraForm5Buttons>(f, "infraForm5Buttons1").BtnDopisz.PerformClick();
                     f.Close();
                 }, dm =>
                 {
-                    Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UW/R/1";
-                    Okna.K<TextBox>(dm, "txtNrDec").Text = "W/R/1";
-                    Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
-                    Okna.K<Button>(dm, "btnOK").PerformClick();
+                    Okna.Kontrolka<TextBox>(dm, "txtNrUpomnienia").Text = "UW/R/1";
+                    Okna.Kontrolka<TextBox>(dm, "txtNrDec").Text = "W/R/1";
+                    Okna.Kontrolka<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                    Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
                 });
                 // both instalments unpaid, 10.25%: 1000 for 35 days (9.83) + 1000 for 21 days (5.90), on the reminder once
                 Assert.Equal(15.73m, MDTUpomnieniaOdsetkiW.DajObiektOdsetki("W/R/1", "UW/R/1").odsetki);
@@ -155,32 +155,32 @@ namespace Infra.Tests.P015
             Srodowisko.Upr.DajDostepBd().PolBezW("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('MDT', 'UPOM', 'UPWITD', 'Upomnienie WITD', 'Upomnienie <<NRUPOM>>, koszt <<KOSZTUP>>')");
             Srodowisko.Uruchom("Słownik upomnień WITD", f =>
             {
-                DataGridView grid = Okna.K<DataGridView>(f, "grid");
+                DataGridView grid = Okna.Kontrolka<DataGridView>(f, "grid");
                 przed = grid.Rows.Count;
-                Okna.K<Button>(f, "btnDopisz").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDopisz").PerformClick();
                 po = grid.Rows.Count;
                 odsetki = MDTUpomnieniaOdsetkiWITD.DajObiektOdsetki("WITD/1/2026", "UWITD/T/1");
-                Okna.K<Button>(f, "btnZmien").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnZmien").PerformClick();
                 grid.CurrentRow.Cells["Druk"].Value = true;
-                Okna.K<Button>(f, "btnDrukuj").PerformClick();
-                Okna.K<Button>(f, "btnUsun").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnDrukuj").PerformClick();
+                Okna.Kontrolka<Button>(f, "btnUsun").PerformClick();
                 poUsunieciu = grid.Rows.Count;
                 f.Close();
             }, dm =>
             {
-                Okna.K<TextBox>(dm, "txtNrUpomnienia").Text = "UWITD/T/1";
-                Okna.K<TextBox>(dm, "txtNrDec").Text = "WITD/1/2026";
-                Okna.K<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
-                Okna.K<TextBox>(dm, "txtKoszt").Text = "11.60";
-                Okna.K<Button>(dm, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(dm, "txtNrUpomnienia").Text = "UWITD/T/1";
+                Okna.Kontrolka<TextBox>(dm, "txtNrDec").Text = "WITD/1/2026";
+                Okna.Kontrolka<DateTimePicker>(dm, "dtpDataWyst").Value = new DateTime(2026, 3, 2);
+                Okna.Kontrolka<TextBox>(dm, "txtKoszt").Text = "11.60";
+                Okna.Kontrolka<Button>(dm, "btnOK").PerformClick();
             }, zmiana =>
             {
-                Okna.K<TextBox>(zmiana, "txtKoszt").Text = "12";
-                Okna.K<Button>(zmiana, "btnOK").PerformClick();
+                Okna.Kontrolka<TextBox>(zmiana, "txtKoszt").Text = "12";
+                Okna.Kontrolka<Button>(zmiana, "btnOK").PerformClick();
             }, druk =>
             {
-                dokument = Okna.K<TextBox>(druk, "txtDokument").Text;
-                Okna.K<Button>(druk, "btnBezZapamietania").PerformClick();
+                dokument = Okna.Kontrolka<TextBox>(druk, "txtDokument").Text;
+                Okna.Kontrolka<Button>(druk, "btnBezZapamietania").PerformClick();
             }, Okna.Odpowiedz(DialogResult.Yes));
             Assert.Equal(przed + 1, po);
             // 1000 zł due on 26.01.2026, reminder of 02.03.2026: 35 days at 10.25% = 9.83 (above the 8.70 threshold)

@@ -105,7 +105,7 @@ namespace Infra.Tests
             + " " + string.Join(" ", c.Controls.Cast<Control>().Select(x => x.Text + " " + Tekst(x)))).Trim();
 
         /// <summary>Kontrolka okna o nazwie</summary>
-        public static T K<T>(Form f, string nazwa) where T : Control =>
+        public static T Kontrolka<T>(Form f, string nazwa) where T : Control =>
             (T)f.Controls.Find(nazwa, true).SingleOrDefault() ?? throw new InvalidOperationException("Brak " + nazwa + " w oknie " + f.GetType().Name + ": " + f.Text + " " + Tekst(f));
 
         /// <summary>Zamyka okno komunikatu odpowiedzią</summary>

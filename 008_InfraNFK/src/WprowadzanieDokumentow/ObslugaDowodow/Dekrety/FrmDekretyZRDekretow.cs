@@ -292,10 +292,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
         private void DodajRDekretDoDataSeta(DSFKObslugaDowodu.FKRDekretyRow rrow, DSDekrety dataSet)
         {
             int aktualnyNrDekretu = rrow.NrDekretu;
-            int aktulanyNrPozycji = rrow.NrPozycjiKs;
+            int aktualnyNrPozycji = rrow.NrPozycjiKs;
             int nrPozDekTemp = -1;//pierwotny nr 
             int nrDekDekTemp = -1;
-            var przenumerowanie = this.przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktulanyNrPozycji);
+            var przenumerowanie = this.przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji);
 
             if (przenumerowanie != null)
             {
@@ -389,9 +389,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
         private void PokazRozrachunkiWgAnal()
         {
             int aktualnyNrDekretu = this.nrDek;
-            int aktulanyNrPozycji = this.nrPoz;
+            int aktualnyNrPozycji = this.nrPoz;
 
-            var primClone = this.przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktulanyNrPozycji);
+            var primClone = this.przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji);
             if (primClone != null)
             {
                 var pierwotnyNrPozycji = primClone.pierwotnyNrPozycji;
