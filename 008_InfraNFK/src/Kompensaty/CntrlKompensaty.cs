@@ -102,8 +102,8 @@ namespace Infra.NFK.Kompensaty
             string tekstIleFakVerif = "";
 
             bool czyRozlRoz = false, czyRozlJedn = false;
-            bool czyRozlNaInnymKoncieNBnRzoalWPoj = false;
-            bool czyRozlTakieSameNBitpRoz = false;
+            bool czyNicWiecejDoRozlNaRoznychKontach = false;
+            bool czyNicDoRozlWRamachJednegoKonta = false;
 
             DSWyborKth.WyborKthRow row = null;
             decimal kwotaRozlMA = 0;
@@ -128,16 +128,16 @@ namespace Infra.NFK.Kompensaty
                         // A zero sum of per-row minimums means nothing can be netted within a
                         // single account. When that sum equals the smaller side total,
                         // cross-account netting adds nothing beyond it.
-                        czyRozlTakieSameNBitpRoz = sumaMinKwotRozlKthPrezWyb == 0;
-                        czyRozlNaInnymKoncieNBnRzoalWPoj
+                        czyNicDoRozlWRamachJednegoKonta = sumaMinKwotRozlKthPrezWyb == 0;
+                        czyNicWiecejDoRozlNaRoznychKontach
                             = Math.Min(Math.Abs(kwotaRozlMA), Math.Abs(kwotaRozlWN)) == sumaMinKwotRozlKthPrezWyb;
 
                         // Groups with a zero balance on one side but more than one invoice are
                         // still listed.
-                        bool czyPostecieBo0 = kwotaRozlMA == 0 && sortIleFak > 1 || kwotaRozlWN == 0 && sortIleFakVerif > 1;
+                        bool czyStronaZerowaZWielomaFakturami = kwotaRozlMA == 0 && sortIleFak > 1 || kwotaRozlWN == 0 && sortIleFakVerif > 1;
 
-                        if ((doRozlWRamachJednegoKonta && (!czyRozlTakieSameNBitpRoz || czyPostecieBo0))
-                            || (doRozlNaRoznychKontach && (!czyRozlNaInnymKoncieNBnRzoalWPoj || czyPostecieBo0)))
+                        if ((doRozlWRamachJednegoKonta && (!czyNicDoRozlWRamachJednegoKonta || czyStronaZerowaZWielomaFakturami))
+                            || (doRozlNaRoznychKontach && (!czyNicWiecejDoRozlNaRoznychKontach || czyStronaZerowaZWielomaFakturami)))
                         {
                             // For single-account netting, both settlement kinds (N and Z) must
                             // appear in the group.
@@ -172,11 +172,11 @@ namespace Infra.NFK.Kompensaty
 
                     czyRozlRoz = false;
                     czyRozlJedn = false;
-                    bool czyWAKtoZRoznymi = false; // czy w analityce kto z Kontoem
+                    bool czyGrupaNaRoznychKontach = false; // czy w analityce kto z Kontoem
                     lastSySlowKth = row.SySlow;
                     lastAnalityka = row.Analityka;
                     lastKonto = "+=aaa-----aaaaaaaaaaaaa";
-                    string czyLastKonto = row.Konto;
+                    string pierwszeKontoGrupy = row.Konto;
                     var laSyWalRozl = new List<string>();
 
                     tekstSySlowKth = row.SySlow;
@@ -196,14 +196,14 @@ namespace Infra.NFK.Kompensaty
                                 laSyWalRozl.Add(f.SyWalRozl);
                         }
 
-                        if (f.Konto != czyLastKonto)
-                            czyWAKtoZRoznymi = true;
+                        if (f.Konto != pierwszeKontoGrupy)
+                            czyGrupaNaRoznychKontach = true;
                     }
 
                     // Groups spanning several accounts show per-currency running totals labelled
                     // "Razem". Totals are not reset between currencies, so each line is
                     // cumulative.
-                    if (czyWAKtoZRoznymi)
+                    if (czyGrupaNaRoznychKontach)
                     {
                         bool pierwszeWyliczWart = false;
                         foreach (string b in laSyWalRozl)
@@ -317,13 +317,13 @@ namespace Infra.NFK.Kompensaty
             //===========================
             if (tekstKonto.Trim() != "")
             {
-                czyRozlTakieSameNBitpRoz = sumaMinKwotRozlKthPrezWyb == 0;
-                czyRozlNaInnymKoncieNBnRzoalWPoj = Math.Min(Math.Abs(kwotaRozlMA), Math.Abs(kwotaRozlWN)) == sumaMinKwotRozlKthPrezWyb;
+                czyNicDoRozlWRamachJednegoKonta = sumaMinKwotRozlKthPrezWyb == 0;
+                czyNicWiecejDoRozlNaRoznychKontach = Math.Min(Math.Abs(kwotaRozlMA), Math.Abs(kwotaRozlWN)) == sumaMinKwotRozlKthPrezWyb;
                 
-                bool czyPostiecieBo0 = kwotaRozlMA == 0 && sortIleFak > 1 || kwotaRozlWN == 0 && sortIleFakVerif > 1;
+                bool czyStronaZerowaZWielomaFakturami = kwotaRozlMA == 0 && sortIleFak > 1 || kwotaRozlWN == 0 && sortIleFakVerif > 1;
 
-                if ((doRozlWRamachJednegoKonta && (!czyRozlTakieSameNBitpRoz || czyPostiecieBo0))
-                    || (doRozlNaRoznychKontach && (!czyRozlNaInnymKoncieNBnRzoalWPoj || czyPostiecieBo0)))
+                if ((doRozlWRamachJednegoKonta && (!czyNicDoRozlWRamachJednegoKonta || czyStronaZerowaZWielomaFakturami))
+                    || (doRozlNaRoznychKontach && (!czyNicWiecejDoRozlNaRoznychKontach || czyStronaZerowaZWielomaFakturami)))
                 {
                     if (!doRozlWRamachJednegoKonta || czyRozlRoz && czyRozlJedn)
                     {
@@ -340,22 +340,22 @@ namespace Infra.NFK.Kompensaty
             // DopiszFKDowNagDoDSObsDowodu.
             FKDowNagRow nowyDowodKompensaty = dsObsDowodu.FKDowNag[0];
 
-            int liczbaIlojDekretow = dsObsDowodu.FKDekrety.Count;
-            var listKursowWaluty = new Dictionary<string, List<FKRdekretyRow>>();
+            int liczbaDekretowPrzed = dsObsDowodu.FKDekrety.Count;
+            var rDekretyWgWaluty = new Dictionary<string, List<FKRdekretyRow>>();
             foreach (FKRdekretyRow r in kolejkaRDekretow)
             {
                 List<FKRdekretyRow> dekrety;
-                if (!listKursowWaluty.TryGetValue(r.SyWalRozl, out dekrety))
+                if (!rDekretyWgWaluty.TryGetValue(r.SyWalRozl, out dekrety))
                 {
                     dekrety = new List<FKRdekretyRow>();
-                    listKursowWaluty.Add(r.SyWalRozl, dekrety);
+                    rDekretyWgWaluty.Add(r.SyWalRozl, dekrety);
                 }
                 dekrety.Add(r);
             }
 
             var przenumerowanieDekretow = new Dictionary<KluczDekretu, KluczDekretu>();
 
-            foreach (string walutaRozliczenia in listKursowWaluty.Keys)
+            foreach (string walutaRozliczenia in rDekretyWgWaluty.Keys)
             {
                 DateTime dataKursuWaluty = nowyDowodKompensaty.DowodDtSporzadzenia.AddDays(-1);
 
@@ -367,13 +367,13 @@ namespace Infra.NFK.Kompensaty
                     : new XInfra.CntrlXTabKursowWalut(upr, okres).DajKursZBazyLubInternetu(okres.okresO, walutaRozliczenia, "NBP", dataKursuWaluty).kursSredni.Value; //rzucenie wyjątku jeśli nie ma kursu waluty
 
 
-                var rDekretyKupne = listKursowWaluty[walutaRozliczenia];
+                var rDekretyWaluty = rDekretyWgWaluty[walutaRozliczenia];
 
                 var rDekretyWnListDoKomp = new List<FKRdekretyRow>();
                 var rDekretyMaListDoKomp = new List<FKRdekretyRow>();
 
                 // Najpierw przygotowuję podział na Wn i Ma.
-                foreach (var r in rDekretyKupne)
+                foreach (var r in rDekretyWaluty)
                 {
                     var strona = DajStroneRDekretu(r);
                     if (strona == StronaEnum.WN)
@@ -388,12 +388,12 @@ namespace Infra.NFK.Kompensaty
                             rDekretyMaListDoKomp.Add(r);
                     }
                 }
-                decimal sumaWnSalonPoRozr = rDekretyWnListDoKomp.Sum(r => DajSaldoRDekretu(r, StronaEnum.WN));
+                decimal sumaWnSaldoPoRozr = rDekretyWnListDoKomp.Sum(r => DajSaldoRDekretu(r, StronaEnum.WN));
                 decimal sumaMaSaldoPoRozr = rDekretyMaListDoKomp.Sum(r => DajSaldoRDekretu(r, StronaEnum.MA));
 
                 // Only the smaller of the two side totals can be netted. Example: WN 1200.00 and
                 // MA 800.00 give 800.00 to close on each side, leaving 400.00 on WN open.
-                decimal sumaSaldWMinMax = Math.Min(sumaWnSalonPoRozr, sumaMaSaldoPoRozr);
+                decimal sumaSaldWMinMax = Math.Min(sumaWnSaldoPoRozr, sumaMaSaldoPoRozr);
                 // Both sides get the same amount, so the voucher's WN and MA stay equal. Both
                 // calls share the renumbering map, so a source entry already moved to this voucher
                 // lands on the same new entry number.
@@ -406,7 +406,7 @@ namespace Infra.NFK.Kompensaty
             dsObsDowodu.FKDowNag[0].DowodObMA = dsObsDowodu.FKDekrety.Sum(d => d.DekretKwotaMA);
 
             // Returns the number of entries this call added.
-            return dsObsDowodu.FKDekrety.Count - liczbaIlojDekretow;
+            return dsObsDowodu.FKDekrety.Count - liczbaDekretowPrzed;
         }
 
         public void ZapiszDowodKompensaty(DSFKObslugaDowodu dsObsDowodu)
@@ -433,7 +433,7 @@ namespace Infra.NFK.Kompensaty
                 xwalObiekt = XWykazWalut.DajObiekt(syWaluty);
             }
 
-            FKDowNagRow nagaowekDowodu = dsObsDowodu.FKDowNag[0];
+            FKDowNagRow naglowekDowodu = dsObsDowodu.FKDowNag[0];
 
             foreach (FKRdekretyRow rDekret in rDekrety)
             {
@@ -468,7 +468,7 @@ namespace Infra.NFK.Kompensaty
                     var maxNrDekretu = dsObsDowodu.FKDekrety.Where(d => d.NrPozycjiKs == nrPozycjiKs).Select(d => d.NrDekretu).DefaultIfEmpty().Max(); // bo zawsze do 0 wartość defaultowa
 
                     maxNrDekretu++;
-                    obecnyKluczNowegoDekretu = new KluczDekretu(nagaowekDowodu.OkresO, nagaowekDowodu.Rok, nagaowekDowodu.Mies, nagaowekDowodu.DowodNr, nrPozycjiKs, maxNrDekretu);
+                    obecnyKluczNowegoDekretu = new KluczDekretu(naglowekDowodu.OkresO, naglowekDowodu.Rok, naglowekDowodu.Mies, naglowekDowodu.DowodNr, nrPozycjiKs, maxNrDekretu);
                     przenumerowanieDekretow.Add(klucz, obecnyKluczNowegoDekretu);
                 }
 
@@ -479,16 +479,16 @@ namespace Infra.NFK.Kompensaty
                 {
                     nowyDekret = dsObsDowodu.FKDekrety.NewFKDekretyRow();
 
-                    nowyDekret.OkresO = nagaowekDowodu.OkresO;
-                    nowyDekret.Rok = nagaowekDowodu.Rok;
-                    nowyDekret.Mies = nagaowekDowodu.Mies;
-                    nowyDekret.DowodNr = nagaowekDowodu.DowodNr;
+                    nowyDekret.OkresO = naglowekDowodu.OkresO;
+                    nowyDekret.Rok = naglowekDowodu.Rok;
+                    nowyDekret.Mies = naglowekDowodu.Mies;
+                    nowyDekret.DowodNr = naglowekDowodu.DowodNr;
                     nowyDekret.NrPozycjiKs = obecnyKluczNowegoDekretu.NrPozycjiKs;
                     nowyDekret.NrDekretu = obecnyKluczNowegoDekretu.NrDekretu;
                     nowyDekret.SetDokLpNull();
                     nowyDekret.DekretLpDz = 0;
                     nowyDekret.DekretDokNr = fkd.dekretDokNr;
-                    nowyDekret.DekretDokDtWys = nagaowekDowodu.DowodDtOperacji;
+                    nowyDekret.DekretDokDtWys = naglowekDowodu.DowodDtOperacji;
 
                     nowyDekret.DekretTresc = trescDekretu;
                     nowyDekret.DekretOpis = opisDekretu;
@@ -534,10 +534,10 @@ namespace Infra.NFK.Kompensaty
                     if (dekretWaluta == null)
                     {
                         dekretWaluta = dsObsDowodu.FKDekretyWaluta.NewFKDekretyWalutaRow();
-                        dekretWaluta.OkresO = nagaowekDowodu.OkresO;
-                        dekretWaluta.Rok = nagaowekDowodu.Rok;
-                        dekretWaluta.Mies = nagaowekDowodu.Mies;
-                        dekretWaluta.DowodNr = nagaowekDowodu.DowodNr;
+                        dekretWaluta.OkresO = naglowekDowodu.OkresO;
+                        dekretWaluta.Rok = naglowekDowodu.Rok;
+                        dekretWaluta.Mies = naglowekDowodu.Mies;
+                        dekretWaluta.DowodNr = naglowekDowodu.DowodNr;
                         dekretWaluta.NrPozycjiKs = obecnyKluczNowegoDekretu.NrPozycjiKs;
                         dekretWaluta.NrDekretu = obecnyKluczNowegoDekretu.NrDekretu;
 
@@ -858,7 +858,7 @@ namespace Infra.NFK.Kompensaty
 
             var cntrlDow = new CntrlObslugaDowodow(upr, okres);
 
-            var listapodatkow = XTPKOpis.DajWszystkoSkrot(dowod.OkresO);
+            var opisyKont = XTPKOpis.DajWszystkoSkrot(dowod.OkresO);
 
             var dsSlKth = new DSXSlKth();
             var cSlKth = new CntrlXSlKth(upr, okres);
@@ -870,7 +870,7 @@ namespace Infra.NFK.Kompensaty
             DataSet dekretyRozrachunkow = new DataSet();
             FKRDekretyRozliczenia.DajWszystkoDlaDowodu(dowod.OkresO, dowod.Rok, dowod.Mies, dowod.DowodNr, dekretyRozrachunkow);
 
-            var rozrDoZaala = new Dictionary<KluczDowodu, DSFKObslugaDowodu>();
+            var dowodyFaktur = new Dictionary<KluczDowodu, DSFKObslugaDowodu>();
 
             FKDowNag fKDowNag = FKDowNag.DajObiekt(dowod.OkresO, dowod.Rok, dowod.Mies, dowod.DowodNr);
             DSFKObslugaDowodu dsFKDowNag = new DSFKObslugaDowodu();
@@ -905,22 +905,22 @@ namespace Infra.NFK.Kompensaty
 
                 string kontoDok = FKRDekrety.DajKontoRDekretuWgWarstyRoz(aktualnyKluczAktualizacja.OkresO, aktualnyKluczAktualizacja.Rok, aktualnyKluczAktualizacja.Mies, aktualnyKluczAktualizacja.DowodNr, aktualnyKluczAktualizacja.NrPozycjiKs, aktualnyKluczAktualizacja.NrDekretu, aktualnyKluczAktualizacja.ZStrony, aktualnyKluczAktualizacja.NrPozycjiRozr);
 
-                // The account must be present in the tax-description list; a miss gives a negative
+                // The account must be present in the account-description list; a miss gives a negative
                 // index and indexing fails.
-                int indeeFnd = Array2.BinarySearchWartosc(listapodatkow, kontoDok, k => k.Konto);
-                XTPKOpisSkrot kat = listapodatkow[indeeFnd];
-                string ogranShsw = kat.SySlow;
-                string featureCodeNAlync = kat.Analityka;
+                int indeksKonta = Array2.BinarySearchWartosc(opisyKont, kontoDok, k => k.Konto);
+                XTPKOpisSkrot opisKonta = opisyKont[indeksKonta];
+                string sySlow = opisKonta.SySlow;
+                string analityka = opisKonta.Analityka;
 
 
-                DSXSlKth.XSlKthRow kthDok = dsSlKth.XSlKth.FindBySySlowSyKth(ogranShsw, featureCodeNAlync);
+                DSXSlKth.XSlKthRow kthDok = dsSlKth.XSlKth.FindBySySlowSyKth(sySlow, analityka);
                 if (kthDok != null)
                 {
                     DSKompensataWydruk.KontrahentRow kth = ds.Kontrahent.FindBySySlowKthSyKth(kthDok.SySlow, kthDok.SyKth);
                     if (kth == null)
                     {
-                        XSlKth kthRededycja = XSlKth.DataRow2XSlKth(kthDok);
-                        kth = ds.Kontrahent.AddKontrahentRow(kthDok.SySlow, kthDok.SyKth, cSlKth.DajNazweKth(kthRededycja, " "), cSlKth.DajAdresKth(kthRededycja), string.Empty, string.Empty);
+                        XSlKth slKth = XSlKth.DataRow2XSlKth(kthDok);
+                        kth = ds.Kontrahent.AddKontrahentRow(kthDok.SySlow, kthDok.SyKth, cSlKth.DajNazweKth(slKth, " "), cSlKth.DajAdresKth(slKth), string.Empty, string.Empty);
 
                     }
                     // Add throws if the same offset entry key appears twice.
@@ -929,13 +929,13 @@ namespace Infra.NFK.Kompensaty
 
                     // Each invoice voucher is loaded only once and is reused for later
                     // settlements.
-                    if (!rozrDoZaala.ContainsKey(aktualnykluczFaktura))
+                    if (!dowodyFaktur.ContainsKey(aktualnykluczFaktura))
                     {
                         var dsFaktury = new DSFKObslugaDowodu();
                         FKDowNag fkda = FKDowNag.DajObiekt(aktualnykluczFaktura.OkresO, aktualnykluczFaktura.Rok, aktualnykluczFaktura.Mies, aktualnykluczFaktura.DowodNr);
                         cntrlDow.WczytajDaneDoModyfikacji(dsFaktury, fkda);
 
-                        rozrDoZaala.Add(aktualnykluczFaktura, dsFaktury);
+                        dowodyFaktur.Add(aktualnykluczFaktura, dsFaktury);
                     }
                 }
             }
@@ -947,8 +947,8 @@ namespace Infra.NFK.Kompensaty
                 KluczRDekretu kluczRD = new KluczRDekretu(rDekretywTablicy.OkresO, rDekretywTablicy.Rok, rDekretywTablicy.Mies, rDekretywTablicy.DowodNr, rDekretywTablicy.NrPozycjiKs, rDekretywTablicy.NrDekretu, rDekretywTablicy.ZStrony, rDekretywTablicy.NrPozycjiRozr);
                 if (mapaDekrety.ContainsKey(kluczRD))
                 {
-                    KluczRDekretu przenumTej = mapaDekrety[kluczRD]; //KEY from rozrach
-                    DSFKObslugaDowodu.FKRDekretyRow rDekretTabKapa = rozrDoZaala[przenumTej].FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(przenumTej.NrPozycjiRozr, przenumTej.ZStrony, przenumTej.NrDekretu, przenumTej.NrPozycjiKs, przenumTej.DowodNr, przenumTej.Mies, przenumTej.Rok, przenumTej.OkresO);
+                    KluczRDekretu kluczFaktury = mapaDekrety[kluczRD]; //KEY from rozrach
+                    DSFKObslugaDowodu.FKRDekretyRow rDekretFaktury = dowodyFaktur[kluczFaktury].FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(kluczFaktury.NrPozycjiRozr, kluczFaktury.ZStrony, kluczFaktury.NrDekretu, kluczFaktury.NrPozycjiKs, kluczFaktury.DowodNr, kluczFaktury.Mies, kluczFaktury.Rok, kluczFaktury.OkresO);
 
                     DSKompensataWydruk.KontrahentRow kthKompensaty = mapaKth[kluczRD];
 
@@ -966,8 +966,8 @@ namespace Infra.NFK.Kompensaty
                             ds.Dekrety.AddDekretyRow(dekretWN);
                         }
 
-                        dekretWN.NrDokumentuWN = rDekretTabKapa.FKDekretyRowParent.DekretDokNr;
-                        dekretWN.DataDokumentuWN = rDekretTabKapa.FKDekretyRowParent.DekretDokDtWys;
+                        dekretWN.NrDokumentuWN = rDekretFaktury.FKDekretyRowParent.DekretDokNr;
+                        dekretWN.DataDokumentuWN = rDekretFaktury.FKDekretyRowParent.DekretDokDtWys;
                         dekretWN.KwotaDokumentuWN = rDekretywTablicy.FKDekretyRowParent.DekretKwotaWN;
 
                         var walutaDekretu = rDekretywTablicy.FKDekretyRowParent.GetFKDekretyWalutaRows().DefaultIfEmpty().FirstOrDefault();
@@ -996,8 +996,8 @@ namespace Infra.NFK.Kompensaty
                             ds.Dekrety.AddDekretyRow(dekretMa);
                         }
 
-                        dekretMa.NrDokumentuMA = rDekretTabKapa.FKDekretyRowParent.DekretDokNr;
-                        dekretMa.DataDokumentuMA = rDekretTabKapa.FKDekretyRowParent.DekretDokDtWys;
+                        dekretMa.NrDokumentuMA = rDekretFaktury.FKDekretyRowParent.DekretDokNr;
+                        dekretMa.DataDokumentuMA = rDekretFaktury.FKDekretyRowParent.DekretDokDtWys;
                         dekretMa.KwotaDokumentuMA = rDekretywTablicy.FKDekretyRowParent.DekretKwotaMA;
 
                         var walutaDekretu = rDekretywTablicy.FKDekretyRowParent.GetFKDekretyWalutaRows().DefaultIfEmpty().FirstOrDefault();
