@@ -352,8 +352,8 @@ namespace Infra.NFK.FunkcjeSerwisowe
                     }
                     if (opis.Poziom > 0)
                     {
-                        string kontoNrzedneZprawdzanego = XTPKOpis.DajKontoNadrzedne(opis.Konto, znakiSpecjalne);
-                        szukany.Konto = kontoNrzedneZprawdzanego;
+                        string kontoNadrzedne = XTPKOpis.DajKontoNadrzedne(opis.Konto, znakiSpecjalne);
+                        szukany.Konto = kontoNadrzedne;
                         // A negative result means the parent account is absent from the set.
                         int idxKontaNadrzednegoWZbiorze = Array.BinarySearch(tablicaKont, szukany);
 
@@ -361,7 +361,7 @@ namespace Infra.NFK.FunkcjeSerwisowe
                         // parent can be reported several times.
                         if (idxKontaNadrzednegoWZbiorze < 0)
                         {
-                            dziennik.DodajWpis("Brak konta: " + kontoNrzedneZprawdzanego + 
+                            dziennik.DodajWpis("Brak konta: " + kontoNadrzedne + 
                                 " a istnieją konta podrzędne", RodzajWpisuEnum.Blad);
                         }
                         XTPKOpisSkrot opisDuplikatu = null;
@@ -371,7 +371,7 @@ namespace Infra.NFK.FunkcjeSerwisowe
                         }
                         // Consecutive children of the same parent push it once; the stack holds
                         // unresolved parents, innermost on top.
-                        if (opisDuplikatu == null ||  opisDuplikatu.Konto != kontoNrzedneZprawdzanego)
+                        if (opisDuplikatu == null ||  opisDuplikatu.Konto != kontoNadrzedne)
                         {
                             if (idxKontaNadrzednegoWZbiorze >= 0)
                             {
@@ -380,7 +380,7 @@ namespace Infra.NFK.FunkcjeSerwisowe
                             else
                             {
                                 opisDuplikatu = new XTPKOpisSkrot();
-                                opisDuplikatu.Konto = kontoNrzedneZprawdzanego;
+                                opisDuplikatu.Konto = kontoNadrzedne;
                                 opisDuplikatu.Ksiegowalny = false;
                             }
                             stosBrakujacych.Push(opisDuplikatu);
@@ -391,13 +391,13 @@ namespace Infra.NFK.FunkcjeSerwisowe
             // Anything left on the stack is a parent never matched during the backward scan.
             if (stosBrakujacych.Count != 0)
             {
-                System.Text.StringBuilder strBrakujcych = new StringBuilder();
-                strBrakujcych.Append("Wykryto błędne konta: ");
+                System.Text.StringBuilder strBrakujacych = new StringBuilder();
+                strBrakujacych.Append("Wykryto błędne konta: ");
                 foreach (XTPKOpisSkrot brakujacy in stosBrakujacych)
                 {
-                    strBrakujcych.Append(brakujacy.Konto).Append(" ");
+                    strBrakujacych.Append(brakujacy.Konto).Append(" ");
                 }
-                dziennik.DodajWpis(strBrakujcych.ToString(), RodzajWpisuEnum.Blad);
+                dziennik.DodajWpis(strBrakujacych.ToString(), RodzajWpisuEnum.Blad);
             }
 
             return dziennik;

@@ -8,9 +8,9 @@ namespace Infra.NFK.FunkcjeSerwisowe
     /// </summary>
     public class WyborOkresuEventArgs : EventArgs
     {
-        public WyborOkresuEventArgs(bool czyMoznaWyborac, DSWyborOkresu.FKOkresySprawozdawczeRow okres)
+        public WyborOkresuEventArgs(bool czyMoznaWybrac, DSWyborOkresu.FKOkresySprawozdawczeRow okres)
         {
-            this.MoznaWybrac = czyMoznaWyborac;
+            this.MoznaWybrac = czyMoznaWybrac;
             this.Okres = okres;
         }
 
