@@ -134,8 +134,8 @@ namespace Infra.NFK.KSeF
 
             // Purchase or sales system number: 2 for the seller role, 1 for every other role. The
             // character '0' + 2 gives '2'.
-            int wyprzedarz = string.Equals(mojaRola, "SPRZEDAWCA", StringComparison.OrdinalIgnoreCase) ? 2 : 1;	// Sprzedaż dla sprzedawcy, zakup dla nabywcy
-            var wyp = (char)('0' + wyprzedarz);
+            int nrSystemu = string.Equals(mojaRola, "SPRZEDAWCA", StringComparison.OrdinalIgnoreCase) ? 2 : 1;	// Sprzedaż dla sprzedawcy, zakup dla nabywcy
+            var wyp = (char)('0' + nrSystemu);
 
             // --- Extract kwoty
             decimal kwotaNalezna = GetDecimal(SelectSingleNode(fa, "tns:P_15", nsMgr)) ?? 0m;
@@ -203,7 +203,7 @@ namespace Infra.NFK.KSeF
                 );
 
             // --- CHECK KONTRAHENTA IN XInfra
-            var kthobcy = BuildKontrahent(kontrahent, fa, nsMgr, wyprzedarz, okresO);
+            var kthobcy = BuildKontrahent(kontrahent, fa, nsMgr, nrSystemu, okresO);
             var trescDodKonta = UstalTrescDodKonta(kthobcy, upr);
 
             // --- NUMER REJESTRU FAKTUR
