@@ -749,31 +749,31 @@ namespace Infra.NFK.Integracje
             int out_dVal = 0;
             string out_Idekssys = "";
             FARejFakt fARejFakt = null;
-            bool czyOdkodowa;
+            bool czyOdkodowano;
             try
             {
-                FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej1, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowa, out fARejFakt);
+                FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej1, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                 if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                 {
                     out_Idekssys = par.Rej1;
                 }
                 else
                 {
-                    FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej2, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowa, out fARejFakt);
+                    FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej2, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                     if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                     {
                         out_Idekssys = par.Rej2;
                     }
                     else
                     {
-                        FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej3, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowa, out fARejFakt);
+                        FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej3, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                         if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                         {
                             out_Idekssys = par.Rej3;
                         }
                         else
                         {
-                            FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej4, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowa, out fARejFakt);
+                            FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej4, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                             if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                             {
                                 out_Idekssys = par.Rej4;
@@ -784,10 +784,10 @@ namespace Infra.NFK.Integracje
             }
             catch
             {
-                czyOdkodowa = false;
+                czyOdkodowano = false;
             }
 
-            if ((czyOdkodowa) && (fARejFakt != null))
+            if ((czyOdkodowano) && (fARejFakt != null))
             {
                 // Correction registers take the key from FAKorNagDodInfo.extKlucz, all others from
                 // FAFaktNagDodInfo.czynszKlucz.

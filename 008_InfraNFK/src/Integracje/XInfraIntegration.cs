@@ -223,7 +223,7 @@ namespace Infra.NFK.Integracje
                 // If a counterparty with this symbol already exists and the user confirms it is
                 // the same one, the stored record is reused and not inserted again. Only the
                 // external-id link is written or updated.
-                bool ju_jest = true;
+                bool czyDopisac = true;
                 if (XSlKth.CzyIstnieje(sySlow, symb))
                 {
                     XSlKth ks2 = XSlKth.DajObiekt(sySlow, symb);
@@ -236,7 +236,7 @@ namespace Infra.NFK.Integracje
                     else
                     {
                         ks = ks2;
-                        ju_jest = false;
+                        czyDopisac = false;
                     }
                 }
 
@@ -245,7 +245,7 @@ namespace Infra.NFK.Integracje
                 u.DajDostepBd().OtworzPolaczenie();
                 u.DajDostepBd().OtworzTransakcje();
 
-                if (ju_jest)
+                if (czyDopisac)
                     ks.Dopisz();
                 // The external id is stored in extId1. An existing link for this symbol is
                 // overwritten with the new id.

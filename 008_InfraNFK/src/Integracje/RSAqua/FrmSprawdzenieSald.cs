@@ -131,7 +131,7 @@ namespace Infra.NFK.Integracje.RSAqua {
         }
 
 
-        private void OdswiezListeAnalityka(string doZanaczenia) {
+        private void OdswiezListeAnalityka(string doZaznaczenia) {
             string filtrSySlow = null;
             DSUzgadnianieRozrachunkow.XNagObEwRow wiersz = WybranySySlow;
             if (wiersz != null) {
@@ -139,8 +139,8 @@ namespace Infra.NFK.Integracje.RSAqua {
             }
             cmbAnalityka._FiltrSySlow = filtrSySlow;
             cmbAnalityka.PobierzDane();
-            if (doZanaczenia != null) {
-                cmbAnalityka.WybierzKth(filtrSySlow, doZanaczenia);
+            if (doZaznaczenia != null) {
+                cmbAnalityka.WybierzKth(filtrSySlow, doZaznaczenia);
             }
         }
 

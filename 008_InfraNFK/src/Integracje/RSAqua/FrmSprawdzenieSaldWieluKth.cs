@@ -89,7 +89,7 @@ namespace Infra.NFK.Integracje.RSAqua
             }
         }
 
-        private void OdswiezListeAnalityka(InfraKthCombo cmbDoZaznaczenia, string doZanaczenia)
+        private void OdswiezListeAnalityka(InfraKthCombo cmbDoZaznaczenia, string doZaznaczenia)
         {
             string syslow = null;
             DSUzgadnianieRozrachunkow.XNagObEwRow wiersz = WybranySySlow;
@@ -106,9 +106,9 @@ namespace Infra.NFK.Integracje.RSAqua
             // the same customers. This line must come after PobierzDane.
             cmbAnalitykaDo.UstawDane(cmbAnalitykaOd.DajDane());
 
-            if (cmbDoZaznaczenia != null && doZanaczenia != null)
+            if (cmbDoZaznaczenia != null && doZaznaczenia != null)
             {
-                cmbDoZaznaczenia.WybierzKth(syslow, doZanaczenia);
+                cmbDoZaznaczenia.WybierzKth(syslow, doZaznaczenia);
             }
         }
 
@@ -239,10 +239,10 @@ namespace Infra.NFK.Integracje.RSAqua
             try
             {
 
-                string dozazaznaczenia = null;
-                this.OdswiezListeSySlow(dozazaznaczenia);
+                string doZaznaczenia = null;
+                this.OdswiezListeSySlow(doZaznaczenia);
 
-                if (dozazaznaczenia == null)
+                if (doZaznaczenia == null)
                 {
                     // With exactly one dictionary it is selected automatically. Otherwise the
                     // operator's stored group for this period is selected, if such a setting
@@ -303,7 +303,7 @@ namespace Infra.NFK.Integracje.RSAqua
             {
                 InfraKthCombo cmb = sender == cmbAnalitykaDo ? cmbAnalitykaDo : cmbAnalitykaOd;
                 Kontrahent wybranaAnalityka = WybranaAnalityka(cmb);
-                string doZanaczenia = wybranaAnalityka != null ? wybranaAnalityka.SyKth : null;
+                string doZaznaczenia = wybranaAnalityka != null ? wybranaAnalityka.SyKth : null;
 
                 try
                 {
@@ -314,10 +314,10 @@ namespace Infra.NFK.Integracje.RSAqua
                         // A key returned by the search dialog overrides the current selection.
                         // When the dialog returns nothing, the previously selected customer is
                         // selected again.
-                        doZanaczenia = obj.I_DajKlucz();
+                        doZaznaczenia = obj.I_DajKlucz();
                     }
 
-                    OdswiezListeAnalityka(cmb, doZanaczenia);
+                    OdswiezListeAnalityka(cmb, doZaznaczenia);
                 }
                 catch (Exception excp)
                 {
