@@ -17,7 +17,7 @@ namespace Infra.NFK.Pisma
         /// </summary>
         public void GenerujZnacznikiXKTH(ObInfDOK.Druk obDruk, XSlKth kth, FKDokPismaWyk pismaWyk)
         {
-            string stlePom = "";
+            string wartoscZnacznika = "";
 
             XSlMiast miasto = null;
             XSlGmin gmina = null;
@@ -34,32 +34,32 @@ namespace Infra.NFK.Pisma
             {
                 obDruk.ZapamietajZnacznik("XKTH1000", kth.naSkrKth);
             }
-            stlePom = "";
+            wartoscZnacznika = "";
             // Builds the full name from up to six parts separated by single spaces, skipping parts
             // equal to "". For example, "Firma", "", "Sp. z o.o." gives "Firma Sp. z o.o.".
-            stlePom += kth.naKth1;
+            wartoscZnacznika += kth.naKth1;
 
             if (kth.naKth2 != "")
             {
-                stlePom += " " + kth.naKth2;
+                wartoscZnacznika += " " + kth.naKth2;
             }
             if (kth.naKth3 != "")
             {
-                stlePom += " " + kth.naKth3;
+                wartoscZnacznika += " " + kth.naKth3;
             }
             if (kth.naKth4 != "")
             {
-                stlePom += " " + kth.naKth4;
+                wartoscZnacznika += " " + kth.naKth4;
             }
             if (kth.naKth5 != "")
             {
-                stlePom += " " + kth.naKth5;
+                wartoscZnacznika += " " + kth.naKth5;
             }
             if (kth.naKth6 != "")
             {
-                stlePom += " " + kth.naKth6;
+                wartoscZnacznika += " " + kth.naKth6;
             }
-            obDruk.ZapamietajZnacznik("XKTH1001", stlePom);
+            obDruk.ZapamietajZnacznik("XKTH1001", wartoscZnacznika);
 
             // A correspondence record index of zero or more selects that specific record. No
             // writer object, no index, or a negative index falls back to the partner's default
@@ -79,30 +79,30 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("XKTH1002", korespKth.naSkrKth);
 
                 // Same joining rule as the main name: non-empty parts are separated by one space.
-                stlePom = "";
-                stlePom += korespKth.naKth1;
+                wartoscZnacznika = "";
+                wartoscZnacznika += korespKth.naKth1;
 
                 if (korespKth.nakth2 != "")
                 {
-                    stlePom += " " + korespKth.nakth2;
+                    wartoscZnacznika += " " + korespKth.nakth2;
                 }
                 if (korespKth.naKth3 != "")
                 {
-                    stlePom += " " + korespKth.naKth3;
+                    wartoscZnacznika += " " + korespKth.naKth3;
                 }
                 if (korespKth.naKth4 != "")
                 {
-                    stlePom += " " + korespKth.naKth4;
+                    wartoscZnacznika += " " + korespKth.naKth4;
                 }
                 if (korespKth.naKth5 != "")
                 {
-                    stlePom += " " + korespKth.naKth5;
+                    wartoscZnacznika += " " + korespKth.naKth5;
                 }
                 if (korespKth.naKth6 != "")
                 {
-                    stlePom += " " + korespKth.naKth6;
+                    wartoscZnacznika += " " + korespKth.naKth6;
                 }
-                obDruk.ZapamietajZnacznik("XKTH1003", stlePom);
+                obDruk.ZapamietajZnacznik("XKTH1003", wartoscZnacznika);
             }
             else 
             {
@@ -592,14 +592,14 @@ namespace Infra.NFK.Pisma
             // House and flat number joined as "12/3". The flat is appended only when the house
             // number is not empty and the flat is not blank, so "" with "3" gives "", and "12"
             // with " " gives "12". XKTH1138 and XKTH1139 still carry both raw values.
-            stlePom = "";
-            stlePom += kth.nrDomu;
+            wartoscZnacznika = "";
+            wartoscZnacznika += kth.nrDomu;
 
-            if ((stlePom != "") && (!String.IsNullOrWhiteSpace(kth.nrLokalu)))
+            if ((wartoscZnacznika != "") && (!String.IsNullOrWhiteSpace(kth.nrLokalu)))
             {
-                stlePom += "/" + kth.nrLokalu;
+                wartoscZnacznika += "/" + kth.nrLokalu;
             }
-            obDruk.ZapamietajZnacznik("XKTH1137", stlePom);
+            obDruk.ZapamietajZnacznik("XKTH1137", wartoscZnacznika);
             obDruk.ZapamietajZnacznik("XKTH1138", kth.nrDomu);
             obDruk.ZapamietajZnacznik("XKTH1139", kth.nrLokalu);
 
@@ -607,27 +607,27 @@ namespace Infra.NFK.Pisma
             // there is no correspondence record.
             if(korespKth != null)
             {
-                stlePom = "";
-                stlePom += korespKth.nrDomu;
+                wartoscZnacznika = "";
+                wartoscZnacznika += korespKth.nrDomu;
 
-                if ((stlePom != "") && (!String.IsNullOrWhiteSpace(korespKth.nrLokalu)))
+                if ((wartoscZnacznika != "") && (!String.IsNullOrWhiteSpace(korespKth.nrLokalu)))
                 {
-                    stlePom += "/" + korespKth.nrLokalu;
+                    wartoscZnacznika += "/" + korespKth.nrLokalu;
                 }
-                obDruk.ZapamietajZnacznik("XKTH1140", stlePom);
+                obDruk.ZapamietajZnacznik("XKTH1140", wartoscZnacznika);
                 obDruk.ZapamietajZnacznik("XKTH1141", korespKth.nrDomu);
                 obDruk.ZapamietajZnacznik("XKTH1142", korespKth.nrLokalu);
             }
             else 
             {
-                stlePom = "";
-                stlePom += kth.nrDomu;
+                wartoscZnacznika = "";
+                wartoscZnacznika += kth.nrDomu;
 
-                if ((stlePom != "") && (!String.IsNullOrWhiteSpace(kth.nrLokalu)))
+                if ((wartoscZnacznika != "") && (!String.IsNullOrWhiteSpace(kth.nrLokalu)))
                 {
-                    stlePom += "/" + kth.nrLokalu;
+                    wartoscZnacznika += "/" + kth.nrLokalu;
                 }
-                obDruk.ZapamietajZnacznik("XKTH1140", stlePom);
+                obDruk.ZapamietajZnacznik("XKTH1140", wartoscZnacznika);
                 obDruk.ZapamietajZnacznik("XKTH1141", kth.nrDomu);
                 obDruk.ZapamietajZnacznik("XKTH1142", kth.nrLokalu);
             }

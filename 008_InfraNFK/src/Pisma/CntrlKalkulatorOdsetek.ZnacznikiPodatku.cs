@@ -293,23 +293,23 @@ ORDER BY DataDokPodst DESC, NrDokPodst ASC";
 
             // Item number 0 of the note holds the levy on payments as a single entry; without it,
             // the levy amount stays 0 and its description stays empty.
-            var pniestro_zw_kraj_kwota = FKDokPismaPoz.DajObiekt(pismaWyk.okresO, pismaWyk.typDok, pismaWyk.symbDok, pismaWyk.nrDok, 0);
+            var pozycjaUPWplat = FKDokPismaPoz.DajObiekt(pismaWyk.okresO, pismaWyk.typDok, pismaWyk.symbDok, pismaWyk.nrDok, 0);
 
-            if (pniestro_zw_kraj_kwota != null)
+            if (pozycjaUPWplat != null)
             {
-                if (pniestro_zw_kraj_kwota.kwotaDok.HasValue)
+                if (pozycjaUPWplat.kwotaDok.HasValue)
                 {
-                    decimal kwotaDok = pniestro_zw_kraj_kwota.kwotaDok.Value;
-                    kwotaUPWplat = pniestro_zw_kraj_kwota.kwotaDok.Value;
+                    decimal kwotaDok = pozycjaUPWplat.kwotaDok.Value;
+                    kwotaUPWplat = pozycjaUPWplat.kwotaDok.Value;
                 }
-                opisUPWplat = pniestro_zw_kraj_kwota.opis;
+                opisUPWplat = pozycjaUPWplat.opis;
 
-                string opisDok = pniestro_zw_kraj_kwota.opis;
+                string opisDok = pozycjaUPWplat.opis;
             }
 
             // These combined totals and their wording are computed but are not written to any
             // marker below.
-            decimal kwotaOgolemSowPWPlatami = kwotaRozrachunku + kwotaRozrachunkuPwplat;
+            decimal kwotaOgolemZPWplatami = kwotaRozrachunku + kwotaRozrachunkuPwplat;
             decimal kwotaDoZaplaty = kwotaRozrachunku + kwotaUPWplat;
             // Settlement total plus levy items plus the item-0 levy; e.g. 1000 + 50 + 20 = 1070.
             decimal kwotaOgolem = kwotaRozrachunku + kwotaRozrachunkuPwplat + kwotaUPWplat;

@@ -380,9 +380,9 @@ namespace Infra.NFK.Pisma
             // when setting 301 exists, and otherwise 'P'. An empty value falls back to 'X'
             // (unknown).
             int? sokresO = okres.okresO;
-            string styptpDok = wyk.typDok, ssymbDok = wyk.symbDok, snrDok = wyk.nrDok;
+            string stypDok = wyk.typDok, ssymbDok = wyk.symbDok, snrDok = wyk.nrDok;
             char salgorytm = cmbRodzajPozycji.Text[0];
-            FKDokPismaPoz temp = FKDokPismaPoz.DajPierwszyObiektDlaAlgorytm(sokresO, styptpDok, ssymbDok, snrDok, salgorytm.ToString());
+            FKDokPismaPoz temp = FKDokPismaPoz.DajPierwszyObiektDlaAlgorytm(sokresO, stypDok, ssymbDok, snrDok, salgorytm.ToString());
             if (temp != null)
             {
                 if(temp.rodzajInf.Length > 0)
@@ -1252,8 +1252,8 @@ namespace Infra.NFK.Pisma
                 }
                 // The global parameters "10NrPoz" and "20NrDek" give the zero-padding widths for
                 // the entry position and the posting number in the displayed entry reference.
-                FKParGlob ilsrednikowpol = FKParGlob.DajObiekt(okres.okresO, "10NrPoz");
-                FKParGlob ilsrednikowdek = FKParGlob.DajObiekt(okres.okresO, "20NrDek");
+                FKParGlob szerokoscNrPoz = FKParGlob.DajObiekt(okres.okresO, "10NrPoz");
+                FKParGlob szerokoscNrDek = FKParGlob.DajObiekt(okres.okresO, "20NrDek");
                 if (cmbRodzajPozycji.Text[0] == 'N' || cmbRodzajPozycji.Text[0] == 'S')
                 {
                     FKDekretyKlucz dekkluczpodst = FKDekretyKlucz.DajObiekt(ent.fKDekretKluczPodst);
@@ -1269,8 +1269,8 @@ namespace Infra.NFK.Pisma
                         // stored source entry.
                         txtZrodlo.Text = rdek.rok + "/" + rdek.mies.ToString().PadLeft(2, '0') +
                             "/" + rdek.dowodNr + "/" + rdek.nrPozycjiKs.ToString().PadLeft(int.Parse(
-                            ilsrednikowpol.tekstParam), '0') + "/" + rdek.nrDekretu.ToString().PadLeft(
-                            int.Parse(ilsrednikowdek.tekstParam), '0') +
+                            szerokoscNrPoz.tekstParam), '0') + "/" + rdek.nrDekretu.ToString().PadLeft(
+                            int.Parse(szerokoscNrDek.tekstParam), '0') +
                             "/" + rdek.nrPozycjiRozr.ToString().PadLeft(3, '0');
                     }
                 }
@@ -1321,8 +1321,8 @@ namespace Infra.NFK.Pisma
                                 dekkluczksieg.nrDekretu);
                             txtZaksiegowane.Text = rdekZ.rok + "/" + rdekZ.mies.ToString().PadLeft(2, '0') +
                                 "/" + rdekZ.dowodNr + "/" + rdekZ.nrPozycjiKs.ToString().PadLeft(int.Parse(
-                                ilsrednikowpol.tekstParam), '0') + "/" + rdekZ.nrDekretu.ToString().PadLeft(
-                                int.Parse(ilsrednikowdek.tekstParam), '0') +
+                                szerokoscNrPoz.tekstParam), '0') + "/" + rdekZ.nrDekretu.ToString().PadLeft(
+                                int.Parse(szerokoscNrDek.tekstParam), '0') +
                                 "/" + rdekZ.nrPozycjiRozr.ToString().PadLeft(3, '0');
                             
                             break;

@@ -522,8 +522,8 @@ namespace Infra.NFK.Pisma
                 obDruk.ZapamietajZnacznik("XUS3600_" + rUSK.KodTytuluKonta, (uk.nrBanku));
                 obDruk.ZapamietajZnacznik("XUS3601_" + rUSK.KodTytuluKonta, (uk.syWaluty));
                 obDruk.ZapamietajZnacznik("XUS3603_" + rUSK.KodTytuluKonta, (uk.nrKonta));
-                XInfra.XTytulKonta tyk = XInfra.XTytulKonta.DajObiekt(rUSK.KodTytuluKonta);
-                obDruk.ZapamietajZnacznik("XUS3606_" + rUSK.KodTytuluKonta, (tyk.opis));
+                XInfra.XTytulKonta tytulKonta = XInfra.XTytulKonta.DajObiekt(rUSK.KodTytuluKonta);
+                obDruk.ZapamietajZnacznik("XUS3606_" + rUSK.KodTytuluKonta, (tytulKonta.opis));
                 XInfra.XSlBank bank = XInfra.XSlBank.DajObiekt(uk.nrBanku);
                 obDruk.ZapamietajZnacznik("XUS3610_" + rUSK.KodTytuluKonta, (bank.nazwaSkr));
                 obDruk.ZapamietajZnacznik("XUS3611_" + rUSK.KodTytuluKonta, (bank.nzBank1));
