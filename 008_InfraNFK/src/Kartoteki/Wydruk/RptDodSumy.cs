@@ -152,14 +152,14 @@ namespace Infra.NFK.Kartoteki.Wydruk
         {
             if (e.Section == SectionTypeEnum.Detail)
             {
-                MenedzerKolumnRaportu manedzerKolumn = (MenedzerKolumnRaportu)((C1Report)sender).Tag;
-                DSKartotekiKsiegaGlowna.DekretyKontaRow wiersz = (DSKartotekiKsiegaGlowna.DekretyKontaRow)((DataRowView)manedzerKolumn.BiezaceDaneWiersza).Row;
+                MenedzerKolumnRaportu menedzerKolumn = (MenedzerKolumnRaportu)((C1Report)sender).Tag;
+                DSKartotekiKsiegaGlowna.DekretyKontaRow wiersz = (DSKartotekiKsiegaGlowna.DekretyKontaRow)((DataRowView)menedzerKolumn.BiezaceDaneWiersza).Row;
 
                 string waluty = wiersz.IsSyWalutyNull() ? "" : wiersz.SyWaluty;
                 if (waluty == "")
                 {
                     // wylacz italic
-                    foreach (KolumnaRaportu kolumna in manedzerKolumn.Kolumny)
+                    foreach (KolumnaRaportu kolumna in menedzerKolumn.Kolumny)
                     {
                         if (kolumna.Czcionka.Italic)
                         {
@@ -170,7 +170,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                 else
                 {
                     // wlacz italic
-                    foreach (KolumnaRaportu kolumna in manedzerKolumn.Kolumny)
+                    foreach (KolumnaRaportu kolumna in menedzerKolumn.Kolumny)
                     {
                         if (!kolumna.Czcionka.Italic)
                         {

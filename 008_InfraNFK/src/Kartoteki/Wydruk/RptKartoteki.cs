@@ -413,19 +413,19 @@ namespace Infra.NFK.Kartoteki.Wydruk
 
             rptDetale.DataSource.Recordset = bds;
 
-            SkalowanieRaportow skalowaniRaportu = new SkalowanieRaportow();
+            SkalowanieRaportow skalowanieRaportu = new SkalowanieRaportow();
             // Width fitting runs first: the main report to the page, then each part to the main
             // report. Only after that are fonts and heights scaled by 0.7.
-            skalowaniRaportu.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
-            skalowaniRaportu.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
-            skalowaniRaportu.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
-            skalowaniRaportu.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
-            skalowaniRaportu.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
-            skalowaniRaportu.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
             if (RptDetaleDekretyPolePodraportSumyMcRok.Subreport != null)
-                skalowaniRaportu.DostusujSzerokoscDoRaportu(polePodraportSumyMcRok.Subreport, cWydruk.RaportGlowny);
+                skalowanieRaportu.DostusujSzerokoscDoRaportu(polePodraportSumyMcRok.Subreport, cWydruk.RaportGlowny);
 
-            skalowaniRaportu.SkalujRaport(cWydruk.RaportGlowny,
+            skalowanieRaportu.SkalujRaport(cWydruk.RaportGlowny,
                 new ParametrySkalowania
                 {
                     SkalowacPodraporty = true,
@@ -507,7 +507,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
 
         private void SkalujCzcionkeDoWspolczynnika(double wspSkalCzcionki, bool wymusSkalowanie)
         {
-            SkalowanieRaportow skalowaniRaportu = new SkalowanieRaportow();
+            SkalowanieRaportow skalowanieRaportu = new SkalowanieRaportow();
 
             int szerokoscNaglowkow = this.menNaglowki.SzerokoscObszaruObliczonaZKolumn;
             double szerokoscNaglowkowPoSkalowaniu = szerokoscNaglowkow * wspSkalCzcionki;
@@ -516,7 +516,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             if (this.menNaglowki.SzerokoscObszaru < szerokoscNaglowkowPoSkalowaniu &&
                 this.cWydruk.RaportGlowny.Layout.Orientation != OrientationEnum.Landscape)
             {
-                skalowaniRaportu.ObrocRaport(this.cWydruk.RaportGlowny);
+                skalowanieRaportu.ObrocRaport(this.cWydruk.RaportGlowny);
             }
 
             double wspSkalowania;
@@ -560,7 +560,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                 WspolczynnikSkalowania = wspSkalowania,
                 SkalowacPodraporty = true
             };
-            skalowaniRaportu.SkalujRaport(cWydruk.RaportGlowny, parametrySkalowania);
+            skalowanieRaportu.SkalujRaport(cWydruk.RaportGlowny, parametrySkalowania);
 
             // ponownie wymusz szerokość kolumn (bo skalowanie je zmieniło i zostało to przeliczone)
             foreach (KolumnaRaportu kol in this.menNaglowki.Kolumny)
@@ -1080,25 +1080,25 @@ namespace Infra.NFK.Kartoteki.Wydruk
                 // amounts in the foreign-currency columns.
                 bool zwyklaWaluta = sumaKonta.IsSyWalNull();
 
-                DSKartotekiKsiegaGlowna.DekretyKontaRow sumaPrzenZasadyWyniosWn = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow, zwyklaWaluta ? null : sumaKonta.SyWal, 100, "Z przeniesienia", "w tym:");
-                sumaPrzenZasadyWyniosWn.DekretKwotaWN += sumaKonta.ZPrzeniesieniaWN;
-                sumaPrzenZasadyWyniosWn.DekretKwotaMA += sumaKonta.ZPrzeniesieniaMA;
+                DSKartotekiKsiegaGlowna.DekretyKontaRow wierszZPrzeniesienia = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow, zwyklaWaluta ? null : sumaKonta.SyWal, 100, "Z przeniesienia", "w tym:");
+                wierszZPrzeniesienia.DekretKwotaWN += sumaKonta.ZPrzeniesieniaWN;
+                wierszZPrzeniesienia.DekretKwotaMA += sumaKonta.ZPrzeniesieniaMA;
                 if (!zwyklaWaluta)
                 {
-                    sumaPrzenZasadyWyniosWn.DekretKwotaWalWN += sumaKonta.ZPrzeniesieniaWN;
-                    sumaPrzenZasadyWyniosWn.DekretKwotaWalMA += sumaKonta.ZPrzeniesieniaMA;
+                    wierszZPrzeniesienia.DekretKwotaWalWN += sumaKonta.ZPrzeniesieniaWN;
+                    wierszZPrzeniesienia.DekretKwotaWalMA += sumaKonta.ZPrzeniesieniaMA;
                 }
-                WyliczSaldaIWpiszOborty(sumaPrzenZasadyWyniosWn, wyliczSalda);
+                WyliczSaldaIWpiszOborty(wierszZPrzeniesienia, wyliczSalda);
 
-                DSKartotekiKsiegaGlowna.DekretyKontaRow sumaPrzenZasadyWyniosBO = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow, zwyklaWaluta ? null : sumaKonta.SyWal, 101, "W tym BO", "w tym:");
-                sumaPrzenZasadyWyniosBO.DekretKwotaWN += sumaKonta.ZPrzeniesieniaBOWN;
-                sumaPrzenZasadyWyniosBO.DekretKwotaMA += sumaKonta.ZPrzeniesieniaBOMA;
+                DSKartotekiKsiegaGlowna.DekretyKontaRow wierszWTymBO = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow, zwyklaWaluta ? null : sumaKonta.SyWal, 101, "W tym BO", "w tym:");
+                wierszWTymBO.DekretKwotaWN += sumaKonta.ZPrzeniesieniaBOWN;
+                wierszWTymBO.DekretKwotaMA += sumaKonta.ZPrzeniesieniaBOMA;
                 if (!zwyklaWaluta)
                 {
-                    sumaPrzenZasadyWyniosBO.DekretKwotaWalWN += sumaKonta.ZPrzeniesieniaBOWN;
-                    sumaPrzenZasadyWyniosBO.DekretKwotaWalMA += sumaKonta.ZPrzeniesieniaBOMA;
+                    wierszWTymBO.DekretKwotaWalWN += sumaKonta.ZPrzeniesieniaBOWN;
+                    wierszWTymBO.DekretKwotaWalMA += sumaKonta.ZPrzeniesieniaBOMA;
                 }
-                WyliczSaldaIWpiszOborty(sumaPrzenZasadyWyniosBO, wyliczSalda);
+                WyliczSaldaIWpiszOborty(wierszWTymBO, wyliczSalda);
 
                 DSKartotekiKsiegaGlowna.DekretyKontaRow sumaNarastWynikDzialalnosci = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow, zwyklaWaluta ? null : sumaKonta.SyWal, 103, "Narastająco od początku okresu bez BO", "w tym:");
                 sumaNarastWynikDzialalnosci.DekretKwotaWN += sumaKonta.ZPrzeniesieniaWN - sumaKonta.ZPrzeniesieniaBOWN;
@@ -1135,29 +1135,29 @@ namespace Infra.NFK.Kartoteki.Wydruk
             {
                 bool zwyklaWaluta = sumaKonta.IsSyWalNull();
 
-                DSKartotekiKsiegaGlowna.DekretyKontaRow sumaPrzenZasadyWyniosWn = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow,
+                DSKartotekiKsiegaGlowna.DekretyKontaRow wierszZPrzeniesienia = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow,
                     zwyklaWaluta ? null : sumaKonta.SyWal,
                     150, "Z przeniesienia", "w tym:");
                 if (dsSumaKolumna15 != null)
-                    sumaPrzenZasadyWyniosWn[dsSumaKolumna15] = sumaKonta.ZPrzeniesieniaWN;
+                    wierszZPrzeniesienia[dsSumaKolumna15] = sumaKonta.ZPrzeniesieniaWN;
                 if (dsSumaKolumna16 != null)
-                    sumaPrzenZasadyWyniosWn[dsSumaKolumna16] = sumaKonta.ZPrzeniesieniaMA;
+                    wierszZPrzeniesienia[dsSumaKolumna16] = sumaKonta.ZPrzeniesieniaMA;
                 if (dsSumaKolumna21 != null && !zwyklaWaluta)
-                    sumaPrzenZasadyWyniosWn[dsSumaKolumna21] = sumaKonta.ZPrzeniesieniaWN;
+                    wierszZPrzeniesienia[dsSumaKolumna21] = sumaKonta.ZPrzeniesieniaWN;
                 if (dsSumaKolumna22 != null && !zwyklaWaluta)
-                    sumaPrzenZasadyWyniosWn[dsSumaKolumna22] = sumaKonta.ZPrzeniesieniaMA;
+                    wierszZPrzeniesienia[dsSumaKolumna22] = sumaKonta.ZPrzeniesieniaMA;
 
-                DSKartotekiKsiegaGlowna.DekretyKontaRow sumaPrzenZasadyWyniosBO = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow,
+                DSKartotekiKsiegaGlowna.DekretyKontaRow wierszWTymBO = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow,
                     zwyklaWaluta ? null : sumaKonta.SyWal,
                     151, "W tym BO", "w tym:");
                 if (dsSumaKolumna15 != null)
-                    sumaPrzenZasadyWyniosBO[dsSumaKolumna15] = sumaKonta.ZPrzeniesieniaBOWN;
+                    wierszWTymBO[dsSumaKolumna15] = sumaKonta.ZPrzeniesieniaBOWN;
                 if (dsSumaKolumna16 != null)
-                    sumaPrzenZasadyWyniosBO[dsSumaKolumna16] = sumaKonta.ZPrzeniesieniaBOMA;
+                    wierszWTymBO[dsSumaKolumna16] = sumaKonta.ZPrzeniesieniaBOMA;
                 if (dsSumaKolumna21 != null && !zwyklaWaluta)
-                    sumaPrzenZasadyWyniosBO[dsSumaKolumna21] = sumaKonta.ZPrzeniesieniaBOWN;
+                    wierszWTymBO[dsSumaKolumna21] = sumaKonta.ZPrzeniesieniaBOWN;
                 if (dsSumaKolumna22 != null && !zwyklaWaluta)
-                    sumaPrzenZasadyWyniosBO[dsSumaKolumna22] = sumaKonta.ZPrzeniesieniaBOMA;
+                    wierszWTymBO[dsSumaKolumna22] = sumaKonta.ZPrzeniesieniaBOMA;
 
                 DSKartotekiKsiegaGlowna.DekretyKontaRow sumaNarastWynikDzialalnosci = DajWierszSumyPoczatkowejDlaKonta(dsSuma, kontoRow,
                     zwyklaWaluta ? null : sumaKonta.SyWal,
