@@ -129,14 +129,14 @@ namespace Infra.NFK.Grunty
         {
             
 
-            int vRok2015;
+            int vRok;
             int vMcTerm;
             int vMiesDu;
             int vMcKs;
 
             // The input values are read once at the start, so one run uses a single year and a
             // single set of months.
-            vRok2015 = int.Parse(tbxRokTermin.Wartosc.ToString());
+            vRok = int.Parse(tbxRokTermin.Wartosc.ToString());
             vMcTerm = int.Parse(tbxMcTerm.Wartosc.ToString());
             vMiesDu = int.Parse(tbxMiesKs.Wartosc.ToString());
             if (rbnOpcjaB.Checked)
@@ -148,7 +148,7 @@ namespace Infra.NFK.Grunty
             String vRejestr = cRejestrDok.syRejestru;
             
             DataSet cs = new DataSet();
-            FKGruntyOplaty.DajDecyzjeAAZTerminemZRoku(vRok2015, cs);
+            FKGruntyOplaty.DajDecyzjeAAZTerminemZRoku(vRok, cs);
             int vIleWszystkich = cs.Tables["FKGruntyOplaty"].Rows.Count;
 
 
@@ -165,13 +165,13 @@ namespace Infra.NFK.Grunty
                 if (rbnOpcjaA.Checked)
                 {
                     // Option A takes every fee whose payment due year is the chosen year or later.
-                    vStan = cOpl.terminZaplaty.Value.Year >= vRok2015;
+                    vStan = cOpl.terminZaplaty.Value.Year >= vRok;
                 }
                 else
                 {
                     // Option B takes decisions issued in the chosen year and in the month from
                     // tbxMcKsOpcjaB. That box is filled from tbxMcOpcjaB when the user leaves it.
-                    vStan = rejDecyzji.dataDecyzji.Value.Year == vRok2015 && rejDecyzji.dataDecyzji.Value.Month == tbxMcKsOpcjaB.Wartosc;
+                    vStan = rejDecyzji.dataDecyzji.Value.Year == vRok && rejDecyzji.dataDecyzji.Value.Month == tbxMcKsOpcjaB.Wartosc;
                 }
 
                 

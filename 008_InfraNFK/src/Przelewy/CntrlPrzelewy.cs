@@ -908,10 +908,10 @@ namespace Infra.NFK.Przelewy
                 }
                 else if (hbd.system == "NKP")
                 {
-                    int pjp;
+                    int nrPracownika;
                     // Payroll payouts are withdrawn only when the employee symbol is numeric and
                     // the order has a due date.
-                    if (int.TryParse(hbd.syKth, out pjp) && hbd.terminZaplaty.HasValue)
+                    if (int.TryParse(hbd.syKth, out nrPracownika) && hbd.terminZaplaty.HasValue)
                     {
                         new Infra.XInfra.Refleksja.CntrlRefleksja(upr, okres).WycofajKPWyplatyPrzelewy(hbd.okresO.Value, hbd.nrPrzelewu.Value);
                     }
@@ -947,17 +947,17 @@ namespace Infra.NFK.Przelewy
             if (ds.HBDyspozycjePrzelewu.Where(rw => rw.Zaznaczony).Count() <= 0) { return false; }
             bool OdfiltrowanoWszystkie = false;
             int iloscDokumentow = 0;
-            DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow rpiew = ds.HBDyspozycjePrzelewu.Where(rw => rw.Zaznaczony).First();
-            int nrWysylki = rpiew.NrWysylki;
+            DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow pierwszyZaznaczony = ds.HBDyspozycjePrzelewu.Where(rw => rw.Zaznaczony).First();
+            int nrWysylki = pierwszyZaznaczony.NrWysylki;
             int nrWysylkiAktual = nrWysylki;
             List<DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow> lstHbdwys = new List<DSDysponowaniePrzelewow.HBDyspozycjePrzelewuRow>();//lista tych które potwierdzamy dla transakcji
             try
             {
                 // A dispatch number is reserved on the first ticked order. If the export fails
                 // before any order is marked sent, the catch below gives the old number back.
-                nrWysylkiAktual = Infra.XInfra.HBDyspozycjePrzelewu.DajNrKolejnyWysylkiZRezerwacja(rpiew.OkresO,
-                    rpiew.System,
-                    rpiew.NrPrzelewu);
+                nrWysylkiAktual = Infra.XInfra.HBDyspozycjePrzelewu.DajNrKolejnyWysylkiZRezerwacja(pierwszyZaznaczony.OkresO,
+                    pierwszyZaznaczony.System,
+                    pierwszyZaznaczony.NrPrzelewu);
                 bool czySumowac = DajWartoscParametruBool("75KumulujPrzyWysylce");
                 if (czySumowac)
                 {
@@ -1078,11 +1078,11 @@ namespace Infra.NFK.Przelewy
             {
                 // The reserved number is returned only when the first row has not yet been stored
                 // as sent.
-                if (!lstHbdwys.Contains(rpiew))
+                if (!lstHbdwys.Contains(pierwszyZaznaczony))
                 {
                     if (nrWysylkiAktual != nrWysylki)
                     {
-                        Infra.XInfra.HBDyspozycjePrzelewu.UstawNrWysylki(rpiew.OkresO, rpiew.System, rpiew.NrPrzelewu, nrWysylki);
+                        Infra.XInfra.HBDyspozycjePrzelewu.UstawNrWysylki(pierwszyZaznaczony.OkresO, pierwszyZaznaczony.System, pierwszyZaznaczony.NrPrzelewu, nrWysylki);
                     }
                 }
                 throw;

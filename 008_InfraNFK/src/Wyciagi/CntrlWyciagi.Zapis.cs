@@ -474,7 +474,7 @@ namespace Infra.NFK.Wyciagi
                         decimal dJeWaluty = wv != null ? wv.JePrzelicz : 1;
                         // PLN = foreign amount × rate ÷ unit, rounded to 2 places with halves away
                         // from zero. Example: 100 at rate 4.3215 per 1 unit gives 432.15.
-                        decimal wwp = Math.Round((rdet.ImpKwotaWAL * waKurs) / dJeWaluty, 2, MidpointRounding.AwayFromZero);
+                        decimal kwotaPLN = Math.Round((rdet.ImpKwotaWAL * waKurs) / dJeWaluty, 2, MidpointRounding.AwayFromZero);
                         //Wpisz data waluty
                         rdet.ImpDataWaluty = dzien;
                         //Wpisz kurs waluty
@@ -482,7 +482,7 @@ namespace Infra.NFK.Wyciagi
                         //Wpisz jednostke przeliczenia walutowego
                         rdet.ImpJednPrzel = dJeWaluty;
                         //Wpisz wartosc walutowa w PLN
-                        rdet.ImpKwotaPLN = wwp;
+                        rdet.ImpKwotaPLN = kwotaPLN;
                     }
                 }
             }
