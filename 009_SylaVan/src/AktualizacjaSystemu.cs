@@ -156,7 +156,7 @@ namespace SylaVan
             // The last message is cleared first so a later error report does not show text left
             // from an earlier run.
             DaneInstalacyjne.ostatniKomunikat = "";
-            DaneInstalacyjne.WpiszDaneInstalacyjneWszyskieOkresy(Infra.Bazy.FabrykaDostepu.DajDostepBd(connectionString));
+            DaneInstalacyjne.WpiszDaneInstalacyjneWszystkieOkresy(Infra.Bazy.FabrykaDostepu.DajDostepBd(connectionString));
         }
 	}
 }

@@ -114,7 +114,7 @@ namespace Faktura
 					this.repDetale.Sections["Detail"].Visible = true;
 					this.repDetale.Sections["Miesiac_Header"].Visible = true;
 				}
-				new SkalowanieRaportow().DostusujSzerokoscDoStrony(prez.RaportGlowny);
+				new SkalowanieRaportow().DostosujSzerokoscDoStrony(prez.RaportGlowny);
 				prez.RaportGlowny.Layout.MarginLeft = 800;
 				prez.RaportGlowny.Layout.MarginTop = 100;
 

@@ -15,7 +15,7 @@ namespace Infra.Formy
         /// Szerokość raportu to szerokość strony bez marginesów (poziomo, gdy Orientation Landscape); pola wystające poza
         /// nią są ścieśniane proporcjonalnie (położenie i szerokość)
         /// </summary>
-        public void DostusujSzerokoscDoStrony(C1Report raport)
+        public void DostosujSzerokoscDoStrony(C1Report raport)
         {
             double strona = (raport.Layout.Orientation == OrientationEnum.Landscape ? A4Poziomo : A4Pionowo) - raport.Layout.MarginLeft - raport.Layout.MarginRight;
             double prawa = raport.Fields.Select(f => f.Left + f.Width).DefaultIfEmpty(0).Max();
@@ -38,7 +38,7 @@ namespace Infra.Formy
         public static double InchesToTwips(double cale) => cale * 1440;
 
         /// <summary>Raport pomocniczy (nagłówki, numery kolumn, legenda) szerokości i układu strony raportu głównego</summary>
-        public void DostusujSzerokoscDoRaportu(C1Report raport, C1Report raportGlowny)
+        public void DostosujSzerokoscDoRaportu(C1Report raport, C1Report raportGlowny)
         {
             if (raport == null || raportGlowny == null || raport == raportGlowny)
                 return;

@@ -77,7 +77,7 @@ namespace Infra.Konwersje
         /// Ile słów kluczowych występuje w tekście po kolei (każde dalej niż poprzednie znalezione); puste słowa
         /// się nie liczą
         /// </summary>
-        public static int IleKeywordowAHOWKolejnosci(string tekst, string[] slowa)
+        public static int IleKeywordowWKolejnosci(string tekst, string[] slowa)
         {
             if (string.IsNullOrEmpty(tekst) || slowa == null) return 0;
             int ile = 0, pozycja = 0;

@@ -38,7 +38,7 @@ namespace Infra.Narzedzia
         }
 
         /// <summary>Dopisuje brakujące dane startowe części i dane instalacyjne wszystkich okresów obrachunkowych</summary>
-        public static void WpiszDaneInstalacyjneWszyskieOkresy(DostepBd baza)
+        public static void WpiszDaneInstalacyjneWszystkieOkresy(DostepBd baza)
         {
             try
             {

@@ -34,8 +34,8 @@ namespace System
     /// <summary>Rozszerzenia liczb i dat używane w całym programie</summary>
     public static class RozszerzeniaLiczbIDat
     {
-        /// <summary>Liczba z odmienionym po niej słowem, np. 3.ToStringLiczbnik("dokument", "", "y", "ów") daje "3 dokumenty"</summary>
-        public static string ToStringLiczbnik(this int liczba, string rdzen, string koncowka1, string koncowka2do4, string koncowka5)
+        /// <summary>Liczba z odmienionym po niej słowem, np. 3.ToStringLiczebnik("dokument", "", "y", "ów") daje "3 dokumenty"</summary>
+        public static string ToStringLiczebnik(this int liczba, string rdzen, string koncowka1, string koncowka2do4, string koncowka5)
         {
             return liczba + " " + Infra.Konwersje.Strings.OdmienSlowoWgLiczebnika(liczba, rdzen, koncowka1, koncowka2do4, koncowka5);
         }

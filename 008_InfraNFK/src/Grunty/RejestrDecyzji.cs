@@ -964,7 +964,7 @@ namespace Infra.NFK.Grunty
 
                     // Width is fitted to the page first. The left margin is then set explicitly
                     // after fitting.
-                    new Formy.SkalowanieRaportow().DostusujSzerokoscDoStrony(p.RaportGlowny);
+                    new Formy.SkalowanieRaportow().DostosujSzerokoscDoStrony(p.RaportGlowny);
                     p.RaportGlowny.Layout.MarginLeft = 1000;
                     p.PokazSlownik();      
 

@@ -89,7 +89,7 @@ namespace Infra.NFK.ObceSystemy {
                 return;
             }
 
-            string prefixTekstu = czyTylkoWybrane ? $"Czy zadekretować {wiersze.Length.ToStringLiczbnik("", "wybrany dokument", "wybrane dokumenty", "wybranych dokumentów")}" : $"Czy zadekretować wszystkie widoczne dokumenty (liczba dokumentów: {wiersze.Length})";
+            string prefixTekstu = czyTylkoWybrane ? $"Czy zadekretować {wiersze.Length.ToStringLiczebnik("", "wybrany dokument", "wybrane dokumenty", "wybranych dokumentów")}" : $"Czy zadekretować wszystkie widoczne dokumenty (liczba dokumentów: {wiersze.Length})";
 
             if (MessageBox.Show(this, prefixTekstu + " ?", "Dekretacja", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK) {
                 return;
@@ -200,7 +200,7 @@ namespace Infra.NFK.ObceSystemy {
                     return;
                 }
 
-                if (MessageBox.Show(this, $"Czy usunąć {wybraneWiersze.Length.ToStringLiczbnik("", "wybrany wiersz", "wybrane wiersze", "wybranych wierszy")}?", "Usuwanie dokumentów", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) {
+                if (MessageBox.Show(this, $"Czy usunąć {wybraneWiersze.Length.ToStringLiczebnik("", "wybrany wiersz", "wybrane wiersze", "wybranych wierszy")}?", "Usuwanie dokumentów", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) {
                     return;
                 }
 
@@ -232,7 +232,7 @@ namespace Infra.NFK.ObceSystemy {
                             var komunikat = tytul + Environment.NewLine + string.Join(Environment.NewLine, niepowiodloSie);
                             MessageBox.Show(this, komunikat, "Błedy przy usuwaniu", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         } else {
-                            InfraToastNotifier.Informacja($"Usunięto {wybraneWiersze.Length.ToStringLiczbnik("dokument", "", "y", "ów")}");
+                            InfraToastNotifier.Informacja($"Usunięto {wybraneWiersze.Length.ToStringLiczebnik("dokument", "", "y", "ów")}");
                         }
                     },
                     "Akcja została anulowana, niektóre operacje mogły zostać wykonane",

@@ -128,7 +128,7 @@ namespace Infra.NFK.Wyciagi
 
 
                 string[] splitNrPary = nrPary.Split('/', '-', '\\', '.', ' ', '|', ',');
-                int ileKeywordowZOpisu = Strings.IleKeywordowAHOWKolejnosci(opisWyciagu, splitNrPary);
+                int ileKeywordowZOpisu = Strings.IleKeywordowWKolejnosci(opisWyciagu, splitNrPary);
                 // Number of reference parts, split on separators, that were not found in order in
                 // the statement description. An empty part from two separators in a row still
                 // counts in the total.

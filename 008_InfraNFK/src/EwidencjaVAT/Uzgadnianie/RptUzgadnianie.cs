@@ -222,7 +222,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
             //Skaluj raport i pokaż
             SkalowanieRaportow skalowanieRaportow = new SkalowanieRaportow();
             // The report is fitted to the page width before the margins are reduced.
-            skalowanieRaportow.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
+            skalowanieRaportow.DostosujSzerokoscDoStrony(cWydruk.RaportGlowny);
             skalowanieRaportow.MinimalizujMarginesy(cWydruk.RaportGlowny, 800);
 
             cWydruk.ShowDialog(oknoRodzica);

@@ -384,13 +384,13 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			var skalowanieRaportow = new SkalowanieRaportow();
 			// Widths are first fitted to the page. The fixed 0.7 factor then shrinks everything
 			// before the preferred font pass.
-			skalowanieRaportow.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
-			skalowanieRaportow.DostusujSzerokoscDoRaportu(rptSumaStrony, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoStrony(cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
+			skalowanieRaportow.DostosujSzerokoscDoRaportu(rptSumaStrony, cWydruk.RaportGlowny);
 
 			skalowanieRaportow.SkalujRaport(cWydruk.RaportGlowny, new ParametrySkalowania()
 			{

@@ -322,13 +322,13 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             // The page width is fitted first, then each subreport is matched to the main report,
             // and only then is everything scaled.
             var skalowanie = new SkalowanieRaportow();
-            skalowanie.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoStrony(cWydruk.RaportGlowny);
 
-            skalowanie.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
-            skalowanie.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
-            skalowanie.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
-            skalowanie.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
-            skalowanie.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
+            skalowanie.DostosujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
 
 
             var paramSkalowania = new ParametrySkalowania();

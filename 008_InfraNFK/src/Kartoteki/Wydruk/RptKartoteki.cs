@@ -416,14 +416,14 @@ namespace Infra.NFK.Kartoteki.Wydruk
             SkalowanieRaportow skalowanieRaportu = new SkalowanieRaportow();
             // Width fitting runs first: the main report to the page, then each part to the main
             // report. Only after that are fonts and heights scaled by 0.7.
-            skalowanieRaportu.DostusujSzerokoscDoStrony(cWydruk.RaportGlowny);
-            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
-            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
-            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
-            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
-            skalowanieRaportu.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoStrony(cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
+            skalowanieRaportu.DostosujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
             if (RptDetaleDekretyPolePodraportSumyMcRok.Subreport != null)
-                skalowanieRaportu.DostusujSzerokoscDoRaportu(polePodraportSumyMcRok.Subreport, cWydruk.RaportGlowny);
+                skalowanieRaportu.DostosujSzerokoscDoRaportu(polePodraportSumyMcRok.Subreport, cWydruk.RaportGlowny);
 
             skalowanieRaportu.SkalujRaport(cWydruk.RaportGlowny,
                 new ParametrySkalowania
@@ -662,7 +662,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             return rb;
         }
 
-        private string DajStroneSlada(string konto)
+        private string DajStroneSalda(string konto)
         {
             return ZnajdzDanejSyntetyke(konto).StronaSalda;
         }
@@ -1240,7 +1240,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
         {
             if (wyliczSalda)
             {
-                string stronaSalda = DajStroneSlada(dekret.KontoPrezentacja);
+                string stronaSalda = DajStroneSalda(dekret.KontoPrezentacja);
                 if (dsSumaKolumna15 != null)
                     dekret[dsSumaKolumna15] = cntrl.DajWartoscSalda(dekret.DekretKwotaWN, dekret.DekretKwotaMA, "WN", stronaSalda);
                 if (dsSumaKolumna16 != null)

@@ -645,7 +645,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 }
             }
 
-            if (OknaDialogowe.QuestionSzablon("Czy zaksięgować " + wybraneDowody.Length.ToStringLiczbnik("dow", "ód", "ody", "odów") + "?", "Zatwierdzanie", this) != DialogResult.Yes)
+            if (OknaDialogowe.QuestionSzablon("Czy zaksięgować " + wybraneDowody.Length.ToStringLiczebnik("dow", "ód", "ody", "odów") + "?", "Zatwierdzanie", this) != DialogResult.Yes)
                 return;
 
             var wynik = this.WykonajZOknemPostepu(reporter =>

@@ -631,12 +631,12 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             // Widths are fitted to the page first and then scaled to 70%. The settlement
             // subreports are additionally shrunk to 80%, so they read as secondary to their entry.
             SkalowanieRaportow skaluj = new SkalowanieRaportow();
-            skaluj.DostusujSzerokoscDoStrony(this.cWydruk.RaportGlowny);
-            skaluj.DostusujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
-            skaluj.DostusujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
-            skaluj.DostusujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
-            skaluj.DostusujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
-            skaluj.DostusujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoStrony(this.cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoRaportu(rptRaportWyboru, cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoRaportu(rptTabelaNaglowkow, cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoRaportu(rptTabelaNumerow, cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoRaportu(rptDetale, cWydruk.RaportGlowny);
+            skaluj.DostosujSzerokoscDoRaportu(rptLegenda, cWydruk.RaportGlowny);
             skaluj.SkalujRaport(
                 cWydruk.RaportGlowny,
                 new ParametrySkalowania { SkalujWPionie = true, SkalujCzcionke = true, WspolczynnikSkalowania = 0.7, SkalowacPodraporty = true });
