@@ -52,7 +52,7 @@ namespace Infra.NFK.BialeKontaBankowe
             txtTytul.Text = DaneWprowadzoneNazwaRaportu;
         }
 
-        private bool CzyIstniejaNiezneKonta()
+        private bool CzyIstniejaNieznaneKonta()
         {
             // A row is "unknown" when its result is empty or "blad". This means "check unknown"
             // also re-checks rows that failed earlier, not only new ones.
@@ -83,7 +83,7 @@ namespace Infra.NFK.BialeKontaBankowe
             // Akcja is the index in dbtnSprawdz.Commands. 0 is "Sprawdź nieznane"; any other index
             // checks all rows. Reordering Commands changes the meaning.
             bool sprawdzTylkoNieznane = args.Akcja == 0;
-            if (sprawdzTylkoNieznane && !CzyIstniejaNiezneKonta())
+            if (sprawdzTylkoNieznane && !CzyIstniejaNieznaneKonta())
             {
                 // Nie ma już nic do sprawdzenia.
                 DialogResult czyKontynuowac = MessageBox.Show("Wszystkie konta z listy zostały już sprawdzone. Czy sprawdzić je ponownie?", "Sprawdzanie kont", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);

@@ -607,7 +607,7 @@ namespace Infra.NFK.FunkcjeSerwisowe
         /// <param name="pozwolNaZmiane">Określa czy można oznaczyć wybrane okresy.</param>
         /// <param name="oknoRodzica">Okno wywołujące.</param>
         /// <returns>Lista wybranych okresów.</returns>
-        internal DSWyborOkresu.FKOkresySprawozdawczeDataTable PokazWyborOkresowWszysktie(string tytulOkna, bool pozwolNaZmiane, System.Windows.Forms.IWin32Window oknoRodzica)
+        internal DSWyborOkresu.FKOkresySprawozdawczeDataTable PokazWyborOkresowWszystkie(string tytulOkna, bool pozwolNaZmiane, System.Windows.Forms.IWin32Window oknoRodzica)
         {
             DSWyborOkresu.FKOkresySprawozdawczeDataTable ret = null;
             //pokazujemy wszystkie okresy, zawsze oznaczone

@@ -238,7 +238,7 @@ namespace Infra.NFK.Kompensaty
                                     reporter.RaportWiadomoscEx("Kompensowanie kontrahenta " + wybKth.SySlow + "-" + wybKth.SyKth);
                                     //1) pobieranie dekretów dla poszczególnego kontrahenta (z max. parametrów)
                                     string[] kontaKontrahenta;
-                                    var kolejkaDekretow = DajRDekretyDoKomepnsatKontrahenta(wybKth.SySlow, wybKth.SyKth, stanNaDzien, dataStanu, out kontaKontrahenta);
+                                    var kolejkaDekretow = DajRDekretyDoKompensatKontrahenta(wybKth.SySlow, wybKth.SyKth, stanNaDzien, dataStanu, out kontaKontrahenta);
                                     // Accounts of every processed counterparty are accumulated
                                     // here, so the later automatic settlement runs over all of
                                     // them in one pass.
@@ -332,7 +332,7 @@ namespace Infra.NFK.Kompensaty
         /// matters: accounts are read first, because the decree query is limited to exactly those
         /// accounts, and the queue is built only after both are loaded.
         /// </summary>
-        private DSUzgadnianieRozrachunkow.FKRdekretyRow[] DajRDekretyDoKomepnsatKontrahenta(string sySlow, string syAnal, StanNaDzienEnum stanNaDzien, DateTime? dataStanu, 
+        private DSUzgadnianieRozrachunkow.FKRdekretyRow[] DajRDekretyDoKompensatKontrahenta(string sySlow, string syAnal, StanNaDzienEnum stanNaDzien, DateTime? dataStanu, 
             out string[] kontaKontrahenta)
         {
             CntrlRozrachunki cntrlUhwytW = new CntrlRozrachunki(upr, okres);
