@@ -385,12 +385,12 @@ namespace Infra.NFK.Przelewy
                     {
                         case "XSLKTH":
                             XSlKth slKth = XSlKth.DajObiekt(syslow, syKth);
-                            string nazwype = slKth.DajNazwePelna();
+                            string nazwaPelna = slKth.DajNazwePelna();
                             // The full name is split into two 200-character halves; padding to 400
                             // keeps Substring from throwing on short names.
-                            string nazwype60 = nazwype.PadRight(400);
-                            nazwa = nazwype60.Substring(0, 200).Trim();
-                            nazwa2 = nazwype60.Substring(200, 200).Trim();
+                            string nazwaPelnaWyrownana = nazwaPelna.PadRight(400);
+                            nazwa = nazwaPelnaWyrownana.Substring(0, 200).Trim();
+                            nazwa2 = nazwaPelnaWyrownana.Substring(200, 200).Trim();
                             miasto = XSlMiast.DajObiekt(slKth.idMiejscowosc);
                             if (miasto != null) miastoNazwa = miasto.nMiasta.Trim();
                             if (!string.IsNullOrEmpty(slKth.ulica)) ulicaDane = (slKth.ulica + " " + slKth.nrDomu).Trim();
@@ -401,8 +401,8 @@ namespace Infra.NFK.Przelewy
                                 xkontoBankowe = XKontaBankowe.DajKontoDomyslne(rw.SySlow, rw.SyKth);
                                 if (xkontoBankowe != null) { rw.KontoKth = xkontoBankowe.nrKonta; }
                             }
-                            string wartstd = "(brak)";
-                            string nip = Strings.DajNumerNIP(Strings.PierwszaNiepusta(slKth.nIP, slKth.nIPKlucz), slKth.nIPUE, slKth.syKraj, true, true, wartstd);
+                            string wartoscWRazieBrak = "(brak)";
+                            string nip = Strings.DajNumerNIP(Strings.PierwszaNiepusta(slKth.nIP, slKth.nIPKlucz), slKth.nIPUE, slKth.syKraj, true, true, wartoscWRazieBrak);
                             rw.CustNIP = nip;
                             // Whitelist results are only looked up for domestic payees or payees
                             // with no country; foreign payees are marked as not applicable.
@@ -697,13 +697,13 @@ namespace Infra.NFK.Przelewy
 
         private bool CzySaPlaceNieInfra()
         {
-            List<string> lstSysLow = XKP.XKOP.DajLstSyslow();
-            return lstSysLow != null && lstSysLow.Count > 0;
+            List<string> lstSySlow = XKP.XKOP.DajLstSyslow();
+            return lstSySlow != null && lstSySlow.Count > 0;
         }
 
         internal bool CzyKontoPoprawne(String nrkontaPL)
         {
-            bool czyPop = true;
+            bool czyPoprawny = true;
             nrkontaPL = nrkontaPL.Replace("-", "").Replace(" ", "");
             // Only plain 26-digit domestic numbers can pass; any other length, including empty
             // input, is rejected before parsing.
@@ -720,13 +720,13 @@ namespace Infra.NFK.Przelewy
                 string drug = bban.Substring(15);
                 // Any non-digit character makes decimal.Parse throw, and the catch below turns
                 // that into false, so letters never count as a valid account.
-                czyPop = ((decimal.Parse(((decimal.Parse(pierw) % 97).ToString().PadLeft(2, '0') + drug)) % 97) == 1);
+                czyPoprawny = ((decimal.Parse(((decimal.Parse(pierw) % 97).ToString().PadLeft(2, '0') + drug)) % 97) == 1);
             }
             catch
             {
-                czyPop = false;
+                czyPoprawny = false;
             }
-            return czyPop;
+            return czyPoprawny;
         }
 
         internal string DajKontoZeSpacjami(String nrkontaPL)
