@@ -452,7 +452,7 @@ namespace Infra.NFK.KSeF
             string mojaRola)
         {
             var pozycje = new List<XIPozDoD>();
-            bool czyczyscic = false;
+            bool czyPrzenumerowacIndeksy = false;
 
             foreach (var wiersz in SelectNodes(fa, "tns:FaWiersz", nsmgr))
             {
@@ -468,7 +468,7 @@ namespace Infra.NFK.KSeF
                     // only the bad one.
                     if (indeks.Length > 15 || !int.TryParse(indeks, out dummy))
                     {
-                        czyczyscic = true;
+                        czyPrzenumerowacIndeksy = true;
                     }
                 }
                 var opis = GetElementValue(wiersz, "tns:P_7", nsmgr);
@@ -543,7 +543,7 @@ namespace Infra.NFK.KSeF
                 pozycje.Add(poz);
             }
 
-            if (czyczyscic)
+            if (czyPrzenumerowacIndeksy)
             {
                 int ilucyfr = 1;
                 foreach (XIPozDoD pozDoD in pozycje)
@@ -594,11 +594,11 @@ namespace Infra.NFK.KSeF
                 kth.email = eBIR.AdresEmail;
                 kth.kodPocztowy = eBIR.KodPocztowy;
                 kth.miejscowosc = eBIR.Miejscowosc;
-                var slowacBir = eBIR.Nazwa.SplitWordWise(35);
-                kth.nazwa1 = slowacBir.Length > 0 ? slowacBir[0] : "";
-                kth.nazwa2 = slowacBir.Length > 1 ? slowacBir[1] : "";
-                kth.nazwa3 = slowacBir.Length > 2 ? slowacBir[2] : "";
-                kth.nazwa4 = slowacBir.Length > 3 ? slowacBir[3] : "";
+                var czesciNazwy = eBIR.Nazwa.SplitWordWise(35);
+                kth.nazwa1 = czesciNazwy.Length > 0 ? czesciNazwy[0] : "";
+                kth.nazwa2 = czesciNazwy.Length > 1 ? czesciNazwy[1] : "";
+                kth.nazwa3 = czesciNazwy.Length > 2 ? czesciNazwy[2] : "";
+                kth.nazwa4 = czesciNazwy.Length > 3 ? czesciNazwy[3] : "";
                 kth.nazwaSkr = string.IsNullOrWhiteSpace(eBIR.NazwaSkrocona) ? eBIR.Nazwa.Left(35) :
                     eBIR.NazwaSkrocona.Left(35);
                 kth.regon = eBIR.Regon;
