@@ -445,10 +445,10 @@ namespace Infra.NFK.Wyciagi
         {
             using (var transakcja = IoC.DajObiekt<ITransakcjaBD>())
             {
-                var odpo_AutoKlas = FKKlasyfikatoryPozDok.DajObiekt(daneWprowadzone.okresO.Value, RdRejestruWyciagi, daneWprowadzone.syKlasyfKwotyOperacji);
+                var klasyfikator = FKKlasyfikatoryPozDok.DajObiekt(daneWprowadzone.okresO.Value, RdRejestruWyciagi, daneWprowadzone.syKlasyfKwotyOperacji);
                 // A missing classifier for the period, register and symbol is created in the same
                 // transaction as the scheme, so the scheme is never written without it.
-                if (odpo_AutoKlas == null)
+                if (klasyfikator == null)
                 {
                     string opisOperacji;
                     if (!string.IsNullOrEmpty(daneWprowadzone.kodOperacji))

@@ -28,7 +28,7 @@ namespace Infra.NFK.Wyciagi
         private void UzupelnijWyciag_ZapiszDS(DSDysponowanieWyciagow dsWROB, List<string> lstBledy, IRaportPostepu reporter)
         {
             var lstBledneNazwyPlikow = new List<string>();
-            var sybLast = "";
+            var kontekstBledu = "";
             // Currency conversion runs before totalling, because for PLN statements the header
             // sums read ImpKwotaPLN, which this step fills in for foreign transactions.
             UzupelnijWyciagODaneWalutowe(dsWROB, lstBledy); //uzupełnienie walutowe
@@ -42,15 +42,15 @@ namespace Infra.NFK.Wyciagi
                         lstBledy.Add("Brak parametrów identyfikacji konta - uzupełnij parametry");
                         return;
                     }
-                    var lstNAgOb = new List<string>();
+                    var lstSySlow = new List<string>();
                     // Gathers the dictionary codes for both suppliers and receivers from every
                     // account parameter row. Splitting the joined "|" string with
                     // RemoveEmptyEntries drops the empty piece left when one list is empty.
-                    dsWROB.HBWBKontoParametr.ToList().ForEach(w => lstNAgOb.AddRange((w.ListaSySlowKthDost + "|" + w.ListaSySlowKthOdb).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)));
+                    dsWROB.HBWBKontoParametr.ToList().ForEach(w => lstSySlow.AddRange((w.ListaSySlowKthDost + "|" + w.ListaSySlowKthOdb).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)));
 
                     // Loads every counterparty from those dictionaries in one query, so the name
                     // search below can run in memory.
-                    var dsKthTmp = new CntrlXSlKth(upr, okres) { SyKraj = "PL", SySlows = lstNAgOb.Distinct().ToArray() }.DajDSXslkth();
+                    var dsKthTmp = new CntrlXSlKth(upr, okres) { SyKraj = "PL", SySlows = lstSySlow.Distinct().ToArray() }.DajDSXslkth();
                     XTPKOpis pko; //dlakont
                     KontrolkaKonto kk = new KontrolkaKonto();
                     int okO = okres.okresO;
@@ -84,11 +84,11 @@ namespace Infra.NFK.Wyciagi
                             }
                             var nagRw = dsWROB.HBWBImpNag.NewHBWBImpNagRow();
                             var nagRw2 = dsWROB.HBWBImpNag.NewHBWBImpNagRow();
-                            var rozdzielat = kontoParametr.WskRozdzielUznObc;
+                            var rozdzielUznObc = kontoParametr.WskRozdzielUznObc;
                             // In split mode the header is cloned into a credit statement (number +
                             // 80000) and a debit statement (number + 90000). Example: statement 12
                             // becomes 80012 and 90012. The original header itself is not saved.
-                            if (rozdzielat)
+                            if (rozdzielUznObc)
                             {
                                 nagRw.ItemArray = (rnag.ItemArray.Clone() as object[]); //uznania
                                 nagRw2.ItemArray = (rnag.ItemArray.Clone() as object[]); //obciazenia
@@ -102,7 +102,7 @@ namespace Infra.NFK.Wyciagi
                                 // The totals use PLN amounts only when the statement currency is
                                 // PLN. Otherwise they use the foreign amounts, so the header stays
                                 // in its own currency.
-                                if (!rozdzielat)
+                                if (!rozdzielUznObc)
                                 {
                                     rnag.ImpRozchodyWB = tr.Where(r => r.ImpStrona == "D").Sum(r => (rnag.ImpWaluta == "PLN" ? r.ImpKwotaPLN : r.ImpKwotaWAL));
                                     rnag.ImpPrzychodyWB = tr.Where(r => r.ImpStrona == "C").Sum(r => (rnag.ImpWaluta == "PLN" ? r.ImpKwotaPLN : r.ImpKwotaWAL));
@@ -173,7 +173,7 @@ namespace Infra.NFK.Wyciagi
                                 reporter.RaportPostep(1);
                                 // Remembers the transaction being handled, so an exception that
                                 // escapes to the outer catch can say which one caused it.
-                                sybLast = string.Format("Błąd zapisu:{0} {1} {2} ", rdet.KontoKlucz, rdet.ImpNrWB, rdet.InfraLpWB);
+                                kontekstBledu = string.Format("Błąd zapisu:{0} {1} {2} ", rdet.KontoKlucz, rdet.ImpNrWB, rdet.InfraLpWB);
                                 if (!string.IsNullOrEmpty(rdet.ImpRachKTH))
                                 {
                                     // Counterparty matching runs only when the import did not
@@ -339,7 +339,7 @@ namespace Infra.NFK.Wyciagi
                                 // statement number. The next line numbers it by how many
                                 // transactions in this statement already carry the new number,
                                 // counting the current one.
-                                if (rozdzielat)
+                                if (rozdzielUznObc)
                                 {
                                     if (rdet.ImpStrona == "C")
                                     {
@@ -416,7 +416,7 @@ namespace Infra.NFK.Wyciagi
                 }
                 catch (Exception ex)
                 {
-                    lstBledy.Add(string.Format("{0} {1}", sybLast, ex.Message));
+                    lstBledy.Add(string.Format("{0} {1}", kontekstBledu, ex.Message));
                 }
             reporter.RaportKoniecPracy();
         }
