@@ -380,7 +380,7 @@ namespace Infra.NFK.Integracje
             {
                 stat = "R";
                 string rSAquaSySlowKth = DajSySlowKthWRSAqua();
-                string rSAquaSyKthKids = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
+                string rSAquaSyKth = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
                 FKDekrety fKDekretyRozlZpary;
                 string dokNrRozlZpary;
                 var parWgRozliczen = DajIdFakturyZPary(par, rozliczenie, out fKDekretyRozlZpary, out dokNrRozlZpary);
@@ -403,7 +403,7 @@ namespace Infra.NFK.Integracje
                     var fKDekretyKluczZpary = FKDekretyKlucz.DajObiektLubDopisz(fKDekretyRozlZpary.okresO, fKDekretyRozlZpary.rok, fKDekretyRozlZpary.mies, fKDekretyRozlZpary.dowodNr, fKDekretyRozlZpary.nrPozycjiKs, fKDekretyRozlZpary.nrDekretu);
                     ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(fKDekretyKluczZpary.fKDekretKlucz, rozliczenie.nrPozycjiRozr, FKRSAquaZaplaty.DajNastLpZap(), rozliczenie.okresO, rozliczenie.rok, rozliczenie.mies, rozliczenie.nrRozliczenia, stat,
                                                string.IsNullOrEmpty(parWgRozliczen) || parWgRozliczen == "0" ? dokNrRozlZpary + "|Rozliczenie bez faktury" : dokNrRozlZpary + "|Rozliczenie faktury", -kwotaZap, -kwotaOds,
-                                               dataZapl, parWgRozliczen, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now
+                                               dataZapl, parWgRozliczen, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now
                                            ), false);
                 }
                 FKRSAquaZaplaty zaplaty;
@@ -415,7 +415,7 @@ namespace Infra.NFK.Integracje
                 }
                 zaplaty = new FKRSAquaZaplaty(fKDekretyKlucz.fKDekretKlucz, rozliczenie.nrPozycjiRozrRozl, FKRSAquaZaplaty.DajNastLpZap(), rozliczenie.okresORozliczenia, rozliczenie.rokRozliczenia, rozliczenie.miesRozliczenia, rozliczenie.nrRozliczenia, stat,
                                            info, kwotaZap, kwotaOds,
-                                           dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now
+                                           dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now
                                        );
                 ZaplataZapiszDoOdroczonejSynchronizacji(zaplaty, false);
             }
@@ -492,9 +492,9 @@ namespace Infra.NFK.Integracje
                     stat = "B";
                     info = "Błąd - Zapłata rozliczona ponad kwotę z poprzednich raportów";
                     string rSAquaSySlowKth = DajSySlowKthWRSAqua();
-                    string rSAquaSyKthKids = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
+                    string rSAquaSyKth = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
                     zaplaty = new FKRSAquaZaplaty(fKDekretyKlucz.fKDekretKlucz, rozliczenie.nrPozycjiRozrRozl, FKRSAquaZaplaty.DajNastLpZap(), rozliczenie.okresORozliczenia, rozliczenie.rokRozliczenia, rozliczenie.miesRozliczenia, rozliczenie.nrRozliczenia, stat, info, kwotaZap, kwotaOds,
-                                               dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now
+                                               dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now
                                            );
                     ZaplataZapiszDoOdroczonejSynchronizacji(zaplaty, false);
                 }
@@ -518,9 +518,9 @@ namespace Infra.NFK.Integracje
             WyznaczKwotyRozliczenia(konto, kwota, par, out kwotaZap, out kwotaOds);
 
             string rSAquaSySlowKth = DajSySlowKthWRSAqua();
-            string rSAquaSyKthKids = DajSyKthWgKonta(konto, okres);
+            string rSAquaSyKth = DajSyKthWgKonta(konto, okres);
             var niePrzekazano = FKRSAquaZaplaty.DajObiektNieprzekazanyDlaKwotIStatusu(dekretKlucz, nrPozycjiRozr, -kwotaZap, -kwotaOds, "M");
-            if ((niePrzekazano != null) && (niePrzekazano.sySlowERP == rSAquaSySlowKth) && (niePrzekazano.syKthERP == rSAquaSyKthKids))
+            if ((niePrzekazano != null) && (niePrzekazano.sySlowERP == rSAquaSySlowKth) && (niePrzekazano.syKthERP == rSAquaSyKth))
             {
                 niePrzekazano.Usun();
                 return;
@@ -557,7 +557,7 @@ namespace Infra.NFK.Integracje
                 }
             }
 
-            ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(dekretKlucz, nrPozycjiRozr, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, dokNr, kwotaZap, kwotaOds, dataZaplaty, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now), false);
+            ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(dekretKlucz, nrPozycjiRozr, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, dokNr, kwotaZap, kwotaOds, dataZaplaty, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now), false);
         }
 
         /// <summary>
@@ -574,10 +574,10 @@ namespace Infra.NFK.Integracje
             decimal kwotaZap, kwotaOds;
             WyznaczKwotyRozliczenia(konto, kwota, par, out kwotaZap, out kwotaOds);
             string rSAquaSySlowKth = DajSySlowKthWRSAqua();
-            string rSAquaSyKthKids = DajSyKthWgKonta(konto, okres);
+            string rSAquaSyKth = DajSyKthWgKonta(konto, okres);
 
             var niePrzekazano = FKRSAquaZaplaty.DajObiektNieprzekazanyDlaKwotIStatusu(dekretKlucz, nrPozycjiRozr, -kwotaZap, -kwotaOds, "N");
-            if ((niePrzekazano != null) && (niePrzekazano.sySlowERP  == rSAquaSySlowKth) && (niePrzekazano.syKthERP == rSAquaSyKthKids))
+            if ((niePrzekazano != null) && (niePrzekazano.sySlowERP  == rSAquaSySlowKth) && (niePrzekazano.syKthERP == rSAquaSyKth))
             {
                 niePrzekazano.Usun();
                 return;
@@ -595,7 +595,7 @@ namespace Infra.NFK.Integracje
                 info = "Usunięta nadpłata";
             }
 
-            ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(dekretKlucz, nrPozycjiRozr, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, info, kwotaZap, kwotaOds, dataZaplaty, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now), false);
+            ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(dekretKlucz, nrPozycjiRozr, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, info, kwotaZap, kwotaOds, dataZaplaty, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now), false);
         }
 
 
@@ -650,8 +650,8 @@ namespace Infra.NFK.Integracje
                     Infra.Standardy.OknaDialogowe.ErrorSzablon("Nie można dodać nadpłaty do systemu RSAqua.", "Uwaga");
                 }
                 string rSAquaSySlowKth = DajSySlowKthWRSAqua();
-                string rSAquaSyKthKids = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
-                ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(fKDekretyKlucz.fKDekretKlucz, rozliczenie.nrPozycjiRozrRozl, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, info, kwotaZap, kwotaOds, dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKthKids, upr.Login, DateTime.Now), false);
+                string rSAquaSyKth = DajSyKthWgKonta(rozliczenie.ostatnieKonto, okres);
+                ZaplataZapiszDoOdroczonejSynchronizacji(new FKRSAquaZaplaty(fKDekretyKlucz.fKDekretKlucz, rozliczenie.nrPozycjiRozrRozl, FKRSAquaZaplaty.DajNastLpZap(), null, null, null, null, stat, info, kwotaZap, kwotaOds, dataZapl, newInfo, faktId, -99, -99, false, rSAquaSySlowKth, rSAquaSyKth, upr.Login, DateTime.Now), false);
             }
         }
 
@@ -747,7 +747,7 @@ namespace Infra.NFK.Integracje
             int out_lVal = 0;
             int out_mVal = 0;
             int out_dVal = 0;
-            string out_Idekssys = "";
+            string rejestrFaktur = "";
             FARejFakt fARejFakt = null;
             bool czyOdkodowano;
             try
@@ -755,28 +755,28 @@ namespace Infra.NFK.Integracje
                 FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej1, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                 if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                 {
-                    out_Idekssys = par.Rej1;
+                    rejestrFaktur = par.Rej1;
                 }
                 else
                 {
                     FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej2, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                     if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                     {
-                        out_Idekssys = par.Rej2;
+                        rejestrFaktur = par.Rej2;
                     }
                     else
                     {
                         FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej3, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                         if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                         {
-                            out_Idekssys = par.Rej3;
+                            rejestrFaktur = par.Rej3;
                         }
                         else
                         {
                             FAFaktNag.OdkodujNrFaktTekst(nrDokumentu, par.Rej4, out out_lVal, out out_mVal, out out_dVal, out czyOdkodowano, out fARejFakt);
                             if ((out_lVal != 0) && (out_mVal != 0) && (out_dVal != 0) && (out_lVal == rok) && (out_mVal == mies))
                             {
-                                out_Idekssys = par.Rej4;
+                                rejestrFaktur = par.Rej4;
                             }
                         }
                     }
@@ -793,7 +793,7 @@ namespace Infra.NFK.Integracje
                 // FAFaktNagDodInfo.czynszKlucz.
                 if (!fARejFakt.rejKorekt.Value)
                 {
-                    var fAFaktNagDodInfo = FAFaktNagDodInfo.DajObiekt(out_Idekssys, out_dVal, out_lVal, out_mVal);
+                    var fAFaktNagDodInfo = FAFaktNagDodInfo.DajObiekt(rejestrFaktur, out_dVal, out_lVal, out_mVal);
                     if (fAFaktNagDodInfo != null && !(String.IsNullOrEmpty(fAFaktNagDodInfo.czynszKlucz)))
                     {
                         idFaktury = fAFaktNagDodInfo.czynszKlucz;
@@ -801,7 +801,7 @@ namespace Infra.NFK.Integracje
                 }
                 else
                 {
-                    var fAKorNagDodInfo = FAKorNagDodInfo.DajObiekt(out_Idekssys, out_dVal, out_lVal, out_mVal);
+                    var fAKorNagDodInfo = FAKorNagDodInfo.DajObiekt(rejestrFaktur, out_dVal, out_lVal, out_mVal);
                     if (fAKorNagDodInfo != null && !(String.IsNullOrEmpty(fAKorNagDodInfo.extKlucz)))
                     {
                         idFaktury = fAKorNagDodInfo.extKlucz;

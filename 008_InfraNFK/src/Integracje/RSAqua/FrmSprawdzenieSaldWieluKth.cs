@@ -130,16 +130,16 @@ namespace Infra.NFK.Integracje.RSAqua
                 // missing, the property or the lookup returns null and the SyKth access throws.
                 // That exception is caught in OdswiezDane.
                 string syslown = WybranySySlow.SySlow;
-                string syKtho = WybranaAnalityka(cmbAnalitykaOd).SyKth;
-                string syKthd = WybranaAnalityka(cmbAnalitykaDo).SyKth;
+                string syKthOd = WybranaAnalityka(cmbAnalitykaOd).SyKth;
+                string syKthDo = WybranaAnalityka(cmbAnalitykaDo).SyKth;
 
                 // Range mode keeps a customer when its SyKth lies between the "from" and "to"
                 // keys, comparing strings case-insensitively with both ends inclusive. Keys are
                 // compared as text, so "10" falls between "1" and "2". If "from" sorts after "to",
                 // the result is empty.
                 wynik = XInfra.XSlKth.DajWszystkoJakoKontrahent(syslown, null)
-                                    .Select(kth => new { kth, czySyKthWiekszyRownyOd = string.Compare(kth.SyKth, syKtho, true) >= 0 })
-                                    .Select(a => new { a, czySyKthMniejszyRownyDo = string.Compare(a.kth.SyKth, syKthd, true) <= 0 })
+                                    .Select(kth => new { kth, czySyKthWiekszyRownyOd = string.Compare(kth.SyKth, syKthOd, true) >= 0 })
+                                    .Select(a => new { a, czySyKthMniejszyRownyDo = string.Compare(a.kth.SyKth, syKthDo, true) <= 0 })
                                     .Where(a => a.a.czySyKthWiekszyRownyOd && a.czySyKthMniejszyRownyDo)
                                     .Select(a => a.a.kth)
                                     .ToArray();
