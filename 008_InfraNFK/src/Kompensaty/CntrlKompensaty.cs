@@ -765,11 +765,11 @@ namespace Infra.NFK.Kompensaty
             // its balance from the first pair of fields; any other entry uses the second pair.
             bool czyKasaTransferKit = !string.IsNullOrWhiteSpace(rDekret.RKursowa) && rDekret.RKursowa != puste;
 
-            decimal obiektCustPLN = 0, obiektCustMA = 0, obiektCustWaluta = 0, obiektCustWalutaMA = 0;
+            decimal obiektCustWN = 0, obiektCustMA = 0, obiektCustWalutaWN = 0, obiektCustWalutaMA = 0;
 
-            if (!rDekret.IsCustPozostaloWNNull()) obiektCustPLN = rDekret.CustPozostaloWN;
+            if (!rDekret.IsCustPozostaloWNNull()) obiektCustWN = rDekret.CustPozostaloWN;
             if (!rDekret.IsCustPozostaloMANull()) obiektCustMA = rDekret.CustPozostaloMA;
-            if (!rDekret.IsCustPozostaloWalWNNull()) obiektCustWaluta = rDekret.CustPozostaloWalWN;
+            if (!rDekret.IsCustPozostaloWalWNNull()) obiektCustWalutaWN = rDekret.CustPozostaloWalWN;
             if (!rDekret.IsCustPozostaloWalMANull())  obiektCustWalutaMA = rDekret.CustPozostaloWalMA;
 
             decimal saldoDoZwrotu;
@@ -778,8 +778,8 @@ namespace Infra.NFK.Kompensaty
                 // For WN the balance is MA minus WN, so a positive value means an open amount on
                 // this side. czyWaluta=true zeroes the first difference and false zeroes the
                 // second; null keeps both.
-                decimal waluta = obiektCustMA - obiektCustPLN;
-                decimal PLN = obiektCustWalutaMA - obiektCustWaluta;
+                decimal waluta = obiektCustMA - obiektCustWN;
+                decimal PLN = obiektCustWalutaMA - obiektCustWalutaWN;
 
                 if (czyWaluta.HasValue && czyWaluta == true)
                 {
@@ -797,8 +797,8 @@ namespace Infra.NFK.Kompensaty
             }
             else
             {
-                decimal waluta = obiektCustPLN - obiektCustMA;
-                decimal PLN = obiektCustWaluta - obiektCustWalutaMA;
+                decimal waluta = obiektCustWN - obiektCustMA;
+                decimal PLN = obiektCustWalutaWN - obiektCustWalutaMA;
 
                 if (czyWaluta.HasValue && czyWaluta == true)
                 {

@@ -156,10 +156,10 @@ namespace Infra.NFK.RozniceKursowe
                 if (pozRK.IsRKursowaNull() || pozRK.RKursowa.StartsWith("B"))
                     continue;
                 szukConta.Konto = pozRK.Konto;
-                var cncidx = Array.BinarySearch(xTpkOpisy, szukConta);
+                var indeksKonta = Array.BinarySearch(xTpkOpisy, szukConta);
                 // Only currency accounts produce differences. The search relies on xTpkOpisy being
                 // sorted by account.
-                if (cncidx < 0 || !xTpkOpisy[cncidx].Walutowe)
+                if (indeksKonta < 0 || !xTpkOpisy[indeksKonta].Walutowe)
                     continue;
 
                 var roznKurs = 0m;

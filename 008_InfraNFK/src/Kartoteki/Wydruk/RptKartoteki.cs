@@ -307,7 +307,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                     {
                         nazwaKolumny = kol.ColumnName;
                     }
-                    KolumnaStala kolNaglh = new KolumnaStala("nag" + i, nazwaKolumny)
+                    KolumnaStala kolNaglowka = new KolumnaStala("nag" + i, nazwaKolumny)
                     {
                         KolorTla = Color.LightGray,
                         Anchor = AnchorEnum.Horizontal,
@@ -320,7 +320,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                         MarginesPrawo = 50,
                         Wyrownanie = FieldAlignEnum.Center
                     };
-                    menNaglowki.DodajKolumne(kolNaglh);
+                    menNaglowki.DodajKolumne(kolNaglowka);
 
                     KolumnaStala kolNr = new KolumnaStala("nr" + i, (i + 1).ToString())
                     {
