@@ -1154,12 +1154,12 @@ namespace Infra.NFK.Pisma
                         nazwaKraju = infoKraje.naPL;
                     }
 
-                    XTytulKonta infoKodTitul = XTytulKonta.DajObiekt(wKonto.KodTytuluKonta);
+                    XTytulKonta tytulKonta = XTytulKonta.DajObiekt(wKonto.KodTytuluKonta);
                     string nazwaKodTytul = "(brak informacji)";
 
-                    if (infoKodTitul != null)
+                    if (tytulKonta != null)
                     {
-                        nazwaKodTytul = infoKodTitul.opis;
+                        nazwaKodTytul = tytulKonta.opis;
                     }
 
                     string nazwaProgram = "(brak informacji)";

@@ -203,35 +203,35 @@ namespace Infra.NFK.Kompensaty.Generowanie
             try {
                 var txt = this.cmbRejestr.SelectedValue as string;
                 if (txt != null) {
-                    FKRejestry rejList1 = FKRejestry.DajObiekt(this.okreso.okresO, txt);
+                    FKRejestry wybranyRejestr = FKRejestry.DajObiekt(this.okreso.okresO, txt);
 
-                    if (rejList1 != null) {
+                    if (wybranyRejestr != null) {
                         if (this.okres != null) {
                             // The count and last number are shown only for registers with 'R'
                             // numbering. Other kinds leave the text empty.
-                            if (rejList1.jakNumeracja == 'R') {
+                            if (wybranyRejestr.jakNumeracja == 'R') {
                                 int liczbaDowodow;
                                 string ostatnioDodanyDowod;
-                                string wlasnieMiesiacIRok = "";
+                                string opisOkresuNum = "";
                                 // 'M' counts within the period's month and 'R' within its year.
                                 // Any other value shows the raw code with 0 and "??".
-                                if (rejList1.jakOkresNum == 'M') {
+                                if (wybranyRejestr.jakOkresNum == 'M') {
                                     liczbaDowodow = FKDowNag.DajLiczbeDowodWRejestrzeWMiesiacu(this.okreso.okresO, txt, this.okres.rok, this.okres.mies);
                                     ostatnioDodanyDowod = FKDowNag.DajOstatnioDodanyDowodWRejestrzeWMiesiacu(this.okreso.okresO, txt, this.okres.rok, this.okres.mies);
-                                    wlasnieMiesiacIRok = "mies";
-                                } else if (rejList1.jakOkresNum == 'R') {
+                                    opisOkresuNum = "mies";
+                                } else if (wybranyRejestr.jakOkresNum == 'R') {
                                     liczbaDowodow = FKDowNag.DajLiczbeDowodWRejestrzeWRoku(this.okreso.okresO, txt, this.okres.rok);
                                     ostatnioDodanyDowod = FKDowNag.DajOstatnioDodanyDowodWRejestrzeWRoku(this.okreso.okresO, txt, this.okres.rok);
-                                    wlasnieMiesiacIRok = "roku";
+                                    opisOkresuNum = "roku";
                                 } else {
                                     liczbaDowodow = 0;
                                     ostatnioDodanyDowod = "??";
-                                    wlasnieMiesiacIRok = rejList1.jakOkresNum.Value.ToString();
+                                    opisOkresuNum = wybranyRejestr.jakOkresNum.Value.ToString();
                                 }
                                 if (ostatnioDodanyDowod == null)
                                     ostatnioDodanyDowod = "(brak)";
                                 tekstDowodyWRejestrze = string.Format(
-                                    "Dow w {0}: {1} ost dodany: {2}", wlasnieMiesiacIRok, liczbaDowodow, ostatnioDodanyDowod);
+                                    "Dow w {0}: {1} ost dodany: {2}", opisOkresuNum, liczbaDowodow, ostatnioDodanyDowod);
                             }
                         } else {
                             tekstDowodyWRejestrze = "Liczba dowodów: (proszę wybrać okres)";
@@ -350,9 +350,9 @@ namespace Infra.NFK.Kompensaty.Generowanie
             try
             {
                 string syDziennika = "";
-                FKRejestry rejList1 = FKRejestry.DajObiekt(this.okreso.okresO, this.cmbRejestr.SelectedValue.ToString());
+                FKRejestry wybranyRejestr = FKRejestry.DajObiekt(this.okreso.okresO, this.cmbRejestr.SelectedValue.ToString());
                 // Journal types other than 'S', 'Z' and 'I' leave the journal text empty.
-                switch (rejList1.rdDziennika)
+                switch (wybranyRejestr.rdDziennika)
                 {
                     case 'S':
                         syDziennika = "Sprzedaży";
@@ -361,7 +361,7 @@ namespace Infra.NFK.Kompensaty.Generowanie
                         syDziennika = "Zakupu";
                         break;
                     case 'I':
-                        switch (rejList1.rdRejestru)
+                        switch (wybranyRejestr.rdRejestru)
                         {
                             case "BA":
                                 syDziennika = "Banki";
@@ -378,7 +378,7 @@ namespace Infra.NFK.Kompensaty.Generowanie
 
                 // Registers with 'A' numbering show the auto and free-number buttons. Other
                 // registers show the voucher count instead.
-                if (rejList1.jakNumeracja == 'A')
+                if (wybranyRejestr.jakNumeracja == 'A')
                 {
                     this.btnAutoNumer.Enabled = true;
                     this.btnAutoNumer.Visible = true;
@@ -395,7 +395,7 @@ namespace Infra.NFK.Kompensaty.Generowanie
                     this.OdswiezOpisLiczbaDowodow();
                     this.txtLiczbaDowodow.Visible = true;
                 }
-                rejestr = rejList1;
+                rejestr = wybranyRejestr;
                 this.txtDziennik.Text = syDziennika;
                 // Without a period there is nothing to number against, so numbering, the BO lock
                 // and the default document are skipped.
@@ -404,9 +404,9 @@ namespace Infra.NFK.Kompensaty.Generowanie
                 {
                     // A number is generated only when global setting 40 is "A" and the register
                     // numbers automatically ('A').
-                    if ((par20.tekstParam == "R" || par20.tekstParam == "M") || rejList1.jakNumeracja == 'A')
+                    if ((par20.tekstParam == "R" || par20.tekstParam == "M") || wybranyRejestr.jakNumeracja == 'A')
                     {
-                        if ((par40.tekstParam == "A" && rejList1.jakNumeracja == 'A') && okres != null && !this.blokada)
+                        if ((par40.tekstParam == "A" && wybranyRejestr.jakNumeracja == 'A') && okres != null && !this.blokada)
                             this.txtNumerDowodu.Text = this.AutoNumerDowod();
                     }
                 }
@@ -417,7 +417,7 @@ namespace Infra.NFK.Kompensaty.Generowanie
 
                 // A "BO" register forces the first period row with Mies 0 and locks the period
                 // combo.
-                if (rejList1.rdRejestru == "BO")
+                if (wybranyRejestr.rdRejestru == "BO")
                 {
                     for (int i = 0; i < ds.FKOkresySprawozdawczeCntrl.Rows.Count; i++)
                     {
