@@ -1,4 +1,4 @@
-# Takes out of the generated DSKSeF (obj/.../DataSets/DSKSeF.cs) what its own partial file (src/KSeF/KSeF.Designer2.cs)
+# Takes out of the generated DSKSeF (obj/.../DataSets/DSKSeF.cs) what its own partial file (src/KSeF/DSKSeF.Designer.cs)
 # already holds: of the XIDokDoD table the members from InitClass to RemoveXIDokDoDRow; of the XIPozDoD table its
 # Serializable attribute, column fields, constructors and the Rok, RodzajDokumentow, NrSystemu, CzyZaksFK column properties.
 undef $/;
