@@ -41,7 +41,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
         private DSFKDokumenty dsDokumenty;
 
         private bool lpDziennikaMiesieczne;
-        private bool dataKsiegowaniaOgranioczonaDoMiesiaca;
+        private bool dataKsiegowaniaOgraniczonaDoMiesiaca;
 
         private KontaDoZestObrotySaldaComparerWgKonta kontaComparer = new KontaDoZestObrotySaldaComparerWgKonta();
 
@@ -111,7 +111,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
             // Capping the posting date to the month is switched on only when the parameter equals
             // "True", compared without regard to case.
             string dataKsiegowaniaJpk = FKParGlob.DajWartoscParametru(okres.okresO, "80JpkKr", bool.FalseString);
-            dataKsiegowaniaOgranioczonaDoMiesiaca = string.Equals(dataKsiegowaniaJpk, bool.TrueString,
+            dataKsiegowaniaOgraniczonaDoMiesiaca = string.Equals(dataKsiegowaniaJpk, bool.TrueString,
                 StringComparison.OrdinalIgnoreCase);
 
             List<string> bledyIUwagi = new List<string>();
@@ -167,32 +167,32 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
 
             #endregion
 
-            TNaglowek nnnn = new TNaglowek();
+            TNaglowek naglowek = new TNaglowek();
             // CelZlozenia 1 is always set here, so the file is always built as the first
             // submission.
-            nnnn.CelZlozenia = 1;
+            naglowek.CelZlozenia = 1;
 
-            nnnn.KodFormularza = new TNaglowekKodFormularza();
-            nnnn.KodFormularza.Value = TKodFormularza.JPK_KR;
+            naglowek.KodFormularza = new TNaglowekKodFormularza();
+            naglowek.KodFormularza.Value = TKodFormularza.JPK_KR;
 
-            nnnn.DataWytworzeniaJPK = DateTime.Now;
+            naglowek.DataWytworzeniaJPK = DateTime.Now;
 
             if (rodzajDat == RodzajDatRozrEnum.RokMiesiac)
             {
                 // For a month range, DataOd is the start of the first month and DataDo is the end
                 // of the last month, after technical months have been translated to calendar
                 // months.
-                nnnn.DataOd = DajMiesiacKalendarzowyUwzgledniajacMiesiaceTechniczne(rokMiesiacOd.Value).PoczatekMiesiaca;
-                nnnn.DataDo = DajMiesiacKalendarzowyUwzgledniajacMiesiaceTechniczne(rokMiesiacDo.Value).KoniecMiesiaca;
+                naglowek.DataOd = DajMiesiacKalendarzowyUwzgledniajacMiesiaceTechniczne(rokMiesiacOd.Value).PoczatekMiesiaca;
+                naglowek.DataDo = DajMiesiacKalendarzowyUwzgledniajacMiesiaceTechniczne(rokMiesiacDo.Value).KoniecMiesiaca;
             }
             else
             {
-                nnnn.DataOd = okresOd.Value;
-                nnnn.DataDo = okresDo.Value;
+                naglowek.DataOd = okresOd.Value;
+                naglowek.DataDo = okresDo.Value;
 
             }
 
-            nnnn.DomyslnyKodWaluty = currCode_Type.PLN;
+            naglowek.DomyslnyKodWaluty = currCode_Type.PLN;
 
             //----- tu przygotowujemy kod Urzędu Skarbowego
             XFirmaCechy xfc = null;
@@ -214,7 +214,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 string kodUrzEnum = "Item" + xslus.kodEUS;
                 try
                 {
-                    nnnn.KodUrzedu = (TKodUS)Enum.Parse(typeof(TKodUS), kodUrzEnum);
+                    naglowek.KodUrzedu = (TKodUS)Enum.Parse(typeof(TKodUS), kodUrzEnum);
                 }
                 catch
                 {
@@ -227,10 +227,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 KonstruktorFormularzaAttr attrKrDX = DajAtrybutKonstruktorDeklaracji();
                 // The variant number comes from the class attribute, which is currently version 1.
                 // It is narrowed to SByte.
-                nnnn.WariantFormularza = (SByte)attrKrDX.NumerWzoru;
+                naglowek.WariantFormularza = (SByte)attrKrDX.NumerWzoru;
             }
 
-            return nnnn;
+            return naglowek;
         }
 
         /// <summary>
@@ -253,8 +253,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
         private TIdentyfikatorOsobyNiefizycznej IdentyfikatorPodmiotu1(List<string> bledyIUwagi)
         {
             TIdentyfikatorOsobyNiefizycznej osoba = new TIdentyfikatorOsobyNiefizycznej();
-            XFirmaCechy firama = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC");
-            if (firama == null)
+            XFirmaCechy firma = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC");
+            if (firma == null)
             {
                 bledyIUwagi.Add("Nie odnaleziono danych firmy w tabeli XFirmaCechy");
             }
@@ -264,12 +264,12 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 // For syFormyPraw "F", the name is built as surname followed by first name from
                 // naFirmy4 and naFirmy3. Each missing part adds a warning and leaves an empty
                 // string, so the name can end up with only a space.
-                if (firama.syFormyPraw == "F")
+                if (firma.syFormyPraw == "F")
                 {
                     string imie;
-                    if (!string.IsNullOrWhiteSpace(firama.naFirmy3))
+                    if (!string.IsNullOrWhiteSpace(firma.naFirmy3))
                     {
-                        imie = firama.naFirmy3;
+                        imie = firma.naFirmy3;
                     }
                     else
                     {
@@ -278,9 +278,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                     }
 
                     string nazwisko;
-                    if (!string.IsNullOrWhiteSpace(firama.naFirmy4))
+                    if (!string.IsNullOrWhiteSpace(firma.naFirmy4))
                     {
-                        nazwisko = firama.naFirmy4;
+                        nazwisko = firma.naFirmy4;
                     }
                     else
                     {
@@ -294,33 +294,33 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 {
                     // The name parts are joined only up to the first blank one. Example: "A", "",
                     // "C" gives "A".
-                    nazwaPelnaFirmy = DajNazwePelnaFirmy(firama.naFirmy1, firama.naFirmy2, firama.naFirmy3, firama.naFirmy4);
+                    nazwaPelnaFirmy = DajNazwePelnaFirmy(firma.naFirmy1, firma.naFirmy2, firma.naFirmy3, firma.naFirmy4);
                     if (string.IsNullOrEmpty(nazwaPelnaFirmy)) { bledyIUwagi.Add("W danych firmy nie wypełniono nazwy pełnej firmy"); }
                 }
 
                 StringBuilder regon = new StringBuilder();
-                if (string.IsNullOrWhiteSpace(firama.regon))
+                if (string.IsNullOrWhiteSpace(firma.regon))
                 {
                     bledyIUwagi.Add("W danych firmy nie wypełniono numeru REGON");
                 }
                 else
                 {
-                    regon.Append(firama.regon);
-                    if (!string.IsNullOrWhiteSpace(firama.regon2))
+                    regon.Append(firma.regon);
+                    if (!string.IsNullOrWhiteSpace(firma.regon2))
                     {
                         // REGON parts are joined with "-". The third part is added only when the
                         // second is present.
-                        regon.Append("-").Append(firama.regon2);
-                        if (!string.IsNullOrWhiteSpace(firama.regon3))
+                        regon.Append("-").Append(firma.regon2);
+                        if (!string.IsNullOrWhiteSpace(firma.regon3))
                         {
-                            regon.Append("-").Append(firama.regon3);
+                            regon.Append("-").Append(firma.regon3);
                         }
                     }
                 }
                 string regonStr = regon.ToString();
 
                 string nip = string.Empty;
-                if (string.IsNullOrWhiteSpace(firama.nIP))
+                if (string.IsNullOrWhiteSpace(firma.nIP))
                 {
                     bledyIUwagi.Add("W danych firmy nie wypełnionio numeru NIP");
                 }
@@ -328,7 +328,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 {
                     // Dashes and spaces are stripped from NIP. Example: "123-456-78 90" becomes
                     // "1234567890".
-                    nip = firama.nIP.Replace("-", "").Replace(" ", "");
+                    nip = firma.nIP.Replace("-", "").Replace(" ", "");
                 }
 
                 osoba.PelnaNazwa = nazwaPelnaFirmy;
@@ -347,8 +347,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
         private TAdresPolski AdresPodmiotu1(List<string> bledyIUwagi)
         {
             TAdresPolski adres = new TAdresPolski();
-            XFirmaCechy firama = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC");
-            if (firama == null)
+            XFirmaCechy firma = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC");
+            if (firma == null)
             {
                 bledyIUwagi.Add("Nie odnaleziono danych firmy w tabeli XFirmaCechy");
             }
@@ -356,7 +356,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
             {
                 // .Value throws if idMiejscowosc is null. That exception is caught in
                 // TworzFormularz and the file is marked as not created.
-                XSlMiast miasto = XSlMiast.DajObiekt(firama.idMiejscowosc.Value);
+                XSlMiast miasto = XSlMiast.DajObiekt(firma.idMiejscowosc.Value);
                 if (miasto == null)
                 {
                     bledyIUwagi.Add("Nie wypełniono miasta w danych firmy");
@@ -397,25 +397,25 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                     }
                 }
 
-                if (string.IsNullOrWhiteSpace(firama.kodPoczt))
+                if (string.IsNullOrWhiteSpace(firma.kodPoczt))
                 {
                     bledyIUwagi.Add("Nie wypełniono kodu pocztowego w danych firmy");
                 }
                 else
                 {
-                    adres.KodPocztowy = firama.kodPoczt;
+                    adres.KodPocztowy = firma.kodPoczt;
                 }
 
-                adres.NrDomu = firama.nrDomu;
-                if (!string.IsNullOrWhiteSpace(firama.nrLokalu))
+                adres.NrDomu = firma.nrDomu;
+                if (!string.IsNullOrWhiteSpace(firma.nrLokalu))
                 {
-                    adres.NrLokalu = firama.nrLokalu;
+                    adres.NrLokalu = firma.nrLokalu;
                 }
 
-                adres.Ulica = firama.ulica;
+                adres.Ulica = firma.ulica;
 
                 // idPocztaMiejsc must also be set. A null here throws in the same way.
-                XSlMiast poczta = XSlMiast.DajObiekt(firama.idPocztaMiejsc.Value);
+                XSlMiast poczta = XSlMiast.DajObiekt(firma.idPocztaMiejsc.Value);
                 if (poczta == null)
                 {
                     bledyIUwagi.Add("Nie wypełniono miasta - poczty w danych firmy");
@@ -440,12 +440,12 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
 
             jpk.Dziennik = WypelnijDziennik(ds, bledyIUwagi);
 
-            JPKDziennikCtrl dzienniCtrl = new JPKDziennikCtrl();
-            dzienniCtrl.LiczbaWierszyDziennika = jpk.Dziennik.Length.ToString();
+            JPKDziennikCtrl dziennikCtrl = new JPKDziennikCtrl();
+            dziennikCtrl.LiczbaWierszyDziennika = jpk.Dziennik.Length.ToString();
             // Control sums are worked out from the rows already built, so they always agree with
             // the exported entries.
-            dzienniCtrl.SumaKwotOperacji = jpk.Dziennik.Sum(d => d.DziennikKwotaOperacji);
-            jpk.DziennikCtrl = dzienniCtrl;
+            dziennikCtrl.SumaKwotOperacji = jpk.Dziennik.Sum(d => d.DziennikKwotaOperacji);
+            jpk.DziennikCtrl = dziennikCtrl;
 
             jpk.KontoZapis = WypelnijKontoZapis(ds, bledyIUwagi);
             JPKKontoZapisCtrl kontoZapisCtrl = new JPKKontoZapisCtrl();
@@ -950,7 +950,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
                 wiersz.DataDowodu = dowod.DowodDtSporzadzenia;
                 if (!dowod.IsDowodDtKsiegowaniaNull())
                 {
-                    if (!dataKsiegowaniaOgranioczonaDoMiesiaca)
+                    if (!dataKsiegowaniaOgraniczonaDoMiesiaca)
                     {
                         wiersz.DataKsiegowania = dowod.DowodDtKsiegowania;
                     }

@@ -127,15 +127,15 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkKr_1
         {
             // Hidden fields are made not required, so validating the form ignores whichever range
             // type is not selected.
-            var try1 = WybranyRodzajDat == RodzajDatRozrEnum.RokMiesiac;
-            ideOkresDzienOd.Visible = !try1;
-            ideOkresDzienOd._Wymagane = !try1;
-            ideOkresDzienDo.Visible = !try1;
-            ideOkresDzienDo._Wymagane = !try1;
-            cmbOkresMiesiacOd.Visible = try1;
-            cmbOkresMiesiacOd._Wymagane = try1;
-            cmbOkresMiesiacDo.Visible = try1;
-            cmbOkresMiesiacDo._Wymagane = try1;
+            var czyRokMiesiac = WybranyRodzajDat == RodzajDatRozrEnum.RokMiesiac;
+            ideOkresDzienOd.Visible = !czyRokMiesiac;
+            ideOkresDzienOd._Wymagane = !czyRokMiesiac;
+            ideOkresDzienDo.Visible = !czyRokMiesiac;
+            ideOkresDzienDo._Wymagane = !czyRokMiesiac;
+            cmbOkresMiesiacOd.Visible = czyRokMiesiac;
+            cmbOkresMiesiacOd._Wymagane = czyRokMiesiac;
+            cmbOkresMiesiacDo.Visible = czyRokMiesiac;
+            cmbOkresMiesiacDo._Wymagane = czyRokMiesiac;
         }
 
         #region EVENTY

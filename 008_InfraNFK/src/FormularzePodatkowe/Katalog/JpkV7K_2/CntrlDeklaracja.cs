@@ -554,7 +554,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                         {
                             //pobranie określenia pola jako liczby (P_x)
                             RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
 
                             DataColumn dcSlownik = ctrl.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorcze, przedzialWykonaniaKwartal, nzKolumnySumyZbiorczej);
 
@@ -947,7 +947,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                             //analizowanie rodzaju wartości pola - netto, VAT lub brutto
                             RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
 
-                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
 
                             DataColumn dcSlownik = ctrl.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorcze, przedzialWykonania, nzKolumnySumyZbiorczej);
 
@@ -959,20 +959,20 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                                     //pola od 10 do 36 - wiersze sprzedaży
                                     if (numerKolumnyJPK >= 10 && numerKolumnyJPK <= 36)
                                     {
-                                        var dzialajetoNetto = StworzWierszeSprzedazy(numerKolumnyJPK, wartoscSumyZbiorczej, dsSumyZbiorcze, dcSlownik.ColumnName, sprzedaze, bledyIUwagi);
+                                        var sumaZWiersza = StworzWierszeSprzedazy(numerKolumnyJPK, wartoscSumyZbiorczej, dsSumyZbiorcze, dcSlownik.ColumnName, sprzedaze, bledyIUwagi);
 
                                         //dla pól z wartością VAT - dodanie do sumy podatku należnego
                                         if (rodzajWartosci == RdWartosciPozDefEnum.Vat)
-                                            podatekNalezny += dzialajetoNetto;
+                                            podatekNalezny += sumaZWiersza;
                                     }
                                     else
                                     {
                                         //pozostałe pola - wiersze zakupu
-                                        var dzialajetoNetto = StworzWierszeZakupu(numerKolumnyJPK, wartoscSumyZbiorczej, dsSumyZbiorcze, dcSlownik.ColumnName, zakupy, bledyIUwagi);
+                                        var sumaZWiersza = StworzWierszeZakupu(numerKolumnyJPK, wartoscSumyZbiorczej, dsSumyZbiorcze, dcSlownik.ColumnName, zakupy, bledyIUwagi);
 
                                         //dla pól z wartością VAT - dodanie do sumy podatku naliczonego
                                         if (rodzajWartosci == RdWartosciPozDefEnum.Vat)
-                                            podatekNaliczony += dzialajetoNetto;
+                                            podatekNaliczony += sumaZWiersza;
                                     }
                                 }
                                 else
@@ -1176,23 +1176,23 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                     else
                     {
                         //pobranie wiersza z tabeli pomocniczej
-                        var kontrachentJakDok = dsDokKth.FKDokKontrahenci.FindByOkresORokMiesDowodNrDokLp(dokument.OkresO, dokument.Rok, dokument.Mies, dokument.DowodNr, dokument.DokLp);
-                        if (kontrachentJakDok == null)
+                        var kontrahentJakDok = dsDokKth.FKDokKontrahenci.FindByOkresORokMiesDowodNrDokLp(dokument.OkresO, dokument.Rok, dokument.Mies, dokument.DowodNr, dokument.DokLp);
+                        if (kontrahentJakDok == null)
                             bledyIUwagi.Add("Nie odnaleziono danych kontrahenta dla dokumentu: " + dokument.DokNr + " z dowodu: " + dokument.DowodNr);
                         else
                         {
-                            wiersz.NazwaKontrahenta = DajNazwePelnaFirmy(kontrachentJakDok.NaKth1, kontrachentJakDok.NaKth2, kontrachentJakDok.NaKth3, kontrachentJakDok.NaKth4);
+                            wiersz.NazwaKontrahenta = DajNazwePelnaFirmy(kontrahentJakDok.NaKth1, kontrahentJakDok.NaKth2, kontrahentJakDok.NaKth3, kontrahentJakDok.NaKth4);
 
 
                             //umieszczenie informacji o kraju jeżeli jest inny niż Polska - co oznacza że kontrahent jest zewnętrzny
-                            if (!string.IsNullOrWhiteSpace(kontrachentJakDok.SyKraj) && kontrachentJakDok.SyKraj.ToUpper() != "PLN")
+                            if (!string.IsNullOrWhiteSpace(kontrahentJakDok.SyKraj) && kontrahentJakDok.SyKraj.ToUpper() != "PLN")
                             {
-                                wiersz.KodKrajuNadaniaTIN = kontrachentJakDok.SyKraj.ToUpper();
+                                wiersz.KodKrajuNadaniaTIN = kontrahentJakDok.SyKraj.ToUpper();
                             }
 
                             // For per-document contractors, the same first non-empty value is
                             // passed as both the national and the EU number.
-                            wiersz.NrKontrahenta = DajNumerNIP(PierwszaNiepusta(kontrachentJakDok.NIP, kontrachentJakDok.NIPKlucz), PierwszaNiepusta(kontrachentJakDok.NIP, kontrachentJakDok.NIPKlucz), kontrachentJakDok.SyKraj, BrakNIP);
+                            wiersz.NrKontrahenta = DajNumerNIP(PierwszaNiepusta(kontrahentJakDok.NIP, kontrahentJakDok.NIPKlucz), PierwszaNiepusta(kontrahentJakDok.NIP, kontrahentJakDok.NIPKlucz), kontrahentJakDok.SyKraj, BrakNIP);
 
 
                             if (string.IsNullOrWhiteSpace(wiersz.NazwaKontrahenta))
@@ -1404,20 +1404,20 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
                     else
                     {
                         //pobranie wiersza z tabeli pomocniczej
-                        var kontrachentJakDok = dsDokKth.FKDokKontrahenci.FindByOkresORokMiesDowodNrDokLp(dokument.OkresO, dokument.Rok, dokument.Mies, dokument.DowodNr, dokument.DokLp);
-                        if (kontrachentJakDok == null)
+                        var kontrahentJakDok = dsDokKth.FKDokKontrahenci.FindByOkresORokMiesDowodNrDokLp(dokument.OkresO, dokument.Rok, dokument.Mies, dokument.DowodNr, dokument.DokLp);
+                        if (kontrahentJakDok == null)
                             bledyIUwagi.Add("Nie odnaleziono danych kontrahenta dla dokumentu: " + dokument.DokNr + " z dowodu: " + dokument.DowodNr);
                         else
                         {
-                            wiersz.NazwaDostawcy = DajNazwePelnaFirmy(kontrachentJakDok.NaKth1, kontrachentJakDok.NaKth2, kontrachentJakDok.NaKth3, kontrachentJakDok.NaKth4);
+                            wiersz.NazwaDostawcy = DajNazwePelnaFirmy(kontrahentJakDok.NaKth1, kontrahentJakDok.NaKth2, kontrahentJakDok.NaKth3, kontrahentJakDok.NaKth4);
 
                             //umieszczenie informacji o kraju jeżeli jest inny niż Polska - co oznacza że kontrahent jest zewnętrzny
-                            if (!string.IsNullOrWhiteSpace(kontrachentJakDok.SyKraj) && kontrachentJakDok.SyKraj.ToUpper() != "PLN")
+                            if (!string.IsNullOrWhiteSpace(kontrahentJakDok.SyKraj) && kontrahentJakDok.SyKraj.ToUpper() != "PLN")
                             {
-                                wiersz.KodKrajuNadaniaTIN = kontrachentJakDok.SyKraj.ToUpper();
+                                wiersz.KodKrajuNadaniaTIN = kontrahentJakDok.SyKraj.ToUpper();
                             }
 
-                            wiersz.NrDostawcy = DajNumerNIP(PierwszaNiepusta(kontrachentJakDok.NIP, kontrachentJakDok.NIPKlucz), PierwszaNiepusta(kontrachentJakDok.NIP, kontrachentJakDok.NIPKlucz), kontrachentJakDok.SyKraj);
+                            wiersz.NrDostawcy = DajNumerNIP(PierwszaNiepusta(kontrahentJakDok.NIP, kontrahentJakDok.NIPKlucz), PierwszaNiepusta(kontrahentJakDok.NIP, kontrahentJakDok.NIPKlucz), kontrahentJakDok.SyKraj);
 
                             if (string.IsNullOrWhiteSpace(wiersz.NazwaDostawcy))
                                 bledyIUwagi.Add("Nie wypełniono nazwy kontrahenta dla dokumentu: " + dokument.DokNr + " z dowodu: " + dokument.DowodNr);
@@ -1525,11 +1525,11 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
             if (!string.IsNullOrEmpty(syKraj))
             {
                 //odnalezienie wiersza z informacjami o kraju
-                var wiersKraj = dsPanstwa.XPanstwa.FindBySyKraj(syKraj);
-                if (wiersKraj != null)
+                var panstwoRow = dsPanstwa.XPanstwa.FindBySyKraj(syKraj);
+                if (panstwoRow != null)
                 {
                     //przypisanie informacji o wystąpieniu kodu UE
-                    czyKrajUE = wiersKraj.CzyUE;
+                    czyKrajUE = panstwoRow.CzyUE;
                 }
             }
 
@@ -1623,7 +1623,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_2
         /// </summary>
         /// <param name="rodzajWartosci">Rodzaj wartości - netto, VAT, brutto</param>
         /// <returns>Zwraca symbol wiersza dla sumy zbiorczej</returns>
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             switch (rodzajWartosci)
             {

@@ -304,22 +304,22 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                         nip = string.Empty;
                     }
 
-                    var podmiotPodatnikaNiebedacegoOsobaFizycza = new TPodmiotDowolnyBezAdresuOsobaNiefizyczna();
-                    podmiot1.Item = podmiotPodatnikaNiebedacegoOsobaFizycza;
+                    var podmiotPodatnikaNiebedacegoOsobaFizyczna = new TPodmiotDowolnyBezAdresuOsobaNiefizyczna();
+                    podmiot1.Item = podmiotPodatnikaNiebedacegoOsobaFizyczna;
 
                     if (!string.IsNullOrEmpty(pelnaNazwaFirmy))
                     {
-                        podmiotPodatnikaNiebedacegoOsobaFizycza.PelnaNazwa = pelnaNazwaFirmy;
+                        podmiotPodatnikaNiebedacegoOsobaFizyczna.PelnaNazwa = pelnaNazwaFirmy;
                     }
 
                     if (!string.IsNullOrEmpty(nip))
                     {
-                        podmiotPodatnikaNiebedacegoOsobaFizycza.NIP = nip;
+                        podmiotPodatnikaNiebedacegoOsobaFizyczna.NIP = nip;
                     }
                     if (dsMaile.XMedia.Count > 0)
                     {
                         // Only the first e-mail and phone entry are used.
-                        podmiotPodatnikaNiebedacegoOsobaFizycza.Email = dsMaile.XMedia[0].Zawartosc;
+                        podmiotPodatnikaNiebedacegoOsobaFizyczna.Email = dsMaile.XMedia[0].Zawartosc;
                     }
                     else
                     {
@@ -327,7 +327,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                     }
                     if (dsTelefony.XMedia.Count > 0)
                     {
-                        podmiotPodatnikaNiebedacegoOsobaFizycza.Telefon = dsTelefony.XMedia[0].Zawartosc;
+                        podmiotPodatnikaNiebedacegoOsobaFizyczna.Telefon = dsTelefony.XMedia[0].Zawartosc;
                     }
                 }
                 else
@@ -528,7 +528,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                         if (wartoscSumyZbiorczej != null)
                         {
                             RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
                             DataColumn kolWartosciSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzial, nzKolumnySumyZbiorczej);
 
                             if (kolWartosciSumyZbiorczej != null)
@@ -868,7 +868,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                             // whole build. The column is used only when it is positive.
                             var numerKolumnyJPK = WyznaczNumerKolumnyJPK(defPola.numerPola);
                             RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                            string nzKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
                             DataColumn kolWartosciSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzial, nzKolumnySumyZbiorczej);
 
                             if( numerKolumnyJPK > 0)
@@ -1138,9 +1138,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                 // Sales rows accumulate the document's share (WartoscDoSumy) into the row and the
                 // returned VAT total, as purchase rows do. The cast assumes the
                 // K_n property is a decimal, so a K_n of another type would throw here.
-                var wartoscBierzaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDoSumy;
+                var wartoscBiezaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDoSumy;
                 
-                propertyWartosc.SetValue(wiersz, wartoscBierzaca, null);
+                propertyWartosc.SetValue(wiersz, wartoscBiezaca, null);
                 if (propertySpecified != null)
                 {
                     propertySpecified.SetValue(wiersz, true, null);
@@ -1159,7 +1159,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                     {
                         wiersz.Item1Specified = true;
                         wiersz.Item1 = dokument.DokTermZapl;
-                        if( wartoscBierzaca < 0 )
+                        if( wartoscBiezaca < 0 )
                         {
                             wiersz.Item1ElementName = Item1ChoiceType.TerminPlatnosci;
                         }
@@ -1345,9 +1345,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
                 var propertyWartosc = wiersz.GetType().GetProperty(pozK);
                 var propertySpecified = wiersz.GetType().GetProperty(pozKSpecified);
 
-                var wartoscBierzaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDoSumy;
+                var wartoscBiezaca = ((decimal)propertyWartosc.GetValue(wiersz, null)) + zrodloDanych.WartoscDoSumy;
 
-                propertyWartosc.SetValue(wiersz, wartoscBierzaca, null);
+                propertyWartosc.SetValue(wiersz, wartoscBiezaca, null);
                 if (propertySpecified != null)
                 {
                     propertySpecified.SetValue(wiersz, true, null);
@@ -1463,7 +1463,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7K_3
            return Int32.Parse(numerPolaVat7);
         }
 
-        string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string nzKolumnySumyZbiorczej;
             switch( rodzajWartosci)

@@ -480,7 +480,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                     if (wartoscSumyZbiorczej != null)
                     {
                         var wartosciPozDefEnum = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        var nazwaKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(wartosciPozDefEnum);
+                        var nazwaKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(wartosciPozDefEnum);
                         var kolumnaZbiorczaSumyVat = cntrlEw.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, okresRozliczeniowy, nazwaKolumnySumyZbiorczej);
                         if (kolumnaZbiorczaSumyVat != null)
                         {
@@ -796,7 +796,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                         // number skips the field without any message.
                         int numerKolumnyJPK = WyznaczNumerKolumnyJPK(defPola.numerPola);
                         var wartosciPozDef = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        var nazwaKolumnySumyZbiorczej = DajSymbolNettoVatBuruttoSumyZbiorcze(wartosciPozDef);                        
+                        var nazwaKolumnySumyZbiorczej = DajSymbolNettoVatBruttoSumyZbiorcze(wartosciPozDef);                        
                         var kolumnaZbiorczaSumyVat = cntrlEw.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, rokMiesiac.JakoPrzedzialCzasu(), nazwaKolumnySumyZbiorczej);
                         //Tutaj tworzone są dane de facto dla pliku 
                         if (numerKolumnyJPK > 0)
@@ -1351,7 +1351,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
             return Int32.Parse(numerPolaVat7);
         }
 
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             switch (rodzajWartosci)
             {
@@ -1392,10 +1392,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_2
                 {
                     // Each period, year, month and template is loaded only once. Callers treat
                     // more than one result as a definition error.
-                    var okosroumc = new Tuple<int, int, int, string>(defPola.okresO.Value, defPola.rokObOd.Value, defPola.mcObOd.Value, defPola.wzorzecSumyVat);
-                    if (!uzyteOkresoRokMcSum.Contains(okosroumc))
+                    var okresoRokMcSum = new Tuple<int, int, int, string>(defPola.okresO.Value, defPola.rokObOd.Value, defPola.mcObOd.Value, defPola.wzorzecSumyVat);
+                    if (!uzyteOkresoRokMcSum.Contains(okresoRokMcSum))
                     {
-                        uzyteOkresoRokMcSum.Add(okosroumc);
+                        uzyteOkresoRokMcSum.Add(okresoRokMcSum);
                         var wzorzec = FKVatSumyWzorzec.DajObiekt(defPola.okresO.Value, defPola.rokObOd.Value, defPola.mcObOd.Value, defPola.wzorzecSumyVat);
                         uzyteSumy.Add(wzorzec);
                     }

@@ -460,8 +460,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                     if (wartoscSumyZbiorczej != null)
                     {
                         RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        string symbolNettoVatBuruttoSumyZbiorcze = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
-                        DataColumn kolumnaZWartosciaSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzialRokMiesiac, symbolNettoVatBuruttoSumyZbiorcze);
+                        string symbolNettoVatBruttoSumyZbiorcze = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
+                        DataColumn kolumnaZWartosciaSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzialRokMiesiac, symbolNettoVatBruttoSumyZbiorcze);
                         if (kolumnaZWartosciaSumyZbiorczej != null)
                         {
                             decimal wartosc = (decimal)wartoscSumyZbiorczej[kolumnaZWartosciaSumyZbiorczej];
@@ -793,9 +793,9 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                     {
                         int polaNumerKolumnyJPK = WyznaczNumerKolumnyJPK(defPola.numerPola);
                         RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        string symbolNettoVatBuruttoSumyZbiorcze = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                        string symbolNettoVatBruttoSumyZbiorcze = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
                         PrzedzialCzasu przedzialRokMiesiac = rokMiesiac.JakoPrzedzialCzasu();
-                        DataColumn kolumnaZWartosciaSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzialRokMiesiac, symbolNettoVatBuruttoSumyZbiorcze);
+                        DataColumn kolumnaZWartosciaSumyZbiorczej = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, przedzialRokMiesiac, symbolNettoVatBruttoSumyZbiorcze);
                         if (polaNumerKolumnyJPK > 0)
                         {
                             if (kolumnaZWartosciaSumyZbiorczej != null)
@@ -1171,7 +1171,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
 
         private decimal StworzWierszeZakupu(int numerKolumnyJPK, DSSumyZbiorczeVAT.FKVatSumyRow wartoscSumyZbiorczej, DSSumyZbiorczeVAT dsSumyZbiorcze, string nzKolumnySumyZbiorczej, List<JPKZakupIdDanych> zakupy, List<string> bledyIUwagi)
         {
-            decimal podatzek_NaliczonyOperacjeZDokumentu = 0;
+            decimal podatek_NaliczonyOperacjeZDokumentu = 0;
 
             var zdDokumenty = dsSumyZbiorcze.ZrodlaDanych.Where(z => z.OkresO == wartoscSumyZbiorczej.OkresO
                 && z.RokObOd == wartoscSumyZbiorczej.RokObOd
@@ -1319,7 +1319,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
 
                 if (propertyKSpecified!=null ) propertyKSpecified.SetValue(jpkZakupWiersz, true, null);
 
-                podatzek_NaliczonyOperacjeZDokumentu += zd.WartoscDoSumy;
+                podatek_NaliczonyOperacjeZDokumentu += zd.WartoscDoSumy;
 
                 foreach (var gtu in from a in dsDokZnacznikiProceduryZakup.FKDokZnaczniki
                                     where
@@ -1358,7 +1358,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
                 }
             }
 
-            return podatzek_NaliczonyOperacjeZDokumentu;
+            return podatek_NaliczonyOperacjeZDokumentu;
         }
 
         private static string PierwszaNiepusta(params string[] teksty)
@@ -1460,7 +1460,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkV7M_3
         }
 
 
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string kolumnaFKKwotyVat = null;
 

@@ -495,7 +495,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1
                 int numerKolumnyJPK = this.WyznaczNumerKolumnyJPK(defPola.numerPola);
                 RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
                 // A value kind other than net, VAT or gross yields a null column name.
-                string nzKolumnySumyZbiorczej = this.DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                string nzKolumnySumyZbiorczej = this.DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
                 DataColumn kolumnaSumyZbiorczej = cntrlEvVat.DajKolumneZWartosciaSumyZbiorczej(dsSuVatRaport, this.rokMiesiac.JakoPrzedzialCzasu(), nzKolumnySumyZbiorczej);
 
                 // This check comes after the summary column lookup, so a field that maps to column
@@ -863,7 +863,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_1
             return result;
         }
 
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string result;
 

@@ -336,14 +336,14 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
                     adres.NrLokalu = firma.nrLokalu;
                 }
                 adres.Ulica = firma.ulica;
-                XSlMiast mostaPoczta = firma.idPocztaMiejsc.HasValue ? XSlMiast.DajObiekt(firma.idPocztaMiejsc.Value) : null;
-                if (mostaPoczta == null)
+                XSlMiast miastoPoczty = firma.idPocztaMiejsc.HasValue ? XSlMiast.DajObiekt(firma.idPocztaMiejsc.Value) : null;
+                if (miastoPoczty == null)
                 {
                     bledyIUwagi.Add("Nie wypełniono miasta - poczty w danych firmy");
                 }
                 else
                 {
-                    adres.Poczta = mostaPoczta.nMiasta;
+                    adres.Poczta = miastoPoczty.nMiasta;
                 }
             }
             return adres;
@@ -467,7 +467,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
                 {
                     int numerKolumnyJPK = this.WyznaczNumerKolumnyJPK(defPola.numerPola);
                     RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                    string nzKolumnySumyZbiorczej = this.DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                    string nzKolumnySumyZbiorczej = this.DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
                     DataColumn kolumnaWartosciSumyZbiorczej = ewidencja.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVat, rokMiesiac.JakoPrzedzialCzasu(), nzKolumnySumyZbiorczej);
                     // Zero or negative column numbers make no rows and add no error message.
                     if (numerKolumnyJPK > 0)
@@ -834,7 +834,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_2
         /// </summary>
         /// <param name="rodzajWartosci">Rodzaj wartości w polu formularza</param>
         /// <returns>Nazwa kolumny z sumą zbiorczymi dla wskazanego rodzaju wartości</returns>
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string nazwaKolumnySumyZbiorczej;
             if (rodzajWartosci == RdWartosciPozDefEnum.Netto)

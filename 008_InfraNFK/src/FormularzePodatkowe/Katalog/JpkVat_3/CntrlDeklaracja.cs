@@ -300,7 +300,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3
                         // znajdz nagłówek szczegółów wartości
 
                         var rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        string nazwaSymbRodzWartosci = this.DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosci);
+                        string nazwaSymbRodzWartosci = this.DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosci);
 
                         var kolumnaSumyZbiorczej = ewidVATZarzadzanieRaportami.DajKolumneZWartosciaSumyZbiorczej(
                                                             dsSumyVat, rokMiesiac.JakoPrzedzialCzasu(), nazwaSymbRodzWartosci);
@@ -695,7 +695,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.JpkVat_3
         }
 
 
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             switch (rodzajWartosci)
             {

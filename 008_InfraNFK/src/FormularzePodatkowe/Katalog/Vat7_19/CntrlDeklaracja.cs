@@ -339,23 +339,23 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                 .ToArray();
 
             // dajemy listę wzorców sum zbiorczych używanych w definicji pól formularza
-            var uzyteWzorzeceSSumZbiorczych = DajUzyteWzorceSumZbiorczychWPozycjach(definicjaPol);
+            var uzyteWzorceSumZbiorczych = DajUzyteWzorceSumZbiorczychWPozycjach(definicjaPol);
 
             // The fields must use exactly one summary template. With none or with several, a note
             // is added and no amount fields are filled.
-            if (uzyteWzorzeceSSumZbiorczych.Length == 0)
+            if (uzyteWzorceSumZbiorczych.Length == 0)
             {
                 bledyIUwagi.Add("Brak definicji wartości dla pól formularza. Proszę uzupełnić definicję pól.");
                 return;
             }
-            if (uzyteWzorzeceSSumZbiorczych.Length > 1)
+            if (uzyteWzorceSumZbiorczych.Length > 1)
             {
                 bledyIUwagi.Add("Błędna definicja wartości dla pól formularza: definicja pól zawiera wartości sum zbiorczych " +
                     "z róznych wzorców. Proszę poprawić definicję pól.");
                 return;
             }
 
-            var wzorzecSumyZbiorcze = uzyteWzorzeceSSumZbiorczych[0];
+            var wzorzecSumyZbiorcze = uzyteWzorceSumZbiorczych[0];
 
             // odczytujemy dane sum zbiorczych
             var dsSumyZbiorczeWybor = new Infra.NFK.ZarzadzanieRaportami.DSSumyZbiorczeVATWybor();
@@ -450,7 +450,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
                     if (sumaZbiorczaRowWybrane != null)
                     {
                         RdWartosciPozDefEnum rodzajWartosciEnumPole = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
-                        string symbNettoVatBruttoSumyZbiorcze = DajSymbolNettoVatBuruttoSumyZbiorcze(rodzajWartosciEnumPole);
+                        string symbNettoVatBruttoSumyZbiorcze = DajSymbolNettoVatBruttoSumyZbiorcze(rodzajWartosciEnumPole);
                         DataColumn kolumnaSumyZbiorczej = czEwidVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorcze,
                             przedzialCzasuOkresuPod, symbNettoVatBruttoSumyZbiorcze);
                         // With no column for this month and value kind, the field is skipped and a
@@ -492,7 +492,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_19
         /// <summary>
         /// Maps the field's value kind to a summary column symbol. Any other kind gives null.
         /// </summary>
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             switch (rodzajWartosci)
             {

@@ -498,10 +498,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                         if ( sumaRow != null ) {
 
                             RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse( defPola.rdWartosci.ToString() );
-                            string kolumnaSumyZbiorczej = this.DajSymbolNettoVatBuruttoSumyZbiorcze( rodzajWartosci );
+                            string kolumnaSumyZbiorczej = this.DajSymbolNettoVatBruttoSumyZbiorcze( rodzajWartosci );
 
                             // A null column means the value kind has no mapping (see
-                            // DajSymbolNettoVatBuruttoSumyZbiorcze) or no column exists for this
+                            // DajSymbolNettoVatBruttoSumyZbiorcze) or no column exists for this
                             // period. Either case is reported as a note.
                             DataColumn kolumnaWartosci = cevat.DajKolumneZWartosciaSumyZbiorczej( dsSumyZbiorczeVat, okrd, kolumnaSumyZbiorczej );
 
@@ -514,12 +514,12 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                                 wartosc = Math.Round( wartosc, 0, MidpointRounding.AwayFromZero );
 
                                 string numerPola;
-                                int numerPolalizba;
-                                if (Int32.TryParse(defPola.numerPola, out numerPolalizba)) {
+                                int numerPolaInt;
+                                if (Int32.TryParse(defPola.numerPola, out numerPolaInt)) {
                                     // Numeric field numbers are zero-padded to three digits, so
                                     // "49" becomes "P049". This padded form is what the P049 check
                                     // below compares against.
-                                    numerPola = "P" + numerPolalizba.ToString("000");
+                                    numerPola = "P" + numerPolaInt.ToString("000");
                                 }
                                 else {
                                     // A non-numeric number is still emitted with a "P" prefix, and
@@ -551,7 +551,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
         /// <summary>
         /// Dajemy oznaczenie kolumny sumy zbiorczej dla wzora sum zbiorczych
         /// </summary>
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze( RdWartosciPozDefEnum rodzajWartosci ) {
+        private string DajSymbolNettoVatBruttoSumyZbiorcze( RdWartosciPozDefEnum rodzajWartosci ) {
             switch ( rodzajWartosci ) {
                 case RdWartosciPozDefEnum.Netto:
                     return DSSumyZbiorczeVAT.WartoscNetto;

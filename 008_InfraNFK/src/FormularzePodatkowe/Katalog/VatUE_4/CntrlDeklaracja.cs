@@ -270,8 +270,8 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
             FKVatSumyWzorzec wzorzecSumyVat = definicjaSumyZbiorczeVat[0];
             //Dane do wygenerowania ksiegi VAT
             DSSumyZbiorczeVATWybor dsSumyVatWybor = new DSSumyZbiorczeVATWybor();
-            CntrlZarzadzanieRaportami cntrlZarzadzenieRaportami = new CntrlZarzadzanieRaportami(upr, okres);
-            cntrlZarzadzenieRaportami.DajVatSumyDSWybor(wzorzecSumyVat.okresO.Value, dsSumyVatWybor);
+            CntrlZarzadzanieRaportami cntrlZarzadzanieRaportami = new CntrlZarzadzanieRaportami(upr, okres);
+            cntrlZarzadzanieRaportami.DajVatSumyDSWybor(wzorzecSumyVat.okresO.Value, dsSumyVatWybor);
 
             ParametrySumyZbiorczeVAT parametryPobraniaDanych = new ParametrySumyZbiorczeVAT();
             parametryPobraniaDanych.WzorzecSumyVAT = wzorzecSumyVat;
@@ -345,7 +345,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
                 {
                     RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
                     // The summed values are always net amounts.
-                    string symbol = DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum.Netto);
+                    string symbol = DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum.Netto);
                     // This column's name also filters the source entries in StworzLubSumujWiersz,
                     // so it must match the month and the netto symbol.
                     DataColumn nazwaKolumnyWartosci = cntrlEwidencjaVAT.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorczeVAT, rokMiesiac.JakoPrzedzialCzasu(), symbol);
@@ -508,7 +508,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_4
             }
         }
 
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string zwr = null;
             switch (rodzajWartosci)

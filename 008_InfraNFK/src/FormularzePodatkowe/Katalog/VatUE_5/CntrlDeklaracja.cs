@@ -307,7 +307,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
                     {
                         RdWartosciPozDefEnum rodzajWartosci = RdWartosciPozDefEnumParser.Parse(defPola.rdWartosci.ToString());
                         // The net value column is always used, whatever rdWartosci holds.
-                        string symbWartosciSumyZbiorczejBezNzKolumny = DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum.Netto);
+                        string symbWartosciSumyZbiorczejBezNzKolumny = DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum.Netto);
                         // Picks the column holding this month's value for the chosen symbol.
                         DataColumn zrodloKolumnaSumyZbiorczej = cntrlEwidencja.DajKolumneZWartosciaSumyZbiorczej(dsSumyZbiorcze, rokMiesiac.JakoPrzedzialCzasu(), symbWartosciSumyZbiorczejBezNzKolumny);
                         if (defPola.numerPola == NumerPolaDostawy)
@@ -484,7 +484,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
         /// <summary>
         /// Maps a value kind to its column symbol. Kinds other than net, VAT and gross give null.
         /// </summary>
-        private string DajSymbolNettoVatBuruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
+        private string DajSymbolNettoVatBruttoSumyZbiorcze(RdWartosciPozDefEnum rodzajWartosci)
         {
             string symbWartosciSumyZbiorczejBezNzKolumny;
             switch (rodzajWartosci)
@@ -542,15 +542,15 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.VatUE_5
 
         private KonstruktorFormularzaAttr DajAtrybutKonstruktorDeklaracji()
         {
-            KonstruktorFormularzaAttr atrybutKostruktor = null;
+            KonstruktorFormularzaAttr atrybutKonstruktorDeklaracji = null;
             // Inherited attributes are not considered. Anything other than exactly one attribute
             // gives null.
             object[] atrybuty = this.GetType().GetCustomAttributes(typeof(KonstruktorFormularzaAttr), false);
             if (atrybuty.Length == 1)
             {
-                atrybutKostruktor = (KonstruktorFormularzaAttr)atrybuty[0];
+                atrybutKonstruktorDeklaracji = (KonstruktorFormularzaAttr)atrybuty[0];
             }
-            return atrybutKostruktor;
+            return atrybutKonstruktorDeklaracji;
         }
         private  bool CzyFormularzVATObslugiwany(XSlFormularzePodatkowe formularz)
         {
