@@ -368,7 +368,7 @@ namespace Infra.NFK.ObceSystemy
 
         // znajduję wszystkie "spinki"
 
-        var sinki =
+        var spinki =
           ds.XIDokDoD.Cast<DataRow>()
               .Select(x => new { wartosc = x["Info" + ob.NrPolaInfo].ToString(), sySlow = ob.SySlow })
               .Where(x => x.wartosc.Trim() != "")
@@ -376,7 +376,7 @@ namespace Infra.NFK.ObceSystemy
               .Select(x => x.wartosc)
               .Distinct();
 
-        foreach (string s in sinki)
+        foreach (string s in spinki)
         {
           var opisSpinki = "Z importu - " + ob.OpisPolaInfo;
           // xN is null when the dictionary header was not returned for ob.SySlow, and then this
@@ -386,22 +386,22 @@ namespace Infra.NFK.ObceSystemy
             case "XSLANAL":
               if (!xSlAnalHashSet.Contains(new Tuple<string, string>(ob.SySlow, s)))
               {
-                var xx = new XSlAnal(pardokGrupa.okresO.Value, ob.SySlow, s, opisSpinki.Left(35).Trim(),
+                var nowaAnalityka = new XSlAnal(pardokGrupa.okresO.Value, ob.SySlow, s, opisSpinki.Left(35).Trim(),
                   opisSpinki.Left(120).Trim(), 0, null, 'R', "Z importu", false, "IMPORT",
                   DateTime.Now, this.upr.Login, DateTime.Now);
-                xx.Dopisz();
-                xSlAnalHashSet.Add(new Tuple<string, string>(xx.sySlow, xx.syAnal));
+                nowaAnalityka.Dopisz();
+                xSlAnalHashSet.Add(new Tuple<string, string>(nowaAnalityka.sySlow, nowaAnalityka.syAnal));
               }
 
               break;
             case "XSLKTH":
               if (!xSlKthHashSet.Contains(new Tuple<string, string>(ob.SySlow, s)))
               {
-                XSlKth xx = new XSlKth(ob.SySlow, s, 'W', "",
+                XSlKth nowyKth = new XSlKth(ob.SySlow, s, 'W', "",
                   opisSpinki.Left(35).Trim(), opisSpinki.Left(35).Trim(),
                   "", "", "", "", "", "", -1, -1, "", "", "", "", false, "", "", "", "", "", "IMPORT", DateTime.Now, this.upr.Login, DateTime.Now);
-                xx.Dopisz();
-                xSlKthHashSet.Add(new Tuple<string, string>(xx.sySlow, xx.syKth));
+                nowyKth.Dopisz();
+                xSlKthHashSet.Add(new Tuple<string, string>(nowyKth.sySlow, nowyKth.syKth));
               }
 
               break;

@@ -1484,16 +1484,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 1);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa1 = new Str_Tab_Kwoty();
-                                    strwa1.T_Wartosc = doDDodatkowe.kwota1.Value;
-                                    strwa1.T_KwotaKod = "KW(DOD)";
-                                    strwa1.T_SyKlasyfKwotyFK = null;
-                                    strwa1.T_PozVat = null;
-                                    strwa1.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa1.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa1 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa1.T_Wartosc = doDDodatkowe.kwota1.Value;
+                                    kwotaDodatkowa1.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa1.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa1.T_PozVat = null;
+                                    kwotaDodatkowa1.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa1.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa1);
+                                        listaKwot.Add(kwotaDodatkowa1);
                                     }
                                     catch
                                     {
@@ -1509,16 +1509,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 2);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa2 = new Str_Tab_Kwoty();
-                                    strwa2.T_Wartosc = doDDodatkowe.kwota2.Value;
-                                    strwa2.T_KwotaKod = "KW(DOD)";
-                                    strwa2.T_SyKlasyfKwotyFK = null;
-                                    strwa2.T_PozVat = null;
-                                    strwa2.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa2.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa2 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa2.T_Wartosc = doDDodatkowe.kwota2.Value;
+                                    kwotaDodatkowa2.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa2.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa2.T_PozVat = null;
+                                    kwotaDodatkowa2.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa2.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa2);
+                                        listaKwot.Add(kwotaDodatkowa2);
                                     }
                                     catch
                                     {
@@ -1534,16 +1534,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 3);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa3 = new Str_Tab_Kwoty();
-                                    strwa3.T_Wartosc = doDDodatkowe.kwota3.Value;
-                                    strwa3.T_KwotaKod = "KW(DOD)";
-                                    strwa3.T_SyKlasyfKwotyFK = null;
-                                    strwa3.T_PozVat = null;
-                                    strwa3.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa3.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa3 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa3.T_Wartosc = doDDodatkowe.kwota3.Value;
+                                    kwotaDodatkowa3.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa3.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa3.T_PozVat = null;
+                                    kwotaDodatkowa3.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa3.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa3);
+                                        listaKwot.Add(kwotaDodatkowa3);
                                     }
                                     catch
                                     {
@@ -1559,16 +1559,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 4);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa4 = new Str_Tab_Kwoty();
-                                    strwa4.T_Wartosc = doDDodatkowe.kwota4.Value;
-                                    strwa4.T_KwotaKod = "KW(DOD)";
-                                    strwa4.T_SyKlasyfKwotyFK = null;
-                                    strwa4.T_PozVat = null;
-                                    strwa4.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa4.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa4 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa4.T_Wartosc = doDDodatkowe.kwota4.Value;
+                                    kwotaDodatkowa4.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa4.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa4.T_PozVat = null;
+                                    kwotaDodatkowa4.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa4.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa4);
+                                        listaKwot.Add(kwotaDodatkowa4);
                                     }
                                     catch
                                     {
@@ -1584,16 +1584,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 5);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa5 = new Str_Tab_Kwoty();
-                                    strwa5.T_Wartosc = doDDodatkowe.kwota5.Value;
-                                    strwa5.T_KwotaKod = "KW(DOD)";
-                                    strwa5.T_SyKlasyfKwotyFK = null;
-                                    strwa5.T_PozVat = null;
-                                    strwa5.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa5.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa5 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa5.T_Wartosc = doDDodatkowe.kwota5.Value;
+                                    kwotaDodatkowa5.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa5.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa5.T_PozVat = null;
+                                    kwotaDodatkowa5.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa5.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa5);
+                                        listaKwot.Add(kwotaDodatkowa5);
                                     }
                                     catch
                                     {
@@ -1609,16 +1609,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 6);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa6 = new Str_Tab_Kwoty();
-                                    strwa6.T_Wartosc = doDDodatkowe.kwota6.Value;
-                                    strwa6.T_KwotaKod = "KW(DOD)";
-                                    strwa6.T_SyKlasyfKwotyFK = null;
-                                    strwa6.T_PozVat = null;
-                                    strwa6.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa6.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa6 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa6.T_Wartosc = doDDodatkowe.kwota6.Value;
+                                    kwotaDodatkowa6.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa6.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa6.T_PozVat = null;
+                                    kwotaDodatkowa6.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa6.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa6);
+                                        listaKwot.Add(kwotaDodatkowa6);
                                     }
                                     catch
                                     {
@@ -1634,16 +1634,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 7);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa7 = new Str_Tab_Kwoty();
-                                    strwa7.T_Wartosc = doDDodatkowe.kwota7.Value;
-                                    strwa7.T_KwotaKod = "KW(DOD)";
-                                    strwa7.T_SyKlasyfKwotyFK = null;
-                                    strwa7.T_PozVat = null;
-                                    strwa7.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa7.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa7 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa7.T_Wartosc = doDDodatkowe.kwota7.Value;
+                                    kwotaDodatkowa7.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa7.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa7.T_PozVat = null;
+                                    kwotaDodatkowa7.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa7.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa7);
+                                        listaKwot.Add(kwotaDodatkowa7);
                                     }
                                     catch
                                     {
@@ -1659,16 +1659,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 8);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa8 = new Str_Tab_Kwoty();
-                                    strwa8.T_Wartosc = doDDodatkowe.kwota8.Value;
-                                    strwa8.T_KwotaKod = "KW(DOD)";
-                                    strwa8.T_SyKlasyfKwotyFK = null;
-                                    strwa8.T_PozVat = null;
-                                    strwa8.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa8.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa8 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa8.T_Wartosc = doDDodatkowe.kwota8.Value;
+                                    kwotaDodatkowa8.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa8.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa8.T_PozVat = null;
+                                    kwotaDodatkowa8.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa8.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa8);
+                                        listaKwot.Add(kwotaDodatkowa8);
                                     }
                                     catch
                                     {
@@ -1684,16 +1684,16 @@ namespace Infra.NFK.ObceSystemy
                                     new DateTime(prok, pmies, 1), 'N', 9);
                                 if (slDokObeKw != null)
                                 {
-                                    Str_Tab_Kwoty strwa9 = new Str_Tab_Kwoty();
-                                    strwa9.T_Wartosc = doDDodatkowe.kwota9.Value;
-                                    strwa9.T_KwotaKod = "KW(DOD)";
-                                    strwa9.T_SyKlasyfKwotyFK = null;
-                                    strwa9.T_PozVat = null;
-                                    strwa9.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
-                                    strwa9.T_Tresc = doDDodatkowe.tresc;
+                                    Str_Tab_Kwoty kwotaDodatkowa9 = new Str_Tab_Kwoty();
+                                    kwotaDodatkowa9.T_Wartosc = doDDodatkowe.kwota9.Value;
+                                    kwotaDodatkowa9.T_KwotaKod = "KW(DOD)";
+                                    kwotaDodatkowa9.T_SyKlasyfKwotyFK = null;
+                                    kwotaDodatkowa9.T_PozVat = null;
+                                    kwotaDodatkowa9.T_KwotaDoDekretacjiFK = slDokObeKw.kwotaDoDekretacjiFK;
+                                    kwotaDodatkowa9.T_Tresc = doDDodatkowe.tresc;
                                     try
                                     {
-                                        listaKwot.Add(strwa9);
+                                        listaKwot.Add(kwotaDodatkowa9);
                                     }
                                     catch
                                     {
@@ -1984,9 +1984,9 @@ namespace Infra.NFK.ObceSystemy
                                                 case "30Z(POPINIE)":
                                                 case "40Z(STOPINIE)":
                                                     {
-                                                        float liczPopinie = 0;
-                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam, out liczPopinie);
-                                                        pozDok.ProcentR = liczPopinie;
+                                                        float procentR = 0;
+                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam, out procentR);
+                                                        pozDok.ProcentR = procentR;
                                                         pozDok.KwotaPozBruttoR = Math.Round(pozDok.KwotaPozBrutto * (Convert.ToDecimal(pozDok.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
                                                         pozDok.KwotaPozNettoR = Math.Round(pozDok.KwotaPozNetto * (Convert.ToDecimal(pozDok.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
                                                         pozDok.KwotaPozVatR = Math.Round(pozDok.KwotaPozVat * (Convert.ToDecimal(pozDok.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
@@ -2436,9 +2436,9 @@ namespace Infra.NFK.ObceSystemy
                                                     break;
                                                 case "30Z(POPINIE)":
                                                     {
-                                                        float liczPopinie = 0;
-                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam,out liczPopinie );
-                                                        pozDokRow.ProcentR = liczPopinie;
+                                                        float procentR = 0;
+                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam,out procentR );
+                                                        pozDokRow.ProcentR = procentR;
                                                         pozDokRow.KwotaPozBruttoR = Math.Round(pozDokRow.KwotaPozBrutto * (Convert.ToDecimal(pozDokRow.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
                                                         pozDokRow.KwotaPozNettoR = Math.Round(pozDokRow.KwotaPozNetto * (Convert.ToDecimal(pozDokRow.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
                                                         pozDokRow.KwotaPozVatR = Math.Round(pozDokRow.KwotaPozVat * (Convert.ToDecimal(pozDokRow.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
@@ -2446,9 +2446,9 @@ namespace Infra.NFK.ObceSystemy
                                                     break;
                                                 case "40Z(STOPINIE)":
                                                     {
-                                                        float liczPopinie = 0;
-                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam, out liczPopinie);
-                                                        pozDokRow.ProcentR = liczPopinie;
+                                                        float procentR = 0;
+                                                        float.TryParse(FKParGlob.DajObiekt(okres.okresO, "20%VatOpN").tekstParam, out procentR);
+                                                        pozDokRow.ProcentR = procentR;
                                                         pozDokRow.KwotaPozBruttoR = Math.Round(pozDokRow.KwotaPozBrutto * (Convert.ToDecimal(pozDokRow.ProcentR) / 100), 2, MidpointRounding.AwayFromZero);
                                                         pozDokRow.KwotaPozNettoR = Math.Round(pozDokRow.KwotaPozNetto * (Convert.ToDecimal(pozDokRow.ProcentR) / 100),2,MidpointRounding.AwayFromZero);
                                                         pozDokRow.KwotaPozVatR = Math.Round(pozDokRow.KwotaPozVat * (Convert.ToDecimal(pozDokRow.ProcentR) / 100),2,MidpointRounding.AwayFromZero);

@@ -32,8 +32,8 @@ namespace Infra.NFK.ObceSystemy
         /// </summary>
         private bool Wczytaj_i_Dopisz_XML_RESET_do_DS_XIDOKDOD(string plik, DSObceSystemy ds, List<string> listBledneLinie, IRaportPostepu reporter)
         {
-            XNagObEw xie = XNagObEw.DajXNagObEw("KA");
-            bool badany = true;
+            XNagObEw nagObEwKA = XNagObEw.DajXNagObEw("KA");
+            bool wynik = true;
             // These counts are taken before anything is added, so the later Skip calls see only
             // the rows appended by this call and not rows already staged from earlier files.
             int xIDokDoD = ds.XIDokDoD.Count;
@@ -76,7 +76,7 @@ namespace Infra.NFK.ObceSystemy
                             // The account is left-padded with zeros to the configured symbol
                             // width. For example, with a width of 7, "123" becomes "0000123". A
                             // value already at or over the width is not changed.
-                            kontoOdbiorcy = dokFK.KontoOdbiorcy.Trim().PadLeft(xie.dlSymbUzyt.GetValueOrDefault(), '0');
+                            kontoOdbiorcy = dokFK.KontoOdbiorcy.Trim().PadLeft(nagObEwKA.dlSymbUzyt.GetValueOrDefault(), '0');
                             czyIstnieje = XSlKth.CzyIstnieje("KA".Trim(), kontoOdbiorcy?.Trim());
                         }
                     }
@@ -995,10 +995,10 @@ namespace Infra.NFK.ObceSystemy
                 // Only the message is kept. Rows added to ds before the failure are not removed
                 // here.
                 listBledneLinie.Add(ex.Message);
-                badany = false;
-                return badany;
+                wynik = false;
+                return wynik;
             }
-            return badany;
+            return wynik;
         }
 
         #endregion

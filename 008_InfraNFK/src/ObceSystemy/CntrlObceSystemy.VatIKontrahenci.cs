@@ -251,8 +251,8 @@ namespace Infra.NFK.ObceSystemy
         private bool Wczytaj_i_Dopisz_EXCEL_do_DS_XIDOKDOD(string plik, DSObceSystemy ds, List<string> listBledneLinie, IRaportPostepu reporter)
         {
             string ścieżkaBD = plik;
-            bool ustalik;
-            ustalik = true;
+            bool wynik;
+            wynik = true;
             DostepBd db =  FabrykaDostepu.DajDostepBd(
                 String.Format(
                     "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Extended Properties = \"Excel {1};HDR=YES\"; ",
@@ -304,10 +304,10 @@ namespace Infra.NFK.ObceSystemy
                 // The first failing row ends the whole read. Rows added before it stay in
                 // ds.XIDokDoD.
                 listBledneLinie.Add(bl.Message);
-                ustalik = false;
-                return ustalik;
+                wynik = false;
+                return wynik;
             }
-            return ustalik;
+            return wynik;
         }
 
         /// <summary>
@@ -356,8 +356,8 @@ namespace Infra.NFK.ObceSystemy
 
         private bool Wczytaj_i_Dopisz_DS_XSLKTHOBCY(string plik, DSObceSystemy ds, List<string> listBledneLinie, IRaportPostepu reporter)
         {
-            bool ustalik;
-            ustalik = true;
+            bool wynik;
+            wynik = true;
             string[] wierszeTxt = null;
             try
             {
@@ -392,8 +392,8 @@ namespace Infra.NFK.ObceSystemy
             catch (Exception bl)
             {
                 listBledneLinie.Add(bl.Message);
-                ustalik = false;
-                return ustalik;
+                wynik = false;
+                return wynik;
             }
             reporter.RaportWiadomosc(String.Format("Zapis danych z pliku {0}{1} Ilość wczytanych wierszy: {2}", plik.ToUpper(), Environment.NewLine, wierszeTxt.Length));
             // przygotuj sobie słownik XNagObEw
@@ -436,7 +436,7 @@ namespace Infra.NFK.ObceSystemy
                         if (nagOb == null)
                         {
                             listBledneLinie.Add("Brak w XNagObEw - " + okresOb?.Trim());
-                            ustalik = false;
+                            wynik = false;
                             continue;
                         }
                         DSNagOb.Add(okresOb?.Trim(), nagOb);
@@ -501,10 +501,10 @@ namespace Infra.NFK.ObceSystemy
             {
                 // An exception ends the whole file. Records added before it stay in ds.
                 listBledneLinie.Add(bl.Message);
-                ustalik = false;
-                return ustalik;
+                wynik = false;
+                return wynik;
             }
-            return ustalik;
+            return wynik;
         }
     }
 }

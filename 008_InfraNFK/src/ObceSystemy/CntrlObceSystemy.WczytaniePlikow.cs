@@ -711,12 +711,12 @@ namespace Infra.NFK.ObceSystemy
                             ).ToList();
 
                         //wyliczamy wskazane % VAT oraz kwoty netto i vat
-                        Dictionary<short, NettoVatBrutto> obraneProcVAT = DajProcVatIKwotyNettoVat(i_rowDokDod);
+                        Dictionary<short, NettoVatBrutto> pobraneProcVAT = DajProcVatIKwotyNettoVat(i_rowDokDod);
 
                         //wyliczamy rozrzut kwot netto i vat na pozycje dokumentu oraz korektę zaokrągleń na ostatnią pozycje
-                        foreach (short key in obraneProcVAT.Keys)
+                        foreach (short key in pobraneProcVAT.Keys)
                         {
-                            NettoVatBrutto wartosci = obraneProcVAT[key];
+                            NettoVatBrutto wartosci = pobraneProcVAT[key];
                             WyliczZaokragleniaWartosciVatIBruttoWarunkowoNetto(key, wartosci.Netto, wartosci.Vat, listapozdod, true, false);
                         }
 

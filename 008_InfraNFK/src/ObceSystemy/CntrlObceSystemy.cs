@@ -372,11 +372,11 @@ namespace Infra.NFK.ObceSystemy
                 }
 
                 // faktury wybrane
-                XIDokDoD[] xidoddww = XIDokDoD.DajObiektyNiePrzekazane(rok, pardokGrup.grupaDokRodzSystemu.Value, pardokGrup.podgrupaNrSystemu.Value);
+                XIDokDoD[] niePrzekazane = XIDokDoD.DajObiektyNiePrzekazane(rok, pardokGrup.grupaDokRodzSystemu.Value, pardokGrup.podgrupaNrSystemu.Value);
 
-                if (xidoddww != null && xidoddww.Length > 0)
+                if (niePrzekazane != null && niePrzekazane.Length > 0)
                 {
-                    foreach (XIDokDoD xdod in xidoddww)
+                    foreach (XIDokDoD xdod in niePrzekazane)
                     {
                         // Only documents with no analytics, or analytics made only of zeros, are
                         // filled from the foreign key. Example: "000" counts as empty.
@@ -508,18 +508,18 @@ namespace Infra.NFK.ObceSystemy
             }
             else
             {
-                XTabKonwXNagObEw xx = XTabKonwXNagObEw.DajObiekt_SySlowWe(symbolMagic);
-                if (xx != null)
+                XTabKonwXNagObEw konwersja = XTabKonwXNagObEw.DajObiekt_SySlowWe(symbolMagic);
+                if (konwersja != null)
                 {
-                    sySlowWe = xx.sySlowWy;
+                    sySlowWe = konwersja.sySlowWy;
                 }
                 else
                 {
                     // The new mapping is written at once, so later calls find it through the table
                     // even without ds.
                     sySlowWe = symbolMagic.Length == 1 ? "K" + symbolMagic : symbolMagic;
-                    xx = new XTabKonwXNagObEw(symbolMagic, symbolMagic, 'K', "", sySlowWe, 'K', "XSLKTH", "");
-                    xx.Dopisz();
+                    konwersja = new XTabKonwXNagObEw(symbolMagic, symbolMagic, 'K', "", sySlowWe, 'K', "XSLKTH", "");
+                    konwersja.Dopisz();
                 }
             }
             return sySlowWe;
@@ -605,10 +605,10 @@ namespace Infra.NFK.ObceSystemy
 
         internal void DopiszFKDokumenty(int okres, string symb)
         {
-            FKDokumenty forw = new FKDokumenty(okres, symb, symb, false, false, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
+            FKDokumenty rodzajDokumentu = new FKDokumenty(okres, symb, symb, false, false, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
             try
             {
-                forw.Dopisz();
+                rodzajDokumentu.Dopisz();
             }
             catch { /* jeżeli nie mozna to nie można*/ }
         }

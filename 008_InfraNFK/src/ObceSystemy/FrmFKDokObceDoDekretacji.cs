@@ -110,17 +110,17 @@ namespace Infra.NFK.ObceSystemy
 					raport.MoznaAnulowac = true;//tak tutaj, bo to też musi być wyrażone w postępie
 					raport.Logika = (Infra.Standardy.IRaportPostepu reporter) =>
 					{
-						List<string> kontaWickowanych = new List<string>();
+						List<string> kontaDoRozliczenia = new List<string>();
                         foreach (KluczDowodu kd in zapisaneDowody)
                         {
                             // Each saved document can return accounts that another already
                             // returned, so the list is de-duplicated and sorted before settling;
                             // it is empty when nothing was saved.
-                            kontaWickowanych.AddRange(cUzgadnianie.DajKontaDowoduDoAutomatycznegoRozliczeniaPrzyZapisieDowodu(kd));
+                            kontaDoRozliczenia.AddRange(cUzgadnianie.DajKontaDowoduDoAutomatycznegoRozliczeniaPrzyZapisieDowodu(kd));
                         }
-                        string[] kontaWickowanychTablica = kontaWickowanych.Distinct().ToArray();
-                        Array.Sort(kontaWickowanychTablica);
-                        return cUzgadnianie.AutomatycznieRozlicz(kontaWickowanychTablica, wszystkieWaluty, dataDo,reporter);
+                        string[] kontaDoRozliczeniaTablica = kontaDoRozliczenia.Distinct().ToArray();
+                        Array.Sort(kontaDoRozliczeniaTablica);
+                        return cUzgadnianie.AutomatycznieRozlicz(kontaDoRozliczeniaTablica, wszystkieWaluty, dataDo,reporter);
 					};
 					raport.ShowDialog(this);
 					// Abort carries the error raised inside Logika; only Cancel and normal

@@ -197,10 +197,10 @@ namespace Infra.NFK.ObceSystemy.FEPA
 
                 var defPlanKont = new DefinicjaPlanuKont(xokres.okresO, FKParGlob.DajZnakiSpecjalneKonta(xokres.okresO));
 
-                foreach (var byMiesiecDokBLocal in dane.GroupBy(d => d.Detale.RokMiesiac)
+                foreach (var grupaRokuMiesiaca in dane.GroupBy(d => d.Detale.RokMiesiac)
                     .Select(grupa => new { RokMiesiac = grupa.Key, Dane = grupa.ToList() }))
                 {
-                    var koniecMiesiaca = byMiesiecDokBLocal.RokMiesiac.KoniecMiesiaca;
+                    var koniecMiesiaca = grupaRokuMiesiaca.RokMiesiac.KoniecMiesiaca;
                     var rok = koniecMiesiaca.Year;
                     Int32 num;
 
@@ -219,12 +219,12 @@ namespace Infra.NFK.ObceSystemy.FEPA
                                 .Select(d => d.Info6);
 
                         int max = 0;
-                        foreach (var mni6 in maxNumerInfo6Dod)
+                        foreach (var info6 in maxNumerInfo6Dod)
                         {
                             Int32 info6num;
                             // Info6 values that are not plain integers are ignored when looking
                             // for the highest number.
-                            if (Int32.TryParse(mni6, out info6num))
+                            if (Int32.TryParse(info6, out info6num))
                             {
                                 max = Math.Max(info6num, max);
                             }
@@ -260,7 +260,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     // account, index), and each group becomes one position whose amount is the
                     // group's sum.
                     foreach (var poz in
-                        byMiesiecDokBLocal.Dane.Select(h => new { h, KontoWN = this.DajKontoWN(h, defPlanKont) })
+                        grupaRokuMiesiaca.Dane.Select(h => new { h, KontoWN = this.DajKontoWN(h, defPlanKont) })
                         .Select(a => new { a, KontoMA = this.DajKontoMA(a.h) })
                         .Select(a => new { a, Indeks = this.DajIndeks(a.a.h) })
                         .GroupBy(a => new { KontoWN = a.a.a.KontoWN, KontoMA = a.a.KontoMA, Indeks = a.Indeks }, a => a.a.a.h)

@@ -78,9 +78,9 @@ namespace Infra.NFK.ObceSystemy.FEPA
 
                 Dictionary<int, int> liczniki = new Dictionary<int, int>();
                 DefinicjaPlanuKont defPlanKonta = new DefinicjaPlanuKont(xokres.okresO, FKParGlob.DajZnakiSpecjalneKonta(xokres.okresO));
-                foreach (var obraToRok in grupyRRMM)
+                foreach (var grupaRokuMiesiaca in grupyRRMM)
                 {
-                    var data = obraToRok.RokMiesiac.KoniecMiesiaca;
+                    var data = grupaRokuMiesiaca.RokMiesiac.KoniecMiesiaca;
                     var rok = data.Year;
                     int licznikRok;
                     // The first month of a given year seeds the counter from the higher of the
@@ -95,9 +95,9 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         foreach (var x in obceSpis )
                         {
                             // Info6 values that are not integers are ignored when seeding.
-                            if(int.TryParse(x, out int xx))
+                            if(int.TryParse(x, out int numer))
                             { 
-                                i = Math.Max(xx, i);
+                                i = Math.Max(numer, i);
                             }
                         }
                         licznikRok = Math.Max(i, max);
@@ -132,7 +132,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         // Detail lines are summed per inventory account, so the debit document has
                         // one line per distinct WN account regardless of how many receipts feed
                         // it.
-                        var grupyWiersze = (from n in obraToRok.Dane
+                        var grupyWiersze = (from n in grupaRokuMiesiaca.Dane
                                             let konto_n = DajKontoWN(n, defPlanKonta)
                                             group n by konto_n into grupa
                                             select new { KontoWN = grupa.Key, Dane = grupa.ToList() }).ToList();
@@ -182,7 +182,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         // Grouping by receipt number, date, supplier analytic, pairing number and
                         // account gives one credit line per receipt; details of the same receipt
                         // are summed into it.
-                        var grupyWiersze = (from h in obraToRok.Dane
+                        var grupyWiersze = (from h in grupaRokuMiesiaca.Dane
                                             group h by new { h.Head.NumerDokumentu, h.Head.DataDokumentu, h.Head.AnalitykaMA, NrPary = DajNrParyMA(h, info1), KontoMA = DajKontoMA(h, defPlanKonta) } into grupa
                                             select new { Naglowek = grupa.Key, Dane = grupa.ToList() }).ToList();
                         int l = 1;
