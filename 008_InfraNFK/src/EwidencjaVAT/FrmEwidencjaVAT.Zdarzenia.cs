@@ -122,10 +122,10 @@ namespace Infra.NFK.EwidencjaVAT
                 {
                     // The combo value has the form "P|symbol" or "G|symbol". Element 0 selects the
                     // presentation flag and element 1 is the template symbol, so a value without
-                    // '|' would throw on wis[1].
-                    String[] wis = cmbWzorzecKartoteki.SelectedValue.ToString().Split(new Char[]{'|'});
-                    wzorPrezentacji = wis[0] == "P";
-                    wzorzec = wis[1];
+                    // '|' would throw on czesciWzorca[1].
+                    String[] czesciWzorca = cmbWzorzecKartoteki.SelectedValue.ToString().Split(new Char[]{'|'});
+                    wzorPrezentacji = czesciWzorca[0] == "P";
+                    wzorzec = czesciWzorca[1];
                 }
                 FKVATWzorce wzorzecD = cZarzadzanie.DajWzorzecWydrukowEwVAT(wzorzec,
                         RodzajEwVAT, wzorPrezentacji);

@@ -236,15 +236,15 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
 
                     if (powtarzajNiezgodnosci)
                     {
-                        var wartoscKoluwy = wierszDane[kolumna.DataIndex];
-                        if (wartoscKoluwy != null)
+                        var wartoscKolumny = wierszDane[kolumna.DataIndex];
+                        if (wartoscKolumny != null)
                         {
-                            var wartoscKoluwyPoprzedniej = wierszDanePoprzedni[kolumna.DataIndex];
+                            var wartoscKolumnyPoprzedniej = wierszDanePoprzedni[kolumna.DataIndex];
 
                             // Blanking only clears the text; the cell still draws normally unless
                             // it is the Zgodnosc column, whose default rendering is suppressed by
                             // drawing background and border only.
-                            if (wartoscKoluwy.Equals(wartoscKoluwyPoprzedniej))
+                            if (wartoscKolumny.Equals(wartoscKolumnyPoprzedniej))
                             {
                                 e.Text = "";
                                 if (kolumna == kolumnaZgodnosc)

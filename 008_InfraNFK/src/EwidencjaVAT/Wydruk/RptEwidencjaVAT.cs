@@ -415,7 +415,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			double marginesLewoTwips = 200;
 			double marginesPrawoTwips = 200;
 			float minimalnyRozmiarCzcionki = 6f;
-			float preferowaniyRozmiarCzcionki = 8.5f;
+			float preferowanyRozmiarCzcionki = 8.5f;
 
 			//Jezeli obiekt formatu został określony to pobieramy z niego wartości
 			if (wydrukFormat != null)
@@ -427,7 +427,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 				if (wydrukFormat.marginesLewo.HasValue) { marginesLewoTwips = SkalowanieRaportow.InchesToTwips(SkalowanieRaportow.MmToInch(Convert.ToDouble(wydrukFormat.marginesLewo.Value))); }
 				if (wydrukFormat.marginesPrawo.HasValue) { marginesPrawoTwips = SkalowanieRaportow.InchesToTwips(SkalowanieRaportow.MmToInch(Convert.ToDouble(wydrukFormat.marginesPrawo.Value))); }
 				if (wydrukFormat.czcionkaMinimalnaPt.HasValue) { minimalnyRozmiarCzcionki = Convert.ToSingle(wydrukFormat.czcionkaMinimalnaPt.Value); }
-				if (wydrukFormat.czcionkaPreferowanaPt.HasValue) { preferowaniyRozmiarCzcionki = Convert.ToSingle(wydrukFormat.czcionkaPreferowanaPt.Value); }
+				if (wydrukFormat.czcionkaPreferowanaPt.HasValue) { preferowanyRozmiarCzcionki = Convert.ToSingle(wydrukFormat.czcionkaPreferowanaPt.Value); }
 			}
 
 			//marginesy
@@ -443,9 +443,9 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			}
 
 			//raport do rozmiarów preferowanych
-			if (rptDetale.Font.Size < preferowaniyRozmiarCzcionki)
+			if (rptDetale.Font.Size < preferowanyRozmiarCzcionki)
 			{
-				double wspSkalCzcionki = preferowaniyRozmiarCzcionki / rptDetale.Font.Size;
+				double wspSkalCzcionki = preferowanyRozmiarCzcionki / rptDetale.Font.Size;
 				SkalujCzcionkeDoWspolczynnika(wspSkalCzcionki, false);
 			}
 

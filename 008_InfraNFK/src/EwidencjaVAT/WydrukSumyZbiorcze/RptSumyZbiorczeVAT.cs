@@ -275,34 +275,34 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
                 menNaglowkiDol.DodajKolumne(kol);
 
                 //numerki
-                var k2 = new KolumnaStala("nr" + i, (i + 1).ToString());
-                k2.MarginesLewo = 50;
-                k2.MarginesPrawo = 50;
-                k2.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.CenterBottom;
+                var kolNumer = new KolumnaStala("nr" + i, (i + 1).ToString());
+                kolNumer.MarginesLewo = 50;
+                kolNumer.MarginesPrawo = 50;
+                kolNumer.Wyrownanie = C1.Win.C1Report.FieldAlignEnum.CenterBottom;
 
-                menNumery.DodajKolumne(k2);
+                menNumery.DodajKolumne(kolNumer);
 
                 //wartości
-                var k3 = new KolumnaWyliczana("det " + k.ColumnName, k.ColumnName);
-                k3.MarginesLewo = 50;
-                k3.MarginesPrawo = 50;
+                var kolWartosc = new KolumnaWyliczana("det " + k.ColumnName, k.ColumnName);
+                kolWartosc.MarginesLewo = 50;
+                kolWartosc.MarginesPrawo = 50;
                 if (k.DataType == typeof(String))
                 {
-                    k3.Wyrownanie = FieldAlignEnum.LeftTop;
+                    kolWartosc.Wyrownanie = FieldAlignEnum.LeftTop;
                 }
                 else
                 {
-                    k3.Wyrownanie = FieldAlignEnum.RightTop;
+                    kolWartosc.Wyrownanie = FieldAlignEnum.RightTop;
 
                     if (k.DataType == typeof(decimal))
                     {
                         // Decimal amounts are printed with two decimals. Strings go left and other
                         // values go right.
-                        k3.Format = "N2";
+                        kolWartosc.Format = "N2";
                     }
                 }
 
-                menDetaleSumy.DodajKolumne(k3);
+                menDetaleSumy.DodajKolumne(kolWartosc);
 
                 i++;
             }
@@ -376,8 +376,8 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             // the first amount column and runs to the right edge.
             var lewaPierwszaKolumna = menNaglowkiDol.Kolumny.Skip(3).First().ObszarKolumny.Left;
 
-            var widtLnSrodek = szerokoscObszaruObliczonaZKolumn - lewaPierwszaKolumna;
-            RptNaglowekPoleLiniaSrodek.Width = widtLnSrodek;
+            var szerokoscLiniiSrodek = szerokoscObszaruObliczonaZKolumn - lewaPierwszaKolumna;
+            RptNaglowekPoleLiniaSrodek.Width = szerokoscLiniiSrodek;
             RptNaglowekPoleLiniaSrodek.Left = lewaPierwszaKolumna;
 
 
@@ -485,14 +485,14 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             }
             else if (parametryRaportu.OkresRodzaj == OkresVATRodzajEnum.OkresPodatkowy)
             {
-                string napisTypKworOkres;
+                string napisTypOkresu;
                 if (parametryRaportu.OkresOkres == OkresVATOkresEnum.Miesiac)
                 {
-                    napisTypKworOkres = cWydruk.DajTekst(18).ToLower();
+                    napisTypOkresu = cWydruk.DajTekst(18).ToLower();
                 }
                 else
                 {
-                    napisTypKworOkres = cWydruk.DajTekst(19);
+                    napisTypOkresu = cWydruk.DajTekst(19);
                 }
                 string napisOkresu;
                 if (parametryRaportu.OkresOkres == OkresVATOkresEnum.Miesiac)
@@ -518,7 +518,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
                         napisOkresu = "(BRAK)";
                     }
                 }
-                RaportWyboruPoleOkresRaportu.Text = $"{cWydruk.DajTekst(9995)} {cWydruk.DajTekst(17).ToLower()} {napisTypKworOkres} {napisOkresu}";
+                RaportWyboruPoleOkresRaportu.Text = $"{cWydruk.DajTekst(9995)} {cWydruk.DajTekst(17).ToLower()} {napisTypOkresu} {napisOkresu}";
             }
 
             var sbDok = new StringBuilder();
