@@ -357,17 +357,17 @@ namespace Infra.NFK.ObceSystemy
                     // since both are keyed by sySlow and syKth.
                     slKth.Dopisz();
 
-                    XSlKthInfo tmp2 = new XSlKthInfo();
-                    tmp2.syInfo = "901KluczObcy";
-                    tmp2.sySlow = slKth.sySlow?.Trim();
-                    tmp2.syKth = slKth.syKth?.Trim();
-                    tmp2.info1War = slKthObcy.analitykaKlucz?.Trim();
-                    tmp2.info2War = "";
-                    tmp2.tabela = "XSlKthInfo";
-                    tmp2.grupaInfo = "Wymiana";
-                    tmp2.opis = slKthObcy.nazwaSkr?.Trim();
-                    if (!XSlKthInfo.CzyIstnieje(tmp2.sySlow?.Trim(), tmp2.syKth?.Trim(), tmp2.syInfo?.Trim()))
-                        tmp2.Dopisz();
+                    XSlKthInfo infoKluczObcy = new XSlKthInfo();
+                    infoKluczObcy.syInfo = "901KluczObcy";
+                    infoKluczObcy.sySlow = slKth.sySlow?.Trim();
+                    infoKluczObcy.syKth = slKth.syKth?.Trim();
+                    infoKluczObcy.info1War = slKthObcy.analitykaKlucz?.Trim();
+                    infoKluczObcy.info2War = "";
+                    infoKluczObcy.tabela = "XSlKthInfo";
+                    infoKluczObcy.grupaInfo = "Wymiana";
+                    infoKluczObcy.opis = slKthObcy.nazwaSkr?.Trim();
+                    if (!XSlKthInfo.CzyIstnieje(infoKluczObcy.sySlow?.Trim(), infoKluczObcy.syKth?.Trim(), infoKluczObcy.syInfo?.Trim()))
+                        infoKluczObcy.Dopisz();
                     kontaBankowe.DopiszKontoBankoweJesliBrak(slKth.sySlow, slKth.syKth, slKthObcy.kontoBankowe, slKthObcy.bank1);
                 }
 

@@ -72,9 +72,9 @@ namespace Infra.NFK.ObceSystemy.FEPA
                 // Inner join: a header with no detail lines, or a detail whose NumerDokumentu
                 // matches no header, is dropped without a message. A header with several details
                 // yields several pairs, summed later.
-                var result2 = (from head in naglowki join detail in detale on head.NumerDokumentu equals detail.NumerDokumentu select new PZDane { Head = head, Detale = detail }).ToList();
+                var dane = (from head in naglowki join detail in detale on head.NumerDokumentu equals detail.NumerDokumentu select new PZDane { Head = head, Detale = detail }).ToList();
 
-                var grupyRRMM = (from x in result2 group x by x.Head.RokMiesiac into grupa select new { RokMiesiac = grupa.Key, Dane = grupa.ToList() }).ToList();
+                var grupyRRMM = (from x in dane group x by x.Head.RokMiesiac into grupa select new { RokMiesiac = grupa.Key, Dane = grupa.ToList() }).ToList();
 
                 Dictionary<int, int> liczniki = new Dictionary<int, int>();
                 DefinicjaPlanuKont defPlanKonta = new DefinicjaPlanuKont(xokres.okresO, FKParGlob.DajZnakiSpecjalneKonta(xokres.okresO));
