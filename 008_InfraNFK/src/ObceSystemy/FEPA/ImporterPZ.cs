@@ -260,8 +260,8 @@ namespace Infra.NFK.ObceSystemy.FEPA
         {
             try
             {
-                if (!string.IsNullOrEmpty(dane.Head.NrFaktruyZakupowejLubPZ) && dane.Head.NrFaktruyZakupowejLubPZ.Length > 1)
-                    return dane.Head.NrFaktruyZakupowejLubPZ;
+                if (!string.IsNullOrEmpty(dane.Head.NrFakturyZakupowejLubPZ) && dane.Head.NrFakturyZakupowejLubPZ.Length > 1)
+                    return dane.Head.NrFakturyZakupowejLubPZ;
                 return info1 + "-" + dane.Head.NumerDokumentu;
             }
             catch(Exception ex)
@@ -276,7 +276,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
             public string NumerDokumentu { get; set; }
             public string AnalitykaMA { get; set; }
             public DateTime DataDokumentu { get; set; }
-            public string NrFaktruyZakupowejLubPZ { get; set; }
+            public string NrFakturyZakupowejLubPZ { get; set; }
             /// <summary>
             /// Computed on each access from DataDokumentu; used as the month grouping key, so
             /// RokMiesiac equality decides which headers share documents.
@@ -302,7 +302,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                     ,NumerDokumentu = liniaSprawdzona[1]
                     , AnalitykaMA = liniaSprawdzona[2]
                     , DataDokumentu = StrToDateTime(liniaSprawdzona[3]).Value
-                    , NrFaktruyZakupowejLubPZ = liniaSprawdzona[4]
+                    , NrFakturyZakupowejLubPZ = liniaSprawdzona[4]
 
 
                 };
