@@ -40,19 +40,19 @@ namespace Infra.Mandaty.Decyzje
             DateTime? dotrz  = (dtpDataOtrz.Value.Year > 1800 ? dtpDataOtrz.Value : new DateTime?());
             DateTime? terplat = (dtpTermPlat.Value.Year > 1800 ? dtpTermPlat.Value : new DateTime?());
             Decimal?  kwotdec = (decimal)nudKwotaDec.Value;
-            string  Nrk = "";
+            string  nrPary = "";
             string  nrKonta = txtNrKonta.Text;
             Boolean? wskOdw = chkOdwolanie.Checked;
-            DateTime? ododwwpl = (dtpOdwolanieDataWpl.Value.Year > 1800 ? dtpOdwolanieDataWpl.Value : new DateTime?());
-            DateTime? ododdata = (dtpOdwolanieDataRozst.Value.Year > 1800 ? dtpOdwolanieDataRozst.Value : new DateTime?());
-            DateTime? ododterm = (dtpOdwolanieTermPlat.Value.Year > 1800 ? dtpOdwolanieTermPlat.Value : new DateTime?());
-            DateTime? oododdorec = (dtpOdwolanieDataDoreczenia.Value.Year > 1800 ? dtpOdwolanieDataDoreczenia.Value : new DateTime?());
-            String    odododst = cmbOdwolanieRoztrzygniecie.Text;
+            DateTime? odwDataWpl = (dtpOdwolanieDataWpl.Value.Year > 1800 ? dtpOdwolanieDataWpl.Value : new DateTime?());
+            DateTime? odwDataRozst = (dtpOdwolanieDataRozst.Value.Year > 1800 ? dtpOdwolanieDataRozst.Value : new DateTime?());
+            DateTime? odwTermPlat = (dtpOdwolanieTermPlat.Value.Year > 1800 ? dtpOdwolanieTermPlat.Value : new DateTime?());
+            DateTime? odwDataDoreczenia = (dtpOdwolanieDataDoreczenia.Value.Year > 1800 ? dtpOdwolanieDataDoreczenia.Value : new DateTime?());
+            String    odwRozst = cmbOdwolanieRoztrzygniecie.Text;
             String    odGITD = txtOdwolanieNrDecGITD.Text;
             // An empty amount editor gives null rather than zero.
             Decimal?  odwkwotdec = (nudOdwolanieKwotaDec.Text != "" ? nudOdwolanieKwotaDec.Value : new Decimal?());
             Boolean? wskSad = chkSad.Checked;
-            DateTime? sadddotrz = (dtpSadDataRozstrzygniecia.Value.Year > 1800 ? dtpSadDataRozstrzygniecia.Value : new DateTime?());
+            DateTime? sadDataRozst = (dtpSadDataRozstrzygniecia.Value.Year > 1800 ? dtpSadDataRozstrzygniecia.Value : new DateTime?());
             DateTime? sadterm = (dtpSadTermPlat.Value.Year > 1800 ? dtpSadTermPlat.Value : new DateTime?());
             String sadst = cmbSadRoztrzygniecie.Text;
             Decimal? sadkwotdec = (nudSadKwotaDec.Text != "" ? nudSadKwotaDec.Value : new Decimal?());
@@ -80,8 +80,8 @@ namespace Infra.Mandaty.Decyzje
             string uwtyt = this.uwagiTytul;
             DateTime? przedau = dtpDataPrzedawnienia.Text != ""?dtpDataPrzedawnienia.Value:new DateTime?();
             // The decision records the logged-in operator and the current time.
-            MDTDecyzje decyzja = new MDTDecyzje(pdluznik, ndm, nm, dd, dwpr, dotrz, terplat, kwotdec, Nrk, nrKonta, wskOdw, ododwwpl, ododdata,
-                ododterm, oododdorec, odododst, odGITD, odwkwotdec, wskSad, sadddotrz, sadterm, sadst, sadkwotdec, wskWstrzym, wskRaty,
+            MDTDecyzje decyzja = new MDTDecyzje(pdluznik, ndm, nm, dd, dwpr, dotrz, terplat, kwotdec, nrPary, nrKonta, wskOdw, odwDataWpl, odwDataRozst,
+                odwTermPlat, odwDataDoreczenia, odwRozst, odGITD, odwkwotdec, wskSad, sadDataRozst, sadterm, sadst, sadkwotdec, wskWstrzym, wskRaty,
                 ratydwplywu, ratydrozst, ratyrozst, ratykwota, wskTyt, tytkwota, tytdata, tytNrTyt, uw, wskodsetki,data,skutczyn,
                 stopodset,nrpostsad,uwupom,uwGITD,uwsad,uwulga,uwtyt,przedau,
                 permissions.Login, DateTime.Now);
