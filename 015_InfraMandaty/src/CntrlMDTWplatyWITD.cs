@@ -65,7 +65,7 @@ namespace Infra.Mandaty
 
             try
             {
-                decimal odsetkiDycho = MDTWplatySzczegolyWITD.DajSumeOdsetek(decyzja, wplata.data.Value);
+                decimal odsetkiNaliczone = MDTWplatySzczegolyWITD.DajSumeOdsetek(decyzja, wplata.data.Value);
 
                 MDTUpomnieniaWITD.DajWszystkoAktywne(decyzja, wplata.data.Value, dane); //pobiera aktywne upomnienia na datę wpłaty
                 Infra.Mandaty.OdsetkiWITD.CntrlOdsetkiWITD cntrlO = new Infra.Mandaty.OdsetkiWITD.CntrlOdsetkiWITD(upr, okres);
@@ -201,7 +201,7 @@ namespace Infra.Mandaty
                                     if (dataDo2 < pierwsza.DataRaty)
                                     {
                                         decimal dozaplaty = MDTWplatySzczegolyWITD.DajKwoteZaleglaNaDzien(decyzja, decyzja.dataRozstRaty.Value) - MDTUpomnieniaWITD.DajSumeKosztowUpomnienia(decyzja.nrDec);
-                                        odsetkiBezAliokacjiWplat = cntrlO.NaliczOdsetki(odsetkiDycho, dozaplaty, dataDo2, dataNaDzien2, "N", niePrzesuwaj, pominProg);
+                                        odsetkiBezAliokacjiWplat = cntrlO.NaliczOdsetki(odsetkiNaliczone, dozaplaty, dataDo2, dataNaDzien2, "N", niePrzesuwaj, pominProg);
                                         // Interest already booked is subtracted, so only the part
                                         // not yet paid is charged again.
                                         odsetkiBezAliokacjiWplat -= MDTWplatySzczegolyWITD.DajSumeOdsetek(decyzja, wplata.data.Value);
@@ -267,25 +267,25 @@ namespace Infra.Mandaty
                                             dataNa2 = decyzja.dataKoniecOdsetek.Value;
 
                                         if (decyzja.CzyWymagalna() && decyzja.wskOdsetki.Value)
-                                            zostaloOdsetek = cntrlO.NaliczOdsetki(odsetkiDycho, doSplaty, dataOd2, dataNa2, "N", niePrzesuwaj, pominProg);
+                                            zostaloOdsetek = cntrlO.NaliczOdsetki(odsetkiNaliczone, doSplaty, dataOd2, dataNa2, "N", niePrzesuwaj, pominProg);
 
                                         d = 198;
-                                        decimal corUS = decimal.One;
+                                        decimal proporcja = decimal.One;
 
                                         //dolicz do JUS-a
                                         if (zostaloWplaty < (doSplaty + zostaloOdsetek))
-                                            corUS = (doSplaty + zostaloOdsetek) / doSplaty;
+                                            proporcja = (doSplaty + zostaloOdsetek) / doSplaty;
 
                                         d = 205;
                                         // Rounding to 2 places away from zero happens only on the
                                         // instalment share. Interest takes the exact remainder, so
                                         // the two always add up to what was left.
-                                        decimal doRaty = corUS != decimal.One ? Math.Round(zostaloWplaty / corUS, 2, MidpointRounding.AwayFromZero) : Math.Min(zostaloWplaty, doSplaty);
+                                        decimal doRaty = proporcja != decimal.One ? Math.Round(zostaloWplaty / proporcja, 2, MidpointRounding.AwayFromZero) : Math.Min(zostaloWplaty, doSplaty);
                                         // When the payment covers everything, interest gets the
                                         // whole computed amount. That is not capped by
                                         // zostaloWplaty, so the remaining payment can still be
                                         // enough only because of the check above.
-                                        decimal doOdsetek = corUS != decimal.One ? zostaloWplaty - doRaty : zostaloOdsetek;
+                                        decimal doOdsetek = proporcja != decimal.One ? zostaloWplaty - doRaty : zostaloOdsetek;
 
                                         if (!tylkoNaliczOdsetki)
                                         {
@@ -320,7 +320,7 @@ namespace Infra.Mandaty
                                                 dataNa2 = decyzja.dataKoniecOdsetek.Value;
 
                                             d = 277;
-                                            odsetkiOdDluznychRat += cntrlO.NaliczOdsetki(odsetkiDycho, doSplaty, dataOd2, dataNa2, "N", niePrzesuwaj, pominProg);
+                                            odsetkiOdDluznychRat += cntrlO.NaliczOdsetki(odsetkiNaliczone, doSplaty, dataOd2, dataNa2, "N", niePrzesuwaj, pominProg);
 
                                             decimal sumaOdsetekRat = MDTWplatySzczegolyWITD.DajSumeOdsetekRat(decyzja, dataNa2);
 
@@ -403,7 +403,7 @@ namespace Infra.Mandaty
                                 d = 366;
                                 try
                                 {
-                                    odsetki = cntrlO.NaliczOdsetki(odsetkiDycho, kwotaDoZaplaty, dataDo, naDzien2, "N", niePrzesuwaj, pominProg);
+                                    odsetki = cntrlO.NaliczOdsetki(odsetkiNaliczone, kwotaDoZaplaty, dataDo, naDzien2, "N", niePrzesuwaj, pominProg);
                                 }
                                 catch (Exception dblEx)
                                 {
@@ -418,14 +418,14 @@ namespace Infra.Mandaty
                             }
 
                             d = 370;
-                            decimal coro = decimal.One;
+                            decimal proporcja = decimal.One;
 
                             //dolicz do JUS-a za odroczenie
                             if (zostaloWplaty < (kwotaDoZaplaty + odsetki))
-                                coro = (kwotaDoZaplaty + odsetki) / kwotaDoZaplaty;
+                                proporcja = (kwotaDoZaplaty + odsetki) / kwotaDoZaplaty;
 
-                            decimal doRaty2 = coro != decimal.One ? Math.Round(zostaloWplaty / coro, 2, MidpointRounding.AwayFromZero) : Math.Min(zostaloWplaty, kwotaDoZaplaty);
-                            decimal doOdsetek2 = coro != decimal.One ? zostaloWplaty - doRaty2 : odsetki;
+                            decimal doRaty2 = proporcja != decimal.One ? Math.Round(zostaloWplaty / proporcja, 2, MidpointRounding.AwayFromZero) : Math.Min(zostaloWplaty, kwotaDoZaplaty);
+                            decimal doOdsetek2 = proporcja != decimal.One ? zostaloWplaty - doRaty2 : odsetki;
 
                             DateTime? dataDlaRaty = decyzja.TerminPlatnosciPoZmianach(wplata.data);
 

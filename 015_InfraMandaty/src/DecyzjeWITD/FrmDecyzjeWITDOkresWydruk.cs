@@ -46,7 +46,7 @@ namespace Infra.Mandaty.DecyzjeWITD
                     MDTDecyzjeWITD dec = MDTDecyzjeWITD.DataRow2MDTDecyzjeWITD(ds.MDTDecyzjeWITD[i]);
                     // Interest already charged up to dataDo; passed to NaliczOdsetki as its first
                     // argument.
-                    decimal odsetkiNaLiczone = MDTWplatySzczegolyWITD.DajSumeOdsetek(dec, dataDo);
+                    decimal odsetkiNaliczone = MDTWplatySzczegolyWITD.DajSumeOdsetek(dec, dataDo);
                     
                     try
                     {
@@ -57,7 +57,7 @@ namespace Infra.Mandaty.DecyzjeWITD
                         MDTUpomnieniaOdsetkiWITD upomnienieOdsetki = MDTUpomnieniaOdsetkiWITD.DajObiektOdsetki(ds.MDTDecyzjeWITD[i].NrDec, upomnienieAktywne.nrUpomnienia);
                         MDTUpomnieniaOdsetkiWITD nalOdsetki = MDTUpomnieniaOdsetkiWITD.DajObiektOdsetki(ds.MDTDecyzjeWITD[i].NrDec, upomnienieAktywne.nrUpomnienia);
 
-                        ds.MDTDecyzjeWITD[i].Odsetki = cntrlOdsetki.NaliczOdsetki(odsetkiNaLiczone, nalOdsetki.naleznosc.Value, DateTime.Today, upomnienieOdsetki.dataOd.Value, "N", false, false);
+                        ds.MDTDecyzjeWITD[i].Odsetki = cntrlOdsetki.NaliczOdsetki(odsetkiNaliczone, nalOdsetki.naleznosc.Value, DateTime.Today, upomnienieOdsetki.dataOd.Value, "N", false, false);
                
                     }
                     catch
@@ -67,7 +67,7 @@ namespace Infra.Mandaty.DecyzjeWITD
                             // Fallback: amount after changes minus payments net of Upom, counted
                             // from the payment deadline. Example: 1000 - (300 - 50) = 750. Both
                             // paths count up to today, not dataDo.
-                            ds.MDTDecyzjeWITD[i].Odsetki = cntrlOdsetki.NaliczOdsetki(odsetkiNaLiczone,dec.KwotaDecyzjiPoZmianach()-(dec.Zaplacono()-ds.MDTDecyzjeWITD[i].Upom) , DateTime.Today, dec.TerminPlatnosciPoZmianach().Value, "N", false, false);
+                            ds.MDTDecyzjeWITD[i].Odsetki = cntrlOdsetki.NaliczOdsetki(odsetkiNaliczone,dec.KwotaDecyzjiPoZmianach()-(dec.Zaplacono()-ds.MDTDecyzjeWITD[i].Upom) , DateTime.Today, dec.TerminPlatnosciPoZmianach().Value, "N", false, false);
                         }
                         catch
                         {
