@@ -500,16 +500,16 @@ namespace Infra.Mandaty.Decyzje
                     binaryWriter.Write(fil.dokument);
                     binaryWriter.Close();
 
-                    string acrobarPath = (string)Registry.GetValue(@"HKEY_CLASSES_ROOT\Software\Adobe\Acrobat\Exe", null, string.Empty);
-                    System.Diagnostics.Process proc = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(acrobarPath, "\"" + tmpFile.FullName + "\""));
+                    string acrobatPath = (string)Registry.GetValue(@"HKEY_CLASSES_ROOT\Software\Adobe\Acrobat\Exe", null, string.Empty);
+                    System.Diagnostics.Process proc = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(acrobatPath, "\"" + tmpFile.FullName + "\""));
 
                     // The method blocks until the viewer process exits so that changes made in it
                     // are in the file when it is read back below.
                     proc.WaitForExit();
-                    var plikek =tmpFile.OpenRead();
-                    BinaryReader fileReader = new BinaryReader(plikek);
-                    byte[] plik = new byte[plikek.Length];
-                    int fileLength = Convert.ToInt32(plikek.Length);
+                    var fileStream =tmpFile.OpenRead();
+                    BinaryReader fileReader = new BinaryReader(fileStream);
+                    byte[] plik = new byte[fileStream.Length];
+                    int fileLength = Convert.ToInt32(fileStream.Length);
                     plik = fileReader.ReadBytes(fileLength);
                     fileReader.Close();
                     if (tmpFile.Exists) tmpFile.Delete();

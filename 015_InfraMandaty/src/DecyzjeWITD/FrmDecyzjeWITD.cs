@@ -505,7 +505,7 @@ namespace Infra.Mandaty.DecyzjeWITD
 		{
 			// The global parameter arrives as text and is compared with "true" ignoring case. The
 			// default is false.
-			string epif = MDTParGlob.DajWartoscParametru("01TytEPOD_", false.ToString());
+			string appEPOD = MDTParGlob.DajWartoscParametru("01TytEPOD_", false.ToString());
 			MDTTytulyWITD tytul = MDTTytulyWITD.DajObiekt(decyzja.nrDec);
 			if (tytul != null)
 			{
@@ -521,7 +521,7 @@ namespace Infra.Mandaty.DecyzjeWITD
 					}
 					catch
 					{}
-				if (epif.ToLower() == true.ToString().ToLower() && doc != null && doc.StartsWith("eTW"))
+				if (appEPOD.ToLower() == true.ToString().ToLower() && doc != null && doc.StartsWith("eTW"))
 				{
 					TW1FormWITD frmTW1 = new TW1FormWITD();
 					frmTW1.FillTW1(decyzja, this.upr, this, okres, null);
@@ -550,16 +550,16 @@ namespace Infra.Mandaty.DecyzjeWITD
 					
 					System.IO.FileStream fs = fileInfo.OpenRead();
 					System.IO.BinaryReader br = new System.IO.BinaryReader(fs);
-					byte[] newKsiazka = new byte[fs.Length];
+					byte[] plik = new byte[fs.Length];
 					int    numBytes = Convert.ToInt32(fs.Length);
-					newKsiazka = br.ReadBytes(numBytes);
+					plik = br.ReadBytes(numBytes);
 					br.Close();
 					if (fileInfo.Exists)
 						fileInfo.Delete();
 
 					// The file, possibly edited, replaces the stored document. It is saved with
 					// the current login and time.
-					tytul.dokument = newKsiazka;
+					tytul.dokument = plik;
 					try
 					{
 						tytul.oper       = upr.Login;
