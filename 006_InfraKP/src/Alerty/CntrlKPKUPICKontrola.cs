@@ -521,13 +521,13 @@ namespace Infra.KP.Alerty
                 // three back-to-back contracts, the alert is raised even if an older gap exists.
                 if (!blad || (iloscUmow > 0 && iloscUmow >= rKPSlUmowy.limitIlosc))
                 {
-                    var stremont =
+                    var odd =
                         (dniTermin > 0 && dniTermin < ileDniAlert) ?
                         "Kończy się" + iloscUmow + " umowa na czas określony za " + (allDaty - DateTime.Today).TotalDays + " dni" :
                         "Skończyła się " + iloscUmow + " umowa  na czas określony w dniu " + allDaty.ToShortDateString();
 
                     elem = new KP.Dziedzinowa.KPKUPiCKontrola(DateTime.Today, nrEwid_nullable, '1', nrUmowy, 7, podsDodat,
-                        stremont,
+                        odd,
                         (int)dniTermin,
                         oper, oper, oper, DateTime.Today);
                     try { elem.Dopisz(); }
@@ -841,9 +841,9 @@ namespace Infra.KP.Alerty
         {
             var cntrl = new CntrlXSlowOperator(upr, okres);
             DateTime dzis = DateTime.Today;
-            DateTime dzis1 = Infra.XInfra.XOkresy.DajOstatniaDate();
-            if (DateTime.Compare(dzis, dzis1) > 0)
-                dzis = dzis1;
+            DateTime ostatnia = Infra.XInfra.XOkresy.DajOstatniaDate();
+            if (DateTime.Compare(dzis, ostatnia) > 0)
+                dzis = ostatnia;
 
             var dsx = (DSKPAlerty)ds;
 
