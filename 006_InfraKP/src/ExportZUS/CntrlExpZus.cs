@@ -384,9 +384,9 @@ namespace Infra.KP.ExportZUS
 
                         string strObywat = "";
                         string gmina_stala = "";
-                        string gmina_szamowa = "";
+                        string gmina_zamieszkania = "";
                         string miasto_stale = "";
-                        string miasto_szamowy = "";
+                        string miasto_zamieszkania = "";
                         string pow_miasto_kraj = "";
 
                         objKUPiCU = KPKUPiCUZUS.DajObiekt(retRow.TypUmowy[0],
@@ -402,7 +402,7 @@ namespace Infra.KP.ExportZUS
                         if (miGmPow != null) { miasto_stale = miGmPow.NzMiasta; gmina_stala = miGmPow.NzGmina; }
 
                         MiastoGminaPowiatWoj miGmPow1 = slWMGP.DajDaneDlaMiasta((short)objXKOP.adTNrMiasta);
-                        if (miGmPow1 != null) { miasto_szamowy = miGmPow1.NzMiasta; gmina_szamowa = miGmPow1.NzGmina; }
+                        if (miGmPow1 != null) { miasto_zamieszkania = miGmPow1.NzMiasta; gmina_zamieszkania = miGmPow1.NzGmina; }
 
                         MiastoGminaPowiatWoj miGmPow2 = slWMGP.DajDaneDlaMiasta((short)objXKOP.adKNrMiasta);
 						if (miGmPow2 != null) { pow_miasto_kraj = miGmPow2.NzMiasta;  }
@@ -424,7 +424,7 @@ namespace Infra.KP.ExportZUS
 
 						ZUS_ZUA zus_ZUA = new ZUS_ZUA(this.okres);
                         ZusAdres zz2 = new ZusAdres() { KodPocztowy = objXKOP.adStKod, Miejscowosc = miasto_stale, Gmina = gmina_stala, Ulica = objXKOP.adStUlica, NrDomu = objXKOP.adStNrDomu, NrLokalu = objXKOP.adStNrMiesz, NrTelefonu = XMedia.DajNumerTelefonuDom("XKP", retRow.NrEwid), SymbolPanstwa = objXKOP.adStKraj };
-                        ZusAdres zz1 = new ZusAdres() { KodPocztowy = objXKOP.adTKod, Miejscowosc = miasto_szamowy, Gmina = gmina_szamowa, Ulica = objXKOP.adTUlica, NrDomu = objXKOP.adTNrDomu, NrLokalu = objXKOP.adTNrMiesz, NrTelefonu = "", SymbolPanstwa = objXKOP.adTKraj };
+                        ZusAdres zz1 = new ZusAdres() { KodPocztowy = objXKOP.adTKod, Miejscowosc = miasto_zamieszkania, Gmina = gmina_zamieszkania, Ulica = objXKOP.adTUlica, NrDomu = objXKOP.adTNrDomu, NrLokalu = objXKOP.adTNrMiesz, NrTelefonu = "", SymbolPanstwa = objXKOP.adTKraj };
                         ZusAdres zz3 = new ZusAdres() { KodPocztowy = objXKOP.adKKod, Miejscowosc = pow_miasto_kraj, Ulica = objXKOP.adKUlica, NrDomu = objXKOP.adKNrDomu, NrLokalu = objXKOP.adKNrMiesz, NrTelefonu = "", SymbolPanstwa = objXKOP.adKKraj, AdresEmail = XMedia.DajAdresEmail("XKP", retRow.NrEwid) };
 
                         // Surname is cut to 30 characters and first names to 22, all in upper
@@ -505,9 +505,9 @@ namespace Infra.KP.ExportZUS
 
                         string strObywat = "";
                         string gmina_stala = "";
-                        string gmina_szamowa = "";
+                        string gmina_zamieszkania = "";
                         string miasto_stale = "";
-                        string miasto_szamowy = "";
+                        string miasto_zamieszkania = "";
                         string pow_miasto_kraj = "";
                         string wykonawca_pkd = null;
 
@@ -523,7 +523,7 @@ namespace Infra.KP.ExportZUS
                         if (miGmPow != null) { miasto_stale = miGmPow.NzMiasta; gmina_stala = miGmPow.NzGmina; }
 
                         MiastoGminaPowiatWoj miGmPow1 = slWMGP.DajDaneDlaMiasta((short)objXKOP.adTNrMiasta);
-                        if (miGmPow1 != null) { miasto_szamowy = miGmPow1.NzMiasta; gmina_szamowa = miGmPow1.NzGmina; }
+                        if (miGmPow1 != null) { miasto_zamieszkania = miGmPow1.NzMiasta; gmina_zamieszkania = miGmPow1.NzGmina; }
 
                         MiastoGminaPowiatWoj miGmPow2 = slWMGP.DajDaneDlaMiasta((short)objXKOP.adKNrMiasta);
                         if (miGmPow2 != null) { pow_miasto_kraj = miGmPow2.NzMiasta; }
@@ -548,7 +548,7 @@ namespace Infra.KP.ExportZUS
                             (retRow.ObowOZ == "O" ? retRow.OkresOd : default(DateTime)),
                             objKUPiCU.kodNFZ, (retRow.ObowOZ == "O" ? retRow.OkresOd : default(DateTime)), objKUPiCU.kodNFZ,
                             objXKOP.adStKod, miasto_stale, gmina_stala, objXKOP.adStUlica, objXKOP.adStNrDomu, objXKOP.adStNrMiesz, XMedia.DajNumerTelefonuDom("XKP", retRow.NrEwid), objXKOP.adStKraj,
-                            objXKOP.adTKod, miasto_szamowy, gmina_szamowa, objXKOP.adTUlica, objXKOP.adTNrDomu, objXKOP.adTNrMiesz, "", objXKOP.adTKraj,
+                            objXKOP.adTKod, miasto_zamieszkania, gmina_zamieszkania, objXKOP.adTUlica, objXKOP.adTNrDomu, objXKOP.adTNrMiesz, "", objXKOP.adTKraj,
                             objXKOP.adKKod, pow_miasto_kraj, objXKOP.adKUlica, objXKOP.adKNrDomu, objXKOP.adKNrMiesz, "", objXKOP.adKKraj, XMedia.DajAdresEmail("XKP", retRow.NrEwid));
 
                         string uniq = retRow.NrEwid.ToString();
