@@ -333,9 +333,9 @@ namespace Infra.KP.ExportPIT
                     {
                         // The distinct codes of this field are looked up and their names joined.
                         // Total revenue goes to the next field number.
-                        string[] lisl = dictInnePrze[(short)nrP].Split('|').Distinct().ToArray();
+                        string[] kody = dictInnePrze[(short)nrP].Split('|').Distinct().ToArray();
                         StringBuilder kslKod = new StringBuilder();
-                        foreach (var itemList in lisl)
+                        foreach (var itemList in kody)
                         {
                             kslKod.Append(KPSlRodzPrzy.DajObiekt(itemList).nazwa.Trim());
                         }

@@ -130,13 +130,13 @@ namespace Infra.KP.ExportPIT
                 bool miastoPIT11ZMiastemKP = string.Compare(pitNag.pMiasto.Trim(), pitPoz.kopMiasto.Trim(), StringComparison.OrdinalIgnoreCase) != 0;
 
                 bool kosztyWyzsze = WyzszeKosztyUzyskania(rw.NrEwid, pRok, nrUrzSkarbowego, miesiacNaglowka, 29);
-                bool dweUmowy = DwieUmowy(rw.NrEwid, pRok);
+                bool dwieUmowy = DwieUmowy(rw.NrEwid, pRok);
                 // p028 starts at "1". The checks below run in order, and a later match overrides
                 // an earlier one. Both `|` operators are non-short-circuit ORs, so each condition
                 // reads "another city or higher costs".
-                if (miastoPIT11ZMiastemKP || dweUmowy || kosztyWyzsze)
+                if (miastoPIT11ZMiastemKP || dwieUmowy || kosztyWyzsze)
                 {
-                    if (dweUmowy)
+                    if (dwieUmowy)
                     {
                         // This applies when there are two contracts and at most one of the other
                         // two conditions holds. The next two checks can still overwrite the value
@@ -144,9 +144,9 @@ namespace Infra.KP.ExportPIT
                         if (!miastoPIT11ZMiastemKP || !kosztyWyzsze)
                             p028 = "2";
                     }
-                    if (!dweUmowy && miastoPIT11ZMiastemKP | kosztyWyzsze)
+                    if (!dwieUmowy && miastoPIT11ZMiastemKP | kosztyWyzsze)
                         p028 = "3";
-                    if (dweUmowy && miastoPIT11ZMiastemKP | kosztyWyzsze)
+                    if (dwieUmowy && miastoPIT11ZMiastemKP | kosztyWyzsze)
                         p028 = "4";
                 }
                 #endregion
@@ -183,9 +183,9 @@ namespace Infra.KP.ExportPIT
                     {
                         string kodPrzyc = row.KodPrzych;
                         string str;
-                        bool czyBylWrpisana = kodyPrzych.TryGetValue(row.NrPolaPrzych, out str);
+                        bool czyBylWpisana = kodyPrzych.TryGetValue(row.NrPolaPrzych, out str);
                         str = str + '|' + kodPrzyc;
-                        if (!czyBylWrpisana)
+                        if (!czyBylWpisana)
                         {
                             kodyPrzych.Add(row.NrPolaPrzych, str);
                         }
@@ -202,7 +202,7 @@ namespace Infra.KP.ExportPIT
                 decimal sumaPodatek = 0;
                 foreach (KeyValuePair<short, PIT_Wartosci_Osoby> w in dict)
                 {
-                    int offest = 0;
+                    int offset = 0;
                     short KeyPola = w.Key;
                     if (KeyPola == 29)
                         p029isPresent = true;
@@ -213,9 +213,9 @@ namespace Infra.KP.ExportPIT
                         {
                             //Jeżeli istnieją koszty to trzeba wprowadzić pole 30 i przesunąć o 1 wszystkie sumy
                             bool wystepujace_koszty = w.Value.koszty > 0.0M;
-                            // offest is 0 here, so income goes straight into field KeyPola. For
+                            // offset is 0 here, so income goes straight into field KeyPola. For
                             // example, key 29 gives "P029".
-                            string dictPitPozKey = $"P{KeyPola + offest:D3}";
+                            string dictPitPozKey = $"P{KeyPola + offset:D3}";
                             hash.Add(dictPitPozKey, w.Value.przychod.ToString("F2"));
                             if (KeyPola == 29)
                             {
@@ -267,11 +267,11 @@ namespace Infra.KP.ExportPIT
                             // positive, and this shifts the income-after-costs field by one.
                             if (wystepujace_koszty || KeyPola == 29 || KeyPola == 51)
                             {
-                                offest++;
-                                string str = $"P{KeyPola + offest:D3}";
+                                offset++;
+                                string str = $"P{KeyPola + offset:D3}";
                                 DodajDecDoDict(hash, str, w.Value.koszty, "F2");
                             }
-                            offest++;
+                            offset++;
                             // Field 34 is placed as if it were 29, so its tax lands two fields
                             // after its income field, the same as 29. Key 62 never reaches this
                             // branch, so the remap to 59 never takes effect.
@@ -280,27 +280,27 @@ namespace Infra.KP.ExportPIT
                             if (KeyPola == 62)
                                 KeyPola = 59;
 
-                            // For key 29 with costs, offest is 2, giving income P029, costs P030,
+                            // For key 29 with costs, offset is 2, giving income P029, costs P030,
                             // and income-after-costs P031. The tax then goes to P033 (29 + 2 + 2).
-                            string dictNrJestDochod = $"P{KeyPola + offest:D3}";
+                            string dictNrJestDochod = $"P{KeyPola + offset:D3}";
                             DodajDecDoDict(hash, dictNrJestDochod, w.Value.dochod, "F2");
-                            int linke = 0;
+                            int pp = 0;
                             switch (KeyPola)
                             {
                                 case 29:
-                                    linke = 2;
+                                    pp = 2;
                                     break;
                                 case 39:
-                                    linke = 2;
+                                    pp = 2;
                                     break;
                                 case 66:
-                                    linke = 2;
+                                    pp = 2;
                                     break;
                                 default:
-                                    linke = 1;
+                                    pp = 1;
                                     break;
                             }
-                            dictNrJestDochod = $"P{KeyPola + offest + linke:D3}";
+                            dictNrJestDochod = $"P{KeyPola + offset + pp:D3}";
                             // Tax is rounded to whole units and written without decimals.
                             // Halves round away from zero, so 12.5 becomes 13 and 13.5
                             // becomes 14.
