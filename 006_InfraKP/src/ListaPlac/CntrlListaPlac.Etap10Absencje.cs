@@ -160,24 +160,24 @@ namespace Infra.KP.ListaPlac
                                     DniGodzRobocze kalendarzDatyAbs;
                                     absencje2.KPKalCzasRob(kalendarzDaty.DataOd.Value, kalendarzDaty.DataDo.Value, pNrEwid, absencjePrac[k].typUmowy.Value.ToString(), absencjePrac[k].nrUmowy, out kalendarzDatyAbs);
 
-                                    decimal wartoscLesniczy;
+                                    decimal wartoscLP;
 
                                     if (skladnik.zaliczacSwieta.Value)
                                     {//kiedy skladnik wplywa na oswiadczenie o swietach, to bierzemy dni kalendarzowe. Algorytm takiego lp z danego skl nie powinien wyliczyc na dni wolne a na szablonie nie powinno widniec s jako rodzaj przych do oswiadczenia.
                                         // The day count includes both ends, so the 3rd to the 7th
                                         // gives 4 + 1 = 5, and a single day gives 1.
-                                        wartoscLesniczy = kalendarzDaty.WyliczDlugosc().Days + 1;
+                                        wartoscLP = kalendarzDaty.WyliczDlugosc().Days + 1;
                                     }
                                     else
                                     {
-                                        wartoscLesniczy = kalendarzDatyAbs.DniRobocze;
+                                        wartoscLP = kalendarzDatyAbs.DniRobocze;
                                     }
 
                                     // For a cancelled absence the value is written negative, so it
                                     // offsets what was settled before.
                                     if (absencjePrac[k].anulowanie.Value)
                                     {
-                                        wartoscLesniczy = -wartoscLesniczy;
+                                        wartoscLP = -wartoscLP;
                                     }
 
                                     KPKUPiC umowaUMPiC = KPKUPiC.DajObiekt(pTypUmowy, pNrEwid, pNrUmowyUmowy);
@@ -200,7 +200,7 @@ namespace Infra.KP.ListaPlac
                                                                             umowaUMPiC.podstDodat,
                                                                             absencjePrac[k].kodAbsencji,
                                                                             absencjePrac[k].anulowanie.Value ? "Anulowany" : "",
-                                                                            wartoscLesniczy,
+                                                                            wartoscLP,
                                                                             absencjePrac[k].nrAbsencji,
                                                                             null,
                                                                             kalendarzDaty.DataOd.Value,
@@ -260,16 +260,16 @@ namespace Infra.KP.ListaPlac
                             // The value is the share of the day's working time: 2 h of an 8 h day
                             // gives 0.25, and 1 h of a 7 h day gives 0.142857…, rounded to 0.1429.
                             // A day with no working hours gives 0 rather than dividing by zero.
-                            decimal wartoscLesniczy = (kalendarzGodz.GodzinyRobocze.DecimalHM == decimal.Zero) ? 0 : Math.Round(godzAbs.DecimalHM / kalendarzGodz.GodzinyRobocze.DecimalHM, 4, MidpointRounding.AwayFromZero);//2018-02-12 decimal.Parse przerobony na WymiarCzasu H.M //2018-03-17 dodanie matematycznego zaokraglenia do rozsadnych wag.
+                            decimal wartoscLP = (kalendarzGodz.GodzinyRobocze.DecimalHM == decimal.Zero) ? 0 : Math.Round(godzAbs.DecimalHM / kalendarzGodz.GodzinyRobocze.DecimalHM, 4, MidpointRounding.AwayFromZero);//2018-02-12 decimal.Parse przerobony na WymiarCzasu H.M //2018-03-17 dodanie matematycznego zaokraglenia do rozsadnych wag.
 
                             if (absencjePrac[k].anulowanie.Value)
                             {
-                                wartoscLesniczy = -wartoscLesniczy;
+                                wartoscLP = -wartoscLP;
                             }
 
                             // An item is added only when the stored total for this absence differs
                             // from the computed share.
-                            if (wartoscLPSuma != wartoscLesniczy)
+                            if (wartoscLPSuma != wartoscLP)
                             {
 
                                 KPKUPiC umowaUMPiC = KPKUPiC.DajObiekt(pTypUmowy, pNrEwid, pNrUmowyUmowy);
@@ -289,7 +289,7 @@ namespace Infra.KP.ListaPlac
                                                                         umowaUMPiC.podstDodat,
                                                                         absencjePrac[k].kodAbsencji,
                                                                         absencjePrac[k].anulowanie.Value ? "Anulowany" : "",
-                                                            wartoscLesniczy,
+                                                            wartoscLP,
                                                                         absencjePrac[k].nrAbsencji,
                                                                         null,
                     //dla godzinowej pole nie wymagane ale jest not null
@@ -309,7 +309,7 @@ namespace Infra.KP.ListaPlac
                                                                         0,
                                                                         0,
                                                                         0,
-                                                                        wartoscLesniczy,
+                                                                        wartoscLP,
                                                                         WymiarCzasuHMS.FromInfraSqlHM(absencjePrac[k].godzRobocze.Value).DecimalHM,
                                                                         nrPracownikaIndeks,
                                                                         this.upr.Login,
