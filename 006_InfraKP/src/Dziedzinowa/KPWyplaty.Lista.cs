@@ -15,7 +15,7 @@ namespace Infra.KP.Dziedzinowa
         }
 
         public KPWyplatySkladniki(int? okresO, char? rejestrLP, int? rokObrach, int? mcObrach, int? nrListy, int? idPozycjiLP, int? nrEwid, string nrUmowyWyplaty,
-            char? typUmowy, string nrUmowy, char? podstDodat, string kodSkPl, string opisPzycji, decimal? wartoscLP, int? nrAbsencji, int? nrZasilku,
+            char? typUmowy, string nrUmowy, char? podstDodat, string kodSkPl, string opisPozycji, decimal? wartoscLP, int? nrAbsencji, int? nrZasilku,
             DateTime? okresAbsOd, DateTime? okresAbsDo, int? rokNalezny, int? mcNalezny, int? kwartalNalezny, string syWaluty, decimal? kursDoWalutyBilansowej,
             decimal? wartoscBilansowa, decimal? kursDoWalutyLP, decimal? wartoscWalutyLP, string symbDokPlac, string nrDokumZrodlo, string pochodzenieEtap,
             int? kolejnoscObliczania, int? kolejnoscPotracania, decimal? iloscDniPracy, decimal? dniRobAbsencji, decimal? godzRobAbsencji, int? indeksK,
@@ -23,7 +23,7 @@ namespace Infra.KP.Dziedzinowa
         {
             this.okresO = okresO; this.rejestrLP = rejestrLP; this.rokObrach = rokObrach; this.mcObrach = mcObrach; this.nrListy = nrListy;
             this.idPozycjiLP = idPozycjiLP; this.nrEwid = nrEwid; this.nrUmowyWyplaty = nrUmowyWyplaty; this.typUmowy = typUmowy; this.nrUmowy = nrUmowy;
-            this.podstDodat = podstDodat; this.kodSkPl = kodSkPl; this.opisPzycji = opisPzycji; this.wartoscLP = wartoscLP; this.nrAbsencji = nrAbsencji;
+            this.podstDodat = podstDodat; this.kodSkPl = kodSkPl; this.opisPozycji = opisPozycji; this.wartoscLP = wartoscLP; this.nrAbsencji = nrAbsencji;
             this.nrZasilku = nrZasilku; this.okresAbsOd = okresAbsOd; this.okresAbsDo = okresAbsDo; this.rokNalezny = rokNalezny; this.mcNalezny = mcNalezny;
             this.kwartalNalezny = kwartalNalezny; this.syWaluty = syWaluty; this.kursDoWalutyBilansowej = kursDoWalutyBilansowej;
             this.wartoscBilansowa = wartoscBilansowa; this.kursDoWalutyLP = kursDoWalutyLP; this.wartoscWalutyLP = wartoscWalutyLP;
@@ -88,7 +88,7 @@ namespace Infra.KP.Dziedzinowa
                 "KursDoWalutyBilansowej=@16, KursDoWalutyLP=@17, SyWaluty=@18, RokNalezny=@19, McNalezny=@20, OpisPozycji=@21, PochodzenieEtap=@22, SymbDokPlac=@23, " +
                 "NrDokumZrodlo=@24" + WarunekPozycji, KluczPozycji().Concat(Par.L(Par.C(typUmowy ?? '1'), Par.T(nrUmowy ?? ""), Par.C(podstDodat ?? 'P'),
                 Par.I(indeksK ?? 0), Par.D(wartoscLP ?? 0), Par.D(wartoscBilansowa ?? 0), Par.D(wartoscWalutyLP ?? 0), Par.D(kursDoWalutyBilansowej ?? 0),
-                Par.D(kursDoWalutyLP ?? 0), Par.T(syWaluty ?? ""), Par.I(rokNalezny), Par.I(mcNalezny), Par.T(opisPzycji ?? ""), Par.T(pochodzenieEtap ?? ""),
+                Par.D(kursDoWalutyLP ?? 0), Par.T(syWaluty ?? ""), Par.I(rokNalezny), Par.I(mcNalezny), Par.T(opisPozycji ?? ""), Par.T(pochodzenieEtap ?? ""),
                 Par.T(symbDokPlac ?? ""), Par.T(nrDokumZrodlo ?? ""))).ToArray());
             return true;
         }

@@ -39,7 +39,7 @@ namespace Infra.KP.Dziedzinowa
         public int? nrAbsencji;
         public DateTime? okresAbsOd;
         public DateTime? okresAbsDo;
-        public string opisPzycji;
+        public string opisPozycji;
         public string pochodzenieEtap;
         public int? rokNalezny;
         public int? mcNalezny;
@@ -76,7 +76,7 @@ namespace Infra.KP.Dziedzinowa
                 kodSkPl = Kol.T(r, "KodSkPl"), lp = Kol.I(r, "Lp"), indeksK = Kol.I(r, "IndeksK"), nrUmowy = Kol.T(r, "NrUmowy"), podstDodat = Kol.C(r, "PodstDodat"),
                 wartoscLP = Kol.D(r, "WartoscLP"), wartoscBilansowa = Kol.D(r, "WartoscBilansowa"), wartoscWalutyLP = Kol.D(r, "WartoscWalutyLP"),
                 godzRobAbsencji = Kol.D(r, "GodzRobAbsencji"), nrAbsencji = Kol.I(r, "NrAbsencji"), okresAbsOd = Kol.Dt(r, "OkresAbsOd"), okresAbsDo = Kol.Dt(r, "OkresAbsDo"),
-                opisPzycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap"), rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"),
+                opisPozycji = Kol.T(r, "OpisPozycji"), pochodzenieEtap = Kol.T(r, "PochodzenieEtap"), rokNalezny = Kol.I(r, "RokNalezny"), mcNalezny = Kol.I(r, "McNalezny"),
                 kwartalNalezny = Kol.I(r, "KwartalNalezny"), kursDoWalutyBilansowej = Kol.D(r, "KursDoWalutyBilansowej"), kursDoWalutyLP = Kol.D(r, "KursDoWalutyLP"),
                 kolejnoscObliczania = Kol.I(r, "KolejnoscObliczania"), kolejnoscPotracania = Kol.I(r, "KolejnoscPotracania"), iloscDniPracy = Kol.D(r, "IloscDniPracy"),
                 dniRobAbsencji = Kol.D(r, "DniRobAbsencji"), nrDokumZrodlo = Kol.T(r, "NrDokumZrodlo"), nrZasilku = Kol.I(r, "NrZasilku"), symbDokPlac = Kol.T(r, "SymbDokPlac"),
@@ -113,7 +113,7 @@ namespace Infra.KP.Dziedzinowa
                 Par.L(Par.I(okresO.Value), Par.C(rejestrLP.Value), Par.I(rokObrach.Value), Par.I(mcObrach.Value), Par.I(nrListy.Value), Par.I(nrEwid.Value),
                     Par.T(nrUmowyWyplaty ?? ""), Par.T(kodSkPl ?? ""), Par.I(lp.Value), Par.C(typUmowy ?? '1'), Par.T(nrUmowy ?? ""), Par.C(podstDodat ?? 'P'),
                     Par.I(indeksK ?? 0), Par.D(wartoscLP ?? 0), Par.D(wartoscBilansowa ?? 0), Par.D(wartoscWalutyLP ?? 0), Par.D(godzRobAbsencji ?? 0),
-                    Par.I(nrAbsencji), Par.Dt(okresAbsOd), Par.Dt(okresAbsDo), Par.T(opisPzycji ?? ""), Par.T(pochodzenieEtap ?? ""),
+                    Par.I(nrAbsencji), Par.Dt(okresAbsOd), Par.Dt(okresAbsDo), Par.T(opisPozycji ?? ""), Par.T(pochodzenieEtap ?? ""),
                     Par.I(rokNalezny), Par.I(mcNalezny), Par.I(kwartalNalezny), Par.D(kursDoWalutyBilansowej ?? 0), Par.D(kursDoWalutyLP ?? 0),
                     Par.I(kolejnoscObliczania ?? 0), Par.I(kolejnoscPotracania ?? 0), Par.D(iloscDniPracy ?? 0), Par.D(dniRobAbsencji ?? 0),
                     Par.T(nrDokumZrodlo ?? ""), Par.I(nrZasilku), Par.T(symbDokPlac ?? ""), Par.T(syWaluty ?? ""), Par.I(idPozycjiLP.Value), Par.Dt(dataCzas.Value)));

@@ -90,7 +90,7 @@ namespace Infra.KP.ListaPlac
                     okresAbsDo = null,
                     okresAbsOd = null,
                     okresO = pOkres,
-                    opisPzycji = "",
+                    opisPozycji = "",
                     pochodzenieEtap = "10",
                     podstDodat = pPodstDodat,
                     rejestrLP = pRejestr,

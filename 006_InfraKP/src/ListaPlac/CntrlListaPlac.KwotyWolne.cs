@@ -475,7 +475,7 @@ namespace Infra.KP.ListaPlac
                                     skl1.okresAbsDo = null;
                                     skl1.okresAbsOd = null;
                                     skl1.okresO = pOkres;
-                                    skl1.opisPzycji = "";
+                                    skl1.opisPozycji = "";
                                     skl1.pochodzenieEtap = "20";
                                     skl1.podstDodat = pPodstawowaDodatkowa;
                                     skl1.rejestrLP = pRejestr;

@@ -395,13 +395,13 @@ namespace Infra.KP.ListaPlac
 		/// <param name="kodKlucza">Kod klucza podliczenia listy.</param>
 		/// <param name="walutaSumowania">Waluta sumowania.</param>
 		/// <param name="pNrListyDoPominiecia">Listy o podanym numerze nie będą sumowane.</param>
-		/// <param name="pOpisPozycjiDoPomieniecia">Składniki o tej nazwie nie będą sumowane.</param>
+		/// <param name="pOpisPozycjiDoPominiecia">Składniki o tej nazwie nie będą sumowane.</param>
 		/// <returns>Suma składnika o podanym kodzie.</returns>
-		public decimal SK_MO(int nrEwid, char rejestr, RokMiesiac rokMiesiac, string kodKlucza, char walutaSumowania, int pNrListyDoPominiecia = -1, string pOpisPozycjiDoPomieniecia = null)
+		public decimal SK_MO(int nrEwid, char rejestr, RokMiesiac rokMiesiac, string kodKlucza, char walutaSumowania, int pNrListyDoPominiecia = -1, string pOpisPozycjiDoPominiecia = null)
 		{
 			// By default -1 is passed for the list to skip, and null for the item description to
 			// skip.
-			return KPWyplatySkladniki.SumujSkladnikNalDoKluczaZMcaObrach_SK_MO(nrEwid, rejestr, rokMiesiac, kodKlucza, walutaSumowania, pNrListyDoPominiecia, pOpisPozycjiDoPomieniecia);
+			return KPWyplatySkladniki.SumujSkladnikNalDoKluczaZMcaObrach_SK_MO(nrEwid, rejestr, rokMiesiac, kodKlucza, walutaSumowania, pNrListyDoPominiecia, pOpisPozycjiDoPominiecia);
 		}
 
 		/// <summary>
@@ -414,13 +414,13 @@ namespace Infra.KP.ListaPlac
 		/// <param name="kodKlucza">Kod klucza podliczenia listy.</param>
 		/// <param name="walutaSumowania">Waluta sumowania.</param>
 		/// <param name="pNrListyDoPominiecia">Listy o podanym numerze nie będą sumowane.</param>
-		/// <param name="pOpisPozycjiDoPomieniecia">Składniki o tej nazwie nie będą sumowane.</param>
+		/// <param name="pOpisPozycjiDoPominiecia">Składniki o tej nazwie nie będą sumowane.</param>
 		/// <returns>Suma składnika o podanym kodzie.</returns>
-		public decimal SK_MO(int nrEwid, char rejestr, RokMiesiac rokMiesiac, string kodKlucza, char walutaSumowania, int pNrListyDoPominiecia, char podstDodat, string pOpisPozycjiDoPomieniecia = null)
+		public decimal SK_MO(int nrEwid, char rejestr, RokMiesiac rokMiesiac, string kodKlucza, char walutaSumowania, int pNrListyDoPominiecia, char podstDodat, string pOpisPozycjiDoPominiecia = null)
 		{
 			// The description and the extra base are passed in a different order from this
 			// method's parameters, so their positions must match the overload that is called.
-			return KPWyplatySkladniki.SumujSkladnikNalDoKluczaZMcaObrach_SK_MO(nrEwid, rejestr, rokMiesiac, kodKlucza, walutaSumowania, pNrListyDoPominiecia, pOpisPozycjiDoPomieniecia, podstDodat);
+			return KPWyplatySkladniki.SumujSkladnikNalDoKluczaZMcaObrach_SK_MO(nrEwid, rejestr, rokMiesiac, kodKlucza, walutaSumowania, pNrListyDoPominiecia, pOpisPozycjiDoPominiecia, podstDodat);
 		}
 		/// <summary>
 		/// Metoda pobiera sumę składników z podanego miesiąca wypłaty (wszystkich list) dla pracownika wchodzących w skład danego klucza podliczenia listy w walurcie określonej parametrem 

@@ -307,7 +307,7 @@ namespace Infra.KP.ListaPlac
                         wyplaty.indeksK = indeksK.indeksK;
                     else
                         wyplaty.indeksK = 0;
-                    wyplaty.opisPzycji = "";
+                    wyplaty.opisPozycji = "";
                     wyplaty.kwartalNalezny = 0;
                     // Rates and derived values start at zero before the currency calculation.
                     wyplaty.kursDoWalutyBilansowej = 0;
