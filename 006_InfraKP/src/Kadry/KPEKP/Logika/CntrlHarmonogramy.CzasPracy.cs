@@ -461,7 +461,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             KPEKP_HARCZP_Generuj_Daty(nrEwid, typUmowy, nrUmowy, rm.PoczatekMiesiaca, rm.KoniecMiesiaca);
         }
 
-        public KPHarmCzP[] KPEKP_HARCZP_Generuj_Daty(int nrEwid, string typUmowy, string nrUmowy, DateTime dataOd, DateTime dataDo, bool zapiszDoBazy = true, bool bladGdyIstniejeHarm = false, bool bladGdyNieMaKalenadarza = true)
+        public KPHarmCzP[] KPEKP_HARCZP_Generuj_Daty(int nrEwid, string typUmowy, string nrUmowy, DateTime dataOd, DateTime dataDo, bool zapiszDoBazy = true, bool bladGdyIstniejeHarm = false, bool bladGdyNieMaKalendarza = true)
         {
             // Harmonogram z kalendarza umowy na dni jej ważności; dzień, który ma już harmonogram, zostaje jak jest
             var dane = Dane;
@@ -488,7 +488,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                     DaneHarmZKalen kal = DajDaneZKalendarzaDlaHarmonogramu(nrEwid, typUmowy, nrUmowy, d);
                     if (kal == null)
                     {
-                        if (bladGdyNieMaKalenadarza)
+                        if (bladGdyNieMaKalendarza)
                             throw new ApplicationException("Brak kalendarza umowy " + nrUmowy + " na dzień " + d.ToShortDateString());
                         continue;
                     }

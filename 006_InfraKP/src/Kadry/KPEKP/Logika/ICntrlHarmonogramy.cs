@@ -131,7 +131,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
       /// zapiszDoBazy false gives a preview without writing anything.
       /// </summary>
       KPHarmCzP[] KPEKP_HARCZP_Generuj_Daty(
-         int nrEwid, string typUmowy, string nrUmowy, DateTime dataOd, DateTime dataDo, bool zapiszDoBazy = true, bool bladGdyIstniejeHarm = false, bool bladGdyNieMaKalenadarza = true);
+         int nrEwid, string typUmowy, string nrUmowy, DateTime dataOd, DateTime dataDo, bool zapiszDoBazy = true, bool bladGdyIstniejeHarm = false, bool bladGdyNieMaKalendarza = true);
 
       void KPEKP_KPRACY_Wylicz_BZOR(
          UmowaIdentyfikator umowaId, TypUmowyOPraceEnum podstDodat, short nrKal, short okresR, PrzedzialCzasu przedzialOkresR);
