@@ -175,7 +175,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 if (aktKalendSlo != null) systCzasu.Add(XKO.KPKalenDatyDataDD, aktKalendSlo.systemCzasuPracy);
             }
 
-            Infra.XInfra.XKPSlowniki.KPKalenNorOkres okresAcKa = null, okresNaStart = null, okresNaStop = null;
+            Infra.XInfra.XKPSlowniki.KPKalenNorOkres okresWczoraj = null, okresDzis = null, okresJutro = null;
 
             // Days run from the later of the contract start and the first of the month to the
             // earlier of the month end and the contract end. If the contract ended before this
@@ -186,45 +186,45 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
                 #region ktory kalendarz
                 // kalendarz dla wczoraj
-                if (okresAcKa == null || okresAcKa.okresNOd > wczoraj || wczoraj > okresAcKa.okresNDo)
+                if (okresWczoraj == null || okresWczoraj.okresNOd > wczoraj || wczoraj > okresWczoraj.okresNDo)
                 {
                     if (dataOz <= wczoraj && wczoraj <= dataDz)
                     {
                         var z_wczoraj = cntrlAbsencje.KPJakiKalPrac(umowaId, wczoraj);
-                        okresAcKa = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_wczoraj.Kalendarz, wczoraj);
+                        okresWczoraj = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_wczoraj.Kalendarz, wczoraj);
                         // On the first day of the loop, yesterday's period also seeds today and
                         // tomorrow. This spares a lookup when all three fall in the same period.
-                        if (okresNaStart == null)
+                        if (okresDzis == null)
                         {
-                            okresNaStart = okresAcKa;
-                            okresNaStop = okresAcKa;
+                            okresDzis = okresWczoraj;
+                            okresJutro = okresWczoraj;
                         }
                     }
                     else
-                        okresAcKa = null;
+                        okresWczoraj = null;
                 }
 
                 // kalendarz dla dzisiaj
-                if (okresNaStart == null || okresNaStart.okresNOd > dataDD || dataDD > okresNaStart.okresNDo)
+                if (okresDzis == null || okresDzis.okresNOd > dataDD || dataDD > okresDzis.okresNDo)
                 {
                     var z_dzis = cntrlAbsencje.KPJakiKalPrac(umowaId, dataDD);
-                    okresNaStart = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_dzis.Kalendarz, dataDD);
-                    okresNaStop = okresNaStart;
-                    if (okresAcKa == null) okresAcKa = okresNaStart;
+                    okresDzis = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_dzis.Kalendarz, dataDD);
+                    okresJutro = okresDzis;
+                    if (okresWczoraj == null) okresWczoraj = okresDzis;
                 }
 
                 // kalendarz dla jutra
-                if (okresNaStop == null || okresNaStop.okresNOd > jutro || jutro > okresNaStop.okresNDo)
+                if (okresJutro == null || okresJutro.okresNOd > jutro || jutro > okresJutro.okresNDo)
                 {
                     // Past the contract end, tomorrow's period is assumed to be today's, and no
                     // lookup is made for a date the contract does not cover.
                     if (dataOz <= jutro && jutro <= dataDz)
                     {
                         var z_jutro = cntrlAbsencje.KPJakiKalPrac(umowaId, jutro);
-                        okresNaStop = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_jutro.Kalendarz, jutro);
+                        okresJutro = daneHarmonogramy.DajKPKalenNorOkresNaDzien(z_jutro.Kalendarz, jutro);
                     }
                     else
-                        okresNaStop = okresNaStart; // przyspieszenie, zwykle wystarczy 
+                        okresJutro = okresDzis; // przyspieszenie, zwykle wystarczy 
                 }
                 #endregion
 
@@ -242,7 +242,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
                 // The first register row for the date goes into the main day line, so the day
                 // heading prints even when there are no absences.
-                PrzepiszDaneDoWydrukuKPCzPEwid(wynikLin, godzinyPodstawoweCzEwid, okresAcKa, okresNaStart, okresNaStop, rodzDniTablica, systCzasu);
+                PrzepiszDaneDoWydrukuKPCzPEwid(wynikLin, godzinyPodstawoweCzEwid, okresWczoraj, okresDzis, okresJutro, rodzDniTablica, systCzasu);
 
 
                 // An absence is matched only to the day it starts on. Days later in a multi-day
@@ -293,7 +293,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 {
                     var wynikLinR = new Infra.KP.Kadry.KPEKP.Model.KPCzPEwidWydrukDanePracy();
                     wynikLinR.DataDD = dataDD;
-                    PrzepiszDaneDoWydrukuKPCzPEwid(wynikLinR, wierszCzEwid, okresAcKa, okresNaStart, okresNaStop, rodzDniTablica, systCzasu);
+                    PrzepiszDaneDoWydrukuKPCzPEwid(wynikLinR, wierszCzEwid, okresWczoraj, okresDzis, okresJutro, rodzDniTablica, systCzasu);
                     wynik.Add(wynikLinR);
                 }
 
