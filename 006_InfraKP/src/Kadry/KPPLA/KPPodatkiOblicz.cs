@@ -385,7 +385,7 @@ namespace Infra.KP.Kadry.KPPLA
 
                 foreach(var ew in podatkiGrupa.OrderBy(po => po.Key.nrEwid))
                     {
-                    int skladkaNN = -1, mcONN = -1, rokONN = -1;
+                    int nrListyONN = -1, mcONN = -1, rokONN = -1;
                     char rejONN = ' ';
 
                     // This ordering puts records of the same list next to each other, which the
@@ -407,10 +407,10 @@ namespace Infra.KP.Kadry.KPPLA
                                 }
                             }
                         //korekta skladek
-                        var pomin = p.skladkiUZ != 0 || (p.nrListy == skladkaNN && p.mcObrach == mcONN && p.rokObrach == rokONN && p.rejestrLp.Value == rejONN);
+                        var pomin = p.skladkiUZ != 0 || (p.nrListy == nrListyONN && p.mcObrach == mcONN && p.rokObrach == rokONN && p.rejestrLp.Value == rejONN);
                         // The previous key is updated before the skip check, so a run of records
                         // on one list is caught from its second record on.
-                        skladkaNN = p.nrListy.Value; mcONN = p.mcObrach.Value; rokONN = p.rokObrach.Value; rejONN = p.rejestrLp.Value;
+                        nrListyONN = p.nrListy.Value; mcONN = p.mcObrach.Value; rokONN = p.rokObrach.Value; rejONN = p.rejestrLp.Value;
                         if(pomin)
                             continue;
                         foreach(var skl in SKIUZUS)
