@@ -107,11 +107,11 @@ namespace Infra.KP.ListaPlac
                             }
                             //2017/07/25 wymyslono absencje niecie, ktore moga ciagnac sie przez kilka okresów rozliczeniowych. Tak wiec przeliczanie musi być przeprowadzone dla dat absencji wspolnych z pNaleznyOd, pNaleznyDo
 
-                            Typy.PrzedzialCzasu absencjaNaosokres = new Typy.PrzedzialCzasu(absencjePrac[k].dataOd, absencjePrac[k].dataDo);
+                            Typy.PrzedzialCzasu absencjaNaOkres = new Typy.PrzedzialCzasu(absencjePrac[k].dataOd, absencjePrac[k].dataDo);
                             // An absence may run across several settlement periods, so it is cut
                             // to its overlap with the due month before any new pieces are worked
                             // out.
-                            absencjaNaosokres = absencjaNaosokres.CzescWspolna(new Typy.PrzedzialCzasu(pNaleznyOd, pNaleznyDo));
+                            absencjaNaOkres = absencjaNaOkres.CzescWspolna(new Typy.PrzedzialCzasu(pNaleznyOd, pNaleznyDo));
 
                             // The total is set again for each absence, so nothing carries over
                             // from the previous one.
@@ -147,7 +147,7 @@ namespace Infra.KP.ListaPlac
                                 // Only the parts of the absence, clipped to the due period, that
                                 // no stored item period covers become new items, so earlier lists
                                 // are never duplicated.
-                                Typy.PrzedzialCzasu[] absencjaRoznicowa = absencjaNaosokres.RoznicaBezBrzeguDni(dtAbsPrzedzialy.ToArray());
+                                Typy.PrzedzialCzasu[] absencjaRoznicowa = absencjaNaOkres.RoznicaBezBrzeguDni(dtAbsPrzedzialy.ToArray());
 
                                 for (int i = 0; i < absencjaRoznicowa.Length; i++)
                                 {//stworzenie nowych obiektow - rekordow KPWyplatySkladniki dla absencji poza czasem istnienia ich w rejestrze. Wykorzystuje sie lokalne zmienne do kalendarza daty absencji, iteracyjne sprawdzenie dopasowania do okresu rozliczeniowego
@@ -423,12 +423,12 @@ namespace Infra.KP.ListaPlac
 
                         WymiarCzasuHMS godzAbs = WymiarCzasuHMS.FromInfraSqlHM(absencjaZasilku.godzRobocze.Value);
 
-                        CntrlAbsencje absencji2e = new CntrlAbsencje(upr);
+                        CntrlAbsencje absencje2 = new CntrlAbsencje(upr);
 
                         DniGodzRobocze dniGodzRobocze;
                         // The new item carries the working days and hours of the benefit period
                         // itself, not of the due month.
-                        absencji2e.KPKalCzasRob((DateTime)dtZasChorRow["OkrZasOd"], (DateTime)dtZasChorRow["OkrZasDo"], pNrEwid, dtZasChorRow["TypUmowy"].ToString(), pNrUmowyUmowy, out dniGodzRobocze);
+                        absencje2.KPKalCzasRob((DateTime)dtZasChorRow["OkrZasOd"], (DateTime)dtZasChorRow["OkrZasDo"], pNrEwid, dtZasChorRow["TypUmowy"].ToString(), pNrUmowyUmowy, out dniGodzRobocze);
 
                         // The day count includes both ends: a benefit from the 1st to the 14th
                         // gives 14 - 1 + 1 = 14 days.

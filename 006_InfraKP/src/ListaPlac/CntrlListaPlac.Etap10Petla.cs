@@ -64,7 +64,7 @@ namespace Infra.KP.ListaPlac
         public void KPLPEtap10Petla(DataTable kpWyplatyOsoby, DateTime vDataOd, DateTime vDataDo, string pWzorzecLP, char pRejestr, int pRok, int pMiesiac, int pNrListy, int pOkres, int pRokNalezny, int pMiesNalezny, char pPodstDodat, Standardy.IRaportPostepu raporter)
         {
             // Read once for the whole list. Only the value "T" enables the loans step below.
-            bool czySlizgadalki = XInfra.XKP.Dziedzinowa.KPParGlob.DajObiekt(0, "ProgPS").tekstParam == "T";
+            bool czyProgramPozyczek = XInfra.XKP.Dziedzinowa.KPParGlob.DajObiekt(0, "ProgPS").tekstParam == "T";
 
 
             #region GmPetla for
@@ -488,7 +488,7 @@ namespace Infra.KP.ListaPlac
                 #endregion
 
                 #region Pozyczki
-                if (czySlizgadalki)
+                if (czyProgramPozyczek)
                 {
                     if (pRejestr == 'P' && listaWzorcow.jakZSP != '0' && czyRacVsSkl)
                     {

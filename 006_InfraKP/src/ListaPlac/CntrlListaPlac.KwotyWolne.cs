@@ -152,7 +152,7 @@ namespace Infra.KP.ListaPlac
             }
 
             // Składnik:219 [Składka bazowa a2]
-            String gfulgaMpHex = Infra.XInfra.XKP.Dziedzinowa.KPParGlob.DajWartosc(0, "GFSULGA");
+            String ulgaSkl = Infra.XInfra.XKP.Dziedzinowa.KPParGlob.DajWartosc(0, "GFSULGA");
 
             // A missing limit in table 3 is treated as a zero deduction instead of stopping the
             // payroll step.
