@@ -159,13 +159,13 @@ namespace Infra.Mandaty
             MDTDecyzjeWITD decyzja,
             Form parent)
         {
-            using (FrmMDTUpomnieniaWITDDM frmSluownikUpomnieniaWITDDM = new FrmMDTUpomnieniaWITDDM(
+            using (FrmMDTUpomnieniaWITDDM frmSlownikUpomnieniaWITDDM = new FrmMDTUpomnieniaWITDDM(
                 this,
                 upr, okres))
             {
                 // The form is disposed as soon as Dopisz returns, so Dopisz must finish all of its
                 // work before returning.
-                frmSluownikUpomnieniaWITDDM.Dopisz(
+                frmSlownikUpomnieniaWITDDM.Dopisz(
                     decyzja,
                     parent);
             }

@@ -422,24 +422,24 @@ namespace Infra.Mandaty.Decyzje
                 {
                     // ReadOnly is lifted for the clear and restored afterwards, so each field
                     // keeps its lock state.
-                    Boolean ropula = dtpOdwolanieTermPlat.ReadOnly;
+                    Boolean readOnly = dtpOdwolanieTermPlat.ReadOnly;
                     dtpOdwolanieTermPlat.ReadOnly = false;
                     dtpOdwolanieTermPlat.Clear();
-                    dtpOdwolanieTermPlat.ReadOnly = ropula;
+                    dtpOdwolanieTermPlat.ReadOnly = readOnly;
                 }
                 if (dtpOdwolanieDataDoreczenia.Enabled)
                 {
-                    Boolean ropula = dtpOdwolanieDataDoreczenia.ReadOnly;
+                    Boolean readOnly = dtpOdwolanieDataDoreczenia.ReadOnly;
                     dtpOdwolanieDataDoreczenia.ReadOnly = false;
                     dtpOdwolanieDataDoreczenia.Clear();
-                    dtpOdwolanieDataDoreczenia.ReadOnly = ropula;
+                    dtpOdwolanieDataDoreczenia.ReadOnly = readOnly;
                 }
                 if (nudOdwolanieKwotaDec.Enabled)
                 {
-                    Boolean ropula = nudOdwolanieKwotaDec.ReadOnly;
+                    Boolean readOnly = nudOdwolanieKwotaDec.ReadOnly;
                     nudOdwolanieKwotaDec.ReadOnly = false;
                     nudOdwolanieKwotaDec.Clear();
-                    nudOdwolanieKwotaDec.ReadOnly = ropula;
+                    nudOdwolanieKwotaDec.ReadOnly = readOnly;
                 }
                 if (txtOdwolanieNrDecGITD.Enabled)
                     txtOdwolanieNrDecGITD.Text = "";

@@ -33,17 +33,17 @@ namespace Infra.Mandaty.Decyzje
                 // printed.
                 if (rowDecyzje.DluznikNazwa != "DŁUŻNICY ZAGRANICZNI")
                 {
-                    MDTUpomnienia rupo = MDTUpomnienia.DajAktywneUpomnienie(rowDecyzje.NrDec);
+                    MDTUpomnienia up = MDTUpomnienia.DajAktywneUpomnienie(rowDecyzje.NrDec);
                     // Decisions without an active reminder are left off this list, and the
                     // reminder's number fills its column.
-                    if (rupo != null)
+                    if (up != null)
                     {
                         MDTDecyzje decyzja = MDTDecyzje.DataRow2MDTDecyzje(rowDecyzje);
                         // A missing term is carried as DateTime.MinValue so the typed row can be
                         // added, then nulled below; a real MinValue date would be nulled too.
                         DateTime termin = decyzja.TerminPlatnosciPoZmianach() ?? DateTime.MinValue;
                         DSDecyzjeWymTytKrajWydruk.MDTDecyzjeRow wydrukRow = ds.MDTDecyzje.AddMDTDecyzjeRow(rowDecyzje.NrPorz, rowDecyzje.NrDec, rowDecyzje.DluznikNazwa,
-                                           rowDecyzje.DoZaplaty, rupo.nrUpomnienia, rowDecyzje.Uwagi, rowDecyzje.DataWystawienia,
+                                           rowDecyzje.DoZaplaty, up.nrUpomnienia, rowDecyzje.Uwagi, rowDecyzje.DataWystawienia,
                                            termin);
                         if (termin == DateTime.MinValue) wydrukRow.SetTermZapNull();
                     }
