@@ -64,7 +64,7 @@ namespace Infra.KP.Dziedzinowa
         /// Najpóźniej zaczęty tytuł umowy podstawowy albo dodatkowy (ubPodstDodat), zaczęty do dnia (gdy podany); tytuł o kodzie
         /// kodUbZUS (gdy podany) ma pierwszeństwo; null, gdy go nie ma
         /// </summary>
-        public static KPKUPiCUZUS DajObiektNajmłodszyDlaUmoway(char? typUmowy, int? nrEwid, string nrUmowy, string ubPodstDodat, DateTime? doDnia = null, string kodUbZUS = "")
+        public static KPKUPiCUZUS DajObiektNajmłodszyDlaUmowy(char? typUmowy, int? nrEwid, string nrUmowy, string ubPodstDodat, DateTime? doDnia = null, string kodUbZUS = "")
         {
             return Obiekty(baza.PolDajDT_DA("select " + Kolumny + " from KPKUPiCUZUS U where U.TypUmowy=@0 and U.NrEwid=@1 and U.NrUmowy=@2 and isnull(U.UbPodstDodat, 'P')=@3 " +
                 "and (@4 is null or U.OkresOd<=@4) order by case when U.KodUbZUS=@5 then 0 else 1 end, U.OkresOd desc",

@@ -136,7 +136,7 @@ namespace Infra.KP.ExportZUS
 						dok = DajDokument(nrEwid.Value, "XKP");
 						// The contract's insurance code is read once per employee, from that
 						// employee's first record. Every item of the employee carries it.
-						kodUb = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(up.typUmowy.Value, nrEwid.Value, up.nrUmowy, up.podstDodat.Value.ToString(), (up.doDnia == null ? (DateTime?)null : up.odDnia), "").kodUbZUS;
+						kodUb = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(up.typUmowy.Value, nrEwid.Value, up.nrUmowy, up.podstDodat.Value.ToString(), (up.doDnia == null ? (DateTime?)null : up.odDnia), "").kodUbZUS;
 						hp = KPKHP.DajObiektOstatniPrzedDataTylkoUA(nrEwid.Value, up.typUmowy.Value, up.nrUmowy, up.odDnia.Value
 						 );
 					}

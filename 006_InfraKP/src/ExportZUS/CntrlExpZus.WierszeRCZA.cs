@@ -102,13 +102,13 @@ namespace Infra.KP.ExportZUS
 						{
 							// The youngest "P" record is tried first, then "D". Title code
 							// "300000" on the dictionary entry accepts any contract's title code.
-							var stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(r.typUmowy, r.nrEwid, r.nrUmowyWyplaty, "P", parOkresDo, parKpslsklzus.kodUbZUS);
+							var stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(r.typUmowy, r.nrEwid, r.nrUmowyWyplaty, "P", parOkresDo, parKpslsklzus.kodUbZUS);
 							if (stylPrac != null
 							&& (stylPrac.kodUbZUS == parKpslsklzus.kodUbZUS || parKpslsklzus.kodUbZUS == "300000"))
 								ListyW.Add(r);
 							else
 							{
-								stylPrac= KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(r.typUmowy, r.nrEwid, r.nrUmowyWyplaty, "D", parOkresDo, parKpslsklzus.kodUbZUS);
+								stylPrac= KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(r.typUmowy, r.nrEwid, r.nrUmowyWyplaty, "D", parOkresDo, parKpslsklzus.kodUbZUS);
 								if (stylPrac != null
 							&& (stylPrac.kodUbZUS == parKpslsklzus.kodUbZUS || parKpslsklzus.kodUbZUS == "300000"))
 									ListyW.Add(r);
@@ -121,10 +121,10 @@ namespace Infra.KP.ExportZUS
 						// contract given in the report. If that contract has no row on the list,
 						// the first row is kept.
 						kpwos = kpwoss[0];
-						KPKUPiCUZUS stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(kpwoss[0].typUmowy, kpwoss[0].nrEwid, kpwoss[0].nrUmowyWyplaty, "P", parOkresDo, parKpslsklzus.kodUbZUS);
+						KPKUPiCUZUS stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(kpwoss[0].typUmowy, kpwoss[0].nrEwid, kpwoss[0].nrUmowyWyplaty, "P", parOkresDo, parKpslsklzus.kodUbZUS);
 						if (stylPrac == null || (stylPrac.kodUbZUS != parKpslsklzus.kodUbZUS && parKpslsklzus.kodUbZUS != "300000"))
 						{
-							stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(kpwoss[0].typUmowy, kpwoss[0].nrEwid, kpwoss[0].nrUmowyWyplaty, "D", parOkresDo, parKpslsklzus.kodUbZUS);
+							stylPrac = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(kpwoss[0].typUmowy, kpwoss[0].nrEwid, kpwoss[0].nrUmowyWyplaty, "D", parOkresDo, parKpslsklzus.kodUbZUS);
 							if (stylPrac == null || (stylPrac.kodUbZUS != parKpslsklzus.kodUbZUS && parKpslsklzus.kodUbZUS != "300000"))
 								continue;
 						}

@@ -33,7 +33,7 @@ namespace Infra.KP.ExportZUS
                 {
                     if (ds.KPKUPiCUZUS.Any(u => u.NrEwid == osoba.nrEwid && u.NrUmowy == osoba.nrUmowyWyplaty))
                         continue;
-                    KPKUPiCUZUS tytul = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(osoba.typUmowy, osoba.nrEwid, osoba.nrUmowyWyplaty, (osoba.podsDodat ?? 'P').ToString(), poczatek.AddMonths(1).AddDays(-1));
+                    KPKUPiCUZUS tytul = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(osoba.typUmowy, osoba.nrEwid, osoba.nrUmowyWyplaty, (osoba.podsDodat ?? 'P').ToString(), poczatek.AddMonths(1).AddDays(-1));
                     if (tytul == null && !kodUmowyZakonczonej)
                         continue;
                     DSExportZus.KPKUPiCUZUSRow r = ds.KPKUPiCUZUS.NewKPKUPiCUZUSRow();

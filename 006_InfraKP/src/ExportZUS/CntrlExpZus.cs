@@ -279,7 +279,7 @@ namespace Infra.KP.ExportZUS
 			bool should_remove = false;
 			// The newest entry for this contract supplies the ZUS insurance code and the boundary
 			// date; the boundary is day 0 plus or minus one day from its period.
-			KPKUPiCUZUS kupicu = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(retRow.TypUmowy[0], retRow.NrEwid, retRow.NrUmowy, "P");
+			KPKUPiCUZUS kupicu = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(retRow.TypUmowy[0], retRow.NrEwid, retRow.NrUmowy, "P");
 			string kodUbezZUS = "";
 			// zmienna na datę w przód lub wstecz
 			DateTime data_ubezp_clone = new DateTime(1900, 1, 1);

@@ -132,7 +132,7 @@ namespace Infra.KP.ListaPlac
         {
             RokMiesiac rokMiesiac = new RokMiesiac(pRok, pMiesiac);
             DateTime poczatekMiesiaca = new DateTime(pRok, pMiesiac, 1), koniecMiesiaca = poczatekMiesiaca.AddMonths(1).AddDays(-1);
-            KPKUPiCUZUS tytul = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmoway(pTypUmowy, pNrEwid, pNrUmowyWyplaty, pTytul.ToString(), koniecMiesiaca);
+            KPKUPiCUZUS tytul = KPKUPiCUZUS.DajObiektNajmłodszyDlaUmowy(pTypUmowy, pNrEwid, pNrUmowyWyplaty, pTytul.ToString(), koniecMiesiaca);
             if (tytul == null || string.IsNullOrEmpty(tytul.kodUbZUS) || tytul.okresDo < poczatekMiesiaca)
                 return;
             // The title's own definition of a contribution wins over the common one ("300000").
