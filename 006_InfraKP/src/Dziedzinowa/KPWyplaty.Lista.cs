@@ -64,7 +64,7 @@ namespace Infra.KP.Dziedzinowa
         }
 
         /// <summary>Składniki paska osoby dla umowy wypłaty i typu umowy</summary>
-        public static DataTable DajWierszeOkresRejestrRokMiesNrEwidNrListyTypUmowyNrUmowu(int okresO, char rejestrLP, int rokObrach, int mcObrach, int nrEwid, int nrListy,
+        public static DataTable DajWierszeOkresRejestrRokMiesNrEwidNrListyTypUmowyNrUmowy(int okresO, char rejestrLP, int rokObrach, int mcObrach, int nrEwid, int nrListy,
             char typUmowy, string nrUmowyWyplaty)
         {
             return baza.PolDajDT_DA("select " + KolumnyWszystkie + " from KPWyplatySkladniki S where " + PasekOsoby + " and S.TypUmowy=@6 and S.NrUmowyWyplaty=@7 " +

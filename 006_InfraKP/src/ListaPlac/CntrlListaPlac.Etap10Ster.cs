@@ -103,7 +103,7 @@ namespace Infra.KP.ListaPlac
             int pNrListy,
             char pPodstDodat,
             string pSystPlacy,
-            string pMiesceWyplaty,
+            string pMiejsceWyplaty,
             bool pNieDopisujOsob,
             bool pROR,
             bool pBrakROR,
@@ -193,7 +193,7 @@ namespace Infra.KP.ListaPlac
                 // payment place filters apply only when non-empty.
                 if( pSystPlacy.Length > 0 && hp.sysWynagr != pSystPlacy )
                     umowyOsobBiezacych.Rows.Remove( dr );
-                else if( pMiesceWyplaty.Length > 0 && hp.miejsceWypl != pMiesceWyplaty )
+                else if( pMiejsceWyplaty.Length > 0 && hp.miejsceWypl != pMiejsceWyplaty )
                     umowyOsobBiezacych.Rows.Remove( dr );
                 else if( !kodSysPl.Contains( hp.sysWynagr, StringComparer.CurrentCultureIgnoreCase ) || !kodOrg.Contains( hp.komorka, StringComparer.CurrentCultureIgnoreCase ) && hp.komorka != "" )
                     umowyOsobBiezacych.Rows.Remove( dr );

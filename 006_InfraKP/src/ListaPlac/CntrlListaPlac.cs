@@ -356,7 +356,7 @@ namespace Infra.KP.ListaPlac
             // All of the person's components are removed within one transaction.
             using (Infra.XInfra.Wspolne.ITransakcjaBD t = Infra.Testy.IoC.DajObiekt<Infra.XInfra.Wspolne.ITransakcjaBD>())
             {
-                foreach (DataRow wiersz in Dziedzinowa.KPWyplatySkladniki.DajWierszeOkresRejestrRokMiesNrEwidNrListyTypUmowyNrUmowu(listaPlacOsoby.okresO.Value,
+                foreach (DataRow wiersz in Dziedzinowa.KPWyplatySkladniki.DajWierszeOkresRejestrRokMiesNrEwidNrListyTypUmowyNrUmowy(listaPlacOsoby.okresO.Value,
                     listaPlacOsoby.rejestrLP.Value,
                     listaPlacOsoby.rokObrach.Value,
                     listaPlacOsoby.mcObrach.Value,
