@@ -402,7 +402,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
                 Par.L(ParUmowy(umowaId), Par.T(typZapisu.DajKod()), Par.Dt(dataOd.Date), Par.Dt(dataDo.Date)));
         }
 
-        public void UsunWpisyCzauPracyDlaUmowyITypieZapisu(UmowaIdentyfikator umowaId, TypZapisuEnum typZapisu, DateTime dataOd, DateTime dataDo) {
+        public void UsunWpisyCzasuPracyDlaUmowyITypieZapisu(UmowaIdentyfikator umowaId, TypZapisuEnum typZapisu, DateTime dataOd, DateTime dataDo) {
             baza.PolBezW("delete from KPCzPEwid where NrEwid = @0 and TypUmowy = @1 and NrUmowy = @2 and TypZapisu = @3 and DataDD between @4 and @5",
                 Par.L(ParUmowy(umowaId), Par.T(typZapisu.DajKod()), Par.Dt(dataOd.Date), Par.Dt(dataDo.Date)));
         }
@@ -638,8 +638,8 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
             baza.PolBezW("delete from KPCzPOdbiorWolnego where NrEwid = @0 and LpPoz = @1", Par.L(Par.I(wiersz.nrEwid), Par.I(wiersz.lpPoz)));
         }
 
-        public bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapsiu) {
-            return baza.PolDajInt("select count(*) from KPCzPOdbiorWolnego where NrEwid = @0 and TypUmowy = @1 and NrUmowy = @2 and LpZapisu = @3", Par.L(ParUmowy(umowaId), Par.I(lpZapsiu))) > 0;
+        public bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapisu) {
+            return baza.PolDajInt("select count(*) from KPCzPOdbiorWolnego where NrEwid = @0 and TypUmowy = @1 and NrUmowy = @2 and LpZapisu = @3", Par.L(ParUmowy(umowaId), Par.I(lpZapisu))) > 0;
         }
 
         #endregion
@@ -673,7 +673,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
             return new SymbolOpis(komorka, baza.PolDajStr("select Nazwa from KPSlKOrg where Kod = @0", Par.T(komorka)));
         }
 
-        public SymbolOpis DajStanowikoPracyPracNaDzien(UmowaIdentyfikator umowaId, DateTime dzien) {
+        public SymbolOpis DajStanowiskoPracyPracNaDzien(UmowaIdentyfikator umowaId, DateTime dzien) {
             string stanowisko = DajZHistoriiUmowy("StanowPr", umowaId, dzien);
             return stanowisko == null ? null : new SymbolOpis(stanowisko, stanowisko);
         }

@@ -142,7 +142,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
         /// Deletes only entries of the given record type within the dates; entries of other types
         /// in the same range stay.
         /// </summary>
-        void UsunWpisyCzauPracyDlaUmowyITypieZapisu(StrukturyDanychKP.UmowaIdentyfikator umowaId, StrukturyDanychKP.TypZapisuEnum typZapisu, DateTime dataOd, DateTime dataDo);
+        void UsunWpisyCzasuPracyDlaUmowyITypieZapisu(StrukturyDanychKP.UmowaIdentyfikator umowaId, StrukturyDanychKP.TypZapisuEnum typZapisu, DateTime dataOd, DateTime dataDo);
 
         /// <summary>
         /// Gives the next free record number for a new time-record row of the contract. Call it
@@ -274,7 +274,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
 
         bool CzyDostepeOdwolanieWolnego(StrukturyDanychKP.UmowaIdentyfikator umowaId, int rok);
 
-        bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(StrukturyDanychKP.UmowaIdentyfikator umowaId, int lpZapsiu);
+        bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(StrukturyDanychKP.UmowaIdentyfikator umowaId, int lpZapisu);
 
         void ZmienWierszPlanUrlopu(KPPlanUrlopu plan);
 
@@ -290,7 +290,7 @@ namespace Infra.KP.Kadry.KPEKP.DostepDoDanych {
 
         StrukturyDanychKP.SymbolOpis DajKomorkePracownikaNaDzien(StrukturyDanychKP.UmowaIdentyfikator umowaId, DateTime dzien);
 
-        StrukturyDanychKP.SymbolOpis DajStanowikoPracyPracNaDzien(StrukturyDanychKP.UmowaIdentyfikator umowaId, DateTime dzien);
+        StrukturyDanychKP.SymbolOpis DajStanowiskoPracyPracNaDzien(StrukturyDanychKP.UmowaIdentyfikator umowaId, DateTime dzien);
 
         StrukturyDanychKP.UmowaIdentyfikator[] DajUmowyZOtwartaKartaPracy(RokMiesiac rokMiesiac, StrukturyDanychKP.TypUmowyOPraceEnum grupaUmow);
 

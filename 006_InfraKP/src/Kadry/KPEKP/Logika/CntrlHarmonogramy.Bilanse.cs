@@ -142,9 +142,9 @@ namespace Infra.KP.Kadry.KPEKP.Logika
         /// <summary>
         /// Czy z zapisu ewidencji odebrano już czas wolny (takiego zapisu nie wolno zmienić ani usunąć)
         /// </summary>
-        public bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapsiu)
+        public bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapisu)
         {
-            return IoC.DajObiekt<IDaneHarmonogramy>().CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(umowaId, lpZapsiu);
+            return IoC.DajObiekt<IDaneHarmonogramy>().CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(umowaId, lpZapisu);
         }
 
         #endregion

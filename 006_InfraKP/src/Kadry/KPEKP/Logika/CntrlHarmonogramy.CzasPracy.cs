@@ -132,7 +132,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                 RokMiesiac = rokMiesiac,
                 NazwiskoImie = osoba == null ? "" : osoba.nazwisko + " " + osoba.imie1,
                 Komorka = dane.DajKomorkePracownikaNaDzien(umowaId, rokMiesiac.KoniecMiesiaca),
-                Stanowisko = dane.DajStanowikoPracyPracNaDzien(umowaId, rokMiesiac.KoniecMiesiaca),
+                Stanowisko = dane.DajStanowiskoPracyPracNaDzien(umowaId, rokMiesiac.KoniecMiesiaca),
                 NazwaKalendarza = nrKal == 0 ? "" : dane.DajNazweKalendarza((short)nrKal)
             };
         }
@@ -362,7 +362,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             using (var transakcja = IoC.DajObiekt<XInfra.Wspolne.ITransakcjaBD>())
             {
                 if (aktualizacja)
-                    dane.UsunWpisyCzauPracyDlaUmowyITypieZapisu(umowaId, TypZapisuEnum.Harmonogram, dataOd, dataDo);
+                    dane.UsunWpisyCzasuPracyDlaUmowyITypieZapisu(umowaId, TypZapisuEnum.Harmonogram, dataOd, dataDo);
                 int i = 0;
                 foreach (KPHarmCzP dzien in harmonogram)
                 {

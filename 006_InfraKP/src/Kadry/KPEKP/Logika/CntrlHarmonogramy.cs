@@ -141,7 +141,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
             // They are passed in that order to DajAbsencjeWOkresie as its start and end.
             DateTime dataOd = rokMiesiac.KoniecMiesiaca;
 
-            var skadnikJakiPlaca = Infra.XInfra.XSlSkPl.DajSkladnikiPlacODanymTypie(new Infra.XInfra.XKP.StrukturyDanychKP.TypSkladnikaPlacy("A", "GO"));
+            var skladnikJakiPlaca = Infra.XInfra.XSlSkPl.DajSkladnikiPlacODanymTypie(new Infra.XInfra.XKP.StrukturyDanychKP.TypSkladnikaPlacy("A", "GO"));
 
             //przyspieszenie                       
             var umowa = Infra.Testy.IoC.DajObiekt<Infra.KP.Kadry.KPZATR.Logika.ICntrlZatrudnienie>().DajUmoweKrotkieDane(umowaId);
@@ -257,7 +257,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                     wynikLin.CzasAbsencji = wynikLin.GodzNom;
                     wynikLin.KodGodzin = absDane[0].kodAbsencji;
 
-                    if (skadnikJakiPlaca.Contains(absDane[0].kodAbsencji))
+                    if (skladnikJakiPlaca.Contains(absDane[0].kodAbsencji))
                         wynikLin.AbsencjaWyjsciePrywatne = true;
                 }
                 else
@@ -280,7 +280,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                             wynikLinX.GodzRozp = new Infra.XInfra.XKP.StrukturyDanychKP.WymiarCzasuHMS(varKPAbs.godzRozpocz.Value).InfraSqlHM;
                             wynikLinX.GodzZak = new Infra.XInfra.XKP.StrukturyDanychKP.WymiarCzasuHMS(varKPAbs.godzZakoncz.Value).InfraSqlHM;
                         }
-                        if (skadnikJakiPlaca.Contains(varKPAbs.kodAbsencji))
+                        if (skladnikJakiPlaca.Contains(varKPAbs.kodAbsencji))
                             wynikLinX.AbsencjaWyjsciePrywatne = true;
 
                         wynik.Add(wynikLinX);

@@ -223,7 +223,7 @@ namespace Infra.KP.Kadry.KPEKP.Logika
 
       bool CzyDostepeOdwolanieWolnego(UmowaIdentyfikator umowaId, int rok);
 
-      bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapsiu);
+      bool CzyEwidencjaCzasuPracyPowiazanaWOdbiorzeWolnego(UmowaIdentyfikator umowaId, int lpZapisu);
 
       void ZrealizujPlanUrlopu(KPPlanUrlopu plan);
 
