@@ -17,7 +17,7 @@ namespace Infra.KP.Statystyki.KlasyUlotne
         private int modelSOIndex;
         private int kryteriumPodstawoweIndex;
         private int jednostkaSumowaniaIndex;
-        private int statusZatrudionychIndex;
+        private int statusZatrudnionychIndex;
         private bool tylkoKody;
 
 
@@ -97,12 +97,12 @@ namespace Infra.KP.Statystyki.KlasyUlotne
         {
             get
             {
-                return statusZatrudionychIndex;
+                return statusZatrudnionychIndex;
             }
 
             set
             {
-                statusZatrudionychIndex = value;
+                statusZatrudnionychIndex = value;
             }
         }
 
