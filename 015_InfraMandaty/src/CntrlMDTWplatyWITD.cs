@@ -162,7 +162,7 @@ namespace Infra.Mandaty
                             // unless the global setting allows it, interest applies, no instalment
                             // payments exist yet, and the due date is earlier than both the split
                             // date and the latest instalment date.
-                            decimal odsetkiBezAliokacjiWplat = decimal.Zero;
+                            decimal odsetkiBezAlokacjiWplat = decimal.Zero;
 
                             // The interest start moves to dataOd only when dataOd is on or after
                             // the due date, so a caller can never move the start earlier.
@@ -201,25 +201,25 @@ namespace Infra.Mandaty
                                     if (dataDo2 < pierwsza.DataRaty)
                                     {
                                         decimal dozaplaty = MDTWplatySzczegolyWITD.DajKwoteZaleglaNaDzien(decyzja, decyzja.dataRozstRaty.Value) - MDTUpomnieniaWITD.DajSumeKosztowUpomnienia(decyzja.nrDec);
-                                        odsetkiBezAliokacjiWplat = cntrlO.NaliczOdsetki(odsetkiNaliczone, dozaplaty, dataDo2, dataNaDzien2, "N", niePrzesuwaj, pominProg);
+                                        odsetkiBezAlokacjiWplat = cntrlO.NaliczOdsetki(odsetkiNaliczone, dozaplaty, dataDo2, dataNaDzien2, "N", niePrzesuwaj, pominProg);
                                         // Interest already booked is subtracted, so only the part
                                         // not yet paid is charged again.
-                                        odsetkiBezAliokacjiWplat -= MDTWplatySzczegolyWITD.DajSumeOdsetek(decyzja, wplata.data.Value);
+                                        odsetkiBezAlokacjiWplat -= MDTWplatySzczegolyWITD.DajSumeOdsetek(decyzja, wplata.data.Value);
                                     }
                                 }
                             }
 
 
                             d = 125;
-                            if (odsetkiBezAliokacjiWplat > decimal.Zero)
+                            if (odsetkiBezAlokacjiWplat > decimal.Zero)
                             {
                                 d = 130;
                                 //prosta relacja, na odsetki wchodzi odsetkaBezAlokacjiWplat
-                                DSMDTWplatyWITD.MDTWplatySzczegolyWITDRow rOds = dane.MDTWplatySzczegolyWITD.AddMDTWplatySzczegolyWITDRow(decyzja.nrDec, wplata.nrKol.Value, nrSzczegolu, 0, "", "O", decimal.Zero, DateTime.Now, komentarzOdsetek, MDTDecyzjeWITD.DajStawkeOdsetekDlaDecyzji(decyzja.nrDec), decyzja.dataRozstRaty.Value.Subtract(decyzja.TerminPlatnosciPoZmianach(wplata.data).Value).Days, decyzja.TerminPlatnosciPoZmianach(wplata.data).Value, decyzja.dataRozstRaty.Value, Math.Min(odsetkiBezAliokacjiWplat, zostaloWplaty), upr.Login, DateTime.Now);
+                                DSMDTWplatyWITD.MDTWplatySzczegolyWITDRow rOds = dane.MDTWplatySzczegolyWITD.AddMDTWplatySzczegolyWITDRow(decyzja.nrDec, wplata.nrKol.Value, nrSzczegolu, 0, "", "O", decimal.Zero, DateTime.Now, komentarzOdsetek, MDTDecyzjeWITD.DajStawkeOdsetekDlaDecyzji(decyzja.nrDec), decyzja.dataRozstRaty.Value.Subtract(decyzja.TerminPlatnosciPoZmianach(wplata.data).Value).Days, decyzja.TerminPlatnosciPoZmianach(wplata.data).Value, decyzja.dataRozstRaty.Value, Math.Min(odsetkiBezAlokacjiWplat, zostaloWplaty), upr.Login, DateTime.Now);
                                 rOds.SetNrUpomnieniaNull();
                                 rOds.SetNrRatyNull();
                                 nrSzczegolu++;
-                                zostaloWplaty -= Math.Min(odsetkiBezAliokacjiWplat, zostaloWplaty);
+                                zostaloWplaty -= Math.Min(odsetkiBezAlokacjiWplat, zostaloWplaty);
                                 d = 154;
                             }
 
@@ -590,8 +590,8 @@ namespace Infra.Mandaty
             MDTDecyzjeWITD decyzja = MDTDecyzjeWITD.DajObiekt(row.NrDec);
             // A negative amount reverses the overpayment. The payment and booking dates are both
             // the refund date.
-            MDTWplatyWITD plataZwrot = new MDTWplatyWITD(row.NrDec, MDTWplatyWITD.DajNrKol(decyzja), -row.Nadplata, dataZwrotu, dataZwrotu, 0, 0, "D", upr.Login, DateTime.Now);
-            MDTWplatySzczegolyWITD plataZwrotSzcz = new MDTWplatySzczegolyWITD(row.NrDec, plataZwrot.nrKol, 0, null, null, 'N', plataZwrot.kwota, dataZwrotu, '\0', 0, 0, dataZwrotu, dataZwrotu, 0, upr.Login, DateTime.Today);
+            MDTWplatyWITD wplataZwrot = new MDTWplatyWITD(row.NrDec, MDTWplatyWITD.DajNrKol(decyzja), -row.Nadplata, dataZwrotu, dataZwrotu, 0, 0, "D", upr.Login, DateTime.Now);
+            MDTWplatySzczegolyWITD wplataZwrotSzcz = new MDTWplatySzczegolyWITD(row.NrDec, wplataZwrot.nrKol, 0, null, null, 'N', wplataZwrot.kwota, dataZwrotu, '\0', 0, 0, dataZwrotu, dataZwrotu, 0, upr.Login, DateTime.Today);
 
             // The payment and its detail are written together. On any error the transaction is
             // rolled back, the user sees the failure, and it is not rethrown.
@@ -601,9 +601,9 @@ namespace Infra.Mandaty
             try
             {
                 //wpłata
-                plataZwrot.Dopisz();
+                wplataZwrot.Dopisz();
                 //szczegół
-                plataZwrotSzcz.Dopisz();
+                wplataZwrotSzcz.Dopisz();
 
                 upr.DajDostepBd().ZamknijTransakcje(true);
                 upr.DajDostepBd().ZamknijPolaczenie();
