@@ -280,15 +280,15 @@ okresO==null?DBNull.Value:(object)okresO, DbType.Int16, okresO==null?1:2, syDany
 		    // Each source row of the previous period is inserted separately under the new period.
 		    // No transaction is opened here, so an exception stops the copy with the earlier rows
 		    // already written.
-		    foreach(DSOtwarciexsd.FKZrodloDanychRow rowFKsssD in ds.FKZrodloDanych.Rows)
+		    foreach(DSOtwarciexsd.FKZrodloDanychRow row in ds.FKZrodloDanych.Rows)
 		    {
 		    try
 		    {
-		       FKZrodloDanych fKSS2=FKZrodloDanych.DataRow2FKZrodloDanych(rowFKsssD);
-		       fKSS2.okresO=okres;
-		       fKSS2.dataCzas=DateTime.Now;
-		       fKSS2.oper=upr.Login;
-		       fKSS2.Dopisz();
+		       FKZrodloDanych nowy=FKZrodloDanych.DataRow2FKZrodloDanych(row);
+		       nowy.okresO=okres;
+		       nowy.dataCzas=DateTime.Now;
+		       nowy.oper=upr.Login;
+		       nowy.Dopisz();
 
 		       
 		       ilu++;
