@@ -330,13 +330,13 @@ public static FKRDekrety DajObiekt (Nullable<int> okresO, Nullable<int> rok, Nul
   // Because the WHERE clause uses '=', a null key part never matches, and the method then returns
   // null.
   System.Data.DataTable tabela = b.PolDajDT_DA (zapytanie, okresO.HasValue?(object)okresO:DBNull.Value, DbType.Int16, !okresO.HasValue?1:2, rok.HasValue?(object)rok:DBNull.Value, DbType.Int16, !rok.HasValue?1:2, mies.HasValue?(object)mies:DBNull.Value, DbType.Int16, !mies.HasValue?1:2, dowodNr!=null?(object)dowodNr:DBNull.Value, DbType.AnsiString, dowodNr==null?1:dowodNr.Length, nrPozycjiKs.HasValue?(object)nrPozycjiKs:DBNull.Value, DbType.Int16, !nrPozycjiKs.HasValue?1:2, nrDekretu.HasValue?(object)nrDekretu:DBNull.Value, DbType.Int16, !nrDekretu.HasValue?1:2, zStrony!=null?(object)zStrony:DBNull.Value, DbType.AnsiString, zStrony==null?1:zStrony.Length, nrPozycjiRozr.HasValue?(object)nrPozycjiRozr:DBNull.Value, DbType.Int16, !nrPozycjiRozr.HasValue?1:2);
-  FKRDekrety reczy = null;
+  FKRDekrety obiekt = null;
   // If several rows matched, only the first would be used.
   if (tabela.Rows.Count > 0)
   {
-    reczy = FKRDekrety.DataRow2FKRDekrety (tabela.Rows[0]);
+    obiekt = FKRDekrety.DataRow2FKRDekrety (tabela.Rows[0]);
   }
-  return reczy;
+  return obiekt;
 }
 
 /// <summary>
