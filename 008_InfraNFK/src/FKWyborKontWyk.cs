@@ -283,7 +283,7 @@ WHERE	OkresO = @0
       return baza.PolDajInt(sql, okresO, System.Data.DbType.Int32, 4, operator_, System.Data.DbType.AnsiString, operator_.Length);
     }
 
-    public static void DajKontaWgDefinicji(int okresO, string syDef, string operator_, string informajeDoPobrania,
+    public static void DajKontaWgDefinicji(int okresO, string syDef, string operator_, string informacjeDoPobrania,
       DataTable dt)
     {
       if (operator_ == null)
@@ -292,7 +292,7 @@ WHERE	OkresO = @0
       // a DataSet. A null syDef throws on syDef.Length.
       baza.ProcDajDS("FKDajKontaWgDefWyboru",  dt.TableName, dt.DataSet,
         okresO, System.Data.DbType.Int16, 2, syDef, System.Data.DbType.AnsiString, syDef.Length, operator_, System.Data.DbType.AnsiString, operator_.Length, 
-        informajeDoPobrania == null ? DBNull.Value : (object)informajeDoPobrania, System.Data.DbType.AnsiString, informajeDoPobrania == null ? 1 : informajeDoPobrania.Length);
+        informacjeDoPobrania == null ? DBNull.Value : (object)informacjeDoPobrania, System.Data.DbType.AnsiString, informacjeDoPobrania == null ? 1 : informacjeDoPobrania.Length);
     }
     #endregion MojeMetody
 
