@@ -314,7 +314,7 @@ FKRejestryObEw ro, FKObEw o, XNagObEw x
 WHERE ro.OkresO=@0 AND ro.SySlow=o.SySlow AND ro.okreso=o.okreso AND x.SySlow=o.SySlow", dt.TableName, dt.DataSet, okres.okresO, System.Data.DbType.Int16, 2);
             return dt.DataSet;
         }
-        public static System.Data.DataSet DajWszystkoFrmFKRejestryObiRdDziennika(System.Data.DataSet ds, string rdDzienika, Infra.XInfra.XOkresy okres)
+        public static System.Data.DataSet DajWszystkoFrmFKRejestryObiRdDziennika(System.Data.DataSet ds, string rdDziennika, Infra.XInfra.XOkresy okres)
         {
             // Same columns as GetDetailsForObjects, limited through FKRejestry to registers of the
             // given journal kind, and written to the FKObiektyDetail table.
@@ -331,7 +331,7 @@ FROM
 FKRejestryObEw ro, FKObEw o, XNagObEw x, FKRejestry r
 WHERE ro.OkresO=@0 AND ro.SySlow=o.SySlow AND x.SySlow=o.SySlow and ro.okreso=o.okreso AND r.SyRejestru=ro.SyRejestru AND r.Okreso=ro.OkresO AND r.RdDziennika=@1", "FKObiektyDetail", ds, 
 okres.okresO, System.Data.DbType.Int16, 2, 
-rdDzienika, System.Data.DbType.String, rdDzienika.Length);
+rdDziennika, System.Data.DbType.String, rdDziennika.Length);
             return ds;
         }
         public static System.Data.DataSet DajWszystkoFrmFKRejestryObiRdRejestru(System.Data.DataSet ds, string[] rdRejestru, Infra.XInfra.XOkresy okres)
