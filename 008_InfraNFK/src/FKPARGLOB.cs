@@ -187,7 +187,7 @@ namespace Infra.NFK
                                   okresO, DbType.Int16, 2,
                                   syParam, DbType.AnsiString, syParam.Length);
         }
-        public static string DajWartoscParametru(int okresO, string syParam, string wartoscDomysla)
+        public static string DajWartoscParametru(int okresO, string syParam, string wartoscDomyslna)
         {
             string sql =
                 "SELECT	TekstParam\r\n" +
@@ -197,7 +197,7 @@ namespace Infra.NFK
                 ;
 
             // The default is returned both when no row matches and when TekstParam is NULL.
-            string wartosc = wartoscDomysla;
+            string wartosc = wartoscDomyslna;
             using (System.Data.IDataReader dr = baza.PolDajDataReader(sql,
                                                                       okresO, DbType.Int16, 2,
                                                                       syParam, DbType.AnsiString, syParam.Length))
