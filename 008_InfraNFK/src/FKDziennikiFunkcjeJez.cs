@@ -309,7 +309,7 @@ namespace Infra.NFK
 
 		#region tlumaczenia na inne jezyki
 
-		public static void DajFunckjeToTlumaczeniaWJezyku(string syJezyka, DataTable dt)
+		public static void DajFunkcjeDoTlumaczeniaWJezyku(string syJezyka, DataTable dt)
 		{
 			// The language filter sits in the ON clause, not in WHERE, so the right outer join
 			// keeps every function from FKDziennikiFunkcje. A function with no translation comes

@@ -239,7 +239,7 @@ namespace Infra.NFK
         }
         #endregion
 
-        public static void DajFunckjeToTlumaczeniaWJezyku(string syJezyka, DataTable dt) {
+        public static void DajFunkcjeDoTlumaczeniaWJezyku(string syJezyka, DataTable dt) {
             string zapSQL = @"SELECT	Fun.FunObrSaldaSymb, @0 SyJezyka, Jez.FunObrSaldaNzRaport1, Jez.FunObrSaldaNzRaport2, Jez.OperZaloz, Jez.DataCzasZaloz, Jez.Oper, Jez.DataCzas, Fun.FunObrSaldaNzRaport1 PLFunObrSaldaNzRaport1, Fun.FunObrSaldaNzRaport2 PLFunObrSaldaNzRaport2
 FROM	FKObrotySaldaFunkcjeJez Jez
 RIGHT OUTER JOIN	FKObrotySaldaFunkcje Fun

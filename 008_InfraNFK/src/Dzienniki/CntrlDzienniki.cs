@@ -2858,7 +2858,7 @@ namespace Infra.NFK.Dzienniki
             // The table is cleared first, so a language change does not mix in rows from the
             // previous language.
             dsTlum.FKDziennikiFunkcjeJez.Clear();
-            FKDziennikiFunkcjeJez.DajFunckjeToTlumaczeniaWJezyku(syJezyka, dsTlum.FKDziennikiFunkcjeJez);
+            FKDziennikiFunkcjeJez.DajFunkcjeDoTlumaczeniaWJezyku(syJezyka, dsTlum.FKDziennikiFunkcjeJez);
         }
         /// <summary>
         /// Usuwa tłumaczenie w zadanym języku dla zadanej funkcji. Tłumaczenie do usunięcia określone jest przez 3 składowe tabeli FKDziennikiFunkcjeJez samego rekordu.

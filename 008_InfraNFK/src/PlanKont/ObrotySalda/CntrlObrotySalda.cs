@@ -1315,7 +1315,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 		public void DajFunkcjeDoTlumaczeniaWJezyku(string syJezyka, TlumaczWydruku.DSFKObrSaldaTlum dsTlum) {
 			// The table is cleared first, so repeated loads for another language do not mix rows.
 			dsTlum.FKObrotySaldaFunkcjeJez.Clear();
-			FKObrotySaldaFunkcjeJez.DajFunckjeToTlumaczeniaWJezyku(syJezyka, dsTlum.FKObrotySaldaFunkcjeJez);
+			FKObrotySaldaFunkcjeJez.DajFunkcjeDoTlumaczeniaWJezyku(syJezyka, dsTlum.FKObrotySaldaFunkcjeJez);
 		}
 
 		/// <summary>
