@@ -267,7 +267,7 @@ order by
         /// True when the party has at least one settlement row open on the MA side; the full table
         /// is still fetched.
         /// </summary>
-        public static bool SprawdzRDekretyDoRozloczenWN(int okresO, string sySlow, string analityka)
+        public static bool SprawdzRDekretyDoRozliczenWN(int okresO, string sySlow, string analityka)
         {
             return DajRDekretyDoRozliczenWN(okresO, sySlow, analityka).Rows.Count > 0;
         }
@@ -332,7 +332,7 @@ and (SaldoRozlMA>0 or SaldoRozlWN<0 or SaldoRozlWalMA>0 or SaldoRozlWalWN<0)",
                 );
         }
 
-        public static bool SprawdzRDekretyDoRozloczenMA(int okresO, string sySlow, string analityka)
+        public static bool SprawdzRDekretyDoRozliczenMA(int okresO, string sySlow, string analityka)
         {
             return DajRDekretyDoRozliczenMA(okresO, sySlow, analityka).Rows.Count > 0;
         }
