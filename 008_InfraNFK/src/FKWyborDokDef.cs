@@ -142,7 +142,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Usuwa wszystkie definicje wykazu</summary>
-        public static void UsunWszyskoDlaWykazu(int okresO, string operator_, string wyborDokSymbDef)
+        public static void UsunWszystkoDlaWykazu(int okresO, string operator_, string wyborDokSymbDef)
         {
             operator_ = operator_ ?? String.Empty;
             baza.PolBezW("delete from FKWyborDokDef where OkresO=@0 AND Operator=@1 AND WyborDokSymbDef=@2",

@@ -584,7 +584,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 				// Existing definition rows are deleted and then re-added from the set, so rows
 				// removed in the editor disappear too. This happens in the same transaction as the
 				// header update.
-				FKWyborDokDef.UsunWszyskoDlaWykazu(dw.OkresO, dw.WyborDokSymbDef, dw.Operator);
+				FKWyborDokDef.UsunWszystkoDlaWykazu(dw.OkresO, dw.WyborDokSymbDef, dw.Operator);
 				FKWyborDokWyk.DataRow2FKWyborDokWyk(dw).Modyfikuj();
 				foreach (DSWybDok.FKWyborDokDefRow r in ds.FKWyborDokDef)
 				{
@@ -599,7 +599,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 			using (XInfra.Wspolne.ITransakcjaBD tran = Testy.IoC.DajObiekt<XInfra.Wspolne.ITransakcjaBD>())
 			{
 				// Definition rows are removed before their header.
-				FKWyborDokDef.UsunWszyskoDlaWykazu(dane.okresO.Value, dane.wyborDokSymbDef, dane.operator_);
+				FKWyborDokDef.UsunWszystkoDlaWykazu(dane.okresO.Value, dane.wyborDokSymbDef, dane.operator_);
 				dane.Usun();
 				tran.ZatwierdzPrzyDispose();
 			}
