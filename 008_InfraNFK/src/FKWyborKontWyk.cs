@@ -342,7 +342,7 @@ WHERE	OkresO = @0
       baza.PolBulkInsert(dt, "#WybraneKonta");
     }
 
-    public static void WyborKontuUsunTabeleTymczasowa()
+    public static void WyborKontUsunTabeleTymczasowa()
     {
       var sql = @"DROP TABLE #WybraneKonta";
       baza.PolBezW(sql);

@@ -93,7 +93,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
         public void WyborKontUsunTabeleTymczasowa()
         {
-            FKWyborKontWyk.WyborKontuUsunTabeleTymczasowa();
+            FKWyborKontWyk.WyborKontUsunTabeleTymczasowa();
         }
 
         /// <summary>
