@@ -499,7 +499,7 @@ where k.FKDekretKlucz = @0 and rd.ZStrony = @1 and rd.NrPozycjiRozr = @2",
 /// Konto rozrachunku dekretu w jego ostatnim okresie: konto z konwersji (FKDekretyKonwersja) warstwy rozrachunków
 /// tego okresu, gdy istnieje następna warstwa, inaczej OstatnieKonto; null gdy brak rozrachunku.
 /// </summary>
-public static string DajKontoRDekretuWgWarstyRoz(int okresO, int rok, int mies, string dowodNr, int nrPozycjiKs, int nrDekretu, string zStrony, int nrPozycjiRozr)
+public static string DajKontoRDekretuWgWarstwyRoz(int okresO, int rok, int mies, string dowodNr, int nrPozycjiKs, int nrDekretu, string zStrony, int nrPozycjiRozr)
 {
   return baza.PolDajStr(@"SELECT CASE WHEN WarstwaRozNast.WarstwaRoz IS NOT NULL AND FKDekretyKonwersja.Konto IS NOT NULL
 		THEN FKDekretyKonwersja.Konto ELSE rd.OstatnieKonto END

@@ -903,7 +903,7 @@ namespace Infra.NFK.Kompensaty
                 }
 
 
-                string kontoDok = FKRDekrety.DajKontoRDekretuWgWarstyRoz(aktualnyKluczAktualizacja.OkresO, aktualnyKluczAktualizacja.Rok, aktualnyKluczAktualizacja.Mies, aktualnyKluczAktualizacja.DowodNr, aktualnyKluczAktualizacja.NrPozycjiKs, aktualnyKluczAktualizacja.NrDekretu, aktualnyKluczAktualizacja.ZStrony, aktualnyKluczAktualizacja.NrPozycjiRozr);
+                string kontoDok = FKRDekrety.DajKontoRDekretuWgWarstwyRoz(aktualnyKluczAktualizacja.OkresO, aktualnyKluczAktualizacja.Rok, aktualnyKluczAktualizacja.Mies, aktualnyKluczAktualizacja.DowodNr, aktualnyKluczAktualizacja.NrPozycjiKs, aktualnyKluczAktualizacja.NrDekretu, aktualnyKluczAktualizacja.ZStrony, aktualnyKluczAktualizacja.NrPozycjiRozr);
 
                 // The account must be present in the account-description list; a miss gives a negative
                 // index and indexing fails.
