@@ -45,7 +45,7 @@ namespace Infra.NFK
 			listaRejestrow.AddRange(tabela);
 		}
 
-		void PrzpiszDaneDoKontrolek()
+		void PrzepiszDaneDoKontrolek()
 		{
 			// Edit mode: the stored register may be missing from the freshly loaded list, so
 			// WybierzRejestr adds a placeholder rather than leaving the combo empty.
@@ -80,7 +80,7 @@ namespace Infra.NFK
 
 				if (DaneWprowadzone != null)
 				{
-					PrzpiszDaneDoKontrolek();
+					PrzepiszDaneDoKontrolek();
 					// The designer caption ends with " - ", so the mode name is appended to it.
 					this.Text += "Modyfikacja";
 				}
