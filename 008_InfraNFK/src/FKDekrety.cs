@@ -481,38 +481,38 @@ namespace Infra.NFK
             ZarzadzanieRaportami.RodzajDatRozrEnum? rodzajDat, string konto, string syWaluty, string[] statusy)
         {
             Func<object, DbType, int, string> par = (w, t, r) => { p.AddRange(new object[] { w, t, r }); return "@" + (p.Count / 3 - 1); };
-            StringBuilder w2 = new StringBuilder(" where d.OkresO=@0");
+            StringBuilder warunek = new StringBuilder(" where d.OkresO=@0");
             if (od.HasValue)
-                w2.Append(" and (d.Rok>" + par(od.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(od.Value.Rok, DbType.Int16, 2) + " and d.Mies>=" + par(od.Value.Miesiac, DbType.Int16, 2) + "))");
+                warunek.Append(" and (d.Rok>" + par(od.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(od.Value.Rok, DbType.Int16, 2) + " and d.Mies>=" + par(od.Value.Miesiac, DbType.Int16, 2) + "))");
             if (doMies.HasValue)
-                w2.Append(" and (d.Rok<" + par(doMies.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(doMies.Value.Rok, DbType.Int16, 2) + " and d.Mies<=" + par(doMies.Value.Miesiac, DbType.Int16, 2) + "))");
+                warunek.Append(" and (d.Rok<" + par(doMies.Value.Rok, DbType.Int16, 2) + " or (d.Rok=" + par(doMies.Value.Rok, DbType.Int16, 2) + " and d.Mies<=" + par(doMies.Value.Miesiac, DbType.Int16, 2) + "))");
             if (pominMiesiacBO)
-                w2.Append(" and d.Mies<>0");
+                warunek.Append(" and d.Mies<>0");
             if (przedzial != null)
             {
                 string data = rodzajDat == ZarzadzanieRaportami.RodzajDatRozrEnum.WgDatyOperacji ? "n.DowodDtOperacji" : "n.DowodDtSporzadzenia";
                 if (rodzajDat == ZarzadzanieRaportami.RodzajDatRozrEnum.RokMiesiac)
                 {
-                    if (przedzial.DataOd.HasValue) w2.Append(" and d.Rok*100+d.Mies>=" + par(przedzial.DataOd.Value.Year * 100 + przedzial.DataOd.Value.Month, DbType.Int32, 4));
-                    if (przedzial.DataDo.HasValue) w2.Append(" and d.Rok*100+d.Mies<=" + par(przedzial.DataDo.Value.Year * 100 + przedzial.DataDo.Value.Month, DbType.Int32, 4));
+                    if (przedzial.DataOd.HasValue) warunek.Append(" and d.Rok*100+d.Mies>=" + par(przedzial.DataOd.Value.Year * 100 + przedzial.DataOd.Value.Month, DbType.Int32, 4));
+                    if (przedzial.DataDo.HasValue) warunek.Append(" and d.Rok*100+d.Mies<=" + par(przedzial.DataDo.Value.Year * 100 + przedzial.DataDo.Value.Month, DbType.Int32, 4));
                 }
                 else
                 {
-                    if (przedzial.DataOd.HasValue) w2.Append(" and " + data + ">=" + par(przedzial.DataOd.Value.Date, DbType.DateTime, 8));
-                    if (przedzial.DataDo.HasValue) w2.Append(" and " + data + "<" + par(przedzial.DataDo.Value.Date.AddDays(1), DbType.DateTime, 8));
+                    if (przedzial.DataOd.HasValue) warunek.Append(" and " + data + ">=" + par(przedzial.DataOd.Value.Date, DbType.DateTime, 8));
+                    if (przedzial.DataDo.HasValue) warunek.Append(" and " + data + "<" + par(przedzial.DataDo.Value.Date.AddDays(1), DbType.DateTime, 8));
                 }
             }
             if (konto != null)
             {
                 string k = par(konto, DbType.AnsiString, Math.Max(1, konto.Length)), kp = par(konto + "-%", DbType.AnsiString, konto.Length + 2);
-                w2.Append(" and (d.KontoWN=" + k + " or d.KontoWN like " + kp + " or d.KontoMA=" + k + " or d.KontoMA like " + kp + ")");
+                warunek.Append(" and (d.KontoWN=" + k + " or d.KontoWN like " + kp + " or d.KontoMA=" + k + " or d.KontoMA like " + kp + ")");
             }
             if (syWaluty != null)
             {
                 string s = par(syWaluty, DbType.AnsiString, Math.Max(1, syWaluty.Length));
-                w2.Append(" and (w.SyWalWN=" + s + " or w.SyWalMA=" + s + ")");
+                warunek.Append(" and (w.SyWalWN=" + s + " or w.SyWalMA=" + s + ")");
             }
-            return w2 + WarunekStatusow(statusy, p);
+            return warunek + WarunekStatusow(statusy, p);
         }
 
         /// <summary>Kwoty dekretów okresu (FKDekrety_Kwoty) według miesięcy, dat, konta i waluty (warunki jak w WarunekKwot)</summary>
