@@ -86,10 +86,10 @@ namespace Infra.NFK
 			// Each parameter is a triple of value, DbType and size, in @0, @1 order. Size is 1 for
 			// null, 2 for Int16, and the string length for text, e.g. "AB" gives 2.
 			DataTable tmp=baza.PolDajDT_DA("select okresO, pKRodzaj, nzRodzaj, opisRodzaj, operZaloz, dataCzasZaloz, oper, dataCzas from FKGeneratorPKRodzaj where OkresO=@0 AND PKRodzaj=@1",(okresO==null?(object)DBNull.Value:okresO), DbType.Int16,(okresO==null?1:2), (pKRodzaj==null?(object)DBNull.Value:pKRodzaj), DbType.AnsiString, (pKRodzaj==null?1:pKRodzaj.Length));
-			FKGeneratorPKRodzaj tmp2=null;
+			FKGeneratorPKRodzaj obiekt=null;
 			if (tmp.Rows.Count>0)
-				tmp2=DataRow2FKGeneratorPKRodzaj(tmp.Rows[0]);
-			return tmp2;
+				obiekt=DataRow2FKGeneratorPKRodzaj(tmp.Rows[0]);
+			return obiekt;
 		}
 
 		/// <summary>
