@@ -129,8 +129,8 @@ namespace Infra.NFK
         /// </summary>
         public static Boolean CzyIstnieje(int okresO, String syRejestru, String sySlow)
         {
-            Int32 ijk = baza.PolDajInt("select count(*) from FKRejestryObEw where OkresO=@0 AND SyRejestru=@1 AND SySlow=@2", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length, sySlow, DbType.AnsiString, sySlow.Length);
-            return ijk > 0;
+            Int32 ile = baza.PolDajInt("select count(*) from FKRejestryObEw where OkresO=@0 AND SyRejestru=@1 AND SySlow=@2", okresO, DbType.Int16, 2, syRejestru, DbType.AnsiString, syRejestru.Length, sySlow, DbType.AnsiString, sySlow.Length);
+            return ile > 0;
         }
 
         /// <summary>
@@ -386,8 +386,8 @@ parametry.ToArray());
         public static bool HasObjectsForVoucher(int okresO, string syRejestru)
         {
             // True when at least one object is assigned to the register in that period.
-            Int32 ijk = baza.PolDajInt("select count (*) from FKRejestryObEw where OkresO=@0 and SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.String, syRejestru.Length);
-            return ijk > 0;
+            Int32 ile = baza.PolDajInt("select count (*) from FKRejestryObEw where OkresO=@0 and SyRejestru=@1", okresO, DbType.Int16, 2, syRejestru, DbType.String, syRejestru.Length);
+            return ile > 0;
         }
 
         #endregion

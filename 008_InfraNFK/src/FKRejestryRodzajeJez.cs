@@ -124,8 +124,8 @@ namespace Infra.NFK
         /// </summary>
         public static Boolean CzyIstnieje(int okresO, String syJezyka, String rdRejestru)
         {
-            Int32 ijk = baza.PolDajInt("select count(*) from FKRejestryRodzajeJez where OkresO=@0 AND SyJezyka=@1 AND RdRejestru=@2", okresO, DbType.Int16, 2, syJezyka, DbType.AnsiString, syJezyka.Length, rdRejestru, DbType.AnsiString, rdRejestru.Length);
-            return ijk > 0;
+            Int32 ile = baza.PolDajInt("select count(*) from FKRejestryRodzajeJez where OkresO=@0 AND SyJezyka=@1 AND RdRejestru=@2", okresO, DbType.Int16, 2, syJezyka, DbType.AnsiString, syJezyka.Length, rdRejestru, DbType.AnsiString, rdRejestru.Length);
+            return ile > 0;
         }
 
         /// <summary>
