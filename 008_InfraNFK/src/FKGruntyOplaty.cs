@@ -142,12 +142,12 @@ namespace Infra.NFK
         // usun
         public Boolean Usun()
         {
-            // Usun first updates the row and then deletes it, both in one transaction. Lok1 is
+            // Usun first updates the row and then deletes it, both in one transaction. czyTranLok is
             // true only when this call opened the transaction itself, so only then does it commit
             // or roll back and close the connection. Otherwise the caller's transaction decides
             // the outcome.
             baza.OtworzPolaczenie();
-            Boolean Lok1 = baza.OtworzTransakcje();
+            Boolean czyTranLok = baza.OtworzTransakcje();
             // These stamps are set before Modyfikuj runs, so the row carries the deleting operator
             // just before it is removed. If the delete fails, the rollback undoes this update as
             // well.
@@ -159,7 +159,7 @@ namespace Infra.NFK
                 this.Modyfikuj();
                 baza.PolBezW("delete from FKGruntyOplaty where SySlow=@0 and SyKth=@1 and NumerDecyzji=@2 and RokOplatyOd=@3 ", new object[] { sySlow != null ? (object)sySlow : DBNull.Value, System.Data.DbType.AnsiString, sySlow == null ? 1 : sySlow.Length, syKth != null ? (object)syKth : DBNull.Value, System.Data.DbType.AnsiString, syKth == null ? 1 : syKth.Length, numerDecyzji != null ? (object)numerDecyzji : DBNull.Value, System.Data.DbType.AnsiString, numerDecyzji == null ? 1 : numerDecyzji.Length, rokOplatyOd != null ? (object)rokOplatyOd : DBNull.Value, System.Data.DbType.Int16, rokOplatyOd != null ? 2 : 1 });
 
-                if (Lok1)
+                if (czyTranLok)
                 {
                     baza.ZamknijTransakcje(true);
                     baza.ZamknijPolaczenie();
@@ -167,7 +167,7 @@ namespace Infra.NFK
             }
             catch (Exception wyj)
             {
-                if (Lok1)
+                if (czyTranLok)
                 {
                     baza.ZamknijTransakcje(false);
                     baza.ZamknijPolaczenie();
