@@ -201,11 +201,11 @@ namespace Infra.NFK
     }
 
     public bool Usun() {
-      // Opens the connection and a transaction only when none is already open; otrtran is true
+      // Opens the connection and a transaction only when none is already open; trans is true
       // only if this call opened it, so only then is it committed or rolled back here, and an
       // outer caller's transaction is left to that caller.
       baza.OtworzPolaczenie();
-      bool otrtran = baza.OtworzTransakcje();
+      bool trans = baza.OtworzTransakcje();
       // Oper is set in memory for the record, but the update itself always writes upr.Login and
       // GetDate(), not these field values.
       oper = upr.Login;
@@ -226,10 +226,10 @@ namespace Infra.NFK
         " and " +
         "NrKolWyd=@4 ",
         (object)okresO ?? DBNull.Value, DbType.Int16, okresO == null ? 1 : 2, (object)operat ?? DBNull.Value, DbType.AnsiString, operat == null ? 1 : operat.Length, (object)wzrVatSymb ?? DBNull.Value, DbType.AnsiString, wzrVatSymb == null ? 1 : wzrVatSymb.Length, (object)wzrVatRodz ?? DBNull.Value, DbType.AnsiString, wzrVatRodz == null ? 1 : wzrVatRodz.Length, (object)nrKolWyd ?? DBNull.Value, DbType.Int16, nrKolWyd == null ? 1 : 2);
-        if (otrtran) { baza.ZamknijTransakcje(true); baza.ZamknijPolaczenie(); }
+        if (trans) { baza.ZamknijTransakcje(true); baza.ZamknijPolaczenie(); }
       }
       catch (Exception v) {
-        if (otrtran) { baza.ZamknijTransakcje(false); baza.ZamknijPolaczenie(); }
+        if (trans) { baza.ZamknijTransakcje(false); baza.ZamknijPolaczenie(); }
         throw v;
       }
       return true;
