@@ -169,10 +169,10 @@ namespace Infra.NFK {
             XJezyki.DajWszystko(ds);
         }
 
-        internal void SurpressKeyEvents(bool value) {
+        internal void SupressKeyEvents(bool value) {
             // This depends on f already holding a form, so it must only be called after one of the
             // PokazSlownik or Szukaj methods has created it.
-            f.SurpressKeyEvents(value);
+            f.SupressKeyEvents(value);
         }
 
         internal void AktualizacjaJezyk(string syJezyka, int rokObOd, int mcObOd,

@@ -22,7 +22,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Wstrzymuje (true) albo przywraca klawisze skrótów okna obiektów na czas edycji tekstu w siatce</summary>
-        public void SurpressKeyEvents(bool wstrzymaj)
+        public void SupressKeyEvents(bool wstrzymaj)
         {
             KlawiszeWstrzymane = wstrzymaj;
         }

@@ -217,11 +217,11 @@ namespace Infra.NFK
             XJezyki.DajWszystko(ds);
         }
 
-        internal void SurpressKeyEvents(bool value)
+        internal void SupressKeyEvents(bool value)
         {
             // f is set only by the PokazSlownik and Szukaj overloads, so one of them must have
             // opened a form first.
-            f.SurpressKeyEvents(value);
+            f.SupressKeyEvents(value);
         }
 
         internal void AktualizacjaJezyk(string syJezyka, string rdRejestru, string tlumaczenie)

@@ -35,7 +35,7 @@ namespace Infra.NFK
             CntrlXOkresy.ExtendForm(this, okres, false);
         }
 
-        internal void SurpressKeyEvents(bool value)
+        internal void SupressKeyEvents(bool value)
         {
             infraFormExtender1.SupressKeyEvents = value;
         }

@@ -36,7 +36,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Wstrzymuje obsługę klawiszy okna (np. na czas edycji w osadzonym oknie)</summary>
-        internal void SurpressKeyEvents(bool value)
+        internal void SupressKeyEvents(bool value)
         {
             infraFormExtender1.SupressKeyEvents = value;
         }

@@ -21,7 +21,7 @@ namespace Infra.NFK
 	public partial class FrmFkObEwJez : Form, IFormaTlumaczenia
 	{
 		/// <summary>
-		/// Cntrl does data access and updates. SurpressKeyEvents(true) is set while the cell editor
+		/// Cntrl does data access and updates. SupressKeyEvents(true) is set while the cell editor
 		/// has focus or the texts mode is active, and reset when focus leaves.
 		/// </summary>
 		CntrlFKObEw cntrl;
@@ -338,7 +338,7 @@ namespace Infra.NFK
 		{
 			this.filterCheckBox1.Checked = false;
 			// Reset first. Only the texts mode below turns key suppression back on.
-			cntrl.SurpressKeyEvents(false);
+			cntrl.SupressKeyEvents(false);
 
 			switch (this.cmbTrybTlumaczenia.SelectedIndex)
 			{
@@ -402,7 +402,7 @@ namespace Infra.NFK
 
 				// tłumaczenie tekstów //////////////////////////////////////
 				case 2:
-					cntrl.SurpressKeyEvents(true);
+					cntrl.SupressKeyEvents(true);
 					try
 					{
 						// c is still null the first time through, so the catch swallows that. The
@@ -487,7 +487,7 @@ namespace Infra.NFK
 			}
 			// Suppress cntrl key handling while typing, so grid shortcuts do not fire inside the
 			// editor.
-			cntrl.SurpressKeyEvents(true);
+			cntrl.SupressKeyEvents(true);
 		}
 
 
@@ -602,7 +602,7 @@ namespace Infra.NFK
 			}
 
 
-			cntrl.SurpressKeyEvents(false);
+			cntrl.SupressKeyEvents(false);
 			exit = false;
 		}
 

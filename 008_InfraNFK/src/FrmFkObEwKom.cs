@@ -184,12 +184,12 @@ namespace Infra.NFK
 
                 // Pairs with the suppression switched on in txtKomentarz_Enter; key events stay
                 // suppressed until this point or the catch below is reached.
-                cntrl.SurpressKeyEvents(false);
+                cntrl.SupressKeyEvents(false);
                 stop = false;
             }
             catch
             {
-                cntrl.SurpressKeyEvents(false);
+                cntrl.SupressKeyEvents(false);
                 stop = false;
             }
         }
@@ -215,7 +215,7 @@ namespace Infra.NFK
             // Escape can restore it.
             this.txtKomentarz.Text = ((DSFKObEw.FKObEwRow)((System.Data.DataRowView)this.bdsSource.Current).Row).Komentarz512;
             starytext = this.txtKomentarz.Text;
-            cntrl.SurpressKeyEvents(true);
+            cntrl.SupressKeyEvents(true);
 
         }
 

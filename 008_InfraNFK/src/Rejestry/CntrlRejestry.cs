@@ -346,9 +346,9 @@ namespace Infra.NFK.Rejestry
     /// Forwards to the form kept by the last non-modal show. Modal shows use a local form and do
     /// not set this field.
     /// </summary>
-    internal void SurpressKeyEvents(Boolean value)
+    internal void SupressKeyEvents(Boolean value)
     {
-      f.SurpressKeyEvents(value);
+      f.SupressKeyEvents(value);
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace Infra.NFK.Rejestry
             // The tab forms are embedded as child controls. TopLevel must be false before Parent
             // is set, because WinForms rejects a top-level form as a child control. f1 alone
             // receives this, which is the reference used by the owner-based members such as
-            // SurpressKeyEvents.
+            // SupressKeyEvents.
             f1 = new FrmFKRejestryWyk(upr, cntrl, ds, this, okres);
             f1.TopLevel = false;
             f1.FormBorderStyle = FormBorderStyle.None;
@@ -226,7 +226,7 @@ namespace Infra.NFK.Rejestry
         /// Lets an embedded tab form stop the form extender from handling keys, for example while
         /// its own editor needs them.
         /// </summary>
-        internal void SurpressKeyEvents(bool value)
+        internal void SupressKeyEvents(bool value)
         {
             infraFormExtender1.SupressKeyEvents = value;
         }
