@@ -160,7 +160,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Czyści treści dekretów schematu (gdy schemat przestaje mieć treść definiowaną dla dekretu)</summary>
-        public static void WyczysctrescDekretuDlaSySchematu(string sySchematu, XOkresy okres)
+        public static void WyczyscTrescDekretuDlaSySchematu(string sySchematu, XOkresy okres)
         {
             baza.PolBezW("update FKSchematyDef set TrescDekretu = '' where OkresO=@0 and SySchematu=@1", okres.okresO, DbType.Int16, 2, sySchematu, DbType.AnsiString, sySchematu.Length);
         }

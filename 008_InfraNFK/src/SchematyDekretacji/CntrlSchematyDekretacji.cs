@@ -264,7 +264,7 @@ namespace Infra.NFK.SchematyDekretacji
                     // When czysc is set, decree text is cleared for every definition of the scheme
                     // in the same transaction as the scheme update. If either step fails, neither
                     // is kept.
-                    FKSchematyDef.WyczysctrescDekretuDlaSySchematu(ent.sySchematu, okres);
+                    FKSchematyDef.WyczyscTrescDekretuDlaSySchematu(ent.sySchematu, okres);
                 }
                 db.ZamknijTransakcje(true);
                 db.ZamknijPolaczenie();
