@@ -36,10 +36,10 @@ namespace Infra.NFK
 		{
 		// @0 is used twice: a null filter makes the first test true and returns every group,
 		// otherwise only groups of that type are returned.
-		const string os = "SELECT\tGrupaEtykiet, NzGrupy\r\nFROM\tFKEtykietyGrupy\r\nWHERE\t@0 IS NULL\r\n\tOR\tTypGrEtykiet = @0";
+		const string sql = "SELECT\tGrupaEtykiet, NzGrupy\r\nFROM\tFKEtykietyGrupy\r\nWHERE\t@0 IS NULL\r\n\tOR\tTypGrEtykiet = @0";
 		List<KodOpis> klopis = new List<KodOpis>();
 		// The using block disposes the reader even if reading a row throws.
-		using (IDataReader IDR = baza.PolDajDataReader(os, typGrupyFiltr == null ? (object)DBNull.Value : (object)typGrupyFiltr.Value, System.Data.DbType.AnsiStringFixedLength, 1) )
+		using (IDataReader IDR = baza.PolDajDataReader(sql, typGrupyFiltr == null ? (object)DBNull.Value : (object)typGrupyFiltr.Value, System.Data.DbType.AnsiStringFixedLength, 1) )
 			{
 			while( IDR.Read() )
 				klopis.Add( new KodOpis( IDR.GetString(0), IDR.GetString(1) ));
