@@ -178,13 +178,13 @@ namespace Infra.NFK {
         internal void AktualizacjaJezyk(string syJezyka, int rokObOd, int mcObOd,
         string syFunKwVat, string jakiVat,
         string nzFunkcji1Jez, string nzFunkcji2Jez) {
-            char jakiVatA = '\0';
+            char kodJakiVat = '\0';
             // Only the exact text "Należny" maps to 'A'. Every other string, including null or an
             // empty one, maps to 'B'.
             if (jakiVat == "Należny") {
-                jakiVatA = 'A';
+                kodJakiVat = 'A';
             } else {
-                jakiVatA = 'B';
+                kodJakiVat = 'B';
             }
             // The translation is looked up only by language and function symbol. When a row
             // already exists, just the operator, timestamp and both names are updated, and the
@@ -192,7 +192,7 @@ namespace Infra.NFK {
             FKFunKwVatJez entJez = FKFunKwVatJez.DajObiekt(syJezyka,
             syFunKwVat);
             if (entJez == null) {
-                entJez = new FKFunKwVatJez(rokObOd, mcObOd, syJezyka, jakiVatA,
+                entJez = new FKFunKwVatJez(rokObOd, mcObOd, syJezyka, kodJakiVat,
                 syFunKwVat, nzFunkcji1Jez, nzFunkcji2Jez,
                 upr.Login, DateTime.Now, upr.Login, DateTime.Now);
                 entJez.Dopisz();
