@@ -449,10 +449,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 }
             }
 
-            XTPKOpisSkrot[] opisss = XTPKOpis.DajWszystkoSkrotStatusNieMinusJeden(dowodKopiowany.okresO.Value);
+            XTPKOpisSkrot[] opisyKont = XTPKOpis.DajWszystkoSkrotStatusNieMinusJeden(dowodKopiowany.okresO.Value);
             var key = new XTPKOpisSkrot();
             var rejestr = FKRejestry.DajObiekt(dowodKopiowany.okresO, dowodKopiowany.syRejestru);
-            var dkny = dowod.FKDokNag.FirstOrDefault();
+            var dokNag = dowod.FKDokNag.FirstOrDefault();
             var tmpds = new DSDekrety();
             foreach (DSFKObslugaDowodu.FKDekretyRow rowDekrety in dowod.FKDekrety)
             {
@@ -464,12 +464,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (!rowDekrety.IsKontoWNNull())
                 {
                     key.Konto = rowDekrety.KontoWN;
-                    // Array.BinarySearch needs opisss sorted by the key's comparer, and it returns
-                    // a negative index when the account is missing, so opisss[keyidx] then throws.
+                    // Array.BinarySearch needs opisyKont sorted by the key's comparer, and it returns
+                    // a negative index when the account is missing, so opisyKont[keyidx] then throws.
                     // Every posted WN account must therefore appear in the list returned for the
                     // period.
-                    var keyidx = Array.BinarySearch(opisss, key);
-                    var opis = opisss[keyidx];
+                    var keyidx = Array.BinarySearch(opisyKont, key);
+                    var opis = opisyKont[keyidx];
                     // Only settlement accounts that are of kind 'R' or are currency accounts get a
                     // new settlement entry. For other accounts the copy carries no settlement
                     // entries at all, because FKRDekrety is cleared further down.
@@ -481,7 +481,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         // issued 10 March with 14 days gives 24 March.
                         var rdlast = rdekrety.LastOrDefault(d => d.ZStrony == "WN");
                         var rdKey = new KluczDekretu(rowDekrety.OkresO, rowDekrety.Rok, rowDekrety.Mies, rowDekrety.DowodNr, rowDekrety.NrPozycjiKs, rowDekrety.NrDekretu);
-                        DodajRDekret(rdKey, tmpds, rejestr.rdRejestru, rowDekrety.DekretDokDtWys, rowDekrety.DekretDokNr, dkny?.DokDtWys, "WN",
+                        DodajRDekret(rdKey, tmpds, rejestr.rdRejestru, rowDekrety.DekretDokDtWys, rowDekrety.DekretDokNr, dokNag?.DokDtWys, "WN",
                             row?.SyWalRozlWN, row?.KursJednPrzelRozlWN, row?.KursRozlWN, row?.DekretDataKursuWN,
                             row != null && !row.IsTKursuBankWNNull() ? row.TKursuBankWN : null,
                             rowDekrety.IsRKursowaWNNull() ? '\0' : rowDekrety.RKursowaWN,
@@ -493,16 +493,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (!rowDekrety.IsKontoMANull())
                 {
                     key.Konto = rowDekrety.KontoMA;
-                    // As on the WN side, a negative index for an account not in opisss makes the
+                    // As on the WN side, a negative index for an account not in opisyKont makes the
                     // next line throw, and the array must keep the sort order that BinarySearch
                     // relies on.
-                    var keyidx = Array.BinarySearch(opisss, key);
-                    var opis = opisss[keyidx];
+                    var keyidx = Array.BinarySearch(opisyKont, key);
+                    var opis = opisyKont[keyidx];
                     if (opis.Rozrachunkowe && opis.RodzRozrach == 'R' || opis.Rozrachunkowe && opis.Walutowe)
                     {
                         var rdKey = new KluczDekretu(rowDekrety.OkresO, rowDekrety.Rok, rowDekrety.Mies, rowDekrety.DowodNr, rowDekrety.NrPozycjiKs, rowDekrety.NrDekretu);
                         var rdlast = rdekrety.LastOrDefault(d => d.ZStrony == "MA");
-                        DodajRDekret(rdKey, tmpds, rejestr.rdRejestru, rowDekrety.DekretDokDtWys, rowDekrety.DekretDokNr, dkny?.DokDtWys, "MA",
+                        DodajRDekret(rdKey, tmpds, rejestr.rdRejestru, rowDekrety.DekretDokDtWys, rowDekrety.DekretDokNr, dokNag?.DokDtWys, "MA",
                             row?.SyWalRozlMA, row?.KursJednPrzelRozlMA, row?.KursRozlMA, row?.DekretDataKursuMA,
                             row != null && !row.IsTKursuBankMANull() ? row.TKursuBankMA : null,
                             rowDekrety.IsRKursowaMANull() ? '\0' : rowDekrety.RKursowaMA,
@@ -730,10 +730,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     if (gl1 != null && gl1.aktywny.HasValue && gl1.aktywny.Value == true && dokDtWplywu.HasValue)
                     {
 
-                        var aa5 = dokDtWplywu.Value;
+                        var dataWplywu = dokDtWplywu.Value;
                         // A receipt date with a year of 1900 or earlier counts as missing, so the
                         // document date is used instead when its year is plausible.
-                        if (aa5.Year > 1900)
+                        if (dataWplywu.Year > 1900)
                         {
                             try
                             {
@@ -815,11 +815,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             // The balance still open for each side and currency is the posting amount minus what
             // earlier rows already hold, as balance plus settled. Only the side named in strona
             // gets a nonzero value.
-            decimal sdo1, sdo2, sdo3, sdo4; //maksymalne pozostałe saldo dla rozliczanego dekretu 
+            decimal saldoRozlWN, saldoRozlWalWN, saldoRozlMA, saldoRozlWalMA; //maksymalne pozostałe saldo dla rozliczanego dekretu 
 
             if (strona == "WN")
             {
-                sdo1 = dekretKwota;
+                saldoRozlWN = dekretKwota;
                 foreach (DSDekrety.FKRDekretyRow r1 in rows1)
                 {
                     var s01 = default(decimal);
@@ -828,18 +828,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     s11 = Math.Round(r1.RozlWPLNWN, 2, MidpointRounding.AwayFromZero);
                     // Example: posting 1000.00 with one earlier row holding 600.00 balance and
                     // 100.00 settled leaves 300.00 for the new row.
-                    sdo1 = sdo1 - (s01 + s11);
+                    saldoRozlWN = saldoRozlWN - (s01 + s11);
                 }
                 
                 // An exchange-difference posting (rKursowa set) carries no currency balance, so it
                 // is fixed at 0.
                 if (rKursowa != '\0')
                 {
-                    sdo2 = 0;
+                    saldoRozlWalWN = 0;
                 }
                 else
                 {
-                    sdo2 = (dekretKwota);
+                    saldoRozlWalWN = (dekretKwota);
                     foreach (DSDekrety.FKRDekretyRow r1 in rows1)
                     {
                         var s02 = default(decimal);
@@ -849,50 +849,50 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                         // Example: 300.00 PLN at rate 4.00 per 1 unit gives 75.00.
                         s02 = r1.KursRozl / r1.KursJednPrzelRozl * Math.Round(r1.SaldoRozlWalWN, 2, MidpointRounding.AwayFromZero);
                         s12 = r1.KursRozl / r1.KursJednPrzelRozl * Math.Round(r1.RozlWWalWN, 2, MidpointRounding.AwayFromZero);
-                        sdo2 = sdo2 - (s02 + s12);
+                        saldoRozlWalWN = saldoRozlWalWN - (s02 + s12);
                     }
 
                     // The rest is divided by the rate per unit, as in WyliczWartoscPLNWgKursu.
-                    var s03 = sdo2 * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
-                    sdo2 = Math.Round(s03, 2, MidpointRounding.AwayFromZero);
+                    var s03 = saldoRozlWalWN * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
+                    saldoRozlWalWN = Math.Round(s03, 2, MidpointRounding.AwayFromZero);
                 }
-                sdo3 = 0;
-                sdo4 = 0;
+                saldoRozlMA = 0;
+                saldoRozlWalMA = 0;
             }
             else
             {
                 #region strona MA
 
-                sdo1 = 0;
-                sdo2 = 0;
-                sdo3 = dekretKwota;
+                saldoRozlWN = 0;
+                saldoRozlWalWN = 0;
+                saldoRozlMA = dekretKwota;
                 foreach (DSDekrety.FKRDekretyRow r1 in rows1)
                 {
                     var s03 = default(decimal);
                     var s13 = default(decimal);
                     s03 = Math.Round(r1.SaldoRozlMA, 2, MidpointRounding.AwayFromZero);
                     s13 = Math.Round(r1.RozlWPLNMA, 2, MidpointRounding.AwayFromZero);
-                    sdo3 = sdo3 - (s03 + s13);
+                    saldoRozlMA = saldoRozlMA - (s03 + s13);
                 }
 
                 if (rKursowa != '\0')
                 {
-                    sdo4 = 0;
+                    saldoRozlWalMA = 0;
                 }
                 else
                 {
-                    sdo4 = (dekretKwota);
+                    saldoRozlWalMA = (dekretKwota);
                     foreach (DSDekrety.FKRDekretyRow r1 in rows1)
                     {
                         var s04 = default(decimal);
                         var s14 = default(decimal);
                         s04 = r1.KursRozl / r1.KursJednPrzelRozl * Math.Round(r1.SaldoRozlWalMA, 2, MidpointRounding.AwayFromZero);
                         s14 = r1.KursRozl / r1.KursJednPrzelRozl * Math.Round(r1.RozlWWalMA, 2, MidpointRounding.AwayFromZero);
-                        sdo4 = sdo4 - (s04 + s14);
+                        saldoRozlWalMA = saldoRozlWalMA - (s04 + s14);
                     }
 
-                    var s05 = sdo4 * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
-                    sdo4 = Math.Round(s05, 2, MidpointRounding.AwayFromZero);
+                    var s05 = saldoRozlWalMA * jePrzeliczWalRozl.Value / Convert.ToDecimal(kursWalRozl.Value);
+                    saldoRozlWalMA = Math.Round(s05, 2, MidpointRounding.AwayFromZero);
                 }
 
                 #endregion
@@ -911,13 +911,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             row.NrPozycjiRozr = (short)(rows1.Length + 1);
             row.RodzOperRozr = "";
             row.StatusR = "N";
-            row.SaldoRozlWN = sdo1;
+            row.SaldoRozlWN = saldoRozlWN;
             row.RozlWPLNWN = 0;
-            row.SaldoRozlMA = sdo3;
+            row.SaldoRozlMA = saldoRozlMA;
             row.RozlWPLNMA = 0;
-            row.SaldoRozlWalWN = sdo2;
+            row.SaldoRozlWalWN = saldoRozlWalWN;
             row.RozlWWalWN = 0;
-            row.SaldoRozlWalMA = sdo4;
+            row.SaldoRozlWalMA = saldoRozlWalMA;
             row.RozlWWalMA = 0;
             row.StatusWalR = "N";
 
@@ -1027,8 +1027,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
             // Which date survives depends on the transaction kind. 'N' and 'Z' keep the due date,
             // 'R' and 'K' keep the payment date, and other kinds get neither a due date nor days.
-            var rozach = FKRozrachTran.DajObiekt(_row.OkresO, _row.SyRozrachTran).rozrachTran.ToString();
-            if (rozach == "N" || rozach == "Z")
+            var rozrachTran = FKRozrachTran.DajObiekt(_row.OkresO, _row.SyRozrachTran).rozrachTran.ToString();
+            if (rozrachTran == "N" || rozrachTran == "Z")
             {
                 if (_row.IsDekretTermZaplNull())
                     row.SetDekretTermZaplNull();
@@ -1043,7 +1043,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 row.SetDekretDtZaplatyNull();
                 row.DekretIloscDniZapl = 0;
             }
-            if (rozach == "R" || rozach == "K")
+            if (rozrachTran == "R" || rozrachTran == "K")
             {
                 if (_row.IsDekretDtZaplatyNull())
                     row.SetDekretDtZaplatyNull();
@@ -1587,11 +1587,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     FKRDekrety.DajWszystkoModyfikacja(_ds, dow);
                 }
 
-                Integracje.RSAquaParametry paramsa = Integracje.RSAquaIntegration.DajParametry();
+                Integracje.RSAquaParametry parametry = Integracje.RSAquaIntegration.DajParametry();
 
                 foreach (DSFKObslugaDowodu.FKRDekretyRow row in _ds.FKRDekrety)
                 {
-                    if (Integracje.RSAquaIntegration.CzyKontoZawarteWIntegracji(paramsa, row.OstatnieKonto))
+                    if (Integracje.RSAquaIntegration.CzyKontoZawarteWIntegracji(parametry, row.OstatnieKonto))
                     {
                         if (row.SaldoRozlMA != 0 || row.SaldoRozlWN != 0)
                         {
@@ -1616,7 +1616,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                             }
                             
                             decimal amount;
-                            string id = Integracje.RSAquaIntegration.DajIdFaktury(paramsa, row.OstatnieKonto, row.Rok, row.Mies, nrDokumentu);
+                            string id = Integracje.RSAquaIntegration.DajIdFaktury(parametry, row.OstatnieKonto, row.Rok, row.Mies, nrDokumentu);
 
                             // Only an invoice id of "0" counts as an overpayment. The sign is the
                             // opposite of ZapiszNadplateWRSAqua, so deleting cancels what saving
@@ -2138,11 +2138,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
                 WczytajDaneDoModyfikacji(ds, dowod);
                 
-                Integracje.RSAquaParametry paramsa = Integracje.RSAquaIntegration.DajParametry();
+                Integracje.RSAquaParametry parametry = Integracje.RSAquaIntegration.DajParametry();
 
                 foreach (DSFKObslugaDowodu.FKRDekretyRow row in ds.FKRDekrety)
                 {
-                    if (Integracje.RSAquaIntegration.CzyKontoZawarteWIntegracji(paramsa, row.OstatnieKonto))
+                    if (Integracje.RSAquaIntegration.CzyKontoZawarteWIntegracji(parametry, row.OstatnieKonto))
                     {
                         decimal amount;
 
@@ -2170,7 +2170,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                                 nrDokumentu = row2.DekretDokNr;
                             }                          
 
-                            string id = Integracje.RSAquaIntegration.DajIdFaktury(paramsa, row.OstatnieKonto, row.Rok, row.Mies, nrDokumentu);
+                            string id = Integracje.RSAquaIntegration.DajIdFaktury(parametry, row.OstatnieKonto, row.Rok, row.Mies, nrDokumentu);
                             if (id != null && id == "0")
                             {
                                 if (row.SaldoRozlWN != 0)
@@ -2234,13 +2234,13 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             }
         }
 
-        internal void DopiszDokumentDowodu(DSFKObslugaDowodu ds, FKRejestry rejestr, FKOkresySprawozdawcze okress, string dowodNr, UsunDekret usunDekertDelegat, IWin32Window oknoRodzica)
+        internal void DopiszDokumentDowodu(DSFKObslugaDowodu ds, FKRejestry rejestr, FKOkresySprawozdawcze okress, string dowodNr, UsunDekret usunDekretDelegat, IWin32Window oknoRodzica)
         {
             // The new document gets number count+1, which assumes document numbers run from 1 with
             // no gaps.
             using (FrmFKDokumentyDowoduD frmFKDokumentyDowodu = new FrmFKDokumentyDowoduD(upr, this, rejestr, okress, ds.FKFakturyDowodu.Rows.Count + 1, dowodNr, ds, okres))
             {
-                frmFKDokumentyDowodu.UsunDekretDelegat = usunDekertDelegat;
+                frmFKDokumentyDowodu.UsunDekretDelegat = usunDekretDelegat;
                 frmFKDokumentyDowodu.ShowDialog(oknoRodzica);
             }
         }
