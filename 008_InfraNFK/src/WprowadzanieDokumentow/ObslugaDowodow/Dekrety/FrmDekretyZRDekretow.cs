@@ -1067,22 +1067,22 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 
                 object sy = cmbFKObEw.SelectedValue;
 
-                string ttttt;
+                string syAnal;
                 if (cmbSyKth2.Visible)
                 {
 
                     Kontrahent v = cmbSyKth2.Value as Kontrahent;
-                    ttttt = (v == null ? null : v.SyKth);
+                    syAnal = (v == null ? null : v.SyKth);
 
                 }
                 else
                 {
-                    ttttt = pskSyAnal.Text;
+                    syAnal = pskSyAnal.Text;
                 }
 
                 // The posting account is the group's parent account extended with the chosen
                 // analytic symbol.
-                string kpp = spk.DodajCzlonDoKonta(dekret.Dokumenty.First().KontoParent, ttttt);
+                string kpp = spk.DodajCzlonDoKonta(dekret.Dokumenty.First().KontoParent, syAnal);
 
                 XTPKOpis tpk = XTPKOpis.DajObiekt(okresOTmp, kpp);
                 decimal suma = dekret.Dokumenty.Sum(d => d.Kwota);
@@ -1118,9 +1118,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
                     {
                         // This needs the rows loaded by the last "Pokaż rozrachunki". First throws
                         // if no loaded row has the picked Lp.
-                        DSWyborDokumentowRD.FKRDekretyRow dokWynik2 = dsWybraneDokumentu.FKRDekrety.First(r => r.Lp == dokument.Lp);
+                        DSWyborDokumentowRD.FKRDekretyRow rDekretZrodlo = dsWybraneDokumentu.FKRDekrety.First(r => r.Lp == dokument.Lp);
 
-                        DSFKObslugaDowodu.FKRDekretyRow noweRozliczenie = DodajRDekretDoWyniku(nowyDekret, dokument, dokWynik2, nrPozycji);
+                        DSFKObslugaDowodu.FKRDekretyRow noweRozliczenie = DodajRDekretDoWyniku(nowyDekret, dokument, rDekretZrodlo, nrPozycji);
                         nrPozycji++;
                     }
                     dsObsDow.FKRDekrety.AcceptChanges();
