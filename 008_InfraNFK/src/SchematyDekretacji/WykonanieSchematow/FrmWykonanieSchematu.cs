@@ -245,13 +245,13 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
         /// </summary>
         private void btnDopiszTresc_Click(object sender, EventArgs e)
         {
-            String grupaTreIdee = ObsDokFunkcje.FUNTresciDowoduGrupaTresci(this.rejestr);
-            if (FKTresciDekrety.CzyIstnieje(grupaTreIdee, txtTresc.Text))
+            String grupaTresci = ObsDokFunkcje.FUNTresciDowoduGrupaTresci(this.rejestr);
+            if (FKTresciDekrety.CzyIstnieje(grupaTresci, txtTresc.Text))
             {
                 OknaDialogowe.AsteriskSzablon("Podana treść już istnieje", "Uwaga");
                 return;
             }
-            FKTresciDekrety nowyObj = new FKTresciDekrety(grupaTreIdee, txtTresc.Text, "", false, true, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
+            FKTresciDekrety nowyObj = new FKTresciDekrety(grupaTresci, txtTresc.Text, "", false, true, upr.Login, DateTime.Now, upr.Login, DateTime.Now);
             try
             {
                 nowyObj.Dopisz();
