@@ -16,8 +16,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 		private Infra.Bezpieczenstwo.Uprawnienia upr;
         private FKParGlob p10;
         private FKParGlob p20;
-        private FKParGlob p100;
-        private FKParGlob p110Dni;
+        private FKParGlob p110IlDniZ;
+        private FKParGlob p100IlDniN;
         private FKRejestry rejestr;
         private CntrlObslugaDowodow cntrl;
         private FKOkresySprawozdawcze okres;
@@ -277,10 +277,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             // differ.
             p10 = FKParGlob.DajObiekt(okreso.okresO, "10NrPoz");
             p20 = FKParGlob.DajObiekt(okreso.okresO, "20NrDek");
-            // The field named p110Dni holds parameter "100IlDniN" and p100 holds "110IlDniZ"; the
-            // names do not follow the keys.
-            p110Dni = FKParGlob.DajObiekt(okreso.okresO, "100IlDniN");
-            p100 = FKParGlob.DajObiekt(okreso.okresO, "110IlDniZ");
+            p100IlDniN = FKParGlob.DajObiekt(okreso.okresO, "100IlDniN");
+            p110IlDniZ = FKParGlob.DajObiekt(okreso.okresO, "110IlDniZ");
             p110 = FKZarzadzanieDowGlob.DajObiekt(okres.okresO, "110WDOM(D)");
             p120 = FKZarzadzanieDowGlob.DajObiekt(okres.okresO, "120WDOM(D)");
             pK165 = FKZarzadzanieDowGlob.DajObiekt(okres.okresO, "165KDOW(P)");
