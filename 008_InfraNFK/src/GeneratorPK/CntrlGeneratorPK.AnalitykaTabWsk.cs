@@ -118,17 +118,17 @@ namespace Infra.NFK.GeneratorPK {
             }
             List<KontoMnoznik> kontaMnoznikiList = new List<KontoMnoznik>();
             foreach (var analitykaIWartosci in grupyWedlugAnalityki) {
-                var iry = wartosci.Where(w => w.lpWartWsk != null && analitykaIWartosci.LpWartWskConds.Contains(w.lpWartWsk.Value));
+                var wartosciAnalityki = wartosci.Where(w => w.lpWartWsk != null && analitykaIWartosci.LpWartWskConds.Contains(w.lpWartWsk.Value));
                 decimal stosunek;
                 if (wskaznik.rodzajWsk.StartsWith("F", StringComparison.CurrentCultureIgnoreCase)) { //F-WW-PK; D-WW-PK.
                     // Division by wartDoPodzialu throws DivideByZeroException when it is zero.
-                    stosunek = iry.Sum(w => (decimal)w.wartWsk) / (decimal)wskaznik.wartDoPodzialu;
+                    stosunek = wartosciAnalityki.Sum(w => (decimal)w.wartWsk) / (decimal)wskaznik.wartDoPodzialu;
                 } else if (wskaznik.rodzajWsk.Length>=2 && wskaznik.rodzajWsk[1] == 'W') {//PP-WW-PK; PK-WW-PK
-                    stosunek = iry.Sum(w => (decimal)w.wartWsk) / (decimal)wskaznik.wartDoPodzialu;
+                    stosunek = wartosciAnalityki.Sum(w => (decimal)w.wartWsk) / (decimal)wskaznik.wartDoPodzialu;
                 } else if (wskaznik.rodzajWsk.Length>=2 && wskaznik.rodzajWsk[1] == 'P') {//PP-WP-PK; PK-WP-PK
                     // Percentage kinds use procWsk directly; 25 and 75 give multipliers 0.25 and
                     // 0.75, independent of wartDoPodzialu.
-                    stosunek = iry.Sum(w => (decimal)w.procWsk) / 100M;
+                    stosunek = wartosciAnalityki.Sum(w => (decimal)w.procWsk) / 100M;
                 } else {
                     throw new InvalidOperationException("Niepoprawny rodzaj wartości wskaźnika: " + wskaznik.rodzajWsk);
                 }

@@ -699,13 +699,13 @@ namespace Infra.NFK.GeneratorPK
             // A missing or empty second part gives null, and the caller then keeps the zeros.
             if (parametryTablicy.Length > 1 && !String.IsNullOrEmpty(parametryTablicy[1]))
             {
-                String[] doZnajom = parametryTablicy[1].Split(znakRozdzRoku);
+                String[] rokIMiesiac = parametryTablicy[1].Split(znakRozdzRoku);
                 // Only FormatException is caught and turned into null. A value without "/" fails
-                // on doZnajom[1] with IndexOutOfRangeException, which propagates.
+                // on rokIMiesiac[1] with IndexOutOfRangeException, which propagates.
                 try
                 {
-                    int r = int.Parse(doZnajom[0]);
-                    int m = int.Parse(doZnajom[1]);
+                    int r = int.Parse(rokIMiesiac[0]);
+                    int m = int.Parse(rokIMiesiac[1]);
 
                     do_ = new RokMiesiac(m, r);
                 }

@@ -261,15 +261,15 @@ namespace Infra.NFK.GeneratorPK
 
         private DSWykorzystanieParametrow.GrupyParametrowRow OdczytajBdsJakoGrupa(object obj)
         {
-            DSWykorzystanieParametrow.GrupyParametrowRow wmr = null;
+            DSWykorzystanieParametrow.GrupyParametrowRow grupa = null;
             if (obj != null)
             {
                 // The binding source lists DataRowView items over GrupyParametrow, so this cast
                 // holds for any non-null Current.
                 DataRowView drv = (DataRowView)obj;
-                wmr = (DSWykorzystanieParametrow.GrupyParametrowRow)drv.Row;
+                grupa = (DSWykorzystanieParametrow.GrupyParametrowRow)drv.Row;
             }
-            return wmr;
+            return grupa;
         }
 
         /// <summary>
