@@ -63,15 +63,15 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                 // header leaves the default in place.
                 if (pozycja != null)
                 {
-                    DSFKObslugaDowodu.FKDokNagRow drugdok = this.dsDowod.FKDokNag.FirstOrDefault(
+                    DSFKObslugaDowodu.FKDokNagRow dokNag = this.dsDowod.FKDokNag.FirstOrDefault(
                        _r => _r.OkresO == pozycja.okresO &&
                        _r.Rok == pozycja.rok &&
                        _r.Mies == pozycja.mies &&
                        _r.DowodNr == pozycja.dowodNr &&
                        _r.DokLp == pozycja.dokLp);
-                    if (drugdok != null)
+                    if (dokNag != null)
                     {
-                        dekret.NrKsef = drugdok.NrKsef;
+                        dekret.NrKsef = dokNag.NrKsef;
                     }
 
                 }
