@@ -861,7 +861,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
 
         private void SprawdzCzyWszystkieZaznaczone()
         {
-            bool wszystkieWyggrane = true;
+            bool wszystkieZaznaczone = true;
             bool jakisWybrany = false;
             for (int r = this.dgDowody.Rows.Fixed; r < this.dgDowody.Rows.Count; ++r)
             {
@@ -871,7 +871,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                     // checked. With no rows at all, the header ends up checked.
                     if (dgDowody[r, "Wybrane"].ToString() == "0")
                     {
-                        wszystkieWyggrane = false;
+                        wszystkieZaznaczone = false;
                     }
                     else
                     {
@@ -880,7 +880,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 }
                 catch { }                
             }
-            if (wszystkieWyggrane)
+            if (wszystkieZaznaczone)
             {
                 zaznaczaj = false;
                 chkZaznaczenie.Checked = true;

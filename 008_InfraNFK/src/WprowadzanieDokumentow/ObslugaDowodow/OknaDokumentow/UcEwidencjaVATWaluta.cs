@@ -573,12 +573,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             // WlaczWylaczKontrolki may enable or disable controls whose events reach setters, so
             // notifications are paused around it. The new choice is then reported normally.
-            bool cos = blokadaZdarzeniaDaneChanged;
+            bool blokadaZdarzeniaDaneChangedOld = blokadaZdarzeniaDaneChanged;
             blokadaZdarzeniaDaneChanged = true;
 
             WlaczWylaczKontrolki();
 
-            blokadaZdarzeniaDaneChanged = cos;
+            blokadaZdarzeniaDaneChanged = blokadaZdarzeniaDaneChangedOld;
 
             // A null selection counts as Nie here.
             DaneWprowadzoneCzyVatNaPodstawieFaktury = (cmbCzyVATNaPodstawieFaktury.SelectedItem == EwidencjaVatNaPodstawieFakturyTak);
@@ -629,10 +629,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         {
             if (this.cmbOkres.Enabled)
             {
-                var DaneWprowadzoneRokMendy = bdsOkresy.Current != null ? (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row : null;
-                if (DaneWprowadzoneRokMendy != null)
+                var wybranyOkres = bdsOkresy.Current != null ? (DSOknoDokumentu.FKOkresySprawozdawczeWczesniejszeCntrlRow)((DataRowView)bdsOkresy.Current).Row : null;
+                if (wybranyOkres != null)
                 {
-                    RokMiesiac korektaza = new RokMiesiac(DaneWprowadzoneRokMendy.Rok, DaneWprowadzoneRokMendy.Mies);
+                    RokMiesiac korektaza = new RokMiesiac(wybranyOkres.Rok, wybranyOkres.Mies);
                     RokMiesiac biezacy = new RokMiesiac(this.rok, this.mies);
                     if (!(korektaza < biezacy))
                     {

@@ -440,9 +440,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 dsSprzedazKraj.FKDokPoz.AddFKDokPozRow(pozycjaCel);
 
-                foreach (var obEwRower in pozycjeEwVat.Where(r => r.DokLpPoz == pozycjaRowZrodlo.DokLpPoz))
+                foreach (var obEwRow in pozycjeEwVat.Where(r => r.DokLpPoz == pozycjaRowZrodlo.DokLpPoz))
                 {
-                    dsSprzedazKraj.FKDokPozObEw.AddFKDokPozObEwRow(pozycjaCel.DokLpPoz, obEwRower.SySlow, obEwRower.Analityka);
+                    dsSprzedazKraj.FKDokPozObEw.AddFKDokPozObEwRow(pozycjaCel.DokLpPoz, obEwRow.SySlow, obEwRow.Analityka);
                 }
             }
 
