@@ -504,16 +504,16 @@ namespace Infra.NFK.GeneratorPK
                     if (kontrolkaDodWarOb != null)
                     {
                         string nazwaFun = cmbNazwaFunkcji.SelectedValue as string;
-                        bool okreW;
-                        bool okreD;
+                        bool okresOd;
+                        bool okresDo;
                         if (nazwaFun != null)
-                            cntrl.ParametryWykazuCzyWczytujeSieOkresyDlaKolumny(nazwaFun, out okreW, out okreD);
+                            cntrl.ParametryWykazuCzyWczytujeSieOkresyDlaKolumny(nazwaFun, out okresOd, out okresDo);
                         else
                         {
-                            okreW = false; okreD = false;
+                            okresOd = false; okresDo = false;
                         }
-                        kontrolkaDodWarOb.WczytacOkresOd = okreW;
-                        kontrolkaDodWarOb.WczytacOkresDo = okreD;
+                        kontrolkaDodWarOb.WczytacOkresOd = okresOd;
+                        kontrolkaDodWarOb.WczytacOkresDo = okresDo;
                     }
                 }
             }
