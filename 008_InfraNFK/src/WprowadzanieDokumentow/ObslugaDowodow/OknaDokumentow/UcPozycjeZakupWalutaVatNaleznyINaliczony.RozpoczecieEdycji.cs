@@ -56,12 +56,12 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 lblOpisSumaWal.Text = waluta1 + ":";
                 // The sum for waluta1 is looked up by symbol. When it is missing, the currency
                 // totals are blanked, but the label still names the currency.
-                var sumaTranzakcyjna = tabWartosciWalut.FirstOrDefault(s => s.SyWaluty == waluta1);
-                if (sumaTranzakcyjna != null)
+                var sumaWal = tabWartosciWalut.FirstOrDefault(s => s.SyWaluty == waluta1);
+                if (sumaWal != null)
                 {
-                    txtRazemNettoWal.Text = sumaTranzakcyjna.Netto.ToString("N2");
-                    txtRazemVATWal.Text = sumaTranzakcyjna.Vat.ToString("N2");
-                    txtRazemBruttoWal.Text = sumaTranzakcyjna.Brutto.ToString("N2");
+                    txtRazemNettoWal.Text = sumaWal.Netto.ToString("N2");
+                    txtRazemVATWal.Text = sumaWal.Vat.ToString("N2");
+                    txtRazemBruttoWal.Text = sumaWal.Brutto.ToString("N2");
                 }
                 else
                 {
@@ -77,16 +77,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
             if (waluta2 != null)
             {
-                var sumaTranzakcyjna2 = tabWartosciWalut.FirstOrDefault(s => s.SyWaluty == waluta2);
+                var sumaWal2 = tabWartosciWalut.FirstOrDefault(s => s.SyWaluty == waluta2);
                 // The second panel is shown only when there is also a matching PLN sum. With no
                 // such sum it is hidden and its fields are cleared.
-                if (sumaTranzakcyjna2 != null)
+                if (sumaWal2 != null)
                 {
                     pnlSumy2.Visible = true;
                     lblOpisSumaWal2.Text = waluta2 + ":";
-                    txtRazemNettoWal2.Text = sumaTranzakcyjna2.Netto.ToString("N2");
-                    txtRazemVATWal2.Text = sumaTranzakcyjna2.Vat.ToString("N2");
-                    txtRazemBruttoWal2.Text = sumaTranzakcyjna2.Brutto.ToString("N2");
+                    txtRazemNettoWal2.Text = sumaWal2.Netto.ToString("N2");
+                    txtRazemVATWal2.Text = sumaWal2.Vat.ToString("N2");
+                    txtRazemBruttoWal2.Text = sumaWal2.Brutto.ToString("N2");
                 }
                 else
                 {
