@@ -1280,7 +1280,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
             var dokNagPrzed = dsPrzed.FKDokNag.FindByOkresORokMiesDowodNrDokLp((short)okres.okresO, (short)okress.rok, (short)okress.mies, dowodNr, (short)dokLp);
             if (dokNagPrzed != null)
             {
-                var dekretsOfTheFaktura = dsPrzed.FKDekrety.Where(d => d.DowodNr == dowodNr && !d.IsDokLpNull() && d.DokLp == dokLp).ToArray();
+                var dekretyFakturyPrzed = dsPrzed.FKDekrety.Where(d => d.DowodNr == dowodNr && !d.IsDokLpNull() && d.DokLp == dokLp).ToArray();
 
                 // dokNagPo is read without a null check. If the invoice was deleted in the window,
                 // the comparisons below throw.
@@ -1290,14 +1290,14 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (dokNagPrzed.DokDtWys != dokNagPo.DokDtWys)
                 {
                     int changedCounter = 0;
-                    foreach (DSFKObslugaDowodu.FKDekretyRow dekret1 in dekretsOfTheFaktura)
+                    foreach (DSFKObslugaDowodu.FKDekretyRow dekretPrzed in dekretyFakturyPrzed)
                     {
-                        if (dekret1.DekretDokDtWys == dokNagPrzed.DokDtWys)
+                        if (dekretPrzed.DekretDokDtWys == dokNagPrzed.DokDtWys)
                         {
-                            var dekret2 = dsPo.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dekret1.OkresO, dekret1.Rok, dekret1.Mies, dekret1.DowodNr, dekret1.NrPozycjiKs, dekret1.NrDekretu);
-                            if (dekret2 != null)
+                            var dekretPo = dsPo.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dekretPrzed.OkresO, dekretPrzed.Rok, dekretPrzed.Mies, dekretPrzed.DowodNr, dekretPrzed.NrPozycjiKs, dekretPrzed.NrDekretu);
+                            if (dekretPo != null)
                             {
-                                dekret2.DekretDokDtWys = dokNagPo.DokDtWys;
+                                dekretPo.DekretDokDtWys = dokNagPo.DokDtWys;
                                 changedCounter++;
                             }
                         }
@@ -1311,14 +1311,14 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (dokNagPrzed.DokNr != dokNagPo.DokNr)
                 {
                     int changedCounter = 0;
-                    foreach (DSFKObslugaDowodu.FKDekretyRow dekret1 in dekretsOfTheFaktura)
+                    foreach (DSFKObslugaDowodu.FKDekretyRow dekretPrzed in dekretyFakturyPrzed)
                     {
-                        if (dekret1.DekretDokNr == dokNagPrzed.DokNr)
+                        if (dekretPrzed.DekretDokNr == dokNagPrzed.DokNr)
                         {
-                            var dekret2 = dsPo.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dekret1.OkresO, dekret1.Rok, dekret1.Mies, dekret1.DowodNr, dekret1.NrPozycjiKs, dekret1.NrDekretu);
-                            if (dekret2 != null)
+                            var dekretPo = dsPo.FKDekrety.FindByOkresORokMiesDowodNrNrPozycjiKsNrDekretu(dekretPrzed.OkresO, dekretPrzed.Rok, dekretPrzed.Mies, dekretPrzed.DowodNr, dekretPrzed.NrPozycjiKs, dekretPrzed.NrDekretu);
+                            if (dekretPo != null)
                             {
-                                dekret2.DekretDokNr = dokNagPo.DokNr;
+                                dekretPo.DekretDokNr = dokNagPo.DokNr;
                                 changedCounter++;
                             }
                         }
@@ -1333,21 +1333,21 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (dokNagPrzed.IsDokTermZaplNull() != dokNagPo.IsDokTermZaplNull() || !dokNagPrzed.IsDokTermZaplNull() && dokNagPrzed.DokTermZapl != dokNagPo.DokTermZapl)
                 {
                     int changedCounter = 0;
-                    foreach (DSFKObslugaDowodu.FKDekretyRow dekret1 in dekretsOfTheFaktura)
+                    foreach (DSFKObslugaDowodu.FKDekretyRow dekretPrzed in dekretyFakturyPrzed)
                     {
-                        foreach (var rdekretRow1 in dekret1.GetFKRDekretyRows())
+                        foreach (var rDekretPrzed in dekretPrzed.GetFKRDekretyRows())
                         {
-                            if (rdekretRow1.IsDekretTermZaplNull() == dokNagPrzed.IsDokTermZaplNull())
+                            if (rDekretPrzed.IsDekretTermZaplNull() == dokNagPrzed.IsDokTermZaplNull())
                             {
-                                if (rdekretRow1.IsDekretTermZaplNull() || rdekretRow1.DekretTermZapl == dokNagPrzed.DokTermZapl)
+                                if (rDekretPrzed.IsDekretTermZaplNull() || rDekretPrzed.DekretTermZapl == dokNagPrzed.DokTermZapl)
                                 {
-                                    var rdekretRow2 = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rdekretRow1.NrPozycjiRozr, rdekretRow1.ZStrony, rdekretRow1.NrDekretu, rdekretRow1.NrPozycjiKs, rdekretRow1.DowodNr, rdekretRow1.Mies, rdekretRow1.Rok, rdekretRow1.OkresO);
-                                    if (rdekretRow2 != null)
+                                    var rDekretPo = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rDekretPrzed.NrPozycjiRozr, rDekretPrzed.ZStrony, rDekretPrzed.NrDekretu, rDekretPrzed.NrPozycjiKs, rDekretPrzed.DowodNr, rDekretPrzed.Mies, rDekretPrzed.Rok, rDekretPrzed.OkresO);
+                                    if (rDekretPo != null)
                                     {
                                         if (dokNagPo.IsDokTermZaplNull())
-                                            rdekretRow2.SetDekretTermZaplNull();
+                                            rDekretPo.SetDekretTermZaplNull();
                                         else
-                                            rdekretRow2.DekretTermZapl = dokNagPo.DokTermZapl;
+                                            rDekretPo.DekretTermZapl = dokNagPo.DokTermZapl;
                                         changedCounter++;
                                     }
                                 }
@@ -1364,16 +1364,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (dokNagPrzed.DokIloscDniZapl != dokNagPo.DokIloscDniZapl)
                 {
                     int changedCounter = 0;
-                    foreach (DSFKObslugaDowodu.FKDekretyRow dekret1 in dekretsOfTheFaktura)
+                    foreach (DSFKObslugaDowodu.FKDekretyRow dekretPrzed in dekretyFakturyPrzed)
                     {
-                        foreach (var rdekretRow1 in dekret1.GetFKRDekretyRows())
+                        foreach (var rDekretPrzed in dekretPrzed.GetFKRDekretyRows())
                         {
-                            if (rdekretRow1.DekretIloscDniZapl == dokNagPrzed.DokIloscDniZapl)
+                            if (rDekretPrzed.DekretIloscDniZapl == dokNagPrzed.DokIloscDniZapl)
                             {
-                                var rdekretRow2 = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rdekretRow1.NrPozycjiRozr, rdekretRow1.ZStrony, rdekretRow1.NrDekretu, rdekretRow1.NrPozycjiKs, rdekretRow1.DowodNr, rdekretRow1.Mies, rdekretRow1.Rok, rdekretRow1.OkresO);
-                                if (rdekretRow2 != null)
+                                var rDekretPo = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rDekretPrzed.NrPozycjiRozr, rDekretPrzed.ZStrony, rDekretPrzed.NrDekretu, rDekretPrzed.NrPozycjiKs, rDekretPrzed.DowodNr, rDekretPrzed.Mies, rDekretPrzed.Rok, rDekretPrzed.OkresO);
+                                if (rDekretPo != null)
                                 {
-                                    rdekretRow2.DekretIloscDniZapl = dokNagPo.DokIloscDniZapl;
+                                    rDekretPo.DekretIloscDniZapl = dokNagPo.DokIloscDniZapl;
 
                                     changedCounter++;
                                 }
@@ -1390,16 +1390,16 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                 if (dokNagPrzed.NrPary != dokNagPo.NrPary)
                 {
                     int changedCounter = 0;
-                    foreach (DSFKObslugaDowodu.FKDekretyRow dekret1 in dekretsOfTheFaktura)
+                    foreach (DSFKObslugaDowodu.FKDekretyRow dekretPrzed in dekretyFakturyPrzed)
                     {
-                        foreach (var rdekretRow1 in dekret1.GetFKRDekretyRows())
+                        foreach (var rDekretPrzed in dekretPrzed.GetFKRDekretyRows())
                         {
-                            if (rdekretRow1.NrPary == dokNagPrzed.NrPary)
+                            if (rDekretPrzed.NrPary == dokNagPrzed.NrPary)
                             {
-                                var rdekretRow2 = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rdekretRow1.NrPozycjiRozr, rdekretRow1.ZStrony, rdekretRow1.NrDekretu, rdekretRow1.NrPozycjiKs, rdekretRow1.DowodNr, rdekretRow1.Mies, rdekretRow1.Rok, rdekretRow1.OkresO);
-                                if (rdekretRow2 != null)
+                                var rDekretPo = dsPo.FKRDekrety.FindByNrPozycjiRozrZStronyNrDekretuNrPozycjiKsDowodNrMiesRokOkresO(rDekretPrzed.NrPozycjiRozr, rDekretPrzed.ZStrony, rDekretPrzed.NrDekretu, rDekretPrzed.NrPozycjiKs, rDekretPrzed.DowodNr, rDekretPrzed.Mies, rDekretPrzed.Rok, rDekretPrzed.OkresO);
+                                if (rDekretPo != null)
                                 {
-                                    rdekretRow2.NrPary = dokNagPo.NrPary;
+                                    rDekretPo.NrPary = dokNagPo.NrPary;
                                     changedCounter++;
                                 }
                             }
