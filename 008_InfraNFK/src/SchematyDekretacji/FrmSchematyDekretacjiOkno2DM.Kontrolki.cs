@@ -673,8 +673,8 @@ namespace Infra.NFK.SchematyDekretacji
 					{
 						// Stored only after the reference passes, together with the text chosen in
 						// cmbPozDekStr.
-						zpoz1 = int.Parse(poz);
-						zpoz2 = int.Parse(dek);
+						kwotaZPozycji = int.Parse(poz);
+						kwotaZDekretu = int.Parse(dek);
 						zeStr = cmbPozDekStr.Text;
 					}
 					else

@@ -466,8 +466,8 @@ namespace Infra.NFK.SchematyDekretacji
                 schematdef.nzKwoty = nzKwoty;
                 schematdef.kwotaStala = kwotastala;
                 schematdef.procKwoty = decimal.Parse(this.txtProcentKwoty.Text);
-                schematdef.kwotaZPozycji = zpoz1;
-                schematdef.kwotaZDekretu = zpoz2;
+                schematdef.kwotaZPozycji = kwotaZPozycji;
+                schematdef.kwotaZDekretu = kwotaZDekretu;
                 schematdef.kwotaZStrony = cmbPozDekStr.Enabled ? zeStr : "";
                 // Only the first character of the sign combo is stored, so an empty text throws
                 // here.
@@ -548,8 +548,8 @@ namespace Infra.NFK.SchematyDekretacji
                 schematdef.nzKwoty = nzKwoty;
                 schematdef.kwotaStala = kwotastala;
                 schematdef.procKwoty = decimal.Parse(this.txtProcentKwoty.Text);
-                schematdef.kwotaZPozycji = zpoz1;
-                schematdef.kwotaZDekretu = zpoz2;
+                schematdef.kwotaZPozycji = kwotaZPozycji;
+                schematdef.kwotaZDekretu = kwotaZDekretu;
                 schematdef.kwotaZStrony = cmbPozDekStr.Enabled ? zeStr : "";
                 schematdef.znakMA = cmbZnakMA.Text[0];
 

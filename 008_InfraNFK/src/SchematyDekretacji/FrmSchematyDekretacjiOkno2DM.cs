@@ -48,8 +48,8 @@ namespace Infra.NFK.SchematyDekretacji
     private FKSchematyDef modyfikowany;
     private FKSchematyDef ret;
     private string zeStr = "";
-    private int zpoz1;
-    private int zpoz2;
+    private int kwotaZPozycji;
+    private int kwotaZDekretu;
 
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.GroupBox groupBox1;
