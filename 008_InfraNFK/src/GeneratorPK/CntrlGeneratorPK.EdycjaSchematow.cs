@@ -162,7 +162,7 @@ namespace Infra.NFK.GeneratorPK
                 }
                 // The order slot is opened only when it is already taken, so appending at a free
                 // number moves nothing.
-                if (CztIstniejeLpDefinicjiSchematu(definicja.okresO.Value, definicja.pKSymbol, definicja.kolejnosc.Value))
+                if (CzyIstniejeLpDefinicjiSchematu(definicja.okresO.Value, definicja.pKSymbol, definicja.kolejnosc.Value))
                 {
                     PrzesunLpDefinicjiDoPrzodu(definicja.okresO.Value, definicja.pKSymbol, definicja.kolejnosc.Value);
                 }

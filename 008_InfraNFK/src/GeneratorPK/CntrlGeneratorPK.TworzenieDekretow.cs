@@ -242,7 +242,7 @@ namespace Infra.NFK.GeneratorPK
         /// Reads the on/off flags for eight fixed settings codes in this period. A setting with no
         /// record keeps the default from ParametryWDomDaty.
         /// </summary>
-        private ParametryWDomDaty DajParametryDomysleDlaDaty(int okresO)  
+        private ParametryWDomDaty DajParametryDomyslneDlaDaty(int okresO)  
         {  
             ParametryWDomDaty parametryWDom = new ParametryWDomDaty();  
   

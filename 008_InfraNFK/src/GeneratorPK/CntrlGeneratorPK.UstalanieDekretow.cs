@@ -78,7 +78,7 @@ namespace Infra.NFK.GeneratorPK
                 ParametryWDomDaty parDom;
                 if (!okres2ParDom.TryGetValue(pkDef.okresOEtykiety.Value, out parDom))
                 {
-                    parDom = DajParametryDomysleDlaDaty(pkDef.okresOEtykiety.Value);
+                    parDom = DajParametryDomyslneDlaDaty(pkDef.okresOEtykiety.Value);
                     okres2ParDom.Add(pkDef.okresOEtykiety.Value, parDom);
                 }
 

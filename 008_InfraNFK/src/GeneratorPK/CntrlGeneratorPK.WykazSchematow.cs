@@ -156,7 +156,7 @@ namespace Infra.NFK.GeneratorPK
         /// for Podstawa and Wskazanie, when the required symbols are null, or when no table
         /// matches.
         /// </summary>
-        public string DajDomyslneCechyAlgorutmu(string sySlowPodstawy, string sySlowDocelowy, AlgorytmPKEnum algorytm, DSDefinicjaKwot ds)
+        public string DajDomyslneCechyAlgorytmu(string sySlowPodstawy, string sySlowDocelowy, AlgorytmPKEnum algorytm, DSDefinicjaKwot ds)
         {
             string cechyPoz = null;
             if (algorytm == AlgorytmPKEnum.Konwersja && sySlowPodstawy != null && sySlowDocelowy != null)
@@ -293,22 +293,22 @@ namespace Infra.NFK.GeneratorPK
             return FKGeneratorPKWykaz.CzyIstnieje(okresO, pkSymbol);
         }
 
-        public int DajOstnieLpWykazuSchematu(int okresO)
+        public int DajOstatnieLpWykazuSchematu(int okresO)
         {
             return FKGeneratorPKWykaz.DajOstatniaKolejnosc(okresO);
         }
 
-        public int DajOstnieLpDefinicjiSchematu(int okresO, string pkSymbol)
+        public int DajOstatnieLpDefinicjiSchematu(int okresO, string pkSymbol)
         {
             return FKGeneratorPKDef.DajOstatniaKolejnosc(okresO, pkSymbol);
         }
 
-        public bool CztIstniejeLpWykazuSchematu(int okresO, int lp)
+        public bool CzyIstniejeLpWykazuSchematu(int okresO, int lp)
         {
             return FKGeneratorPKWykaz.CzyIstniejeKolejnosc(okresO, lp);
         }
 
-        public bool CztIstniejeLpDefinicjiSchematu(int okresO, string pkSymbol, int lp)
+        public bool CzyIstniejeLpDefinicjiSchematu(int okresO, string pkSymbol, int lp)
         {
             return FKGeneratorPKDef.CzyIstniejeKolejnosc(okresO, pkSymbol, lp);
         }
@@ -420,7 +420,7 @@ namespace Infra.NFK.GeneratorPK
             {
                 // An occupied position is freed by shifting the run up before the insert. The
                 // shift and the insert share this transaction scope.
-                if (CztIstniejeLpWykazuSchematu(wykaz.okresO.Value, wykaz.kolejnosc.Value))
+                if (CzyIstniejeLpWykazuSchematu(wykaz.okresO.Value, wykaz.kolejnosc.Value))
                     PrzesunLpWykazuDoPrzodu(wykaz.okresO.Value, wykaz.kolejnosc.Value);
 
                 // The new schema takes the requested position, which is now free after the shift.
