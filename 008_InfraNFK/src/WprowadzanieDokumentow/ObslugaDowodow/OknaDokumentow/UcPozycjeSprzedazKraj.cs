@@ -189,7 +189,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 foreach(var pozycja in DajPozycjePotencjalnieDoZapisu())
                 {
-                    WypelnijDomysneWartosciEwVatWPozycji(pozycja);
+                    WypelnijDomyslneWartosciEwVatWPozycji(pozycja);
                 }
             }
         }
@@ -489,7 +489,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             dgPozycje.Cols[KolumnaRokMcVat].AllowEditing = VCzyEdycjaMiesVat ?? false;
         }
 
-        private void WypelnijDomysneWartosciEwVatWPozycji(DSSprzedazKraj.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciEwVatWPozycji(DSSprzedazKraj.FKDokPozRow pozycja)
         {
             if (czyVatNaPodstawieFaktury ?? false)
             {
@@ -630,7 +630,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return pozycja;
         }
 
-        private string DajWartocsObiektuDlaPozycji(string sySlow, DSSprzedazKraj.FKDokPozRow dane)
+        private string DajWartoscObiektuDlaPozycji(string sySlow, DSSprzedazKraj.FKDokPozRow dane)
         {
             string wartoscObiektu = null;
 
@@ -647,7 +647,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return wartoscObiektu;
         }
 
-        private string ZapiszWartocsObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSSprzedazKraj.FKDokPozRow dane)
+        private string ZapiszWartoscObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSSprzedazKraj.FKDokPozRow dane)
         {
             if (dane != null)
             {
@@ -1014,7 +1014,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 var row = this.DajDaneZGrida(e.Row);
 
-                var wartoscObiektu = DajWartocsObiektuDlaPozycji(sySlow, row);
+                var wartoscObiektu = DajWartoscObiektuDlaPozycji(sySlow, row);
 
                 this.pskAnalityka.CzlonPrzed = sySlow;
                 this.pskAnalityka.Text = wartoscObiektu;
@@ -1166,7 +1166,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 var row = this.DajDaneZGrida(e.Row);
 
-                e.Value = this.DajWartocsObiektuDlaPozycji(sySlow, row);
+                e.Value = this.DajWartoscObiektuDlaPozycji(sySlow, row);
             }
         }
 
@@ -1180,7 +1180,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 var row = this.DajDaneZGrida(e.Row);
 
-                this.ZapiszWartocsObiektuDlaPozycji(sySlow, e.Value as string, null, row);
+                this.ZapiszWartoscObiektuDlaPozycji(sySlow, e.Value as string, null, row);
             }
         }
 
@@ -1201,7 +1201,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             // New lines get the header's VAT defaults only when VAT is taken from the invoice
             // lines.
             var pozycja = this.DajDaneZGrida(e.Row);
-            this.WypelnijDomysneWartosciEwVatWPozycji(pozycja);
+            this.WypelnijDomyslneWartosciEwVatWPozycji(pozycja);
         }
 
         private void walGrid__WymaganeValidation(object sender, CustomValidationEventArgs e)

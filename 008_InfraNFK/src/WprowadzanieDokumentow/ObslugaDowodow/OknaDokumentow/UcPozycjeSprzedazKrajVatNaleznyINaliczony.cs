@@ -213,7 +213,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 {
                     foreach (DSSprzedazKraj.FKDokPozRow pozycja in DajPozycjePotencjalnieDoZapisu())
                     {
-                        this.WypelnijDomysneWartosciEwVatWPozycji(pozycja);
+                        this.WypelnijDomyslneWartosciEwVatWPozycji(pozycja);
                     }
                 }
             }
@@ -517,7 +517,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             
         }
 
-        private void WypelnijDomysneWartosciEwVatWPozycji(DSSprzedazKraj.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciEwVatWPozycji(DSSprzedazKraj.FKDokPozRow pozycja)
         {
             // Only empty fields are filled, so values already entered on a line are never
             // overwritten.
@@ -648,7 +648,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return pozycja;
         }
 
-        private String DajWartocsObiektuDlaPozycji(string sySlow, DSSprzedazKraj.FKDokPozRow dane)
+        private String DajWartoscObiektuDlaPozycji(string sySlow, DSSprzedazKraj.FKDokPozRow dane)
         {
             string wartosc = null;
             if (dane != null)
@@ -666,7 +666,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return wartosc;
         }
 
-        private String ZapiszWartocsObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSSprzedazKraj.FKDokPozRow dane)
+        private String ZapiszWartoscObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSSprzedazKraj.FKDokPozRow dane)
         {
             if (dane != null)
             {
@@ -1005,7 +1005,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 string sySlow = (string)kolumna.UserData;
                 DSSprzedazKraj.FKDokPozRow dane = DajDaneZGrida(e.Row);
-                string wartosc = DajWartocsObiektuDlaPozycji(sySlow, dane);
+                string wartosc = DajWartoscObiektuDlaPozycji(sySlow, dane);
 
                 this.pskAnalityka.CzlonPrzed = sySlow;
                 this.pskAnalityka.Text = wartosc;
@@ -1138,7 +1138,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 string sySlow = (string)kolumna.UserData;
                 DSSprzedazKraj.FKDokPozRow dane = DajDaneZGrida(e.Row);
-                e.Value = DajWartocsObiektuDlaPozycji(sySlow, dane);
+                e.Value = DajWartoscObiektuDlaPozycji(sySlow, dane);
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 string sySlow = (string)kolumna.UserData;
                 DSSprzedazKraj.FKDokPozRow dane = DajDaneZGrida(e.Row);
-                ZapiszWartocsObiektuDlaPozycji(sySlow, e.Value as string, null, dane);
+                ZapiszWartoscObiektuDlaPozycji(sySlow, e.Value as string, null, dane);
             }
         }
 
@@ -1170,7 +1170,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             PonumerujPozycjeVAT();
 
             DSSprzedazKraj.FKDokPozRow pozycjaRow = DajDaneZGrida(e.Row);
-            WypelnijDomysneWartosciEwVatWPozycji(pozycjaRow);
+            WypelnijDomyslneWartosciEwVatWPozycji(pozycjaRow);
 
 
         }

@@ -186,7 +186,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 string tabCzlonPrzed = (string)col.UserData;
                 DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-                string wartosc = DajWartocsObiektuDlaPozycji(tabCzlonPrzed, row);
+                string wartosc = DajWartoscObiektuDlaPozycji(tabCzlonPrzed, row);
                 this.pskAnalityka.CzlonPrzed = tabCzlonPrzed;
                 this.pskAnalityka.Text = wartosc;
                 this.dgPozycje.Editor = this.hlpAnalityka;
@@ -595,7 +595,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 string tabCzlonPrzed = (string)col.UserData;
                 DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 
-                e.Value = DajWartocsObiektuDlaPozycji(tabCzlonPrzed, row);
+                e.Value = DajWartoscObiektuDlaPozycji(tabCzlonPrzed, row);
 
             }
         }
@@ -611,7 +611,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
                 // Non-string values become null through the as cast and are saved as an empty
                 // dimension.
-                ZapiszWartocsObiektuDlaPozycji(tabCzlonPrzed, e.Value as string, null, row);
+                ZapiszWartoscObiektuDlaPozycji(tabCzlonPrzed, e.Value as string, null, row);
             }
         }
 

@@ -61,9 +61,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			PonumerujPozycjeVAT();
 
 			DSZakupWaluta.FKDokPozRow nowyWiersz = DajDaneZGrida(e.Row);
-			WypelnijDomysneWartosciEwVatWPozycji(nowyWiersz);
+			WypelnijDomyslneWartosciEwVatWPozycji(nowyWiersz);
 			WypelnijDomyslnyProcentRWPozycji(nowyWiersz);
-			WypelnijDomysneWartosciWalutyWPozycji(nowyWiersz);
+			WypelnijDomyslneWartosciWalutyWPozycji(nowyWiersz);
 
 			// For the first line the row above is the fixed header, so no copy is made when it
 			// returns null.

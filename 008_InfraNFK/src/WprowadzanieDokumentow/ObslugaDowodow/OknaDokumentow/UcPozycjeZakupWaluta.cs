@@ -203,7 +203,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
             dgPozycje.Redraw = true;
         }
-        private void WypelnijDomysneWartosciEwVatWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciEwVatWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
         {
             if (czyVatNaPodstawieFaktury.GetValueOrDefault(false))
             {
@@ -220,7 +220,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
                 }
             }
         }
-        private void WypelnijDomysneWartosciWalutyWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciWalutyWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
         {
             if (this.czyPozycjeFakturyWWalucie.GetValueOrDefault(false))
             {
@@ -473,7 +473,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             }
             return dane;
         }
-        private string DajWartocsObiektuDlaPozycji(string sySlow, DSZakupWaluta.FKDokPozRow dane)
+        private string DajWartoscObiektuDlaPozycji(string sySlow, DSZakupWaluta.FKDokPozRow dane)
         {
             string wynik = null;
 
@@ -490,7 +490,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 
             return wynik;
         }
-        private string ZapiszWartocsObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSZakupWaluta.FKDokPozRow dane)
+        private string ZapiszWartoscObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSZakupWaluta.FKDokPozRow dane)
         {
             if (dane != null)
             {

@@ -144,7 +144,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             if (!czyVatNaPodstawieFakturyOld.Equals(czyVatNaPodstawieFaktury) && czyVatNaPodstawieFaktury.GetValueOrDefault(false))
             {
                 foreach (DSZakupWaluta.FKDokPozRow pozycja in _DajPozycjePotencjalnieDoZapisu())
-                    this.WypelnijDomysneWartosciEwVatWPozycji(pozycja);
+                    this.WypelnijDomyslneWartosciEwVatWPozycji(pozycja);
             }
         }
 
@@ -160,7 +160,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             UstawSiatkePozycji();
             if (czyPozycjeFakturyWWalucie.GetValueOrDefault(false))
                 foreach (DSZakupWaluta.FKDokPozRow pozycja in _DajPozycjePotencjalnieDoZapisu())
-                    WypelnijDomysneWartosciWalutyWPozycji(pozycja);
+                    WypelnijDomyslneWartosciWalutyWPozycji(pozycja);
             WyliczIWyswietlSumy();
         }
 

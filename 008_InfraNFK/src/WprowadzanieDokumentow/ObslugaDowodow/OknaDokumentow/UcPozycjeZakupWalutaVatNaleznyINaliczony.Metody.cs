@@ -269,7 +269,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
         /// Wypelnia domyslne wartosci w karcie pozycji
         /// </summary>
         /// <param name="pozycja"></param>
-        private void WypelnijDomysneWartosciEwVatWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciEwVatWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
         {
             if (czyVatNaPodstawieFaktury.GetValueOrDefault(false))
             {
@@ -299,7 +299,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             }
         }
 
-        private void WypelnijDomysneWartosciWalutyWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
+        private void WypelnijDomyslneWartosciWalutyWPozycji(DSZakupWaluta.FKDokPozRow pozycja)
         {
             if (czyPozycjeFakturyWWalucie.GetValueOrDefault(false))
             {
@@ -573,7 +573,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return wynik;
         }
 
-        private string DajWartocsObiektuDlaPozycji(string sySlow, DSZakupWaluta.FKDokPozRow dane)
+        private string DajWartoscObiektuDlaPozycji(string sySlow, DSZakupWaluta.FKDokPozRow dane)
         {
             string wynik = null;
             if (dane != null)
@@ -592,7 +592,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             return wynik;
         }
 
-        private string ZapiszWartocsObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSZakupWaluta.FKDokPozRow dane)
+        private string ZapiszWartoscObiektuDlaPozycji(string sySlow, string syAnal, string nzAnal, DSZakupWaluta.FKDokPozRow dane)
         {
             if (dane != null)
             {

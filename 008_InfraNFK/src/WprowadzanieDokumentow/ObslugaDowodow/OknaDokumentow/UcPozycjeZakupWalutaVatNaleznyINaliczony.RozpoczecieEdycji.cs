@@ -305,7 +305,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 string czlon = (string)c.UserData;
                 dane = DajDaneZGrida(e.Row);
-                string wartosc = DajWartocsObiektuDlaPozycji(czlon, dane);
+                string wartosc = DajWartoscObiektuDlaPozycji(czlon, dane);
 
                 //Za pomocą kotnrolki pskAnalityka pokazuje się słownik ze strukturą
                 pskAnalityka.CzlonPrzed = czlon;

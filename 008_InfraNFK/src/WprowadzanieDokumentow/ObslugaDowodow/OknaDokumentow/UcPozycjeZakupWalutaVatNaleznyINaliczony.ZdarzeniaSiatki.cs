@@ -329,7 +329,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 					string dataMapping = (string)col.UserData;
 					DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
 
-					e.Value = DajWartocsObiektuDlaPozycji(dataMapping, row);
+					e.Value = DajWartoscObiektuDlaPozycji(dataMapping, row);
 				}
 			}
 			else
@@ -354,7 +354,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			{
 				string dataMapping = (string)col.UserData;
 				DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-				ZapiszWartocsObiektuDlaPozycji(dataMapping, e.Value as string, null, row);
+				ZapiszWartoscObiektuDlaPozycji(dataMapping, e.Value as string, null, row);
 			}
 		}
 		#endregion
@@ -540,9 +540,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
 			// previous line come last, so they override the general defaults.
 			PonumerujPozycjeVAT();
 			DSZakupWaluta.FKDokPozRow row = DajDaneZGrida(e.Row);
-			WypelnijDomysneWartosciEwVatWPozycji(row);
+			WypelnijDomyslneWartosciEwVatWPozycji(row);
 			WypelnijDomyslnyProcentRWPozycji(row);
-			WypelnijDomysneWartosciWalutyWPozycji(row);
+			WypelnijDomyslneWartosciWalutyWPozycji(row);
 
 			// For the first data row the previous row yields no line data, and only the general
 			// defaults apply.
