@@ -25,7 +25,7 @@ namespace Infra.NFK.GeneratorPK {
                 UstalAnalitykiWgFunkcjiTabWskCache(wskaznik, jakSlowniki.sySlowDocelowy, planKontOkresODocelowy, znakiKontaOkresODocelowy,out wartosci, out symbole);
             } else {
                 FKEtykietyFunkcjeWyk funkcja= DajFunkcjeZCache((int)jakSlowniki.okresO, jakSlowniki.grupaEtykiet, jakSlowniki.kodFunkcjiEtykiet);
-                DateTime dzienObowOd = dzienObowOd = DajOdzienObOdDlaWskaznikaWgFunkcjiEtykiety(funkcja);
+                DateTime dzienObowOd = dzienObowOd = DajDzienObowOdDlaWskaznikaWgFunkcjiEtykiety(funkcja);
                 
                 XTabWskWart[] wszystkieWartosci = XTabWskWart.DajWszystkoDlaWskaznika(wskaznik.okresO.Value, wskaznik.syTabWsk, new System.Data.DataSet()).Tables[0].Rows.Cast<System.Data.DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
 

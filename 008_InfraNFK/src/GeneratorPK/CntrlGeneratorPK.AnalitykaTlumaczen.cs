@@ -105,7 +105,7 @@ namespace Infra.NFK.GeneratorPK
             else
             {
                 var funkJakWskaznik = DajFunkcjeZCache(jakKonta.okresO.Value, jakKonta.grupaEtykiet, jakKonta.kodFunkcjiEtykiet);
-                var dzienObowOd = DajOdzienObOdDlaWskaznikaWgFunkcjiEtykiety(funkJakWskaznik);
+                var dzienObowOd = DajDzienObowOdDlaWskaznikaWgFunkcjiEtykiety(funkJakWskaznik);
                 wartsWsk = XTabWskWart.DajWszystkoDlaWskaznika(wskWyk.okresO.Value, wskWyk.syTabWsk, new DataSet()).Tables[0].Rows.Cast<DataRow>().Select(wartRow => XTabWskWart.DataRow2XTabWskWart(wartRow)).ToArray();
                 // Only value rows whose obowOd is on or before the label function's effective day
                 // are considered, and the latest such date is taken. If no row qualifies, no

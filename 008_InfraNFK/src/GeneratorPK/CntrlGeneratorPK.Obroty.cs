@@ -22,7 +22,7 @@ namespace Infra.NFK.GeneratorPK
         /// podstawie parametrów date do cechy.
         /// </summary>
         /// <param name="funkcja">Bazowa funkcja do ustalania obrotów i sald</param>
-        private DateTime DajOdzienObOdDlaWskaznikaWgFunkcjiEtykiety(FKEtykietyFunkcjeWyk funkcja)
+        private DateTime DajDzienObowOdDlaWskaznikaWgFunkcjiEtykiety(FKEtykietyFunkcjeWyk funkcja)
         {
             // The date is the last day of a month. The order of preference is the end year and
             // month, then the start year and month, then the month of this.okres.dataOd. A year of
@@ -664,7 +664,7 @@ namespace Infra.NFK.GeneratorPK
             if (par2 != null)
             {
                 // The parameter "21EwObr01" sets the end year and month the same way.
-                // DajOdzienObOdDlaWskaznikaWgFunkcjiEtykiety prefers this end value over the start
+                // DajDzienObowOdDlaWskaznikaWgFunkcjiEtykiety prefers this end value over the start
                 // value.
                 RokMiesiac? okresDo = DajOkresZWartosciDomyslnejObrSalda(par2.wartParam);
                 if (okresDo != null)
