@@ -293,14 +293,14 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
         {
             int aktualnyNrDekretu = rrow.NrDekretu;
             int aktualnyNrPozycji = rrow.NrPozycjiKs;
-            int nrPozDekTemp = -1;//pierwotny nr 
-            int nrDekDekTemp = -1;
+            int pierwotnyNrDekretu = -1;//pierwotny nr 
+            int pierwotnyNrPozycji = -1;
             var przenumerowanie = this.przenumerowania?.FirstOrDefault(p => p.aktualnyNrDekretu == aktualnyNrDekretu && p.aktualnyNrPozycji == aktualnyNrPozycji);
 
             if (przenumerowanie != null)
             {
-                nrPozDekTemp = przenumerowanie.pierwotnyNrDekretu;
-                nrDekDekTemp = przenumerowanie.pierwotnyNrPozycji;
+                pierwotnyNrDekretu = przenumerowanie.pierwotnyNrDekretu;
+                pierwotnyNrPozycji = przenumerowanie.pierwotnyNrPozycji;
             }
 
             // When one payment-date field is null, the other is used in its place for both the
@@ -308,15 +308,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
             DSDekrety.FKRDekretyRow nowyRCzyste = dataSet.FKRDekrety.AddFKRDekretyRow(rrow.OkresO, rrow.Rok, rrow.Mies,
                 rrow.DowodNr, rrow.NrPozycjiKs, rrow.NrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr, rrow.RodzOperRozr, rrow.StatusR, rrow.SaldoRozlWN,
                 FKRDekretyRozliczenia.DajRozliczenieRDekretuPLNWN(rrow.OkresO, rrow.Rok, rrow.Mies, rrow.DowodNr, rrow.NrPozycjiKs,
-                    rrow.NrDekretu, nrDekDekTemp, nrPozDekTemp, rrow.ZStrony, rrow.NrPozycjiRozr),
+                    rrow.NrDekretu, pierwotnyNrPozycji, pierwotnyNrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr),
                     rrow.SaldoRozlMA, FKRDekretyRozliczenia.DajRozliczenieRDekretuPLNMA(rrow.OkresO, rrow.Rok, rrow.Mies, rrow.DowodNr, rrow.NrPozycjiKs,
-                    rrow.NrDekretu, nrDekDekTemp, nrPozDekTemp, rrow.ZStrony, rrow.NrPozycjiRozr),
+                    rrow.NrDekretu, pierwotnyNrPozycji, pierwotnyNrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr),
 
                     rrow.SaldoRozlWalWN, FKRDekretyRozliczenia.DajRozliczenieRDekretuWalWN(rrow.OkresO, rrow.Rok, rrow.Mies, rrow.DowodNr, rrow.NrPozycjiKs,
-                    rrow.NrDekretu, nrDekDekTemp, nrPozDekTemp, rrow.ZStrony, rrow.NrPozycjiRozr),
+                    rrow.NrDekretu, pierwotnyNrPozycji, pierwotnyNrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr),
 
                     rrow.SaldoRozlWalMA, FKRDekretyRozliczenia.DajRozliczenieRDekretuWalMA(rrow.OkresO, rrow.Rok, rrow.Mies, rrow.DowodNr, rrow.NrPozycjiKs,
-                    rrow.NrDekretu, nrDekDekTemp, nrPozDekTemp, rrow.ZStrony, rrow.NrPozycjiRozr),
+                    rrow.NrDekretu, pierwotnyNrPozycji, pierwotnyNrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr),
 
                 rrow.StatusWalR, rrow.SyWalRozl, rrow.KursRozl, rrow.KursJednPrzelRozl,
                     DateTime.Today, (short)0, "", rrow.TKursuNz,
