@@ -528,25 +528,25 @@ namespace Infra.NFK.GeneratorPK
                             )).ToArray();
                 }
 
-                foreach (FKEtykietyFunkcjeJakKonta etykFunkJaKonto in jakNizejWsk)
+                foreach (FKEtykietyFunkcjeJakKonta etykFunkJakKonto in jakNizejWsk)
                 {
                     ZnakiSpecjalneKonta znakiSpecjalneKonta;
-                    if (!znakiKonta.TryGetValue(etykFunkJaKonto.okresODocelowy.Value, out znakiSpecjalneKonta))
+                    if (!znakiKonta.TryGetValue(etykFunkJakKonto.okresODocelowy.Value, out znakiSpecjalneKonta))
                     {
-                        znakiSpecjalneKonta = FKParGlob.DajZnakiSpecjalneKonta(etykFunkJaKonto.okresODocelowy.Value);
-                        znakiKonta.Add(etykFunkJaKonto.okresODocelowy.Value, znakiSpecjalneKonta);
+                        znakiSpecjalneKonta = FKParGlob.DajZnakiSpecjalneKonta(etykFunkJakKonto.okresODocelowy.Value);
+                        znakiKonta.Add(etykFunkJakKonto.okresODocelowy.Value, znakiSpecjalneKonta);
                     }
 
                     DefinicjaPlanuKont pkOkresOW;
-                    if (!pkOkresowy.TryGetValue(etykFunkJaKonto.okresODocelowy.Value, out pkOkresOW))
+                    if (!pkOkresowy.TryGetValue(etykFunkJakKonto.okresODocelowy.Value, out pkOkresOW))
                     {
-                        pkOkresOW = new DefinicjaPlanuKont(etykFunkJaKonto.okresODocelowy.Value, znakiSpecjalneKonta);
-                        pkOkresowy.Add(etykFunkJaKonto.okresODocelowy.Value, pkOkresOW);
+                        pkOkresOW = new DefinicjaPlanuKont(etykFunkJakKonto.okresODocelowy.Value, znakiSpecjalneKonta);
+                        pkOkresowy.Add(etykFunkJakKonto.okresODocelowy.Value, pkOkresOW);
                     }
-                    XTPKOpisSkrot kontoDefDocelowe = pkOkresOW.DajKontoDefinicyjne(etykFunkJaKonto.kontoDocelowe);
+                    XTPKOpisSkrot kontoDefDocelowe = pkOkresOW.DajKontoDefinicyjne(etykFunkJakKonto.kontoDocelowe);
 
                     //z podstawy ustalamy kwotę 
-                    Decimal procKwoty = etykFunkJaKonto.procKwoty.Value;
+                    Decimal procKwoty = etykFunkJakKonto.procKwoty.Value;
                     // procKwoty is a percentage, so the base is scaled by procKwoty / 100 and
                     // rounded to the function's precision, with midpoints away from zero. Example:
                     // Kwota 200.00 at procKwoty 33.333 with precision 2 gives 66.666, which rounds
@@ -569,8 +569,8 @@ namespace Infra.NFK.GeneratorPK
                         // consecutive only while rows are never removed from Docelowe.
                         wiersz.IdDocelowe = dsWykonanie.Docelowe.Count;
                         wiersz.IdPodstawy = podstawa.IdPodstawy;
-                        wiersz.OkresODocelowy = etykFunkJaKonto.okresODocelowy.Value;
-                        wiersz.KontoNieslownikowe = etykFunkJaKonto.kontoDocelowe;
+                        wiersz.OkresODocelowy = etykFunkJakKonto.okresODocelowy.Value;
+                        wiersz.KontoNieslownikowe = etykFunkJakKonto.kontoDocelowe;
                         wiersz.Konto = dokoncowe.Konto.Konto;
                         wiersz.Kwota = dokoncowe.Kwota;
                         wiersz.SyWal = podstawa.SyWal;

@@ -128,7 +128,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 			try
 			{
 				upr.DajDostepBd().OtworzPolaczenie();
-				XWykazWalut xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
+				XWykazWalut xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
 				if (oknoPokazane)
 				{
 					if (nudKursTran.Value != 0 && nudWartoscTran.Value != 0 && nudWartoscPLNTran.Value == 0) //podana przez uzytkownika wartość waluty i kurs wyliczam wartość w PLN
@@ -138,8 +138,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 						// written only when it differs from both the rounded and the unrounded
 						// result, so a value already shown at 2 decimals is not rewritten and does
 						// not raise another change.
-						decimal wartosc1 = Math.Round((decimal)nudWartoscTran.Value * (((decimal)nudKursTran.Value / (decimal)xWukWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
-						decimal wartosc2 = (decimal)nudWartoscTran.Value * ((decimal)nudKursTran.Value / (decimal)xWukWal.jePrzelicz);
+						decimal wartosc1 = Math.Round((decimal)nudWartoscTran.Value * (((decimal)nudKursTran.Value / (decimal)xWykWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
+						decimal wartosc2 = (decimal)nudWartoscTran.Value * ((decimal)nudKursTran.Value / (decimal)xWykWal.jePrzelicz);
 						if (wartosc2 != nudWartoscPLNTran.Value && wartosc1 != nudWartoscPLNTran.Value)
 						{
 							nudWartoscPLNTran.Value = wartosc2;
@@ -151,8 +151,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 						// Amount = PLN / (rate / jePrzelicz). For example, 30.00 / (15.0000 / 100)
 						// = 200.00. Both the rate and jePrzelicz are non-zero here, or the
 						// division throws and the outer catch ends the calculation.
-						decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (((decimal)nudKursTran.Value / (decimal)xWukWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
-						decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (((decimal)nudKursTran.Value / (decimal)xWukWal.jePrzelicz));
+						decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (((decimal)nudKursTran.Value / (decimal)xWykWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
+						decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (((decimal)nudKursTran.Value / (decimal)xWykWal.jePrzelicz));
 						if (wartosc2 != nudWartoscTran.Value && wartosc1 != nudWartoscTran.Value)
 						{
 							nudWartoscTran.Value = wartosc2;
@@ -163,8 +163,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 					{
 						// Rate = PLN / amount * jePrzelicz, compared at 4 decimals to match the F4
 						// rate format. For example, 412.34 / 100 * 1 = 4.1234.
-						decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWukWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
-						decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWukWal.jePrzelicz;
+						decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWykWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
+						decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWykWal.jePrzelicz;
 						if (wartosc2 != nudKursTran.Value && wartosc1 != nudKursTran.Value)
 						{
 							nudKursTran.Value = wartosc2;
@@ -176,8 +176,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 				//podstawowe wyliczenie kursu tran ze wzoru kurs = wartosc transakcyjna w pln / wartosc w walucie transakcyjnej * jePrzelicz
 				if (nudKursTran.Value != 0 && nudWartoscTran.Value != 0 && nudWartoscPLNTran.Value != 0 && oknoPokazane)
 				{
-					decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWukWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
-					decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWukWal.jePrzelicz;
+					decimal wartosc1 = Math.Round((decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWykWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
+					decimal wartosc2 = (decimal)nudWartoscPLNTran.Value / (decimal)nudWartoscTran.Value * xWykWal.jePrzelicz;
 					if (wartosc2 != nudKursTran.Value && wartosc1 != nudKursTran.Value)
 					{
 						nudKursTran.Value = wartosc2;
@@ -189,32 +189,32 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 				{
 					if (oknoPokazane)
 					{
-						xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
+						xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
 						if (nudKursRozl.Value != 0 && nudWartoscRozl.Value != 0 && nudWartoscPLNRozl.Value == 0) //podana przez uzytkownika wartość waluty i kurs wyliczam wartość w PLN
 						{
-							decimal wartosc1 = Math.Round((decimal)nudWartoscRozl.Value * (((decimal)nudKursRozl.Value / (decimal)xWukWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
-							decimal wartosc2 = (decimal)nudWartoscRozl.Value * ((decimal)nudKursRozl.Value / (decimal)xWukWal.jePrzelicz);
+							decimal wartosc1 = Math.Round((decimal)nudWartoscRozl.Value * (((decimal)nudKursRozl.Value / (decimal)xWykWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
+							decimal wartosc2 = (decimal)nudWartoscRozl.Value * ((decimal)nudKursRozl.Value / (decimal)xWykWal.jePrzelicz);
 							if (wartosc2 != nudWartoscPLNRozl.Value && wartosc1 != nudWartoscPLNRozl.Value)
 								nudWartoscPLNRozl.Value = wartosc2;
 						}
 						else if (nudKursRozl.Value != 0 && nudWartoscRozl.Value == 0 && nudWartoscPLNRozl.Value != 0) //podana przez uzytkownika wartość wyrażona w PLN i kurs wyliczam wartość waluty rozliczeniowej
 						{
-							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (((decimal)nudKursRozl.Value / (decimal)xWukWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
-							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (((decimal)nudKursRozl.Value / (decimal)xWukWal.jePrzelicz));
+							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (((decimal)nudKursRozl.Value / (decimal)xWykWal.jePrzelicz)), 2, MidpointRounding.AwayFromZero);
+							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (((decimal)nudKursRozl.Value / (decimal)xWykWal.jePrzelicz));
 							if (wartosc2 != nudWartoscRozl.Value && wartosc1 != nudWartoscRozl.Value)
 								nudWartoscRozl.Value = wartosc2;
 						}
 						else if (nudKursRozl.Value == 0 && nudWartoscRozl.Value != 0 && nudWartoscPLNRozl.Value != 0) //podana przez uzytkownika zarowno wartość jak i w PLN wyliczam kurs
 						{
-							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWukWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
-							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWukWal.jePrzelicz;
+							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWykWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
+							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWykWal.jePrzelicz;
 							if (wartosc2 != nudKursRozl.Value && wartosc1 != nudKursRozl.Value)
 								nudKursRozl.Value = wartosc2;
 						}
 						else if (nudKursRozl.Value != 0 && nudWartoscRozl.Value != 0 && nudWartoscPLNRozl.Value != 0)
 						{
-							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWukWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
-							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWukWal.jePrzelicz;
+							decimal wartosc1 = Math.Round((decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWykWal.jePrzelicz, 4, MidpointRounding.AwayFromZero);
+							decimal wartosc2 = (decimal)nudWartoscPLNRozl.Value / (decimal)nudWartoscRozl.Value * xWykWal.jePrzelicz;
 							if (wartosc2 != nudKursRozl.Value && wartosc1 != nudKursRozl.Value)
 								nudKursRozl.Value = wartosc2;
 						}
@@ -399,10 +399,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 					if (liczkontrolki)
 					{
 						liczkontrolki = false;
-						XWykazWalut xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
+						XWykazWalut xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
 						if (nudKursTran.Value != 0)
 						{
-							nudWartoscPLNTran.Value = (nudKursTran.Value / (decimal)xWukWal.jePrzelicz) * nudWartoscTran.Value;
+							nudWartoscPLNTran.Value = (nudKursTran.Value / (decimal)xWykWal.jePrzelicz) * nudWartoscTran.Value;
 						}
 						else if (nudWartoscPLNTran.Value != 0)
 						{
@@ -432,7 +432,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 					{
 						liczkontrolki = false;
 						upr.DajDostepBd().OtworzPolaczenie();
-						XWykazWalut xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
+						XWykazWalut xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyTran.Text);
 						// The text is compared with "0,00", which matches a comma decimal
 						// separator.
 						if (nudWartoscTran.Text != "0,00" && nudWartoscTran.Text != "")
@@ -444,10 +444,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 						}
 						else
 						{
-							if (nudKursTran.Value != 0 && nudWartoscTran.Value != (nudWartoscPLNTran.Value) / (nudKursTran.Value / (decimal)xWukWal.jePrzelicz))
+							if (nudKursTran.Value != 0 && nudWartoscTran.Value != (nudWartoscPLNTran.Value) / (nudKursTran.Value / (decimal)xWykWal.jePrzelicz))
 							{
-								nudWartoscTran.Value = Math.Round(((decimal)nudWartoscPLNTran.Value) / ((decimal)nudKursTran.Value / (decimal)xWukWal.jePrzelicz), 2, MidpointRounding.AwayFromZero);
-								nudWartoscTran.Value = (nudWartoscPLNTran.Value) / (nudKursTran.Value / (decimal)xWukWal.jePrzelicz);
+								nudWartoscTran.Value = Math.Round(((decimal)nudWartoscPLNTran.Value) / ((decimal)nudKursTran.Value / (decimal)xWykWal.jePrzelicz), 2, MidpointRounding.AwayFromZero);
+								nudWartoscTran.Value = (nudWartoscPLNTran.Value) / (nudKursTran.Value / (decimal)xWykWal.jePrzelicz);
 								nudWartoscTran._ClearErrors();
 							}
 						}
@@ -620,11 +620,11 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 				try
 				{
 					upr.DajDostepBd().OtworzPolaczenie();
-					XWykazWalut xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
+					XWykazWalut xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
 					if (nudWartoscPLNRozl.Value != 0)
 					{
-						nudWartoscRozl.Value = Math.Round((decimal)nudWartoscPLNRozl.Value / ((decimal)nudKursRozl.Value / (decimal)xWukWal.jePrzelicz), 2, MidpointRounding.AwayFromZero);
-						nudWartoscRozl.Value = nudWartoscPLNRozl.Value / (nudKursRozl.Value / (decimal)xWukWal.jePrzelicz);
+						nudWartoscRozl.Value = Math.Round((decimal)nudWartoscPLNRozl.Value / ((decimal)nudKursRozl.Value / (decimal)xWykWal.jePrzelicz), 2, MidpointRounding.AwayFromZero);
+						nudWartoscRozl.Value = nudWartoscPLNRozl.Value / (nudKursRozl.Value / (decimal)xWykWal.jePrzelicz);
 					}
 				}
 				catch { }
@@ -670,10 +670,10 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 				try
 				{
 					upr.DajDostepBd().OtworzPolaczenie();
-					XWykazWalut xWukWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
+					XWykazWalut xWykWal = XWykazWalut.DajObiekt(cmbSyWalutyRozl.Text);
 					if (nudKursRozl.Value != 0)
 					{
-						nudWartoscRozl.Value = nudWartoscPLNRozl.Value / (nudKursRozl.Value / (decimal)xWukWal.jePrzelicz);
+						nudWartoscRozl.Value = nudWartoscPLNRozl.Value / (nudKursRozl.Value / (decimal)xWykWal.jePrzelicz);
 					}
 				}
 				catch { }
