@@ -111,7 +111,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// daj zaznaczone wiersze dla wybranych funkcji
         /// </summary>
         /// <returns></returns>
-        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeWybraneFunckje()
+        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeWybraneFunkcje()
         {
             return dgKolumny.Rows.Cast<C1.Win.C1FlexGrid.Row>().Where(r => r.Selected).ToArray();
         }
@@ -120,19 +120,19 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// daj zaznaczone wiersze dla wybranych funkcji posortowane do przesuwania
         /// </summary>
         /// <returns></returns>
-        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeWybraneFunckjeDoPrzesuwania()
+        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeWybraneFunkcjeDoPrzesuwania()
         {
             // This returns every grid row whose column contains at least one selected row, in grid
             // order (column, then row). Moving a column always moves all of its rows together.
             List<C1.Win.C1FlexGrid.Row> lista = new List<C1.Win.C1FlexGrid.Row>();
 
-            int[] funckjeZaznaczonewKol = DajZaznaczoneWierszeWybraneFunckje()
+            int[] kolumnyZaznaczonychFunkcji = DajZaznaczoneWierszeWybraneFunkcje()
                 .Where(w=>w.DataSource != null)
                 .Select(w => new { row = w, dane = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)w.DataSource).Row })
                 .Select(a => a.dane.CustNrKol).Distinct().ToArray();
 
             // BinarySearch below needs the column numbers sorted.
-            Array.Sort(funckjeZaznaczonewKol);
+            Array.Sort(kolumnyZaznaczonychFunkcji);
 
             // Starting at Rows.Fixed skips the header rows. The designer sets two fixed rows, and
             // they have no DataSource.
@@ -144,7 +144,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 {
                     DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow dane = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)row.DataSource).Row;
 
-                    if (Array.BinarySearch(funckjeZaznaczonewKol, dane.CustNrKol) >= 0)
+                    if (Array.BinarySearch(kolumnyZaznaczonychFunkcji, dane.CustNrKol) >= 0)
                     {
                         lista.Add(row);
                     }
@@ -160,7 +160,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void ZaznaczWszystkieWierszeKolumnWybraneFunkcje()
         {
-            foreach (var row in this.DajZaznaczoneWierszeWybraneFunckjeDoPrzesuwania())
+            foreach (var row in this.DajZaznaczoneWierszeWybraneFunkcjeDoPrzesuwania())
             {
                 row.Selected = true;
             }
@@ -171,7 +171,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void WlaczWylaczPrzyciskiPrzesuwania()
         {
-            C1.Win.C1FlexGrid.Row[] zaznaczone = DajZaznaczoneWierszeWybraneFunckje();
+            C1.Win.C1FlexGrid.Row[] zaznaczone = DajZaznaczoneWierszeWybraneFunkcje();
 
 
             // brak zaznaczonych wierszy wyłącz wszystkie przyciski
@@ -194,7 +194,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
             // Column moves act on whole columns, so the enabling test uses the list expanded to
             // every row of every touched column, not just the rows the user clicked.
-            C1.Win.C1FlexGrid.Row[] zaznaczoneWierszeDoPrzesuniec = this.DajZaznaczoneWierszeWybraneFunckjeDoPrzesuwania();
+            C1.Win.C1FlexGrid.Row[] zaznaczoneWierszeDoPrzesuniec = this.DajZaznaczoneWierszeWybraneFunkcjeDoPrzesuwania();
 
             // włączenie wyłączanie kolumnowych przycisków góra dół
             this.btnWGore.Enabled = zaznaczoneWierszeDoPrzesuniec.Length != 0 && zaznaczoneWierszeDoPrzesuniec[0].Index > dgKolumny.Rows.Fixed;
@@ -243,7 +243,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void PrzesunWGoreWybraneFunkcje()
         {
-            C1.Win.C1FlexGrid.Row[] zaznaczoneWierszeDoPrzesuniec = this.DajZaznaczoneWierszeWybraneFunckjeDoPrzesuwania();
+            C1.Win.C1FlexGrid.Row[] zaznaczoneWierszeDoPrzesuniec = this.DajZaznaczoneWierszeWybraneFunkcjeDoPrzesuwania();
 
             if (zaznaczoneWierszeDoPrzesuniec.Length != 0 && zaznaczoneWierszeDoPrzesuniec[0].Index > dgKolumny.Rows.Fixed)
             {
@@ -251,7 +251,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                 // pod rzędniej fukcji która jest na górze stałe punkty widelca czyli zakotwiczenie
 
-                C1.Win.C1FlexGrid.Row rownaKtorejOtwiczymy = dgKolumny.Rows[Math.Max(dgKolumny.Rows.Fixed, this.dgKolumny.Row)];
+                C1.Win.C1FlexGrid.Row wierszKotwicy = dgKolumny.Rows[Math.Max(dgKolumny.Rows.Fixed, this.dgKolumny.Row)];
 
                 // Selected rows are handled in groups, starting from the bottom. A group is a run
                 // of rows that share a column number or sit at consecutive grid indexes. Each
@@ -263,8 +263,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     var daneWiersz = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wiersz.DataSource).Row;
 
                     
-                    List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> danezNizejWyzej = new List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow>();
-                    danezNizejWyzej.Add(daneWiersz);
+                    List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> daneGrupy = new List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow>();
+                    daneGrupy.Add(daneWiersz);
                     C1.Win.C1FlexGrid.Row rowOstatni = wiersz;
                     var daneOstatnie = daneWiersz;
                     // Walk up from the current row and collect it into the group while it stays in
@@ -281,7 +281,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         }
                         else
                         {
-                            danezNizejWyzej.Add(daneWierszZ);
+                            daneGrupy.Add(daneWierszZ);
                             rowOstatni = wierszZ;
                             daneOstatnie = daneWierszZ;
                         }
@@ -295,9 +295,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     var daneJestWyzej = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)rowJestWyzej.DataSource).Row;
 
 
-                    List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy =
+                    List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> daneSasiedniejKolumny =
                         new List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow>();
-                    danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy.Add(daneJestWyzej);
+                    daneSasiedniejKolumny.Add(daneJestWyzej);
                     // Collect every row of that neighbouring column by scanning upward until the
                     // column number changes. The view is sorted by column, then row, so the rows
                     // of one column are contiguous.
@@ -311,21 +311,21 @@ namespace Infra.NFK.ZarzadzanieRaportami
                             break;
                         }
 
-                        danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy.Add(daneWierszZ);
+                        daneSasiedniejKolumny.Add(daneWierszZ);
                     }
 
                     // zmiany kolumn
-                    int nowyNrKoluny = daneWiersz.CustNrKol;
-                    foreach (var danaPonizejWysokoscKtoraStalaPonizejKotwicy in danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy)
+                    int nowyNrKolumny = daneWiersz.CustNrKol;
+                    foreach (var daneSasiednie in daneSasiedniejKolumny)
                     {
-                        danaPonizejWysokoscKtoraStalaPonizejKotwicy.CustNrKol = nowyNrKoluny;
+                        daneSasiednie.CustNrKol = nowyNrKolumny;
                     }
-                    foreach (var danaWiderszZPrzesuwaneGoraOjedny in danezNizejWyzej)
+                    foreach (var daneZGrupy in daneGrupy)
                     {
-                        danaWiderszZPrzesuwaneGoraOjedny.CustNrKol -= 1;
+                        daneZGrupy.CustNrKol -= 1;
                     }
 
-                    i -= danezNizejWyzej.Count;
+                    i -= daneGrupy.Count;
                 }
 
                 // The view sort (column, row) repositions the rows only after the changes are
@@ -333,14 +333,14 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 dsPrzydzielone.AcceptChanges();
                 // Selection events are blocked while the selection is rebuilt. Otherwise every
                 // Selected = true would recompute the button state on a half-restored selection.
-                blokazaZdarzeniaZmianyZaznaczenia = true;
+                blokadaZdarzeniaZmianyZaznaczenia = true;
 
-                this.dgKolumny.Row = rownaKtorejOtwiczymy.Index;
+                this.dgKolumny.Row = wierszKotwicy.Index;
                 foreach (var row in zaznaczoneWierszeDoPrzesuniec)
                 {
                     row.Selected = true;
                 }
-                blokazaZdarzeniaZmianyZaznaczenia = false;
+                blokadaZdarzeniaZmianyZaznaczenia = false;
                 // One explicit refresh of the button state once the selection is complete again.
                 this.dgKolumny_SelChange(this.dgKolumny, EventArgs.Empty);
 
@@ -353,7 +353,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void PrzesunWDolWybraneFunkcje()
         {
-            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunckjeDoPrzesuwania();
+            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunkcjeDoPrzesuwania();
 
             if (zaznaczonePrzedzialy.Length != 0 && zaznaczonePrzedzialy[zaznaczonePrzedzialy.Length - 1].Index < dgKolumny.Rows.Count - 1)
             {
@@ -361,7 +361,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                 // pod rzędniej fukcji która jest na górze stałe punkty widelca czyli zakotwiczenie
 
-                C1.Win.C1FlexGrid.Row rownaKtorejOtwiczymy = dgKolumny.Rows[Math.Max(dgKolumny.Rows.Fixed, this.dgKolumny.Row)];
+                C1.Win.C1FlexGrid.Row wierszKotwicy = dgKolumny.Rows[Math.Max(dgKolumny.Rows.Fixed, this.dgKolumny.Row)];
 
                 // Mirror of the move-up loop. Groups are still collected from the bottom, but each
                 // one moves one column to the right (a higher number).
@@ -370,9 +370,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     C1.Win.C1FlexGrid.Row wiersz = zaznaczonePrzedzialy[i];
                     DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWiersz = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wiersz.DataSource).Row;
 
-	                List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> danezNizejWyzej = 
+	                List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> daneGrupy = 
 						new List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow>();
-                    danezNizejWyzej.Add(daneWiersz);
+                    daneGrupy.Add(daneWiersz);
                     C1.Win.C1FlexGrid.Row rowOstatni = wiersz;
                     var daneOstatnie = daneWiersz;
                     for (int ii = i - 1; ii >= 0; ii--)
@@ -386,7 +386,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         }
                         else
                         {
-                            danezNizejWyzej.Add(daneWierszZ);
+                            daneGrupy.Add(daneWierszZ);
                             rowOstatni = wierszZ;
                             daneOstatnie = daneWierszZ;
                         }
@@ -396,51 +396,51 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     // The row below the last selected row of the group is the first row of the
                     // column to swap with. The button is enabled only when that row exists, that
                     // is, when it is below the last grid row.
-                    C1.Win.C1FlexGrid.Row rowJestWyzej = dgKolumny.Rows[wiersz.Index + 1];
-                    var daneJestWyzej = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)rowJestWyzej.DataSource).Row;
+                    C1.Win.C1FlexGrid.Row rowJestNizej = dgKolumny.Rows[wiersz.Index + 1];
+                    var daneJestNizej = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)rowJestNizej.DataSource).Row;
 
-	                List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy =
+	                List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow> daneSasiedniejKolumny =
 		                new List<DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow>();
-                    danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy.Add(daneJestWyzej);
-                    for (int ii = rowJestWyzej.Index + 1; ii < dgKolumny.Rows.Count; ii++)
+                    daneSasiedniejKolumny.Add(daneJestNizej);
+                    for (int ii = rowJestNizej.Index + 1; ii < dgKolumny.Rows.Count; ii++)
                     {
                         C1.Win.C1FlexGrid.Row wierszZ = dgKolumny.Rows[ii];
                         DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow daneWierszZ = (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wierszZ.DataSource).Row;
                         
-                        if (daneWierszZ.CustNrKol != daneJestWyzej.CustNrKol)
+                        if (daneWierszZ.CustNrKol != daneJestNizej.CustNrKol)
                         {
                             break;
                         }
 
-                        danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy.Add(daneWierszZ);
+                        daneSasiedniejKolumny.Add(daneWierszZ);
                     }
 
                     // daneOstatnie is the top row of the group. Its column number is the one the
                     // neighbouring column takes over, while the group rows each gain 1. Example:
                     // group in column 2, neighbour column 3. The neighbour becomes 2 and the group
                     // becomes 3.
-                    int nowyNrKoluny = daneOstatnie.CustNrKol;
-                    foreach (var danaPonizejWysokoscKtoraStalaPonizejKotwicy in danezOpoczynajacYsieOWysokosciKtoraStacjeSiePonizejKotwicy)
+                    int nowyNrKolumny = daneOstatnie.CustNrKol;
+                    foreach (var daneSasiednie in daneSasiedniejKolumny)
                     {
-                        danaPonizejWysokoscKtoraStalaPonizejKotwicy.CustNrKol = nowyNrKoluny;
+                        daneSasiednie.CustNrKol = nowyNrKolumny;
                     }
-                    foreach (var danaWiderszZPrzesuwaneGoraOjedny in danezNizejWyzej)
+                    foreach (var daneZGrupy in daneGrupy)
                     {
-                        danaWiderszZPrzesuwaneGoraOjedny.CustNrKol += 1;
+                        daneZGrupy.CustNrKol += 1;
                     }
 
-	                i -= danezNizejWyzej.Count;
+	                i -= daneGrupy.Count;
                 }
 
                 dsPrzydzielone.AcceptChanges();
-                blokazaZdarzeniaZmianyZaznaczenia = true;
+                blokadaZdarzeniaZmianyZaznaczenia = true;
 
-                this.dgKolumny.Row = rownaKtorejOtwiczymy.Index;
+                this.dgKolumny.Row = wierszKotwicy.Index;
                 foreach (var row in zaznaczonePrzedzialy)
                 {
                     row.Selected = true;
                 }
-                blokazaZdarzeniaZmianyZaznaczenia = false;
+                blokadaZdarzeniaZmianyZaznaczenia = false;
                 this.dgKolumny_SelChange(this.dgKolumny, EventArgs.Empty);
 
                 dgKolumny.Redraw = true;
@@ -451,12 +451,12 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
         private void PrzesunWGoreWybraneWierszeKolumn()
         {
-            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunckje();
+            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunkcje();
 
             if (zaznaczonePrzedzialy.Length != 0)
             {
                 dgKolumny.Redraw = false;
-                blokazaZdarzeniaZmianyZaznaczenia = true;
+                blokadaZdarzeniaZmianyZaznaczenia = true;
 
                 // This index is recorded before the row numbers change, so that it can be clamped
                 // into the selected range afterwards.
@@ -508,7 +508,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 }
                 dgKolumny.Redraw = true;
                 dgKolumny.ShowCell(dgKolumny.Row, 0);
-                blokazaZdarzeniaZmianyZaznaczenia = false;
+                blokadaZdarzeniaZmianyZaznaczenia = false;
 
                 this.WlaczWylaczPrzyciskiPrzesuwania();
             }
@@ -516,12 +516,12 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
         private void PrzesunWDolWybraneWierszeKolumn()
         {
-            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunckje();
+            C1.Win.C1FlexGrid.Row[] zaznaczonePrzedzialy = this.DajZaznaczoneWierszeWybraneFunkcje();
 
             if (zaznaczonePrzedzialy.Length != 0)
             {
                 dgKolumny.Redraw = false;
-                blokazaZdarzeniaZmianyZaznaczenia = true;
+                blokadaZdarzeniaZmianyZaznaczenia = true;
 
                 int stabilizacjaStartowa = dgKolumny.Rows[Math.Max(dgKolumny.Rows.Fixed, dgKolumny.Row)].Index;
                 // Bottom to top order is needed so that a block of consecutive selected rows moves
@@ -567,7 +567,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 }
                 dgKolumny.Redraw = true;
                 dgKolumny.ShowCell(dgKolumny.Row, 0);
-                blokazaZdarzeniaZmianyZaznaczenia = false;
+                blokadaZdarzeniaZmianyZaznaczenia = false;
 
                 this.WlaczWylaczPrzyciskiPrzesuwania();
             }
@@ -656,7 +656,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// dajemy sumę ilości znaków ze wszystkich funkcji dla określenia orientacji papieru
         /// </summary>
         /// <returns></returns>
-        private int DajIloscZnakowWybranychFunckji()
+        private int DajIloscZnakowWybranychFunkcji()
         {
             // The total character count of all assigned functions is stored in the template
             // header.
@@ -667,7 +667,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// daj zaznaczone wiersze dla dostępnych funkcji
         /// </summary>
         /// <returns></returns>
-        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeDostepneFunckje()
+        private C1.Win.C1FlexGrid.Row[] DajZaznaczoneWierszeDostepneFunkcje()
         {
             return dgDostepneFunkcje.Rows.Cast<C1.Win.C1FlexGrid.Row>().Where(r=>r.Selected).ToArray();
         }
@@ -678,10 +678,10 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <param name="czyJakoKolumna"></param>
         private void DodajWybraneFunkcje(bool czyJakoKolumna)
         {
-            var wierszeDostepneZaznaczone = DajZaznaczoneWierszeDostepneFunckje().Select(wiersz=>
+            var wierszeDostepneZaznaczone = DajZaznaczoneWierszeDostepneFunkcje().Select(wiersz=>
             (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView) wiersz.DataSource).Row).ToArray();
 
-            var wierszeWybraneZaznaczoneDoPrzesuniecia = DajZaznaczoneWierszeWybraneFunckje().Select(wiersz =>
+            var wierszeWybraneZaznaczoneDoPrzesuniecia = DajZaznaczoneWierszeWybraneFunkcje().Select(wiersz =>
             (DSWzorceWydrukowRozr.FKRozrachunkiFunkcjeWyborRow)((DataRowView)wiersz.DataSource).Row).ToArray();
 
             int? kolumnaDoKtorejDodawac = null;
@@ -716,7 +716,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             }
 
             dgKolumny.Redraw = false;
-            blokazaZdarzeniaZmianyZaznaczenia = true;
+            blokadaZdarzeniaZmianyZaznaczenia = true;
 
             bool czyPrzenosic = true;
             foreach (var funkcjaRow in wierszeDostepneZaznaczone)
@@ -742,7 +742,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     Select(a => a.row.Index).Last();
             }
 
-            blokazaZdarzeniaZmianyZaznaczenia = false;
+            blokadaZdarzeniaZmianyZaznaczenia = false;
             this.dgKolumny_SelChange(this.dgKolumny, EventArgs.Empty);
 
             dgKolumny.Redraw = true;
@@ -820,8 +820,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void UsunWybraneFunkcje()
         {
-            C1.Win.C1FlexGrid.Row[] wierszeWybraneZaznaczone = DajZaznaczoneWierszeWybraneFunckje();
-            blokazaZdarzeniaZmianyZaznaczenia = true;
+            C1.Win.C1FlexGrid.Row[] wierszeWybraneZaznaczone = DajZaznaczoneWierszeWybraneFunkcje();
+            blokadaZdarzeniaZmianyZaznaczenia = true;
             bool czyPrzenosic = true;
 
             foreach (var wiersz in wierszeWybraneZaznaczone)
@@ -860,7 +860,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             {
                 this.dgKolumny.Rows[this.dgKolumny.Row].Selected = true;
             }
-            blokazaZdarzeniaZmianyZaznaczenia = false;
+            blokadaZdarzeniaZmianyZaznaczenia = false;
 
             WlaczWylaczPrzyciskiPrzesuwania();
         }
@@ -979,17 +979,17 @@ namespace Infra.NFK.ZarzadzanieRaportami
 			}
 		}
 
-        private bool blokazaZdarzeniaZmianyZaznaczenia = false;
+        private bool blokadaZdarzeniaZmianyZaznaczenia = false;
 
         private void dgKolumny_SelChange(object sender, EventArgs e)
         {
             // This flag suppresses recursive or intermediate SelChange handling while the code
             // changes the selection itself.
-            if (!blokazaZdarzeniaZmianyZaznaczenia)
+            if (!blokadaZdarzeniaZmianyZaznaczenia)
             {
-                blokazaZdarzeniaZmianyZaznaczenia = true;
+                blokadaZdarzeniaZmianyZaznaczenia = true;
                 WlaczWylaczPrzyciskiPrzesuwania();
-                blokazaZdarzeniaZmianyZaznaczenia = false;
+                blokadaZdarzeniaZmianyZaznaczenia = false;
             }
         }
         private void dgFunkcje_GetUnboundValue(object sender, C1.Win.C1FlexGrid.UnboundValueEventArgs e)
@@ -1133,7 +1133,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                         this.opis,
                         new char?(' '),
                         new char?(' '),
-                        this.DajIloscZnakowWybranychFunckji(),
+                        this.DajIloscZnakowWybranychFunkcji(),
                         new bool?(false),
                         upr.Login,
                         DateTime.Now,
