@@ -691,18 +691,18 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>
         /// zwraca symbole - opisy uporządkowań; jeżeli uwzględnione dane operatora to w kodzie i opisie na początku jest P| lub G|
         /// </summary>
-        public Infra.Typy.KodOpis[] DajUporzadkowaniaSymbole(string symbolFunckji, bool daneOperatora)
+        public Infra.Typy.KodOpis[] DajUporzadkowaniaSymbole(string symbolFunkcji, bool daneOperatora)
         {
             KodOpis[] operatorSymb;
             if (daneOperatora)
             {
-                operatorSymb = XRaportySort.DajSortySkrot(okres.okresO, symbolFunckji, upr.Login);
+                operatorSymb = XRaportySort.DajSortySkrot(okres.okresO, symbolFunkcji, upr.Login);
             }
             else
             {
                 operatorSymb = new KodOpis[] { };
             }
-            KodOpis[] ogolneSymb = XRaportySort.DajSortySkrot(okres.okresO, symbolFunckji, string.Empty);
+            KodOpis[] ogolneSymb = XRaportySort.DajSortySkrot(okres.okresO, symbolFunkcji, string.Empty);
 
             foreach (var k in operatorSymb)
             {

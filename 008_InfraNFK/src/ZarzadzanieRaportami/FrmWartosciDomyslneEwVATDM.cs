@@ -568,7 +568,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             // Usuwam komunikatu o błędach zaistniałe wcześniej
             cmb._ClearErrors();
         }
-        private string DajNazweFunckjiUporzadkowania(string rodzajDziennikaLubEwVAT)
+        private string DajNazweFunkcjiUporzadkowania(string rodzajDziennikaLubEwVAT)
         {
             // The sort-set function name is the function code followed by "/" and the combo Tag,
             // e.g. "XYZ/VATRej" when the Tag is "VATRej".
@@ -603,8 +603,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
         private void OdswiezListeUporzadkowan(InfraC1Combo cmbUporzadkowanie, string kodDoZaznaczenia)
         {
-            string nazwaFunckji = DajNazweFunckjiUporzadkowania((string)cmbUporzadkowanie.Tag);
-            KodOpis[] zestawyFV = cntrl.DajUporzadkowaniaSymbole(nazwaFunckji, parametryOperatora);
+            string nazwaFunkcji = DajNazweFunkcjiUporzadkowania((string)cmbUporzadkowanie.Tag);
+            KodOpis[] zestawyFV = cntrl.DajUporzadkowaniaSymbole(nazwaFunkcji, parametryOperatora);
             OdswiezDaneInfraC1Cmb(cmbUporzadkowanie, zestawyFV, kodDoZaznaczenia);
         }
 
@@ -857,7 +857,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 // Rzutuj nadawcę do odpowieniego typu.
                 InfraC1Combo cmbUporzadkowanie = (InfraC1Combo)sender;
                 // Ustal pełny symbol funkcji uporządkowania na podstawie parametru Tag
-                string nazwaFunckji = DajNazweFunckjiUporzadkowania((string)cmbUporzadkowanie.Tag);
+                string nazwaFunkcji = DajNazweFunkcjiUporzadkowania((string)cmbUporzadkowanie.Tag);
                 string aktualnySymbUporzadkowania = (string)cmbUporzadkowanie.SelectedValue;
 
                 // Pobierz pozostałe dane - aktualny zestaw uporządkowania
@@ -867,13 +867,13 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     // prywatny | symb
                     string[] symbolPrywatny = aktualnySymbUporzadkowania.Split(new char[] { '|' });
                     bool operatorWyb = symbolPrywatny[0] == "P";
-                    uporzadkowanieStareDane = cntrl.DajUporzadkowanie(nazwaFunckji,
+                    uporzadkowanieStareDane = cntrl.DajUporzadkowanie(nazwaFunkcji,
                         int.Parse(symbolPrywatny[1]), operatorWyb);
                 }
                 // Wywołaj i wyświetl okno dialogowe służące do wyboru ręcznego,
                 // przesyłając do niego pobrane dane.
                 XRaportySort uporzadkowanieNoweDane = cntrl.WyszukajUporzadkowanieEwVAT(
-                    uporzadkowanieStareDane, parametryOperatora, nazwaFunckji, this);
+                    uporzadkowanieStareDane, parametryOperatora, nazwaFunkcji, this);
 
                 // Uaktualnij listę uporządkowań
                 OdswiezListeUporzadkowan(cmbUporzadkowanie, null);

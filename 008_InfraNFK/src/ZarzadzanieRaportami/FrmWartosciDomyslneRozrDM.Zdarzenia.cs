@@ -314,7 +314,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             try
             {
                 InfraC1Combo cmb = (InfraC1Combo)sender;
-                String rodzaj = DajNazweFunckjiUporzadkowania((String)cmb.Tag);
+                String rodzaj = DajNazweFunkcjiUporzadkowania((String)cmb.Tag);
                 //dotychczasowy symbol i oper pobrany z comboboxa
                 string currValue = (string)cmb.SelectedValue;
                 XRaportySort uIS = null;

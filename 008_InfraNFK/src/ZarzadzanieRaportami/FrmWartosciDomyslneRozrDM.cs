@@ -368,7 +368,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// Ordering symbols are stored under "&lt;function code&gt;/&lt;kind&gt;". For example, a
         /// function "R1" and a tag "X" give "R1/X". Each ordering combo's Tag must hold a string.
         /// </summary>
-        private string DajNazweFunckjiUporzadkowania(string rodzajRozr)
+        private string DajNazweFunkcjiUporzadkowania(string rodzajRozr)
         {
             return funkcja.Kod + "/" + rodzajRozr;
         }
@@ -404,7 +404,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
         private void OdswiezListeUporzadkowan(InfraC1Combo cmbUporzadkowanie, string kodDoZaznaczenia)
         {
-            string nazUporzadkowania = DajNazweFunckjiUporzadkowania((string)cmbUporzadkowanie.Tag);
+            string nazUporzadkowania = DajNazweFunkcjiUporzadkowania((string)cmbUporzadkowanie.Tag);
             KodOpis[] dane = cntrl.DajUporzadkowaniaSymbole(nazUporzadkowania, parametryOperatora);
             OdswiezDaneInfraC1Cmb(cmbUporzadkowanie, dane, kodDoZaznaczenia);
         }
