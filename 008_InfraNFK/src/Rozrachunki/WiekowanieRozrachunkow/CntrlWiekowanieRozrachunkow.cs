@@ -48,9 +48,9 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "KARTOTEKIR"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis funkcja = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
-                using (FrmWiekowanieRozrachunkow frm = new FrmWiekowanieRozrachunkow(upr, this, nazwaSprawy, okres))
+                using (FrmWiekowanieRozrachunkow frm = new FrmWiekowanieRozrachunkow(upr, this, funkcja, okres))
                 {
                     frm.ShowDialog();
                     return;
@@ -70,9 +70,9 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "ROZRACHWPLYWYWYDATKI"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis funkcja = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
-                using (FrmWplywyIWydatki frm = new FrmWplywyIWydatki(upr, this, nazwaSprawy, okres))
+                using (FrmWplywyIWydatki frm = new FrmWplywyIWydatki(upr, this, funkcja, okres))
                 {
                     frm.ShowDialog();
                 }
@@ -91,9 +91,9 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             if (upr.CzyUprawniony("FK", "EW", "ROZRACHWPLYWYWYDATKI"))
             {
                 CntrlObrotySalda cntrlSymbolFunkcji = new CntrlObrotySalda(upr, okres);
-                KodOpis nazwaSprawy = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
+                KodOpis funkcja = cntrlSymbolFunkcji.DajKodOpisFunkcji(SymbolFunkcjiWiekowania);
 
-                using (FrmNierozrachIPrzetermNalWOkresach frm = new FrmNierozrachIPrzetermNalWOkresach(upr, this, nazwaSprawy, okres))
+                using (FrmNierozrachIPrzetermNalWOkresach frm = new FrmNierozrachIPrzetermNalWOkresach(upr, this, funkcja, okres))
                 {
                     frm.ShowDialog();
                 }
@@ -790,9 +790,9 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             DataColumn[] kolumny = tabWiekowanie.Columns.Cast<DataColumn>().ToArray();
             // Columns are moved in ascending target order, so each SetOrdinal lands on a position
             // that later moves do not disturb.
-            foreach (Tuple<int, int> przekaszczenie in zTego.OrderBy(t => t.Item2))
+            foreach (Tuple<int, int> przesuniecie in zTego.OrderBy(t => t.Item2))
             {
-                kolumny[przekaszczenie.Item1].SetOrdinal(przekaszczenie.Item2);
+                kolumny[przesuniecie.Item1].SetOrdinal(przesuniecie.Item2);
             }
         }
 
@@ -840,10 +840,10 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             cntrl.DajRozrFunkcjeDoUporzadkowania(RodzajRozrWiekowanie, dsUporzadkowanieRozr.FKRozrachunkiFunkcje);
 
             List<KolumnaSortowania> kolumnySortowaniaWzorca = new List<KolumnaSortowania>();
-            var wykorzystaneUyFunkcje = DajWykorzystaneFunkcje(ds);
-            for (int i = 0; i < wykorzystaneUyFunkcje.Length; i++)
+            var wykorzystaneFunkcje = DajWykorzystaneFunkcje(ds);
+            for (int i = 0; i < wykorzystaneFunkcje.Length; i++)
             {
-                var funkcja = wykorzystaneUyFunkcje[i];
+                var funkcja = wykorzystaneFunkcje[i];
                 DSUporzadkowanieRozr.FKRozrachunkiFunkcjeRow nazwyFunkcji = dsUporzadkowanieRozr.FKRozrachunkiFunkcje.FirstOrDefault(f => f.WzrRozrRodz == RodzajRozrWiekowanie && f.NrFunkcji == funkcja);
                 if (nazwyFunkcji != null)
                 {
@@ -860,10 +860,10 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             cntrl.DajRozrFunkcjeWiekowanieDoAgregacji(dsUporzadkowanieRozr.FKRozrachunkiFunkcje);
 
             List<KolumnaSortowania> kolumnySortowaniaWzorca = new List<KolumnaSortowania>();
-            var wykorzystaneUyFunkcje = DajWykorzystaneFunkcje(ds);
-            for (int i = 0; i < wykorzystaneUyFunkcje.Length; i++)
+            var wykorzystaneFunkcje = DajWykorzystaneFunkcje(ds);
+            for (int i = 0; i < wykorzystaneFunkcje.Length; i++)
             {
-                var funkcja = wykorzystaneUyFunkcje[i];
+                var funkcja = wykorzystaneFunkcje[i];
                 DSUporzadkowanieRozr.FKRozrachunkiFunkcjeRow nazwyFunkcji = dsUporzadkowanieRozr.FKRozrachunkiFunkcje.FirstOrDefault(f => f.WzrRozrRodz == RodzajRozrWiekowanie && f.NrFunkcji == funkcja);
                 if (nazwyFunkcji != null)
                 {
@@ -882,8 +882,8 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                 dsUporzadkowanieRozr.FKRozrachunkiFunkcje.Cast<DSUporzadkowanieRozr.FKRozrachunkiFunkcjeRow>().Select(f => f.NrFunkcji).ToArray();
             Array.Sort(funkcjeDoSumowania);
 
-            var funkcjeWykorzysatane = DajWykorzystaneFunkcje(ds);
-            Array.Sort(funkcjeWykorzysatane);
+            var funkcjeWykorzystane = DajWykorzystaneFunkcje(ds);
+            Array.Sort(funkcjeWykorzystane);
 
             // Keeps decimal function columns whose function is summable and, when asked, also used
             // in the template. Both arrays are sorted beforehand because BinarySearch needs sorted
@@ -891,65 +891,65 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             String[] kolumnyDoSumowania = ds.WIEKOWANIE.Columns.Cast<DataColumn>()
                 .Where(k => k.DataType == typeofDecimal && k.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaFunkcji))
                 .Select(k => new {k, funkcjaKolumny = (short) k.ExtendedProperties[DSWiekowanieRozrachunkow.KluczKolumnaFunkcji]})
-                .Where(a => Array.BinarySearch(funkcjeDoSumowania, a.funkcjaKolumny) >= 0 && (!tylkoWykorzystaneWeWzorcu || Array.BinarySearch(funkcjeWykorzysatane, a.funkcjaKolumny) >= 0))
+                .Where(a => Array.BinarySearch(funkcjeDoSumowania, a.funkcjaKolumny) >= 0 && (!tylkoWykorzystaneWeWzorcu || Array.BinarySearch(funkcjeWykorzystane, a.funkcjaKolumny) >= 0))
                 .Select(a => a.k.ColumnName).ToArray();
             return kolumnyDoSumowania;
         }
 
 
-        public void DajDaneWiekowanieRozrachunkow(ParametryRozr parametryKarotekiRozr, string syWalRozl, string[] syRozrachTran,
+        public void DajDaneWiekowanieRozrachunkow(ParametryRozr parametryKartotekiRozr, string syWalRozl, string[] syRozrachTran,
             DSKartotekiRozr dsKartotekaRozl)
         {
             DSKartotekiRozr dsFKRozrachunkiRDekret = new DSKartotekiRozr();
 
             CntrlKartotekiRozr cntrlRozrachunki = new CntrlKartotekiRozr(upr, okres);
 
-            RokMiesiac? rokMiesOd = parametryKarotekiRozr.RokMiesiacOd;
-            RokMiesiac? rokMiesDo = parametryKarotekiRozr.RokMiesiacDo;
-            if (parametryKarotekiRozr.RodzajDat == RodzajDatRozrEnum.RokMiesiac)
+            RokMiesiac? rokMiesOd = parametryKartotekiRozr.RokMiesiacOd;
+            RokMiesiac? rokMiesDo = parametryKartotekiRozr.RokMiesiacDo;
+            if (parametryKartotekiRozr.RodzajDat == RodzajDatRozrEnum.RokMiesiac)
             {
                 // Year-month bounds are completed with defaults only when dates are chosen by year
                 // and month.
                 cntrlRozrachunki.DajDomyslneWartosciRokMiesiacOdiRokMiesiacDoJezeliNull(ref rokMiesOd, ref rokMiesDo);
             }
 
-            var parametryRozrStatusDok = parametryKarotekiRozr.StatusDokumentow.Select(s => s.DajKod()).ToArray();
+            var parametryRozrStatusDok = parametryKartotekiRozr.StatusDokumentow.Select(s => s.DajKod()).ToArray();
 
             // Missing dates fall back to the period bounds, and the stand date falls back to
             // today.
-            FKRDekrety.DajRDekretyDoKartotekiRozrDlaWiekowania(okres.okresO, parametryKarotekiRozr.OkresOd ?? okres.dataOd,
-                parametryKarotekiRozr.StanNaDzien ?? DateTime.Today, parametryKarotekiRozr.RodzajDat, parametryKarotekiRozr.OkresDo ?? okres.dataDo, rokMiesOd,
-                rokMiesDo, parametryKarotekiRozr.WzorzecSelekcji, parametryKarotekiRozr.StatusRozliczenia, parametryRozrStatusDok, syWalRozl,
+            FKRDekrety.DajRDekretyDoKartotekiRozrDlaWiekowania(okres.okresO, parametryKartotekiRozr.OkresOd ?? okres.dataOd,
+                parametryKartotekiRozr.StanNaDzien ?? DateTime.Today, parametryKartotekiRozr.RodzajDat, parametryKartotekiRozr.OkresDo ?? okres.dataDo, rokMiesOd,
+                rokMiesDo, parametryKartotekiRozr.WzorzecSelekcji, parametryKartotekiRozr.StatusRozliczenia, parametryRozrStatusDok, syWalRozl,
                 syRozrachTran, dsKartotekaRozl.DaneDoKartoteki);
         }
 
-        public void OdswiezWartosciZDanych(ParametryRozr parametryKarotekiRozr, string sortUzytkownika, DateTime wiekowanieNaDzien, PodzialNaOkresyWiekowaniaEnum podzialNaOkresy, WiekowanieOdDo[] okresyNieterminowe, WiekowanieOdDo[] okresyTerminowe, DSKartotekiRozr dsDane,
+        public void OdswiezWartosciZDanych(ParametryRozr parametryKartotekiRozr, string sortUzytkownika, DateTime wiekowanieNaDzien, PodzialNaOkresyWiekowaniaEnum podzialNaOkresy, WiekowanieOdDo[] okresyNieterminowe, WiekowanieOdDo[] okresyTerminowe, DSKartotekiRozr dsDane,
             DSWiekowanieRozrachunkow ds, bool czyWalutaPLNPrzeliczeniowa, bool wyczyscTabeleWartosci)
         {
 
             String[] wybrKontaPasujaca = null;
-            if (parametryKarotekiRozr.WyborKontMetoda != null)
+            if (parametryKartotekiRozr.WyborKontMetoda != null)
             {
                 // A selection list is built when the method is by definition, or when the method
                 // is the enum default and an entered definition is present.
-                if (parametryKarotekiRozr.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji || (parametryKarotekiRozr.WyborKontMetoda.Value == default(WyborKontMetodaEnum) && parametryKarotekiRozr.WyborKontWprowadzanyDefinicja != null && parametryKarotekiRozr.WyborKontWprowadzanyDefinicja.Length > 0))
+                if (parametryKartotekiRozr.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji || (parametryKartotekiRozr.WyborKontMetoda.Value == default(WyborKontMetodaEnum) && parametryKartotekiRozr.WyborKontWprowadzanyDefinicja != null && parametryKartotekiRozr.WyborKontWprowadzanyDefinicja.Length > 0))
                 {
                     var cntrl = new CntrlZarzadzanieRaportami(upr, okres);
                     DSWybKont dsWybKont = new DSWybKont();
-                    if (parametryKarotekiRozr.WyborKontMetoda != null)
+                    if (parametryKartotekiRozr.WyborKontMetoda != null)
                     {
-                        if (parametryKarotekiRozr.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji)
+                        if (parametryKartotekiRozr.WyborKontMetoda.Value == WyborKontMetodaEnum.WgDefinicji)
                         {
-                            cntrl.DajKontaWgDefinicji(okres.okresO, parametryKarotekiRozr.WyborKontSymbol, parametryKarotekiRozr.WyborKontSymbolPrywatny ? upr.Login : String.Empty, null, dsWybKont.FKWyborKontRozwiniecie);
+                            cntrl.DajKontaWgDefinicji(okres.okresO, parametryKartotekiRozr.WyborKontSymbol, parametryKartotekiRozr.WyborKontSymbolPrywatny ? upr.Login : String.Empty, null, dsWybKont.FKWyborKontRozwiniecie);
                         }
                         else
                         {
-                            cntrl.DajKontaWgDefinicji(okres.okresO, parametryKarotekiRozr.WyborKontWprowadzanyDefinicja, null, dsWybKont.FKWyborKontRozwiniecie);
+                            cntrl.DajKontaWgDefinicji(okres.okresO, parametryKartotekiRozr.WyborKontWprowadzanyDefinicja, null, dsWybKont.FKWyborKontRozwiniecie);
                         }
                     }
                     else
                     {
-                        cntrl.DajKontaWgDefinicji(okres.okresO, parametryKarotekiRozr.WyborKontWprowadzanyDefinicja, null, dsWybKont.FKWyborKontRozwiniecie);
+                        cntrl.DajKontaWgDefinicji(okres.okresO, parametryKartotekiRozr.WyborKontWprowadzanyDefinicja, null, dsWybKont.FKWyborKontRozwiniecie);
                     }
                     // Keeps only definition matches, without duplicates, and sorts them because
                     // the row filter uses BinarySearch.
@@ -959,37 +959,37 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             }
 
             DSWybDok dsWybDok = null;
-            if (parametryKarotekiRozr.WyborDokMetoda != null)
+            if (parametryKartotekiRozr.WyborDokMetoda != null)
             {
-                if (parametryKarotekiRozr.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji || (parametryKarotekiRozr.WyborDokMetoda.Value == default(WyborDokumentowMetodaEnum) && parametryKarotekiRozr.WyborDokWprowadzanyDefinicja != null && parametryKarotekiRozr.WyborDokWprowadzanyDefinicja.Length > 0))
+                if (parametryKartotekiRozr.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji || (parametryKartotekiRozr.WyborDokMetoda.Value == default(WyborDokumentowMetodaEnum) && parametryKartotekiRozr.WyborDokWprowadzanyDefinicja != null && parametryKartotekiRozr.WyborDokWprowadzanyDefinicja.Length > 0))
                 {
                     dsWybDok = new DSWybDok();
                     var cntrl = new CntrlZarzadzanieRaportami(upr, okres);
-                    if (parametryKarotekiRozr.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji)
+                    if (parametryKartotekiRozr.WyborDokMetoda.Value == WyborDokumentowMetodaEnum.WgDefinicji)
                     {
-                        cntrl.DajDokumentyWgDefinicji(okres.okresO, parametryKarotekiRozr.WyborDokSymbol, parametryKarotekiRozr.WyborDokSymbolPrywatny, true, dsWybDok.WyborDok);
+                        cntrl.DajDokumentyWgDefinicji(okres.okresO, parametryKartotekiRozr.WyborDokSymbol, parametryKartotekiRozr.WyborDokSymbolPrywatny, true, dsWybDok.WyborDok);
                     }
                     else
                     {
-                        cntrl.DajDokumentyWgDefinicji(okres.okresO, parametryKarotekiRozr.WyborDokWprowadzanyDefinicja, true, dsWybDok.WyborDok);
+                        cntrl.DajDokumentyWgDefinicji(okres.okresO, parametryKartotekiRozr.WyborDokWprowadzanyDefinicja, true, dsWybDok.WyborDok);
                     }
                 }
             }
 
             DSWyborObEw dsObEw = null;
-            if (parametryKarotekiRozr.WyborObEwMetoda != null)
+            if (parametryKartotekiRozr.WyborObEwMetoda != null)
             {
-                if (parametryKarotekiRozr.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WgDefinicji || (parametryKarotekiRozr.WyborObEwMetoda.Value == default(WyborObEwMetodaEnum) && parametryKarotekiRozr.WyborObEwWprowadzanyDefinicja != null && parametryKarotekiRozr.WyborObEwWprowadzanyDefinicja.Length > 0))
+                if (parametryKartotekiRozr.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WgDefinicji || (parametryKartotekiRozr.WyborObEwMetoda.Value == default(WyborObEwMetodaEnum) && parametryKartotekiRozr.WyborObEwWprowadzanyDefinicja != null && parametryKartotekiRozr.WyborObEwWprowadzanyDefinicja.Length > 0))
                 {
                     dsObEw = new DSWyborObEw();
                     var cntrl = new CntrlZarzadzanieRaportami(upr, okres);
-                    if (parametryKarotekiRozr.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WgDefinicji)
+                    if (parametryKartotekiRozr.WyborObEwMetoda.Value == WyborObEwMetodaEnum.WgDefinicji)
                     {
-                        cntrl.DajObEwWgDefinicji(parametryKarotekiRozr.WyborObEwSymbol, parametryKarotekiRozr.WyborObEwSymbolPrywatny, dsObEw.WyborObEw);
+                        cntrl.DajObEwWgDefinicji(parametryKartotekiRozr.WyborObEwSymbol, parametryKartotekiRozr.WyborObEwSymbolPrywatny, dsObEw.WyborObEw);
                     }
                     else
                     {
-                        cntrl.DajObEwWgDefinicji(parametryKarotekiRozr.WyborObEwWprowadzanyDefinicja, dsObEw.WyborObEw);
+                        cntrl.DajObEwWgDefinicji(parametryKartotekiRozr.WyborObEwWprowadzanyDefinicja, dsObEw.WyborObEw);
                     }
                 }
             }
@@ -1057,7 +1057,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                 daneRow.CustPasuje = pasuje;
                 if (pasuje)
                 {
-                    WypelnijFunkcjeWgDanychWTabeliWiekowania(daneRow, ds, czyWalutaPLNPrzeliczeniowa, parametryKarotekiRozr.RodzajDat, przedzialyNieterminowe, przedzialyTerminowe,
+                    WypelnijFunkcjeWgDanychWTabeliWiekowania(daneRow, ds, czyWalutaPLNPrzeliczeniowa, parametryKartotekiRozr.RodzajDat, przedzialyNieterminowe, przedzialyTerminowe,
                         wiekowanieNaDzien);
                 }
             }
@@ -1950,12 +1950,12 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             return funkcje.Distinct().ToArray();
         }
 
-        public string DajFormatFunkcjiDecimal(Int16 nrFukcji)
+        public string DajFormatFunkcjiDecimal(Int16 nrFunkcji)
         {
             String formatDecimal = null;
             // Count-style functions show as whole numbers, and all other numeric functions use two
             // decimals.
-            if (new Int16[] { 140, 160, 311, 316, 321, 326, 331, 411, 416, 421, 426, 431 }.Contains(nrFukcji))
+            if (new Int16[] { 140, 160, 311, 316, 321, 326, 331, 411, 416, 421, 426, 431 }.Contains(nrFunkcji))
             {
                 formatDecimal = "N0";
             }
