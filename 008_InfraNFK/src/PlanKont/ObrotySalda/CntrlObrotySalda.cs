@@ -152,11 +152,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			var znacznikiKont = new DSXTPKZnacznikiCAS();
 			XTPKZnacznikiCAS.DajZnacznikiKontDlaNrZnacznika(okresO, parametry.NrZnacznikaCIT, znacznikiKont.XTPKZnacznikiCAS);
 			var znacznikKonta = znacznikiKont.XTPKZnacznikiCAS.Cast<DSXTPKZnacznikiCAS.XTPKZnacznikiCASRow>().ToDictionary(r => r.Konto, r => r);
-			int maksakownyPoziomZnacznika = slownikZnacznikow.Count > 0
+			int maksymalnyPoziomZnacznika = slownikZnacznikow.Count > 0
 									? slownikZnacznikow.Values.Max(r => r.PoziomZnaczCAS)
 									: 0;
 			//jeżeli znacznikow jest mniej niz kont problem jest na istotaniu kont bez znaczników
-			int przesunieciePoziomu = maksakownyPoziomZnacznika + 2; //+2 bo jest jeszcze zerowy poziom i poziom z kontami knsiegowymi
+			int przesunieciePoziomu = maksymalnyPoziomZnacznika + 2; //+2 bo jest jeszcze zerowy poziom i poziom z kontami knsiegowymi
 			var wezlyZnacznikow = new Dictionary<string, ZnacznikCitWezel>();
 			var wszystkieWezly = new List<ZnacznikCitWezel>();
 			mapaRodzicow = new Dictionary<KontaDoZestObrotySalda, KontaDoZestObrotySalda>();
@@ -215,11 +215,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 		private KontaDoZestObrotySalda[] UlozWezlyWgDrzewa(List<ZnacznikCitWezel> wszystkieWezly) {
 			var porownanie = new KontaDoZestObrotySaldaComparerWgKontoPrezentacjaOrdinal();
 			var wezlyPoRodzicach = new Dictionary<ZnacznikCitWezel, List<ZnacznikCitWezel>>();
-			var korzeniDrzewa = new List<ZnacznikCitWezel>();
+			var korzenieDrzewa = new List<ZnacznikCitWezel>();
 
 			foreach (var wezel in wszystkieWezly) {
 				if (wezel.Rodzic == null) {
-					korzeniDrzewa.Add(wezel);
+					korzenieDrzewa.Add(wezel);
 				} else {
 					if (!wezlyPoRodzicach.TryGetValue(wezel.Rodzic, out var dzieci)) {
 						dzieci = new List<ZnacznikCitWezel>();
@@ -232,7 +232,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			// Roots and every child list are sorted by presentation key with an ordinal comparer.
 			// The depth-first walk below then emits each tag followed by its subtree, in that
 			// order.
-			korzeniDrzewa.Sort((x, y) => porownanie.Compare(x.Wiersz, y.Wiersz));
+			korzenieDrzewa.Sort((x, y) => porownanie.Compare(x.Wiersz, y.Wiersz));
 			foreach (var dzieci in wezlyPoRodzicach.Values) {
 				dzieci.Sort((x, y) => porownanie.Compare(x.Wiersz, y.Wiersz));
 			}
@@ -241,8 +241,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			var stos = new Stack<ZnacznikCitWezel>();
 			// Pushing in reverse means the first sorted root is popped first, which gives
 			// pre-order output (parent, then children in sorted order).
-			for (int i = korzeniDrzewa.Count - 1; i >= 0; i--) {
-				stos.Push(korzeniDrzewa[i]);
+			for (int i = korzenieDrzewa.Count - 1; i >= 0; i--) {
+				stos.Push(korzenieDrzewa[i]);
 			}
 
 			while (stos.Count > 0) {
@@ -527,14 +527,14 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 		/// Nadanie nazw funkcji na podstawie wzorca prezentacji
 		/// </summary>
 		/// <param name="okresO">okres operacyjny</param>
-		/// <param name="wzorzecPrezentracji">wzorzec prezentacji</param>
+		/// <param name="wzorzecPrezentacji">wzorzec prezentacji</param>
 		/// <param name="wzorzecOperatora">zmienna nr 3, jeżeli true wzorzec jest opracwoany przez operatora</param>
 		/// <param name="dt">DataTable do zapelnienia</param>
-		public void DajFunkcjeDlaWzorcaPrezentacji(int okresO, string wzorzecPrezentracji, bool wzorzecOperatora, DSObrotySalda.FKObrotySaldaWzorceSzablonyDataTable dt) {
+		public void DajFunkcjeDlaWzorcaPrezentacji(int okresO, string wzorzecPrezentacji, bool wzorzecOperatora, DSObrotySalda.FKObrotySaldaWzorceSzablonyDataTable dt) {
 			// Shared templates are looked up with an empty login, and private ones with the
 			// operator's login.
 			string loginOperatora = wzorzecOperatora ? upr.Login : string.Empty;
-			FKObrotySaldaWzorceSzablony.DajWszystkoOkresOWzorzec(okresO, wzorzecPrezentracji, loginOperatora, dt.DataSet);
+			FKObrotySaldaWzorceSzablony.DajWszystkoOkresOWzorzec(okresO, wzorzecPrezentacji, loginOperatora, dt.DataSet);
 		}
 
 		/// <summary>
@@ -818,7 +818,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			HashSet<string> rootyOdwiedzone = new HashSet<string>();
 			//dopisanie roota i kont z nim związanych
 			foreach (string kontoGlowneDlaObiektow in rootyObiektow.Keys) {
-				HashSet<string> kontaPostawowe = rootyObiektow[kontoGlowneDlaObiektow];
+				HashSet<string> kontaPodstawowe = rootyObiektow[kontoGlowneDlaObiektow];
 				xtpKontoDosz.DaneKonta.Konto = kontoGlowneDlaObiektow;
 				// Every root must exist in konta, which is ordered by account. A missing one gives
 				// a negative index and fails.
@@ -827,7 +827,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				listaKontZObiektamiOkontach.Add(kontoDoRoota);
 				//dopisanie obrotów dla konta root ma być takie samo jak jego podstawowych kont
 				int indeksKontoPodstawowe = 0;
-				foreach (string kontoPodstawowe in kontaPostawowe) {
+				foreach (string kontoPodstawowe in kontaPodstawowe) {
 					// The first object reuses the existing row, re-keyed under that object. Each
 					// further object gets a new row that shares the same DaneKonta but has no
 					// amounts of its own.
@@ -1910,8 +1910,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 						);
 						decimal obrotyWaluta_WN = 0;
 						decimal obrotyWaluta_MA = 0;
-						for (int iObrotyPrzezeje = 0; iObrotyPrzezeje < listaDzienneObroty.Length; iObrotyPrzezeje++) {
-							Pomocnicze.ObrotyWalutaKontoOkres obroty = listaDzienneObroty[iObrotyPrzezeje];
+						for (int iObroty = 0; iObroty < listaDzienneObroty.Length; iObroty++) {
+							Pomocnicze.ObrotyWalutaKontoOkres obroty = listaDzienneObroty[iObroty];
 							// A null currency symbol selects PLN amounts. Any other symbol sums
 							// original-currency amounts of that currency only.
 							if (obroty.SyWal == syWaluty) {
@@ -1961,7 +1961,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			using (IoC.DajObiekt<ITransakcjaBD>()) {
 				// Column periods are grouped by year and month, so each month's turnovers are read
 				// once and added to every column that needs them.
-				var naliczanieMieiecznieObrotyCzekania = kolumnyOkresy.Where(kolOkres => kolOkres.CzyNaliczacMc)
+				var miesiaceDoNaliczenia = kolumnyOkresy.Where(kolOkres => kolOkres.CzyNaliczacMc)
 					.GroupBy(kolOkres => kolOkres.RokMiesiac)
 					.Select(grupa => new { RokMiesiac = grupa.Key, Kolumny = grupa.Select(gko => gko.NrKol).OrderBy(k => k).ToArray() });
 
@@ -2004,7 +2004,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				KontaDoZestObrotySaldaComparerWgKonta porownywacz = new KontaDoZestObrotySaldaComparerWgKonta();
 				KontaDoZestObrotySalda kontoPorow = new KontaDoZestObrotySalda();
 				kontoPorow.DaneKonta = new XTPKOpisSkrot();
-				foreach (var obroty in naliczanieMieiecznieObrotyCzekania) {
+				foreach (var obroty in miesiaceDoNaliczenia) {
 					//trzeba sprawdzić, czy dany okres to nie jest dzienny, po statusie
 					var status = dsOkresySprawozdawczeSkrot.FKOkresySprawozdawcze.FindByRokMies(obroty.RokMiesiac.Rok, obroty.RokMiesiac.Miesiac);
 					Pomocnicze.ObrotyWalutaKontoOkres[] obrotyDzienne = new Pomocnicze.ObrotyWalutaKontoOkres[0];
@@ -2115,7 +2115,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				DSObrotySalda dsObrotySalda = new DSObrotySalda();
 				DajFunkcjeDlaWzorcaPrezentacji(okresO, parametry.WzorzecPrezentacji, parametry.WzorzecPrezentacjiPrywatny, dsObrotySalda.FKObrotySaldaWzorceSzablony);
 				KolumnyOkresy[] kolumnyOkresy = DajOkresyDlaKolumnZestawienia(okresO, parametry, wzorzecOkresRaportu, dsObrotySalda);
-				var naliczanieMieiecznieObrotyCzekania = kolumnyOkresy.Where(kolOkres => kolOkres.CzyNaliczacMc)
+				var miesiaceDoNaliczenia = kolumnyOkresy.Where(kolOkres => kolOkres.CzyNaliczacMc)
 					.GroupBy(kolOkres => kolOkres.RokMiesiac)
 					.Select(grupa => new { RokMiesiac = grupa.Key, Kolumny = grupa.Select(gko => gko.NrKol).OrderBy(k => k).ToArray() });
 
@@ -2138,7 +2138,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 				string[] statusyDok = parametry.StatusDokumentow.Select(status => status.DajKod()).ToArray();
 
-				foreach (var obroty in naliczanieMieiecznieObrotyCzekania) {
+				foreach (var obroty in miesiaceDoNaliczenia) {
 					//naliczenie obrotów miesięcznych
 					FKDekrety.DajDekretyWOkresieWyborKontWyborDok(okresO, obroty.RokMiesiac, czyWyborKont, czyWyborDok, dsDekrety, statusyDok);
 				}
@@ -2209,8 +2209,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 						// Currency turnovers are child rows of the account row and are added per
 						// currency symbol.
 						DSFKTPKObroty.FKTPKObrotyWalutaRow[] obrotyWaluty = tpkObroty.GetFKTPKObrotyWalutaRows();
-						for (int iObrotyPrzezeje = 0; iObrotyPrzezeje < obrotyWaluty.Length; iObrotyPrzezeje++) {
-							DSFKTPKObroty.FKTPKObrotyWalutaRow obrotyWal = obrotyWaluty[iObrotyPrzezeje];
+						for (int iObroty = 0; iObroty < obrotyWaluty.Length; iObroty++) {
+							DSFKTPKObroty.FKTPKObrotyWalutaRow obrotyWal = obrotyWaluty[iObroty];
 							//waluta
 							KwotyDoZestObrotySaldaWaluta kwotaKontoWaluta = kwotaKonto.KwotyWaluta.FirstOrDefault(kw => kw.SyWaluty == obrotyWal.SyWaluty);
 							if (kwotaKontoWaluta == null) {
@@ -2363,17 +2363,17 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 						kwotaRoota.ObrotyWN += kwota.ObrotyWN;
 						kwotaRoota.ObrotyMA += kwota.ObrotyMA;
 						foreach (KwotyDoZestObrotySaldaWaluta kwotaWaluta in kwota.KwotyWaluta) {
-							KwotyDoZestObrotySaldaWaluta kotaWalRoota = kwotaRoota.KwotyWaluta.FirstOrDefault(kw => kw.SyWaluty == kwotaWaluta.SyWaluty);
-							if (kotaWalRoota == null) {
-								kotaWalRoota = new KwotyDoZestObrotySaldaWaluta {
+							KwotyDoZestObrotySaldaWaluta kwotaWalRoota = kwotaRoota.KwotyWaluta.FirstOrDefault(kw => kw.SyWaluty == kwotaWaluta.SyWaluty);
+							if (kwotaWalRoota == null) {
+								kwotaWalRoota = new KwotyDoZestObrotySaldaWaluta {
 									SyWaluty = kwotaWaluta.SyWaluty
 								};
-								kwotaRoota.KwotyWaluta.Add(kotaWalRoota);
+								kwotaRoota.KwotyWaluta.Add(kwotaWalRoota);
 							}
-							kotaWalRoota.ObrotyWN += kwotaWaluta.ObrotyWN;
-							kotaWalRoota.ObrotyMA += kwotaWaluta.ObrotyMA;
-							kotaWalRoota.ObrotyWNWal += kwotaWaluta.ObrotyWNWal;
-							kotaWalRoota.ObrotyMAWal += kwotaWaluta.ObrotyMAWal;
+							kwotaWalRoota.ObrotyWN += kwotaWaluta.ObrotyWN;
+							kwotaWalRoota.ObrotyMA += kwotaWaluta.ObrotyMA;
+							kwotaWalRoota.ObrotyWNWal += kwotaWaluta.ObrotyWNWal;
+							kwotaWalRoota.ObrotyMAWal += kwotaWaluta.ObrotyMAWal;
 						}
 					}
 				}
@@ -2739,11 +2739,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 			if (!sumaWydawnictwa.ContainsKey(poziom)) {
 				// A sum array is created lazily per level, one entry per template column, numbered
 				// from 1.
-				var sumaLiniaWitryny = new SumaZestawienia[dsObrotySalda.FKObrotySaldaWzorceSzablony.Count];
-				for (int i = 0; i < sumaLiniaWitryny.Length; i++) {
-					sumaLiniaWitryny[i] = new SumaZestawienia { NrKol = i + 1 };
+				var sumaPoziomu = new SumaZestawienia[dsObrotySalda.FKObrotySaldaWzorceSzablony.Count];
+				for (int i = 0; i < sumaPoziomu.Length; i++) {
+					sumaPoziomu[i] = new SumaZestawienia { NrKol = i + 1 };
 				}
-				sumaWydawnictwa.Add(poziom, sumaLiniaWitryny);
+				sumaWydawnictwa.Add(poziom, sumaPoziomu);
 			}
 			SumaZestawienia[] suma = sumaWydawnictwa[poziom];
 			for (int i = 0; i < suma.Length; i++) {
@@ -2751,11 +2751,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				// sums depend on numbering being contiguous from 1.
 				KwotyDoZestObrotySalda kwota = konto.Kwoty.FirstOrDefault(k => k.NrKolWiersza == i + 1);
 				if (kwota != null) {
-					DSObrotySalda.FKObrotySaldaWzorceSzablonyRow sablon = dsObrotySalda.FKObrotySaldaWzorceSzablony[i];
+					DSObrotySalda.FKObrotySaldaWzorceSzablonyRow szablon = dsObrotySalda.FKObrotySaldaWzorceSzablony[i];
 					// With balances by account, debit-marked accounts add their two-sided balance
 					// to the first sum. Every other case adds KwotaZest1.
-					bool dodajSaldaDebetowe = parametry.Salda == SaldaEnum.TPK && konto.DaneKonta.JakieSaldo == "D" && CzyFunkcjaSald(sablon.FunObrSaldaSymb);
-					bool dodajSaldaTPK = parametry.Salda == SaldaEnum.TPKi && CzyFunkcjaSald(sablon.FunObrSaldaSymb);//j.w. tutaj wykazuj efekt przy nieujemnych
+					bool dodajSaldaDebetowe = parametry.Salda == SaldaEnum.TPK && konto.DaneKonta.JakieSaldo == "D" && CzyFunkcjaSald(szablon.FunObrSaldaSymb);
+					bool dodajSaldaTPK = parametry.Salda == SaldaEnum.TPKi && CzyFunkcjaSald(szablon.FunObrSaldaSymb);//j.w. tutaj wykazuj efekt przy nieujemnych
 					// With TPK balances, the second sum takes KwotaZest1 for non-debit accounts
 					// and the two-sided balance for debit accounts.
 					bool dodajSaldaTPKNieDebetowe = dodajSaldaTPK && konto.DaneKonta.JakieSaldo != "D";
@@ -2842,8 +2842,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 
 			for (int i = 0; i < dane.Length; i++) {
 				var suma = dane[i];
-				var sablon = dsObrotySalda.FKObrotySaldaWzorceSzablony[i];
-				bool czyFunkcjaSald = CzyFunkcjaSald(sablon.FunObrSaldaSymb);
+				var szablon = dsObrotySalda.FKObrotySaldaWzorceSzablony[i];
+				bool czyFunkcjaSald = CzyFunkcjaSald(szablon.FunObrSaldaSymb);
 				SumaZestawienia saSuma = null;
 				//Jeżeli pomijanie kolumn bez sald to Czy jest funkacja sald && pomijanie kolumn bez sald == true
 				//Jęszeli włączone i nie ma funkcji salda to false
@@ -2865,7 +2865,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda {
 				}
 				sumySa[i] = saSuma;
 				if (czyFunkcjaSald) {
-					string funkcjaPrzeciwna = DajFunkcjeStronyPrzeciwnejDoSaldaSald(sablon.FunObrSaldaSymb);
+					string funkcjaPrzeciwna = DajFunkcjeStronyPrzeciwnejDoSaldaSald(szablon.FunObrSaldaSymb);
 					if (funkcjaPrzeciwna != null) {
 						int idxPrzeciwna = dsObrotySalda.FKObrotySaldaWzorceSzablony.FirstIndexOf(fun => fun.FunObrSaldaSymb == funkcjaPrzeciwna);
 						// Without an opposite-side column in the template, the SA value stays 0.
