@@ -950,7 +950,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
             #region Podział grup dla dekretów
             string kolumnaWydrukGrupaDekrety = ds.RAP_FAKTUR.CustWydrukGrupaColumn.ColumnName;
-            string kolumnaWydrukGrupaBierz = ds.RAP_FAKTUR.CustWydrukGrupaDanychBiezColumn.ColumnName;
+            string kolumnaWydrukGrupaBiez = ds.RAP_FAKTUR.CustWydrukGrupaDanychBiezColumn.ColumnName;
             string kolumnaDataWgRodzajDekrety = ds.RAP_FAKTUR.CustDataWgRodzajColumn.ColumnName;
             foreach (DataRow wierszDekret in dtWybor.Rows)
             {
@@ -976,14 +976,14 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                 wierszDekret[kolumnaWydrukGrupaDekrety] = grupa;
                 // CustWydrukGrupaDanychBiez is true only for group 3. This flag splits each card
                 // into its earlier-period and current subreports.
-                wierszDekret[kolumnaWydrukGrupaBierz] = (grupa == 3);
+                wierszDekret[kolumnaWydrukGrupaBiez] = (grupa == 3);
             }
             #endregion
 
             string sortWgParametrow = parametryRozr.DajUporzadkoawnieWprowadzanyDefinicja(rodzajRozr);
-            string wzrosem = cntrl.DajSortowanieDoZastosowania( sortWgParametrow );
+            string sortString = cntrl.DajSortowanieDoZastosowania( sortWgParametrow );
             // The sort must be in place before WyliczSumy. The sums are calculated over this view.
-            dtWybor.DefaultView.Sort = wzrosem;
+            dtWybor.DefaultView.Sort = sortString;
 
             cntrl.WyliczSumy(dsKopia, rodzajRozr, parametryRozr);
 
@@ -996,7 +996,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                 if (!sumy.IsNull(kolumnaPoziomSumy)
                     && ((int)sumy[kolumnaPoziomSumy]) > 0)
                 {
-                    if ((bool)sumy[kolumnaWydrukGrupaBierz])
+                    if ((bool)sumy[kolumnaWydrukGrupaBiez])
                     {
                         sumy[kolumnaWydrukGrupaDekrety] = 3;
                     }
@@ -1172,11 +1172,11 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
             tytulowaLinia.Add(liniaPodtytulu);
 
-            List<string> okresPrezentacj = new List<string>();
+            List<string> okresPrezentacji = new List<string>();
 
             if (parametryRaportu.WzorzecSelekcji == NFK.ZarzadzanieRaportami.WzorzecSelekcjiRozrEnum.RozrachunkiZSaldemWOkresie)
             {
-                okresPrezentacj.Add(cWydruk.DajTekst(1501));
+                okresPrezentacji.Add(cWydruk.DajTekst(1501));
             }
 
             string ktoryOkres;
@@ -1244,7 +1244,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                                             parametryRaportu.RokMiesiacOd.Value.Miesiac),
                                     parametryRaportu.RokMiesiacOd.Value.Rok);
                     }
-                    okresPrezentacj.Add(dataOd);
+                    okresPrezentacji.Add(dataOd);
                 }
 
                 // With no end month given, the current month is printed.
@@ -1269,20 +1269,20 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                                     .ObsDokFunkcje.FUNOkresyOperatoraOpisSkrot(Mies.Miesiac),
                                 Mies.Rok);
                 }
-                okresPrezentacj.Add(dataDo);
-                okresPrezentacj.Add(ktoryOkres);
+                okresPrezentacji.Add(dataDo);
+                okresPrezentacji.Add(ktoryOkres);
             }
             else
             {
                 if (parametryRaportu.OkresOd != null)
                 {
-                    okresPrezentacj.Add(cWydruk.DajTekst(12) + " " + cWydruk.DajTekst(9996).ToLower() + " " + parametryRaportu.OkresOd.Value.ToShortDateString());
+                    okresPrezentacji.Add(cWydruk.DajTekst(12) + " " + cWydruk.DajTekst(9996).ToLower() + " " + parametryRaportu.OkresOd.Value.ToShortDateString());
                 }
                 // With no end date given, today is printed.
-                okresPrezentacj.Add(cWydruk.DajTekst(9997).ToLower() + " " + (parametryRaportu.OkresDo ?? DateTime.Today).ToShortDateString());
+                okresPrezentacji.Add(cWydruk.DajTekst(9997).ToLower() + " " + (parametryRaportu.OkresDo ?? DateTime.Today).ToShortDateString());
             }
 
-            tytulowaLinia.Add(string.Join(" ", okresPrezentacj));
+            tytulowaLinia.Add(string.Join(" ", okresPrezentacji));
 
             //Z którego okresu jest stan na dzień
             tytulowaLinia.Add(
@@ -1595,13 +1595,13 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                 stPoziomKont.Append(" ").Append(cWydruk.DajTekst(2010)).Append(" (");
                 // The same sort correction as in printing is applied here, so the header describes
                 // the sort that is actually used.
-                string wzrosem = DajSortowanieWgParametrow(parametryRaportu);
-                cntrl.SprawdzIPoprawSortStringWgWzorcaPrezentacji(parametryRaportu, rodzajRozr, ref wzrosem);
-                KolumnaSortowania[] kolIsrot =
+                string sortString = DajSortowanieWgParametrow(parametryRaportu);
+                cntrl.SprawdzIPoprawSortStringWgWzorcaPrezentacji(parametryRaportu, rodzajRozr, ref sortString);
+                KolumnaSortowania[] kolumnySort =
                     cntrl.DajKolumnyWzorcaJakoKolumnySort(parametryRaportu, rodzajRozr);
-                SortZlozonyNarzedzia.ZastosujSortowanieZSortStringBindingSource(wzrosem, kolIsrot);
+                SortZlozonyNarzedzia.ZastosujSortowanieZSortStringBindingSource(sortString, kolumnySort);
 
-                stPoziomKont.Append(SortZlozonyNarzedzia.DajSortStringPrezentacja(kolIsrot));
+                stPoziomKont.Append(SortZlozonyNarzedzia.DajSortStringPrezentacja(kolumnySort));
                 stPoziomKont.Append(")");
 
                 if (parametryRaportu.DodatkoweSumyNrKolumn(rodzajRozr) != null
@@ -1611,14 +1611,14 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                     // Without column metadata the raw column numbers are listed. Otherwise the
                     // display names of the sorted columns that are also chosen for extra sums are
                     // listed.
-                    if (kolIsrot == null)
+                    if (kolumnySort == null)
                     {
                         stPoziomKont.Append(string.Join(", ", parametryRaportu.DodatkoweSumyNrKolumn(rodzajRozr)));
                     }
                     else
                     {
                         List<string> wybrKolumnyNazwy = new List<string>();
-                        foreach (KolumnaSortowania kol in kolIsrot)
+                        foreach (KolumnaSortowania kol in kolumnySort)
                         {
                             if (kol.KierunekSortowania != SortOrder.None
                                 && parametryRaportu.DodatkoweSumyNrKolumn(rodzajRozr).Contains(kol.Nazwa) )
@@ -1663,8 +1663,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
             cntrl.SprawdzIPoprawSortStringWgWzorcaPrezentacji(parametry, rodzajRozr, ref wzorzecSortowania);
 
-            string wzrosem = cntrl.DajSortowanieDoZastosowania(wzorzecSortowania);
-            return wzrosem;
+            string sortString = cntrl.DajSortowanieDoZastosowania(wzorzecSortowania);
+            return sortString;
         }
 
         /// <summary>
@@ -2375,21 +2375,21 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
 
             dsPodsumowania.DaneDoKartoteki.Clear();
-            var insterOKres = cntrl.WyliczSumeCalkowita(
+            var instOkres = cntrl.WyliczSumeCalkowita(
                 ds,
                 this.bdsDekrety,
                 rodzajRozr,
                 PoziomSumyRazemKonto,
                 "Razem",
                 true );
-            insterOKres = UsunWierszeWalutoweZWartosciami0(ds, insterOKres, false);
-            ZmienNazweSumyDlaWierszyWalutowych(insterOKres);
-            for (int i = 0; i < insterOKres.Length; i++)
+            instOkres = UsunWierszeWalutoweZWartosciami0(ds, instOkres, false);
+            ZmienNazweSumyDlaWierszyWalutowych(instOkres);
+            for (int i = 0; i < instOkres.Length; i++)
             {
-                DataRow w = insterOKres[i];
+                DataRow w = instOkres[i];
                 DataRow wPod = tab.LoadDataRow(w.ItemArray, true);
                 w.Delete();
-                insterOKres[i] = wPod;
+                instOkres[i] = wPod;
             }
             ds.AcceptChanges();
 
@@ -2407,18 +2407,18 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             // The period total is negated so that the cumulative total minus the period yields the
             // carry-forward. The rows are restored afterwards, because they are returned as the
             // printed level-110 rows.
-            this.OdwrocZnakWFunkcjachDoSumy(insterOKres);
+            this.OdwrocZnakWFunkcjachDoSumy(instOkres);
             var OgolemOkr
                 = this.DodajSumy(
                     dsPodsumowania,
                     PoziomSumyZPrzeniesienia,
                     okresOd,
-                    insterOKres,
+                    instOkres,
                     instnarastajaco
                 );
             OgolemOkr = this.UsunWierszeWalutoweZWartosciami0(dsPodsumowania, OgolemOkr, true);
             WyliczSaldoWWierszachSum(OgolemOkr);
-            this.OdwrocZnakWFunkcjachDoSumy(insterOKres);
+            this.OdwrocZnakWFunkcjachDoSumy(instOkres);
             #endregion
 
             return dsPodsumowania;
