@@ -42,7 +42,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         public String KolumnaFunkcjaRozliczono = "220";
 
         public const String SyWalutySumaOgolemPLN = "";
-        public const String SymbolFunkcjiKarotekiRozr = "FK-Rozrachunki-01";
+        public const String SymbolFunkcjiKartotekiRozr = "FK-Rozrachunki-01";
 
         private Infra.XInfra.XOkresy okres;
 
@@ -78,7 +78,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             if (this.upr.CzyUprawniony("FK", "EW", "KARTOTEKIR"))
             {
                 CntrlObrotySalda cntrlObrotySalda = new CntrlObrotySalda(this.upr, this.okres);
-                using (FrmKartotekiRozr frmKartotekiRozr = new FrmKartotekiRozr(this.upr, this, cntrlObrotySalda.DajKodOpisFunkcji(CntrlKartotekiRozr.SymbolFunkcjiKarotekiRozr), this.okres))
+                using (FrmKartotekiRozr frmKartotekiRozr = new FrmKartotekiRozr(this.upr, this, cntrlObrotySalda.DajKodOpisFunkcji(CntrlKartotekiRozr.SymbolFunkcjiKartotekiRozr), this.okres))
                 {
                     frmKartotekiRozr.ShowDialog();
                 }
@@ -107,7 +107,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 
             CntrlObrotySalda cntrlObrotySalda = new CntrlObrotySalda(this.upr, this.okres);
 
-            KodOpis koFunkcjaKartDostCzesc01 = cntrlObrotySalda.DajKodOpisFunkcji(CntrlKartotekiRozr.SymbolFunkcjiKarotekiRozr);
+            KodOpis koFunkcjaKartDostCzesc01 = cntrlObrotySalda.DajKodOpisFunkcji(CntrlKartotekiRozr.SymbolFunkcjiKartotekiRozr);
             FKWartDomyslnePar[] parametryD = cntrlRaporty.DajWartosciDomyslneRozrOper(koFunkcjaKartDostCzesc01.Kod);
 
             List<FKWartDomyslnePar> parametrySave = new List<FKWartDomyslnePar>();
@@ -1094,10 +1094,10 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             }
 
             DataTable kartRozrTab = ds.DajTabeleDlaRodzajuRozr(rodzajRozr);
-            String oryginalnieUsedzneUporzadkowanie = kartRozrTab.DefaultView.Sort;
+            String oryginalneUporzadkowanie = kartRozrTab.DefaultView.Sort;
             // The synthetic sort columns, the grand-total expression and the sum level, are
             // removed so that only user-visible keys decide where groups break.
-            String[] kolumnySortowania = (from k in SortZlozonyNarzedzia.DajKolumnySortowaniaZSortStringa(oryginalnieUsedzneUporzadkowanie)
+            String[] kolumnySortowania = (from k in SortZlozonyNarzedzia.DajKolumnySortowaniaZSortStringa(oryginalneUporzadkowanie)
                                           where k.Nazwa != kolumnaPoziomSumNazwa && k.Nazwa != ds.RAP_FAKTUR.ExprSumaCalkowitaColumn.ColumnName
                                           select k.Nazwa).ToArray();
 
@@ -2261,7 +2261,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             }
         }
 
-        private void DajDaneZDekretow(ParametryRozr parametry, DSKartotekiRozr ds, String[] kontaTPK, RokMiesiac? rokMiesiacOd, RokMiesiac? rokMiesiacDo, bool pominMiesiacBO, RodzajDatRozrEnum? rodzajDat, PrzedzialCzasu okrespc)
+        private void DajDaneZDekretow(ParametryRozr parametry, DSKartotekiRozr ds, String[] kontaTPK, RokMiesiac? rokMiesiacOd, RokMiesiac? rokMiesiacDo, bool pominMiesiacBO, RodzajDatRozrEnum? rodzajDat, PrzedzialCzasu przedzial)
         {
             String[] statusDokumentowWed = parametry.StatusDokumentow.Select(s => StatusDokumentowEnumRozszerzenia.DajKod(s)).ToArray();
 
@@ -2273,7 +2273,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 foreach (String k in kontaTPK)
                 {
                     DSFKDekrety dsDekrety = new DSFKDekrety();
-                    FKDekrety.DajKwotyDekretow(this.okres.okresO, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, okrespc, rodzajDat, k, null, dsDekrety.FKDekrety_Kwoty, statusDokumentowWed);
+                    FKDekrety.DajKwotyDekretow(this.okres.okresO, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, przedzial, rodzajDat, k, null, dsDekrety.FKDekrety_Kwoty, statusDokumentowWed);
 
                     this.DopiszDaneZDekretowDoKartoteki(ds, new String[] { k }, dsDekrety);
                 }
@@ -2281,7 +2281,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             else
             {
                 DSFKDekrety dsDekrety = new DSFKDekrety();
-                FKDekrety.DajKwotyDekretow(this.okres.okresO, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, okrespc, rodzajDat, null, null, dsDekrety.FKDekrety_Kwoty, statusDokumentowWed);
+                FKDekrety.DajKwotyDekretow(this.okres.okresO, rokMiesiacOd, rokMiesiacDo, pominMiesiacBO, przedzial, rodzajDat, null, null, dsDekrety.FKDekrety_Kwoty, statusDokumentowWed);
 
                 this.DopiszDaneZDekretowDoKartoteki(ds, kontaTPK, dsDekrety);
             }

@@ -795,8 +795,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         /// </summary>
         private void OdswiezDane(bool pobierzDaneZBazy)
         {
-            RedrawManager redrawMenager = new RedrawManager();
-            redrawMenager.SuspendDrawing(tcZakladki);
+            RedrawManager redrawManager = new RedrawManager();
+            redrawManager.SuspendDrawing(tcZakladki);
 
             try
             {
@@ -859,7 +859,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             }
             finally
             {
-                redrawMenager.ResumeDrawing(tcZakladki);
+                redrawManager.ResumeDrawing(tcZakladki);
             }
         }
 
@@ -870,8 +870,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         private void WstawTymczasoweWierszeRozl() {
             var cntrlZarzadzanieRaportami = new CntrlZarzadzanieRaportami(upr, okres);
             var listaRodzajowRozr = cntrlZarzadzanieRaportami.DajRodzajeRozr(this.parametry.FunkcjaSymbol);
-            foreach (var rodzin in listaRodzajowRozr) {
-                var t = ds.DajTabeleDlaRodzajuRozr(rodzin.Kod);
+            foreach (var rodzajRozr in listaRodzajowRozr) {
+                var t = ds.DajTabeleDlaRodzajuRozr(rodzajRozr.Kod);
                 var tabelaRozl = ds.DajTabeleRozlDlaTabeli(t);
                 var listaKolumnaDoSkopiowania = new List<string>();
                 foreach (DataColumn kolumna in t.Columns)
