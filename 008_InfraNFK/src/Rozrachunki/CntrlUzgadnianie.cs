@@ -643,19 +643,19 @@ namespace Infra.NFK.Rozrachunki {
 
                             //filtrujemy spośród podzbioru - według rodzaju rozrachunku
 
-                            bool czyPasujeTranzakcja = false;
+                            bool czyPasujeTransakcja = false;
                             // "W" accepts any transaction type. "N" and "Z" also check the sign of
                             // the currency balance against ZnakRozl, and the two rules are
                             // mirrored.
                             if (scenariusz.RozrachTranFK1 == "W")
-                                czyPasujeTranzakcja = true;
+                                czyPasujeTransakcja = true;
                             else if (string.Equals(dekretFK1.RozrachTran, scenariusz.RozrachTranFK1, StringComparison.CurrentCultureIgnoreCase)) {
                                 if (scenariusz.RozrachTranFK1 == "N") {
                                     if (scenariusz.ZnakRozl == "ZMNIEJSZ" && (dekretFK1.SaldoRozlWalWN < 0 || dekretFK1.SaldoRozlWalMA > 0) ||
                                     scenariusz.ZnakRozl == "ZWIEKSZ" && (dekretFK1.SaldoRozlWalWN > 0 || dekretFK1.SaldoRozlWalMA < 0) ||
                                     scenariusz.ZnakRozl == "NIEDOTYCZY"
                                     )
-                                        czyPasujeTranzakcja = true;
+                                        czyPasujeTransakcja = true;
                                 }
                                 else if (scenariusz.RozrachTranFK1 == "Z") {
 
@@ -666,12 +666,12 @@ namespace Infra.NFK.Rozrachunki {
                                     scenariusz.ZnakRozl == "ZWIEKSZ" && (dekretFK1.SaldoRozlWalWN < 0 || dekretFK1.SaldoRozlWalMA > 0) ||
                                     scenariusz.ZnakRozl == "NIEDOTYCZY"
                                     )
-                                        czyPasujeTranzakcja = true;
+                                        czyPasujeTransakcja = true;
 
 
                                 }
                                 else if (scenariusz.RozrachTranFK1 == "R")
-                                    czyPasujeTranzakcja = true;
+                                    czyPasujeTransakcja = true;
                             }
 
                             {
@@ -680,7 +680,7 @@ namespace Infra.NFK.Rozrachunki {
                                     if (scenariusz.Scenariusz == "rkurs" || string.IsNullOrWhiteSpace(dekretFK1.RKursowa) || dekretFK1.RKursowa == "\0") {
 
 
-                                    if (czyPasujeTranzakcja) {
+                                    if (czyPasujeTransakcja) {
                                         var dekFK2 = ZnajdzDekFK2GrupaKontOdDo(dekretFK1, rDekretyFK2Sort, indexStart, indexEnd - indexStart + 1, scenariusz);
                                         if (dekFK2 != null) {
                                             bool czyPasujeWaluta = false;
@@ -691,15 +691,15 @@ namespace Infra.NFK.Rozrachunki {
                                                 if (dekretFK1.OstatnieKonto == dekFK2.OstatnieKonto && !dekretFK1.TrybEdycji && !dekFK2.TrybEdycji)
                                                     czyPasujeWaluta = true;
 
-                                            bool czyCzyPasujeSyWalNull = false;
+                                            bool czyPasujeSyWalNull = false;
                                             // An FK1 item without a currency can be paired only in
                                             // "korDok" and "korPara". It marks the group as paired
                                             // but creates no settlement.
                                             if (dekretFK1.SyWalRozl == null)
                                                 if (scenariusz.Scenariusz == "korDok" || scenariusz.Scenariusz == "korPara")
-                                                    czyCzyPasujeSyWalNull = true;
+                                                    czyPasujeSyWalNull = true;
 
-                                            if (czyPasujeWaluta || czyCzyPasujeSyWalNull) {
+                                            if (czyPasujeWaluta || czyPasujeSyWalNull) {
                                                 //rejestruję grupę kont jako sparowaną, aby nie wyszukiwać w pętli dokumentów z zsrtonami
                                                 lock (sparowaneGrupy)
                                                     sparowaneGrupy.Add(dekretFK1.GrupaKont);
@@ -756,7 +756,7 @@ namespace Infra.NFK.Rozrachunki {
                                                     var rozliczenieGrupyKont = dsu.RozliczeniaGrupKont.AddRozliczeniaGrupKontRow(
                                                     dekretFK1.GrupaKont,
                                                     czyPasujeWaluta,
-                                                    czyCzyPasujeSyWalNull,
+                                                    czyPasujeSyWalNull,
                                                     scenariusz.NrScenariusza,
                                                     okresO, rok, mies,
                                                     upr.Login + Guid.NewGuid().ToString("D").ToUpper(),
@@ -1056,21 +1056,21 @@ namespace Infra.NFK.Rozrachunki {
                     if (scenariusz.Scenariusz == "korDok" && (dekFK1.OkresO != dekFK2.OkresO || dekFK1.Rok != dekFK2.Rok || dekFK1.Mies != dekFK2.Mies || dekFK1.DowodNr != dekFK2.DowodNr || dekFK1.DokLp != dekFK2.DokLp))
                         continue;
 
-                    bool czyPasujeTranzakcja = false;
+                    bool czyPasujeTransakcja = false;
                     if (scenariusz.RozrachTranFK2 == "W")
-                        czyPasujeTranzakcja = true;
+                        czyPasujeTransakcja = true;
                     else if (string.Equals(dekFK2.RozrachTran, scenariusz.RozrachTranFK2, StringComparison.CurrentCultureIgnoreCase)) {
                         if (scenariusz.Scenariusz == "rkurs")
-                            czyPasujeTranzakcja = true;
+                            czyPasujeTransakcja = true;
                         else {
                             if (scenariusz.RozrachTranFK2 == "N" && (dekFK2.SaldoRozlWalWN > 0 || dekFK2.SaldoRozlWalMA < 0) ||
                             scenariusz.RozrachTranFK2 == "Z" && (dekFK2.SaldoRozlWalWN < 0 || dekFK2.SaldoRozlWalMA > 0) ||
                             scenariusz.RozrachTranFK2 == "R")
-                                czyPasujeTranzakcja = true;
+                                czyPasujeTransakcja = true;
                         }
                     }
 
-                    if (czyPasujeTranzakcja) {
+                    if (czyPasujeTransakcja) {
                         //filtruję na bazie znaku rozliczeń
                         bool czyPasujeZnakRozl = false;
                         // "ZMNIEJSZ" needs currency balances of opposite signs. "ZWIEKSZ" needs

@@ -110,8 +110,8 @@ namespace Infra.NFK.Rozrachunki
 
         private void OdswiezListeSySlow(string doZaznaczenia)
         {
-            Int32 okresY = okres.okresO;
-            cntrl.UzgadnianieRozrachOdswiezListeSySlow(okresY, ds);
+            Int32 okresO = okres.okresO;
+            cntrl.UzgadnianieRozrachOdswiezListeSySlow(okresO, ds);
             ZaznaczSySlow(doZaznaczenia);
         }
 
@@ -137,9 +137,9 @@ namespace Infra.NFK.Rozrachunki
             {
                 sySlow = d.SySlow;
             }
-            int okresY = okres.okresO;
+            int okresO = okres.okresO;
             // analityki rozrachunków z podzialem na okres
-            Kontrahent[] kth = cntrl.UzgadnianieRozrachOdswiezAnalityki2(okresY, sySlow);
+            Kontrahent[] kth = cntrl.UzgadnianieRozrachOdswiezAnalityki2(okresO, sySlow);
             cmbAnalityka.UstawDane(kth);
             if (doZanaczenia != null)
             {

@@ -40,14 +40,14 @@ namespace Infra.NFK.Rozrachunki
             }
 
             //Sprawdza, czy jest co najmniej jeden zaznaczony wiersz
-            DSUzgadnianieRozrachunkow.FKRdekretyRow[] rdekVysz = ZaznaczoneRDekrety(dgtreeDekretyNierozrachowane);
-            bool coNajmniejJedenZaznaczony = rdekVysz.Length > 0;
+            DSUzgadnianieRozrachunkow.FKRdekretyRow[] zaznaczoneRDekrety = ZaznaczoneRDekrety(dgtreeDekretyNierozrachowane);
+            bool coNajmniejJedenZaznaczony = zaznaczoneRDekrety.Length > 0;
             if (coNajmniejJedenZaznaczony)
             {
                 //Zaznacza pierwszy wybrany numer, aby umożliwić dokonanie zmian numerów par
-                if (!(pierwszyZaznaczonyNrPary != null && rdekVysz.Any(r => r.NrPary == pierwszyZaznaczonyNrPary)))
+                if (!(pierwszyZaznaczonyNrPary != null && zaznaczoneRDekrety.Any(r => r.NrPary == pierwszyZaznaczonyNrPary)))
                 {
-                    pierwszyZaznaczonyNrPary = rdekVysz.First().NrPary;
+                    pierwszyZaznaczonyNrPary = zaznaczoneRDekrety.First().NrPary;
                 }
             }
             else

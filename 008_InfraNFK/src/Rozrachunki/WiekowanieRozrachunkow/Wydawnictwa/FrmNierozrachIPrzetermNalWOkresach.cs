@@ -830,7 +830,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
                     kolumnyDyn.Add(col);
 
 
-            Type typeDeciaml = typeof(decimal);
+            Type typeDecimal = typeof(decimal);
             Type typeDateTime = typeof(DateTime);
 
 
@@ -867,7 +867,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
                             // zeros becomes an empty field.
                             if ((funkcje != null) && (funkcje.Length == 1) && (funkcje[0] == 111))
                                 wartDlaKolumny.Append(wiekR[col].ToString().TrimStart('0'));
-                            else if (col.DataType == typeDeciaml)
+                            else if (col.DataType == typeDecimal)
                             {
                                 var wart = (decimal)wiekR[col];
                                 // The invariant culture always gives a '.' decimal point and
