@@ -503,7 +503,7 @@ namespace Infra.NFK.Dzienniki
             int ilCyfrNrKsDow = int.Parse(FKParGlob.DajWartoscParametru(this.okres.okresO, "10NrPoz", "3"));
             int ilCyfrNrDek = int.Parse(FKParGlob.DajWartoscParametru(this.okres.okresO, "20NrDek", "3"));
 
-            DSKartotekiKsiegaGlowna dsKaroteki = new DSKartotekiKsiegaGlowna();
+            DSKartotekiKsiegaGlowna dsKartoteki = new DSKartotekiKsiegaGlowna();
 
             ds.FKRejestry.Clear();
             ds.FKDekretyWaluta.Clear();
@@ -556,7 +556,7 @@ namespace Infra.NFK.Dzienniki
                 }
 
 
-                DajDaneDzienniki(wyborKont, parametry, ds, dsKaroteki);
+                DajDaneDzienniki(wyborKont, parametry, ds, dsKartoteki);
 
 
                 if (wyborKont)
@@ -637,7 +637,7 @@ namespace Infra.NFK.Dzienniki
                 // A posting outside the selected documents is left out of all four journals.
                 if (wybDok == null || wybDok.WyborDok.FindByOkresORokMiesDowodNr(dekret.OkresO, dekret.Rok, dekret.Mies, dekret.DowodNr) != null)
                 {
-                    DodajDekretDoDziennikaDekrety(dekret, ds, ik, parametry, dsKaroteki, wybraneKonta, ilCyfrNrKsDow, ilCyfrNrDek);
+                    DodajDekretDoDziennikaDekrety(dekret, ds, ik, parametry, dsKartoteki, wybraneKonta, ilCyfrNrKsDow, ilCyfrNrDek);
 
                     // Each Dodaj* method returns a row only when it created it. Rows that were
                     // only added to return null. The new rows are put into edit mode until all
@@ -767,10 +767,10 @@ namespace Infra.NFK.Dzienniki
                 FKObrotySaldaWzorceSzablony[] kolumnyWzorca;
                 StworzWzorzecTymczasowyDlaObrotowkiWgDziennika(out wzorzec, out kolumnyWzorca);
 
-                ParametryRaportu prgrm = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
+                ParametryRaportu parametryObrotow = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
 
                 ExcelObrotySalda excelObrotSaldaCntrl = new ExcelObrotySalda(upr, cntrlObrSalda, okres);
-                excelObrotSaldaCntrl.ZapiszDoExcelaDzienniki(nazwaPliku, prgrm, parametry, parametryTab, dane, prezentacjaDict);
+                excelObrotSaldaCntrl.ZapiszDoExcelaDzienniki(nazwaPliku, parametryObrotow, parametry, parametryTab, dane, prezentacjaDict);
 
                 UsunWzorzecTymczasowyDlaObrotwkiWgDziennika(wzorzec);
             }
@@ -779,7 +779,7 @@ namespace Infra.NFK.Dzienniki
         private void DajDaneDzienniki(bool wyborKont,
                                     ParametryDziennikow parametry,
                                     DSDzienniki ds,
-                                    DSKartotekiKsiegaGlowna dsKaroteki)
+                                    DSKartotekiKsiegaGlowna dsKartoteki)
         {
             int okresO = this.okres.okresO;
             string[] statusDok = null;
@@ -805,7 +805,7 @@ namespace Infra.NFK.Dzienniki
 
             // Counter-account data for function 180-210 comes from the same account selection
             // flag.
-            XTPKPrzeciwstawne.DajXTPKPrzeciwstawneDlaKontaDoKartoteki(okresO, wyborKont, dsKaroteki);
+            XTPKPrzeciwstawne.DajXTPKPrzeciwstawneDlaKontaDoKartoteki(okresO, wyborKont, dsKartoteki);
         }
 
         /// <summary>
@@ -2907,7 +2907,7 @@ namespace Infra.NFK.Dzienniki
                 FKObrotySaldaWzorceSzablony[] kolumnyWzorca;
                 StworzWzorzecTymczasowyDlaObrotowkiWgDziennika(out wzorzec, out kolumnyWzorca);
 
-                ParametryRaportu prgrm = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
+                ParametryRaportu parametryObrotow = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
 
                 // Only the per-currency columns feed the currency amounts.
                 DataColumn[] kolumnyDyn = ds.Dekrety.Columns.Cast<DataColumn>()
@@ -2965,7 +2965,7 @@ namespace Infra.NFK.Dzienniki
                     }
                 }
 
-                daneObrotyIsaldo = cntrl.NaliczKwotyZestObrotySalda(this.okres.okresO, prgrm, dsKwoty);
+                daneObrotyIsaldo = cntrl.NaliczKwotyZestObrotySalda(this.okres.okresO, parametryObrotow, dsKwoty);
                 UsunWzorzecTymczasowyDlaObrotwkiWgDziennika(wzorzec);
             }
             return daneObrotyIsaldo;
@@ -2984,29 +2984,29 @@ namespace Infra.NFK.Dzienniki
                 FKObrotySaldaWzorceSzablony[] kolumnyWzorca;
                 StworzWzorzecTymczasowyDlaObrotowkiWgDziennika(out wzorzec, out kolumnyWzorca);
 
-                ParametryRaportu prgrm = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
+                ParametryRaportu parametryObrotow = DajParametryDlaObrotowkiZDziennikow(parametry, wzorzec, kolumnyWzorca);
 
                 KontaDoZestObrotySalda[] accountsArrAfterFilter;
                 // For numeric account levels the level is set to 99 while filtering, so filtering
                 // keeps every level. The finally block restores the real level before grouping.
-                if (prgrm.PoziomKontRodzaj == PoziomKontEnum.KontaDoPoziomu)
+                if (parametryObrotow.PoziomKontRodzaj == PoziomKontEnum.KontaDoPoziomu)
                 {
-                    int poziomKontBackup = prgrm.PoziomKontPoziom;
-                    prgrm.PoziomKontPoziom = 99;
+                    int poziomKontBackup = parametryObrotow.PoziomKontPoziom;
+                    parametryObrotow.PoziomKontPoziom = 99;
                     try
                     {
-                        accountsArrAfterFilter = cntrl.FiltrujDaneDoZostawienia(okres.okresO, prgrm, daneObrotyISalda);
+                        accountsArrAfterFilter = cntrl.FiltrujDaneDoZostawienia(okres.okresO, parametryObrotow, daneObrotyISalda);
                     }
                     finally
                     {
-                        prgrm.PoziomKontPoziom = poziomKontBackup;
+                        parametryObrotow.PoziomKontPoziom = poziomKontBackup;
                     }
                 }
                 else
                 {
-                    accountsArrAfterFilter = cntrl.FiltrujDaneDoZostawienia(okres.okresO, prgrm, daneObrotyISalda);
+                    accountsArrAfterFilter = cntrl.FiltrujDaneDoZostawienia(okres.okresO, parametryObrotow, daneObrotyISalda);
                 }
-                accountsArrAfterFilter = cntrl.AgregujDaneDoZestawieniaWgKont(prgrm, accountsArrAfterFilter, false);
+                accountsArrAfterFilter = cntrl.AgregujDaneDoZestawieniaWgKont(parametryObrotow, accountsArrAfterFilter, false);
                 UsunWzorzecTymczasowyDlaObrotwkiWgDziennika(wzorzec);
 
                 return accountsArrAfterFilter;
@@ -3071,38 +3071,38 @@ namespace Infra.NFK.Dzienniki
 
 
 
-            ParametryRaportu prgrm = new ParametryRaportu();
-            prgrm.FunkcjaSymbol = "FK-EWObrotyKD-03";
-            prgrm.PoziomKontPoziom = parametryDziennikow.PoziomKontPoziom;
-            prgrm.PoziomKontRodzaj = parametryDziennikow.PoziomKontRodzaj;
+            ParametryRaportu parametryObrotow = new ParametryRaportu();
+            parametryObrotow.FunkcjaSymbol = "FK-EWObrotyKD-03";
+            parametryObrotow.PoziomKontPoziom = parametryDziennikow.PoziomKontPoziom;
+            parametryObrotow.PoziomKontRodzaj = parametryDziennikow.PoziomKontRodzaj;
             if (wzorzec != null)
             {
-                prgrm.WzorzecPrezentacji = wzorzec.wzrObrSaldaSymb;
-                prgrm.WzorzecPrezentacjiPrywatny = true;
+                parametryObrotow.WzorzecPrezentacji = wzorzec.wzrObrSaldaSymb;
+                parametryObrotow.WzorzecPrezentacjiPrywatny = true;
             }
 
-            prgrm.WyborKontMetoda = parametryDziennikow.WyborKontMetoda;
-            prgrm.WyborKontSymbol = parametryDziennikow.WyborKontSymbol;
-            prgrm.WyborKontSymbolPrywatny = parametryDziennikow.WyborKontSymbolPrywatny;
-            prgrm.WyborKontWprowadzanyDefinicja = parametryDziennikow.WyborKontWprowadzanyDefinicja;
+            parametryObrotow.WyborKontMetoda = parametryDziennikow.WyborKontMetoda;
+            parametryObrotow.WyborKontSymbol = parametryDziennikow.WyborKontSymbol;
+            parametryObrotow.WyborKontSymbolPrywatny = parametryDziennikow.WyborKontSymbolPrywatny;
+            parametryObrotow.WyborKontWprowadzanyDefinicja = parametryDziennikow.WyborKontWprowadzanyDefinicja;
 
             //Brak wprowadzonej definicji - wszystkie konta.
-            if (prgrm.WyborKontMetoda.HasValue && prgrm.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany)
+            if (parametryObrotow.WyborKontMetoda.HasValue && parametryObrotow.WyborKontMetoda.Value == WyborKontMetodaEnum.Wprowadzany)
             {
-                if (prgrm.WyborKontWprowadzanyDefinicja == null || prgrm.WyborKontWprowadzanyDefinicja.Length == 0)
+                if (parametryObrotow.WyborKontWprowadzanyDefinicja == null || parametryObrotow.WyborKontWprowadzanyDefinicja.Length == 0)
                 {
-                    prgrm.WyborKontWprowadzanyDefinicja = new FKWyborKontDef[] { new FKWyborKontDef(okres.okresO, upr.Login, System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 30), 1, 'M', WybKontDzialanieEnum.Plus.DajKod()[0], "*", "", "", "", upr.Login, DateTime.Now, upr.Login, DateTime.Now) };
+                    parametryObrotow.WyborKontWprowadzanyDefinicja = new FKWyborKontDef[] { new FKWyborKontDef(okres.okresO, upr.Login, System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 30), 1, 'M', WybKontDzialanieEnum.Plus.DajKod()[0], "*", "", "", "", upr.Login, DateTime.Now, upr.Login, DateTime.Now) };
                 }
             }
 
-            prgrm.RodzajKont = new RodzajKontEnum[1];
-            prgrm.Rozrachunkowe = RozrachunkoweEnum.NiezdefiniowanyWybor;
-            prgrm.ObiektyEwidencyjne = ObiektyEwidencyjneEnum.Niezdefiniowane;
-            prgrm.Waluta = WalutaEnum.PLNIInne;
+            parametryObrotow.RodzajKont = new RodzajKontEnum[1];
+            parametryObrotow.Rozrachunkowe = RozrachunkoweEnum.NiezdefiniowanyWybor;
+            parametryObrotow.ObiektyEwidencyjne = ObiektyEwidencyjneEnum.Niezdefiniowane;
+            parametryObrotow.Waluta = WalutaEnum.PLNIInne;
             // Both template columns get the same month range.
             if (wzorzec != null && kolumnyWzorca != null)
             {
-                prgrm.OkresyKolumny = new FKWartDomObrotyOkresy[]{ new FKWartDomObrotyOkresy(wzorzec.okresO, wzorzec.operator_, wzorzec.wzrObrSaldaSymb, kolumnyWzorca[0].wzrObrSaldaNrKolWiersza, kolumnyWzorca[0].funObrSaldaSymb,
+                parametryObrotow.OkresyKolumny = new FKWartDomObrotyOkresy[]{ new FKWartDomObrotyOkresy(wzorzec.okresO, wzorzec.operator_, wzorzec.wzrObrSaldaSymb, kolumnyWzorca[0].wzrObrSaldaNrKolWiersza, kolumnyWzorca[0].funObrSaldaSymb,
                         (int?)mialOkresOd.Rok, (int?)mialOkresOd.Miesiac, (int?)mialOkresDo.Rok, (int?)mialOkresDo.Miesiac,
                         null, null, upr.Login, DateTime.Now, upr.Login, DateTime.Now),
                      new FKWartDomObrotyOkresy(wzorzec.okresO, wzorzec.operator_, wzorzec.wzrObrSaldaSymb, kolumnyWzorca[1].wzrObrSaldaNrKolWiersza, kolumnyWzorca[1].funObrSaldaSymb,
@@ -3110,9 +3110,9 @@ namespace Infra.NFK.Dzienniki
                         null, null, upr.Login, DateTime.Now, upr.Login, DateTime.Now)
                 };
             }
-            prgrm.BezZerowychKont = BezZerowychKontEnum.BezKontZWszystkimiWartosciamiZerowymi;
+            parametryObrotow.BezZerowychKont = BezZerowychKontEnum.BezKontZWszystkimiWartosciamiZerowymi;
 
-            return prgrm;
+            return parametryObrotow;
         }
 
         /// <summary>

@@ -349,14 +349,14 @@ namespace Infra.NFK.Dzienniki.TlumaczWydruku
         {
             if (((dgFunkcjeJez[e.Row, e.Col] as string) ?? "") != staryTekst)
             {
-                FKDziennikiFunkcjeJez funcja = FKDziennikiFunkcjeJez.DataRow2FKDziennikiFunkcjeJez(((DSFKDziennikiTlum.FKDziennikiFunkcjeJezRow)((DataRowView)dgFunkcjeJez.Rows[e.Row].DataSource).Row));
+                FKDziennikiFunkcjeJez funkcja = FKDziennikiFunkcjeJez.DataRow2FKDziennikiFunkcjeJez(((DSFKDziennikiTlum.FKDziennikiFunkcjeJezRow)((DataRowView)dgFunkcjeJez.Rows[e.Row].DataSource).Row));
                 // When both translated names are empty, the translation record is deleted instead
                 // of saved.
-                if (string.IsNullOrEmpty(funcja.dzFunNzRaport1) && string.IsNullOrEmpty(funcja.dzFunNzRaport2))
+                if (string.IsNullOrEmpty(funkcja.dzFunNzRaport1) && string.IsNullOrEmpty(funkcja.dzFunNzRaport2))
                 {
                     try
                     {
-                        cntrl.UsunTlumaczenieFunkcji(funcja);
+                        cntrl.UsunTlumaczenieFunkcji(funkcja);
                     }
                     catch (Exception ex)
                     {
@@ -366,13 +366,13 @@ namespace Infra.NFK.Dzienniki.TlumaczWydruku
                 else
                 {
                     // Null names are sent as empty strings when saving.
-                    if (string.IsNullOrEmpty(funcja.dzFunNzRaport1))
-                        funcja.dzFunNzRaport1 = string.Empty;
-                    if (string.IsNullOrEmpty(funcja.dzFunNzRaport2))
-                        funcja.dzFunNzRaport2 = string.Empty;
+                    if (string.IsNullOrEmpty(funkcja.dzFunNzRaport1))
+                        funkcja.dzFunNzRaport1 = string.Empty;
+                    if (string.IsNullOrEmpty(funkcja.dzFunNzRaport2))
+                        funkcja.dzFunNzRaport2 = string.Empty;
                     try
                     {
-                        cntrl.ZapiszTlumaczenieFunkcji(funcja);
+                        cntrl.ZapiszTlumaczenieFunkcji(funkcja);
                     }
                     catch (Exception ex)
                     {

@@ -402,11 +402,11 @@ namespace Infra.NFK.Dzienniki.Wydruk
 
 
             //ile będzie miała raporty po wypełnieniu wartościami
-            double wysoskoscRaportu = menedzer.WysokoscWiersza * (menedzer.LiczbaWszystkichWierszy + liczbaNowychLinii) +
+            double wysokoscRaportu = menedzer.WysokoscWiersza * (menedzer.LiczbaWszystkichWierszy + liczbaNowychLinii) +
                                    raport.Sections[SectionTypeEnum.Header].Height +
                                    raport.Sections[SectionTypeEnum.Footer].Height;
 
-            return wysoskoscRaportu;
+            return wysokoscRaportu;
         }
 
         private C1.Win.C1Report.Field PoleManedzerKolumn
