@@ -116,11 +116,11 @@ namespace Infra.NFK.ZarzadzanieRaportami
             {
                 // The rows are copied to arrays first, because removing rows while enumerating the
                 // DataTable itself would break the enumeration.
-                DSUporzadkowanieEwVAT.XRaportySortRow[] xSortty =
+                DSUporzadkowanieEwVAT.XRaportySortRow[] xSorty =
                     ds.XRaportySort.Cast<DSUporzadkowanieEwVAT.XRaportySortRow>().ToArray();
                 DSUporzadkowanieEwVAT.FKVatWzorceRodzajeRow[] wzorceRodzRows =
                     ds.FKVatWzorceRodzaje.Cast<DSUporzadkowanieEwVAT.FKVatWzorceRodzajeRow>().ToArray();
-                foreach (DSUporzadkowanieEwVAT.XRaportySortRow s in xSortty)
+                foreach (DSUporzadkowanieEwVAT.XRaportySortRow s in xSorty)
                 {
                     // A sort set is kept only if its function symbol equals the given function,
                     // ignoring case. Types are kept only if their composite "function/type" key
@@ -422,7 +422,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
             // then by definition number, so questions sharing an attribute sit next to each other
             // inside a group. The AND/OR choice below depends on that order, because it only
             // compares a definition with the one before it.
-            int lpGruoryPoprzedni = -1;
+            int lpGrupyPoprzedni = -1;
             string wybWgPoprzedni = null;
             for (int i = 0; i < definicje.Length; i++)
             {
@@ -434,7 +434,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 // uses a different attribute. Every other case is 'L' (OR): the first definition
                 // of a group, or another definition on the same attribute. Example: group 1 with
                 // attributes A, A, B gives L, L, I.
-                if (lpGruoryPoprzedni == lpGr
+                if (lpGrupyPoprzedni == lpGr
                     && wybWgPoprzedni != wybWg)
                 {
                     //Wybór wg pytań z różnych atrybutów dodajemy do siebie
@@ -499,7 +499,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 }//if
 
                 // aktualny lp grupy
-                lpGruoryPoprzedni = lpGr;
+                lpGrupyPoprzedni = lpGr;
                 // aktualna wartośc wyborWg1
                 wybWgPoprzedni = wybWg;
 

@@ -659,20 +659,20 @@ namespace Infra.NFK.ZarzadzanieRaportami
         {
             // przychodowa always stays null. Only one of the other two flags is set, and only for
             // output or input VAT; a null jakiVat passes all three as null.
-            bool? podstawowaNalizon = null;
-            bool? podstawowaNalizonInner = null;
+            bool? sprzedaz = null;
+            bool? zakup = null;
             bool? przychodowa = null;
 
             if (jakiVat != null)
             {
                 if (jakiVat == JakiVATEnum.VatNalezny)
-                    podstawowaNalizon = true;
+                    sprzedaz = true;
                 else if (jakiVat == JakiVATEnum.VatNaliczony)
-                    podstawowaNalizonInner = true;
+                    zakup = true;
             }
 
             ds.XTabVat.Clear();
-            XTabVat.DajWszystkoOkresO(podstawowaNalizon, podstawowaNalizonInner, przychodowa, ds, this.okres.okresO);
+            XTabVat.DajWszystkoOkresO(sprzedaz, zakup, przychodowa, ds, this.okres.okresO);
         }
 
         #endregion

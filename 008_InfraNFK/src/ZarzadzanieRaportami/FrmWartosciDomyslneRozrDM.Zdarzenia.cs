@@ -403,8 +403,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
             if (!ideZakresDatOd.ValueIsDbNull)
             {
                 // With no "as of" date, today is the upper limit for the start date.
-                DateTime sndValue = ideStanNaDzien.ValueIsDbNull ? DateTime.Today : ideStanNaDzien.Value.Date;
-                if (ideZakresDatOd.Value > sndValue) {
+                DateTime dataStanu = ideStanNaDzien.ValueIsDbNull ? DateTime.Today : ideStanNaDzien.Value.Date;
+                if (ideZakresDatOd.Value > dataStanu) {
                     e.CriticalError = true;
                     e.ErrorMessage = "Data zakresu od nie może być większa niż data stanu na dzień";
                 }
@@ -421,8 +421,8 @@ namespace Infra.NFK.ZarzadzanieRaportami
             if (!ideZakresDatDo.ValueIsDbNull)
             {
                 // With no "as of" date, today is the upper limit for the end date.
-                DateTime sndValue = ideStanNaDzien.ValueIsDbNull ? DateTime.Today : ideStanNaDzien.Value.Date;
-                if (ideZakresDatDo.Value > sndValue) {
+                DateTime dataStanu = ideStanNaDzien.ValueIsDbNull ? DateTime.Today : ideStanNaDzien.Value.Date;
+                if (ideZakresDatDo.Value > dataStanu) {
                     e.CriticalError = true;
                     e.ErrorMessage = "Data zakresu do nie może być większa niż data stanu na dzień";
                 }

@@ -626,9 +626,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
     /// </summary>
     public static class WzorzecSelekcjiRozrEnumRozszerzenia
     {
-        public static string DajKod(this WzorzecSelekcjiRozrEnum wzozrec)
+        public static string DajKod(this WzorzecSelekcjiRozrEnum wzorzec)
         {
-            switch (wzozrec)
+            switch (wzorzec)
             {
                 case WzorzecSelekcjiRozrEnum.RozrachunkiZOkresu:
                     return "N";
@@ -641,9 +641,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
             }
         }
 
-        public static string DajOpis(this WzorzecSelekcjiRozrEnum wzozrec)
+        public static string DajOpis(this WzorzecSelekcjiRozrEnum wzorzec)
         {
-            switch (wzozrec)
+            switch (wzorzec)
             {
                 case WzorzecSelekcjiRozrEnum.RozrachunkiZOkresu:
                     return "Rozrachunki z okresu";

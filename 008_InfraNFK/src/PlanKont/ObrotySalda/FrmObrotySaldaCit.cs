@@ -874,11 +874,11 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 		private DateTime? DajDomyslnyDzienDoObliczen()
 		{
 			DateTime? dataDefault = null;
-			var bradzoDomyslneDane = dsWartosciDomyslne.FKOkresySprawozdawcze;
+			var okresySprawozdawcze = dsWartosciDomyslne.FKOkresySprawozdawcze;
 
 			// Prefers periods with status "O", then any status starting with "Z". Within each
 			// group the latest year and month win, and month values outside 1..12 are skipped.
-			var okresDomyslny = bradzoDomyslneDane.Cast<DSWartosciDomyslne.FKOkresySprawozdawczeRow>()
+			var okresDomyslny = okresySprawozdawcze.Cast<DSWartosciDomyslne.FKOkresySprawozdawczeRow>()
 				.Select(okres => new { okres, statusSort = okres.Status == "O" ? 0 : 1 })
 				.Where(a => (a.okres.Status == "O" || a.okres.Status.StartsWith("Z")) && a.okres.Mies <= 12 && a.okres.Mies >= 1)
 				.OrderBy(a => a.statusSort).ThenByDescending(a => a.okres.Rok).ThenByDescending(a => a.okres.Mies).Select(a => a.okres)
@@ -1111,20 +1111,20 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 			{
 				// nie próbować wykonać obliczeń jak niepełny zbiór statusów jest wybrany
 				FKWartDomyslnePar zmienianyParametr = cZarzadzanie.DajSzablonParametruDoZapisu("30EwObr01", funkcja.Kod, true, parametryTab);
-				IEnumerable<StatusDokumentowEnum> zakredowaneWybory = ((object[])cmbStatusDokumentow._CheckedItems).Cast<StatusDokumentowEnum>();
+				IEnumerable<StatusDokumentowEnum> zaznaczone = ((object[])cmbStatusDokumentow._CheckedItems).Cast<StatusDokumentowEnum>();
 				List<StatusDokumentowEnum> wymienioneStatusy = new List<StatusDokumentowEnum>();
 				// rozszerzenie o sub-statusy macierzystych statusów
-				if (zakredowaneWybory.Contains(StatusDokumentowEnum.Zaksiegowany))
+				if (zaznaczone.Contains(StatusDokumentowEnum.Zaksiegowany))
 				{
 					wymienioneStatusy.Add(StatusDokumentowEnum.Zaksiegowany);
 					wymienioneStatusy.Add(StatusDokumentowEnum.ZaksiegowanyMcZamkniety);
 				}
-				if (zakredowaneWybory.Contains(StatusDokumentowEnum.ZbilansowanyNiezatwierdzony))
+				if (zaznaczone.Contains(StatusDokumentowEnum.ZbilansowanyNiezatwierdzony))
 				{
 					wymienioneStatusy.Add(StatusDokumentowEnum.ZbilansowanyNiezatwierdzony);
 					wymienioneStatusy.Add(StatusDokumentowEnum.ZbilansowanyZatwierdzony);
 				}
-				if (zakredowaneWybory.Contains(StatusDokumentowEnum.Niezbilansowany))
+				if (zaznaczone.Contains(StatusDokumentowEnum.Niezbilansowany))
 				{
 					wymienioneStatusy.Add(StatusDokumentowEnum.Niezbilansowany);
 				}

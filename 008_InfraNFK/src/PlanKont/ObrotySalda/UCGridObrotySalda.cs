@@ -45,7 +45,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
         /// maps to template column number 1.
         /// </summary>
         private int liczbaStalychKolumn;
-        private int liczbaKolumWierszyRaportu;
+        private int liczbaKolumnWzorca;
         private RodzajRaportuEnum rodzajRaportu;
         private OkresRaportuEnum okresRaportu;
         private Image imgRozwinKonta;
@@ -811,7 +811,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                 dsObrotySalda.FKObrotySaldaFunkcje.Clear();
                 cntrl.DajNazwyFunkcjiDoRaportu(dsObrotySalda.FKObrotySaldaFunkcje);
                 cntrl.DajFunkcjeDlaWzorcaPrezentacji(okresO, parametry.WzorzecPrezentacji, parametry.WzorzecPrezentacjiPrywatny, dsObrotySalda.FKObrotySaldaWzorceSzablony);
-                liczbaKolumWierszyRaportu = dsObrotySalda.FKObrotySaldaWzorceSzablony.Count;
+                liczbaKolumnWzorca = dsObrotySalda.FKObrotySaldaWzorceSzablony.Count;
 
                 rodzajRaportu = RodzajRaportuEnumParser.Parse(wzorzec.wzrObrSaldaRodzRap.Value);
                 okresRaportu = OkresRaportuEnumParser.Parse(wzorzec.wzrObrSaldaJakOkres.Value);
@@ -820,7 +820,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 
                 if (rodzajRaportu == RodzajRaportuEnum.Kolumny)
                 {
-                    dg.Cols.Count = liczbaStalychKolumn + liczbaKolumWierszyRaportu;
+                    dg.Cols.Count = liczbaStalychKolumn + liczbaKolumnWzorca;
                     foreach (DSObrotySalda.FKObrotySaldaWzorceSzablonyRow rowWzorzec in dsObrotySalda.FKObrotySaldaWzorceSzablony)
                     {
                         // WzrObrSaldaNrKolWiersza is 1-based. Each column keeps its template row

@@ -444,19 +444,19 @@ namespace Infra.NFK.PlanKont.ObrotySalda.TlumaczWydruku
         //*************************************************************************************************************
         private void bdsFunkcjeJez_CurrentChanged(object sender, EventArgs e)
         {
-            DSFKObrSaldaTlum.FKObrotySaldaFunkcjeJezRow funcja = null;
+            DSFKObrSaldaTlum.FKObrotySaldaFunkcjeJezRow funkcja = null;
             if (bdsFunkcjeJez.Current != null)
-                funcja = (DSFKObrSaldaTlum.FKObrotySaldaFunkcjeJezRow)((DataRowView)bdsFunkcjeJez.Current).Row;
+                funkcja = (DSFKObrSaldaTlum.FKObrotySaldaFunkcjeJezRow)((DataRowView)bdsFunkcjeJez.Current).Row;
 
             // ostatnia aktualizacja
-            if (funcja != null && !funcja.IsDataCzasNull() && !funcja.IsOperNull())
-                lblAktualizacjaOperatorDataCzas.Text = upr.DajOpisUzytkownika(funcja.Oper) + " " + funcja.DataCzas;
+            if (funkcja != null && !funkcja.IsDataCzasNull() && !funkcja.IsOperNull())
+                lblAktualizacjaOperatorDataCzas.Text = upr.DajOpisUzytkownika(funkcja.Oper) + " " + funkcja.DataCzas;
             else
                 lblAktualizacjaOperatorDataCzas.Text = "(brak)";
 
             // założenie
-            if (funcja != null && !funcja.IsDataCzasZalozNull() && !funcja.IsOperZalozNull())
-                lblZalozenieOperatorDataCzas.Text = upr.DajOpisUzytkownika(funcja.OperZaloz) + " " + funcja.DataCzasZaloz;
+            if (funkcja != null && !funkcja.IsDataCzasZalozNull() && !funkcja.IsOperZalozNull())
+                lblZalozenieOperatorDataCzas.Text = upr.DajOpisUzytkownika(funkcja.OperZaloz) + " " + funkcja.DataCzasZaloz;
             else
                 lblZalozenieOperatorDataCzas.Text = "(brak)";
         }
