@@ -421,30 +421,30 @@ namespace Infra.NFK.ZarzadzanieRaportami
 			Infra.Typy.KodOpis[] ret = null;
 			if (funkcjaSymbol == "FK-EWObroty-01")
 			{
-				Infra.Typy.KodOpis[] wzorce2;
+				Infra.Typy.KodOpis[] wzorcePrywatne;
 				if (uwzglednicParametryOperatora)
 				{
-					wzorce2 =
+					wzorcePrywatne =
 						FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, upr.Login, "K",
 							RodzajRaportuEnum.Kolumny, OkresRaportuEnum.DlaRaportu);
 				}
 				else
 				{
-					wzorce2 = new Typy.KodOpis[] { };
+					wzorcePrywatne = new Typy.KodOpis[] { };
 				}
 
-				Infra.Typy.KodOpis[] wzorce1 =
+				Infra.Typy.KodOpis[] wzorceGlobalne =
 					FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, string.Empty, "K", RodzajRaportuEnum.Kolumny, OkresRaportuEnum.DlaRaportu);
 
 
 				// Codes get a "G|" (global) or "P|" (operator) prefix so the caller can tell the
 				// two sources apart. This changes the Kod of the returned objects themselves.
 				// Operator entries are placed first, then global ones.
-				foreach (Infra.Typy.KodOpis x in wzorce1) x.Kod = "G|" + x.Kod;
-				foreach (Infra.Typy.KodOpis x in wzorce2) x.Kod = "P|" + x.Kod;
-				ret = new Typy.KodOpis[wzorce2.Length + wzorce1.Length];
-				Array.Copy(wzorce2, ret, wzorce2.Length);
-				Array.Copy(wzorce1, 0, ret, wzorce2.Length, wzorce1.Length);
+				foreach (Infra.Typy.KodOpis x in wzorceGlobalne) x.Kod = "G|" + x.Kod;
+				foreach (Infra.Typy.KodOpis x in wzorcePrywatne) x.Kod = "P|" + x.Kod;
+				ret = new Typy.KodOpis[wzorcePrywatne.Length + wzorceGlobalne.Length];
+				Array.Copy(wzorcePrywatne, ret, wzorcePrywatne.Length);
+				Array.Copy(wzorceGlobalne, 0, ret, wzorcePrywatne.Length, wzorceGlobalne.Length);
 			}
 			else
 			{
@@ -460,22 +460,22 @@ namespace Infra.NFK.ZarzadzanieRaportami
 					rodzaj = "O";
 				}
 
-				Infra.Typy.KodOpis[] wzorce2;
+				Infra.Typy.KodOpis[] wzorcePrywatne;
 				if (uwzglednicParametryOperatora)
 				{
-					wzorce2 = FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, upr.Login, rodzaj);
+					wzorcePrywatne = FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, upr.Login, rodzaj);
 				}
 				else
 				{
-					wzorce2 = new Typy.KodOpis[] { };
+					wzorcePrywatne = new Typy.KodOpis[] { };
 				}
-				Infra.Typy.KodOpis[] wzorce1 = FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, string.Empty, rodzaj);
+				Infra.Typy.KodOpis[] wzorceGlobalne = FKObrotySaldaWzorce.DajWzorceSkrot(okres.okresO, string.Empty, rodzaj);
 
-				foreach (Infra.Typy.KodOpis x in wzorce1) x.Kod = "G|" + x.Kod;
-				foreach (Infra.Typy.KodOpis x in wzorce2) x.Kod = "P|" + x.Kod;
-				ret = new Typy.KodOpis[wzorce2.Length + wzorce1.Length];
-				Array.Copy(wzorce2, ret, wzorce2.Length);
-				Array.Copy(wzorce1, 0, ret, wzorce2.Length, wzorce1.Length);
+				foreach (Infra.Typy.KodOpis x in wzorceGlobalne) x.Kod = "G|" + x.Kod;
+				foreach (Infra.Typy.KodOpis x in wzorcePrywatne) x.Kod = "P|" + x.Kod;
+				ret = new Typy.KodOpis[wzorcePrywatne.Length + wzorceGlobalne.Length];
+				Array.Copy(wzorcePrywatne, ret, wzorcePrywatne.Length);
+				Array.Copy(wzorceGlobalne, 0, ret, wzorcePrywatne.Length, wzorceGlobalne.Length);
 			}
 			return ret;
 		}
@@ -619,27 +619,27 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
 		public Typy.KodOpis[] DajSymboleWyboruDokumentow(bool daneOperatora)
 		{
-			Infra.Typy.KodOpis[] wzorce1;
+			Infra.Typy.KodOpis[] wzorcePrywatne;
 			if (daneOperatora)
 			{
-				wzorce1 = FKWyborDokWyk.DajWszystkoSkrot(okres.okresO, upr.Login);
+				wzorcePrywatne = FKWyborDokWyk.DajWszystkoSkrot(okres.okresO, upr.Login);
 			}
 			else
 			{
-				wzorce1 = new Typy.KodOpis[] { };
+				wzorcePrywatne = new Typy.KodOpis[] { };
 			}
 
 
-			Infra.Typy.KodOpis[] wzorce2 = FKWyborDokWyk.DajWszystkoSkrot(okres.okresO, string.Empty);
+			Infra.Typy.KodOpis[] wzorceGlobalne = FKWyborDokWyk.DajWszystkoSkrot(okres.okresO, string.Empty);
 
 
 			// Operator symbols come first, then global ones. The prefixes match the "P|"/"G|" form
 			// parsed elsewhere.
-			foreach (Infra.Typy.KodOpis x in wzorce1) x.Kod = "P|" + x.Kod;
-			foreach (Infra.Typy.KodOpis x in wzorce2) x.Kod = "G|" + x.Kod;
-			var ret = new Typy.KodOpis[wzorce2.Length + wzorce1.Length];
-			Array.Copy(wzorce1, ret, wzorce1.Length);
-			Array.Copy(wzorce2, 0, ret, wzorce1.Length, wzorce2.Length);
+			foreach (Infra.Typy.KodOpis x in wzorcePrywatne) x.Kod = "P|" + x.Kod;
+			foreach (Infra.Typy.KodOpis x in wzorceGlobalne) x.Kod = "G|" + x.Kod;
+			var ret = new Typy.KodOpis[wzorceGlobalne.Length + wzorcePrywatne.Length];
+			Array.Copy(wzorcePrywatne, ret, wzorcePrywatne.Length);
+			Array.Copy(wzorceGlobalne, 0, ret, wzorcePrywatne.Length, wzorceGlobalne.Length);
 			return ret;
 		}
 
