@@ -1419,17 +1419,17 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                     // joined by " I ". Items of one question are joined by " LUB ". A run of more
                     // than one item is wrapped in parentheses by inserting "(" at its start,
                     // pocLoc, once the run ends.
-                    int locWyborWg1 = -1;
-                    string poprzWyborwWg1 = null;
+                    int lpGrupyPoprzedni = -1;
+                    string poprzWyborWg1 = null;
                     stWyborParObEw.Append("[");
                     int pocLoc = stWyborParObEw.Length;
                     int warLoc = 1;
                     bool dodanyNawias = false;
                     foreach (var def in defs)
                     {
-                        if (poprzWyborwWg1 != null)
+                        if (poprzWyborWg1 != null)
                         {
-                            if (locWyborWg1 != def.d.wyborObEwLpGrupy)
+                            if (lpGrupyPoprzedni != def.d.wyborObEwLpGrupy)
                             {
                                 // At a group change, the previous run is parenthesised only when
                                 // it followed an " I ". A group made of a single question needs no
@@ -1444,7 +1444,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                                 warLoc = 1;
                                 dodanyNawias = false;
                             }
-                            else if (poprzWyborwWg1 != def.pytanie.WyborWg1)
+                            else if (poprzWyborWg1 != def.pytanie.WyborWg1)
                             {
                                 if (warLoc > 1)
                                 {
@@ -1479,8 +1479,8 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                                 stWyborParObEw.Append(" = ").Append(def.d.wyborObEwKlucz.Trim());
                                 break;
                         }
-                        locWyborWg1 = def.d.wyborObEwLpGrupy.Value;
-                        poprzWyborwWg1 = def.pytanie.WyborWg1;
+                        lpGrupyPoprzedni = def.d.wyborObEwLpGrupy.Value;
+                        poprzWyborWg1 = def.pytanie.WyborWg1;
                     }
                     stWyborParObEw.Append("]");
                 }
@@ -2620,34 +2620,34 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
                     if (!w.IsNull(cntrl.KolumnaFunkcjaObrotyWalMA))
                         walma = (decimal)w[cntrl.KolumnaFunkcjaObrotyWalMA];
 
-                    decimal wynik1 = Math.Max(decimal.Zero, wn.GetValueOrDefault(decimal.Zero) - ma.GetValueOrDefault(decimal.Zero));
-                    decimal wynik2 = Math.Max(decimal.Zero, ma.GetValueOrDefault(decimal.Zero) - wn.GetValueOrDefault(decimal.Zero));
+                    decimal saldoWN = Math.Max(decimal.Zero, wn.GetValueOrDefault(decimal.Zero) - ma.GetValueOrDefault(decimal.Zero));
+                    decimal saldoMA = Math.Max(decimal.Zero, ma.GetValueOrDefault(decimal.Zero) - wn.GetValueOrDefault(decimal.Zero));
 
-                    decimal? wynikW1 = null;
-                    decimal? wynikW2 = null;
+                    decimal? saldoWalWN = null;
+                    decimal? saldoWalMA = null;
 
                     if (walwn != null || walma != null)
                     {
-                        wynikW1 = Math.Max(decimal.Zero, walwn.GetValueOrDefault(decimal.Zero) - walma.GetValueOrDefault(decimal.Zero));
-                        wynikW2 = Math.Max(decimal.Zero, walma.GetValueOrDefault(decimal.Zero) - walwn.GetValueOrDefault(decimal.Zero));
+                        saldoWalWN = Math.Max(decimal.Zero, walwn.GetValueOrDefault(decimal.Zero) - walma.GetValueOrDefault(decimal.Zero));
+                        saldoWalMA = Math.Max(decimal.Zero, walma.GetValueOrDefault(decimal.Zero) - walwn.GetValueOrDefault(decimal.Zero));
                     }
 
-                    w[cntrl.KolumnaFunkcjaSaldoWN] = wynik1;
-                    w[cntrl.KolumnaFunkcjaSaldoMA] = wynik2;
+                    w[cntrl.KolumnaFunkcjaSaldoWN] = saldoWN;
+                    w[cntrl.KolumnaFunkcjaSaldoMA] = saldoMA;
                     // kwota, saldo i rozliczono bez strony (wiersze z dekretów ich nie mają) jak w pozycjach: kwota = Wn + Ma,
                     // saldo = saldo Wn + saldo Ma, rozliczono = kwota - saldo
                     decimal kwota = wn.GetValueOrDefault(decimal.Zero) + ma.GetValueOrDefault(decimal.Zero);
                     w[cntrl.KolumnaFunkcjaKwota] = kwota;
-                    w[cntrl.KolumnaFunkcjaSaldo] = wynik1 + wynik2;
-                    w[cntrl.KolumnaFunkcjaRozliczono] = kwota - wynik1 - wynik2;
+                    w[cntrl.KolumnaFunkcjaSaldo] = saldoWN + saldoMA;
+                    w[cntrl.KolumnaFunkcjaRozliczono] = kwota - saldoWN - saldoMA;
 
-                    if (wynikW1 != null)
+                    if (saldoWalWN != null)
                     {
-                        w[cntrl.KolumnaFunkcjaSaldoWalWN] = wynikW1.Value;
+                        w[cntrl.KolumnaFunkcjaSaldoWalWN] = saldoWalWN.Value;
                     }
-                    if (wynikW2 != null)
+                    if (saldoWalMA != null)
                     {
-                        w[cntrl.KolumnaFunkcjaSaldoWalMA] = wynikW2.Value;
+                        w[cntrl.KolumnaFunkcjaSaldoWalMA] = saldoWalMA.Value;
                     }
 
                     cntrl.PrzepiszWartosciDoKolumnZWzorca(
