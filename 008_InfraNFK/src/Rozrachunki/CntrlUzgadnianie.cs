@@ -130,8 +130,8 @@ namespace Infra.NFK.Rozrachunki {
             Array.Sort(wszystkieKontaRozr);
 
 
-            string kom_SySlow_Analityka = "+=aaa-----aaaaaaaaaaaaa";
-            string kom_SySlow_Analityka2 = "+=aaa-----aaaaaaaaaaaaa";
+            string kom_SySlow = "+=aaa-----aaaaaaaaaaaaa";
+            string kom_Analityka = "+=aaa-----aaaaaaaaaaaaa";
             string konto_kom = "+=aaa-----aaaaaaaaaaaaa";
 
             string sySlow = "";
@@ -171,7 +171,7 @@ namespace Infra.NFK.Rozrachunki {
                 // Rows are expected to arrive ordered so that all rows of one SySlow and Analityka
                 // pair sit next to each other. A change in either value closes the previous
                 // partner's series and starts a new one.
-                if (ds.WyborKth[i].SySlow != kom_SySlow_Analityka || ds.WyborKth[i].Analityka != kom_SySlow_Analityka2) //rozpoczyna sie nowa seria rekordudow ktore dotycza tego samego syslow i analityki
+                if (ds.WyborKth[i].SySlow != kom_SySlow || ds.WyborKth[i].Analityka != kom_Analityka) //rozpoczyna sie nowa seria rekordudow ktore dotycza tego samego syslow i analityki
                 {
 
                     // The previous series is written out only when the pair changes. The last
@@ -238,8 +238,8 @@ namespace Infra.NFK.Rozrachunki {
                     s_IleMA = 0;
 
                     bool czyWieleKont = false;
-                    kom_SySlow_Analityka = ds.WyborKth[i].SySlow;
-                    kom_SySlow_Analityka2 = ds.WyborKth[i].Analityka;
+                    kom_SySlow = ds.WyborKth[i].SySlow;
+                    kom_Analityka = ds.WyborKth[i].Analityka;
                     string kom_Konto = ds.WyborKth[i].Konto;
                     var walutyKontrahenta = new List<string>();
 
@@ -252,7 +252,7 @@ namespace Infra.NFK.Rozrachunki {
                     // account.
                     for (int j = i; j < ds.WyborKth.Rows.Count; j++) {
                         DSWyborKth.WyborKthRow row = ds.WyborKth[j];
-                        if (row.SySlow != kom_SySlow_Analityka || row.Analityka != kom_SySlow_Analityka2)
+                        if (row.SySlow != kom_SySlow || row.Analityka != kom_Analityka)
                             break;
 
                         if (!walutyKontrahenta.Contains(row.SyWalRozl) && syWalut.Contains(row.SyWalRozl))
@@ -274,7 +274,7 @@ namespace Infra.NFK.Rozrachunki {
                             //wyciągam z dataset'u wiersze dotyczące kont, które mają być uzgadniane, oraz ich sumy przy okazji
                             for (int j = i; j < ds.WyborKth.Rows.Count; j++) {
                                 DSWyborKth.WyborKthRow row = ds.WyborKth[j];
-                                if (row.SySlow != kom_SySlow_Analityka || row.Analityka != kom_SySlow_Analityka2)
+                                if (row.SySlow != kom_SySlow || row.Analityka != kom_Analityka)
                                     break;
 
                                 // Rows in currencies not passed in syWalut are left out of the
