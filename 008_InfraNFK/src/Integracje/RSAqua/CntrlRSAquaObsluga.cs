@@ -378,7 +378,7 @@ namespace Infra.NFK.Integracje.RSAqua
             }
             // The temporary presentation pattern exists only for this calculation and is disposed
             // on leaving the block, so the result must be computed inside it.
-            using (var wzorzecTymczasowy = new TymczasowyWzorzecObrotySalda(okres3: okresId, upr: upr, opis: "Uzgadanienie sald z RSAqua", kolumnyWzorca: kolumny)) {
+            using (var wzorzecTymczasowy = new TymczasowyWzorzecObrotySalda(okresO: okresId, upr: upr, opis: "Uzgadanienie sald z RSAqua", kolumnyWzorca: kolumny)) {
                 parametry.WzorzecPrezentacji = wzorzecTymczasowy.Symbol;
                 parametry.WzorzecPrezentacjiPrywatny = wzorzecTymczasowy.CzyWzorzecPrywatny;
                 var cntrlObrotySaldo = new CntrlObrotySalda(upr, okres);

@@ -11,13 +11,13 @@ namespace Infra.NFK.PlanKont.ObrotySalda
     {
         private readonly FKObrotySaldaWzorce wzorzec;
 
-        public TymczasowyWzorzecObrotySalda(int okres3, Uprawnienia upr, string opis, string[] kolumnyWzorca)
+        public TymczasowyWzorzecObrotySalda(int okresO, Uprawnienia upr, string opis, string[] kolumnyWzorca)
         {
-            wzorzec = new FKObrotySaldaWzorce(okres3, upr.Login, "TMP" + Guid.NewGuid().ToString("N").Substring(0, 16), 'K', 'K', 'R',
+            wzorzec = new FKObrotySaldaWzorce(okresO, upr.Login, "TMP" + Guid.NewGuid().ToString("N").Substring(0, 16), 'K', 'K', 'R',
                 opis, opis, false, null, null, null, null);
             wzorzec.Dopisz();
             for (int i = 0; i < kolumnyWzorca.Length; i++)
-                new FKObrotySaldaWzorceSzablony(okres3, upr.Login, wzorzec.wzrObrSaldaSymb, i + 1, kolumnyWzorca[i], null, null, null, null).Dopisz();
+                new FKObrotySaldaWzorceSzablony(okresO, upr.Login, wzorzec.wzrObrSaldaSymb, i + 1, kolumnyWzorca[i], null, null, null, null).Dopisz();
         }
 
         public string Symbol => wzorzec.wzrObrSaldaSymb;

@@ -294,8 +294,8 @@ namespace Infra.NFK.PlanKont.ObrotySalda
                     //wyliczenie flagi rozwiniecia dla analityki
                     if (!dane1.DaneKonta.Ksiegowalny && i < dane.Length - 1)
                     {
-                        var danePrzedDane1 = dane[i + 1];
-                        if (danePrzedDane1 != null && danePrzedDane1.WyborKontoPrezentacja.StartsWith(dane1.WyborKontoPrezentacja))
+                        var daneNastepne = dane[i + 1];
+                        if (daneNastepne != null && daneNastepne.WyborKontoPrezentacja.StartsWith(dane1.WyborKontoPrezentacja))
                         {
                             prez.Rozwiniete = true;
                         }
