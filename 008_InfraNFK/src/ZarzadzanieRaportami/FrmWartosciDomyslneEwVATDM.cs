@@ -668,20 +668,20 @@ namespace Infra.NFK.ZarzadzanieRaportami
         #region Zdarzenia formularza
         private void FrmWartosciDomyslneEwVATDM_Load(object sender, EventArgs e)
         {
-            var ekran = string.Empty;
+            var zakresParametrow = string.Empty;
             if (parametryOperatora)
             {
                 // This text fills the {0} placeholder of the title template set in
                 // InitializeComponent.
-                ekran = "operatora " + upr.Opis;
+                zakresParametrow = "operatora " + upr.Opis;
             }
             else
             {
-                ekran = "globalnych";
+                zakresParametrow = "globalnych";
             }
 
             //napis w oknie
-            Text = string.Format(Text, ekran, funkcja.Kod, funkcja.Opis);
+            Text = string.Format(Text, zakresParametrow, funkcja.Kod, funkcja.Opis);
 
             // Wypełnij okresy sprawozdawcze na podstawie kalendarza dat
             cntrl.DajOkresySprawDlaWartosciDomyslnychEwVAT(dsWartDomyslne.FKOkresySprawozdawcze);

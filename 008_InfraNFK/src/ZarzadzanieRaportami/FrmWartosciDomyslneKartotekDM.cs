@@ -253,18 +253,18 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
     private void FrmWartosciDomyslneKartotekDM_Load(object sender, EventArgs e)
     {
-      string funkcjaOpis = string.Empty;
+      string zakresParametrow = string.Empty;
       if (parametryOperatora)
       {
-        funkcjaOpis = "operatora " + upr.Opis;
+        zakresParametrow = "operatora " + upr.Opis;
       }
       else
       {
-        funkcjaOpis = "globalnych";
+        zakresParametrow = "globalnych";
       }
       // Text is the designer's format string, with {0} the scope, {1} the function code and {2}
       // the function description.
-      Text = string.Format(Text, funkcjaOpis, funkcja.Kod, funkcja.Opis);
+      Text = string.Format(Text, zakresParametrow, funkcja.Kod, funkcja.Opis);
       cntrl.DajOkresySprawDlaWartosciDomyslnychKartotek(dsWartDomyslne.FKOkresySprawozdawcze);
       // This empty row, with year and month 0, sorts ahead of every real period under the
       // year-then-month sort below, so it is always at index 0 and means "no period chosen". That

@@ -521,14 +521,14 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         private void FrmWartosciDomyslneRozrDM_Load(object sender, EventArgs e)
         {
-            string sprawdzaniePeriodu = string.Empty;
+            string zakresParametrow = string.Empty;
             if (parametryOperatora)
-                sprawdzaniePeriodu = "operatora " + upr.Opis;
+                zakresParametrow = "operatora " + upr.Opis;
             else
-                sprawdzaniePeriodu = "globalnych";
+                zakresParametrow = "globalnych";
             // The form title is a format string with placeholders for the scope, the function code
             // and the description.
-            this.Text = string.Format(this.Text, sprawdzaniePeriodu, funkcja.Kod, funkcja.Opis);
+            this.Text = string.Format(this.Text, zakresParametrow, funkcja.Kod, funkcja.Opis);
 
             cntrl.DajOkresySprawDlaWartosciDomyslnychRozr(dsWartDomyslne.FKOkresySprawozdawcze, true);
             // This adds an empty period row with Rok 0 and Mies 0. With the sort by year and then
