@@ -2304,10 +2304,10 @@ namespace Infra.NFK.Dzienniki
         private void WyliczWartoscKolumnRoznicaMaWn(DataTable dt, short funkcjaRoznicaMaWn, string nazwaKolumnyObrotyWN, string nazwaKolumnyObrotyMA, string nazwaKolumnyPoziomSum = null)
         {
             //Kolumna poziomu sum - jeśli wskazana, liczymy tylko dla wierszy sum.
-            DataColumn koll0 = null;
+            DataColumn kolumnaPoziomSum = null;
             if (!string.IsNullOrEmpty(nazwaKolumnyPoziomSum))
             {
-                koll0 = dt.Columns[nazwaKolumnyPoziomSum];
+                kolumnaPoziomSum = dt.Columns[nazwaKolumnyPoziomSum];
             }
 
             DataColumn kollRoznMaWn = null;
@@ -2337,7 +2337,7 @@ namespace Infra.NFK.Dzienniki
             {
                 DataRow r = ((DataRowView)rowView).Row;
 
-                if (koll0 == null || (int)r[koll0] != 0)
+                if (kolumnaPoziomSum == null || (int)r[kolumnaPoziomSum] != 0)
                 {
                     decimal kollWN = 0;
                     decimal kollMA = 0;
@@ -2405,10 +2405,10 @@ namespace Infra.NFK.Dzienniki
         private void WyliczWartosciKolumnWaluty(DataTable dt, short funkcjaWNSymbole, short funkcjaWNObroty, short funkcjaMASymbole, short funkcjaMAObroty, string nazwaKolumnyPoziomSum)
         {
             //Kolumna poziomu sum - jeśli wskazana, liczymy tylko dla wierszy sum.
-            DataColumn koll0 = null;
+            DataColumn kolumnaPoziomSum = null;
             if (!string.IsNullOrEmpty(nazwaKolumnyPoziomSum))
             {
-                koll0 = dt.Columns[nazwaKolumnyPoziomSum];
+                kolumnaPoziomSum = dt.Columns[nazwaKolumnyPoziomSum];
             }
 
             DataColumn collWnSym = null;
@@ -2464,7 +2464,7 @@ namespace Infra.NFK.Dzienniki
             {
                 DataRow r = ((DataRowView)rowView).Row;
 
-                if (koll0 == null || (int)r[koll0] != 0)
+                if (kolumnaPoziomSum == null || (int)r[kolumnaPoziomSum] != 0)
                 {
                     StringBuilder sbWnSym = new StringBuilder();
                     StringBuilder sbWnObr = new StringBuilder();

@@ -247,12 +247,12 @@ namespace Infra.NFK.Rozrachunki
             if (DaneWprowadzoneDSObslugaDowodu != null && DaneWprowadzoneDekret != null && DaneWprowadzoneKonto != null)
             {
                 //Jeżeli podano parametry wejściowe, to ustawia słownik i analitykę z podanego konta
-                XTPKOpis xtake = XTPKOpis.DajObiekt(okres.okresO, DaneWprowadzoneKonto);
+                XTPKOpis xtpk = XTPKOpis.DajObiekt(okres.okresO, DaneWprowadzoneKonto);
                 // When opened for a given document's posting, the dictionary and analytic are
                 // taken from that account and both combos are locked so the user cannot switch
                 // away.
-                DaneWprowadzoneSySlow = xtake.sySlow;
-                DaneWprowadzoneKth = xtake.syAnal;
+                DaneWprowadzoneSySlow = xtpk.sySlow;
+                DaneWprowadzoneKth = xtpk.syAnal;
 
                 cmbLista.ReadOnly = true;
                 cmbLista.TabStop = false;

@@ -298,10 +298,10 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                     }
                     else
                     {
-                        DateTime tmp2 = wiekowanieNaDzien.AddDays(1);
+                        DateTime nastepnyDzien = wiekowanieNaDzien.AddDays(1);
                         // True when the aging date is the last day of its month. Month-end dates
                         // map onto month-end targets in later months.
-                        Boolean czyOstatniDzienMiesiaca = tmp2.Month != wiekowanieNaDzien.Month;
+                        Boolean czyOstatniDzienMiesiaca = nastepnyDzien.Month != wiekowanieNaDzien.Month;
                         if (wartoscOd == 0)
                         {
                             terminOd = wiekowanieNaDzien;
