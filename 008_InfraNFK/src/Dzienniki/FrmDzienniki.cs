@@ -664,10 +664,10 @@
 		
 		private void PrzepiszUporzadkowanieDoParametrow() {
 			// Slots 0 to 3 follow the tab order: postings, documents, registers, register kinds.
-			parametry.UporzadkoawnieDekretyWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[0];
-			parametry.UporzadkoawnieDowodyWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[1];
-			parametry.UporzadkoawnieRejestryWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[2];
-			parametry.UporzadkoawnieRdRejestruWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[3];
+			parametry.UporzadkowanieDekretyWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[0];
+			parametry.UporzadkowanieDowodyWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[1];
+			parametry.UporzadkowanieRejestryWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[2];
+			parametry.UporzadkowanieRdRejestruWprowadzanyDefinicja = zastosowaneUporzadkowanieDefinicja[3];
 		}
 
 		private void PrzepiszWyborKontIDokumentowDoParametrow() {

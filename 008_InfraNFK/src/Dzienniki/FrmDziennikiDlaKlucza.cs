@@ -618,9 +618,9 @@ namespace Infra.NFK.Dzienniki
 
             // Entered orderings go in by fixed slot: 0 postings, 1 documents, 2 registers,
             // matching the designer order of the tabs.
-            parametry.UporzadkoawnieDekretyWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[0];
-            parametry.UporzadkoawnieDowodyWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[1];
-            parametry.UporzadkoawnieRejestryWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[2];
+            parametry.UporzadkowanieDekretyWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[0];
+            parametry.UporzadkowanieDowodyWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[1];
+            parametry.UporzadkowanieRejestryWprowadzanyDefinicja = this.zastosowaneUporzadkowanieDefinicja[2];
             
 
             OdswiezPanelParametrow();

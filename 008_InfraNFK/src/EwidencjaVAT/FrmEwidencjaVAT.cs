@@ -583,11 +583,11 @@ namespace Infra.NFK.EwidencjaVAT
 				parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), UporzadkowanieMetodaEnum.Wprowadzany);
 			}
 			// definicja uporządkowania
-			parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0),
+			parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0),
 				zastosowaneUporzadkowanieDefinicja[0]);
-			parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1),
+			parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1),
 				zastosowaneUporzadkowanieDefinicja[1]);
-			parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2),
+			parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2),
 				zastosowaneUporzadkowanieDefinicja[2]);
 
 			// statusy VAT

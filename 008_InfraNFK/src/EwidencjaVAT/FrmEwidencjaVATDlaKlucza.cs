@@ -276,19 +276,19 @@ namespace Infra.NFK.EwidencjaVAT {
                 if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(0)).HasValue) {
                     parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), UporzadkowanieMetodaEnum.Wprowadzany);
                 }
-                parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
+                parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
             }
             if (ucEwidencjaVAT.DajGridZakladki(1) != null) {
                 if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(1)).HasValue) {
                     parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), UporzadkowanieMetodaEnum.Wprowadzany);
                 }
-                parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
+                parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
             }
             if (ucEwidencjaVAT.DajGridZakladki(2) != null) {
                 if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(2)).HasValue) {
                     parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), UporzadkowanieMetodaEnum.Wprowadzany);
                 }
-                parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
+                parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
             }
 
             // An empty status selection is stored as null, meaning no filter. The array is cloned
@@ -545,19 +545,19 @@ namespace Infra.NFK.EwidencjaVAT {
                     if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(0)).HasValue) {
                         parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), UporzadkowanieMetodaEnum.Wprowadzany);
                     }
-                    parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
+                    parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
                 }
                 if (ucEwidencjaVAT.PokazZakladkeVatRej) {
                     if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(1)).HasValue) {
                         parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), UporzadkowanieMetodaEnum.Wprowadzany);
                     }
-                    parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
+                    parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
                 }
                 if (ucEwidencjaVAT.PokazZakladkeVatRdRej) {
                     if (!parametry.DajUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(2)).HasValue) {
                         parametry.UstawUporzadkowanieMetoda(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), UporzadkowanieMetodaEnum.Wprowadzany);
                     }
-                    parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
+                    parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucEwidencjaVAT.DajRodzajEwVATZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
                 }
 
                 parametry.StatusyVAT = (wybraneStatusyVAT == null || wybraneStatusyVAT.Length == 0) ? null : (StatusVATEnum[])wybraneStatusyVAT.Clone();

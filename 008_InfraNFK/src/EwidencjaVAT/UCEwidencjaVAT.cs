@@ -413,11 +413,11 @@ namespace Infra.NFK.EwidencjaVAT
                     !string.Equals(parametry.UporzadkowanieRdRejestruSymbol, noweParametry.UporzadkowanieRdRejestruSymbol) ||
                     !string.Equals(parametry.UporzadkowanieRdRejestruSymbolPrywatny, noweParametry.UporzadkowanieRdRejestruSymbolPrywatny) ||
                     (int)(parametry.UporzadkowanieFakturyMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) == 0 &&
-                         !string.Equals(parametry.UporzadkoawnieFakturyWprowadzanyDefinicja, noweParametry.UporzadkoawnieFakturyWprowadzanyDefinicja) ||
+                         !string.Equals(parametry.UporzadkowanieFakturyWprowadzanyDefinicja, noweParametry.UporzadkowanieFakturyWprowadzanyDefinicja) ||
                     (int)(parametry.UporzadkowanieRejestryMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) == 0 &&
-                        !string.Equals(parametry.UporzadkoawnieRejestryWprowadzanyDefinicja, noweParametry.UporzadkoawnieRejestryWprowadzanyDefinicja) ||
+                        !string.Equals(parametry.UporzadkowanieRejestryWprowadzanyDefinicja, noweParametry.UporzadkowanieRejestryWprowadzanyDefinicja) ||
                     (int)(parametry.UporzadkowanieRdRejestruMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) == 0 &&
-                        !string.Equals(parametry.UporzadkoawnieRdRejestruWprowadzanyDefinicja, noweParametry.UporzadkoawnieRdRejestruWprowadzanyDefinicja) ||
+                        !string.Equals(parametry.UporzadkowanieRdRejestruWprowadzanyDefinicja, noweParametry.UporzadkowanieRdRejestruWprowadzanyDefinicja) ||
                     !ArrayEquals(parametry.DodatkoweSumyNrKolumnVatFaktury, noweParametry.DodatkoweSumyNrKolumnVatFaktury) ||
                     !ArrayEquals(parametry.DodatkoweSumyNrKolumnVatRej, noweParametry.DodatkoweSumyNrKolumnVatRej) ||
                     !ArrayEquals(parametry.DodatkoweSumyNrKolumnVatRdRej, noweParametry.DodatkoweSumyNrKolumnVatRdRej) ||

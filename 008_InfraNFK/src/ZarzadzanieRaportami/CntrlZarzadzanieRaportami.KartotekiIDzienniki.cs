@@ -764,7 +764,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 else // dziennik wydruk 40
                 {
                     // Otherwise the definition entered directly in the parameters is used.
-                    stosowaneUporzadkowanie = parametry.DajUporzadkoawnieWprowadzanyDefinicja(rodzajDziennika);
+                    stosowaneUporzadkowanie = parametry.DajUporzadkowanieWprowadzanyDefinicja(rodzajDziennika);
                 }
             }
 

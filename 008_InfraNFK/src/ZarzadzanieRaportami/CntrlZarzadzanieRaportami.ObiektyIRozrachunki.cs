@@ -61,7 +61,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 else
                 {
                     //pobierz sortowanie wprowadzone ręcznie
-                    result = parametry.DajUporzadkoawnieWprowadzanyDefinicja(rodzajVat);
+                    result = parametry.DajUporzadkowanieWprowadzanyDefinicja(rodzajVat);
                 }
             }
             return result;

@@ -176,7 +176,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                 }
                 else
                 {
-                    uporzadkowanie = parametry.DajUporzadkoawnieWprowadzanyDefinicja(rodzajRozr);
+                    uporzadkowanie = parametry.DajUporzadkowanieWprowadzanyDefinicja(rodzajRozr);
                 }
             }
 

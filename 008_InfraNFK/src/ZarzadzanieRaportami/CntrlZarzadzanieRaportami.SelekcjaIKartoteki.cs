@@ -737,7 +737,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
                     if (xSort != null) keySortZlozony = xSort.keySortZlozony;                                              // Sprawdzmy czy obiekt istnieje, jak tak to go użyjmy.
                 }
                 else                                                             // Mam wprowadzone Ręcznie
-                    keySortZlozony = parametry.UporzadkoawnieWprowadzanyDefinicja;
+                    keySortZlozony = parametry.UporzadkowanieWprowadzanyDefinicja;
             }
             return keySortZlozony;
         }

@@ -51,23 +51,19 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public UporzadkowanieMetodaEnum? UporzadkowanieDekretyMetoda { get; set; }
         public int UporzadkowanieDekretySymbol { get; set; }
         public bool UporzadkowanieDekretySymbolPrywatny { get; set; }
-        /// <summary>
-        /// The misspelt "Uporzadkoawnie" is part of the public names used by the accessors below.
-        /// Renaming the property means renaming every reference to it as well.
-        /// </summary>
-        public string UporzadkoawnieDekretyWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDekretyWprowadzanyDefinicja { get; set; }
         public UporzadkowanieMetodaEnum? UporzadkowanieDowodyMetoda { get; set; }
         public int UporzadkowanieDowodySymbol { get; set; }
         public bool UporzadkowanieDowodySymbolPrywatny { get; set; }
-        public string UporzadkoawnieDowodyWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDowodyWprowadzanyDefinicja { get; set; }
         public UporzadkowanieMetodaEnum? UporzadkowanieRejestryMetoda { get; set; }
         public int UporzadkowanieRejestrySymbol { get; set; }
         public bool UporzadkowanieRejestrySymbolPrywatny { get; set; }
-        public string UporzadkoawnieRejestryWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieRejestryWprowadzanyDefinicja { get; set; }
         public UporzadkowanieMetodaEnum? UporzadkowanieRdRejestruMetoda { get; set; }
         public int UporzadkowanieRdRejestruSymbol { get; set; }
         public bool UporzadkowanieRdRejestruSymbolPrywatny { get; set; }
-        public string UporzadkoawnieRdRejestruWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieRdRejestruWprowadzanyDefinicja { get; set; }
         public string[] DodatkoweSumyNrKolumnDekrety { get; set; }
         public string[] DodatkoweSumyNrKolumnDowody { get; set; }
         public string[] DodatkoweSumyNrKolumnRejestry { get; set; }
@@ -171,18 +167,18 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>
         /// May return null when no custom sort definition has been entered for the kind.
         /// </summary>
-        public string DajUporzadkoawnieWprowadzanyDefinicja(string rodzajDziennika)
+        public string DajUporzadkowanieWprowadzanyDefinicja(string rodzajDziennika)
         {
             switch (rodzajDziennika)
             {
                 case "DEKRETY":
-                    return UporzadkoawnieDekretyWprowadzanyDefinicja;
+                    return UporzadkowanieDekretyWprowadzanyDefinicja;
                 case "DOWODY":
-                    return UporzadkoawnieDowodyWprowadzanyDefinicja;
+                    return UporzadkowanieDowodyWprowadzanyDefinicja;
                 case "REJESTRY":
-                    return UporzadkoawnieRejestryWprowadzanyDefinicja;
+                    return UporzadkowanieRejestryWprowadzanyDefinicja;
                 case "RDREJESTRU":
-                    return UporzadkoawnieRdRejestruWprowadzanyDefinicja;
+                    return UporzadkowanieRdRejestruWprowadzanyDefinicja;
                 default:
                     throw new ArgumentException("rodzajDziennika");
             }
@@ -191,21 +187,21 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>
         /// Stores the given text without checking it, so null or an empty string is kept as given.
         /// </summary>
-        public void UstawUporzadkoawnieWprowadzanyDefinicja(string rodzajDziennika, string sort)
+        public void UstawUporzadkowanieWprowadzanyDefinicja(string rodzajDziennika, string sort)
         {
             switch (rodzajDziennika)
             {
                 case "DEKRETY":
-                    UporzadkoawnieDekretyWprowadzanyDefinicja = sort;
+                    UporzadkowanieDekretyWprowadzanyDefinicja = sort;
                     break;
                 case "DOWODY":
-                    UporzadkoawnieDowodyWprowadzanyDefinicja = sort;
+                    UporzadkowanieDowodyWprowadzanyDefinicja = sort;
                     break;
                 case "REJESTRY":
-                    UporzadkoawnieRejestryWprowadzanyDefinicja = sort;
+                    UporzadkowanieRejestryWprowadzanyDefinicja = sort;
                     break;
                 case "RDREJESTRU":
-                    UporzadkoawnieRdRejestruWprowadzanyDefinicja = sort;
+                    UporzadkowanieRdRejestruWprowadzanyDefinicja = sort;
                     break;
                 default:
                     throw new ArgumentException("rodzajDziennika");

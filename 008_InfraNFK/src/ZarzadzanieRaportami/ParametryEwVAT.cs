@@ -46,17 +46,17 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// </summary>
         public int UporzadkowanieFakturySymbol { get; set; }
         public bool UporzadkowanieFakturySymbolPrywatny { get; set; }
-        public String UporzadkoawnieFakturyWprowadzanyDefinicja { get; set; }
+        public String UporzadkowanieFakturyWprowadzanyDefinicja { get; set; }
 
         public UporzadkowanieMetodaEnum? UporzadkowanieRejestryMetoda { get; set; }
         public int UporzadkowanieRejestrySymbol { get; set; }
         public bool UporzadkowanieRejestrySymbolPrywatny { get; set; }
-        public String UporzadkoawnieRejestryWprowadzanyDefinicja { get; set; }
+        public String UporzadkowanieRejestryWprowadzanyDefinicja { get; set; }
 
         public UporzadkowanieMetodaEnum? UporzadkowanieRdRejestruMetoda { get; set; }
         public int UporzadkowanieRdRejestruSymbol { get; set; }
         public bool UporzadkowanieRdRejestruSymbolPrywatny { get; set; }
-        public String UporzadkoawnieRdRejestruWprowadzanyDefinicja { get; set; }
+        public String UporzadkowanieRdRejestruWprowadzanyDefinicja { get; set; }
 
         public string[] DodatkoweSumyNrKolumnVatFaktury { get; set; }
         public string[] DodatkoweSumyNrKolumnVatRej { get; set; }
@@ -147,31 +147,31 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// Keys match exactly and are case sensitive, so "vatrej" throws rather than falling back
         /// to a default.
         /// </summary>
-        public String DajUporzadkoawnieWprowadzanyDefinicja(string  rodzajEwVAT)
+        public String DajUporzadkowanieWprowadzanyDefinicja(string  rodzajEwVAT)
         {
             switch (rodzajEwVAT)
             {
                 case "VatFaktury":
-                    return UporzadkoawnieFakturyWprowadzanyDefinicja;
+                    return UporzadkowanieFakturyWprowadzanyDefinicja;
                 case "VatRej":
-                    return UporzadkoawnieRejestryWprowadzanyDefinicja;
+                    return UporzadkowanieRejestryWprowadzanyDefinicja;
                 case "VatRdRej":
-                    return UporzadkoawnieRdRejestruWprowadzanyDefinicja;
+                    return UporzadkowanieRdRejestruWprowadzanyDefinicja;
             }
             throw new ArgumentException("rodzajEwVAT");
         }
-        public void UstawUporzadkoawnieWprowadzanyDefinicja(string  rodzajEwVAT, String  sort)
+        public void UstawUporzadkowanieWprowadzanyDefinicja(string  rodzajEwVAT, String  sort)
         {
             switch (rodzajEwVAT)
             {
                 case "VatFaktury":
-                    UporzadkoawnieFakturyWprowadzanyDefinicja = sort;
+                    UporzadkowanieFakturyWprowadzanyDefinicja = sort;
                     break;
                 case "VatRej":
-                    UporzadkoawnieRejestryWprowadzanyDefinicja = sort;
+                    UporzadkowanieRejestryWprowadzanyDefinicja = sort;
                     break;
                 case "VatRdRej":
-                    UporzadkoawnieRdRejestruWprowadzanyDefinicja = sort;
+                    UporzadkowanieRdRejestruWprowadzanyDefinicja = sort;
                     break;
                 default:
                     throw new ArgumentException("rodzajEwVAT");

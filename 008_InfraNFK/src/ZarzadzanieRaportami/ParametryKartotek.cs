@@ -32,7 +32,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public int UporzadkowanieSymbol { get; set; }
         public bool UporzadkowanieSymbolPrywatny { get; set; }
         /// <summary>Uporządkowanie wprowadzone (klucz sortowania złożonego).</summary>
-        public string UporzadkoawnieWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieWprowadzanyDefinicja { get; set; }
         /// <summary>Kolumny, na zmianie których drukowane są sumy pośrednie.</summary>
         public string[] DodatkoweSumyNrKolumn { get; set; }
         public bool PokazTylkoSumy { get; set; }

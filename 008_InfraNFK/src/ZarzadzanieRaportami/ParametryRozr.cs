@@ -157,7 +157,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public bool UporzadkowanieDekretyRozliczaneSymbolPrywatny { get; set; }
 
         // Wprowadzana definicja sortowania
-        public string UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDekretyRozliczaneWprowadzanyDefinicja { get; set; }
 
         // Metoda uporządkowania
         public UporzadkowanieMetodaEnum? UporzadkowanieDekretyRozliczajaceMetoda { get; set; }
@@ -169,7 +169,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public bool UporzadkowanieDekretyRozliczajaceSymbolPrywatny { get; set; }
 
         // Wprowadzana definicja sortowania
-        public string UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDekretyRozliczajaceWprowadzanyDefinicja { get; set; }
 
         // Metoda uporządkowania
         public UporzadkowanieMetodaEnum? UporzadkowanieDekretyKsiegowoMetoda { get; set; }
@@ -181,7 +181,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public bool UporzadkowanieDekretyKsiegowoSymbolPrywatny { get; set; }
 
         // Wprowadzana definicja sortowania
-        public string UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDekretyKsiegowoWprowadzanyDefinicja { get; set; }
 
         // Metoda uporządkowania
         public UporzadkowanieMetodaEnum? UporzadkowanieDekretyRaportowoMetoda { get; set; }
@@ -193,7 +193,7 @@ namespace Infra.NFK.ZarzadzanieRaportami
         public bool UporzadkowanieDekretyRaportowoSymbolPrywatny { get; set; }
 
         // Wprowadzana definicja sortowania
-        public string UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja { get; set; }
+        public string UporzadkowanieDekretyRaportowoWprowadzanyDefinicja { get; set; }
 
         // Dodatkowe sumy dla kolumn w dekretach rozliczanych
         public string[] DodatkoweSumyNrKolumnDekretyRozliczane { get; set; }
@@ -316,18 +316,18 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>
         /// Returns the entered sort definition for the variant, or null when none was stored.
         /// </summary>
-        public string DajUporzadkoawnieWprowadzanyDefinicja(string rodzajRozr)
+        public string DajUporzadkowanieWprowadzanyDefinicja(string rodzajRozr)
         {
             switch (rodzajRozr)
             {
                 case "RAP_FAKTUR":
-                    return this.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja;
+                    return this.UporzadkowanieDekretyRozliczaneWprowadzanyDefinicja;
                 case "RAP_ZAPLAT":
-                    return this.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja;
+                    return this.UporzadkowanieDekretyRozliczajaceWprowadzanyDefinicja;
                 case "KSIEGOWO":
-                    return this.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja;
+                    return this.UporzadkowanieDekretyKsiegowoWprowadzanyDefinicja;
                 case "RAPORT":
-                    return this.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja;
+                    return this.UporzadkowanieDekretyRaportowoWprowadzanyDefinicja;
                 default:
                     throw new ArgumentException("rodzajRozr");
             }
@@ -336,21 +336,21 @@ namespace Infra.NFK.ZarzadzanieRaportami
         /// <summary>
         /// Stores the text as given, including null or empty, without any check of its content.
         /// </summary>
-        public void UstawUporzadkoawnieWprowadzanyDefinicja(string rodzajRozr, string sort)
+        public void UstawUporzadkowanieWprowadzanyDefinicja(string rodzajRozr, string sort)
         {
             switch (rodzajRozr)
             {
                 case "RAP_FAKTUR":
-                    this.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja = sort;
+                    this.UporzadkowanieDekretyRozliczaneWprowadzanyDefinicja = sort;
                     return;
                 case "RAP_ZAPLAT":
-                    this.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja = sort;
+                    this.UporzadkowanieDekretyRozliczajaceWprowadzanyDefinicja = sort;
                     return;
                 case "KSIEGOWO":
-                    this.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja = sort;
+                    this.UporzadkowanieDekretyKsiegowoWprowadzanyDefinicja = sort;
                     return;
                 case "RAPORT":
-                    this.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja = sort;
+                    this.UporzadkowanieDekretyRaportowoWprowadzanyDefinicja = sort;
                     return;
                 default:
                     throw new ArgumentException("rodzajRozr");

@@ -325,7 +325,7 @@ namespace Infra.Tests.P008
                     RejestrSprzedazyZakupu = RejestrSZEnum.RejestrSprzedazy, WariantWydruku = WariantWydrukuVATEnum.PodatkowyWszystkie,
                     StatusDokumentow = new[] { StatusDokumentowEnum.Zaksiegowany, StatusDokumentowEnum.ZaksiegowanyMcZamkniety },
                     WzorzecPrezentacjiFaktury = wzorzec,
-                    UporzadkowanieFakturyMetoda = UporzadkowanieMetodaEnum.Wprowadzany, UporzadkoawnieFakturyWprowadzanyDefinicja = "[5] ASC, [11] ASC",
+                    UporzadkowanieFakturyMetoda = UporzadkowanieMetodaEnum.Wprowadzany, UporzadkowanieFakturyWprowadzanyDefinicja = "[5] ASC, [11] ASC",
                     DodatkoweSumyNrKolumnVatFaktury = new[] { "5" }
                 };
                 var ewidencja = new UCEwidencjaVAT { Dock = DockStyle.Fill };

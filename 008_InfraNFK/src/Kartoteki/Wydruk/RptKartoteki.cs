@@ -197,7 +197,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             parametryRaportuSumaKonta = (ParametryKartotek)parametry.Clone();
             {
                 parametryRaportuSumaKonta.UporzadkowanieMetoda = UporzadkowanieMetodaEnum.Wprowadzany;
-                parametryRaportuSumaKonta.UporzadkoawnieWprowadzanyDefinicja = ds.DekretyKonta.KontoPrezentacjaColumn.ColumnName;
+                parametryRaportuSumaKonta.UporzadkowanieWprowadzanyDefinicja = ds.DekretyKonta.KontoPrezentacjaColumn.ColumnName;
                 parametryRaportuSumaKonta.DodatkoweSumyNrKolumn = new string[] { ds.DekretyKonta.KontoPrezentacjaColumn.ColumnName, };
             }
             parametryRaportuSumaKontaZaOkres = (ParametryKartotek)parametry.Clone();
@@ -207,7 +207,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             parametryRaportuSumaZestawienia = (ParametryKartotek)parametry.Clone();
             {
                 parametryRaportuSumaZestawienia.UporzadkowanieMetoda = UporzadkowanieMetodaEnum.Wprowadzany;
-                parametryRaportuSumaZestawienia.UporzadkoawnieWprowadzanyDefinicja = ds.DekretyKonta.CustNazwaSumyColumn.ColumnName;
+                parametryRaportuSumaZestawienia.UporzadkowanieWprowadzanyDefinicja = ds.DekretyKonta.CustNazwaSumyColumn.ColumnName;
                 parametryRaportuSumaZestawienia.DodatkoweSumyNrKolumn = new string[] { ds.DekretyKonta.CustNazwaSumyColumn.ColumnName, };
             }
             // The header text of the sum-name column becomes the title of each grand-total block.
@@ -921,7 +921,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
                     }
                 }
                 kolumny = poleSortowania.ToArray();
-                SortZlozonyNarzedzia.ZastosujSortowanieZSortStringBindingSource(parametryRaportu.UporzadkoawnieWprowadzanyDefinicja, kolumny);
+                SortZlozonyNarzedzia.ZastosujSortowanieZSortStringBindingSource(parametryRaportu.UporzadkowanieWprowadzanyDefinicja, kolumny);
 
                 pozostaleOpcjeWspolne.Append(SortZlozonyNarzedzia.DajSortStringPrezentacja(kolumny));
             }

@@ -395,10 +395,10 @@ namespace Infra.NFK.Rozrachunki.Kartoteki {
           parametry.UstawUporzadkowanieMetoda(ucKartotekiRozr.DajRodzajRozrZakladki(2), UporzadkowanieMetodaEnum.Wprowadzany);
         if (parametry.DajUporzadkowanieMetoda(ucKartotekiRozr.DajRodzajRozrZakladki(3)) == null)
           parametry.UstawUporzadkowanieMetoda(ucKartotekiRozr.DajRodzajRozrZakladki(3), UporzadkowanieMetodaEnum.Wprowadzany);
-        parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
-        parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
-        parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
-        parametry.UstawUporzadkoawnieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(3), zastosowaneUporzadkowanieDefinicja[3]);
+        parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(0), zastosowaneUporzadkowanieDefinicja[0]);
+        parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(1), zastosowaneUporzadkowanieDefinicja[1]);
+        parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(2), zastosowaneUporzadkowanieDefinicja[2]);
+        parametry.UstawUporzadkowanieWprowadzanyDefinicja(ucKartotekiRozr.DajRodzajRozrZakladki(3), zastosowaneUporzadkowanieDefinicja[3]);
         #endregion
 
         ucKartotekiRozr.Parametry = parametry;

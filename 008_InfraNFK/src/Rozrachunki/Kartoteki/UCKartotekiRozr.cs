@@ -564,13 +564,13 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                     && this.parametry.UporzadkowanieDekretyRozliczaneSymbol == noweParametry.UporzadkowanieDekretyRozliczaneSymbol
                     && this.parametry.UporzadkowanieDekretyRozliczaneSymbolPrywatny == noweParametry.UporzadkowanieDekretyRozliczaneSymbolPrywatny
                     && ((this.parametry.UporzadkowanieDekretyKsiegowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
-                        || string.Equals(this.parametry.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyKsiegowoWprowadzanyDefinicja))
+                        || string.Equals(this.parametry.UporzadkowanieDekretyKsiegowoWprowadzanyDefinicja, noweParametry.UporzadkowanieDekretyKsiegowoWprowadzanyDefinicja))
                     && ((this.parametry.UporzadkowanieDekretyRaportowoMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
-                        || string.Equals(this.parametry.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRaportowoWprowadzanyDefinicja))
+                        || string.Equals(this.parametry.UporzadkowanieDekretyRaportowoWprowadzanyDefinicja, noweParametry.UporzadkowanieDekretyRaportowoWprowadzanyDefinicja))
                     && ((this.parametry.UporzadkowanieDekretyRozliczajaceMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
-                        || string.Equals(this.parametry.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRozliczajaceWprowadzanyDefinicja))
+                        || string.Equals(this.parametry.UporzadkowanieDekretyRozliczajaceWprowadzanyDefinicja, noweParametry.UporzadkowanieDekretyRozliczajaceWprowadzanyDefinicja))
                     && ((this.parametry.UporzadkowanieDekretyRozliczaneMetoda ?? UporzadkowanieMetodaEnum.WgDefinicji) != UporzadkowanieMetodaEnum.Wprowadzany
-                        || string.Equals(this.parametry.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja, noweParametry.UporzadkoawnieDekretyRozliczaneWprowadzanyDefinicja))
+                        || string.Equals(this.parametry.UporzadkowanieDekretyRozliczaneWprowadzanyDefinicja, noweParametry.UporzadkowanieDekretyRozliczaneWprowadzanyDefinicja))
                     && this.ArrayEquals(this.parametry.DodatkoweSumyNrKolumnDekretyKsiegowo, noweParametry.DodatkoweSumyNrKolumnDekretyKsiegowo)
                     && this.ArrayEquals(this.parametry.DodatkoweSumyNrKolumnDekretyRaportowo, noweParametry.DodatkoweSumyNrKolumnDekretyRaportowo)
                     && this.ArrayEquals(this.parametry.DodatkoweSumyNrKolumnDekretyRozliczajace, noweParametry.DodatkoweSumyNrKolumnDekretyRozliczajace)

@@ -268,7 +268,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                 //obiekt sortowania nie jest przekazywany przez parametry - jeżeli metoda sortowania jest ustawiona, to ustaw ją na "wprowadzany"
                 if (parametry.DajUporzadkowanieMetoda(RodzajRozrUporzadkowanieParametry) != null)
                     parametry.UstawUporzadkowanieMetoda(RodzajRozrUporzadkowanieParametry, UporzadkowanieMetodaEnum.Wprowadzany);
-                parametry.UstawUporzadkoawnieWprowadzanyDefinicja(RodzajRozrUporzadkowanieParametry, zastosowaneUporzadkowanieDefinicja);
+                parametry.UstawUporzadkowanieWprowadzanyDefinicja(RodzajRozrUporzadkowanieParametry, zastosowaneUporzadkowanieDefinicja);
                 string syWalRozl;
                 bool czyWalutaPrzeliczeniowa;
 

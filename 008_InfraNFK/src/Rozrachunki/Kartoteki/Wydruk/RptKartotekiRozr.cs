@@ -885,7 +885,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             parametryRaportu.UstawUporzadkowanieMetoda(
                 rodzajRozr,
                 NFK.ZarzadzanieRaportami.UporzadkowanieMetodaEnum.Wprowadzany );
-            parametryRaportu.UstawUporzadkoawnieWprowadzanyDefinicja(rodzajRozr, nowyWzorzecSortowania);
+            parametryRaportu.UstawUporzadkowanieWprowadzanyDefinicja(rodzajRozr, nowyWzorzecSortowania);
 
             return parametryRaportu;
         }
@@ -980,7 +980,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             }
             #endregion
 
-            string sortWgParametrow = parametryRozr.DajUporzadkoawnieWprowadzanyDefinicja(rodzajRozr);
+            string sortWgParametrow = parametryRozr.DajUporzadkowanieWprowadzanyDefinicja(rodzajRozr);
             string sortString = cntrl.DajSortowanieDoZastosowania( sortWgParametrow );
             // The sort must be in place before WyliczSumy. The sums are calculated over this view.
             dtWybor.DefaultView.Sort = sortString;
