@@ -240,7 +240,7 @@ namespace Infra.NFK.Dzienniki
                 //Poszukanie adekwatnej nowej kolumny, po numerze funkcji (tu jeszcze jako cyfra, potem dopiero zamiana na nazwe.)
                 foreach (DataColumn kolumnaWNowejTabeli in ds.DajTabeleDlaRodzajuDziennika(rodzajDziennika).Columns)
                 {
-                    if (kolumnaWNowejTabeli.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna)
+                    if (kolumnaWNowejTabeli.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna)
                     && kolumnaWNowejTabeli.ExtendedProperties.ContainsKey(DSDzienniki.KluczFunkcje))
                     {
                         //Moze w tle jest wiecej niz jedna funkcja.
@@ -347,7 +347,7 @@ namespace Infra.NFK.Dzienniki
             List<KolumnaSortowania> listaKolumnSortowania = new List<KolumnaSortowania>();
             foreach (DataColumn kolumnaWzorca in ds.DajTabeleDlaRodzajuDziennika(rodzajDziennika).Columns)
             {
-                if (kolumnaWzorca.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (kolumnaWzorca.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     string nazwaPelna = (string)kolumnaWzorca.ExtendedProperties[DSDzienniki.KluczKolumnaNazwaPelna];
 
@@ -407,7 +407,7 @@ namespace Infra.NFK.Dzienniki
             //Jesli cos bylo zainicjowane to usuwam dynamiczne kolumny.
             foreach (DataColumn kolumna in dt.Columns.Cast<DataColumn>().ToArray()) //TOARRAY z powodu iteracji i zmiany enumeratora
             {
-                if (kolumna.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (kolumna.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     dt.Columns.Remove(kolumna);
                 }
@@ -484,7 +484,7 @@ namespace Infra.NFK.Dzienniki
                 string colName = System.String.Join(Environment.NewLine, wzorzecKolumny.Wiersze.Select(w => (w.DzFunNzRaport1 + Environment.NewLine + w.DzFunNzRaport2).Trim()));
                 string funName = System.String.Join(Environment.NewLine, wzorzecKolumny.Wiersze.Select(w => w.DzFunFunkcjaNz));
 
-                kolumnaDyna.ExtendedProperties.Add(DSDzienniki.KluczKolumnaDymaniczna, true);
+                kolumnaDyna.ExtendedProperties.Add(DSDzienniki.KluczKolumnaDynamiczna, true);
                 kolumnaDyna.ExtendedProperties.Add(DSDzienniki.KluczKolumnaNazwa, colName);
                 kolumnaDyna.ExtendedProperties.Add(DSDzienniki.KluczKolumnaNazwaPelna, funName);
                 // The function numbers are stored in print row order. Every later lookup by "first
@@ -995,7 +995,7 @@ namespace Infra.NFK.Dzienniki
             // already set.
             foreach (DataColumn koll in ds.Dekrety.Columns)
             {
-                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     short[] funkcje = (short[])koll.ExtendedProperties[DSDzienniki.KluczFunkcje];
                     bool czyStringDlaKolumnySumujacej = koll.DataType == typeof(string);
@@ -1587,7 +1587,7 @@ namespace Infra.NFK.Dzienniki
             //Kolumny dynamiczne - sumy do dziennika dowodów.
             foreach (DataColumn koll in ds.Dowody.Columns)
             {
-                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     // Text values come from the document, not from the posting. They are written
                     // once, from the first posting of the document.
@@ -1941,7 +1941,7 @@ namespace Infra.NFK.Dzienniki
             //Kolumny dynamiczne - sumy do dziennika rejestrów.
             foreach (DataColumn koll in ds.Rejestry.Columns)
             {
-                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     if (koll.DataType == typeofString && czyNowy == false)
                     {
@@ -2173,7 +2173,7 @@ namespace Infra.NFK.Dzienniki
             //Kolumny dynamiczne - sumy do dziennika rodzajów rejestrów.
             foreach (DataColumn koll in ds.RdRejestru.Columns)
             {
-                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (koll.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     if (koll.DataType == typeofString && czyNowy == false)
                     {
@@ -2315,7 +2315,7 @@ namespace Infra.NFK.Dzienniki
             //Przeszukujemy kolumny dynamiczne i znajdujemy te, ktorej jedyna funkcja to funkcja roznicy.
             foreach (DataColumn kol in dt.Columns)
             {
-                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     short[] kolFunkcje = (short[])kol.ExtendedProperties[DSDzienniki.KluczFunkcje];
                     // A column that mixes the difference with other functions is left alone. Only
@@ -2419,7 +2419,7 @@ namespace Infra.NFK.Dzienniki
             //Przeszukujemy kolumny dynamiczne z jedną funkcją i znajdujemy te, ktore odpowiadaja wskazanym funkcjom.
             foreach (DataColumn kol in dt.Columns)
             {
-                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     short[] kolFunkcje = (short[])kol.ExtendedProperties[DSDzienniki.KluczFunkcje];
                     if (kolFunkcje.Length == 1)
@@ -2823,7 +2823,7 @@ namespace Infra.NFK.Dzienniki
             for (int i = 0; i < collsZrodlo.Count; i++)
             {
                 DataColumn kolZrodlo = collsZrodlo[i];
-                if (kolZrodlo.DataType == typeof(decimal) && !zrodlo.IsNull(kolZrodlo) && (kolZrodlo.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna) || kolZrodlo.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDopisanaWaluty)))
+                if (kolZrodlo.DataType == typeof(decimal) && !zrodlo.IsNull(kolZrodlo) && (kolZrodlo.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna) || kolZrodlo.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDopisanaWaluty)))
                 {
                     if (strona != null)
                     {

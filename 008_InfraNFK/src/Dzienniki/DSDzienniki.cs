@@ -10,7 +10,7 @@ namespace Infra.NFK.Dzienniki
     public partial class DSDzienniki
     {
         /// <summary>Klucz ExtendedProperties: kolumna dodana wg wzorca (usuwana przy zmianie wzorca).</summary>
-        public const string KluczKolumnaDymaniczna = "KolumnaDynamiczna";
+        public const string KluczKolumnaDynamiczna = "KolumnaDynamiczna";
         /// <summary>Klucz ExtendedProperties: opis kolumny (nagłówek wydruku).</summary>
         public const string KluczKolumnaNazwa = "KolumnaNazwa";
         /// <summary>Klucz ExtendedProperties: nazwy funkcji kolumny.</summary>

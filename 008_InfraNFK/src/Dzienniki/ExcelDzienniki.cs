@@ -106,7 +106,7 @@ namespace Infra.NFK.Dzienniki
             // EksportujWierszDanych.
             foreach (DataColumn c in ds.DajTabeleDlaRodzajuDziennika(this.rodzajDziennika).Columns)
             {
-                if (c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     XLStyle styl = stylTekst;
 
@@ -243,7 +243,7 @@ namespace Infra.NFK.Dzienniki
             int sk = 0;
             foreach (DataColumn c in ds.DajTabeleDlaRodzajuDziennika(this.rodzajDziennika).Columns)
             {
-                if (c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                 {
                     int liczba = 1;
                     if (c.ExtendedProperties.ContainsKey(DSDzienniki.KluczFunkcje))

@@ -142,7 +142,7 @@ namespace Infra.NFK.Dzienniki
                 {
                     Column c = dg.Cols.Contains(kol.ColumnName) ? dg.Cols[kol.ColumnName] : null;
                     if (c == null) continue;
-                    bool dynamiczna = kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna);
+                    bool dynamiczna = kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna);
                     c.Visible = dynamiczna;
                     if (dynamiczna)
                     {
@@ -172,7 +172,7 @@ namespace Infra.NFK.Dzienniki
             Dictionary<string, string> wynik = new Dictionary<string, string>();
             if (ds == null) return wynik;
             foreach (DataColumn kol in ds.DajTabeleDlaRodzajuDziennika(rodzajDziennika).Columns)
-                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                     wynik[kol.ColumnName] = kol.ExtendedProperties[DSDzienniki.KluczKolumnaNazwa] as string ?? kol.ColumnName;
             return wynik;
         }

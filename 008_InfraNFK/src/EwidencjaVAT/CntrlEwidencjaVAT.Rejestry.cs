@@ -251,7 +251,7 @@ namespace Infra.NFK.EwidencjaVAT
         {
             UtworzKolumnyFunkcji(ds);
             DataTable tabela = ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT);
-            foreach (DataColumn c in tabela.Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna)).ToList())
+            foreach (DataColumn c in tabela.Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDynamiczna)).ToList())
                 tabela.Columns.Remove(c);
             foreach (var kolumna in DajKolumnyWzorca(parametry, rodzajEwVAT))
             {
@@ -260,7 +260,7 @@ namespace Infra.NFK.EwidencjaVAT
                     continue;
                 Type typ = funkcje.Length == 1 ? tabela.Columns[funkcje[0].ToString()].DataType : typeof(string);
                 DataColumn c = tabela.Columns.Add("W" + kolumna.Item1, typ);
-                c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaDymaniczna] = true;
+                c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaDynamiczna] = true;
                 c.ExtendedProperties[DSEwidencjaVAT.KluczFunkcje] = funkcje;
                 c.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaNazwa] = kolumna.Item3;
                 if (funkcje.Length > 1 && funkcje.All(f => tabela.Columns[f.ToString()].DataType == typeof(decimal)))
@@ -384,7 +384,7 @@ namespace Infra.NFK.EwidencjaVAT
             tabela.DefaultView.RowFilter = oryginalnyFiltr;
 
             string[] kwoty = DajKolumnyKtoreMoznaSumowacDodatkoweSumy(ds, rodzajEwVAT)
-                .Where(k => !tabela.Columns[k].ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna)).ToArray();
+                .Where(k => !tabela.Columns[k].ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDynamiczna)).ToArray();
             Dictionary<int, decimal[]> sumy = poziomy.ToDictionary(j => j, j => new decimal[kwoty.Length]);
             List<DataRow> noweSumy = new List<DataRow>();
             for (int i = 0; i < wiersze.Count; i++)

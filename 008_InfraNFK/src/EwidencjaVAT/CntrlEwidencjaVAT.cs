@@ -196,7 +196,7 @@ namespace Infra.NFK.EwidencjaVAT
         public void UtworzKolumnyWartosciSumyZbiorczeVAT(ParametrySumyZbiorczeVAT parametry, DSSumyZbiorczeVAT ds)
         {
             ds.FKVatSumy.Clear();
-            foreach (DataColumn c in ds.FKVatSumy.Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna)).ToList())
+            foreach (DataColumn c in ds.FKVatSumy.Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna)).ToList())
                 ds.FKVatSumy.Columns.Remove(c);
 
             FKVatSumyWzorzec w = parametry.WzorzecSumyVAT;
@@ -210,7 +210,7 @@ namespace Infra.NFK.EwidencjaVAT
                 {
                     DataColumn c = ds.FKVatSumy.Columns.Add(o.Kod + "_" + rodzaj, typeof(decimal));
                     c.DefaultValue = 0m;
-                    c.ExtendedProperties[DSSumyZbiorczeVAT.KluczKolumnaDymaniczna] = true;
+                    c.ExtendedProperties[DSSumyZbiorczeVAT.KluczKolumnaDynamiczna] = true;
                     c.ExtendedProperties[DSSumyZbiorczeVAT.KluczOpisOkresu] = o.Opis;
                     c.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto] = rodzaj;
                     c.ExtendedProperties[DSSumyZbiorczeVAT.KluczPrzedzialCzasu] = o.Przedzial;
@@ -223,7 +223,7 @@ namespace Infra.NFK.EwidencjaVAT
         {
             foreach (DataColumn c in ds.FKVatSumy.Columns)
             {
-                if (!c.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna)
+                if (!c.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna)
                     || (string)c.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto] != nettoVatBrutto)
                     continue;
                 var p = (PrzedzialCzasu)c.ExtendedProperties[DSSumyZbiorczeVAT.KluczPrzedzialCzasu];

@@ -12,7 +12,7 @@ namespace Infra.NFK.EwidencjaVAT
     public partial class DSEwidencjaVAT
     {
         /// <summary>Kolumna dodana wg wzorca wydruku (wartość: true)</summary>
-        public const string KluczKolumnaDymaniczna = "KolumnaDynamiczna";
+        public const string KluczKolumnaDynamiczna = "KolumnaDynamiczna";
         /// <summary>Numery funkcji kolumny wzorca, po jednej na wiersz wydruku (wartość: short[])</summary>
         public const string KluczFunkcje = "Funkcje";
         /// <summary>Tytuł kolumny wzorca (wartość: string)</summary>

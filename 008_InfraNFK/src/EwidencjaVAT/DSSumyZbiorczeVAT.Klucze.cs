@@ -8,7 +8,7 @@ namespace Infra.NFK.EwidencjaVAT
     public partial class DSSumyZbiorczeVAT
     {
         /// <summary>Kolumna kwoty okresu (wartość: true)</summary>
-        public const string KluczKolumnaDymaniczna = "KolumnaDynamiczna";
+        public const string KluczKolumnaDynamiczna = "KolumnaDynamiczna";
         /// <summary>Opis okresu kolumny, np. "2024/01" (wartość: string)</summary>
         public const string KluczOpisOkresu = "OpisOkresu";
         /// <summary>Rodzaj kwoty kolumny: WartoscNetto, WartoscVat albo WartoscBrutto</summary>

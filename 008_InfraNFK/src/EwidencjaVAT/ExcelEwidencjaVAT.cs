@@ -122,12 +122,12 @@ namespace Infra.NFK.EwidencjaVAT
             arkuszDane.Rows[0].Height = PixelsToTwips( 60 );
 
             int kolumnaExcel = 0;
-            // Only columns flagged with KluczKolumnaDymaniczna get a sheet column. kolumnaExcel
+            // Only columns flagged with KluczKolumnaDynamiczna get a sheet column. kolumnaExcel
             // therefore counts flagged columns, not DataColumn ordinals. EksportujWierszDanych
             // walks the same columns with the same test, which keeps headers and values aligned.
             foreach( DataColumn col in ds.DajTabeleDlaRodzajuEwVat( rodzajEwVAT ).Columns )
             {
-                if( col.ExtendedProperties.ContainsKey( DSEwidencjaVAT.KluczKolumnaDymaniczna ) )
+                if( col.ExtendedProperties.ContainsKey( DSEwidencjaVAT.KluczKolumnaDynamiczna ) )
                 {
                     XLStyle style = styleStandard;
 
@@ -287,7 +287,7 @@ namespace Infra.NFK.EwidencjaVAT
             int kolumnaExcel = 0;
             foreach( DataColumn col in ds.DajTabeleDlaRodzajuEwVat( rodzajEwVAT ).Columns )
             {
-                if( col.ExtendedProperties.ContainsKey( DSEwidencjaVAT.KluczKolumnaDymaniczna ) )
+                if( col.ExtendedProperties.ContainsKey( DSEwidencjaVAT.KluczKolumnaDynamiczna ) )
                 {
                     int maxNumerWierszaKolumna = 1;
 

@@ -97,41 +97,41 @@ namespace Infra.NFK.EwidencjaVAT
             // The expression "Parent.X" only resolves when FKVatSumy has exactly one parent
             // relation. The new column reuses the parent column's name and type.
             DataColumn obColumn = ds.FKVatSumy.Columns.Add( ds.FKVatSumyWzorzec.ExprObOdColumn.ColumnName, ds.FKVatSumyWzorzec.ExprObOdColumn.DataType, "Parent." + ds.FKVatSumyWzorzec.ExprObOdColumn.ColumnName );
-            obColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            obColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             obColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Obowiązuje od" );
             // Places the start-date column right after the definition column. For example, if idx
             // is 3, it becomes 4 and the name column becomes 5.
             obColumn.SetOrdinal( idx + 1 );
 
             DataColumn nzColumn = ds.FKVatSumy.Columns.Add( ds.FKVatSumyWzorzec.NzWzorcaColumn.ColumnName, ds.FKVatSumyWzorzec.NzWzorcaColumn.DataType, "Parent." + ds.FKVatSumyWzorzec.NzWzorcaColumn.ColumnName );
-            nzColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            nzColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             nzColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Nazwa" );
             nzColumn.SetOrdinal( idx + 2 );
 
             // The definition column is flagged after the new columns have been inserted, so it
             // keeps its place before them.
             DataColumn definicjaColumn = ds.FKVatSumy.WzorzecSumyVatColumn;
-            definicjaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            definicjaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             definicjaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Definicja" );
 
             DataColumn symbolsumyColumn = ds.FKVatSumy.SySumyVatColumn;
-            symbolsumyColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            symbolsumyColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             symbolsumyColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Symbol sumy" );
 
             DataColumn jakivatColumn = ds.FKVatSumy.ExprJakiVatColumn;
-            jakivatColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            jakivatColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             jakivatColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Jaki VAT" );
 
             DataColumn lpColumn = ds.FKVatSumy.CustPrezLpColumn;
-            lpColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            lpColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             lpColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Lp" );
 
             DataColumn symbolColumn = ds.FKVatSumy.CustPrezSymbolColumn;
-            symbolColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            symbolColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             symbolColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Symbol" );
 
             DataColumn nazwaColumn = ds.FKVatSumy.CustPrezNazwaColumn;
-            nazwaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna, true );
+            nazwaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna, true );
             // Both this column and nzColumn are headed "Nazwa", so the sheet shows two columns
             // with the same header.
             nazwaColumn.ExtendedProperties.Add( DSSumyZbiorczeVAT.KluczOpisOkresu, "Nazwa" );
@@ -171,7 +171,7 @@ namespace Infra.NFK.EwidencjaVAT
             int kolumnaExcel = 0;
             foreach( DataColumn col in ds.FKVatSumy.Columns )
             {
-                if( col.ExtendedProperties.ContainsKey( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna ) )
+                if( col.ExtendedProperties.ContainsKey( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna ) )
                 {
                     XLStyle style = styleStandard;
 
@@ -328,7 +328,7 @@ namespace Infra.NFK.EwidencjaVAT
             int kolumnaExcel = 0;
             foreach( DataColumn col in ds.FKVatSumy.Columns )
             {
-                if( col.ExtendedProperties.ContainsKey( DSSumyZbiorczeVAT.KluczKolumnaDymaniczna ) )
+                if( col.ExtendedProperties.ContainsKey( DSSumyZbiorczeVAT.KluczKolumnaDynamiczna ) )
                 {
                     // Eksport danych
                     if( !wiersz.IsNull( col ) )

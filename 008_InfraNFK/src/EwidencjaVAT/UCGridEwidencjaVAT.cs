@@ -197,7 +197,7 @@ namespace Infra.NFK.EwidencjaVAT
                 Column kolumna = dgEwidencja.Cols[c];
                 kolumna.AllowEditing = kolumna.Name == KolumnaAkcji;   // edytowalna (z przyciskiem) jest tylko komórka akcji
                 DataColumn dc = !string.IsNullOrEmpty(kolumna.Name) && tabela.Columns.Contains(kolumna.Name) ? tabela.Columns[kolumna.Name] : null;
-                kolumna.Visible = dc != null && dc.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna);
+                kolumna.Visible = dc != null && dc.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDynamiczna);
                 if (!kolumna.Visible)
                     continue;
                 kolumna.Caption = (string)dc.ExtendedProperties[DSEwidencjaVAT.KluczKolumnaNazwa];

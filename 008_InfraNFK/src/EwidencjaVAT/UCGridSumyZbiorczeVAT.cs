@@ -329,7 +329,7 @@ namespace Infra.NFK.EwidencjaVAT
             // dodajemy kolumny dynamiczne
             foreach (System.Data.DataColumn dataColKwota in ds.FKVatSumy.Columns)
             {
-                if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna))
+                if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna))
                 {
                     string okresOpis = (string)dataColKwota.ExtendedProperties[DSSumyZbiorczeVAT.KluczOpisOkresu];
                     string nettoVatBrutto = (string)dataColKwota.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto];
@@ -443,7 +443,7 @@ namespace Infra.NFK.EwidencjaVAT
                         foreach (System.Data.DataColumn dataColKwota in ds.FKVatSumy.Columns)
                         {
                             // Null cells are skipped, so an empty amount adds 0.
-                            if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna) && !sumaRow.IsNull(dataColKwota))
+                            if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna) && !sumaRow.IsNull(dataColKwota))
                             {
                                 string nettoVatBrutto = (string)dataColKwota.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto];
                                 // All netto columns of all periods add into one figure. For
@@ -478,7 +478,7 @@ namespace Infra.NFK.EwidencjaVAT
             wierszRazem.Row[ds.FKVatSumy.CustPrezNazwaColumn.ColumnName] = "Razem VAT " + jakiVat.ToLower();
             foreach (System.Data.DataColumn dataColKwota in ds.FKVatSumy.Columns)
             {
-                if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna))
+                if (dataColKwota.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna))
                 {
                     decimal s = 0;
                     string nettoVatBrutto = (string)dataColKwota.ExtendedProperties[DSSumyZbiorczeVAT.KluczNettoVatBrutto];

@@ -80,7 +80,7 @@ namespace Infra.NFK.Dzienniki.Wydruk
             MenedzerKolumnRaportu menDetale = new MenedzerKolumnRaportu(rptDetale, SectionTypeEnum.Detail);
             foreach (DataColumn kol in dt.Columns)
             {
-                if (!kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna))
+                if (!kol.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna))
                     continue;
                 kol.Caption = tlum == null ? (string)kol.ExtendedProperties[DSDzienniki.KluczKolumnaNazwa] : OpisKolumnyWJezyku(kol, rodzajDziennika, tlum);
                 KolumnaDziennika k = new KolumnaDziennika(kol, false);

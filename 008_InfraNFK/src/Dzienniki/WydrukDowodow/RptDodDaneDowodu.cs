@@ -27,7 +27,7 @@ namespace Infra.NFK.Dzienniki.WydrukDowodow {
             var dsRaport = new DataSet();
             dt = new DataTable("daneDowodu");
             dsRaport.Tables.Add(dt);
-            kolumnyZDanymiDowodu = ds.DajTabeleDlaRodzajuDziennika("DOWODY").Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna)).ToArray();
+            kolumnyZDanymiDowodu = ds.DajTabeleDlaRodzajuDziennika("DOWODY").Columns.Cast<DataColumn>().Where(c => c.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna)).ToArray();
             // With no dynamic columns there is nothing to lay out, and the row count below would
             // not be valid.
             if (kolumnyZDanymiDowodu.Length == 0) {

@@ -79,9 +79,9 @@ namespace Infra.NFK.Dzienniki.WydrukDowodow
             if (cWydruk == null)
                 throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             DataColumn[] kolumnyDekretow = ds.Dekrety.Columns.Cast<DataColumn>()
-                .Where(k => k.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna)).ToArray();
+                .Where(k => k.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna)).ToArray();
             DataColumn[] kolumnyDowodow = ds.Dowody.Columns.Cast<DataColumn>()
-                .Where(k => k.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDymaniczna)).ToArray();
+                .Where(k => k.ExtendedProperties.ContainsKey(DSDzienniki.KluczKolumnaDynamiczna)).ToArray();
 
             // Tabela wydruku: wiersz dowodu (opis z kolumn wzorca dowodów), pod nim jego dekrety.
             DataTable wydruk = new DataTable("WydrukDowodow");

@@ -183,7 +183,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 
 			foreach (DataColumn c in ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT).Columns)
 			{
-				if (c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna))
+				if (c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDynamiczna))
 				{
 
 					Type typKolumny = c.DataType;
@@ -644,7 +644,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			List<string> lstNazwyKolSum = new List<string>();
 			foreach (DataColumn c in ds.DajTabeleDlaRodzajuEwVat(rodzajEwVAT).Columns)
 			{
-				if (c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDymaniczna))
+				if (c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaDynamiczna))
 				{
 					if (c.DataType == typeof(Decimal) || c.ExtendedProperties.ContainsKey(DSEwidencjaVAT.KluczKolumnaWyrowanieDoPrawej))
 					{

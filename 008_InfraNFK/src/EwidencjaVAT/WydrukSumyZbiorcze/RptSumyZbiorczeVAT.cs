@@ -151,7 +151,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
 
             // CR-WA-2019-0385
 
-            Func<DataColumn, bool> czyColKolumnaDynamiczna = col => col.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDymaniczna);
+            Func<DataColumn, bool> czyColKolumnaDynamiczna = col => col.ExtendedProperties.ContainsKey(DSSumyZbiorczeVAT.KluczKolumnaDynamiczna);
 
             // All widths are multiples of this unit. They are 10 × 70 = 700 for VAT kind, 7 × 70 =
             // 490 for Lp, 4200 for symbol and name, and 910 for each amount column.
@@ -163,7 +163,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             kolumny.Add(ds.FKVatSumy.ExprJakiVatColumn); szerokosci.Add(10 * uniwersalnaSzerokosc);
             kolumny.Add(ds.FKVatSumy.CustPrezLpColumn); szerokosci.Add(7 * uniwersalnaSzerokosc);
             kolumny.Add(ds.FKVatSumy.CustPrezSymbolINazwaColumn); szerokosci.Add(60 * uniwersalnaSzerokosc);
-            // Only columns tagged with KluczKolumnaDymaniczna are added, and they keep their
+            // Only columns tagged with KluczKolumnaDynamiczna are added, and they keep their
             // DataTable order. Column order is what pairs each one with its period and its
             // net/VAT/gross kind.
             foreach (DataColumn col in ds.FKVatSumy.Columns)

@@ -391,7 +391,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             // table, are removed, so calling this again starts clean.
             foreach (DataColumn dx in (from DataColumn c in dtTab.Columns select c).ToArray())
             {
-                if (dx.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (dx.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     String colName = dx.ColumnName;
 
@@ -461,7 +461,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 String nazwa = String.Join(Environment.NewLine, (from w in grupa.wiersze select (w.RozrFunNzRaport1 + Environment.NewLine + w.RozrFunNzRaport2).Trim()).ToArray());
                 String nazwaPelna = String.Join(Environment.NewLine, (from w in grupa.wiersze select w.RozrFunFunkcjaNz).ToArray());
 
-                col.ExtendedProperties.Add(DSKartotekiRozr.KluczKolumnaDymaniczna, true);
+                col.ExtendedProperties.Add(DSKartotekiRozr.KluczKolumnaDynamiczna, true);
                 col.ExtendedProperties.Add(DSKartotekiRozr.KluczKolumnaNazwa, nazwa);
                 col.ExtendedProperties.Add(DSKartotekiRozr.KluczKolumnaNazwaPelna, nazwaPelna);
                 col.ExtendedProperties.Add(DSKartotekiRozr.KluczFunkcje, (from w in grupa.wiersze select w.NrFunkcji).ToArray());
@@ -983,7 +983,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             List<KolumnaSortowania> wszystkieKolumny = new List<KolumnaSortowania>();
             foreach (DataColumn c in dsDummy.DajTabeleDlaRodzajuRozr(rodzajRozr).Columns)
             {
-                if (c.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (c.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     short[] funkcje = (short[])c.ExtendedProperties[DSKartotekiRozr.KluczFunkcje];
                     for (int i = 0; i < funkcje.Length; i++)
@@ -1312,7 +1312,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 
             foreach (DataColumn wd in dtTab.Columns)
             {
-                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     short[] funkcje = (short[])wd.ExtendedProperties[DSKartotekiRozr.KluczFunkcje];
                     if (funkcje.Contains(nrFunkcji))
@@ -1331,7 +1331,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
 
             foreach (DataColumn wd in ds.DajTabeleDlaRodzajuRozr(rodzajRozr).Columns)
             {
-                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     short[] funkcje = (short[])wd.ExtendedProperties[DSKartotekiRozr.KluczFunkcje];
                     wystapienie.AddRange(funkcje);
@@ -1344,7 +1344,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
         {
             List<Int16> wystapienie = new List<Int16>();
 
-            if (col.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+            if (col.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
             {
                 short[] funkcje = (short[])col.ExtendedProperties[DSKartotekiRozr.KluczFunkcje];
                 wystapienie.AddRange(funkcje);
@@ -1367,7 +1367,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             List<String> kolumny = new List<String>();
             foreach (DataColumn wd in ds.DajTabeleDlaRodzajuRozr(rodzajRozr).Columns)
             {
-                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (wd.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     short[] funkcjeWgWd = (short[])wd.ExtendedProperties[DSKartotekiRozr.KluczFunkcje];
                     if (funkcje.Intersect(funkcjeWgWd).Any())
@@ -1945,7 +1945,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             IEnumerable<DataColumn> kolumny = row.Table.Columns.Cast<DataColumn>();
             foreach (DataColumn kolX in kolumny)
             {
-                if (kolX.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (kolX.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                 {
                     String[] kolumnyTabObj = ((short[])kolX.ExtendedProperties[DSKartotekiRozr.KluczFunkcje]).Select(k => k.ToString()).ToArray();
                     if (filtrFunkcjiKtorePrzepisac == null || filtrFunkcjiKtorePrzepisac.Intersect(kolumnyTabObj).Any())

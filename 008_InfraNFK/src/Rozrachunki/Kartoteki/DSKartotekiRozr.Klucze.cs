@@ -12,7 +12,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
     public partial class DSKartotekiRozr
     {
         /// <summary>Kolumna dodana wg wzorca prezentacji (wartość: true)</summary>
-        public const string KluczKolumnaDymaniczna = "KolumnaDynamiczna";
+        public const string KluczKolumnaDynamiczna = "KolumnaDynamiczna";
         /// <summary>Kolumna funkcji rozrachunków (wartość: true)</summary>
         public const string KluczKolumnaFunkcji = "KolumnaFunkcji";
         /// <summary>Numery funkcji kolumny wzorca (wartość: short[])</summary>

@@ -43,7 +43,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             int kolumna = 0;
             foreach (DataColumn c in tabela.Columns)
             {
-                if (!c.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna))
+                if (!c.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna))
                     continue;
                 dane[0, kolumna].Value = c.ExtendedProperties[DSKartotekiRozr.KluczKolumnaNazwa] as string ?? c.ColumnName;
                 int wiersz = 1;

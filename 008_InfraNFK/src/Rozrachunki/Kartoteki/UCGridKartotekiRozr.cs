@@ -173,7 +173,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
             {
                 Column kolumna = dgKartoteka.Cols[c];
                 DataColumn dc = !string.IsNullOrEmpty(kolumna.Name) && tabela.Columns.Contains(kolumna.Name) ? tabela.Columns[kolumna.Name] : null;
-                kolumna.Visible = dc != null && dc.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna);
+                kolumna.Visible = dc != null && dc.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna);
                 if (!kolumna.Visible)
                     continue;
                 if (dc.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaNazwa))

@@ -877,7 +877,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki
                 foreach (DataColumn kolumna in t.Columns)
                 {
                     if (kolumna.ExtendedProperties[DSKartotekiRozr.KluczKolumnaFunkcji] == null
-                        && kolumna.ExtendedProperties[DSKartotekiRozr.KluczKolumnaDymaniczna] == null
+                        && kolumna.ExtendedProperties[DSKartotekiRozr.KluczKolumnaDynamiczna] == null
                         && !kolumna.ReadOnly
                         && tabelaRozl.Columns.Contains(kolumna.ColumnName))
                     {

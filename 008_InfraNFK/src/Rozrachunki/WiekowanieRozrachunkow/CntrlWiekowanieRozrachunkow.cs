@@ -504,7 +504,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             // iterated.
             foreach (DataColumn col in tabWiekowanie.Columns.Cast<DataColumn>().ToArray())
             {
-                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     tabWiekowanie.Columns.Remove(col);
                 }
@@ -579,7 +579,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                     licznikObiektowDynamicznych++;
 
                     kol.DataType = typKolumny;
-                    kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna, true);
+                    kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna, true);
                     kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaNazwa, tekst_NzRaport);
                     kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaNazwaPelna, tekst_NzFunkcja);
                     kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczFunkcje, grupa.Wiersze.Select(w => w.NrFunkcji).ToArray());
@@ -628,7 +628,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                         licznikObiektowDynamicznych++;
 
                         kol.DataType = typKolumny;
-                        kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna, true);
+                        kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna, true);
                         kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaNazwa, napisOkresu);
                         kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczKolumnaNazwaPelna, napisOkresu);
                         kol.ExtendedProperties.Add(DSWiekowanieRozrachunkow.KluczFunkcje, grupa.Wiersze.Select(w => w.NrFunkcji).ToArray());
@@ -650,7 +650,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
         {
             foreach (DataColumn kol in ds.WIEKOWANIE.Columns)
             {
-                if (kol.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (kol.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     short[] funkcja = kol.ExtendedProperties[DSWiekowanieRozrachunkow.KluczFunkcje] as short[];
                     // Columns that combine several functions keep their headers; only
@@ -696,7 +696,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                 if (i < tabWiekowanie.Columns.Count)
                 {
                     DataColumn kolAktualna = tabWiekowanie.Columns[i];
-                    if (!kolAktualna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                    if (!kolAktualna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                     {
                         typKolumnyAktualnej = 0;
                     }
@@ -1878,7 +1878,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
         {
             foreach (DataColumn col in row.Table.Columns)
             {
-                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     Int16[] funkcje = (Int16[])col.ExtendedProperties[DSWiekowanieRozrachunkow.KluczFunkcje];
                     String[] kolumnyWiekowaniaZDanejKolumnyPrezentacyjnej;
@@ -1940,7 +1940,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             List<Int16> funkcje = new List<short>();
             foreach (DataColumn kol in ds.WIEKOWANIE.Columns)
             {
-                if (kol.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (kol.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     Int16[] tabFunkcja = (Int16[])kol.ExtendedProperties[DSWiekowanieRozrachunkow.KluczFunkcje];
                     funkcje.AddRange(tabFunkcja);

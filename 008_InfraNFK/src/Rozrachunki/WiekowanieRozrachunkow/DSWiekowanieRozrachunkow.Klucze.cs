@@ -8,7 +8,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
     public partial class DSWiekowanieRozrachunkow
     {
         /// <summary>Kolumna dodana wg wzorca prezentacji (wartość: true)</summary>
-        public const string KluczKolumnaDymaniczna = "KolumnaDynamiczna";
+        public const string KluczKolumnaDynamiczna = "KolumnaDynamiczna";
         /// <summary>Kolumna funkcji rozrachunków (wartość: numer funkcji)</summary>
         public const string KluczKolumnaFunkcji = "KolumnaFunkcji";
         /// <summary>Numery funkcji kolumny wzorca (wartość: short[])</summary>

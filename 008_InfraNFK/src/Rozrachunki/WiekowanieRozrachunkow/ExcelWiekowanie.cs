@@ -123,7 +123,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             // EksportujWierszDanych.
             foreach (DataColumn kolumna in ds.WIEKOWANIE.Columns)
             {
-                if (kolumna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (kolumna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     // Type decides the style first: decimal and date columns ignore the
                     // right-alignment flag.
@@ -277,7 +277,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
             Int32 kolumnaDynamiczna = 0;
             foreach (DataColumn kolumna in ds.WIEKOWANIE.Columns)
             {
-                if (kolumna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (kolumna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                 {
                     Int32 liczbaFunkcji = 1;
                     if (kolumna.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczFunkcje))

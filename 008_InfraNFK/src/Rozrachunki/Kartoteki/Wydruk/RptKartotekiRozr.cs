@@ -317,7 +317,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
             {
                 // Only columns tagged as dynamic are printed. Other columns in the table are
                 // helper data.
-                if( kolumna.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDymaniczna) )
+                if( kolumna.ExtendedProperties.ContainsKey(DSKartotekiRozr.KluczKolumnaDynamiczna) )
                 {
                     // Every non-decimal column is treated as text when its width is chosen.
                     Type typKolumny = ( kolumna.DataType == typeof(decimal) ? typeof(decimal) : typeof(string) );

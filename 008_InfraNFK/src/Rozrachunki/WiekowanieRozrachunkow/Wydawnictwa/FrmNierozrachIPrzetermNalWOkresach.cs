@@ -826,7 +826,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
             // decides the field order in every line.
             var kolumnyDyn = new List<DataColumn>();
             foreach (DataColumn col in ds.WIEKOWANIE.Columns)
-                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDymaniczna))
+                if (col.ExtendedProperties.ContainsKey(DSWiekowanieRozrachunkow.KluczKolumnaDynamiczna))
                     kolumnyDyn.Add(col);
 
 
