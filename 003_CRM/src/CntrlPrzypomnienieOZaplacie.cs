@@ -15,7 +15,7 @@ using Infra.XInfra;
 namespace CRM
 {
     /// <summary>
-    /// The entry point for payment reminders. WyborKontrhentow works out what each customer owes;
+    /// The entry point for payment reminders. WyborKontrahentow works out what each customer owes;
     /// WysylkaPrzypomnienOZaplacie mails the invoice tables and writes a text report.
     /// </summary>
     [InfraExecutable("Infra", "CRM: Przypomnienie o zapłacie")]
@@ -111,7 +111,7 @@ namespace CRM
                 return -1;
         }
 
-        public void WyborKontrhentow(IRaportPostepu reporter, DSPrzypomnienia dsPrzypomnienia, DSCRMGrupyProduktow ds)
+        public void WyborKontrahentow(IRaportPostepu reporter, DSPrzypomnienia dsPrzypomnienia, DSCRMGrupyProduktow ds)
         {
             try
             {
@@ -221,8 +221,8 @@ namespace CRM
             int k = 0;
             try
             {
-                decimal _sumRozl = 0;
-                decimal _poTerminie = 0;
+                decimal _sumaPoTerPLN = 0;
+                decimal _sumaRozPLN = 0;
                 // These lists keep run-wide non-PLN totals for the report footer, paired by index
                 // in the same way: _nazWalRoz with _sumaRoz for due-soon, and _nazWalPot with
                 // _sumaPoTer for overdue.
@@ -232,7 +232,7 @@ namespace CRM
                 ArrayList _nazWalPot = new ArrayList();
 
                 k = 1;
-                // With the customer selection on, dsNal is left exactly as WyborKontrhentow loaded
+                // With the customer selection on, dsNal is left exactly as WyborKontrahentow loaded
                 // it. Without it, the settlement types are reloaded here, because this method may
                 // be the first one to run.
                 if (wyborKth == false)
@@ -255,7 +255,7 @@ namespace CRM
                     return;
                 }
                 k = 4;
-                // This is the same one-time lookup as in WyborKontrhentow. If that method already
+                // This is the same one-time lookup as in WyborKontrahentow. If that method already
                 // set symbolNal, this loop does not run at all.
                 for (int l = 0; l < dsNal.Tables[0].Rows.Count && symbolNal == ""; l++)
                 {
@@ -290,8 +290,8 @@ namespace CRM
                 _w.WriteLine("|           Kontrahent              |Przeterminowane|    Terminowe  |   e-mail                |");
                 _w.WriteLine("-----------------------------------------------------------------------------------------------");
                 k = 12;
-                string noweSymbole = FKParGlob.DajWartoscParametru(okres.okresO, "122MailUpomn", "");
-                string swieztaDostawa = FKParGlob.DajWartoscParametru(okres.okresO, "123MailUpomnDW", "");
+                string syMediaOdbiorcy = FKParGlob.DajWartoscParametru(okres.okresO, "122MailUpomn", "");
+                string syMediaDW = FKParGlob.DajWartoscParametru(okres.okresO, "123MailUpomnDW", "");
                 // bool.Parse accepts only "True" or "False" in any letter case. Any other stored
                 // value throws and ends the whole run.
                 bool wysylacWgDowolnego = bool.Parse(FKParGlob.DajWartoscParametru(okres.okresO, "124MailUpomnDowolny", "False"));
@@ -314,20 +314,20 @@ namespace CRM
                     DataSet emaile = new DataSet();
                     XMedia.DajEmaileDlaSySlowSyKth(slKth.SySlow, slKth.SyKth, emaile);
                     k = 14;
-                    string _adresWOdrzuconyemail = "";
-                    string _adresAdopowiedziEmail = "";
+                    string _adresyDW = "";
+                    string _adresyOdbiorcow = "";
                     // Recipients are the customer's addresses of the media type set in parameter
                     // 122MailUpomn, joined with '|'. For example, two matches give "a|b".
-                    if (noweSymbole != "")
+                    if (syMediaOdbiorcy != "")
                     {
                         foreach( DataRow media in emaile.Tables[0].Rows)
                         {
                             k = 16;
                             XMedia xmedia = XMedia.DataRow2XMedia(media);
                             k = 17;
-                            if (xmedia.syMedia == noweSymbole)
+                            if (xmedia.syMedia == syMediaOdbiorcy)
                             {
-                                _adresAdopowiedziEmail += (string.IsNullOrEmpty(_adresAdopowiedziEmail) ? "" : "|") + xmedia.zawartosc;
+                                _adresyOdbiorcow += (string.IsNullOrEmpty(_adresyOdbiorcow) ? "" : "|") + xmedia.zawartosc;
                             }
                             k = 18;
                         }
@@ -335,33 +335,33 @@ namespace CRM
                     // If no media type is set in that parameter, the first e-mail address on record
                     // is used. A customer with no addresses at all keeps an empty recipient and is
                     // skipped below.
-                    if (noweSymbole == "" && string.IsNullOrEmpty(_adresAdopowiedziEmail) && emaile.Tables[0].Rows.Count > 0)
+                    if (syMediaOdbiorcy == "" && string.IsNullOrEmpty(_adresyOdbiorcow) && emaile.Tables[0].Rows.Count > 0)
                     {
-                        _adresAdopowiedziEmail = XMedia.DataRow2XMedia(emaile.Tables[0].Rows[0]).zawartosc;
+                        _adresyOdbiorcow = XMedia.DataRow2XMedia(emaile.Tables[0].Rows[0]).zawartosc;
                     }
                     // Addresses of the media type from parameter 123MailUpomnDW are collected with
                     // '|' in the same way. They are passed to the mailer as its further address
                     // argument, not as recipients.
-                    if (swieztaDostawa != "")
+                    if (syMediaDW != "")
                     {
                         foreach (DataRow media in emaile.Tables[0].Rows)
                         {
                             XMedia xmedia = XMedia.DataRow2XMedia(media);
-                            if (xmedia.syMedia == swieztaDostawa)
+                            if (xmedia.syMedia == syMediaDW)
                             {
-                                _adresWOdrzuconyemail += (string.IsNullOrEmpty(_adresWOdrzuconyemail) ? "" : "|") + xmedia.zawartosc;
+                                _adresyDW += (string.IsNullOrEmpty(_adresyDW) ? "" : "|") + xmedia.zawartosc;
                             }
                         }
                     }
-                    if ( wysylacWgDowolnego && string.IsNullOrEmpty(_adresAdopowiedziEmail) && emaile.Tables[0].Rows.Count > 0)
+                    if ( wysylacWgDowolnego && string.IsNullOrEmpty(_adresyOdbiorcow) && emaile.Tables[0].Rows.Count > 0)
                     {
                         XMedia xmedia = XMedia.DataRow2XMedia(emaile.Tables[0].Rows[0]);
-                        _adresAdopowiedziEmail += (string.IsNullOrEmpty(_adresAdopowiedziEmail) ? "" : "|") + xmedia.zawartosc;
+                        _adresyOdbiorcow += (string.IsNullOrEmpty(_adresyOdbiorcow) ? "" : "|") + xmedia.zawartosc;
                     }
                     k = 19;
                     // Mail goes only to customers of the dictionary sySlow that have a non-blank
                     // recipient and have not been deselected.
-                    if ((!string.IsNullOrWhiteSpace(_adresAdopowiedziEmail) && slKth.SySlow == sySlow) && czyWysylamy)
+                    if ((!string.IsNullOrWhiteSpace(_adresyOdbiorcow) && slKth.SySlow == sySlow) && czyWysylamy)
                     {
                         string _emailZalega = "";
                         k = 20;
@@ -390,22 +390,22 @@ namespace CRM
                         dane.Columns.Add("DoZaplaty", typeof(System.String));
                         dane.Columns.Add("TerminZaplaty", typeof(System.String));
                         k = 21;
-                        DataTable dump = new DataTable("PoTerminie");
-                        dump.Columns.Add("NrDowodu", typeof(System.String));
-                        dump.Columns.Add("DataDowodu", typeof(System.String));
-                        dump.Columns.Add("DoZaplaty", typeof(System.String));
-                        dump.Columns.Add("TerminZaplaty", typeof(System.String));
+                        DataTable poTerminie = new DataTable("PoTerminie");
+                        poTerminie.Columns.Add("NrDowodu", typeof(System.String));
+                        poTerminie.Columns.Add("DataDowodu", typeof(System.String));
+                        poTerminie.Columns.Add("DoZaplaty", typeof(System.String));
+                        poTerminie.Columns.Add("TerminZaplaty", typeof(System.String));
                         k = 22;
 
                             // The per-customer, non-PLN totals are kept in pairs of parallel
-                            // lists: _sOWal1 and _sOwal for overdue, _sWWal1 and _sWwal for
+                            // lists: _nazWalO and _sOwal for overdue, _nazWalW and _sWwal for
                             // due-soon. The currency code and its sum share the same index. For
-                            // example, overdue EUR 100 and EUR 50 give _sOWal1 = [EUR] and _sOwal
+                            // example, overdue EUR 100 and EUR 50 give _nazWalO = [EUR] and _sOwal
                             // = [150].
                             ArrayList _sWwal = new ArrayList();
                             ArrayList _sOwal = new ArrayList();
-                            ArrayList _sWWal1 = new ArrayList();
-                            ArrayList _sOWal1 = new ArrayList();
+                            ArrayList _nazWalW = new ArrayList();
+                            ArrayList _nazWalO = new ArrayList();
                             decimal _saldoWyzn = 0;
                             decimal _saldoOdst = 0;
 
@@ -419,7 +419,7 @@ namespace CRM
                             {
                                 k = 24;
                                 // Here overdue means a term strictly before today, so an invoice
-                                // due today lands in the due-soon table. WyborKontrhentow, by
+                                // due today lands in the due-soon table. WyborKontrahentow, by
                                 // contrast, counted a term equal to today as overdue.
                                 if (rdekret.dekretTermZapl.Value < DateTime.Today)
                                 {
@@ -435,7 +435,7 @@ namespace CRM
                                     // together.
                                     if (rdekret.syWalRozl == "PLN")
                                     {
-                                        dump.Rows.Add(rdekret.nrPary, dekretFK.dekretDokDtWys.Value.ToString("dd-MM-yyyy"), rdekret.saldoRozlWN.Value.ToString("n2") + " PLN", rdekret.dekretTermZapl.Value.ToString("dd-MM-yyyy"));
+                                        poTerminie.Rows.Add(rdekret.nrPary, dekretFK.dekretDokDtWys.Value.ToString("dd-MM-yyyy"), rdekret.saldoRozlWN.Value.ToString("n2") + " PLN", rdekret.dekretTermZapl.Value.ToString("dd-MM-yyyy"));
                                         _saldoOdst = _saldoOdst + rdekret.saldoRozlWN.Value;
                                     }
                                     else
@@ -443,21 +443,21 @@ namespace CRM
                                             // This row only lists the entry. The next two blocks
                                             // add its amount to the customer's per-currency sum
                                             // and to the run-wide per-currency sum.
-                                            dump.Rows.Add(rdekret.nrPary, dekretFK.dekretDokDtWys.Value.ToString("dd-MM-yyyy"), rdekret.saldoRozlWalWN.Value.ToString("n2") + " " + rdekret.syWalRozl, rdekret.dekretTermZapl.Value.ToString("dd-MM-yyyy"));
-                                        int _poWalNawyso = _sOWal1.IndexOf(rdekret.syWalRozl);
-                                        if (_poWalNawyso >= 0)
+                                            poTerminie.Rows.Add(rdekret.nrPary, dekretFK.dekretDokDtWys.Value.ToString("dd-MM-yyyy"), rdekret.saldoRozlWalWN.Value.ToString("n2") + " " + rdekret.syWalRozl, rdekret.dekretTermZapl.Value.ToString("dd-MM-yyyy"));
+                                        int _indeksWaluty = _nazWalO.IndexOf(rdekret.syWalRozl);
+                                        if (_indeksWaluty >= 0)
                                         {
-                                            _sOwal[_poWalNawyso] = (decimal)_sOwal[_poWalNawyso] + rdekret.saldoRozlWalWN.Value;
+                                            _sOwal[_indeksWaluty] = (decimal)_sOwal[_indeksWaluty] + rdekret.saldoRozlWalWN.Value;
                                         }
                                         else
                                         {
-                                            _sOWal1.Add(rdekret.syWalRozl);
+                                            _nazWalO.Add(rdekret.syWalRozl);
                                             _sOwal.Add(rdekret.saldoRozlWalWN.Value);
                                         }
-                                        _poWalNawyso = _nazWalPot.IndexOf(rdekret.syWalRozl);
-                                        if (_poWalNawyso >= 0)
+                                        _indeksWaluty = _nazWalPot.IndexOf(rdekret.syWalRozl);
+                                        if (_indeksWaluty >= 0)
                                         {
-                                            _sumaPoTer[_poWalNawyso] = (decimal)_sumaPoTer[_poWalNawyso] + rdekret.saldoRozlWalWN.Value;
+                                            _sumaPoTer[_indeksWaluty] = (decimal)_sumaPoTer[_indeksWaluty] + rdekret.saldoRozlWalWN.Value;
                                         }
                                         else
                                         {
@@ -482,20 +482,20 @@ namespace CRM
                                     else
                                     {
                                             dane.Rows.Add(rdekret.nrPary, dekretFK.dekretDokDtWys.Value.ToString("dd-MM-yyyy"), rdekret.saldoRozlWalWN.Value.ToString("n2") + " " + rdekret.syWalRozl, rdekret.dekretTermZapl.Value.ToString("dd-MM-yyyy"));
-                                        int _poWalNawyso = _sWWal1.IndexOf(rdekret.syWalRozl);
-                                        if (_poWalNawyso >= 0)
+                                        int _indeksWaluty = _nazWalW.IndexOf(rdekret.syWalRozl);
+                                        if (_indeksWaluty >= 0)
                                         {
-                                            _sWwal[_poWalNawyso] = (decimal)_sWwal[_poWalNawyso] + rdekret.saldoRozlWalWN.Value;
+                                            _sWwal[_indeksWaluty] = (decimal)_sWwal[_indeksWaluty] + rdekret.saldoRozlWalWN.Value;
                                         }
                                         else
                                         {
-                                            _sWWal1.Add(rdekret.syWalRozl);
+                                            _nazWalW.Add(rdekret.syWalRozl);
                                             _sWwal.Add(rdekret.saldoRozlWalWN.Value);
                                         }
-                                        _poWalNawyso = _nazWalRoz.IndexOf(rdekret.syWalRozl);
-                                        if (_poWalNawyso >= 0)
+                                        _indeksWaluty = _nazWalRoz.IndexOf(rdekret.syWalRozl);
+                                        if (_indeksWaluty >= 0)
                                         {
-                                            _sumaRoz[_poWalNawyso] = (decimal)_sumaRoz[_poWalNawyso] + rdekret.saldoRozlWalWN.Value;
+                                            _sumaRoz[_indeksWaluty] = (decimal)_sumaRoz[_indeksWaluty] + rdekret.saldoRozlWalWN.Value;
                                         }
                                         else
                                         {
@@ -548,7 +548,7 @@ namespace CRM
                                 {
                                     _emailZalega = _emailZalega + "  <tr>\r\n" +
                                         "                                <td align='left' colspan='2'> <b>Razem</b> </td>\r\n" +
-                                        "                                <td align = 'right'><b> " + ((decimal)_sWwal[r]).ToString("n2") + " " + _sWWal1[r].ToString() + "</b></td>\r\n" +
+                                        "                                <td align = 'right'><b> " + ((decimal)_sWwal[r]).ToString("n2") + " " + _nazWalW[r].ToString() + "</b></td>\r\n" +
                                         "                                <td> &nbsp;</td> \r\n" +
                                         "                                </tr>";
                                 }
@@ -567,7 +567,7 @@ namespace CRM
                                     "                                         <td align = 'center'><b> &nbsp; Il. dni po term.&nbsp;</b></td>\r\n" +
                                     "                                     </tr>\r\n" +
                                     "                                ";
-                                foreach (DataRow dataRow1 in dump.Rows)
+                                foreach (DataRow dataRow1 in poTerminie.Rows)
                                 {
                                     k = 35;
                                     // The days overdue are worked out from the term date as stored
@@ -595,7 +595,7 @@ namespace CRM
                                 {
                                     _emailZalega = _emailZalega + "  <tr>\r\n" +
                                         "                                <td align='left' colspan='2'> <b>Razem</b> </td>\r\n" +
-                                        "                                <td align = 'right'><b> " + ((decimal)_sOwal[r]).ToString("n2") + " " + _sOWal1[r].ToString() + "</b></td>\r\n" +
+                                        "                                <td align = 'right'><b> " + ((decimal)_sOwal[r]).ToString("n2") + " " + _nazWalO[r].ToString() + "</b></td>\r\n" +
                                         "                                <td> &nbsp;</td> \r\n" +
                                         "                                </tr>";
                                 }
@@ -607,16 +607,16 @@ namespace CRM
                         {
                                 k = 37;
                                 string naSkrFirmy = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").naSkrFirmy;
-                                string _poprawka = xWzoryMaile.tresc;
+                                string _trescWzoru = xWzoryMaile.tresc;
                                 // The template may hold |KONTRAHENT|, which becomes "dictionary
                                 // customer - short name", and |TABELA|, which becomes the tables
                                 // built above.
-                                if (_poprawka.IndexOf("|KONTRAHENT|") >= 0)
+                                if (_trescWzoru.IndexOf("|KONTRAHENT|") >= 0)
                                 {
-                                    _poprawka = _poprawka.Replace("|KONTRAHENT|", slKth.SySlow.Trim() + " " + slKth.SyKth.Trim() + " - " + slKth.NaSkrKth);
+                                    _trescWzoru = _trescWzoru.Replace("|KONTRAHENT|", slKth.SySlow.Trim() + " " + slKth.SyKth.Trim() + " - " + slKth.NaSkrKth);
                                 }
                                 k = 38;
-                                _emailZalega = _poprawka.Replace("|TABELA|", _emailZalega);
+                                _emailZalega = _trescWzoru.Replace("|TABELA|", _emailZalega);
                                 k = 39;
                                 DataSet ds1 = new DataSet();
                                 k = 40;
@@ -636,12 +636,12 @@ namespace CRM
                                 foreach (DataRow dataRow in ds1.Tables["XNaszaPoczta"].Rows)
                                 {
                                     k = 43;
-                                    XNaszaPoczta nadawc1 = XNaszaPoczta.DataRow2XNaszaPoczta(dataRow);
+                                    XNaszaPoczta poczta = XNaszaPoczta.DataRow2XNaszaPoczta(dataRow);
                                     k = 44;
-                                    if (idPocztyNadawcy != 0 && nadawc1.idPoczty == idPocztyNadawcy)
-                                        nadawca = nadawc1;
-                                    if (nadawc1.domyslny.Value)
-                                        domyslny = nadawc1;
+                                    if (idPocztyNadawcy != 0 && poczta.idPoczty == idPocztyNadawcy)
+                                        nadawca = poczta;
+                                    if (poczta.domyslny.Value)
+                                        domyslny = poczta;
 
                                     k = 45;
                                 }
@@ -663,33 +663,33 @@ namespace CRM
                                 // is a field, so it keeps adding up across runs on the same
                                 // instance.
                                 licznik++;
-                                string _temp = "";
+                                string _adresyDoRaportu = "";
                                 if (!tylkoSymulacja)
                                 {
                                     try
                                     {
-                                        _temp = _adresAdopowiedziEmail.Replace("|", "; ");
+                                        _adresyDoRaportu = _adresyOdbiorcow.Replace("|", "; ");
                                         // With copies on, the return address from the sender's
                                         // settings is passed as well. Without copies, an empty
                                         // string is passed in its place.
                                         if (kopie)
                                         {
-                                            status = mailer.WyslijEMailHTML(_adresAdopowiedziEmail, "Przypomnienie o zapłacie", _emailZalega, "",
+                                            status = mailer.WyslijEMailHTML(_adresyOdbiorcow, "Przypomnienie o zapłacie", _emailZalega, "",
                                                 false,
-                                                parametry.adresZwrotny, _adresWOdrzuconyemail, false);
+                                                parametry.adresZwrotny, _adresyDW, false);
                                         }
                                         else
                                         {
-                                            status = mailer.WyslijEMailHTML(_adresAdopowiedziEmail, "Przypomnienie o zapłacie", _emailZalega, "",
+                                            status = mailer.WyslijEMailHTML(_adresyOdbiorcow, "Przypomnienie o zapłacie", _emailZalega, "",
                                                 false,
-                                                "", _adresWOdrzuconyemail, false);
+                                                "", _adresyDW, false);
                                         }
                                         // An empty status means the mail was sent. Any other text
                                         // is an error from the mailer; it is shown to the user and
                                         // the report records "Błąd wysyłki".
                                         if (status != "")
                                         {
-                                            MessageBox.Show("Błąd wysyłki dla kontrahenta " + slKth.SySlow + " " + slKth.SyKth + ". Adres e-mail=" + _adresAdopowiedziEmail
+                                            MessageBox.Show("Błąd wysyłki dla kontrahenta " + slKth.SySlow + " " + slKth.SyKth + ". Adres e-mail=" + _adresyOdbiorcow
                                                 + Environment.NewLine + Environment.NewLine + "Informacje o błędzie: " + status);
                                             status = "Błąd wysyłki";
                                             licznik--;
@@ -697,18 +697,18 @@ namespace CRM
                                     }
                                     catch (Exception g)
                                     {
-                                        MessageBox.Show("Błąd wysyłki dla kontrahenta " + slKth.SySlow + " " + slKth.SyKth + ". Adres e-mail=" + _adresAdopowiedziEmail 
+                                        MessageBox.Show("Błąd wysyłki dla kontrahenta " + slKth.SySlow + " " + slKth.SyKth + ". Adres e-mail=" + _adresyOdbiorcow 
                                             + Environment.NewLine + Environment.NewLine + "Error: " + g.Message);
                                         status = "Błąd wysyłki";
                                         licznik--;
                                     }
                                 }
                                 k = 51;
-                                // _sumRozl collects overdue PLN and _poTerminie collects due-soon
+                                // _sumaPoTerPLN collects overdue PLN and _sumaRozPLN collects due-soon
                                 // PLN. This matches the report's column order of Przeterminowane,
                                 // then Terminowe.
-                                _sumRozl += _saldoOdst;
-                                _poTerminie += _saldoWyzn;
+                                _sumaPoTerPLN += _saldoOdst;
+                                _sumaRozPLN += _saldoWyzn;
                                 k = 52;
 
                                 _w.WriteLine(slKth.SySlow + " - " + slKth.SyKth + "          " + status);
@@ -717,10 +717,10 @@ namespace CRM
                                 // amounts padded to 12 characters, each followed by its currency.
                                 // The extra lines below list the non-PLN sums, overdue on the left
                                 // and due-soon on the right, padding the shorter list with blanks.
-                                _w.WriteLine(" " + (slKth.NaSkrKth).PadRight(35) + " " + _saldoOdst.ToString("n2").PadLeft(12) + "PLN " + _saldoWyzn.ToString("n2").PadLeft(12) + "PLN " + _temp);
+                                _w.WriteLine(" " + (slKth.NaSkrKth).PadRight(35) + " " + _saldoOdst.ToString("n2").PadLeft(12) + "PLN " + _saldoWyzn.ToString("n2").PadLeft(12) + "PLN " + _adresyDoRaportu);
                                 for (int i = 0; i < _sWwal.Count || i < _sOwal.Count; i++)
                                 {
-                                    _w.WriteLine(" ".PadRight(37) + ((i < _sOwal.Count) ? ((decimal)_sOwal[i]).ToString("n2").PadLeft(12) + _sOWal1[i].ToString().PadRight(4) : " ".PadRight(16)) + ((i < _sWwal.Count) ? ((decimal)_sWwal[i]).ToString("n2").PadLeft(12) + _sWWal1[i].ToString().PadRight(4) : " ".PadRight(16)));
+                                    _w.WriteLine(" ".PadRight(37) + ((i < _sOwal.Count) ? ((decimal)_sOwal[i]).ToString("n2").PadLeft(12) + _nazWalO[i].ToString().PadRight(4) : " ".PadRight(16)) + ((i < _sWwal.Count) ? ((decimal)_sWwal[i]).ToString("n2").PadLeft(12) + _nazWalW[i].ToString().PadRight(4) : " ".PadRight(16)));
                                 }
                                 k = 54;
                             }
@@ -732,9 +732,9 @@ namespace CRM
                 k = 56;
                 _w.WriteLine("-------------------------------------------------------------------------------------");
                 if(tylkoSymulacja)
-                    _w.WriteLine(" " + ("Razem wykonano " + licznik.ToString() + " naliczeń na kwotę").PadRight(35) + " " + _sumRozl.ToString("n2").PadLeft(12) + "PLN " + _poTerminie.ToString("n2").PadLeft(12) + "PLN");
+                    _w.WriteLine(" " + ("Razem wykonano " + licznik.ToString() + " naliczeń na kwotę").PadRight(35) + " " + _sumaPoTerPLN.ToString("n2").PadLeft(12) + "PLN " + _sumaRozPLN.ToString("n2").PadLeft(12) + "PLN");
                 else
-                    _w.WriteLine(" " + ("Razem wysłano " + licznik.ToString() + " emaili na kwotę").PadRight(35) + " " + _sumRozl.ToString("n2").PadLeft(12) + "PLN " + _poTerminie.ToString("n2").PadLeft(12) + "PLN");
+                    _w.WriteLine(" " + ("Razem wysłano " + licznik.ToString() + " emaili na kwotę").PadRight(35) + " " + _sumaPoTerPLN.ToString("n2").PadLeft(12) + "PLN " + _sumaRozPLN.ToString("n2").PadLeft(12) + "PLN");
                 for (int i = 0; i < _sumaRoz.Count || i < _sumaPoTer.Count; i++)
                 {
                     _w.WriteLine(" ".PadRight(37) + ((i < _sumaPoTer.Count) ? ((decimal)_sumaPoTer[i]).ToString("n2").PadLeft(12) + _nazWalPot[i].ToString().PadRight(4) : " ".PadRight(16)) + ((i < _sumaRoz.Count) ? ((decimal)_sumaRoz[i]).ToString("n2").PadLeft(12) + _nazWalRoz[i].ToString().PadRight(4) : " ".PadRight(16)));

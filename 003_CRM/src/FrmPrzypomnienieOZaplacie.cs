@@ -75,7 +75,7 @@ namespace CRM
             cntrl.DajXNagObEwKontrah(kontrahenci);
             var sumy = new DSPrzypomnienia();
             if (cntrl.wyborKth)
-                cntrl.WyborKontrhentow(null, sumy, kontrahenci);
+                cntrl.WyborKontrahentow(null, sumy, kontrahenci);
             cntrl.WysylkaPrzypomnienOZaplacie(null, kontrahenci, sumy);
             if (cntrl.raportTxt != "" && File.Exists(cntrl.raportTxt))
                 txtRaport.Text = File.ReadAllText(cntrl.raportTxt);
