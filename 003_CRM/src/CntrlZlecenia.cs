@@ -348,15 +348,15 @@ namespace CRM
                 Boolean.TryParse(CRMParGlob.DajObiekt("USLUGI").wartoscParam, out czyUslugi);
             }
 
-            string wielkoscQuery = "coalesce(XGrSyKth.SyGrKth2, ' ') Realizuje,";
+            string realizujeQuery = "coalesce(XGrSyKth.SyGrKth2, ' ') Realizuje,";
             if (czyUslugi)
             {
-                wielkoscQuery = "zam.Realizuje Realizuje,";
+                realizujeQuery = "zam.Realizuje Realizuje,";
             }
 
             string warunki = "";
 
-            string query = "Select zam.nrZlec, zam.nrZlecNumer, zam.kodGrupyProduktow, zam.dataZlec, zam.dataRealizacji, zam.symbolZaplaty, zam.terminZaplaty, " + wielkoscQuery + @"
+            string query = "Select zam.nrZlec, zam.nrZlecNumer, zam.kodGrupyProduktow, zam.dataZlec, zam.dataRealizacji, zam.symbolZaplaty, zam.terminZaplaty, " + realizujeQuery + @"
                                 zam.statusRealizacji, zam.okresO, 
                                 zam.ZakladRealiz, 
                                 zam.platnikSySlow, zam.platnikSyKth, zam.platnikIdMedia, 
@@ -903,10 +903,10 @@ namespace CRM
             }
 
             var crmZamow_zlec2 = CRMZamow_Zlec.DajObiekt(zlecNag.nrZlec);
-            string indeksTerminow = "";
+            string nrZamowKth = "";
 
             if (crmZamow_zlec2 != null)
-                indeksTerminow = CRMZamow.DajObiekt(crmZamow_zlec2.idZamow).nrZamowKth;
+                nrZamowKth = CRMZamow.DajObiekt(crmZamow_zlec2.idZamow).nrZamowKth;
             
 
             DostepBd db = upr.DajDostepBd();
@@ -915,7 +915,7 @@ namespace CRM
             fNag.WpiszPuste();
 
             int lp = 0;
-            decimal zawplac = 0;
+            decimal walutaKwota = 0;
 
             Faktura.FARejFakt rejFak = new Faktura.FARejFakt();
 
@@ -1005,7 +1005,7 @@ namespace CRM
                             fNag.odbiorcaUlica = zlecNag.odbiorcaUlica;
 
                             fNag.miejsceWystawienia = Faktura.FAParGlob.DajObiekt("MIEJSCEFAK").wartoscParam;
-                            fNag.zamowienieOferta = indeksTerminow;
+                            fNag.zamowienieOferta = nrZamowKth;
                             fNag.srodekTransportu = "";
                             fNag.walutaSymbol = zlecNag.syWaluty;
 
@@ -1279,12 +1279,12 @@ namespace CRM
 
                             if (zlecPozRow.CzyCenaBrutto == true)
                             {
-                                decimal cenaNeuo, cenaBru;
-                                cenaNeuo = decimal.Round(zlecPozRow.Ilosc * cenaBruttoUpust, 2, MidpointRounding.AwayFromZero);
+                                decimal cenaNetto, cenaBru;
+                                cenaNetto = decimal.Round(zlecPozRow.Ilosc * cenaBruttoUpust, 2, MidpointRounding.AwayFromZero);
                                 cenaBru = decimal.Round(zlecPozRow.Ilosc * cenaBrutto, 2, MidpointRounding.AwayFromZero);
-                                wartoscNetto = decimal.Round(cenaNeuo * 100 / (100 + procVat), 2, MidpointRounding.AwayFromZero);
+                                wartoscNetto = decimal.Round(cenaNetto * 100 / (100 + procVat), 2, MidpointRounding.AwayFromZero);
                                 wartoscBrutto = decimal.Round(cenaBru * 100 / (100 + procVat), 2, MidpointRounding.AwayFromZero);
-                                wartoscVat = cenaNeuo - wartoscNetto;
+                                wartoscVat = cenaNetto - wartoscNetto;
                                                               
                                 if (rejFak.odBrutto == false)
                                 {
@@ -1326,9 +1326,9 @@ namespace CRM
 
                             FAFaktPoz.Dopisz();
 
-                            zawplac = zawplac + wartoscNetto + wartoscVat;
+                            walutaKwota = walutaKwota + wartoscNetto + wartoscVat;
                         }
-                        fNag.walutaKwota = zawplac;
+                        fNag.walutaKwota = walutaKwota;
                         fNag.Modyfikuj();
                     }
                 }
@@ -1422,10 +1422,10 @@ namespace CRM
 
         public DSZlecenia DajZrodlaZlecen(DSZlecenia ds)
         {
-            string slowRodlaZlecen = CRMParGlob.DajObiekt("SLOWZRODLAZLECEN").wartoscParam;
+            string slowZrodlaZlecen = CRMParGlob.DajObiekt("SLOWZRODLAZLECEN").wartoscParam;
 
             ds.CRMSlowniki.Clear();
-            ds = (DSZlecenia)CRMSlowniki.DajWszystkoDlaSlownika(ds, slowRodlaZlecen);
+            ds = (DSZlecenia)CRMSlowniki.DajWszystkoDlaSlownika(ds, slowZrodlaZlecen);
             return ds;
         }
     }
