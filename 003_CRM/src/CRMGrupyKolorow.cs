@@ -86,7 +86,7 @@ public class CRMGrupyKolorow: IKlasaDziedzinowa
   public bool Usun()
   {
     baza.OtworzPolaczenie();
-    bool cisza = baza.OtworzTransakcje();
+    bool trans = baza.OtworzTransakcje();
     oper = upr.Login;
     dataCzas = DateTime.Now;
     try
@@ -94,7 +94,7 @@ public class CRMGrupyKolorow: IKlasaDziedzinowa
     this.Modyfikuj();
       baza.PolBezW("delete from CRMGrupyKolorow where Kod=@0 ", (Object) kod ?? DBNull.Value, DbType.AnsiString, kod == null ? 1 : kod.Length);
 
-    if (cisza)
+    if (trans)
       {
         baza.ZamknijTransakcje(true);
         baza.ZamknijPolaczenie();
@@ -102,7 +102,7 @@ public class CRMGrupyKolorow: IKlasaDziedzinowa
     }
     catch (Exception exc)
     {
-    if (cisza)
+    if (trans)
       {
         baza.ZamknijTransakcje(false);
         baza.ZamknijPolaczenie();

@@ -113,7 +113,7 @@ public class CRMZlecPozWart: IKlasaDziedzinowa
   public bool Usun()
   {
     baza.OtworzPolaczenie();
-    bool cisza = baza.OtworzTransakcje();
+    bool trans = baza.OtworzTransakcje();
     oper = upr.Login;
     dataCzas = DateTime.Now;
     try
@@ -121,7 +121,7 @@ public class CRMZlecPozWart: IKlasaDziedzinowa
     this.Modyfikuj();
       baza.PolBezW("delete from CRMZlecPozWart where NrZlec=@0 and Lp=@1 and KodPar=@2 ", (Object) nrZlec ?? DBNull.Value, DbType.AnsiString, nrZlec == null ? 1 : nrZlec.Length, !lp.HasValue ? (Object) DBNull.Value : lp, DbType.Int16, !lp.HasValue ? 1 : 2, (Object) kodPar ?? DBNull.Value, DbType.AnsiString, kodPar == null ? 1 : kodPar.Length);
 
-    if (cisza)
+    if (trans)
       {
         baza.ZamknijTransakcje(true);
         baza.ZamknijPolaczenie();
@@ -130,7 +130,7 @@ public class CRMZlecPozWart: IKlasaDziedzinowa
     catch (Exception exc)
     {
     // Rolls back only a transaction this call opened, then passes the exception on.
-    if (cisza)
+    if (trans)
       {
         baza.ZamknijTransakcje(false);
         baza.ZamknijPolaczenie();
