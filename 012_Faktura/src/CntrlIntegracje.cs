@@ -84,14 +84,14 @@ namespace Faktura
                 // The flat number is appended only when present, e.g. "Polna 5 3" or "Polna 5".
                 string pUlica = kontrah.ulica + " " + kontrah.nrDomu + ((!string.IsNullOrWhiteSpace(kontrah.nrLokalu)) ? (" " + kontrah.nrLokalu) : "");
                 string nMiasta = XSlMiast.DajObiekt(kontrah.idPocztaMiejsc).nMiasta;
-                string nMiasta2 = XSlMiast.DajObiekt(kontrah.idMiejscowosc).nMiasta;
+                string nMiejscowosci = XSlMiast.DajObiekt(kontrah.idMiejscowosc).nMiasta;
                 // When the locality differs from the post-office town, the locality is put in
                 // front of the street, because the postal line carries only the post-office town.
-                if (nMiasta != nMiasta2)
+                if (nMiasta != nMiejscowosci)
                 {
-                    pUlica = nMiasta2 + " " + pUlica;
+                    pUlica = nMiejscowosci + " " + pUlica;
                 }
-                MDF.MDFKontrahent kontrah2 = new MDF.MDFKontrahent
+                MDF.MDFKontrahent kontrahMDF = new MDF.MDFKontrahent
                 {
                     Identyfikator = kontrah.DajNazweSkr(),
                     NazwaPelna = kontrah.DajNazwePelna(),
@@ -101,13 +101,13 @@ namespace Faktura
                     NIPKlucz = kontrah.syKth,
                     Email = ""
                 };
-                string text = BezKontekstuOkna(() => this.mdf.MDFDopiszModyfikujKontrahenta(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, kontrah2));
+                string odpowiedz = BezKontekstuOkna(() => this.mdf.MDFDopiszModyfikujKontrahenta(MDFUser, MDFUserPassword, MDFAPIUser, MDFAPIUserPassword, kontrahMDF));
                 // Only "ZMODYFIKOWANO" or "DOPISANO", in any letter case, count as success; any
                 // other reply is shown to the user but still returns an empty string, so the
                 // caller sees no error.
-                if (text.ToUpper() != "ZMODYFIKOWANO" && text.ToUpper() != "DOPISANO")
+                if (odpowiedz.ToUpper() != "ZMODYFIKOWANO" && odpowiedz.ToUpper() != "DOPISANO")
                 {
-                    MessageBox.Show("Błąd podczas eksportu kontrahenta " + kontrah.syKth + ": " + text);
+                    MessageBox.Show("Błąd podczas eksportu kontrahenta " + kontrah.syKth + ": " + odpowiedz);
                 }
             }
             catch (Exception ex)
@@ -147,10 +147,10 @@ namespace Faktura
 
         private bool KsiegujFakture(MDF.MDFFaktura f)
         {
-            int num = 1;
-            int num2 = 0;
+            int kurs = 1;
+            int krok = 0;
             FARejFakt fARejFakt = FARejFakt.DajObiekt(f.rejestr);
-            bool value = fARejFakt.rejWalut.Value;
+            bool rejWalut = fARejFakt.rejWalut.Value;
             FAFaktNag fAFaktNag = new FAFaktNag
             {
                 nrFaktury = f.nrFaktury.Value,
@@ -161,9 +161,9 @@ namespace Faktura
                 formatNumeruFaktury = fARejFakt.formatNumeruFaktury
             };
             string dajNrDokum = fAFaktNag.DajNrDokum();
-            string text = fAFaktNag.DajNrFaktText();
+            string nrDokumentu = fAFaktNag.DajNrFaktText();
             string nrPary = fAFaktNag.DajNrFaktText();
-            num2 = 1;
+            krok = 1;
             FARejNrSyst fARejNrSyst = FARejNrSyst.DajObiekt(f.rejestr);
             // Without a system number the existing-document lookup cannot be built, so the invoice
             // is reported and skipped.
@@ -173,7 +173,7 @@ namespace Faktura
                 return false;
             }
             char nrSystemu = fARejNrSyst.nrSystemu.Value;
-            XIDokDoD xIDokDoD = XIDokDoD.DajObiekt(f.rokSprzedazy.Value, 'S', nrSystemu, text);
+            XIDokDoD xIDokDoD = XIDokDoD.DajObiekt(f.rokSprzedazy.Value, 'S', nrSystemu, nrDokumentu);
             // An existing document counts as already posted only when both gross totals are
             // non-zero; a zero-total leftover is deleted below and rebuilt, so an import
             // interrupted before any line was summed can be rerun.
@@ -193,7 +193,7 @@ namespace Faktura
                 try
                 {
                     xIDokDoD = new XIDokDoD();
-                    num2 = 2;
+                    krok = 2;
                     xIDokDoD.analityka = f.platnikNazwaSkrIdentyfikator;
                     xIDokDoD.bankKursu = "";
                     xIDokDoD.czyZaksFK = false;
@@ -212,7 +212,7 @@ namespace Faktura
                     xIDokDoD.kluczGlowny = f.platnikNIP.Replace(" ", "").Replace("-", "");
                     xIDokDoD.kontoMA = "";
                     xIDokDoD.kontoWN = "";
-                    xIDokDoD.kurs = num;
+                    xIDokDoD.kurs = kurs;
                     xIDokDoD.kwota1 = 0m;
                     xIDokDoD.kwota2 = 0m;
                     xIDokDoD.kwota3 = 0m;
@@ -233,7 +233,7 @@ namespace Faktura
                     xIDokDoD.netto7 = 0m;
                     xIDokDoD.netto8 = 0m;
                     xIDokDoD.netto9 = 0m;
-                    xIDokDoD.nrDokumentu = text;
+                    xIDokDoD.nrDokumentu = nrDokumentu;
                     xIDokDoD.nrDowodu = dajNrDokum;
                     xIDokDoD.nrPartiiFK = 0;
                     xIDokDoD.nrPary = nrPary;
@@ -256,12 +256,12 @@ namespace Faktura
                     xIDokDoD.vat7 = 0m;
                     xIDokDoD.vat8 = 0m;
                     xIDokDoD.vat9 = 0m;
-                    num2 = 3;
+                    krok = 3;
                     xIDokDoD.przelicznikKursu = 0;
                     xIDokDoD.rodzajDokumentow = 'S';
                     xIDokDoD.rok = f.rokSprzedazy.Value;
                     xIDokDoD.syRejestru = f.rejestr;
-                    num2 = 4;
+                    krok = 4;
                     if (f.terminZaplaty.HasValue)
                     {
                         xIDokDoD.terminZaplaty = f.terminZaplaty.Value;
@@ -277,14 +277,14 @@ namespace Faktura
                     // The header is written with all amounts at zero before any line exists; Sumuj
                     // fills in the totals as lines are added.
                     xIDokDoD.Dopisz();
-                    num2 = 5;
-                    num2 = 6;
+                    krok = 5;
+                    krok = 6;
                     int okresO = this.okres.okresO;
-                    int num3 = 0;
+                    int lpPozDok = 0;
                     MDF.MDFPozycjaFaktury[] array = pozycje;
                     foreach (MDF.MDFPozycjaFaktury mDFPozycjaFaktury in array)
                     {
-                        num3++;
+                        lpPozDok++;
                         // The VAT table entry is looked up for the current period's okresO and the
                         // line's rate; the rate is converted through its string form to float.
                         XTabVat xTabVat = XTabVat.DajObiekt(okresO, float.Parse(mDFPozycjaFaktury.procentVAT.ToString()));
@@ -293,17 +293,17 @@ namespace Faktura
                         xIPozDoD.dataCzas = DateTime.Now;
                         xIPozDoD.dataDostawy = f.dataSprzedazy.Value;
                         xIPozDoD.indeks = "";
-                        num2 = 7;
+                        krok = 7;
                         xIPozDoD.info1 = xIDokDoD.info1;
                         xIPozDoD.info2 = xIDokDoD.info2;
                         xIPozDoD.info3 = xIDokDoD.info3;
                         xIPozDoD.kontoMA = "";
                         xIPozDoD.kontoWN = "";
-                        xIPozDoD.kurs = num;
-                        decimal value2 = mDFPozycjaFaktury.wartNetto.Value;
-                        decimal value3 = mDFPozycjaFaktury.wartVAT.Value;
-                        xIPozDoD.kwota1 = value2;
-                        xIPozDoD.kwota2 = value3;
+                        xIPozDoD.kurs = kurs;
+                        decimal wartNetto = mDFPozycjaFaktury.wartNetto.Value;
+                        decimal wartVAT = mDFPozycjaFaktury.wartVAT.Value;
+                        xIPozDoD.kwota1 = wartNetto;
+                        xIPozDoD.kwota2 = wartVAT;
                         xIPozDoD.kwota3 = 0m;
                         xIPozDoD.kwota4 = 0m;
                         xIPozDoD.kwota5 = 0m;
@@ -316,7 +316,7 @@ namespace Faktura
                         xIPozDoD.kwotaPozNettoWal = mDFPozycjaFaktury.wartNetto.Value;
                         // Line numbers start at 1 and follow the order of the lines in the
                         // downloaded invoice.
-                        xIPozDoD.lpPozDok = num3;
+                        xIPozDoD.lpPozDok = lpPozDok;
                         xIPozDoD.nrDokumentu = xIDokDoD.nrDokumentu;
                         xIPozDoD.nrPartii = 0;
                         xIPozDoD.nrPary = xIDokDoD.nrPary;
@@ -329,7 +329,7 @@ namespace Faktura
                         xIPozDoD.syRejestru = xIDokDoD.syRejestru;
                         xIPozDoD.syFunKwVAT = "";
                         xIPozDoD.tresc1 = "";
-                        num2 = 9;
+                        krok = 9;
                         // The content is always set empty just above, so every line gets
                         // "Faktura"; the 40-character cut only matters if the source of tresc1
                         // changes.
@@ -350,9 +350,9 @@ namespace Faktura
                 }
                 catch (Exception ex)
                 {
-                    // num2 records the last step reached, so the message shows roughly where
+                    // krok records the last step reached, so the message shows roughly where
                     // posting failed; lines already written remain in place.
-                    MessageBox.Show("Księgowanie faktur: " + ex.Message + Environment.NewLine + "Linia bledu=" + num2);
+                    MessageBox.Show("Księgowanie faktur: " + ex.Message + Environment.NewLine + "Linia bledu=" + krok);
                     return false;
                 }
                 return true;
@@ -370,52 +370,52 @@ namespace Faktura
             // header with zero totals is reposted on the next run.
             iDokDoD.kwotaBrutto += fp.wartBrutto.Value;
             iDokDoD.kwotaBruttoWal += fp.wartBrutto.Value;
-            decimal value = fp.wartNetto.Value;
-            decimal value2 = fp.wartVAT.Value;
+            decimal wartNetto = fp.wartNetto.Value;
+            decimal wartVAT = fp.wartVAT.Value;
             // Each rate maps to a fixed slot pair: 23 to slot 1, 8 to 2, 5 to 3, 0 to 4, -1 to 5,
             // -2 to 6, and any other rate to slot 7 with code -3. Lines of the same rate add up,
             // e.g. two 23% lines of 100.00 and 50.00 net give netto1 = 150.00.
             if (fp.procentVAT.Value == 23.0)
             {
-                iDokDoD.netto1 += value;
+                iDokDoD.netto1 += wartNetto;
                 iDokDoD.procVAT1 = 23;
-                iDokDoD.vat1 += value2;
+                iDokDoD.vat1 += wartVAT;
             }
             else if (fp.procentVAT.Value == 8.0)
             {
-                iDokDoD.netto2 += value;
+                iDokDoD.netto2 += wartNetto;
                 iDokDoD.procVAT2 = 8;
-                iDokDoD.vat2 += value2;
+                iDokDoD.vat2 += wartVAT;
             }
             else if (fp.procentVAT.Value == 5.0)
             {
-                iDokDoD.netto3 += value;
+                iDokDoD.netto3 += wartNetto;
                 iDokDoD.procVAT3 = 5;
-                iDokDoD.vat3 += value2;
+                iDokDoD.vat3 += wartVAT;
             }
             else if (fp.procentVAT.Value == 0.0)
             {
-                iDokDoD.netto4 += value;
+                iDokDoD.netto4 += wartNetto;
                 iDokDoD.procVAT4 = 0;
-                iDokDoD.vat4 += value2;
+                iDokDoD.vat4 += wartVAT;
             }
             else if (fp.procentVAT.Value == -1.0)
             {
-                iDokDoD.netto5 += value;
+                iDokDoD.netto5 += wartNetto;
                 iDokDoD.procVAT5 = -1;
-                iDokDoD.vat5 += value2;
+                iDokDoD.vat5 += wartVAT;
             }
             else if (fp.procentVAT.Value == -2.0)
             {
-                iDokDoD.netto6 += value;
+                iDokDoD.netto6 += wartNetto;
                 iDokDoD.procVAT6 = -2;
-                iDokDoD.vat6 += value2;
+                iDokDoD.vat6 += wartVAT;
             }
             else
             {
-                iDokDoD.netto7 += value;
+                iDokDoD.netto7 += wartNetto;
                 iDokDoD.procVAT7 = -3;
-                iDokDoD.vat7 += value2;
+                iDokDoD.vat7 += wartVAT;
             }
             iDokDoD.Modyfikuj();
         }
