@@ -30,10 +30,10 @@ namespace Faktura
             cntrl = pCntrl;
             CntrlXOkresy.ExtendForm(this, okres, false);
 
-            FAParGlob realiz = FAParGlob.DajObiekt("PARAGONBEZFAKTURY");
-            if (realiz != null)
+            FAParGlob paragonBezFaktury = FAParGlob.DajObiekt("PARAGONBEZFAKTURY");
+            if (paragonBezFaktury != null)
             {
-                vParagonBezFaktury = realiz.wartoscParam == "T";
+                vParagonBezFaktury = paragonBezFaktury.wartoscParam == "T";
             }
             FAParGlob syslow = FAParGlob.DajObiekt("PARAGONKONTRAHENT");
             if (syslow != null)
