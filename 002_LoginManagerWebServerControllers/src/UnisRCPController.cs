@@ -15,7 +15,7 @@ namespace LoginManagerWebServer.Controllers
 {
     public class UnisRCPController : ApiController
     {
-        private static readonly int CRMCersionMinimum = 1;
+        private static readonly int CRMVersionMinimum = 1;
 
         [HttpPost]
         [ActionName("Limity")]
