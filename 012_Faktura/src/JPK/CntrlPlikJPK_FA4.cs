@@ -77,7 +77,7 @@ namespace Faktura.JPK
             DataTable dtTabVat = XTabVat.DajWszystkoOkresO(okres.okresO, dsFaktNagKOR).Tables[0];
             DataSet dsFaktNag = new DataSet();
             FAFaktNag.DajWszystko(pRokOd, pMiesOd, pRokDo, pMiesDo, dsFaktNag);
-            string doStr = XSlMiast.DajObiekt(XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").idMiejscowosc).nMiasta;
+            string miasto = XSlMiast.DajObiekt(XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").idMiejscowosc).nMiasta;
             foreach (DataRow dr in dsFaktNag.Tables["FAFaktNag"].Rows)  //faktury
             {
                 pSlad.Text = (int.Parse(pSlad.Text) + 1).ToString();
@@ -168,7 +168,7 @@ namespace Faktura.JPK
                     P_3A = fafaktnag.platnikNaKth1 + fafaktnag.platnikNaKth2 + fafaktnag.platnikNaKth3 + fafaktnag.platnikNaKth4 + fafaktnag.platnikNaKth5 + fafaktnag.platnikNaKth6,
                     P_3B = fafaktnag.platnikUlica + ", " + fafaktnag.platnikMiejscowosc,
                     P_3C = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").naSkrFirmy,
-                    P_3D = doStr,
+                    P_3D = miasto,
                     P_4B = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").nIP,
                     P_6Specified = false,
                     P_13_5Specified = false,
@@ -410,7 +410,7 @@ namespace Faktura.JPK
                     P_3A = fakorNag.platnikNaKth1 + fakorNag.platnikNaKth2 + fakorNag.platnikNaKth3 + fakorNag.platnikNaKth4 + fakorNag.platnikNaKth5 + fakorNag.platnikNaKth6,
                     P_3B = fakorNag.platnikUlica + ", " + fakorNag.platnikMiejscowosc,
                     P_3C = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").naSkrFirmy,
-                    P_3D = doStr,
+                    P_3D = miasto,
                     P_4B = XFirmaCechy.DajObiektAktywny(okres.okresO, "XFC").nIP,
                     P_5B = fakorNag.platnikNIP,
                     P_6Specified = false,
