@@ -47,7 +47,7 @@ namespace Faktura.Integracje
             string rsLogin, string rsOpisFakt, string tekstDodatkowy, int rsUjecieID, string ujecieNazwa)
         {
             // The header is always in PLN, so this conversion factor is fixed at 1.
-            int currNr = 1;
+            int przelicznik = 1;
 
 
             try
@@ -240,7 +240,7 @@ namespace Faktura.Integracje
             fn.tekstDodatkowy = tekstDodatkowy;
             fn.walutaSymbol = "PLN";
             fn.walutaKwota =kwota;
-            fn.walutaPrzelwZl = currNr;
+            fn.walutaPrzelwZl = przelicznik;
             fn.nrTabeliKursow = "";
             fn.nrParag = 0;
             fn.nrKasyFis = "";
