@@ -193,13 +193,13 @@ namespace Faktura
 
             int wierszGrida = grid.Row;
 
-            FAKorNag tmp = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
-            if (tmp == null)
+            FAKorNag faKorNag = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
+            if (faKorNag == null)
             {
                 MessageBox.Show("Nie można odnaleźć korekty o podanym numerze - usuwanie niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
             }
 
-            FAKorNagDodInfo faKorNagDodInfo = FAKorNagDodInfo.DajObiekt(tmp.rejestrKorekt, tmp.nrKorekty.Value, tmp.rokKorekty.Value, tmp.miesiacKorekty.Value);
+            FAKorNagDodInfo faKorNagDodInfo = FAKorNagDodInfo.DajObiekt(faKorNag.rejestrKorekt, faKorNag.nrKorekty.Value, faKorNag.rokKorekty.Value, faKorNag.miesiacKorekty.Value);
             if (faKorNagDodInfo != null && !string.IsNullOrWhiteSpace(faKorNagDodInfo.nrKSeF))
             {
                 MessageBox.Show("Korekta została już przekazana do KSeF - usuwanie niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
@@ -207,7 +207,7 @@ namespace Faktura
 
             // A posted correction may be removed only with the EDYCJAZAKS right and a second
             // confirmation. The user is then reminded to inform the accounting department.
-            if (tmp.przetranDoFK == true)
+            if (faKorNag.przetranDoFK == true)
             {
                 if (upr.CzyUprawniony("FAKT", "FAKTURY", "EDYCJAZAKS"))
                 {
@@ -221,7 +221,7 @@ namespace Faktura
                 }
             }
 
-            if (CzyFakturaWKsef(tmp))
+            if (CzyFakturaWKsef(faKorNag))
             {
                 MessageBox.Show("Korekta została przekazana do KSef. Modyfikacja i usuwanie nie jest możliwe.", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -234,7 +234,7 @@ namespace Faktura
             Db.OtworzTransakcje();
             try
             {
-                tmp.Usun();
+                faKorNag.Usun();
                 Db.ZamknijTransakcje(true);
                 Db.ZamknijPolaczenie();
 
@@ -270,19 +270,19 @@ namespace Faktura
 
             int wierszGrida = grid.Row;
 
-            FAKorNag tmp = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
-            if (tmp == null)
+            FAKorNag faKorNag = FAKorNag.DajObiekt(grid._BiezacyRekord["RejestrKorekt"].ToString(), Int32.Parse(grid._BiezacyRekord["NrKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["RokKorekty"].ToString()), Int32.Parse(grid._BiezacyRekord["MiesiacKorekty"].ToString()));
+            if (faKorNag == null)
             {
                 MessageBox.Show("Nie można odnaleźć korekty o podanym numerze - usuwanie niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
             }
 
-            FAKorNagDodInfo faKorNagDodInfo = FAKorNagDodInfo.DajObiekt(tmp.rejestrKorekt, tmp.nrKorekty.Value, tmp.rokKorekty.Value, tmp.miesiacKorekty.Value);
+            FAKorNagDodInfo faKorNagDodInfo = FAKorNagDodInfo.DajObiekt(faKorNag.rejestrKorekt, faKorNag.nrKorekty.Value, faKorNag.rokKorekty.Value, faKorNag.miesiacKorekty.Value);
             if (faKorNagDodInfo != null && !string.IsNullOrWhiteSpace(faKorNagDodInfo.nrKSeF))
             {
                 MessageBox.Show("Korekta została już przekazana do KSeF - usuwanie niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning); return;
             }
 
-            if (tmp.przetranDoFK == true)
+            if (faKorNag.przetranDoFK == true)
             {
                 if (upr.CzyUprawniony("FAKT", "FAKTURY", "EDYCJAZAKS"))
                 {
@@ -296,7 +296,7 @@ namespace Faktura
                 }
             }
 
-            if (CzyFakturaWKsef(tmp))
+            if (CzyFakturaWKsef(faKorNag))
             {
                 MessageBox.Show("Korekta została przekazana do KSef. Modyfikacja i usuwanie nie jest możliwe.", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -305,7 +305,7 @@ namespace Faktura
             // After the edit dialog, the list is reloaded so that changes from the dialog are
             // shown.
             CntrlWystawianieKorekt c = new CntrlWystawianieKorekt(upr, okres);
-            c.Zmien(tmp, this);
+            c.Zmien(faKorNag, this);
             DajDaneGrida();
             try
             {

@@ -75,8 +75,8 @@ namespace Faktura
 			dv.Sort = "Rok, Miesiac, Rejestr";
 			if (this.rbnExcel.Checked)
 			{
-				FrmExcel korsExcel = new FrmExcel(upr, dv, okres);
-				korsExcel.ShowDialog(this);
+				FrmExcel frmExcel = new FrmExcel(upr, dv, okres);
+				frmExcel.ShowDialog(this);
 				this.Close();
 				return;
 			}
