@@ -35,23 +35,23 @@ namespace Infra.Amor {
 			}
 
 			if(modal) {
-				using(FrmAMRodzWNP regsl = new FrmAMRodzWNP(this, upr, okres, obiekt)) {
-					regsl.ShowDialog(oknoRodzica);
+				using(FrmAMRodzWNP frm = new FrmAMRodzWNP(this, upr, okres, obiekt)) {
+					frm.ShowDialog(oknoRodzica);
 				}
 			} else {
 				// Not wrapped in using, because disposing right after Show would close the
 				// modeless window at once.
-				FrmAMRodzWNP regsl = new FrmAMRodzWNP(this, upr, okres, obiekt);
-				regsl.Show(oknoRodzica);
+				FrmAMRodzWNP frm = new FrmAMRodzWNP(this, upr, okres, obiekt);
+				frm.Show(oknoRodzica);
 			}
 		}
 
 		public AMRodzWNP Szukaj(Form owner, AMRodzWNP obiekt = null) {
-			using(FrmAMRodzWNP regsl = new FrmAMRodzWNP(this, upr, okres, obiekt)) {
-				regsl.Szukaj();
+			using(FrmAMRodzWNP frm = new FrmAMRodzWNP(this, upr, okres, obiekt)) {
+				frm.Szukaj();
 				// Returns null when the search is cancelled.
-				if(regsl.ShowDialog(owner) == DialogResult.OK) {
-					return regsl.DaneWprowadzoneWybranyObiekt;
+				if(frm.ShowDialog(owner) == DialogResult.OK) {
+					return frm.DaneWprowadzoneWybranyObiekt;
 				} else {
 					return null;
 				}
