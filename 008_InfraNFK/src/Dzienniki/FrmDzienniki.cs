@@ -1265,11 +1265,11 @@
 	 					string aktFiltrGrid = GridRodzajuDziennika.DodatkowyFiltr;
 	 					Dictionary<string, string> tablicaNazwWTXZNazwami = GridRodzajuDziennika.DajTabliceTranslacjiDoFiltra();
 	 					if (funkcja.Kod == "FK-EWDziennik-01") {
-		 					if (!wd.PokazWyborParamtrowDzienniki01(aktFiltrGrid, tablicaNazwWTXZNazwami, this)) {
+		 					if (!wd.PokazWyborParametrowDzienniki01(aktFiltrGrid, tablicaNazwWTXZNazwami, this)) {
 		 						return;
 		 					}
 	 					} else {
-	 						if (!wd.PokazWyborParamtrowDzienniki02(aktFiltrGrid, tablicaNazwWTXZNazwami, this)) {
+	 						if (!wd.PokazWyborParametrowDzienniki02(aktFiltrGrid, tablicaNazwWTXZNazwami, this)) {
 		 						return;
 		 					}
 	 					}
@@ -1283,7 +1283,7 @@
 	 				}
  				} else {
 	 				using (RptObrotySalda rpt = new RptObrotySalda(upr, new CntrlObrotySalda(upr, okres), okres)) {
-	 					if (!rpt.PokazWyborParamtrowDlaDziennikow(this)) {
+	 					if (!rpt.PokazWyborParametrowDlaDziennikow(this)) {
 	 						return;
 	 					}
 	 					if (!gridPokazany) {

@@ -487,7 +487,7 @@ namespace Infra.NFK.EwidencjaVAT
                         Dictionary<String, String> tabTran = uca.DajTabliceTranslacjiDoFiltra();
                         // The parameter choice is asked for before any reload, so cancelling it
                         // does no work on the database.
-                        if (!rewvat.PokazWyborParamtrowRejestry01(arg, tabTran, this))
+                        if (!rewvat.PokazWyborParametrowRejestry01(arg, tabTran, this))
                         {
                             return;
                         }
@@ -506,7 +506,7 @@ namespace Infra.NFK.EwidencjaVAT
                     {
                         String filtrDod = "";
                         Dictionary<String, String> tabTran = new Dictionary<String, String>();
-                        if (!rewvat.PokazWyborParamtrowSumyZbiorcze(filtrDod, tabTran, this))
+                        if (!rewvat.PokazWyborParametrowSumyZbiorcze(filtrDod, tabTran, this))
                         {
                             return;
                         }

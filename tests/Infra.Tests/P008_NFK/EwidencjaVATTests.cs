@@ -366,7 +366,7 @@ namespace Infra.Tests.P008
                 // wydruk rejestru: te same dokumenty i sumy co w siatce (filtr siatki przechodzi na wydruk)
                 using (var rpt = new Infra.NFK.EwidencjaVAT.Wydruk.RptEwidencjaVAT(Srodowisko.Upr, new CntrlEwidencjaVAT(Srodowisko.Upr, XOkresy.DajXOkres(1)), XOkresy.DajXOkres(1)))
                 {
-                    Assert.True(rpt.PokazWyborParamtrowRejestry01(filtrSiatki, tytuly, null));
+                    Assert.True(rpt.PokazWyborParametrowRejestry01(filtrSiatki, tytuly, null));
                     Okna.Obsluz(() => { rpt.PokazWydruk(parametry, false, "VatFaktury", dsRej, szerokosci, null); return 0; }, wydruk =>
                     {
                         naWydruku = Okna.Kontrolka<DataGridView>(wydruk, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
@@ -444,7 +444,7 @@ namespace Infra.Tests.P008
                 string[] wzorceWydruku = null, sumyWydruku = null;
                 using (var rpt = new Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze.RptSumyZbiorczeVAT(Srodowisko.Upr, cntrl, XOkresy.DajXOkres(1)))
                 {
-                    Assert.True(rpt.PokazWyborParamtrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
+                    Assert.True(rpt.PokazWyborParametrowSumyZbiorcze("", new System.Collections.Generic.Dictionary<string, string>(), null));
                     Okna.Obsluz(() => { rpt.PokazWydruk(parametryEw, dsSumy, null, null); return 0; }, wydruk =>
                     {
                         var g = Okna.Kontrolka<DataGridView>(wydruk, "grid");

@@ -16,7 +16,7 @@ namespace Infra.NFK.Dzienniki.Wydruk
     /// <summary>
     /// Wydruk dziennika (FK-EWDziennik-01/-02): kolumny wzorca wydruku zakładki (dekrety, dowody, rejestry, rodzaje
     /// rejestrów) w szerokościach z siatki, wiersze dziennika z sumami w uporządkowaniu siatki, po filtrze operatora.
-    /// Najpierw PokazWyborParamtrowDzienniki01/02 (okno wydruku), potem PokazWydruk.
+    /// Najpierw PokazWyborParametrowDzienniki01/02 (okno wydruku), potem PokazWydruk.
     /// </summary>
     public class RptDzienniki : Form
     {
@@ -38,17 +38,17 @@ namespace Infra.NFK.Dzienniki.Wydruk
             this.okres = okres;
         }
 
-        public bool PokazWyborParamtrowDzienniki01(string filtrSiatki, Dictionary<string, string> tablicaNazwWTXZNazwami, IWin32Window oknoRodzica)
+        public bool PokazWyborParametrowDzienniki01(string filtrSiatki, Dictionary<string, string> tablicaNazwWTXZNazwami, IWin32Window oknoRodzica)
         {
-            return PokazWyborParamtrow("FK-EWDziennik-01", filtrSiatki, tablicaNazwWTXZNazwami, oknoRodzica);
+            return PokazWyborParametrow("FK-EWDziennik-01", filtrSiatki, tablicaNazwWTXZNazwami, oknoRodzica);
         }
 
-        public bool PokazWyborParamtrowDzienniki02(string filtrSiatki, Dictionary<string, string> tablicaNazwWTXZNazwami, IWin32Window oknoRodzica)
+        public bool PokazWyborParametrowDzienniki02(string filtrSiatki, Dictionary<string, string> tablicaNazwWTXZNazwami, IWin32Window oknoRodzica)
         {
-            return PokazWyborParamtrow("FK-EWDziennik-02", filtrSiatki, tablicaNazwWTXZNazwami, oknoRodzica);
+            return PokazWyborParametrow("FK-EWDziennik-02", filtrSiatki, tablicaNazwWTXZNazwami, oknoRodzica);
         }
 
-        private bool PokazWyborParamtrow(string idOperatu, string filtrSiatki, Dictionary<string, string> tablicaNazw, IWin32Window oknoRodzica)
+        private bool PokazWyborParametrow(string idOperatu, string filtrSiatki, Dictionary<string, string> tablicaNazw, IWin32Window oknoRodzica)
         {
             filtr = filtrSiatki;
             this.tablicaNazw = tablicaNazw ?? new Dictionary<string, string>();
@@ -67,7 +67,7 @@ namespace Infra.NFK.Dzienniki.Wydruk
         public void PokazWydruk(ParametryDziennikow parametry, string rodzajDziennika, DSDzienniki ds, Dictionary<string, int> szerokosciKolumn, IWin32Window oknoRodzica)
         {
             if (cWydruk == null)
-                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParamtrow!");
+                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             DataTable dt = ds.DajTabeleDlaRodzajuDziennika(rodzajDziennika);
 
             // tłumaczenia nazw funkcji w języku wydruku (wiersz każdej funkcji: tłumaczenie albo puste i nazwy polskie)

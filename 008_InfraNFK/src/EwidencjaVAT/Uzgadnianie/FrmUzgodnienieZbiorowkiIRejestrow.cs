@@ -288,7 +288,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
             {
                 using (var rpt = new RptUzgadnianie(upr, okres))
                 {
-                    var opcjeWydrukuDecyzja = rpt.PokazWyborParamtrow(this);
+                    var opcjeWydrukuDecyzja = rpt.PokazWyborParametrow(this);
                     if (opcjeWydrukuDecyzja)
                     {
                         // Data is fetched only if nothing has been shown yet. The report prints

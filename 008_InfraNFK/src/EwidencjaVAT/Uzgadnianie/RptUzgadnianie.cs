@@ -53,7 +53,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
         /// </summary>
         /// <param name="oknoRodzica"></param>
         /// <returns></returns>
-        public bool PokazWyborParamtrow(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrow(IWin32Window oknoRodzica)
         {
             // A fresh binding source is created here and handed to the print window; PokazWydruk
             // later fills it with data, so this method must run first.
@@ -88,7 +88,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
 
         /// <summary>
         /// Pokazuje wydruk na podstawie dostarczonych danych uzgadniania.
-        /// Metoda wymaga wczesniejzego wywolania PokazWyborParamtrow w celu wybrania parametrow wydruku i binding source'a.
+        /// Metoda wymaga wczesniejzego wywolania PokazWyborParametrow w celu wybrania parametrow wydruku i binding source'a.
         /// </summary>
         public void PokazWydruk(RokMiesiac rokMiesiac, FKVATWzorce wzorzec, bool pokazTylkoNiezgodneRejestry, bool pokazDowody, DSUzgadnianie ds, IWin32Window oknoRodzica)
         {
@@ -226,7 +226,7 @@ namespace Infra.NFK.EwidencjaVAT.Uzgadnianie
             skalowanieRaportow.MinimalizujMarginesy(cWydruk.RaportGlowny, 800);
 
             cWydruk.ShowDialog(oknoRodzica);
-            // The print window is disposed after the dialog closes, so PokazWyborParamtrow must be
+            // The print window is disposed after the dialog closes, so PokazWyborParametrow must be
             // called again before the next printout.
             cWydruk.Dispose();
         }

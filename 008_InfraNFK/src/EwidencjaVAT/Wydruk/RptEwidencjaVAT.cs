@@ -81,7 +81,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			this.cntrl = cntrl;
 		}
 
-		public bool PokazWyborParamtrowRejestry01(string dodatkowyFiltrZGrida, Dictionary<string, string> tabelaTranslacjiDoFiltra, IWin32Window oknoRodzica)
+		public bool PokazWyborParametrowRejestry01(string dodatkowyFiltrZGrida, Dictionary<string, string> tabelaTranslacjiDoFiltra, IWin32Window oknoRodzica)
 		{
 			using (FrmWyborUstawien formaWyboruUstawien = new FrmWyborUstawien("FK-VAT-REJESTRY-01", "NFK", upr, null, okres))
 			{
@@ -110,7 +110,7 @@ namespace Infra.NFK.EwidencjaVAT.Wydruk
 			parametryRaportu = parametry;
 			this.uporzadkowanieSprawozdawcze = uporzadkowanieSprawozdawcze;
 			kolumnyKtoreSumowac = cntrl.DajKolumnyKtoreMoznaSumowacDodatkoweSumy(ds, rodzajEwVAT);
-			// PokazWyborParamtrowRejestry01 must have run first and must not have been cancelled.
+			// PokazWyborParametrowRejestry01 must have run first and must not have been cancelled.
 			// A cancelled form is disposed there.
 			if (cWydruk == null)
 			{

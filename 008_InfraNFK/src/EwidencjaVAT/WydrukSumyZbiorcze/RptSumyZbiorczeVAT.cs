@@ -20,7 +20,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
 {
     /// <summary>
     /// Form that only hosts the C1Report definitions and builds the VAT-register totals printout.
-    /// PokazWyborParamtrowSumyZbiorcze must run first, then PokazWydruk.
+    /// PokazWyborParametrowSumyZbiorcze must run first, then PokazWydruk.
     /// </summary>
     public class RptSumyZbiorczeVAT : Form
     {
@@ -56,7 +56,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
         /// Metoda odpowiedzialna za okno z parametrami wydruku
         /// - wybór wzorca z grida + do tego dodatkowe filtry w FrmWydruk
         /// </summary>
-        public Boolean PokazWyborParamtrowSumyZbiorcze(string dodatkowyFiltrZGrida, Dictionary<string, string> tabelaTranslacjiDoFiltra, IWin32Window oknoRodzica)
+        public Boolean PokazWyborParametrowSumyZbiorcze(string dodatkowyFiltrZGrida, Dictionary<string, string> tabelaTranslacjiDoFiltra, IWin32Window oknoRodzica)
         {
             // The grid filter is stored so PokazWydruk can combine it with the selected-definition
             // filter.
@@ -86,7 +86,7 @@ namespace Infra.NFK.EwidencjaVAT.WydrukSumyZbiorcze
             parametryRaportu = parametry;
             if (cWydruk == null)
             {
-                // cWydruk is created only by PokazWyborParamtrowSumyZbiorcze. Without it there is
+                // cWydruk is created only by PokazWyborParametrowSumyZbiorcze. Without it there is
                 // no main report to configure.
                 throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             }

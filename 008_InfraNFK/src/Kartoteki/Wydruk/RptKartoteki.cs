@@ -22,7 +22,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
 
     /// <summary>
     /// Invisible form that only hosts the C1 report definitions for the general-ledger account
-    /// cards; it is never shown, and PokazWyborParamtrow must run before PokazWydruk.
+    /// cards; it is never shown, and PokazWyborParametrow must run before PokazWydruk.
     /// </summary>
     public class RptKartoteki : Form
     {
@@ -85,7 +85,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             bds = new BindingSource();
         }
 
-        public bool PokazWyborParamtrow(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrow(IWin32Window oknoRodzica)
         {
             // Settings selection dialog; it lives only for this call, while cWydruk is kept for
             // PokazWydruk.
@@ -113,11 +113,11 @@ namespace Infra.NFK.Kartoteki.Wydruk
 
         public void PokazWydruk(ParametryKartotek parametry, Dictionary<string, int> szerokoscKolumn, string dodatkowyFiltrDekrety, IWin32Window oknoRodzica)
         {
-            // cWydruk is created only by PokazWyborParamtrow, and every report object used below
+            // cWydruk is created only by PokazWyborParametrow, and every report object used below
             // hangs off it.
             if (cWydruk == null)
             {
-                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParamtrow!");
+                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             }
             // Works on a clone so the caller's parameters are not changed when
             // DodatkoweSumyNrKolumn is trimmed below.
@@ -1836,7 +1836,7 @@ namespace Infra.NFK.Kartoteki.Wydruk
             {
                 components.Dispose();
             }
-            // Also releases the print window kept since PokazWyborParamtrow.
+            // Also releases the print window kept since PokazWyborParametrow.
             if (disposing && cWydruk != null)
             {
                 cWydruk.Dispose();

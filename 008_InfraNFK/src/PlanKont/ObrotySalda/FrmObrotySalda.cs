@@ -89,7 +89,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
             try
             {
                 Wydruk.RptObrotySalda wydruk = new Wydruk.RptObrotySalda(upr, cntrl, okres);
-                if (!wydruk.PokazWyborParamtrow(parametry.FunkcjaSymbol, this))
+                if (!wydruk.PokazWyborParametrow(parametry.FunkcjaSymbol, this))
                     return;
                 if (Dane == null)
                     Pokaz();

@@ -1360,7 +1360,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda
 			{
 				Infra.NFK.PlanKont.ObrotySalda.Wydruk.RptObrotySalda wydruk = new Infra.NFK.PlanKont.ObrotySalda.Wydruk.RptObrotySalda(upr, cntrl, okres);
 
-				if (!wydruk.PokazWyborParamtrow(parametry.FunkcjaSymbol, this))
+				if (!wydruk.PokazWyborParametrow(parametry.FunkcjaSymbol, this))
 				{
 					return;
 				}

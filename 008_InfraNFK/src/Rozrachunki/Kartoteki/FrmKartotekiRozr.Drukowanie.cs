@@ -19,7 +19,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki {
 			try {
 				if (CzyKartoteki) {
 					using (RptKartotekiRozr rp = new RptKartotekiRozr(upr, cntrl, okres)) {
-						if (!rp.PokazWyborParamtrow(this)) return;
+						if (!rp.PokazWyborParametrow(this)) return;
 
 						// The grid is reloaded before printing if it was never shown or the
 						// control reports stale data, so the printout uses current rows.
@@ -35,7 +35,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki {
 				// tu jest wydruk na kartotece rozrachunkow, obroty i salda:
 				var cntrlObrSal = new CntrlObrotySalda(upr, okres);
 				var rptObrSal = new RptObrotySalda(upr, cntrlObrSal, okres);
-				if (!rptObrSal.PokazWyborParamtrowDlaKartotekiRozr(this)) return;
+				if (!rptObrSal.PokazWyborParametrowDlaKartotekiRozr(this)) return;
 				// Unlike the ledger printout, this path reloads only when the grid was never
 				// shown.
 				if (!gridPokazany) {

@@ -399,7 +399,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
                 {
                     using (Wydruk.RptWiekowanieRozrachunkow raport = new Wydruk.RptWiekowanieRozrachunkow(upr, cntrl, okres))
                     {
-                        if (raport.PokazWyborParamtrow(this))
+                        if (raport.PokazWyborParametrow(this))
                         {
                             gridPokazany = true;
                             // Printing always reloads the grid first. If the reload fails, nothing

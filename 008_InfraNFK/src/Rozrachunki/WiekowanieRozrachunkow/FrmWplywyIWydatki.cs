@@ -879,7 +879,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow
 					// 'K' groups by counterparty and 'T' groups by payment due date.
 					char terminyKontrah = rbRodzGrupKontrah.Checked ? 'K' : 'T';
 
-					if (wiekRozr.PokazWyborParamtrowWplywyWydatki(wplywyWydatki, this))
+					if (wiekRozr.PokazWyborParametrowWplywyWydatki(wplywyWydatki, this))
 					{
 						// Must be set before OdswiezGrid(true). Otherwise the method skips the
 						// fetch and returns false.

@@ -15,7 +15,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
     /// <summary>
     /// Wydruk zestawienia obrotów i sald: konto, nazwa i kolumny wzorca prezentacji (pierwsza kwota kolumny, dla
     /// sald dwustronnych także druga), wiersz sumy kont syntetycznych bilansowych i pozabilansowych. Z obrotówki,
-    /// z dzienników (obroty Wn i Ma okresu) i z kartotek rozrachunków. Najpierw PokazWyborParamtrow*, potem PokazWydruk*.
+    /// z dzienników (obroty Wn i Ma okresu) i z kartotek rozrachunków. Najpierw PokazWyborParametrow*, potem PokazWydruk*.
     /// </summary>
     public class RptObrotySalda : Form
     {
@@ -35,26 +35,26 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
             this.okres = okres;
         }
 
-        public bool PokazWyborParamtrow(string funkcjaSymbol, IWin32Window oknoRodzica)
+        public bool PokazWyborParametrow(string funkcjaSymbol, IWin32Window oknoRodzica)
         {
-            if (!PokazWyborParamtrowDla(funkcjaSymbol, oknoRodzica))
+            if (!PokazWyborParametrowDla(funkcjaSymbol, oknoRodzica))
                 return false;
             // opisy kolumn wzorca prezentacji w języku wybranym w oknie wydruku
             syJezyka = cWydruk.SyJezyka;
             return true;
         }
 
-        public bool PokazWyborParamtrowDlaDziennikow(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrowDlaDziennikow(IWin32Window oknoRodzica)
         {
-            return PokazWyborParamtrowDla("FK-EWDziennik-01", oknoRodzica);
+            return PokazWyborParametrowDla("FK-EWDziennik-01", oknoRodzica);
         }
 
-        public bool PokazWyborParamtrowDlaKartotekiRozr(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrowDlaKartotekiRozr(IWin32Window oknoRodzica)
         {
-            return PokazWyborParamtrowDla("FK-EWKartotekiR-01", oknoRodzica);
+            return PokazWyborParametrowDla("FK-EWKartotekiR-01", oknoRodzica);
         }
 
-        private bool PokazWyborParamtrowDla(string idOperatu, IWin32Window oknoRodzica)
+        private bool PokazWyborParametrowDla(string idOperatu, IWin32Window oknoRodzica)
         {
             cWydruk = new FrmWydruk(oknoRodzica, upr, "NFK", idOperatu, rptRaportWyboru, null, null, null, rptDetale, null, bds, null, okres);
             if (cWydruk.Anuluj)
@@ -99,7 +99,7 @@ namespace Infra.NFK.PlanKont.ObrotySalda.Wydruk
         private void Drukuj(string tytul, Dictionary<short, string> opisyKolumn, IEnumerable<KontaDoZestObrotySalda> dane, IWin32Window oknoRodzica)
         {
             if (cWydruk == null)
-                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParamtrow!");
+                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             KontaDoZestObrotySalda[] konta = (dane ?? new KontaDoZestObrotySalda[0]).Where(k => !k.CzyRoboczyWierszSumy).ToArray();
             short liczbaKolumn = (short)Math.Max(opisyKolumn.Keys.DefaultIfEmpty((short)0).Max(),
                 konta.SelectMany(k => k.Kwoty).Select(k => k.NrKolWiersza).DefaultIfEmpty((short)0).Max());

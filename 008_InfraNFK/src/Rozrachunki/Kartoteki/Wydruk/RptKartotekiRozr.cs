@@ -16,7 +16,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 {
     /// <summary>
     /// Hidden form that holds the C1 report definitions for the receivables and payables account
-    /// cards. PokazWyborParamtrow must run before PokazWydruk, because it creates the print window
+    /// cards. PokazWyborParametrow must run before PokazWydruk, because it creates the print window
     /// that owns the main report.
     /// </summary>
     public class RptKartotekiRozr : Form
@@ -131,7 +131,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
         /// Shows the print settings dialog and creates cWydruk. It returns false when the user
         /// cancels, and in that case the print window is already disposed.
         /// </summary>
-        public bool PokazWyborParamtrow(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrow(IWin32Window oknoRodzica)
         {
             using (Wydruki.Prezentacja.FrmWyborUstawien ustawienia = new Wydruki.Prezentacja.FrmWyborUstawien(
                                 "FK-EW-KARTOTEKIR",
@@ -178,7 +178,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
 
         /// <summary>
         /// Prepares the data, column layout, sum subreports and scaling, then shows the print
-        /// preview modally. It throws when PokazWyborParamtrow has not created cWydruk.
+        /// preview modally. It throws when PokazWyborParametrow has not created cWydruk.
         /// </summary>
         public void PokazWydruk(
             NFK.ZarzadzanieRaportami.ParametryRozr parametry,
@@ -191,7 +191,7 @@ namespace Infra.NFK.Rozrachunki.Kartoteki.Wydruk
         {
             if (cWydruk == null)
             {
-                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParamtrow!");
+                throw new InvalidOperationException("Przed wydrukowaniem trzeba wywołać PokazWyborParametrow!");
             }
 
             #region Inicjalizacja pól

@@ -783,7 +783,7 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydawnictwa
             {
                 using (RptWiekowanieRozrachunkow drukuj = new RptWiekowanieRozrachunkow(upr, cntrl, okres))
                 {
-                    if (drukuj.PokazWyborParamtrow(this))
+                    if (drukuj.PokazWyborParametrow(this))
                     {
                         // The flag must be set before the refresh, or OdswiezGrid would do nothing
                         // and return false.

@@ -29,16 +29,16 @@ namespace Infra.NFK.Rozrachunki.WiekowanieRozrachunkow.Wydruk
         }
 
         /// <summary>Ustawienia wydruku: wydruk nie ma innych ustawień niż okno wydruku (zawsze true)</summary>
-        public bool PokazWyborParamtrow(IWin32Window oknoRodzica)
+        public bool PokazWyborParametrow(IWin32Window oknoRodzica)
         {
             return true;
         }
 
-        /// <summary>Ustawienia wydruku wpływów (W) albo wydatków (Y): jak PokazWyborParamtrow</summary>
-        public bool PokazWyborParamtrowWplywyWydatki(char wplywyWydatki, IWin32Window oknoRodzica)
+        /// <summary>Ustawienia wydruku wpływów (W) albo wydatków (Y): jak PokazWyborParametrow</summary>
+        public bool PokazWyborParametrowWplywyWydatki(char wplywyWydatki, IWin32Window oknoRodzica)
         {
             rptRaportWyboru.ReportName = rptDetale.ReportName = wplywyWydatki == 'W' ? "Przewidywane wpływy" : "Przewidywane wydatki";
-            return PokazWyborParamtrow(oknoRodzica);
+            return PokazWyborParametrow(oknoRodzica);
         }
 
         public void PokazWydruk(ParametryRozr parametry, string walutaRozr, bool wszystkieWaluty, DateTime wiekowanieNaDzien, string[] rodzajeRozrach,
