@@ -108,7 +108,7 @@ namespace Infra.Czynsze
         //typ grupy - z jakich składników ciągi tworzyć
         public System.Collections.ArrayList DajSkladniki(DSCZGrupySkladnikow.CZGrupySkladnikowRow pGrupa)
         {
-            System.Collections.ArrayList arrpClb = new System.Collections.ArrayList();
+            System.Collections.ArrayList skladniki = new System.Collections.ArrayList();
             DataSet ds = new DataSet();
 
             if (pGrupa.TypGrupy=="F")
@@ -134,9 +134,9 @@ namespace Infra.Czynsze
                 CZSkladniki ent = CZSkladniki.DataRow2CZSkladniki(row);
                 // The format is code, one space, name, with no padding and no dash, unlike the
                 // checklist entries.
-                arrpClb.Add(ent.kodSkladnika + " " + ent.nazwaSkladnika);
+                skladniki.Add(ent.kodSkladnika + " " + ent.nazwaSkladnika);
             }
-            return arrpClb;   
+            return skladniki;   
         }
 
         //wszystkie składniki zaznaczone odpowiednio

@@ -120,7 +120,7 @@ namespace Infra.Czynsze
             // tworzymy dane faktury
             string nrRej;
             XSposobyZaplaty sz;
-            string sykl, sykskr;
+            string sySlowPlatnikaZbiorczego, syKthPlatnikaZbiorczego;
             // If any parameter read throws, the method returns here, before a connection or
             // transaction is opened, so nothing has been written.
             try
@@ -138,8 +138,8 @@ namespace Infra.Czynsze
                 // The collective payer is identified by the dictionary symbol and contractor
                 // symbol stored in these parameters. Its data fills the payer fields of the
                 // invoice.
-                sykl = CZParGlob.DajObiekt("CZSYSLOWKTH").wartoscParam;
-                sykskr = CZParGlob.DajObiekt("CZSYKTHZBIORCZY").wartoscParam;
+                sySlowPlatnikaZbiorczego = CZParGlob.DajObiekt("CZSYSLOWKTH").wartoscParam;
+                syKthPlatnikaZbiorczego = CZParGlob.DajObiekt("CZSYKTHZBIORCZY").wartoscParam;
                 nrRej = CZParGlob.DajObiekt("FAREJNIEFIRMA").wartoscParam;
             }
             catch 
@@ -149,7 +149,7 @@ namespace Infra.Czynsze
             }
 
             // definiujemy dane podmiotu
-            XSlKth s = XSlKth.DajObiekt(sykl, sykskr);
+            XSlKth s = XSlKth.DajObiekt(sySlowPlatnikaZbiorczego, syKthPlatnikaZbiorczego);
             string miasto = "";
             // An id of 0 means no town is set, so the name stays empty instead of being looked up.
             if (s.idMiejscowosc != 0)

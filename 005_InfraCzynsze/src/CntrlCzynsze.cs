@@ -36,7 +36,7 @@ namespace Infra.Czynsze
         public void OtworzOkres(int okres)
         {
             // The year and month come from the start date of the given period.
-            XOkresyModuly oa = new XOkresyModuly("CZM", okres, XOkresy.DajXOkres(okres).dataOd.Year, XOkresy.DajXOkres(okres).dataOd.Month, "O", upr.Login, DateTime.Now,
+            XOkresyModuly xOkresyModuly = new XOkresyModuly("CZM", okres, XOkresy.DajXOkres(okres).dataOd.Year, XOkresy.DajXOkres(okres).dataOd.Month, "O", upr.Login, DateTime.Now,
                                                    DateTime.Now, "", DateTime.MinValue, "", DateTime.MinValue, upr.Login, DateTime.Now);
             // The module row is added only when "CZM" is not yet registered, and any failure while
             // adding it is ignored.
@@ -59,7 +59,7 @@ namespace Infra.Czynsze
             // confirmation appears only on success.
             try
             {
-                oa.DopiszOtworz(upr);
+                xOkresyModuly.DopiszOtworz(upr);
                 OknaDialogowe.AsteriskSzablon("Moduł otwarty w okresie");
             }
             catch (Exception ex)

@@ -105,8 +105,8 @@ namespace Infra.Czynsze
 
         public CZDoplaty Dodaj(IWin32Window oknoRodzica)
         {
-            FrmCZDoplatyDM brw = new FrmCZDoplatyDM(upr, this, okres);
-            return brw.Dodaj(oknoRodzica);
+            FrmCZDoplatyDM frm = new FrmCZDoplatyDM(upr, this, okres);
+            return frm.Dodaj(oknoRodzica);
         }
 
         /// <summary>
@@ -116,15 +116,15 @@ namespace Infra.Czynsze
         public CZDoplaty DodajDlaLokatora(CZLokatorzy pCZLokator, IWin32Window oknoRodzica)
         {
             czLokator = pCZLokator;
-            FrmCZDoplatyDM brw = new FrmCZDoplatyDM(upr, this, okres);
-            return brw.Dodaj(oknoRodzica);
+            FrmCZDoplatyDM frm = new FrmCZDoplatyDM(upr, this, okres);
+            return frm.Dodaj(oknoRodzica);
 
         }
 
         public CZDoplaty Modyfikuj(CZDoplaty ent, IWin32Window oknoRodzica)
         {
-            FrmCZDoplatyDM brw = new FrmCZDoplatyDM(upr, this, okres);
-            return brw.Modyfikuj(ent, oknoRodzica);
+            FrmCZDoplatyDM frm = new FrmCZDoplatyDM(upr, this, okres);
+            return frm.Modyfikuj(ent, oknoRodzica);
         }
 
         /// <summary>
