@@ -76,10 +76,10 @@ namespace Infra.Kasa
             KASASlowRodzajeDok.DajWszystko(dsSlowRodzDokum);
             foreach (DSObslugaKas.KASARodzajeDokRow drx in ds.KASARodzajeDok)
             {
-                DSSlowRodzDokum.KASASlowRodzajeDokRow dkrx = dsSlowRodzDokum.KASASlowRodzajeDok.FindBySyRodzDokumentu(drx.SyRodzDokumentu);
-                if (dkrx != null)
+                DSSlowRodzDokum.KASASlowRodzajeDokRow kasaSlRodzDok = dsSlowRodzDokum.KASASlowRodzajeDok.FindBySyRodzDokumentu(drx.SyRodzDokumentu);
+                if (kasaSlRodzDok != null)
                 {
-                    drx.CustNazwaRodzDokum = drx.SyRodzDokumentu + " - " + dkrx.NazwaDokumentu;
+                    drx.CustNazwaRodzDokum = drx.SyRodzDokumentu + " - " + kasaSlRodzDok.NazwaDokumentu;
                 }
                 else
                 {
@@ -385,16 +385,16 @@ namespace Infra.Kasa
         /// </summary>
         private void dgMain_AfterEdit(object sender, RowColEventArgs e)
         {
-            var dato = DajDaneZGrida(e.Row);
-            if (string.IsNullOrWhiteSpace(dato.SyDokRozrach))
+            var pozycja = DajDaneZGrida(e.Row);
+            if (string.IsNullOrWhiteSpace(pozycja.SyDokRozrach))
             {
                 if (czyKP)
                 {
-                    dato.SyDokRozrach = "NA";
+                    pozycja.SyDokRozrach = "NA";
                 }
                 else
                 {
-                    dato.SyDokRozrach = "ZO";
+                    pozycja.SyDokRozrach = "ZO";
                 }
             }
             if (dgMain.Cols[e.Col].Name == "SyKlasyfPoz")
@@ -402,7 +402,7 @@ namespace Infra.Kasa
                 DSObslugaKas.KASAPozycjeSchematyRow row = (DSObslugaKas.KASAPozycjeSchematyRow)((DataRowView)bdsSyKlasyfPoz.Current).Row;
                 if (!row.IsNazwaSyKlasyfNull() && !string.IsNullOrWhiteSpace(row.NazwaSyKlasyf))
                 {
-                    dato.TrescOperacji = row.NazwaSyKlasyf;
+                    pozycja.TrescOperacji = row.NazwaSyKlasyf;
                 }
             }
             WyswietlSumy();
@@ -564,7 +564,7 @@ namespace Infra.Kasa
             #region
 
             int dlaKursu = 1; 
-            DSObslugaKas.XNagObEwRow nebr = (DSObslugaKas.XNagObEwRow)((DataRowView)bdsNagObEw.Current).Row;
+            DSObslugaKas.XNagObEwRow xNagObEwRow = (DSObslugaKas.XNagObEwRow)((DataRowView)bdsNagObEw.Current).Row;
             KASAParametry kp = KASAParametry.DajObiekt(okres.okresO, cntrl.SyRejestru);
             KASADokumentyNaglowki naglKasa = KASADokumentyNaglowki.DajObiekt(okres.okresO, cntrl.SyRejestru, cntrl.kasaRaportyObroty.nrKolejnyRK.Value, cntrl.lpPozycjiRaportu);
             KASARodzajeDok row = KASARodzajeDok.DajObiekt(okres.okresO, cbxRodzajDokumentu.SelectedValue.ToString());
@@ -649,11 +649,11 @@ namespace Infra.Kasa
                 if (cmbSyKth2.Value is Infra.Standardy.KatalogKth.Kontrahent)
                 {
                     Kontrahent k = (Kontrahent)cmbSyKth2.Value;
-                    if (nebr.Tabela == "XSLKTH")
+                    if (xNagObEwRow.Tabela == "XSLKTH")
                     {
                         naglKasa.syKth = k.SyKth;
                     }
-                    else if (nebr.Tabela == "XKOP")
+                    else if (xNagObEwRow.Tabela == "XKOP")
                     {
                         naglKasa.nrEwidOsoby = int.Parse(k.SyKth);
                     }
@@ -715,7 +715,7 @@ namespace Infra.Kasa
                     // The settlement symbol and counterparty document number are kept only for
                     // counterparty-dictionary vouchers. Other sources store empty strings even
                     // when the grid holds values.
-                    if (nebr.Tabela.ToUpper() == "XSLKTH")
+                    if (xNagObEwRow.Tabela.ToUpper() == "XSLKTH")
                     {
                         kasaDokPoz.syDokRozrach = ds.Pozycje[i].SyDokRozrach;
                         kasaDokPoz.nrDokumentuKth = ds.Pozycje[i].NrDokumentuKth;
@@ -989,8 +989,8 @@ namespace Infra.Kasa
             }
             if (ktr != null)
             {
-                DSObslugaKas.XNagObEwRow xno = (DSObslugaKas.XNagObEwRow)((DataRowView)this.bdsNagObEw.Current).Row;
-                if (xno.Tabela == "XSLKTH")
+                DSObslugaKas.XNagObEwRow xNagObEwRow = (DSObslugaKas.XNagObEwRow)((DataRowView)this.bdsNagObEw.Current).Row;
+                if (xNagObEwRow.Tabela == "XSLKTH")
                 {
                     try
                     {
@@ -1007,7 +1007,7 @@ namespace Infra.Kasa
                     }
 
                 }
-                else if (xno.Tabela == "XKOP")
+                else if (xNagObEwRow.Tabela == "XKOP")
                 {
                     try
                     {
