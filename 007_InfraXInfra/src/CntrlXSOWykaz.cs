@@ -38,15 +38,15 @@ namespace Infra.XInfra
         {
             FrmXSOWykazD frm = new FrmXSOWykazD(upr, this, symbolModulu, okres) { ShowInTaskbar = showInTaskbar };
             frm.ShowDialog(oknoRodzica);
-            XSOWykaz wdodany = frm.DodanyWykaz;
-            XSOUser thiduser = frm.DodanyUser;
+            XSOWykaz dodanyWykaz = frm.DodanyWykaz;
+            XSOUser dodanyUser = frm.DodanyUser;
             // The definition editor opens only when the dialog returned both a model and an owner;
             // a cancelled dialog still returns null to the caller.
-            if (wdodany != null && thiduser != null)
+            if (dodanyWykaz != null && dodanyUser != null)
             {
-                CntrlXSODef.DajUchwyt(upr, okres).ModyfikujDefinicje(wdodany, showInTaskbar, oknoRodzica);
+                CntrlXSODef.DajUchwyt(upr, okres).ModyfikujDefinicje(dodanyWykaz, showInTaskbar, oknoRodzica);
             }
-            return wdodany;
+            return dodanyWykaz;
             
         }
 

@@ -24,14 +24,14 @@ namespace Infra.XInfra
 		public void PokazSlownik(bool modal, IWin32Window oknoRodzica)
 		{
 			// Each call builds a fresh form and hands it this controller.
-			FrmXSlMedia txtfrm=new FrmXSlMedia(upr, this, okres);
+			FrmXSlMedia frm=new FrmXSlMedia(upr, this, okres);
 			// Show returns at once, so a non-modal window outlives this call.
-			if (modal == true) txtfrm.ShowDialog(oknoRodzica); else txtfrm.Show(oknoRodzica);
+			if (modal == true) frm.ShowDialog(oknoRodzica); else frm.Show(oknoRodzica);
 		}
 		public XSlMedia Szukaj(IWin32Window oknoRodzica)
 		{
-			FrmXSlMedia txtfrm = new FrmXSlMedia(upr, this, okres);
-			return txtfrm.Szukaj(oknoRodzica);
+			FrmXSlMedia frm = new FrmXSlMedia(upr, this, okres);
+			return frm.Szukaj(oknoRodzica);
 		}
 		internal XSlMedia Dodaj(IWin32Window oknoRodzica)
 		{

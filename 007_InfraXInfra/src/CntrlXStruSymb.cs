@@ -208,12 +208,12 @@ namespace Infra.XInfra
             // the current period. When both are defined the array is empty. The capacity of 2
             // matches the two supported tables.
             var okr = this.okres.okresO;
-            var glw = new List<String>(2);
+            var tablice = new List<String>(2);
             if (XStruSymb.DajObiekt(okr, TablicaEMKAIM, KolumnaEMKAIM) == null) 
-                glw.Add(EMKAIMNazwa);
+                tablice.Add(EMKAIMNazwa);
             if (XStruSymb.DajObiekt(okr, TablicaXSZlec, KolumnaXSZlec) == null) 
-                glw.Add(XSZlecNazwa);
-            return glw.ToArray();
+                tablice.Add(XSZlecNazwa);
+            return tablice.ToArray();
         }
 
         /// <summary>

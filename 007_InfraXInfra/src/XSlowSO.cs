@@ -153,20 +153,20 @@ namespace Infra.XInfra
         {
             // The key is "kod\nsySlow": part 0 is kod, part 1 is sySlow. The period comes from the
             // company's current period, not from the key.
-            string[] odzielny = klucz.Split('\n');
-            return DajObiekt(odzielny[1], CntrlXOkresy.DajOkresFirmy().okresO, odzielny[0]);
+            string[] czesci = klucz.Split('\n');
+            return DajObiekt(czesci[1], CntrlXOkresy.DajOkresFirmy().okresO, czesci[0]);
         }
 
         public bool I_SprawdzPoprawnosc(string klucz)
         {
-            string[] odzielny = klucz.Split('\n');
-            return CzyIstnieje(odzielny[1], CntrlXOkresy.DajOkresFirmy().okresO, odzielny[0]);
+            string[] czesci = klucz.Split('\n');
+            return CzyIstnieje(czesci[1], CntrlXOkresy.DajOkresFirmy().okresO, czesci[0]);
         }        
 
         public string I_PobierzOpis(string klucz)
         {
-            string[] odzielny = klucz.Split('\n');
-            XSlowSO x = DajObiekt(odzielny[1], CntrlXOkresy.DajOkresFirmy().okresO, odzielny[0]);
+            string[] czesci = klucz.Split('\n');
+            XSlowSO x = DajObiekt(czesci[1], CntrlXOkresy.DajOkresFirmy().okresO, czesci[0]);
             return (x == null) ? "" : x.nazwaSkr;
         }
 

@@ -88,7 +88,7 @@ namespace Infra.XInfra.KSeF
                 // Invoices where the company appears as Podmiot2, Podmiot3 or PodmiotUpowazniony
                 // are merged into one list. The per-table duplicate checks below keep an invoice
                 // that appears in more than one of these lists from being added twice.
-                List<KseferyConnector.IncomingInvoiceExportItem> residential = new List<KseferyConnector.IncomingInvoiceExportItem>();
+                List<KseferyConnector.IncomingInvoiceExportItem> faktury = new List<KseferyConnector.IncomingInvoiceExportItem>();
 
                 if (export.Data != null)
                 {
@@ -101,28 +101,28 @@ namespace Infra.XInfra.KSeF
 
                     if (export.Data.Podmiot2 != null && export.Data.Podmiot2.Count > 0)
                     {
-                        residential.AddRange(export.Data.Podmiot2);
+                        faktury.AddRange(export.Data.Podmiot2);
                     }
 
                     if (export.Data.Podmiot3 != null && export.Data.Podmiot3.Count > 0)
                     {
-                        residential.AddRange(export.Data.Podmiot3);
+                        faktury.AddRange(export.Data.Podmiot3);
                     }
 
                     if (export.Data.PodmiotUpowazniony != null && export.Data.PodmiotUpowazniony.Count > 0)
                     {
-                        residential.AddRange(export.Data.PodmiotUpowazniony);
+                        faktury.AddRange(export.Data.PodmiotUpowazniony);
                     }
                 }
 
-                if (residential.Count == 0)
+                if (faktury.Count == 0)
                 {
                     MessageBox.Show("Brak faktur do pobrania.", "KSeF", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
                 int added = 0;
-                foreach (KseferyConnector.IncomingInvoiceExportItem item in residential)
+                foreach (KseferyConnector.IncomingInvoiceExportItem item in faktury)
                 {
                     if (item == null || string.IsNullOrWhiteSpace(item.InvoiceXml))
                     {

@@ -70,7 +70,7 @@ namespace Infra.GarmeTor
             // Parameter "20RZiS" picks the income-statement variant; only the exact value "K"
             // switches the sets below, and any other value, including an empty one, takes the
             // non-"K" branch.
-            String rZiSpiaty = CntrlRefleksja.DajParametrFK("20RZiS").DajWartosc();
+            String wariantRZiS = CntrlRefleksja.DajParametrFK("20RZiS").DajWartosc();
             // The table is cleared first because the DajWszystko calls add rows to it; without
             // this, reopening the list would stack old rows on top of new ones.
             ds.XSlZnacznikiCAS.Clear();
@@ -83,7 +83,7 @@ namespace Infra.GarmeTor
                 // together with the extra tags "BPAVI" and "INNE_W".
                 if (konto.tpKonta == "W")
                 {
-                    if (rZiSpiaty != "K")
+                    if (wariantRZiS != "K")
                     {
                         CasTag.DajWszystkoRdZnacznik(okres.okresO, "WP", ds.XSlZnacznikiCAS);
                         CasTag.DajWszystkoZnacznikCas(okres.okresO, new string[] { "BPAVI", "INNE_W" }, ds.XSlZnacznikiCAS);
@@ -96,7 +96,7 @@ namespace Infra.GarmeTor
                 }
                 else
                 {
-                    if (rZiSpiaty != "K")
+                    if (wariantRZiS != "K")
                     {
                         // Other account types get every tag except "PD", "PB" and the type that
                         // the variant does not use, so the excluded type mirrors the "W" branch.
