@@ -20,13 +20,13 @@ namespace Infra.XInfra
         }
 
         /// <summary>
-        /// Miejscowość o nazwie w kraju (pusty kraj: PL); gdy jej nie ma, dopisuje ją z kodem pocztowym (zanowiono = true).
+        /// Miejscowość o nazwie w kraju (pusty kraj: PL); gdy jej nie ma, dopisuje ją z kodem pocztowym (dopisano = true).
         /// doKoncaDnia: czy pytanie o dopisanie pominąć do końca dnia (dopisywanie automatyczne nie pyta: false).
         /// </summary>
-        public XSlMiast DopiszMiastoAutomat(string nazwa, string kodPocztowy, string syKraj, string oper, out bool zanowiono, out bool doKoncaDnia)
+        public XSlMiast DopiszMiastoAutomat(string nazwa, string kodPocztowy, string syKraj, string oper, out bool dopisano, out bool doKoncaDnia)
         {
             doKoncaDnia = false;
-            zanowiono = false;
+            dopisano = false;
             string kraj = string.IsNullOrEmpty(syKraj) ? "PL" : syKraj;
             int nr = XSlMiast.SzukajNMiastaWKraj(nazwa ?? "", kraj);
             if (nr > 0) return XSlMiast.DajObiekt(nr);
@@ -38,7 +38,7 @@ namespace Infra.XInfra
             m.nazwaKlucz = XSlMiast.ObliczNazwaKlucz(nazwa ?? "");
             m.oper = oper;
             m.Dopisz();
-            zanowiono = true;
+            dopisano = true;
             return m;
         }
     }

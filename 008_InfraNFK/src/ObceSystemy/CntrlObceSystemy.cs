@@ -329,8 +329,8 @@ namespace Infra.NFK.ObceSystemy
                         slKth.idMiejscowosc = XSlMiast.SzukajNrMiastaDokladnie(slKthObcy.miejscowosc?.Trim());
                     if (slKth.idMiejscowosc <= 0)
                     {
-                        bool zanowiono, doKoncaDnia;
-                        var miasto = cntrolSlMiast.DopiszMiastoAutomat(slKthObcy.miejscowosc?.Trim(), slKthObcy.kodPocztowy?.Trim(), slKthObcy.syKraj?.Trim(), upr.Login, out zanowiono, out doKoncaDnia);
+                        bool dopisano, doKoncaDnia;
+                        var miasto = cntrolSlMiast.DopiszMiastoAutomat(slKthObcy.miejscowosc?.Trim(), slKthObcy.kodPocztowy?.Trim(), slKthObcy.syKraj?.Trim(), upr.Login, out dopisano, out doKoncaDnia);
                         slKth.idMiejscowosc = miasto.nrMiasta;
                     }
 
