@@ -298,7 +298,7 @@ namespace Infra.Kasa
                 }
                 else if (x.Tabela == "XKOP")
                 {
-                    kontrahenci = XKP.XKOP.DajWszystkoJakoKontrahet(x.SySlow, false);
+                    kontrahenci = XKP.XKOP.DajWszystkoJakoKontrahent(x.SySlow, false);
                 }
             }
             this.cmbSyKth2.UstawDane(kontrahenci);

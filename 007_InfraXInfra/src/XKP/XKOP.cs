@@ -106,13 +106,13 @@ namespace Infra.XInfra.XKP
         }
 
         /// <summary>Osoby kartoteki (wszystkich kartotek, gdy sySlow null) jako kontrahenci: słownik i numer ewidencyjny</summary>
-        public static Kontrahent[] DajWszystkoJakoKontrahet(string sySlow)
+        public static Kontrahent[] DajWszystkoJakoKontrahent(string sySlow)
         {
-            return DajWszystkoJakoKontrahet(sySlow, false);
+            return DajWszystkoJakoKontrahent(sySlow, false);
         }
 
         /// <summary>Jak wyżej; tylkoPracujacy - tylko osoby o statusie 'P'</summary>
-        public static Kontrahent[] DajWszystkoJakoKontrahet(string sySlow, bool tylkoPracujacy)
+        public static Kontrahent[] DajWszystkoJakoKontrahent(string sySlow, bool tylkoPracujacy)
         {
             return baza.PolDajDT_DA("select SySlow, NrEwid from XKOP where (@0 is null or SySlow=@0) and (@1=0 or Status='P') order by SySlow, NrEwid",
                 Par.L(Par.T(sySlow), Par.I(tylkoPracujacy ? 1 : 0))).AsEnumerable()

@@ -458,7 +458,7 @@ namespace Infra.NFK.Wyciagi
         public Kontrahent[] DajKontrahentowDoWyciagu2()
         {
             var kth = XSlKth.DajWszystkoJakoKontrahent(null, null);
-            var jst = XKP.XKOP.DajWszystkoJakoKontrahet(null);
+            var jst = XKP.XKOP.DajWszystkoJakoKontrahent(null);
             // Union removes duplicates by the Kontrahent type's equality, so identical entries
             // from both sources appear once.
             return kth.Union(jst).ToArray();

@@ -294,7 +294,7 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.OknaDokumentow
             {
                 try
                 {
-                    dajWszystko = XKOP.DajWszystkoJakoKontrahet((string)this.cmbFKObEw.SelectedValue);
+                    dajWszystko = XKOP.DajWszystkoJakoKontrahent((string)this.cmbFKObEw.SelectedValue);
                 }
                 catch
                 {
