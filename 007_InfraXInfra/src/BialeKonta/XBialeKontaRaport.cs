@@ -32,7 +32,7 @@ namespace Infra.XInfra
     public class XBialeKontaKontoWynik
     {
         public string Nip { get; set; }
-        public string KontoBakowe { get; set; }
+        public string KontoBankowe { get; set; }
         public string WynikSprawdzenia { get; set; }
     }
 
@@ -86,8 +86,8 @@ namespace Infra.XInfra
             DataTable dt = baza.PolDajDT_DA("select NIP, KontoBankowe, WynikSprawdzenia from XBialeKontaRaport where Data = @0 order by DataSprawdzenia desc, Id desc",
                 Par.Dt(data.Date));
             return dt.Rows.Cast<DataRow>()
-                .Select(r => new XBialeKontaKontoWynik { Nip = Kol.T(r, "NIP"), KontoBakowe = Kol.T(r, "KontoBankowe"), WynikSprawdzenia = Kol.T(r, "WynikSprawdzenia") })
-                .GroupBy(w => new { w.Nip, w.KontoBakowe }).Select(g => g.First()).ToArray();
+                .Select(r => new XBialeKontaKontoWynik { Nip = Kol.T(r, "NIP"), KontoBankowe = Kol.T(r, "KontoBankowe"), WynikSprawdzenia = Kol.T(r, "WynikSprawdzenia") })
+                .GroupBy(w => new { w.Nip, w.KontoBankowe }).Select(g => g.First()).ToArray();
         }
 
         /// <summary>Sprawdzenia wg filtrów (pusty filtr nie ogranicza), dopisane do tabeli XBialeKontaRaport zbioru</summary>

@@ -411,7 +411,7 @@ namespace Infra.NFK.Przelewy
                                 string konto = DajKontoBezSpacji(rw.KontoKth);
                                 // The whitelist stores accounts without spaces, so the account is
                                 // stripped before matching.
-                                XBialeKontaKontoWynik oWynik = dziBialeWyniki.FirstOrDefault(k => k.Nip == nip && k.KontoBakowe == konto);
+                                XBialeKontaKontoWynik oWynik = dziBialeWyniki.FirstOrDefault(k => k.Nip == nip && k.KontoBankowe == konto);
                                 if (oWynik != null) { rw.CustKontoBialeKod = oWynik.WynikSprawdzenia; }
                                 else { rw.CustKontoBialeKod = XBialeKontaRaportKodEnum.brak.ToString(); }
                             }
