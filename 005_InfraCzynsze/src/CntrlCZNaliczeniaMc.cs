@@ -372,12 +372,17 @@ namespace Infra.Czynsze
                 upr.DajDostepBd().ZamknijTransakcje(true);
                 upr.DajDostepBd().ZamknijPolaczenie();
             }
-            catch(Exception)
+            catch(Exception ex)
             {
                 upr.DajDostepBd().ZamknijTransakcje(false);
                 upr.DajDostepBd().ZamknijPolaczenie();
+                // The entered headers and positions stay for another try; only the sums built
+                // from them are dropped, so a second save does not add them twice.
+                dsKorekty.Sumy.Clear();
+                System.Windows.Forms.MessageBox.Show("Nie zapisano korekt: " + ex.Message, "Błąd", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return;
             }
-            // The dataset is cleared after both a commit and a rollback.
+            // The dataset is cleared after a commit.
             dsKorekty.Clear();
         }
     }

@@ -49,6 +49,34 @@ namespace Infra.Tests.P005
         }
 
         [Fact]
+        public void NieudanyZapisKorektPokazujeBladIZostawiaPozycje()
+        {
+            int pozycje = 0;
+            string komunikat = null;
+            Srodowisko.Uruchom("Czynsze: Wprowadzanie korekt, wyrównań, rozliczeń", f =>
+            {
+                Okna.Kontrolka<TextBox>(f, "txtRok").Text = DateTime.Today.Year.ToString();
+                Okna.Kontrolka<TextBox>(f, "txtMc").Text = "3";
+                // tekst dłuższy niż kolumna TekstDodatkowy (500): nagłówek faktury się nie zapisze
+                Okna.Kontrolka<TextBox>(f, "txtTresc").Text = new string('x', 501);
+                Okna.Kontrolka<ComboBox>(f, "cmbSlownik").SelectedValue = "CZL";
+                Okna.Kontrolka<ComboBox>(f, "cmbKontrahent").SelectedValue = "L001";
+                Klik(f, "btnDodajLokatora");
+                DataGridView n = Okna.Kontrolka<DataGridView>(f, "gridNaglowki");
+                n.CurrentCell = n.Rows[0].Cells[0];
+                Okna.Kontrolka<ComboBox>(f, "cmbSkladnik").SelectedValue = "CZ";
+                Okna.Kontrolka<TextBox>(f, "txtNetto").Text = "100";
+                Klik(f, "btnDodajPozycje");
+                Klik(f, "btnZapisz");
+                pozycje = Okna.Kontrolka<DataGridView>(f, "gridPozycje").Rows.Count;
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.OK, t => komunikat = t));
+            Assert.Contains("Nie zapisano korekt", komunikat);
+            Assert.Equal(1, pozycje);
+            Assert.Equal("0", Str("select cast(count(*) as varchar) from CZNaliczeniaMc where RodzajDokumentu='K' and Mc=3"));
+        }
+
+        [Fact]
         public void ZestawienieNaliczenZaMiesiacPokazujeLokale()
         {
             Srodowisko.Uruchom("Czynsze: Zestawienie naliczeń czynszów za mc", w =>
