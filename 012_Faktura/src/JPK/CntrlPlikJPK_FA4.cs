@@ -779,98 +779,104 @@ namespace Faktura.JPK
         /// </summary>
         private bool JPKFaktura4_DopiszFakture(JPKFaktura jpkFA, JPKFakturaWiersz[] jpkWiersze)
         {
-            // The connection and transaction are opened before the early returns below, and those
-            // returns close neither; only the catch block and the normal end close them.
+            // The connection and transaction are opened first; the early returns below and the
+            // catch, which takes any error from here on, close both.
             upr.DajDostepBd().OtworzPolaczenie();
             upr.DajDostepBd().OtworzTransakcje();
-            // Missing import parameters are created on first use with the defaults "FS" for the
-            // register and "KA" for the dictionary, so later runs read whatever value is stored.
-            FAParGlob fapgaRejestr = FAParGlob.DajObiekt("IMPORTJPKFAREJ");
-            if (fapgaRejestr == null)
-            {
-                fapgaRejestr = new FAParGlob() { syParam = "IMPORTJPKFAREJ", naParam = "Rejestr dla faktur importowanych z pliku JPK", wartoscParam = "FS", oper = upr.Login, lpPrezentacji = 0, dataCzas = System.DateTime.Now };
-                fapgaRejestr.Dopisz();
-            }
-            FAParGlob fapgaSyKTH = FAParGlob.DajObiekt("IMPORTJPKFASYSLOW");
-            if (fapgaSyKTH == null)
-            {
-                fapgaSyKTH = new FAParGlob() { syParam = "IMPORTJPKFASYSLOW", naParam = "Symbol slownika kth dla faktur importowanych z pliku JPK", wartoscParam = "KA", oper = upr.Login, lpPrezentacji = 0, dataCzas = System.DateTime.Now };
-                fapgaSyKTH.Dopisz();
-            }
-
             int punkt = 0;
-            FARejFakt farejFakt = FARejFakt.DajObiekt(fapgaRejestr.wartoscParam);
-            if (farejFakt == null)
-            {
-                MessageBox.Show("Brak rejestru zdefiniowanego w parametrze IMPORTJPKFAREJ", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
-            }
-            bool czyRejestrWalutowy = farejFakt.rejWalut.Value;
-            string nrDokumentu = jpkFA.P_2A;
-            string nrPary = jpkFA.P_2A;
-            punkt = 1;
-            FARejNrSyst farejNrSyst = FARejNrSyst.DajObiekt(farejFakt.rejestrFaktur);
-            if (farejNrSyst == null)
-            {
-                MessageBox.Show("Brak definicji numeru systemu dla rejestru faktur " + farejFakt.rejestrFaktur, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
-            }
-            char nrSystemu = farejNrSyst.nrSystemu.Value;
-            // The search key is the year of the issue date, the sale kind 'S', the register's
-            // system number and the document number. An existing entry with zero amounts is
-            // deleted and written again; one with any amount makes the import stop with a message.
-            XIDokDoD xidokDoD = XIDokDoD.DajObiekt(jpkFA.P_1.Year, 'S', nrSystemu, nrDokumentu);
-            if (xidokDoD != null)
-            {
-                if (xidokDoD.kwotaBrutto.Value == 0 && xidokDoD.kwotaBruttoWal == 0)
-                {
-                    xidokDoD.Usun();
-                }
-                else
-                {
-                    MessageBox.Show("Dokument " + nrDokumentu + " już był zaksięgowany!", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return false;
-                }
-            }
-
-            string rodzajDokumentow = "FS";
-            string zawartoscInfo5 = "";
-            string zawartoscInfo6 = "";
-            XSlKthObcy kthObcy = new XSlKthObcy();
-            kthObcy.analitykaKlucz = "";
-            kthObcy.nIP = jpkFA.P_5B;   // numer NIP nabywcy
-            kthObcy.bank1 = "";
-            kthObcy.bank2 = "";
-            kthObcy.dataCzas = DateTime.Now;
-            kthObcy.email = "";
-            kthObcy.grupaNumeracjiKth = "";
-            kthObcy.kodPocztowy = "";
-            kthObcy.kontoBankowe = "";
-            kthObcy.miejscowosc = "";
-            string skrotyZawartosciKthRequired = jpkFA.P_3A + ", " + jpkFA.P_3B;  // nazwa i adres nabywcy
-            // Buyer name and address are split into four 35-character parts, up to 140 characters
-            // in total; the rest is dropped. For example, 80 characters give parts of 35, 35 and
-            // 10, and an empty fourth part.
-            kthObcy.nazwa1 = skrotyZawartosciKthRequired.Length > 35 ? skrotyZawartosciKthRequired.Substring(0, 35) : skrotyZawartosciKthRequired;
-            kthObcy.nazwa2 = skrotyZawartosciKthRequired.Length > 70 ? skrotyZawartosciKthRequired.Substring(35, 35) : skrotyZawartosciKthRequired.Length > 35 ? skrotyZawartosciKthRequired.Substr(35) : "";
-            kthObcy.nazwa3 = skrotyZawartosciKthRequired.Length > 105 ? skrotyZawartosciKthRequired.Substring(70, 35) : skrotyZawartosciKthRequired.Length > 70 ? skrotyZawartosciKthRequired.Substr(70) : "";
-            kthObcy.nazwa4 = skrotyZawartosciKthRequired.Length > 140 ? skrotyZawartosciKthRequired.Substring(105, 35) : skrotyZawartosciKthRequired.Length > 105 ? skrotyZawartosciKthRequired.Substr(105) : "";
-            kthObcy.nazwaSkr = kthObcy.nazwa1;
-            kthObcy.pesel = "";
-            kthObcy.rdAnalityk = fapgaSyKTH.wartoscParam;
-            kthObcy.regon = "";
-            kthObcy.syKraj = "PL";
-            kthObcy.telefon = "";
-            kthObcy.ulica = "";
-            // The existence check uses the dictionary symbol and analitykaKlucz, which is always
-            // an empty string, so after the first buyer is added no other buyer is written.
-            if (!XSlKthObcy.CzyIstnieje(kthObcy.rdAnalityk, kthObcy.analitykaKlucz))
-            {
-                kthObcy.Dopisz();
-            }
-
             try
             {
+                // Missing import parameters are created on first use with the defaults "FS" for the
+                // register and "KA" for the dictionary, so later runs read whatever value is stored.
+                FAParGlob fapgaRejestr = FAParGlob.DajObiekt("IMPORTJPKFAREJ");
+                if (fapgaRejestr == null)
+                {
+                    fapgaRejestr = new FAParGlob() { syParam = "IMPORTJPKFAREJ", naParam = "Rejestr dla faktur importowanych z pliku JPK", wartoscParam = "FS", oper = upr.Login, lpPrezentacji = 0, dataCzas = System.DateTime.Now };
+                    fapgaRejestr.Dopisz();
+                }
+                FAParGlob fapgaSyKTH = FAParGlob.DajObiekt("IMPORTJPKFASYSLOW");
+                if (fapgaSyKTH == null)
+                {
+                    fapgaSyKTH = new FAParGlob() { syParam = "IMPORTJPKFASYSLOW", naParam = "Symbol slownika kth dla faktur importowanych z pliku JPK", wartoscParam = "KA", oper = upr.Login, lpPrezentacji = 0, dataCzas = System.DateTime.Now };
+                    fapgaSyKTH.Dopisz();
+                }
+
+                FARejFakt farejFakt = FARejFakt.DajObiekt(fapgaRejestr.wartoscParam);
+                if (farejFakt == null)
+                {
+                    upr.DajDostepBd().ZamknijTransakcje(false);
+                    upr.DajDostepBd().ZamknijPolaczenie();
+                    MessageBox.Show("Brak rejestru zdefiniowanego w parametrze IMPORTJPKFAREJ", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+                bool czyRejestrWalutowy = farejFakt.rejWalut.Value;
+                string nrDokumentu = jpkFA.P_2A;
+                string nrPary = jpkFA.P_2A;
+                punkt = 1;
+                FARejNrSyst farejNrSyst = FARejNrSyst.DajObiekt(farejFakt.rejestrFaktur);
+                if (farejNrSyst == null)
+                {
+                    upr.DajDostepBd().ZamknijTransakcje(false);
+                    upr.DajDostepBd().ZamknijPolaczenie();
+                    MessageBox.Show("Brak definicji numeru systemu dla rejestru faktur " + farejFakt.rejestrFaktur, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
+                char nrSystemu = farejNrSyst.nrSystemu.Value;
+                // The search key is the year of the issue date, the sale kind 'S', the register's
+                // system number and the document number. An existing entry with zero amounts is
+                // deleted and written again; one with any amount makes the import stop with a message.
+                XIDokDoD xidokDoD = XIDokDoD.DajObiekt(jpkFA.P_1.Year, 'S', nrSystemu, nrDokumentu);
+                if (xidokDoD != null)
+                {
+                    if (xidokDoD.kwotaBrutto.Value == 0 && xidokDoD.kwotaBruttoWal == 0)
+                    {
+                        xidokDoD.Usun();
+                    }
+                    else
+                    {
+                        upr.DajDostepBd().ZamknijTransakcje(false);
+                        upr.DajDostepBd().ZamknijPolaczenie();
+                        MessageBox.Show("Dokument " + nrDokumentu + " już był zaksięgowany!", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
+                    }
+                }
+
+                string rodzajDokumentow = "FS";
+                string zawartoscInfo5 = "";
+                string zawartoscInfo6 = "";
+                XSlKthObcy kthObcy = new XSlKthObcy();
+                kthObcy.analitykaKlucz = "";
+                kthObcy.nIP = jpkFA.P_5B;   // numer NIP nabywcy
+                kthObcy.bank1 = "";
+                kthObcy.bank2 = "";
+                kthObcy.dataCzas = DateTime.Now;
+                kthObcy.email = "";
+                kthObcy.grupaNumeracjiKth = "";
+                kthObcy.kodPocztowy = "";
+                kthObcy.kontoBankowe = "";
+                kthObcy.miejscowosc = "";
+                string skrotyZawartosciKthRequired = jpkFA.P_3A + ", " + jpkFA.P_3B;  // nazwa i adres nabywcy
+                // Buyer name and address are split into four 35-character parts, up to 140 characters
+                // in total; the rest is dropped. For example, 80 characters give parts of 35, 35 and
+                // 10, and an empty fourth part.
+                kthObcy.nazwa1 = skrotyZawartosciKthRequired.Length > 35 ? skrotyZawartosciKthRequired.Substring(0, 35) : skrotyZawartosciKthRequired;
+                kthObcy.nazwa2 = skrotyZawartosciKthRequired.Length > 70 ? skrotyZawartosciKthRequired.Substring(35, 35) : skrotyZawartosciKthRequired.Length > 35 ? skrotyZawartosciKthRequired.Substr(35) : "";
+                kthObcy.nazwa3 = skrotyZawartosciKthRequired.Length > 105 ? skrotyZawartosciKthRequired.Substring(70, 35) : skrotyZawartosciKthRequired.Length > 70 ? skrotyZawartosciKthRequired.Substr(70) : "";
+                kthObcy.nazwa4 = skrotyZawartosciKthRequired.Length > 140 ? skrotyZawartosciKthRequired.Substring(105, 35) : skrotyZawartosciKthRequired.Length > 105 ? skrotyZawartosciKthRequired.Substr(105) : "";
+                kthObcy.nazwaSkr = kthObcy.nazwa1;
+                kthObcy.pesel = "";
+                kthObcy.rdAnalityk = fapgaSyKTH.wartoscParam;
+                kthObcy.regon = "";
+                kthObcy.syKraj = "PL";
+                kthObcy.telefon = "";
+                kthObcy.ulica = "";
+                // The existence check uses the dictionary symbol and analitykaKlucz, which is always
+                // an empty string, so after the first buyer is added no other buyer is written.
+                if (!XSlKthObcy.CzyIstnieje(kthObcy.rdAnalityk, kthObcy.analitykaKlucz))
+                {
+                    kthObcy.Dopisz();
+                }
+
                 xidokDoD = new XIDokDoD();
                 punkt = 2;
                 xidokDoD.analityka = "";
