@@ -87,10 +87,10 @@ OR
         {
             odDnia = Math2.Max(odDnia, new DateTime(1753, 01, 01));
             doDnia = Math2.Max(doDnia, new DateTime(1753, 01, 01));
-            // NrDec shows the GITD decision number when one is set. Only an empty string falls
-            // back to nrDec, and a NULL nrDecGITD goes to the ELSE branch and gives NULL.
+            // NrDec shows the GITD decision number when one is set; an empty or NULL one falls
+            // back to nrDec.
             baza.PolDajDS_DA(
-                @"SELECT d.nrPorz Lp, CASE d.nrDecGITD WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, dbo.MDTDecAktualnaKwota(d.NrDec)+ COALESCE((select sum(u.Koszt) from MDTUpomnienia u where u.NrDec=d.NrDec), 0)-dbo.MDTDecZaplacono(d.NrDec) KwotaDecyzji FROM MDTDluznicy l, MDTDecyzje d
+                @"SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, dbo.MDTDecAktualnaKwota(d.NrDec)+ COALESCE((select sum(u.Koszt) from MDTUpomnienia u where u.NrDec=d.NrDec), 0)-dbo.MDTDecZaplacono(d.NrDec) KwotaDecyzji FROM MDTDluznicy l, MDTDecyzje d
 WHERE
 d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND
 (select count(*) from MDTUpomnienia u1 where u1.nrdec=d.nrdec and u1.aktywne=1)=0 AND
@@ -119,7 +119,7 @@ OR
             // Joining MDTUpomnienia u with aktywne=1 gives one row per active reminder. A decision
             // with two active reminders comes back twice, and the PrimaryKey set below then
             // throws.
-            baza.PolDajDS_DA(@"SELECT d.nrPorz Lp, CASE d.nrDecGITD WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, u.NrUpomnienia, d.Uwagi FROM MDTDluznicy l, MDTDecyzje d, MDTUpomnienia u WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0))>0 AND
+            baza.PolDajDS_DA(@"SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, u.NrUpomnienia, d.Uwagi FROM MDTDluznicy l, MDTDecyzje d, MDTUpomnienia u WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0))>0 AND
 (select count(*) from MDTUpomnienia u1 where u1.nrdec=d.nrdec and u1.aktywne=1 and u1.DataPlat IS NOT NULL AND u1.DataPlat<@0)>0 AND
 ((d.WskGITD=0 AND (d.WskRaty=0 OR (d.WskRaty=1 AND d.KwotaRaty IS NULL)) AND d.WskSad=0 AND (d.TerminPlatnosci IS NOT NULL AND d.TerminPlatnosci<@0) AND d.KwotaDecyzji + COALESCE((select sum(u.Koszt) from MDTUpomnienia u where u.NrDec=d.NrDec), 0)>dbo.MDTDecZaplacono(d.NrDec))
 OR 

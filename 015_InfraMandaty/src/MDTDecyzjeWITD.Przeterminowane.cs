@@ -182,7 +182,7 @@ namespace Infra.Mandaty {
             // KwotaDecyzji in this output is the remaining debt, not the decided amount: current
             // amount plus reminder costs minus payments. Example: 400 + 12 - 150 = 262.
             baza.PolDajDS_DA(
-                "SELECT d.nrPorz Lp, CASE d.nrDecGITD WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, " + "\r\n"
+                "SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, " + "\r\n"
                 + "dbo.MDTDecAktualnaKwotaWITD(d.NrDec)+ COALESCE((select sum(u.Koszt) from MDTUpomnieniaWITD u where u.NrDec=d.NrDec), 0)-dbo.MDTDecZaplaconoWITD(d.NrDec) KwotaDecyzji " + "\r\n"
                 + "FROM GetMDTDluznicyWITD l, MDTDecyzjeWITD d" + "\r\n"
                 + "WHERE d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND\r\n"
@@ -215,7 +215,7 @@ namespace Infra.Mandaty {
             // minus all payments. Reminder costs are left out. Example: kwotaGITD null,
             // kwotaDecyzji 500, paid 200 gives 300.
             baza.PolDajDS_DA(
-                "SELECT d.nrPorz Lp, CASE d.nrDecGITD WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, "
+                "SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, "
                 + "ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplatyWITD wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, "
                 + "u.NrUpomnienia, d.Uwagi "
                 + "FROM GetMDTDluznicyWITD l, MDTDecyzjeWITD d, MDTUpomnieniaWITD u "
