@@ -215,10 +215,10 @@ namespace Infra.NFK.SchematyDekretacji
                     }
                     else
                     {
-                        // Unlike the WN loop, there is no null check on d here, so a row without
-                        // Data throws.
+                        // As in the WN loop, a previous row without Data takes the plain
+                        // separator form below.
                         Data d = dgDefinicjaMA.Rows[i - 1].UserData as Data;
-                        if (d.definicja.obraz.StartsWith(ZnakOtw.tekstParam))
+                        if (d != null && d.definicja.obraz.StartsWith(ZnakOtw.tekstParam))
                         {
                             if (!dgDefinicjaMA[i, "PoziomKonto"].ToString().StartsWith(ZnakOtw.tekstParam))
                             {
