@@ -196,6 +196,47 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Dekret z nagłówka dokumentu walutowego, brutto kwoty oryginalne ('O'): R 200 PLN przy kursie księgowym 5,00 i kursie VAT 4,00
+        /// daje w walucie transakcji 50 wg kursu VAT (jak 'K' i pełna kwota brutto), w walucie rozliczenia 100 wg kursu rozliczenia 2,00
+        /// </summary>
+        [Theory]
+        [InlineData("IU", "20IU(B)")]
+        [InlineData("DN", "20DN(B)")]
+        [InlineData("WN", "20WN(B)")]
+        public void NaglowekWalutowyBruttoOryginalne(string rd, string kwotaKod)
+        {
+            var bd = Srodowisko.Upr.DajDostepBd();
+            Usun("TSB");
+            bd.PolBezW("delete from XTPKOpis where Konto='T140'");
+            bd.PolBezW("insert into XTPKOpis (OkresO, Poziom, Konto, NzKonta, Ksiegowalny, TpKonta, StronaSalda, Walutowe, Rozrachunkowe, StatusDopisaniaInt) values (1, 0, 'T140', 'Kasa walutowa', true, 'B', 'WM', true, false, 0)");
+            bd.PolBezW("insert into FKSchematyWykaz (OkresO, SySchematu, RdRejestru, NzSchematu, CzySumaKonto) values (1, 'TSB1', '" + rd + "', 'Waluta', false)");
+            bd.PolBezW("insert into FKSchematyDef (OkresO, SySchematu, NrPozycjiKs, NrDekretu, RdRejestru, KwotaAlg, KwotaKod, ProcKwoty, JakKwotaOpiNie, ZnakWN, KontoAlgWN, KontoWN)" +
+                " values (1, 'TSB1', 1, 1, '" + rd + "', 'KW(NAG)', '" + kwotaKod + "', 100, 'O', '+', 'K(TPK)', 'T140')");
+            try
+            {
+                XOkresy okres = XOkresy.DajXOkres(1);
+                DateTime dzien = okres.dataOd;
+                short rok = (short)dzien.Year;
+                DSFKObslugaDowodu ds = new DSFKObslugaDowodu();
+                object[] klucz = { (short)1, rok, (short)1, "TSB/1", (short)1 };
+                Wiersz(ds.FKDowNag, "OkresO", (short)1, "Rok", rok, "Mies", (short)1, "DowodNr", "TSB/1", "DowodDtSporzadzenia", dzien);
+                WierszDok(ds.FKDokNag, klucz, "DokNr", "F/1", "DokDtWys", dzien);
+                WierszDok(ds.FKDokNagWaluta, klucz, "SyWalTran", "EUR", "KursTranKsiegi", 5f, "KursTranVAT", 4f, "KursJednPrzelTran", 1, "SyWalRozl", "USD", "KursTranRozl", 2f, "KursJednPrzelRozl", 1);
+                WierszDok(ds.FKDokPoz, klucz, "DokLpPoz", (short)1, "SyKlasyfPoz", "TOW", "KwotaPozBrutto", 300m, "KwotaPozBruttoR", 200m);
+                Generator g = new Generator("TSB1", Srodowisko.Upr, okres) { PokazujPowiadomienia = false };
+                g.GeneratorOknoDokument(ds, 1, 'X', true, new VDaneWalutowe("EUR", dzien, 5m, 1, "USD", 2m, 1));
+                Assert.True(ds.FKDekretyWaluta.Count == 1, string.Join("; ", g.BledyWykonaniaSchematu));
+                DSFKObslugaDowodu.FKDekretyWalutaRow w = ds.FKDekretyWaluta.Single();
+                Assert.Equal(new[] { 200m, 50m, 100m }, new[] { ds.FKDekrety.Single().DekretKwotaWN, w.DekretKwotaWalWN, w.DekretKwotaWalRozlWN });
+            }
+            finally
+            {
+                Usun("TSB");
+                bd.PolBezW("delete from XTPKOpis where Konto='T140'");
+            }
+        }
+
         /// <summary>Wiersz tabeli zbioru: klucz dokumentu (OkresO, Rok, Mies, DowodNr, DokLp), potem pary kolumna, wartość</summary>
         static void WierszDok(DataTable t, object[] klucz, params object[] pary) =>
             Wiersz(t, new object[] { "OkresO", klucz[0], "Rok", klucz[1], "Mies", klucz[2], "DowodNr", klucz[3], "DokLp", klucz[4] }.Concat(pary).ToArray());

@@ -156,8 +156,8 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaPLNWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaPLNMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi != null && naglowekWaluta.kursJednPrzelTran != null)
-                                kwotaPLN = DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                            if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
+                                kwotaPLN = DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                             else
                                 kwotaPLN = 0;
 
@@ -179,7 +179,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekret.vDekretKwotaPLNWN = (definicja.znakWN == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
                             vDekret.vDekretKwotaPLNMA = (definicja.znakMA == (int)CPlusMinus.Plus ? kwotaPLN : -kwotaPLN);
 
-                            // In the gross 'K' and 'R' branches, the foreign book amount uses
+                            // In every gross branch, 'O' included, the foreign book amount uses
                             // kursTranVAT together with kursJednPrzelTran.
                             if (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null)
                                 kwotaPLN = (DajSumaKwotBrutto(pozEwVat) - DajSumaKwotBruttoR(pozEwVat)) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);

@@ -149,14 +149,14 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                         switch (definicja.jakKwotaOpiNie.Value)
                         {
                             case 'O':
-                                // The 'O' variant converts the book-currency amount with
-                                // kursTranKsiegi and kursJednPrzelTran, as in the net case above.
+                                // The 'O' variant converts the transaction-currency amount with
+                                // kursTranVAT and kursJednPrzelTran, as the 'K' and default variants do.
                                 kwota = DajSumaKwotBruttoR(columnData);
                                 vDekretKwota.vDekretKwotaPLNWN = definicja.znakWN == (int)'+' ? kwota : -kwota;
                                 vDekretKwota.vDekretKwotaPLNMA = definicja.znakMA == (int)'+' ? kwota : -kwota;
 
-                                if (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
-                                    kwota = DajSumaKwotBruttoR(columnData) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) *Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
+                                if (naglowekWaluta != null && naglowekWaluta.kursTranVAT.HasValue && naglowekWaluta.kursJednPrzelTran.HasValue)
+                                    kwota = DajSumaKwotBruttoR(columnData) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) *Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value);
                                 else
                                     kwota = 0;
                                 vDekretKwota.vDekretKwotaWalWN = definicja.znakWN == (int)'+' ? kwota : -kwota;

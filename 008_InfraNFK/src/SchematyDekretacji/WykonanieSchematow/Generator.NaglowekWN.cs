@@ -112,7 +112,7 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                             vDekretKwota.vDekretKwotaPLNWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vDekretKwota.vDekretKwotaPLNMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             // walucie transakcji
-                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranKsiegi != null && naglowekWaluta.kursJednPrzelTran != null) ? (DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranKsiegi.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
+                            kwota = (naglowekWaluta != null && naglowekWaluta.kursTranVAT != null && naglowekWaluta.kursJednPrzelTran != null) ? (DajSumaKwotBruttoR(pozEwVat) / Convert.ToDecimal(naglowekWaluta.kursTranVAT.Value) * Convert.ToDecimal(naglowekWaluta.kursJednPrzelTran.Value)) : 0;
                             vDekretKwota.vDekretKwotaWalWN = (definicja.znakWN == '+') ? kwota : -kwota;
                             vDekretKwota.vDekretKwotaWalMA = (definicja.znakMA == '+') ? kwota : -kwota;
                             //walucie rozrachunku
