@@ -162,6 +162,7 @@ namespace Infra.Tests.P008
         [InlineData("WN", "10WN(ZOB)")]
         [InlineData("DN", "10DN(ZOB)")]
         [InlineData("ZK", "40ZK(NOG)")]
+        [InlineData("IU", "10IU(B)")]
         public void PozycjaWalutowaKursRozliczenia(string rd, string kwotaKod)
         {
             var bd = Srodowisko.Upr.DajDostepBd();

@@ -95,12 +95,11 @@ namespace Infra.NFK.SchematyDekretacji.WykonanieSchematow
                     kwotaWalRozl = przeliczRozl(kwotaR);
                     break;
                 // A correction is the full amount minus the settled part, e.g. 1000 - 600 = 400,
-                // and its settlement amount reuses the transaction conversion, not the settlement
-                // rate.
+                // and its settlement amount is converted with the settlement rate.
                 case 'K':
                     kwotaPLN = kwotaPelna - kwotaR;
                     kwotaWal = przeliczTran(kwotaPLN);
-                    kwotaWalRozl = kwotaWal;
+                    kwotaWalRozl = przeliczRozl(kwotaPLN);
                     break;
                 default:
                     kwotaPLN = kwotaPelna;
