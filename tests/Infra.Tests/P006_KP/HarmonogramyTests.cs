@@ -53,7 +53,7 @@ namespace Infra.Tests.P006
 
         static void Usun()
         {
-            foreach (var t in new[] { "KPCzPBilans", "KPCzPEwid", "KPHarmCzP", "KPKHP", "KPKUPiC" })
+            foreach (var t in new[] { "KPCzPBilans", "KPCzPEwid", "KPHarmCzP", "KPAbsenc", "KPKHP", "KPKUPiC" })
                 Sql("delete from " + t + " where NrEwid=@0", NrEwid, DbType.Int32, 4);
             Sql("delete from XKOP where SySlow='XKP' and NrEwid=@0", NrEwid, DbType.Int32, 4);
             foreach (var t in new[] { "KPKalenDaty", "KPKalenNorOkres" })
@@ -246,6 +246,20 @@ namespace Infra.Tests.P006
             ds.KPHarmCzP.Clear();
             cntrl.DajHarmonogramDlaUmowyMiesiaca(ds.KPHarmCzP, Umowa, rm);
             Assert.True(cntrl.CzyMozliwaEdycjaHarmonogramu(ds.KPHarmCzP));
+        }
+
+        [Fact]
+        public void WydrukEwidencjiDniaZDwiemaAbsencjamiBezWpisu()
+        {
+            // środa 5.03 bez wpisu w ewidencji, z dwiema absencjami od tego dnia: każda w swoim wierszu z rodzajem dnia z kalendarza
+            Sql("insert into KPAbsenc (TypUmowy, NrEwid, NrAbsencji, NrUmowy, PodstDodat, KodAbsencji, DataOd, DataDo, GodzRobocze) values " +
+                "('1', @0, 1, @1, 'P', 'AB1', '2031-03-05', '2031-03-05', 3), ('1', @0, 2, @1, 'P', 'AB2', '2031-03-05', '2031-03-05', 5)",
+                NrEwid, DbType.Int32, 4, NrUmowy, DbType.AnsiString, 20);
+            var ds = new DSHarmonogramy();
+            KPCzPEwidWydrukDanePracy[] wydruk = Cntrl().DajDaneDoWydrukuKPCzPEwid(Umowa, new Typy.RokMiesiac(2031, 3), ds.KPCzPEwid);
+            Assert.Equal(33, wydruk.Length);
+            Assert.Equal(new[] { "AB1 R 3", "AB2 R 5" }, wydruk.Where(w => w.CzasAbsencji.HasValue && w.DataDD == new DateTime(2031, 3, 5))
+                .Select(w => w.KodGodzin + " " + w.RodzajDnia + " " + w.CzasAbsencji.Value.ToString("0", System.Globalization.CultureInfo.InvariantCulture)));
         }
 
         [Fact]

@@ -268,9 +268,9 @@ namespace Infra.KP.Kadry.KPEKP.Logika
                         wynikLinX.DataDD = dataDD;
                         wynikLinX.KodGodzin = varKPAbs.kodAbsencji;
                         wynikLinX.CzasAbsencji = varKPAbs.godzRobocze;
-                        // godzinyPodstawoweCzEwid can be null when the table has no row for this
-                        // date. Its RodzajDnia is read here without a check.
-                        wynikLinX.RodzajDnia = godzinyPodstawoweCzEwid.KPCzPEwidRodzajDnia;
+                        // The day kind of the day line: the register row's, or the calendar's when
+                        // the table has no row for this date.
+                        wynikLinX.RodzajDnia = wynikLin.RodzajDnia;
                         // Only hourly absences carry start and end times. Day-based ones leave
                         // those fields empty.
                         if (varKPAbs.godzinowa.Value)
