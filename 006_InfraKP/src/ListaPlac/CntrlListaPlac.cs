@@ -245,7 +245,7 @@ namespace Infra.KP.ListaPlac
 
                 // Anonymous types compare by value, so Distinct yields one entry per person,
                 // contract and validity flag, not one per component row.
-                var pracEx = ds.RobKPWyplatySkladniki.Select(r => new { r.NrEwid, r.NrUmowy, r.OkresO, r.NrListy, r.PodstDodat, r.TypUmowy, r.Poprawny }).Distinct();
+                var pracEx = ds.RobKPWyplatySkladniki.Select(r => new { r.NrEwid, r.NrUmowy, r.OkresO, r.RejestrLP, r.NrListy, r.PodstDodat, r.TypUmowy, r.Poprawny }).Distinct();
 
                 raporter.RaportWiadomoscEx("Zapis do list płac (osoby)");
                 raporter.RaportPoczatekPracyEx(pracEx.Count());
@@ -258,8 +258,8 @@ namespace Infra.KP.ListaPlac
                         {
                             // The person is added to the list only once, before any of their
                             // components are saved.
-                            if (Infra.KP.Dziedzinowa.KPWyplatyOsoby.CzyIstnieje(br.OkresO, 'P', par_rok, par_miesiac, br.NrListy, br.NrEwid,br.NrUmowy, br.TypUmowy[0]) == false)
-                                this.KPWyplaty_Osoby_Dopisz('P', br.OkresO, par_rok, par_miesiac, br.NrListy, br.NrEwid, br.TypUmowy[0], br.NrUmowy, br.PodstDodat[0], "0");
+                            if (Infra.KP.Dziedzinowa.KPWyplatyOsoby.CzyIstnieje(br.OkresO, br.RejestrLP[0], par_rok, par_miesiac, br.NrListy, br.NrEwid,br.NrUmowy, br.TypUmowy[0]) == false)
+                                this.KPWyplaty_Osoby_Dopisz(br.RejestrLP[0], br.OkresO, par_rok, par_miesiac, br.NrListy, br.NrEwid, br.TypUmowy[0], br.NrUmowy, br.PodstDodat[0], "0");
                         }
                         catch (Exception e)
                         {

@@ -333,20 +333,34 @@ namespace Infra.Tests.P006
         }
 
         /// <summary>
-        /// Lista P za lipiec 2031 numer nrListy w walucie walutaLP (tytuł tytul, wypłata 28.07), osoba 6403, składnik premii, kurs euro na
-        /// liście 4,30; import pliku CSV z wierszami danych wiersze (pod nagłówkiem) tak, jak go uruchamia okno listy
+        /// Import pliku CSV do listy rejestru C za lipiec 2031 (nr 10): osoba i jej składnik w rejestrze C
         /// </summary>
-        static void ImportCSV(int nrListy, string walutaLP, string tytul, string wiersze)
+        [Fact]
+        public void ImportCSVDoListyInnegoRejestruDopisujeOsobeWTymRejestrze()
+        {
+            const int nrListy = 10;
+            ImportCSV(nrListy, "PLN", "Rachunki lipiec", "2031;7;6403;TL10PREM;100;PLN\n", 'C');
+            Func<string, string> rejestry = t => string.Join(" ", Baza.PolDajDT_DA("select RejestrLP from " + t + " where RokObrach=2031 and McObrach=7 and NrListy=@0",
+                nrListy, DbType.Int32, 4).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Equal("C", rejestry("KPWyplatyOsoby"));
+            Assert.Equal("C", rejestry("KPWyplatySkladniki"));
+        }
+
+        /// <summary>
+        /// Lista rejestru rejestr (domyślnie P) za lipiec 2031 numer nrListy w walucie walutaLP (tytuł tytul, wypłata 28.07), osoba 6403, składnik premii,
+        /// kurs euro na liście 4,30; import pliku CSV z wierszami danych wiersze (pod nagłówkiem) tak, jak go uruchamia okno listy
+        /// </summary>
+        static void ImportCSV(int nrListy, string walutaLP, string tytul, string wiersze, char rejestr = 'P')
         {
             ListaEtapu10();
             foreach (var t in new[] { "KPWyplatySkladniki", "KPWyplatyOsoby", "KPWyplatyRejestr", "KPWyplatyKursyWalut" })
                 Sql("delete from " + t + " where RokObrach=2031 and McObrach=7 and NrListy=" + nrListy);
             Sql("insert into XKOP (SySlow, NrEwid, Nazwisko, Imie1) values ('XKP', @0, 'Płacowa', 'Anna') on conflict do nothing", NrEwid10, DbType.Int32, 4);
             Sql("insert into XSlSkPl (SySlowSkPl, KodSkl, NazwaSkr, TypSkPl, RodzMiEw) values ('S', 'TL10PREM', 'Premia', 'W', 'W') on conflict do nothing");
-            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, WalutaLP) values (1, 'P', 2031, 7, @0, @1, '2031-07-28', @2)",
-                nrListy, DbType.Int32, 4, tytul, DbType.String, tytul.Length, walutaLP, DbType.AnsiString, walutaLP.Length);
-            Sql("insert into KPWyplatyKursyWalut (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty, KursDoWalutyBilansowej) values (1, 'P', 2031, 7, @0, 'EUR', 4.30)",
-                nrListy, DbType.Int32, 4);
+            Sql("insert into KPWyplatyRejestr (OkresO, RejestrLP, RokObrach, McObrach, NrListy, TytulListy, DataWyplaty, WalutaLP) values (1, @3, 2031, 7, @0, @1, '2031-07-28', @2)",
+                nrListy, DbType.Int32, 4, tytul, DbType.String, tytul.Length, walutaLP, DbType.AnsiString, walutaLP.Length, rejestr.ToString(), DbType.AnsiString, 1);
+            Sql("insert into KPWyplatyKursyWalut (OkresO, RejestrLP, RokObrach, McObrach, NrListy, SyWaluty, KursDoWalutyBilansowej) values (1, @1, 2031, 7, @0, 'EUR', 4.30)",
+                nrListy, DbType.Int32, 4, rejestr.ToString(), DbType.AnsiString, 1);
             string plik = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(plik, "rok;mc;nrewid;skladnik;wartosc;waluta\n" + wiersze, System.Text.Encoding.Default);
             var cntrl = new CntrlListaPlac(Srodowisko.Upr, XOkresy.DajXOkres(1));
@@ -354,7 +368,7 @@ namespace Infra.Tests.P006
             {
                 using (var okno = new System.Windows.Forms.Form())
                     Okna.Obsluz(() => typeof(CntrlListaPlac).GetMethod("KPLPImportCSVStart", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(cntrl, new object[] { new System.Collections.Generic.List<string> { plik }, 'P', 1, (short)2031, (short)7, (short)nrListy, "0", okno }));
+                        .Invoke(cntrl, new object[] { new System.Collections.Generic.List<string> { plik }, rejestr, 1, (short)2031, (short)7, (short)nrListy, "0", okno }));
             }
             finally { System.IO.File.Delete(plik); }
         }
