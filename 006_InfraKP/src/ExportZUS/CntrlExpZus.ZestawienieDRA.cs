@@ -559,6 +559,13 @@ namespace Infra.KP.ExportZUS
                                             // then "312".
                                             robRCArowSave.NrListy_RRML = robRCArowSave.RejestrLP + robRCArowSave.RokObrach + robRCArowSave.McObrach + robRCArowSave.NrListy;
 
+                                            // A second contract of the person with the same code on
+                                            // this list merges into the row of the first.
+                                            if (ds.RobRCZA.FindByNrEwidKodUbZUSRejestrLPRokObrachMcObrachNrListy(robRCArowSave.NrEwid, robRCArowSave.KodUbZUS, robRCArowSave.RejestrLP, robRCArowSave.RokObrach, robRCArowSave.McObrach, robRCArowSave.NrListy) != null)
+                                            {
+                                                updatujRCAPrzyZestawianiuNaPodstawListPlac = true;
+                                            }
+
                                             decimal wartWDic;
                                             decimal wartNaliczenia = 0;
 
@@ -592,10 +599,8 @@ namespace Infra.KP.ExportZUS
                                         robRCArowSave.Nazwisko = xkop.nazwisko;
                                         robRCArowSave.Imie1 = xkop.imie1;
 
-                                        // A duplicate key (person, code, list) makes the add
-                                        // throw. The exception is caught here and the earlier row
-                                        // is kept. In variant '2' the amounts were already counted
-                                        // in zestawienieStr.
+                                        // A row whose key (person, code, list) is already there
+                                        // is merged into the earlier row.
                                         try
                                         {
                                             if (updatujRCAPrzyZestawianiuNaPodstawListPlac == false)
@@ -604,7 +609,7 @@ namespace Infra.KP.ExportZUS
                                             }
                                             else
                                             {
-                                                DSExportZus.RobRCZARow rRCArowOrg = ds.RobRCZA.FindByNrEwidKodUbZUSRejestrLPRokObrachMcObrachNrListy(nrEwid, "", rwRej.RejestrLP, rwRej.RokObrach, rwRej.McObrach, rwRej.NrListy);
+                                                DSExportZus.RobRCZARow rRCArowOrg = ds.RobRCZA.FindByNrEwidKodUbZUSRejestrLPRokObrachMcObrachNrListy(nrEwid, robRCArowSave.KodUbZUS, rwRej.RejestrLP, rwRej.RokObrach, rwRej.McObrach, rwRej.NrListy);
 
                                                 if (rRCArowOrg != null)
                                                 {

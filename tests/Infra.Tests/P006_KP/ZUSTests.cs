@@ -164,11 +164,11 @@ namespace Infra.Tests.P006
             return g.Rows.Cast<DataGridViewRow>().Select(r => g.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.HeaderText, c => (string)r.Cells[c.Index].Value)).ToArray();
         }
 
-        /// <summary>Warunki zestawienia za listopad 2023 w wariancie wybranym z listy (i FP od sumy podstaw), druk</summary>
-        static Action<Form> WarunkiDRA(string wariant, bool fpOdPodstaw = false) => f =>
+        /// <summary>Warunki zestawienia za miesiąc 2023 (listopad) w wariancie wybranym z listy (i FP od sumy podstaw), druk</summary>
+        static Action<Form> WarunkiDRA(string wariant, bool fpOdPodstaw = false, int mc = 11) => f =>
         {
-            Okna.Kontrolka<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(2023, 11, 1);
-            Okna.Kontrolka<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(2023, 11, 30);
+            Okna.Kontrolka<DateTimePicker>(f, "dtpDataOd").Value = new DateTime(2023, mc, 1);
+            Okna.Kontrolka<DateTimePicker>(f, "dtpDataDo").Value = new DateTime(2023, mc, 1).AddMonths(1).AddDays(-1);
             ComboBox w = Okna.Kontrolka<ComboBox>(f, "cmbWariant");
             w.SelectedIndex = w.FindStringExact(wariant);
             Assert.NotEqual(-1, w.SelectedIndex);
@@ -208,6 +208,25 @@ namespace Infra.Tests.P006
             Assert.Equal(new[] { N(11050m), N(270.73m) }, new[] { fp["O1_Podst"], fp["O1_Pl"] });
             var fgsp = w3.Single(r => r["Lista"] == "FGŚP");
             Assert.Equal(new[] { N(0m), N(0m) }, new[] { fgsp["O2_Podst"], fgsp["O2_Pl"] });
+        }
+
+        [Fact]
+        public void ZestawienieDRAWedlugListSumujeDwieUmowyOsobyZTymSamymKodem()
+        {
+            // osoba z dwiema umowami o pracę z tytułem 011000 wypłaconymi na jednej liście grudniowej: 4000 i 1000
+            Pracownik(616, "90020333333", "Dwuumowna", 4000m, 12);
+            Sql("insert into KPKUPiC (NrEwid, TypUmowy, NrUmowy, PodstDodat, KodUmowy, DataUmowyOd) values (616, '1', 'UP/616B', 'P', '01', '2023-12-01')");
+            Sql("insert into KPKHP (NrEwid, TypUmowy, NrUmowy, DataZmiany, TypZmiany, DataUmowy, Etat) values (616, '1', 'UP/616B', '2023-12-01', 'U', '2023-12-01', '01L04M')");
+            Sql("insert into KPKUPiCUZUS (NrEwid, TypUmowy, NrUmowy, OkresOd, KodUbZUS, KodNFZ) values (616, '1', 'UP/616B', '2023-12-01', '011000', '07')");
+            Sql("insert into KPWyplatyOsoby (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, TypUmowy, PodsDodat) values (1, 'P', 2023, 12, 1, 616, 'UP/616B', '1', 'P')");
+            foreach (var s in new[] { ("WYNZAS", 1000m), ("SEU", 97.6m), ("SEP", 97.6m) })
+                Sql("insert into KPWyplatySkladniki (OkresO, RejestrLP, RokObrach, McObrach, NrListy, NrEwid, NrUmowyWyplaty, KodSkPl, WartoscBilansowa, WartoscWalutyLP, WartoscLP) " +
+                    "values (1, 'P', 2023, 12, 1, 616, 'UP/616B', @0, @1, @1, @1)", s.Item1, DbType.AnsiString, s.Item1.Length, s.Item2, DbType.Decimal, 9);
+            Dictionary<string, string>[] w2 = null;
+            Srodowisko.Uruchom("ZUS - Zestawienie składek do DRA", WarunkiDRA("2 - według list płac", mc: 12), podglad => { w2 = Wiersze(podglad); podglad.Close(); }, Anuluj);
+            // jeden wiersz osoby na liście z podstawami i składkami obu umów
+            var osoba = w2.Single(r => r["Osoba"] == "Dwuumowna Ewa");
+            Assert.Equal(new[] { 5000m, 488m }.Select(k => k.ToString("N2")), new[] { osoba["OE_Podst"], osoba["OE_Ub"] });
         }
     }
 }
