@@ -44,6 +44,12 @@ namespace Infra.Tests.P008
             if (File.Exists(plik)) File.Delete(plik);
         }
 
+        /// <summary>Drugi dekret planu na koncie pierwszego (Wn 980), pozycja 6 dowodu, o podaną liczbę lat wcześniej</summary>
+        void DrugiDekretPlanu(int latWczesniej, decimal kwota) =>
+            baza.PolBezW("insert into FKDekrety (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, KontoWN, DekretKwotaWN, KontoMA, DekretKwotaMA) " +
+                "select OkresO, Rok - @1, Mies, DowodNr, 6, NrDekretu, KontoWN, @2, KontoMA, @2 from FKDekrety where DowodNr=@0 and NrPozycjiKs=1",
+                Dowod, DbType.AnsiString, Dowod.Length, latWczesniej, DbType.Int16, 2, kwota, DbType.Decimal, 9);
+
         /// <summary>Tytuł i treść okna komunikatu (treść komunikatu Mono trzyma w polu msgbox_text)</summary>
         internal static string Komunikat(Form m) => m.Text + ": " + (m.GetType().GetField("msgbox_text",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) ?? Okna.Tekst(m));
@@ -80,6 +86,17 @@ namespace Infra.Tests.P008
             Assert.Equal(300m, (decimal)w.Element("AMOUNT02"));
             Assert.Equal(250m, (decimal)w.Element("AMOUNT03"));
             Assert.Equal(150m, (decimal)w.Element("AMOUNT05"));
+        }
+
+        /// <summary>Plan z dekretu poprzedniego roku nie wchodzi do sprawozdania za rok bieżący (RB-28 i Rb-28S)</summary>
+        [Fact]
+        public void RB28TylkoZaRokIMiesiaceSprawozdania()
+        {
+            DrugiDekretPlanu(1, 500m);
+            Srodowisko.Uruchom("Twórz sprawozdanie RB-28", f => Generuj(f, plik), Zamknij(t => Assert.Contains(plik, t)));
+            Assert.Equal(1000m, (decimal)XDocument.Load(plik).Descendants("BALANCE_ROW").Single(r => (string)r.Element("UATTRIBUTE02") == "921").Element("AMOUNT01"));
+            Srodowisko.Uruchom("Twórz sprawozdanie RB-28s", f => Generuj(f, plik), Zamknij(t => Assert.Contains(plik, t)));
+            Assert.Equal(1000m, (decimal)XDocument.Load(plik).Descendants("Pozycja").Single(x => (string)x.Element("Dzial") == "921").Element("PL"));
         }
 
         /// <summary>Rb-28S: kwartalnie z zaangażowaniem i zobowiązaniami; miesięcznie tylko plan i wykonanie</summary>

@@ -199,7 +199,8 @@ using System.Data;
         }
 
         /// <summary>
-        /// Sums four amounts per dział, rozdział, grupa and paragraf from postings in five layouts.
+        /// Sums four amounts per dział, rozdział, grupa and paragraf from the postings of the year
+        /// of okresOd and the months okresOd to okresDo, in five layouts.
         /// Plan comes from debits to 980. Commitment comes from credits to 998. Execution comes
         /// from debits to class 4 accounts other than 400. Liabilities come from either side of
         /// 201-99. In "980-010-01095-4010" the dział is at position 5 (010), the rozdział at 9
@@ -239,7 +240,7 @@ FROM
 		   ,0  WW --Wykonanie
 		   ,0 ZO --Zobowiązania
 	FROM [FKDekrety] d
-	where d.KontoWN like '980%'
+	where d.KontoWN like '980%' and d.Rok=@0 and d.Mies between @1 and @2
 
 	UNION
 	SELECT 
@@ -261,7 +262,7 @@ FROM
 		   ,0 WW --Wykonanie
 		   ,0 ZO --Zobowiązania
 	FROM [FKDekrety] d
-	where d.KontoMA like '998%' 
+	where d.KontoMA like '998%' and d.Rok=@0 and d.Mies between @1 and @2
 
 	UNION
 	SELECT 
@@ -283,7 +284,7 @@ FROM
 		   ,DekretKwotaWN --Wykonanie
 		   ,0 ZO --Zobowiązania
 	FROM [FKDekrety] d
-	where (d.KontoWN like '4%' and d.KontoWN not like '400%') 
+	where (d.KontoWN like '4%' and d.KontoWN not like '400%') and d.Rok=@0 and d.Mies between @1 and @2
 
 	UNION
 	SELECT 
@@ -307,7 +308,7 @@ FROM
 
 
 	FROM [FKDekrety] d
-	where d.KontoMA like '201-99-%-%' 
+	where d.KontoMA like '201-99-%-%' and d.Rok=@0 and d.Mies between @1 and @2
 
 	UNION 
 	SELECT 
@@ -331,7 +332,7 @@ FROM
 
 
 	FROM [FKDekrety] d
-	where d.KontoWN like '201-99-%-%' 
+	where d.KontoWN like '201-99-%-%' and d.Rok=@0 and d.Mies between @1 and @2
 ) X
 GROUP BY Dzial, Rozdzial, Grupa, Paragraf";
 

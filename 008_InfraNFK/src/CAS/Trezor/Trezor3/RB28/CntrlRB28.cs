@@ -190,8 +190,8 @@ SELECT
 
 
 FROM FKDekrety d
- where d.KontoWN like '980%' or d.KontoMA like '998%' or(d.KontoWN like '4%' and d.KontoWN not like '400%') or d.KontoMA like '201-99-%-%'
-or d.KontoWN like '201-99-%-%'
+ where (d.KontoWN like '980%' or d.KontoMA like '998%' or(d.KontoWN like '4%' and d.KontoWN not like '400%') or d.KontoMA like '201-99-%-%'
+or d.KontoWN like '201-99-%-%') and d.Rok=@0 and d.Mies between @1 and @2
 
 group by     case   when d.KontoWN like '980%' then substring(d.KontoWN,5,3) 
                     when d.KontoMA like '998%' then substring(d.KontoMA,5,3) 
