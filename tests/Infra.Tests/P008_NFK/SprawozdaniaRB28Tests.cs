@@ -99,6 +99,15 @@ namespace Infra.Tests.P008
             Assert.Equal(1000m, (decimal)XDocument.Load(plik).Descendants("Pozycja").Single(x => (string)x.Element("Dzial") == "921").Element("PL"));
         }
 
+        /// <summary>Rb-28S: dwa dekrety planu na tym samym koncie i na tę samą kwotę liczą się oba</summary>
+        [Fact]
+        public void RB28SSumujeRowneDekrety()
+        {
+            DrugiDekretPlanu(0, 1000m);
+            Srodowisko.Uruchom("Twórz sprawozdanie RB-28s", f => Generuj(f, plik), Zamknij(t => Assert.Contains(plik, t)));
+            Assert.Equal(2000m, (decimal)XDocument.Load(plik).Descendants("Pozycja").Single(x => (string)x.Element("Dzial") == "921").Element("PL"));
+        }
+
         /// <summary>Rb-28S: kwartalnie z zaangażowaniem i zobowiązaniami; miesięcznie tylko plan i wykonanie</summary>
         [Theory]
         [InlineData("Kwartal", true)]

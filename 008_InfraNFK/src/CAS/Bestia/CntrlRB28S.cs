@@ -215,8 +215,8 @@ using System.Data;
 
             // Grupa is derived from the paragraf. The CASE branches are tested in order, so a
             // listed paragraf wins over the "%7" and "%9" last-digit rules, and anything unmatched
-            // falls to '1100'. ZA and ZO stay nonzero only when @4 equals 'K'. UNION compares
-            // whole rows before grouping.
+            // falls to '1100'. ZA and ZO stay nonzero only when @4 equals 'K'. UNION ALL keeps
+            // equal rows, so every posting is summed.
             sql = @"SELECT Dzial, Rozdzial, Grupa, Paragraf, SUM(PL) PL, SUM(ZA) ZA, SUM(WW) WW, SUM(ZO) ZO
 FROM
 (
@@ -242,7 +242,7 @@ FROM
 	FROM [FKDekrety] d
 	where d.KontoWN like '980%' and d.Rok=@0 and d.Mies between @1 and @2
 
-	UNION
+	UNION ALL
 	SELECT 
 		   substring(d.KontoMA,5,3) Dzial
 		   ,substring(d.KontoMA,9,5) Rozdzial
@@ -264,7 +264,7 @@ FROM
 	FROM [FKDekrety] d
 	where d.KontoMA like '998%' and d.Rok=@0 and d.Mies between @1 and @2
 
-	UNION
+	UNION ALL
 	SELECT 
 		   substring(d.KontoWN,8,3)  Dzial
 		   ,substring(d.KontoWN,12,5) Rozdzial
@@ -286,7 +286,7 @@ FROM
 	FROM [FKDekrety] d
 	where (d.KontoWN like '4%' and d.KontoWN not like '400%') and d.Rok=@0 and d.Mies between @1 and @2
 
-	UNION
+	UNION ALL
 	SELECT 
 		   substring(d.KontoMA,8+5,3) Dzial
 		   ,substring(d.KontoMA,12+5,5) Rozdzial
@@ -310,7 +310,7 @@ FROM
 	FROM [FKDekrety] d
 	where d.KontoMA like '201-99-%-%' and d.Rok=@0 and d.Mies between @1 and @2
 
-	UNION 
+	UNION ALL 
 	SELECT 
 		   substring(d.KontoWN,8+5,3) Dzial
 		   ,substring(d.KontoWN,12+5,5) Rozdzial
