@@ -132,7 +132,7 @@ namespace Infra.Tests.P008
             if (zaangazowanie)
             {
                 Assert.Equal(300m, (decimal)p.Element("ZA"));
-                Assert.Equal(350m, (decimal)p.Element("ZO"));
+                Assert.Equal(150m, (decimal)p.Element("ZO"));
             }
             else
             {

@@ -202,8 +202,8 @@ using System.Data;
         /// Sums four amounts per dział, rozdział, grupa and paragraf from the postings of the year
         /// of okresOd and the months okresOd to okresDo, in five layouts.
         /// Plan comes from debits to 980. Commitment comes from credits to 998. Execution comes
-        /// from debits to class 4 accounts other than 400. Liabilities come from either side of
-        /// 201-99. In "980-010-01095-4010" the dział is at position 5 (010), the rozdział at 9
+        /// from debits to class 4 accounts other than 400. Liabilities are the credits less the
+        /// debits of 201-99. In "980-010-01095-4010" the dział is at position 5 (010), the rozdział at 9
         /// (01095), the paragraf at 15 (401) and the fourth digit at 18. The class 4 layout is
         /// shifted by 3 and the 201-99 layout by 8.
         /// </summary>
@@ -327,7 +327,7 @@ FROM
 		   ,0 PL --Plan
 		   ,0 ZA --Zaangażowanie
 		   ,0 WW --Wykonanie
-		   ,case  when substring(d.KontoWN,1,3) like '2%'  and @4='K' then DekretKwotaWN 
+		   ,case  when substring(d.KontoWN,1,3) like '2%'  and @4='K' then -DekretKwotaWN 
 				  else 0 end ZO --Zobowiązania
 
 
