@@ -281,12 +281,12 @@ namespace Infra.NFK.FunkcjeSerwisowe
                     // handling belongs to the extension methods.
                     Infra.Standardy.RaportPostepuRozszerzenia.RaportWiadomoscEx(reporter, "Okres: " + new RokMiesiac((int)okres.Rok, (int)okres.Mies).ToString());
 
-                    // These deletes run before the transaction opens, so they are not rolled back
-                    // if the insert fails.
-                    FKTPKObrotyBiezaceWaluta.UsunWszystkieWMiesiacu(okresO, okres.Rok, okres.Mies);
-                    FKTPKObrotyBiezace.UsunWszystkieWMiesiacu(okresO, okres.Rok, okres.Mies);
                     using (Infra.XInfra.Wspolne.ITransakcjaBD tran = Infra.Testy.IoC.DajObiekt<Infra.XInfra.Wspolne.ITransakcjaBD>())
                     {
+                        // The deletes run in the transaction, so they are rolled back if the
+                        // insert fails.
+                        FKTPKObrotyBiezaceWaluta.UsunWszystkieWMiesiacu(okresO, okres.Rok, okres.Mies);
+                        FKTPKObrotyBiezace.UsunWszystkieWMiesiacu(okresO, okres.Rok, okres.Mies);
                         // A finally closed month already has stored totals to copy; any other
                         // month is calculated from entries.
                         if (okres.Status == "ZK")
