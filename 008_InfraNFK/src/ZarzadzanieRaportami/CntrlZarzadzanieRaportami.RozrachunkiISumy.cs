@@ -47,12 +47,9 @@ namespace Infra.NFK.ZarzadzanieRaportami
 
                     #region Data księgowania VAT
                     case "200Rozr01":
-                        // Because of the outer check the inner empty test never picks the default.
-                        // An empty value leaves the description empty instead of showing the
-                        // book-date default.
-                        if (!String.IsNullOrEmpty(wartPar))
-                            opis = RodzajDatRozrEnumRozszerzenia.DajOpis(RodzajDatRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar) ?
-                                RodzajDatRozrEnumRozszerzenia.DajKod(RodzajDatRozrEnum.WgDatyKsiegowej) : wartPar));
+                        // An empty value shows the book-date default, as the reports apply it.
+                        opis = RodzajDatRozrEnumRozszerzenia.DajOpis(RodzajDatRozrEnumParser.Parse(String.IsNullOrEmpty(wartPar) ?
+                            RodzajDatRozrEnumRozszerzenia.DajKod(RodzajDatRozrEnum.WgDatyKsiegowej) : wartPar));
                         break;
                     #endregion
 
