@@ -134,7 +134,7 @@ namespace Infra.NFK
                 okresO, DbType.Int16, 2, operator_, DbType.AnsiString, operator_.Length, wyborDokSymbDef, DbType.AnsiString, wyborDokSymbDef.Length);
         }
 
-        public static void KopiujDefinicje(int okresOZrodlo, string operatorZrodlo, string symbolZrodlo, int okresOCel, string operatorCel, string symbolCel)
+        public static void KopiujDefinicje(int okresOZrodlo, string symbolZrodlo, string operatorZrodlo, int okresOCel, string symbolCel, string operatorCel)
         {
             baza.PolBezW("insert into FKWyborDokDef(" + Kolumny + ") select @0, @1, @2, WyborDokWg, WyborDokLpDef, WyborDokDzialanie, WyborDokRodzDef, WyborDokKlucz, WyborDokKluczOd, WyborDokKluczDo, WyborDokKluczMaska, @3, GetDate(), @3, GetDate() from FKWyborDokDef where OkresO=@4 AND Operator=@5 AND WyborDokSymbDef=@6",
                 okresOCel, DbType.Int16, 2, operatorCel ?? "", DbType.AnsiString, (operatorCel ?? "").Length, symbolCel, DbType.AnsiString, symbolCel.Length, upr.Login, DbType.AnsiString, upr.Login.Length,
@@ -142,7 +142,7 @@ namespace Infra.NFK
         }
 
         /// <summary>Usuwa wszystkie definicje wykazu</summary>
-        public static void UsunWszystkoDlaWykazu(int okresO, string operator_, string wyborDokSymbDef)
+        public static void UsunWszystkoDlaWykazu(int okresO, string wyborDokSymbDef, string operator_)
         {
             operator_ = operator_ ?? String.Empty;
             baza.PolBezW("delete from FKWyborDokDef where OkresO=@0 AND Operator=@1 AND WyborDokSymbDef=@2",

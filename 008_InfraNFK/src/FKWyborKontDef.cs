@@ -123,8 +123,8 @@ namespace Infra.NFK
                 okresO, DbType.Int16, 2, operator_, DbType.AnsiString, operator_.Length);
         }
 
-        /// <summary>Kopiuje definicje wykazu (okres, operator, symbol) pod inny okres, operatora i symbol</summary>
-        public static void KopiujDefinicje(int okresOZrodlo, string operatorZrodlo, string symbolZrodlo, int okresOCel, string operatorCel, string symbolCel)
+        /// <summary>Kopiuje definicje wykazu (okres, symbol, operator) pod inny okres, symbol i operatora</summary>
+        public static void KopiujDefinicje(int okresOZrodlo, string symbolZrodlo, string operatorZrodlo, int okresOCel, string symbolCel, string operatorCel)
         {
             baza.PolBezW("insert into FKWyborKontDef(" + Kolumny + ") select @0, @1, @2, WyborKontLpDef, WyborKontRodzDef, WyborKontDzialanie, WyborKontKluczMaska, WyborKontPrzedzOd, WyborKontPrzedzDo, WyborKontKontoZTPK, @3, GetDate(), @3, GetDate() from FKWyborKontDef where OkresO=@4 AND Operator=@5 AND WyborKontSymbDef=@6",
                 okresOCel, DbType.Int16, 2, operatorCel ?? "", DbType.AnsiString, (operatorCel ?? "").Length, symbolCel, DbType.AnsiString, symbolCel.Length, upr.Login, DbType.AnsiString, upr.Login.Length,

@@ -155,7 +155,7 @@ where d.OkresO=@0 AND d.OperDef=@1 AND d.WyborObEwSymbDef=@2 order by d.WyborObE
                 okresO, DbType.Int16, 2, wyborObEwSymbDef, DbType.AnsiString, wyborObEwSymbDef.Length, lpGrupy, DbType.Int16, 2, operDef, DbType.AnsiString, operDef.Length);
         }
 
-        public static void KopiujDefinicje(int okresOZrodlo, string operatorZrodlo, string symbolZrodlo, int okresOCel, string operatorCel, string symbolCel)
+        public static void KopiujDefinicje(int okresOZrodlo, string symbolZrodlo, string operatorZrodlo, int okresOCel, string symbolCel, string operatorCel)
         {
             baza.PolBezW("insert into FKWyborObEwDef(" + Kolumny + ") select @0, @1, @2, WyborObEwLpGrupy, NrPytania, WyborObEwLpDef, WyborObEwRodzDef, WyborObEwDzialanie, WyborObEwKlucz, WyborObEwKluczOd, WyborObEwKluczDo, WyborObEwKluczMaska, @3, GetDate(), @3, GetDate() from FKWyborObEwDef where OkresO=@4 AND OperDef=@5 AND WyborObEwSymbDef=@6",
                 okresOCel, DbType.Int16, 2, operatorCel ?? "", DbType.AnsiString, (operatorCel ?? "").Length, symbolCel, DbType.AnsiString, symbolCel.Length, upr.Login, DbType.AnsiString, upr.Login.Length,

@@ -63,6 +63,8 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from XSlZnacznikiCAS where OkresO=@0 and ZnacznikCAS like 'TCIT%'", k);
             baza.PolBezW("delete from FKObrotySaldaWzorceSzablony where OkresO=@0 and WzrObrSaldaSymb like 'TWZR%'", k);
             baza.PolBezW("delete from FKObrotySaldaWzorce where OkresO=@0 and WzrObrSaldaSymb like 'TWZR%'", k);
+            baza.PolBezW("delete from FKWyborDokDef where OkresO=@0 and WyborDokSymbDef like 'TWD%'", k);
+            baza.PolBezW("delete from FKWyborDokWyk where OkresO=@0 and WyborDokSymbDef like 'TWD%'", k);
         }
 
         static string Kwoty(KontaDoZestObrotySalda k) =>
@@ -222,6 +224,26 @@ namespace Infra.Tests.P008
                 new FKObrotySaldaWzorceSzablony(okres.okresO, "ADMIN", "TWZR-01", i + 1, f, "ADMIN", DateTime.Now, "ADMIN", DateTime.Now)).ToArray());
             for (int raz = 0; raz < 2; raz++)
                 Assert.Equal("T801:1000.00;50.00;1150.00", Kwoty(ObrotySalda("Plan kont - obroty i salda", "P|TWZR-01").Dane.Single(k => k.KontoTPK == "T801")));
+        }
+
+        /// <summary>
+        /// Definicja wyboru dokumentów operatora zapisana, zmieniona, skopiowana pod innym symbolem i usunięta tak, jak robi to okno definicji
+        /// (FrmWybDok): zmiana zastępuje jej pozycje, kopia ma pozycję źródła, usunięcie usuwa pozycje
+        /// </summary>
+        [Fact]
+        public void DefinicjaWyboruDokumentowZmianaKopiaIUsuniecie()
+        {
+            var cntrl = new CntrlZarzadzanieRaportami(Srodowisko.Upr, okres);
+            var ds = new DSWybDok();
+            var wyk = ds.FKWyborDokWyk.AddFKWyborDokWykRow((short)okres.okresO, "ADMIN", "TWD-01", "Wybór testowy", "", "R", false, "ADMIN", DateTime.Now, "ADMIN", DateTime.Now);
+            ds.FKWyborDokDef.AddFKWyborDokDefRow(wyk.OkresO, "ADMIN", "TWD-01", "R", 1, "+", "L", "PK01", "", "", "", "ADMIN", DateTime.Now, "ADMIN", DateTime.Now, "", "", "", "", "", "");
+            cntrl.DopiszWybDokWykazIDef(ds);
+            cntrl.ZmienWybDokWykazIDef(ds);
+            var kopia = FKWyborDokWyk.DataRow2FKWyborDokWyk(wyk);
+            kopia.wyborDokSymbDef = "TWD-02";
+            cntrl.KopiujWybDokWykaz(FKWyborDokWyk.DataRow2FKWyborDokWyk(wyk), kopia);
+            cntrl.UsunWybDokWykaz(FKWyborDokWyk.DataRow2FKWyborDokWyk(wyk));
+            Assert.Equal("TWD-02 ADMIN", baza.PolDajStr("select string_agg(WyborDokSymbDef || ' ' || Operator, ',') from FKWyborDokDef where OkresO=@0 and WyborDokSymbDef like 'TWD%'", okres.okresO, DbType.Int16, 2));
         }
 
         /// <summary>Teksty kolumny "Konto" siatki ostatniego zestawienia (konto=tekst) dla kont testowych T80*</summary>
