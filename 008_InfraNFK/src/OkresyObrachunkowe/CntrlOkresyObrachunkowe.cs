@@ -132,6 +132,7 @@ SELECT @0+1
 
 
                         // 3 - usuwa wszystkie dowody BO w następnym okresie
+                        upr.DajDostepBd().PolBezW("delete FKDekrety where DowodNr='BO' and OkresO= @0+1", okres, DbType.Int32, 4);
                         upr.DajDostepBd().PolBezW("delete FKDowNag where DowodNr='BO' and OkresO= @0+1", okres, DbType.Int32, 4, upr.Login, DbType.String, upr.Login.Length);
 
 

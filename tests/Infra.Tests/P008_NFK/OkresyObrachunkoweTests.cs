@@ -109,5 +109,16 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { "T50A 100,0000  0,0000", " 0,0000 T50B 100,0000" }, bo.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray());
             Assert.Equal("Z", baza.PolDajStr("select Status from XOkresyModuly where SymbolModulu='NFK' and OkresO=@0", Poprz, DbType.Int32, 4));
         }
+
+        /// <summary>Okres zamknięty, otwarty ponownie (status modułu NFK 'O') i zamknięty drugi raz: dowód BO okresu 51 utworzony od nowa</summary>
+        [Fact]
+        public void PonowneZamkniecieOkresuTworzyBilansOtwarciaOdNowa()
+        {
+            ZamkniecieOkresuPrzenosiSaldaDoBilansuOtwarcia();
+            baza.PolBezW("update XOkresyModuly set Status='O' where SymbolModulu='NFK' and OkresO=@0", Poprz, DbType.Int32, 4);
+            ZamknijOkres(Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.Yes), Okna.Odpowiedz(DialogResult.OK, t => Assert.Contains("Okres zamknięty", t)));
+            Assert.Equal(2, Ile("select count(*) from FKDekrety where OkresO=@0 and DowodNr='BO'"));
+            Assert.Equal("Z", baza.PolDajStr("select Status from XOkresyModuly where SymbolModulu='NFK' and OkresO=@0", Poprz, DbType.Int32, 4));
+        }
     }
 }
