@@ -19,8 +19,8 @@ namespace Infra.NFK {
         /// saldo + RozlPln gives the remaining balance on the entry's own side. The WN and MA
         /// column pairs carry the same figures split by side, with 0 on the side the entry is not
         /// on. Source-side currency amounts are multiplied by KursWzajemny before summing;
-        /// target-side ones are not. Because all four settlement joins are on the same row, several
-        /// matches per table multiply into each other before SUM.
+        /// target-side ones are not. Each of the four settlement joins gets its own copy of the entry
+        /// row (Tabela.Nr), so matches in one table are not multiplied by those in another before SUM.
         /// </summary>
         public static void FrmFKDowOperWyborDokumentow(DataSet ds, string tabela, XOkresy okres) {
             // The parameters "10NrPoz" and "20NrDek" give the widths of the zero-padded position
@@ -303,24 +303,25 @@ OUTER APPLY (select top(1)
 	- ISNULL(SUM(rdrt2.KwotaRozlWalWN),0) + ISNULL(SUM(rdrt2.KwotaRozlWalMA),0))) as RozlWal
 
 	from FKRdekrety rdw 
+	CROSS JOIN (values (1), (2), (3), (4)) Tabela(Nr)
 	LEFT OUTER JOIN 
-		FKRDekretyRozliczenia rdr1 on 
+		FKRDekretyRozliczenia rdr1 on Tabela.Nr=1 and 
 		rdw.OkresO=rdr1.OkresO and rdw.Rok=rdr1.Rok 
 		and rdw.Mies=rdr1.Mies and rdw.DowodNr=rdr1.DowodNr 
 		and rdw.NrPozycjiKs=rdr1.NrPozycjiKs and rdw.NrDekretu=rdr1.NrDekretu 
 		and rdw.ZStrony=rdr1.ZStrony and rdw.NrPozycjiRozr=rdr1.NrPozycjiRozr
 	LEFT OUTER JOIN 
-		FKRDekretyRozliczenia rdr2 on rdw.OkresO=rdr2.OkresORozl and rdw.Rok=rdr2.RokRozl 
+		FKRDekretyRozliczenia rdr2 on Tabela.Nr=2 and rdw.OkresO=rdr2.OkresORozl and rdw.Rok=rdr2.RokRozl 
 		and rdw.Mies=rdr2.MiesRozl and rdw.DowodNr=rdr2.DowodNrRozl 
 		and rdw.NrPozycjiKs=rdr2.NrPozycjiKsRozl and rdw.NrDekretu=rdr2.NrDekretuRozl 
 		and rdw.ZStrony=rdr2.ZStronyRozl and rdw.NrPozycjiRozr=rdr2.NrPozycjiRozrRozl
 	LEFT OUTER JOIN 
-		FKRDekretyRozliczeniaTemp rdrt1 on rdw.OkresO=rdrt1.OkresO and rdw.Rok=rdrt1.Rok 
+		FKRDekretyRozliczeniaTemp rdrt1 on Tabela.Nr=3 and rdw.OkresO=rdrt1.OkresO and rdw.Rok=rdrt1.Rok 
 		and rdw.Mies=rdrt1.Mies and rdw.DowodNr=rdrt1.DowodNr 
 		and rdw.NrPozycjiKs=rdrt1.NrPozycjiKs and rdw.NrDekretu=rdrt1.NrDekretu 
 		and rdw.ZStrony=rdrt1.ZStrony and rdw.NrPozycjiRozr=rdrt1.NrPozycjiRozr
 	LEFT OUTER JOIN 
-		FKRDekretyRozliczeniaTemp rdrt2 on rdw.OkresO=rdrt2.OkresORozl and rdw.Rok=rdrt2.RokRozl 
+		FKRDekretyRozliczeniaTemp rdrt2 on Tabela.Nr=4 and rdw.OkresO=rdrt2.OkresORozl and rdw.Rok=rdrt2.RokRozl 
 		and rdw.Mies=rdrt2.MiesRozl and rdw.DowodNr=rdrt2.DowodNrRozl 
 		and rdw.NrPozycjiKs=rdrt2.NrPozycjiKsRozl and rdw.NrDekretu=rdrt2.NrDekretuRozl 
 		and rdw.ZStrony=rdrt2.ZStronyRozl and rdw.NrPozycjiRozr=rdrt2.NrPozycjiRozrRozl

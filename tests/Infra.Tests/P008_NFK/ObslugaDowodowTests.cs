@@ -358,6 +358,64 @@ namespace Infra.Tests.P008
             Assert.Equal(49.50m, obroty402() - obrotyPrzed);
         }
 
+        /// <summary>
+        /// Zakładka "RDekrety" listy dowodów: należność 1000 zł rozliczona zapłatami 300 i 200 i zapłatą 100 z dowodu w edycji
+        /// (FKRDekretyRozliczeniaTemp) pokazuje rozliczone 600 i kwotę 1000
+        /// </summary>
+        [Fact]
+        public void RozrachunekNaLiscieDowodow()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            RozrachunkiTests.Kontrahent("TOD02", "Kontrahent listy");
+            RozrachunkiTests.Dowod("TOD02", 1, 3, 2, "201-TOD02", "700", 1000m, "NA", "FV 2/03");
+            foreach (var (nr, kwota) in new[] { (2, 300m), (3, 200m), (4, 100m) })
+            {
+                RozrachunkiTests.Dowod("TOD02", nr, 3, 10, "130", "201-TOD02", kwota, "ZR", "WB " + nr);
+                RozrachunkiTests.Rozliczenie("TOD02", nr, 1, kwota, 3, 10);
+            }
+            baza.PolBezW("insert into FKRDekretyRozliczeniaTemp select r.*, 'ADMIN' from FKRDekretyRozliczenia r where DowodNr = 'TTOD02-4'");
+            baza.PolBezW("delete from FKRDekretyRozliczenia where DowodNr = 'TTOD02-4'");
+            baza.PolBezW("update FKDowNag set DowodStatus = 'B' where DowodNr = 'TTOD02-1'");
+            string pokazane = null;
+            bool glowne = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        WOknieFunkcji(lista, () =>
+                        {
+                            var zakladki = Okna.Kontrolka<TabControl>(lista, "tbcDowodyDekrety");
+                            zakladki.SelectedIndex = 2;
+                            Application.DoEvents();
+                            var r = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgRDekrety").Rows.Cast<C1.Win.C1FlexGrid.Row>()
+                                .Select(w => w.DataSource as System.Data.DataRowView).Single(w => w != null && w["DowodNr"].ToString() == "TTOD02-1");
+                            pokazane = ((decimal)r["RozlPln"]).ToString("N2") + " " + ((decimal)r["KwotaPln"]).ToString("N2");
+                            zakladki.SelectedIndex = 0;
+                            Klik(lista, "btnDowodKoniec");
+                        });
+                        break;
+                    default:
+                        throw new InvalidOperationException("Nieoczekiwane okno " + f.GetType().Name + ": " + Okna.Tekst(f));
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 2).ToArray()));
+                Assert.Equal(600m.ToString("N2") + " " + 1000m.ToString("N2"), pokazane);
+            }
+            finally
+            {
+                baza.PolBezW("delete from FKRDekretyRozliczeniaTemp where OstatnieKonto = '201-TOD02'");
+                RozrachunkiTests.Kontrahent("TOD02", "Kontrahent listy");
+                baza.PolBezW("delete from XTPKOpis where Konto = '201-TOD02'");
+            }
+        }
+
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
         static bool Wybierz(FrmFKDowOper lista, string nr)
         {
