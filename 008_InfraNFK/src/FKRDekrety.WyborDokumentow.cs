@@ -220,12 +220,12 @@ case rd.ZStrony
  when 'WN' then 
 	case (dwwn.SyWalWN)
 	 when dwwn.SyWalRozlWN then dwwn.KursWN 
-	 else dwwn.KursWN +dwwn.KursRozlWN --dwa wiersze?
+	 else dwwn.KursWN
 	end
  when 'MA'then
 	case (dwma.SyWalMA)
 	 when dwma.SyWalRozlMA then dwma.KursMA 
-	 else dwma.KursMA +dwma.KursRozlMA   --dwa wiersze?
+	 else dwma.KursMA
 	end 
 end as KursDekretu,
 

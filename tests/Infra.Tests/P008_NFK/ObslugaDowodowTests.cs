@@ -360,7 +360,8 @@ namespace Infra.Tests.P008
 
         /// <summary>
         /// Zakładka "RDekrety" listy dowodów: należność 1000 zł rozliczona zapłatami 300 i 200 i zapłatą 100 z dowodu w edycji
-        /// (FKRDekretyRozliczeniaTemp) pokazuje rozliczone 600 i kwotę 1000
+        /// (FKRDekretyRozliczeniaTemp) pokazuje rozliczone 600 i kwotę 1000; jej dekret w EUR (kurs 4,25) z rozrachunkiem w USD
+        /// (kurs 3,90) pokazuje kurs dekretu 4,25
         /// </summary>
         [Fact]
         public void RozrachunekNaLiscieDowodow()
@@ -376,6 +377,9 @@ namespace Infra.Tests.P008
             baza.PolBezW("insert into FKRDekretyRozliczeniaTemp select r.*, 'ADMIN' from FKRDekretyRozliczenia r where DowodNr = 'TTOD02-4'");
             baza.PolBezW("delete from FKRDekretyRozliczenia where DowodNr = 'TTOD02-4'");
             baza.PolBezW("update FKDowNag set DowodStatus = 'B' where DowodNr = 'TTOD02-1'");
+            baza.PolBezW("insert into FKDekretyWaluta (OkresO, Rok, Mies, DowodNr, NrPozycjiKs, NrDekretu, DekretKwotaWalWN, SyWalWN, KursWN, KursJednPrzelWN, " +
+                "DekretKwotaWalRozlWN, SyWalRozlWN, KursRozlWN, KursJednPrzelRozlWN) select OkresO, Rok, Mies, DowodNr, 1, 1, 235.29, 'EUR', 4.25, 1, 256.41, 'USD', 3.9, 1 " +
+                "from FKDowNag where DowodNr = 'TTOD02-1'");
             string pokazane = null;
             bool glowne = false;
             Action<Form> krok = f =>
@@ -394,7 +398,7 @@ namespace Infra.Tests.P008
                             Application.DoEvents();
                             var r = Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgRDekrety").Rows.Cast<C1.Win.C1FlexGrid.Row>()
                                 .Select(w => w.DataSource as System.Data.DataRowView).Single(w => w != null && w["DowodNr"].ToString() == "TTOD02-1");
-                            pokazane = ((decimal)r["RozlPln"]).ToString("N2") + " " + ((decimal)r["KwotaPln"]).ToString("N2");
+                            pokazane = ((decimal)r["RozlPln"]).ToString("N2") + " " + ((decimal)r["KwotaPln"]).ToString("N2") + " " + ((decimal)r["KursDekretu"]).ToString("N2");
                             zakladki.SelectedIndex = 0;
                             Klik(lista, "btnDowodKoniec");
                         });
@@ -406,11 +410,12 @@ namespace Infra.Tests.P008
             try
             {
                 Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 2).ToArray()));
-                Assert.Equal(600m.ToString("N2") + " " + 1000m.ToString("N2"), pokazane);
+                Assert.Equal(600m.ToString("N2") + " " + 1000m.ToString("N2") + " " + 4.25m.ToString("N2"), pokazane);
             }
             finally
             {
                 baza.PolBezW("delete from FKRDekretyRozliczeniaTemp where OstatnieKonto = '201-TOD02'");
+                baza.PolBezW("delete from FKDekretyWaluta where DowodNr = 'TTOD02-1'");
                 RozrachunkiTests.Kontrahent("TOD02", "Kontrahent listy");
                 baza.PolBezW("delete from XTPKOpis where Konto = '201-TOD02'");
             }
