@@ -421,6 +421,58 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Lista dowodów własnych bez księgowania bieżącego (ADOWZaks nieaktywny: rodzaju "Zaksięgowane bieżące" nie ma): "Zamknięte"
+        /// pokazuje dowód zamknięty (Z), nie zaksięgowany (BK); "Wybrany dowód" dowód do zatwierdzenia (B), nie zamknięty
+        /// </summary>
+        [Fact]
+        public void RodzajeDowodowListyWlasnej()
+        {
+            RozrachunkiTests.Kontrahent("TOD03", "Kontrahent rodzajów");
+            foreach (var (nr, status) in new[] { (1, "Z"), (2, "BK"), (3, "B") })
+            {
+                RozrachunkiTests.Dowod("TOD03", nr, 3, 2, "201-TOD03", "700", 100m, "NA", "FV " + nr);
+                Srodowisko.Upr.DajDostepBd().PolBezW("update FKDowNag set DowodStatus = '" + status + "' where DowodNr = 'TTOD03-" + nr + "'");
+            }
+            var pokazane = new System.Collections.Generic.List<string>();
+            bool glowne = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        WOknieFunkcji(lista, () =>
+                        {
+                            var tryb = (ToolStripComboBox)Okna.Kontrolka<ToolStrip>(lista, "tlsUstawieniaWlasneOperatora").Items["cmbTryb"];
+                            foreach (string rodzaj in new[] { "Zamknięte", "Wybrany dowód" })
+                            {
+                                tryb.SelectedItem = rodzaj;
+                                pokazane.Add(rodzaj + ": " + string.Join(" ", Okna.Kontrolka<C1.Win.C1FlexGrid.C1FlexGrid>(lista, "dgDowody").Rows.Cast<C1.Win.C1FlexGrid.Row>()
+                                    .Select(w => (w.DataSource as System.Data.DataRowView)?["DowodNr"].ToString()).Where(nr => nr != null && nr.StartsWith("TTOD03-"))));
+                            }
+                            Klik(lista, "btnDowodKoniec");
+                        });
+                        break;
+                    default:
+                        throw new InvalidOperationException("Nieoczekiwane okno " + f.GetType().Name + ": " + Okna.Tekst(f));
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 2).ToArray()));
+                Assert.Equal(new[] { "Zamknięte: TTOD03-1", "Wybrany dowód: TTOD03-3" }, pokazane);
+            }
+            finally
+            {
+                RozrachunkiTests.Kontrahent("TOD03", "Kontrahent rodzajów");
+                Srodowisko.Upr.DajDostepBd().PolBezW("delete from XTPKOpis where Konto = '201-TOD03'");
+            }
+        }
+
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
         static bool Wybierz(FrmFKDowOper lista, string nr)
         {

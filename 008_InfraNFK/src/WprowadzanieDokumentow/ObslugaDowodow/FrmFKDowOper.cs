@@ -232,15 +232,18 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow {
                         break;
                     case 3:
                         // With "Zaksięgowane bieżące" removed the list has five items, so index 3
-                        // now means "Zamknięte". Which index maps to which mode depends on the
-                        // item count, so adding or removing combo items shifts this mapping.
-                        if (cmbTryb.Items.Count == 4) //brak możliwości zaksięgowania w bieżącym okresie
-                            which = JakieStatusy(JakieDowody.Wszystkie); // wszystkie dostepne do aktualizacji bieżącej
+                        // now means "Zamknięte" and index 4 "Wybrany dowód". Which index maps to which
+                        // mode depends on the item count, so adding or removing combo items shifts this mapping.
+                        if (cmbTryb.Items.Count == 5) //brak możliwości zaksięgowania w bieżącym okresie
+                            which = JakieStatusy(JakieDowody.Zamkniete);
                         else
                             which = JakieStatusy(JakieDowody.Zaksięgowane);
                         break;
                     case 4:
-                        which = JakieStatusy(JakieDowody.Zamkniete);
+                        if (cmbTryb.Items.Count == 5) //brak możliwości zaksięgowania w bieżącym okresie: wybrany dowód
+                            which = JakieStatusy(JakieDowody.WszystkiePlusZaksiegowane);
+                        else
+                            which = JakieStatusy(JakieDowody.Zamkniete);
                         break;
                     // Index 5 exists only when all six items are present. It is then the last
                     // item, "Wybrany dowód", which loads every available voucher, posted ones
