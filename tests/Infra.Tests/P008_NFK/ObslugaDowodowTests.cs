@@ -473,6 +473,64 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Rozrachunek bez terminu płatności i bez daty zapłaty: "Zmień dekret" dowodu zmienianego z listy pokazuje go w siatce
+        /// rozrachunku (NA, 100,00)
+        /// </summary>
+        [Fact]
+        public void RozrachunekBezTerminuWZmianieDekretu()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            RozrachunkiTests.Kontrahent("TOD04", "Kontrahent bez terminu");
+            RozrachunkiTests.Dowod("TOD04", 1, DateTime.Today.Month, 1, "201-TOD04", "700", 100m, "NA", "FV 4");
+            baza.PolBezW("update FKDowNag set DowodStatus = 'B' where DowodNr = 'TTOD04-1'");
+            baza.PolBezW("update FKRDekrety set DekretTermZapl = null, DekretDtZaplaty = null, NrParyArchiwum = 0 where DowodNr = 'TTOD04-1'");
+            string rozrachunek = null;
+            bool glowne = false;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        WOknieFunkcji(lista, () =>
+                        {
+                            Assert.True(Wybierz(lista, "TTOD04-1"));
+                            Klik(lista, "btnDowodZmien");
+                            Klik(lista, "btnDowodKoniec");
+                        });
+                        break;
+                    case FrmFKObslugaDowodu d:
+                        WybierzDekret(d, 100m);
+                        Klik(d, "btnDekretZmien");
+                        Klik(d, "btnAnuluj");
+                        break;
+                    case FrmDekrety d:
+                        var g = Okna.Kontrolka<Infra.Formy.InfraFlexGrid>(d, "dgRozrWN");
+                        rozrachunek = g.Rows.Count > g.Rows.Fixed ? g[g.Rows.Fixed, "SyRozrachTran"] + " " + Convert.ToDecimal(g[g.Rows.Fixed, "SaldoRozlWN"]).ToString("N2") : "";
+                        Klik(d, "btnAnuluj");
+                        break;
+                    default:
+                        Okna.Odpowiedz(DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            try
+            {
+                Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 4).ToArray()));
+                Assert.Equal("NA " + 100m.ToString("N2"), rozrachunek);
+            }
+            finally
+            {
+                RozrachunkiTests.Kontrahent("TOD04", "Kontrahent bez terminu");
+                baza.PolBezW("delete from FKTPKObrotyBiezace where Konto = '201-TOD04'");
+                baza.PolBezW("delete from XTPKOpis where Konto = '201-TOD04'");
+            }
+        }
+
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
         static bool Wybierz(FrmFKDowOper lista, string nr)
         {

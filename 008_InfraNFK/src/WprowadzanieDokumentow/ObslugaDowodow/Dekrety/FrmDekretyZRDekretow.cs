@@ -303,8 +303,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
                 pierwotnyNrPozycji = przenumerowanie.pierwotnyNrPozycji;
             }
 
-            // When one payment-date field is null, the other is used in its place for both the
-            // term and the date.
+            // A null payment due date or payment date is added as today and then replaced below:
+            // by the other date, or by null when both are missing.
             DSDekrety.FKRDekretyRow nowyRCzyste = dataSet.FKRDekrety.AddFKRDekretyRow(rrow.OkresO, rrow.Rok, rrow.Mies,
                 rrow.DowodNr, rrow.NrPozycjiKs, rrow.NrDekretu, rrow.ZStrony, rrow.NrPozycjiRozr, rrow.RodzOperRozr, rrow.StatusR, rrow.SaldoRozlWN,
                 FKRDekretyRozliczenia.DajRozliczenieRDekretuPLNWN(rrow.OkresO, rrow.Rok, rrow.Mies, rrow.DowodNr, rrow.NrPozycjiKs,
@@ -320,8 +320,8 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 
                 rrow.StatusWalR, rrow.SyWalRozl, rrow.KursRozl, rrow.KursJednPrzelRozl,
                     DateTime.Today, (short)0, "", rrow.TKursuNz,
-                    rrow.SyRozrachTran, rrow.NrPary, rrow.NrParyArchiwum, rrow.RozlZatwierdzone, rrow.IsDekretTermZaplNull() ? rrow.DekretDtZaplaty : rrow.DekretTermZapl, rrow.DekretIloscDniZapl,
-                    rrow.IsDekretDtZaplatyNull() ? rrow.DekretTermZapl : rrow.DekretDtZaplaty, rrow.RKursowa, rrow.WskNotyOds, rrow.NrNoty,
+                    rrow.SyRozrachTran, rrow.NrPary, rrow.NrParyArchiwum, rrow.RozlZatwierdzone, rrow.IsDekretTermZaplNull() ? DateTime.Today : rrow.DekretTermZapl, rrow.DekretIloscDniZapl,
+                    rrow.IsDekretDtZaplatyNull() ? DateTime.Today : rrow.DekretDtZaplaty, rrow.RKursowa, rrow.WskNotyOds, rrow.NrNoty,
                     rrow.WskPrzelewu, rrow.NrPrzelewu, rrow.Archiwum, rrow.OstatnieKonto, DateTime.Today, rrow.OstatniOkresO, rrow.KontoDataDo,
                     rrow.OperZaloz, rrow.DataCzasZaloz, rrow.Oper, rrow.DataCzas);
 
