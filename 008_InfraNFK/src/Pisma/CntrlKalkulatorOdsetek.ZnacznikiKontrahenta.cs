@@ -293,7 +293,7 @@ namespace Infra.NFK.Pisma
             //--------------------------------------
             if (korespKth != null)
             {
-                miasto = XSlMiast.DajObiekt(korespKth.idPocztaMiejsc.Value);
+                miasto = XSlMiast.DajObiekt(korespKth.idMiejscowosc.Value);
 
                 if (miasto != null)
                 {
@@ -352,7 +352,7 @@ namespace Infra.NFK.Pisma
                     obDruk.ZapamietajZnacznik("XKTH1127", "(brak informacji)");
                 }
 
-                miasto = XSlMiast.DajObiekt(korespKth.idMiejscowosc.Value);
+                miasto = XSlMiast.DajObiekt(korespKth.idPocztaMiejsc.Value);
 
                 if (miasto != null)
                 {

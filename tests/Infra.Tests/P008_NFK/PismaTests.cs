@@ -127,9 +127,9 @@ namespace Infra.Tests.P008
         /// <summary>
         /// Dwa wezwania do zapłaty (rodzaj WEZW z danych startowych) do kontrahenta z okna; na drugim (nie pierwszym w wykazie) "Należności"
         /// dopisują pozycję informacji o saldzie (S, bez odsetek) z zaległej należności 1000 zł, którą "Zmień pozycję" otwiera z jej rodzajem
-        /// i kwotą i zapisuje z wpisanym opisem; wydruk wg wzorca rodzaju (numer pisma, należność i odsetki, nazwa i kontakt adresata
-        /// w znacznikach) zapamiętany w module dokumentów, zmiana opisu i usunięcie pisma z pozycjami: po każdej czynności wykaz zostaje
-        /// na tym piśmie, pierwsze zostaje nietknięte
+        /// i kwotą i zapisuje z wpisanym opisem; wydruk wg wzorca rodzaju (numer pisma, należność i odsetki, nazwa i kontakt adresata,
+        /// miejscowość i poczta jego adresu korespondencyjnego w znacznikach) zapamiętany w module dokumentów, zmiana opisu i usunięcie
+        /// pisma z pozycjami: po każdej czynności wykaz zostaje na tym piśmie, pierwsze zostaje nietknięte
         /// </summary>
         [Fact]
         public void ObslugaPism()
@@ -143,9 +143,13 @@ namespace Infra.Tests.P008
             RozrachunkiTests.Dowod("PSM03", 1, 1, 10, "201-PSM03", "700", 1000m, "NA", "FV/PSM/3");
             Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
             Sql("insert into XMedia (SySlow, SyKlucz, IdMedia, GrMedia, Zawartosc, SyKth) values ('KTH', 'PSM03', '1', '40EMAIL', 'dluznik@odbiorca.example', 'PSM03')");
+            Sql("insert into XSlMiast (NrMiasta, NMiasta) values (990301, 'Wezwanowo'), (990302, 'Pocztowo Wielkie') on conflict do nothing");
+            Sql("delete from XSlKthKoresp where SySlow = 'KTH' and SyKth = 'PSM03'");
+            Sql("insert into XSlKthKoresp (SySlow, SyKth, NrKol, Domyslny, NaSkrKth, NaKth1, NaKth2, NaKth3, NaKth4, NaKth5, NaKth6, KodPoczt, IdPocztaMiejsc, IdMiejscowosc) " +
+                "values ('KTH', 'PSM03', 1, true, 'Dłużnik', 'Dłużnik wezwany', '', '', '', '', '', '00-950', 990302, 990301)");
             Sql("delete from DOKWzorce where Kategoria = 'FKPISMA' and Typ = 'WEZW'");
             Sql("delete from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZW' and Id like 'PSMP/%'");
-            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZW', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>')");
+            Sql("insert into DOKWzorce (Kategoria, Typ, Kod, Nazwa, Tresc) values ('FKPISMA', 'WEZW', 'W1', 'Wezwanie', 'Wezwanie nr <<FKNRPISMA>>: należność <<FKNAL52SLK>>, odsetki <<FKNAL53ODK>>, razem <<FKNAL53SOS>>|<<XKTH1001>>|<<XKTH1801>>|<<XKTH1500>>|<<XKTH1101>>|<<XKTH1103>>')");
             string wydruk = null;
             DateTime termin = new DateTime(DateTime.Today.Year, 1, 24);
             int pozycji = -1, wiersz = -1;
@@ -216,6 +220,8 @@ namespace Infra.Tests.P008
             Sql("delete from FKDokPismaWyk where SymbDok = 'PSMP'");
             Sprzatnij("PSM03");
             Sql("delete from XMedia where SySlow = 'KTH' and SyKlucz = 'PSM03'");
+            Sql("delete from XSlKthKoresp where SySlow = 'KTH' and SyKth = 'PSM03'");
+            Sql("delete from XSlMiast where NrMiasta in (990301, 990302)");
             string[] czesci = wydruk.Split('|');
             Assert.True(wiersz > 0);
             Assert.Equal(new[] { "1" }, zostaly);
@@ -225,6 +231,7 @@ namespace Infra.Tests.P008
             Assert.Equal("Dłużnik wezwany", czesci[1].Trim());
             Assert.Equal("(brak informacji)", czesci[2]);
             Assert.Equal("dluznik@odbiorca.example", czesci[8]);
+            Assert.Equal(new[] { "Wezwanowo", "Pocztowo Wielkie" }, czesci.Skip(czesci.Length - 2));
             Assert.Equal(1, Ile("select count(*) from DOKDokumenty where Kategoria = 'FKPISMA' and Typ = 'WEZW' and Id = 'PSMP/2'"));
             Assert.Equal(1, pozycji);
             Assert.Equal(1000m, podstawa);
