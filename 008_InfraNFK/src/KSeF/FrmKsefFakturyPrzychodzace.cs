@@ -563,6 +563,7 @@ namespace Infra.NFK.KSeF
                 return;
             }
 
+            var bledy = new List<string>();
             foreach (var dokRow in dskSeF.XIDokDoD.Where(r => r.Wybrana))
             {
                 XIDokDoD dok = XIDokDoD.DataRow2XIDokDoD(dokRow);
@@ -591,18 +592,20 @@ namespace Infra.NFK.KSeF
                     {
                         XIPozDoD poz = XIPozDoD.DataRow2XIPozDoD(pop);
                         // Each line is saved in its own try, so one failing line does not stop the
-                        // rest. A failing header skips all of its lines.
+                        // rest. A failing header skips all of its lines. Failures are listed at the end.
                         try
                         {
                             poz.Dopisz();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            bledy.Add(dokRow.NrDokumentu + " poz. " + pop.LpPozDok + ": " + ex.Message);
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    bledy.Add(dokRow.NrDokumentu + ": " + ex.Message);
                 }
             }
 
@@ -620,7 +623,10 @@ namespace Infra.NFK.KSeF
                 }
             }
 
-            InfraToastNotifier.Informacja("Pobrane faktury przychodzące przekazano do dekretacji.");
+            if (bledy.Any())
+                OknaDialogowe.ErrorSzablon("Nie przekazano do dekretacji:" + Environment.NewLine + string.Join(Environment.NewLine, bledy), "KSeF", this);
+            else
+                InfraToastNotifier.Informacja("Pobrane faktury przychodzące przekazano do dekretacji.");
 
             if (OknaDialogowe.QuestionSzablon("Czy otworzyć okno dokumentów do dekretacji?", "KSeF") == DialogResult.Yes) // okno do dekretacji:
             {

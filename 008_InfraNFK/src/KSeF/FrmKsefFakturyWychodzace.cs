@@ -464,6 +464,7 @@ namespace Infra.NFK.KSeF {
                 InfraToastNotifier.Informacja("Nie wybrano żadnej faktury do przekazania do dekretacji.");
                 return;
             }
+            var bledy = new List<string>();
             foreach (var dokRow in dskSeF.XIDokDoD.Where(r => r.Wybrana)) {
                 XIDokDoD dok = XIDokDoD.DataRow2XIDokDoD(dokRow);
                 // An invoice with a gross amount of exactly zero is marked exported at the service
@@ -502,16 +503,16 @@ namespace Infra.NFK.KSeF {
 
                         foreach (var pozRow in pozList) {
                             XIPozDoD poz = XIPozDoD.DataRow2XIPozDoD(pozRow);
-                            // A line that fails to save is skipped. The header and the export mark
-                            // still go ahead.
+                            // A line that fails to save is skipped and listed at the end. The header
+                            // and the export mark still go ahead.
                             try {
                                 poz.Dopisz();
-                            } catch { }
+                            } catch (Exception ex) { bledy.Add(dokRow.NrDokumentu + " poz. " + pozRow.LpPozDok + ": " + ex.Message); }
                         }
                         OznaczJakoWyeksportowany(dokRow.NrKsef);
                     }
                 }
-                catch { }
+                catch (Exception ex) { bledy.Add(dokRow.NrDokumentu + ": " + ex.Message); }
             }
             // Every contractor gathered by the last fetch is written, selected or not. A failed
             // write, for example for an existing contractor, is ignored.
@@ -523,7 +524,10 @@ namespace Infra.NFK.KSeF {
                 catch { }
             }
 
-            InfraToastNotifier.Informacja("Pobrane faktury sprzedażowe przekazano do dekretacji.");
+            if (bledy.Any())
+                OknaDialogowe.ErrorSzablon("Nie przekazano do dekretacji:" + Environment.NewLine + string.Join(Environment.NewLine, bledy), "KSeF", this);
+            else
+                InfraToastNotifier.Informacja("Pobrane faktury sprzedażowe przekazano do dekretacji.");
             if (OknaDialogowe.QuestionSzablon("Czy otworzyć okno dokumentów do dekretacji?", "KSeF") == DialogResult.Yes) {
                 var sys = new Infra.NFK.ObceSystemy.CntrlObceSystemy(upr, okres);
                 sys.FKDokObce_DoDekretacji_View();

@@ -51,6 +51,7 @@ namespace Infra.Tests.P008
             baza.PolBezW("delete from XIPozDoD where NrDokumentu in (@0, @2)", k);
             baza.PolBezW("delete from XIDokDoD where NrDokumentu in (@0, @2)", k);
             baza.PolBezW("delete from XParGlob where OkresO=@1 and SyParam='KSEFADRES'", k);
+            baza.PolBezW("delete from XSlKthObcy where AnalitykaKlucz='2222222222'");
             // grupa dokumentów KSeF, którą okno dopisuje przy otwarciu, zmieniłaby słownik kontrahentów faktur innych testów
             baza.PolBezW("delete from XIDokObceGrupy where OkresO=@1 and NazwaGrupyDokumentow='KSEF' and OdDnia='2026-01-01'", k);
             ksef.Dispose();
@@ -103,6 +104,23 @@ namespace Infra.Tests.P008
             Assert.Equal(new[] { NrFakturySprzedazy }, PobierzIPrzekaz("Pobieranie faktur sprzedażowych z KSeF", out poOdebraniu, false));
             Assert.Empty(poOdebraniu);
             SprawdzPrzekazana(NrFakturySprzedazy, NrKsefSprzedazy);
+        }
+
+        [Fact]
+        public void OdrzuconaFakturaNieJestPrzekazanaPoCichu()
+        {
+            // faktura innego sprzedawcy o tym samym numerze: nagłówek odrzucony przez klucz XIDokDoD (rok, rodzaj, system, numer)
+            File.WriteAllText(Path.Combine(ksef.Folder, "2222222222-20250301-0000000008A2-00.xml"), Faktura("2222222222", "5261040828", NrFaktury));
+            string blad = null;
+            Srodowisko.Uruchom("Pobieranie faktur z KSeF", f =>
+            {
+                Okna.Kontrolka<Button>(f, "btnFetch").PerformClick();
+                Assert.Equal(2, Dane(f).XIDokDoD.Count);
+                Okna.Kontrolka<Button>(f, "btnKsieguj").PerformClick();
+                f.Close();
+            }, Okna.Odpowiedz(DialogResult.OK, t => blad = t), Okna.Odpowiedz(DialogResult.No));
+            Assert.Contains("Nie przekazano do dekretacji", blad);
+            Assert.Contains(NrFaktury, blad);
         }
 
         [Fact]
