@@ -386,8 +386,11 @@ namespace Infra.XInfra.KSeF
         private void btnKsieguj_Click(object sender, EventArgs e)
         {
             // Headers are written first, then suppliers, then lines. Each row is written in its
-            // own try, so one rejected row does not stop the others. The closing notice is shown
-            // in every case.
+            // own try, so one rejected row does not stop the others. The lines of a rejected
+            // header are not written; rejected headers and lines are listed in place of the
+            // closing notice.
+            List<string> bledy = new List<string>();
+            List<string> odrzucone = new List<string>();
             foreach (DSKSeF.XIDokDoDRow item in dskSeF.XIDokDoD.Rows)
             {
                 XIDokDoD dok = XIDokDoD.DataRow2XIDokDoD(item);
@@ -395,8 +398,10 @@ namespace Infra.XInfra.KSeF
                 {
                     dok.Dopisz();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    odrzucone.Add(item.NrDokumentu + "|" + item.KluczGlowny);
+                    bledy.Add(item.NrDokumentu + ": " + ex.Message);
                 }
             }
 
@@ -415,14 +420,26 @@ namespace Infra.XInfra.KSeF
 
             foreach (DSKSeF.XIPozDoDRow item in dskSeF.XIPozDoD.Rows)
             {
+                if (odrzucone.Contains(item.NrDokumentu + "|" + item.KluczGlowny))
+                {
+                    continue;
+                }
+
                 XIPozDoD obj = XIPozDoD.DataRow2XIPozDoD(item);
                 try
                 {
                     obj.Dopisz();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    bledy.Add(item.NrDokumentu + " poz. " + item.LpPozDok + ": " + ex.Message);
                 }
+            }
+
+            if (bledy.Count > 0)
+            {
+                MessageBox.Show("Nie przekazano do dekretacji:" + Environment.NewLine + string.Join(Environment.NewLine, bledy), "KSeF", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             InfraToastNotifier.Informacja("Pobrane faktury przychodzące przekazano do dekretacji.", "");
