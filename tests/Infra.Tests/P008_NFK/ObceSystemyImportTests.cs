@@ -205,6 +205,27 @@ namespace Infra.Tests.P008
         }
 
         [Fact]
+        public void FepaRWKwotaNieLiczbaJestBledemLinii()
+        {
+            string m = ".04." + rok, wm = "RodzajDokumentow = 'M' and Rok = " + rok;
+            UsunDokumenty(wm);
+            string komunikat = Importuj(folder => File.WriteAllLines(Path.Combine(folder, "RWHEAD.CSV"), new[]
+            {
+                Tab(10, (0, "RW"), (1, "08" + m), (3, "M01"), (4, "25")),
+                Tab(10, (0, "RW"), (1, "09" + m), (3, "M01"), (4, "1O")),
+            }));
+            try
+            {
+                Assert.Contains("Nieprawidłowa linia nagłowka RW", komunikat);
+                Assert.Contains("linia: 2", komunikat);
+            }
+            finally
+            {
+                UsunDokumenty(wm);
+            }
+        }
+
+        [Fact]
         public void ResetXmlDok2Dok()
         {
             UsunDokumenty("NrDokumentu = 'RS/1'");

@@ -421,7 +421,7 @@ namespace Infra.NFK.ObceSystemy.FEPA
                         Plik = linia.Plik,
                         RodzajDokumentu = kol[0],
                         DataDokumentu = StrToDateTime(kol[1]).Value,
-                        Kwota = StrToDecimal(kol[4]).GetValueOrDefault(),
+                        Kwota = StrToDecimal(kol[4]).Value,
                         IMG = kol[3],
                         IZL = kol[6],
                         IKZ = kol[7],
