@@ -116,10 +116,10 @@ OR
 
             odDnia = Math2.Max(odDnia, new DateTime(1753, 01, 01));
             doDnia = Math2.Max(doDnia, new DateTime(1753, 01, 01));
-            // Joining MDTUpomnienia u with aktywne=1 gives one row per active reminder. A decision
-            // with two active reminders comes back twice, and the PrimaryKey set below then
-            // throws.
-            baza.PolDajDS_DA(@"SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, u.NrUpomnienia, d.Uwagi FROM MDTDluznicy l, MDTDecyzje d, MDTUpomnienia u WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0))>0 AND
+            // MDTUpomnienia u is joined on the decision's latest active reminder only (as
+            // DajAktywneUpomnienie picks it), so a decision comes back once even with two active
+            // reminders.
+            baza.PolDajDS_DA(@"SELECT d.nrPorz Lp, CASE ISNULL(d.nrDecGITD, '') WHEN '' THEN d.nrDec ELSE d.nrDecGITD END NrDec, l.nz1+' '+l.nz2+' '+l.nz3 DluznikNazwa, ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, u.NrUpomnienia, d.Uwagi FROM MDTDluznicy l, MDTDecyzje d, MDTUpomnienia u WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND u.NrUpomnienia=(select top(1) u2.NrUpomnienia from MDTUpomnienia u2 where u2.NrDec=d.NrDec and u2.aktywne=1 order by u2.DataWyst desc) AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplaty wpl where d.NrDec=wpl.NrDec), 0))>0 AND
 (select count(*) from MDTUpomnienia u1 where u1.nrdec=d.nrdec and u1.aktywne=1 and u1.DataPlat IS NOT NULL AND u1.DataPlat<@0)>0 AND
 ((d.WskGITD=0 AND (d.WskRaty=0 OR (d.WskRaty=1 AND d.KwotaRaty IS NULL)) AND d.WskSad=0 AND (d.TerminPlatnosci IS NOT NULL AND d.TerminPlatnosci<@0) AND d.KwotaDecyzji + COALESCE((select sum(u.Koszt) from MDTUpomnienia u where u.NrDec=d.NrDec), 0)>dbo.MDTDecZaplacono(d.NrDec))
 OR 

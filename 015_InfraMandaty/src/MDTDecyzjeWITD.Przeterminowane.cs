@@ -219,7 +219,7 @@ namespace Infra.Mandaty {
                 + "ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplatyWITD wpl where d.NrDec=wpl.NrDec), 0) KwotaDecyzji, "
                 + "u.NrUpomnienia, d.Uwagi "
                 + "FROM GetMDTDluznicyWITD l, MDTDecyzjeWITD d, MDTUpomnieniaWITD u "
-                + "WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplatyWITD wpl where d.NrDec=wpl.NrDec), 0))>0 AND\r\n"
+                + "WHERE d.NrDec=u.NrDec AND u.aktywne=1 AND u.NrUpomnienia=(select top(1) u2.NrUpomnienia from MDTUpomnieniaWITD u2 where u2.NrDec=d.NrDec and u2.aktywne=1 order by u2.DataWyst desc) AND d.dluznik=l.symbol AND l.Poczta<>'ZAGRANICA' AND d.WskWstrzymaj=0 AND d.WskTytul=0 AND d.dataWystawienia>=@1 AND d.dataWystawienia<=@2 AND (ISNULL(d.kwotaGITD, d.kwotaDecyzji)-ISNULL((select SUM(wpl.Kwota)+sum(wpl.oplataKomornicza)+sum(wpl.prowizjaBankowa) from MDTWplatyWITD wpl where d.NrDec=wpl.NrDec), 0))>0 AND\r\n"
                 + "(select count(*) from MDTUpomnieniaWITD u1 where u1.nrdec=d.nrdec and u1.aktywne=1 and u1.DataPlat IS NOT NULL AND u1.DataPlat<@0)>0 AND\r\n"
                 + "((d.WskGITD=0 AND (d.WskRaty=0 OR (d.WskRaty=1 AND d.KwotaRaty IS NULL)) AND d.WskSad=0 AND (d.TerminPlatnosci IS NOT NULL AND d.TerminPlatnosci<@0) AND d.KwotaDecyzji + COALESCE((select sum(u.Koszt) from MDTUpomnieniaWITD u where u.NrDec=d.NrDec), 0)>dbo.MDTDecZaplaconoWITD(d.NrDec))" + "\r\n"
                 + "OR \r\n"
@@ -229,8 +229,8 @@ namespace Infra.Mandaty {
                 + "OR\r\n"
                 + "(d.WskRaty=1 AND (SELECT MAX(r.DataRaty) FROM MDTRatyWITD r WHERE d.NrDec=r.NrDec AND r.DataRaty<@0)<@0) AND d.KwotaRaty - ISNULL((SELECT SUM(r.KwotaRaty) FROM MDTRatyWITD r WHERE d.NrDec=r.NrDec AND r.DataRaty>@0), 0) + COALESCE((select sum(u.Koszt) from MDTUpomnieniaWITD u where u.NrDec=d.NrDec), 0)>dbo.MDTDecZaplaconoWITD(d.NrDec)) ORDER BY DATEPART(YEAR, d.DataWystawienia), CONVERT(INT, d.NrPorz)"
                 , "MDTDecyzjeWITD", ds, naDzien, DbType.DateTime, 4, odDnia, DbType.DateTime, 4, doDnia, DbType.DateTime, 4);
-            // Throws if a decision has two active reminders or two decisions share a displayed
-            // nrDecGITD, because either case repeats NrDec.
+            // Only the latest active reminder of a decision is joined, so two active reminders
+            // do not repeat NrDec; two decisions sharing a displayed nrDecGITD still make it throw.
             ds.Tables["MDTDecyzjeWITD"].PrimaryKey = new DataColumn[] { ds.Tables["MDTDecyzjeWITD"].Columns["NrDec"] };
             return ds;
         }
