@@ -264,6 +264,9 @@ namespace Infra.KP.ListaPlac
                         catch (Exception e)
                         {
                             MessageBox.Show(e.Message);
+                            // A person who could not be added gets none of their components saved.
+                            foreach (var r in ds.RobKPWyplatySkladniki.Where(s => s.NrEwid == br.NrEwid && s.NrUmowy == br.NrUmowy))
+                                r.Poprawny = false;
                         }
                     }
                 }
