@@ -64,7 +64,8 @@ namespace Infra.KP.Alerty
             if (!String.Equals(parGlob, "T", StringComparison.CurrentCultureIgnoreCase)) return;
             if (!String.Equals(parOper, "T", StringComparison.CurrentCultureIgnoreCase)) return;
 
-            DajUchwyt(upr, CntrlXOkresy.DajOkresFirmy()).KPKUPIC_Kontrola_View(true, null);
+            // The start does not force the scan, so it runs at most once a day.
+            DajUchwyt(upr, CntrlXOkresy.DajOkresFirmy()).KPKUPIC_Kontrola_View(true, null, false);
         }
 
         #region KPKUPIC_Kontrola_View() - obsługiwanie widoku Raport błędów
@@ -74,7 +75,7 @@ namespace Infra.KP.Alerty
         {
             try
             {
-                KPKUPIC_Kontrola_View(true, null);
+                KPKUPIC_Kontrola_View(true, null, true);
             }
             catch (Exception ex)
             {
@@ -83,13 +84,14 @@ namespace Infra.KP.Alerty
             }
         }
 
-        private void KPKUPIC_Kontrola_View(bool modal, IWin32Window oknoRodzica)
+        private void KPKUPIC_Kontrola_View(bool modal, IWin32Window oknoRodzica, bool wymus)
         {
             // Opening the report on demand needs only one of the two ALERT permissions.
             if (upr.CzyUprawniony("KP", "ADMIN", "ALERT") == false && upr.CzyUprawniony("KP", "ZATR", "ALERT") == false) {Infra.Standardy.OknaDialogowe.BrakUprawnieniaDoFunkcji(); return;}
 
-            // The prompt is shown only when the scan ran today and produced at least one alert.
-            if (KPKUPIC_Kontrola(true) && ds.KPKUPiCKontrola.Count > 0)
+            // The prompt is shown only when the scan ran now (forced, or the first of the day) and
+            // produced at least one alert.
+            if (KPKUPIC_Kontrola(wymus) && ds.KPKUPiCKontrola.Count > 0)
             {
                 if (QuestionSzablon("Raport weryfikacji danych kadrowych utworzony. Chcesz przeglądać teraz?") == DialogResult.Yes) 
                 {
