@@ -479,9 +479,9 @@ namespace Faktura.JPK
                 try
                 {
                     // Both position tables are cleared for each correction. Either may be absent
-                    // at this point, which is why the call sits in an empty catch.
-                    dsFaktura.Tables["FAFaktPoz"].Clear();
-                    dsFaktura.Tables["FAKorPoz"].Clear();
+                    // at this point, so each is cleared only where it exists.
+                    dsFaktura.Tables["FAFaktPoz"]?.Clear();
+                    dsFaktura.Tables["FAKorPoz"]?.Clear();
                 }
                 catch { }
                 FAKorPoz.DajPozycjeKorekty(korNag.rejestrKorekt, korNag.nrKorekty.Value,

@@ -26,22 +26,28 @@ namespace Infra.Tests.P012
         static string Komunikat(Form m) => m.Text + ": " + (m.GetType().GetField("msgbox_text",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) ?? Okna.Tekst(m));
 
-        [Fact]
-        public void PlikJPK_FAZaStyczenZgodnyZeSchematem()
+        /// <summary>Plik JPK_FA (3) z miesiąca mies roku rok przez okno funkcji; zwraca komunikat o wyniku</summary>
+        static string PlikJPK_FA(int mies, int rok, string plik)
         {
-            string plik = Path.Combine(Path.GetTempPath(), "p012_jpk_fa.xml");
             File.Delete(plik);
             string komunikat = null;
             Srodowisko.Uruchom("FAKTURA: Plik JPK_FA", f =>
             {
-                Okna.Kontrolka<NumBox>(f, "nbxMiesiacOd").Wartosc = 1;
-                Okna.Kontrolka<NumBox>(f, "nbxMiesiacDo").Wartosc = 1;
-                Okna.Kontrolka<NumBox>(f, "nbxRokOd").Wartosc = Rok;
-                Okna.Kontrolka<NumBox>(f, "nbxRokDo").Wartosc = Rok;
+                Okna.Kontrolka<NumBox>(f, "nbxMiesiacOd").Wartosc = mies;
+                Okna.Kontrolka<NumBox>(f, "nbxMiesiacDo").Wartosc = mies;
+                Okna.Kontrolka<NumBox>(f, "nbxRokOd").Wartosc = rok;
+                Okna.Kontrolka<NumBox>(f, "nbxRokDo").Wartosc = rok;
                 Okna.Kontrolka<TxtBox>(f, "tbxPlik").Text = plik;
                 Okna.Kontrolka<Button>(f, "btnOk").PerformClick();
             }, m => { komunikat = Komunikat(m); m.Close(); });
-            Assert.Equal("Komunikat: Plik JPK został utworzony.", komunikat);
+            return komunikat;
+        }
+
+        [Fact]
+        public void PlikJPK_FAZaStyczenZgodnyZeSchematem()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), "p012_jpk_fa.xml");
+            Assert.Equal("Komunikat: Plik JPK został utworzony.", PlikJPK_FA(1, Rok, plik));
             XmlDocument jpk = new XmlDocument();
             jpk.Load(plik);
             Assert.Empty(new ETw.Forms.XmlValidator().Validate(jpk, "JPK_FA_3.xsd"));
@@ -54,6 +60,42 @@ namespace Infra.Tests.P012
             Assert.Equal("4", W("//j:FakturaWierszCtrl/j:LiczbaWierszyFaktur"));
             Assert.Equal("1471", W("//j:Naglowek/j:KodUrzedu"));
             Assert.Equal("KOREKTA", W("//j:Faktura[j:P_2A='1/01/" + Rok + "' and j:RodzajFaktury='KOREKTA']/j:RodzajFaktury"));
+        }
+
+        /// <summary>Korekty KSAD 1, 2, … z grudnia zeszłego roku (miesiąca bez faktur) do styczniowych faktur SADM o numerach nrFaktur, każda z pozycją -10 netto i -2,30 VAT</summary>
+        static void DopiszKorektyGrudnia(params int[] nrFaktur)
+        {
+            for (int i = 0; i < nrFaktur.Length; i++)
+            {
+                object[] p = { i + 1, DbType.Int32, 4, Rok - 1, DbType.Int32, 4, nrFaktur[i], DbType.Int32, 4, Rok, DbType.Int32, 4 };
+                Srodowisko.Baza().PolBezW("insert into FAKorNag (RejestrKorekt, NrKorekty, RokKorekty, MiesiacKorekty, FormatNumeruKorekty, ZnakRozdzielajacy, RejestrFaktur, " +
+                    "NrFaktury, RokSprzedazy, MiesiacSprzedazy, DataKorekty, PrzyczynaKorekty, PlatnikSyKraj, PlatnikNaKth1, PlatnikNIP) " +
+                    "values ('KSAD', @0, @1, 12, 'NMR', '/', 'SADM', @2, @3, 1, make_date(@1, 12, 10), 'Rabat', 'PL', 'Beta Handel', '5260001246')", p);
+                Srodowisko.Baza().PolBezW("insert into FAKorPoz (RejestrKorekt, NrKorekty, RokKorekty, MiesiacKorekty, Lp, NazwaPozycji1, JednostkaMiary, Ilosc, Cena, " +
+                    "NettoWartosc, PozVat, VatProcent, VatWartosc) values ('KSAD', @0, @1, 12, 1, 'Rabat', 'szt', 0, -10, -10, '23%', 23, -2.30)", p);
+            }
+        }
+
+        static void UsunKorektyGrudnia()
+        {
+            foreach (string t in new[] { "FAKorPoz", "FAKorNag" })
+                Srodowisko.Baza().PolBezW("delete from " + t + " where RejestrKorekt='KSAD' and RokKorekty=@0 and MiesiacKorekty=12", Rok - 1, DbType.Int32, 4);
+        }
+
+        [Fact]
+        public void PlikJPK_FAZSamychKorektLiczyPozycjeKazdejRaz()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), "p012_jpk_fa_korekty.xml");
+            DopiszKorektyGrudnia(2, 2);
+            try
+            {
+                Assert.Equal("Komunikat: Plik JPK został utworzony.", PlikJPK_FA(12, Rok - 1, plik));
+                XElement jpk = XElement.Load(plik);
+                XNamespace j = jpk.Name.Namespace;
+                Assert.Equal("2", (string)jpk.Element(j + "FakturaWierszCtrl").Element(j + "LiczbaWierszyFaktur"));
+                Assert.Equal(-24.6m, (decimal)jpk.Element(j + "FakturaCtrl").Element(j + "WartoscFaktur"));
+            }
+            finally { UsunKorektyGrudnia(); }
         }
     
         /// <summary>Stand-in usługi MDF z loginem z parametru MDFLOGIN; parametr MDFADRES wskazuje na niego</summary>
