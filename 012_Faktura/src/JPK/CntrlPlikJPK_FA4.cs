@@ -333,14 +333,16 @@ namespace Faktura.JPK
                 Application.DoEvents();
                 FAKorNag fakorNag = FAKorNag.DataRow2FAKorNag(dr);
                 // The corrected invoice supplies the currency and the rate; when it is not found,
-                // the currency falls back to PLN and the rate check fails.
+                // its key from the correction stands in, so the currency falls back to PLN and the
+                // rate check fails.
                 FAFaktNag fafaktNag = FAFaktNag.DajObiekt(fakorNag.rejestrFaktur, fakorNag.nrFaktury.Value, fakorNag.rokSprzedazy.Value, fakorNag.miesiacSprzedazy.Value);
+                if (fafaktNag == null) fafaktNag = new FAFaktNag() { rejestrFaktur = fakorNag.rejestrFaktur, nrFaktury = fakorNag.nrFaktury, rokSprzedazy = fakorNag.rokSprzedazy, miesiacSprzedazy = fakorNag.miesiacSprzedazy, formatNumeruFaktury = fakorNag.formatNumeruKorekty, znakRozdzielajacy = fakorNag.znakRozdzielajacy };
                 string nrDokumentu = fakorNag.DajNrKorText();
                 TKodWaluty kodWaluty = TKodWaluty.PLN;
                 try { kodWaluty = (TKodWaluty)Enum.Parse(typeof(TKodWaluty), fafaktNag.walutaSymbol); }
                 catch { }
 
-                try { dsFaktNag.Tables["FAFaktPoz"].Clear(); dsFaktNag.Tables["FAKorPoz"].Clear(); }
+                try { dsFaktNag.Tables["FAFaktPoz"]?.Clear(); dsFaktNag.Tables["FAKorPoz"]?.Clear(); }
                 catch { }
                 FAKorPoz.DajPozycjeKorekty(fakorNag.rejestrKorekt, fakorNag.nrKorekty.Value, fakorNag.rokKorekty.Value, fakorNag.miesiacKorekty.Value, dsFaktNag);
                 decimal[] sumaKwotNettoWg_VAT = new decimal[dtTabVat.Rows.Count];

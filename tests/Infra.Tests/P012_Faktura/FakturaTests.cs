@@ -7,8 +7,11 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Reflection;
 using Faktura.Integracje;
+using Faktura.JPK;
+using Faktura.JPK.JPK_FA_4;
 using Infra.Formy;
 using Infra.Kryptografia;
+using Infra.XInfra;
 using Infra.XInfra.Integracje;
 using Stubs.MDF;
 using Xunit;
@@ -94,6 +97,22 @@ namespace Infra.Tests.P012
                 XNamespace j = jpk.Name.Namespace;
                 Assert.Equal("2", (string)jpk.Element(j + "FakturaWierszCtrl").Element(j + "LiczbaWierszyFaktur"));
                 Assert.Equal(-24.6m, (decimal)jpk.Element(j + "FakturaCtrl").Element(j + "WartoscFaktur"));
+            }
+            finally { UsunKorektyGrudnia(); }
+        }
+
+        [Fact]
+        public void PlikJPK_FA4ZSamychKorektTakzeBezFakturyKorygowanej()
+        {
+            // trzecia korekta koryguje fakturę, której nie ma w bazie
+            DopiszKorektyGrudnia(2, 2, 99);
+            try
+            {
+                WynikiKonstrukcjiJPK w = new CntrlPlikJPK_FA4(Srodowisko.Upr, CntrlXOkresy.DajOkresFirmy()).TworzPlikJPKFA_4(12, Rok - 1, 12, Rok - 1, new Label());
+                Assert.True(w.CzyUtworzonoJPK, string.Join(" ", w.BledyIUwagi));
+                JPK jpk = new Infra.Xml.XmlCreator<JPK>(false).Create(w.PlikJPK);
+                Assert.Equal("3", jpk.FakturaWierszCtrl.LiczbaWierszyFaktur);
+                Assert.Equal(new[] { "2/01/" + Rok, "2/01/" + Rok, "99/01/" + Rok }, jpk.Faktura.Select(f => f.NrFaKorygowanej).ToArray());
             }
             finally { UsunKorektyGrudnia(); }
         }
