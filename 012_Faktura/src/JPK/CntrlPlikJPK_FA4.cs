@@ -988,6 +988,9 @@ namespace Faktura.JPK
                     lp++;
                     var jpkWiersz = jpkWiersze[i];
                     string s_procVat = jpkWiersz.P_12Specified ? jpkWiersz.P_12.ToString() : "item0";
+                    // "zw" and "np" carry no number; they take the rates the export writes them for.
+                    if (s_procVat == "zw") s_procVat = "item-1";
+                    else if (s_procVat == "np") s_procVat = "item-2";
                     // The same four-character strip is used here to look up the rate row for the
                     // period; xtabVat is used below without a null check, so a rate missing from
                     // the period's table stops the import at this line.
@@ -1026,7 +1029,8 @@ namespace Faktura.JPK
                     xipozDoD.pozVat = xtabVat.pozVat;
                     // The rate is parsed back from the enum name by dropping its first four
                     // characters, so "Item23" gives 23; this relies on every P_12 value, including
-                    // the "item0" default, starting with a four-character prefix.
+                    // the "item0" default and the "zw" and "np" stand-ins, starting with a
+                    // four-character prefix.
                     xipozDoD.procVat = double.Parse(s_procVat.Substring(4));
                     xipozDoD.rodzajDokumentow = xidokDoD.rodzajDokumentow;
                     xipozDoD.rok = xidokDoD.rok.Value;
