@@ -847,7 +847,7 @@ namespace Faktura.JPK
                 string zawartoscInfo5 = "";
                 string zawartoscInfo6 = "";
                 XSlKthObcy kthObcy = new XSlKthObcy();
-                kthObcy.analitykaKlucz = "";
+                kthObcy.analitykaKlucz = jpkFA.P_5B ?? "";
                 kthObcy.nIP = jpkFA.P_5B;   // numer NIP nabywcy
                 kthObcy.bank1 = "";
                 kthObcy.bank2 = "";
@@ -872,8 +872,8 @@ namespace Faktura.JPK
                 kthObcy.syKraj = "PL";
                 kthObcy.telefon = "";
                 kthObcy.ulica = "";
-                // The existence check uses the dictionary symbol and analitykaKlucz, which is always
-                // an empty string, so after the first buyer is added no other buyer is written.
+                // The existence check uses the dictionary symbol and analitykaKlucz, the buyer's NIP
+                // that the document's kluczGlowny carries, so each buyer is written once.
                 if (!XSlKthObcy.CzyIstnieje(kthObcy.rdAnalityk, kthObcy.analitykaKlucz))
                 {
                     kthObcy.Dopisz();
