@@ -1008,8 +1008,8 @@ namespace Faktura.JPK
                     xipozDoD.kontoWN = "";
                     xipozDoD.kwota1 = jpkWiersz.P_11;
                     // P_11A is never set on export (P_11ASpecified is false), so for files written
-                    // by this class the difference comes out as minus the net value.
-                    xipozDoD.kwota2 = jpkWiersz.P_11A - jpkWiersz.P_11;
+                    // by this class the VAT is taken from the net value at the row's rate.
+                    xipozDoD.kwota2 = jpkWiersz.P_11ASpecified ? jpkWiersz.P_11A - jpkWiersz.P_11 : Math.Round(jpkWiersz.P_11 * (decimal)Math.Max(xtabVat.procVat, 0) / 100, 2, MidpointRounding.AwayFromZero);
                     xipozDoD.kwota3 = 0;
                     xipozDoD.kwota4 = 0;
                     xipozDoD.kwota5 = 0;

@@ -116,6 +116,34 @@ namespace Infra.Tests.P012
             }
             finally { UsunKorektyGrudnia(); }
         }
+
+        [Fact]
+        public void WczytaniePlikuJPK_FA4DopisujeKazdegoNabywceIVATPozycji()
+        {
+            // faktury dwóch nabywców, pozycje bez wartości brutto (jak w pliku programu), druga zwolniona z VAT
+            string plik = Path.Combine(Path.GetTempPath(), "p012_jpk_fa4.xml");
+            JPKFaktura Fa(string nr, string nip) => new JPKFaktura { P_1 = new DateTime(Rok - 1, 12, 5), P_2A = nr, P_3A = "Nabywca " + nr, P_3B = "Długa 1, Kielce",
+                P_5B = nip, P_15 = 100m, RodzajFaktury = JPKFakturaRodzajFaktury.VAT };
+            JPKFakturaWiersz Wiersz(string nr, JPKFakturaWierszP_12 stawka) => new JPKFakturaWiersz { P_2B = nr, P_7 = "Usługa", P_11 = 100m, P_11Specified = true,
+                P_12 = stawka, P_12Specified = true };
+            new Infra.Xml.XmlCreator<JPK>(false).Create(new JPK { Faktura = new[] { Fa("JPK4/1", "7770000001"), Fa("JPK4/2", "7770000002") },
+                FakturaWiersz = new[] { Wiersz("JPK4/1", JPKFakturaWierszP_12.Item23), Wiersz("JPK4/2", JPKFakturaWierszP_12.zw) } }).Save(plik);
+            Infra.Bazy.DostepBd baza = Srodowisko.Baza();
+            baza.PolBezW("insert into FAParGlob (SyParam, NaParam, WartoscParam, LpPrezentacji, Oper, DataCzas) values ('IMPORTJPKFAREJ', 'Rejestr', 'SADM', 0, 'ADMIN', now())");
+            try
+            {
+                Assert.Null(Okna.Obsluz(() => new CntrlPlikJPK_FA4(Srodowisko.Upr, CntrlXOkresy.DajOkresFirmy()).WczytajJPKFaktura4(plik)));
+                Assert.Equal(2, baza.PolDajInt("select count(*) from XSlKthObcy where RdAnalityk='KA' and AnalitykaKlucz in ('7770000001', '7770000002')"));
+                DataTable poz = baza.PolDajDT_DA("select Kwota2, ProcVat from XIPozDoD where NrDokumentu like 'JPK4/%' order by NrDokumentu");
+                Assert.Equal(new object[] { 23m, 23.0, 0m, -1.0 }, poz.Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], r[1] }).ToArray());
+            }
+            finally
+            {
+                foreach (string sql in new[] { "delete from FAParGlob where SyParam in ('IMPORTJPKFAREJ', 'IMPORTJPKFASYSLOW')", "delete from XIPozDoD where NrDokumentu like 'JPK4/%'",
+                    "delete from XIDokDoD where NrDokumentu like 'JPK4/%'", "delete from XSlKthObcy where RdAnalityk='KA' and AnalitykaKlucz in ('', '7770000001', '7770000002')" })
+                    baza.PolBezW(sql);
+            }
+        }
     
         /// <summary>Stand-in usługi MDF z loginem z parametru MDFLOGIN; parametr MDFADRES wskazuje na niego</summary>
         static SerwerMDF UruchomMDF(string haslo = "haslo")
