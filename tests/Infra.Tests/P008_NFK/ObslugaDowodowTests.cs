@@ -531,6 +531,60 @@ namespace Infra.Tests.P008
             }
         }
 
+        /// <summary>
+        /// Usunięcie z listy dowodu z nadpłatą (zapłata 300 na koncie 201 kontrahenta, nierozliczona) przy integracji z RSAqua,
+        /// która nie może wycofać nadpłaty (w jej parametrach brak NumerId): komunikat błędu, dowód zostaje
+        /// </summary>
+        [Fact]
+        public void UsuniecieDowoduZNadplataNiewycofanaWRSAqua()
+        {
+            var baza = Srodowisko.Upr.DajDostepBd();
+            RozrachunkiTests.Kontrahent("TOD05", "Kontrahent z nadpłatą");
+            RozrachunkiTests.Dowod("TOD05", 1, DateTime.Today.Month, 1, "130", "201-TOD05", 300m, "ZR", "WB 5");
+            baza.PolBezW("update FKDowNag set DowodStatus = 'B' where DowodNr = 'TTOD05-1'");
+            baza.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR'");
+            baza.PolBezW("insert into UtilParams (Login, Parametr, Wartosc) values ('RSAQUA_PAR', 'Konto1', '201'), ('RSAQUA_PAR', 'Konto1A1', '201')");
+            string blad = null;
+            bool glowne = false;
+            int komunikaty = 0;
+            Action<Form> krok = f =>
+            {
+                switch (f)
+                {
+                    case FrmObslugaDowodow _:
+                        glowne = true;
+                        break;
+                    case FrmFKDowOper lista:
+                        for (int i = 0; !glowne && i < 100; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        WOknieFunkcji(lista, () =>
+                        {
+                            Assert.True(Wybierz(lista, "TTOD05-1"));
+                            Klik(lista, "btnDowodUsun");
+                            Klik(lista, "btnDowodKoniec");
+                        });
+                        break;
+                    default:
+                        if (komunikaty++ == 1) blad = Okna.Tekst(f);
+                        Okna.Odpowiedz(DialogResult.Yes)(f);
+                        break;
+                }
+            };
+            try
+            {
+                using (new Infra.Tests.P002.RSAquaDane())
+                    Assert.True(Srodowisko.Uruchom("FK Obsługa dowodów", Enumerable.Repeat(krok, 4).ToArray()));
+                Assert.NotNull(blad);
+                Assert.Equal(1, Ile("select count(*) from FKDowNag where DowodNr = 'TTOD05-1'"));
+            }
+            finally
+            {
+                baza.PolBezW("delete from UtilParams where Login = 'RSAQUA_PAR'");
+                RozrachunkiTests.Kontrahent("TOD05", "Kontrahent z nadpłatą");
+                baza.PolBezW("delete from FKTPKObrotyBiezace where Konto = '201-TOD05'");
+                baza.PolBezW("delete from XTPKOpis where Konto = '201-TOD05'");
+            }
+        }
+
         /// <summary>Wiersz dowodu na liście dowodów operatora (false: nie ma go na liście)</summary>
         static bool Wybierz(FrmFKDowOper lista, string nr)
         {

@@ -1524,15 +1524,15 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow
                             }
                         }
                     }
-                    // A failure in the billing integration must not stop the delete. It only
-                    // breaks into an attached debugger.
+                    // A failure in the billing integration stops the delete and is passed on, so
+                    // no voucher is deleted while its overpayment stays in the integration.
                     try
                     {
                         UsunNadplateWRSAqua(dow, ds);
                     }
                     catch (Exception)
                     {
-                        System.Diagnostics.Debugger.Break();
+                        throw;
                     }
 
                     // The stack number goes back to the pool only when requested and when it is
