@@ -477,15 +477,20 @@ namespace Infra.NFK.SchematyDekretacji
             // The trailing entry row is skipped, and each dictionary's percentages are totalled.
             for (int r = dg.Rows.Fixed; r < dg.Rows.Count - 1; r++)
             {
+                // A row without a percentage (cleared when its symbol is chosen) fails the test for
+                // its dictionary.
+                decimal procent;
+                if (!decimal.TryParse(dg[r, "ProcKwoty"].ToString(), out procent))
+                    return dg[r, "SySlow"].ToString();
                 try
                 {
                     // The indexer throws on a dictionary's first occurrence, so the catch adds the
                     // key with its initial value.
-                    dict[dg[r, "SySlow"].ToString()] += decimal.Parse(dg[r, "ProcKwoty"].ToString());
+                    dict[dg[r, "SySlow"].ToString()] += procent;
                 }
                 catch
                 {
-                    dict.Add(dg[r, "SySlow"].ToString(), decimal.Parse(dg[r, "ProcKwoty"].ToString()));
+                    dict.Add(dg[r, "SySlow"].ToString(), procent);
                 }
             }
             foreach (string symbol in dict.Keys)

@@ -521,6 +521,48 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Okno DU strony WN (konto 402): słownik CZL, definicja z listy, symbol L001 przyciskiem "...", procent 100, potem symbol
+        /// zmieniony na L002 (wybór symbolu czyści procent wiersza nad dopisanym pustym), OK bez procentu: komunikat, że procenty
+        /// słownika nie sumują się do 100
+        /// </summary>
+        [Fact]
+        public void DodatkoweUrzadzeniaBezProcentu()
+        {
+            Usun("TSB");
+            string komunikat = null;
+            Srodowisko.Uruchom("FK - Schematy dekretacji", NowySchematZPozycja, dm => Naglowek(dm, "TSB1", null), dm =>
+            {
+                Okna.Kontrolka<InfraCombo>(dm, "cmbKwotaAlg").SelectedIndex = 4;   // Bez definicji kwoty
+                Okna.Kontrolka<CheckBox>(dm, "chkKontoWN").Checked = true;
+                Okna.Kontrolka<InfraCombo>(dm, "cmbAlgorytmWN").SelectedIndex = 0;   // Konto z planu kont
+                Okna.Kontrolka<InfraCombo>(dm, "cmbZnakWN").SelectedIndex = 0;
+                TextBox konto = Okna.Kontrolka<KontrolkaKonto>(dm, "txtKontoWN").Controls.OfType<TextBox>().Single();
+                konto.Focus();
+                Wpisz(konto, "402");
+                ObslugaDowodowTests.Klawiatura(dm, Keys.Tab);
+                Okna.Kontrolka<CheckBox>(dm, "chkDUWN").Checked = true;
+                Klik(dm, "button1");
+                Klik(dm, "btnAnuluj");
+            }, du =>
+            {
+                InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(du, "dg");
+                RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SySlow");
+                Przycisk(g, g.Rows.Fixed, "SySlow");
+                ZListy(du, g, g.Rows.Fixed, "DUSymbolAlg", "Symbol DU wybrany z listy");
+                foreach (string procent in new[] { "100", null })
+                {
+                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "DUSymbol");
+                    Przycisk(g, g.Rows.Fixed, "DUSymbol");
+                    if (procent != null) WpiszWKomorke(du, g, g.Rows.Fixed, "ProcKwoty", procent);
+                }
+                Klik(du, "btnOK");
+                Klik(du, "btnAnuluj");
+            }, WyborSlownika("CZL"), Symbol("L001"), Symbol("L002"), m => { komunikat = Okna.Tekst(m); m.Close(); });
+            Assert.Contains("Procenty dla symbolu CZL nie sumują się do 100", komunikat);
+            Usun("TSB");
+        }
+
+        /// <summary>
         /// Okno DU strony: słownik przyciskiem "..." (okno obiektów ewidencyjnych), w każdym wierszu definicja "Symbol DU wybrany z
         /// listy", symbol przyciskiem "..." i procent z klawiatury (drugi wiersz z resztą procentów dopisuje okno), OK
         /// </summary>
