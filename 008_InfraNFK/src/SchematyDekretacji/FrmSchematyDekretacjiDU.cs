@@ -332,8 +332,10 @@ namespace Infra.NFK.SchematyDekretacji
                 decimal procent = 0;
                 for (int i = grid.Rows.Fixed; i < grid.Rows.Count; i++)
                 {
-                    if (grid[i, "SySlow"].ToString() == sySlow)
-                        procent += decimal.Parse(grid[i, "ProcKwoty"].ToString());
+                    // A row without a percentage (cleared when its symbol is chosen) counts as 0.
+                    decimal procentWiersza;
+                    if (grid[i, "SySlow"].ToString() == sySlow && decimal.TryParse(grid[i, "ProcKwoty"].ToString(), out procentWiersza))
+                        procent += procentWiersza;
                 }
                 // If the dictionary's rows total less than 100, the next row gets the same
                 // dictionary and the remainder. For example, 30 and 30 give 60, so the new row
@@ -353,8 +355,10 @@ namespace Infra.NFK.SchematyDekretacji
                 decimal procent = 0;
                 for (int i = grid.Rows.Fixed; i < grid.Rows.Count; i++)
                 {
-                    if (grid[i, "SySlow"].ToString() == sySlow)
-                        procent += decimal.Parse(grid[i, "ProcKwoty"].ToString());
+                    // A row without a percentage (cleared when its symbol is chosen) counts as 0.
+                    decimal procentWiersza;
+                    if (grid[i, "SySlow"].ToString() == sySlow && decimal.TryParse(grid[i, "ProcKwoty"].ToString(), out procentWiersza))
+                        procent += procentWiersza;
                 }
                 if (procent < 100)
                 {
@@ -515,8 +519,10 @@ namespace Infra.NFK.SchematyDekretacji
 
             for (int r = dg.Rows.Fixed; r < dg.Rows.Count - 1; r++)
             {
-                if (dg[r, "SySlow"].ToString() == symbol)
-                    procent += decimal.Parse(dg[r, "ProcKwoty"].ToString());
+                // A row without a percentage counts as 0.
+                decimal procentWiersza;
+                if (dg[r, "SySlow"].ToString() == symbol && decimal.TryParse(dg[r, "ProcKwoty"].ToString(), out procentWiersza))
+                    procent += procentWiersza;
             }
 
             // True only when the dictionary's entered rows total exactly 100.

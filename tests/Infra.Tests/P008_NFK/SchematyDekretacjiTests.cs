@@ -521,9 +521,10 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
-        /// Okno DU strony WN (konto 402): słownik CZL, definicja z listy, symbol L001 przyciskiem "...", procent 100, potem symbol
-        /// zmieniony na L002 (wybór symbolu czyści procent wiersza nad dopisanym pustym), OK bez procentu: komunikat, że procenty
-        /// słownika nie sumują się do 100
+        /// Okno DU strony WN (konto 402): słownik CZL, definicja z listy, symbol L001 przyciskiem "...", procent 60, potem symbol
+        /// zmieniony na L002 (wybór symbolu czyści procent wiersza nad dopisanym wierszem reszty 40); w wierszu reszty definicja
+        /// z nagłówka i procent 100, w wierszu pod nim ten sam słownik wybrany ponownie; OK bez procentu pierwszego wiersza:
+        /// komunikat, że procenty słownika nie sumują się do 100
         /// </summary>
         [Fact]
         public void DodatkoweUrzadzeniaBezProcentu()
@@ -546,18 +547,23 @@ namespace Infra.Tests.P008
             }, du =>
             {
                 InfraFlexGrid g = Okna.Kontrolka<InfraFlexGrid>(du, "dg");
-                RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "SySlow");
-                Przycisk(g, g.Rows.Fixed, "SySlow");
-                ZListy(du, g, g.Rows.Fixed, "DUSymbolAlg", "Symbol DU wybrany z listy");
-                foreach (string procent in new[] { "100", null })
+                int w = g.Rows.Fixed;
+                RozrachunkiTests.Kliknij(g, w, "SySlow");
+                Przycisk(g, w, "SySlow");
+                ZListy(du, g, w, "DUSymbolAlg", "Symbol DU wybrany z listy");
+                foreach (string procent in new[] { "60", null })
                 {
-                    RozrachunkiTests.Kliknij(g, g.Rows.Fixed, "DUSymbol");
-                    Przycisk(g, g.Rows.Fixed, "DUSymbol");
-                    if (procent != null) WpiszWKomorke(du, g, g.Rows.Fixed, "ProcKwoty", procent);
+                    RozrachunkiTests.Kliknij(g, w, "DUSymbol");
+                    Przycisk(g, w, "DUSymbol");
+                    if (procent != null) WpiszWKomorke(du, g, w, "ProcKwoty", procent);
                 }
+                ZListy(du, g, w + 1, "DUSymbolAlg", "Symbol DU z nagłówka dokumentu");
+                WpiszWKomorke(du, g, w + 1, "ProcKwoty", "100");
+                RozrachunkiTests.Kliknij(g, w + 2, "SySlow");
+                Przycisk(g, w + 2, "SySlow");
                 Klik(du, "btnOK");
                 Klik(du, "btnAnuluj");
-            }, WyborSlownika("CZL"), Symbol("L001"), Symbol("L002"), m => { komunikat = Okna.Tekst(m); m.Close(); });
+            }, WyborSlownika("CZL"), Symbol("L001"), Symbol("L002"), WyborSlownika("CZL"), m => { komunikat = Okna.Tekst(m); m.Close(); });
             Assert.Contains("Procenty dla symbolu CZL nie sumują się do 100", komunikat);
             Usun("TSB");
         }
