@@ -600,6 +600,32 @@ namespace Infra.Tests.P008
         }
 
         /// <summary>
+        /// Deklaracja VAT-7 (20), której pola biorą wartość z usuniętego wzorca sum zbiorczych: formularz powstaje, błędna definicja
+        /// pól jest uwagą
+        /// </summary>
+        [Fact]
+        public void DeklaracjaVAT7ZUsunietegoWzorcaSum()
+        {
+            int rok = XOkresy.DajXOkres(1).dataOd.Year;
+            const string wzorzec = "TSTV7U";
+            try
+            {
+                var formularz = XSlFormularzePodatkowe.DajObiekt("VAT-7", 2020, 20);
+                ZdefiniujPolaZSumyZbiorczej(rok, wzorzec, formularz);
+                foreach (string t in new[] { "FKVatSumy", "FKRejVatSumy", "FKVatSumyWzorzec" })
+                    Sql("delete from " + t + " where WzorzecSumyVat='" + wzorzec + "'");
+                var wynik = new Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20.CntrlDeklaracja(Srodowisko.Upr, formularz, "VAT-7", new RokMiesiac(rok, 11), false, "",
+                    XOkresy.DajXOkres(1)).TworzFormularz();
+                Assert.True(wynik.CzyUtworzono, string.Join("; ", wynik.BledyIUwagiKonstrukcji));
+                Assert.Contains(wynik.BledyIUwagiKonstrukcji, u => u.Contains("nie odnaleziono wzorca sum zbiorczych"));
+            }
+            finally
+            {
+                UsunPolaZSumyZbiorczej(wzorzec, "VAT-7", 20);
+            }
+        }
+
+        /// <summary>
         /// Informacja VAT-UE (4 i 5) za listopad z pola 21 (dostawy wewnątrzwspólnotowe) deklaracji VAT-7 (20): faktury TVAT
         /// kontrahenta z Niemiec w jednym wierszu (kod kraju, numer bez prefiksu kraju, netto w złotych); grudzień poza informacją.
         /// Pole 21 z grupy stawek 23% i 8% (suma z wierszami wg każdej stawki): VAT-UE (4) sumuje wiersze obu stawek.

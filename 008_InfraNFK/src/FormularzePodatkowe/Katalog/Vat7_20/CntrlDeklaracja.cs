@@ -419,6 +419,10 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
             }
 
             FKVatSumyWzorzec wzorecSumy = wzorceSum[0];
+            if ( wzorecSumy == null ) {
+                bledyIUwagi.Add( "Błędna definicja wartości dla pól formularza: nie odnaleziono wzorca sum zbiorczych. Proszę poprawić definicję pól." );
+                return;
+            }
 
 
             // Ustalanie wzorca
@@ -594,7 +598,7 @@ namespace Infra.NFK.FormularzePodatkowe.Katalog.Vat7_20
                         if ( wzorceSum.Contains( wz ) == false ) {
                             wzorceSum.Add( wz );
                             // The result may be null if no template object exists. It is still
-                            // added, and the caller later reads wzorecSumy.okresO from it.
+                            // added, and the caller reports the definition as wrong.
                             FKVatSumyWzorzec wzorzecSumVat = FKVatSumyWzorzec.DajObiekt(defPola.okresO, defPola.rokObOd, defPola.mcObOd, defPola.wzorzecSumyVat);
                             wyniki.Add( wzorzecSumVat );
                         }
