@@ -1038,9 +1038,9 @@ namespace Infra.NFK.WprowadzanieDokumentow.ObslugaDowodow.Dekrety
 
                     if (dow != null && !dow.IsDokLpNull())
                     {
-                        // Each further entry gets the next document ordinal. Example: DokLp 4
-                        // gives 4, 5 and 6 for three entries.
-                        nowyDekret.DokLp = (short)(dow.DokLp + ile);
+                        // All entries share the chosen document number, so each gets that
+                        // document's ordinal.
+                        nowyDekret.DokLp = dow.DokLp;
                     }
                     else
                     {
