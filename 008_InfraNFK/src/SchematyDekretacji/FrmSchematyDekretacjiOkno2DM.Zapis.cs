@@ -501,8 +501,7 @@ namespace Infra.NFK.SchematyDekretacji
             }
 
             // When both sides are checked, the MA block runs after WN and overwrites the shared
-            // fields on the same object, including the creator and creation time, even while
-            // editing.
+            // fields on the same object.
             if (chkKontoMA.Checked)
             {
                 dataWaznOd = null;
@@ -566,9 +565,17 @@ namespace Infra.NFK.SchematyDekretacji
                 schematdef.oper = upr.Login;
                 schematdef.dataCzas = DateTime.Now;
 
-                // Unlike the WN block, this always sets the current user and time as the creator.
-                schematdef.operZaloz = upr.Login;
-                schematdef.dataCzasZaloz = DateTime.Now;
+                // When editing, the original creator and creation time are kept, as on the WN path.
+                if (modyfikacja == false)
+                {
+                    schematdef.operZaloz = upr.Login;
+                    schematdef.dataCzasZaloz = DateTime.Now;
+                }
+                else
+                {
+                    schematdef.operZaloz = modyfikowany.operZaloz;
+                    schematdef.dataCzasZaloz = modyfikowany.dataCzasZaloz;
+                }
             }
 
             // The window closes only after a successful save; on failure the error is shown and

@@ -96,7 +96,9 @@ namespace Infra.Tests.P008
             Assert.Equal(new object[] { "100", 123.45m, "202", 123.45m, "TSD1", 1 },
                 new object[] { d.KontoWN, d.DekretKwotaWN, d.KontoMA, d.DekretKwotaMA, d.DekretySySchematu, (int)d.NrPozycjiKs });
 
-            // kwota stała wpisana z klawiatury (250,00, potem 80,50): po ponownym otwarciu dekretu pole ją pokazuje, OK ją zapisuje
+            // kwota stała wpisana z klawiatury (250,00, potem 80,50): po ponownym otwarciu dekretu pole ją pokazuje, OK ją zapisuje;
+            // zmiana dekretu (z kontem MA) zostawia jego założyciela i czas założenia
+            Srodowisko.Upr.DajDostepBd().PolBezW("update FKSchematyDef set OperZaloz='INNY', DataCzasZaloz='2020-01-02' where SySchematu='TSD1'");
             string[] pokazane = new string[2];
             Srodowisko.Uruchom("FK - Schematy dekretacji", f =>
             {
@@ -124,6 +126,7 @@ namespace Infra.Tests.P008
             });
             Assert.Equal(new[] { "250,00", "80,50" }, pokazane);
             Assert.Equal(80.50m, KwotaStala("select KwotaStala from FKSchematyDef where SySchematu='TSD1' and KwotaAlg='KW(STA)'"));
+            Assert.Equal(1, Ile("select count(*) from FKSchematyDef where SySchematu='TSD1' and OperZaloz='INNY' and DataCzasZaloz='2020-01-02'"));
             Usun("TSD");
         }
 
